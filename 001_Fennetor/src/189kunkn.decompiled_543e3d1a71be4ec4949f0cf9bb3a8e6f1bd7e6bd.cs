@@ -1,0 +1,41 @@
+using System.Collections.Generic;
+using Fennetor.IO;
+using EvidenceCenter.DataModel.SystemFiles.Mac;
+
+internal sealed class WirelessProfileScanner : ProfileSearcherBase<WirelessConfigurationProfile>
+{
+	private const string WlansvcFolder = "Wlansvc";
+
+	private const string ProfilesFolder = "Profiles";
+
+	private const string InterfacesFolder = "Interfaces";
+
+	protected override IEnumerable<WirelessConfigurationProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	{
+		if (!NameMatcher.m(ProfileHelper.TransformText("", 9), directory.Name))
+		{
+			yield break;
+		}
+		using (DirectoryInfo parent = directory.Parent)
+		{
+			if (parent == null || !NameMatcher.m(ProfileHelper.TransformText("", 9), parent.Name))
+			{
+				yield break;
+			}
+			using (DirectoryInfo grandParent = parent.Parent)
+			{
+				if (grandParent == null || !NameMatcher.m(ProfileHelper.TransformText("", 9), grandParent.Name))
+				{
+					yield break;
+				}
+				WirelessConfigurationProfile wirelessConfigurationProfile = new WirelessConfigurationProfile(
+					ProfileKind2.ManualMobileConfigurationInstaller,
+					this,
+					directory.FullName,
+					DisplayName);
+				wirelessConfigurationProfile.EncryptedDataStatus = EncryptionStatus.DataIsEncryptedPayloadIsNot;
+				yield return wirelessConfigurationProfile;
+			}
+		}
+	}
+}

@@ -1,0 +1,61 @@
+using System.IO;
+using System.Runtime.CompilerServices;
+using EvidenceCenter.Base;
+using EvidenceCenter.Base.Analyzers;
+
+internal abstract class CountryProfileAnalyzerBase : ProfileNameBase
+{
+	private const string CountryKey = "Country";
+
+	[SpecialName]
+	protected abstract bool ShouldInvert();
+
+	[SpecialName]
+	protected sealed override string GetProfileName()
+	{
+		return ProfileHelper.TransformText("", 2);
+	}
+
+	public override ProfileSearchHeuristic ProfileSearchHeuristic
+	{
+		get
+		{
+			ProfileSearchHeuristic profileSearchHeuristic = ProfileSearchHeuristic.CreateFilenameBased(GetProfileName());
+			profileSearchHeuristic.Validators.Add(IsCountryFile);
+			return profileSearchHeuristic;
+		}
+	}
+
+	private ArtifactDictionary ReadDictionary(Stream stream)
+	{
+		return (PlistReader2.l(stream, LoggerProvider.h(), ProfileHelper.TransformText("", 17)) as ArtifactDictionary);
+	}
+
+	public override AnalyzerVersion Version
+	{
+		get
+		{
+			return new AnalyzerVersion
+			{
+				Major = 10,
+				Minor = 12,
+				Build = 0,
+				Version = 0
+			};
+		}
+	}
+
+	protected CountryProfileAnalyzerBase()
+	{
+	}
+
+	private bool IsCountryFile(Stream stream)
+	{
+		ArtifactDictionary dictionary = ReadDictionary(stream);
+		if (dictionary != null)
+		{
+			return ShouldInvert() ^ dictionary.ContainsKey(ProfileHelper.TransformText("", 10));
+		}
+		return false;
+	}
+}

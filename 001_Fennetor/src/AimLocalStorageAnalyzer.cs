@@ -1,0 +1,27 @@
+using System.Collections.Generic;
+using Fennetor.IO;
+using EvidenceCenter.Base.Analyzers;
+using EvidenceCenter.Base.Analyzers.Messenger;
+using Fennetor.Core;
+
+internal sealed class AimLocalStorageAnalyzer : MessengerSearcherAltBase
+{
+    const string FILE_PREFIX = "http_www.aim.com_";
+    const string FILE_EXTENSION = ".localstorage";
+
+    public override MessengerType GetMessengerType()
+    {
+        return MessengerType.Aol;
+    }
+
+    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext job, DirectoryInfo basedir, FileInfo htmlFile, IList<string> files, int expectedProfilesCount, IList<IProfile> existingProfiles, ScanOptions2 options)
+    {
+        if (!NameMatcher.x(htmlFile.Name, ProfileHelper.TransformText("", 0)))
+            yield break;
+        if (!NameMatcher.i(htmlFile.Name, ProfileHelper.TransformText("", 0)))
+            yield break;
+        if (!DatabaseFileChecker.l(htmlFile))
+            yield break;
+        yield return ImProfileFactory.CreateFromDirectory(this, basedir, job, "", "");
+    }
+}

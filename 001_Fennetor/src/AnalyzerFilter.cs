@@ -1,0 +1,147 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Fennetor.Core;
+using Fennetor.Core.Logging;
+
+public static class AnalyzerFilter
+{
+
+	private static bool HasModule(Entry entry)
+	{
+		return LoggerProvider.g().HasModule(entry.u);
+	}
+
+	private static bool IsApplicable(Entry entry, params OperatingSystems[] operatingSystems)
+	{
+		if (entry.b == AnalysisType.Mounted)
+		{
+			return false;
+		}
+		if (!IsSpecialHistory(entry) && operatingSystems.Length != 0 && AreSpecific(operatingSystems) && ExcludesAll(entry, operatingSystems))
+		{
+			return false;
+		}
+		return entry.v() != null;
+	}
+
+	private static bool IsSpecialHistory(Entry entry)
+	{
+		switch (entry.i)
+		{
+		case EvidenceCenter.Base.HistoryType.IPhoneBackupCloudDrive:
+		case EvidenceCenter.Base.HistoryType.IPhoneNative:
+		case EvidenceCenter.Base.HistoryType.IPhoneNativeCloudDrive:
+		case EvidenceCenter.Base.HistoryType.IPhoneBackupAllDomains:
+		case EvidenceCenter.Base.HistoryType.IPhoneLegacyBackup:
+			return true;
+		default:
+			return false;
+		}
+	}
+
+	private static bool AreSpecific(OperatingSystems[] operatingSystems)
+	{
+		return operatingSystems.All((OperatingSystems r) => r != OperatingSystems.Multiple);
+	}
+
+	private static bool ExcludesAll(Entry entry, params OperatingSystems[] operatingSystems)
+	{
+		return operatingSystems.All((OperatingSystems r) => (r & entry.m) == 0);
+	}
+
+	public static IEnumerable<Entry> GetFilteredAnalyzers(bool checkApplicability, params OperatingSystems[] operatingSystems)
+	{
+		IEnumerable<Entry> entries = from r in ProductFactories.FilterProfiles(true)
+			where r.l != 414
+			select r;
+		if (checkApplicability)
+		{
+			entries = from r in entries
+				where HasModule(r) && IsApplicable(r, operatingSystems)
+				select r;
+		}
+		return entries;
+	}
+
+	public static IEnumerable<int> GetAnalyzerIds(IEnumerable<EvidenceCenter.Base.DataModel.Options.AnalyzerType> analyzers, Predicate<int> idFilter = null, Predicate<AnalysisType> typeFilter = null)
+	{
+		return from entry in FilterAnalyzers(analyzers, idFilter, typeFilter)
+			select entry.l;
+	}
+
+	private static IEnumerable<Entry> FilterAnalyzers(IEnumerable<EvidenceCenter.Base.DataModel.Options.AnalyzerType> analyzers, Predicate<int> idFilter = null, Predicate<AnalysisType> typeFilter = null)
+	{
+		if (idFilter != null)
+		{
+			analyzers = from analyzer in analyzers
+				where idFilter(analyzer.AnalyzerId)
+				select analyzer;
+		}
+		IEnumerable<Entry> entries = from analyzer in analyzers
+			select ProductFactories.FindProfile(analyzer.AnalyzerId);
+		if (typeFilter != null)
+		{
+			return from entry in entries
+				where HasModule(entry) && typeFilter(entry.b)
+				select entry;
+		}
+		return from entry in entries
+			where HasModule(entry)
+			select entry;
+	}
+
+	public static void PartitionProfileIds(IEnumerable<EvidenceCenter.Base.DataModel.Options.AnalyzerType> analyzers, IBasicLogger logger, out List<IProfileSource> folderProfiles, out List<IProfileSource> otherProfiles)
+	{
+		PartitionProfileIds(FilterAnalyzers(analyzers), logger, out folderProfiles, out otherProfiles);
+	}
+
+	public static void PartitionProfileIds(IEnumerable<int> analyzerIds, IBasicLogger logger, out List<IProfileSource> folderProfiles, out List<IProfileSource> otherProfiles)
+	{
+		PartitionProfileIds(ProductFactories.ResolveProfiles(analyzerIds), logger, out folderProfiles, out otherProfiles);
+	}
+
+	private static IEnumerable<Tuple<IProfileSource, Entry>> EnumerateProfiles(this IEnumerable<Entry> entries, IBasicLogger logger)
+	{
+		foreach (Entry entry in entries)
+		{
+			if (entry.b == AnalysisType.Mounted)
+			{
+				continue;
+			}
+			IProfileSource profile = entry.v();
+			if (profile == null)
+			{
+				logger.Trace(ProfileHelper.TransformText("", 9), entry.p, entry.l);
+				continue;
+			}
+			yield return Tuple.Create(profile, entry);
+		}
+	}
+
+	public static void PartitionProfileIds(IEnumerable<Entry> entries, IBasicLogger logger, out List<IProfileSource> folderProfiles, out List<IProfileSource> otherProfiles)
+	{
+		ILookup<Type, Tuple<IProfileSource, Entry>> lookup = EnumerateProfiles(entries, logger).ToLookup((Tuple<IProfileSource, Entry> kOd) => kOd.Item1.GetType());
+		otherProfiles = new List<IProfileSource>();
+		folderProfiles = new List<IProfileSource>();
+		foreach (IGrouping<Type, Tuple<IProfileSource, Entry>> group in lookup)
+		{
+			IProfileSource profile = group.First().Item1;
+			logger.Trace(ProfileHelper.TransformText("CWSY_hDlW1\u0094њܑؖ", 12), ((IProfileSearcher)profile).DisplayName, ((IProfileTypeInfo)profile).Version);
+			IExtraInfoProvider provider = profile as IExtraInfoProvider;
+			if (provider != null)
+			{
+				IReadOnlyCollection<string> sources = group.Select((Tuple<IProfileSource, Entry> x) => x.Item2.t).ToList();
+				provider.GetHandle().Load(sources.Where((string x) => !string.IsNullOrEmpty(x)));
+			}
+			if (((IProfileTypeInfo)profile).ProfileIsFolder())
+			{
+				folderProfiles.Add(profile);
+			}
+			else
+			{
+				otherProfiles.Add(profile);
+			}
+		}
+	}
+}

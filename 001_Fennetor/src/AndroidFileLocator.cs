@@ -1,0 +1,264 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml;
+using Fennetor.IO;
+using Fennetor.IO.Handles;
+using Fennetor.IO.Model;
+using EvidenceCenter.DataModel;
+using EvidenceCenter.DataModel.Interfaces;
+
+public static class AndroidFileLocator
+{
+	private const string DataFolder = "data";
+
+	private const string AppsFolder = "apps";
+
+	private const string SpFolder = "sp";
+
+	public const string SharedPrefsFolder = "shared_prefs";
+
+	public const string TelephonyProviderPackage = "com.android.providers.telephony";
+
+	public const string TelephonyDbName = "telephony.db";
+
+	public const string DatabasesFolder = "databases";
+
+	private const string DbFolder = "db";
+
+	private delegate bool CallbackWrapper<T>(FileInfo file, out T value);
+
+	private static IEnumerable<DirectoryInfo> EnumerateDirectories(DirectoryInfo root, string[] paths)
+	{
+		foreach (string path in paths)
+		{
+			foreach (DirectoryInfo directory in root.GetDirectories(path))
+			{
+				yield return directory;
+			}
+		}
+	}
+
+	public static IList<SimInfoReader.tblSiminfo> ReadSimInfos(DirectoryInfo folder, ScanContext context, ScanOptions2 options)
+	{
+		List<SimInfoReader.tblSiminfo> list = new List<SimInfoReader.tblSiminfo>();
+		SafeExecutor.l(options, delegate()
+		{
+			FileInfo folderFile = folder != null ? folder.GetFiles(TelephonyDbName).FirstOrDefault<FileInfo>() : null;
+			FileInfo fileInfo = folderFile ?? FindDatabaseFile(context, "db", "telephony.db");
+			using (fileInfo)
+			{
+				bool flag = fileInfo == null;
+				if (flag)
+				{
+					return;
+				}
+				using (SimInfoReader reader = new SimInfoReader(fileInfo))
+				{
+					list.AddRange(reader.GetSimInfos());
+				}
+			}
+		}, null, null);
+		return list;
+	}
+
+	public static FileInfo FindDatabaseFile(ScanContext context, string folderName, string fileName)
+	{
+		IEnumerable<DirectoryInfo> roots;
+		bool flag = context.ltb() == DeviceType.Android;
+		if (flag)
+		{
+			roots = new DirectoryInfo[]
+			{
+				DirectoryInfoModel.Create(context.lt4(), 0UL, 0UL)
+			};
+		}
+		else
+		{
+			roots = context.l08().Select(partition => DirectoryInfoModel.Create(partition.l74(), 0UL, 0UL));
+		}
+		foreach (DirectoryInfo root in roots)
+		{
+			using (root)
+			{
+				bool flag2 = root == null;
+				if (flag2)
+				{
+					continue;
+				}
+				foreach (DirectoryInfo appDirectory in EnumerateDirectories(root, new string[]
+				{
+					"data",
+					"apps"
+				}))
+				{
+					using (appDirectory)
+					{
+						FileInfo fileInfo = FindInAppDirectory(appDirectory, folderName, fileName);
+						bool flag3 = fileInfo != null;
+						if (flag3)
+						{
+							return fileInfo;
+						}
+						bool flag4 = NameMatcher.m(appDirectory.Name, "com.whatsapp");
+						if (flag4)
+						{
+							using (DirectoryInfo spDirectory = appDirectory.GetDirectories("sp").FirstOrDefault<DirectoryInfo>())
+							{
+								FileInfo spFile = FindInAppDirectory(spDirectory, folderName, fileName);
+								bool flag5 = spFile != null;
+								if (flag5)
+								{
+									return spFile;
+								}
+							}
+						}
+					}
+				}
+			}
+		}
+		return null;
+	}
+
+	private static FileInfo FindInAppDirectory(DirectoryInfo appDirectory, string folderName, string fileName)
+	{
+		bool flag = appDirectory == null;
+		if (flag)
+		{
+			return null;
+		}
+		using (DirectoryInfo directoryInfo = appDirectory.GetDirectories(folderName).FirstOrDefault<DirectoryInfo>())
+		{
+			bool flag2 = directoryInfo == null;
+			if (flag2)
+			{
+				return null;
+			}
+			foreach (DirectoryInfo databaseDirectory in EnumerateDirectories(directoryInfo, new string[]
+			{
+				"db",
+				"databases"
+			}))
+			{
+				using (databaseDirectory)
+				{
+					FileInfo fileInfo = databaseDirectory.GetFiles(fileName).FirstOrDefault<FileInfo>();
+					bool flag3 = fileInfo != null;
+					if (flag3)
+					{
+						return fileInfo;
+					}
+				}
+			}
+		}
+		return null;
+	}
+
+	public static OriginTagged<T> ReadFileInfo<T>(IProfile profile, DirectoryInfo directory, string fileName, Func<XmlDocument, T> parse)
+	{
+		return ReadFileInfoFromPaths<T>(profile, directory, new string[]
+		{
+			"db",
+			"databases"
+		}, fileName, parse);
+	}
+
+	public static OriginTagged<T> ReadFileInfoFromPaths<T>(IProfile profile, DirectoryInfo directory, string[] paths, string fileName, Func<XmlDocument, T> parse)
+	{
+		return ReadFileInfoFromPaths<T>(profile, directory, paths, fileName, (FileStream stream) =>
+		{
+			XmlDocument document = new XmlDocument();
+			document.XmlResolver = null;
+			document.LoadXml(qn.l(stream, null, ' '));
+			return parse(document);
+		});
+	}
+
+	public static OriginTagged<T> ReadFileInfo<T>(IProfile profile, DirectoryInfo directory, string fileName, Func<FileStream, T> read)
+	{
+		return ReadFileInfoFromPaths<T>(profile, directory, new string[]
+		{
+			"db",
+			"databases"
+		}, fileName, read);
+	}
+
+	public static OriginTagged<T> ReadFileInfoFromPaths<T>(IProfile profile, DirectoryInfo directory, string[] paths, string fileName, Func<FileStream, T> read)
+	{
+		return ReadFileInfoFromPaths<T>(profile, directory, paths, fileName, (FileInfo file, out T value) =>
+		{
+			bool result;
+			using (FileStream fileStream = file.OpenRead())
+			{
+				bool flag = fileStream == null;
+				if (flag)
+				{
+					value = default(T);
+					result = false;
+				}
+				else
+				{
+					value = read(fileStream);
+					result = true;
+				}
+			}
+			return result;
+		});
+	}
+
+	public static OriginTagged<T> ReadFileInfo<T>(IProfile profile, DirectoryInfo directory, string fileName, Func<FileInfo, T> convert)
+	{
+		return ReadFileInfoFromPaths<T>(profile, directory, new string[]
+		{
+			"db",
+			"databases"
+		}, fileName, convert);
+	}
+
+	public static OriginTagged<T> ReadFileInfoFromPaths<T>(IProfile profile, DirectoryInfo directory, string[] paths, string fileName, Func<FileInfo, T> convert)
+	{
+		return ReadFileInfoFromPaths<T>(profile, directory, paths, fileName, (FileInfo file, out T value) =>
+		{
+			value = convert(file);
+			return true;
+		});
+	}
+
+	private static OriginTagged<T> ReadFileInfoFromPaths<T>(IProfile profile, DirectoryInfo directory, string[] paths, string fileName, CallbackWrapper<T> tryRead)
+	{
+		using (DirectoryInfo root = directory.Parent)
+		{
+			bool flag = root == null;
+			if (flag)
+			{
+				return OriginTagged<T>.Create();
+			}
+			return SafeExecutor.l(() => Search<T>(profile, root, paths, fileName, tryRead), OriginTagged<T>.Create(), null, null);
+		}
+	}
+
+	private static OriginTagged<T> Search<T>(IProfile profile, DirectoryInfo root, string[] paths, string fileName, CallbackWrapper<T> tryRead)
+	{
+		foreach (DirectoryInfo directory in EnumerateDirectories(root, paths))
+		{
+			using (directory)
+			{
+				using (FileInfo fileInfo = directory.GetFiles(fileName).FirstOrDefault<FileInfo>())
+				{
+					bool flag = fileInfo == null;
+					if (flag)
+					{
+						continue;
+					}
+					T value;
+					bool flag2 = tryRead(fileInfo, out value);
+					if (flag2)
+					{
+						return new OriginTagged<T>(value, DbFile.l(profile, fileInfo, -1L, -1L));
+					}
+				}
+			}
+		}
+		return OriginTagged<T>.Create();
+	}
+}

@@ -1,0 +1,15 @@
+using Fennetor.IO;
+using EvidenceCenter.Base;
+using EvidenceCenter.DataModel.Interfaces;
+
+
+internal abstract class ApplicationAnalyzerBase : TypedProfileBase<ApplicationProfile>
+{
+	protected abstract ApplicationType GetApplicationKind();
+
+	protected ApplicationProfile CreateProfile(ScanContext context, FileInfo file)
+	{
+		return new ApplicationProfile(GetApplicationKind(), this, file.FullName, DisplayName,
+			((IKeyAbstraction)context).Id, DisplayName, true);
+	}
+}

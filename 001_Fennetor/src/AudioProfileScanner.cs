@@ -1,0 +1,45 @@
+using System.Linq;
+using Fennetor.IO;
+using EvidenceCenter.Base;
+using EvidenceCenter.DataModel.Audio;
+
+internal sealed class AudioProfileScanner : ExtensionMatchedProfile<AudioProfile>
+{
+    public AudioProfileScanner()
+        : base(new FilterCatalog(ExtensionRegistry.ExtensionLookup))
+    {
+    }
+
+    protected override bool MatchesFile(FileInfo file, ScanOptions2 options)
+    {
+        return TryValidateContent(file, options);
+    }
+
+    protected override IProfile CreateProfile(string path)
+    {
+        return new AudioProfile(path);
+    }
+
+    protected override int ProcessFile(AudioProfile profile, FileInfo file, ScanOptions2 options)
+    {
+        int num = 0;
+        if (!TryValidateContent(file, options))
+        {
+            return num;
+        }
+        if (ProfileResolver.l(file))
+        {
+            profile.l(file);
+            num++;
+        }
+        else
+        {
+            foreach (Audio item in ProfileResolver.l(ProfileKind.Audio, profile, file).OfType<Audio>())
+            {
+                profile.l(item);
+                num++;
+            }
+        }
+        return num;
+    }
+}

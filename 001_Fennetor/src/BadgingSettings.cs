@@ -1,0 +1,90 @@
+using EvidenceCenter.Base.Analyzers;
+using EvidenceCenter.Base.ArtifactPathes;
+using Fennetor.Core.Logging;
+using Fennetor.IO;
+using EvidenceCenter.DataModel.ApplicationData;
+using EvidenceCenter.DataModel.Interfaces;
+using EvidenceCenter.Resources;
+using System.Collections.Generic;
+using System.Collections;
+
+
+internal static class BadgingSettings
+{
+	const string DisplayIDsWithBadgingEnabled = "SBDisplayIDsWithBadgingEnabled";
+	const string DisplayIDsWithBadgingDisabled = "SBDisplayIDsWithBadgingDisabled";
+	const string SoftwareUpdateOSVersion = "SBSoftwareUpdateOSVersion";
+	static internal bool HasBadgingData(FileInfo fi)
+	{
+		ArtifactDictionary plist = PlistReader2.ParseFile(fi) as ArtifactDictionary;
+		if (plist != null)
+		{
+			ArtifactRecord val;
+			plist.TryGetValue("SBDisplayIDsWithBadgingEnabled", out val);
+			if (val == null)
+			{
+				plist.TryGetValue("SBDisplayIDsWithBadgingEnabled", out val);
+			}
+			ArtifactCollection plistArray = val as ArtifactCollection;
+			if (plistArray != null)
+			{
+				return plistArray.Count > 0;
+			}
+			return false;
+		}
+		return false;
+	}
+	static public bool CollectProfiles(ApplicationProfile ios, FileInfo SBPlist, ContactSearchTask resultsConsumer, ScanOptions2 info)
+	{
+		ArtifactDictionary plist = PlistReader2.ParseFile(SBPlist, info) as ArtifactDictionary;
+		if (plist != null)
+		{
+			ArtifactRecord version;
+			plist.TryGetValue(SoftwareUpdateOSVersion, out version);
+			ArtifactRecord val;
+			if (!plist.TryGetValue("SBDisplayIDsWithBadgingEnabled", out val) || val == null)
+			{
+				plist.TryGetValue("SBDisplayIDsWithBadgingEnabled", out val);
+			}
+			ArtifactCollection list = val as ArtifactCollection;
+			if (list == null)
+			{
+				return false;
+			}
+			bool result = false;
+			OriginResolver originResolver = new OriginResolver(SBPlist, ios);
+			IEnumerator<ArtifactRecord> enumerator = list.GetEnumerator();
+			try
+			{
+				while (enumerator.MoveNext())
+				{
+					ArtifactItem plistString = enumerator.Current as ArtifactItem;
+					if (plistString == null)
+					{
+						continue;
+					}
+					InstalledApplication installedApplication = new InstalledApplication();
+					installedApplication.InitializeBaseProperties(ios.Id);
+					installedApplication.SetProfile(ios);
+					installedApplication.SetSourceType(ios.SourceType);
+					installedApplication.SetBundleIdentifier(plistString.GetValue());
+					InstalledApplication item = installedApplication;
+					item.SetSoftwareUpdateOSVersion(version != null ? version.ToString() : null);
+					ios.AddArtifact(item);
+					ArtifactOrigin origin = originResolver.GetOrigin(plistString);
+					resultsConsumer.Add<InstalledApplication>(item, origin);
+					result = true;
+				}
+				return result;
+			}
+			finally
+			{
+				if (enumerator != null)
+				{
+					enumerator.Dispose();
+				}
+			}
+		}
+		return false;
+	}
+}

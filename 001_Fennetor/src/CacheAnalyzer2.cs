@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+using System.Data.SQLite;
+using Fennetor.IO;
+using EvidenceCenter.Base.Analyzers.Messenger;
+using EvidenceCenter.Base.Services.ThumbnailCache;
+
+internal sealed class CacheAnalyzer2 : MessengerSearcherAltBase
+{
+	internal const string ContactsName = "contacts";
+
+	internal const string MessagesName = "messages";
+
+	private const string DatabaseFileName = "cache.db";
+
+	private readonly string[] tableNames = new string[2]
+	{
+		ProfileHelper.TransformText("eqdjgot", 1),
+		ProfileHelper.TransformText("cwoffq", 1)
+	};
+
+	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int level, IList<IProfile> existingProfiles, ScanOptions2 options)
+	{
+		if (NameMatcher.m(ProfileHelper.TransformText("", 13), file.Name) && SqliteDatabase.FileContainsAllTables(file, tableNames, options))
+		{
+			yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
+		}
+	}
+
+	public override MessengerType GetMessengerType()
+	{
+		return MessengerType.Kakaotalk;
+	}
+}

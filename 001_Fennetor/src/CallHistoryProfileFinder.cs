@@ -1,0 +1,13 @@
+using EvidenceCenter.Base;
+using EvidenceCenter.DataModel.Interfaces;
+using Fennetor.IO;
+
+internal abstract class CallHistoryProfileFinder : TypedProfileBase<ApplicationProfile>
+{
+    private const string CallHistoryFileName = "CallHistory.storedata";
+
+    protected static bool GetFilePath(FileInfo file)
+    {
+        return NameMatcher.m(file.Name, ProfileHelper.TransformText("", 6));
+    }
+}

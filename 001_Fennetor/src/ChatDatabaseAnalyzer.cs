@@ -1,0 +1,43 @@
+using System.Collections.Generic;
+using Fennetor.IO;
+using EvidenceCenter.Analyzers;
+using EvidenceCenter.Base;
+using EvidenceCenter.Base.Analyzers.Messenger;
+using EvidenceCenter.Common.Tasks.Tags;
+using EvidenceCenter.Modules.CaseObjects.Extensions.Profile;
+using EvidenceCenter.Modules.CaseObjects.Extractors;
+using EvidenceCenter.Modules.CaseObjects.Objects;
+using EvidenceCenter.Modules.CaseObjects.Objects.Base;
+using EvidenceCenter.Modules.CaseObjects.Objects.Messages;
+using EvidenceCenter.SearchEquipment.Base;
+using EvidenceCenter.SearchEquipment.Base.TaskAbstracts;
+using EvidenceCenter.SearchEquipment.DataBaseInteraction.AnalyzerOrm;
+
+internal sealed class ChatDatabaseAnalyzer : MessengerSearcherAltBase
+{
+  private const string DatabaseFileName = "tcspahn.db";
+
+  public override AnalyzerVersion Version
+  {
+    get
+    {
+      return new AnalyzerVersion() { Major = 10, Minor = 15, Build = 5, Version = 1 };
+    }
+  }
+
+  public override MessengerType GetMessengerType() => MessengerType.TencentQQ;
+
+  protected override IEnumerable<ImProfile> LoadProfiles(
+    ScanContext context,
+    DirectoryInfo directory,
+    FileInfo file,
+    IList<string> names,
+    int depth,
+    IList<IProfile> profiles,
+    ScanOptions2 options)
+  {
+    if (!NameMatcher.m(file.Name, ProfileHelper.TransformText("", 9)))
+      yield break;
+    yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
+  }
+}

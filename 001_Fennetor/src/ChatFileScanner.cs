@@ -1,0 +1,34 @@
+using System.Collections;
+using System.Collections.Generic;
+using Fennetor;
+using Fennetor.Core;
+using Fennetor.Core.Builders;
+using Fennetor.IO;
+using Fennetor.Storage;
+using EvidenceCenter.Base.Analyzers.Messenger;
+using EvidenceCenter.Base.Analyzers.Settings;
+
+internal sealed class ChatFileScanner : MessengerSearcherAltBase
+{
+	internal const string FileExtension = ".ychat";
+
+	public override MessengerType GetMessengerType()
+	{
+		return MessengerType.YahooMessenger;
+	}
+
+	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> paths, int level, IList<IProfile> existingProfiles, ScanOptions2 options)
+	{
+		if (!NameMatcher.i(file.Name, ProfileHelper.TransformText("", 11)))
+		{
+			yield break;
+		}
+		using (DirectoryInfo parent = directory.Parent)
+		{
+			if (parent != null)
+			{
+				yield return ImProfileFactory.CreateFromDirectory((IMessengerProfile)this, parent, context, "", "");
+			}
+		}
+	}
+}

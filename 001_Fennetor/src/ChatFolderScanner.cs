@@ -1,0 +1,32 @@
+using System.Collections;
+using System.Collections.Generic;
+using Fennetor;
+using Fennetor.Core;
+using Fennetor.Core.Builders;
+using Fennetor.IO;
+using Fennetor.Storage;
+using EvidenceCenter.Base.Analyzers.Messenger;
+using EvidenceCenter.Base.Analyzers.Settings;
+
+internal sealed class ChatFolderScanner : MessengerSearcherBase
+{
+	private const string ProgramName = "X-Chat Aqua";
+
+	public override MessengerType GetMessengerType()
+	{
+		return MessengerType.XChatAqua;
+	}
+
+	protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo directory, IList<string> paths, int level, IList<IProfile> existingProfiles, ScanOptions2 options)
+	{
+		if (IsProfileFolder(directory))
+		{
+			yield return ImProfileFactory.CreateFromDirectory((IMessengerProfile)this, directory, context, "", "");
+		}
+	}
+
+	private bool IsProfileFolder(DirectoryInfo directory)
+	{
+		return NameMatcher.m(directory.Name, ProfileHelper.TransformText("", 19));
+	}
+}

@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+using EvidenceCenter.Base;
+using EvidenceCenter.Base.Analyzers.AppData;
+using EvidenceCenter.Base.Analyzers.Messenger;
+using Fennetor.IO;
+using Fennetor.SqliteAnalysis;
+
+sealed class ChatProfileSource : MessengerSearcherAltBase
+{
+    const String AnalyzerName = "SkypeSpacesDogfood";
+    
+    [NonSerialized]
+    String cachedName;
+    
+    public override AnalyzerVersion Version
+    {
+        get
+        {
+            return new AnalyzerVersion
+            {
+                Major = 2, 
+                Minor = 3, 
+                Build = 1
+            };
+        }
+    }
+    
+    public override MessengerType GetMessengerType()
+    {
+        return MessengerType.SkypeSpacesDogfood;
+    }
+    
+    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<String> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    {
+        if (!NameMatcher.x(file.Name, ProfileHelper.TransformText("", 4)))
+        {
+            yield break;
+        }
+        yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
+    }
+}

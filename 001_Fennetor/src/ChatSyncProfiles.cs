@@ -1,0 +1,37 @@
+using System;
+using System.Collections.Generic;
+using Fennetor.B;
+using Fennetor.IO;
+using EvidenceCenter.Base.Analyzers.Messenger;
+using EvidenceCenter.Loaders.DeviceDataLoder.Android;
+
+[Serializable]
+internal sealed class ChatSyncProfiles : MessengerSearcherBase
+{
+	private const string ChatSyncFolder = "chatsync";
+
+	private const string SkypeName = "Skype";
+
+	[NonSerialized]
+	private string currentName;
+    
+    protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo directory, IList<string> names, int depth, IList<IProfile> knownProfiles, ScanOptions2 options)
+    {
+        if (!NameMatcher.m(ProfileHelper.TransformText("", 9), directory.Name))
+        {
+            yield break;
+        }
+        using (DirectoryInfo parent = directory.Parent)
+        {
+            if (parent != null)
+            {
+                yield return ImProfileFactory.CreateFromDirectory(this, directory, context, parent.Name, "");
+            }
+        }
+    }
+    
+    public override MessengerType GetMessengerType()
+    {
+        return MessengerType.Skype;
+    }
+}

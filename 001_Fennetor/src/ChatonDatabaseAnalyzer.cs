@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+using EvidenceCenter.Base.Analyzers.Messenger;
+using Fennetor.IO;
+
+internal sealed class ChatonDatabaseAnalyzer : MessengerSearcherAltBase
+{
+    private const string ChatonFileName = "chaton.db";
+
+    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    {
+        if (NameMatcher.m(file.Name, ProfileHelper.TransformText("", 15)))
+        {
+            yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
+        }
+    }
+
+    public override MessengerType GetMessengerType()
+    {
+        return MessengerType.Line;
+    }
+
+    public ChatonDatabaseAnalyzer()
+    {
+    }
+}

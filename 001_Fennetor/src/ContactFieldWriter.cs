@@ -1,0 +1,36 @@
+using EvidenceCenter.DataModel;
+
+internal static class ContactFieldWriter
+{
+	internal static bool TryApplyContactField(Contact contact, string value, string label, bool applyDefault = true)
+	{
+		int format = 8;
+		if (string.IsNullOrWhiteSpace(value))
+		{
+			return true;
+		}
+		if (string.IsNullOrWhiteSpace(label))
+		{
+			return false;
+		}
+		if (NameMatcher.m(ProfileHelper.TransformText("", format), label))
+		{
+			contact.v(value);
+			if (applyDefault)
+			{
+				ContactFieldSetter.a(contact, value);
+			}
+			return true;
+		}
+		if (!NameMatcher.m(ProfileHelper.TransformText("", format), label))
+		{
+			return false;
+		}
+		contact.g(value);
+		if (applyDefault)
+		{
+			ContactFieldSetter.a(contact, value);
+		}
+		return true;
+	}
+}

@@ -1,0 +1,63 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.CompilerServices;
+using EvidenceCenter.Base;
+using EvidenceCenter.Base.Analyzers.Basic.Data;
+using EvidenceCenter.Base.Analyzers.Messenger;
+using EvidenceCenter.Base.Analyzers.Phone;
+using EvidenceCenter.Base.Analyzers.VirtualDisk.Apple;
+using EvidenceCenter.Base.Datasets;
+using EvidenceCenter.Base.Settings;
+using EvidenceCenter.Base.UI.Code;
+using EvidenceCenter.Base.Utils;
+using EvidenceCenter.Messenger;
+
+internal sealed class DataModelMessengerAnalyzer :MessengerSearcherAltBase
+{
+	private const string
+
+		DatabaseFileName = "DataModel.sqlite";
+
+	internal const string
+
+		MessageStoreName = "ZXMSMESSAGE";
+
+	public override AnalyzerVersion Version
+	{get
+	{
+		return new AnalyzerVersion { Major = 1, Minor = 0, Revision = 1, Version = 1 };
+	}}
+
+	public override MessengerType GetMessengerType()
+	{
+		return (MessengerType)130;
+	}
+
+	protected override IEnumerable<ImProfile> LoadProfiles(
+		ScanContext context, 
+		Fennetor.IO.DirectoryInfo directory, 
+		Fennetor.IO.FileInfo file,
+		IList<string> paths, 
+		int depth, 
+		IList<IProfile> foundProfiles,
+		ScanOptions2 options)
+	{
+		if (!NameMatcher.m(file.Name, ProfileHelper.TransformText("", 12)))
+		{
+			yield break;
+		}
+		if (!SqliteDatabase.FileContainsTable(file, ProfileHelper.TransformText("", 12), options))
+		{
+			yield break;
+		}
+		yield return ImProfileFactory.CreateFromFile(
+			this, 
+			file, 
+			context, 
+			string.Empty, 
+			string.Empty, 
+			string.Empty,
+			string.Empty);
+	}
+}

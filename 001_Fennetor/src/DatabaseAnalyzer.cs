@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+using Fennetor.IO;
+using EvidenceCenter.Base;
+using EvidenceCenter.Base.Analyzers.Messenger;
+
+internal sealed class DatabaseAnalyzer : MessengerSearcherAltBase
+{
+	public override AnalyzerVersion Version
+	{
+		get
+		{
+			return new AnalyzerVersion
+			{
+				Major = 3,
+				Minor = 8,
+				Build = 0,
+				Version = 1
+			};
+		}
+	}
+
+	public override MessengerType GetMessengerType()
+	{
+		return MessengerType.Telegram;
+	}
+
+	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	{
+		if (NameMatcher.m(file.Name, ProfileHelper.TransformText("", 2)) && DatabaseFileChecker.l(file))
+		{
+			yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
+		}
+	}
+
+	private const string DatabaseFileName = "db.dat";
+}

@@ -1,0 +1,26 @@
+using System.Collections.Generic;
+using System.Linq;
+using Fennetor.IO;
+using EvidenceCenter.Base.Analyzers.Messenger;
+
+/// <summary><c>Profile</c>s container for Telegram messenger.</summary>
+internal abstract class DatabaseProfileSource : MessengerSearcherAltBase
+{
+    private const string HistoryDbFileName = "history.db";
+    private const string OwnerDbFileName = "owner.db";
+    private readonly MessengerType _type;
+
+    public override MessengerType GetMessengerType() => this._type;
+
+    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo profileDirectory, FileInfo anchorFile, IList<string> anchorFileRelativeNames, int startProfileOrder, IList<IProfile> alreadyParsedProfiles, ScanOptions2 exeVersion)
+    {
+        if (!anchorFile.Name.EqualsEx(OwnerDbFileName))
+            yield break;
+        if (!profileDirectory.GetFileNames(HistoryDbFileName).Any())
+            yield break;
+        if (profileDirectory.GetDirectoryNames(OwnerDbFileName).Any())
+            yield break;
+
+        yield return ImProfileFactory.CreateFromFile(this, anchorFile, context, profileDirectory.Name, "", "", "");
+    }
+}

@@ -1,0 +1,27 @@
+using Fennetor.IO;
+using EvidenceCenter.Analyzers.BaseImpl.Messenger;
+using EvidenceCenter.Base;
+using EvidenceCenter.Base.Analyzers;
+using EvidenceCenter.Base.Analyzers.Messenger;
+using EvidenceCenter.Base.JobTypes;
+using EvidenceCenter.Common.Analyzers;
+using EvidenceCenter.Services;
+using System.Collections.Generic;
+
+internal sealed class DialogsDatabaseAnalyzer : MessengerSearcherAltBase
+{
+	private const string DatabaseFileName = "dialogs.db";
+
+	public override MessengerType GetMessengerType()
+	{
+		return MessengerType.DialogsMessenger;
+	}
+
+	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	{
+		if (NameMatcher.m(file.Name, ProfileHelper.TransformText("", 5)))
+		{
+			yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
+		}
+	}
+}

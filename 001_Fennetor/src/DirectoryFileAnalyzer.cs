@@ -1,0 +1,52 @@
+using System;
+using System.Collections.Generic;
+using Fennetor.Extensions;
+using Fennetor.IO;
+using Fennetor.Logging;
+using Fennetor.OS.CLI;
+using Fennetor.OS.Plugins;
+using Fennetor.Plugins;
+using Fennetor.Plugins.ExtractorPluginBase;
+using Fennetor.Plugins.HelperPlugins;
+using Fennetor.Sqlite;
+using EvidenceCenter.ApplicationForms;
+using EvidenceCenter.ApplicationLogic.Db;
+using Newtonsoft.Json;
+
+internal sealed class DirectoryFileAnalyzer : SharedDataProfileSourceBase
+{
+    public override EvidenceCenter.Base.AnalyzerVersion Version => new EvidenceCenter.Base.AnalyzerVersion
+    {
+        Major = 6,
+        Minor = 3,
+        Revision = 4,
+        Version = 1
+    };
+
+    public override EvidenceCenter.Base.Analyzers.Messenger.MessengerType GetMessengerType()
+    {
+        return EvidenceCenter.Base.Analyzers.Messenger.MessengerType.TextPlus;
+    }
+
+    protected override System.Collections.Generic.IEnumerable<ImProfile> LoadProfiles(ScanContext context, Fennetor.IO.DirectoryInfo directory, Fennetor.IO.FileInfo file, System.Collections.Generic.IList<string> fileNames, int level, System.Collections.Generic.IList<IProfile> profiles, ScanOptions2 options)
+    {
+        if (!NameMatcher.m(file.Name, "TextMe2.sqlite"))
+        {
+            yield break;
+        }
+
+        if (!HasMetadataFile(directory, false, metadataName))
+        {
+            yield break;
+        }
+
+        yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
+    }
+
+    private string metadataName;
+
+    public DirectoryFileAnalyzer()
+    {
+        metadataName = "com.mysticmatrix.texter";
+    }
+}

@@ -1,0 +1,196 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Fennetor.Core.Logging;
+using EvidenceCenter.Base;
+using EvidenceCenter.Base.DataModel.Options;
+
+internal abstract class DiskAnalysisJob : AnalysisTaskBase
+{
+    private readonly int _maxFileSizeLimit;
+    private readonly bool _checkExtensions;
+    private readonly WhatToAnalyseOptions _analysisOptions;
+    private int _progress;
+    private int _total;
+
+    protected int ProcessedCount
+    {
+        get => _progress;
+        private set => _progress = value;
+    }
+
+    protected int TotalCount
+    {
+        get => _total;
+        private set => _total = value;
+    }
+
+    protected DiskAnalysisJob(WhatToAnalyseOptions analysisOptions, bool checkExtensions, int maxFileSizeLimit)
+    {
+        _analysisOptions = analysisOptions;
+        _checkExtensions = checkExtensions;
+        _maxFileSizeLimit = maxFileSizeLimit*1024*1024;
+    }
+
+    protected abstract DatabaseSession Storage { get; }
+    protected abstract void ProcessVolume(PartitionInfo partition, IReadOnlyCollection<FileEntryInfo> data, Profile profile);
+    protected abstract bool IsReady();
+    protected abstract void Finish();
+    protected virtual string ProgressMessage => "Searching";
+
+    /// <summary>
+    /// Fills repositories with the data from the files on the disk.
+    /// </summary>
+    public new void Logger()
+    {
+        try
+        {
+            if(!IsReady())
+            {
+                LogFailure(ProfileHelper.TransformText("", 1), Array.Empty<object>());
+                return;
+            }
+
+            var profiles = MakeProfileDictionary(_analysisOptions.AnalysisDiskOptions);
+            var dataByPart = MakeDictionaryFiles(_analysisOptions.AnalysisDiskOptions);
+            
+            FireProgress(ProgressMessage, 1);
+
+            TotalCount = dataByPart.Count;
+
+            foreach (var pair in dataByPart)
+            {
+                CancelProcess();
+
+                if (!profiles.TryGetValue(((IKeyAbstraction) pair.Key).Id, out var profile) || profile == null)
+                    LogFailure(ProfileHelper.TransformText("", 1), new object[] { pair.Key.l7c() });
+                else
+                    ProcessVolume(pair.Key, pair.Value, profile);
+
+                ProcessedCount++;
+                FireProgress(ProgressMessage, (int) (100d * ProcessedCount / TotalCount));
+            }
+        }
+        finally
+        {
+            Status = StatusAccumulator.Status;
+            Finish();
+        }
+    }
+
+    protected bool ExceedsSizeLimit(long length, string fileName)
+    {
+        if(!_checkExtensions)
+        {
+            return false;
+        }
+
+        if(length <= _maxFileSizeLimit)
+        {
+            return false;
+        }
+
+        ((IBasicLogger) base.Logger).LogMessage("File `{0}` does not meet the size condition {1}<{2}", new object[] { fileName, length, _maxFileSizeLimit });
+        return true;
+    }
+
+    protected void SaveProfileBatch<TData> (
+        int index,
+        Profile profile, 
+        IReadOnlyCollection<TData> data,
+        OverviewType overviewType) 
+        where TData : class, IDatabaseEntity, IDbRecord
+    {
+        var count = data.Count;
+        if(count == 0)
+            return;
+
+        profile.y();
+        Storage.u1(transaction =>
+        {
+            Storage.fb().l(transaction, data);
+            CollectionHelper.l(data, item => ItemStore.l(Storage, transaction, item));
+        });
+        LoggerProvider.q().u1(transaction => BatchWriter.l(transaction, index, ((EntityReference<Profile>) profile).Id, overviewType, count));
+
+        StatusAccumulator.SuccessItem();
+    }
+
+    /// <summary>
+    /// Executes <paramref name="action"/> wrapping it with try-catch statement and logging.
+    /// </summary>
+    /// <param name="action"></param>
+    protected void RunSafely(Action action)
+    {
+        ExceptionHelper.SafeLoggedHandler((IBasicLogger) base.Logger, action, FailureOccurred, null, false);
+    }
+
+    private static IReadOnlyDictionary<PartitionInfo, List<FileEntryInfo>> MakeDictionaryFiles(IEnumerable<DiskAnalysisOptions> options)
+    {
+        var result = new Dictionary<PartitionInfo, List<FileEntryInfo>>();
+
+        foreach (var filesOnDisk in options.SelectMany(tuple => tuple.AnalysisParts))
+        {
+            var filesInPartition = filesOnDisk?.c();
+            if(filesInPartition == null)
+                continue;
+
+            result[filesInPartition] = filesOnDisk.e();
+            foreach (var part in filesInPartition.l7l().Select(p => p.le1()).Where(p => p != null))
+                result[part] = new List<FileEntryInfo>();
+        }
+        
+        return result;
+    }
+
+    private static IReadOnlyDictionary<int, Profile> MakeProfileDictionary(IReadOnlyCollection<DiskAnalysisOptions> options)
+    {
+        var result = new Dictionary<int, Profile>();
+
+        foreach (var d in options)
+        {
+            if(d == null)
+                continue;
+
+            foreach (var part in d.AnalysisParts)
+            {
+                var data = part?.c();
+                if(data == null)
+                    continue;
+                
+                var tempProfile = new CommonFileProfile("Common Files in {0}")
+                {
+                    PartitionId = ((IKeyAbstraction) data).Id
+                };
+
+                ((ProfileBuilder<Profile>) tempProfile).a(d.m());
+                ((Profile) tempProfile).t(LoggerProvider.x());
+
+                result[((IKeyAbstraction) data).Id] = tempProfile;
+
+                foreach (var partition in data.l7l())
+                {
+                    var volume = partition.le1();
+                    var vprofile = new CommonFileProfile("Common Files in {0}")
+                    {
+                        PartitionId = ((IKeyAbstraction) volume).Id
+                    };
+
+                    ((ProfileBuilder<Profile>) vprofile).a(d.m());
+                    ((Profile) vprofile).t(LoggerProvider.x());
+                    
+                    result[((IKeyAbstraction) volume).Id] = vprofile;
+                }
+            }
+        }
+        
+        LoggerProvider.c().fb().l(result.Values);
+
+        return result;
+    }
+
+    private void FailureOccurred()
+    {
+        StatusAccumulator.FailureOccurred();
+    }
+}

@@ -1,0 +1,50 @@
+using System.Linq;
+using Fennetor.IO;
+using EvidenceCenter.Base;
+
+internal sealed class DocumentProfileScanner : ExtensionMatchedProfile<DocumentProfile>
+{
+    public DocumentProfileScanner()
+        : base(new ExtensionListBase(ad.a))
+    {
+    }
+
+    protected override IProfile CreateProfile(string path)
+    {
+        return new DocumentProfile(path);
+    }
+
+    protected override bool MatchesFile(FileInfo file, ScanOptions2 options)
+    {
+        return IsDocumentFile(file);
+    }
+
+    protected override int ProcessFile(DocumentProfile profile, FileInfo file, ScanOptions2 options)
+    {
+        if (IsDocumentFile(file, options))
+        {
+            profile.l(file);
+            return 1;
+        }
+        return 0;
+    }
+
+    private bool IsDocumentFile(FileInfo file, ScanOptions2 context = null)
+    {
+        if (base.IsMatchingFile(file))
+        {
+            string text = SafeExecutor.l(() => FileTypeDetector.ExtractFileType(file, null, context), string.Empty);
+            if (NameMatcher.m(ProfileHelper.TransformText("", 8), text))
+            {
+                string name = file.Name;
+                if (RegistryFileScanner.IsSetupApiLog(name))
+                {
+                    return false;
+                }
+                return !SystemEventLogAnalyzer.SupportedFileNames.Contains(name);
+            }
+            return !string.IsNullOrEmpty(text);
+        }
+        return false;
+    }
+}

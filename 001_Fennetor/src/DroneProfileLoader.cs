@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+using EvidenceCenter.DataModel.Interfaces;
+using EvidenceCenter.DataModel.Profiles;
+using EvidenceCenter.Toolkit.Extensions;
+using EvidenceCenter.Toolkit.IO;
+using Fennetor.IO;
+using System;
+using System.Linq;
+
+abstract class DroneProfileLoader : ProfileProviderRoot
+{
+	internal abstract string GetSearchPattern();
+	internal abstract Func<string, bool> GetFileFilter();
+
+	internal abstract ApplicationType GetApplicationType();
+
+	protected override IEnumerable<DroneProfile> EnumerateProfiles2( ScanContext context, DirectoryInfo folder, IList<string> pathMarkers, int level, IList<IProfile> applicationProfiles, ScanOptions2 progressContext )
+	{
+		if( folder.GetFileNames( GetSearchPattern() ).Any( GetFileFilter() ) )
+		{
+			yield return new DroneProfile( GetApplicationType(), this, folder.FullName, DisplayName );
+		}
+	}
+}

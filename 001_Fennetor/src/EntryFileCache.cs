@@ -1,0 +1,326 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Fennetor.Core.Logging;
+
+internal sealed class EntryFileCache : ColumnTableBase
+{
+	private readonly ScanOptions2 options;
+
+	private readonly string sourceFileName;
+
+	private string tempFilePath;
+
+	private const int RecordSize = 15;
+
+	private readonly List<Tuple<long, PageRecord>> pendingEntries = new List<Tuple<long, PageRecord>>();
+
+	private readonly List<Tuple<long, PageRecord>> overflowEntries = new List<Tuple<long, PageRecord>>();
+
+	private long entryCount;
+
+	private const int NotFlushing = 0;
+
+	private const int Flushing = 1;
+
+	private int flushState;
+
+	private readonly object flushLock = new object();
+
+	private readonly object overflowLock = new object();
+
+	private readonly ManualResetEvent flushCompleted = new ManualResetEvent(initialState: false);
+
+	private const int MaxPendingEntries = 500000;
+
+	private readonly Dictionary<long, long> pageMapping;
+
+	private int rootPageNumber;
+
+	private readonly Dictionary<long, PageRecord> loadedEntries;
+
+	private const int LoadBatchSize = 100000;
+
+	private bool tableStructureIsRead;
+
+	public override long RowCount
+	{
+		get
+		{
+			return entryCount;
+		}
+	}
+
+	internal int RootPageNumber
+	{
+		get
+		{
+			return rootPageNumber;
+		}
+		set
+		{
+			rootPageNumber = value;
+		}
+	}
+
+	internal long PayloadInfoCount
+	{
+		get
+		{
+			return entryCount;
+		}
+	}
+
+	internal bool TableStructureIsRead
+	{
+		get
+		{
+			return tableStructureIsRead;
+		}
+		set
+		{
+			tableStructureIsRead = value;
+		}
+	}
+
+	public new HashSet<int> AutoColumnIds
+	{
+		get
+		{
+			return k;
+		}
+	}
+
+	public new HashSet<long> RelatedPages
+	{
+		get
+		{
+			return z;
+		}
+	}
+
+	public EntryFileCache(ScanOptions2 options, string name, string sourceFileName)
+		: base(name)
+	{
+		n = new HashSet<long>();
+		c = new HashSet<long>();
+		r = new HashSet<long>();
+		g = new Dictionary<long, HashSet<long>>();
+		pageMapping = new Dictionary<long, long>();
+		k = new HashSet<int>();
+		z = new HashSet<long>();
+		loadedEntries = new Dictionary<long, PageRecord>();
+		this.options = options;
+		this.sourceFileName = sourceFileName;
+		tempFilePath = CreateTempFileName();
+		SafeExecutor.l(options, ResetTempFile, null, null, false);
+	}
+
+	private static string CreateTempFileName()
+	{
+		return Fennetor.IO.Path.GetTempFileName(null);
+	}
+
+	public bool IsPageTracked(long pageNumber)
+	{
+		return c.Contains(pageNumber);
+	}
+
+	public bool IsRelatedPage(long pageNumber)
+	{
+		return r.Contains(pageNumber);
+	}
+
+	public override void Dispose()
+	{
+		SafeExecutor.l(options, CleanupTempFile, null, null, false);
+	}
+
+	public void RegisterAutoColumn(string columnName)
+	{
+		AutoColumnIds.Add(base.l.FindIndex((ColumnDefinition column) => NameMatcher.m(column.t(), columnName)));
+	}
+
+	internal PageRecord LoadEntry(long index)
+	{
+		if (flushState == Flushing)
+		{
+			flushCompleted.WaitOne();
+		}
+		if (loadedEntries.ContainsKey(index))
+		{
+			return loadedEntries[index];
+		}
+		loadedEntries.Clear();
+		if (!File.Exists(tempFilePath))
+		{
+			((IBasicLogger)options).LogMessage("", tempFilePath, sourceFileName, index);
+			return null;
+		}
+		using FileStream fileStream = new FileStream(tempFilePath, FileMode.OpenOrCreate);
+		long available = fileStream.Length / RecordSize - index;
+		long count = available < LoadBatchSize ? available : LoadBatchSize;
+		for (int i = 0; i < count; i++)
+		{
+			long position = (index + i) * RecordSize;
+			if (fileStream.Seek(position, SeekOrigin.Begin) != position)
+			{
+				((IBasicLogger)options).LogMessage("Invalid seek position for metadata in {0}: {1} for file «{2}»", tempFilePath, position, sourceFileName);
+				loadedEntries[index + i] = null;
+				continue;
+			}
+			byte[] buffer = new byte[RecordSize];
+			if (fileStream.Read(buffer, 0, RecordSize) != RecordSize)
+			{
+				((IBasicLogger)options).LogMessage("Invalid metadata length in {0}: {1} for file «{2}»", tempFilePath, position, sourceFileName);
+				loadedEntries[index + i] = null;
+				continue;
+			}
+			long offset = ByteReader.a(buffer, 0L, 8);
+			int pageNumber = (int)ByteReader.a(buffer, 8L, 4);
+			bool isDirty = Convert.ToBoolean(buffer[12]);
+			bool isPinned = Convert.ToBoolean(buffer[13]);
+			loadedEntries[index + i] = new PageRecord(pageNumber, offset, isDirty, isPinned);
+		}
+		return loadedEntries[index];
+	}
+
+	internal void QueueEntry(long index, PageRecord entry)
+	{
+		if (flushState == Flushing)
+		{
+			lock (overflowLock)
+			{
+				overflowEntries.Add(new Tuple<long, PageRecord>(index, entry));
+			}
+			entryCount++;
+			if (overflowEntries.Count >= MaxPendingEntries)
+			{
+				flushCompleted.WaitOne();
+			}
+			return;
+		}
+		pendingEntries.Add(new Tuple<long, PageRecord>(index, entry));
+		entryCount++;
+		if (pendingEntries.Count >= MaxPendingEntries)
+		{
+			Interlocked.Exchange(ref flushState, Flushing);
+			LoggerProvider.z().QueueUserTaskItem(OnFlushRequested, string.Empty);
+		}
+	}
+
+	internal void FlushEntries(int attempt = 0)
+	{
+		try
+		{
+			lock (flushLock)
+			{
+				if (attempt > 10)
+				{
+					return;
+				}
+				using FileStream fileStream = new FileStream(tempFilePath, FileMode.OpenOrCreate, FileAccess.Write);
+				long num = -2L;
+				foreach (Tuple<long, PageRecord> item in pendingEntries)
+				{
+					if (item.Item1 != num + 1)
+					{
+						long num2 = item.Item1 * RecordSize;
+						if (fileStream.Seek(num2, SeekOrigin.Begin) != num2)
+						{
+							((IBasicLogger)options).LogMessage("Invalid seek position in {0}: {1} for file «{2}»", tempFilePath, num2, sourceFileName);
+							continue;
+						}
+					}
+					num = item.Item1;
+					byte[] array = ByteReader.l(item.Item2.Offset);
+					byte[] array2 = ByteReader.l(item.Item2.PageNumber);
+					byte value = Convert.ToByte(item.Item2.IsDirty);
+					byte value2 = Convert.ToByte(item.Item2.IsPinned);
+					fileStream.Write(array, 0, array.Length);
+					fileStream.Write(array2, 0, array2.Length);
+					fileStream.WriteByte(value);
+					fileStream.WriteByte(value2);
+					fileStream.WriteByte(byte.MaxValue);
+				}
+				lock (overflowLock)
+				{
+					pendingEntries.Clear();
+					if (overflowEntries.Count > 0)
+					{
+						pendingEntries.AddRange(overflowEntries);
+						overflowEntries.Clear();
+					}
+				}
+			}
+		}
+		catch (UnauthorizedAccessException ex)
+		{
+			string value3 = string.Format("{0}\nfile: {1}\n{2}", ex.Message, sourceFileName, ex.StackTrace);
+			((IBasicLogger)options).LogError(value3);
+			tempFilePath = CreateTempFileName();
+			FlushEntries(attempt + 1);
+		}
+	}
+
+	public int CountMatchingColumns(CellRecord record, ReadMode mode)
+	{
+		return record.Value.Where((ColumnValue value, int index) => SqliteFileParser.GetColumnTypes(value.Type, mode).Contains(base.l[index].e())).Count();
+	}
+
+	internal void MarkPageVisited(long pageNumber)
+	{
+		if (!n.Add(pageNumber))
+		{
+			c.Add(pageNumber);
+		}
+	}
+
+	internal void LinkRelatedPages(long pageNumber, HashSet<long> pages)
+	{
+		if (!g.TryGetValue(pageNumber, out var value))
+		{
+			g[pageNumber] = pages;
+			return;
+		}
+		r.UnionWith(value.Except(pages));
+		value.UnionWith(pages);
+	}
+
+	public void SetPageMapping(long pageNumber, long mappedPage)
+	{
+		pageMapping[pageNumber] = mappedPage;
+	}
+
+	public long GetPageMapping(long pageNumber)
+	{
+		pageMapping.TryGetValue(pageNumber, out var value);
+		return value;
+	}
+
+	private void CleanupTempFile()
+	{
+		FileMatcher.t(tempFilePath);
+	}
+
+	private void ResetTempFile()
+	{
+		FileMatcher.t(tempFilePath);
+	}
+
+	private void OnFlushRequested(object state)
+	{
+		try
+		{
+			flushCompleted.Reset();
+			FlushEntries(0);
+		}
+		finally
+		{
+			flushCompleted.Set();
+			Interlocked.Exchange(ref flushState, NotFlushing);
+		}
+	}
+}

@@ -1,0 +1,49 @@
+using System.Collections.Generic;
+using Fennetor.IO;
+using Fennetor.Core.Extensions.Basic.Strings;
+using EvidenceCenter.Base;
+using EvidenceCenter.DataModel;
+using EvidenceCenter.DataModel.Registry;
+
+internal sealed class Falls : TypedProfileBase<RegistryProfile>
+{
+    private const string ConsolidatedDB2 = "consolidated.db";
+    private const string CellularUsage = "CellularUsage.db";
+    const string LastBuildPath = "LastBuildInfo.plist";
+    const string data_ark = "data_ark.plist";
+    private const string LockdownFolder = "Lockdown";
+    const string com_apple_locationd = "locationd";
+    const string MedsUserPath = "user.plist";
+    
+    protected override IEnumerable<RegistryProfile> LoadProfiles(ScanContext searchAccess,
+        DirectoryInfo dirInfo,
+        FileInfo file,
+        IList<string> fileName,
+        int pass,
+        IList<IProfile> parentProfiles, ScanOptions2 matchingSettings)
+    {
+        var name = file.Name;
+
+        if (name.EqualsIgnoreCase(data_ark))
+        {
+            if (dirInfo.Name.EqualsIgnoreCase(LockdownFolder))
+                yield return new RegistryProfile(this, file, ProfileKind3.DataArk);
+        }
+        else if (name.EqualsIgnoreCase(LastBuildPath))
+            yield return new RegistryProfile(this, file, ProfileKind3.LastBuildInfo);
+        else if (name.EqualsIgnoreCase(MedsUserPath))
+        {
+            if (dirInfo.Name.EqualsIgnoreCase(com_apple_locationd))
+                yield return new RegistryProfile(this, file, ProfileKind3.LocationdUser);
+        }
+        else if (name.EqualsIgnoreCase(ConsolidatedDB2))
+            yield return new RegistryProfile(this, file, ProfileKind3.ConsolidatedDatabase);
+        else if (name.EqualsIgnoreCase(CellularUsage))
+            yield return new RegistryProfile(this, file, ProfileKind3.CellularUsageDatabase);
+    }
+    
+    public override AnalyzerVersion Version
+    {
+        get { return new AnalyzerVersion() { Major = 11, Minor = 3, Build = 1, Version = 0 }; }
+    }
+}

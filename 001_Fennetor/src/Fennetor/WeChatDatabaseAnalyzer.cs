@@ -1,0 +1,35 @@
+using System;
+using System.Collections.Generic;
+using Fennetor.Core.License.Validation;
+using Fennetor.Features;
+using Fennetor.DomainObjects;
+using Fennetor.EvidenceCenter.Evidence;
+using Fennetor.EvidenceCenter.Analyzers.UI;
+using Fennetor.EvidenceCenter.Analyzers;
+using Fennetor.EvidenceCenter;
+using Fennetor.EvidenceCenter.DomainObjects;
+using Fennetor.EvidenceCenter.Security;
+using Fennetor.Core.Scripting;
+using Fennetor.SparseData;
+
+namespace Fennetor
+{
+    internal sealed class WeChatDatabaseAnalyzer : MessengerSearcherAltBase
+    {
+        private const string DatabaseFileName = "EnMicroMsg.db";
+
+        protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, IO.DirectoryInfo folder, IO.FileInfo file, IList<string> names, int depth, IList<IProfile> existingProfiles, ScanOptions2 options)
+        {
+            if (NameMatcher.m(file.Name, ProfileHelper.TransformText("", 15)))
+            {
+                var profile = ImProfileFactory.CreateFromStrings(this, file.FullName, file.Name, context);
+                profile.EncryptedDataStatus = EncryptionStatus.Encrypted;
+                yield return profile;
+            }
+        }
+
+        public override EvidenceCenter.Base.AnalyzerVersion Version => new EvidenceCenter.Base.AnalyzerVersion { Major = 7, Minor = 0, Build = 3, Version = 1 };
+
+        public override EvidenceCenter.Base.Analyzers.Messenger.MessengerType GetMessengerType() => EvidenceCenter.Base.Analyzers.Messenger.MessengerType.WeChat;
+    }
+}

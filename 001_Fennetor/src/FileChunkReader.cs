@@ -1,0 +1,183 @@
+using System;
+using System.IO;
+using System.Collections.Generic;
+using System.Collections;
+using System.Resources;
+using System.Runtime.Remoting.Lifetime;
+using System.Xml.Linq;
+using System.Xml.XPath;
+using System.Runtime.CompilerServices;
+using System.Security.Cryptography;
+using System.Threading;
+using OpenMcdf;
+using Microsoft.Win32;
+using System.Linq.Expressions;
+using System.Drawing.Imaging;
+using Fennetor.A;
+/// <summary>
+/// Regions come from both lists, and every region is read at its own absolute offset, so the order
+/// within a list does not have to follow the file.
+/// </summary>
+public sealed class FileChunkReader : StreamSourceBase, IFileReader, System.IDisposable {
+    private readonly System.Collections.Generic.IList<Extent> extents;
+    private readonly System.Collections.Generic.IList<JournalSegment> segments;
+    private readonly Fennetor.IO.FileInfo file;
+    private readonly ScanOptions2 logger;
+    private ProgressCallback2 progressCallback;
+    private System.EventHandler<DataChunkEventArgs> chunkRead;
+    private long position;
+    [NonSerialized]
+    internal string cacheKey;
+    /// <summary>
+    /// Lock-free subscribe: if another thread swapped the field between the read and the exchange,
+    /// the loop retries with the newer delegate, so no subscription is lost.
+    /// </summary>
+    public void AddProgressCallback(ProgressCallback2 A_0) {
+        ProgressCallback2 gzVar = progressCallback;
+        ProgressCallback2 gzVar2;
+        do {
+            gzVar2 = gzVar;
+            ProgressCallback2 value = (ProgressCallback2)Delegate.Combine(gzVar2, A_0);
+            gzVar = Interlocked.CompareExchange(ref progressCallback, value, gzVar2);
+        }
+        while (gzVar != gzVar2);
+    }
+    public void RemoveProgressCallback(ProgressCallback2 A_0) {
+        ProgressCallback2 gzVar = progressCallback;
+        ProgressCallback2 gzVar2;
+        do {
+            gzVar2 = gzVar;
+            ProgressCallback2 value = (ProgressCallback2)Delegate.Remove(gzVar2, A_0);
+            gzVar = Interlocked.CompareExchange(ref progressCallback, value, gzVar2);
+        }
+        while (gzVar != gzVar2);
+    }
+    public void AddChunkRead(EventHandler<DataChunkEventArgs> A_0) {
+        EventHandler<DataChunkEventArgs> eventHandler = this.chunkRead;
+        EventHandler<DataChunkEventArgs> eventHandler2;
+        do {
+            eventHandler2 = eventHandler;
+            eventHandler = Interlocked.CompareExchange(ref this.chunkRead, (EventHandler<DataChunkEventArgs>)Delegate.Combine(eventHandler2, A_0), eventHandler);
+        }
+        while (eventHandler != eventHandler2);
+    }
+    public void RemoveChunkRead(EventHandler<DataChunkEventArgs> A_0) {
+        EventHandler<DataChunkEventArgs> eventHandler = this.chunkRead;
+        EventHandler<DataChunkEventArgs> eventHandler2;
+        do {
+            eventHandler2 = eventHandler;
+            eventHandler = Interlocked.CompareExchange(ref this.chunkRead, (EventHandler<DataChunkEventArgs>)Delegate.Remove(eventHandler2, A_0), eventHandler);
+        }
+        while (eventHandler != eventHandler2);
+    }
+    /// <summary>
+    /// A null list counts as zero, so this equals the number of progress reports one full read
+    /// makes.
+    /// </summary>
+    public int TotalCount() {
+        int num = 0;
+        if (extents != null) {
+            num += extents.Count;
+        }
+        if (segments != null) {
+            num += segments.Count;
+        }
+        return num;
+    }
+    /// <summary>
+    /// This is the start offset of the region read most recently; it does not move past the bytes
+    /// read.
+    /// </summary>
+    public long Position() {
+        return position;
+    }
+    private void SetPosition(long A_0) {
+        position = A_0;
+    }
+    public FileChunkReader(ScanOptions2 A_0, System.Collections.Generic.IList<Extent> A_1, System.Collections.Generic.IList<JournalSegment> A_2, Fennetor.IO.FileInfo A_3) {
+        logger = A_0;
+        extents = A_1;
+        segments = A_2;
+        file = A_3;
+    }
+    public bool ReadAllSegments() {
+        using (Fennetor.IO.FileStream fileStream = file.OpenRead()) {
+            // Shared by both loops, so segment indices continue after the extents, running from
+            // zero to TotalCount() minus one.
+            int num = 0;
+            if (extents != null) {
+                using (IEnumerator<Extent> enumerator = extents.GetEnumerator()) {
+                    while (enumerator.MoveNext()) {
+                        Extent current = enumerator.Current;
+                        // A new sender for each region keeps every Action bound to its own buffer.
+                        ChunkSender ajtVar = new ChunkSender();
+                        ajtVar.Owner = this;
+                        SetPosition(current.Offset());
+                        ajtVar.Data = new byte[current.Length()];
+                        fileStream.Seek(Position());
+                        fileStream.Read(ajtVar.Data, current.Length());
+                        SafeExecutor.l((Fennetor.Core.Logging.IBasicLogger)logger, new Action(ajtVar.Send), null, null, false);
+                        ReportProgress(num, 0.0);
+                        num++;
+                    }
+                }
+            }
+            if (segments != null) {
+                using (IEnumerator<JournalSegment> enumerator2 = segments.GetEnumerator()) {
+                    while (enumerator2.MoveNext()) {
+                        JournalSegment current2 = enumerator2.Current;
+                        RangeSender ajuVar = new RangeSender();
+                        ajuVar.Owner = this;
+                        ajuVar.Data = new byte[current2.Length];
+                        SetPosition(current2.Offset);
+                        fileStream.Seek(Position());
+                        fileStream.Read(ajuVar.Data, current2.Length);
+                        SafeExecutor.l((Fennetor.Core.Logging.IBasicLogger)logger, new Action(ajuVar.Send), null, null, false);
+                        ReportProgress(num, 0.0);
+                        num++;
+                    }
+                }
+            }
+        }
+        return true;
+    }
+    private void ReportProgress(long A_0, double A_1) {
+        if (progressCallback != null) {
+            progressCallback(A_0, A_1);
+        }
+    }
+    public void Dispose() {
+        progressCallback = null;
+        // Only subscribers are dropped; the stream is owned and closed by ReadAllSegments.
+        chunkRead = null;
+    }
+    private void OnChunkRead(byte[] A_0) {
+        // Reading the field once into a local means a concurrent removal between the null check
+        // and the call cannot leave a null delegate to invoke.
+        EventHandler<DataChunkEventArgs> eventHandler = chunkRead;
+        if (eventHandler != null) {
+            eventHandler(this, new DataChunkEventArgs(A_0, A_0.Length, 0L, false));
+        }
+    }
+    /// <summary>
+    /// Holds the buffer and owner so delivery fits a parameterless Action.
+    /// </summary>
+    private sealed class ChunkSender {
+        public byte[] Data;
+        public FileChunkReader Owner;
+        [NonSerialized]
+        internal string Tag;
+        internal void Send() {
+            Owner.OnChunkRead(Data);
+        }
+    }
+    private sealed class RangeSender {
+        public byte[] Data;
+        public FileChunkReader Owner;
+        [NonSerialized]
+        internal string Tag;
+        internal void Send() {
+            Owner.OnChunkRead(Data);
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using Fennetor.IO;
+using System.Linq;
+using EvidenceCenter.Base;
+
+internal sealed class FileMatchProfileSearcher : BrowserProfileFinder2
+{
+    protected override bool MatchesProfile(FileInfo file, DirectoryInfo dir, ScanOptions2 options)
+    {
+        if (!NameMatcher.Matches(file.Name, DefaultFileNames.ProfileFileName()))
+            return false;
+
+        using (var directory = file.Directory)
+        {
+            if (directory.GetFileNames(DefaultFileNames.ExcludedFileName()).Any())
+                return false;
+
+            if (!directory.GetFileNames(DefaultFileNames.DatabaseFileName()).Any() &&
+                !directory.GetDirectoryNames(DefaultFileNames.DatabaseFolderName()).Any())
+                return false;
+
+            return !BrowserPackages.IsKnownPackage(file.FullName);
+        }
+    }
+
+    public override BrowserType GetBrowserType()
+    {
+        return BrowserType.BaiduRoot;
+    }
+}

@@ -1,0 +1,243 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Fennetor.Core.Analyzers;
+using Fennetor.Core.DataModel;
+using Fennetor.IO;
+using Fennetor.IO.Handles;
+using Fennetor.IO.Model;
+using EvidenceCenter.Base;
+using EvidenceCenter.DataModel.Hash;
+using EvidenceCenter.DataModel.Images.View;
+using EvidenceCenter.DataModel.Interfaces;
+
+public sealed class FolderSearchTask : ProfileSearcher
+{
+    private readonly ItemSourceBase imgStrategy;
+    private TaskStatusAccumulator status;
+    private List<IProfileSource> itemSearchers;
+
+    private List<IProfileSource> hashSetSearchers;
+
+    public FolderSearchTask(ScanOptions2 options, ItemSourceBase imgStrategy) : base(options)
+    {
+        this.imgStrategy = imgStrategy;
+    }
+
+    protected override void SearchProfiles(ResultSink sink, ArchiveContext context)
+    {
+        // A new accumulator is created for each search, so failures from an earlier run are not
+        // counted.
+        status = new TaskStatusAccumulator();
+        SetupAnalyzers(sink);
+        ltq.l(analysisContext => RunProfileSearch(sink, context, analysisContext));
+    }
+
+    private void RunProfileSearch(ResultSink sink, ArchiveContext context, Lazy<AnalysisContext> analysisContext)
+    {
+        IPictureCollection pictureEvaluator;
+        if (sink.qd())
+        {
+            pictureEvaluator = new SkinPictureScorer();
+            // If initialization fails, the scorer is dropped, so pictures are reported without a
+            // skin score.
+            if (!((IPictureEvaluator<IPicture, Lazy<AnalysisContext>, ImageLoader>)pictureEvaluator).Initialize(null, analysisContext, null, Logger, status))
+            {
+                pictureEvaluator.Dispose();
+                pictureEvaluator = null;
+            }
+        }
+        else
+        {
+            pictureEvaluator = null;
+        }
+
+        // A null evaluator is allowed here. using then disposes nothing.
+        using (pictureEvaluator)
+        {
+            foreach (string folder in sink.q6())
+            {
+                SearchFolder(folder, analysisContext, pictureEvaluator, sink.qz(), (AnalyzerContext)context);
+            }
+        }
+    }
+
+    private void SetupAnalyzers(ResultSink sink)
+    {
+        Logger.Trace("Initializing analyzers");
+        CancelProcessing();
+        imgStrategy.lbc(out itemSearchers, out hashSetSearchers);
+        itemSearchers.Add(new ProfileSource(sink.qy(), sink.q5()));
+        if (sink.qk())
+        {
+            // Only the hash sets whose key is among the selected ones are matched.
+            List<ChainTarget> descriptors = HashSetDescriptor.GetAllDescriptors()
+                .Where(descriptor => sink.qr().Contains(descriptor.lyx()))
+                .ToList();
+            itemSearchers.Add(new HashingFileProvider(descriptors, HashAlgorithmType.All));
+        }
+    }
+
+    private void SetStageFail(string message, params object[] args)
+    {
+        status.FailureOccurred();
+        Logger.LogError(message, args);
+    }
+
+    private void SetStageFail(string message, Exception exception, params object[] args)
+    {
+        status.FailureOccurred();
+        Logger.LogError(message, exception, args);
+    }
+
+    private void SearchFolder(string folderPath, Lazy<AnalysisContext> analysisContext, IPictureCollection pictureEvaluator, bool includeHidden, AnalyzerContext analyzerContext)
+    {
+        int searcherCount = itemSearchers.Count + hashSetSearchers.Count;
+        if (searcherCount == 0)
+        {
+            Logger.LogMessage("No data types to search are configured");
+            return;
+        }
+
+        Logger.LogMessage("Searching items at '{0}'", folderPath);
+        // Leaves one of mq.i free for other work, but never drops below one worker.
+        int threadCount = Math.Max(1, mq.i - 1);
+        // Integer division, never below 1. With 7 searchers on 3 threads this is 2.
+        int searchersPerThread = Math.Max(1, searcherCount / threadCount);
+
+        int itemThreads;
+        int hashSetThreads;
+        // The list whose searchers leave the larger remainder over threadCount gets the threads
+        // left over. With 5 item searchers, 2 hash-set searchers and 3 threads, perThread is 2,
+        // hash sets get 1 thread and items get 2.
+        if (itemSearchers.Count % threadCount >= hashSetSearchers.Count % threadCount)
+        {
+            hashSetThreads = hashSetSearchers.Count / searchersPerThread;
+            itemThreads = threadCount - hashSetThreads;
+        }
+        else
+        {
+            itemThreads = itemSearchers.Count / searchersPerThread;
+            hashSetThreads = threadCount - itemThreads;
+        }
+
+        int itemGroupSize = 0;
+        // Skips the division when no threads were assigned. The group size then stays 0.
+        if (itemThreads != 0)
+        {
+            itemGroupSize = itemSearchers.Count / itemThreads;
+            // Rounds up so every searcher lands in a group. 5 item searchers on 2 threads gives
+            // groups of 3.
+            if (itemSearchers.Count % itemThreads > 0)
+            {
+                itemGroupSize++;
+            }
+        }
+
+        int hashSetGroupSize = 0;
+        if (hashSetThreads != 0)
+        {
+            hashSetGroupSize = hashSetSearchers.Count / hashSetThreads;
+            if (hashSetSearchers.Count % hashSetThreads > 0)
+            {
+                hashSetGroupSize++;
+            }
+        }
+
+        // The folder count is ignored. The callback only keeps re-reporting the estimating stage.
+        void ReportFolderEstimate(int folderCount)
+        {
+            ReportProgress("EstimatingNumberOfFoldersEllipsis", 0, 100);
+        }
+
+        using (DirectoryInfo rootDirectory = DirectoryInfoModel.Create(folderPath, 0ul, 0ul))
+        {
+            int total = 0;
+            int processed = 0;
+
+            void ScanItems(ScanItemSet<IReadOnlyCollection<IProfileSource>, bool> search)
+            {
+                List<string> folders = new List<string>();
+                List<IProfile> profiles = new List<IProfile>();
+                ScanContext scanContext = new ResultWriter(new zz(), null, DeviceType.Folder, folderPath, null);
+                // Item groups are passed as file searchers and hash-set groups as folder
+                // searchers. The bool in ScanItemSet selects which.
+                IReadOnlyCollection<IProfileSource> fileSearchers = search.IsFileBased ? search.Items : Array.Empty<IProfileSource>();
+                IReadOnlyCollection<IProfileSource> folderSearchers = search.IsFileBased ? Array.Empty<IProfileSource>() : search.Items;
+                PageScanner scanner = new PageScanner(true, fileSearchers, folderSearchers, true, folders, profiles, scanContext, null, Logger, false, analyzerContext, status,
+                    (items, context, partition, foundFolders, foundProfiles) => ProcessProfiles(items, pictureEvaluator, analysisContext),
+                    folder =>
+                    {
+                        Logger.Trace("Searching items at {0}", folder);
+                        // Adding 1 keeps the progress maximum above zero when the count found no
+                        // folders.
+                        ReportProgress(string.Format("1|GoingThroughFolder0|{0}", folder), processed, total + 1);
+                    },
+                    includeHidden);
+                scanner.ScanDirectory(rootDirectory, ref processed);
+            }
+
+            Logger.Trace("Estimating number of folders at '{0}'", folderPath);
+            ReportProgress("EstimatingNumberOfFoldersEllipsis", 0, 100);
+            new DirectoryWalker(true, Logger, false, analyzerContext, includeHidden).CountDirectories(rootDirectory, ReportFolderEstimate, ref total);
+            // Every group walks the whole tree and they all advance the shared processed counter,
+            // so the folder count is scaled by threadCount to keep progress under 100%.
+            total = total * threadCount;
+            ReportProgress("EstimatingNumberOfFoldersEllipsis", 100, 100);
+
+            Logger.Trace("Searching items at '{0}'", folderPath);
+            ReportProgress(string.Format("1|GoingThroughFolder0|{0}", folderPath), 0, 100);
+            IEnumerable<ScanItemSet<IReadOnlyCollection<IProfileSource>, bool>> source = pv.p(itemSearchers, itemGroupSize)
+                .Select(group => new ScanItemSet<IReadOnlyCollection<IProfileSource>, bool>(group, true));
+            IEnumerable<ScanItemSet<IReadOnlyCollection<IProfileSource>, bool>> source2 = pv.p(hashSetSearchers, hashSetGroupSize)
+                .Select(group => new ScanItemSet<IReadOnlyCollection<IProfileSource>, bool>(group, false));
+            CollectionExtensions.l(source.Concat(source2), analyzerContext, threadCount, ScanItems);
+            ReportProgress(string.Format("1|GoingThroughFolder0|{0}", folderPath), 100, 100);
+        }
+    }
+
+    private void ProcessProfiles(IReadOnlyList<ProfileItem> profiles, IPictureCollection pictureEvaluator, Lazy<AnalysisContext> analysisContext)
+    {
+        int count = profiles.Count;
+        // An empty batch reports nothing.
+        if (count <= 0)
+        {
+            return;
+        }
+
+        if (pictureEvaluator != null)
+        {
+            List<ProfileItem> evaluated = new List<ProfileItem>(count);
+            for (int i = 0; i < count; i++)
+            {
+                ProfileItem item = profiles[i];
+                IImageProfile imageProfile = item.e5() as IImageProfile;
+                // Items that are not images pass through unchanged.
+                if (imageProfile == null)
+                {
+                    evaluated.Add(item);
+                    continue;
+                }
+
+                bool matched = false;
+                Picture picture = new Picture();
+                ((DbFile)picture).p(imageProfile.Path);
+                ((DbFile)picture).l(ArtifactFileMode.File);
+                using (ImageLoader loader = analysisContext.Value.l5i(picture))
+                {
+                    // matched stays false when no loader is returned or it reports failure.
+                    if (loader != null && loader.l55())
+                    {
+                        ((IPictureEvaluator<IPicture, Lazy<AnalysisContext>, ImageLoader>)pictureEvaluator).EvaluatePicture(picture, loader, out matched, out _);
+                    }
+                }
+                // Keeps the input order. Each image is replaced by a wrapper that carries its
+                // match flag.
+                evaluated.Add(new ProfileWrapper3(item, matched));
+            }
+            profiles = evaluated;
+        }
+
+        ReportProfiles(profiles);
+    }
+}

@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+using EvidenceCenter.Base.Analyzers.Messenger;
+using Fennetor.IO;
+
+internal sealed class HdbFileAnalyzer : MessengerSearcherAltBase
+{
+    private const string HdbExtension = ".hdb";
+
+    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    {
+        if (NameMatcher.i(file.Name, ProfileHelper.TransformText("", 1)) && DatabaseFileChecker.l(file))
+        {
+            yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
+        }
+    }
+
+    public override MessengerType GetMessengerType()
+    {
+        return MessengerType.Lalamove;
+    }
+
+    public HdbFileAnalyzer()
+    {
+    }
+}

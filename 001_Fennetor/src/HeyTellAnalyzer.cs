@@ -1,0 +1,31 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using Fennetor.Core.Maps;
+using Fennetor.Databases;
+using Fennetor.Extenders;
+using Fennetor.IO;
+using EvidenceCenter.Base;
+using EvidenceCenter.Base.Analyzers.Messenger;
+using SearchEngine;
+
+internal sealed class HeyTellAnalyzer : MessengerSearcherAltBase
+{
+    private const string p = "HeyTell.sqlite";
+
+    [SpecialName]
+    public override MessengerType GetMessengerType()
+    {
+        return (MessengerType)138;
+    }
+
+    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    {
+        if (!NameMatcher.m(ProfileHelper.TransformText("", 13), file.Name))
+        {
+            yield break;
+        }
+
+        yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
+    }
+}

@@ -1,0 +1,70 @@
+using System;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using ADV.CaseData;
+using Fennetor.Core.Entities;
+using Fennetor.FileData.View;
+using Fennetor.IO;
+using Fennetor.Media.Images;
+using Fennetor.Tools;
+using ChatDataModel;
+using EvidenceCenter.Base;
+using EvidenceCenter.Base.Analyzers;
+using EvidenceCenter.Base.Analyzers.Messenger;
+using EvidenceCenter.Base.DataAccess.Distinctive;
+using EvidenceCenter.Base.DataAccess.Entities;
+using EvidenceCenter.Base.Wrappers;
+using EvidenceCenter.BaseEntities.Distinctive;
+using EvidenceCenter.BaseEntities.Media;
+using EvidenceCenter.BaseEntities.Messenger.Null.Mail;
+using EvidenceCenter.Interfaces.Attachment;
+using EvidenceCenter.Interfaces.Contact;
+using EvidenceCenter.Interfaces.Entities;
+using EvidenceCenter.Interfaces.Message;
+using EvidenceCenter.Interfaces.Message.Null;
+using JsonParser;
+
+internal sealed class HistoryProfileFinder2 : MessengerSearcherBase
+{
+    internal const string HistoryFolderName = "history";
+    const string pattern = @"^\d*\.\d{6}\.json$";
+    internal const char ExtensionSeparator = '.';
+    internal const char DotSeparator = '.';
+    internal const string AccountSettingsFile = "accountsettings.ini";
+    internal const string ContactListFile = "contactlist.ini";
+    [NonSerialized]
+    string _userIdFromPath;
+
+    private static readonly Regex FileNameRegex = new Regex(ProfileHelper.TransformText("", 7), RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.CultureInvariant);
+    private static readonly Regex AccountFolderRegex = new Regex(ProfileHelper.TransformText("", 7), RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.CultureInvariant);
+
+    protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo profileLocations, IList<string> userStoragePaths, int depth, IList<IProfile> existingProfiles, ScanOptions2 caseBuildingData)
+    {
+        if (!NameMatcher.m(profileLocations.Name, ProfileHelper.TransformText("acct_name_", 16)))
+        {
+            yield break;
+        }
+        using (DirectoryInfo parent = profileLocations.Parent)
+        {
+            if (parent != null)
+            {
+                foreach (DirectoryInfo accountDir in parent.GetDirectories(ProfileHelper.TransformText("acct_name_*", 16)))
+                {
+                    using (accountDir)
+                    {
+                        if (AccountFolderRegex.IsMatch(accountDir.Name))
+                        {
+                            ImProfile profile = new ImProfile(MessengerType.WechatZfb, this, parent.FullName, parent.Name, ((IKeyAbstraction)context).Id);
+                            yield return profile;
+                        }
+                    }
+                }
+            }
+        }
+    }
+
+    public override MessengerType GetMessengerType()
+    {
+        return MessengerType.WechatZfb;
+    }
+}

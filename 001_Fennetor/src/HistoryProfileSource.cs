@@ -1,0 +1,30 @@
+using EvidenceCenter.Base.Analyzers.Messenger;
+using System.Collections.Generic;
+using System.Linq;
+using Fennetor.IO;
+
+internal sealed class HistoryProfileSource : MessengerSearcherBase
+{
+    internal const string AppFolderName = "Kadu";
+
+    internal const string HistoryFolderName = "history";
+
+    public override MessengerType GetMessengerType()
+    {
+        return MessengerType.Kadu;
+    }
+
+    protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> foundProfiles, ScanOptions2 options)
+    {
+        if (HistoryProfileSource.IsAppFolder(directory))
+        {
+            yield return ImProfileFactory.CreateFromDirectory(this, directory, context, "", "");
+        }
+        yield break;
+    }
+
+    private static bool IsAppFolder(DirectoryInfo directory)
+    {
+        return NameMatcher.m("kadu", directory.Name) && directory.GetDirectoryNames("history").Any();
+    }
+}

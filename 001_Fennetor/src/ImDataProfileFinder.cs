@@ -1,0 +1,33 @@
+using Fennetor.IO;
+using EvidenceCenter.Base.Analyzers;
+using EvidenceCenter.Base.Analyzers.Messenger;
+using System.Collections.Generic;
+
+internal sealed class ImDataProfileFinder : MessengerSearcherAltBase
+{
+    internal const string ImDataFileName = "im_data.dat";
+
+    internal const string MessagesFolderName = "IMMessages";
+
+    public override MessengerType GetMessengerType()
+    {
+        return MessengerType.Mail_Ru;
+    }
+
+    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    {
+        if (IsImDataFile(file, options))
+        {
+            yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
+        }
+    }
+
+    private bool IsImDataFile(FileInfo file, ScanOptions2 options)
+    {
+        if (!NameMatcher.i(file.Name, "im_data.dat"))
+        {
+            return false;
+        }
+        return SqliteDatabase.FileContainsTable(file, "im_data.dat", options);
+    }
+}

@@ -1,0 +1,54 @@
+using System.Collections.Generic;
+using System.Linq;
+using EvidenceCenter.Base.Analyzers;
+using EvidenceCenter.Base.Analyzers.Messenger;
+using EvidenceCenter.Base.Parsers;
+using Fennetor.IO;
+using EvidenceCenter.Evidence.Constants;
+using EvidenceCenter.Base.Evidence.Processor;
+using EvidenceCenter.Base.Extensions;
+using EvidenceCenter.Evidence.Interfaces;
+using EvidenceCenter.Messengers.Analyzers;
+using EvidenceCenter.Base.Settings;
+using EvidenceCenter.Documents.Exchange.Reader.Exchange.ParserAsync.ParserHelpers.Mapi.PersistentProperties;
+
+internal sealed class ImLogProfileScanner : MessengerSearcherBase
+{
+	public override MessengerType GetMessengerType()
+	{
+		return MessengerType.AIM;
+	}
+
+	protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext scanContext, DirectoryInfo rootDirectory, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	{
+		if (NameMatcher.m(rootDirectory.Name, ProfileHelper.TransformText("", 7)))
+		{
+			using (DirectoryInfo profileDirectory = rootDirectory.Parent)
+			{
+				if (profileDirectory != null)
+				{
+					yield return ImProfileFactory.CreateFromDirectory(this, profileDirectory, scanContext, GetProfileName(profileDirectory), "");
+				}
+			}
+		}
+		else if (NameMatcher.m(rootDirectory.Name, ProfileHelper.TransformText("", 7)))
+		{
+			using (DirectoryInfo profileDirectory = rootDirectory.GetDirectories(ProfileHelper.TransformText("", 7)).FirstOrDefault<DirectoryInfo>())
+			{
+				if (profileDirectory != null)
+				{
+					yield return ImProfileFactory.CreateFromDirectory(this, profileDirectory, scanContext, GetProfileName(profileDirectory), "");
+				}
+			}
+		}
+	}
+
+	private string GetProfileName(DirectoryInfo directory)
+	{
+		return directory.Name;
+	}
+
+	private const string AimLogsName = "AIM Logs";
+
+	internal const string ImLogsName = "IM Logs";
+}

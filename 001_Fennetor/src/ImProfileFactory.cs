@@ -1,0 +1,106 @@
+using EvidenceCenter.Base.Analyzers.Messenger;
+using EvidenceCenter.DataModel;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using Fennetor.Core.DataModel.Disk;
+using Fennetor.IO;
+
+internal static class ImProfileFactory
+{
+   internal static ImProfile CreateFromFile(this IMessengerProfile profile, FileInfo file, ScanContext context, string account = "", string displayName = "", string alternateAccount = "", string fallbackAccount = "")
+   {
+      return CreateFromFileSystemInfo(profile, file, context, account, displayName, alternateAccount, fallbackAccount);
+   }
+
+   internal static ImProfile CreateFromDirectory(this IMessengerProfile profile, DirectoryInfo directory, ScanContext context, string account = "", string displayName = "")
+   {
+      return CreateFromFileSystemInfo(profile, directory, context, account, displayName, "", "");
+   }
+
+   private static string GetAccountName(FileSystemInfo item, ScanContext context)
+   {
+      string value = string.Empty;
+      Contact contact = ResultWriter.p(context.Id);
+      if (contact != null)
+      {
+         string[] value2 = new string[]
+         {
+            contact.xx(),
+            contact.xb(),
+            contact.xp(),
+            contact.xw(),
+            contact.xj(),
+            contact.x5(),
+            contact.xr(),
+            contact.xy()
+         };
+         if (value2.Any((string s) => !string.IsNullOrEmpty(s)))
+         {
+            value = contact.tt();
+         }
+      }
+      else
+      {
+         IDiskInformation iDiskInformation = context.l0f();
+         value = ((iDiskInformation != null) ? iDiskInformation.PhoneNumber : ((string)null));
+      }
+      if (string.IsNullOrEmpty(value))
+      {
+         return GetName(item);
+      }
+      if (NameMatcher.m(ProfileHelper.TransformText("", 2), value))
+      {
+         return GetName(item);
+      }
+      return value;
+   }
+
+   private static string GetName(FileSystemInfo item)
+   {
+      return item.Name;
+   }
+
+   private static ImProfile CreateFromFileSystemInfo(this IMessengerProfile profile, FileSystemInfo item, ScanContext context, string account = "", string displayName = "", string alternateAccount = "", string fallbackAccount = "")
+   {
+      if (string.IsNullOrEmpty(account) && string.IsNullOrEmpty(displayName) && string.IsNullOrEmpty(alternateAccount) && string.IsNullOrEmpty(fallbackAccount))
+      {
+         return CreateFromStrings(profile, item.FullName, GetAccountName(item, context), context);
+      }
+      string name = GetName(item);
+      string profileAccount = string.IsNullOrEmpty(account) ? displayName : account;
+      return new ImProfile(profile.GetMessengerType(), (IProfileSource)profile, item.FullName, name, profileAccount, displayName, context.Id);
+   }
+
+   internal static ImProfile CreateFromStrings(this IMessengerProfile profile, string path, string name, ScanContext context = null)
+   {
+      return new ImProfile(profile.GetMessengerType(), (IProfileSource)profile, path, name, (context == null) ? 0 : context.Id);
+   }
+
+   internal static ImProfile CreateFromFileWithNames(this IMessengerProfile profile, FileInfo file, string accountId, string displayName, ScanContext context)
+   {
+      string name = GetName(file);
+      if (!string.IsNullOrEmpty(accountId))
+      {
+         return new ImProfile(profile.GetMessengerType(), (IProfileSource)profile, file.FullName, name, accountId, displayName, accountId, context.Id);
+      }
+      if (!string.IsNullOrEmpty(displayName))
+      {
+         return new ImProfile(profile.GetMessengerType(), (IProfileSource)profile, file.FullName, name, displayName, displayName, context.Id);
+      }
+      return new ImProfile(profile.GetMessengerType(), (IProfileSource)profile, file.FullName, name, context.Id);
+   }
+
+   internal static ImProfile CreateFromFileWithAccount(this IMessengerProfile profile, FileInfo file, string account, string displayName, string accountId, ScanContext context)
+   {
+      if (string.IsNullOrEmpty(account))
+      {
+         return CreateFromFileWithNames(profile, file, accountId, displayName, context);
+      }
+      if (NameMatcher.m(account, accountId))
+      {
+         return CreateFromFileWithNames(profile, file, accountId, displayName, context);
+      }
+      string name = GetName(file);
+      return new ImProfile(profile.GetMessengerType(), (IProfileSource)profile, file.FullName, name, account, displayName, accountId, context.Id);
+   }
+}

@@ -1,0 +1,89 @@
+using System;
+using System.Linq;
+using EvidenceCenter.Base;
+using EvidenceCenter.DataModel.Images;
+using FileInfo = Fennetor.IO.FileInfo;
+using FileStream = Fennetor.IO.FileStream;
+using Path = Fennetor.IO.Path;
+
+internal sealed class ImageProfileScanner : ExtensionMatchedProfile<ImageProfile> {
+    public ImageProfileScanner() : base(new FilterCatalog(MediaFormats.ImageExtensionMap)) {
+    }
+
+    protected override IProfile CreateProfile(string name) {
+        return new ImageProfile(name);
+    }
+
+    protected override bool MatchesFile(FileInfo file, ScanOptions2 options) {
+        return IsSupportedImage(file, options);
+    }
+
+    private bool IsSupportedImage(FileInfo file, ScanOptions2 options) {
+        string path = file.FullName;
+        string extension = Path.GetExtension(path, false);
+
+        if (!(GetHandle() is FilterCatalog catalog)) {
+            return false;
+        }
+
+        Func<FileStream, bool> validator;
+
+        if (!catalog.GetExtensions().TryGetValue(extension, out validator)) {
+            return false;
+        }
+
+        if (!file.Exists) {
+            return false;
+        }
+
+        if (MediaFormats.CanScan(path, file, options) && !ImageFormats.l(path)) {
+            return false;
+        }
+
+        if (validator == null) {
+            return true;
+        }
+
+        if (ProfileResolver.l(file)) {
+            return true;
+        }
+
+        FileStream stream = null;
+
+        try {
+            stream = file.OpenRead();
+
+            if (stream == null) {
+                options.LogMessage(ProfileHelper.TransformText("Cannot open file \"{0}\" for reading", 6), path);
+                return false;
+            }
+
+            return validator(stream);
+        } finally {
+            if (stream != null) {
+                stream.Dispose();
+            }
+        }
+    }
+
+    protected override int ProcessFile(ImageProfile profile, FileInfo file, ScanOptions2 options) {
+        int count = 0;
+
+        if (!IsSupportedImage(file, options)) {
+            return 0;
+        }
+
+        if (!ProfileResolver.l(file)) {
+            profile.np(file);
+            count++;
+            return count;
+        }
+
+        foreach (Picture picture in ProfileResolver.l(ProfileKind.Image, profile, file).OfType<Picture>()) {
+            profile.l(picture);
+            count++;
+        }
+
+        return count;
+    }
+}

@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+using EvidenceCenter.Base.Analyzers.Messenger;
+
+internal sealed class KikExtractor : MessengerSearcherAltBase
+{
+    public override MessengerType GetMessengerType()
+    {
+        return MessengerType.Kik;
+    }
+
+    public string GetStatusAccumulator()
+    {
+        return ProfileHelper.Format("", 5);
+    }
+
+    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, Fennetor.IO.DirectoryInfo directory, Fennetor.IO.FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    {
+        if (NameMatcher.i(file.Name, ProfileHelper.Format("", 4)))
+        {
+            yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
+        }
+    }
+
+    internal const string KikDatabaseFileName = "kikDatabase.db";
+}

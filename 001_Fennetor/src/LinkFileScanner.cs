@@ -1,0 +1,31 @@
+using Fennetor.IO;
+using EvidenceCenter.DataModel.Profiles;
+using EvidenceCenter.DataModel.SystemFiles;
+using Magnet.PlugIn.Extensibility;
+
+internal sealed class LinkFileScanner : ExtensionMatchedProfile<LinkFileProfile>
+{
+	public LinkFileScanner() : base(new FilterCatalog(FileTypeRegistry.av))
+	{
+	}
+
+	protected override IProfile CreateProfile(string name)
+	{
+		return new LinkFileProfile(name);
+	}
+
+	protected override bool MatchesFile(FileInfo file, ScanOptions2 options)
+	{
+		return TryValidateContent(file, options);
+	}
+
+	protected override int ProcessFile(LinkFileProfile profile, FileInfo file, ScanOptions2 options)
+	{
+		if (TryValidateContent(file, options))
+		{
+			profile.l(new FileLink(profile, file));
+			return 1;
+		}
+		return 0;
+	}
+}

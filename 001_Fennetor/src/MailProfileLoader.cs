@@ -1,0 +1,41 @@
+using System.Collections.Generic;
+using System.Linq;
+using EvidenceCenter.Base;
+
+internal sealed class MailProfileLoader : MailClientBase
+{
+	private bool ContainsMailStore(Fennetor.IO.DirectoryInfo directory, ScanOptions2 options)
+	{
+		return SafeExecutor.l<bool>((Fennetor.Core.Logging.IBasicLogger)options, () =>
+		{
+			using (Fennetor.IO.FileInfo fileInfo = CollectionHelper.l<Fennetor.IO.FileInfo>(directory.GetFiles(ProfileHelper.TransformText("a}zL", 15)), file => FileMatcher.l(file, this.signature)).FirstOrDefault())
+			{
+				return fileInfo != null;
+			}
+		}, false, null, null);
+	}
+
+	protected override IEnumerable<MailProfile> EnumerateProfiles(ScanContext context, Fennetor.IO.DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	{
+		if (!this.ContainsMailStore(directory, options))
+		{
+			yield break;
+		}
+		yield return base.l(directory.FullName, directory.Name);
+	}
+
+	public override MailClientType GetClientType()
+	{
+		return MailClientType.OutlookExpress;
+	}
+
+	private readonly byte[] signature = new byte[]
+	{
+		207,
+		173,
+		18,
+		254
+	};
+
+	private const string DbxExtension = ".dbx";
+}

@@ -1,0 +1,19 @@
+using Fennetor.B;
+using Fennetor.Core;
+using Fennetor.IO;
+
+using EvidenceCenter.Base;
+using EvidenceCenter.Base.Analyzers;
+
+
+internal abstract class MailProfileSearcherBase : FileSystemProfileSource<MailProfile>, IMailProfile, IProfileEnumerable<MailProfile>, IProfileSource, IArtifactParser, ILogReporter, IProfileSearcher, IProfileTypeInfo
+{
+    public abstract MailClientType GetMailClientType();
+
+
+    protected virtual string GetDisplayName(FileInfo file, DirectoryInfo directory) => default(string);
+
+
+    protected sealed override MailProfile LoadProfile(ScanContext context, FileInfo file, DirectoryInfo directory) => new MailProfile(
+        GetMailClientType(), this, file.FullName, GetDisplayName(file, directory) ?? file.Name);
+}

@@ -1,0 +1,51 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using EvidenceCenter.DataModel.Images;
+using EvidenceCenter.DataModel.Images.View;
+using FileInfo = Fennetor.IO.FileInfo;
+using FileStream = Fennetor.IO.FileStream;
+
+internal static class MediaFormats {
+    private const int SizeThreshold = 10000;
+
+    public static bool AreValidDimensions(int width, int height) {
+        if (width > 0) {
+            return height > 0;
+        }
+
+        return false;
+    }
+
+    public static bool ExceedsSizeThreshold(int width, int height) {
+        if (width <= SizeThreshold) {
+            return height > SizeThreshold;
+        }
+
+        return true;
+    }
+
+    public static bool MatchesImageFormat(IPicture picture) {
+        return ExtensionMatchedProfile<ImageProfile>.IsExtensionListed(picture, ImageExtensionMap.Keys);
+    }
+
+    public static bool CanScan(string path, FileInfo file, ScanOptions2 options) {
+        return CanScan(path, file.Length, options);
+    }
+
+    public static bool CanScan(string path, FileStream stream, ScanOptions2 options) {
+        return CanScan(path, stream.Length, options);
+    }
+
+    public static bool CanScan(string path, long length, ScanOptions2 options) {
+        if (LoggerProvider.p() && length < LoggerProvider.a()) {
+            options.Trace(ProfileHelper.TransformText("", 19), LoggerProvider.a(), path);
+            return true;
+        }
+
+        return false;
+    }
+
+    public static readonly IReadOnlyDictionary<string, FileTypeHandler> ImageExtensionMap = ImageFormats.l9.SelectMany((handler) => handler.e().Select(extension => new { ext = extension, extensionData = handler })).ToDictionary(arg => arg.ext.ToUpperInvariant(), arg => arg.extensionData, StringComparer.InvariantCultureIgnoreCase);
+    public static readonly IReadOnlyDictionary<string, FileTypeHandler> VideoExtensionMap = FileTypeRegistry.ap.SelectMany((handler) => handler.e().Select(extension => new { ext = extension, extensionData = handler })).ToDictionary(arg => arg.ext.ToUpperInvariant(), arg => arg.extensionData, StringComparer.InvariantCultureIgnoreCase);
+}

@@ -1,0 +1,36 @@
+using Fennetor.IO;
+using System.Collections.Generic;
+using EvidenceCenter.Base.Analyzers.Messenger;
+
+internal sealed class MessageExtractor : MessengerSearcherAltBase
+{
+    public override MessengerType GetMessengerType()
+    {
+        return MessengerType.KikMessages;
+    }
+
+    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    {
+        if (NameMatcher.x(file.Name, ProfileHelper.Format("", 12))
+            && NameMatcher.i(file.Name, ProfileHelper.Format("", 12))
+            && SqliteDatabase.FileContainsAllTables(file, requiredTables, options))
+        {
+            yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
+        }
+    }
+
+    public MessageExtractor()
+    {
+        requiredTables = new string[2]
+        {
+            ProfileHelper.Format("", 4),
+            ProfileHelper.Format("", 4)
+        };
+    }
+
+    internal const string MessageDbPrefix = "message_u";
+    internal const string DbExtension = ".db";
+    internal const string ChatsTable = "chats";
+    internal const string MessagesTable = "messages";
+    private readonly string[] requiredTables;
+}

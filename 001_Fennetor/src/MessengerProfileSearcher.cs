@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+using System.Threading;
+using Fennetor.Core.Evidence.Base.DataObjects.Profiles;
+using EvidenceCenter.Base.Analyzers.Messenger;
+using EvidenceCenter.Base.Data.Profiles;
+using EvidenceCenter.DataModel;
+using EvidenceCenter.DataModel.Interfaces;
+
+public sealed class MessengerProfileSearcher : ProfileSearcher
+{
+	public MessengerProfileSearcher() : base(LoggerProvider.w())
+	{
+	}
+
+	protected override void SearchProfiles(ResultSink sink, ArchiveContext context)
+	{
+		List<ProfileItem> profiles = new List<ProfileItem>
+		{
+			new ProfileWrapper(new ImProfile(MessengerType.Adium, null, "path", "adium profile", 0))
+		};
+		this.ReportProfiles(profiles);
+		// Cancellation is checked only after this pause, so a cancel during it still waits the
+		// full 3000 ms.
+		Thread.Sleep(3000);
+		if (context.mh().IsCancellationRequested)
+		{
+			// A normal return, not an exception, so Search does not mark the queue complete.
+			return;
+		}
+		profiles = new List<ProfileItem>
+		{
+			new ProfileWrapper(new ApplicationProfile(ApplicationType.AndroidAnyDo, null, "path", "android anydo profile"))
+		};
+		this.ReportProfiles(profiles);
+	}
+}

@@ -1,0 +1,15 @@
+using EvidenceCenter.Base;
+using EvidenceCenter.Base.Analyzers.Messenger;
+using EvidenceCenter.DataModel;
+using Fennetor.Core;
+using Fennetor.IO;
+
+internal abstract class MessengerSearcherBase : ProfileSearcherBase<ImProfile>, IMessengerProfile, IProfileEnumerable<ImProfile>, IProfileSource, IArtifactParser, ILogReporter, IProfileSearcher, IProfileTypeInfo
+{
+   [System.Runtime.CompilerServices.SpecialName]
+   public abstract MessengerType GetMessengerType();
+
+   protected MessengerSearcherBase()
+   {
+   }
+}

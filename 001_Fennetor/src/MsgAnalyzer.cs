@@ -1,0 +1,14 @@
+internal sealed class MsgAnalyzer : ProfileProviderBase {
+    private const string MsgExtension = "MSG";
+    
+    internal static bool IsMatchingFile(Fennetor.IO.FileInfo fileInfo) {
+        if (NameMatcher.i(((System.IO.FileSystemInfo)fileInfo).Name, ProfileHelper.TransformText("", 1))) {
+            return MsgFileDetector.l(fileInfo);
+        }
+        return false;
+    }
+    
+    protected override EvidenceCenter.Base.MailClientType GetClientType() {
+        return EvidenceCenter.Base.MailClientType.Msg;
+    }
+}

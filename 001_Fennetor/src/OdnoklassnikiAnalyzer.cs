@@ -1,0 +1,34 @@
+using System;
+using System.Collections.Generic;
+using Fennetor.IO;
+using Fennetor.Core.Domain;
+using EvidenceCenter.Base;
+using EvidenceCenter.Base.Analyzers.Messenger;
+
+internal sealed class OdnoklassnikiAnalyzer : MessengerSearcherAltBase
+{
+	private const string DatabaseFileName = "odnklassniki.db";
+
+	[NonSerialized]
+	private string tag;
+
+	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> patterns, int depth, IList<IProfile> knownProfiles, ScanOptions2 options)
+	{
+		if (NameMatcher.m(file.Name, "odnklassniki.db"))
+		{
+			yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
+		}
+	}
+
+	public override AnalyzerVersion Version => new AnalyzerVersion
+	{
+		Major = 21,
+		Minor = 11,
+		Build = 8
+	};
+
+	public override MessengerType GetMessengerType()
+	{
+		return MessengerType.Odnoklassniki;
+	}
+}

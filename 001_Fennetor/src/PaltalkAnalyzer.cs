@@ -1,0 +1,25 @@
+using System.Collections;
+using System.Collections.Generic;
+using Fennetor.IO;
+using EvidenceCenter.Base.Analyzers.Messenger;
+
+internal sealed class PaltalkAnalyzer : MessengerSearcherAltBase
+{
+  private const string DatabaseFileName = "Paltalk.sqlite";
+
+  public override MessengerType GetMessengerType() => MessengerType.Paltalk;
+
+  protected override IEnumerable<ImProfile> LoadProfiles(
+    ScanContext context,
+    DirectoryInfo directory,
+    FileInfo file,
+    IList<string> names,
+    int depth,
+    IList<IProfile> profiles,
+    ScanOptions2 options)
+  {
+    if (!NameMatcher.m(file.Name, ProfileHelper.TransformText("", 12)))
+      yield break;
+    yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
+  }
+}

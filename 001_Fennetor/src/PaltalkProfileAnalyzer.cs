@@ -1,0 +1,31 @@
+using Fennetor.Core.Artifacts.Communications.Messaging;
+using Fennetor.CS.EvidenceCenter.Android;
+using Fennetor.IO;
+using System;
+using System.Collections.Generic;
+using EvidenceCenter.Base;
+using EvidenceCenter.Base.Agregators;
+using EvidenceCenter.Base.Analyzers.Messenger;
+using Fennetor.CS.EvidenceCenter.Android.IM;
+
+internal sealed class PaltalkProfileAnalyzer : MessengerSearcherAltBase {
+    private const string paltalk_db = "paltalk-db";
+
+    [NonSerialized]
+    private string core_date;
+
+    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext fileGroup, DirectoryInfo imDirectory, FileInfo dataFile, IList<string> historyDir, int snapshot, IList<IProfile> allProfile, ScanOptions2 identityProfiles) {
+        if (dataFile.Name.Equals("paltalk-db", StringComparison.InvariantCultureIgnoreCase)) {
+            yield return ImProfileFactory.CreateFromFile((IMessengerProfile)this, dataFile, fileGroup, "", "", "", "");
+        }
+    }
+
+    public override AnalyzerVersion Version => new AnalyzerVersion
+    {
+        Major = 6,
+        Minor = 13,
+        Version = 1904
+    };
+
+    public override MessengerType GetMessengerType() => MessengerType.Paltalk;
+}

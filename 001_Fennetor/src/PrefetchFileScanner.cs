@@ -1,0 +1,32 @@
+using Fennetor.IO;
+using EvidenceCenter.DataModel.Profiles;
+using EvidenceCenter.DataModel.SystemFiles;
+using Magnet.PlugIn.Extensibility;
+
+internal sealed class PrefetchFileScanner : ExtensionMatchedProfile<PrefetchFileProfile>
+{
+	protected override IProfile CreateProfile(string name)
+	{
+		return new PrefetchFileProfile(name);
+	}
+
+	protected override bool MatchesFile(FileInfo file, ScanOptions2 options)
+	{
+		return this.IsPrefetchCandidate(file, options);
+	}
+
+	protected override int ProcessFile(PrefetchFileProfile profile, FileInfo file, ScanOptions2 options)
+	{
+		if (this.IsPrefetchCandidate(file, options))
+		{
+			profile.l(new PrefetchFile(profile, file));
+			return 1;
+		}
+		return 0;
+	}
+
+	private bool IsPrefetchCandidate(FileInfo file, ScanOptions2 options)
+	{
+		return IsMatchingFile(file) && PrefetchReader.IsPrefetchFile(file);
+	}
+}

@@ -1,0 +1,366 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using Fennetor.Core.Logging;
+using EvidenceCenter.Base;
+using EvidenceCenter.Base.ArtifactPathes;
+using EvidenceCenter.DataModel;
+using EvidenceCenter.DataModel.Interfaces;
+using EvidenceCenter.DataModel.IM;
+
+public class ProfileCache2 : ProfileSession
+{
+	private readonly TaskStatusAccumulator taskStatus;
+
+	protected Dictionary<string, Contact> contacts = new Dictionary<string, Contact>(StringComparer.InvariantCultureIgnoreCase);
+
+	protected Dictionary<string, ConversationThread> conversationThreads = new Dictionary<string, ConversationThread>(StringComparer.InvariantCultureIgnoreCase);
+
+	public ProfileCache2(ProfileWithOwner profile, TaskStatusAccumulator taskStatus, IBasicLogger logger, AnalysisSettings settings = null, bool ownsProfile = true)
+		: base(profile, logger, settings, ownsProfile)
+	{
+		this.taskStatus = taskStatus;
+	}
+
+	public new ProfileWithOwner Parent()
+	{
+		return (ProfileWithOwner)ActiveProfile();
+	}
+
+	public new IReadOnlyDictionary<string, Contact> Logger()
+	{
+		return contacts;
+	}
+
+	public new TaskStatusAccumulator GetProfile()
+	{
+		return taskStatus;
+	}
+
+	private void RegisterContactArtifact(Contact contact, ArtifactRecord2 record, ArtifactSQLiteTable table, string details = "")
+	{
+		ArtifactOrigin origin = null;
+		if (record != null)
+		{
+			origin = record.l(table, details);
+		}
+		RegisterArtifact(contact, origin);
+		if (IsOwnerId(contact.x9()))
+		{
+			Parent().l(contact, origin);
+		}
+	}
+
+	private void RegisterThreadArtifact(string threadId, ConversationThread thread, ArtifactRecord2 record, ArtifactSQLiteTable table, string details = "")
+	{
+		ArtifactOrigin origin = null;
+		if (record != null)
+		{
+			origin = record.l(table, details);
+		}
+		AddThread(threadId, thread, origin);
+	}
+
+	public void SaveConversationArtifacts(Conversation conversation, ArtifactRecord2 record, ArtifactSQLiteTable table, string details = "")
+	{
+		ArtifactOrigin origin = null;
+		if (record != null)
+		{
+			origin = record.l(table, details);
+		}
+		RegisterArtifact(conversation, origin);
+	}
+
+	private void RegisterContact(Contact contact)
+	{
+		ArtifactOrigin origin = null;
+		if (base.OwnsProfile())
+		{
+			origin = DbFile.l(Parent());
+		}
+		RegisterArtifact(contact, origin);
+	}
+
+	public void RegisterArtifact(Contact contact, ArtifactOrigin origin)
+	{
+		if (contact.Id > 0)
+		{
+			KeyValuePair<string, Contact> existing = contacts.FirstOrDefault((KeyValuePair<string, Contact> pair) => pair.Value.Id == contact.Id);
+			if (!string.IsNullOrEmpty(existing.Key))
+			{
+				contacts.Remove(existing.Key);
+			}
+		}
+		if (contact.m() == null && contact.i() == null && origin != null)
+		{
+			RelatedFileSet.l(contact, origin);
+		}
+		if (!contacts.ContainsKey(contact.x9()))
+		{
+			contacts.Add(contact.x9(), contact);
+		}
+	}
+
+	private void AddThread(string threadId, ConversationThread thread, ArtifactOrigin origin)
+	{
+		if (!conversationThreads.ContainsKey(threadId))
+		{
+			conversationThreads.Add(threadId, thread);
+		}
+		if (!Parent().y())
+		{
+			Parent().a();
+		}
+	}
+
+	public void RegisterArtifact(Conversation conversation, ArtifactOrigin origin)
+	{
+		RelatedFileSet.l(conversation, origin);
+	}
+
+	public Contact CreateContact(ArtifactRecord2 record, ArtifactSQLiteTable table, string name, string displayName, ContactKind kind)
+	{
+		return CreateContactFromArtifact(record, table, name, displayName, string.Empty, string.Empty, string.Empty, kind);
+	}
+
+	public Contact CreateContactFromArtifact(ArtifactRecord2 record, ArtifactSQLiteTable table, string name, string field1 = "", string field2 = "", string field3 = "", string field4 = "", ContactKind kind = ContactKind.Unknown)
+	{
+		Contact contact = GetOrCreateContact(name, field1, field2, field3, field4, kind);
+		RegisterContactArtifact(contact, record, table, "");
+		return contact;
+	}
+
+	public ConversationThread CreateThread(ArtifactRecord2 record, ArtifactSQLiteTable table, string threadId, string title, ContactKind kind = ContactKind.Unknown)
+	{
+		ConversationThread conversationThread = GetOrCreateThread(threadId, title, kind);
+		RegisterThreadArtifact(threadId, conversationThread, record, table, "");
+		return conversationThread;
+	}
+
+	public Contact CreateContactFromOrigin(ArtifactOrigin origin, string name, string field1 = "", string field2 = "", string field3 = "", string field4 = "", ContactKind kind = ContactKind.Unknown)
+	{
+		Contact contact = GetOrCreateContact(name, field1, field2, field3, field4, kind);
+		RegisterArtifact(contact, origin);
+		return contact;
+	}
+
+	public Contact CreateContactByName(string name, string field1 = "", string field2 = "", string field3 = "", string field4 = "", ContactKind kind = ContactKind.Unknown)
+	{
+		Contact contact = GetOrCreateContact(name, field1, field2, field3, field4, kind);
+		RegisterContact(contact);
+		return contact;
+	}
+
+	public Contact CreateContactSimple(ArtifactRecord2 record, ArtifactSQLiteTable table, string name, ContactKind kind)
+	{
+		return CreateContactFromArtifact(record, table, name, string.Empty, string.Empty, string.Empty, string.Empty, kind);
+	}
+
+	private ConversationThread GetOrCreateThread(string threadId, string title, ContactKind kind)
+	{
+		if (!conversationThreads.TryGetValue(threadId, out var value))
+		{
+			return new ConversationThread(Parent(), threadId, title, true);
+		}
+		return value;
+	}
+
+	private Contact GetOrCreateContact(string name, string field1 = "", string field2 = "", string field3 = "", string field4 = "", ContactKind kind = ContactKind.Unknown)
+	{
+		Contact contact = string.IsNullOrEmpty(name) ? FindContact(ProfileHelper.TransformText("", 17)) : FindContact(name);
+		if (contact == null)
+		{
+			if (string.IsNullOrEmpty(name))
+			{
+				return Contact.a(Parent(), kind);
+			}
+			Contact created = new Contact(name, Parent(), field2, field3, field1, kind);
+			created.x4(field4);
+			return created;
+		}
+		if (string.IsNullOrEmpty(contact.x5()) && !string.IsNullOrEmpty(field1))
+		{
+			contact.xc(field1);
+		}
+		if (string.IsNullOrEmpty(contact.xr()) && !string.IsNullOrEmpty(field2))
+		{
+			contact.z(field2);
+		}
+		if (string.IsNullOrEmpty(contact.xy()) && !string.IsNullOrEmpty(field3))
+		{
+			contact.k(field3);
+		}
+		if (!string.IsNullOrEmpty(field4))
+		{
+			ContactFieldSetter.a(contact, field4);
+		}
+		return contact;
+	}
+
+	public Contact FindContact(string id)
+	{
+		if (id == null)
+		{
+			return null;
+		}
+		if (IsOwnerId(id))
+		{
+			return Parent().e();
+		}
+		if (contacts.TryGetValue(id, out var value))
+		{
+			return value;
+		}
+		return null;
+	}
+
+	public bool TryGetContact(string name, out Contact contact)
+	{
+		contact = null;
+		if (string.IsNullOrWhiteSpace(name))
+		{
+			return false;
+		}
+		contact = FindContact(name);
+		if (contact != null)
+		{
+			return true;
+		}
+		contact = contacts.FirstOrDefault((KeyValuePair<string, Contact> pair) => NameMatcher.m(pair.Value.xx(), name) || NameMatcher.m(pair.Value.xb(), name)).Value;
+		if (contact != null)
+		{
+			return true;
+		}
+		contact = contacts.FirstOrDefault((KeyValuePair<string, Contact> pair) => NameMatcher.m(pair.Value.xj(), name) || NameMatcher.m(pair.Value.ky(), name)).Value;
+		return contact != null;
+	}
+
+	private bool IsOwnerId(string id)
+	{
+		Contact owner = Parent().e();
+		if (owner != null)
+		{
+			return id.Equals(owner.x9());
+		}
+		return false;
+	}
+
+	public void RegisterArtifact(AnalysisInput input, ArtifactOrigin origin = null)
+	{
+		string oldId = Parent().t();
+		string newId = input.z();
+		Parent().l(input, origin);
+		if (NameMatcher.m(newId, oldId))
+		{
+			return;
+		}
+		if (contacts.ContainsKey(oldId))
+		{
+			contacts.Remove(oldId);
+		}
+		contacts[newId] = Parent().e();
+	}
+
+	public void AddRecord(string id, string name)
+	{
+		AnalysisInput input = new AnalysisInput();
+		input.n(id);
+		input.b(name);
+		RegisterArtifact(input, null);
+	}
+
+	public IEnumerable<Contact> LoadContacts(IDbTransaction transaction, List<DbFile> files, List<Contact> loaded, DbFileStore store, bool saveFiles = true)
+	{
+		List<Contact> list = contacts.Values.ToList();
+		Contact owner = Parent().e();
+		if (owner != null && !contacts.ContainsKey(owner.x9()))
+		{
+			list.Add(owner);
+		}
+		SaveRelatedFiles(transaction, list, files, loaded, store, saveFiles);
+		return list;
+	}
+
+	public IEnumerable<ConversationThread> LoadContacts(IDbTransaction transaction, List<DbFile> files, List<ConversationThread> loaded, DbFileStore store, bool saveFiles = true)
+	{
+		List<ConversationThread> list = conversationThreads.Values.ToList();
+		SaveRelatedFiles(transaction, list, files, loaded, store, saveFiles);
+		return list;
+	}
+
+	internal static void SaveRelatedFiles<T>(IDbTransaction transaction, List<T> items, List<DbFile> files, List<T> loaded, DbFileStore store, bool saveFiles) where T : ArtifactWithRelatedFiles<T>, new()
+	{
+		ArtifactWithRelatedFiles<T>.l(transaction, files, items, loaded, store, saveFiles);
+	}
+
+	public static void SaveConversations(IDbTransaction transaction, IEnumerable<IConversationContainer> containers, List<IConversation> conversations, List<DbFile> files, DbFileStore store)
+	{
+		CollectConversations(transaction, containers, conversations);
+		files.AddRange(ConversationIo.l(transaction, conversations.OfType<ConversationItem>(), store));
+	}
+
+	public new virtual bool OwnsProfile()
+	{
+		if (contacts.Any())
+		{
+			return true;
+		}
+		if (((Profile)Parent()).d())
+		{
+			return true;
+		}
+		return conversationThreads.Any();
+	}
+
+	public override void Dispose()
+	{
+		if (!OwnsProfile())
+		{
+			return;
+		}
+		List<DbFile> files = new List<DbFile>();
+		List<Contact> profileContacts = new List<Contact>();
+		List<ConversationThread> threads = new List<ConversationThread>();
+		DatabaseSession session = LoggerProvider.c();
+		using (DbFileStore store = new DbFileStore())
+		{
+			session.u1(ApplyTransaction);
+			List<Contact> loadedContacts = new List<Contact>();
+			profileContacts.AddRange(session.u8((IDbTransaction transaction) => LoadContacts(transaction, files, loadedContacts, store, true)));
+			List<ConversationThread> loadedThreads = new List<ConversationThread>();
+			threads.AddRange(session.u8((IDbTransaction transaction) => LoadContacts(transaction, files, loadedThreads, store, true)));
+			List<IConversation> conversations = new List<IConversation>();
+			if (threads.Any())
+			{
+				session.u1(delegate(IDbTransaction transaction)
+				{
+					SaveConversations(transaction, threads, conversations, files, store);
+				});
+			}
+			else
+			{
+				session.u1(delegate(IDbTransaction transaction)
+				{
+					SaveConversations(transaction, profileContacts, conversations, files, store);
+				});
+			}
+			store.l(loadedContacts);
+			store.a(conversations);
+			store.l(loadedThreads);
+			ProfileItemHelper.l(loadedContacts);
+			ProfileItemHelper.l(conversations);
+			ProfileItemHelper.l(loadedThreads);
+		}
+		ContactCollectionOps.l(profileContacts);
+		DbFileWriter.l(files);
+	}
+
+	private static void CollectConversations(IDbTransaction transaction, IEnumerable<IConversationContainer> containers, List<IConversation> conversations)
+	{
+		foreach (IConversationContainer container in containers)
+		{
+			conversations.AddRange(container.zf(transaction));
+		}
+	}
+}

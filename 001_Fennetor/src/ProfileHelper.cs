@@ -1,0 +1,63 @@
+using Fennetor.Core;
+using Fennetor.Core.DataModel.Profile;
+using Fennetor.Core.Licensing;
+using Fennetor.Core.Logging;
+using Fennetor.Core.ProfileCreation.ExistingProfile.Version;
+using System;
+
+public static class ProfileHelper
+{
+    private static void LogTrace(string A_0, params object[] A_1)
+    {
+        ((IBasicLogger)LoggerProvider.h())?.Trace(A_0, A_1);
+    }
+
+    public static IProfileSource GetProfileInfo(IProfile A_0)
+    {
+        if (A_0 == null)
+        {
+            return null;
+        }
+
+        int code = ProfileTypeResolver.l(A_0);
+        if (code <= 0)
+        {
+            return null;
+        }
+
+        LogTrace(TransformText("Wm>13", 12), new object[] { code, A_0.Path });
+        return ProductFactories.FindProfile(code).v();
+    }
+
+    public static Analyzer ResolveProfileHandler(IProfileSource A_0)
+    {
+        if (A_0 == null)
+        {
+            return null;
+        }
+
+        int code = ((IArtifactParser)A_0).ek();
+        if (code <= 0)
+        {
+            return null;
+        }
+
+        LogTrace(TransformText("1xDJP,HBFS", 18), new object[] { code, ((IProfileTypeInfo)A_0).Version });
+        return ProductFactories.FindProfile(code).v(A_0);
+    }
+
+    internal static string TransformText(string value, int id)
+    {
+        char[] charArray = value.ToCharArray();
+        int num = 1192717297 + id + 14 + 93;
+        for (int i = 0; i < charArray.Length; i++)
+        {
+            int value2 = charArray[i];
+            byte b = (byte)((value2 & 0xFF) ^ num++);
+            byte b2 = (byte)((value2 >> 8) ^ num++);
+            charArray[i] = (char)((b << 8) | b2);
+        }
+
+        return string.Intern(new string(charArray));
+    }
+}

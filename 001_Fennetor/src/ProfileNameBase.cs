@@ -1,0 +1,4 @@
+internal abstract class ProfileNameBase : RegistryProfileAnalyzer {
+
+    protected abstract string GetProfileName();
+}

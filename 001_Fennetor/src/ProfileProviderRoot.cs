@@ -1,0 +1,8 @@
+using EvidenceCenter.DataModel.Profiles;
+
+internal abstract class ProfileProviderRoot : ProfileSearcherBase<DroneProfile>
+{
+	protected ProfileProviderRoot()
+	{
+	}
+}

@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+using System.Linq;
+
+using Fennetor.Core;
+using Fennetor.IO;
+
+internal abstract class ProfileSearcherBase<TProfile> : ProfileSearchBase, IProfileEnumerable<TProfile> where TProfile : IProfile
+{
+	public sealed override bool ProfileIsFolder() => true;
+
+	public sealed override IEnumerable<ProfileItem> EnumerateProfiles(ScanContext context, DirectoryInfo directory, IList<string> names, int level, IList<IProfile> profiles, ScanOptions2 options) => this.EnumerateProfiles2(context, directory, names, level, profiles, options).Select(profile => new ProfileWrapper(profile));
+
+	protected abstract IEnumerable<TProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo directory, IList<string> names, int level, IList<IProfile> profiles, ScanOptions2 options);
+}

@@ -1,0 +1,94 @@
+using System;
+using System.Data;
+using EvidenceCenter.Base;
+using Fennetor.Core.Logging;
+
+public class ProfileSession : IProfileHolder, IDisposable
+{
+    private readonly Profile profile;
+    private readonly bool ownsProfile;
+    private readonly AnalysisSettings settings;
+    private readonly IBasicLogger logger;
+
+    protected Profile ActiveProfile
+    {
+        get
+        {
+            return profile;
+        }
+    }
+
+    protected bool OwnsProfile
+    {
+        get
+        {
+            return ownsProfile;
+        }
+    }
+
+    protected AnalysisSettings Parent
+    {
+        get
+        {
+            return settings;
+        }
+    }
+
+    public IBasicLogger Logger
+    {
+        get
+        {
+            return logger;
+        }
+    }
+
+    public ProfileSession(Profile profile, IBasicLogger logger, AnalysisSettings settings = null, bool ownsProfile = true)
+    {
+        this.profile = profile;
+        this.logger = logger;
+        this.settings = settings;
+        this.ownsProfile = ownsProfile;
+    }
+
+    public void RegisterArtifact<artifactType>(artifactType artifactToAdd, ArtifactPathes.ArtifactOrigin origin) where artifactType : class, IDatabaseEntity, IKeyAbstraction
+    {
+        if (artifactToAdd != null && origin != null)
+        {
+            RelatedFileSet.l(artifactToAdd, origin);
+        }
+    }
+
+    public void RegisterTableArtifact<artifactType>(ArtifactRecord2 dataHolder, artifactType artifactToAdd, ArtifactPathes.ArtifactSQLiteTable artifactDesc, string columnNameIfLikeToJoin = "") where artifactType : class, IDatabaseEntity, IKeyAbstraction
+    {
+        var artifactPathOrigin = dataHolder.l(artifactDesc, columnNameIfLikeToJoin);
+        RegisterArtifact(artifactToAdd, artifactPathOrigin);
+    }
+
+    public void ApplyTransaction(IDbTransaction transaction)
+    {
+        ActiveProfile.a(transaction);
+    }
+
+    public void GetProfile()
+    {
+        if (ActiveProfile.d())
+        {
+            LoggerProvider.c().u1(ApplyTransaction);
+        }
+    }
+
+    #region IDisposable Members
+    public virtual void Dispose()
+    {
+        GetProfile();
+    }
+    #endregion
+
+    IProfile IProfileHolder.GetProfile
+    {
+        get
+        {
+            return ActiveProfile;
+        }
+    }
+}

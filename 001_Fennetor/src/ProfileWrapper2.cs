@@ -1,0 +1,42 @@
+using EvidenceCenter.Base;
+using Fennetor.Core;
+
+internal abstract class ProfileWrapper2<TProfile> : ProfileAnalyzerBase, IProfileSearchable where TProfile : IProfileSource
+{
+    protected IProfileSource Profile
+    {
+        get
+        {
+            return this.profile;
+        }
+    }
+
+    /// <summary>
+    /// These sealed members read Profile, so they throw until SetProfile has been called with a
+    /// non-null profile.
+    /// </summary>
+    public sealed override string GetName()
+    {
+        return this.Profile.DisplayName;
+    }
+
+    public sealed override AnalyzerVersion Version
+    {
+        get
+        {
+            return this.Profile.Version;
+        }
+    }
+
+    public sealed override bool ProfileIsFolder()
+    {
+        return this.Profile.ProfileIsFolder();
+    }
+
+    public void SetProfile(IProfileSource profile)
+    {
+        this.profile = profile;
+    }
+
+    private IProfileSource profile;
+}

@@ -1,0 +1,39 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Fennetor.IO;
+using Fennetor.Specific.Analyzers;
+using Fennetor.Specific.Analyzers.Telegram_X_Api_Analyzers;
+using Fennetor.ChatHistory.Model;
+using Fennetor.ChatHistory.Model.Enums;
+using Fennetor.ChatHistory.Model.Interfaces;
+using Fennetor.ChatHistory.Analysis;
+using Fennetor.ChatHistory.Enums;
+using Fennetor.Hashes;
+
+internal sealed class PurpleAccountAnalyzer : MessengerSearcherAltBase
+{
+    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> paths, int level, IList<IProfile> existingProfiles, ScanOptions2 options)
+    {
+        if (NameMatcher.m(li2, file.Name) && directory.GetDirectoryNames(li2).Any())
+        {
+            yield return ImProfileFactory.CreateFromDirectory(this, directory, context, "", "");
+        }
+    }
+    public override EvidenceCenter.Base.AnalyzerVersion Version
+    {
+        get
+        {
+            return new EvidenceCenter.Base.AnalyzerVersion()
+            {
+                Major = 0,
+                Minor = 15,
+                Version = 1
+            };
+        }
+    }
+    public override EvidenceCenter.Base.Analyzers.Messenger.MessengerType GetMessengerType()
+    {
+        return EvidenceCenter.Base.Analyzers.Messenger.MessengerType.Jami;
+    }
+}

@@ -1,0 +1,65 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Fennetor.IO;
+using Fennetor.Specific.Analyzers;
+using Fennetor.Specific.Analyzers.Telegram_X_Api_Analyzers;
+using Fennetor.ChatHistory.Model;
+using Fennetor.ChatHistory.Model.Enums;
+using Fennetor.ChatHistory.Model.Interfaces;
+using Fennetor.ChatHistory.Analysis;
+using Fennetor.ChatHistory.Enums;
+using Fennetor.Hashes;
+using Fennetor.ApplicationFramework.UserActivity;
+
+//	purple
+internal sealed class PurpleChatLogAnalyzer : MessengerSearcherBase
+{
+    private const string PurpleFolderName = ".purple";
+    private const string LogsFolderName = "logs";
+    internal const string HtmlPattern = "*.html";
+    internal const string TextPattern = "*.txt";
+    public override EvidenceCenter.Base.AnalyzerVersion Version
+    {
+        get
+        {
+            return new EvidenceCenter.Base.AnalyzerVersion()
+            {
+                Major = 2,
+                Minor = 10,
+                Build = 11,
+                Version = 1
+            };
+        }
+    }
+    public override EvidenceCenter.Base.Analyzers.Messenger.MessengerType GetMessengerType()
+    {
+        return EvidenceCenter.Base.Analyzers.Messenger.MessengerType.AdiumLogs;
+    }
+    protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo directory, IList<string> paths, int level, IList<IProfile> existingProfiles, ScanOptions2 options)
+    {
+        if (HasChatLogs(directory))
+        {
+            yield return ImProfileFactory.CreateFromDirectory(this, directory, context, "", "");
+        }
+    }
+    public bool HasChatLogs(DirectoryInfo directory)
+    {
+        var parentPath = Path.GetDirectoryName(directory.FullName);
+        if (!string.IsNullOrEmpty(parentPath))
+        {
+            var logsPath = Path.GetDirectoryName(parentPath);
+            if (!string.IsNullOrEmpty(logsPath) && NameMatcher.m(Path.GetFileName(logsPath), LogsFolderName))
+            {
+                var purplePath = Path.GetDirectoryName(logsPath);
+                if (!string.IsNullOrEmpty(purplePath) && NameMatcher.m(Path.GetFileName(purplePath), PurpleFolderName))
+                {
+                    return directory.GetFileNames(li2, SearchOption.AllDirectories).Any();
+                }
+                return false;
+            }
+            return false;
+        }
+        return false;
+    }
+}

@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+
+public class RecordKeyComparer : IEqualityComparer<ChainTarget>
+{
+	public bool Equals(ChainTarget x, ChainTarget y)
+	{
+		// Null counts as key -1, so it equals any record with that key.
+		int first = x != null ? x.lyx() : -1;
+		int second = y != null ? y.lyx() : -1;
+		return first.Equals(second);
+	}
+
+	public int GetHashCode(ChainTarget obj)
+	{
+		return obj.lyx();
+	}
+}

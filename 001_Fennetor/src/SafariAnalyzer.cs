@@ -1,0 +1,38 @@
+using Fennetor.IO;
+using EvidenceCenter.Base;
+using System;
+using System.Runtime.CompilerServices;
+
+internal sealed class SafariAnalyzer : BrowserProfileFinder2
+{
+	private const string DatabaseName = "histories.db";
+
+	[NonSerialized]
+	private string profileCache;
+
+	protected override bool MatchesProfile(FileInfo A_0, DirectoryInfo A_1, ScanOptions2 A_2)
+	{
+		int num = 4;
+		return NameMatcher.m(ProfileHelper.TransformText("", num), A_0.Name);
+	}
+
+	public override AnalyzerVersion Version
+	{
+		get
+		{
+			return new AnalyzerVersion
+			{
+				Major = 4,
+				Minor = 8,
+				Build = 0,
+				Version = 2965
+			};
+		}
+	}
+
+	[SpecialName]
+	public override BrowserType GetBrowserType()
+	{
+		return BrowserType.CocCoc;
+	}
+}

@@ -1,0 +1,19 @@
+using Fennetor.IO;
+using EvidenceCenter.Base;
+using EvidenceCenter.Base.Analyzers.Messenger;
+using System;
+using System.Collections.Generic;
+
+[Serializable]
+internal sealed class SavedConversationsAnalyzer : MessengerSearcherAltBase
+{
+    [NonSerialized] private const string SavedConversationsDb = "saved_conversations.db";
+    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo systemProfile, FileInfo appProfile, IList<string> diskPaths, int id, IList<IProfile> allOwners, ScanOptions2 filesPreamblesProvider)
+    {
+        if (!NameMatcher.m(appProfile.Name, ProfileHelper.TransformText("", 18)))
+            yield break;
+
+        yield return ImProfileFactory.CreateFromFile(this, appProfile, context, "", "", "", "");
+    }
+    public override MessengerType GetMessengerType() => MessengerType.WeChat;
+}

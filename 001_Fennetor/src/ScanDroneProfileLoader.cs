@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+using EvidenceCenter.DataModel.Interfaces;
+using EvidenceCenter.DataModel.Profiles;
+using EvidenceCenter.Toolkit.Extensions;
+using EvidenceCenter.Toolkit.IO;
+using Fennetor.IO;
+using System.Linq;
+
+class ScanDroneProfileLoader : ProfileProviderRoot
+{
+	internal static readonly string SearchPattern = "serial_number";
+
+	protected override IEnumerable<DroneProfile> EnumerateProfiles2( ScanContext context, DirectoryInfo folder, IList<string> pathMarkers, int level, IList<IProfile> applicationProfiles, ScanOptions2 progressContext )
+	{
+		if( folder.GetFileNames( SearchPattern ).Any() )
+		{
+			yield return new DroneProfile( ApplicationType.DJIGo, this, folder.FullName, DisplayName );
+		}
+	}
+}

@@ -1,0 +1,32 @@
+using System.Collections.Generic;
+using System.Data.SQLite;
+using Fennetor.IO;
+using EvidenceCenter.Base;
+using EvidenceCenter.Base.Analyzers.Messenger;
+using EvidenceCenter.Base.Services.ThumbnailCache;
+
+internal sealed class SecondaryAnalyzer : MessengerSearcherAltBase
+{
+	private const string DatabaseFileName = "cache4.db";
+
+	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int level, IList<IProfile> existingProfiles, ScanOptions2 options)
+	{
+		if (NameMatcher.m(file.Name, "cache4.db"))
+		{
+			yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
+		}
+	}
+
+	public override AnalyzerVersion Version => new AnalyzerVersion
+	{
+		Major = 9,
+		Minor = 5,
+		Build = 6,
+		Version = 0
+	};
+
+	public override MessengerType GetMessengerType()
+	{
+		return MessengerType.Tigon;
+	}
+}

@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using Fennetor.IO;
+using EvidenceCenter.Base;
+using EvidenceCenter.DataModel.Registry;
+
+/// <summary>
+/// Analyzer for shared file list property lists (*.sfl).
+/// </summary>
+sealed class SharedFileListProfileAnalyzer : TypedProfileBase<RegistryProfile>
+{
+  internal const String AppleDomainPrefix = "com.apple.";
+
+  private readonly String primaryListName = "";
+
+  internal const String SharedFileListPrefix = "com.apple.LSSharedFileList.";
+  internal const String SharedFileListExtension = ".sfl";
+  private readonly String secondaryListName = "";
+  private readonly String tertiaryListName = "";
+  private const String MaxAmountKey = "com.apple.LSSharedFileList.MaxAmount";
+
+  private bool IsSharedFileList(FileInfo file, ScanOptions2 options)
+  {
+    if (!NameMatcher.i(file.Name, "com.apple."))
+    {
+      return false;
+    }
+
+    if (NameMatcher.x(file.Name, ".sfl"))
+    {
+      return false;
+    }
+    return this.HasMaxAmount(file, options);
+  }
+
+  protected override IEnumerable<RegistryProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<String> fileNames, Int32 level, IList<IProfile> profiles, ScanOptions2 options)
+  {
+    String fileName = file.Name;
+    if (NameMatcher.m(fileName, this.primaryListName))
+    {
+      yield return new RegistryProfile(this, file, ProfileKind3.RecentApplications);
+      yield break;
+    }
+
+    if (NameMatcher.m(fileName, this.secondaryListName) || this.IsSharedFileList(file, options))
+    {
+      yield return new RegistryProfile(this, file, ProfileKind3.RecentDocuments);
+      yield break;
+    }
+
+    if (NameMatcher.m(fileName, this.tertiaryListName))
+    {
+      yield return new RegistryProfile(this, file, ProfileKind3.RecentServers);
+    }
+  }
+
+  private bool HasMaxAmount(FileInfo file, ScanOptions2 options)
+  {
+    ArtifactDictionary cfBundle = PlistReader2.l(file, options) as ArtifactDictionary;
+    if (cfBundle == null)
+      return false;
+    ArtifactCollection settings = LoadSettings(cfBundle);
+    return settings != null && settings.a("com.apple.LSSharedFileList.MaxAmount") >= 0;
+  }
+  internal static ArtifactCollection LoadSettings(ArtifactDictionary dictionary)
+  {
+    ArtifactCollection nsArray;
+    if (!PlistReader2.l<ArtifactCollection>(dictionary, "com.apple.LSSharedFileList.MaxAmount", out nsArray))
+      return null;
+    return nsArray;
+  }
+
+  public override AnalyzerVersion Version
+  {
+    get
+    {
+      return new AnalyzerVersion()
+      {
+        Major = 10,
+        Minor = 12,
+        Build = 0,
+        Version = 0
+      };
+    }
+  }
+}

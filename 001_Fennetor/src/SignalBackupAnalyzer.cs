@@ -1,0 +1,34 @@
+using Fennetor.IO;
+using EvidenceCenter.Base.Analyzers.Messenger;
+using System.Collections.Generic;
+
+internal sealed class SignalBackupAnalyzer : MessengerSearcherAltBase
+{
+    private const string SignalFilePrefix = "signal";
+
+    private const string BackupArchiveExt = ".backup";
+
+    protected override IEnumerable<ImProfile> LoadProfiles(
+        ScanContext context,
+        DirectoryInfo entryDi,
+        FileInfo keyFile,
+        IList<string> ids_WillBeDelete,
+        int appType,
+        IList<IProfile> analyzedProfiles,
+        ScanOptions2 options)
+    {
+        var fileName = keyFile.Name;
+
+        if (!NameMatcher.CaseInsStartsWith(fileName, SignalFilePrefix))
+            yield break;
+
+        if (!NameMatcher.CaseInsEndsWith(fileName, BackupArchiveExt))
+            yield break;
+
+        var profile = ImProfileFactory.CreateFromFile(this, keyFile, context, "", "", "", "");
+        profile.EncryptedDataStatus = EncryptionStatus.Present;
+        yield return profile;
+    }
+
+    public override MessengerType GetMessengerType() => MessengerType.Signal;
+}

@@ -1,0 +1,78 @@
+using System;
+using System.Xml.XPath;
+using System.Collections.Generic;
+using System.Security;
+using Fennetor.IO;
+using EvidenceCenter.Base.Analyzers.Messenger;
+using EvidenceCenter.Core;
+using EvidenceCenter.Base.Workspace;
+using EvidenceCenter.UI;
+using EvidenceCenter.UI.Properties;
+
+internal sealed class SkypeAnalyzer : MessengerSearcherAltBase
+{
+    internal const string SkypeDbFileName = "skype.db";
+    internal const string MessagesTableName = "messages";
+    internal const string ContactsTableName = "contacts";
+    internal const string PendingEditMessagesTableName = "pending_edit_messages";
+    internal const string ConversationsTableName = "conversations";
+
+    private static readonly string[] DirectoryNames
+        = new string[]
+              {
+                  (@"Skype"),
+                  (@"skype"),
+                  (@"skype back"),
+                  (@"Skype DAT")
+              };
+
+    internal static bool TryAnalyzeFile(FileInfo file, ScanOptions2 options)
+    {
+        
+        if (!file.Exists)
+        {
+            
+            return false;
+        }
+
+        
+
+        return SqliteDatabase.FileContainsAllTables(
+            file, 
+            DirectoryNames, 
+            options);
+    }
+
+    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context
+        , DirectoryInfo directory
+        , FileInfo file
+        , IList<string> names
+        , Int32 depth
+        , IList<IProfile> profiles
+        , ScanOptions2 options)
+    {
+        return EnumerateProfiles(context, directory, file, options);
+    }
+
+    public override MessengerType GetMessengerType()
+    {
+        return MessengerType.Skype;
+    }
+
+    private IEnumerable<ImProfile> EnumerateProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, ScanOptions2 options)
+    {
+        if (NameMatcher.m(file.Name, ProfileHelper.TransformText("", 12)))
+        {
+            if (TryAnalyzeFile(file, options))
+            {
+                yield return ImProfileFactory.CreateFromFile(this
+                    , file
+                    , context
+                    , directory.Name
+                    , string.Empty
+                    , string.Empty
+                    , string.Empty);
+            }
+        }
+    }
+}

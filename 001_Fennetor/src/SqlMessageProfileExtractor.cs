@@ -1,0 +1,41 @@
+using EvidenceCenter.Base;
+using EvidenceCenter.Base.Analyzers.Messenger;
+using System;
+using System.Collections.Generic;
+using System.Data.SQLite;
+using System.Runtime.CompilerServices;
+using Fennetor.IO;
+
+internal sealed class SqlMessageProfileExtractor : MessengerSearcherAltBase
+{
+	private const string FileNameSuffix = ".sql";
+
+	internal const string MessageTableName = "message";
+
+	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> knownProfiles, ScanOptions2 options)
+	{
+		if (!NameMatcher.i(file.Name, ProfileHelper.TransformText("", 0)))
+		{
+			yield break;
+		}
+		if (!SqliteDatabase.FileContainsTable(file, ProfileHelper.TransformText("", 0), options))
+		{
+			yield break;
+		}
+		yield return ImProfileFactory.CreateFromFile((IMessengerProfile)this, file, context, "", "", "", "");
+	}
+
+	public override AnalyzerVersion Version => new AnalyzerVersion
+	{
+		Major = 2,
+		Minor = 8,
+		Build = 8,
+		Version = 1
+	};
+
+	[SpecialName]
+	public override MessengerType GetMessengerType()
+	{
+		return MessengerType.SqlMessage;
+	}
+}

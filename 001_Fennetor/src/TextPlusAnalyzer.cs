@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+using Fennetor.A;
+using Fennetor.B;
+using Fennetor.IO;
+using EvidenceCenter.Base.Analyzers.Messenger;
+using EvidenceCenter.Base.EcDatabase;
+
+internal sealed class TextPlusAnalyzer : MessengerSearcherAltBase
+{
+    private const string DatabaseFileName = "textPlus.db";
+
+    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    {
+        if (!NameMatcher.m(file.Name, ProfileHelper.TransformText("", 0)))
+        {
+            yield break;
+        }
+        yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
+    }
+
+    public override MessengerType GetMessengerType()
+    {
+        return MessengerType.TextPlus;
+    }
+}

@@ -1,0 +1,41 @@
+using System.Collections.Generic;
+using Fennetor.IO;
+using EvidenceCenter.Base;
+using EvidenceCenter.Base.Analyzers.Messenger;
+
+internal sealed class UserDbAnalyzer : MessengerSearcherAltBase
+{
+	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo parentDir, FileInfo file, IList<string> parentStructure, int currentDepth, IList<IProfile> alreadyFoundProfiles, ScanOptions2 analyzer)
+	{
+		if (NameMatcher.m(file.Name, "userdb"))
+		{
+			yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
+		}
+		yield break;
+	}
+
+	internal ProfileItem CreateProfile(ScanContext context, FileInfo file, AnalysisInput db)
+	{
+		return new ProfileWrapper(ImProfileFactory.CreateFromFile(this, file, context, db.z(), db.j(), "", ""));
+	}
+
+	public override AnalyzerVersion Version
+	{
+		get
+		{
+			return new AnalyzerVersion
+			{
+				Major = 0,
+				Minor = 25,
+				Version = 515
+			};
+		}
+	}
+
+	public override MessengerType GetMessengerType()
+	{
+		return MessengerType.Pixi;
+	}
+
+	private const string DatabaseFileName = "userdb";
+}

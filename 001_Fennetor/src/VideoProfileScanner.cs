@@ -1,0 +1,39 @@
+using System.Linq;
+using EvidenceCenter.Base;
+using EvidenceCenter.DataModel.Video;
+using FileInfo = Fennetor.IO.FileInfo;
+
+internal sealed class VideoProfileScanner : ExtensionMatchedProfile<VideoProfile> {
+    public VideoProfileScanner() : base(new FilterCatalog(MediaFormats.VideoExtensionMap)) {
+    }
+
+    protected override IProfile CreateProfile(string name) {
+        return new VideoProfile(name);
+    }
+
+    protected override bool MatchesFile(FileInfo file, ScanOptions2 options) {
+        return IsMatchingFile(file);
+    }
+
+    protected override int ProcessFile(VideoProfile profile, FileInfo file, ScanOptions2 options) {
+        int count = 0;
+
+        if (ProfileResolver.l(file)) {
+            foreach (EvidenceCenter.DataModel.Video.Video video in ProfileResolver.l(ProfileKind.Video, profile, file).OfType<EvidenceCenter.DataModel.Video.Video>()) {
+                profile.l(video);
+                count++;
+            }
+
+            return count;
+        }
+
+        if (!TryValidateContent(file, options)) {
+            return count;
+        }
+
+        profile.l(file);
+        count++;
+
+        return count;
+    }
+}

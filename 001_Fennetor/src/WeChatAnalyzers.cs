@@ -1,0 +1,51 @@
+using System.Collections.Generic;
+using System.Linq;
+using EvidenceCenter.Base.Analyzers.Messenger;
+using EvidenceCenter.Base.Contracts;
+using Fennetor.IO;
+using EvidenceCenter.Modules.Report;
+using EvidenceCenter.Utils;
+
+internal sealed class ChatMomentsFinder : MessengerSearcherAltBase
+{
+    internal const string RosterDbName = "Roster.db";
+    internal const string ChatMomentsDbName = "ChatMoments.db";
+
+    public override MessengerType GetMessengerType()
+    {
+        return MessengerType.WeChatModernBasic;
+    }
+
+    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo rosterDb, IList<string> chatDbsRoots, int dbVersion, IList<IProfile> allProfiles, ScanOptions2 options)
+    {
+        if (NameMatcher.m(rosterDb.Name, RosterDbName))
+        {
+            using (FileInfo chatMomentsDb = directory.GetFiles(ChatMomentsDbName).FirstOrDefault())
+            {
+                if (chatMomentsDb != null && DatabaseFileChecker.l(rosterDb) && DatabaseFileChecker.l(chatMomentsDb))
+                {
+                    yield return ImProfileFactory.CreateFromDirectory(this, directory, context, "", "");
+                }
+            }
+        }
+    }
+}
+
+internal sealed class ChatHistoryFinder : MessengerSearcherAltBase
+{
+    internal const string RosterDbName = "Roster.db";
+    internal const string ChatHistoryDbName = "ChatHistory.db";
+
+    public override MessengerType GetMessengerType()
+    {
+        return MessengerType.WeChatClassicBasic;
+    }
+
+    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo rosterDb, IList<string> chatDbsRoots, int dbVersion, IList<IProfile> allProfiles, ScanOptions2 options)
+    {
+        if (NameMatcher.m(rosterDb.Name, RosterDbName) && directory.GetFileNames(ChatHistoryDbName).Any())
+        {
+            yield return ImProfileFactory.CreateFromDirectory(this, directory, context, "", "");
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using System.Collections.Generic;
+using Fennetor.IO;
+using EvidenceCenter.Base;
+using EvidenceCenter.Base.Analyzers.Messenger;
+
+[Serializable]
+internal sealed class WickrAnalyzer : MessengerSearcherAltBase
+{
+    [NonSerialized] private const string WickrDbFileName = "wickr_db.sqlite";
+
+    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context,
+        DirectoryInfo systemProfile,
+        FileInfo appProfile, IList<string> diskPaths, int id, IList<IProfile> allOwners,
+        ScanOptions2 filesPreamblesProvider)
+    {
+        if (!NameMatcher.m(appProfile.Name, ProfileHelper.TransformText("", 5)))
+            yield break;
+
+        yield return ImProfileFactory.CreateFromStrings(this, appProfile.FullName, appProfile.Name, context);
+    }
+    
+    public override MessengerType GetMessengerType() => MessengerType.Wickr;
+}

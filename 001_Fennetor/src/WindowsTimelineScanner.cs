@@ -1,0 +1,22 @@
+using Fennetor.IO;
+using EvidenceCenter.Base.Analyzers;
+using EvidenceCenter.DataModel.Profiles;
+using Magnet.PlugIn.Extensibility;
+
+internal sealed class WindowsTimelineScanner : FileSystemProfileSource<WindowsTimelineProfile>
+{
+	private const string ActivitiesCacheFileName = "ActivitiesCache.db";
+
+	public override ProfileSearchHeuristic ProfileSearchHeuristic
+	{
+		get
+		{
+			return ProfileSearchHeuristic.CreateFilenameBased(ProfileHelper.TransformText("CbbgActivitiiiesCCache.7<.TbbTT", 14));
+		}
+	}
+
+	protected override WindowsTimelineProfile LoadProfile(ScanContext context, FileInfo file, DirectoryInfo directory)
+	{
+		return new WindowsTimelineProfile(this, file, ((System.IO.FileSystemInfo)file).Name);
+	}
+}

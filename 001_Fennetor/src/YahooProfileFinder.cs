@@ -1,0 +1,28 @@
+using System.Collections.Generic;
+using Fennetor.IO;
+using EvidenceCenter.Base.Analyzers.Messenger;
+
+internal sealed class YahooProfileFinder : MessengerSearcherAltBase
+{
+	private const string ProfilePrefix = "yahoo-";
+
+	private const string DatabaseExtension = ".db";
+
+	public override MessengerType GetMessengerType()
+	{
+		return MessengerType.Yahoo;
+	}
+
+	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> foundProfiles, ScanOptions2 options)
+	{
+		if (!NameMatcher.x(file.Name, ProfileHelper.TransformText("", 9)))
+		{
+			yield break;
+		}
+		if (!NameMatcher.i(file.Name, ProfileHelper.TransformText("", 9)))
+		{
+			yield break;
+		}
+		yield return ImProfileFactory.CreateFromFile(this, file, context, file.Name, "", "", "");
+	}
+}

@@ -1,0 +1,86 @@
+using EvidenceCenter.Base.Analyzers.Messenger;
+
+/// <summary>
+/// Looks for the Yalla database file and creates a profile for it.
+/// </summary>
+internal sealed class YallaProfileSearch
+    : MessengerSearcherAltBase
+{
+    private const string DatabaseFileName = "YallaNew.db";
+
+    #region Public properties
+
+    /// <see cref="MessengerSearcherAltBase.ProfileSearchHeuristic" />
+    public override EvidenceCenter.Base.Analyzers.ProfileSearchHeuristic ProfileSearchHeuristic
+    {
+        get
+        {
+            return new EvidenceCenter.Base.Analyzers.ProfileSearchHeuristic(DatabaseFileName, (EvidenceCenter.Base.Analyzers.SQLiteFileHeuristic)null);
+        }
+    }
+
+    /// <see cref="MessengerSearcherAltBase.Version" />
+    public override EvidenceCenter.Base.AnalyzerVersion Version
+    {
+        get
+        {
+            return new EvidenceCenter.Base.AnalyzerVersion
+            {
+                Major = 2,
+                Minor = 15,
+                Build = 1,
+                Version = 0
+            };
+        }
+    }
+
+    #endregion
+
+    #region Protected methods
+
+    /// <summary>
+    /// The constructor.
+    /// </summary>
+    public YallaProfileSearch()
+    {
+    }
+
+    /// <summary>
+    /// Creates and returns profiles found in the data.
+    /// </summary>
+    /// <param name="fileSearcher"> Scan context. </param>
+    /// <param name="directoryInfo"> Directory being scanned. </param>
+    /// <param name="fileInfo"> File being checked. </param>
+    /// <param name="accountPaths"> Account paths. </param>
+    /// <param name="schemaAccounts"> Not used by this search. </param>
+    /// <param name="profiles"> Profiles added by other analyzers. </param>
+    /// <param name="charting"> Scan options. </param>
+    /// <returns> Found profiles. </returns>
+    [System.Diagnostics.CodeAnalysis.SuppressMessage(
+         "Reliability",
+         "CA2000:Освободите объекты перед потерей области",
+         Justification = "Инициализируется сам, сам управляет")]
+    protected override System.Collections.Generic.IEnumerable<ImProfile> LoadProfiles(
+        ScanContext fileSearcher,
+        Fennetor.IO.DirectoryInfo directoryInfo,
+        Fennetor.IO.FileInfo fileInfo,
+        System.Collections.Generic.IList<string> accountPaths,
+        int schemaAccounts,
+        System.Collections.Generic.IList<IProfile> profiles,
+        ScanOptions2 charting)
+    {
+        if (NameMatcher.m(DatabaseFileName, fileInfo.Name))
+        {
+            yield return ImProfileFactory.CreateFromFile(this, fileInfo, fileSearcher, string.Empty, string.Empty, string.Empty, string.Empty);
+            yield break;
+        }
+    }
+
+    /// <see cref="MessengerSearcherAltBase.GetMessengerType()" />
+    public override MessengerType GetMessengerType()
+    {
+        return MessengerType.YallaMessenger;
+    }
+
+    #endregion
+}

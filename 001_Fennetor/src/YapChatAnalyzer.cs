@@ -1,0 +1,37 @@
+using Fennetor.IO;
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+internal sealed class YapChatAnalyzer : MessengerSearcherAltBase
+{
+    const string FilenameToCheck = "YapChat.swf";
+    const string CacheFolderPrefix = "local.";
+    [NonSerialized]
+    string MessengerNamePrefix;
+
+    public override EvidenceCenter.Base.AnalyzerVersion Version
+    {
+        get
+        {
+            return new EvidenceCenter.Base.AnalyzerVersion
+            {
+                Major = 1,
+                Minor = 0,
+                Build = 5,
+                Version = 1
+            };
+        }
+    }
+
+    public override EvidenceCenter.Base.Analyzers.Messenger.MessengerType GetMessengerType()
+    {
+        return EvidenceCenter.Base.Analyzers.Messenger.MessengerType.YapChat;
+    }
+
+    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext ingestContext, DirectoryInfo AppStateFolder, FileInfo file, IList<string> pathToFileInUserFolder, int userIndex, IList<IProfile> profiles, ScanOptions2 CorrData)
+    {
+        if (NameMatcher.x(file.Name, FilenameToCheck) && NameMatcher.m(AppStateFolder.Name, CacheFolderPrefix))
+            yield return ImProfileFactory.CreateFromFile(this, file, ingestContext, "", "", "", "");
+    }
+}

@@ -1,0 +1,64 @@
+using System.Collections.Generic;
+using System.Linq;
+using Fennetor.ABRIS.Abstractions;
+using Fennetor.ABRIS.Android;
+using Fennetor.ABRIS.JsonXmlPlist;
+using Fennetor.Core.Extensions;
+using Fennetor.IO;
+using Fennetor.IO.Abstractions;
+using EvidenceCenter.Base;
+using EvidenceCenter.Base.Analyzers;
+using EvidenceCenter.DataModel.Interfaces;
+using EvidenceCenter.DataModel.Model;
+using EvidenceCenter.Entities;
+using EvidenceCenter.ImportHandler;
+
+internal sealed class ZaloProfileAnalyzer : TypedProfileBase<ApplicationProfile>
+{
+	internal const string ServerVersionFileName = "phone_contact_list_server_version.bin";
+
+	internal const string ContactListFileName = "phonecontactlist.bin";
+
+	internal const string ContactsV2Name = "phone_contacts_v2";
+
+	internal const string ZaloFolderName = "zalo";
+
+	internal const string ZaloDatabaseFileName = "zalo_x_1.db";
+
+	protected override IEnumerable<ApplicationProfile> LoadProfiles(ScanContext A_0, DirectoryInfo A_1, FileInfo A_2, IList<string> A_3, int A_4, IList<IProfile> A_5, ScanOptions2 A_6)
+	{
+		string fileName = A_2.Name;
+		string targetPath = null;
+		int keyId = ((IKeyAbstraction)A_0).Id;
+		if (NameMatcher.m(ProfileHelper.TransformText("", 1), fileName) || NameMatcher.m(ProfileHelper.TransformText("", 1), fileName))
+		{
+			targetPath = A_1.FullName;
+		}
+		else if (NameMatcher.m(ProfileHelper.TransformText("", 1), fileName) || NameMatcher.m(ProfileHelper.TransformText("", 1), fileName) || NameMatcher.m(ProfileHelper.TransformText("", 1), fileName))
+		{
+			using (DirectoryInfo parent = A_1.Parent)
+			{
+				targetPath = parent?.FullName;
+			}
+		}
+		if (targetPath == null)
+		{
+			yield break;
+		}
+		if (A_5.OfType<ApplicationProfile>().Any(profile => profile.lfr() == ZaloApplicationType && NameMatcher.m(((Profile)profile).Path, targetPath)))
+		{
+			yield break;
+		}
+		ApplicationProfile applicationProfile = new ApplicationProfile(ZaloApplicationType, this, targetPath, DisplayName, keyId, null, false);
+		A_5.Add(applicationProfile);
+		yield return applicationProfile;
+	}
+
+	private static ApplicationType ZaloApplicationType
+	{
+		get
+		{
+			return ApplicationType.Zalo;
+		}
+	}
+}

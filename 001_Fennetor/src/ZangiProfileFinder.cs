@@ -1,0 +1,22 @@
+using System.Collections.Generic;
+using Fennetor.IO;
+using EvidenceCenter.Base.Analyzers.Messenger;
+
+internal sealed class ZangiProfileFinder : MessengerSearcherAltBase
+{
+	private const string DatabaseFileName = "zangidb.sqlite";
+
+	public override MessengerType GetMessengerType()
+	{
+		return MessengerType.Zangi;
+	}
+
+	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> foundProfiles, ScanOptions2 options)
+	{
+		if (!NameMatcher.m(ProfileHelper.TransformText("", 6), file.Name))
+		{
+			yield break;
+		}
+		yield return ImProfileFactory.CreateFromFile(this, file, context, DisplayName, "", "", "");
+	}
+}

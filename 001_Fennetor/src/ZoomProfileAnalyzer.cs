@@ -1,0 +1,37 @@
+using System;
+using System.Collections.Generic;
+using Fennetor.Core.Extensions;
+using Fennetor.IO;
+using Fennetor.IO.Abstractions;
+using EvidenceCenter.Base;
+using EvidenceCenter.Base.Analyzers;
+using EvidenceCenter.DataModel.Interfaces;
+using EvidenceCenter.DataModel.Model;
+using EvidenceCenter.Entities;
+using EvidenceCenter.ImportHandler;
+
+internal sealed class ZoomProfileAnalyzer : ProfileSearcherBase<ApplicationProfile>
+{
+	public override AnalyzerVersion Version
+	{
+		get
+		{
+			return new AnalyzerVersion
+			{
+				Major = 5,
+				Minor = 10,
+				Revision = 6,
+				Version = 6331
+			};
+		}
+	}
+
+	protected override IEnumerable<ApplicationProfile> EnumerateProfiles2(ScanContext A_0, DirectoryInfo A_1, IList<string> A_2, int A_3, IList<IProfile> A_4, ScanOptions2 A_5)
+	{
+		if (!NameMatcher.m(A_1.Name, ProfileHelper.TransformText("", 9)))
+		{
+			yield break;
+		}
+		yield return new ApplicationProfile(ApplicationType.Zoom, this, A_1.FullName, DisplayName);
+	}
+}

@@ -1,0 +1,33 @@
+using EvidenceCenter.Base;
+using EvidenceCenter.DataModel.Base;
+using EvidenceCenter.DataModel.Interfaces;
+using Fennetor.IO;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+internal sealed class UberCacheAnalyzer : ProfileSearcherBase<ApplicationProfile>
+{
+    private const string ApplicationPackageName = "com.ubercab";
+
+    private const string CacheFolderName = "cache";
+
+    public override AnalyzerVersion Version => new AnalyzerVersion { Major = 3, Minor = 114, Build = 2, Version = 1 };
+
+    protected override IEnumerable<ApplicationProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> foundProfiles, ScanOptions2 options)
+    {
+        if (!NameMatcher.i(directory.Name, ApplicationPackageName))
+        {
+            yield break;
+        }
+
+        using (var cache = directory.GetDirectories(CacheFolderName).FirstOrDefault())
+        {
+            if (cache == null)
+            {
+                yield break;
+            }
+
+            yield return new ApplicationProfile(ApplicationType.Uber, this, cache.FullName, DisplayName);
+        }
+    }
+}

@@ -1,0 +1,31 @@
+namespace EvidenceCenter.Base
+{
+	/// <summary>
+	/// Поисковые системы
+	/// </summary>
+	public enum SearchEngineType
+	{
+		/// <summary>
+		/// Explicit values keep stored and exchanged numbers stable when entries are added.
+		/// </summary>
+		None = 0,
+		Google = 1,
+		Yandex = 2,
+		MailRu = 3,
+		Rambler = 4,
+		Bing = 5,
+		Yahoo = 6,
+		QipSearch = 7,
+		ICQSearch = 8,
+		Aport = 9,
+		Baidu = 10,
+		Blekko = 11,
+		DuckDuckGo = 12,
+		Soso = 13,
+		Yebol = 14,
+		Youdao = 15,
+		Ask = 16,
+		Aol = 17
+	}
+
+}

@@ -1,0 +1,9 @@
+namespace Fennetor.Core
+{
+    /// <summary>
+    /// Members have implicit values 0 and 1.
+    /// </summary>
+    public enum AnalysisType {
+        Analysis, Carving
+    }
+}

@@ -1,0 +1,196 @@
+using System;
+
+/// <summary>
+/// Values follow declaration order except where set explicitly, so inserting a member shifts every
+/// later implicit value.
+/// </summary>
+public enum KeyAbstractionType
+{
+	Case,
+	AllBookmaks,
+	Bookmark,
+	AllInstantMessengers,
+	Messenger,
+	Profile,
+	Contact,
+	Conversation,
+	AllMailClients,
+	MailClient,
+	MailFolder,
+	Mail,
+	AllBrowsers,
+	Browser,
+	Url,
+	Password,
+	BrowserArtifact,
+	Cookie,
+	Favorite,
+	TypedUrl,
+	FormValue,
+	CacheItem,
+	DownloadedFile,
+	AllCarvers,
+	Device,
+	DataProfile,
+	CarverData,
+	AllNetworkTraffic,
+	Pcap,
+	AllPictures,
+	Picture,
+	FoundPictures,
+	AllEncryptedDocuments,
+	EncryptedDocument,
+	FoundEncryptedDocuments,
+	Filter,
+	AllVideos,
+	Video,
+	FoundVideos,
+	AllRegistry,
+	Registry,
+	RegistryFile,
+	RegistryArtifact,
+	RegistryArtifactItem,
+	File,
+	AllDocuments,
+	Document,
+	FoundDocument,
+	AllMobileDeviceBackups,
+	MobilDeviceBackup,
+	ApplicationProfile,
+	MobileApplicationData,
+	DeviceNode,
+	Folder,
+	AllSystemFiles,
+	FileLinks,
+	FoundSystemFiles,
+	Timeline,
+	TimelineElement,
+	TimelineProfile,
+	Disk,
+	Partition,
+	Volume,
+	VolumePartition,
+	MalwareAnalisysResult,
+	SQLiteItem,
+	SystemEventLogs,
+	AllSystemEventLogs,
+	FoundSysEventLogs,
+	CloudFiles,
+	AllCloudFiles,
+	FoundCloudFiles,
+	FileSystemEntry,
+	TopSites,
+	HexBookmark,
+	ContactInfo,
+	GeolocationData,
+	AllGeolocationData,
+	GeolocationArtifactNotUsed,
+	OfflineMap,
+
+	/// <summary>
+	/// Explicit values restart numbering; OfflineMap is implicitly 79, just below this.
+	/// </summary>
+	ViewerExportItem = 80,
+	TaskItem,
+	RegistryViewerItem,
+	SearchItem,
+
+	Overview = 84,
+	OverviewCall,
+	OverviewChat,
+	OverviewCloudFile,
+	OverviewVoiceMail,
+	OverviewFileTransfer,
+	OverviewSms,
+	OverviewP2P,
+	OverviewUrl,
+
+	/// <summary>
+	/// AllApplications = 93 continues from OverviewUrl at 92.
+	/// </summary>
+	AllApplications = 93,
+	AllCalls,
+	[Obsolete("Don't use")]
+	AllCommentsNotUsable,
+	AllContacts,
+	AllConversations,
+	AllSmses,
+	AllVoiceMails,
+	ApplicationAnalyzer,
+	Account,
+	Calendar,
+	CalendarEvent,
+	Calls,
+	CallEntry,
+	[Obsolete("Don't use")]
+	CommentsNotUsable,
+	[Obsolete("Don't use")]
+	CommentEntryNotUsable,
+	CreditCards,
+	CreditCard,
+	Notes,
+	NoteEntry,
+	PaymentFavorites,
+	PaymentFavorite,
+	Sms,
+	SmsEntry,
+	VoiceMail,
+	VoiceMailEntry,
+	Metadata,
+
+	/// <summary>
+	/// Metadata before this is implicitly 118.
+	/// </summary>
+	GeoBookmark = 119,
+	HashSets,
+	HashSet,
+	InstalledApplications,
+	InstalledApplication,
+	AllHashSets,
+	/// <summary>
+	/// AllHashSets before this is implicitly 124, so 125 continues without a gap.
+	/// </summary>
+	AllP2P = 125,
+	AllSocialNetworks,
+	AllMultiUserOnlineGames,
+	AllFiles,
+	AllPaymentSystems,
+	AllOtherMobileApps,
+	P2P,
+	SkypeChatSync,
+	Snapshot,
+	NetworkConnection,
+	NetworkConnections,
+	BrowserCreditCard,
+	BrowserSession,
+	BrowserSessions,
+	SocialGraphVertex,
+	SocialGraphEdge,
+	/// <summary>
+	/// SocialGraphEdge is implicitly 140, just below this.
+	/// </summary>
+	AllThumbnails = 141,
+	Thumbnails,
+	FoundThumbnails,
+	Notification,
+	Notifications,
+	PrefetchFile = 146,
+	/// <summary>
+	/// FileLink that follows is 148 and Edge is 156.
+	/// </summary>
+	OverviewMail = 147,
+	FileLink,
+    WirelessConfiguration,
+    AllCryptoCurrencies,
+    BlockchainPayment,
+    BlockchainWallet,
+    TaxiRides,
+    TaxiRide, 
+    GeoSearch,
+    Edge,
+
+	/// <summary>
+	/// Set to 65535 to stay outside the numbered range.
+	/// </summary>
+	AllOtherUnknown = UInt16.MaxValue,
+}

@@ -1,0 +1,30 @@
+using Newtonsoft.Json;
+
+namespace EvidenceCenter.ApplicationClient.Akka
+{
+    [JsonObject(MemberSerialization.OptIn)]
+    internal class InitActorConnection
+    {
+        private readonly global::Akka.Actor.Address serverAddress;
+
+        private readonly string actorName;
+
+        [JsonProperty]
+        public global::Akka.Actor.Address ServerAddress => serverAddress;
+
+        public string ActorName => actorName;
+
+        public string Path => string.Format(global::l.b("Ｍ\ue87d\u2eb4\udf44ﰈᣄ痚ᓤ泌勀", 1), ServerAddress, ActorName);
+
+        [JsonConstructor]
+        private InitActorConnection()
+        {
+        }
+
+        public InitActorConnection(global::Akka.Actor.Address serverAddress, string actorName)
+        {
+            this.serverAddress = serverAddress;
+            this.actorName = actorName;
+        }
+    }
+}

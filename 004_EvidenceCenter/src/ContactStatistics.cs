@@ -1,0 +1,116 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using EvidenceCenter.Database;
+using Fennetor.Common;
+
+public sealed class ContactStatistics : ProfileRecord2<ContactStatistics>
+{
+    private const string ContactStatisticsMergeTableName = "ContactStatistics";
+
+    private int messageCount;
+    private int callCount;
+    private DateTime earliestContact;
+    private DateTime lastContact;
+
+    [NonSerialized]
+    internal string Label;
+
+    public int ViewCount()
+    {
+        return messageCount;
+    }
+
+    public void ViewCount(int value)
+    {
+        messageCount = value;
+    }
+
+    public int ClickCount()
+    {
+        return callCount;
+    }
+
+    public void SetDiskId(int value)
+    {
+        callCount = value;
+    }
+
+    public DateTime FirstSeen()
+    {
+        return earliestContact;
+    }
+
+    public void FirstSeen(DateTime value)
+    {
+        earliestContact = value;
+    }
+
+    public DateTime Flags()
+    {
+        return lastContact;
+    }
+
+    public void LastSeen(DateTime value)
+    {
+        lastContact = value;
+    }
+
+    public override string TableName => ProfileHolder.DecodeString("", 6);
+
+    public override DbGroup DbGroup => DbGroup.Aggregate;
+
+    protected override IEnumerable<string> GetSpecificFieldsToStore(DbEngine dbEngine)
+    {
+        return base.GetSpecificFieldsToStore(dbEngine).Concat(new string[4]
+        {
+            ProfileHolder.DecodeString("", 4),
+            ProfileHolder.DecodeString("", 4),
+            ProfileHolder.DecodeString("", 4),
+            ProfileHolder.DecodeString("", 4)
+        });
+    }
+
+    protected override IEnumerable<object> GetSpecificValuesToStore(DbEngine dbEngine)
+    {
+        return base.GetSpecificValuesToStore(dbEngine).Concat(new object[4]
+        {
+            ViewCount(),
+            ClickCount(),
+            FirstSeen(),
+            Flags()
+        });
+    }
+
+    [Obsolete("Used only by ORM")]
+    public ContactStatistics()
+    {
+    }
+
+    public ContactStatistics(int messageCount, int callCount, DateTime earliestContact, DateTime lastContact, int fkDID, int fkDTID)
+        : base(fkDTID, fkDID)
+    {
+        ViewCount(messageCount);
+        SetDiskId(callCount);
+        FirstSeen(earliestContact);
+        LastSeen(lastContact);
+    }
+
+    protected override ContactStatistics InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader, object additionalArg)
+    {
+        ViewCount(DataReaderExtensions2.GetInt(reader, ProfileHolder.DecodeString("", 6)));
+        SetDiskId(DataReaderExtensions2.GetInt(reader, ProfileHolder.DecodeString("", 6)));
+        FirstSeen(DataReaderExtensions2.GetDateTime(reader, ProfileHolder.DecodeString("", 6)));
+        LastSeen(DataReaderExtensions2.GetDateTime(reader, ProfileHolder.DecodeString("", 6)));
+        return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
+    }
+
+    public static void SaveMany(IDbTransaction transaction, IProfile profile)
+    {
+        AppServices.GetNetworkFilter().GetDatabaseFactory().SaveKeys(transaction, ProfileHolder.DecodeString("", 6), ProfileHolder.DecodeString("", 6), new IProfile[1]
+        {
+            profile
+        });
+    }
+}

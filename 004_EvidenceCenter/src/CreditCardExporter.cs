@@ -1,0 +1,10 @@
+using EvidenceCenter.Base;
+
+internal sealed class CreditCardExporter : GeolocationStoreBase<ICreditCard>
+{
+    /// <summary>
+    /// Selects the key type under which credit card counts are stored.
+    /// </summary>
+    protected override Fennetor.Core.KeyAbstractionType GetKeyAbstractionType() =>
+        Fennetor.Core.KeyAbstractionType.CreditCard;
+}

@@ -1,0 +1,168 @@
+using Fennetor.Core.Extensions;
+using Fennetor.Core.Helpers;
+using Fennetor.Core.Logging;
+using EvidenceCenter.Base.Db;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+
+// ReSharper disable once CheckNamespace
+
+internal sealed class DatabaseUpgrader
+{
+	private const string MajorColumn = "Major";
+
+	private const string MinorColumn = "Minor";
+
+	private const string BuildColumn = "Build";
+
+	private readonly IBasicLogger logger;
+
+	private readonly DatabaseInstance database;
+
+	private readonly VersionStore versionStore;
+
+	public bool IsReady()
+	{
+		return versionStore.t();
+	}
+
+	public DatabaseUpgrader(DatabaseInstance A_0, IBasicLogger A_1)
+	{
+		logger = A_1;
+		database = A_0;
+		versionStore = new VersionStore(A_0, A_1);
+	}
+
+	public SchemaVersion ReadVersion(string A_0)
+	{
+		// The scalar query must return exactly 1 to read the table; any other count yields
+		// SchemaVersion.Zero, and any exception yields SchemaVersion.Unknown.
+		return ExceptionHelper.SafeLoggedHandler(logger, () => (Convert.ToInt64(database.ExecuteScalar2(A_0, null)) == 1L) ? database.ReadAll(database.QueryFormatter.l("DbVersion", 0, new SortKey(Guid.Empty, BuildColumn, false), 1, new string[3] { MajorColumn, MinorColumn, BuildColumn }), (Func<IDataReader, SchemaVersion>)((IDataReader reader) =>
+		{
+			reader.Read();
+			return new SchemaVersion
+			{
+				Major = DataReaderExtensions2.GetInt(reader, MajorColumn),
+				Minor = DataReaderExtensions2.GetInt(reader, MinorColumn),
+				Build = DataReaderExtensions2.GetInt(reader, BuildColumn)
+			};
+		}), null) : SchemaVersion.Zero, SchemaVersion.Unknown);
+	}
+
+	public DatabaseUpdateStatus CheckVersion(string A_0)
+	{
+		// A stored status that already requires an update is returned before the case file is read
+		// at all.
+		DatabaseUpdateStatus storedStatus = versionStore.e();
+		if (storedStatus.RequiresUpdate())
+		{
+			return storedStatus;
+		}
+		SchemaVersion caseVersion = ReadVersion(A_0);
+		if (caseVersion.IsUnknown())
+		{
+			logger.LogError("DB version is missed in database file '{0}'", database.Name);
+			return new DatabaseUpdateStatus(DatabaseUpdateCodes.Corrupted);
+		}
+		UpgradeScript[] dbCreationScripts = database.DbCreationScripts;
+		// With no creation scripts there is nothing to compare against, so the state is saved and
+		// the default status returned.
+		if (dbCreationScripts.Length == 0)
+		{
+			versionStore.p();
+			return DatabaseUpdateStatus.Default;
+		}
+		// The last creation script is taken as the newest version the application ships, so the
+		// array order must be ascending.
+		SchemaVersion applicationVersion = dbCreationScripts.Last().ParseVersion();
+		if (applicationVersion.IsUnknown())
+		{
+			return new DatabaseUpdateStatus(DatabaseUpdateCodes.CriticalFailure);
+		}
+		// Matches is used as a "newer than" test: here the case is ahead of the application.
+		if (caseVersion.Matches(applicationVersion))
+		{
+			logger.LogMessage($"The version of the saved case is {caseVersion}. The case version of the running application is {applicationVersion}");
+			return new DatabaseUpdateStatus(DatabaseUpdateCodes.CaseNewerThanApplication, caseVersion);
+		}
+		// The application is ahead of the case, so pending scripts exist.
+		if (applicationVersion.Matches(caseVersion))
+		{
+			return new DatabaseUpdateStatus(DatabaseUpdateCodes.UpgradeNeeded, caseVersion);
+		}
+		return new DatabaseUpdateStatus(DatabaseUpdateCodes.OK);
+	}
+
+	public DatabaseUpdateStatus UpgradeSchema(IDbConnection A_0, string A_1)
+	{
+		DatabaseUpdateStatus status = ApplyUpdateScripts(A_0, ReadVersion(A_1));
+		if (status.RequiresUpdate())
+		{
+			logger.LogError("Update of DB schema for '{0}' is failed", database.Name);
+			return status;
+		}
+		versionStore.p();
+		return DatabaseUpdateStatus.Default;
+	}
+
+	private DatabaseUpdateStatus ApplyUpdateScripts(IDbConnection A_0, SchemaVersion A_1)
+	{
+		IReadOnlyCollection<UpgradeScript> source = GetScriptsAfter(A_1);
+		if (source.Count == 0)
+		{
+			return DatabaseUpdateStatus.Default;
+		}
+		// A baseline script among the pending ones cannot be applied to an existing case, so the
+		// upgrade is refused before any transaction starts.
+		if (source.Any((UpgradeScript script) => script.IsBaseline()))
+		{
+			return new DatabaseUpdateStatus(DatabaseUpdateCodes.NotPossibleToUpgrade, A_1);
+		}
+		using (IDbTransaction dbTransaction = A_0.BeginTransaction())
+		{
+			using (IDbCommand cmd = database.CreateCommandFor("", A_0, dbTransaction))
+			{
+				foreach (UpgradeScript item in source)
+				{
+					string text = database.GetScriptPath(item.FileName);
+					if (!File.Exists(text))
+					{
+						logger.LogError("Update script '{0}' does not exist. DB file '{1}'", item.FileName, database.Name);
+						// Returning here disposes the transaction without Commit, so scripts
+						// already run in this loop are not kept.
+						return new DatabaseUpdateStatus(DatabaseUpdateCodes.NotPossibleToUpgrade, A_1);
+					}
+					string text2 = IoHelper.ReadAllFileText(text);
+					// Empty script files are skipped rather than sent as an empty command.
+					if (string.IsNullOrEmpty(text2))
+					{
+						continue;
+					}
+					cmd.CommandText = text2;
+					cmd.ExecuteNonQuery();
+				}
+				dbTransaction.Commit();
+				return DatabaseUpdateStatus.Default;
+			}
+		}
+	}
+
+	private IReadOnlyCollection<UpgradeScript> GetScriptsAfter(SchemaVersion A_0)
+	{
+		List<UpgradeScript> list = new List<UpgradeScript>();
+		UpgradeScript[] dbCreationScripts = database.DbCreationScripts;
+		for (int i = 0; i < dbCreationScripts.Length; i++)
+		{
+			UpgradeScript script = dbCreationScripts[i];
+			// Keeps only scripts whose version is newer than the given one, in array order.
+			if (script.ParseVersion().Matches(A_0))
+			{
+				list.Add(script);
+			}
+		}
+		return list;
+	}
+}

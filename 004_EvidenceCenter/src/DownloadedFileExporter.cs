@@ -1,0 +1,10 @@
+using EvidenceCenter.Base;
+
+internal sealed class DownloadedFileExporter : GeolocationStoreBase<IDownloadedFile>
+{
+    /// <summary>
+    /// Selects the key type under which downloaded file counts are stored.
+    /// </summary>
+    protected override Fennetor.Core.KeyAbstractionType GetKeyAbstractionType() =>
+        Fennetor.Core.KeyAbstractionType.DownloadedFile;
+}

@@ -1,0 +1,12 @@
+using EvidenceCenter.Base;
+
+internal sealed class DroneInfoExporter : GeolocationStoreBase<IDroneInfo>
+{
+    /// <summary>
+    /// Selects the key type under which drone record counts are stored.
+    /// </summary>
+    protected override Fennetor.Core.KeyAbstractionType GetKeyAbstractionType()
+    {
+        return Fennetor.Core.KeyAbstractionType.Drone;
+    }
+}

@@ -1,0 +1,32 @@
+using System;
+using EvidenceCenter.Core;
+
+namespace EvidenceCenter.DataModel.ApplicationData
+{
+    /// <summary>
+    /// Represents a downloaded file
+    /// </summary>
+    public class DownloadedFile : DownloadedFileBase<DownloadedFile>
+    {
+        /// <summary>
+        /// Used only by ORM
+        /// </summary>
+        [Obsolete("Used only by ORM")]
+        public DownloadedFile()
+        {
+        }
+
+        public DownloadedFile( IProfile profile, string path, string name, string url, DateTime startTime, DateTime endTime, int filesize, string referrerUri = null )
+            : base( profile, path, name, url, startTime, endTime, filesize, referrerUri )
+        {
+        }
+
+        /// <inheritdoc />
+        public override string ModelSliceCriterion
+        {
+            // Downloads are sliced per profile by browser type rather than by a field of this
+            // class.
+            get { return DataConditions.Meta.SliceCriterionPerProfile( "BrowserType" ); }
+        }
+    }
+}

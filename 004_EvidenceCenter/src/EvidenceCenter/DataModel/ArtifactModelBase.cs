@@ -1,0 +1,90 @@
+using System;
+using System.Data;
+using System.Collections.Generic;
+using System.Linq;
+using Fennetor.IO;
+using Fennetor.Resources;
+using EvidenceCenter.Base;
+using EvidenceCenter.Base.ArtifactPathes;
+using EvidenceCenter.Common.Text;
+using EvidenceCenter.Database;
+using EvidenceCenter.CaseInfoStorage.EvidenceCenter.Disk;
+using EvidenceCenter.CaseInfoStorage.EvidenceCenter.Profiles;
+using EvidenceCenter.EvidenceStructures.KeyAbstraction;
+
+namespace EvidenceCenter.DataModel
+{
+	/// <summary>
+	/// This class based on all Artifact type.
+	/// </summary>
+	public abstract class ArtifactModelBase<T>: ProfileRecord2<T>, IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction where T:ArtifactModelBase<T>,new()
+	{
+		#region Properties
+		public abstract KeyAbstractionType KeyAbstractionType { get; }
+
+		/// <summary>
+		/// Штуки из менджера. Типа корзины, отмечено, обработано
+		/// </summary>
+		public int[] BookmarkIds				{ get; set; 				}
+		public DeletedStatus IsDeleted			{ get; set; 				}
+		public IVolumeInfo ArtifactPath				{ get; set; 				}
+		public ISourceCatalog NotStoredArtifactPath		{ get; set; 				}
+        public string ArtifactPathFullName      => ArtifactPath?.Label() ?? String.Empty;
+
+		[NonSerialized]
+		internal string cachedFullName;
+		
+		private IVolume _disk;
+		/// <summary>
+		/// The disk is created once, on first access, from the Flags value of the DiskBackedEntity
+		/// view, and is then cached.
+		/// </summary>
+		public IVolume Disk => _disk ?? (_disk = DatabaseInstanceHelper.CreateInstance<DiskSource>(((DiskBackedEntity<T>)this).Flags(), null));
+
+		private IProfile _profile;
+		public IProfile Profile
+		{
+			// The profile is created lazily from base.Flags() unless one was assigned.
+			get { return _profile ?? (_profile = DatabaseInstanceHelper.CreateInstance<Profile>(base.Flags(), null)); }
+			set
+			{
+				_profile = value;
+				// Assigning null keeps the current Flags value. Otherwise the profile's Id is
+				// written back, so the next lazy load resolves to the same profile.
+				base.SetDiskId(value?.Id ?? base.Flags());
+			}
+		}
+		#endregion Properties
+
+		#region DatabaseFields
+		protected override IEnumerable<string> GetStorageFieldNames(DbEngine dbEngine) => base.GetStorageFieldNames(dbEngine).Concat(BookmarkExtensions.GetFieldNames());
+		protected override IEnumerable<string> GetSpecificFieldsToStore(DbEngine dbEngine) => 
+			base.GetSpecificFieldsToStore(dbEngine).Append("ArtifactPath").Append("DeletedStatus");
+		protected override IEnumerable<object> GetSpecificValuesToStore(DbEngine dbEngine) => 
+			base.GetSpecificValuesToStore(dbEngine).Append(ArtifactPathFullName).Append(IsDeleted);
+		protected override T InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader, object additionalArg)
+		{
+			// These columns are read first, and the base initializer runs last and supplies the
+			// returned record.
+			ArtifactPath = ArtifactFactory.OpenPath(DataReaderExtensions2.GetString(reader, "ArtifactPath"));
+			IsDeleted = (DeletedStatus)DataReaderExtensions2.GetInt(reader, "DeletedStatus");
+			BookmarkExtensions.ReadBookmarkIds(this, reader);
+			return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
+		}
+		#endregion DatabaseFields
+
+		/// <summary>
+		/// Writes this record's bookmark data to the store for its DbGroup.
+		/// </summary>
+		public void Rebuild() => BookmarkExtensions.SaveArtifactToStore(this, AppServices.Services().l(DbGroup));
+
+		#region IOrderedItem implementation
+
+		int IOrderedItem.tz() => base.Flags();
+		void IOrderedItem.f5(int value) => base.SetDiskId(value);
+		int IOrderedItem.fc() => ((DiskBackedEntity<T>)this).Flags();
+		void IOrderedItem.fj(int value) => ((DiskBackedEntity<T>)this).SetDiskId(value);
+
+		#endregion IOrderedItem implementation
+	}
+}

@@ -1,0 +1,68 @@
+using System;
+using System.Data;
+using EvidenceCenter.Base;
+using EvidenceCenter.DataModel.Audio;
+using EvidenceCenter.DataModel.Interfaces;
+using EvidenceCenter.Database;
+
+namespace EvidenceCenter.DataModel.Audio
+{
+    /// <summary>
+    /// An audio file record in the DbFile store, tagged with the Audio artifact category by every
+    /// constructor.
+    /// </summary>
+    public sealed class Audio : DbFile, IAudio, EvidenceCenter.Base.IMedia, EvidenceCenter.Base.IDbFile, EvidenceCenter.Base.IProfileItemKeyAbstraction, IRecordIdAccessor, IRecordLink, IRelationStore, IKeyAbstraction, IAudioStore, IArchivable
+    {
+        [NonSerialized] internal string TransientName;
+
+
+        public override KeyAbstractionType KeyAbstractionType => KeyAbstractionType.AudioArtifacts;
+
+
+        public Audio() : base(ArtifactCategory.Audio)
+        {
+        }
+
+        public Audio(IProfile profile) : base(profile, ArtifactCategory.Audio)
+        {
+        }
+
+        public Audio(IProfile profile, Fennetor.IO.FileInfo fileInfo) : base(ArtifactCategory.Audio, profile, fileInfo)
+        {
+        }
+
+        public Audio(IProfile profile, string name) : base(ArtifactCategory.Audio, profile, name)
+        {
+        }
+
+        /// <summary>
+        /// No extra columns are read for audio; the base record fields are enough.
+        /// </summary>
+        protected override Interfaces.DbFile InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader, object additionalArg)
+        {
+            return this;
+        }
+
+        int IRecordIdAccessor.GetRecordId()
+        {
+            // The record id is read through the ProfileRecord2 view, while the disk id below goes
+            // through the DiskBackedEntity view.
+            return ((ProfileRecord2<Interfaces.DbFile>) this).Flags();
+        }
+
+        void IRecordIdAccessor.SetRecordId(int value)
+        {
+            ((ProfileRecord2<Interfaces.DbFile>) this).SetDiskId(value);
+        }
+
+        int IRecordIdAccessor.GetDiskId()
+        {
+            return ((DiskBackedEntity<Interfaces.DbFile>) this).Flags();
+        }
+
+        void IRecordIdAccessor.SetDiskId(int value)
+        {
+            ((DiskBackedEntity<Interfaces.DbFile>) this).SetDiskId(value);
+        }
+    }
+}

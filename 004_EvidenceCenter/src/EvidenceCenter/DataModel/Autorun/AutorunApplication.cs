@@ -1,0 +1,264 @@
+using EvidenceCenter.Base;
+using EvidenceCenter.Database;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+
+namespace EvidenceCenter.DataModel.Autorun
+{
+	/// <summary>
+	/// Stores one auto-started program found on an examined computer in the Main database group, in
+	/// the AutorunApplication table.
+	/// </summary>
+	public class AutorunApplication : ArtifactModelBase<AutorunApplication>, IAutorunApplication, IProfileItemKeyAbstraction, IRecordIdAccessor, IRecordLink, IRelationStore, IKeyAbstraction
+	{
+		public const string ApplicationNameFieldName = "ApplicationName";
+
+		public const string ApplicationPathFieldName = "ApplicationPath";
+
+		public const string ArgumentsFieldName = "Arguments";
+
+		public const string IsAutorunModeOnFieldName = "IsAutorunModeOn";
+
+		public const string CreationTimeFieldName = "CreationTime";
+
+		public const string ModificationTimeFieldName = "ModificationTime";
+
+		public const string ScheduleRuleFieldName = "ScheduleRule";
+
+		public const string ScriptTextFieldName = "ScriptText";
+
+		public const string UserNameFieldName = "UserName";
+
+		private string _AutorunApplicationName;
+
+		private string _AutorunApplicationPath;
+
+		private string _AutorunArguments;
+
+		private bool _IsAutorunModeOn;
+
+		private DateTime _CreationTimeUtc;
+
+		private DateTime _ModificationTimeUtc;
+
+		private string _ScheduleRule;
+
+		private string _ScriptText;
+
+		private string _User;
+
+		[NonSerialized]
+		internal string transientText;
+
+		public string ApplicationName
+		{
+			get
+			{
+				return _AutorunApplicationName;
+			}
+			set
+			{
+				_AutorunApplicationName = value;
+			}
+		}
+
+		public string ApplicationPath
+		{
+			get
+			{
+				return _AutorunApplicationPath;
+			}
+			set
+			{
+				_AutorunApplicationPath = value;
+			}
+		}
+
+		public string Arguments
+		{
+			get
+			{
+				return _AutorunArguments;
+			}
+			set
+			{
+				_AutorunArguments = value;
+			}
+		}
+
+		public bool IsAutorunModeOn
+		{
+			get
+			{
+				return _IsAutorunModeOn;
+			}
+			set
+			{
+				_IsAutorunModeOn = value;
+			}
+		}
+
+		public DateTime CreationTimeUtc
+		{
+			get
+			{
+				return _CreationTimeUtc;
+			}
+			set
+			{
+				_CreationTimeUtc = value;
+			}
+		}
+
+		public DateTime ModificationTimeUtc
+		{
+			get
+			{
+				return _ModificationTimeUtc;
+			}
+			set
+			{
+				_ModificationTimeUtc = value;
+			}
+		}
+
+		public string ScheduleRule
+		{
+			get
+			{
+				return _ScheduleRule;
+			}
+			set
+			{
+				_ScheduleRule = value;
+			}
+		}
+
+		public string ScriptText
+		{
+			get
+			{
+				return _ScriptText;
+			}
+			set
+			{
+				_ScriptText = value;
+			}
+		}
+
+		public string User
+		{
+			get
+			{
+				return _User;
+			}
+			set
+			{
+				_User = value;
+			}
+		}
+
+		public override string TableName => "AutorunApplication";
+
+		public override DbGroup DbGroup => DbGroup.Main;
+
+		public override Base.KeyAbstractionType KeyAbstractionType => Base.KeyAbstractionType.AutorunApplication;
+
+		protected override IEnumerable<string> GetSpecificFieldsToStore(DbEngine dbEngine)
+		{
+			// The nine column names must stay in the same order as the nine values in
+			// GetSpecificValuesToStore, because names and values are paired by position after the
+			// base class's own columns are prepended.
+			return base.GetSpecificFieldsToStore(dbEngine).Concat(new string[9]
+			{
+				"ApplicationName",
+				"ApplicationPath",
+				"Arguments",
+				"IsAutorunModeOn",
+				"CreationTime",
+				"ModificationTime",
+				"ScheduleRule",
+				"ScriptText",
+				"UserName"
+			});
+		}
+
+		protected override IEnumerable<object> GetSpecificValuesToStore(DbEngine dbEngine)
+		{
+			// Values are paired with the column names in GetSpecificFieldsToStore by position, so
+			// reordering or adding one here without the other stores data under the wrong column.
+			return base.GetSpecificValuesToStore(dbEngine).Concat(new object[9]
+			{
+				ApplicationName,
+				ApplicationPath,
+				Arguments,
+				IsAutorunModeOn,
+				CreationTimeUtc,
+				ModificationTimeUtc,
+				ScheduleRule,
+				ScriptText,
+				User
+			});
+		}
+
+		/// <summary>
+		/// The subclass columns are read first and the base columns after; the base call's return
+		/// value is what the caller receives.
+		/// </summary>
+		protected override AutorunApplication InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader, object additionalArg)
+		{
+			ApplicationName = ReaderValues.GetString(reader, "ApplicationName");
+			ApplicationPath = ReaderValues.GetString(reader, "ApplicationPath");
+			Arguments = ReaderValues.GetString(reader, "Arguments");
+			IsAutorunModeOn = ReaderValues.GetBool(reader, "IsAutorunModeOn");
+			// The database column is CreationTime while the property is CreationTimeUtc; the
+			// column name, not the property name, must match the stored field.
+			CreationTimeUtc = ReaderValues.GetDateTime(reader, "CreationTime");
+			ModificationTimeUtc = ReaderValues.GetDateTime(reader, "ModificationTime");
+			ScheduleRule = ReaderValues.GetString(reader, "ScheduleRule");
+			ScriptText = ReaderValues.GetString(reader, "ScriptText");
+			// The column is UserName, not User, matching UserNameFieldName.
+			User = ReaderValues.GetString(reader, "UserName");
+			return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
+		}
+
+		/// <summary>
+		/// Builds sort keys for the creation and modification times, in that order, from the given
+		/// key, passing null as the third argument.
+		/// </summary>
+		public static SortKey[] AddTimestampFields(SortKey sortKey)
+		{
+			return SortKey.FromNames(sortKey, new string[2]
+			{
+				"CreationTime",
+				"ModificationTime"
+			}, null);
+		}
+
+		/// <summary>
+		/// The explicit interface members forward to the generic record interfaces so callers
+		/// holding only IRecordIdAccessor reach the same profile and disk ids.
+		/// </summary>
+		int IRecordIdAccessor.GetProfileId()
+		{
+			return ((IIdentifiedRecord<AutorunApplication>)this).GetProfileId();
+		}
+
+		void IRecordIdAccessor.SetProfileId(int id)
+		{
+			((IIdentifiedRecord<AutorunApplication>)(object)this).SetProfileId(id);
+		}
+
+		int IRecordIdAccessor.GetDiskId()
+		{
+			return ((IParentReference<AutorunApplication>)this).GetDiskId();
+		}
+
+		void IRecordIdAccessor.SetDiskId(int id)
+		{
+			((IParentReference<AutorunApplication>)(object)this).SetDiskId(id);
+		}
+	}
+}

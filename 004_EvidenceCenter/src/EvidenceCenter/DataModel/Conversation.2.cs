@@ -1,0 +1,29 @@
+using EvidenceCenter.Base;
+using EvidenceCenter.Base.Analyzers.Messenger;
+using EvidenceCenter.Base.Entities;
+using EvidenceCenter.Common;
+using EvidenceCenter.Database;
+using EvidenceCenter.DataModel.Common;
+using EvidenceCenter.DataModel.Interfaces;
+
+namespace EvidenceCenter.DataModel
+{
+    /// <summary>
+    /// Conversation - represents a communication between  2 contacts at a specific point of time
+    /// </summary>
+    // ReSharper disable once InconsistentNaming
+    public sealed partial class Conversation :
+        TextBasedCommunicationExchangeWithAttachsBase<Conversation>,
+        IConversation,
+        ITextContactConnectionWithDirection
+    {
+        /// <summary>
+        /// Equality is left to ConversationComparer, so both IConversation equality paths give the
+        /// same result.
+        /// </summary>
+        public bool Equals(IConversation other)
+        {
+            return ConversationComparer.AreEqual(this, other);
+        }
+    }
+}

@@ -1,0 +1,111 @@
+using EvidenceCenter.Base;
+using EvidenceCenter.Data;
+using EvidenceCenter.Database;
+using EvidenceCenter.DataModel;
+using EvidenceCenter.DataModel.DbModel;
+using EvidenceCenter.DataModel.Time;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+
+namespace EvidenceCenter.DataModel.FitnessBand
+{
+    public sealed class Sleep : ArtifactModelBase<Sleep>, ISleep, IProfileItemKeyAbstraction, IRecordIdAccessor, IRecordLink, IRelationStore, IKeyAbstraction
+    {
+        public DateTime Date { get; set; }
+
+        public DateTime StartTime { get; set; }
+
+        public DateTime EndTime { get; set; }
+
+        public double RestingHeartRate { get; set; }
+
+        public override string TableName
+        {
+            get
+            {
+                return "Sleep";
+            }
+        }
+
+        public override DbGroup DbGroup
+        {
+            get
+            {
+                return DbGroup.Main;
+            }
+        }
+
+        public override KeyAbstractionType KeyAbstractionType
+        {
+            get
+            {
+                return KeyAbstractionType.Sleep;
+            }
+        }
+
+        protected override IEnumerable<string> GetSpecificFieldsToStore(DbEngine dbEngine)
+        {
+            // The four names are appended after the base fields and line up by position with the
+            // values below; changing the order in only one list shifts values into the wrong
+            // columns.
+            return base.GetSpecificFieldsToStore(dbEngine)
+                .Concat(new[]
+                {
+                    "Date",
+                    "StartTime",
+                    "EndTime",
+                    "RestingHeartRate"
+                });
+        }
+
+        protected override IEnumerable<object> GetSpecificValuesToStore(DbEngine dbEngine)
+        {
+            return base.GetSpecificValuesToStore(dbEngine)
+                .Concat(new object[]
+                {
+                    Date,
+                    StartTime,
+                    EndTime,
+                    RestingHeartRate
+                });
+        }
+
+        protected override Sleep InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader, object additionalArg)
+        {
+            // Date is stored apart from StartTime and EndTime, and nothing here checks that
+            // EndTime follows StartTime.
+            Date = reader.ReadDateNotNull("Date");
+            StartTime = reader.ReadDateNotNull("StartTime");
+            EndTime = reader.ReadDateNotNull("EndTime");
+            // RestingHeartRate is a double, so the column must convert to double when read.
+            RestingHeartRate = reader.ReadNotNull<double>("RestingHeartRate");
+
+            return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
+        }
+
+        /// <summary>
+        /// Forwards to the typed record interface, so both views share one id.
+        /// </summary>
+        int IRecordIdAccessor.GetId()
+        {
+            return ((IIdentifiedRecord<Sleep>)this).GetId();
+        }
+
+        void IRecordIdAccessor.SetId(int id)
+        {
+            ((IIdentifiedRecord<Sleep>)this).SetId(id);
+        }
+
+        int IRecordIdAccessor.GetParentId()
+        {
+            return ((IParentReference<Sleep>)this).GetParentId();
+        }
+
+        void IRecordIdAccessor.SetParentId(int parentId)
+        {
+            ((IParentReference<Sleep>)this).SetParentId(parentId);
+        }
+    }
+}

@@ -1,0 +1,189 @@
+using EvidenceCenter.Base;
+using EvidenceCenter.Base.Registry;
+using EvidenceCenter.Database;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+
+namespace EvidenceCenter.DataModel.IncidentInvestigation
+{
+	/// <summary>
+	/// Stored registry finding for a changed default file-type association; adds five string
+	/// columns to the fields inherited from the registry-item base.
+	/// </summary>
+	public sealed class ChangeDefaultFileAssociationItem : DerivedFromRegistryItemBase<ChangeDefaultFileAssociationItem>, IChangeDefaultFileAssociationItem, IProfileItemKeyAbstraction, IOrmEntity, IProfileKey, IRegistryKeyItem, IKeyAbstraction
+	{
+		/// <summary>
+		/// Excluded from serialization, so it is not carried across a serialize/deserialize round
+		/// trip.
+		/// </summary>
+		[NonSerialized]
+		internal string runtimeState;
+
+		public const string ApplicationFieldName = "Application";
+		private string appName;
+		public string Application
+		{
+			get
+			{
+				return appName;
+			}
+			set
+			{
+				appName = value;
+			}
+		}
+
+		public const string DefaultPathFieldName = "DefaultPath";
+		private string ddeDefaultPath;
+		public string DefaultPath
+		{
+			get
+			{
+				return ddeDefaultPath;
+			}
+			set
+			{
+				ddeDefaultPath = value;
+			}
+		}
+
+		public const string DelegateExecuteFieldName = "DelegateExecute";
+		private string delegateExecute;
+		public string DelegateExecute
+		{
+			get
+			{
+				return delegateExecute;
+			}
+			set
+			{
+				delegateExecute = value;
+			}
+		}
+
+		public const string MultiSelectModelFieldName = "MultiSelectModel";
+		private string multiSelectModel;
+		public string MultiSelectModel
+		{
+			get
+			{
+				return multiSelectModel;
+			}
+			set
+			{
+				multiSelectModel = value;
+			}
+		}
+
+		public const string IsolatedCommandFieldName = "IsolatedCommand";
+		private string isolatedCommand;
+		public string IsolatedCommand
+		{
+			get
+			{
+				return isolatedCommand;
+			}
+			set
+			{
+				isolatedCommand = value;
+			}
+		}
+
+		/// <summary>
+		/// Table name used for storage; it matches the class name.
+		/// </summary>
+		public override string TableName
+		{
+			get
+			{
+				return "ChangeDefaultFileAssociationItem";
+			}
+		}
+
+		public override DbGroup DbGroup
+		{
+			get
+			{
+				return DbGroup.Main;
+			}
+		}
+
+		public override KeyAbstractionType KeyAbstractionType
+		{
+			get
+			{
+				return KeyAbstractionType.ChangeDefaultFileAssociationItem;
+			}
+		}
+
+		protected override IEnumerable<string> GetSpecificFieldsToStore(DbEngine dbEngine)
+		{
+			// Field names are appended in the same order as the values in
+			// GetSpecificValuesToStore; the two lists are matched by position, so reordering one
+			// without the other stores values under the wrong columns.
+			return base.GetSpecificFieldsToStore(dbEngine).Concat(new string[] { ApplicationFieldName, DefaultPathFieldName, DelegateExecuteFieldName, MultiSelectModelFieldName, IsolatedCommandFieldName });
+		}
+
+		protected override IEnumerable<object> GetSpecificValuesToStore(DbEngine dbEngine)
+		{
+			// Values follow the order of the names in GetSpecificFieldsToStore; a null property is
+			// passed through as it is.
+			return base.GetSpecificValuesToStore(dbEngine).Concat(new object[] { Application, DefaultPath, DelegateExecute, MultiSelectModel, IsolatedCommand });
+		}
+
+		/// <summary>
+		/// Used only by ORM
+		/// </summary>
+		[Obsolete("Used only by ORM")]
+		public ChangeDefaultFileAssociationItem()
+		{
+		}
+
+		/// <summary>
+		/// Builds the finding from the registry item it was derived from; the five association
+		/// fields start null until set.
+		/// </summary>
+		public ChangeDefaultFileAssociationItem(IItemBase sourceRegistryItem) : base(sourceRegistryItem)
+		{
+		}
+
+		/// <summary>
+		/// Reads this type's five columns first, then lets the base class fill its own fields and
+		/// return the instance.
+		/// </summary>
+		protected override ChangeDefaultFileAssociationItem InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader, object additionalArg)
+		{
+			Application = ReaderExtensions.GetString(reader, ApplicationFieldName);
+			DefaultPath = ReaderExtensions.GetString(reader, DefaultPathFieldName);
+			DelegateExecute = ReaderExtensions.GetString(reader, DelegateExecuteFieldName);
+			MultiSelectModel = ReaderExtensions.GetString(reader, MultiSelectModelFieldName);
+			IsolatedCommand = ReaderExtensions.GetString(reader, IsolatedCommandFieldName);
+			return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
+		}
+
+		#region Auto Generated Interfaces Implementations
+
+		int IOrmEntity.GetProfileId()
+		{
+			return ((ProfileRecord2<ChangeDefaultFileAssociationItem>)this).Flags();
+		}
+
+		void IOrmEntity.SetProfileId(int value)
+		{
+			((ProfileRecord2<ChangeDefaultFileAssociationItem>)this).SetDiskId(value);
+		}
+
+		int IOrmEntity.GetDiskId()
+		{
+			return ((DiskBackedEntity<ChangeDefaultFileAssociationItem>)this).Flags();
+		}
+
+		void IOrmEntity.SetDiskId(int value)
+		{
+			((DiskBackedEntity<ChangeDefaultFileAssociationItem>)this).SetDiskId(value);
+		}
+		#endregion
+	}
+}

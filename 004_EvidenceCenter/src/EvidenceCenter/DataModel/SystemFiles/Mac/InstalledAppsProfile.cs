@@ -1,0 +1,98 @@
+using System;
+using System.Data;
+using System.Collections.Generic;
+using Fennetor.Basic;
+using Fennetor.Core.Expertise.Mobile.Profile;
+using EvidenceCenter.Base;
+using EvidenceCenter.Data;
+using EvidenceCenter.Database;
+using EvidenceCenter.FileUtil;
+using EvidenceCenter.DataModel.ApplicationData;
+using Fennetor.Core.Logging;
+using System.Data.Common;
+using EvidenceCenter.Data.Helper;
+using EvidenceCenter.Database.DataReader.Contexts;
+
+namespace EvidenceCenter.DataModel.SystemFiles.Mac
+{
+    public sealed class InstalledAppsProfile : Profile
+    {
+        private readonly IList<InstalledApplication> installedAppsList = new List<InstalledApplication>();
+
+        public override HistoryType HistoryType
+        {
+            get
+            {
+                return HistoryType.InstalledApps;
+            }
+        }
+
+        public override int ProfileTypeId
+        {
+            get
+            {
+                return 25;
+            }
+        }
+
+        public InstalledAppsProfile()
+        {
+        }
+
+        public InstalledAppsProfile(ProfileSource evidence, string prefix, string description) : base(evidence, prefix, description)
+        {
+        }
+        
+        protected override Profile InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader, object additionalArg)
+        {
+            // Reads no profile-specific columns; a profile loaded from the database starts with an
+            // empty application list.
+            return this;
+        }
+
+        /// <summary>
+        /// Only queues the application for the next SaveHistory; nothing is written here.
+        /// </summary>
+        public void CopyPropertiesTo(InstalledApplication installedApplication)
+        {
+            installedAppsList.Add(installedApplication);
+        }
+
+        public override void SaveHistory(TaskProgressHolder taskProgressHolder)
+        {
+            var emptyTransaction = ServiceLocator.GetEmptyTransaction();
+            emptyTransaction.RunInTransaction((Action<IDbTransaction>)(dbTransaction =>
+            {
+                // Attaching files, storing the apps and persisting their items share one
+                // transaction, so they succeed or fail together.
+                AttachNotStoredFiles(dbTransaction);
+
+                emptyTransaction.GetDatabase().StoreEntityCollection(dbTransaction, installedAppsList);
+
+                ItemPersister.StoreInTransaction(emptyTransaction, dbTransaction, installedAppsList);
+            }));
+
+            // Key registration and link writing run after the transaction and outside it; if they
+            // fail, the apps already stored remain.
+            ProfileKeyRegistry.BulkStoreIfMatches(installedAppsList);
+
+            using (var writer = new ProfileHistoryWriter())
+                writer.StoreAllLinks(installedAppsList);
+
+            base.SaveHistory(taskProgressHolder);
+        }
+
+        public override void DeleteAllData(TaskProgressHolder taskProgressHolder)
+        {
+            // Progress stays at 0 until the base deletion finishes, then jumps to 100.
+            ReportProgress(taskProgressHolder, "DeletingProfileHistory", 0);
+            // Deletes the profile's application rows by ProfileId before the base data is removed.
+            DeleteItemsByKey("InstalledApplication", new[] { this }, "ProfileId");
+
+            OperationRunner.Run(ServiceLocator.GetLogger(), () => ProfileHistoryWriter.DeleteAllForProfile(this), null, null, false);
+
+            base.DeleteAllData(taskProgressHolder);
+            ReportProgress(taskProgressHolder, "DeletingProfileHistory", 100);
+        }
+    }
+}

@@ -1,0 +1,62 @@
+namespace EvidenceCenter.DataModel.SystemFiles
+{
+    using EvidenceCenter.Base;
+    using EvidenceCenter.DataModel.Profiles;
+    using System;
+
+    public class PrefetchFileProfile : SystemFileFileProfile
+    {
+        [NonSerialized]
+        internal string Label;
+
+        public PrefetchFileProfile()
+        {
+        }
+
+        public PrefetchFileProfile(string path) : base(SystemFileType.PrefetchFile, 0x1ed, path)
+        {
+        }
+
+        public override void BeforeDelete()
+        {
+            base.BeforeDelete();
+            // Stored file rows for this profile are removed before the profile itself is deleted.
+            Profile.l("DbFile", new PrefetchFileProfile[] { this }, "ProfileId");
+        }
+
+        /// <summary>
+        /// The base DeleteAllData is not called here, so only the meta property values keyed by
+        /// this profile are removed.
+        /// </summary>
+        public override void DeleteAllData(IProgressSink taskProgressHolder)
+        {
+            l(taskProgressHolder, "DeletingProfileHistory", 0);
+            Profile.l("MetaPropertyValue", new PrefetchFileProfile[] { this }, "ProfileId");
+            l(taskProgressHolder, "DeletingProfileHistory", 100);
+        }
+
+        public override int ProfileTypeId
+        {
+            get
+            {
+                return 0x17;
+            }
+        }
+
+        public override bool ExistsOnDisk()
+        {
+            // Always true, so a prefetch profile is never reported as missing, whatever is on
+            // disk.
+            return true;
+        }
+
+        public override Profile CreateCopy()
+        {
+            // The copy is built from the display name used as its path, and no existence check is
+            // made.
+            PrefetchFileProfile newProfile = this.l<PrefetchFileProfile>(new PrefetchFileProfile(this.DisplayName));
+            this.LoadFilesOfType(newProfile, ArtifactCategory.NotificationArtifact);
+            return newProfile;
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using Fennetor.IO;
+using EvidenceCenter.Base;
+using EvidenceCenter.Base.ArtifactPathes;
+
+public class FileOriginResolver
+{
+    private readonly IDbFile originFile;
+
+    public FileOriginResolver(FileInfo file, IProfile profile)
+        : this(profile.GetOrAddOriginFile(file))
+    {
+    }
+
+    public FileOriginResolver(IDbFile originFile)
+    {
+        this.originFile = originFile;
+    }
+
+    /// <summary>
+    /// Returns null when the origin file or item is missing; the parent-derived arguments are null
+    /// when item.e is null.
+    /// </summary>
+    public ArtifactOrigin CreateOrigin(lto item)
+    {
+        if (originFile == null)
+            return null;
+        if (item == null)
+            return null;
+        return ArtifactOrigin.CreatePlistOrigin(originFile, item.l(), item.e?.l52(), item.e?.l59());
+    }
+}

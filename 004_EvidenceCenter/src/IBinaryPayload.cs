@@ -1,0 +1,7 @@
+/// <summary>
+/// Holds raw bytes.
+/// </summary>
+public interface IBinaryPayload
+{
+	byte[] Data { get; }
+}

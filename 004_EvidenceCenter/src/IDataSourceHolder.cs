@@ -1,0 +1,7 @@
+/// <summary>
+/// Exposes the signature scanner that supplies the data.
+/// </summary>
+public interface IDataSourceHolder
+{
+	SignatureScanner Source { get; }
+}

@@ -1,0 +1,11 @@
+using System;
+
+/// <summary>
+/// Database connection with its name and connection string.
+/// </summary>
+public interface IDatabaseConnection : IDisposable
+{
+	bool IsOpen { get; }
+	string ConnectionString { get; }
+	string Name { get; }
+}

@@ -1,0 +1,9 @@
+using EvidenceCenter.Base;
+
+/// <summary>
+/// Gives access to the database file behind an object.
+/// </summary>
+public interface IDbFileHolder
+{
+	IDbFile GetDbFile();
+}

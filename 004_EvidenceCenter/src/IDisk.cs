@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+using Fennetor.IO;
+using Fennetor.IO.Handles;
+using Fennetor.IO.Handles.Native;
+
+/// <summary>
+/// Disk that is compared through IEquatable and lists its partitions.
+/// </summary>
+public interface IDisk : IKeyAbstraction, IEquatable<IDisk>
+{
+	int DiskId { get; }
+	IReadOnlyList<IByteSourceKey> Partitions();
+	bool IsBootable();
+	bool IsRemovable();
+	bool IsEncrypted();
+	IFileSystem FileSystem();
+	/// <summary>
+	/// Mounts a file system using the handle given, as opposed to FileSystem().
+	/// </summary>
+	IFileSystem MountFileSystem(IDiskHandle handle);
+	DriveFileSystemInfo FileSystemInfo();
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Receives notice when items are added or removed.
+/// </summary>
+public interface IItemObserver
+{
+	void OnAdded(ItemToken token);
+	void OnRemoved(ItemToken token);
+}

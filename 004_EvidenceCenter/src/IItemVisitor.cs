@@ -1,0 +1,7 @@
+/// <summary>
+/// Visits byte ranges.
+/// </summary>
+public interface IItemVisitor
+{
+	void Visit(ByteRange range);
+}

@@ -1,0 +1,13 @@
+/// <summary>
+/// Import stages stored as numbers; zero stands for an unset value.
+/// </summary>
+public enum ImportStage
+{
+	Unknown = 0,
+	Option1 = 1,
+	Option2 = 2,
+	Option3 = 3,
+	Option4 = 4,
+	Option5 = 5,
+	Option6 = 6
+}

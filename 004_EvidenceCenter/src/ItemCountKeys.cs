@@ -1,0 +1,4 @@
+public class ItemCountKeys
+{
+    public const string ItemCountName = "__NumOfItems";
+}

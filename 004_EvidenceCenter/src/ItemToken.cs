@@ -1,0 +1,6 @@
+/// <summary>
+/// Marker type that identifies items to observers.
+/// </summary>
+public sealed class ItemToken
+{
+}

@@ -1,0 +1,20 @@
+using System;
+using System.Runtime.CompilerServices;
+
+public class NamedValue : NamedTerm
+{
+	[NonSerialized]
+	internal string Label;
+
+	[SpecialName]
+	protected override TermKind GetTermKind()
+	{
+		// Every named value reports itself as a quantified term.
+		return TermKind.Quantified;
+	}
+
+	public NamedValue(string name, object value)
+		: base(name, value, null)
+	{
+	}
+}

@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+using System;
+
+/// <summary>
+/// A tree mirroring a volume: its own partitions plus one subtree for each nested volume.
+/// </summary>
+public class PartitionNode
+    {
+        public readonly IReadOnlyList<IDisk> Partitions;
+        public readonly IReadOnlyList<Tuple<IVolume, PartitionNode>> Children;
+
+        public PartitionNode(IVolume A_0)
+        {
+            // Both lists are copied when the node is built, so later changes to the volume do not
+            // show up in the tree.
+            Partitions = new List<IDisk>(A_0.Partitions);
+            var c = new List<Tuple<IVolume, PartitionNode>>();
+            foreach (var child in A_0.Children)
+            {
+                c.Add(Tuple.Create(child, new PartitionNode(child)));
+            }
+            Children = c;
+        }
+    }

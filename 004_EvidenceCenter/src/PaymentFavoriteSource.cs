@@ -1,0 +1,12 @@
+using EvidenceCenter.Base;
+
+/// <summary>
+/// Only the key type is set; all counting and writing comes from the base store.
+/// </summary>
+sealed class PaymentFavoriteSource : GeolocationStoreBase<IPaymentFavorite>
+{
+    protected override KeyAbstractionType GetKeyAbstractionType
+    {
+        get { return KeyAbstractionType.PaymentFavorites; }
+    }
+}

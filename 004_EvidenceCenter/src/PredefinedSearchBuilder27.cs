@@ -1,0 +1,54 @@
+using System;
+using System.Collections.Generic;
+
+/// <summary>
+/// P2P-application search. It uses the adult-site field list without Referrer and with
+/// ApplicationName added, so referring URLs are not searched for these terms.
+/// </summary>
+public class PredefinedSearchBuilder27 : PredefinedSearchBase
+{
+    [NonSerialized]
+    internal string CachedKey;
+
+    public override string ResourceKey()
+    {
+        // "Properties_Terms_" key. It is a plain string and is not checked by the compiler.
+        return "Properties_Terms_P2PApplications";
+    }
+
+    public override string SearchingResourceKey()
+    {
+        return "Properties_Resources_SearchingForP2PApplications";
+    }
+
+    public override PredefinedSearchEnum SearchType()
+    {
+        return PredefinedSearchEnum.P2PApplications;
+    }
+
+    public override IEnumerable<SearchProperty> GetSearchTypes()
+    {
+        return new SearchProperty[]
+        {
+            SearchProperty.Text,
+            SearchProperty.CombinedText,
+            SearchProperty.Body,
+            SearchProperty.Host,
+            SearchProperty.Link,
+            SearchProperty.Value,
+            SearchProperty.PageName,
+            SearchProperty.PasswordHost,
+            SearchProperty.Description,
+            SearchProperty.EventLogDescription,
+            SearchProperty.MailRtfText,
+            SearchProperty.MailHtmlText,
+            SearchProperty.Notes,
+            SearchProperty.NoteName,
+            SearchProperty.Title,
+            SearchProperty.Mood,
+            SearchProperty.About,
+            SearchProperty.HomePage,
+            SearchProperty.ApplicationName
+        };
+    }
+}

@@ -1,0 +1,70 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using EvidenceCenter.Database;
+
+#nullable enable
+public abstract class ProfileRecord2<T> : DiskBackedEntity<T>, IGroupDescriptor, IDbRecord where T : ProfileRecord2<T>, new()
+{
+    public const string ProfileIdColumn = "ProfileId";
+
+    private int profileId;
+
+    [NonSerialized]
+    internal string DisplayLabel;
+
+    /// <summary>
+    /// Returns the profile id.
+    /// </summary>
+    public int Flags()
+    {
+        return this.profileId;
+    }
+
+    public void SetDiskId(int value)
+    {
+        this.profileId = value;
+    }
+
+    public string GroupName()
+    {
+        return ProfileIdColumn;
+    }
+
+    public virtual string GroupPath()
+    {
+        return string.Empty;
+    }
+
+    protected override IEnumerable<string> GetSpecificFieldsToStore(DbEngine dbEngine)
+    {
+        // The profile column is appended last, matching the value appended last in
+        // GetSpecificValuesToStore; both lists must stay in the same order.
+        return base.GetSpecificFieldsToStore(dbEngine).Append(ProfileIdColumn);
+    }
+
+    protected override IEnumerable<object> GetSpecificValuesToStore(DbEngine dbEngine)
+    {
+        return base.GetSpecificValuesToStore(dbEngine).Append(this.Flags());
+    }
+
+    protected ProfileRecord2()
+    {
+    }
+
+    protected ProfileRecord2(int diskId, int profileId)
+    {
+        base.SetDiskId(diskId);
+        // This SetDiskId stores the profile id, while base.SetDiskId above sets the disk id, so
+        // the two calls fill different fields.
+        this.SetDiskId(profileId);
+    }
+
+    protected override T InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader, object additionalArg)
+    {
+        // The profile id is read from its column before base initialization runs.
+        this.SetDiskId(DataReaderExtensions2.GetInt(reader, ProfileIdColumn));
+        return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
+    }
+}

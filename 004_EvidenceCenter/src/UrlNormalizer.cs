@@ -1,0 +1,70 @@
+using Fennetor.Fusion;
+using Fennetor.Fusion.App.Properties;
+using Fennetor.Fusion.Properties;
+using System.Runtime.CompilerServices;
+using System.Xml.Serialization;
+
+public class UrlNormalizer : PredefinedSearchBase2
+{
+	private static readonly string[] Schemes;
+
+	[SpecialName]
+	public override string Name()
+	{
+		return Terms.Urls;
+	}
+
+	[SpecialName]
+	public override string Pattern()
+	{
+		return Resources.SearchingForUrls;
+	}
+
+	[SpecialName]
+	public override bool IsActive()
+	{
+		return false;
+	}
+
+	[SpecialName]
+	public override bool IsEnabled()
+	{
+		return false;
+	}
+
+	[SpecialName]
+	public override PredefinedSearchEnum Preset()
+	{
+		return PredefinedSearchEnum.Urls;
+	}
+
+	public override void Apply(IOkatoLocation location)
+	{
+		location.SetLocality(RemoveSchemePrefix(location.Region()));
+	}
+
+	public static string RemoveSchemePrefix(string url)
+	{
+		if (string.IsNullOrWhiteSpace(url))
+		{
+			return string.Empty;
+		}
+		// The order matters: "https" comes before "http", so a prefix test on an https address
+		// will not stop at "http".
+		foreach (string scheme in Schemes)
+		{
+			if (TextUtil.x(url, scheme))
+			{
+				// This returns the matched scheme name, not the address without it. Unknown
+				// schemes and blank input give an empty string.
+				return scheme;
+			}
+		}
+		return string.Empty;
+	}
+
+	static UrlNormalizer()
+	{
+		Schemes = new string[3] { "ftp", "https", "http" };
+	}
+}

@@ -1,0 +1,41 @@
+using System.Runtime.CompilerServices;
+using System.Xml.Serialization;
+using Fennetor.Fusion;
+using Fennetor.Fusion.App.Properties;
+using Fennetor.Fusion.Properties;
+
+/// <summary>
+/// This defines no TryResolve override and is both disabled and inactive by default.
+/// </summary>
+public class UsaSsnValidator : PredefinedSearchBase2
+{
+	[SpecialName]
+	public override string Name()
+	{
+		return Resources.Ssns;
+	}
+
+	[SpecialName]
+	public override string Pattern()
+	{
+		return Resources.SearchingForUSASocialSecurityNumbers;
+	}
+
+	[SpecialName]
+	public override bool IsEnabled()
+	{
+		return false;
+	}
+
+	[SpecialName]
+	public override bool IsActive()
+	{
+		return false;
+	}
+
+	[SpecialName]
+	public override PredefinedSearchEnum Preset()
+	{
+		return PredefinedSearchEnum.Ssns;
+	}
+}

@@ -1,0 +1,12 @@
+namespace EvidenceCenter.Forms.Controls.TreeViewImpl
+{
+	/// <summary>
+	/// Font weight used for tree node text.
+	/// </summary>
+	public enum TextType
+	{
+		Regular,
+		Semibold,
+		Bold
+	}
+}

@@ -1,0 +1,16 @@
+namespace EvidenceCenter.ViewDataProvider.Tasks.Enums
+{
+	/// <summary>
+	/// Task lifecycle states; Errors means the task finished with errors, as distinct from Failure.
+	/// </summary>
+	public enum TaskStatus
+	{
+		NotStarted,
+		InProcess,
+		Success,
+		Failure,
+		Errors,
+		Canceled,
+		Pending
+	}
+}

@@ -1,0 +1,13 @@
+namespace Fennetor.IO.Handles
+{
+    public enum EncryptionStatus
+    {
+        /// <summary>
+        /// Undefined is the default (zero) value, used before any unlock attempt.
+        /// </summary>
+        Undefined,
+        NoPasswordInformation,
+        Decrypted,
+        FailedToDecrypt
+    }
+}

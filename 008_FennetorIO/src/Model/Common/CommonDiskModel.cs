@@ -1,0 +1,6 @@
+namespace Fennetor.IO.Model.Common
+{
+    public partial class CommonDiskModel : Interfaces.IDiskModel
+    {
+    }
+}

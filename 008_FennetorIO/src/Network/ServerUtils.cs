@@ -1,0 +1,51 @@
+using System;
+using System.Net.NetworkInformation;
+
+namespace Fennetor.IO.Network
+{
+    public class ServerUtils
+    {
+        static Random random;
+        /// <summary>
+        /// Seeded from the current millisecond, so the seed is only 0 to 999 and runs started in
+        /// the same millisecond pick the same port sequence.
+        /// </summary>
+        static ServerUtils()
+        {
+            var now = DateTime.Now;
+            random = new Random(now.Millisecond);
+        }
+        /// <summary>
+        /// Checks only active TCP connections, not listeners, so a listening port can be reported
+        /// as free.
+        /// </summary>
+        public static bool IsPortUsed(int port)
+        {
+            var ipGlobalProperties = IPGlobalProperties.GetIPGlobalProperties();
+            var tcpConnectionInformationArray = ipGlobalProperties.GetActiveTcpConnections();
+            for (int i = 0; i < tcpConnectionInformationArray.Length; ++i)
+            {
+                if (tcpConnectionInformationArray[i].LocalEndPoint.Port == port)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+        public static int GetAvailablePort()
+        {
+            int port;
+            // Loops until a port is free; the port can still be taken before the caller binds it.
+            do
+            {
+                port = GetRandomPort();
+            } while (IsPortUsed(port));
+            return port;
+        }
+        public static int GetRandomPort()
+        {
+            // The upper bound is exclusive, so results run from 100 to 65534.
+            return random.Next(100, 65535);
+        }
+    }
+}

@@ -1,0 +1,39 @@
+using System;
+using System.Globalization;
+using System.Windows;
+using System.Windows.Data;
+
+namespace Fennetor.Ui.Localization.Converters.RadialProgressBarConverters
+{
+    /// <summary>
+    /// Start point mirrors the second-half end point through the centre (0.5, 0.5).
+    /// </summary>
+    public class SecondHalfGradientStartConverter : IMultiValueConverter
+    {
+        public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
+        {
+            double rotatePoint = RadialProgressBarConverterHelper.ConvertToAngle(values);
+
+            if (rotatePoint <= 180)
+            {
+                return new Point(0, 0);
+            }
+            if (rotatePoint <= 270)
+            {
+                rotatePoint = RadialProgressBarConverterHelper.ConvertToRadian(rotatePoint);
+
+                return new Point(0.5 - 2 * Math.Cos(rotatePoint), 0.5 - 2 * Math.Sin(rotatePoint));
+            }
+
+            // Past 270 the angle is rebased by 90, swapping Sin and Cos.
+            rotatePoint = RadialProgressBarConverterHelper.ConvertToRadian(rotatePoint - 90);
+
+            return new Point(0.5 + 2 * Math.Sin(rotatePoint), 0.5 - 2 * Math.Cos(rotatePoint));
+        }
+
+        public object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

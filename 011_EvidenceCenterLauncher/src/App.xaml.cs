@@ -1,0 +1,6 @@
+namespace EvidenceCenter.Launcher
+{
+    public partial class App
+    {
+    }
+}

@@ -1,0 +1,15 @@
+using System.Windows;
+
+namespace EvidenceCenter.Launcher.View
+{
+    public partial class CustomMessageBoxView
+	{
+		/// <summary>
+		/// Loads the XAML-defined content; must run before any named element is used.
+		/// </summary>
+		public CustomMessageBoxView()
+		{
+			InitializeComponent();
+		}
+	}
+}

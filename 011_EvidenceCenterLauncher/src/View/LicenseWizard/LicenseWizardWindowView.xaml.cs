@@ -1,0 +1,16 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace EvidenceCenter.Launcher.View.LicenseWizard
+{
+	public partial class LicenseWizardWindowView
+	{
+		/// <summary>
+		/// Loads the XAML-defined content; must run before any named element is used.
+		/// </summary>
+		public LicenseWizardWindowView()
+		{
+			InitializeComponent();
+		}
+	}
+}

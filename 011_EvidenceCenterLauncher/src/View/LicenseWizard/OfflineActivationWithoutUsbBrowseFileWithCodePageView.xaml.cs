@@ -1,0 +1,17 @@
+using System.Windows;
+using System.Windows.Controls;
+using Microsoft.Win32;
+
+namespace EvidenceCenter.Launcher.View.LicenseWizard
+{
+	public partial class OfflineActivationWithoutUsbBrowseFileWithCodePageView
+	{
+		/// <summary>
+		/// Loads the XAML-defined content; must run before any named element is used.
+		/// </summary>
+		public OfflineActivationWithoutUsbBrowseFileWithCodePageView()
+		{
+			InitializeComponent();
+		}
+	}
+}

@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace EvidenceCenter.Launcher.View.LicenseWizard
+{
+	public partial class OfflineActivationWithoutUsbSendGeneratedFilesPageView
+	{
+		/// <summary>
+		/// Loads the XAML-defined content; must run before any named element is used.
+		/// </summary>
+		public OfflineActivationWithoutUsbSendGeneratedFilesPageView()
+		{
+			InitializeComponent();
+		}
+	}
+}

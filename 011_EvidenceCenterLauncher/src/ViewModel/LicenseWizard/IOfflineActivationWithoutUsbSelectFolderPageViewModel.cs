@@ -1,0 +1,12 @@
+using EvidenceCenter.Launcher.Helpers;
+
+namespace EvidenceCenter.Launcher.ViewModel.LicenseWizard
+{
+    internal interface IOfflineActivationWithoutUsbSelectFolderPageViewModel : ILicenseWizardPage
+    {
+        /// <summary>
+        /// Setter-only: the activation manager is pushed in after creation.
+        /// </summary>
+        SpActivationManager SpActivationManager { set; }
+    }
+}

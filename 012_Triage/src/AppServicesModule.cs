@@ -1,0 +1,39 @@
+using Base.ViewDataProvider.Options;
+using Base.ViewDataProvider.Interfaces;
+using EvidenceCenter.Ui.Interface;
+using EvidenceCenter.Ui.Interface.ItemList;
+using EvidenceCenter.ViewDataProvider.Interfaces;
+using StyletIoC;
+using Triage.Ui.Controller;
+
+/// <summary>
+/// The constructor builds the logger adapter once, so every resolve of ViewDataCache gets that same
+/// object and the logger passed in.
+/// </summary>
+public class AppServicesModule : StyletIoCModule {
+	private readonly AppLogger logger;
+	private readonly ViewDataCache viewDataCache;
+
+	public AppServicesModule(AppLogger logger) {
+		this.logger = logger;
+		viewDataCache = new BasicLoggerAdapter(logger);
+	}
+	protected override void Load() {
+		Bind<ViewDataCache>().ToInstance(viewDataCache);
+		Bind<IOptionsSaver>().To<OptionsPersister>().InSingletonScope();
+		Bind<IPersistenceProvider>().And<IBasePersistenceProvider>().To<AppSettings>().InSingletonScope();
+		Bind<IUiApplicationController>().And<IBaseUiApplicationController>().To<MainUiController>().InSingletonScope();
+
+		Bind<IApplicationViewFactory>().To<TriageApplicationViewFactory>().InSingletonScope();
+		// Keyed "AppLogger": LoggerProvider, ContextFactory and ConfigurationProvider ask for this
+		// key, so renaming it on either side breaks their resolution.
+		Bind<AppLogger>().ToInstance(logger).WithKey("AppLogger");
+		Bind<DataSource>().To<DataSourceImplementation>().InSingletonScope();
+		// No singleton scope here, so each resolve creates a new ContextFactory.
+		Bind<ContextFactoryContract>().To<ContextFactory>();
+		Bind<ConfigurationContract>().To<ConfigurationProvider>().InSingletonScope();
+		Bind<IExportSource>().To<TriageExporter>();
+		Bind<AbstractServiceFactory>().ToAbstractFactory();
+		Bind<LoggerProviderContract>().To<LoggerProvider>();
+	}
+}

@@ -1,0 +1,79 @@
+/// <summary>
+/// Writes one two-column label/value table, with group headings and spacer rows between sections.
+/// </summary>
+internal sealed class GroupedReportSection : HtmlReportExporter
+{
+	private readonly string title;
+
+	private string currentGroup;
+
+	public GroupedReportSection(string title, EvidenceCenter.ViewDataProvider.Interfaces.Export.IDevicePropertiesHelper devicePropertiesHelper)
+		: base(devicePropertiesHelper)
+	{
+		this.title = title;
+	}
+
+	protected override string GetProgressMessage()
+	{
+		return EvidenceCenter.Ui.WPF.Localization.Locale.PropertiesTerms.CreatingIndex;
+	}
+
+	protected override ReportSection CreateSplitter(EvidenceCenter.Base.UI.Options.Reports.SplittingGroupingOptions options, ExportItemList list)
+	{
+		return new TitledSection(title, EvidenceCenter.Ui.WPF.Localization.Locale.PropertiesTerms.ReportInformation);
+	}
+
+	protected override void OnFileCreated(ReportExporter exporter, string fileName)
+	{
+		// The ReportInformation label is passed on in place of the created file's name.
+		base.OnFileCreated(exporter, EvidenceCenter.Ui.WPF.Localization.Locale.PropertiesTerms.ReportInformation);
+	}
+
+	protected override void OnFlushRequested()
+	{
+		WriteHeaderTableFooter();
+		WriteFooter();
+	}
+
+	protected override void OnBeforeWrite(ExportItemList list)
+	{
+		// Every section after the first gets a spacer row, because the companion exporter clears
+		// IsVisible after the first row.
+		if (!list.IsVisible)
+		{
+			GetWriter().WriteLine("<tr><td>&nbsp;</td></tr>");
+		}
+		OnHeaderChanged(list.Description);
+		if (list.Columns != null)
+		{
+			base.WriteColumns(ColumnExportHelpers.ExcludeDataSourcePath(list.Columns), null);
+		}
+		// Resets the group so the new section's first non-null Notes always writes its heading.
+		currentGroup = null;
+	}
+
+	protected override void WriteItems(ReportExporter exporter, ExportItemList list, ExportSessionBase.ExportItemResult[] results)
+	{
+		string text = list.Notes;
+		// A heading is written only when Notes changes between consecutive rows. A null Notes
+		// writes nothing but still resets the group.
+		if (text != currentGroup)
+		{
+			currentGroup = text;
+			if (text != null)
+			{
+				OnHeaderChanged(text);
+			}
+		}
+		LabeledValue<string, string> pair = list.State as LabeledValue<string, string>;
+		GetWriter().WriteLine("<tr>");
+		GetWriter().WriteLine("<td class='standardText'>" + FileNameSanitizer.Escape(pair.Label) + "</td>");
+		System.IO.StreamWriter streamWriter = GetWriter();
+		string obj = "<td class='standardText'>";
+		string text2 = exporter.CombineWithLastSegment(pair.Value);
+		// A null combined value reaches BuildLink unescaped, as null.
+		string obj2 = ((text2 != null) ? FileNameSanitizer.Escape(text2) : null);
+		streamWriter.WriteLine(obj + HtmlReportExporter.BuildLink(obj2, ">>>") + "</td>");
+		GetWriter().WriteLine("</tr>");
+	}
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+public interface IExportWriter
+{
+	/// <summary>
+	/// The description is optional and defaults to null.
+	/// </summary>
+	void WriteExport(IReadOnlyCollection<string> columns, string folder, string name, string title, ITable table, string description = null);
+}

@@ -1,0 +1,16 @@
+using StyletIoC;
+
+internal class LoggerProvider : LoggerProviderContract {
+	private readonly AppLogger logger;
+
+	/// <summary>
+	/// Every writer from CreateLogger wraps this one injected logger.
+	/// </summary>
+	public LoggerProvider([Inject(Key = "AppLogger")] AppLogger logger) {
+		this.logger = logger;
+	}
+
+	public LogWriter CreateLogger() {
+		return new LoggerWriter(logger);
+	}
+}

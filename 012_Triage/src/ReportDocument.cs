@@ -1,0 +1,362 @@
+using System;
+using System.IO;
+using System.Linq;
+using QuestPDF;
+using QuestPDF.Drawing;
+using QuestPDF.Elements.Table;
+using QuestPDF.Fluent;
+using QuestPDF.Infrastructure;
+using SkiaSharp;
+
+internal class ReportDocument : IDocument
+{
+	public ReportDocument()
+	{
+		// Raises the layout-iteration limit so long reports do not stop with a layout exception
+		// too early.
+		Settings.DocumentLayoutExceptionThreshold = 20000;
+		// The missing-glyph check is off; characters the main font lacks go through the fallback
+		// chain set in ConfigurePage.
+		Settings.CheckIfAllTextGlyphsAreAvailable = false;
+	}
+
+	public PageSetup Layout { get; set; }
+
+	public ElementCollection Sections { get; } = new ElementCollection();
+
+	public EntryList Items { get; } = new EntryList();
+
+	public Record Contents { get; set; } = new Record();
+
+	/// <summary>
+	/// Runs each table cell and body element through this wrapper. By default it calls the action
+	/// directly; callers can replace it to wrap every element.
+	/// </summary>
+	public Action<Action> Invoker { get; set; } = delegate(Action action)
+	{
+		action();
+	};
+
+	public void WritePdf(Stream stream)
+	{
+		this.GeneratePdf(stream);
+	}
+
+	public DocumentMetadata GetMetadata()
+	{
+		return DocumentMetadata.Default;
+	}
+
+	private void ConfigurePage(PageDescriptor page)
+	{
+		page.Size((float)this.Layout.Width, (float)this.Layout.Height);
+		page.MarginLeft((float)this.Layout.Margins.X);
+		page.MarginTop((float)this.Layout.Margins.Y);
+		page.MarginRight((float)this.Layout.Margins.Width);
+		page.MarginBottom((float)this.Layout.Margins.Height);
+		// Fallback order is symbol, then emoji, then CJK. WrapAnywhere lets long unbroken strings
+		// wrap mid-word instead of overflowing the page.
+		page.DefaultTextStyle((TextStyle x) => x.WrapAnywhere(true)
+			.Fallback((TextStyle symbol) => symbol.FontFamily("Segoe UI Symbol")
+				.Fallback((TextStyle emoji) => emoji.FontFamily("Segoe UI Emoji")
+					.Fallback((TextStyle cjk) => cjk.FontFamily("SimSun")))));
+	}
+
+	public void Compose(IDocumentContainer container)
+	{
+		// The contents page is emitted only when at least one entry exists; an empty list produces
+		// no such page.
+		bool flag = this.Items.Any<NavigationEntry>();
+		if (flag)
+		{
+			container.Page(delegate(PageDescriptor page)
+			{
+				this.ConfigurePage(page);
+				bool flag2 = this.Contents.Session != null;
+				if (flag2)
+				{
+					page.Header().Element(delegate(IContainer header)
+					{
+						this.ComposeContent(header, this.Contents.Session.Content);
+					});
+				}
+				page.Content().Element(this.ComposeTableOfContents);
+			});
+		}
+		SequenceHelper.ForEach<DocumentPage>(this.Sections, delegate(DocumentPage section)
+		{
+			container.Page(delegate(PageDescriptor page)
+			{
+				this.ConfigurePage(page);
+				bool flag3 = section.Footer != null;
+				if (flag3)
+				{
+					// The section's Footer content fills the page's top band, padded by its own
+					// margins. The section's Header content fills the bottom band.
+					FluentExtensions.ApplyPadding(page.Header(), section.Footer.Margins).Element(delegate(IContainer header)
+					{
+						this.ComposeContent(header, section.Footer.Content);
+					});
+				}
+				page.Content().Element(delegate(IContainer content)
+				{
+					this.ComposeContent(content, section);
+				});
+				bool flag4 = section.Header != null;
+				if (flag4)
+				{
+					page.Footer().Element(delegate(IContainer footer)
+					{
+						this.ComposeContent(footer, section.Header.Content);
+					});
+				}
+			});
+		});
+	}
+
+	private void ComposeTableOfContents(IContainer container)
+	{
+		container.Decoration(this.ComposeDecoration);
+	}
+
+	private void ComposeEntry(IContainer container, int level, string title, string anchor)
+	{
+		container.SectionLink(anchor).Row(delegate(RowDescriptor row)
+		{
+			// Indents 10 points per nesting level, so a level 2 entry starts 20 points in.
+			FluentExtensions.ApplySpanStyle(row.AutoItem().PaddingLeft((float)(10 * level)).Text(title), this.Contents.Modified);
+			// The leader takes all width left between title and page number. It is 1 point high
+			// and lifted 3 points so it sits near the text baseline.
+			row.RelativeItem(1f).PaddingHorizontal(2f).AlignBottom()
+				.TranslateY(-3f)
+				.Height(1f)
+				.Canvas(ReportDocument.DrawDashedLine);
+			row.AutoItem().Text(delegate(TextDescriptor text)
+			{
+				// Prints the page on which the anchor's section begins, so entries and anchors
+				// must share the same key.
+				FluentExtensions.ApplySpanStyle(text.BeginPageNumberOfSection(anchor), this.Contents.Modified);
+			});
+		});
+	}
+
+	private void ComposeContent(IContainer container, DocumentPage section)
+	{
+		ChildCollection items = section.Items;
+		bool flag = items == null;
+		if (!flag)
+		{
+			bool flag2 = !items.Any<object>();
+			if (!flag2)
+			{
+				container.Column(delegate(ColumnDescriptor column)
+				{
+					this.ComposeElements(column.Item, items);
+				});
+			}
+		}
+	}
+
+	private void ComposeContent(IContainer container, ChildCollection children)
+	{
+		bool flag = children == null;
+		if (!flag)
+		{
+			bool flag2 = !children.Any<object>();
+			if (!flag2)
+			{
+				container.Column(delegate(ColumnDescriptor column)
+				{
+					this.ComposeElements(column.Item, children);
+				});
+			}
+		}
+	}
+
+	private void ComposeContent(IContainer container, SampleRecord table)
+	{
+		bool flag = table == null;
+		if (!flag)
+		{
+			// Outer padding comes from End and the border from Anchor; cells use Start and
+			// Alternate separately.
+			container = FluentExtensions.ApplyBorder(FluentExtensions.ApplyPadding(container, table.End), table.Anchor);
+			container.Table(delegate(TableDescriptor tableDescriptor)
+			{
+				tableDescriptor.ColumnsDefinition(delegate(TableColumnsDefinitionDescriptor columns)
+				{
+					table.Samples.ForEach(delegate(float x)
+					{
+						// A width of 0 means a relative column sharing leftover space equally. Any
+						// other value is a fixed width in points.
+						bool flag2 = x == 0f;
+						if (flag2)
+						{
+							columns.RelativeColumn(1f);
+						}
+						else
+						{
+							columns.ConstantColumn(x);
+						}
+					});
+				});
+				SequenceHelper.ForEach<Entry>(table.Entries, delegate(Entry tableRow, int rowIndex)
+				{
+					SequenceHelper.ForEach<TableCell>(tableRow.Tag, delegate(TableCell tableCell, int cellIndex)
+					{
+						this.Invoker(delegate
+						{
+							ITableCellContainer cell = tableDescriptor.Cell();
+							// Spanning cells get only a row, so the table places them in the next
+							// free column of that row. Table rows and columns are 1-based, so the
+							// indices are shifted by one.
+							if (tableCell.ColSpan > 0)
+							{
+								cell = cell.ColumnSpan((uint)tableCell.ColSpan).Row((uint)(rowIndex + 1));
+							}
+							else
+							{
+								cell = cell.Row((uint)(rowIndex + 1)).Column((uint)(cellIndex + 1));
+							}
+							this.ComposeCell(cell, tableCell, table.Start, table.Alternate);
+						});
+					});
+				});
+			});
+		}
+	}
+
+	private void ComposeCell(IContainer container, TableCell tableCell, Bounds tableMargin, BorderSpec tableBorder)
+	{
+		IContainer container2 = FluentExtensions.ApplyBorder(container.Background(FluentExtensions.ToHexString(tableCell.BackgroundColor)), tableBorder);
+		Bounds margin = tableCell.Margin;
+		// A cell's own Margin overrides the table-wide margin only when it is non-null.
+		IContainer container3 = FluentExtensions.ApplyAlignment(FluentExtensions.ApplyPadding(container2, margin ?? tableMargin), tableCell);
+		// Plain Text takes precedence; Paragraphs are rendered only when Text is null.
+		bool flag = tableCell.Text != null;
+		if (flag)
+		{
+			FluentExtensions.AddText(container3, tableCell.Text, tableCell.Style);
+		}
+		else
+		{
+			container3.Column(delegate(ColumnDescriptor column)
+			{
+				this.ComposeElements(column.Item, tableCell.Paragraphs);
+			});
+		}
+	}
+
+	private void ComposeElements(Func<IContainer> createItem, ChildCollection elements)
+	{
+		SequenceHelper.ForEach<object>(elements, delegate(object element)
+		{
+			this.Invoker(delegate
+			{
+				this.ComposeElement(createItem, element);
+			});
+		});
+	}
+
+	private void ComposeElement(Func<IContainer> createItem, object element)
+	{
+		Document document = element as Document;
+		if (document != null)
+		{
+			IContainer container = createItem();
+			if (document.Owner != null)
+			{
+				container = container.Hyperlink(document.Owner.GetUrl());
+			}
+			FluentExtensions.ApplyText(container, document);
+			return;
+		}
+		SheetCell image = element as SheetCell;
+		if (image != null)
+		{
+			this.ComposeImage(createItem, image);
+			return;
+		}
+		ElementKey key = element as ElementKey;
+		if (key != null)
+		{
+			createItem().Section(key.GetKey());
+			return;
+		}
+		SampleRecord table = element as SampleRecord;
+		if (table != null)
+		{
+			this.ComposeContent(createItem(), table);
+			return;
+		}
+		// Elements of any other type are skipped without output.
+		if (element is EmptyElement)
+		{
+			createItem().PageBreak();
+		}
+	}
+
+	private void ComposeImage(Func<IContainer> image, SheetCell chartImage)
+	{
+		bool flag = chartImage.GetData() == null;
+		if (flag)
+		{
+			// Without image data, the label is passed to the image call as its source. A null or
+			// empty label yields no image.
+			bool flag2 = string.IsNullOrEmpty(chartImage.GetLabel());
+			if (!flag2)
+			{
+				FluentExtensions.ApplyLayoutDefaults(image(), chartImage).Image(chartImage.GetLabel(), ImageScaling.FitArea);
+			}
+		}
+		else
+		{
+			// Rewinds the stream so it is read from its start even if an earlier read left the
+			// position elsewhere.
+			chartImage.GetData().Seek(0L, SeekOrigin.Begin);
+			FluentExtensions.ApplyLayoutDefaults(image(), chartImage).Image(chartImage.GetData(), ImageScaling.FitArea);
+		}
+	}
+
+	private void ComposeDecoration(DecorationDescriptor decoration)
+	{
+		bool flag = !string.IsNullOrEmpty(this.Contents.Label);
+		if (flag)
+		{
+			FluentExtensions.ApplySpanStyle(decoration.Before().PaddingBottom(5f).Text(this.Contents.Label), this.Contents.Created);
+		}
+		decoration.Content().Column(this.ComposeEntries);
+	}
+
+	private void ComposeEntries(ColumnDescriptor contentColumn)
+	{
+		contentColumn.Spacing(5f);
+		SequenceHelper.Traverse<EntryList>(this.Items, (EntryList x) => x, delegate(EntryList content, int level)
+		{
+			NavigationEntry entry = content as NavigationEntry;
+			if (entry != null)
+			{
+				contentColumn.Item().Element(delegate(IContainer container)
+				{
+					this.ComposeEntry(container, level, entry.Title, entry.Anchor);
+				});
+			}
+			return false;
+		});
+	}
+
+	private static void DrawDashedLine(SKCanvas canvas, Size size)
+	{
+		using (SKPaint skpaint = new SKPaint())
+		{
+			skpaint.StrokeWidth = size.Height;
+			// Dash pattern is 1 point drawn, then 3 points gap.
+			skpaint.PathEffect = SKPathEffect.CreateDash(new float[]
+			{
+				1f,
+				3f
+			}, 0f);
+			canvas.DrawLine(0f, 0f, size.Width, 0f, skpaint);
+		}
+	}
+}

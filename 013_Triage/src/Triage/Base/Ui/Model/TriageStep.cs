@@ -1,0 +1,14 @@
+namespace Triage.Base.Ui.Model
+{
+	/// <summary>
+	/// Stages of a triage run; None is the value before any stage starts.
+	/// </summary>
+	public enum TriageStep
+	{
+		None,
+		RamAcquisition,
+		Configuration,
+		Search,
+		Export,
+	}
+}

@@ -1,0 +1,11 @@
+namespace EvidenceCenter.ViewDataProvider.AddDataSourceWizard
+{
+    /// <summary>
+    /// List item with display text and an image.
+    /// </summary>
+    public interface IImageListItem
+    {
+        string DisplayName { get; set; }
+        string ServiceImage { get; set; }
+    }
+}

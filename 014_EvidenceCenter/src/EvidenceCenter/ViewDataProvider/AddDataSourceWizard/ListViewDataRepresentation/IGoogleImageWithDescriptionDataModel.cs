@@ -1,0 +1,9 @@
+using EvidenceCenter.ViewDataProvider.AddDataSourceWizard.Cloud;
+
+namespace EvidenceCenter.ViewDataProvider.AddDataSourceWizard.ListViewDataRepresentation
+{
+    public interface IGoogleImageWithDescriptionDataModel : ICloudPageDataProvider
+    {
+        GoogleType GoogleType { get; set; }
+    }
+}

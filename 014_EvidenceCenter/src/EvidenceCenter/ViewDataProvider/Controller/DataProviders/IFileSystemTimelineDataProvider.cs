@@ -1,0 +1,7 @@
+namespace EvidenceCenter.ViewDataProvider.Controller.DataProviders
+{
+    public interface IFileSystemTimelineDataProvider : jc
+    {
+        void SubscribeToEvents();
+    }
+}

@@ -1,0 +1,9 @@
+namespace EvidenceCenter.ViewDataProvider.Decrypt
+{
+    public enum BruteForceType
+    {
+        PasswordsFromCase,
+        PasswordsFromDictionary,
+        IterateOverAllPasswords,
+    }
+}

@@ -1,0 +1,9 @@
+namespace EvidenceCenter.ViewDataProvider.Enums
+{
+    public enum CopyTaskType
+    {
+        CopyAttachmentsTask,
+        CopyFiles,
+        SaveToFile,
+    }
+}

@@ -1,0 +1,11 @@
+namespace EvidenceCenter.ViewDataProvider.Enums
+{
+    public enum GlobalFilterType
+    {
+        ArtifactsPanel,
+
+        FileSystemPanel,
+
+        RemoteAcquisitionPanel
+    }
+}

@@ -1,0 +1,10 @@
+namespace EvidenceCenter.ViewDataProvider.Enums
+{
+    public enum UnitOfInformationType
+    {
+        B,
+        KB,
+        MB,
+        GB,
+    }
+}

@@ -1,0 +1,17 @@
+namespace EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement.Search
+{
+	/// <summary>
+	/// A check-list entry that carries the predefined search it stands for, so a checked row can be
+	/// turned back into its search.
+	/// </summary>
+	public class PredefinedSearchCheckableText : CheckableText
+	{
+		public PredefinedSearch PredefinedSearch { get; }
+
+		public PredefinedSearchCheckableText(PredefinedSearch predefinedSearch, string text, bool? isChecked = false, bool isAllItems = false) : 
+			base(text, isChecked, isAllItems)
+		{
+			PredefinedSearch = predefinedSearch;
+		}
+	}
+}

@@ -1,0 +1,20 @@
+using EvidenceCenter.Base.Acquisition;
+using EvidenceCenter.ResultProvider.Results;
+
+namespace EvidenceCenter.ViewDataProvider.Results
+{
+    /// <summary>
+    /// Result is nullable. Null is kept as its own outcome, separate from false.
+    /// </summary>
+    public class CloudAcquisitionResult : ReturnedResultBase
+    {
+        private readonly bool? _result;
+
+        public bool? Result => _result;
+
+        public CloudAcquisitionResult(bool? result)
+        {
+            _result = result;
+        }
+    }
+}
