@@ -12,6 +12,10 @@ namespace Fennetor.Core.Analyzers
         None = 0x0,
         Sha1 = 0x1,
         Md5 = 0x2,
-        Sha256 = 0x8
+        Sha256 = 0x8,
+        SHA1 = Sha1,
+        MD5 = Md5,
+        SHA256 = Sha256,
+        All = Sha1 | Md5 | Sha256
     }
 }

@@ -158,6 +158,11 @@ namespace Fennetor.Core.Logging
 			}
 		}
 
+		public static void LogErrorSafe(this IBasicLogger logger, Action unsafeHandler, Func<Exception, bool> errorHandler, Func<Exception, string> exceptionFormatter = null)
+		{
+			SafeLoggedHandler(logger, unsafeHandler, errorHandler, exceptionFormatter);
+		}
+
 		[HandleProcessCorruptedStateExceptions]
 		public static Task SafeLoggedHandlerAsync(
 			IBasicLogger logger,

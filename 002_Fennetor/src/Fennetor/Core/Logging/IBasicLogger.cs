@@ -20,5 +20,7 @@ namespace Fennetor.Core.Logging
         void Trace(string message, params object[] arguments);
         void LogError(string message, params object[] arguments);
         void LogError(string message, Exception e, params object[] arguments);
+        bool IsTraceEnabled { get; }
+        void Flush();
     }
 }
