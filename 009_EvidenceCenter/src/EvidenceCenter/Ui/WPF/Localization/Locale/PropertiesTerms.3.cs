@@ -6,7 +6,7 @@ namespace EvidenceCenter.Ui.WPF.Localization.Locale
     /// moment. A caller that keeps the returned string will go on showing the old language after a
     /// switch, and the class cannot refresh it.
     /// </summary>
-    public static class PropertiesTerms
+    public static partial class PropertiesTerms
     {
         /// <summary>
         /// The key is always the property name with the prefix Properties_Terms_. The key is a

@@ -5,7 +5,7 @@ namespace EvidenceCenter.Ui.WPF.Localization.Locale
 	/// <summary>
 	/// Provides terms message strings based on UI language setting.
 	/// </summary>
-	public static class PropertiesTerms
+	public static partial class PropertiesTerms
 	{
 		/// <summary>
 		/// Every property here is expression-bodied, so each read calls LocalizationHelper again
