@@ -115,7 +115,7 @@ public class CaseTreeDiff
         if (userExpandedNodes != null)
             return false;
 
-        if (!IEC.Get<EvidenceCenterGui>().AnalyzerLister.IsHistoryType(keyAbstractionType))
+        if (!EvidenceCenterGui.Instance.AnalyzerLister.IsHistoryType(keyAbstractionType))
             return false;
 
         // Expand nested HistoryType nodes, not the root one
@@ -255,7 +255,7 @@ public class CaseTreeDiff
     /// <param name="item"></param>
     private static void LogCaseExplorerItem(CaseExplorerItem item)
     {
-        if (!IEC.Get<EvidenceCenterGui>().Logger.IsTraceEnabled)
+        if (!EvidenceCenterGui.Instance.Logger.IsTraceEnabled)
             return;
 
         // The order on fields is important, don't change it
@@ -272,7 +272,7 @@ public class CaseTreeDiff
                 ", KeyAbstractionSubType2Id: " + item.KeyAbstractionSubType2Id +
                 ", ";
 
-            IEC.Get<EvidenceCenterGui>().Logger.Trace("Adding CaseExplorer HistoryType node: added node: {0}", message);
+            EvidenceCenterGui.Instance.Logger.Trace("Adding CaseExplorer HistoryType node: added node: {0}", message);
         }
     }
 

@@ -32,7 +32,7 @@ namespace EvidenceCenter.ViewDataProvider.AddDataSourceWizard
         /// Resolved from the container on each access, so the GUI instance must be registered
         /// before any logging here.
         /// </summary>
-        protected static ILogger Logger => IoC.Resolve<EvidenceCenterGui>().Logger;
+        protected static ILogger Logger => EvidenceCenterGui.Instance.Logger;
         
         protected static IAcquisitionHost GetStubHost()
         {

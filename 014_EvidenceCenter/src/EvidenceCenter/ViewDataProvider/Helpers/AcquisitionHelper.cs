@@ -18,7 +18,7 @@ namespace EvidenceCenter.ViewDataProvider.Helpers
         /// </summary>
         public static IAndroidSourceProvider GetAndroidSourceProvider(AcquisitionWizardOptions options)
         {
-            return Singleton<EvidenceCenterGui>.Instance.AddDataSourceDataProvider.GetAndroidSourceProvider(options);
+            return EvidenceCenterGui.Instance.AddDataSourceDataProvider.GetAndroidSourceProvider(options);
         }
 
         /// <summary>
@@ -26,12 +26,12 @@ namespace EvidenceCenter.ViewDataProvider.Helpers
         /// </summary>
         public static IAndroidAdbSourceProvider GetAndroidAdbSourceProvider(AcquisitionWizardOptions options, IMobileDeviceInfo deviceInfo)
         {
-            return Singleton<EvidenceCenterGui>.Instance.AddDataSourceDataProvider.GetAndroidAdbSourceProvider(options, deviceInfo);
+            return EvidenceCenterGui.Instance.AddDataSourceDataProvider.GetAndroidAdbSourceProvider(options, deviceInfo);
         }
 
         public static IIPhoneDeviceSourceProvider GetIPhoneSourceProvider(AcquisitionWizardOptions options)
         {
-            return Singleton<EvidenceCenterGui>.Instance.AddDataSourceDataProvider.GetIPhoneDeviceSourceProvider(options);
+            return EvidenceCenterGui.Instance.AddDataSourceDataProvider.GetIPhoneDeviceSourceProvider(options);
         }
     }
 }

@@ -33,7 +33,7 @@ namespace EvidenceCenter.ViewDataProvider.Helpers
 
         private static Task CreateAndDisplayTaskReporterInWindow(params IOperationNotifier[] operations)
         {
-            return Singleton<EvidenceCenterGui>.Instance.DependencyInjectionResolver.GetTypeInstance<IEnhancedWindowManager>().ShowLoadingWindowDialog(operations);
+            return EvidenceCenterGui.Instance.DependencyInjectionResolver.GetTypeInstance<IEnhancedWindowManager>().ShowLoadingWindowDialog(operations);
         }
     }
 }

@@ -14,7 +14,7 @@ namespace EvidenceCenter.ViewDataProvider.Helpers
     {
         public static bool IsGlobalCriterion(this IAtomicCriterion criterion, GlobalFilterType filterType)
         {
-            return Singleton<EvidenceCenterGui>.Instance.FiltersController.IsGlobalCriterion(criterion, filterType);
+            return EvidenceCenterGui.Instance.FiltersController.IsGlobalCriterion(criterion, filterType);
         }
 
         /// <summary>
@@ -22,7 +22,7 @@ namespace EvidenceCenter.ViewDataProvider.Helpers
         /// </summary>
         public static bool IsGlobalCriterion(this AtomicCriterionType type, GlobalFilterType filterType)
         {
-            return Singleton<EvidenceCenterGui>.Instance.FiltersController.IsGlobalCriterion(type, filterType);
+            return EvidenceCenterGui.Instance.FiltersController.IsGlobalCriterion(type, filterType);
         }
     }
 }

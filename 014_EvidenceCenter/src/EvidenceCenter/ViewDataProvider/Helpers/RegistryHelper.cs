@@ -17,7 +17,7 @@ namespace EvidenceCenter.ViewDataProvider.Helpers
             {
                 try
                 {
-                    IBrandManager brandManager = Singleton<EvidenceCenterGui>.GetInstance().BrandManager;
+                    IBrandManager brandManager = EvidenceCenterGui.Instance.BrandManager;
                     using (var installInfo =
                         Registry.CurrentUser.OpenSubKey(string.Concat("Software\\", brandManager.CompanyName, "\\", brandManager.ProductShortName), true))
                     {

@@ -7,7 +7,7 @@ namespace EvidenceCenter.ViewDataProvider.Tasks.ViewModels
 	/// <summary>
 	/// Task dialog view model that runs operations and reports their progress.
 	/// </summary>
-	public interface ITaskReporterViewModel : ITaskReporter, IHasBackgroundTask, IGlobalProgress, IDialogControllable
+	public interface ITaskReporterViewModel : ITaskReporter, IHasBackgroundTask, IProgressReporter, IDialogControllable
 	{
 		/// <summary>
 		/// Runs the given operations; with none given, there is nothing to run.
