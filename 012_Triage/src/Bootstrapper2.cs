@@ -69,7 +69,7 @@ internal class Bootstrapper2 {
         string settingsPath;
         // A true result means the settings file could not be read. Start-up stops before anything
         // else is set up, and the user is told which file to delete.
-        bool settingsCorrupted = SettingsLoader.l<Triage.Properties.Settings>(
+        bool settingsCorrupted = AppSettingsManager.TryLoadSettings<Triage.Properties.Settings>(
             () => Triage.Properties.Settings.Default,
             settings => settings.UpgradeRequired,
             settings => settings.UpgradeRequired = false,
@@ -92,7 +92,7 @@ internal class Bootstrapper2 {
         IBrandManager brandManager = new Base.Ui.WPF.BrandManager.BrandManager("Triage", "Triage Help.pdf", true, null);
         gui.BrandManager = brandManager;
         LogPathResolver logPathResolver = new LogPathResolver(brandManager);
-        string appFolder = logPathResolver.EnsuredTriageFolder();
+        string appFolder = logPathResolver.EnsuredTriageFolder;
         // An empty folder ends start-up quietly, before logging or storage exist.
         if (string.IsNullOrEmpty(appFolder)) {
             return;

@@ -3,11 +3,31 @@ namespace Triage.Properties {
     
     internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase {
         
+        private static Settings defaultInstance;
+        
         static Settings() {
             defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
         }
 
         public Settings() {
+        }
+        
+        public static Settings Default {
+            get {
+                return defaultInstance;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("True")]
+        public bool UpgradeRequired {
+            get {
+                return ((bool)(this["UpgradeRequired"]));
+            }
+            set {
+                this["UpgradeRequired"] = value;
+            }
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
