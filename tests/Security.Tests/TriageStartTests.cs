@@ -1,0 +1,54 @@
+using System;
+using Xunit;
+
+namespace Security.Tests
+{
+    /// <summary>
+    /// The rules the triage app's start (Bootstrapper2.Run) rests on, through the classes it uses.
+    /// </summary>
+    [Collection("TriageSettings")]
+    public class TriageStartTests
+    {
+        private static bool LoadTriageSettings(out string settingsPath)
+        {
+            // The same call Bootstrapper2.Run makes first.
+            return AppSettingsManager.TryLoadSettings<Triage.Properties.Settings>(
+                () => Triage.Properties.Settings.Default,
+                settings => settings.UpgradeRequired,
+                settings => settings.UpgradeRequired = false,
+                out settingsPath);
+        }
+
+        [Fact]
+        public void SettingsLoad_UpgradeRequired_IsClearedAndSaved()
+        {
+            // As on a first start or after an update: the default value is True.
+            Triage.Properties.Settings.Default.UpgradeRequired = true;
+
+            bool corrupted = LoadTriageSettings(out string settingsPath);
+
+            Assert.False(corrupted);
+            Assert.Null(settingsPath);
+            Assert.False(Triage.Properties.Settings.Default.UpgradeRequired);
+            // A fresh instance reads the saved value back.
+            Assert.False(new Triage.Properties.Settings().UpgradeRequired);
+        }
+
+        [Fact]
+        public void SettingsLoad_NoUpgradeRequired_SavesNothing()
+        {
+            var settings = Triage.Properties.Settings.Default;
+            settings.UpgradeRequired = false;
+            settings.Save();
+            settings.EsHeapSizeGb = 7;
+
+            bool corrupted = LoadTriageSettings(out _);
+
+            Assert.False(corrupted);
+            // The unsaved change stays in memory only: nothing was saved on this path.
+            Assert.Equal(7, Triage.Properties.Settings.Default.EsHeapSizeGb);
+            Assert.Equal(3, new Triage.Properties.Settings().EsHeapSizeGb);
+            settings.Reload();
+        }
+    }
+}
