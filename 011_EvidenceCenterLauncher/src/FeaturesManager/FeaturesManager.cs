@@ -6,14 +6,15 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Xml;
-using Fennetor.Component.License;
+using Fennetor.Core.License;
+using EvidenceCenter.Base;
 using EvidenceCenter.Launcher.Helpers;
 using ICSharpCode.SharpZipLib.Zip;
 using Features = Fennetor.Component.License.Features;
 
 namespace EvidenceCenter.Launcher.FeaturesManager
 {
-    public sealed class FeaturesManager
+    public sealed class FeaturesManager : IFeaturesManager
     {
         private string _featureFile;
         private string _demoFile;
@@ -293,7 +294,7 @@ namespace EvidenceCenter.Launcher.FeaturesManager
 
         public bool IsTrialFeatureFile => false;
 
-        internal LicenseType LicenseType
+        public LicenseType LicenseType
         {
             get
             {
@@ -365,6 +366,27 @@ namespace EvidenceCenter.Launcher.FeaturesManager
             // Missing properties read as an empty string, never null.
             return features.TryGetValue(propertyName, out strValue) ? strValue : string.Empty;
         }
+
+        public int GetFeatureIntValue(string featureName)
+        {
+            int value;
+            return int.TryParse(GetFeatureStrValue(featureName).Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out value)
+                       ? value
+                       : 0;
+        }
+
+        public IList<string> GetFeatureListValue(string featureName)
+        {
+            return GetFeatureStrValue(featureName)
+                .Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries)
+                .Select(item => item.Trim())
+                .Where(item => item.Length > 0)
+                .ToList();
+        }
+
+        public bool IsTeamEdition => HasModule(Features.ModuleTeamEdition);
+
+        public string FeatureFileText => File.Exists(_featureFile) ? File.ReadAllText(_featureFile, Encoding.UTF8) : string.Empty;
 
         private static string GetStringValue(IDictionary<string, string> propertyMap, string propertyName,
                                             string defValue)

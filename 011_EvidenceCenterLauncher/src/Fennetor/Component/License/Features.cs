@@ -51,6 +51,13 @@ namespace Fennetor.Component.License
 		public const string DemoLicenseTypeKey = "Demo";
 		public const string TrialTypeKey = "Trial";
 		public const string ReaderTypeKey = "Reader";
+
+		/// <summary>
+		/// Licence file names: the plain file and its zipped form, which holds the plain file at its root.
+		/// </summary>
+		public const string LicenseUncompressedFile = FeaturesConstants.LicenseFilename;
+		public const string LicenseCompressedFile = FeaturesConstants.PackedLicenseFilename;
+		public const string LicenseCompressedFileExt = ".layers";
 		/// <summary>
 		/// Empty as shown, so anything iterating it sees no modules.
 		/// </summary>
