@@ -37,5 +37,9 @@ namespace EvidenceCenter.Launcher.Helpers
         OldTypeOfLicense = 13,
         ActivationServerIsNotReachable = 14,
         ActivationQueryFailure = 15,
+
+        // Names the wizard pages use for NoError.
+        Success = NoError,
+        NoErrors = NoError,
     }
 }

@@ -8,7 +8,7 @@ namespace EvidenceCenter.Launcher.Helpers
 {
     internal class CultureHelper
     {
-        public const ColorPreset DefaultColorPreset = ColorPreset.Light;
+        public const ColorPreset DefaultColorPreset = ColorPreset.Default;
         private const string ResourcesAssemblyPrefix = "Fennetor.Resources;component/";
         private const string LocaleAssemblyPrefix = "Fennetor.Localization.WPF;component/";
 

@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using EvidenceCenter.Launcher.FeaturesManager.ApplicationEnvironment;
+using static EvidenceCenter.Launcher.FeaturesManager.ApplicationEnvironment;
 
 namespace EvidenceCenter.Launcher.Helpers
 {

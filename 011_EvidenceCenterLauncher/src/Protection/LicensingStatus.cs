@@ -23,6 +23,11 @@ namespace EvidenceCenter.Launcher.Protection
         LicenseFileIsMissing = 14,
         CannotListAttachedLicenses = 15,
         BrowseAnotherLicense = 16,
-        LicenseTypeIsIncorrect = 17
+        LicenseTypeIsIncorrect = 17,
+
+        // Names the dongle check and the wizard use for the statuses above.
+        Valid = NoError,
+        ServerFileNotFound = NoServerConfigFile,
+        ServerNotExecuted = LicenseServerIsNotAccessibleOrDongleIsNotInserted
     }
 }

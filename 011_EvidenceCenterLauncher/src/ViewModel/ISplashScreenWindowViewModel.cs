@@ -1,4 +1,4 @@
-using Fennetor.Component.License;
+using Fennetor.Core.License;
 using EvidenceCenter.Launcher.FeaturesManager;
 
 namespace EvidenceCenter.Launcher.ViewModel

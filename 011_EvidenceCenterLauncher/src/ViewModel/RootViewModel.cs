@@ -8,7 +8,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
-using Fennetor.Component.License;
+using Fennetor.Core.License;
 using EvidenceCenter.Launcher.FeaturesManager;
 using EvidenceCenter.Launcher.Helpers;
 using EvidenceCenter.Launcher.View;

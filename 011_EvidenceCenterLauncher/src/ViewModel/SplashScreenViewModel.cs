@@ -1,5 +1,5 @@
 using System;
-using Fennetor.Component.License;
+using Fennetor.Core.License;
 using EvidenceCenter.Launcher.FeaturesManager;
 using EvidenceCenter.Launcher.Model;
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Input;
-using Fennetor.Component.License;
+using Fennetor.Core.License;
 using EvidenceCenter.Launcher.ViewModel.Factories;
 using EvidenceCenter.Ui.WPF.Localization;
 using Microsoft.Xaml.Behaviors.Core;

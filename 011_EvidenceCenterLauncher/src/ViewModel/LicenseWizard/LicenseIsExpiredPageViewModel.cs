@@ -2,6 +2,7 @@ using System;
 
 using EvidenceCenter.Launcher.FeaturesManager;
 using EvidenceCenter.Launcher.Helpers;
+using Fennetor.Core.License;
 using EvidenceCenter.Ui.WPF.Localization;
 
 namespace EvidenceCenter.Launcher.ViewModel.LicenseWizard

@@ -5,16 +5,10 @@ using EvidenceCenter.Launcher.FeaturesManager;
 using EvidenceCenter.Launcher.Helpers;
 using EvidenceCenter.Launcher.Protection;
 using EvidenceCenter.Launcher.ViewModel.Factories;
-using EvidenceCenter.Launcher.ViewModel.LicenseWizard.Activation;
-using EvidenceCenter.Launcher.ViewModel.LicenseWizard.OfflineActivation;
-using EvidenceCenter.Launcher.ViewModel.LicenseWizard.OfflineActivationWithoutUsb;
-using EvidenceCenter.Launcher.ViewModel.LicenseWizard.OfflineActivationWithUsb;
-using EvidenceCenter.Launcher.ViewModel.LicenseWizard.TuneServerAddress;
 using EvidenceCenter.Launcher.ViewModel.Progress;
-using EvidenceCenter.Launcher.ViewModel.Settings;
 using EvidenceCenter.Ui.WPF.Localization;
 using Stylet;
-using Constants = EvidenceCenter.Launcher.Helpers.Constants;
+using Constants = Fennetor.Core.License.Constants;
 
 namespace EvidenceCenter.Launcher.ViewModel.LicenseWizard
 {

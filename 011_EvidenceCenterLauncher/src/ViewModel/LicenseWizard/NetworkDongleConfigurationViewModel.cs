@@ -10,7 +10,7 @@ namespace EvidenceCenter.Launcher.ViewModel.LicenseWizard
     {
         public bool IsOnlyTuning { get; set; }
 
-        public string LinkPath => Helpers.Constants.NetworkLicenseActivationUrl;
+        public string LinkPath => Fennetor.Core.License.Constants.NetworkLicenseActivationUrl;
 
         private string _licenseServer;
 

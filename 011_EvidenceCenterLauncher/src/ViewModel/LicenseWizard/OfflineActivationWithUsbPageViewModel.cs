@@ -122,7 +122,7 @@ namespace EvidenceCenter.Launcher.ViewModel.LicenseWizard
         public bool IsNextEnabled => SelectedDrive != null && (IsAlreadyHaveSelected || IsOfflineActivationWithUsbReady || IsPrepareUsbSelected);
 
         /// <inheritdoc />
-        public LicensePageType PageType => IsOfflineActivationWithUsbReady ? LicensePageType.OfflineActivationWithUsbPage : LicensePageType.OfflineActivationWithReadyUsbPage;
+        public LicensePageType PageType => IsOfflineActivationWithUsbReady ? LicensePageType.OfflineActivationWithReadyUsbPage : LicensePageType.OfflineActivationWithUsbPage;
 
         protected override void OnFirstTimeViewLoaded()
         {
@@ -138,7 +138,7 @@ namespace EvidenceCenter.Launcher.ViewModel.LicenseWizard
                 // The timer callback runs off the UI thread, and Drives is bound to the view, so
                 // the update is marshalled to the dispatcher.
                 Application.Current.Dispatcher.Invoke(UpdateList);
-            });
+            }, null, 1000);
             base.OnActivate();
         }
 

@@ -1,4 +1,5 @@
 using EvidenceCenter.Launcher.Helpers;
+using Fennetor.Core.License;
 using EvidenceCenter.Ui.WPF.Localization;
 
 namespace EvidenceCenter.Launcher.ViewModel.LicenseWizard

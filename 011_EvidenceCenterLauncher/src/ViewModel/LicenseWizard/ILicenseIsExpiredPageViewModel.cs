@@ -1,0 +1,9 @@
+namespace EvidenceCenter.Launcher.ViewModel.LicenseWizard
+{
+    /// <summary>
+    /// Shown for an expired licence.
+    /// </summary>
+    public interface ILicenseIsExpiredPageViewModel : ILicenseWizardPage
+    {
+    }
+}
