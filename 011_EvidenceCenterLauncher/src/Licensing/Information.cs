@@ -5,12 +5,11 @@ namespace EvidenceCenter.Launcher.Licensing
     public static class Information
     {
         /// <summary>
-        /// This always returns null, whatever manager is passed, so callers must handle a null
-        /// result.
+        /// The dongle and activated-licence check for the licence the manager has read.
         /// </summary>
         public static IInformation GetInformation(FeaturesManager.FeaturesManager featuresManager)
         {
-            return null;
+            return new LocalInformation(featuresManager);
         }
     }
 }

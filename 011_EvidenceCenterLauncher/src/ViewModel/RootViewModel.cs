@@ -11,6 +11,8 @@ using System.Windows.Input;
 using Fennetor.Core.License;
 using EvidenceCenter.Launcher.FeaturesManager;
 using EvidenceCenter.Launcher.Helpers;
+using EvidenceCenter.Launcher.Licensing;
+using EvidenceCenter.Launcher.Protection;
 using EvidenceCenter.Launcher.View;
 using EvidenceCenter.Launcher.ViewModel.LicenseWizard;
 using EvidenceCenter.Ui.WPF.Localization;
@@ -48,6 +50,8 @@ public sealed class RootViewModel : SimpleViewModelBase
     {
         _isSplashScreen = true;
         ApplicationEnvironment.WindowManager = windowManager;
+        LicenseWizardViewModel = licenseWizardViewModel;
+        LicenseWizardViewModel.LicenseWizardDialogFinished += OnLicenseWizardDialogFinished;
         LoadedCommand = new ActionCommand(Loaded);
         IsDraggable = true;
         DisplayName = "Triage";
@@ -59,9 +63,55 @@ public sealed class RootViewModel : SimpleViewModelBase
         _splashScreenViewModel.LicenseType = LicenseType.Reader;
         Task.Factory.StartNew(() =>
         {
-            FileHelper.SetApplicationRootFolder();
-            RunApplication();
+            var licensingStatus = CheckLicense();
+            if (licensingStatus == LicensingStatus.Valid)
+            {
+                SplashScreenReadyToShowMainWindow();
+                return;
+            }
+
+            Execute.OnUIThread(() => ShowLicenseWizard(licensingStatus));
         });
+    }
+
+    /// <summary>
+    /// Reads the licence file and checks its dongle or activated licence; anything but Valid
+    /// sends the user to the licence wizard.
+    /// </summary>
+    private LicensingStatus CheckLicense()
+    {
+        if (!LoadFeatures())
+        {
+            return LicensingStatus.NoFeaturesFile;
+        }
+
+        ApplicationEnvironment.LicenseInformation = Information.GetInformation(ApplicationEnvironment.FeaturesManager);
+        return ApplicationEnvironment.LicenseInformation.Refresh();
+    }
+
+    /// <summary>
+    /// Hides the splash and opens the wizard on the page for the status.
+    /// </summary>
+    private void ShowLicenseWizard(LicensingStatus licensingStatus)
+    {
+        _isSplashScreen = false;
+        (View as Window)?.Hide();
+        LicenseWizardViewModel.SetControl(licensingStatus);
+        ApplicationEnvironment.WindowManager.ShowWindow(LicenseWizardViewModel);
+    }
+
+    /// <summary>
+    /// A successful wizard starts the main program; leaving it ends the launcher.
+    /// </summary>
+    private void OnLicenseWizardDialogFinished(object sender, LicenseWizardResultEventArgs args)
+    {
+        if (args.LicenseWizardDialogResult == LicenseWizardDialogResult.Success)
+        {
+            SplashScreenReadyToShowMainWindow();
+            return;
+        }
+
+        Exit(true);
     }
 
     private bool _isSplashScreen;
