@@ -1,0 +1,171 @@
+using System;
+using System.IO;
+using System.Text;
+using ICSharpCode.SharpZipLib.Zip;
+using EvidenceCenter.Launcher.FeaturesManager;
+using EvidenceCenter.Launcher.Helpers;
+using Fennetor.Core.License;
+using Xunit;
+
+namespace Security.Tests.Part011
+{
+    /// <summary>
+    /// The launcher's licence file reading: a plain licence file (.xml or .lin) or the zipped
+    /// .layers holding triage.lin, its expiry and its fit to this build.
+    /// </summary>
+    public class FeaturesManagerTests : IDisposable
+    {
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "p011-" + Guid.NewGuid().ToString("N"));
+
+        public FeaturesManagerTests()
+        {
+            Directory.CreateDirectory(_folder);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_folder, true);
+        }
+
+        internal static string Licence(params (string Name, string Value)[] features)
+        {
+            var text = "<triage><hardwareId>00A1B2C3\r\n</hardwareId><hardwareId>DEADBEEF</hardwareId>";
+            foreach (var (name, value) in features)
+            {
+                text += $"<feature><name>{name}</name><value>{value}</value></feature>";
+            }
+
+            return text + "</triage>";
+        }
+
+        private string Write(string fileName, string text)
+        {
+            var path = Path.Combine(_folder, fileName);
+            File.WriteAllText(path, text);
+            return path;
+        }
+
+        private string Zip(string fileName, string entryName, string text)
+        {
+            var path = Path.Combine(_folder, fileName);
+            using (var zip = new ZipOutputStream(File.Create(path)))
+            {
+                zip.PutNextEntry(new ZipEntry(entryName));
+                var bytes = Encoding.UTF8.GetBytes(text);
+                zip.Write(bytes, 0, bytes.Length);
+            }
+
+            return path;
+        }
+
+        [Fact]
+        public void ReadsPlainLicenceFile()
+        {
+            var path = Write("licence.xml", Licence(("CustomerName", "ACME"), ("LicenseType", "Paid"),
+                ("LicenseExpiration", "2099.01.31 00:00:00"), ("RegistrationKey", "KEY-1"), ("Checkm8", "True"),
+                ("CustomerName", "second"), ("Broken", "yes")));
+
+            var manager = new FeaturesManager(path);
+
+            Assert.True(manager.IsConfigurationValid);
+            Assert.Equal(path, manager.FeatureFilePath);
+            Assert.Equal("ACME", manager.CustomerName);
+            Assert.Equal(LicenseType.Paid, manager.LicenseType);
+            Assert.Equal(new[] { "00A1B2C3", "DEADBEEF" }, manager.HardwareIds);
+            Assert.Equal("KEY-1", manager.RegistrationKey);
+            Assert.True(manager.HasFeature("Checkm8"));
+            Assert.False(manager.HasFeature("Broken"));
+            Assert.False(manager.HasFeature("Missing"));
+            Assert.Equal(new DateTime(2099, 1, 31), manager.GetFeatureDateTimeValue("LicenseExpiration"));
+            Assert.False(manager.IsLicenseExpired);
+        }
+
+        [Fact]
+        public void UsbKeyLicenceShowsHardwareIdsAsKey()
+        {
+            var manager = new FeaturesManager(Write("triage.lin", Licence(("UsbKey", "true"), ("RegistrationKey", "KEY-1"))));
+
+            Assert.True(manager.IsConfigurationValid);
+            Assert.Equal("00A1B2C3, DEADBEEF", manager.RegistrationKey);
+        }
+
+        [Fact]
+        public void MissingOrBrokenFileIsNotValid()
+        {
+            Assert.False(new FeaturesManager(Path.Combine(_folder, "none.xml")).IsConfigurationValid);
+            Assert.False(new FeaturesManager(Write("broken.xml", "<triage><feature>")).IsConfigurationValid);
+        }
+
+        [Fact]
+        public void UnpacksZippedLicence()
+        {
+            var path = Zip("licence.layers", "triage.lin", Licence(("CustomerName", "Zipped"), ("LicenseType", "Demo")));
+
+            var manager = new FeaturesManager(path);
+
+            Assert.True(manager.IsConfigurationValid);
+            Assert.False(manager.IsFailedToUnpackLicense);
+            Assert.Equal("Zipped", manager.CustomerName);
+            Assert.Equal(LicenseType.Demo, manager.LicenseType);
+            Assert.NotEqual(path, manager.FeatureFilePath);
+            File.Delete(manager.FeatureFilePath);
+        }
+
+        [Fact]
+        public void ZipWithoutLicenceEntryFailsToUnpack()
+        {
+            var manager = new FeaturesManager(Zip("licence.layers", "other.lin", Licence(("CustomerName", "ACME"))));
+
+            Assert.True(manager.IsFailedToUnpackLicense);
+            Assert.False(manager.IsConfigurationValid);
+            Assert.Equal(ActivationErrorType.NoError, manager.CheckLicenseTypeToBuildType());
+        }
+
+        [Fact]
+        public void InstalledLicenceIsUnpackedIntoAppFolder()
+        {
+            Zip("triage.layers", "triage.lin", Licence(("CustomerName", "Installed"), ("LicenseType", "Paid")));
+            var previous = Environment.GetEnvironmentVariable("EvidenceCenterPortablePath");
+            Environment.SetEnvironmentVariable("EvidenceCenterPortablePath", _folder);
+            try
+            {
+                var manager = new FeaturesManager();
+
+                Assert.True(manager.IsConfigurationValid);
+                Assert.Equal("Installed", manager.CustomerName);
+                Assert.True(File.Exists(Path.Combine(_folder, "triage.lin")));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("EvidenceCenterPortablePath", previous);
+            }
+        }
+
+        [Theory]
+        [InlineData("2001.05.01 10:00:00", true)]
+        [InlineData("2099.05.01 10:00:00", false)]
+        [InlineData("01/05/2099", true)]
+        [InlineData("", true)]
+        public void ExpiryFollowsLicenceDate(string expiration, bool expired)
+        {
+            var manager = new FeaturesManager(Write("licence.xml", Licence(("LicenseExpiration", expiration))));
+
+            Assert.Equal(expired, manager.IsLicenseExpired);
+        }
+
+        [Theory]
+        [InlineData("Paid", "", ActivationErrorType.NoError)]
+        [InlineData("paid", "", ActivationErrorType.OldTypeOfLicense)]
+        [InlineData("Academic", "", ActivationErrorType.IncorrectBuildTypeForAcademicLicense)]
+        [InlineData("Paid", "InstantMessengers", ActivationErrorType.OldTypeOfLicense)]
+        [InlineData("Paid", "UsbKey", ActivationErrorType.IncorrectLicenseTypeForFixedBuild)]
+        [InlineData("Paid", "NetworkLicense", ActivationErrorType.IncorrectLicenseTypeForFixedBuild)]
+        public void LicenceTypeMustFitBuild(string licenseType, string feature, ActivationErrorType expected)
+        {
+            var manager = new FeaturesManager(Write("licence.xml",
+                Licence(("LicenseType", licenseType), (feature == "" ? "Other" : feature, "true"))));
+
+            Assert.Equal(expected, manager.CheckLicenseTypeToBuildType());
+        }
+    }
+}
