@@ -63,7 +63,7 @@ namespace EvidenceCenter.Launcher.Protection
             // The request body is {"data": "<base64 of the request file>"}.
             dynamic json = new JObject();
             json.data = Convert.ToBase64String(File.ReadAllBytes(sentToServerFile));
-            IRestRequest request = new RestRequest(ActivateLicenseApiName).AddJsonBody(json);
+            RestRequest request = new RestRequest(ActivateLicenseApiName).AddJsonBody((JObject)json);
 
             try
             {
