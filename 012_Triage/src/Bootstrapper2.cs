@@ -15,7 +15,7 @@ using Fennetor.Core.Storage.Sqlite;
 using Fennetor.Core.UserManagementStorage.MigrationHelper;
 using Fennetor.Core.UserManagementStorage.PersonalCabinetServerRequestResults;
 using Fennetor.EvidenceSourceDetector.Model;
-using Fennetor.Features;
+using EvidenceCenter.Launcher.FeaturesManager;
 using Fennetor.IO;
 using Fennetor.IO.Encryption;
 using Fennetor.IO.Helpers;
@@ -84,11 +84,11 @@ internal class Bootstrapper2 {
             return;
         }
 
-        IFeaturesManager featuresManager = ServiceLocator<EvidenceCenterGui>.e().FeaturesManager;
+        IFeaturesManager featuresManager = EvidenceCenterGui.Instance.FeaturesManager;
         // AnalysisSettings has to be assigned before its Language is read further down.
-        AppState.n = new AnalysisSettings();
+        AppServices.AnalysisSettings = new AnalysisSettings();
         RegisterProfileHandlers();
-        EvidenceCenterGui gui = ServiceLocator<EvidenceCenterGui>.e();
+        EvidenceCenterGui gui = EvidenceCenterGui.Instance;
         IBrandManager brandManager = new Base.Ui.WPF.BrandManager.BrandManager("Triage", "Triage Help.pdf", true, null);
         gui.BrandManager = brandManager;
         LogPathResolver logPathResolver = new LogPathResolver(brandManager);
@@ -100,14 +100,14 @@ internal class Bootstrapper2 {
 
         // The culture is set from the default Language "English", because AnalysisSettings never
         // changes it here.
-        LocalizationHelper.SetProgramCultureFromLanguageName(AppState.n.Language);
+        LocalizationHelper.SetProgramCultureFromLanguageName(AppServices.AnalysisSettings.Language);
         AppLogger appLogger = logPathResolver.CreateLogWriter(LogName);
-        AppState.e(appLogger);
+        AppServices.PrimaryStore = appLogger;
         IBasicLogger logger = appLogger;
         logger.LogMessage("Setting application root folder");
         // The app data root is the folder resolved above, and the licence file name is passed
         // empty.
-        AppLocations.l(CreateConfiguration(appFolder, "", false));
+        AppPaths.ApplyConfiguration(CreateConfiguration(appFolder, "", false));
         Fennetor.IO.Configuration.ChangeLogger(logger, false);
         AppState.l((IApplicationWindow)ServiceLocator<CaseTaskManager>.e());
 
@@ -145,11 +145,11 @@ internal class Bootstrapper2 {
 
             logger.LogMessage("Setting privileges");
             ProcessHelper.SetAllPrivileges(logger);
-            logger.Trace("Application resources folder {0}", AppLocations.q());
-            logger.Trace("Application options folder {0}", AppLocations.y());
+            logger.Trace("Application resources folder {0}", AppPaths.GetExecutableResourcesFolder());
+            logger.Trace("Application options folder {0}", AppPaths.GetExecutableOptionsFolder());
 
             try {
-                ServiceLocator<EvidenceCenterGui>.e().DependencyInjectionResolver = new Base.Ui.WPF.DependencyInjectionResolver();
+                EvidenceCenterGui.Instance.DependencyInjectionResolver = new Base.Ui.WPF.DependencyInjectionResolver();
                 logger.LogMessage("Initialization completed, starting UI");
                 AppLauncher launcher = new AppLauncher(appLogger, new Action<IBasicLogger, object, Exception>(OnApplicationError));
                 launcher.StartApplication();
@@ -163,13 +163,13 @@ internal class Bootstrapper2 {
     }
 
     /// <summary>
-    /// Registers the features manager in both the GUI locator and AppState, then reports whether
+    /// Registers the features manager in both the GUI registry and AppServices, then reports whether
     /// its configuration is valid.
     /// </summary>
     private static bool InitializeFeatures() {
-        FeaturesManager featuresManager = FeaturesManagerFactory.l();
-        ServiceLocator<EvidenceCenterGui>.e().FeaturesManager = featuresManager;
-        AppState.l((IFeaturesManager)featuresManager);
+        FeaturesManager featuresManager = new FeaturesManager();
+        EvidenceCenterGui.Instance.FeaturesManager = featuresManager;
+        AppServices.FeaturesManager = featuresManager;
         return featuresManager.IsConfigurationValid;
     }
 
@@ -203,7 +203,7 @@ internal class Bootstrapper2 {
     /// called before the user interface is set up.
     /// </summary>
     public static void ShutdownApplication() {
-        IDependencyInjectionResolver resolver = ServiceLocator<EvidenceCenterGui>.e().DependencyInjectionResolver;
+        IDependencyInjectionResolver resolver = EvidenceCenterGui.Instance.DependencyInjectionResolver;
         if (resolver == null) {
             return;
         }
