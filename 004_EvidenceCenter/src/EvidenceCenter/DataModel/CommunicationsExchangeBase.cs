@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace EvidenceCenter.DataModel
 {
-	public abstract class CommunicationsExchangeBase<T> : ArtifactModelBase<T>, IContactConnectionWithDirection, IContactConnection, IProfileItemKeyAbstraction, IRecordIdAccessor, IRecordLink, IRelationStore, IKeyAbstraction, IRelationSource where T : CommunicationsExchangeBase<T>, new()
+	public abstract class CommunicationsExchangeBase<T> : ArtifactModelBase<T>, IContactConnectionWithDirection, IContactConnection, IProfileItemKeyAbstraction, IOrderedItem, IRecordLink, IRelationStore, IKeyAbstraction, IRelationSource where T : CommunicationsExchangeBase<T>, new()
 	{
 		public const string ConversationLabel = "Conversation";
 
@@ -296,22 +296,22 @@ namespace EvidenceCenter.DataModel
 			}, null);
 		}
 
-		int IRecordIdAccessor.GetProfileId()
+		int IOrderedItem.tz()
 		{
 			return ((IIdentifiedRecord<T>)this).Flags();
 		}
 
-		void IRecordIdAccessor.SetProfileId(int value)
+		void IOrderedItem.f5(int value)
 		{
 			((IIdentifiedRecord<T>)this).SetDiskId(value);
 		}
 
-		int IRecordIdAccessor.GetDiskId()
+		int IOrderedItem.fc()
 		{
 			return ((IParentReference<T>)this).Flags();
 		}
 
-		void IRecordIdAccessor.SetDiskId(int value)
+		void IOrderedItem.fj(int value)
 		{
 			((IParentReference<T>)this).SetDiskId(value);
 		}

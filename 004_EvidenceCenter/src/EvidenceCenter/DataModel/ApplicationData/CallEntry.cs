@@ -92,7 +92,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
         }
 
         /// <inheritdoc/>
-        int IOrderedItem.GetProfileFlags()
+        int IOrderedItem.tz()
         {
             // Explicit interface methods cast to the base types so that the flags and disk id come
             // from the profile layer or the disk layer as requested.
@@ -100,19 +100,19 @@ namespace EvidenceCenter.DataModel.ApplicationData
         }
 
         /// <inheritdoc/>
-        void IOrderedItem.SetProfileDiskId(int value)
+        void IOrderedItem.f5(int value)
         {
             ((ProfileRecord2<CallEntry>)this).SetDiskId(value);
         }
 
         /// <inheritdoc/>
-        int IOrderedItem.GetDiskFlags()
+        int IOrderedItem.fc()
         {
             return ((DiskBackedEntity<CallEntry>)this).Flags();
         }
 
         /// <inheritdoc/>
-        void IOrderedItem.SetDiskId(int value)
+        void IOrderedItem.fj(int value)
         {
             ((DiskBackedEntity<CallEntry>)this).SetDiskId(value);
         }

@@ -151,7 +151,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
         }
 
         /// <inheritdoc/>
-        int IOrderedItem.GetProfileFlags()
+        int IOrderedItem.tz()
         {
             // Explicit interface methods cast to the base types to reach the profile-level or
             // disk-level flags and ids.
@@ -159,19 +159,19 @@ namespace EvidenceCenter.DataModel.ApplicationData
         }
 
         /// <inheritdoc/>
-        void IOrderedItem.SetProfileDiskId(int value)
+        void IOrderedItem.f5(int value)
         {
             ((ProfileRecord2<GeoFence>)this).SetDiskId(value);
         }
 
         /// <inheritdoc/>
-        int IOrderedItem.GetDiskFlags()
+        int IOrderedItem.fc()
         {
             return ((DiskBackedEntity<GeoFence>)this).Flags();
         }
 
         /// <inheritdoc/>
-        void IOrderedItem.SetDiskId(int value)
+        void IOrderedItem.fj(int value)
         {
             ((DiskBackedEntity<GeoFence>)this).SetDiskId(value);
         }

@@ -222,7 +222,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
 
         }
 
-        Int32 IOrderedItem.GetProfileId()
+        Int32 IOrderedItem.tz()
 
         {
 
@@ -230,7 +230,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
 
         }
 
-        void IOrderedItem.SetProfileId(Int32 value)
+        void IOrderedItem.f5(Int32 value)
 
         {
 
@@ -238,7 +238,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
 
         }
 
-        Int32 IOrderedItem.GetDiskId()
+        Int32 IOrderedItem.fc()
 
         {
 
@@ -246,7 +246,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
 
         }
 
-        void IOrderedItem.SetDiskId(Int32 value)
+        void IOrderedItem.fj(Int32 value)
 
         {
 

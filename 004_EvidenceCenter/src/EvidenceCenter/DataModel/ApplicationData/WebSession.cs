@@ -13,7 +13,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
     /// One web-session record of the case database, stored in the WebSession table of the main
     /// group.
     /// </summary>
-    public sealed class WebSession : ArtifactModelBase<WebSession>, IWebSession, IProfileItemKeyAbstraction, IRecordIdAccessor, IRecordLink, IRelationStore, IKeyAbstraction, IDatabaseItem
+    public sealed class WebSession : ArtifactModelBase<WebSession>, IWebSession, IProfileItemKeyAbstraction, IOrderedItem, IRecordLink, IRelationStore, IKeyAbstraction, IDatabaseItem
     {
         public const string OsColumn = "Os";
         public const string BrowserTypeColumn = "BrowserType";
@@ -153,22 +153,22 @@ namespace EvidenceCenter.DataModel.ApplicationData
         }
         #endregion
 
-        int IRecordIdAccessor.tz()
+        int IOrderedItem.tz()
         {
             return ((ProfileRecord2<WebSession>)this).Flags();
         }
 
-        void IRecordIdAccessor.f5(int value)
+        void IOrderedItem.f5(int value)
         {
             ((ProfileRecord2<WebSession>)this).SetDiskId(value);
         }
 
-        int IRecordIdAccessor.fc()
+        int IOrderedItem.fc()
         {
             return ((DiskBackedEntity<WebSession>)this).Flags();
         }
 
-        void IRecordIdAccessor.fj(int value)
+        void IOrderedItem.fj(int value)
         {
             ((DiskBackedEntity<WebSession>)this).SetDiskId(value);
         }

@@ -11,7 +11,7 @@ namespace EvidenceCenter.DataModel.Audio
     /// An audio file record in the DbFile store, tagged with the Audio artifact category by every
     /// constructor.
     /// </summary>
-    public sealed class Audio : DbFile, IAudio, EvidenceCenter.Base.IMedia, EvidenceCenter.Base.IDbFile, EvidenceCenter.Base.IProfileItemKeyAbstraction, IRecordIdAccessor, IRecordLink, IRelationStore, IKeyAbstraction, IAudioStore, IArchivable
+    public sealed class Audio : DbFile, IAudio, EvidenceCenter.Base.IMedia, EvidenceCenter.Base.IDbFile, EvidenceCenter.Base.IProfileItemKeyAbstraction, IOrderedItem, IRecordLink, IRelationStore, IKeyAbstraction, IAudioStore, IArchivable
     {
         [NonSerialized] internal string TransientName;
 
@@ -43,24 +43,24 @@ namespace EvidenceCenter.DataModel.Audio
             return this;
         }
 
-        int IRecordIdAccessor.GetRecordId()
+        int IOrderedItem.tz()
         {
             // The record id is read through the ProfileRecord2 view, while the disk id below goes
             // through the DiskBackedEntity view.
             return ((ProfileRecord2<Interfaces.DbFile>) this).Flags();
         }
 
-        void IRecordIdAccessor.SetRecordId(int value)
+        void IOrderedItem.f5(int value)
         {
             ((ProfileRecord2<Interfaces.DbFile>) this).SetDiskId(value);
         }
 
-        int IRecordIdAccessor.GetDiskId()
+        int IOrderedItem.fc()
         {
             return ((DiskBackedEntity<Interfaces.DbFile>) this).Flags();
         }
 
-        void IRecordIdAccessor.SetDiskId(int value)
+        void IOrderedItem.fj(int value)
         {
             ((DiskBackedEntity<Interfaces.DbFile>) this).SetDiskId(value);
         }

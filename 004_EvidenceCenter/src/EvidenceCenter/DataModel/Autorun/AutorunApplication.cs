@@ -11,7 +11,7 @@ namespace EvidenceCenter.DataModel.Autorun
 	/// Stores one auto-started program found on an examined computer in the Main database group, in
 	/// the AutorunApplication table.
 	/// </summary>
-	public class AutorunApplication : ArtifactModelBase<AutorunApplication>, IAutorunApplication, IProfileItemKeyAbstraction, IRecordIdAccessor, IRecordLink, IRelationStore, IKeyAbstraction
+	public class AutorunApplication : ArtifactModelBase<AutorunApplication>, IAutorunApplication, IProfileItemKeyAbstraction, IOrderedItem, IRecordLink, IRelationStore, IKeyAbstraction
 	{
 		public const string ApplicationNameFieldName = "ApplicationName";
 
@@ -239,24 +239,24 @@ namespace EvidenceCenter.DataModel.Autorun
 
 		/// <summary>
 		/// The explicit interface members forward to the generic record interfaces so callers
-		/// holding only IRecordIdAccessor reach the same profile and disk ids.
+		/// holding only IOrderedItem reach the same profile and disk ids.
 		/// </summary>
-		int IRecordIdAccessor.GetProfileId()
+		int IOrderedItem.tz()
 		{
 			return ((IIdentifiedRecord<AutorunApplication>)this).GetProfileId();
 		}
 
-		void IRecordIdAccessor.SetProfileId(int id)
+		void IOrderedItem.f5(int id)
 		{
 			((IIdentifiedRecord<AutorunApplication>)(object)this).SetProfileId(id);
 		}
 
-		int IRecordIdAccessor.GetDiskId()
+		int IOrderedItem.fc()
 		{
 			return ((IParentReference<AutorunApplication>)this).GetDiskId();
 		}
 
-		void IRecordIdAccessor.SetDiskId(int id)
+		void IOrderedItem.fj(int id)
 		{
 			((IParentReference<AutorunApplication>)(object)this).SetDiskId(id);
 		}

@@ -11,7 +11,7 @@ using System.Linq;
 
 namespace EvidenceCenter.DataModel.Browser
 {
-	public sealed class Favorite : ArtifactModelBase<Favorite>, IFavorite, IBrowserArtifact, IProfileItemKeyAbstraction, IRecordIdAccessor, IRecordLink, IRelationStore, IKeyAbstraction, FavoriteRecord
+	public sealed class Favorite : ArtifactModelBase<Favorite>, IFavorite, IBrowserArtifact, IProfileItemKeyAbstraction, IOrderedItem, IRecordLink, IRelationStore, IKeyAbstraction, FavoriteRecord
 	{
 		private const string CreateTimeColumn = "CreateTime";
 		private const string LastAccessedTimeColumn = "LastAccessedTime";
@@ -166,9 +166,9 @@ namespace EvidenceCenter.DataModel.Browser
 		/// <summary>
 		/// Profile and disk ids are reached through different base views of the same object.
 		/// </summary>
-		int IRecordIdAccessor.GetProfileId() => ((ProfileRecord2<Favorite>)this).Flags();
-		void IRecordIdAccessor.SetProfileId(int value) => ((ProfileRecord2<Favorite>)this).SetDiskId(value);
-		int IRecordIdAccessor.GetDiskId() => ((DiskBackedEntity<Favorite>)this).Flags();
-		void IRecordIdAccessor.SetDiskId(int value) => ((DiskBackedEntity<Favorite>)this).SetDiskId(value);
+		int IOrderedItem.tz() => ((ProfileRecord2<Favorite>)this).Flags();
+		void IOrderedItem.f5(int value) => ((ProfileRecord2<Favorite>)this).SetDiskId(value);
+		int IOrderedItem.fc() => ((DiskBackedEntity<Favorite>)this).Flags();
+		void IOrderedItem.fj(int value) => ((DiskBackedEntity<Favorite>)this).SetDiskId(value);
 	}
 }

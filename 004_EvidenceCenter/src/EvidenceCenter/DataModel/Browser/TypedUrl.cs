@@ -8,7 +8,7 @@ namespace EvidenceCenter.DataModel.Browser
     using EvidenceCenter.DataModel.Interfaces;
     using System;
 
-    public sealed class TypedUrl : ArtifactModelBase<TypedUrl>, ITypedUrl, IBrowserArtifact, IProfileItemKeyAbstraction, IRecordIdAccessor, IRecordLink, IRelationStore, IKeyAbstraction, FavoriteRecord
+    public sealed class TypedUrl : ArtifactModelBase<TypedUrl>, ITypedUrl, IBrowserArtifact, IProfileItemKeyAbstraction, IOrderedItem, IRecordLink, IRelationStore, IKeyAbstraction, FavoriteRecord
     {
         private UrlCategory _urlCategory;
         private SearchEngineType _searchEngineType;
@@ -203,22 +203,22 @@ namespace EvidenceCenter.DataModel.Browser
             return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
         }
 
-        int IRecordIdAccessor.tz()
+        int IOrderedItem.tz()
         {
             return ((IIdentifiedRecord<TypedUrl>)this).a();
         }
 
-		void IRecordIdAccessor.f5(int id)
+		void IOrderedItem.f5(int id)
 		{
 			((IIdentifiedRecord<TypedUrl>)this).a(id);
 		}
 
-		int IRecordIdAccessor.fc()
+		int IOrderedItem.fc()
 		{
 			return ((IParentReference<TypedUrl>)this).a();
 		}
 
-		void IRecordIdAccessor.fj(int version)
+		void IOrderedItem.fj(int version)
 		{
 			((IParentReference<TypedUrl>)this).a(version);
 		}

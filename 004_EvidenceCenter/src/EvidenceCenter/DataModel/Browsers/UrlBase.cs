@@ -16,7 +16,7 @@ namespace EvidenceCenter.DataModel.Browsers {
 	/// Shared base for browser history records. Every derived type is stored in the same Url table
 	/// of the main database and is told apart by the ArtifactTypeId column.
 	/// </summary>
-	public abstract class UrlBase<T> : ArtifactModelBase<T>, IUrl, IBrowserArtifact, IProfileItemKeyAbstraction, IRecordIdAccessor, IRecordLink, IRelationStore, IKeyAbstraction, FavoriteRecord, IRelationOwner, IContactExtras where T : UrlBase< T>, new() {
+	public abstract class UrlBase<T> : ArtifactModelBase<T>, IUrl, IBrowserArtifact, IProfileItemKeyAbstraction, IOrderedItem, IRecordLink, IRelationStore, IKeyAbstraction, FavoriteRecord, IRelationOwner, IContactExtras where T : UrlBase< T>, new() {
 
 		public const string UrlSchemeColumn = "UrlScheme";
 
@@ -456,19 +456,19 @@ namespace EvidenceCenter.DataModel.Browsers {
 			return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
 		}
 
-		int IRecordIdAccessor.ReadIdentity() {
+		int IOrderedItem.tz() {
 			return ((ProfileRecord2<T>)this).Flags();
 		}
 
-		void IRecordIdAccessor.WriteIdentity(int value) {
+		void IOrderedItem.f5(int value) {
 			((ProfileRecord2<T>)this).SetDiskId(value);
 		}
 
-		int IRecordIdAccessor.ReadVersion() {
+		int IOrderedItem.fc() {
 			return ((DiskBackedEntity<T>)this).Flags();
 		}
 
-		void IRecordIdAccessor.WriteVersion(int value) {
+		void IOrderedItem.fj(int value) {
 			((DiskBackedEntity<T>)this).SetDiskId(value);
 		}
 

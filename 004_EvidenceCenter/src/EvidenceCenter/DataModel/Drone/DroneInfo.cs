@@ -14,7 +14,7 @@ namespace EvidenceCenter.DataModel.Drone;
 /// One drone found in a case, with its controller and camera, stored as a row in the DroneInfo
 /// table of the main database group.
 /// </summary>
-public class DroneInfo : ArtifactModelBase<DroneInfo>, IDroneInfo, IProfileItemKeyAbstraction, IRecordIdAccessor, IRecordLink, IRelationStore, IKeyAbstraction
+public class DroneInfo : ArtifactModelBase<DroneInfo>, IDroneInfo, IProfileItemKeyAbstraction, IOrderedItem, IRecordLink, IRelationStore, IKeyAbstraction
 {
 	/// <summary>
 	/// Each column constant names a storage column and must match the string used in both the store
@@ -232,24 +232,24 @@ public class DroneInfo : ArtifactModelBase<DroneInfo>, IDroneInfo, IProfileItemK
 		return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
 	}
 
-	int IRecordIdAccessor.GetId()
+	int IOrderedItem.tz()
 	{
-		// The explicit IRecordIdAccessor members forward to the generic record interfaces so that
+		// The explicit IOrderedItem members forward to the generic record interfaces so that
 		// callers without the DroneInfo type argument can still read and set the ids.
 		return ((IIdentifiedRecord<DroneInfo>)this).GetId();
 	}
 
-	void IRecordIdAccessor.SetId(int A_0)
+	void IOrderedItem.f5(int A_0)
 	{
 		((IIdentifiedRecord<DroneInfo>)this).SetId(A_0);
 	}
 
-	int IRecordIdAccessor.GetParentId()
+	int IOrderedItem.fc()
 	{
 		return ((IParentReference<DroneInfo>)this).GetParentId();
 	}
 
-	void IRecordIdAccessor.SetParentId(int A_0)
+	void IOrderedItem.fj(int A_0)
 	{
 		((IParentReference<DroneInfo>)this).SetParentId(A_0);
 	}

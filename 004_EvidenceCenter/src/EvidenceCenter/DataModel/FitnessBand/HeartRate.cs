@@ -12,7 +12,7 @@ using System.Linq;
 
 namespace EvidenceCenter.DataModel.FitnessBand
 {
-    public sealed class HeartRate : ArtifactModelBase<HeartRate>, IHeartRate, IProfileItemKeyAbstraction, IRecordIdAccessor, IRecordLink, IRelationStore, IKeyAbstraction
+    public sealed class HeartRate : ArtifactModelBase<HeartRate>, IHeartRate, IProfileItemKeyAbstraction, IOrderedItem, IRecordLink, IRelationStore, IKeyAbstraction
     {
         /// <summary>
         /// Used by both the field list and the reader, so the written and read column names stay
@@ -84,23 +84,23 @@ namespace EvidenceCenter.DataModel.FitnessBand
             return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
         }
 
-        int IRecordIdAccessor.GetId()
+        int IOrderedItem.tz()
         {
             // Forwards to the typed record interface, so both views share one id.
             return ((IIdentifiedRecord<HeartRate>)this).GetId();
         }
 
-        void IRecordIdAccessor.SetId(int id)
+        void IOrderedItem.f5(int id)
         {
             ((IIdentifiedRecord<HeartRate>)this).SetId(id);
         }
 
-        int IRecordIdAccessor.GetParentId()
+        int IOrderedItem.fc()
         {
             return ((IParentReference<HeartRate>)this).GetParentId();
         }
 
-        void IRecordIdAccessor.SetParentId(int parentId)
+        void IOrderedItem.fj(int parentId)
         {
             ((IParentReference<HeartRate>)this).SetParentId(parentId);
         }

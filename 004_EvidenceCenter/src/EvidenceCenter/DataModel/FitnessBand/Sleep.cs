@@ -11,7 +11,7 @@ using System.Linq;
 
 namespace EvidenceCenter.DataModel.FitnessBand
 {
-    public sealed class Sleep : ArtifactModelBase<Sleep>, ISleep, IProfileItemKeyAbstraction, IRecordIdAccessor, IRecordLink, IRelationStore, IKeyAbstraction
+    public sealed class Sleep : ArtifactModelBase<Sleep>, ISleep, IProfileItemKeyAbstraction, IOrderedItem, IRecordLink, IRelationStore, IKeyAbstraction
     {
         public DateTime Date { get; set; }
 
@@ -88,22 +88,22 @@ namespace EvidenceCenter.DataModel.FitnessBand
         /// <summary>
         /// Forwards to the typed record interface, so both views share one id.
         /// </summary>
-        int IRecordIdAccessor.GetId()
+        int IOrderedItem.tz()
         {
             return ((IIdentifiedRecord<Sleep>)this).GetId();
         }
 
-        void IRecordIdAccessor.SetId(int id)
+        void IOrderedItem.f5(int id)
         {
             ((IIdentifiedRecord<Sleep>)this).SetId(id);
         }
 
-        int IRecordIdAccessor.GetParentId()
+        int IOrderedItem.fc()
         {
             return ((IParentReference<Sleep>)this).GetParentId();
         }
 
-        void IRecordIdAccessor.SetParentId(int parentId)
+        void IOrderedItem.fj(int parentId)
         {
             ((IParentReference<Sleep>)this).SetParentId(parentId);
         }

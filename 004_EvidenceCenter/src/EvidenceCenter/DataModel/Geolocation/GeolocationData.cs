@@ -746,12 +746,12 @@ namespace EvidenceCenter.DataModel.Geolocation
         /// The ordered-item primary column maps onto the ProfileRecord2 flags and disk id of this
         /// record.
         /// </summary>
-        int IOrderedItem.GetPrimaryColumnValue()
+        int IOrderedItem.tz()
         {
             return ((ProfileRecord2<GeolocationData>)this).Flags();
         }
 
-        void IOrderedItem.SetPrimaryColumnValue(int value)
+        void IOrderedItem.f5(int value)
         {
             ((ProfileRecord2<GeolocationData>)this).SetDiskId(value);
         }
@@ -760,12 +760,12 @@ namespace EvidenceCenter.DataModel.Geolocation
         /// The ordered-item foreign column maps onto the DiskBackedEntity flags and disk id of this
         /// record.
         /// </summary>
-        int IOrderedItem.GetForeignColumnValue()
+        int IOrderedItem.fc()
         {
             return ((DiskBackedEntity<GeolocationData>)this).Flags();
         }
 
-        void IOrderedItem.SetForeignColumnValue(int value)
+        void IOrderedItem.fj(int value)
         {
             ((DiskBackedEntity<GeolocationData>)this).SetDiskId(value);
         }

@@ -14,7 +14,7 @@ namespace EvidenceCenter.DataModel.IM
 	/// <summary>
 	/// Thread (conversation) that separate a messages list from a data point of view.
 	/// </summary>
-	public class ConversationThread : ArtifactWithRelatedFiles<ConversationThread>, IConversationThread, IConversationContainer, IProfileItemKeyAbstraction, IRecordIdAccessor, IRecordLink, IRelationStore, IKeyAbstraction
+	public class ConversationThread : ArtifactWithRelatedFiles<ConversationThread>, IConversationThread, IConversationContainer, IProfileItemKeyAbstraction, IOrderedItem, IRecordLink, IRelationStore, IKeyAbstraction
 	{
 		public const string ConversationTableName = "ConversationThread";
 
@@ -164,22 +164,22 @@ namespace EvidenceCenter.DataModel.IM
 
 		#region ORM hadling
 
-		int IRecordIdAccessor.GetApplicationProfileId()
+		int IOrderedItem.tz()
 		{
 			return ((IIdentifiedRecord<ConversationThread>)this).GetApplicationProfileId();
 		}
 
-		void IRecordIdAccessor.SetApplicationProfileId(int id)
+		void IOrderedItem.f5(int id)
 		{
 			((IIdentifiedRecord<ConversationThread>)this).SetApplicationProfileId(id);
 		}
 
-		int IRecordIdAccessor.GetDiskId()
+		int IOrderedItem.fc()
 		{
 			return ((IParentReference<ConversationThread>)this).GetDiskId();
 		}
 
-		void IRecordIdAccessor.SetDiskId(int id)
+		void IOrderedItem.fj(int id)
 		{
 			((IParentReference<ConversationThread>)this).SetDiskId(id);
 		}

@@ -100,19 +100,19 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation {
             return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
         }
 
-        int IOrderedItem.GetProfileId() {
+        int IOrderedItem.tz() {
             return ((ProfileRecord2<T>)this).Flags;
         }
 
-        void IOrderedItem.SetProfileId(int value) {
+        void IOrderedItem.f5(int value) {
             ((ProfileRecord2<T>)this).SetDiskId(value);
         }
 
-        int IOrderedItem.GetDiskId() {
+        int IOrderedItem.fc() {
             return ((DiskBackedEntity<T>)this).Flags;
         }
 
-        void IOrderedItem.SetDiskId(int value) {
+        void IOrderedItem.fj(int value) {
             ((DiskBackedEntity<T>)this).SetDiskId(value);
         }
     }

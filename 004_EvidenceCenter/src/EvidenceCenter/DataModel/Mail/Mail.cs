@@ -11,7 +11,7 @@ using EvidenceCenter.DataModel.Interfaces;
 
 namespace EvidenceCenter.DataModel.Mail
 {
-	public class Mail : ArtifactModelBase<Mail>, IMail, IMailClientProvider, IKeyAbstraction, ArtifactBase2, IContactExtras, IContactConnection, IProfileItemKeyAbstraction, IRecordIdAccessor, IRecordLink, IRelationStore, IRelationSource, IMailTextSource, IAttachmentHost, IComparable<Mail>
+	public class Mail : ArtifactModelBase<Mail>, IMail, IMailClientProvider, IKeyAbstraction, ArtifactBase2, IContactExtras, IContactConnection, IProfileItemKeyAbstraction, IOrderedItem, IRecordLink, IRelationStore, IRelationSource, IMailTextSource, IAttachmentHost, IComparable<Mail>
 	{
 		public const string HtmlTextColumn = "HtmlText";
 
@@ -483,22 +483,22 @@ namespace EvidenceCenter.DataModel.Mail
 			return text;
 		}
 
-		int IRecordIdAccessor.tz()
+		int IOrderedItem.tz()
 		{
 			return ((ProfileRecord2<Mail>)this).Flags();
 		}
 
-		void IRecordIdAccessor.f5(int value)
+		void IOrderedItem.f5(int value)
 		{
 			((ProfileRecord2<Mail>)this).SetDiskId(value);
 		}
 
-		int IRecordIdAccessor.fc()
+		int IOrderedItem.fc()
 		{
 			return ((DiskBackedEntity<Mail>)this).Flags();
 		}
 
-		void IRecordIdAccessor.fj(int value)
+		void IOrderedItem.fj(int value)
 		{
 			((DiskBackedEntity<Mail>)this).SetDiskId(value);
 		}

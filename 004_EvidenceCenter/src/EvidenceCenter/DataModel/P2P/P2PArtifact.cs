@@ -13,7 +13,7 @@ using EvidenceCenter.Profiles;
 
 namespace EvidenceCenter.DataModel.P2P
 {
-	public class P2PArtifact : ArtifactModelBase<P2PArtifact>, IP2PArtifact, IProfileItemKeyAbstraction, IRecordIdAccessor, IRecordLink, IRelationStore, IKeyAbstraction
+	public class P2PArtifact : ArtifactModelBase<P2PArtifact>, IP2PArtifact, IProfileItemKeyAbstraction, IOrderedItem, IRecordLink, IRelationStore, IKeyAbstraction
 	{
 		/// <summary>
 		/// These column name constants are not used by the field list or reader below, which repeat
@@ -307,25 +307,25 @@ namespace EvidenceCenter.DataModel.P2P
 		}
 
 		/// <summary>
-		/// Explicit IRecordIdAccessor members forward to the generic identity and parent interfaces
+		/// Explicit IOrderedItem members forward to the generic identity and parent interfaces
 		/// so both views share one stored id.
 		/// </summary>
-		int IRecordIdAccessor.GetProfileId()
+		int IOrderedItem.tz()
 		{
 			return ((IIdentifiedRecord<P2PArtifact>)this).GetProfileId();
 		}
 
-		void IRecordIdAccessor.SetProfileId(int id)
+		void IOrderedItem.f5(int id)
 		{
 			((IIdentifiedRecord<P2PArtifact>)this).SetProfileId(id);
 		}
 
-		int IRecordIdAccessor.GetDiskId()
+		int IOrderedItem.fc()
 		{
 			return ((IParentReference<P2PArtifact>)this).GetDiskId();
 		}
 
-		void IRecordIdAccessor.SetDiskId(int id)
+		void IOrderedItem.fj(int id)
 		{
 			((IParentReference<P2PArtifact>)this).SetDiskId(id);
 		}

@@ -204,22 +204,22 @@ namespace EvidenceCenter.DataModel.PaymentSystem
 		}
 		#endregion
 
-		int IOrderedItem.GetProfileValue()
+		int IOrderedItem.tz()
 		{
 			return ((ProfileRecord2<BitcoinAddressArtifact>)this).Flags();
 		}
 
-		void IOrderedItem.SetProfileValue(int value)
+		void IOrderedItem.f5(int value)
 		{
 			((ProfileRecord2<BitcoinAddressArtifact>)this).SetDiskId(value);
 		}
 
-		int IOrderedItem.GetDiskValue()
+		int IOrderedItem.fc()
 		{
 			return ((DiskBackedEntity<BitcoinAddressArtifact>)this).Flags();
 		}
 
-		void IOrderedItem.SetDiskValue(int value)
+		void IOrderedItem.fj(int value)
 		{
 			((DiskBackedEntity<BitcoinAddressArtifact>)this).SetDiskId(value);
 		}

@@ -317,7 +317,7 @@ namespace EvidenceCenter.DataModel.Registry
             UnsafeSaveToDb();
         }
 
-        int IOrderedItem.GetProfileId()
+        int IOrderedItem.tz()
         {
             return ((ProfileRecord2<DbFile>)this).Flags();
         }
@@ -326,17 +326,17 @@ namespace EvidenceCenter.DataModel.Registry
         /// The profile id is written through SetDiskId on the ProfileRecord2 view. The matching
         /// getter reads it back through Flags on that view.
         /// </summary>
-        void IOrderedItem.SetProfileId(int profileId)
+        void IOrderedItem.f5(int profileId)
         {
             ((ProfileRecord2<DbFile>)this).SetDiskId(profileId);
         }
 
-        int IOrderedItem.GetDiskId()
+        int IOrderedItem.fc()
         {
             return ((DiskBackedEntity<DbFile>)this).Flags();
         }
 
-        void IOrderedItem.SetDiskId(int diskId)
+        void IOrderedItem.fj(int diskId)
         {
             ((DiskBackedEntity<DbFile>)this).SetDiskId(diskId);
         }

@@ -14,7 +14,7 @@ namespace EvidenceCenter.DataModel.SystemFiles
     /// <summary>
     /// Model of file link.
     /// </summary>
-    public sealed class FileLink : DbFile, IFileLink, IDbFile, IProfileItemKeyAbstraction, IRecordIdAccessor, IRecordLink, IRelationStore, IKeyAbstraction
+    public sealed class FileLink : DbFile, IFileLink, IDbFile, IProfileItemKeyAbstraction, IOrderedItem, IRecordLink, IRelationStore, IKeyAbstraction
     {
         /// <summary>
         /// Column names stored for this type. The order must match the values in
@@ -298,12 +298,12 @@ namespace EvidenceCenter.DataModel.SystemFiles
         /// accessors. Each getter and setter pair goes through the same interface cast, so both
         /// sides read and write the same value.
         /// </summary>
-        int IRecordIdAccessor.tz()
+        int IOrderedItem.tz()
         {
             return ((IIdentifiedRecord<DbFile>)this).a();
         }
 
-        void IRecordIdAccessor.f5(int value)
+        void IOrderedItem.f5(int value)
         {
             ((IIdentifiedRecord<DbFile>)this).a(value);
         }
@@ -312,12 +312,12 @@ namespace EvidenceCenter.DataModel.SystemFiles
         /// The parent reference uses a different interface from the record id above, so the two
         /// values are kept apart.
         /// </summary>
-        int IRecordIdAccessor.fc()
+        int IOrderedItem.fc()
         {
             return ((IParentReference<DbFile>)this).a();
         }
 
-        void IRecordIdAccessor.fj(int value)
+        void IOrderedItem.fj(int value)
         {
             ((IParentReference<DbFile>)this).a(value);
         }

@@ -14,7 +14,7 @@ namespace EvidenceCenter.DataModel.Video
 	/// Video file evidence holding frame size, stream count and an optional link to a location
 	/// record.
 	/// </summary>
-	public sealed class Video : DbFile, IVideo, IMedia, IDbFile, IProfileItemKeyAbstraction, IRecordIdAccessor, IRecordLink, IRelationStore, IKeyAbstraction, IAudioStore, IExtractable, IRelationOwner, IArchivable, IAnalyzableMedia, IImageAnalysis
+	public sealed class Video : DbFile, IVideo, IMedia, IDbFile, IProfileItemKeyAbstraction, IOrderedItem, IRecordLink, IRelationStore, IKeyAbstraction, IAudioStore, IExtractable, IRelationOwner, IArchivable, IAnalyzableMedia, IImageAnalysis
 	{
 		private const string WidthColumnName = "Width";
 		private const string HeightColumnName = "Height";
@@ -190,19 +190,19 @@ namespace EvidenceCenter.DataModel.Video
 			// Column names saved for a video in addition to those of the base file.
 			StoreFieldNames = new string[4] { "Width", "Height", "NumberOfVideoStreams", "GeolocationDataId" };
 		}
-		int IRecordIdAccessor.ReadRelatedCount()
+		int IOrderedItem.tz()
 		{
 			return ((IIdentifiedRecord<DbFile>)this).GetRelatedCount();
 		}
-		void IRecordIdAccessor.WriteRelatedCount(int value)
+		void IOrderedItem.f5(int value)
 		{
 			((IIdentifiedRecord<DbFile>)this).SetRelatedCount(value);
 		}
-		int IRecordIdAccessor.ReadSortOrder()
+		int IOrderedItem.fc()
 		{
 			return ((IParentReference<DbFile>)this).GetSortOrder();
 		}
-		void IRecordIdAccessor.WriteSortOrder(int value)
+		void IOrderedItem.fj(int value)
 		{
 			((IParentReference<DbFile>)this).SetSortOrder(value);
 		}

@@ -20,7 +20,7 @@ namespace EvidenceCenter.DataModel.WindowsTimeline
 	/// Most properties map one-to-one to a column of the same name, and all DateTime properties
 	/// carry UTC values as their names state.
 	/// </summary>
-	public sealed class ActivityCache : ArtifactModelBase<ActivityCache>, IActivityCache, IProfileItemKeyAbstraction, IRecordIdAccessor, IRecordLink, IRelationStore, IKeyAbstraction
+	public sealed class ActivityCache : ArtifactModelBase<ActivityCache>, IActivityCache, IProfileItemKeyAbstraction, IOrderedItem, IRecordLink, IRelationStore, IKeyAbstraction
 	{
 
 		private string _activityId;
@@ -877,14 +877,14 @@ namespace EvidenceCenter.DataModel.WindowsTimeline
 		/// Explicit implementation that forwards to the profile id kept through the
 		/// IIdentifiedRecord view of this record, so both interfaces see the same value.
 		/// </summary>
-		int IRecordIdAccessor.GetProfileId()
+		int IOrderedItem.tz()
 		{
 
 			return ((IIdentifiedRecord<ActivityCache>)this).GetProfileId();
 
 		}
 
-		void IRecordIdAccessor.SetProfileId(int profileId)
+		void IOrderedItem.f5(int profileId)
 		{
 
 			((IIdentifiedRecord<ActivityCache>)this).SetProfileId(profileId);
@@ -895,14 +895,14 @@ namespace EvidenceCenter.DataModel.WindowsTimeline
 		/// Explicit implementation that forwards to the disk id kept through the IParentReference
 		/// view of this record, so both interfaces see the same value.
 		/// </summary>
-		int IRecordIdAccessor.GetDiskId()
+		int IOrderedItem.fc()
 		{
 
 			return ((IParentReference<ActivityCache>)this).GetDiskId();
 
 		}
 
-		void IRecordIdAccessor.SetDiskId(int diskId)
+		void IOrderedItem.fj(int diskId)
 		{
 
 			((IParentReference<ActivityCache>)this).SetDiskId(diskId);

@@ -13,7 +13,7 @@ namespace EvidenceCenter.DataModel.SystemFiles.Mac
     /// Record for a single wireless configuration, covering Wi-Fi, Bluetooth and cellular values in
     /// one row. Fields that do not apply to a given configuration type stay at their defaults.
     /// </summary>
-    public sealed class WirelessConfiguration : ArtifactModelBase<WirelessConfiguration>, IWirelessConfiguration, IProfileItemKeyAbstraction, IRecordIdAccessor, IRecordLink, IRelationStore, IKeyAbstraction
+    public sealed class WirelessConfiguration : ArtifactModelBase<WirelessConfiguration>, IWirelessConfiguration, IProfileItemKeyAbstraction, IOrderedItem, IRecordLink, IRelationStore, IKeyAbstraction
     {
         #region Consts
 
@@ -271,15 +271,15 @@ namespace EvidenceCenter.DataModel.SystemFiles.Mac
         }
 
         /// <summary>
-        /// These IRecordIdAccessor members forward to the generic record and parent interfaces, so
+        /// These IOrderedItem members forward to the generic record and parent interfaces, so
         /// both ways of reaching the ids read and write the same values.
         /// </summary>
-        int IRecordIdAccessor.GetPodId() => ((IIdentifiedRecord<WirelessConfiguration>)this).GetPodId();
+        int IOrderedItem.tz() => ((IIdentifiedRecord<WirelessConfiguration>)this).GetPodId();
 
-        void IRecordIdAccessor.SetPodId(int podId) => ((IIdentifiedRecord<WirelessConfiguration>)this).SetPodId(podId);
+        void IOrderedItem.f5(int podId) => ((IIdentifiedRecord<WirelessConfiguration>)this).SetPodId(podId);
 
-        int IRecordIdAccessor.GetArtifactId() => ((IParentReference<WirelessConfiguration>)this).GetArtifactId();
+        int IOrderedItem.fc() => ((IParentReference<WirelessConfiguration>)this).GetArtifactId();
 
-        void IRecordIdAccessor.SetArtifactId(int artifactId) => ((IParentReference<WirelessConfiguration>)this).SetArtifactId(artifactId);
+        void IOrderedItem.fj(int artifactId) => ((IParentReference<WirelessConfiguration>)this).SetArtifactId(artifactId);
     }
 }

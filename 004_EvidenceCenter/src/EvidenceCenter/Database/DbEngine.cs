@@ -1,0 +1,10 @@
+namespace EvidenceCenter.Database
+{
+    /// <summary>The database engine a case is stored on.</summary>
+    public enum DbEngine
+    {
+        Sqlite,
+        PostgreSql,
+        Postgres = PostgreSql
+    }
+}
