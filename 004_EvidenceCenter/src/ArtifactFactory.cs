@@ -73,7 +73,7 @@ public static class ArtifactFactory
 
         return SafeInvoker.GetWithLogger<string>((IBasicLogger)AppServices.SecondaryStore, () =>
         {
-            IVolumeInfo volume = record.GetVolumeInfo();
+            IVolumeInfo volume = record.ArtifactPath;
             if (volume == null)
             {
                 return string.Empty;
@@ -102,7 +102,7 @@ public static class ArtifactFactory
             return 0L;
         }
 
-        return SafeInvoker.GetWithLogger<long>((IBasicLogger)AppServices.SecondaryStore, () => record.GetVolumeInfo()?.TotalSize ?? 0L, 0L, null, null);
+        return SafeInvoker.GetWithLogger<long>((IBasicLogger)AppServices.SecondaryStore, () => record.ArtifactPath?.TotalSize ?? 0L, 0L, null, null);
     }
 
     /// <summary>
@@ -116,7 +116,7 @@ public static class ArtifactFactory
             return 0L;
         }
 
-        return SafeInvoker.GetWithLogger<long>((IBasicLogger)AppServices.SecondaryStore, () => record.GetVolumeInfo()?.FreeSize ?? 0L, 0L, null, null);
+        return SafeInvoker.GetWithLogger<long>((IBasicLogger)AppServices.SecondaryStore, () => record.ArtifactPath?.FreeSize ?? 0L, 0L, null, null);
     }
 
     public static ISourceCatalog CreateFromDbFile(ISourceCatalog source, IDbFile file)

@@ -24,7 +24,7 @@ public static class BookmarkExtensions
 
 	public static IEnumerable<int> GetPositiveValues(this IRebuildable A_0)
 	{
-		return A_0.j().Where((int value) => value > 0);
+		return A_0.BookmarkIds.Where((int value) => value > 0);
 	}
 
 	public static bool IsArtifactWithValues(this IDbRecord A_0)
@@ -62,13 +62,13 @@ public static class BookmarkExtensions
 		{
 			return false;
 		}
-		int length = A_0.j().Length;
+		int length = A_0.BookmarkIds.Length;
 		int freeIndex = length;
 		// The whole array is scanned before writing so an id already present in a later slot is
 		// not stored twice.
 		for (int i = 0; i < length; i++)
 		{
-			int value = A_0.j()[i];
+			int value = A_0.BookmarkIds[i];
 			if (value == A_1)
 			{
 				return true;
@@ -81,7 +81,7 @@ public static class BookmarkExtensions
 		}
 		if (freeIndex < length)
 		{
-			A_0.j()[freeIndex] = A_1;
+			A_0.BookmarkIds[freeIndex] = A_1;
 			// Rebuild runs only after a write, so an unchanged artifact is not rebuilt.
 			A_0.Rebuild();
 			return true;
@@ -97,13 +97,13 @@ public static class BookmarkExtensions
 			return false;
 		}
 		int removed = 0;
-		int length = A_0.j().Length;
+		int length = A_0.BookmarkIds.Length;
 		// Every matching slot is zeroed, not just the first, so duplicate entries are all cleared.
 		for (int i = 0; i < length; i++)
 		{
-			if (A_0.j()[i] == A_1)
+			if (A_0.BookmarkIds[i] == A_1)
 			{
-				A_0.j()[i] = 0;
+				A_0.BookmarkIds[i] = 0;
 				removed++;
 			}
 		}
@@ -117,7 +117,7 @@ public static class BookmarkExtensions
 
 	public static void ClearValues(this IRebuildable A_0)
 	{
-		int num = A_0.j().Length;
+		int num = A_0.BookmarkIds.Length;
 		int num2 = 0;
 		while (true)
 		{
@@ -126,7 +126,7 @@ public static class BookmarkExtensions
 				A_0.Rebuild();
 				break;
 			}
-			A_0.j()[num2] = 0;
+			A_0.BookmarkIds[num2] = 0;
 			num2++;
 		}
 	}
@@ -138,7 +138,7 @@ public static class BookmarkExtensions
 
 	public static void SaveArtifactToStore<T>(this T A_0, IDatabaseSession A_1) where T : IDbRecord
 	{
-		A_1.fb().l(A_0, GetFieldNames(), ((IRebuildable)(object)A_0).j().Cast<object>());
+		A_1.fb().l(A_0, GetFieldNames(), ((IRebuildable)(object)A_0).BookmarkIds.Cast<object>());
 	}
 
 	public static void SaveDefaultArtifact<T>(this T A_0) where T : class, IRebuildable, IDbRecord
@@ -156,7 +156,7 @@ public static class BookmarkExtensions
 		{
 			if (i >= StorageSlotCount)
 			{
-				A_0.y(array);
+				A_0.BookmarkIds = array;
 				break;
 			}
 			array[i] = DataReaderExtensions2.GetInt(A_1, GetFieldNames()[i]);

@@ -35,7 +35,7 @@ internal sealed class CacheItemReader : ProfileRepository
     {
         string text = DataReaderExtensions.GetString(reader, "Hash");
         ProfileRecord profile = repository.LoadProfile(text);
-        EvidenceStore store = new EvidenceStore{Record=RecordQueries.GetRecord(profile.l())};
+        EvidenceStore store = new EvidenceStore{Record=RecordQueries.GetRecord(profile.GetDataTypeId())};
         store.AddInteger(ArtifactKind3.Kind0, id);
         store.SetString(ArtifactKind3.Kind2, text);
         store.AddEnum(ArtifactKind3.Kind3, CacheItemKeyType);

@@ -27,8 +27,8 @@ public class ConnectionSyncTask : StoreBase
             {
                 key = new ConnectionKey
                 {
-                    ConnectionId = ((IOrderedItem)connection).GetConnectionId(),
-                    SourceId = ((IOrderedItem)connection).GetSourceId(),
+                    ConnectionId = ((IOrderedItem)connection).fc(),
+                    SourceId = ((IOrderedItem)connection).tz(),
                     IncludeDetails = includeDetails,
                 };
             },

@@ -72,7 +72,7 @@ internal sealed class ConversationRepository : ProfileRepository
     ProfileRecord profile = repository.LoadProfile(text);
     EvidenceStore store = new EvidenceStore
     {
-      Record = RecordQueries.GetRecord(profile.l())
+      Record = RecordQueries.GetRecord(profile.GetDataTypeId())
     };
     int conversationId = DataReaderExtensions.GetInt32(reader, "Id");
     store.AddInteger(ArtifactKind3.Kind0, index);
@@ -121,7 +121,7 @@ internal sealed class ConversationRepository : ProfileRepository
   private static IEnumerable<EvidenceStore> LoadAttachments(ProfileRecord profile, DatabaseConnector connector, int conversationId)
   {
     ConversationRepository repository = connector.CaseRecords();
-    foreach (EvidenceStore item in repository.fileSource.QueryFiles(profile, repository.GetTableName(), string.Format(ProfileFilter, profile.e()), reader => ConversationRepository.MatchesConversation(reader, conversationId)))
+    foreach (EvidenceStore item in repository.fileSource.QueryFiles(profile, repository.GetTableName(), string.Format(ProfileFilter, profile.GetId()), reader => ConversationRepository.MatchesConversation(reader, conversationId)))
     {
       yield return item;
     }
@@ -137,7 +137,7 @@ internal sealed class ConversationRepository : ProfileRepository
     ProfileRecord profile = repository.LoadProfile(text);
     EvidenceStore store = new EvidenceStore
     {
-      Record = RecordQueries.GetRecord(profile.l())
+      Record = RecordQueries.GetRecord(profile.GetDataTypeId())
     };
     store.SetInteger(ArtifactKind3.Kind0, index);
     store.AddEnum(ArtifactKind3.Kind3, ContactKeyType);
@@ -182,7 +182,7 @@ internal sealed class ConversationRepository : ProfileRepository
   private static IEnumerable<EvidenceStore> LoadAvatar(ProfileRecord profile, DatabaseConnector connector, int avatarId)
   {
     ConversationRepository repository = connector.CaseRecords();
-    foreach (EvidenceStore item in repository.fileSource.QueryFiles(profile, repository.GetTableName(), string.Format(ProfileFilter, profile.e()), reader => ConversationRepository.MatchesId(reader, avatarId)))
+    foreach (EvidenceStore item in repository.fileSource.QueryFiles(profile, repository.GetTableName(), string.Format(ProfileFilter, profile.GetId()), reader => ConversationRepository.MatchesId(reader, avatarId)))
     {
       yield return item;
     }
@@ -210,7 +210,7 @@ internal sealed class ConversationRepository : ProfileRepository
     }
     // File lookups use the current profile, not the hash argument. SetCurrentProfile must have
     // been called first, or e() runs on null.
-    return this.fileSource.GetFileAtOffset(index, this.currentProfile, this.GetTableName(), string.Format(ProfileFilter, this.currentProfile.e()));
+    return this.fileSource.GetFileAtOffset(index, this.currentProfile, this.GetTableName(), string.Format(ProfileFilter, this.currentProfile.GetId()));
   }
 
   /// <summary>
@@ -223,7 +223,7 @@ internal sealed class ConversationRepository : ProfileRepository
     {
       yield break;
     }
-    string hash = profile.a();
+    string hash = profile.GetKey();
     int rowIndex = 0;
     // The lambda captures rowIndex itself, not a copy, so each mapped entry takes the count as it
     // is when mapped. Indexes start at 0 and match the OFFSET used by FindEntry.
@@ -245,7 +245,7 @@ internal sealed class ConversationRepository : ProfileRepository
     {
       yield break;
     }
-    string hash = profile.a();
+    string hash = profile.GetKey();
     int contactIndex = 0;
     foreach (EvidenceStore entry in this.ReadEntries(string.Format(ContactQuery, EscapeLiteral(hash)), reader => ConversationRepository.MapContact(contactIndex, reader, this)))
     {

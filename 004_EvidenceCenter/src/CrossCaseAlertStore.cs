@@ -312,11 +312,11 @@ public class CrossCaseAlertStore : IProfileSession, IDisposable
 		};
 		// The artifact path is only kept for the case this store was built for; alerts for any
 		// other case guid carry null.
-		item.NotStoredArtifactPath = (caseGuid == this._globalCaseGuid) ? ((IArtifactRecord2)contact).m().vv() : null;
+		item.NotStoredArtifactPath = (caseGuid == this._globalCaseGuid) ? ((IArtifactRecord2)contact).NotStoredArtifactPath.Summary() : null;
 		item.ProfileId = ((IOrderedItem)contact).tz();
 		item.DiskId = ((IOrderedItem)contact).fc();
 		item.CaseGuid = caseGuid;
-		item.IsDeleted = ((IArtifactRecord2)contact).f();
+		item.IsDeleted = ((IArtifactRecord2)contact).IsDeleted;
 		item.TextSnippet = textCrossCaseKeyword;
 		return item;
 	}

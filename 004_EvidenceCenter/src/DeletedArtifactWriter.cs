@@ -45,7 +45,7 @@ internal sealed class DeletedArtifactWriter : StoreBase
     private static Tuple<int, int, DeletedStatus, int, int, int, int> GetDeletedStatus(IOrderedItem artifactPath, ContentFormat combinedDataType, int contactId, ArtifactCategory dbFileType, int mailFolderId, int conversationThreadId)
     {
         return new Tuple<int, int, DeletedStatus, int, int, int, int>(artifactPath.SessionId,
-            artifactPath.CaseScanVersion, ((IArtifactRecord2)artifactPath).DeletedStatus,
+            artifactPath.CaseScanVersion, ((IArtifactRecord2)artifactPath).IsDeleted,
             GetDeletedStatusTypeIdAndSubtypeId(combinedDataType, dbFileType, artifactPath.KeyAbstractionType), contactId, mailFolderId, conversationThreadId);
     }
 

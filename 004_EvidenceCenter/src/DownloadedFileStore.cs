@@ -69,7 +69,7 @@ internal sealed class DownloadedFileStore : ProfileRepository
     EvidenceStore record = new EvidenceStore(
     )
     {
-      Record = RecordQueries.GetRecord(profile.l())
+      Record = RecordQueries.GetRecord(profile.GetDataTypeId())
     };
 
     // The offset is the row's zero-based position within its profile, so FindEntry can fetch the
@@ -148,7 +148,7 @@ internal sealed class DownloadedFileStore : ProfileRepository
     foreach (EvidenceStore record in this.ReadEntries(
       string.Format(
         SelectAllQuery,
-        profile.a()
+        profile.GetKey()
       ),
       (IDataReader reader) => DownloadedFileStore.ReadRow(
         offset,

@@ -40,7 +40,7 @@ sealed class FormValueCache : ProfileRepository {
 		var uid = DataReaderExtensions.GetString(e, "Hash");
 		ProfileRecord source = x.LoadProfile(uid);
 		var item = new EvidenceStore{
-			Record = RecordQueries.GetRecord(source.l())
+			Record = RecordQueries.GetRecord(source.GetDataTypeId())
 		};
 
 		item.AddInteger(ArtifactKind3.Kind0, index);

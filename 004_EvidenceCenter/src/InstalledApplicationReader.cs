@@ -30,7 +30,7 @@ internal sealed class InstalledApplicationReader : ProfileRepository
         ProfileRecord profile = repository.LoadProfile(text);
         EvidenceStore store = new EvidenceStore
         {
-            Record = RecordQueries.GetRecord(profile.l())
+            Record = RecordQueries.GetRecord(profile.GetDataTypeId())
         };
         store.AddInteger(ArtifactKind3.Kind0, index);
         store.AddEnum(ArtifactKind3.Kind3, KeyAbstractionType.InstalledApplication);

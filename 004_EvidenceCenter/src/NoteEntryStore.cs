@@ -51,7 +51,7 @@ internal sealed class NoteEntryStore : ProfileRepository
 		ProfileRecord profile = repository.LoadProfile(hash);
 		EvidenceStore record = new EvidenceStore
 		{
-			Record = RecordQueries.GetRecord(profile.l())
+			Record = RecordQueries.GetRecord(profile.GetDataTypeId())
 		};
 		record.AddInteger(ArtifactKind3.Kind0, id);
 		record.AddEnum(ArtifactKind3.Kind3, KeyAbstractionType.Note);
@@ -87,7 +87,7 @@ internal sealed class NoteEntryStore : ProfileRepository
 		// The store is taken from the connector when the resolver runs, so files are queried only
 		// when the enumeration is consumed.
 		NoteEntryStore store = connector.UserTable();
-		IEnumerable<EvidenceStore> files = store.fileSource.QueryFiles(profile, store.GetTableName(), string.Format(OriginFilter, profile.e()), reader => MatchesNote(reader, noteId));
+		IEnumerable<EvidenceStore> files = store.fileSource.QueryFiles(profile, store.GetTableName(), string.Format(OriginFilter, profile.GetId()), reader => MatchesNote(reader, noteId));
 		foreach (EvidenceStore file in files)
 		{
 			yield return file;
@@ -107,7 +107,7 @@ internal sealed class NoteEntryStore : ProfileRepository
 		{
 			// The file id is an offset among files whose origin is the current profile.
 			// currentProfile must be set before this call.
-			return fileSource.GetFileAtOffset(id, currentProfile, this.GetTableName(), string.Format(OriginFilter, currentProfile.e()));
+			return fileSource.GetFileAtOffset(id, currentProfile, this.GetTableName(), string.Format(OriginFilter, currentProfile.GetId()));
 		}
 		return null;
 	}
@@ -124,7 +124,7 @@ internal sealed class NoteEntryStore : ProfileRepository
 		// equals the OFFSET that NoteAtOffsetQuery uses to fetch it again in FindEntry. The lambda
 		// reads ordinal while the row is built, before the increment, so the first note gets 0.
 		int ordinal = 0;
-		foreach (EvidenceStore record in ReadEntries(string.Format(NotesQuery, EscapeLiteral(profile.a())), reader => CreateRecord(ordinal, reader, this)))
+		foreach (EvidenceStore record in ReadEntries(string.Format(NotesQuery, EscapeLiteral(profile.GetKey())), reader => CreateRecord(ordinal, reader, this)))
 		{
 			ordinal++;
 			yield return record;

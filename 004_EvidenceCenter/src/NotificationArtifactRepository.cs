@@ -89,7 +89,7 @@ internal sealed class NotificationArtifactRepository : ProfileRepository
     ProfileRecord profile = repository.LoadProfile(hash);
     EvidenceStore store = new EvidenceStore()
     {
-      Record = RecordQueries.GetRecord(profile.l())
+      Record = RecordQueries.GetRecord(profile.GetDataTypeId())
     };
     store.AddInteger(ArtifactKind3.Kind0, index);
     store.AddEnum(ArtifactKind3.Kind3, KeyAbstractionType.jdk);

@@ -675,6 +675,12 @@ public sealed class Picture : DbFile, IPicture, IDbFile, IProfileItemKeyAbstract
 		}
 	}
 
+	bool IPicture.Skin { get => IsPorn; set => IsPorn = value; }
+
+	void IPicture.yp(int width) => Width = width;
+
+	void IPicture.y3(int height) => Height = height;
+
 	/// <summary>
 	/// The explicit interface members forward to the two base classes. tz and f5 go through
 	/// ProfileRecord2, and fc and fj go through DiskBackedEntity.

@@ -50,7 +50,7 @@ internal sealed class SmsEntryRepository : ProfileRepository
 		ProfileRecord profile = repository.LoadProfile(hash);
 		EvidenceStore entry = new EvidenceStore
 		{
-			Record = RecordQueries.GetRecord(profile.GetRecordId())
+			Record = RecordQueries.GetRecord(profile.GetDataTypeId())
 		};
 		int entryId = DataReaderExtensions.GetInt32(reader, "Id");
 		entry.AddInteger(ArtifactKind3.Kind0, offset);

@@ -28,7 +28,7 @@ internal sealed class UrlStore : ProfileRepository
         // attached to.
         string hash = DataReaderExtensions.GetString(reader, "Hash");
         ProfileRecord profile = repository.LoadProfile(hash);
-        EvidenceStore record = new EvidenceStore() { Record = RecordQueries.GetRecord(profile.l()) };
+        EvidenceStore record = new EvidenceStore() { Record = RecordQueries.GetRecord(profile.GetDataTypeId()) };
         record.AddInteger(ArtifactKind3.Kind0, index);
         record.AddEnum(ArtifactKind3.Kind3, KeyAbstractionType.RecreatedUserProfile);
         record.SetString(ArtifactKind3.Kind2, hash);

@@ -29,7 +29,7 @@ namespace EvidenceCenter.DataModel
 		public DeletedStatus IsDeleted			{ get; set; 				}
 		public IVolumeInfo ArtifactPath				{ get; set; 				}
 		public ISourceCatalog NotStoredArtifactPath		{ get; set; 				}
-        public string ArtifactPathFullName      => ArtifactPath?.Label() ?? String.Empty;
+        public string ArtifactPathFullName      => ArtifactPath?.Label ?? String.Empty;
 
 		[NonSerialized]
 		internal string cachedFullName;

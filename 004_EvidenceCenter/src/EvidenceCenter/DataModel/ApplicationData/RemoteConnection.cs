@@ -59,7 +59,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
             ItemId = profileItem.Id;
             ItemType = profileItem.KeyAbstractionType;
             ((ProfileRecord2<RemoteConnection>)this).SetDiskId(ItemProfileId = ((IOrderedItem)profileItem).tz());
-            IsDeleted = ((IArtifactRecord2)profileItem).f();
+            IsDeleted = ((IArtifactRecord2)profileItem).IsDeleted;
         }
 
         int IOrderedItem.tz() { return ((ProfileRecord2<RemoteConnection>)this).Flags(); }

@@ -151,7 +151,7 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
             // This constructor assignment replaces the field initializer, so the Execution default
             // applies only to the parameterless ORM constructor.
             this.subType = subType;
-            this.IsDeleted = ((IArtifactRecord2)parsed).GetIsDeleted();
+            this.IsDeleted = ((IArtifactRecord2)parsed).IsDeleted;
         }
 
         /// <inheritdoc/>

@@ -104,8 +104,8 @@ namespace EvidenceCenter.DataModel.Interfaces
         /// </summary>
         public void AttachKeyAbstraction(IProfileItemKeyAbstraction keyAbstraction)
         {
-            ((IOrderedItem)keyAbstraction).SetProfileId(Id);
-            ((IOrderedItem)keyAbstraction).SetDiskId(((DiskBackedEntity<Profile>)this).Flags());
+            ((IOrderedItem)keyAbstraction).f5(Id);
+            ((IOrderedItem)keyAbstraction).fj(((DiskBackedEntity<Profile>)this).Flags());
             notStoredKeyAbstractions.Add((IKeyAbstraction)keyAbstraction);
         }
 
@@ -225,7 +225,7 @@ namespace EvidenceCenter.DataModel.Interfaces
             foreach (TGeo item in geolocated)
             {
                 IGeolocationData geolocationData = item.GetGeolocation();
-                ((IArtifactRecord2)geolocationData).SetArtifactPath(ArtifactFactory.CreateFromGeolocation(item.GetDisk(), geolocationData));
+                ((IArtifactRecord2)geolocationData).NotStoredArtifactPath = ArtifactFactory.CreateFromGeolocation(item.GetDisk(), geolocationData);
                 item.SetGeolocationId(item.GetGeolocation().Id);
             }
 

@@ -190,8 +190,8 @@ namespace EvidenceCenter.DataModel.Registry
                         }
 
                         ((IDatabaseItem2)item).SetReferencedItemId(reference.Id);
-                        ((IOrderedItem)item).SetDiskId(((IOrderedItem)reference).GetDiskId());
-                        ((IOrderedItem)item).SetProfileId(((IOrderedItem)reference).GetProfileId());
+                        ((IOrderedItem)item).fj(((IOrderedItem)reference).fc());
+                        ((IOrderedItem)item).f5(((IOrderedItem)reference).tz());
                         CarvedArtifacts.ExtractArtifact(item, originFactory.CreateOrigin(reference as IItemBase));
                     }
 

@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+
+namespace EvidenceCenter.DataModel.Images.View
+{
+    /// <summary>A picture artifact: its file, its size, its skin mark and its face clusters.</summary>
+    public interface IPicture : IKeyAbstraction
+    {
+        string FilePath { get; }
+
+        Fennetor.IO.FileInfo FileInfo { get; }
+
+        /// <summary>Set by the skin scorer; stored as the picture's IsPorn mark.</summary>
+        bool Skin { get; set; }
+
+        IEnumerable<ICounterPair> PictureClusterPairs { get; }
+
+        /// <summary>Sets the width in pixels.</summary>
+        void yp(int width);
+
+        /// <summary>Sets the height in pixels.</summary>
+        void y3(int height);
+    }
+}

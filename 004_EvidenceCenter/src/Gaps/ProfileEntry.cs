@@ -1,0 +1,5 @@
+/// <summary>A search or save result that belongs to a profile.</summary>
+public interface ProfileEntry
+{
+    IProfile Profile { get; }
+}
