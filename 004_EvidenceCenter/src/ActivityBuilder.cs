@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Entities;
-using EvidenceCenter.Base.Time;
 using EvidenceCenter.DataModel;
 using EvidenceCenter.DataModel.ApplicationData;
 using EvidenceCenter.DataModel.Interfaces;

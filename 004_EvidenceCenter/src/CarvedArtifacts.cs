@@ -5,8 +5,6 @@ using Fennetor.IO;
 using Fennetor.IO.Handles;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.ArtifactPathes;
-using EvidenceCenter.DataModel.Local;
-using EvidenceCenter.DataModel.Primitives;
 using CoreProfile = Fennetor.Core.DataModel.Profile.IProfile;
 
 public static partial class CarvedArtifacts

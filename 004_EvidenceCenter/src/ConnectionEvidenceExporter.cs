@@ -5,7 +5,6 @@ using System.Data;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using EvidenceCenter.Base;
-using EvidenceCenter.Base.Entities;
 
 public sealed class ConnectionEvidenceExporter : StoreBase
 {

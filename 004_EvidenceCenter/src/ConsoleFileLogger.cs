@@ -1,5 +1,4 @@
 using System;
-using Fennetor.Core.Helpers;
 using Fennetor.Core.Logging;
 
 /// <summary>

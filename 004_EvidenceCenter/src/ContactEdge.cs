@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using EvidenceCenter.Base;
 using EvidenceCenter.Database;
-using EvidenceCenter.Database.Filters;
-using EvidenceCenter.Database.ORM;
 using IDbTransaction = System.Data.IDbTransaction;
 using IDataReader = System.Data.IDataReader;
 

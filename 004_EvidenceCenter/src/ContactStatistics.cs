@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using EvidenceCenter.Database;
-using Fennetor.Common;
 
 public sealed class ContactStatistics : ProfileRecord2<ContactStatistics>
 {

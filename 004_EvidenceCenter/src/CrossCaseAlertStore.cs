@@ -1,17 +1,12 @@
-using Fennetor.A.Database;
 using Fennetor.Core;
-using Fennetor.Core.Extensions;
 using Fennetor.Core.Logging;
 using Fennetor.IO;
 using Fennetor.Search.DataModel;
 using EvidenceCenter;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.DataModel.Options;
-using EvidenceCenter.Base.IO;
 using EvidenceCenter.Base.IO.Disk;
 using EvidenceCenter.Base.Registry;
-using EvidenceCenter.Module;
-using EvidenceCenter.Utility;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlTypes;
 using System.Globalization;
 using EvidenceCenter.Base.Db;
-using EvidenceCenter.Base.Time;
 
 public static class DataReaderExtensions2
 {

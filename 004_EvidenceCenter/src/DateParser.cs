@@ -1,4 +1,3 @@
-using EvidenceCenter.Base.Time;
 using System;
 using System.Globalization;
 using System.Linq;

@@ -3,7 +3,6 @@ using System.Collections.Specialized;
 using System.Diagnostics;
 using System.Text;
 using Fennetor.Core.Analyzers;
-using Fennetor.Core.Helpers;
 using Fennetor.Core.Logging;
 using Fennetor.IO;
 using Fennetor.Search.Elasticsearch.Runtime;

@@ -1,4 +1,3 @@
-using Fennetor.Core.Helpers;
 
 public static class EmbeddedMode
 {

@@ -4,17 +4,11 @@ using System.Data;
 using System.Data.SqlTypes;
 using System.Linq;
 using EvidenceCenter;
-using EvidenceCenter.ApplicationData;
-using EvidenceCenter.Case;
 using EvidenceCenter.DataObjects.Abstraction;
 using EvidenceCenter.DataObjects.Abstraction.Parsing;
 using EvidenceCenter.DataObjects.Reference;
 using EvidenceCenter.DataObjects.Reference.ExtraData;
 using EvidenceCenter.Database;
-using EvidenceCenter.Item;
-using EvidenceCenter.Logging;
-using EvidenceCenter.Os;
-using EvidenceCenter.Utilities;
 
 /// <summary>
 /// Search record keyed by a list of row IDs; bookmark fields are added to the load query and read

@@ -3,26 +3,16 @@ using EvidenceCenter.AudioVideo.DataModel.View;
 using EvidenceCenter.AudioVideo.Service;
 using EvidenceCenter.AudioVideo.View;
 using EvidenceCenter.Base;
-using EvidenceCenter.Base.VideoThumbnail;
-using EvidenceCenter.Common;
-using EvidenceCenter.Core;
 using EvidenceCenter.DataModel.Images.View;
 using EvidenceCenter.DataModel.Interfaces;
 using EvidenceCenter.DataModel.Profiles;
 using EvidenceCenter.IO.Utils;
-using EvidenceCenter.Metadata;
-using EvidenceCenter.OperatingSystemAnalyzers;
 using EvidenceCenter.Service.AsyncOperation;
 using Fennetor.Core.Logging;
-using Fennetor.Core.Operation;
-using Fennetor.Core.Threading;
 using Fennetor.IO;
-using Fennetor.Core.Conversion;
 using EvidenceCenter.DataModel.Images;
 using EvidenceCenter.Database;
-using EvidenceCenter.Database.Utils;
 using EvidenceCenter.DataModel.Document;
-using EvidenceCenter.DataModel.MetaPropertyModel;
 
 public class ImageProfile : FileProfileBase<Picture>, IImageProfile
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using EvidenceCenter.Base.Time;
 using ForensicCarver.KeyAbstractions.Data;
 
 public abstract class KeyAbstractionBase

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 
-using Fennetor.ISA;
 using EvidenceCenter.Base.Geolocation;
 
 // ReSharper disable once CheckNamespace

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Fennetor.IO;
-using EvidenceCenter.Base.Search;
 
 /// <summary>
 /// Classifies a region string by postal code format and checks that a match stands alone between

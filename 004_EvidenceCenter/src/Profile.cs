@@ -16,7 +16,6 @@ using EvidenceCenter.DataModel.Browser;
 using EvidenceCenter.DataModel.Cloud;
 using EvidenceCenter.DataModel.Interfaces;
 using EvidenceCenter.DataModel.Profiles;
-using EvidenceCenter.DataModel.Profiles.Volatility;
 using EvidenceCenter.DataModel.Registry;
 using EvidenceCenter.DataModel.SystemFiles;
 using EvidenceCenter.DataModel.SystemFiles.Mac;

@@ -7,7 +7,6 @@ using EvidenceCenter.Analyzers;
 using EvidenceCenter.Base;
 using EvidenceCenter.DataModel.Interfaces;
 using EvidenceCenter.DataModel.Profiles;
-using EvidenceCenter.DataModel.Profiles.Volatility;
 using EvidenceCenter.DataModel.SystemFiles;
 
 public sealed class ProfileLoader

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using Fennetor.Core.Logging;
-using Fennetor.Search.Elasticsearch.QueryAbstraction;
 using Fennetor.Search.Elasticsearch.Runtime;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Registry;

@@ -1,11 +1,9 @@
-using Fennetor.Core.Helpers;
 using Fennetor.Core.Logging;
 using Fennetor.IO;
 using Fennetor.IO.Model;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.IncidentInvestigation;
 using EvidenceCenter.Base.Registry;
-using EvidenceCenter.Base.Time;
 using EvidenceCenter.DataModel.ApplicationData;
 using EvidenceCenter.DataModel.IncidentInvestigation;
 using EvidenceCenter.DataModel.Registry;

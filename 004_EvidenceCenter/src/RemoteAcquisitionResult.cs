@@ -1,4 +1,3 @@
-using EvidenceCenter.Abstractions;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Acquisition;
 using EvidenceCenter.Database;

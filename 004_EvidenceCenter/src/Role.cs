@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using Fennetor.DBAssembly;
 using EvidenceCenter.Base.Db;
 using EvidenceCenter.Database;
 

@@ -1,4 +1,3 @@
-using Fennetor.Fusion;
 using Fennetor.Fusion.App.Properties;
 using Fennetor.Fusion.Properties;
 using System.Runtime.CompilerServices;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using EvidenceCenter.Base.Search;
 
 /// <summary>
 /// Singleton that holds one provider per predefined search type, built once in the static

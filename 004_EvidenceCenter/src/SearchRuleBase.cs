@@ -1,5 +1,4 @@
 using System;
-using EvidenceCenter.Base.Search;
 
 /// <summary>
 /// Base contract for a predefined search: display name key, progress text key, flags, preset key

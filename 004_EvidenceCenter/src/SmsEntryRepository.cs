@@ -1,7 +1,6 @@
 using Fennetor.A.Core.Source;
 using Fennetor.Core.Source.Artifacts;
 using Fennetor.Core.Source.Profiles;
-using Fennetor.IO.Source;
 using System;
 using System.Collections.Generic;
 using System.Data;

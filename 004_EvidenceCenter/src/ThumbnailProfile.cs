@@ -3,7 +3,6 @@ using Fennetor.Core.DataModel.Profile;
 using Fennetor.IO;
 using EvidenceCenter.Base;
 using EvidenceCenter.DataModel.Interfaces;
-using EvidenceCenter.Tools;
 using Profile;
 
 public sealed class ThumbnailProfile : ImageProfile

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using EvidenceCenter.Base;
-using EvidenceCenter.Base.Entities;
 
 /// <summary>
 /// Yields the link of a typed address as the only searchable field; any other key yields nothing.

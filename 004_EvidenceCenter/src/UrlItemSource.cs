@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using EvidenceCenter.Base;
-using EvidenceCenter.Base.Entities;
 
 /// <summary>
 /// Yields nine searchable fields per visited address, each tagged with its declared value type.

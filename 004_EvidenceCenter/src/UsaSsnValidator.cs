@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
-using Fennetor.Fusion;
 using Fennetor.Fusion.App.Properties;
 using Fennetor.Fusion.Properties;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using Fennetor.Util;
 using EvidenceCenter.Database;
 
 public class UserRole : IDbRecord, IRecordInitializer<UserRole>, IFileItem {

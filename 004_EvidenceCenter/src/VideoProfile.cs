@@ -7,9 +7,7 @@ using EvidenceCenter.Base;
 using EvidenceCenter.DataModel.Interfaces;
 using EvidenceCenter.DataModel.Profiles;
 using EvidenceCenter.DataModel.Video;
-using EvidenceCenter.DataModel.Video.Property;
 using EvidenceCenter.DataModel.Video.View;
-using EvidenceCenter.Tools;
 using Profile;
 
 public class VideoProfile : FileProfileBase<global::EvidenceCenter.DataModel.Video.Video>, IVideoProfile, IProfile

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using EvidenceCenter.Base;
 using EvidenceCenter.Database;
-using EvidenceCenter.Database.Filters;
-using EvidenceCenter.Database.ORM;
 using IDbTransaction = System.Data.IDbTransaction;
 using IDataReader = System.Data.IDataReader;
 

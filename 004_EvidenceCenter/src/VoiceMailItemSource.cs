@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using EvidenceCenter.Base;
-using EvidenceCenter.Base.Entities;
 
 /// <summary>
 /// Yields time, duration and both parties of a voicemail; other keys yield nothing.

@@ -7,7 +7,6 @@ using Fennetor.Core.DataModel.Model.Interfaces.Disk;
 using Fennetor.IO;
 using Fennetor.IO.Handles;
 using Fennetor.IO.Handles.Native;
-using Fennetor.IO.Interfaces.IoHelpers;
 using Fennetor.IO.Interfaces.IoModels;
 using EvidenceCenter.Database;
 using Fennetor.B.BcEnvironment;
@@ -20,7 +19,6 @@ using Fennetor.B.BcCore.Evidence;
 using Fennetor.B.BcIO;
 using Fennetor.B.BcIO.Disk;
 using Fennetor.B.BcModel.Analysis;
-using Fennetor.IO.Handles.Disk;
 
 /// <summary>
 /// One partition row of a volume, persisted in the main database group; position and size are held

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using EvidenceCenter.Base;
-using EvidenceCenter.Base.SystemConfiguration;
 
 /// <summary>
 /// Each tuple pairs a search field with the declared type its value should be read as, so consumers

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Fennetor.IO;
-using Fennetor.IO.Handles.Device;
 using Fennetor.Core.DataModel.Encryption;
 
 namespace ElsaTia

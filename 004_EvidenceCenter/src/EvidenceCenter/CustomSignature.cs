@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using EvidenceCenter.Base;
 using EvidenceCenter.Database;
 using System.Linq;
-using EvidenceCenter.AbstractionLayer;
 using System.Data;
 
 namespace EvidenceCenter

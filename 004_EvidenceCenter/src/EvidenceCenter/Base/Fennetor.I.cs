@@ -1,8 +1,6 @@
 using System;
 using ElsaTia;
-using ElsaTia.Options;
 using ElsaTia.Xiaomi;
-using EvidenceCenter.Database.Prototype;
 using EvidenceCenter.DataModel.Interfaces;
 
 namespace EvidenceCenter.Base

@@ -7,8 +7,6 @@ using Fennetor.IO;
 using EvidenceCenter.Base;
 using EvidenceCenter.Database;
 using EvidenceCenter.DataModel.Interfaces;
-using EvidenceCenter.DataModel.JsonSerialization;
-using EvidenceCenter.FileSystem;
 
 namespace EvidenceCenter.DataModel
 {

@@ -1,9 +1,6 @@
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers.Messenger;
-using EvidenceCenter.Base.Entities;
-using EvidenceCenter.Common;
 using EvidenceCenter.Database;
-using EvidenceCenter.DataModel.Common;
 using EvidenceCenter.DataModel.Interfaces;
 
 namespace EvidenceCenter.DataModel

@@ -4,9 +4,7 @@ using System.Linq;
 using Fennetor.Core.DataModel;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers.Messenger;
-using EvidenceCenter.Common;
 using EvidenceCenter.Database;
-using EvidenceCenter.DataModel.Common;
 using EvidenceCenter.DataModel.Interfaces;
 using System.Data;
 

@@ -1,12 +1,7 @@
-using EvidenceCenter.Linking;
 using EvidenceCenter.Database;
 using EvidenceCenter.Base;
-using EvidenceCenter.Search;
-using Fennetor.A.ProtoBufWrapper;
 using System;
 
-using EvidenceCenter.Base.Entities;
-using EvidenceCenter.Base.Shared;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;

@@ -1,6 +1,4 @@
 using Fennetor.Core.Logging;
-using Fennetor.Core.Utilities;
-using Fennetor.Extensions;
 using Fennetor.IO;
 using Fennetor.IO.ExplicitPath;
 using Fennetor.IO.Model;

@@ -1,6 +1,5 @@
 using System.Data;
 using Fennetor.IO;
-using EvidenceCenter.AnalyzerSupport;
 using EvidenceCenter.AnalyzerSupport.Images;
 using EvidenceCenter.AnalyzerSupport.Thumbnails;
 using EvidenceCenter.AnalyzerSupport.Thumbnails.ExifParsers;

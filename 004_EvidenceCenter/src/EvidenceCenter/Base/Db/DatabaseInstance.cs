@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.IO;
-using Fennetor.Core.Helpers;
 using Fennetor.Core.Logging;
 using EvidenceCenter.Database;
 using EvidenceCenter.Database.PostgreSql;

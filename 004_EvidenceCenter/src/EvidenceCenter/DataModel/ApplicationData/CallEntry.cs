@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using EvidenceCenter.Base;
-using EvidenceCenter.Base.Entities;
-using EvidenceCenter.Core;
 using EvidenceCenter.Database;
 using EvidenceCenter.DataModel.Interfaces;
 

@@ -1,5 +1,4 @@
 using System;
-using EvidenceCenter.Core;
 
 namespace EvidenceCenter.DataModel.ApplicationData
 {

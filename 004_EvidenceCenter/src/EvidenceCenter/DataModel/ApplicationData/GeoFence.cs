@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using EvidenceCenter.Base;
-using EvidenceCenter.Base.DataAccess;
 using EvidenceCenter.Base.Geolocation;
-using EvidenceCenter.Core;
 using EvidenceCenter.Database;
 using EvidenceCenter.DataModel.Geolocation;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using EvidenceCenter.Base;
-using EvidenceCenter.Base.Attributes;
-using EvidenceCenter.Base.Controller;
 using EvidenceCenter.Base.Entities;
 using EvidenceCenter.DataModel.Interfaces;
 

@@ -5,10 +5,8 @@ using System.Linq;
 
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Geolocation;
-using EvidenceCenter.Base.Time;
 using EvidenceCenter.Database;
 using EvidenceCenter.DataModel.Geolocation;
-using EvidenceCenter.DataModel.Time;
 
 
 namespace EvidenceCenter.DataModel.ApplicationData

@@ -1,8 +1,5 @@
 using EvidenceCenter.Base;
-using EvidenceCenter.Common;
 using EvidenceCenter.Database;
-using EvidenceCenter.Filesystem;
-using EvidenceCenter.ORM;
 using EvidenceCenter.ORM.QueryAbstractions;
 using System;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 
 using EvidenceCenter.Base;
-using EvidenceCenter.Base.Browsers;
 using EvidenceCenter.Base.Geolocation;
 using EvidenceCenter.Database;
 using System.Data;

@@ -1,6 +1,5 @@
 using Fennetor.IO;
 using EvidenceCenter.Base;
-using EvidenceCenter.Core;
 using EvidenceCenter.Database;
 using EvidenceCenter.DataModel.Document.View;
 using EvidenceCenter.DataModel.Interfaces;
@@ -8,7 +7,6 @@ using System.Data;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using EvidenceCenter.Database.SqlExpressionModel;
 
 namespace EvidenceCenter.DataModel.Document
 {

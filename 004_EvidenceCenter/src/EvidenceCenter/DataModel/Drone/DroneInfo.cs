@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using Fennetor.IO;
 using EvidenceCenter.Base;
-using EvidenceCenter.DataModel.Keywords;
 using EvidenceCenter.Database;
 using Newtonsoft.Json;
 

@@ -1,10 +1,6 @@
 using EvidenceCenter.Base;
-using EvidenceCenter.Data;
 using EvidenceCenter.Database;
 using EvidenceCenter.DataModel;
-using EvidenceCenter.DataModel.DbModel;
-using EvidenceCenter.DataModel.Time;
-using EvidenceCenter.FileUtil;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,13 +1,10 @@
 using System;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Geolocation;
-using EvidenceCenter.Base.Utils;
 using System.Collections.Generic;
 using System.Data;
 using EvidenceCenter.Database;
 using System.Linq;
-using EvidenceCenter.Database.SQL;
-using EvidenceCenter.Utils;
 
 namespace EvidenceCenter.DataModel.Geolocation
 {

@@ -4,9 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Threading;
 using EvidenceCenter.Base;
-using EvidenceCenter.Core;
 using EvidenceCenter.Database;
-using Fennetor.Common;
 using EvidenceCenter.DataModel.Interfaces;
 
 namespace EvidenceCenter.DataModel.IM

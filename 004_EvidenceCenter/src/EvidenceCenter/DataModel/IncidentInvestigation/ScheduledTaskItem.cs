@@ -5,7 +5,6 @@ using System.Collections.Generic;
 
 using EvidenceCenter.Base;
 using EvidenceCenter.Database;
-using EvidenceCenter.Utils;
 using EvidenceCenter.Base.Registry;
 
 namespace EvidenceCenter.DataModel.IncidentInvestigation {

@@ -4,7 +4,6 @@ using Fennetor.AnalyticalFramework.AF.General;
 using Fennetor.Core;
 using EvidenceCenter.Base;
 using EvidenceCenter.Database;
-using EvidenceCenter.General;
 
 namespace EvidenceCenter.DataModel.Notifications
 {

@@ -3,11 +3,7 @@ using System.Data;
 using System.Linq;
 using Fennetor.Core;
 using EvidenceCenter.Base;
-using EvidenceCenter.Content;
 using EvidenceCenter.Database;
-using EvidenceCenter.ORMapping;
-using EvidenceCenter.Terms;
-using EvidenceCenter.Tools;
 using EvidenceCenter.Tools.Language;
 
 namespace EvidenceCenter.DataModel.Notifications

@@ -8,8 +8,6 @@ using Fennetor.IO;
 using EvidenceCenter.Base;
 using EvidenceCenter.DataModel.Notifications;
 using EvidenceCenter.Database;
-using EvidenceCenter.General;
-using EvidenceCenter.Profiles;
 
 namespace EvidenceCenter.DataModel.P2P
 {

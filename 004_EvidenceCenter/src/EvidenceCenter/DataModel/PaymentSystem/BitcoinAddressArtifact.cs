@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using EvidenceCenter.Base;
 using EvidenceCenter.Database;
-using EvidenceCenter.Export;
 using ProtoBuf;
 using SystemDrawingImage = System.Drawing.Image;
 using SystemDrawingColor = System.Drawing.Color;
-using EvidenceCenter.DataModel.AdvancedDataAccess;
 
 namespace EvidenceCenter.DataModel.PaymentSystem
 {

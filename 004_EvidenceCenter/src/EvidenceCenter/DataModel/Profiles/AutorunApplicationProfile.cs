@@ -4,7 +4,6 @@ using Fennetor.IO;
 using Fennetor.IO.Model;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Model.DatabaseShortcuts;
-using EvidenceCenter.Client;
 using EvidenceCenter.DataModel.Autorun;
 using EvidenceCenter.DataModel.SystemFiles;
 

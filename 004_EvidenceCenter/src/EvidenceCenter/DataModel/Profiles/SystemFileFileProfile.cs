@@ -1,13 +1,9 @@
 using Fennetor.Core.DataModel.Profile;
-using Fennetor.Core.Routines;
 using Fennetor.IO;
 using EvidenceCenter.Base;
 using EvidenceCenter.DataModel.SystemFiles;
-using EvidenceCenter.Services;
 using System;
 using System.Collections.Generic;
-using Fennetor.Core.Utils;
-using EvidenceCenter.DataModel.Helpers;
 using EvidenceCenter.DataModel.Interfaces;
 using Interfaces = EvidenceCenter.DataModel.Interfaces;
 

@@ -6,7 +6,6 @@ using EvidenceCenter.Base;
 using RecoveredEvidences.Shared.Models.Extended;
 using Common.Helpers;
 using Common.Constants;
-using EvidenceCenter.Base.Registry.TemplateSupport;
 using Common.Constants.Config;
 using Common.Models.EC;
 using RecoveredEvidences.Shared.Models;

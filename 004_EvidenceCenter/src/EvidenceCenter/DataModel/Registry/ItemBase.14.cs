@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using EvidenceCenter.CommonCode.Models;
 using EvidenceCenter.Base;
-using EvidenceCenter.Base.RegistryParsing;
 
 namespace EvidenceCenter.DataModel.Registry
 {

@@ -1,6 +1,5 @@
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Registry;
-using EvidenceCenter.LayoutRender;
 
 namespace EvidenceCenter.DataModel.Registry
 {

@@ -2,7 +2,6 @@ using System;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Registry;
 using EvidenceCenter.Database;
-using EvidenceCenter.Database.ObjectModel;
 
 namespace EvidenceCenter.DataModel.Registry
 {

@@ -2,9 +2,6 @@ using System;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Registry;
 using EvidenceCenter.Database;
-using EvidenceCenter.DataModel.Base;
-using EvidenceCenter.DataModel.Registry.Collections;
-using EvidenceCenter.DataValue;
 
 namespace EvidenceCenter.DataModel.Registry
 {

@@ -1,10 +1,8 @@
 using Fennetor.IO;
 using EvidenceCenter.Base;
-using EvidenceCenter.Basics;
 using EvidenceCenter.Database;
 using EvidenceCenter.DataModel.Interfaces;
 using EvidenceCenter.DataModel.Services.KeychainService;
-using EvidenceCenter.Logger;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,6 +1,5 @@
 using Fennetor.Core.DataModel.Profile;
 using EvidenceCenter.DataModel.Profiles;
-using Fennetor.Core.Utils;
 
 namespace EvidenceCenter.DataModel.SystemFiles
 {

@@ -4,7 +4,6 @@ namespace EvidenceCenter.DataModel.SystemFiles
     using Fennetor.IO.Model;
     using EvidenceCenter.Base;
     using EvidenceCenter.DataModel.Notifications;
-    using EvidenceCenter.Infrastructure;
     using System;
     using System.Collections.Concurrent;
     using System.Collections.Generic;

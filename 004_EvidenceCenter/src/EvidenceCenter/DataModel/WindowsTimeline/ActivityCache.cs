@@ -10,7 +10,6 @@ using EvidenceCenter.Base;
 
 using EvidenceCenter.Database;
 
-using EvidenceCenter.DataModelBase;
 
 namespace EvidenceCenter.DataModel.WindowsTimeline
 {

@@ -6,7 +6,6 @@ using System.IO;
 using System.Threading;
 using ProtoBuf;
 
-using Fennetor.Core.Helpers;
 using Fennetor.Core.Logging;
 
 using EvidenceCenter.Base.Db.Sqlite;

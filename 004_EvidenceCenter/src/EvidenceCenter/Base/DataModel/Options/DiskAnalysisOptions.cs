@@ -5,13 +5,9 @@ using System.Linq;
 using System.Text;
 using System.Xml.Serialization;
 using Fennetor.Core.Analyzers;
-using Fennetor.Core.AnalyzersFramework;
 using EvidenceCenter.Base.Data.Model.Common;
 using EvidenceCenter.DataModel;
-using EvidenceCenter.DataModel.DiskAnalysis;
-using EvidenceCenter.DataModel.ResourceManagers;
 using EvidenceCenter.DataModel.TimeLine.FileTimeLine;
-using EvidenceCenter.Localization;
 using Fennetor.IO.Handles;
 using ProtoBuf;
 

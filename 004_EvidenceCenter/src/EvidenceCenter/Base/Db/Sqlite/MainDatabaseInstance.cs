@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using EvidenceCenter;
-using EvidenceCenter.Core;
 using EvidenceCenter.Database;
 using EvidenceCenter.Database.Sqlite;
 

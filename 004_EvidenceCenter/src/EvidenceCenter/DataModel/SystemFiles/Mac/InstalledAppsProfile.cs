@@ -1,12 +1,9 @@
 using System;
 using System.Data;
 using System.Collections.Generic;
-using Fennetor.Basic;
 using Fennetor.Core.Expertise.Mobile.Profile;
 using EvidenceCenter.Base;
-using EvidenceCenter.Data;
 using EvidenceCenter.Database;
-using EvidenceCenter.FileUtil;
 using EvidenceCenter.DataModel.ApplicationData;
 using Fennetor.Core.Logging;
 using System.Data.Common;

@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using Fennetor.Core.Helpers;
 using Fennetor.Core.Logging;
 using Fennetor.IO;
 using Fennetor.IO.Network;
