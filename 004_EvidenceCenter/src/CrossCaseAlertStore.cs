@@ -1,17 +1,12 @@
-using Fennetor.A.Database;
 using Fennetor.Core;
-using Fennetor.Core.Extensions;
 using Fennetor.Core.Logging;
 using Fennetor.IO;
 using Fennetor.Search.DataModel;
 using EvidenceCenter;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.DataModel.Options;
-using EvidenceCenter.Base.IO;
 using EvidenceCenter.Base.IO.Disk;
 using EvidenceCenter.Base.Registry;
-using EvidenceCenter.Module;
-using EvidenceCenter.Utility;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -312,11 +307,11 @@ public class CrossCaseAlertStore : IProfileSession, IDisposable
 		};
 		// The artifact path is only kept for the case this store was built for; alerts for any
 		// other case guid carry null.
-		item.NotStoredArtifactPath = (caseGuid == this._globalCaseGuid) ? ((IArtifactRecord2)contact).m().vv() : null;
+		item.NotStoredArtifactPath = (caseGuid == this._globalCaseGuid) ? ((IArtifactRecord2)contact).NotStoredArtifactPath.Summary() : null;
 		item.ProfileId = ((IOrderedItem)contact).tz();
 		item.DiskId = ((IOrderedItem)contact).fc();
 		item.CaseGuid = caseGuid;
-		item.IsDeleted = ((IArtifactRecord2)contact).f();
+		item.IsDeleted = ((IArtifactRecord2)contact).IsDeleted;
 		item.TextSnippet = textCrossCaseKeyword;
 		return item;
 	}

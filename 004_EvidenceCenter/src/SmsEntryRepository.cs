@@ -1,7 +1,6 @@
 using Fennetor.A.Core.Source;
 using Fennetor.Core.Source.Artifacts;
 using Fennetor.Core.Source.Profiles;
-using Fennetor.IO.Source;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -50,7 +49,7 @@ internal sealed class SmsEntryRepository : ProfileRepository
 		ProfileRecord profile = repository.LoadProfile(hash);
 		EvidenceStore entry = new EvidenceStore
 		{
-			Record = RecordQueries.GetRecord(profile.GetRecordId())
+			Record = RecordQueries.GetRecord(profile.GetDataTypeId())
 		};
 		int entryId = DataReaderExtensions.GetInt32(reader, "Id");
 		entry.AddInteger(ArtifactKind3.Kind0, offset);
