@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.Security.Cryptography;
 using Fennetor.IO.Driver.Interface;
-using Fennetor.IO.Driver.GenericFiles;
-using Fennetor.IO.Interfaces.IoModels;
 using Fennetor.IO.Model;
 
 namespace Fennetor.IO
@@ -42,7 +40,7 @@ namespace Fennetor.IO
         /// <summary>
         /// A file on the local disk is always reported as allocated, never deleted.
         /// </summary>
-        public override Handles.FileAllocationType AllocationType => Handles.FileAllocationType.Allocated;
+        public override Handles.FileAllocationType AllocationType => Fennetor.IO.Handles.FileAllocationType.Allocated;
 
         public override FileStream OpenRead()
         {

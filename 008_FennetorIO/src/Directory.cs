@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using Fennetor.Core.Logging;
 using Fennetor.IO.Driver.Interface;
-using Fennetor.IO.Driver.Interface.Exceptions;
 using Fennetor.IO.Model;
 
 namespace Fennetor.IO

@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using Fennetor.IO.Driver.Interface;
 using Fennetor.IO.Handles;
-using Fennetor.IO.Interfaces.IoModels;
 using Fennetor.IO.Model;
 using Fennetor.IO.Patterns;
 
@@ -50,7 +49,7 @@ namespace Fennetor.IO
                 if (fileSys != null)
                     return fileSys;
 
-                var result = FileSystemCacheModel.GetFileSystem(FullName);
+                var result = Interfaces.IoModels.FileSystemCacheModel.GetFileSystem(FullName);
                 fs = result;
                 return result;
             }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Fennetor.IO.Driver.Interface;
-using Fennetor.IO.Logging;
 using Fennetor.IO.Model;
 using System.IO;
 using System.Text;
@@ -360,7 +359,7 @@ namespace Fennetor.IO
                     throw new IOException("Source file cannot be opened");
                 if (fileInfo == null)
                     throw new IOException("Stream for destination file cannot be opened");
-                BinaryReader reader = new BinaryReader(sourceStream);
+                var reader = new System.IO.BinaryReader(sourceStream);
                 using (BinaryWriter writer = new BinaryWriter(fileInfo))
                 {
                     byte[] buffer = new byte[1048576];

@@ -18,6 +18,8 @@ using ExplicitPath = Fennetor.IO.ExplicitPath;
 
 namespace Fennetor.IO
 {
+    using PathHelper = Fennetor.Core.License.Impl.PathHelper;
+
     public static class Path
     {
         #region Fields

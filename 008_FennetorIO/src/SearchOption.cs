@@ -6,7 +6,8 @@ namespace Fennetor.IO
     public enum SearchOption 
     {
         TopDirectoryOnly = 0,
-        AllDirectories = 1
+        AllDirectories = 1,
+        OnlyThisFolder = 2
 
     }
 }

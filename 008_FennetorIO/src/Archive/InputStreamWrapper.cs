@@ -11,11 +11,11 @@ namespace Fennetor.IO.Archive
     /// </summary>
     public class InputStreamWrapper : Stream, IRawDataAvailableTrigger
     {
-        private Stream _reader;
+        private System.IO.Stream _reader;
 
         public event RawDataAvailableHandler DataAvailable;
 
-        public InputStreamWrapper(Stream reader)
+        public InputStreamWrapper(System.IO.Stream reader)
         {
             _reader = reader;
         }

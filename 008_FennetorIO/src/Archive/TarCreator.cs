@@ -12,6 +12,9 @@ using EvidenceCenter.Base.Time;
 
 namespace Fennetor.IO.Archive
 {
+    using Stream = System.IO.Stream;
+    using FileSystemInfo = System.IO.FileSystemInfo;
+
     public class TarCreator : IRawDataAvailableTrigger, IDisposable
     {
         public event RawDataAvailableHandler DataAvailable;

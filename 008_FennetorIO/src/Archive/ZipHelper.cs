@@ -7,6 +7,8 @@ using System.Linq;
 
 namespace Fennetor.IO.Archive
 {
+    using Stream = System.IO.Stream;
+
 	public static class ZipHelper
 	{
 		#region Extract single file

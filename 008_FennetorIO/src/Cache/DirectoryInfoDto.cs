@@ -4,7 +4,7 @@ using Fennetor.IO.Handles;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Fennetor.IO.Interfaces.IoModels;
+using static Fennetor.IO.Interfaces.IoModels;
 using Fennetor.IO.Model;
 using EvidenceCenter.Database;
 

@@ -13,7 +13,7 @@ using Fennetor.Core.Logging;
 using Fennetor.IO.Driver.Interface;
 using Fennetor.IO.Handles;
 using Fennetor.IO.Hash;
-using Fennetor.IO.Interfaces.IoModels;
+using static Fennetor.IO.Interfaces.IoModels;
 using Newtonsoft.Json.Linq;
 
 // ReSharper disable InconsistentNaming

@@ -8,7 +8,7 @@ namespace Fennetor.IO.Converters
 		/// Every named mode maps to its System.IO namesake. Values outside the enum, such as a cast
 		/// integer, throw NotSupportedException instead of passing through.
 		/// </summary>
-		public static System.IO.FileMode Convert(FileMode mode)
+		public static System.IO.FileMode Convert(this FileMode mode)
 		{
 			switch (mode)
 			{
@@ -33,7 +33,7 @@ namespace Fennetor.IO.Converters
 		/// Each value maps one to one. Combined flags other than ReadWrite, such as Read|Delete,
 		/// reach the default branch and throw.
 		/// </summary>
-		public static System.IO.FileShare Convert(FileShare share)
+		public static System.IO.FileShare Convert(this FileShare share)
 		{
 			switch (share)
 			{
@@ -57,7 +57,7 @@ namespace Fennetor.IO.Converters
 		/// <summary>
 		/// Only the three named access values are accepted; anything else throws.
 		/// </summary>
-		public static System.IO.FileAccess Convert(FileAccess access)
+		public static System.IO.FileAccess Convert(this FileAccess access)
 		{
 			switch(access)
 			{
@@ -72,7 +72,7 @@ namespace Fennetor.IO.Converters
 			}
 		}
 
-		public static System.IO.SearchOption Convert(SearchOption search)
+		public static System.IO.SearchOption Convert(this SearchOption search)
 		{
 			if (search == SearchOption.AllDirectories)
 				return System.IO.SearchOption.AllDirectories;

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using Fennetor.B;
 
 namespace Fennetor.IO.ExplicitPath
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Fennetor.B;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;

@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace Fennetor.IO.ExplicitPath
 {
-	public class RelativePath : BasePath
+	public partial class RelativePath : BasePath
 	{
 		public static RelativePath CreateFromRelativePath(string relativePath)
 		{

@@ -1,5 +1,4 @@
 using System;
-using Fennetor.B;
 using System.IO;
 
 namespace Fennetor.IO.ExplicitPath
@@ -8,22 +7,8 @@ namespace Fennetor.IO.ExplicitPath
     /// Represent path without root.
     /// For example, <code>SomeFolder/AnotherFolder/file.txt</code>
     /// </summary>
-    public class RelativePath : BasePath
+    public partial class RelativePath : BasePath
     {
-        public static RelativePath CreateFromRelativePath(string relativePath)
-        {
-            return new RelativePath(relativePath);
-        }
-
-        private RelativePath(string relativePath) : base(relativePath)
-        {
-        }
-
-        public RelativePath Combine(RelativePath other)
-        {
-            return CreateFromRelativePath(Path.Combine(Value, other.Value));
-        }
-
         public string GetFileName(char delimiter)
         {
             // Only the last delimiter counts; "a/b/c.txt" with '/' gives "c.txt".

@@ -169,9 +169,9 @@ namespace Fennetor.IO.Hash
             // reflects whatever is on disk at read time.
             using (var stream = FileStreamModel.Create(
                        path,
-                       FileMode.Open,
-                       FileAccess.Read,
-                       FileShare.ReadWrite))
+                       IO.FileMode.Open,
+                       IO.FileAccess.Read,
+                       IO.FileShare.ReadWrite))
             {
                 var fileHash = md5.ComputeHash(stream);
                 if (accumulator == null)
