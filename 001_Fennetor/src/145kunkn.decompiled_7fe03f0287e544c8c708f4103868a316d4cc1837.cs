@@ -12,7 +12,7 @@ internal sealed class WmiEventSubscriptionsAnalyzer : FileSystemProfileSource<Ev
 		}
 	}
 
-	protected override EvidenceCenter.DataModel.Profiles.WmiEventSubscriptionsProfile LoadProfile(ScanContext context, FileInfo file, DirectoryInfo directory)
+	protected override EvidenceCenter.DataModel.Profiles.WmiEventSubscriptionsProfile LoadProfile(IVolume context, FileInfo file, DirectoryInfo directory)
 	{
 		return new EvidenceCenter.DataModel.Profiles.WmiEventSubscriptionsProfile(this, file, DisplayName);
 	}

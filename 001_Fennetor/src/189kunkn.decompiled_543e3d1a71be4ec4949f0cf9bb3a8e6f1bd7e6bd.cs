@@ -10,7 +10,7 @@ internal sealed class WirelessProfileScanner : ProfileSearcherBase<WirelessConfi
 
 	private const string InterfacesFolder = "Interfaces";
 
-	protected override IEnumerable<WirelessConfigurationProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<WirelessConfigurationProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		if (!NameMatcher.m(ProfileHelper.TransformText("", 9), directory.Name))
 		{

@@ -29,7 +29,7 @@ internal sealed class BluetoothProfileAnalyzer : FileSystemProfileSource<Wireles
 		}
 	}
 
-	protected override WirelessConfigurationProfile LoadProfile(ScanContext context, FileInfo file, DirectoryInfo directory)
+	protected override WirelessConfigurationProfile LoadProfile(IVolume context, FileInfo file, DirectoryInfo directory)
 	{
 		return new WirelessConfigurationProfile(ProfileKind2.BluetoothPreferences, this, file.FullName, DisplayName);
 	}

@@ -9,13 +9,13 @@ internal sealed class ActivityHistoryProfileFinder : TypedProfileBase<Applicatio
     private const string ActivityHistoryTable = "activity_history";
 
     protected override IEnumerable<ApplicationProfile> LoadProfiles(
-      ScanContext context,
+      IVolume context,
       Fennetor.IO.DirectoryInfo dir,
       Fennetor.IO.FileInfo file,
       IList<string> directoryStack,
       int currentStackDepth,
       IList<IProfile> kbProfiles,
-      ScanOptions2 options)
+      ITaskLogger options)
     {
         if (!NameMatcher.m(file.Name, DatabaseFileName))
             yield break;

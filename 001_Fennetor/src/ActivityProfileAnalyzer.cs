@@ -29,7 +29,7 @@ internal sealed class ActivityProfileAnalyzer : TypedProfileBase<ApplicationProf
 		return ApplicationType.Foursquare;
 	}
 
-	protected override IEnumerable<ApplicationProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<ApplicationProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		string name = file.Name;
 		string fullName = file.FullName;

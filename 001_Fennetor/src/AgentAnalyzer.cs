@@ -15,7 +15,7 @@ internal sealed class AgentAnalyzer : MessengerSearcherAltBase
 
     internal const string ContactTableName = "ZMRCONTACT";
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
         if (!NameMatcher.m(file.Name, ProfileHelper.TransformText("", 10)))
         {

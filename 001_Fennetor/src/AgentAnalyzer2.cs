@@ -12,7 +12,7 @@ internal sealed class AgentAnalyzer2
 	[NonSerialized]
 	private string currentFileName;
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext A_0, DirectoryInfo A_1, FileInfo A_2, IList<string> A_3, int A_4, IList<IProfile> A_5, ScanOptions2 A_6)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume A_0, DirectoryInfo A_1, FileInfo A_2, IList<string> A_3, int A_4, IList<IProfile> A_5, ITaskLogger A_6)
 	{
 		if (!NameMatcher.m(A_2.Name, ProfileHelper.TransformText("", 9)))
 		{

@@ -14,7 +14,7 @@ internal sealed class AimLocalStorageAnalyzer : MessengerSearcherAltBase
         return MessengerType.Aol;
     }
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext job, DirectoryInfo basedir, FileInfo htmlFile, IList<string> files, int expectedProfilesCount, IList<IProfile> existingProfiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume job, DirectoryInfo basedir, FileInfo htmlFile, IList<string> files, int expectedProfilesCount, IList<IProfile> existingProfiles, ITaskLogger options)
     {
         if (!NameMatcher.x(htmlFile.Name, ProfileHelper.TransformText("", 0)))
             yield break;

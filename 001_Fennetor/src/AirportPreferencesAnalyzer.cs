@@ -33,7 +33,7 @@ sealed class AirportPreferencesAnalyzer : FileSystemProfileSource<WirelessConfig
     }
   }
 
-  protected override WirelessConfigurationProfile LoadProfile(ScanContext context, FileInfo file, DirectoryInfo directory)
+  protected override WirelessConfigurationProfile LoadProfile(IVolume context, FileInfo file, DirectoryInfo directory)
   {
     return new WirelessConfigurationProfile(ProfileKind2.WirelessConfiguration, this, file.FullName, this.DisplayName);
   }

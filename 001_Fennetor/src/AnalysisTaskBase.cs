@@ -4,7 +4,7 @@ using EvidenceCenter.Base;
 using Fennetor.Core;
 using Fennetor.Core.Logging;
 
-internal abstract class AnalysisTaskBase : IProfileHistory, ILogReporter, ILoggingHost, AnalysisSettings
+internal abstract class AnalysisTaskBase : IProfileHistory, ITaskHolder, ILoggingHost, AnalysisSettings
 {
     /// <summary>
     /// Delegates are immutable, so each pass builds a new combined list and swaps it in only if no
@@ -50,7 +50,7 @@ internal abstract class AnalysisTaskBase : IProfileHistory, ILogReporter, ILoggi
 
     private ProgressCallback progress;
 
-    public AnalyzerContext CurrentTask
+    public ICancellable Task
     {
         get
         {
@@ -62,7 +62,7 @@ internal abstract class AnalysisTaskBase : IProfileHistory, ILogReporter, ILoggi
         }
     }
 
-    private AnalyzerContext currentTask;
+    private ICancellable currentTask;
 
     public TaskStatus Status
     {
@@ -88,7 +88,7 @@ internal abstract class AnalysisTaskBase : IProfileHistory, ILogReporter, ILoggi
 
     private TaskStatus status;
 
-    protected ScanOptions2 Logger
+    protected ITaskLogger Logger
     {
         get
         {
@@ -101,7 +101,7 @@ internal abstract class AnalysisTaskBase : IProfileHistory, ILogReporter, ILoggi
         }
     }
 
-    private ScanOptions2 logger;
+    private ITaskLogger logger;
 
     protected void LogFailure(string message, params object[] args)
     {
@@ -154,7 +154,7 @@ internal abstract class AnalysisTaskBase : IProfileHistory, ILogReporter, ILoggi
     protected void CancelProcess()
     {
         // Does nothing when no task is current.
-        this.CurrentTask?.ProcessCancel();
+        this.Task?.ProcessCancel();
     }
 
     protected readonly TaskStatusAccumulator StatusAccumulator = new TaskStatusAccumulator();

@@ -7,14 +7,14 @@ using Fennetor.Core.Logging;
 public static class AnalyzerFilter
 {
 
-	private static bool HasModule(Entry entry)
+	private static bool HasModule(ProductFactories.Entry entry)
 	{
-		return LoggerProvider.g().HasModule(entry.u);
+		return LoggerProvider.g().HasModule(entry.Module);
 	}
 
-	private static bool IsApplicable(Entry entry, params OperatingSystems[] operatingSystems)
+	private static bool IsApplicable(ProductFactories.Entry entry, params OperatingSystems[] operatingSystems)
 	{
-		if (entry.b == AnalysisType.Mounted)
+		if (entry.AnalysisType == AnalysisType.Mounted)
 		{
 			return false;
 		}
@@ -25,9 +25,9 @@ public static class AnalyzerFilter
 		return entry.v() != null;
 	}
 
-	private static bool IsSpecialHistory(Entry entry)
+	private static bool IsSpecialHistory(ProductFactories.Entry entry)
 	{
-		switch (entry.i)
+		switch (entry.HistoryType)
 		{
 		case EvidenceCenter.Base.HistoryType.IPhoneBackupCloudDrive:
 		case EvidenceCenter.Base.HistoryType.IPhoneNative:
@@ -45,15 +45,15 @@ public static class AnalyzerFilter
 		return operatingSystems.All((OperatingSystems r) => r != OperatingSystems.Multiple);
 	}
 
-	private static bool ExcludesAll(Entry entry, params OperatingSystems[] operatingSystems)
+	private static bool ExcludesAll(ProductFactories.Entry entry, params OperatingSystems[] operatingSystems)
 	{
-		return operatingSystems.All((OperatingSystems r) => (r & entry.m) == 0);
+		return operatingSystems.All((OperatingSystems r) => (r & entry.OperatingSystems) == 0);
 	}
 
-	public static IEnumerable<Entry> GetFilteredAnalyzers(bool checkApplicability, params OperatingSystems[] operatingSystems)
+	public static IEnumerable<ProductFactories.Entry> GetFilteredAnalyzers(bool checkApplicability, params OperatingSystems[] operatingSystems)
 	{
-		IEnumerable<Entry> entries = from r in ProductFactories.FilterProfiles(true)
-			where r.l != 414
+		IEnumerable<ProductFactories.Entry> entries = from r in ProductFactories.FilterProfiles(true)
+			where r.Code != 414
 			select r;
 		if (checkApplicability)
 		{
@@ -67,10 +67,10 @@ public static class AnalyzerFilter
 	public static IEnumerable<int> GetAnalyzerIds(IEnumerable<EvidenceCenter.Base.DataModel.Options.AnalyzerType> analyzers, Predicate<int> idFilter = null, Predicate<AnalysisType> typeFilter = null)
 	{
 		return from entry in FilterAnalyzers(analyzers, idFilter, typeFilter)
-			select entry.l;
+			select entry.Code;
 	}
 
-	private static IEnumerable<Entry> FilterAnalyzers(IEnumerable<EvidenceCenter.Base.DataModel.Options.AnalyzerType> analyzers, Predicate<int> idFilter = null, Predicate<AnalysisType> typeFilter = null)
+	private static IEnumerable<ProductFactories.Entry> FilterAnalyzers(IEnumerable<EvidenceCenter.Base.DataModel.Options.AnalyzerType> analyzers, Predicate<int> idFilter = null, Predicate<AnalysisType> typeFilter = null)
 	{
 		if (idFilter != null)
 		{
@@ -78,12 +78,12 @@ public static class AnalyzerFilter
 				where idFilter(analyzer.AnalyzerId)
 				select analyzer;
 		}
-		IEnumerable<Entry> entries = from analyzer in analyzers
+		IEnumerable<ProductFactories.Entry> entries = from analyzer in analyzers
 			select ProductFactories.FindProfile(analyzer.AnalyzerId);
 		if (typeFilter != null)
 		{
 			return from entry in entries
-				where HasModule(entry) && typeFilter(entry.b)
+				where HasModule(entry) && typeFilter(entry.AnalysisType)
 				select entry;
 		}
 		return from entry in entries
@@ -91,47 +91,47 @@ public static class AnalyzerFilter
 			select entry;
 	}
 
-	public static void PartitionProfileIds(IEnumerable<EvidenceCenter.Base.DataModel.Options.AnalyzerType> analyzers, IBasicLogger logger, out List<IProfileSource> folderProfiles, out List<IProfileSource> otherProfiles)
+	public static void PartitionProfileIds(IEnumerable<EvidenceCenter.Base.DataModel.Options.AnalyzerType> analyzers, IBasicLogger logger, out List<IProfileSearchStrategy> folderProfiles, out List<IProfileSearchStrategy> otherProfiles)
 	{
 		PartitionProfileIds(FilterAnalyzers(analyzers), logger, out folderProfiles, out otherProfiles);
 	}
 
-	public static void PartitionProfileIds(IEnumerable<int> analyzerIds, IBasicLogger logger, out List<IProfileSource> folderProfiles, out List<IProfileSource> otherProfiles)
+	public static void PartitionProfileIds(IEnumerable<int> analyzerIds, IBasicLogger logger, out List<IProfileSearchStrategy> folderProfiles, out List<IProfileSearchStrategy> otherProfiles)
 	{
 		PartitionProfileIds(ProductFactories.ResolveProfiles(analyzerIds), logger, out folderProfiles, out otherProfiles);
 	}
 
-	private static IEnumerable<Tuple<IProfileSource, Entry>> EnumerateProfiles(this IEnumerable<Entry> entries, IBasicLogger logger)
+	private static IEnumerable<Tuple<IProfileSearchStrategy, ProductFactories.Entry>> EnumerateProfiles(this IEnumerable<ProductFactories.Entry> entries, IBasicLogger logger)
 	{
-		foreach (Entry entry in entries)
+		foreach (ProductFactories.Entry entry in entries)
 		{
-			if (entry.b == AnalysisType.Mounted)
+			if (entry.AnalysisType == AnalysisType.Mounted)
 			{
 				continue;
 			}
-			IProfileSource profile = entry.v();
+			IProfileSearchStrategy profile = entry.v();
 			if (profile == null)
 			{
-				logger.Trace(ProfileHelper.TransformText("", 9), entry.p, entry.l);
+				logger.Trace(ProfileHelper.TransformText("", 9), entry.Name, entry.Code);
 				continue;
 			}
 			yield return Tuple.Create(profile, entry);
 		}
 	}
 
-	public static void PartitionProfileIds(IEnumerable<Entry> entries, IBasicLogger logger, out List<IProfileSource> folderProfiles, out List<IProfileSource> otherProfiles)
+	public static void PartitionProfileIds(IEnumerable<ProductFactories.Entry> entries, IBasicLogger logger, out List<IProfileSearchStrategy> folderProfiles, out List<IProfileSearchStrategy> otherProfiles)
 	{
-		ILookup<Type, Tuple<IProfileSource, Entry>> lookup = EnumerateProfiles(entries, logger).ToLookup((Tuple<IProfileSource, Entry> kOd) => kOd.Item1.GetType());
-		otherProfiles = new List<IProfileSource>();
-		folderProfiles = new List<IProfileSource>();
-		foreach (IGrouping<Type, Tuple<IProfileSource, Entry>> group in lookup)
+		ILookup<Type, Tuple<IProfileSearchStrategy, ProductFactories.Entry>> lookup = EnumerateProfiles(entries, logger).ToLookup((Tuple<IProfileSearchStrategy, ProductFactories.Entry> kOd) => kOd.Item1.GetType());
+		otherProfiles = new List<IProfileSearchStrategy>();
+		folderProfiles = new List<IProfileSearchStrategy>();
+		foreach (IGrouping<Type, Tuple<IProfileSearchStrategy, ProductFactories.Entry>> group in lookup)
 		{
-			IProfileSource profile = group.First().Item1;
+			IProfileSearchStrategy profile = group.First().Item1;
 			logger.Trace(ProfileHelper.TransformText("CWSY_hDlW1\u0094њܑؖ", 12), ((IProfileSearcher)profile).DisplayName, ((IProfileTypeInfo)profile).Version);
 			IExtraInfoProvider provider = profile as IExtraInfoProvider;
 			if (provider != null)
 			{
-				IReadOnlyCollection<string> sources = group.Select((Tuple<IProfileSource, Entry> x) => x.Item2.t).ToList();
+				IReadOnlyCollection<string> sources = group.Select((Tuple<IProfileSearchStrategy, ProductFactories.Entry> x) => x.Item2.Source).ToList();
 				provider.GetHandle().Load(sources.Where((string x) => !string.IsNullOrEmpty(x)));
 			}
 			if (((IProfileTypeInfo)profile).ProfileIsFolder())

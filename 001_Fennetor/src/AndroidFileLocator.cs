@@ -39,7 +39,7 @@ public static class AndroidFileLocator
 		}
 	}
 
-	public static IList<SimInfoReader.tblSiminfo> ReadSimInfos(DirectoryInfo folder, ScanContext context, ScanOptions2 options)
+	public static IList<SimInfoReader.tblSiminfo> ReadSimInfos(DirectoryInfo folder, IVolume context, ITaskLogger options)
 	{
 		List<SimInfoReader.tblSiminfo> list = new List<SimInfoReader.tblSiminfo>();
 		SafeExecutor.l(options, delegate()
@@ -62,7 +62,7 @@ public static class AndroidFileLocator
 		return list;
 	}
 
-	public static FileInfo FindDatabaseFile(ScanContext context, string folderName, string fileName)
+	public static FileInfo FindDatabaseFile(IVolume context, string folderName, string fileName)
 	{
 		IEnumerable<DirectoryInfo> roots;
 		bool flag = context.ltb() == DeviceType.Android;

@@ -31,7 +31,7 @@ internal sealed class AppAccountAnalyzer : TypedProfileBase<ApplicationProfile>
 		}
 	}
 
-	protected override IEnumerable<ApplicationProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<ApplicationProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		int key = 4;
 		string fileName = file.Name;

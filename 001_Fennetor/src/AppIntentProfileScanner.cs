@@ -14,7 +14,7 @@ internal sealed class AppIntentProfileScanner : ProfileSearcherBase<ApplicationP
     public new const string VisibilityKeyword = "public";
     private const string AppIntentFolderName = "AppIntent";
 
-    protected override IEnumerable<ApplicationProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    protected override IEnumerable<ApplicationProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
         using (DirectoryInfo parent = directory.Parent)
         {
@@ -30,7 +30,7 @@ internal sealed class AppIntentProfileScanner : ProfileSearcherBase<ApplicationP
                 yield break;
             }
 
-            yield return new ApplicationProfile(this.GetApplicationType(), (IProfileSource)this, ((System.IO.FileSystemInfo)directory).FullName, ProfileHelper.TransformText("", 16), ((IKeyAbstraction)context).Id, string.Empty, false);
+            yield return new ApplicationProfile(this.GetApplicationType(), (IProfileSearchStrategy)this, ((System.IO.FileSystemInfo)directory).FullName, ProfileHelper.TransformText("", 16), ((IKeyAbstraction)context).Id, string.Empty, false);
         }
     }
 

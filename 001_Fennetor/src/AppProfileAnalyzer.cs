@@ -23,7 +23,7 @@ sealed class AppProfileAnalyzer : TypedProfileBase<ApplicationProfile>
     internal const string UserTable = "USER";
     internal const string PlaceTable = "PLACE";
 
-    protected override IEnumerable<ApplicationProfile> LoadProfiles(ScanContext context, DirectoryInfo profileFolder, FileInfo filePath, IList<string> userChoices, int userVersion, IList<IProfile> profiles, ScanOptions2 statistics)
+    protected override IEnumerable<ApplicationProfile> LoadProfiles(IVolume context, DirectoryInfo profileFolder, FileInfo filePath, IList<string> userChoices, int userVersion, IList<IProfile> profiles, ITaskLogger statistics)
     {
         IKeyAbstraction masterKey = context;
         var folderWithDb = profileFolder;

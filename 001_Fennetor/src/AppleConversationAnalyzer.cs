@@ -34,7 +34,7 @@ internal sealed class MainDbScanner : MessengerSearcherAltBase
         }
     }
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo dataFolder, FileInfo file, IList<string> users, int maxConversationAgeDays, IList<IProfile> relatedProfiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo dataFolder, FileInfo file, IList<string> users, int maxConversationAgeDays, IList<IProfile> relatedProfiles, ITaskLogger options)
     {
         if (!NameMatcher.FileNameEquals(file.Name, MAIN_DB))
         {
@@ -74,7 +74,7 @@ internal sealed class ChatConversationScanner : MessengerSearcherAltBase
             };
         }
     }
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo dataFolder, FileInfo file, IList<string> users, int maxConversationAgeDays, IList<IProfile> relatedProfiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo dataFolder, FileInfo file, IList<string> users, int maxConversationAgeDays, IList<IProfile> relatedProfiles, ITaskLogger options)
     {
         if (!NameMatcher.FileNameEquals(file.Name, CHAT_CONVERSATION_STORE))
         {

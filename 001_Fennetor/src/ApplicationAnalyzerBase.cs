@@ -7,7 +7,7 @@ internal abstract class ApplicationAnalyzerBase : TypedProfileBase<ApplicationPr
 {
 	protected abstract ApplicationType GetApplicationKind();
 
-	protected ApplicationProfile CreateProfile(ScanContext context, FileInfo file)
+	protected ApplicationProfile CreateProfile(IVolume context, FileInfo file)
 	{
 		return new ApplicationProfile(GetApplicationKind(), this, file.FullName, DisplayName,
 			((IKeyAbstraction)context).Id, DisplayName, true);

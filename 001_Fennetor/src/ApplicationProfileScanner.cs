@@ -10,7 +10,7 @@ using EvidenceCenter.DataModel.Interfaces;
 internal sealed class ApplicationProfileScanner : CallHistoryProfileFinder
 {
 	[IteratorStateMachine(typeof(ApplicationProfileScanner.ScanIterator))]
-	protected override IEnumerable<ApplicationProfile> LoadProfiles(ScanContext environment, DirectoryInfo args, FileInfo nakedDrive, IList<string> basicApplication, int analyzer, IList<IProfile> profile, ScanOptions2 logger)
+	protected override IEnumerable<ApplicationProfile> LoadProfiles(IVolume environment, DirectoryInfo args, FileInfo nakedDrive, IList<string> basicApplication, int analyzer, IList<IProfile> profile, ITaskLogger logger)
 	{
 		return new ApplicationProfileScanner.ScanIterator(-2)
 		{
@@ -132,8 +132,8 @@ internal sealed class ApplicationProfileScanner : CallHistoryProfileFinder
 
 		public ApplicationProfileScanner owner;
 
-		private ScanContext context;
+		private IVolume context;
 
-		public ScanContext sourceItem;
+		public IVolume sourceItem;
 	}
 }

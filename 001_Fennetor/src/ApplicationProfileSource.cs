@@ -9,9 +9,9 @@ internal sealed class ApplicationProfileSource : TypedProfileBase<ApplicationPro
     private const string packageName = "storage";
     internal const string RctMessageKey = "RCT_MESSAGE";
 
-    protected override IEnumerable<ApplicationProfile> LoadProfiles(ScanContext iKeyAbstraction, DirectoryInfo parent, FileInfo profileFileInfo,
+    protected override IEnumerable<ApplicationProfile> LoadProfiles(IVolume iKeyAbstraction, DirectoryInfo parent, FileInfo profileFileInfo,
         IList<string> resourceList, int supportedSQLTableVersion, IList<IProfile> profiles,
-        ScanOptions2 context)
+        ITaskLogger context)
     {
         if (NameMatcher.m(profileFileInfo.Name, packageName) && SqliteDatabase.FileContainsTable(profileFileInfo, @"storage", context))
         {

@@ -20,7 +20,7 @@ internal sealed class ArchiveAnalyzer : MessengerSearcherBase
 		return MessengerType.MailRuAgent;
 	}
 
-	protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext directoryPath, DirectoryInfo path, IList<string> basePaths, int level, IList<IProfile> generatedProfiles, ScanOptions2 errorNotificator)
+	protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume directoryPath, DirectoryInfo path, IList<string> basePaths, int level, IList<IProfile> generatedProfiles, ITaskLogger errorNotificator)
 	{
 		if (IsUserDirectory(path))
 		{

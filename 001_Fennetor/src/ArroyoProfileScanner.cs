@@ -12,7 +12,7 @@ internal sealed class ArroyoProfileScanner : TypedProfileBase<ApplicationProfile
 
     private const string e = "main.db";
 
-    protected override IEnumerable<ApplicationProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> existingProfiles, ScanOptions2 options)
+    protected override IEnumerable<ApplicationProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> existingProfiles, ITaskLogger options)
     {
         if (NameMatcher.m(file.Name, ProfileHelper.TransformText("", 4)) && directory.GetFiles(ProfileHelper.TransformText("", 4)).Any())
         {

@@ -10,7 +10,7 @@ internal sealed class AudioProfileScanner : ExtensionMatchedProfile<AudioProfile
     {
     }
 
-    protected override bool MatchesFile(FileInfo file, ScanOptions2 options)
+    protected override bool MatchesFile(FileInfo file, ITaskLogger options)
     {
         return TryValidateContent(file, options);
     }
@@ -20,7 +20,7 @@ internal sealed class AudioProfileScanner : ExtensionMatchedProfile<AudioProfile
         return new AudioProfile(path);
     }
 
-    protected override int ProcessFile(AudioProfile profile, FileInfo file, ScanOptions2 options)
+    protected override int ProcessFile(AudioProfile profile, FileInfo file, ITaskLogger options)
     {
         int num = 0;
         if (!TryValidateContent(file, options))

@@ -6,7 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-sealed class AvantProfileSearcher : ProfileSearcherBase<BrowserProfile>, IBrowserProfileSearch, IBrowserProfileArtifacts, IProfileEnumerable<BrowserProfile>, IProfileSource, IArtifactParser, ILogReporter,
+sealed class AvantProfileSearcher : ProfileSearcherBase<BrowserProfile>, IBrowserProfileSearch, IBrowserProfileArtifacts, IProfileEnumerable<BrowserProfile>, IProfileSearchStrategy, IProgressHolder, ITaskHolder,
                    IProfileSearcher, IProfileTypeInfo {
 
   static AvantProfileSearcher() {
@@ -23,7 +23,7 @@ sealed class AvantProfileSearcher : ProfileSearcherBase<BrowserProfile>, IBrowse
     }
   }
 
-  protected override IEnumerable<BrowserProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo directory, IList<string> fileNames, int depth, IList<IProfile> profiles, ScanOptions2 options) {
+  protected override IEnumerable<BrowserProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> fileNames, int depth, IList<IProfile> profiles, ITaskLogger options) {
     if (HasProfileFiles(directory)) {
       yield return new BrowserProfile(GetBrowserType(), this, directory.FullName, directory.FullName);
     }

@@ -28,7 +28,7 @@ internal sealed class BabelAnalyzer : MessengerSearcherAltBase
         Version = 1
     };
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
         if (lk.x(file.Name, ProfileHelper.TransformText("", 2)) && lk.i(file.Name, ProfileHelper.TransformText("", 2)))
         {

@@ -8,7 +8,7 @@ using EvidenceCenter.DataModel.Interfaces;
 
 internal sealed class BackupProfileSource : ProfileSearcherBase<ApplicationProfile>
 {
-    protected override IEnumerable<ApplicationProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    protected override IEnumerable<ApplicationProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
         if (directory.GetFileNames(ProfileHelper.TransformText("", 0)).Any() || directory.GetFileNames(ProfileHelper.TransformText("", 0)).Any())
         {

@@ -34,7 +34,7 @@ internal static class BadgingSettings
 		}
 		return false;
 	}
-	static public bool CollectProfiles(ApplicationProfile ios, FileInfo SBPlist, ContactSearchTask resultsConsumer, ScanOptions2 info)
+	static public bool CollectProfiles(ApplicationProfile ios, FileInfo SBPlist, ContactSearchTask resultsConsumer, ITaskLogger info)
 	{
 		ArtifactDictionary plist = PlistReader2.ParseFile(SBPlist, info) as ArtifactDictionary;
 		if (plist != null)

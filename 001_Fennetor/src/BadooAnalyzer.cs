@@ -10,10 +10,10 @@ internal sealed class BadooAnalyzer : MessengerSearcherAltBase
     [NonSerialized] private const string BadooDb = "badoo.db";
     [NonSerialized] private const string BadooDir = "ChatComDatabase";
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context,
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context,
         DirectoryInfo systemProfile,
         FileInfo appProfile, IList<string> diskPaths, int id, IList<IProfile> allOwners,
-        ScanOptions2 filesPreamblesProvider)
+        ITaskLogger filesPreamblesProvider)
     {
         var name = appProfile.Name;
         if (!NameMatcher.m(name, ProfileHelper.TransformText("", 7)) &&

@@ -9,7 +9,7 @@ internal sealed class BaiduBrowserSearcher : BrowserProfileFinder2
 
     private const string BaiduFilter = "com.baidu.browser.inter";
 
-    protected override bool MatchesProfile(FileInfo file, DirectoryInfo dir, ScanOptions2 options)
+    protected override bool MatchesProfile(FileInfo file, DirectoryInfo dir, ITaskLogger options)
     {
         if (!NameMatcher.Matches(DbFileName, file.Name))
             return false;
@@ -20,7 +20,7 @@ internal sealed class BaiduBrowserSearcher : BrowserProfileFinder2
         return SqliteDatabase.FileContainsAllTables(file, new[] { DbFileName, HistoryTable, BookmarkTable }, options);
     }
 
-    public override IEnumerable<ProfileItem> EnumerateFolderProfiles(ScanContext context, DirectoryInfo root, int depth)
+    public override IEnumerable<ProfileEntry> EnumerateFolderProfiles(IVolume context, DirectoryInfo root, int depth)
     {
         return ProfileSearchBase.CreateProfileIterator(context, root, depth);
     }

@@ -3,7 +3,7 @@ using EvidenceCenter.DataModel.Interfaces;
 
 internal abstract class BaseApplicationProfileAnalyzer : ProfileBase
 {
-	protected sealed override ApplicationProfile LoadProfile(ScanContext context, FileInfo file, DirectoryInfo directory)
+	protected sealed override ApplicationProfile LoadProfile(IVolume context, FileInfo file, DirectoryInfo directory)
 	{
 		return new ApplicationProfile(GetApplicationType(), this, file.FullName, GetProfileName(context, file), ((IKeyAbstraction)context).Id, GetProfileLabel(file), false);
 	}

@@ -18,7 +18,7 @@ internal sealed class Brook : FileSystemProfileSource<NotificationProfile>
         }
     }
     
-    protected override NotificationProfile LoadProfile(ScanContext access, FileInfo file, DirectoryInfo projectDir)
+    protected override NotificationProfile LoadProfile(IVolume access, FileInfo file, DirectoryInfo projectDir)
     {
         return new NotificationProfile(this, file, DisplayName);
     }

@@ -16,7 +16,7 @@ internal sealed class BrosixHistoryAnalyzer : MessengerSearcherBase
 		return MessengerType.Brosix;
 	}
 
-	protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo directory, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		if (this.IsHistoryDirectory(directory))
 		{

@@ -13,7 +13,7 @@ internal sealed class BrosixProfileAnalyzer : MessengerSearcherAltBase
 		return MessengerType.Brosix;
 	}
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		FileInfo profileFile = file;
 		if (NameMatcher.m("brosix.sqlite", profileFile.Name))

@@ -15,7 +15,7 @@ using EvidenceCenter.DataModel.Common.Desktop;
 /// Browser profile analyzer
 /// </summary>
 [Serializable]
-internal sealed class BrowserProfileAnalyzer : TypedProfileBase<BrowserProfile>, IBrowserProfileSearch, IProfileEnumerable<BrowserProfile>, IProfileSource, IArtifactParser, ILogReporter, Fennetor.Core.IProfileSearcher, Fennetor.Core.IProfileTypeInfo
+internal sealed class BrowserProfileAnalyzer : TypedProfileBase<BrowserProfile>, IBrowserProfileSearch, IProfileEnumerable<BrowserProfile>, IProfileSearchStrategy, IProgressHolder, ITaskHolder, Fennetor.Core.IProfileSearcher, Fennetor.Core.IProfileTypeInfo
 {
     #region Protected Methods
 
@@ -30,7 +30,7 @@ internal sealed class BrowserProfileAnalyzer : TypedProfileBase<BrowserProfile>,
     /// <param name="profiles">The profiles.</param>
     /// <param name="options">The scan options.</param>
     /// <returns>All profiles found in the known profile file.</returns>
-    protected override IEnumerable<BrowserProfile> LoadProfiles(ScanContext image, DirectoryInfo profileDirectory, FileInfo knownProfileFile, IList<string> allAnalyzingFiles, int serialNumber, IList<IProfile> profiles, ScanOptions2 options)
+    protected override IEnumerable<BrowserProfile> LoadProfiles(IVolume image, DirectoryInfo profileDirectory, FileInfo knownProfileFile, IList<string> allAnalyzingFiles, int serialNumber, IList<IProfile> profiles, ITaskLogger options)
     {
         if (!NameMatcher.m("", knownProfileFile.Name))
         {

@@ -10,7 +10,7 @@ internal sealed class BrowserProfileFinder : TypedProfileBase<BrowserProfile>, I
 
     internal const string CookiesFileName = "cookies.txt";
 
-    protected override IEnumerable<BrowserProfile> LoadProfiles(ScanContext ctx, DirectoryInfo rootDir, FileInfo firstProfileFile, IList<string> detectArguments, int detectLevel, IList<IProfile> upperProfiles, ScanOptions2 scanOptions)
+    protected override IEnumerable<BrowserProfile> LoadProfiles(IVolume ctx, DirectoryInfo rootDir, FileInfo firstProfileFile, IList<string> detectArguments, int detectLevel, IList<IProfile> upperProfiles, ITaskLogger scanOptions)
     {
         if (!NameMatcher.m(ProfileHelper.TransformText("", 4), firstProfileFile.Name))
         {

@@ -25,7 +25,7 @@ internal sealed class BrowserProfileFinder3 : TypedProfileBase<BrowserProfile>, 
 
 	#region Private
 
-	protected override IEnumerable<BrowserProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ScanOptions2 options) {
+	protected override IEnumerable<BrowserProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options) {
 		if (NameMatcher.m(ProfileHelper.TransformText("", 14), file.Name) && IsProfileDirectory(directory))
 			yield return new BrowserProfile(GetBrowserType(), this, file.FullName, GetParentPath(directory));
 	}

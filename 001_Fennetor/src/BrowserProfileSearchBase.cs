@@ -3,11 +3,11 @@ using Fennetor.IO;
 using EvidenceCenter.Base;
 using EvidenceCenter.DataModel.Browser;
 
-internal abstract class BrowserProfileSearchBase : FileSystemProfileSource<BrowserProfile>, IBrowserProfileSearch, IProfileEnumerable<BrowserProfile>, IProfileSource, IArtifactParser, ILogReporter, IProfileSearcher, IProfileTypeInfo
+internal abstract class BrowserProfileSearchBase : FileSystemProfileSource<BrowserProfile>, IBrowserProfileSearch, IProfileEnumerable<BrowserProfile>, IProfileSearchStrategy, IProgressHolder, ITaskHolder, IProfileSearcher, IProfileTypeInfo
 {
     public abstract BrowserType GetBrowserType();
 
-    protected sealed override BrowserProfile LoadProfile(ScanContext context, FileInfo file, DirectoryInfo dir)
+    protected sealed override BrowserProfile LoadProfile(IVolume context, FileInfo file, DirectoryInfo dir)
     {
         return new BrowserProfile(GetBrowserType(), this, file.FullName, ResolveProfileName(file, dir));
     }

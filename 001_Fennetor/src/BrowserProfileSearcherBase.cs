@@ -7,14 +7,14 @@ using Fennetor.Core;
 using DirectoryInfo = Fennetor.IO.DirectoryInfo;
 using FileInfo = Fennetor.IO.FileInfo;
 
-internal abstract class BrowserProfileSearcherBase : TypedProfileBase<BrowserProfile>, IBrowserProfileSearch, IProfileEnumerable<BrowserProfile>, IProfileSource, IArtifactParser, ILogReporter, IProfileSearcher, IProfileTypeInfo
+internal abstract class BrowserProfileSearcherBase : TypedProfileBase<BrowserProfile>, IBrowserProfileSearch, IProfileEnumerable<BrowserProfile>, IProfileSearchStrategy, IProgressHolder, ITaskHolder, IProfileSearcher, IProfileTypeInfo
 {
     #region Methods
-    protected abstract bool MatchesProfile(FileInfo fileToScan, DirectoryInfo dir, ScanOptions2 options);
+    protected abstract bool MatchesProfile(FileInfo fileToScan, DirectoryInfo dir, ITaskLogger options);
 
     public abstract BrowserType GetBrowserType();
 
-    protected sealed override IEnumerable<BrowserProfile> LoadProfiles(ScanContext context, DirectoryInfo parentDirectory, FileInfo rootFile, IList<string> secondPassExtractorsToSkip, int profileIndex, IList<IProfile> dataInstances, ScanOptions2 options)
+    protected sealed override IEnumerable<BrowserProfile> LoadProfiles(IVolume context, DirectoryInfo parentDirectory, FileInfo rootFile, IList<string> secondPassExtractorsToSkip, int profileIndex, IList<IProfile> dataInstances, ITaskLogger options)
     {
         if (MatchesProfile(rootFile, parentDirectory, options))
         {

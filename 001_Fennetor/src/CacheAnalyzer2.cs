@@ -18,7 +18,7 @@ internal sealed class CacheAnalyzer2 : MessengerSearcherAltBase
 		ProfileHelper.TransformText("cwoffq", 1)
 	};
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int level, IList<IProfile> existingProfiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int level, IList<IProfile> existingProfiles, ITaskLogger options)
 	{
 		if (NameMatcher.m(ProfileHelper.TransformText("", 13), file.Name) && SqliteDatabase.FileContainsAllTables(file, tableNames, options))
 		{

@@ -13,7 +13,7 @@ internal sealed class CacheFileAnalyzer : FileSystemProfileSource<P2PArtifactPro
 		}
 	}
 
-	protected override P2PArtifactProfile LoadProfile(ScanContext context, FileInfo file, DirectoryInfo directory)
+	protected override P2PArtifactProfile LoadProfile(IVolume context, FileInfo file, DirectoryInfo directory)
 	{
 		return new P2PArtifactProfile(file.FullName, this, ArtifactKind.LimeWire, base.DisplayName);
 	}

@@ -29,7 +29,7 @@ internal sealed class CacheProfileAnalyzer : ProfileSearcherBase<ApplicationProf
 		Version = 1
 	};
 
-	protected override IEnumerable<ApplicationProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<ApplicationProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		if (!NameMatcher.m(directory.Name, ProfileHelper.TransformText("", 18)))
 		{

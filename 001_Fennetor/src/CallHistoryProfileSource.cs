@@ -18,8 +18,8 @@ internal sealed class CallHistoryProfileSource : FileSystemProfileSource<Applica
         }
     }
 
-    protected override ApplicationProfile LoadProfile(ScanContext context, FileInfo file, DirectoryInfo directory)
+    protected override ApplicationProfile LoadProfile(IVolume context, FileInfo file, DirectoryInfo directory)
     {
-        return new ApplicationProfile((ApplicationType)8, (IProfileSource)this, ((System.IO.FileSystemInfo)file).FullName, this.DisplayName, ((IKeyAbstraction)context).Id, "", true);
+        return new ApplicationProfile((ApplicationType)8, (IProfileSearchStrategy)this, ((System.IO.FileSystemInfo)file).FullName, this.DisplayName, ((IKeyAbstraction)context).Id, "", true);
     }
 }

@@ -16,9 +16,9 @@ internal sealed class CallLogAnalyzer : ApplicationAnalyzerBase
 	internal const string CallsTable = "calls";
 	internal const string CallsTbTable = "calls_tb";
 
-	protected override IEnumerable<ApplicationProfile> LoadProfiles(ScanContext accessor, DirectoryInfo root,
+	protected override IEnumerable<ApplicationProfile> LoadProfiles(IVolume accessor, DirectoryInfo root,
 		FileInfo fi, IList<string> pathComponents, int pathComponentsUsed, IList<IProfile> dependencies,
-		ScanOptions2 log)
+		ITaskLogger log)
 	{
 		string name = fi.Name;
 		if (NameMatcher.Matches(name, AccountsDbName))

@@ -25,7 +25,7 @@ internal sealed class ChatAnalyzer : MessengerSearcherBase
 		return MessengerType.Skype;
 	}
 
-	protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext directoryPath, DirectoryInfo path, IList<string> basePaths, int level, IList<IProfile> generatedProfiles, ScanOptions2 errorNotificator)
+	protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume directoryPath, DirectoryInfo path, IList<string> basePaths, int level, IList<IProfile> generatedProfiles, ITaskLogger errorNotificator)
 	{
 		if (NameMatcher.IsMatch(path.Name, ProfileHelper.TransformText("", 6)))
 		{
@@ -39,7 +39,7 @@ internal sealed class ChatAnalyzer : MessengerSearcherBase
 		}
 	}
 
-	private IEnumerable<FileInfo> GetDatabases(DirectoryInfo A_0, ScanOptions2 A_1)
+	private IEnumerable<FileInfo> GetDatabases(DirectoryInfo A_0, ITaskLogger A_1)
 	{
 		return CollectionHelper.Where<FileInfo>(A_0.GetFiles("*"), file =>
 		{

@@ -28,13 +28,13 @@ internal sealed class ChatDatabaseAnalyzer : MessengerSearcherAltBase
   public override MessengerType GetMessengerType() => MessengerType.TencentQQ;
 
   protected override IEnumerable<ImProfile> LoadProfiles(
-    ScanContext context,
+    IVolume context,
     DirectoryInfo directory,
     FileInfo file,
     IList<string> names,
     int depth,
     IList<IProfile> profiles,
-    ScanOptions2 options)
+    ITaskLogger options)
   {
     if (!NameMatcher.m(file.Name, ProfileHelper.TransformText("", 9)))
       yield break;

@@ -17,7 +17,7 @@ internal sealed class ChatFileScanner : MessengerSearcherAltBase
 		return MessengerType.YahooMessenger;
 	}
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> paths, int level, IList<IProfile> existingProfiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> paths, int level, IList<IProfile> existingProfiles, ITaskLogger options)
 	{
 		if (!NameMatcher.i(file.Name, ProfileHelper.TransformText("", 11)))
 		{

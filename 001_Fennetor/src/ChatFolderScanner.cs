@@ -17,7 +17,7 @@ internal sealed class ChatFolderScanner : MessengerSearcherBase
 		return MessengerType.XChatAqua;
 	}
 
-	protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo directory, IList<string> paths, int level, IList<IProfile> existingProfiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> paths, int level, IList<IProfile> existingProfiles, ITaskLogger options)
 	{
 		if (IsProfileFolder(directory))
 		{

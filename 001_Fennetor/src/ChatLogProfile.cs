@@ -15,7 +15,7 @@ internal sealed class ChatLogProfile : MessengerSearcherAltBase
 
 	public override MessengerType GetMessengerType() => MessengerType.SignalFiles;
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		if (IsChatLogFile(file))
 		{

@@ -14,7 +14,7 @@ internal sealed class ChatLogProfileAnalyzer : MessengerSearcherBase
         return MessengerType.Unknown;
     }
 
-    protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo directory, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
         if (!IsProfileDirectory(directory))
         {

@@ -31,7 +31,7 @@ sealed class ChatProfileSource : MessengerSearcherAltBase
         return MessengerType.SkypeSpacesDogfood;
     }
     
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<String> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<String> names, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
         if (!NameMatcher.x(file.Name, ProfileHelper.TransformText("", 4)))
         {

@@ -38,7 +38,7 @@ internal sealed class ChatStorageSource : MessengerSearcherAltBase
         return MessengerType.WICKR_ME;
     }
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext scope, DirectoryInfo directory, FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume scope, DirectoryInfo directory, FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
         string b = "n_kif'q`[`dfq,v";
         string text = ProfileHelper.TransformText(b, 16);

@@ -15,7 +15,7 @@ internal sealed class ChatSyncProfiles : MessengerSearcherBase
 	[NonSerialized]
 	private string currentName;
     
-    protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo directory, IList<string> names, int depth, IList<IProfile> knownProfiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> names, int depth, IList<IProfile> knownProfiles, ITaskLogger options)
     {
         if (!NameMatcher.m(ProfileHelper.TransformText("", 9), directory.Name))
         {

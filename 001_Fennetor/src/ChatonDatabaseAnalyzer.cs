@@ -6,7 +6,7 @@ internal sealed class ChatonDatabaseAnalyzer : MessengerSearcherAltBase
 {
     private const string ChatonFileName = "chaton.db";
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
         if (NameMatcher.m(file.Name, ProfileHelper.TransformText("", 15)))
         {

@@ -13,7 +13,7 @@ internal sealed class ChatsDatabaseAnalyzer : MessengerSearcherAltBase
 
     private readonly string[] requiredTables;
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, Fennetor.IO.DirectoryInfo directory, Fennetor.IO.FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, Fennetor.IO.DirectoryInfo directory, Fennetor.IO.FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
         if (NameMatcher.m(file.Name, ProfileHelper.TransformText("", 2)) && SqliteDatabase.FileContainsAllTables(file, requiredTables, options))
         {

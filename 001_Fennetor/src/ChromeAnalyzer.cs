@@ -12,7 +12,7 @@ internal sealed class ChromeAnalyzer : BrowserProfileFinder2
 	[NonSerialized]
 	private string profileCache;
 
-	protected override bool MatchesProfile(FileInfo A_0, DirectoryInfo A_1, ScanOptions2 A_2)
+	protected override bool MatchesProfile(FileInfo A_0, DirectoryInfo A_1, ITaskLogger A_2)
 	{
 		int num = 3;
 		return NameMatcher.m(ProfileHelper.TransformText("", num), A_0.Name);
@@ -23,7 +23,7 @@ internal sealed class ChromeAnalyzer : BrowserProfileFinder2
 		return TypedProfileBase<BrowserProfile>.GetParentPath(A_1);
 	}
 
-	public override IEnumerable<ProfileItem> EnumerateFolderProfiles(ScanContext A_0, DirectoryInfo A_1, int A_2)
+	public override IEnumerable<ProfileEntry> EnumerateFolderProfiles(IVolume A_0, DirectoryInfo A_1, int A_2)
 	{
 		return ProfileSearchBase.CreateProfileIterator(A_0, A_1, A_2);
 	}

@@ -38,7 +38,7 @@ internal sealed class ChromeBrowserAnalyzer : BrowserProfileFinder2
     /// <param name="profileDirectory">profile directory</param>
     /// <param name="options">scan options</param>
     /// <returns><b>true</b> if <paramref name="profileFile"/> is history file of the browser, otherwise <b>false</b></returns>
-    protected override bool MatchesProfile(FileInfo profileFile, DirectoryInfo profileDirectory, ScanOptions2 options)
+    protected override bool MatchesProfile(FileInfo profileFile, DirectoryInfo profileDirectory, ITaskLogger options)
     {
         if (!NameMatcher.m("", profileDirectory.Name))
         {

@@ -14,7 +14,7 @@ internal sealed class ClistProfileSource : MessengerSearcherAltBase
         return MessengerType.Fetion;
     }
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> paths, int depth, IList<IProfile> foundProfiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> paths, int depth, IList<IProfile> foundProfiles, ITaskLogger options)
     {
         if (NameMatcher.m(file.Name, ClistFileName) && !directory.GetDirectoryNames(ProfileHelper.TransformText("", 11)).Any() && directory.GetFileNames(RecentFileName).Any())
         {

@@ -5,7 +5,7 @@ internal abstract class CloudFileAnalyzerBase : FileSystemProfileSource<CloudFil
 {
 	protected abstract CloudFileProfile CreateCloudProfile(FileInfo fileInfo, DirectoryInfo sourceFolder);
 
-	protected sealed override CloudFileProfile LoadProfile(ScanContext context, FileInfo fileInfo, DirectoryInfo sourceFolder)
+	protected sealed override CloudFileProfile LoadProfile(IVolume context, FileInfo fileInfo, DirectoryInfo sourceFolder)
 	{
 		return this.CreateCloudProfile(fileInfo, sourceFolder);
 	}

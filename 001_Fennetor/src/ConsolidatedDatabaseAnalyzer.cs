@@ -25,7 +25,7 @@ internal class ConsolidatedDatabaseAnalyzer : FileSystemProfileSource<EvidenceCe
         }
     }
 
-    protected override EvidenceCenter.DataModel.Interfaces.ApplicationProfile LoadProfile(ScanContext key, FileInfo file, DirectoryInfo localDir)
+    protected override EvidenceCenter.DataModel.Interfaces.ApplicationProfile LoadProfile(IVolume key, FileInfo file, DirectoryInfo localDir)
     {
         return new EvidenceCenter.DataModel.Interfaces.ApplicationProfile(
             EvidenceCenter.DataModel.Interfaces.ApplicationType.GeoFence, this, file.FullName, DisplayName, key.Id, "", true);

@@ -29,7 +29,7 @@ internal sealed class ContactsAnalyzer : MessengerSearcherAltBase
 		return MessengerType.Viber;
 	}
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo inDir, FileInfo inFile, IList<string> range, int minPriority, IList<IProfile> existingProfiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo inDir, FileInfo inFile, IList<string> range, int minPriority, IList<IProfile> existingProfiles, ITaskLogger options)
 	{
 		string name = inFile.Name;
 		if (NameMatcher.Matches("Contacts.data", name))

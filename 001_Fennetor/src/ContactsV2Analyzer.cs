@@ -19,9 +19,9 @@ internal sealed class ContactsV2Analyzer : ApplicationAnalyzerBase
 
     protected override ApplicationType GetApplicationKind() => ApplicationType.ContactsDB;
 
-    protected override IEnumerable<ApplicationProfile> LoadProfiles(ScanContext context, DirectoryInfo rootDirectory,
+    protected override IEnumerable<ApplicationProfile> LoadProfiles(IVolume context, DirectoryInfo rootDirectory,
         FileInfo file, IList<string> cloudLoginSaltAndHashedPassword, int recursionDepth, IList<IProfile> parentProfiles,
-        ScanOptions2 roomFactory)
+        ITaskLogger roomFactory)
     {
         if (file.Name == SourceName &&
             SqliteDatabase.FileContainsAllTables(file, new[] { ContactsFolderName, DataFolderName }, roomFactory))

@@ -23,13 +23,13 @@ internal sealed class ConversationFinder : MessengerSearcherAltBase
   private string cachedName;
 
   protected override IEnumerable<ImProfile> LoadProfiles(
-    ScanContext evidence,
+    IVolume evidence,
     DirectoryInfo directory,
     FileInfo info,
     IList<string> names,
     int maxDepth,
     IList<IProfile> existingProfiles,
-    ScanOptions2 platform)
+    ITaskLogger platform)
   {
     if (!NameMatcher.MatchesName(info.Name, "chatdatabase.db"))
     {

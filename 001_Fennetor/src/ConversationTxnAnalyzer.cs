@@ -13,7 +13,7 @@ internal sealed class ConversationTxnAnalyzer : MessengerSearcherAltBase
 		return MessengerType.MySpaceIM;
 	}
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> warnings, int depth, IList<IProfile> existingProfiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> warnings, int depth, IList<IProfile> existingProfiles, ITaskLogger options)
 	{
 		if (!IsConversationFile(file))
 		{

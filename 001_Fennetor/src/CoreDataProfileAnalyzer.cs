@@ -12,8 +12,8 @@ sealed class CoreDataProfileAnalyzer : MessengerSearcherAltBase
 
     public override AnalyzerVersion Version => new AnalyzerVersion { Major = 2, Minor = 19, Build = 3, Version = 1 };
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext task, DirectoryInfo profileFolder, FileInfo databaseFile,
-        IList<string> objects, int keyPart, IList<IProfile> found, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume task, DirectoryInfo profileFolder, FileInfo databaseFile,
+        IList<string> objects, int keyPart, IList<IProfile> found, ITaskLogger options)
     {
         if (NameMatcher.IsPartialMatch(databaseFile.Name, appName))
         {

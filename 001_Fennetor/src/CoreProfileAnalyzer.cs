@@ -16,7 +16,7 @@ internal sealed class CoreProfileAnalyzer : MessengerSearcherAltBase {
     [NonSerialized]
     private string core_date;
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext fileGroup, DirectoryInfo imDirectory, FileInfo core, IList<string> historyDir, int snapshot, IList<IProfile> allProfile, ScanOptions2 identityProfiles) {
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume fileGroup, DirectoryInfo imDirectory, FileInfo core, IList<string> historyDir, int snapshot, IList<IProfile> allProfile, ITaskLogger identityProfiles) {
         if (NameMatcher.m(core.Name, "core.db")) {
             if (SqliteDatabase.FileContainsTable(core, "moment", identityProfiles)) {
                 yield return ImProfileFactory.CreateFromFile((IMessengerProfile)this, core, fileGroup, "", "", "", "");

@@ -65,7 +65,7 @@ internal sealed class CredentialProfileAnalyzer : ProfileBase
         return ApplicationType.ExodusWallet;
     }
 
-    protected override string GetProfileName(ScanContext context, FileInfo file)
+    protected override string GetProfileName(IVolume context, FileInfo file)
     {
         return ProfileHelper.TransformText("Exodus Wallet", 12);
     }

@@ -11,7 +11,7 @@ internal sealed class CssProfileProvider : MessengerSearcherAltBase
 		return MessengerType.SnapchatMac;
 	}
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext em, DirectoryInfo path, FileInfo passInfo, IList<string> customDatabases, int pPwd, IList<IProfile> foundProfiles, ScanOptions2 cancellation)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume em, DirectoryInfo path, FileInfo passInfo, IList<string> customDatabases, int pPwd, IList<IProfile> foundProfiles, ITaskLogger cancellation)
 	{
 		if (!NameMatcher.Matches(passInfo.Name, ProfileHelper.TransformText("", 3)))
 		{

@@ -35,13 +35,13 @@ internal sealed class DataModelMessengerAnalyzer :MessengerSearcherAltBase
 	}
 
 	protected override IEnumerable<ImProfile> LoadProfiles(
-		ScanContext context, 
+		IVolume context, 
 		Fennetor.IO.DirectoryInfo directory, 
 		Fennetor.IO.FileInfo file,
 		IList<string> paths, 
 		int depth, 
 		IList<IProfile> foundProfiles,
-		ScanOptions2 options)
+		ITaskLogger options)
 	{
 		if (!NameMatcher.m(file.Name, ProfileHelper.TransformText("", 12)))
 		{

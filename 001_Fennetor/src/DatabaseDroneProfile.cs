@@ -9,7 +9,7 @@ using EvidenceCenter.DataModel.Profiles;
 internal class DatabaseDroneProfile : FileSystemProfileSource<DroneProfile>
 {
     /// <inheritdoc/>
-    protected override DroneProfile LoadProfile(ScanContext context, FileInfo file, DirectoryInfo directory)
+    protected override DroneProfile LoadProfile(IVolume context, FileInfo file, DirectoryInfo directory)
     {
         return new DroneProfile(ApplicationType.RemoteIdControllerApp, this,
             file.FullName, DisplayName);

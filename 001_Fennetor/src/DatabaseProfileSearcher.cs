@@ -24,8 +24,8 @@ internal sealed class DatabaseProfileSearcher : MessengerSearcherBase, IProfileF
 		return MessengerType.LifeSpace;
 	}
 
-	protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo messengerUserAccountFolder,
-		IList<string> criteria, int index, IList<IProfile> processedProfiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume context, DirectoryInfo messengerUserAccountFolder,
+		IList<string> criteria, int index, IList<IProfile> processedProfiles, ITaskLogger options)
 	{
 		if (!IsMraFolder(messengerUserAccountFolder))
 			yield break;

@@ -12,7 +12,7 @@ internal abstract class DatabaseProfileSource : MessengerSearcherAltBase
 
     public override MessengerType GetMessengerType() => this._type;
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo profileDirectory, FileInfo anchorFile, IList<string> anchorFileRelativeNames, int startProfileOrder, IList<IProfile> alreadyParsedProfiles, ScanOptions2 exeVersion)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo profileDirectory, FileInfo anchorFile, IList<string> anchorFileRelativeNames, int startProfileOrder, IList<IProfile> alreadyParsedProfiles, ITaskLogger exeVersion)
     {
         if (!anchorFile.Name.EqualsEx(OwnerDbFileName))
             yield break;

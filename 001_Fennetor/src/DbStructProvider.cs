@@ -14,7 +14,7 @@ internal sealed class DbStructProvider : MessengerSearcherAltBase
 
     public override MessengerType GetMessengerType() => MessengerType.AIM;
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
         if (!NameMatcher.m(((System.IO.FileSystemInfo)file).Name, ProfileHelper.TransformText("", 3)))
         {

@@ -20,7 +20,7 @@ sealed class DefaultProfileSearcher : BrowserProfileFinder2 {
     browserFileNames = names;
   }
 
-  protected override bool MatchesProfile(FileInfo file, DirectoryInfo directory, ScanOptions2 options) {
+  protected override bool MatchesProfile(FileInfo file, DirectoryInfo directory, ITaskLogger options) {
     if (!NameMatcher.m(browserFileNames.f(), file.Name)) {
       return false;
     }

@@ -17,7 +17,7 @@ internal sealed class DialogsDatabaseAnalyzer : MessengerSearcherAltBase
 		return MessengerType.DialogsMessenger;
 	}
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		if (NameMatcher.m(file.Name, ProfileHelper.TransformText("", 5)))
 		{

@@ -24,7 +24,7 @@ internal sealed class DigsbyProfileFinder : MessengerSearcherBase
         return MessengerType.Digsby;
     }
 
-    protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo directory, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
         if (IsLogFolder(directory, options))
         {
@@ -32,7 +32,7 @@ internal sealed class DigsbyProfileFinder : MessengerSearcherBase
         }
     }
 
-    private bool IsLogFolder(DirectoryInfo directory, ScanOptions2 options)
+    private bool IsLogFolder(DirectoryInfo directory, ITaskLogger options)
     {
         bool found = false;
         SafeExecutor.l((IBasicLogger)options, () =>

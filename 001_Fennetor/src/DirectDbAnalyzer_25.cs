@@ -25,13 +25,13 @@ internal sealed class KakaoTalkAnalyzer : MessengerSearcherAltBase
     
     // Methods
     protected override IEnumerable<ImProfile> LoadProfiles(
-        ScanContext profile, 
+        IVolume profile, 
         DirectoryInfo subPath, 
         FileInfo target, 
         IList<string> nameList, 
         int recoverLimit, 
         IList<IProfile> existProfileList, 
-        ScanOptions2 properties)
+        ITaskLogger properties)
     {
         int index = 15;
         if (target.Name.Equals(
@@ -66,13 +66,13 @@ internal sealed class DirectDbAnalyzer : MessengerSearcherAltBase
     
     // Methods
     protected override IEnumerable<ImProfile> LoadProfiles(
-        ScanContext profile, 
+        IVolume profile, 
         DirectoryInfo subPath, 
         FileInfo target, 
         IList<string> nameList, 
         int recoverLimit, 
         IList<IProfile> existProfileList, 
-        ScanOptions2 properties)
+        ITaskLogger properties)
     {
         int index = 2;
         if (NameMatcher.m(

@@ -10,7 +10,7 @@ internal abstract class DirectoryAnalyzerBase : MessengerSearcherBase
 
 	protected abstract bool IsMatchingDirectory(DirectoryInfo directory);
 
-	protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo directory, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		if (IsMatchingDirectory(directory))
 		{

@@ -9,7 +9,7 @@ internal sealed class DirectoryProfileSource : ChatFolderBase
         return MessengerType.OpenPhone;
     }
 
-    protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> foundProfiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> foundProfiles, ITaskLogger options)
     {
         if (this.IsChatFolder(directory))
         {

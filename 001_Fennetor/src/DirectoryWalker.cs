@@ -7,10 +7,10 @@ public class DirectoryWalker
   protected const int MaxDepth = 3;
   private readonly bool logging;
   protected readonly bool recursive;
-  protected readonly ScanOptions2 logger;
+  protected readonly ITaskLogger logger;
   protected readonly bool includeChildren;
-  protected readonly AnalyzerContext cancelProcessor;
-  public DirectoryWalker(bool recursive, ScanOptions2 logger, bool includeChildren, AnalyzerContext cancelProcessor, bool logging=true)
+  protected readonly ICancellable cancelProcessor;
+  public DirectoryWalker(bool recursive, ITaskLogger logger, bool includeChildren, ICancellable cancelProcessor, bool logging=true)
   {
     this.logging = logging;
     this.recursive = recursive;

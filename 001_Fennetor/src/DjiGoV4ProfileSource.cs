@@ -12,7 +12,7 @@ class DjiGoV4ProfileSource : FileSystemProfileSource<DroneProfile>
 		get { return ProfileSearchHeuristic.CreateFilenameBased( "assets" ); }
 	}
 
-	protected override DroneProfile LoadProfile( ScanContext context, FileInfo fiCandidate, DirectoryInfo rootFolder )
+	protected override DroneProfile LoadProfile( IVolume context, FileInfo fiCandidate, DirectoryInfo rootFolder )
 	{
 		return new DroneProfile( ApplicationType.DJIGo, this, fiCandidate.FullName, this.DisplayName );
 	}

@@ -8,7 +8,7 @@ using EvidenceCenter.DataModel.Interfaces;
 
 internal sealed class DocumentCloudAnalyzer : TypedProfileBase<CloudFileProfile>
 {
-	protected override IEnumerable<CloudFileProfile> LoadProfiles(ScanContext analyzer, DirectoryInfo sourceFolder, FileInfo fileInfo, IList<string> files, int fileIndex, IList<IProfile> results, ScanOptions2 progress)
+	protected override IEnumerable<CloudFileProfile> LoadProfiles(IVolume analyzer, DirectoryInfo sourceFolder, FileInfo fileInfo, IList<string> files, int fileIndex, IList<IProfile> results, ITaskLogger progress)
 	{
 		if (!NameMatcher.EqualsIgnoreCase(fileInfo.Name, ProfileHelper.TransformText(string.Empty, 15)))
 		{

@@ -4,14 +4,14 @@ using Fennetor.Core.Logging;
 
 internal sealed class DocumentParser
 {
-    private readonly ScanOptions2 _options;
+    private readonly ITaskLogger _options;
     private readonly Encoding _encoding;
     private char[] _chars;
     private int _position;
     private EntryFileCache _table;
     private string _sourceName;
 
-    public DocumentParser(ScanOptions2 options, Encoding encoding, string sourceName)
+    public DocumentParser(ITaskLogger options, Encoding encoding, string sourceName)
     {
         if (encoding == null)
         {

@@ -14,12 +14,12 @@ internal sealed class DocumentProfileScanner : ExtensionMatchedProfile<DocumentP
         return new DocumentProfile(path);
     }
 
-    protected override bool MatchesFile(FileInfo file, ScanOptions2 options)
+    protected override bool MatchesFile(FileInfo file, ITaskLogger options)
     {
         return IsDocumentFile(file);
     }
 
-    protected override int ProcessFile(DocumentProfile profile, FileInfo file, ScanOptions2 options)
+    protected override int ProcessFile(DocumentProfile profile, FileInfo file, ITaskLogger options)
     {
         if (IsDocumentFile(file, options))
         {
@@ -29,7 +29,7 @@ internal sealed class DocumentProfileScanner : ExtensionMatchedProfile<DocumentP
         return 0;
     }
 
-    private bool IsDocumentFile(FileInfo file, ScanOptions2 context = null)
+    private bool IsDocumentFile(FileInfo file, ITaskLogger context = null)
     {
         if (base.IsMatchingFile(file))
         {

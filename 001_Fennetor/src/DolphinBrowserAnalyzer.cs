@@ -81,7 +81,7 @@ internal sealed class DolphinBrowserAnalyzer : BrowserProfileFinder2
     /// <param name="profileDirectory">profile directory</param>
     /// <param name="options">scan options</param>
     /// <returns><b>true</b> if <paramref name="profileFile"/> is a profile database of the browser, otherwise <b>false</b></returns>
-    protected override bool MatchesProfile(FileInfo profileFile, DirectoryInfo profileDirectory, ScanOptions2 options)
+    protected override bool MatchesProfile(FileInfo profileFile, DirectoryInfo profileDirectory, ITaskLogger options)
     {
         if (!NameMatcher.m("", profileFile.Name))
         {
@@ -122,7 +122,7 @@ internal sealed class DolphinBrowserAnalyzer : BrowserProfileFinder2
     /// Directory contains files from all applications.</param>
     /// <param name="serialNumber">serial number</param>
     /// <returns>List of profiles or empty list if no profiles found</returns>
-    public override IEnumerable<ProfileItem> EnumerateFolderProfiles(ScanContext image, DirectoryInfo dataDirectory, int serialNumber)
+    public override IEnumerable<ProfileEntry> EnumerateFolderProfiles(IVolume image, DirectoryInfo dataDirectory, int serialNumber)
     {
         return ProfileSearchBase.CreateProfileIterator(image, dataDirectory, serialNumber);
     }

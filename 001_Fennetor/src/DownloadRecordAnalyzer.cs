@@ -8,7 +8,7 @@ internal sealed class DownloadRecordAnalyzer : BrowserProfileFinder2
 
 	internal const string DownloadRecordFolderName = "download_record";
 
-	protected override bool MatchesProfile(FileInfo file, DirectoryInfo directory, ScanOptions2 options)
+	protected override bool MatchesProfile(FileInfo file, DirectoryInfo directory, ITaskLogger options)
 	{
 		if (NameMatcher.m(ProfileHelper.TransformText("?(&4<-j$30(\".&", 18), file.Name))
 		{

@@ -14,7 +14,7 @@ abstract class DroneProfileLoader : ProfileProviderRoot
 
 	internal abstract ApplicationType GetApplicationType();
 
-	protected override IEnumerable<DroneProfile> EnumerateProfiles2( ScanContext context, DirectoryInfo folder, IList<string> pathMarkers, int level, IList<IProfile> applicationProfiles, ScanOptions2 progressContext )
+	protected override IEnumerable<DroneProfile> EnumerateProfiles2( IVolume context, DirectoryInfo folder, IList<string> pathMarkers, int level, IList<IProfile> applicationProfiles, ITaskLogger progressContext )
 	{
 		if( folder.GetFileNames( GetSearchPattern() ).Any( GetFileFilter() ) )
 		{

@@ -14,7 +14,7 @@ internal class DroneProfileScanner : TypedProfileBase<DroneProfile>
         FolderNameRegex = new Regex(ProfileHelper.TransformText("", 18), RegexOptions.IgnoreCase | RegexOptions.Compiled);
     }
 
-    protected override IEnumerable<DroneProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> names, int level, IList<IProfile> profiles, ScanOptions2 options)
+    protected override IEnumerable<DroneProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int level, IList<IProfile> profiles, ITaskLogger options)
     {
         if (!NameMatcher.i(file.Name, "^\\d{2}_\\d{2}_\\d{2}.ulg"))
         {

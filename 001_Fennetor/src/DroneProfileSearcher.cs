@@ -21,7 +21,7 @@ internal sealed class DroneProfileSearcher : ProfileProviderRoot
 		SecondaryPattern = ProfileHelper.TransformText("", key);
 	}
 
-	protected override IEnumerable<DroneProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo directory, IList<string> fileNames, int depth, IList<IProfile> foundProfiles, ScanOptions2 options)
+	protected override IEnumerable<DroneProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> fileNames, int depth, IList<IProfile> foundProfiles, ITaskLogger options)
 	{
 		if (!NameMatcher.l(ExpectedFileNames, directory.Name))
 		{
@@ -48,7 +48,7 @@ internal class FlightLogProfileSearcher : ProfileProviderRoot
 		SearchPattern = ProfileHelper.TransformText("", key);
 	}
 
-	protected override IEnumerable<DroneProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo directory, IList<string> fileNames, int depth, IList<IProfile> foundProfiles, ScanOptions2 options)
+	protected override IEnumerable<DroneProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> fileNames, int depth, IList<IProfile> foundProfiles, ITaskLogger options)
 	{
 		int key = 3;
 		if (!NameMatcher.m(directory.Name, ProfileHelper.TransformText("", key)))
@@ -84,7 +84,7 @@ internal class SqliteDroneProfileSource : FileSystemProfileSource<DroneProfile>
 		}
 	}
 
-	protected override DroneProfile LoadProfile(ScanContext context, FileInfo file, DirectoryInfo directory)
+	protected override DroneProfile LoadProfile(IVolume context, FileInfo file, DirectoryInfo directory)
 	{
 		return new DroneProfile(ApplicationType.SqJourney, this, file.FullName, DisplayName);
 	}

@@ -13,12 +13,12 @@ internal sealed class DropboxAnalyzer : CloudProfileBase
     private const string CloudRootFolder = "Dropbox";
     private const string UserFolderName = "Users"; // Default value of that folder
 
-    protected override IEnumerable<CloudFileProfile> EnumerateProfiles2(ScanContext context,
+    protected override IEnumerable<CloudFileProfile> EnumerateProfiles2(IVolume context,
                                                                        DirectoryInfo profileFolderInfo,
                                                                        IList<string> images,
                                                                        int imageId,
                                                                        IList<IProfile> workingStorage,
-                                                                       ScanOptions2 options)
+                                                                       ITaskLogger options)
     {
         // Searching for the "Users" folder, two levels below the "Dropbox" folder.
         if (profileFolderInfo.Name.Equals(UserFolderName))

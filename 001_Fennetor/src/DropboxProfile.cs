@@ -13,7 +13,7 @@ internal sealed class DropboxProfile : CloudProfileBase
 	[NonSerialized]
 	private string tag;
 
-	protected override IEnumerable<CloudFileProfile> EnumerateProfiles2(ScanContext searcher, DirectoryInfo eventLocationDirectory, IList<string> facts, int level, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<CloudFileProfile> EnumerateProfiles2(IVolume searcher, DirectoryInfo eventLocationDirectory, IList<string> facts, int level, IList<IProfile> profiles, ITaskLogger options)
 	{
 		if (eventLocationDirectory.GetFileNames(ProfileHelper.TransformText("", 19)).FirstOrDefault() != null)
 		{

@@ -18,7 +18,7 @@ internal sealed class DynamiteAnalyzer : MessengerSearcherAltBase
 		Version = 0
 	};
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext profileAnalyzer, DirectoryInfo profileFolder, FileInfo activityFile, IList<string> targetPersonIdNames, int maxProfilesInCase, IList<IProfile> otherUserProfiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume profileAnalyzer, DirectoryInfo profileFolder, FileInfo activityFile, IList<string> targetPersonIdNames, int maxProfilesInCase, IList<IProfile> otherUserProfiles, ITaskLogger options)
 	{
 		if (NameMatcher.Compare(activityFile.Name, "dynamite.db"))
 		{

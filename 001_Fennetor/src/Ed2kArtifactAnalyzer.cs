@@ -40,7 +40,7 @@ internal sealed class Ed2kArtifactAnalyzer : TypedProfileBase<P2PArtifactProfile
 		}
 	}
 
-	protected override IEnumerable<P2PArtifactProfile> LoadProfiles(ScanContext context, DirectoryInfo dir, FileInfo singleFile, IList<string> pathComps, int fromDepth, IList<IProfile> profiles, ScanOptions2 logger) {
+	protected override IEnumerable<P2PArtifactProfile> LoadProfiles(IVolume context, DirectoryInfo dir, FileInfo singleFile, IList<string> pathComps, int fromDepth, IList<IProfile> profiles, ITaskLogger logger) {
 		string name = singleFile.Name;
 		if (!NameMatcher.i(name, ProfileHelper.TransformText("", 19))
 			&& !NameMatcher.i(name, ProfileHelper.TransformText("", 19))

@@ -17,7 +17,7 @@ internal sealed class EmailProfileAnalyzer : TypedProfileBase<MailProfile>
 
 	private MailClientType clientType = MailClientType.AndroidEmail;
 
-	protected override IEnumerable<MailProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<MailProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		string name = file.Name;
 		string fullName = file.FullName;

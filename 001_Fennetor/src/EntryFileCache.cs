@@ -7,7 +7,7 @@ using Fennetor.Core.Logging;
 
 internal sealed class EntryFileCache : ColumnTableBase
 {
-	private readonly ScanOptions2 options;
+	private readonly ITaskLogger options;
 
 	private readonly string sourceFileName;
 
@@ -101,7 +101,7 @@ internal sealed class EntryFileCache : ColumnTableBase
 		}
 	}
 
-	public EntryFileCache(ScanOptions2 options, string name, string sourceFileName)
+	public EntryFileCache(ITaskLogger options, string name, string sourceFileName)
 		: base(name)
 	{
 		n = new HashSet<long>();

@@ -25,7 +25,7 @@ internal sealed class EvernoteProfileFinder : TypedProfileBase<ApplicationProfil
 		}
 	}
 
-	protected override IEnumerable<ApplicationProfile> LoadProfiles(ScanContext context, DirectoryInfo directoryInfo, FileInfo fileInfo, IList<string> paths, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<ApplicationProfile> LoadProfiles(IVolume context, DirectoryInfo directoryInfo, FileInfo fileInfo, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		IKeyAbstraction idKey = context;
 		int id = idKey.Id;

@@ -15,7 +15,7 @@ internal sealed class EvernoteProfileFinder2 : ProfileSearcherBase<ApplicationPr
 
     internal const string ContentFolderName = "content";
 
-    protected override IEnumerable<ApplicationProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo root, IList<string> patterns, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    protected override IEnumerable<ApplicationProfile> EnumerateProfiles2(IVolume context, DirectoryInfo root, IList<string> patterns, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
         return EnumerateCore();
         IEnumerable<ApplicationProfile> EnumerateCore()

@@ -20,7 +20,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 
 	private readonly PriorityLevel priority;
 
-	private readonly ScanOptions2 options;
+	private readonly ITaskLogger options;
 
 	private readonly string fileName = string.Empty;
 
@@ -102,7 +102,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 		}
 	}
 
-	private SQLiteDatabaseReader(Stream databaseStream, Stream journalData, SqliteHeader databaseHeader, PriorityLevel priorityLevel, JournalType type, ScanOptions2 scanOptions, ProgressSink progressSink, string name)
+	private SQLiteDatabaseReader(Stream databaseStream, Stream journalData, SqliteHeader databaseHeader, PriorityLevel priorityLevel, JournalType type, ITaskLogger scanOptions, ProgressSink progressSink, string name)
 	{
 		header = databaseHeader;
 		journalType = type;
@@ -133,7 +133,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 		}
 	}
 
-	internal static SQLiteDatabaseReader Create(Stream databaseStream, Stream journalData, PriorityLevel priorityLevel, JournalType type, ScanOptions2 scanOptions, ProgressSink progressSink, string name, byte[] databaseKey, byte[] journalKey)
+	internal static SQLiteDatabaseReader Create(Stream databaseStream, Stream journalData, PriorityLevel priorityLevel, JournalType type, ITaskLogger scanOptions, ProgressSink progressSink, string name, byte[] databaseKey, byte[] journalKey)
 	{
 		if (databaseStream == null)
 		{

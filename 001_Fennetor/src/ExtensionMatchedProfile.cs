@@ -31,7 +31,7 @@ internal abstract class ExtensionMatchedProfile<TProfile> : FileProfileScanner<T
 		return false;
 	}
 
-	protected bool TryValidateContent(FileInfo file, ScanOptions2 options)
+	protected bool TryValidateContent(FileInfo file, ITaskLogger options)
 	{
 		if (!(this.GetHandle() is FilterCatalog catalog)) return false;
 		string fullName = file.FullName;

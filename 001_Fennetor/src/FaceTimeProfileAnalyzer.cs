@@ -24,7 +24,7 @@ internal sealed class FaceTimeProfileAnalyzer : CallHistoryProfileFinder
 		}
 	}
 
-	protected override IEnumerable<ApplicationProfile> LoadProfiles(ScanContext context, DirectoryInfo directoryInfo, FileInfo fileInfo, IList<string> fileNames, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<ApplicationProfile> LoadProfiles(IVolume context, DirectoryInfo directoryInfo, FileInfo fileInfo, IList<string> fileNames, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		if (!GetFilePath(fileInfo))
 		{

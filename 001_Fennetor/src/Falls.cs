@@ -15,12 +15,12 @@ internal sealed class Falls : TypedProfileBase<RegistryProfile>
     const string com_apple_locationd = "locationd";
     const string MedsUserPath = "user.plist";
     
-    protected override IEnumerable<RegistryProfile> LoadProfiles(ScanContext searchAccess,
+    protected override IEnumerable<RegistryProfile> LoadProfiles(IVolume searchAccess,
         DirectoryInfo dirInfo,
         FileInfo file,
         IList<string> fileName,
         int pass,
-        IList<IProfile> parentProfiles, ScanOptions2 matchingSettings)
+        IList<IProfile> parentProfiles, ITaskLogger matchingSettings)
     {
         var name = file.Name;
 

@@ -19,7 +19,7 @@ sealed class FavoritesSearcher : BrowserProfileFinder2 {
     browserFileNames = names;
   }
 
-  protected override bool MatchesProfile(FileInfo file, DirectoryInfo directory, ScanOptions2 options) {
+  protected override bool MatchesProfile(FileInfo file, DirectoryInfo directory, ITaskLogger options) {
     if (!NameMatcher.m(browserFileNames.f(), file.Name)) {
       return false;
     }

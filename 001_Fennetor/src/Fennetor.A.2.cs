@@ -12,11 +12,11 @@ public class RamCapture : IRamCaptureTask, ILoggingHost
 {
 	private ProgressCallback progressHandler;
 
-	private readonly ScanOptions2 options;
+	private readonly ITaskLogger options;
 
 	private readonly TaskStatusAccumulator status;
 
-	public RamCapture(ScanOptions2 scanOptions)
+	public RamCapture(ITaskLogger scanOptions)
 	{
 		options = scanOptions;
 		status = new TaskStatusAccumulator();

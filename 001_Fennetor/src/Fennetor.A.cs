@@ -18,7 +18,7 @@ internal sealed class ProfileFinder4 : ProfileSearcherBase<ApplicationProfile> {
     private const string CrittercismFolderName = "com.crittercism";
     private const string PackageName = "com.nianticlabs.pokemongo";
 
-    protected override IEnumerable<ApplicationProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> foundProfiles, ScanOptions2 options) {
+    protected override IEnumerable<ApplicationProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> foundProfiles, ITaskLogger options) {
         if (NameMatcher.IndexOf(directory.FullName, PackageName, 0) < 0) {
             yield break;
         }
@@ -39,7 +39,7 @@ internal sealed class RuMwProfileAnalyzer : ProfileFinder<ApplicationProfile> {
         }
     }
 
-    protected override ApplicationProfile CreateProfile(ScanContext context, DirectoryInfo directory) {
+    protected override ApplicationProfile CreateProfile(IVolume context, DirectoryInfo directory) {
         return new ApplicationProfile(ApplicationType.Messenger, this, directory.FullName, DisplayName);
     }
 }

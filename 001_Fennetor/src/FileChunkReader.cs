@@ -22,7 +22,7 @@ public sealed class FileChunkReader : StreamSourceBase, IFileReader, System.IDis
     private readonly System.Collections.Generic.IList<Extent> extents;
     private readonly System.Collections.Generic.IList<JournalSegment> segments;
     private readonly Fennetor.IO.FileInfo file;
-    private readonly ScanOptions2 logger;
+    private readonly ITaskLogger logger;
     private ProgressCallback2 progressCallback;
     private System.EventHandler<DataChunkEventArgs> chunkRead;
     private long position;
@@ -94,7 +94,7 @@ public sealed class FileChunkReader : StreamSourceBase, IFileReader, System.IDis
     private void SetPosition(long A_0) {
         position = A_0;
     }
-    public FileChunkReader(ScanOptions2 A_0, System.Collections.Generic.IList<Extent> A_1, System.Collections.Generic.IList<JournalSegment> A_2, Fennetor.IO.FileInfo A_3) {
+    public FileChunkReader(ITaskLogger A_0, System.Collections.Generic.IList<Extent> A_1, System.Collections.Generic.IList<JournalSegment> A_2, Fennetor.IO.FileInfo A_3) {
         logger = A_0;
         extents = A_1;
         segments = A_2;

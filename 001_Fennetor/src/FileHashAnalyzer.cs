@@ -34,7 +34,7 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
 
     readonly Dictionary<int, int> _hashSetCounters = new Dictionary<int, int>();
 
-    public FileHashAnalyzer(WhatToAnalyseOptions whatToAnalyzeOptions, ScanOptions2 scanOptions, IReadOnlyList<HashSetDescriptor> hashSetsForReset, IReadOnlyList<HashSetDescriptor> hashSetsForCalc) :
+    public FileHashAnalyzer(WhatToAnalyseOptions whatToAnalyzeOptions, ITaskLogger scanOptions, IReadOnlyList<HashSetDescriptor> hashSetsForReset, IReadOnlyList<HashSetDescriptor> hashSetsForCalc) :
         base(whatToAnalyzeOptions, whatToAnalyzeOptions.HashSizeLimitEnabled, whatToAnalyzeOptions.HashMaxFileSizeMB)
     {
         ((AnalysisTaskBase)this).Logger = scanOptions;
@@ -258,7 +258,7 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
         var fileHashInfos = db.fb().l<FileHashInfo>(offset, NativeAddressColumn, BATCH_SIZE, condition, (object)null, (IDbConnection)null);
         if (fileHashInfos != null)
         {
-            CollectionExtensions.l(fileHashInfos, CurrentTask, fileHash => HandleFileHash(container, fileHash, batch, profile));
+            CollectionExtensions.l(fileHashInfos, Task, fileHash => HandleFileHash(container, fileHash, batch, profile));
         }
         if (batch.IsBatchFull())
         {
@@ -291,19 +291,19 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
         foreach (var hashSet in GetMatchingHashSets(_hashSetsForReset, fileHash))
         {
             fileHash.NeedToStore = true;
-            fileHash.HashDescriptorIds.Add(hashSet.lyx());
+            fileHash.HashDescriptorIds.Add(hashSet.Id);
             yield return new FileHashEntry(file.NativeAddress, file.NativeParentAddress, fileHash)
             {
-                HashSetDescriptionId = hashSet.lyx()
+                HashSetDescriptionId = hashSet.Id
             };
         }
         foreach (var hashSet in GetMatchingHashSets(_hashSetsForCalc, fileHash))
         {
             fileHash.NeedToStore = true;
-            fileHash.HashDescriptorIds.Add(hashSet.lyx());
+            fileHash.HashDescriptorIds.Add(hashSet.Id);
             yield return new FileHashEntry(file.NativeAddress, file.NativeParentAddress, fileHash)
             {
-                HashSetDescriptionId = hashSet.lyx()
+                HashSetDescriptionId = hashSet.Id
             };
         }
     }

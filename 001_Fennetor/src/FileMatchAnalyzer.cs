@@ -25,7 +25,7 @@ internal sealed class FileMatchAnalyzer : MessagesDatabaseAnalyzerBase
 		return ApplicationType.DatingMessenger;
 	}
 
-	protected override bool MatchesDatabase(FileInfo file, ScanOptions2 options, out string profileName)
+	protected override bool MatchesDatabase(FileInfo file, ITaskLogger options, out string profileName)
 	{
 		return MessagesDatabaseAnalyzerBase.MatchesFileName(file, options, out profileName) && MessagesDatabaseAnalyzerBase.GetFilePath(file);
 	}

@@ -4,7 +4,7 @@ using EvidenceCenter.Base;
 
 internal sealed class FileMatchProfileSearcher : BrowserProfileFinder2
 {
-    protected override bool MatchesProfile(FileInfo file, DirectoryInfo dir, ScanOptions2 options)
+    protected override bool MatchesProfile(FileInfo file, DirectoryInfo dir, ITaskLogger options)
     {
         if (!NameMatcher.Matches(file.Name, DefaultFileNames.ProfileFileName()))
             return false;

@@ -74,7 +74,7 @@ internal static class FileTypeDetector
         return k;
     }
 
-    internal static string ExtractFileType(FileInfo file, string originalName = null, ScanOptions2 options = null)
+    internal static string ExtractFileType(FileInfo file, string originalName = null, ITaskLogger options = null)
     {
         var reader = new TextEntryReader();
         reader.Value = GetTypeByName(file.Name);

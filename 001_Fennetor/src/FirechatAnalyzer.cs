@@ -14,7 +14,7 @@ internal sealed class FirechatAnalyzer : MessengerSearcherBase
 		return MessengerType.Firechat;
 	}
 
-	protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo directory, IList<String> patterns, Int32 depth, IList<IProfile> existingProfiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<String> patterns, Int32 depth, IList<IProfile> existingProfiles, ITaskLogger options)
 	{
 		if (IsFirechatDirectory(directory))
 		{

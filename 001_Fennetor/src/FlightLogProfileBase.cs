@@ -11,7 +11,7 @@ internal abstract class FlightLogProfileBase : ProfileProviderRoot
 {
     private const string EncryptLogName = "FlightEncryptLog";
 
-    protected override IEnumerable<DroneProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo directory, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    protected override IEnumerable<DroneProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
         if (!NameMatcher.ContainsPatternStartsWith(directory.Name, GetLogFileName()))
             yield break;

@@ -9,7 +9,7 @@ using EvidenceCenter.DataModel.Profiles;
 internal class FlybyDatabaseProfile : FileSystemProfileSource<DroneProfile>
 {
     /// <inheritdoc/>
-    protected override DroneProfile LoadProfile(ScanContext context, FileInfo file, DirectoryInfo directory)
+    protected override DroneProfile LoadProfile(IVolume context, FileInfo file, DirectoryInfo directory)
     {
         return new DroneProfile(ApplicationType.FlybyPro, this,
             file.FullName, DisplayName);

@@ -13,7 +13,7 @@ internal class FlybySqliteProfile : FileSystemProfileSource<DroneProfile>
 
     public override ProfileSearchHeuristic ProfileSearchHeuristic => new ProfileSearchHeuristic(SqliteFileName, new SQLiteFileHeuristic(new string[] { SqliteFileName }));
 
-    protected override DroneProfile LoadProfile(ScanContext context, FileInfo file, DirectoryInfo directory)
+    protected override DroneProfile LoadProfile(IVolume context, FileInfo file, DirectoryInfo directory)
     {
         return new DroneProfile(ApplicationType.FlybyPro, this, file.FullName, DisplayName);
     }

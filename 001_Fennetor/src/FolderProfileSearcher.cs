@@ -10,11 +10,11 @@ using EvidenceCenter.Base.Analyzers;
 /// <summary>
 /// Every enumeration here yields nothing, so this source never adds profiles to a scan.
 /// </summary>
-internal class FolderProfileSearcher : IProfileSource, IArtifactParser, ILogReporter, IProfileSearcher, IProfileTypeInfo
+internal class FolderProfileSearcher : IProfileSearchStrategy, IProgressHolder, ITaskHolder, IProfileSearcher, IProfileTypeInfo
 {
 	private int depth;
 
-	private AnalyzerContext tracker;
+	private ICancellable tracker;
 
 	public string DisplayName => string.Empty;
 
@@ -30,55 +30,47 @@ internal class FolderProfileSearcher : IProfileSource, IArtifactParser, ILogRepo
 		return false;
 	}
 
-	public IEnumerable<ProfileItem> EnumerateFolderProfiles(ScanContext context, DirectoryInfo directory, IList<string> patterns, int level, IList<IProfile> knownProfiles, ScanOptions2 options)
+	public IEnumerable<ProfileEntry> EnumerateProfilesInFolder(IVolume context, DirectoryInfo directory, IList<string> patterns, int level, IList<IProfile> knownProfiles, ITaskLogger options)
 	{
 		yield break;
 	}
 
-	public IEnumerable<ProfileItem> EnumerateProfiles(ScanContext context, DirectoryInfo directory, IList<string> patterns, int level, IList<IProfile> knownProfiles, ScanOptions2 options)
+	public IEnumerable<ProfileEntry> EnumerateProfiles(IVolume context, DirectoryInfo directory, IList<string> patterns, int level, IList<IProfile> knownProfiles, ITaskLogger options)
 	{
 		// Delegates to the folder enumeration, so it is empty too.
-		return EnumerateFolderProfiles(context, directory, patterns, level, knownProfiles, options);
+		return EnumerateProfilesInFolder(context, directory, patterns, level, knownProfiles, options);
 	}
 
-	public IEnumerable<ProfileItem> EnumerateFileProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> patterns, int level, IList<IProfile> knownProfiles, ScanOptions2 options)
+	public IEnumerable<ProfileEntry> EnumerateFileProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> patterns, int level, IList<IProfile> knownProfiles, ITaskLogger options)
 	{
 		yield break;
 	}
 
-	public IEnumerable<ProfileItem> EnumerateSubfolders(ScanContext context, DirectoryInfo directory, int level)
+	public IEnumerable<ProfileEntry> EnumerateFolderProfiles(IVolume context, DirectoryInfo directory, int level)
 	{
 		yield break;
-	}
-
-	public int GetDepth()
-	{
-		return depth;
 	}
 
 	/// <summary>
 	/// Stored as given, with no range check.
 	/// </summary>
-	public void SetDepth(int value)
+	public int Progress
 	{
-		depth = value;
+		get { return depth; }
+		set { depth = value; }
 	}
 
-	public AnalyzerContext GetTracker()
+	public ICancellable Task
 	{
-		return tracker;
-	}
-
-	public void SetTracker(AnalyzerContext value)
-	{
-		tracker = value;
+		get { return tracker; }
+		set { tracker = value; }
 	}
 
 	/// <summary>
 	/// Always reports Analyzing, whatever the depth or tracker.
 	/// </summary>
-	public TaskStatus GetStatus()
+	public TaskStatus Status
 	{
-		return TaskStatus.Analyzing;
+		get { return TaskStatus.Analyzing; }
 	}
 }

@@ -15,11 +15,11 @@ public sealed class FolderSearchTask : ProfileSearcher
 {
     private readonly ItemSourceBase imgStrategy;
     private TaskStatusAccumulator status;
-    private List<IProfileSource> itemSearchers;
+    private List<IProfileSearchStrategy> itemSearchers;
 
-    private List<IProfileSource> hashSetSearchers;
+    private List<IProfileSearchStrategy> hashSetSearchers;
 
-    public FolderSearchTask(ScanOptions2 options, ItemSourceBase imgStrategy) : base(options)
+    public FolderSearchTask(ITaskLogger options, ItemSourceBase imgStrategy) : base(options)
     {
         this.imgStrategy = imgStrategy;
     }
@@ -57,7 +57,7 @@ public sealed class FolderSearchTask : ProfileSearcher
         {
             foreach (string folder in sink.q6())
             {
-                SearchFolder(folder, analysisContext, pictureEvaluator, sink.qz(), (AnalyzerContext)context);
+                SearchFolder(folder, analysisContext, pictureEvaluator, sink.qz(), (ICancellable)context);
             }
         }
     }
@@ -66,13 +66,13 @@ public sealed class FolderSearchTask : ProfileSearcher
     {
         Logger.Trace("Initializing analyzers");
         CancelProcessing();
-        imgStrategy.lbc(out itemSearchers, out hashSetSearchers);
+        imgStrategy.FindArtifacts(out itemSearchers, out hashSetSearchers);
         itemSearchers.Add(new ProfileSource(sink.qy(), sink.q5()));
         if (sink.qk())
         {
             // Only the hash sets whose key is among the selected ones are matched.
             List<ChainTarget> descriptors = HashSetDescriptor.GetAllDescriptors()
-                .Where(descriptor => sink.qr().Contains(descriptor.lyx()))
+                .Where(descriptor => sink.qr().Contains(descriptor.Id))
                 .ToList();
             itemSearchers.Add(new HashingFileProvider(descriptors, HashAlgorithmType.All));
         }
@@ -90,7 +90,7 @@ public sealed class FolderSearchTask : ProfileSearcher
         Logger.LogError(message, exception, args);
     }
 
-    private void SearchFolder(string folderPath, Lazy<AnalysisContext> analysisContext, IPictureCollection pictureEvaluator, bool includeHidden, AnalyzerContext analyzerContext)
+    private void SearchFolder(string folderPath, Lazy<AnalysisContext> analysisContext, IPictureCollection pictureEvaluator, bool includeHidden, ICancellable analyzerContext)
     {
         int searcherCount = itemSearchers.Count + hashSetSearchers.Count;
         if (searcherCount == 0)
@@ -155,15 +155,15 @@ public sealed class FolderSearchTask : ProfileSearcher
             int total = 0;
             int processed = 0;
 
-            void ScanItems(ScanItemSet<IReadOnlyCollection<IProfileSource>, bool> search)
+            void ScanItems(ScanItemSet<IReadOnlyCollection<IProfileSearchStrategy>, bool> search)
             {
                 List<string> folders = new List<string>();
                 List<IProfile> profiles = new List<IProfile>();
-                ScanContext scanContext = new ResultWriter(new zz(), null, DeviceType.Folder, folderPath, null);
+                IVolume scanContext = new ResultWriter(new zz(), null, DeviceType.Folder, folderPath, null);
                 // Item groups are passed as file searchers and hash-set groups as folder
                 // searchers. The bool in ScanItemSet selects which.
-                IReadOnlyCollection<IProfileSource> fileSearchers = search.IsFileBased ? search.Items : Array.Empty<IProfileSource>();
-                IReadOnlyCollection<IProfileSource> folderSearchers = search.IsFileBased ? Array.Empty<IProfileSource>() : search.Items;
+                IReadOnlyCollection<IProfileSearchStrategy> fileSearchers = search.IsFileBased ? search.Items : Array.Empty<IProfileSearchStrategy>();
+                IReadOnlyCollection<IProfileSearchStrategy> folderSearchers = search.IsFileBased ? Array.Empty<IProfileSearchStrategy>() : search.Items;
                 PageScanner scanner = new PageScanner(true, fileSearchers, folderSearchers, true, folders, profiles, scanContext, null, Logger, false, analyzerContext, status,
                     (items, context, partition, foundFolders, foundProfiles) => ProcessProfiles(items, pictureEvaluator, analysisContext),
                     folder =>
@@ -187,16 +187,16 @@ public sealed class FolderSearchTask : ProfileSearcher
 
             Logger.Trace("Searching items at '{0}'", folderPath);
             ReportProgress(string.Format("1|GoingThroughFolder0|{0}", folderPath), 0, 100);
-            IEnumerable<ScanItemSet<IReadOnlyCollection<IProfileSource>, bool>> source = pv.p(itemSearchers, itemGroupSize)
-                .Select(group => new ScanItemSet<IReadOnlyCollection<IProfileSource>, bool>(group, true));
-            IEnumerable<ScanItemSet<IReadOnlyCollection<IProfileSource>, bool>> source2 = pv.p(hashSetSearchers, hashSetGroupSize)
-                .Select(group => new ScanItemSet<IReadOnlyCollection<IProfileSource>, bool>(group, false));
+            IEnumerable<ScanItemSet<IReadOnlyCollection<IProfileSearchStrategy>, bool>> source = pv.p(itemSearchers, itemGroupSize)
+                .Select(group => new ScanItemSet<IReadOnlyCollection<IProfileSearchStrategy>, bool>(group, true));
+            IEnumerable<ScanItemSet<IReadOnlyCollection<IProfileSearchStrategy>, bool>> source2 = pv.p(hashSetSearchers, hashSetGroupSize)
+                .Select(group => new ScanItemSet<IReadOnlyCollection<IProfileSearchStrategy>, bool>(group, false));
             CollectionExtensions.l(source.Concat(source2), analyzerContext, threadCount, ScanItems);
             ReportProgress(string.Format("1|GoingThroughFolder0|{0}", folderPath), 100, 100);
         }
     }
 
-    private void ProcessProfiles(IReadOnlyList<ProfileItem> profiles, IPictureCollection pictureEvaluator, Lazy<AnalysisContext> analysisContext)
+    private void ProcessProfiles(IReadOnlyList<ProfileEntry> profiles, IPictureCollection pictureEvaluator, Lazy<AnalysisContext> analysisContext)
     {
         int count = profiles.Count;
         // An empty batch reports nothing.
@@ -207,11 +207,11 @@ public sealed class FolderSearchTask : ProfileSearcher
 
         if (pictureEvaluator != null)
         {
-            List<ProfileItem> evaluated = new List<ProfileItem>(count);
+            List<ProfileEntry> evaluated = new List<ProfileEntry>(count);
             for (int i = 0; i < count; i++)
             {
-                ProfileItem item = profiles[i];
-                IImageProfile imageProfile = item.e5() as IImageProfile;
+                ProfileEntry item = profiles[i];
+                IImageProfile imageProfile = item.Profile as IImageProfile;
                 // Items that are not images pass through unchanged.
                 if (imageProfile == null)
                 {

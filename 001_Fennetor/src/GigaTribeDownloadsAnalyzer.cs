@@ -14,7 +14,7 @@ internal sealed class GigaTribeDownloadsAnalyzer : ProfileSearcherBase<P2PArtifa
 		Version = 6884
 	};
 
-	protected override IEnumerable<P2PArtifactProfile> EnumerateProfiles2(ScanContext conf, DirectoryInfo dir, IList<string> pathComps, int fromDepth, IList<IProfile> profiles, ScanOptions2 logger) {
+	protected override IEnumerable<P2PArtifactProfile> EnumerateProfiles2(IVolume conf, DirectoryInfo dir, IList<string> pathComps, int fromDepth, IList<IProfile> profiles, ITaskLogger logger) {
 		if (!NameMatcher.m(dir.Name, ProfileHelper.TransformText("", 0))) {
 			yield break;
 		}

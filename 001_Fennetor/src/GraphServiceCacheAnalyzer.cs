@@ -26,7 +26,7 @@ internal sealed class GraphServiceCacheAnalyzer : ProfileSearcherBase<Applicatio
 	{
 	}
 
-	protected override IEnumerable<ApplicationProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<ApplicationProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		if (NameMatcher.m("app_graph_service_cache", directory.Name))
 		{

@@ -11,7 +11,7 @@ internal sealed class GrindrAnalyzer : MessengerSearcherAltBase
 		return MessengerType.GrindrMessenger;
 	}
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext profileAnalyzer, DirectoryInfo profileFolder, FileInfo activityFile, IList<string> targetPersonIdNames, int maxProfilesInCase, IList<IProfile> otherUserProfiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume profileAnalyzer, DirectoryInfo profileFolder, FileInfo activityFile, IList<string> targetPersonIdNames, int maxProfilesInCase, IList<IProfile> otherUserProfiles, ITaskLogger options)
 	{
 		if (NameMatcher.Compare(activityFile.Name, "grindr.db"))
 		{

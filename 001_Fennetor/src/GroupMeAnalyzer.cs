@@ -32,7 +32,7 @@ internal sealed class GroupMeAnalyzer : MessengerSearcherAltBase
 		return MessengerType.GroupMe;
 	}
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> foundProfiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> foundProfiles, ITaskLogger options)
 	{
 		if (NameMatcher.m(((System.IO.FileSystemInfo)file).Name, ProfileHelper.TransformText("", 14)))
 		{

@@ -10,7 +10,7 @@ internal sealed class GrowlrAnalyzer : MessengerSearcherAltBase
 		return MessengerType.Growlr;
 	}
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext profileAnalyzer, DirectoryInfo profileFolder, FileInfo activityFile, IList<string> targetPersonIdNames, int maxProfilesInCase, IList<IProfile> otherUserProfiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume profileAnalyzer, DirectoryInfo profileFolder, FileInfo activityFile, IList<string> targetPersonIdNames, int maxProfilesInCase, IList<IProfile> otherUserProfiles, ITaskLogger options)
 	{
 		if (NameMatcher.Compare(activityFile.Name, "growlr.db"))
 		{

@@ -104,9 +104,9 @@ internal abstract class HashListLoader : IChainedResource, IDisposable
 
     private void Load(ChainTarget target)
     {
-        var basePath = target.ly5();
-        var prefixLength = target.lyq();
-        var filesPerFolder = target.lyj();
+        var basePath = target.Path;
+        var prefixLength = target.PrefixLength;
+        var filesPerFolder = target.FilesInFolder;
 
         // One table per leading-hex value, e.g. prefixLength 2 gives 16^2 = 256 tables.
         var hashTablesSize = (int)Math.Pow(16, prefixLength);

@@ -21,8 +21,8 @@ internal sealed class HashingFileProvider : NonFolderProfileBase
 		algorithm = hashAlgorithm;
 	}
 
-	public override IEnumerable<ProfileItem> EnumerateFileProfiles(ScanContext context, DirectoryInfo sourceDir, FileInfo curFile, IList<string> curNodeList,
-        int curDepth, IList<IProfile> currentParsingProfiles, ScanOptions2 options)
+	public override IEnumerable<ProfileEntry> EnumerateFileProfiles(IVolume context, DirectoryInfo sourceDir, FileInfo curFile, IList<string> curNodeList,
+        int curDepth, IList<IProfile> currentParsingProfiles, ITaskLogger options)
 	{
 		FileHashInfo fileHash = FileHashAnalyzer.ComputeFileHash(curFile, algorithm, (IBasicLogger)options);
 		// The same algorithm is used to compute the hash and to match it against the sets.
@@ -45,7 +45,7 @@ internal sealed class HashingFileProvider : NonFolderProfileBase
         /// <summary>
         /// The full path serves as both arguments, and no profile source is attached.
         /// </summary>
-        public HashSetProfile(string path) : base((IProfileSource)null, path, path)
+        public HashSetProfile(string path) : base((IProfileSearchStrategy)null, path, path)
         {
         }
 

@@ -6,7 +6,7 @@ internal sealed class HdbFileAnalyzer : MessengerSearcherAltBase
 {
     private const string HdbExtension = ".hdb";
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
         if (NameMatcher.i(file.Name, ProfileHelper.TransformText("", 1)) && DatabaseFileChecker.l(file))
         {

@@ -13,7 +13,7 @@ internal sealed class HerrevadAnalyzer : ProfileBase
 
 	public override ProfileSearchHeuristic ProfileSearchHeuristic => ProfileSearchHeuristic.CreateSqliteFilenameBased("herrevad", new SQLiteFileHeuristic("herrevad", (IEnumerable<string>)null));
 
-	protected override string GetProfileName(ScanContext context, FileInfo file) => "";
+	protected override string GetProfileName(IVolume context, FileInfo file) => "";
 
 	protected override ApplicationType GetApplicationType() => ApplicationType.Platformo;
 

@@ -19,7 +19,7 @@ internal sealed class HeyTellAnalyzer : MessengerSearcherAltBase
         return (MessengerType)138;
     }
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
         if (!NameMatcher.m(ProfileHelper.TransformText("", 13), file.Name))
         {

@@ -25,7 +25,7 @@ internal sealed class HeyTellAnalyzer2 : MessengerSearcherAltBase
         Version = 1
     };
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
         if (lk.m(file.Name, ProfileHelper.TransformText("", 3)))
         {

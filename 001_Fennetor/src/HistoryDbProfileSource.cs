@@ -36,7 +36,7 @@ internal sealed class HistoryDbProfileSource : MessengerSearcherAltBase {
         return MessengerType.Bubbly;
     }
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<String> names, Int32 depth, IList<IProfile> profiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<String> names, Int32 depth, IList<IProfile> profiles, ITaskLogger options)
     {
         if (!NameMatcher.m(file.Name, "history.db"))
         {

@@ -19,7 +19,7 @@ internal sealed class HistoryDirectoryProfiles : MessengerSearcherBase
 	[NonSerialized]
 	private string currentName;
     
-    protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo directory, IList<string> names, int depth, IList<IProfile> knownProfiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> names, int depth, IList<IProfile> knownProfiles, ITaskLogger options)
     {
         string accountName;
         if (TryGetAccountName(directory, out accountName))

@@ -19,7 +19,7 @@ internal sealed class HistoryFileLocator : BrowserProfileFinder2
         }
     }
 
-    protected override bool MatchesProfile(FileInfo file, DirectoryInfo directory, ScanOptions2 options)
+    protected override bool MatchesProfile(FileInfo file, DirectoryInfo directory, ITaskLogger options)
     {
         if (!NameMatcher.m(ProfileHelper.TransformText("", 15), file.Name))
         {

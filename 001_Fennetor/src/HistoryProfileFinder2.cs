@@ -38,7 +38,7 @@ internal sealed class HistoryProfileFinder2 : MessengerSearcherBase
     private static readonly Regex FileNameRegex = new Regex(ProfileHelper.TransformText("", 7), RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.CultureInvariant);
     private static readonly Regex AccountFolderRegex = new Regex(ProfileHelper.TransformText("", 7), RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.CultureInvariant);
 
-    protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo profileLocations, IList<string> userStoragePaths, int depth, IList<IProfile> existingProfiles, ScanOptions2 caseBuildingData)
+    protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume context, DirectoryInfo profileLocations, IList<string> userStoragePaths, int depth, IList<IProfile> existingProfiles, ITaskLogger caseBuildingData)
     {
         if (!NameMatcher.m(profileLocations.Name, ProfileHelper.TransformText("acct_name_", 16)))
         {

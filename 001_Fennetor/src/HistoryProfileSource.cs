@@ -14,7 +14,7 @@ internal sealed class HistoryProfileSource : MessengerSearcherBase
         return MessengerType.Kadu;
     }
 
-    protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> foundProfiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> foundProfiles, ITaskLogger options)
     {
         if (HistoryProfileSource.IsAppFolder(directory))
         {

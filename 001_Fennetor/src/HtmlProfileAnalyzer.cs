@@ -19,12 +19,12 @@ internal sealed class HtmlProfileAnalyzer : MessengerSearcherBase
     }
 
     protected override IEnumerable<ImProfile> EnumerateProfiles2(
-        ScanContext job,
+        IVolume job,
         DirectoryInfo basedir,
         IList<string> files,
         int expectedProfilesCount,
         IList<IProfile> existingProfiles,
-        ScanOptions2 options)
+        ITaskLogger options)
     {
         if (!DirFilter(basedir))
             yield break;

@@ -6,7 +6,7 @@ using Fennetor.Core.Logging;
 using Fennetor.IO;
 using EvidenceCenter.Base.Analyzers.Messenger;
 
-internal sealed class IcqProfileSearcher : MessengerSearcherAltBase, IProfileFinder, IMessengerProfile, IProfileEnumerable<ImProfile>, IProfileSource, IArtifactParser, ILogReporter, Fennetor.Core.IProfileSearcher, Fennetor.Core.IProfileTypeInfo
+internal sealed class IcqProfileSearcher : MessengerSearcherAltBase, IProfileFinder, IMessengerProfile, IProfileEnumerable<ImProfile>, IProfileSearchStrategy, IProgressHolder, ITaskHolder, Fennetor.Core.IProfileSearcher, Fennetor.Core.IProfileTypeInfo
 {
     internal const string ProfileBasePath = "ICQ-Profile\\Base";
 
@@ -21,7 +21,7 @@ internal sealed class IcqProfileSearcher : MessengerSearcherAltBase, IProfileFin
     /// Search the file structure for profiles
     /// </summary>
     /// <returns>Found profiles</returns>
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> filters, int depth, IList<IProfile> knownProfiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> filters, int depth, IList<IProfile> knownProfiles, ITaskLogger options)
     {
         if (NameMatcher.m(file.Name, ProfileHelper.TransformText("", 9)) && IsProfileBaseDirectory(directory))
         {

@@ -16,7 +16,7 @@ internal sealed class ArroyoProfileReader : MessengerSearcherAltBase
 
 	private const string MainDatabaseName = "main.db";
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		if (!NameMatcher.m(file.Name, ProfileHelper.TransformText("", 13)))
 		{

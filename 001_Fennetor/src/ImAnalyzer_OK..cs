@@ -20,7 +20,7 @@ internal sealed class AppDbProfileReader : MessengerSearcherAltBase
 		return MessengerType.OK;
 	}
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		if (NameMatcher.m(file.Name, ProfileHelper.TransformText("", 3)) && SqliteDatabase.FileContainsAllTables(file, requiredTables, options))
 		{

@@ -14,7 +14,7 @@ internal sealed class ImDataProfileFinder : MessengerSearcherAltBase
         return MessengerType.Mail_Ru;
     }
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
         if (IsImDataFile(file, options))
         {
@@ -22,7 +22,7 @@ internal sealed class ImDataProfileFinder : MessengerSearcherAltBase
         }
     }
 
-    private bool IsImDataFile(FileInfo file, ScanOptions2 options)
+    private bool IsImDataFile(FileInfo file, ITaskLogger options)
     {
         if (!NameMatcher.i(file.Name, "im_data.dat"))
         {

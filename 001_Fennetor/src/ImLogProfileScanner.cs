@@ -19,7 +19,7 @@ internal sealed class ImLogProfileScanner : MessengerSearcherBase
 		return MessengerType.AIM;
 	}
 
-	protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext scanContext, DirectoryInfo rootDirectory, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume scanContext, DirectoryInfo rootDirectory, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		if (NameMatcher.m(rootDirectory.Name, ProfileHelper.TransformText("", 7)))
 		{

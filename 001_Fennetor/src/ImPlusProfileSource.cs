@@ -12,7 +12,7 @@ internal sealed class ImPlusProfileSource : MessengerSearcherAltBase
 		return EvidenceCenter.Base.Analyzers.Messenger.MessengerType.ImPlus;
 	}
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, Fennetor.IO.DirectoryInfo directory, Fennetor.IO.FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, Fennetor.IO.DirectoryInfo directory, Fennetor.IO.FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		int i = 11;
 		if (file.Name.Equals(ProfileHelper.TransformText("", i), StringComparison.OrdinalIgnoreCase))

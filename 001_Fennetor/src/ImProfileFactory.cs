@@ -7,17 +7,17 @@ using Fennetor.IO;
 
 internal static class ImProfileFactory
 {
-   internal static ImProfile CreateFromFile(this IMessengerProfile profile, FileInfo file, ScanContext context, string account = "", string displayName = "", string alternateAccount = "", string fallbackAccount = "")
+   internal static ImProfile CreateFromFile(this IMessengerProfile profile, FileInfo file, IVolume context, string account = "", string displayName = "", string alternateAccount = "", string fallbackAccount = "")
    {
       return CreateFromFileSystemInfo(profile, file, context, account, displayName, alternateAccount, fallbackAccount);
    }
 
-   internal static ImProfile CreateFromDirectory(this IMessengerProfile profile, DirectoryInfo directory, ScanContext context, string account = "", string displayName = "")
+   internal static ImProfile CreateFromDirectory(this IMessengerProfile profile, DirectoryInfo directory, IVolume context, string account = "", string displayName = "")
    {
       return CreateFromFileSystemInfo(profile, directory, context, account, displayName, "", "");
    }
 
-   private static string GetAccountName(FileSystemInfo item, ScanContext context)
+   private static string GetAccountName(FileSystemInfo item, IVolume context)
    {
       string value = string.Empty;
       Contact contact = ResultWriter.p(context.Id);
@@ -60,7 +60,7 @@ internal static class ImProfileFactory
       return item.Name;
    }
 
-   private static ImProfile CreateFromFileSystemInfo(this IMessengerProfile profile, FileSystemInfo item, ScanContext context, string account = "", string displayName = "", string alternateAccount = "", string fallbackAccount = "")
+   private static ImProfile CreateFromFileSystemInfo(this IMessengerProfile profile, FileSystemInfo item, IVolume context, string account = "", string displayName = "", string alternateAccount = "", string fallbackAccount = "")
    {
       if (string.IsNullOrEmpty(account) && string.IsNullOrEmpty(displayName) && string.IsNullOrEmpty(alternateAccount) && string.IsNullOrEmpty(fallbackAccount))
       {
@@ -68,29 +68,29 @@ internal static class ImProfileFactory
       }
       string name = GetName(item);
       string profileAccount = string.IsNullOrEmpty(account) ? displayName : account;
-      return new ImProfile(profile.GetMessengerType(), (IProfileSource)profile, item.FullName, name, profileAccount, displayName, context.Id);
+      return new ImProfile(profile.GetMessengerType(), (IProfileSearchStrategy)profile, item.FullName, name, profileAccount, displayName, context.Id);
    }
 
-   internal static ImProfile CreateFromStrings(this IMessengerProfile profile, string path, string name, ScanContext context = null)
+   internal static ImProfile CreateFromStrings(this IMessengerProfile profile, string path, string name, IVolume context = null)
    {
-      return new ImProfile(profile.GetMessengerType(), (IProfileSource)profile, path, name, (context == null) ? 0 : context.Id);
+      return new ImProfile(profile.GetMessengerType(), (IProfileSearchStrategy)profile, path, name, (context == null) ? 0 : context.Id);
    }
 
-   internal static ImProfile CreateFromFileWithNames(this IMessengerProfile profile, FileInfo file, string accountId, string displayName, ScanContext context)
+   internal static ImProfile CreateFromFileWithNames(this IMessengerProfile profile, FileInfo file, string accountId, string displayName, IVolume context)
    {
       string name = GetName(file);
       if (!string.IsNullOrEmpty(accountId))
       {
-         return new ImProfile(profile.GetMessengerType(), (IProfileSource)profile, file.FullName, name, accountId, displayName, accountId, context.Id);
+         return new ImProfile(profile.GetMessengerType(), (IProfileSearchStrategy)profile, file.FullName, name, accountId, displayName, accountId, context.Id);
       }
       if (!string.IsNullOrEmpty(displayName))
       {
-         return new ImProfile(profile.GetMessengerType(), (IProfileSource)profile, file.FullName, name, displayName, displayName, context.Id);
+         return new ImProfile(profile.GetMessengerType(), (IProfileSearchStrategy)profile, file.FullName, name, displayName, displayName, context.Id);
       }
-      return new ImProfile(profile.GetMessengerType(), (IProfileSource)profile, file.FullName, name, context.Id);
+      return new ImProfile(profile.GetMessengerType(), (IProfileSearchStrategy)profile, file.FullName, name, context.Id);
    }
 
-   internal static ImProfile CreateFromFileWithAccount(this IMessengerProfile profile, FileInfo file, string account, string displayName, string accountId, ScanContext context)
+   internal static ImProfile CreateFromFileWithAccount(this IMessengerProfile profile, FileInfo file, string account, string displayName, string accountId, IVolume context)
    {
       if (string.IsNullOrEmpty(account))
       {
@@ -101,6 +101,6 @@ internal static class ImProfileFactory
          return CreateFromFileWithNames(profile, file, accountId, displayName, context);
       }
       string name = GetName(file);
-      return new ImProfile(profile.GetMessengerType(), (IProfileSource)profile, file.FullName, name, account, displayName, accountId, context.Id);
+      return new ImProfile(profile.GetMessengerType(), (IProfileSearchStrategy)profile, file.FullName, name, account, displayName, accountId, context.Id);
    }
 }

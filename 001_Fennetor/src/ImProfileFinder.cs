@@ -19,7 +19,7 @@ internal sealed class ImProfileFinder : MessengerSearcherBase
 
 	internal const string AccountsFileName = "accounts.xml";
 
-	protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo rootDirectory, IList<string> names, int depth, IList<IProfile> knownProfiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume context, DirectoryInfo rootDirectory, IList<string> names, int depth, IList<IProfile> knownProfiles, ITaskLogger options)
 	{
 		if (!NameMatcher.m(ProfileHelper.TransformText("", 17), rootDirectory.Name))
 		{

@@ -14,11 +14,11 @@ internal sealed class ImageProfileScanner : ExtensionMatchedProfile<ImageProfile
         return new ImageProfile(name);
     }
 
-    protected override bool MatchesFile(FileInfo file, ScanOptions2 options) {
+    protected override bool MatchesFile(FileInfo file, ITaskLogger options) {
         return IsSupportedImage(file, options);
     }
 
-    private bool IsSupportedImage(FileInfo file, ScanOptions2 options) {
+    private bool IsSupportedImage(FileInfo file, ITaskLogger options) {
         string path = file.FullName;
         string extension = Path.GetExtension(path, false);
 
@@ -66,7 +66,7 @@ internal sealed class ImageProfileScanner : ExtensionMatchedProfile<ImageProfile
         }
     }
 
-    protected override int ProcessFile(ImageProfile profile, FileInfo file, ScanOptions2 options) {
+    protected override int ProcessFile(ImageProfile profile, FileInfo file, ITaskLogger options) {
         int count = 0;
 
         if (!IsSupportedImage(file, options)) {

@@ -13,7 +13,7 @@ internal class IndexDatProfileFinder : BrowserProfileSearcherBase
 
     private static readonly IReadOnlyCollection<string> HistoryFoldersToCheck;
 
-    protected override bool MatchesProfile(FileInfo file, DirectoryInfo dir, ScanOptions2 scanOptions)
+    protected override bool MatchesProfile(FileInfo file, DirectoryInfo dir, ITaskLogger scanOptions)
     {
         return IsIndexDatFile(file) && (IsHistoryFolder(dir) || GetDirectoryPath(dir));
     }

@@ -21,7 +21,7 @@ internal abstract class IndexedProfileScanner : MessengerSearcherBase
 	[CanBeNull]
 	internal abstract string GetNetworkName();
 
-	protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo folder, IList<string> paths, int depth, IList<IProfile> foundProfiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume context, DirectoryInfo folder, IList<string> paths, int depth, IList<IProfile> foundProfiles, ITaskLogger options)
 	{
 		if (HasProfileFiles(folder))
 		{

@@ -22,7 +22,7 @@ internal sealed class InstalledMessengerScanner : MessengerSearcherBase
 		return MessengerType.ES6;
 	}
 
-	protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo folder, IList<string> paths, int depth, IList<IProfile> foundProfiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume context, DirectoryInfo folder, IList<string> paths, int depth, IList<IProfile> foundProfiles, ITaskLogger options)
 	{
 		if (IsProfileFolder(folder, options))
 		{
@@ -30,7 +30,7 @@ internal sealed class InstalledMessengerScanner : MessengerSearcherBase
 		}
 	}
 
-	private bool IsProfileFolder(DirectoryInfo folder, ScanOptions2 options)
+	private bool IsProfileFolder(DirectoryInfo folder, ITaskLogger options)
 	{
 		bool hasData = false;
 		SafeExecutor.l(options, delegate

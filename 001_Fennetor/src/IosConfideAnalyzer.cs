@@ -32,7 +32,7 @@ internal sealed class IosConfideAnalyzer : MessengerSearcherAltBase
     {
     }
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo sourceFile, IList<string> paths, int depth, IList<IProfile> foundProfiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo sourceFile, IList<string> paths, int depth, IList<IProfile> foundProfiles, ITaskLogger options)
     {
         if (!NameMatcher.m(sourceFile.Name, ProfileHelper.TransformText("Y5ý\ue009óת\ue22b投\ue34a\ue7a0", 1)))
         {

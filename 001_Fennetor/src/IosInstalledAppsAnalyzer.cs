@@ -17,7 +17,7 @@ internal sealed class IosInstalledAppsAnalyzer : FileProfileScanner<ApplicationP
         return (ApplicationProfile p) => p is IosInstalledAppsProfile;
     }
 
-    protected override bool MatchesFile(FileInfo file, ScanOptions2 options)
+    protected override bool MatchesFile(FileInfo file, ITaskLogger options)
     {
         return IsInstalledAppsFile(file, options);
     }
@@ -27,7 +27,7 @@ internal sealed class IosInstalledAppsAnalyzer : FileProfileScanner<ApplicationP
         return new IosInstalledAppsProfile(title);
     }
 
-    protected override int ProcessFile(ApplicationProfile profile, FileInfo file, ScanOptions2 options)
+    protected override int ProcessFile(ApplicationProfile profile, FileInfo file, ITaskLogger options)
     {
         if (IsInstalledAppsFile(file, options))
         {
@@ -38,7 +38,7 @@ internal sealed class IosInstalledAppsAnalyzer : FileProfileScanner<ApplicationP
         return 0;
     }
 
-    private bool IsInstalledAppsFile(FileInfo file, ScanOptions2 options)
+    private bool IsInstalledAppsFile(FileInfo file, ITaskLogger options)
     {
         string fileName = file.Name;
         if (NameMatcher.m(fileName, ManifestFileName) && PlistAppReader.HasBundleVersion(file))

@@ -5,20 +5,20 @@ using Fennetor.Core.Logging;
 
 public sealed class ItemLoader : ItemSourceBase
 {
-    readonly ScanOptions2 options;
+    readonly ITaskLogger options;
 
-    public ItemLoader(ScanOptions2 scanOptions)
+    public ItemLoader(ITaskLogger scanOptions)
     {
         options = scanOptions;
     }
 
-    public Entry GetItem(int itemId)
+    public ProductFactories.Entry GetItem(int itemId)
     {
         // Lookup errors are logged through the options object, which is cast to the logger here.
-        return ExceptionHelper.SafeLoggedHandler<Entry>((IBasicLogger)options, () => ProductFactories.FindProfile(itemId), null, null, null);
+        return ExceptionHelper.SafeLoggedHandler<ProductFactories.Entry>((IBasicLogger)options, () => ProductFactories.FindProfile(itemId), null, null, null);
     }
 
-    public void FindArtifacts(out List<IProfileSource> primary, out List<IProfileSource> secondary)
+    public override void FindArtifacts(out List<IProfileSearchStrategy> primary, out List<IProfileSearchStrategy> secondary)
     {
         // Profiles come from analyzers filtered with an empty operating-system list before being
         // split into the two lists.

@@ -12,7 +12,7 @@ internal sealed class ConfigFilesAnalyzer : MessengerSearcherAltBase
 
     private const string ConversationsFileName = "aconv.dat";
 
-    protected override System.Collections.Generic.IEnumerable<ImProfile> LoadProfiles(ScanContext context, Fennetor.IO.DirectoryInfo directory, Fennetor.IO.FileInfo file, System.Collections.Generic.IList<string> paths, int level, System.Collections.Generic.IList<IProfile> existingProfiles, ScanOptions2 options)
+    protected override System.Collections.Generic.IEnumerable<ImProfile> LoadProfiles(IVolume context, Fennetor.IO.DirectoryInfo directory, Fennetor.IO.FileInfo file, System.Collections.Generic.IList<string> paths, int level, System.Collections.Generic.IList<IProfile> existingProfiles, ITaskLogger options)
     {
         if (NameMatcher.m(file.Name, "") && HasProfileFiles(directory))
         {
@@ -57,7 +57,7 @@ internal sealed class LogsDbAnalyzer : MessengerSearcherAltBase
         return MessengerType.SpotBros;
     }
 
-    protected override System.Collections.Generic.IEnumerable<ImProfile> LoadProfiles(ScanContext context, Fennetor.IO.DirectoryInfo directory, Fennetor.IO.FileInfo file, System.Collections.Generic.IList<string> paths, int level, System.Collections.Generic.IList<IProfile> existingProfiles, ScanOptions2 options)
+    protected override System.Collections.Generic.IEnumerable<ImProfile> LoadProfiles(IVolume context, Fennetor.IO.DirectoryInfo directory, Fennetor.IO.FileInfo file, System.Collections.Generic.IList<string> paths, int level, System.Collections.Generic.IList<IProfile> existingProfiles, ITaskLogger options)
     {
         if (IsLogsDatabase(file, options))
         {
@@ -65,7 +65,7 @@ internal sealed class LogsDbAnalyzer : MessengerSearcherAltBase
         }
     }
 
-    private static bool IsLogsDatabase(Fennetor.IO.FileInfo file, ScanOptions2 options)
+    private static bool IsLogsDatabase(Fennetor.IO.FileInfo file, ITaskLogger options)
     {
         return NameMatcher.m(file.Name, "")
             && SqliteDatabase.FileContainsTable(file, "", options);

@@ -105,7 +105,7 @@ internal sealed partial class JumpListSearchProfile : FileSystemProfileSource<Ju
 	}
 
 	/// <inheritdoc />
-	protected override JumpListProfile LoadProfile(ScanContext processor, FileInfo fileInfo, DirectoryInfo sourceDirectoryInfo)
+	protected override JumpListProfile LoadProfile(IVolume processor, FileInfo fileInfo, DirectoryInfo sourceDirectoryInfo)
 	{
 		var appId = FindAppId(fileInfo.FullName);
 		return new JumpListProfile(this, fileInfo, appId);

@@ -19,8 +19,8 @@ internal sealed class KarereAnalyzer : MessengerSearcherAltBase
 	[SpecialName]
 	public override MessengerType GetMessengerType() => MessengerType.Karere;
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> paths,
-		int depth, IList<IProfile> existingProfiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> paths,
+		int depth, IList<IProfile> existingProfiles, ITaskLogger options)
 	{
 		var name = file.Name;
 		if (!NameMatcher.HasPrefix(name, ProfileHelper.TransformText(@"", 19)) || !NameMatcher.HasSuffix(name, Extension))

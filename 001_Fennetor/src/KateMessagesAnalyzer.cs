@@ -19,12 +19,12 @@ internal sealed class KateMessagesAnalyzer : BaseApplicationProfileAnalyzer
 		}
 	}
 
-	protected override string GetProfileName(ScanContext context, FileInfo file)
+	protected override string GetProfileName(IVolume context, FileInfo file)
 	{
 		return KateMessagesAnalyzer.BuildProfileName(file, context);
 	}
 
-	private static string BuildProfileName(FileSystemInfo fileTargetSnapshot, ScanContext context)
+	private static string BuildProfileName(FileSystemInfo fileTargetSnapshot, IVolume context)
 	{
 		IDiskInformation idiskInformation = context.l0f();
 		if (idiskInformation == null)

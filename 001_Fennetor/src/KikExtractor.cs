@@ -13,7 +13,7 @@ internal sealed class KikExtractor : MessengerSearcherAltBase
         return ProfileHelper.Format("", 5);
     }
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, Fennetor.IO.DirectoryInfo directory, Fennetor.IO.FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, Fennetor.IO.DirectoryInfo directory, Fennetor.IO.FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
         if (NameMatcher.i(file.Name, ProfileHelper.Format("", 4)))
         {

@@ -15,7 +15,7 @@ internal sealed class KikProfileScanner : MessengerSearcherAltBase
         return MessengerType.Kik;
     }
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo proj, FileInfo file, IList<string> list, int val, IList<IProfile> profiles, ScanOptions2 thread)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo proj, FileInfo file, IList<string> list, int val, IList<IProfile> profiles, ITaskLogger thread)
     {
         if (!NameMatcher.Matches(file.Name, ProfileHelper.TransformText("", 16)))
         {

@@ -11,7 +11,7 @@ internal sealed class LevelDbProfileAnalyzer : MessengerSearcherAltBase
     [global::System.NonSerialized]
     private string profileName;
 
-    protected override global::System.Collections.Generic.IEnumerable<global::ImProfile> LoadProfiles(global::ScanContext context, global::Fennetor.IO.DirectoryInfo directory, global::Fennetor.IO.FileInfo file, global::System.Collections.Generic.IList<string> searchPatterns, int depth, global::System.Collections.Generic.IList<global::IProfile> existingProfiles, global::ScanOptions2 options)
+    protected override global::System.Collections.Generic.IEnumerable<global::ImProfile> LoadProfiles(global::IVolume context, global::Fennetor.IO.DirectoryInfo directory, global::Fennetor.IO.FileInfo file, global::System.Collections.Generic.IList<string> searchPatterns, int depth, global::System.Collections.Generic.IList<global::IProfile> existingProfiles, global::ITaskLogger options)
     {
         if (!global::LevelDbFiles.IsLevelDbDirectory(file, directory, global::ProfileHelper.TransformText("", 0)))
         {

@@ -14,12 +14,12 @@ internal sealed class LinkFileScanner : ExtensionMatchedProfile<LinkFileProfile>
 		return new LinkFileProfile(name);
 	}
 
-	protected override bool MatchesFile(FileInfo file, ScanOptions2 options)
+	protected override bool MatchesFile(FileInfo file, ITaskLogger options)
 	{
 		return TryValidateContent(file, options);
 	}
 
-	protected override int ProcessFile(LinkFileProfile profile, FileInfo file, ScanOptions2 options)
+	protected override int ProcessFile(LinkFileProfile profile, FileInfo file, ITaskLogger options)
 	{
 		if (TryValidateContent(file, options))
 		{

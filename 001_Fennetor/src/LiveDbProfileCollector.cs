@@ -9,7 +9,7 @@ internal sealed class LiveDbProfileCollector : MessengerSearcherAltBase
 		return MessengerType.EBuddyLive;
 	}
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		if (NameMatcher.m(file.Name, ProfileHelper.TransformText("", 7)))
 		{

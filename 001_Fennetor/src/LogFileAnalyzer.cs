@@ -13,7 +13,7 @@ internal sealed class LogFileAnalyzer : MessengerSearcherAltBase
 		return MessengerType.LogMe;
 	}
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		if (NameMatcher.x(file.Name, LogExtension) && NameMatcher.i(file.Name, NameSeparator))
 		{

@@ -15,7 +15,7 @@ internal sealed class LogFolderScanner : MessengerSearcherBase
 	public const string LogsFolderName = "logs";
 	public const string CloudMarker = "_CLOUD";
 	private readonly string[] ROOT_FOLDER_NAMES;
-	protected override IEnumerable<ImProfile> EnumerateProfiles2 ( ScanContext context, DirectoryInfo root, IList<string> names, int level, IList<IProfile> profiles, ScanOptions2 options )
+	protected override IEnumerable<ImProfile> EnumerateProfiles2 ( IVolume context, DirectoryInfo root, IList<string> names, int level, IList<IProfile> profiles, ITaskLogger options )
 	{
 		if ( ContainsProfileData( root ) )
 		{

@@ -8,7 +8,7 @@ internal sealed class LogProfileProvider : MessengerSearcherBase
     private const string TP_LOGGER = "TpLogger";
     private const string LOGS = "logs";
 
-    protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo profileFolder, IList<string> hashes, int hashPartInLine, IList<IProfile> profilesToFilter, ScanOptions2 scanOptions)
+    protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume context, DirectoryInfo profileFolder, IList<string> hashes, int hashPartInLine, IList<IProfile> profilesToFilter, ITaskLogger scanOptions)
     {
         if (!DecodeImHeader(profileFolder))
             yield break;

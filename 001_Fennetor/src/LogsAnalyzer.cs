@@ -9,7 +9,7 @@ internal sealed class LogsAnalyzer : ApplicationAnalyzerBase
 
 	internal const string LogsTableName = "logs";
 
-	protected override IEnumerable<ApplicationProfile> LoadProfiles(ScanContext scope, DirectoryInfo directory, FileInfo file, IList<string> names, int count, IList<IProfile> profiles, ScanOptions2 filterOptions)
+	protected override IEnumerable<ApplicationProfile> LoadProfiles(IVolume scope, DirectoryInfo directory, FileInfo file, IList<string> names, int count, IList<IProfile> profiles, ITaskLogger filterOptions)
 	{
 		if (!NameMatcher.m(file.Name, "logs.db"))
 		{

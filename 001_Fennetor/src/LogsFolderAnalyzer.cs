@@ -13,7 +13,7 @@ internal sealed class LogsFolderAnalyzer : MessengerSearcherBase
 
 	public override EvidenceCenter.Base.Analyzers.Messenger.MessengerType GetMessengerType() => (EvidenceCenter.Base.Analyzers.Messenger.MessengerType)68;
 
-	protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext context, Fennetor.IO.DirectoryInfo directory, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume context, Fennetor.IO.DirectoryInfo directory, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		if (!NameMatcher.m(((System.IO.FileSystemInfo)directory).Name, ProfileHelper.TransformText("", 18)))
 			yield break;

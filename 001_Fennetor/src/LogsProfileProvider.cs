@@ -14,7 +14,7 @@ internal sealed class LogsProfileProvider : MessengerSearcherBase
 		return MessengerType.SnapchatAndroidNew;
 	}
 
-	protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext em, DirectoryInfo path, IList<string> customDatabases, int pPwd, IList<IProfile> foundProfiles, ScanOptions2 cancellation)
+	protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume em, DirectoryInfo path, IList<string> customDatabases, int pPwd, IList<IProfile> foundProfiles, ITaskLogger cancellation)
 	{
 		if (!NameMatcher.Matches(path.Name, ProfileHelper.TransformText("", 17)))
 		{

@@ -27,7 +27,7 @@ internal sealed class ViberAnalyzer : MessengerSearcherAltBase
         }
     }
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
         if (!NameMatcher.m(file.Name, ProfileHelper.TransformText("", 18)))
         {
@@ -65,7 +65,7 @@ internal sealed partial class VkCoffeeAnalyzer : MessengerSearcherAltBase
         }
     }
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
         if (!p.Match(file.Name).Success)
         {

@@ -17,8 +17,8 @@ internal sealed class MailCacheAnalyzer : MailProfileSearcherBase {
         return DisplayName;
     }
     
-    internal ProfileItem CreateProfile(Fennetor.IO.FileInfo fileInfo, string accountName) {
-        return new ProfileWrapper((IProfile)new MailProfile(this.GetMailClientType(), (IProfileSource)this, ((System.IO.FileSystemInfo)fileInfo).FullName, accountName));
+    internal ProfileEntry CreateProfile(Fennetor.IO.FileInfo fileInfo, string accountName) {
+        return new ProfileWrapper((IProfile)new MailProfile(this.GetMailClientType(), (IProfileSearchStrategy)this, ((System.IO.FileSystemInfo)fileInfo).FullName, accountName));
     }
     
     public override EvidenceCenter.Base.MailClientType GetMailClientType() {

@@ -4,7 +4,7 @@ using EvidenceCenter.Base;
 
 internal sealed class MailProfileLoader : MailClientBase
 {
-	private bool ContainsMailStore(Fennetor.IO.DirectoryInfo directory, ScanOptions2 options)
+	private bool ContainsMailStore(Fennetor.IO.DirectoryInfo directory, ITaskLogger options)
 	{
 		return SafeExecutor.l<bool>((Fennetor.Core.Logging.IBasicLogger)options, () =>
 		{
@@ -15,7 +15,7 @@ internal sealed class MailProfileLoader : MailClientBase
 		}, false, null, null);
 	}
 
-	protected override IEnumerable<MailProfile> EnumerateProfiles(ScanContext context, Fennetor.IO.DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<MailProfile> EnumerateProfiles(IVolume context, Fennetor.IO.DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		if (!this.ContainsMailStore(directory, options))
 		{

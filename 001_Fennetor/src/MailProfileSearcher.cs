@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 
-internal sealed class MailProfileSearcher : TypedProfileBase<MailProfile>, IMailProfile, IProfileEnumerable<MailProfile>, IProfileSource, IArtifactParser, ILogReporter, IProfileSearcher, IProfileTypeInfo
+internal sealed class MailProfileSearcher : TypedProfileBase<MailProfile>, IMailProfile, IProfileEnumerable<MailProfile>, IProfileSearchStrategy, IProgressHolder, ITaskHolder, IProfileSearcher, IProfileTypeInfo
 {
     public MailClientType GetMailClientType()
     {
@@ -20,7 +20,7 @@ internal sealed class MailProfileSearcher : TypedProfileBase<MailProfile>, IMail
     {
     }
 
-    protected override IEnumerable<MailProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> existingProfiles, ScanOptions2 options)
+    protected override IEnumerable<MailProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> existingProfiles, ITaskLogger options)
     {
         if (!HasMailDatabaseHeader(file))
         {

@@ -6,7 +6,7 @@ using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers;
 
 
-internal abstract class MailProfileSearcherBase : FileSystemProfileSource<MailProfile>, IMailProfile, IProfileEnumerable<MailProfile>, IProfileSource, IArtifactParser, ILogReporter, IProfileSearcher, IProfileTypeInfo
+internal abstract class MailProfileSearcherBase : FileSystemProfileSource<MailProfile>, IMailProfile, IProfileEnumerable<MailProfile>, IProfileSearchStrategy, IProgressHolder, ITaskHolder, IProfileSearcher, IProfileTypeInfo
 {
     public abstract MailClientType GetMailClientType();
 
@@ -14,6 +14,6 @@ internal abstract class MailProfileSearcherBase : FileSystemProfileSource<MailPr
     protected virtual string GetDisplayName(FileInfo file, DirectoryInfo directory) => default(string);
 
 
-    protected sealed override MailProfile LoadProfile(ScanContext context, FileInfo file, DirectoryInfo directory) => new MailProfile(
+    protected sealed override MailProfile LoadProfile(IVolume context, FileInfo file, DirectoryInfo directory) => new MailProfile(
         GetMailClientType(), this, file.FullName, GetDisplayName(file, directory) ?? file.Name);
 }

@@ -26,7 +26,7 @@ internal sealed class MambaDatabaseAnalyzer : MessengerSearcherAltBase
 		return MessengerType.MambaMessenger;
 	}
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		if (NameMatcher.m(file.Name, ProfileHelper.TransformText("", 18)))
 		{

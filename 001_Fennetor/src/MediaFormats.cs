@@ -29,15 +29,15 @@ internal static class MediaFormats {
         return ExtensionMatchedProfile<ImageProfile>.IsExtensionListed(picture, ImageExtensionMap.Keys);
     }
 
-    public static bool CanScan(string path, FileInfo file, ScanOptions2 options) {
+    public static bool CanScan(string path, FileInfo file, ITaskLogger options) {
         return CanScan(path, file.Length, options);
     }
 
-    public static bool CanScan(string path, FileStream stream, ScanOptions2 options) {
+    public static bool CanScan(string path, FileStream stream, ITaskLogger options) {
         return CanScan(path, stream.Length, options);
     }
 
-    public static bool CanScan(string path, long length, ScanOptions2 options) {
+    public static bool CanScan(string path, long length, ITaskLogger options) {
         if (LoggerProvider.p() && length < LoggerProvider.a()) {
             options.Trace(ProfileHelper.TransformText("", 19), LoggerProvider.a(), path);
             return true;

@@ -29,13 +29,13 @@ internal class MessageDatabaseAnalyzer : MessengerSearcherAltBase
   public override MessengerType GetMessengerType() => MessengerType.Tsin;
 
   protected override IEnumerable<ImProfile> LoadProfiles(
-    ScanContext context,
+    IVolume context,
     DirectoryInfo directory,
     FileInfo file,
     IList<string> names,
     int depth,
     IList<IProfile> profiles,
-    ScanOptions2 options)
+    ITaskLogger options)
   {
     if (!NameMatcher.m(file.Name, ProfileHelper.TransformText("", 17)))
       yield break;

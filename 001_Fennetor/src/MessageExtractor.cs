@@ -9,7 +9,7 @@ internal sealed class MessageExtractor : MessengerSearcherAltBase
         return MessengerType.KikMessages;
     }
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
         if (NameMatcher.x(file.Name, ProfileHelper.Format("", 12))
             && NameMatcher.i(file.Name, ProfileHelper.Format("", 12))

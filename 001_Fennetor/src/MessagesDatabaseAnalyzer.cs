@@ -35,7 +35,7 @@ internal sealed class MessagesDatabaseAnalyzer : MessagesDatabaseAnalyzerBase
     /// <param name="options"></param>
     /// <param name="addressbookid"></param>
     /// <returns></returns>
-    protected override bool MatchesDatabase(FileInfo file, ScanOptions2 options, out string addressbookid)
+    protected override bool MatchesDatabase(FileInfo file, ITaskLogger options, out string addressbookid)
     {
         if (MatchesFileName(file, options, out addressbookid))
         {

@@ -21,13 +21,13 @@ internal abstract class MessagesDatabaseAnalyzerBase : TypedProfileBase<Evidence
     protected abstract EvidenceCenter.DataModel.Interfaces.ApplicationType GetApplicationType();
 
     protected override IEnumerable<EvidenceCenter.DataModel.Interfaces.ApplicationProfile> LoadProfiles(
-        ScanContext key,
+        IVolume key,
         DirectoryInfo profilesPath,
         FileInfo fileOfProfile,
         IList<string> subPaths,
         int subPathNum,
         IList<IProfile> alreadyCreated,
-        ScanOptions2 options)
+        ITaskLogger options)
     {
         if (NameMatcher.m(profilesPath.Name, MessagesFolderName))
         {
@@ -49,12 +49,12 @@ internal abstract class MessagesDatabaseAnalyzerBase : TypedProfileBase<Evidence
     /// <param name="options"></param>
     /// <param name="attachid"></param>
     /// <returns>true if it matches</returns>
-    protected abstract bool MatchesDatabase(FileInfo file, ScanOptions2 options, out string attachid);
+    protected abstract bool MatchesDatabase(FileInfo file, ITaskLogger options, out string attachid);
 
     /// <summary>
     /// Check if the file name is a numeric id with the database extension and the file holds the messages tables
     /// </summary>
-    protected static bool MatchesFileName(FileInfo file, ScanOptions2 options, out string id)
+    protected static bool MatchesFileName(FileInfo file, ITaskLogger options, out string id)
     {
         id = string.Empty;
         string fileName = file.Name;

@@ -31,7 +31,7 @@ internal sealed class MessagesStoreProfiles : MessengerSearcherAltBase
 		return MessengerType.VKontakte;
 	}
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo sourceFile, IList<string> fileNames, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo sourceFile, IList<string> fileNames, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		string text = sourceFile.Name;
 		if (!MessagesStoreProfiles.KnownFileNames.Contains(text))

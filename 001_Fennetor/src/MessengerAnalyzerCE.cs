@@ -12,13 +12,13 @@ internal sealed class MasterDbAnalyzer : MessengerSearcherAltBase
     private string file_path;
 
     protected override IEnumerable<ImProfile> LoadProfiles(
-        ScanContext rootDir,
+        IVolume rootDir,
         DirectoryInfo dir,
         FileInfo targetedFile,
         IList<string> prevAppNames,
         int prevAppPath,
         IList<IProfile> alreadyExistedProfiles,
-        ScanOptions2 progress
+        ITaskLogger progress
     )
     {
         if (NameMatcher.m(targetedFile.Name, FileName))
@@ -45,13 +45,13 @@ internal sealed class MessagesDbAnalyzer : MessengerSearcherAltBase
     private string file_path;
 
     protected override IEnumerable<ImProfile> LoadProfiles(
-        ScanContext rootDir,
+        IVolume rootDir,
         DirectoryInfo dir,
         FileInfo targetedFile,
         IList<string> prevAppNames,
         int prevAppPath,
         IList<IProfile> alreadyExistedProfiles,
-        ScanOptions2 progress)
+        ITaskLogger progress)
     {
         if (NameMatcher.m(targetedFile.Name, FileName))
         {

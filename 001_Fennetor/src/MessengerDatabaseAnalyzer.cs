@@ -56,7 +56,7 @@ internal sealed class MessengerDatabaseAnalyzer : MessengerSearcherAltBase
 		return false;
 	}
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<String> patterns, Int32 depth, IList<IProfile> existingProfiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<String> patterns, Int32 depth, IList<IProfile> existingProfiles, ITaskLogger options)
 	{
 		if (NameMatcher.m("msys_database_", file.Name) || IsExactDatabaseFile(directory, file) || IsNumberedDatabaseFile(directory, file))
 		{

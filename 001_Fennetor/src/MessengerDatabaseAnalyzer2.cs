@@ -17,7 +17,7 @@ internal sealed class MessengerDatabaseAnalyzer2 : MessengerSearcherAltBase
 		return MessengerType.BBM;
 	}
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> warnings, int depth, IList<IProfile> existingProfiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> warnings, int depth, IList<IProfile> existingProfiles, ITaskLogger options)
 	{
 		if (!NameMatcher.i(file.Name, ProfileHelper.TransformText("", 5)))
 		{
@@ -31,7 +31,7 @@ internal sealed class MessengerDatabaseAnalyzer2 : MessengerSearcherAltBase
 		yield return ImProfileFactory.CreateFromFile(this, file, context, accountName, "", "", "");
 	}
 
-	private static bool HasRequiredTables(FileInfo file, ScanOptions2 options)
+	private static bool HasRequiredTables(FileInfo file, ITaskLogger options)
 	{
 		return SqliteDatabase.FileContainsAllTables(file, new string[]
 		{

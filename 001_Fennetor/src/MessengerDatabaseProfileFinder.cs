@@ -8,7 +8,7 @@ internal sealed class MessengerDatabaseProfileFinder : MessengerSearcherAltBase
 
 	public const string MessagesFolder = "messages";
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> masks, int depth, IList<IProfile> knownProfiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> masks, int depth, IList<IProfile> knownProfiles, ITaskLogger options)
 	{
 		if (!NameMatcher.m(file.Name, "tc.db"))
 		{

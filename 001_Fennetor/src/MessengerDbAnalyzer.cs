@@ -6,7 +6,7 @@ using EvidenceCenter.Base.Analyzers.Messenger;
 
 internal sealed class MessengerDbAnalyzer : MessengerSearcherAltBase
 {
-    protected override global::System.Collections.Generic.IEnumerable<global::ImProfile> LoadProfiles(global::ScanContext context, global::Fennetor.IO.DirectoryInfo directory, global::Fennetor.IO.FileInfo file, global::System.Collections.Generic.IList<string> searchPatterns, int depth, global::System.Collections.Generic.IList<global::IProfile> existingProfiles, global::ScanOptions2 options)
+    protected override global::System.Collections.Generic.IEnumerable<global::ImProfile> LoadProfiles(global::IVolume context, global::Fennetor.IO.DirectoryInfo directory, global::Fennetor.IO.FileInfo file, global::System.Collections.Generic.IList<string> searchPatterns, int depth, global::System.Collections.Generic.IList<global::IProfile> existingProfiles, global::ITaskLogger options)
     {
         var name = file.Name;
 

@@ -31,7 +31,7 @@ internal sealed class MessengerFolderProfileFinder : MessengerSearcherBase
 		}
 	}
 
-	protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo directory, IList<string> masks, int depth, IList<IProfile> knownProfiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> masks, int depth, IList<IProfile> knownProfiles, ITaskLogger options)
 	{
 		if (!NameMatcher.m("logs", directory.Name))
 		{

@@ -13,7 +13,7 @@ internal sealed class MessengerLogScanner : MessengerSearcherBase
 		return EvidenceCenter.Base.Analyzers.Messenger.MessengerType.MSNMessenger;
 	}
 
-	protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo directory, IList<string> processedPaths, int depth, IList<IProfile> foundProfiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> processedPaths, int depth, IList<IProfile> foundProfiles, ITaskLogger options)
 	{
 		string fullPath = directory.FullName;
 		string logPath;
@@ -96,7 +96,7 @@ internal sealed class MessengerLogScanner : MessengerSearcherBase
 		return resolved;
 	}
 
-	private static bool HasReceivedFiles(DirectoryInfo directory, ScanOptions2 options)
+	private static bool HasReceivedFiles(DirectoryInfo directory, ITaskLogger options)
 	{
 		return directory.GetFileNames(ProfileHelper.TransformText(".*My Received Files.*\\d+$", 3)).Any<string>();
 	}

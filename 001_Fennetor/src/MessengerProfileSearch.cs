@@ -33,13 +33,13 @@ internal sealed class MessengerProfileSearch
          "CA2000:Освободите объекты перед потерей области",
          Justification = "Сам инициализирует, сам управляет")]
     protected override System.Collections.Generic.IEnumerable<ImProfile> LoadProfiles(
-        ScanContext fileSearcher,
+        IVolume fileSearcher,
         Fennetor.IO.DirectoryInfo directoryInfo,
         Fennetor.IO.FileInfo fileInfo,
         System.Collections.Generic.IList<string> accountPaths,
         int schemaAccounts,
         System.Collections.Generic.IList<IProfile> profiles,
-        ScanOptions2 charting)
+        ITaskLogger charting)
     {
         if (NameMatcher.m(fileInfo.Name, DatabaseFileName))
         {

@@ -14,7 +14,7 @@ public sealed class MessengerProfileSearcher : ProfileSearcher
 
 	protected override void SearchProfiles(ResultSink sink, ArchiveContext context)
 	{
-		List<ProfileItem> profiles = new List<ProfileItem>
+		List<ProfileEntry> profiles = new List<ProfileEntry>
 		{
 			new ProfileWrapper(new ImProfile(MessengerType.Adium, null, "path", "adium profile", 0))
 		};
@@ -27,7 +27,7 @@ public sealed class MessengerProfileSearcher : ProfileSearcher
 			// A normal return, not an exception, so Search does not mark the queue complete.
 			return;
 		}
-		profiles = new List<ProfileItem>
+		profiles = new List<ProfileEntry>
 		{
 			new ProfileWrapper(new ApplicationProfile(ApplicationType.AndroidAnyDo, null, "path", "android anydo profile"))
 		};

@@ -28,7 +28,7 @@ internal sealed class MessengerProfiles : MessengerSearcherAltBase
 		return MessengerType.MailRu;
 	}
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo sourceFile, IList<string> fileNames, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo sourceFile, IList<string> fileNames, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		if (NameMatcher.m(ProfileHelper.TransformText("㡺硼䣾㷀湂", 8), sourceFile.Name))
 		{

@@ -4,7 +4,7 @@ using EvidenceCenter.DataModel;
 using Fennetor.Core;
 using Fennetor.IO;
 
-internal abstract class MessengerSearcherAltBase : TypedProfileBase<ImProfile>, IMessengerProfile, IProfileEnumerable<ImProfile>, IProfileSource, IArtifactParser, ILogReporter, IProfileSearcher, IProfileTypeInfo
+internal abstract class MessengerSearcherAltBase : TypedProfileBase<ImProfile>, IMessengerProfile, IProfileEnumerable<ImProfile>, IProfileSearchStrategy, IProgressHolder, ITaskHolder, IProfileSearcher, IProfileTypeInfo
 {
    [System.Runtime.CompilerServices.SpecialName]
    public abstract MessengerType GetMessengerType();

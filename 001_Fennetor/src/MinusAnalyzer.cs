@@ -12,8 +12,8 @@ internal sealed class MinusAnalyzer : MessengerSearcherAltBase
 	[SpecialName]
 	public override MessengerType GetMessengerType() => MessengerType.Minus;
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> paths,
-		int depth, IList<IProfile> existingProfiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> paths,
+		int depth, IList<IProfile> existingProfiles, ITaskLogger options)
 	{
 		if (!file.Name.Equals(@"msgstore.db", StringComparison.OrdinalIgnoreCase))
 		{

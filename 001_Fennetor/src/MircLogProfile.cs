@@ -14,7 +14,7 @@ internal sealed class MircLogProfile : MessengerSearcherBase
 		return MessengerType.mIRC;
 	}
 
-	protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo rootDirectory, IList<string> names, int depth, IList<IProfile> existingProfiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume context, DirectoryInfo rootDirectory, IList<string> names, int depth, IList<IProfile> existingProfiles, ITaskLogger options)
 	{
 		if (!this.HasMircLogs(rootDirectory, options))
 		{
@@ -23,7 +23,7 @@ internal sealed class MircLogProfile : MessengerSearcherBase
 		yield return ImProfileFactory.CreateFromDirectory(this, rootDirectory, context, "", "");
 	}
 
-	private bool HasMircLogs(DirectoryInfo directory, ScanOptions2 options)
+	private bool HasMircLogs(DirectoryInfo directory, ITaskLogger options)
 	{
 		return SafeExecutor.l<bool>((IBasicLogger)options, delegate
 		{

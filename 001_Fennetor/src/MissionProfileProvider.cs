@@ -38,7 +38,7 @@ internal class MissionProfileProvider : BaseProfileProvider
 	{
 	}
 
-	protected override IEnumerable<DroneProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo rootDir, IList<string> rootNames, int totalMagicsCount, IList<IProfile> parentProfiles, ScanOptions2 options)
+	protected override IEnumerable<DroneProfile> EnumerateProfiles2(IVolume context, DirectoryInfo rootDir, IList<string> rootNames, int totalMagicsCount, IList<IProfile> parentProfiles, ITaskLogger options)
 	{
 		if (this.IsMissionDirectory(rootDir))
 		{

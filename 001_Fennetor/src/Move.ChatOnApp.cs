@@ -16,7 +16,7 @@ internal sealed class ChatOnClientAppProfileFinder : MessengerSearcherAltBase
 
 	public override MessengerType GetMessengerType() => MessengerType.ChatonApp;
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		if (NameMatcher.m(file.Name, "ChatOnClientApp.sqlite"))
 		{
@@ -41,7 +41,7 @@ internal sealed class ChatSecureYapProfileFinder : MessengerSearcherAltBase
 
 	public override MessengerType GetMessengerType() => MessengerType.ChatSecureApp;
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		if (NameMatcher.m(file.Name, "ChatSecureYap.sqlite"))
 		{

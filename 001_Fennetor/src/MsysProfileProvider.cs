@@ -25,7 +25,7 @@ internal sealed partial class MsysProfileProvider : MessengerSearcherAltBase
 
     public override MessengerType GetMessengerType() => MessengerType.Trillian;
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
         return new MsysFileEnumerator(-2)
         {
@@ -49,9 +49,9 @@ internal sealed partial class MsysProfileProvider : MessengerSearcherAltBase
 
         public MsysProfileProvider Owner;
 
-        private ScanContext context;
+        private IVolume context;
 
-        public ScanContext Context;
+        public IVolume Context;
 
         public MsysFileEnumerator(int initialState)
         {

@@ -19,7 +19,7 @@ internal sealed class MultiFileProfileAnalyzer : ProfileBase
 		}
 	}
 
-	protected override ApplicationProfile LoadProfile(ScanContext context, FileInfo file, DirectoryInfo directory)
+	protected override ApplicationProfile LoadProfile(IVolume context, FileInfo file, DirectoryInfo directory)
 	{
 		ApplicationProfile profile = base.LoadProfile(context, file, directory);
 		if (profile != null)

@@ -33,7 +33,7 @@ internal sealed class NaverLineAnalyzer : MessengerSearcherAltBase
 		}
 	}
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> paths, int depth, IList<IProfile> existingProfiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> paths, int depth, IList<IProfile> existingProfiles, ITaskLogger options)
 	{
 		if (file.Name.Equals("", StringComparison.InvariantCultureIgnoreCase))
 		{

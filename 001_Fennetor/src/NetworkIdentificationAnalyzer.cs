@@ -8,7 +8,7 @@ internal sealed class NetworkIdentificationAnalyzer : ProfileBase
 
     public override ProfileSearchHeuristic ProfileSearchHeuristic => ProfileSearchHeuristic.CreateFilenameBased("com.apple.network.identification.plist");
 
-    protected override string GetProfileName(ScanContext context, FileInfo file)
+    protected override string GetProfileName(IVolume context, FileInfo file)
     {
         return "com.apple.network.identification.plist";
     }

@@ -10,7 +10,7 @@ internal abstract class NonFolderProfileBase : ProfileSearchBase
         return false;
     }
 
-    public sealed override IEnumerable<ProfileItem> EnumerateProfiles(ScanContext scanContext, DirectoryInfo folder, IList<string> paths, int depth, IList<IProfile> foundProfiles, ScanOptions2 options)
+    public sealed override IEnumerable<ProfileEntry> EnumerateProfiles(IVolume scanContext, DirectoryInfo folder, IList<string> paths, int depth, IList<IProfile> foundProfiles, ITaskLogger options)
     {
         throw new NotImplementedException(ProfileHelper.TransformText("", 1));
     }

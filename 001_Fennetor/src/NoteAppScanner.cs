@@ -20,7 +20,7 @@ internal sealed class NoteAppScanner : TypedProfileBase<ApplicationProfile>
 		return result;
 	}
 
-	protected override IEnumerable<ApplicationProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<ApplicationProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		if (NameMatcher.m(file.Name, ProfileHelper.TransformText("", 19))
 			|| (NameMatcher.m(file.Name, ProfileHelper.TransformText("", 19)) && ContainsNoFiles(directory)))

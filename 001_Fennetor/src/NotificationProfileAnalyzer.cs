@@ -55,7 +55,7 @@ internal sealed class NotificationProfileAnalyzer : FileSystemProfileSource<Noti
 		}
 	}
 
-	protected override NotificationProfile LoadProfile(ScanContext context, FileInfo file, DirectoryInfo directory)
+	protected override NotificationProfile LoadProfile(IVolume context, FileInfo file, DirectoryInfo directory)
 	{
 		return new NotificationProfile(this, file, base.DisplayName);
 	}

@@ -27,7 +27,7 @@ internal sealed class NotificationScanner : FileSystemProfileSource<Notification
 		return NameMatcher.m(((System.IO.FileSystemInfo)file).Name, ProfileHelper.TransformText("LLCLLMLLCCLLLLmm", 3));
 	}
 
-	protected override NotificationProfile LoadProfile(ScanContext context, FileInfo file, DirectoryInfo directory)
+	protected override NotificationProfile LoadProfile(IVolume context, FileInfo file, DirectoryInfo directory)
 	{
 		return new NotificationProfile(this, file, ((System.IO.FileSystemInfo)file).Name);
 	}

@@ -13,7 +13,7 @@ internal sealed class NumericDatabaseSource : ProfileSearcherBase<ApplicationPro
         RequiredColumns = new string[] { ".db", "*.db", "message", "time" };
     }
 
-    protected override IEnumerable<ApplicationProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    protected override IEnumerable<ApplicationProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
         using (FileInfo database = FindDatabaseFiles(directory, options).FirstOrDefault())
         {
@@ -24,7 +24,7 @@ internal sealed class NumericDatabaseSource : ProfileSearcherBase<ApplicationPro
         }
     }
 
-    internal static IEnumerable<FileInfo> FindDatabaseFiles(DirectoryInfo directory, ScanOptions2 options)
+    internal static IEnumerable<FileInfo> FindDatabaseFiles(DirectoryInfo directory, ITaskLogger options)
     {
         NumericNameFilter filter = new NumericNameFilter();
         filter.Options = options;
@@ -58,6 +58,6 @@ internal sealed class NumericDatabaseSource : ProfileSearcherBase<ApplicationPro
             return Path.GetFileNameWithoutExtension(file.Name).All(char.IsDigit) ? SqliteDatabase.FileContainsTableMatching(file, NumericDatabaseSource.DatabaseExtension, NumericDatabaseSource.RequiredColumns, this.Options) : false;
         }
 
-        public ScanOptions2 Options;
+        public ITaskLogger Options;
     }
 }

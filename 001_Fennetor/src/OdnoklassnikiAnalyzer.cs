@@ -12,7 +12,7 @@ internal sealed class OdnoklassnikiAnalyzer : MessengerSearcherAltBase
 	[NonSerialized]
 	private string tag;
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> patterns, int depth, IList<IProfile> knownProfiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> patterns, int depth, IList<IProfile> knownProfiles, ITaskLogger options)
 	{
 		if (NameMatcher.m(file.Name, "odnklassniki.db"))
 		{

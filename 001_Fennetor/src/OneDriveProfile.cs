@@ -28,7 +28,7 @@ internal sealed class OneDriveProfile : CloudProfileBase
 	[NonSerialized]
 	private string tag;
 
-	protected override IEnumerable<CloudFileProfile> EnumerateProfiles2(ScanContext searcher, DirectoryInfo directory, IList<string> facts, int level, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<CloudFileProfile> EnumerateProfiles2(IVolume searcher, DirectoryInfo directory, IList<string> facts, int level, IList<IProfile> profiles, ITaskLogger options)
 	{
 		if (IsProfileDirectory(directory))
 		{

@@ -25,7 +25,7 @@ internal sealed class OpenGardenChatExtractor : MessengerSearcherBase
         return MessengerType.OpenGardenChat;
     }
 
-    protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
         if (NameMatcher.m(directory.Name, ProfileHelper.TransformText("", 5)))
         {

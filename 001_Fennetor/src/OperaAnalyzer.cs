@@ -14,7 +14,7 @@ internal sealed class OperaAnalyzer : BrowserProfileFinder2
 	[System.NonSerialized]
 	private string profileCache;
 
-	protected override bool MatchesProfile(FileInfo A_0, DirectoryInfo A_1, ScanOptions2 A_2)
+	protected override bool MatchesProfile(FileInfo A_0, DirectoryInfo A_1, ITaskLogger A_2)
 	{
 		int num = 16;
 		if (!NameMatcher.m(ProfileHelper.TransformText("", num), A_0.Name))
@@ -29,7 +29,7 @@ internal sealed class OperaAnalyzer : BrowserProfileFinder2
 		return TypedProfileBase<BrowserProfile>.GetFilePath(A_0);
 	}
 
-	public override IEnumerable<ProfileItem> EnumerateFolderProfiles(ScanContext A_0, DirectoryInfo A_1, int A_2)
+	public override IEnumerable<ProfileEntry> EnumerateFolderProfiles(IVolume A_0, DirectoryInfo A_1, int A_2)
 	{
 		return ProfileSearchBase.CreateProfileIterator(A_0, A_1, A_2);
 	}

@@ -12,8 +12,8 @@ sealed class PageProfileAnalyzer : MessengerSearcherAltBase
 
     public override AnalyzerVersion Version => new AnalyzerVersion { Major = 1, Minor = 0, Revision = 1, Version = 2 };
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext task, DirectoryInfo profileFolder, FileInfo databaseFile,
-        IList<string> objects, int keyPart, IList<IProfile> found, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume task, DirectoryInfo profileFolder, FileInfo databaseFile,
+        IList<string> objects, int keyPart, IList<IProfile> found, ITaskLogger options)
     {
         if (NameMatcher.IsMatch(databaseFile.Name, MeetMeDBName))
             yield return ImProfileFactory.CreateFromFile(this, databaseFile, task, "", "", "", "");

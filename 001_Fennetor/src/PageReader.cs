@@ -10,10 +10,10 @@ using System.Text;
 internal sealed class PageReader {
     private readonly string log;
     private readonly PriorityLevel type;
-    private readonly ScanOptions2 options;
+    private readonly ITaskLogger options;
     private readonly ProgressSink progress;
 
-    public PageReader(PriorityLevel type, ScanOptions2 options, ProgressSink progress, string log) {
+    public PageReader(PriorityLevel type, ITaskLogger options, ProgressSink progress, string log) {
         this.type = type;
         this.options = options;
         this.progress = progress;

@@ -16,15 +16,15 @@ using Sm;
 
 public class PageScanner : DirectoryWalker
 {
-    public delegate void ResultSink(List<ProfileItem> items, ScanContext context, PartitionInfo partition, List<string> filters, List<IProfile> profiles);
+    public delegate void ResultSink(List<ProfileEntry> items, IVolume context, PartitionInfo partition, List<string> filters, List<IProfile> profiles);
 
     private const int MaxDepth = 255;
-    private readonly IReadOnlyCollection<IProfileSource> fileSources;
-    private readonly IReadOnlyCollection<IProfileSource> directorySources;
+    private readonly IReadOnlyCollection<IProfileSearchStrategy> fileSources;
+    private readonly IReadOnlyCollection<IProfileSearchStrategy> directorySources;
     private readonly bool useExtendedScan;
     private readonly List<string> filters;
     private readonly List<IProfile> profiles;
-    private readonly ScanContext context;
+    private readonly IVolume context;
     private readonly PartitionInfo partition;
     private readonly TaskStatusAccumulator statusAccumulator;
 
@@ -32,7 +32,7 @@ public class PageScanner : DirectoryWalker
 
     private Action<string> DirectoryVisited { get; }
 
-    public PageScanner(bool recursive, IReadOnlyCollection<IProfileSource> fileSources, IReadOnlyCollection<IProfileSource> directorySources, bool useExtendedScan, List<string> filters, List<IProfile> profiles, ScanContext context, PartitionInfo partition, ScanOptions2 options, bool secondaryFlag, AnalyzerContext analyzer, TaskStatusAccumulator statusAccumulator, ResultSink sink, Action<string> directoryVisited, bool enabled = true)
+    public PageScanner(bool recursive, IReadOnlyCollection<IProfileSearchStrategy> fileSources, IReadOnlyCollection<IProfileSearchStrategy> directorySources, bool useExtendedScan, List<string> filters, List<IProfile> profiles, IVolume context, PartitionInfo partition, ITaskLogger options, bool secondaryFlag, ICancellable analyzer, TaskStatusAccumulator statusAccumulator, ResultSink sink, Action<string> directoryVisited, bool enabled = true)
       : base(recursive, options, secondaryFlag, analyzer, enabled)
     {
         this.fileSources = fileSources;
@@ -212,13 +212,13 @@ public class PageScanner : DirectoryWalker
             {
                 if (file.IsDuplicate == true)
                     continue;
-                foreach (IProfileSource source in this.fileSources)
+                foreach (IProfileSearchStrategy source in this.fileSources)
                 {
                     cancelProcessor.ProcessCancel();
                     try
                     {
-                        List<ProfileItem> list = source.ey(this.context, directory, file, this.filters, depth, this.profiles, this.logger).ToList<ProfileItem>();
-                        dependencyIsUnstable |= IsStopped(((ILogReporter) source).l());
+                        List<ProfileEntry> list = source.EnumerateFileProfiles(this.context, directory, file, this.filters, depth, this.profiles, this.logger).ToList<ProfileEntry>();
+                        dependencyIsUnstable |= IsStopped(((ITaskHolder) source).Status);
                         this.Sink.Invoke(list, this.context, this.partition, this.filters, this.profiles);
                     }
                     catch (Exception ex)
@@ -229,16 +229,16 @@ public class PageScanner : DirectoryWalker
                 }
             }
         }
-        foreach (IProfileSource source in this.directorySources)
+        foreach (IProfileSearchStrategy source in this.directorySources)
         {
             cancelProcessor.ProcessCancel();
             try
             {
-                IEnumerable<ProfileItem> items = this.useExtendedScan
-                    ? source.ed(this.context, directory, this.filters, depth, this.profiles, this.logger)
-                    : source.e6(this.context, directory, this.filters, depth, this.profiles, this.logger);
-                List<ProfileItem> list = items.ToList<ProfileItem>();
-                dependencyIsUnstable |= IsStopped(((ILogReporter) source).l());
+                IEnumerable<ProfileEntry> items = this.useExtendedScan
+                    ? source.EnumerateProfilesInFolder(this.context, directory, this.filters, depth, this.profiles, this.logger)
+                    : source.EnumerateProfiles(this.context, directory, this.filters, depth, this.profiles, this.logger);
+                List<ProfileEntry> list = items.ToList<ProfileEntry>();
+                dependencyIsUnstable |= IsStopped(((ITaskHolder) source).Status);
                 this.Sink.Invoke(list, this.context, this.partition, this.filters, this.profiles);
             }
             catch (Exception ex)
@@ -268,11 +268,11 @@ public class PageScanner : DirectoryWalker
 
     private VisitResult CollectDirectoryItems(DirectoryInfo directory, int depth)
     {
-        List<ProfileItem> items = new List<ProfileItem>();
-        foreach (IProfileSource source in this.fileSources)
-            items.AddRange(source.ljq(this.context, directory, depth));
-        foreach (IProfileSource source in this.directorySources)
-            items.AddRange(source.ljq(this.context, directory, depth));
+        List<ProfileEntry> items = new List<ProfileEntry>();
+        foreach (IProfileSearchStrategy source in this.fileSources)
+            items.AddRange(source.EnumerateFolderProfiles(this.context, directory, depth));
+        foreach (IProfileSearchStrategy source in this.directorySources)
+            items.AddRange(source.EnumerateFolderProfiles(this.context, directory, depth));
         this.Sink.Invoke(items, this.context, this.partition, this.filters, this.profiles);
         return new VisitResult(false, false);
     }

@@ -10,13 +10,13 @@ internal sealed class PaltalkAnalyzer : MessengerSearcherAltBase
   public override MessengerType GetMessengerType() => MessengerType.Paltalk;
 
   protected override IEnumerable<ImProfile> LoadProfiles(
-    ScanContext context,
+    IVolume context,
     DirectoryInfo directory,
     FileInfo file,
     IList<string> names,
     int depth,
     IList<IProfile> profiles,
-    ScanOptions2 options)
+    ITaskLogger options)
   {
     if (!NameMatcher.m(file.Name, ProfileHelper.TransformText("", 12)))
       yield break;

@@ -14,7 +14,7 @@ internal sealed class PaltalkProfileAnalyzer : MessengerSearcherAltBase {
     [NonSerialized]
     private string core_date;
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext fileGroup, DirectoryInfo imDirectory, FileInfo dataFile, IList<string> historyDir, int snapshot, IList<IProfile> allProfile, ScanOptions2 identityProfiles) {
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume fileGroup, DirectoryInfo imDirectory, FileInfo dataFile, IList<string> historyDir, int snapshot, IList<IProfile> allProfile, ITaskLogger identityProfiles) {
         if (dataFile.Name.Equals("paltalk-db", StringComparison.InvariantCultureIgnoreCase)) {
             yield return ImProfileFactory.CreateFromFile((IMessengerProfile)this, dataFile, fileGroup, "", "", "", "");
         }

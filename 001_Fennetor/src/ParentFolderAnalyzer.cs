@@ -6,7 +6,7 @@ internal sealed class ParentFolderAnalyzer : ChatFolderBase
 {
 	public override EvidenceCenter.Base.Analyzers.Messenger.MessengerType GetMessengerType() => (EvidenceCenter.Base.Analyzers.Messenger.MessengerType)44;
 
-	protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext context, Fennetor.IO.DirectoryInfo directory, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume context, Fennetor.IO.DirectoryInfo directory, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		using (Fennetor.IO.FileInfo chatFile = GetChatFiles(directory).FirstOrDefault())
 		{

@@ -35,7 +35,7 @@ internal sealed class ParticipationChatAnalyzer : MessengerSearcherAltBase
 		return MessengerType.vk;
 	}
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo rootDirectory, FileInfo sourceFile, IList<string> searchPaths, int depth, IList<IProfile> existingProfiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo rootDirectory, FileInfo sourceFile, IList<string> searchPaths, int depth, IList<IProfile> existingProfiles, ITaskLogger options)
 	{
 		string fileName = sourceFile.Name;
 		if (!NameMatcher.i(fileName, ProfileHelper.TransformText("", 4)))

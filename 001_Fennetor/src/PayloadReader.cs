@@ -14,11 +14,11 @@ internal sealed class PayloadReader
     private long overflowPage;
     private long bytesRead;
     private readonly int pageSize;
-    private readonly ScanOptions2 logger;
+    private readonly ITaskLogger logger;
     private readonly ProgressSink progress;
     private readonly string fileName = string.Empty;
 
-    public PayloadReader(int pageSize, int usableSpace, int maxPayload, int minPayload, ScanOptions2 logger, ProgressSink progress,
+    public PayloadReader(int pageSize, int usableSpace, int maxPayload, int minPayload, ITaskLogger logger, ProgressSink progress,
         string fileName)
     {
         if (logger is null)

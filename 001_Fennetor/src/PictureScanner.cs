@@ -35,7 +35,7 @@ public sealed partial class PictureScanner : IDisposable
     {
         PictureCollector collector = new PictureCollector(profile);
 
-        ekv = collector.l<Picture>(50, new Func<ScanContext, Picture, ScanResult>(PictureFilter.l), null, false);
+        ekv = collector.l<Picture>(50, new Func<IVolume, Picture, ScanResult>(PictureFilter.l), null, false);
     }
 
     public bool Accepts(Picture picture)

@@ -36,7 +36,7 @@ internal sealed class PlacesProfileSearcher : BrowserProfileSearcherBase
         }
     }
 
-    protected override bool MatchesProfile(FileInfo fileToScan, DirectoryInfo parentDirectory, ScanOptions2 options)
+    protected override bool MatchesProfile(FileInfo fileToScan, DirectoryInfo parentDirectory, ITaskLogger options)
     {
         if (!IsPlacesDatabase(fileToScan, options))
             return false;
@@ -45,7 +45,7 @@ internal sealed class PlacesProfileSearcher : BrowserProfileSearcherBase
     }
 
     /// <summary>Returns true if the file is named as the places database and contains the urls and history tables</summary>
-    internal static bool IsPlacesDatabase(FileInfo file, ScanOptions2 options)
+    internal static bool IsPlacesDatabase(FileInfo file, ITaskLogger options)
     {
         if (!PlacesFileName.Equals(file.Name, StringComparison.InvariantCultureIgnoreCase))
             return false;

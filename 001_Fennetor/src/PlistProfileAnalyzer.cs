@@ -41,7 +41,7 @@ internal sealed class PlistProfileAnalyzer : TypedProfileBase<ApplicationProfile
 		return result;
 	}
 
-	protected override IEnumerable<ApplicationProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<ApplicationProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		if (!NameMatcher.m(file.Name, ProfileHelper.TransformText("", 0)))
 		{

@@ -11,7 +11,7 @@ internal sealed class PlistProfileFinder : MessengerSearcherAltBase
 		return MessengerType.Catch;
 	}
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> foundProfiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> foundProfiles, ITaskLogger options)
 	{
 		if (!NameMatcher.m(ProfileHelper.TransformText("", 14), file.Name))
 		{

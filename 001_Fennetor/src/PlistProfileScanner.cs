@@ -31,7 +31,7 @@ internal sealed class PlistProfileScanner : MessengerSearcherAltBase
     /// <param name="context">Контекст, для которого производится анализ.</param>
     /// <param name="proj">Директория, в которой находится файл.</param>
     /// <param name="file">Основной файл для анализа данных.</param>
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo proj, FileInfo file, IList<string> list, int val, IList<IProfile> profiles, ScanOptions2 thread)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo proj, FileInfo file, IList<string> list, int val, IList<IProfile> profiles, ITaskLogger thread)
     {
         if (!NameMatcher.Matches(file.Name, ProfileHelper.TransformText("", 11)))
         {

@@ -22,7 +22,7 @@ internal sealed class PostboxChatAnalyzer : MessengerSearcherAltBase
 	{
 	}
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo rootDirectory, FileInfo sourceFile, IList<string> searchPaths, int depth, IList<IProfile> existingProfiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo rootDirectory, FileInfo sourceFile, IList<string> searchPaths, int depth, IList<IProfile> existingProfiles, ITaskLogger options)
 	{
 		if (NameMatcher.m(ProfileHelper.TransformText("", 17), sourceFile.Name))
 		{

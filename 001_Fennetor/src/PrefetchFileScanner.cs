@@ -10,12 +10,12 @@ internal sealed class PrefetchFileScanner : ExtensionMatchedProfile<PrefetchFile
 		return new PrefetchFileProfile(name);
 	}
 
-	protected override bool MatchesFile(FileInfo file, ScanOptions2 options)
+	protected override bool MatchesFile(FileInfo file, ITaskLogger options)
 	{
 		return this.IsPrefetchCandidate(file, options);
 	}
 
-	protected override int ProcessFile(PrefetchFileProfile profile, FileInfo file, ScanOptions2 options)
+	protected override int ProcessFile(PrefetchFileProfile profile, FileInfo file, ITaskLogger options)
 	{
 		if (this.IsPrefetchCandidate(file, options))
 		{
@@ -25,7 +25,7 @@ internal sealed class PrefetchFileScanner : ExtensionMatchedProfile<PrefetchFile
 		return 0;
 	}
 
-	private bool IsPrefetchCandidate(FileInfo file, ScanOptions2 options)
+	private bool IsPrefetchCandidate(FileInfo file, ITaskLogger options)
 	{
 		return IsMatchingFile(file) && PrefetchReader.IsPrefetchFile(file);
 	}

@@ -4,20 +4,20 @@ public static partial class ProductFactories
 	{
 		/// <summary>
 		/// Every method here constructs a new instance on each call and caches nothing, so two
-		/// calls never return the same object. Each is typed only as IProfileSource, so callers see
+		/// calls never return the same object. Each is typed only as IProfileSearchStrategy, so callers see
 		/// nothing of the concrete type.
 		/// </summary>
-		internal IProfileSource CreateAlpha()
+		internal IProfileSearchStrategy CreateAlpha()
 		{
 			return new ProductAlpha();
 		}
 
-		internal IProfileSource CreateBravo()
+		internal IProfileSearchStrategy CreateBravo()
 		{
 			return new ProductBravo();
 		}
 
-		internal IProfileSource CreateCharlie()
+		internal IProfileSearchStrategy CreateCharlie()
 		{
 			return new ProductCharlie();
 		}
@@ -26,47 +26,47 @@ public static partial class ProductFactories
 		/// Despite the trailing 2, this builds ProductDelta. ProductDeltaTwo is built by
 		/// CreateDeltaTwo, so these two names must not be swapped when renaming.
 		/// </summary>
-		internal IProfileSource CreateDelta2()
+		internal IProfileSearchStrategy CreateDelta2()
 		{
 			return new ProductDelta();
 		}
 
-		internal IProfileSource CreateEcho()
+		internal IProfileSearchStrategy CreateEcho()
 		{
 			return new ProductEcho();
 		}
 
-		internal IProfileSource CreateFoxtrot()
+		internal IProfileSearchStrategy CreateFoxtrot()
 		{
 			return new ProductFoxtrot();
 		}
 
-		internal IProfileSource CreateGolf()
+		internal IProfileSearchStrategy CreateGolf()
 		{
 			return new ProductGolf();
 		}
 
-		internal IProfileSource CreateHotel()
+		internal IProfileSearchStrategy CreateHotel()
 		{
 			return new ProductHotel();
 		}
 
-		internal IProfileSource CreateIndia()
+		internal IProfileSearchStrategy CreateIndia()
 		{
 			return new ProductIndia();
 		}
 
-		internal IProfileSource CreateJuliet()
+		internal IProfileSearchStrategy CreateJuliet()
 		{
 			return new ProductJuliet();
 		}
 
-		internal IProfileSource CreateKilo()
+		internal IProfileSearchStrategy CreateKilo()
 		{
 			return new ProductKilo();
 		}
 
-		internal IProfileSource CreateLima()
+		internal IProfileSearchStrategy CreateLima()
 		{
 			return new ProductLima();
 		}
@@ -75,7 +75,7 @@ public static partial class ProductFactories
 		/// CreateMikeOne through CreateMikeEleven all return the same ProductMike type, so a change
 		/// to ProductMike reaches all eleven entry points at once.
 		/// </summary>
-		internal IProfileSource CreateMikeOne()
+		internal IProfileSearchStrategy CreateMikeOne()
 		{
 			return new ProductMike();
 		}
@@ -84,177 +84,177 @@ public static partial class ProductFactories
 		/// Despite the name, this builds ProductMike, not ProductMikeTwo. That type is built by
 		/// CreateMikeTwoAlt.
 		/// </summary>
-		internal IProfileSource CreateMikeTwo()
+		internal IProfileSearchStrategy CreateMikeTwo()
 		{
 			return new ProductMike();
 		}
 
-		internal IProfileSource CreateMikeThree()
+		internal IProfileSearchStrategy CreateMikeThree()
 		{
 			return new ProductMike();
 		}
 
-		internal IProfileSource CreateMikeFour()
+		internal IProfileSearchStrategy CreateMikeFour()
 		{
 			return new ProductMike();
 		}
 
-		internal IProfileSource CreateMikeFive()
+		internal IProfileSearchStrategy CreateMikeFive()
 		{
 			return new ProductMike();
 		}
 
-		internal IProfileSource CreateMikeSix()
+		internal IProfileSearchStrategy CreateMikeSix()
 		{
 			return new ProductMike();
 		}
 
-		internal IProfileSource CreateMikeSeven()
+		internal IProfileSearchStrategy CreateMikeSeven()
 		{
 			return new ProductMike();
 		}
 
-		internal IProfileSource CreateMikeEight()
+		internal IProfileSearchStrategy CreateMikeEight()
 		{
 			return new ProductMike();
 		}
 
-		internal IProfileSource CreateMikeNine()
+		internal IProfileSearchStrategy CreateMikeNine()
 		{
 			return new ProductMike();
 		}
 
-		internal IProfileSource CreateMikeTen()
+		internal IProfileSearchStrategy CreateMikeTen()
 		{
 			return new ProductMike();
 		}
 
-		internal IProfileSource CreateMikeEleven()
+		internal IProfileSearchStrategy CreateMikeEleven()
 		{
 			return new ProductMike();
 		}
 
-		internal IProfileSource CreateNovember()
+		internal IProfileSearchStrategy CreateNovember()
 		{
 			return new ProductNovember();
 		}
 
-		internal IProfileSource CreateOscar()
+		internal IProfileSearchStrategy CreateOscar()
 		{
 			return new ProductOscar();
 		}
 
-		internal IProfileSource CreatePapa()
+		internal IProfileSearchStrategy CreatePapa()
 		{
 			return new ProductPapa();
 		}
 
-		internal IProfileSource CreateQuebec()
+		internal IProfileSearchStrategy CreateQuebec()
 		{
 			return new ProductQuebec();
 		}
 
-		internal IProfileSource CreateRomeo()
+		internal IProfileSearchStrategy CreateRomeo()
 		{
 			return new ProductRomeo();
 		}
 
-		internal IProfileSource CreateSierra()
+		internal IProfileSearchStrategy CreateSierra()
 		{
 			return new ProductSierra();
 		}
 
-		internal IProfileSource CreateTango()
+		internal IProfileSearchStrategy CreateTango()
 		{
 			return new ProductTango();
 		}
 
-		internal IProfileSource CreateUniform()
+		internal IProfileSearchStrategy CreateUniform()
 		{
 			return new ProductUniform();
 		}
 
-		internal IProfileSource CreateVictor()
+		internal IProfileSearchStrategy CreateVictor()
 		{
 			return new ProductVictor();
 		}
 
-		internal IProfileSource CreateWhiskey()
+		internal IProfileSearchStrategy CreateWhiskey()
 		{
 			return new ProductWhiskey();
 		}
 
-		internal IProfileSource CreateXray()
+		internal IProfileSearchStrategy CreateXray()
 		{
 			return new ProductXray();
 		}
 
-		internal IProfileSource CreateYankee()
+		internal IProfileSearchStrategy CreateYankee()
 		{
 			return new ProductYankee();
 		}
 
-		internal IProfileSource CreateZulu()
+		internal IProfileSearchStrategy CreateZulu()
 		{
 			return new ProductZulu();
 		}
 
-		internal IProfileSource CreateAlphaTwo()
+		internal IProfileSearchStrategy CreateAlphaTwo()
 		{
 			return new ProductAlphaTwo();
 		}
 
-		internal IProfileSource CreateBravoTwo()
+		internal IProfileSearchStrategy CreateBravoTwo()
 		{
 			return new ProductBravoTwo();
 		}
 
-		internal IProfileSource CreateCharlieTwo()
+		internal IProfileSearchStrategy CreateCharlieTwo()
 		{
 			return new ProductCharlieTwo();
 		}
 
-		internal IProfileSource CreateDeltaTwo()
+		internal IProfileSearchStrategy CreateDeltaTwo()
 		{
 			return new ProductDeltaTwo();
 		}
 
-		internal IProfileSource CreateEchoTwo()
+		internal IProfileSearchStrategy CreateEchoTwo()
 		{
 			return new ProductEchoTwo();
 		}
 
-		internal IProfileSource CreateFoxtrotTwo()
+		internal IProfileSearchStrategy CreateFoxtrotTwo()
 		{
 			return new ProductFoxtrotTwo();
 		}
 
-		internal IProfileSource CreateGolfTwo()
+		internal IProfileSearchStrategy CreateGolfTwo()
 		{
 			return new ProductGolfTwo();
 		}
 
-		internal IProfileSource CreateHotelTwo()
+		internal IProfileSearchStrategy CreateHotelTwo()
 		{
 			return new ProductHotelTwo();
 		}
 
-		internal IProfileSource CreateIndiaTwo()
+		internal IProfileSearchStrategy CreateIndiaTwo()
 		{
 			return new ProductIndiaTwo();
 		}
 
-		internal IProfileSource CreateJulietTwo()
+		internal IProfileSearchStrategy CreateJulietTwo()
 		{
 			return new ProductJulietTwo();
 		}
 
-		internal IProfileSource CreateKiloTwo()
+		internal IProfileSearchStrategy CreateKiloTwo()
 		{
 			return new ProductKiloTwo();
 		}
 
-		internal IProfileSource CreateLimaTwo()
+		internal IProfileSearchStrategy CreateLimaTwo()
 		{
 			return new ProductLimaTwo();
 		}
@@ -263,27 +263,27 @@ public static partial class ProductFactories
 		/// This is the method in this class that builds ProductMikeTwo. CreateMikeTwo builds
 		/// ProductMike instead.
 		/// </summary>
-		internal IProfileSource CreateMikeTwoAlt()
+		internal IProfileSearchStrategy CreateMikeTwoAlt()
 		{
 			return new ProductMikeTwo();
 		}
 
-		internal IProfileSource CreateNovemberTwo()
+		internal IProfileSearchStrategy CreateNovemberTwo()
 		{
 			return new ProductNovemberTwo();
 		}
 
-		internal IProfileSource CreateOscarTwo()
+		internal IProfileSearchStrategy CreateOscarTwo()
 		{
 			return new ProductOscarTwo();
 		}
 
-		internal IProfileSource CreatePapaTwo()
+		internal IProfileSearchStrategy CreatePapaTwo()
 		{
 			return new ProductPapaTwo();
 		}
 
-		internal IProfileSource CreateQuebecTwo()
+		internal IProfileSearchStrategy CreateQuebecTwo()
 		{
 			return new ProductQuebecTwo();
 		}

@@ -6,62 +6,62 @@ public static partial class ProductFactories
     /// Every factory here builds a new object on each call and keeps no reference to it. The caller
     /// owns the result, and repeated calls never share parser or scanner state.
     /// </summary>
-    internal IProfileSource CreateVariant1()
+    internal IProfileSearchStrategy CreateVariant1()
     {
       return new NumericDatabaseSource();
     }
 
-    internal IProfileSource CreateVariant2()
+    internal IProfileSearchStrategy CreateVariant2()
     {
       return new ActivityProfileAnalyzer();
     }
 
-    internal IProfileSource CreateVariant3()
+    internal IProfileSearchStrategy CreateVariant3()
     {
       return new TinderDatabaseAnalyzer();
     }
 
-    internal IProfileSource CreateVariant4()
+    internal IProfileSearchStrategy CreateVariant4()
     {
       return new SqliteDatabaseAnalyzer();
     }
 
-    internal IProfileSource CreateVariant5()
+    internal IProfileSearchStrategy CreateVariant5()
     {
       return new ZaloHistoryAnalyzer();
     }
 
-    internal IProfileSource CreateVariant6()
+    internal IProfileSearchStrategy CreateVariant6()
     {
       return new Tinder2SqliteAnalyzer();
     }
 
-    internal IProfileSource CreateVariant7()
+    internal IProfileSearchStrategy CreateVariant7()
     {
       return new MessagingAnalyzer2();
     }
 
-    internal IProfileSource CreateVariant8()
+    internal IProfileSearchStrategy CreateVariant8()
     {
       return new ZelloAnalyzer();
     }
 
-    internal IProfileSource CreateVariant9()
+    internal IProfileSearchStrategy CreateVariant9()
     {
       return new TorrentProfileAnalyzer();
     }
 
-    internal IProfileSource CreateVariant10()
+    internal IProfileSearchStrategy CreateVariant10()
     {
       return new Ed2kArtifactAnalyzer();
     }
 
-    internal IProfileSource CreateVariant11()
+    internal IProfileSearchStrategy CreateVariant11()
     {
       return new SearchDataAnalyzer();
     }
 
-    internal IProfileSource CreateVariant12()
+    internal IProfileSearchStrategy CreateVariant12()
     {
       return new LinkFileScanner();
     }
@@ -71,7 +71,7 @@ public static partial class ProductFactories
     /// returned here does not change the other entry point, so edit both if they are meant to stay
     /// alike.
     /// </summary>
-    internal IProfileSource CreateVariant13()
+    internal IProfileSearchStrategy CreateVariant13()
     {
       return new ThumbnailAnalyzer();
     }
@@ -80,202 +80,202 @@ public static partial class ProductFactories
     /// This builds the same analyzer type as CreateVariant13 but as its own instance. Objects from
     /// the two entry points never share state, even within one run.
     /// </summary>
-    internal IProfileSource CreateAltVariant13()
+    internal IProfileSearchStrategy CreateAltVariant13()
     {
       return new ThumbnailAnalyzer();
     }
 
-    internal IProfileSource CreateVariant14()
+    internal IProfileSearchStrategy CreateVariant14()
     {
       return new ShareFileProfileSearcher();
     }
 
-    internal IProfileSource CreateVariant15()
+    internal IProfileSearchStrategy CreateVariant15()
     {
       return new SkypeCacheCollector();
     }
 
-    internal IProfileSource CreateVariant16()
+    internal IProfileSearchStrategy CreateVariant16()
     {
       return new RichNoteProfileAnalyzer2();
     }
 
-    internal IProfileSource CreateVariant17()
+    internal IProfileSearchStrategy CreateVariant17()
     {
       return new WifiAnalyzer();
     }
 
-    internal IProfileSource CreateVariant18()
+    internal IProfileSearchStrategy CreateVariant18()
     {
       return new NetworkIdentificationAnalyzer();
     }
 
-    internal IProfileSource CreateVariant19()
+    internal IProfileSearchStrategy CreateVariant19()
     {
       return new WifiConfigAnalyzer();
     }
 
-    internal IProfileSource CreateVariant20()
+    internal IProfileSearchStrategy CreateVariant20()
     {
       return new Variant20();
     }
 
-    internal IProfileSource CreateVariant21()
+    internal IProfileSearchStrategy CreateVariant21()
     {
       return new MsgAnalyzer();
     }
 
-    internal IProfileSource CreateVariant22()
+    internal IProfileSearchStrategy CreateVariant22()
     {
       return new DbStructProvider();
     }
 
-    internal IProfileSource CreateVariant23()
+    internal IProfileSearchStrategy CreateVariant23()
     {
       return new ProfileFinder4();
     }
 
-    internal IProfileSource CreateVariant24()
+    internal IProfileSearchStrategy CreateVariant24()
     {
       return new PlistProfileAnalyzer3();
     }
 
-    internal IProfileSource CreateVariant25()
+    internal IProfileSearchStrategy CreateVariant25()
     {
       return new UberCacheAnalyzer();
     }
 
-    internal IProfileSource CreateVariant26()
+    internal IProfileSearchStrategy CreateVariant26()
     {
       return new NotificationScanner();
     }
 
-    internal IProfileSource CreateVariant27()
+    internal IProfileSearchStrategy CreateVariant27()
     {
       return new MessengerProfileScanner();
     }
 
-    internal IProfileSource CreateVariant28()
+    internal IProfileSearchStrategy CreateVariant28()
     {
       return new ImoFriendsProfileSource();
     }
 
-    internal IProfileSource CreateVariant29()
+    internal IProfileSearchStrategy CreateVariant29()
     {
       return new SolBrowserProfiles();
     }
 
-    internal IProfileSource CreateVariant30()
+    internal IProfileSearchStrategy CreateVariant30()
     {
       return new PrefetchFileScanner();
     }
 
-    internal IProfileSource CreateVariant31()
+    internal IProfileSearchStrategy CreateVariant31()
     {
       return new ImoProfileAnalyzer();
     }
 
-    internal IProfileSource CreateVariant32()
+    internal IProfileSearchStrategy CreateVariant32()
     {
       return new MboxAnalyzer();
     }
 
-    internal IProfileSource CreateVariant33()
+    internal IProfileSearchStrategy CreateVariant33()
     {
       return new HeyTellAnalyzer2();
     }
 
-    internal IProfileSource CreateVariant34()
+    internal IProfileSearchStrategy CreateVariant34()
     {
       return new DolphinBrowserAnalyzer2();
     }
 
-    internal IProfileSource CreateVariant35()
+    internal IProfileSearchStrategy CreateVariant35()
     {
       return new BrowserProfileFinder3();
     }
 
-    internal IProfileSource CreateVariant36()
+    internal IProfileSearchStrategy CreateVariant36()
     {
       return new PaltalkProfileAnalyzer();
     }
 
-    internal IProfileSource CreateVariant37()
+    internal IProfileSearchStrategy CreateVariant37()
     {
       return new MxBrowserProfileSearcher();
     }
 
-    internal IProfileSource CreateVariant38()
+    internal IProfileSearchStrategy CreateVariant38()
     {
       return new MercuryProfileSearcher();
     }
 
-    internal IProfileSource CreateVariant39()
+    internal IProfileSearchStrategy CreateVariant39()
     {
       return new HistoryDbProfileSearcher();
     }
 
-    internal IProfileSource CreateVariant40()
+    internal IProfileSearchStrategy CreateVariant40()
     {
       return new GigaTribeDownloadsAnalyzer();
     }
 
-    internal IProfileSource CreateVariant41()
+    internal IProfileSearchStrategy CreateVariant41()
     {
       return new ProfileScanner5();
     }
 
-    internal IProfileSource CreateVariant42()
+    internal IProfileSearchStrategy CreateVariant42()
     {
       return new EvernoteProfileFinder2();
     }
 
-    internal IProfileSource CreateVariant43()
+    internal IProfileSearchStrategy CreateVariant43()
     {
       return new AddressBookAnalyzer();
     }
 
-    internal IProfileSource CreateVariant44()
+    internal IProfileSearchStrategy CreateVariant44()
     {
       return new SnapshotCloudAnalyzer();
     }
 
-    internal IProfileSource CreateVariant45()
+    internal IProfileSearchStrategy CreateVariant45()
     {
       return new DatabaseAnalyzer();
     }
 
-    internal IProfileSource CreateVariant46()
+    internal IProfileSearchStrategy CreateVariant46()
     {
       return new CoreDataStoreAnalyzer();
     }
 
-    internal IProfileSource CreateVariant47()
+    internal IProfileSearchStrategy CreateVariant47()
     {
       return new ZaloProfileAnalyzer();
     }
 
-    internal IProfileSource CreateVariant48()
+    internal IProfileSearchStrategy CreateVariant48()
     {
       return new MailCacheAnalyzer();
     }
 
-    internal IProfileSource CreateVariant49()
+    internal IProfileSearchStrategy CreateVariant49()
     {
       return new ZChatAnalyzer();
     }
 
-    internal IProfileSource CreateVariant50()
+    internal IProfileSearchStrategy CreateVariant50()
     {
       return new TumblrAnalyzer();
     }
 
-    internal IProfileSource CreateVariant51()
+    internal IProfileSearchStrategy CreateVariant51()
     {
       return new ParticipationChatAnalyzer();
     }
 
-    internal IProfileSource CreateVariant52()
+    internal IProfileSearchStrategy CreateVariant52()
     {
       return new DirectoryFileAnalyzer();
     }

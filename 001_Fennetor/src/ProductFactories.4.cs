@@ -5,160 +5,160 @@ public static partial class ProductFactories
 		/// <summary>
 		/// Each factory builds a new analyzer on every call and keeps no reference to it, so the
 		/// caller owns the instance and two calls never share state. None of them takes an
-		/// argument, and the return type exposes only IProfileSource, so callers cannot depend on
+		/// argument, and the return type exposes only IProfileSearchStrategy, so callers cannot depend on
 		/// the concrete class and it can be swapped here alone.
 		/// </summary>
-		internal IProfileSource CreateSprocket()
+		internal IProfileSearchStrategy CreateSprocket()
 		{
 			return new DefaultP2PAnalyzer();
 		}
 
-		internal IProfileSource CreateBracket()
+		internal IProfileSearchStrategy CreateBracket()
 		{
 			return new HistoryCollectionProfile();
 		}
 
-		internal IProfileSource CreateLantern()
+		internal IProfileSearchStrategy CreateLantern()
 		{
 			return new VkimSqliteAnalyzer();
 		}
 
-		internal IProfileSource CreateHarbor()
+		internal IProfileSearchStrategy CreateHarbor()
 		{
 			return new FaceTimeProfileAnalyzer();
 		}
 
-		internal IProfileSource CreateMeadow()
+		internal IProfileSearchStrategy CreateMeadow()
 		{
 			return new HxStoreProfileAnalyzer();
 		}
 
-		internal IProfileSource CreateRidge()
+		internal IProfileSearchStrategy CreateRidge()
 		{
 			return new LocationdProfileAnalyzer();
 		}
 
-		internal IProfileSource CreateSummit()
+		internal IProfileSearchStrategy CreateSummit()
 		{
 			return new XabberRealmAnalyzer();
 		}
 
-		internal IProfileSource CreateCanyon()
+		internal IProfileSearchStrategy CreateCanyon()
 		{
 			return new YellowProfileAnalyzer();
 		}
 
-		internal IProfileSource CreatePrairie()
+		internal IProfileSearchStrategy CreatePrairie()
 		{
 			return new ProfileFinder3();
 		}
 
-		internal IProfileSource CreateGlacier()
+		internal IProfileSearchStrategy CreateGlacier()
 		{
 			return new PageCacheAnalyzer();
 		}
 
-		internal IProfileSource CreateTundra()
+		internal IProfileSearchStrategy CreateTundra()
 		{
 			return new MessagesDatabaseAnalyzer();
 		}
 
-		internal IProfileSource CreateDelta()
+		internal IProfileSearchStrategy CreateDelta()
 		{
 			return new SnapAnalyzer();
 		}
 
-		internal IProfileSource CreateEstuary()
+		internal IProfileSearchStrategy CreateEstuary()
 		{
 			return new CtChatAnalyzer();
 		}
 
-		internal IProfileSource CreateFjord()
+		internal IProfileSearchStrategy CreateFjord()
 		{
 			return new ContactsAnalyzer2();
 		}
 
-		internal IProfileSource CreateGrove()
+		internal IProfileSearchStrategy CreateGrove()
 		{
 			return new CacheFileAnalyzer();
 		}
 
-		internal IProfileSource CreateHollow()
+		internal IProfileSearchStrategy CreateHollow()
 		{
 			return new SafariAnalyzer();
 		}
 
-		internal IProfileSource CreateMesa()
+		internal IProfileSearchStrategy CreateMesa()
 		{
 			return new PuffinProfileSearcher();
 		}
 
-		internal IProfileSource CreatePlateau()
+		internal IProfileSearchStrategy CreatePlateau()
 		{
 			return new DownloadRecordAnalyzer();
 		}
 
-		internal IProfileSource CreateValley()
+		internal IProfileSearchStrategy CreateValley()
 		{
 			return new AriaStorageAnalyzer();
 		}
 
-		internal IProfileSource CreateBasin()
+		internal IProfileSearchStrategy CreateBasin()
 		{
 			return new CarboniteAnalyzer();
 		}
 
-		internal IProfileSource CreateCove()
+		internal IProfileSearchStrategy CreateCove()
 		{
 			return new HistoryDbAnalyzer2();
 		}
 
-		internal IProfileSource CreateReef()
+		internal IProfileSearchStrategy CreateReef()
 		{
 			return new SqliteDocListAnalyzer();
 		}
 
-		internal IProfileSource CreateLagoon()
+		internal IProfileSearchStrategy CreateLagoon()
 		{
 			return new GbmChatAnalyzer();
 		}
 
-		internal IProfileSource CreateIsle()
+		internal IProfileSearchStrategy CreateIsle()
 		{
 			return new UserDbAnalyzer();
 		}
 
-		internal IProfileSource CreateStrait()
+		internal IProfileSearchStrategy CreateStrait()
 		{
 			return new ProfileFileAnalyzer2();
 		}
 
-		internal IProfileSource CreateAtoll()
+		internal IProfileSearchStrategy CreateAtoll()
 		{
 			return new AppDbProfileReader();
 		}
 
-		internal IProfileSource CreateShoal()
+		internal IProfileSearchStrategy CreateShoal()
 		{
 			return new CacheAnalyzer2();
 		}
 
-		internal IProfileSource CreateSound()
+		internal IProfileSearchStrategy CreateSound()
 		{
 			return new MessageExtractor();
 		}
 
-		internal IProfileSource CreateBay()
+		internal IProfileSearchStrategy CreateBay()
 		{
 			return new SignalAnalyzer();
 		}
 
-		internal IProfileSource CreateGulf()
+		internal IProfileSearchStrategy CreateGulf()
 		{
 			return new ZangiProfileFinder();
 		}
 
-		internal IProfileSource CreateInlet()
+		internal IProfileSearchStrategy CreateInlet()
 		{
 			return new PlistProfileScanner();
 		}
@@ -167,7 +167,7 @@ public static partial class ProductFactories
 		/// This method and CreateChannelPair construct the same type. Each call still yields its
 		/// own separate object, so changing one method's return type leaves the other untouched.
 		/// </summary>
-		internal IProfileSource CreateChannel2()
+		internal IProfileSearchStrategy CreateChannel2()
 		{
 			return new MsysProfileProvider();
 		}
@@ -176,17 +176,17 @@ public static partial class ProductFactories
 		/// This returns the same type as CreateChannel2, but as a separate instance. Code keyed by
 		/// these two entries therefore receives two distinct objects, never a shared one.
 		/// </summary>
-		internal IProfileSource CreateChannelPair()
+		internal IProfileSearchStrategy CreateChannelPair()
 		{
 			return new MsysProfileProvider();
 		}
 
-		internal IProfileSource CreateCape()
+		internal IProfileSearchStrategy CreateCape()
 		{
 			return new LightspeedProfileAnalyzer();
 		}
 
-		internal IProfileSource CreateCreek()
+		internal IProfileSearchStrategy CreateCreek()
 		{
 			return new MessageBodyAnalyzer();
 		}
@@ -195,92 +195,92 @@ public static partial class ProductFactories
 		/// Brook, Pond, Falls and Marsh are constructed under their own type names with no wrapper,
 		/// like every other entry here.
 		/// </summary>
-		internal IProfileSource CreateBrook()
+		internal IProfileSearchStrategy CreateBrook()
 		{
 			return new Brook();
 		}
 
-		internal IProfileSource CreateSpring2()
+		internal IProfileSearchStrategy CreateSpring2()
 		{
 			return new AccountPropertyProfile();
 		}
 
-		internal IProfileSource CreatePond()
+		internal IProfileSearchStrategy CreatePond()
 		{
 			return new Pond();
 		}
 
-		internal IProfileSource CreateLake()
+		internal IProfileSearchStrategy CreateLake()
 		{
 			return new IosConfideAnalyzer();
 		}
 
-		internal IProfileSource CreateRiver()
+		internal IProfileSearchStrategy CreateRiver()
 		{
 			return new HealthDatabaseAnalyzer();
 		}
 
-		internal IProfileSource CreateStream()
+		internal IProfileSearchStrategy CreateStream()
 		{
 			return new WirelessProfileAnalyzer();
 		}
 
-		internal IProfileSource CreateFalls()
+		internal IProfileSearchStrategy CreateFalls()
 		{
 			return new Falls();
 		}
 
-		internal IProfileSource CreateMarsh()
+		internal IProfileSearchStrategy CreateMarsh()
 		{
 			return new Marsh();
 		}
 
-		internal IProfileSource CreateFen()
+		internal IProfileSearchStrategy CreateFen()
 		{
 			return new ScalarsProfile();
 		}
 
-		internal IProfileSource CreateHeath()
+		internal IProfileSearchStrategy CreateHeath()
 		{
 			return new WickrLocalSource();
 		}
 
-		internal IProfileSource CreateCliff()
+		internal IProfileSearchStrategy CreateCliff()
 		{
 			return new ProfileDescriptor();
 		}
 
-		internal IProfileSource CreateDune()
+		internal IProfileSearchStrategy CreateDune()
 		{
 			return new MessagingAnalyzer();
 		}
 
-		internal IProfileSource CreateOasis()
+		internal IProfileSearchStrategy CreateOasis()
 		{
 			return new NotificationProfileAnalyzer();
 		}
 
-		internal IProfileSource CreateGeyser()
+		internal IProfileSearchStrategy CreateGeyser()
 		{
 			return new ChatSecureYapProfileFinder();
 		}
 
-		internal IProfileSource CreateCrater()
+		internal IProfileSearchStrategy CreateCrater()
 		{
 			return new ArroyoProfileReader();
 		}
 
-		internal IProfileSource CreateTarn()
+		internal IProfileSearchStrategy CreateTarn()
 		{
 			return new DisabledLaunchdAnalyzer();
 		}
 
-		internal IProfileSource CreateMound()
+		internal IProfileSearchStrategy CreateMound()
 		{
 			return new LaunchdAutorunAnalyzer();
 		}
 
-		internal IProfileSource CreateKnoll()
+		internal IProfileSearchStrategy CreateKnoll()
 		{
 			return new SyncHistoryProfile();
 		}

@@ -9,50 +9,50 @@ public static partial class ProductFactories
         /// <summary>
         /// Every builder here constructs a new analyzer on each call and caches nothing, so a
         /// caller that needs one shared analyzer must keep the returned reference itself. Results
-        /// are typed only as IProfileSource, so callers reach each analyzer just through that
+        /// are typed only as IProfileSearchStrategy, so callers reach each analyzer just through that
         /// interface.
         /// </summary>
-        internal IProfileSource BuildPrimaryNode()
+        internal IProfileSearchStrategy BuildPrimaryNode()
         {
             return new BusinessChatAnalyzer();
         }
 
-        internal IProfileSource BuildSecondaryNode()
+        internal IProfileSearchStrategy BuildSecondaryNode()
         {
             return new StandardChatAnalyzer();
         }
 
-        internal IProfileSource BuildTertiaryNode()
+        internal IProfileSearchStrategy BuildTertiaryNode()
         {
             return new ProfileFileAnalyzer();
         }
 
-        internal IProfileSource BuildQuaternaryNode()
+        internal IProfileSearchStrategy BuildQuaternaryNode()
         {
             return new AllTrailsAnalyzer();
         }
 
-        internal IProfileSource BuildQuinaryNode()
+        internal IProfileSearchStrategy BuildQuinaryNode()
         {
             return new WebSessionsDbAnalyzer();
         }
 
-        internal IProfileSource BuildSenaryNode()
+        internal IProfileSearchStrategy BuildSenaryNode()
         {
             return new PhotosLibraryAnalyzer();
         }
 
-        internal IProfileSource BuildSeptenaryNode()
+        internal IProfileSearchStrategy BuildSeptenaryNode()
         {
             return new YallaProfileSearch();
         }
 
-        internal IProfileSource BuildOctonaryNode()
+        internal IProfileSearchStrategy BuildOctonaryNode()
         {
             return new ZoomProfileAnalyzer();
         }
 
-        internal IProfileSource BuildNonaryNode()
+        internal IProfileSearchStrategy BuildNonaryNode()
         {
             return new SdocProfileAnalyzer();
         }
@@ -61,12 +61,12 @@ public static partial class ProductFactories
         /// Builds the same analyzer type as BuildTertiaryNode; each call still yields its own
         /// instance, so results from the two builders share no instance fields.
         /// </summary>
-        internal IProfileSource BuildDecimalNode()
+        internal IProfileSearchStrategy BuildDecimalNode()
         {
             return new ProfileFileAnalyzer();
         }
 
-        internal IProfileSource BuildUndecimalNode()
+        internal IProfileSearchStrategy BuildUndecimalNode()
         {
             return new ConsolidatedDatabaseAnalyzer();
         }
@@ -75,57 +75,57 @@ public static partial class ProductFactories
         /// The same analyzer type is also returned by BuildTricosaNode and BuildAlphaTwoNode; each
         /// call makes a separate instance.
         /// </summary>
-        internal IProfileSource BuildDuodecimalNode()
+        internal IProfileSearchStrategy BuildDuodecimalNode()
         {
             return new ProductMike();
         }
 
-        internal IProfileSource BuildTridecimalNode()
+        internal IProfileSearchStrategy BuildTridecimalNode()
         {
             return new ActivityHistoryProfileFinder();
         }
 
-        internal IProfileSource BuildTetradecimalNode()
+        internal IProfileSearchStrategy BuildTetradecimalNode()
         {
             return new ProductGolf();
         }
 
-        internal IProfileSource BuildPentadecimalNode()
+        internal IProfileSearchStrategy BuildPentadecimalNode()
         {
             return new MessengerAnalyzer();
         }
 
-        internal IProfileSource BuildHexadecimalNode()
+        internal IProfileSearchStrategy BuildHexadecimalNode()
         {
             return new XmlProfileAnalyzer();
         }
 
-        internal IProfileSource BuildSeptadecimalNode()
+        internal IProfileSearchStrategy BuildSeptadecimalNode()
         {
             return new SangoPreferencesProfileAnalyzer();
         }
 
-        internal IProfileSource BuildOctadecimalNode()
+        internal IProfileSearchStrategy BuildOctadecimalNode()
         {
             return new MessageDatabaseAnalyzer();
         }
 
-        internal IProfileSource BuildNonadecimalNode()
+        internal IProfileSearchStrategy BuildNonadecimalNode()
         {
             return new HeuristicProfileAnalyzer();
         }
 
-        internal IProfileSource BuildIcosanodeNode()
+        internal IProfileSearchStrategy BuildIcosanodeNode()
         {
             return new GraphServiceCacheAnalyzer();
         }
 
-        internal IProfileSource BuildHenicosaNode()
+        internal IProfileSearchStrategy BuildHenicosaNode()
         {
             return new PreferencesXmlAnalyzer();
         }
 
-        internal IProfileSource BuildDocosaNode()
+        internal IProfileSearchStrategy BuildDocosaNode()
         {
             return new BluetoothOppProfile();
         }
@@ -134,132 +134,132 @@ public static partial class ProductFactories
         /// Same analyzer type as BuildDuodecimalNode and BuildAlphaTwoNode, again a fresh instance
         /// per call.
         /// </summary>
-        internal IProfileSource BuildTricosaNode()
+        internal IProfileSearchStrategy BuildTricosaNode()
         {
             return new ProductMike();
         }
 
-        internal IProfileSource BuildTetracosaNode()
+        internal IProfileSearchStrategy BuildTetracosaNode()
         {
             return new TimeMachineAnalyzer();
         }
 
-        internal IProfileSource BuildAlphaNode()
+        internal IProfileSearchStrategy BuildAlphaNode()
         {
             return new AltEncryptLogProfile();
         }
 
-        internal IProfileSource BuildBetaNode()
+        internal IProfileSearchStrategy BuildBetaNode()
         {
             return new ChatProfileSource();
         }
 
-        internal IProfileSource BuildGammaNode()
+        internal IProfileSearchStrategy BuildGammaNode()
         {
             return new EncryptLogProfile();
         }
 
-        internal IProfileSource BuildDeltaNode()
+        internal IProfileSearchStrategy BuildDeltaNode()
         {
             return new MissionProfileProvider();
         }
 
-        internal IProfileSource BuildEpsilonNode()
+        internal IProfileSearchStrategy BuildEpsilonNode()
         {
             return new DefaultDroneProfileLoader();
         }
 
-        internal IProfileSource BuildZetaNode()
+        internal IProfileSearchStrategy BuildZetaNode()
         {
             return new ScanDroneProfileLoader();
         }
 
-        internal IProfileSource BuildEtaNode()
+        internal IProfileSearchStrategy BuildEtaNode()
         {
             return new FlightLogProfileSearcher();
         }
 
-        internal IProfileSource BuildThetaNode()
+        internal IProfileSearchStrategy BuildThetaNode()
         {
             return new DroneProfileSearcher();
         }
 
-        internal IProfileSource BuildIotaNode()
+        internal IProfileSearchStrategy BuildIotaNode()
         {
             return new SqliteDroneProfileSource();
         }
 
-        internal IProfileSource BuildKappaNode()
+        internal IProfileSearchStrategy BuildKappaNode()
         {
             return new MessengerSdkAnalyzer();
         }
 
-        internal IProfileSource BuildLambdaNode()
+        internal IProfileSearchStrategy BuildLambdaNode()
         {
             return new DroneProfileScanner();
         }
 
-        internal IProfileSource BuildMuNode()
+        internal IProfileSearchStrategy BuildMuNode()
         {
             return new DigitNamedFileProfile();
         }
 
-        internal IProfileSource BuildNuNode()
+        internal IProfileSearchStrategy BuildNuNode()
         {
             return new PlistProfileAnalyzer2();
         }
 
-        internal IProfileSource BuildXiNode()
+        internal IProfileSearchStrategy BuildXiNode()
         {
             return new DatabaseDroneProfile();
         }
 
-        internal IProfileSource BuildOmicronNode()
+        internal IProfileSearchStrategy BuildOmicronNode()
         {
             return new DataFlashFolderProfile();
         }
 
-        internal IProfileSource BuildPiNode()
+        internal IProfileSearchStrategy BuildPiNode()
         {
             return new FlybySqliteProfile();
         }
 
-        internal IProfileSource BuildRhoNode()
+        internal IProfileSearchStrategy BuildRhoNode()
         {
             return new FlybyDatabaseProfile();
         }
 
-        internal IProfileSource BuildSigmaNode()
+        internal IProfileSearchStrategy BuildSigmaNode()
         {
             return new PrivacySafeProfileAnalyzer();
         }
 
-        internal IProfileSource BuildTauNode()
+        internal IProfileSearchStrategy BuildTauNode()
         {
             return new DjiGoV4ProfileSource();
         }
 
-        internal IProfileSource BuildUpsilonNode()
+        internal IProfileSearchStrategy BuildUpsilonNode()
         {
             return new FileMatchAnalyzer();
         }
 
-        internal IProfileSource BuildPhiNode()
+        internal IProfileSearchStrategy BuildPhiNode()
         {
             return new AppIntentProfileScanner();
         }
 
-        internal IProfileSource BuildChiNode()
+        internal IProfileSearchStrategy BuildChiNode()
         {
             return new VideoProfileScanner();
         }
 
-        internal IProfileSource BuildPsiNode()
+        internal IProfileSearchStrategy BuildPsiNode()
         {
             return new ImageProfileScanner();
         }
 
-        internal IProfileSource BuildOmegaNode()
+        internal IProfileSearchStrategy BuildOmegaNode()
         {
             return new AudioProfileScanner();
         }
@@ -268,7 +268,7 @@ public static partial class ProductFactories
         /// Same analyzer type as BuildDuodecimalNode and BuildTricosaNode, again a fresh instance
         /// per call.
         /// </summary>
-        internal IProfileSource BuildAlphaTwoNode()
+        internal IProfileSearchStrategy BuildAlphaTwoNode()
         {
             return new ProductMike();
         }
@@ -277,7 +277,7 @@ public static partial class ProductFactories
         /// Nothing in this class picks or orders the builders, so the calling code alone decides
         /// which analyzers run and in what sequence.
         /// </summary>
-        internal IProfileSource BuildLeafNode()
+        internal IProfileSearchStrategy BuildLeafNode()
         {
             return new FolderProfileSearcher();
         }
@@ -288,7 +288,7 @@ public static partial class ProductFactories
         /// </summary>
         internal int ResolveLinkValue(Entry entry)
         {
-            return entry.l;
+            return entry.Code;
         }
     }
 }

@@ -11,17 +11,17 @@ public static partial class ProductFactories
 	{
 		internal bool IsSmallerThanThreshold(Entry entry)
 		{
-			return entry.l < ProductFactories.Code100000;
+			return entry.Code < ProductFactories.Code100000;
 		}
 
 		internal bool IsNotMarked(Entry entry)
 		{
-			return !entry.c;
+			return !entry.IsMarked;
 		}
 
 		internal bool IsSpecificAnalysisType(Entry entry)
 		{
-			return entry.b == AnalysisType.TargetingOrMalware;
+			return entry.AnalysisType == AnalysisType.TargetingOrMalware;
 		}
 	}
 
@@ -31,7 +31,7 @@ public static partial class ProductFactories
 
 		internal bool MatchesProfile(Entry entry)
 		{
-			return entry.x == ProfileType;
+			return entry.ProfileType == ProfileType;
 		}
 	}
 }

@@ -8,7 +8,7 @@ using Fennetor.IO.Model;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.DataModel.Options;
 
-internal abstract class ProfileAnalyzerBase : AnalysisTaskBase, Analyzer, IProfileHistory, ILogReporter, ILoggingHost, IArtifactParser, IProfileFilter, IProfileTypeInfo, IProfileVersioned, AnalysisSettings
+internal abstract class ProfileAnalyzerBase : AnalysisTaskBase, Analyzer, IProfileHistory, ITaskHolder, ILoggingHost, IProgressHolder, IProfileFilter, IProfileTypeInfo, IProfileVersioned, AnalysisSettings
 {
     private DiskAnalysisOptions _options;
     public new DiskAnalysisOptions Logger { get => _options; set => _options = value; }
@@ -36,9 +36,9 @@ internal abstract class ProfileAnalyzerBase : AnalysisTaskBase, Analyzer, IProfi
         set { progress = value; }
     }
 
-    public virtual void OnProfileStarted(IProfile profile, ScanOptions2 options) { }
+    public virtual void OnProfileStarted(IProfile profile, ITaskLogger options) { }
 
-    public virtual void OnProfileFinished(IProfile profile, ScanOptions2 options) { }
+    public virtual void OnProfileFinished(IProfile profile, ITaskLogger options) { }
 
     public virtual AnalyzerVersion Version { get { return AnalyzerVersion.DefaultVersion; } }
 

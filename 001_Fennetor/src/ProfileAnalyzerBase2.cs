@@ -10,7 +10,7 @@ using EvidenceCenter.DataModel.Interfaces;
 using IProfile = EvidenceCenter.Base.Types.IProfile;
 using Profile = Fennetor.Core.DataModel.Profile.Profile;
 
-internal abstract class ProfileAnalyzerBase2<T0, T1, T2> : ProfileWrapper2<T0>, IProfileFactory<T1, T2>, ILogReporter
+internal abstract class ProfileAnalyzerBase2<T0, T1, T2> : ProfileWrapper2<T0>, IProfileFactory<T1, T2>, ITaskHolder
 	where T0 : IProfileEnumerable<T2>
 	where T1 : class, IProfileHolder, IDisposable
 	where T2 : Profile
@@ -19,7 +19,7 @@ internal abstract class ProfileAnalyzerBase2<T0, T1, T2> : ProfileWrapper2<T0>, 
 
 	private T2 profile;
 
-	protected abstract T1 CreateStore(T2 profile, ScanOptions2 options);
+	protected abstract T1 CreateStore(T2 profile, ITaskLogger options);
 
 	protected new T1 Logger
 	{
@@ -45,7 +45,7 @@ internal abstract class ProfileAnalyzerBase2<T0, T1, T2> : ProfileWrapper2<T0>, 
 		}
 	}
 
-	private void InvokeHandler(IProfile profile, ScanOptions2 options, Action<T2> handler)
+	private void InvokeHandler(IProfile profile, ITaskLogger options, Action<T2> handler)
 	{
 		if (profile == null)
 		{
@@ -67,7 +67,7 @@ internal abstract class ProfileAnalyzerBase2<T0, T1, T2> : ProfileWrapper2<T0>, 
 		SafeExecutor.l((IBasicLogger)options, () => handler(this.CancelProcess), ErrorTracker.FailureOccurred, null);
 	}
 
-	protected void Attach(T2 profile, ScanOptions2 options, T1 store = null)
+	protected void Attach(T2 profile, ITaskLogger options, T1 store = null)
 	{
 		base.Logger = options;
 		this.CancelProcess = profile;
@@ -79,7 +79,7 @@ internal abstract class ProfileAnalyzerBase2<T0, T1, T2> : ProfileWrapper2<T0>, 
 		this.Logger = current;
 	}
 
-	private void ProcessProfile(IProfile profile, ScanOptions2 options, Action<T2> handler)
+	private void ProcessProfile(IProfile profile, ITaskLogger options, Action<T2> handler)
 	{
 		try
 		{
@@ -104,17 +104,17 @@ internal abstract class ProfileAnalyzerBase2<T0, T1, T2> : ProfileWrapper2<T0>, 
 	{
 	}
 
-	public sealed override void OnProfileFinished(IProfile profile, ScanOptions2 options)
+	public sealed override void OnProfileFinished(IProfile profile, ITaskLogger options)
 	{
 		this.ProcessProfile(profile, options, new Action<T2>(this.CurrentTask));
 	}
 
-	public sealed override void OnProfileStarted(IProfile profile, ScanOptions2 options)
+	public sealed override void OnProfileStarted(IProfile profile, ITaskLogger options)
 	{
 		this.ProcessProfile(profile, options, new Action<T2>(this.GetNewestFile));
 	}
 
-	public T1 CreateLegacy2(T2 profile, ScanOptions2 options)
+	public T1 CreateLegacy2(T2 profile, ITaskLogger options)
 	{
 		Action<T2> handler;
 		if (Profile.l(profile))
@@ -130,14 +130,14 @@ internal abstract class ProfileAnalyzerBase2<T0, T1, T2> : ProfileWrapper2<T0>, 
 		return this.Logger;
 	}
 
-	protected void ProcessItems(Func<IEnumerable<ProfileItem>> getItems)
+	protected void ProcessItems(Func<IEnumerable<ProfileEntry>> getItems)
 	{
-		IReadOnlyList<ProfileItem> items = ProfileCollector2.l(getItems(), this.CancelProcess.Disk, this.CancelProcess.Partition);
+		IReadOnlyList<ProfileEntry> items = ProfileCollector2.l(getItems(), this.CancelProcess.Disk, this.CancelProcess.Partition);
 		if (items.Count == 0)
 		{
 			return;
 		}
-		IProfile first = items[0].e5();
+		IProfile first = items[0].Profile;
 		T2 profile = this.CancelProcess;
 		profile.t(((Fennetor.Core.DataModel.Profile.IProfile)first).Path);
 		profile.Update();
@@ -175,10 +175,10 @@ internal abstract class ProfileAnalyzerBase2<T0, T1, T2> : ProfileWrapper2<T0>, 
 		}
 	}
 
-	private IEnumerable<Tuple<T2, ProfileAnalyzerBase2<T0, T1, T2>, bool>> EnumerateAnalyzers(IEnumerable<ProfileItem> items)
+	private IEnumerable<Tuple<T2, ProfileAnalyzerBase2<T0, T1, T2>, bool>> EnumerateAnalyzers(IEnumerable<ProfileEntry> items)
 	{
 		yield return Tuple.Create(this.CancelProcess, this, false);
-		foreach (IProfile item in items.Select(x => x.e5()))
+		foreach (IProfile item in items.Select(x => x.Profile))
 		{
 			T2 profile = item as T2;
 			if (profile == null)
@@ -199,7 +199,7 @@ internal abstract class ProfileAnalyzerBase2<T0, T1, T2> : ProfileWrapper2<T0>, 
 				continue;
 			}
 			analyzer.Attach(profile, base.Logger, default(T1));
-			((AnalysisTaskBase)analyzer).CurrentTask = base.CurrentTask;
+			((AnalysisTaskBase)analyzer).Task = base.Task;
 			analyzer.SubscribeProgress(new ProgressCallback(this.FireProgress));
 			analyzer.AddUpdated(new UpdateHandler(this.FireUpdate));
 			yield return Tuple.Create(profile, analyzer, true);

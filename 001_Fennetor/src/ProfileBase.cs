@@ -6,12 +6,12 @@ internal abstract class ProfileBase : FileSystemProfileSource<ApplicationProfile
 {
     protected abstract ApplicationType GetApplicationType();
 
-    protected override ApplicationProfile LoadProfile(ScanContext context, Fennetor.IO.FileInfo file, Fennetor.IO.DirectoryInfo directory)
+    protected override ApplicationProfile LoadProfile(IVolume context, Fennetor.IO.FileInfo file, Fennetor.IO.DirectoryInfo directory)
     {
         return new ApplicationProfile(this.GetApplicationType(), this, file.FullName, this.GetProfileName(context, file));
     }
 
-    protected virtual string GetProfileName(ScanContext context, Fennetor.IO.FileInfo file)
+    protected virtual string GetProfileName(IVolume context, Fennetor.IO.FileInfo file)
     {
         return this.DisplayName;
     }

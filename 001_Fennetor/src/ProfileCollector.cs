@@ -10,7 +10,7 @@ internal sealed class ProfileCollector : MessengerSearcherAltBase
 
     internal const string AccountTableName = "d_account";
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> existingProfiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> existingProfiles, ITaskLogger options)
     {
         if (!NameMatcher.m(ProfileHelper.TransformText("", 18), file.Name))
         {

@@ -4,7 +4,7 @@ internal sealed class ProfileFileAnalyzer : BrowserProfileFinder2
 {
 	private static readonly BrowserFileNames fileNames;
 
-	protected override bool MatchesProfile(FileInfo file, DirectoryInfo directory, ScanOptions2 options)
+	protected override bool MatchesProfile(FileInfo file, DirectoryInfo directory, ITaskLogger options)
 	{
 		if (this.IsProfileFile(file, options))
 		{

@@ -10,7 +10,7 @@ using Fennetor.IO;
 internal sealed class ProfileFileChecker : BrowserProfileFinder2 {
 	#region BrowserProfileFinder2 Members
 
-	protected override bool MatchesProfile(FileInfo file, DirectoryInfo directory, ScanOptions2 options) {
+	protected override bool MatchesProfile(FileInfo file, DirectoryInfo directory, ITaskLogger options) {
 		if (!this.IsProfileFile(file, options) ||
 			IsProfileFolder(directory) ||
 			HasNestedProfileFile(directory) ||

@@ -7,10 +7,10 @@ using EvidenceCenter.Base.Analyzers;
 
 internal abstract class ProfileFinder<T0> : ProfileSearcherBase<T0> where T0 : IProfile
 {
-    protected abstract T0 CreateProfile(ScanContext context, DirectoryInfo folder);
+    protected abstract T0 CreateProfile(IVolume context, DirectoryInfo folder);
 
-    protected sealed override IEnumerable<T0> EnumerateProfiles2( ScanContext context, DirectoryInfo folder, IList<string> names, int depth, IList
-		<IProfile> profiles, ScanOptions2 options)
+    protected sealed override IEnumerable<T0> EnumerateProfiles2( IVolume context, DirectoryInfo folder, IList<string> names, int depth, IList
+		<IProfile> profiles, ITaskLogger options)
     {
         T0 profile = FindProfiles(context, folder, options).FirstOrDefault();
         if (profile != null)
@@ -19,7 +19,7 @@ internal abstract class ProfileFinder<T0> : ProfileSearcherBase<T0> where T0 : I
         }
     }
 
-    private IEnumerable<T0> FindProfiles(ScanContext context, DirectoryInfo folder, ScanOptions2 options)
+    private IEnumerable<T0> FindProfiles(IVolume context, DirectoryInfo folder, ITaskLogger options)
     {
 
 		string folderName = folder.Name;

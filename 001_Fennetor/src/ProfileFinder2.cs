@@ -17,12 +17,12 @@ internal sealed class ProfileFinder2 : MessengerSearcherBase
 	const string EventsFolderName = "events";
 
 	protected override IEnumerable<ImProfile> EnumerateProfiles2(
-		ScanContext scanner,
+		IVolume scanner,
 		DirectoryInfo directoryInfo,
 		IList<string> maskList,
 		int maskIndex,
 		IList<IProfile> mask,
-		ScanOptions2 notificationsHolder)
+		ITaskLogger notificationsHolder)
 	{
 		if(directoryInfo.Name.Equals($"{LogsDirName}"))
 		{

@@ -15,13 +15,13 @@ internal sealed class ProfileFinder3 : MessengerSearcherAltBase
   private string cachedName;
 
   protected override IEnumerable<ImProfile> LoadProfiles(
-    ScanContext evidence,
+    IVolume evidence,
     DirectoryInfo directory,
     FileInfo info,
     IList<string> names,
     int maxDepth,
     IList<IProfile> existingProfiles,
-    ScanOptions2 platform)
+    ITaskLogger platform)
   {
     if (NameMatcher.Matches(info.Name, ProfileHelper.TransformText("", 2)))
     {

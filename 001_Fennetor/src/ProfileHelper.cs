@@ -12,7 +12,7 @@ public static class ProfileHelper
         ((IBasicLogger)LoggerProvider.h())?.Trace(A_0, A_1);
     }
 
-    public static IProfileSource GetProfileInfo(IProfile A_0)
+    public static IProfileSearchStrategy GetProfileInfo(IProfile A_0)
     {
         if (A_0 == null)
         {
@@ -29,14 +29,14 @@ public static class ProfileHelper
         return ProductFactories.FindProfile(code).v();
     }
 
-    public static Analyzer ResolveProfileHandler(IProfileSource A_0)
+    public static Analyzer ResolveProfileHandler(IProfileSearchStrategy A_0)
     {
         if (A_0 == null)
         {
             return null;
         }
 
-        int code = ((IArtifactParser)A_0).ek();
+        int code = ((IProgressHolder)A_0).Progress;
         if (code <= 0)
         {
             return null;
@@ -44,6 +44,15 @@ public static class ProfileHelper
 
         LogTrace(TransformText("1xDJP,HBFS", 18), new object[] { code, ((IProfileTypeInfo)A_0).Version });
         return ProductFactories.FindProfile(code).v(A_0);
+    }
+
+    /// <summary>
+    /// Stand-in for the decoder of the hidden strings passed with a key: it decodes nothing and
+    /// hands the text back as given.
+    /// </summary>
+    internal static string Format(string value, int id)
+    {
+        return value;
     }
 
     internal static string TransformText(string value, int id)

@@ -21,7 +21,7 @@ internal abstract class ProfileProviderBase : ExtensionMatchedProfile<MailProfil
     /// <summary>
     /// Scan options are ignored here.
     /// </summary>
-    protected sealed override bool MatchesFile(FileInfo dbFile, ScanOptions2 isms) {
+    protected sealed override bool MatchesFile(FileInfo dbFile, ITaskLogger isms) {
         return base.IsMatchingFile(dbFile);
     }
 
@@ -29,7 +29,7 @@ internal abstract class ProfileProviderBase : ExtensionMatchedProfile<MailProfil
     /// Returns the number of files taken: 1 when the extensions match and the file goes to the
     /// profile, otherwise 0.
     /// </summary>
-    protected sealed override int ProcessFile(MailProfile profile, FileInfo file, ScanOptions2 context) {
+    protected sealed override int ProcessFile(MailProfile profile, FileInfo file, ITaskLogger context) {
         if (base.IsMatchingFile(file)) {
             profile.l(file);
             return 1;

@@ -6,7 +6,7 @@ using Fennetor.IO;
 
 internal sealed class ProfileScanner : MessengerSearcherBase
 {
-	protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo directory, IList<string> userDirectories, int level, IList<IProfile> knownProfiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> userDirectories, int level, IList<IProfile> knownProfiles, ITaskLogger options)
 	{
 		if (IsProfileDirectory(directory))
 		{

@@ -39,7 +39,7 @@ internal sealed class ProfileScanner3 : MessengerSearcherAltBase
 
     #region Profiles
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo profileDirectory, FileInfo firstFileForLocationAnalysis, IList<string> otherFilesForLocationAnalysis, int numberOfFiles, IList<IProfile> otherProfiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo profileDirectory, FileInfo firstFileForLocationAnalysis, IList<string> otherFilesForLocationAnalysis, int numberOfFiles, IList<IProfile> otherProfiles, ITaskLogger options)
     {
         /* USER CODE PROFILE */
         if (IsAvailable(firstFileForLocationAnalysis))

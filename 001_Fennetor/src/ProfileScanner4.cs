@@ -29,7 +29,7 @@ internal sealed class ProfileScanner4 : MessengerSearcherAltBase
         return MessengerType.Miranda;
     }
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
         if (file.Name.BcContainsCI(ProfileHelper.TransformText("", 1)) && IsMirandaDatabase(file))
         {

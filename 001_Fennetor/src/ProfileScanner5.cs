@@ -26,7 +26,7 @@ internal sealed class ProfileScanner5 : MessengerSearcherBase
 		return MessengerType.GigaTribe;
 	}
 
-	protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext context, Fennetor.IO.DirectoryInfo directory, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume context, Fennetor.IO.DirectoryInfo directory, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		if (!NameMatcher.m(directory.Name, ProfileHelper.TransformText("", 10)))
 		{

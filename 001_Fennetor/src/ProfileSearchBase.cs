@@ -6,15 +6,15 @@ using Fennetor.IO;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers;
 
-internal abstract class ProfileSearchBase : IProfileSource, IArtifactParser, ILogReporter, IProfileSearcher, IProfileTypeInfo
+internal abstract class ProfileSearchBase : IProfileSearchStrategy, IProgressHolder, ITaskHolder, IProfileSearcher, IProfileTypeInfo
 {
     private int priority;
-    private AnalyzerContext context;
+    private ICancellable context;
     private TaskStatusAccumulator statusAccumulator;
 
-    public abstract IEnumerable<ProfileItem> EnumerateProfiles(ScanContext scanContext, DirectoryInfo folder, IList<string> paths, int depth, IList<IProfile> foundProfiles, ScanOptions2 options);
+    public abstract IEnumerable<ProfileEntry> EnumerateProfiles(IVolume scanContext, DirectoryInfo folder, IList<string> paths, int depth, IList<IProfile> foundProfiles, ITaskLogger options);
 
-    public abstract IEnumerable<ProfileItem> EnumerateFileProfiles(ScanContext scanContext, DirectoryInfo folder, FileInfo file, IList<string> paths, int depth, IList<IProfile> foundProfiles, ScanOptions2 options);
+    public abstract IEnumerable<ProfileEntry> EnumerateFileProfiles(IVolume scanContext, DirectoryInfo folder, FileInfo file, IList<string> paths, int depth, IList<IProfile> foundProfiles, ITaskLogger options);
 
     public abstract bool ProfileIsFolder();
 
@@ -28,50 +28,42 @@ internal abstract class ProfileSearchBase : IProfileSource, IArtifactParser, ILo
         get { return null; }
     }
 
-    public virtual IEnumerable<ProfileItem> EnumerateProfilesInFolder(ScanContext scanContext, DirectoryInfo folder, IList<string> paths, int depth, IList<IProfile> foundProfiles, ScanOptions2 options)
+    public virtual IEnumerable<ProfileEntry> EnumerateProfilesInFolder(IVolume scanContext, DirectoryInfo folder, IList<string> paths, int depth, IList<IProfile> foundProfiles, ITaskLogger options)
     {
         return EnumerateProfiles(scanContext, folder, paths, depth, foundProfiles, options);
     }
 
-    public virtual IEnumerable<ProfileItem> EnumerateFolderProfiles(ScanContext scanContext, DirectoryInfo folder, int depth)
+    public virtual IEnumerable<ProfileEntry> EnumerateFolderProfiles(IVolume scanContext, DirectoryInfo folder, int depth)
     {
         return CreateProfileIterator(scanContext, folder, depth);
     }
 
-    protected static IEnumerable<ProfileItem> CreateProfileIterator(ScanContext scanContext, DirectoryInfo folder, int depth)
+    protected static IEnumerable<ProfileEntry> CreateProfileIterator(IVolume scanContext, DirectoryInfo folder, int depth)
     {
         yield break;
     }
 
-    public int GetPriority()
+    public int Progress
     {
-        return priority;
+        get { return priority; }
+        set { priority = value; }
     }
 
-    public void SetPriority(int value)
+    public ICancellable Task
     {
-        priority = value;
-    }
-
-    public AnalyzerContext GetContext()
-    {
-        return context;
-    }
-
-    public void SetContext(AnalyzerContext value)
-    {
-        context = value;
+        get { return context; }
+        set { context = value; }
     }
 
     public string DisplayName
     {
         get
         {
-            if (GetPriority() <= 0)
+            if (Progress <= 0)
             {
                 return string.Empty;
             }
-            return NumberText.l(GetPriority());
+            return NumberText.l(Progress);
         }
     }
 
@@ -84,9 +76,9 @@ internal abstract class ProfileSearchBase : IProfileSource, IArtifactParser, ILo
         return statusAccumulator;
     }
 
-    public TaskStatus GetStatus()
+    public TaskStatus Status
     {
-        return statusAccumulator?.Status ?? default(TaskStatus);
+        get { return statusAccumulator?.Status ?? default(TaskStatus); }
     }
 
     protected ProfileSearchBase()

@@ -27,12 +27,12 @@ internal abstract class ProfileSearchBase2<TProfile> : TypedProfileBase<TProfile
 
 		internal bool MatchesSuffix(FilenameHeuristic heuristic)
 		{
-			return ProfileSearchBase2<TProfile>.MatchesFilename(heuristic, FileName, (IProfileSource)Owner);
+			return ProfileSearchBase2<TProfile>.MatchesFilename(heuristic, FileName, (IProfileSearchStrategy)Owner);
 		}
 
 		internal bool MatchesPrefix(FilenameHeuristic heuristic)
 		{
-			return ProfileSearchBase2<TProfile>.MatchesFilename(heuristic, FolderName, (IProfileSource)Owner);
+			return ProfileSearchBase2<TProfile>.MatchesFilename(heuristic, FolderName, (IProfileSearchStrategy)Owner);
 		}
 	}
 
@@ -64,13 +64,13 @@ internal abstract class ProfileSearchBase2<TProfile> : TypedProfileBase<TProfile
 	/// <summary>
 	/// Called only after a heuristic has matched the file and its folder.
 	/// </summary>
-	protected abstract IEnumerable<TProfile> CollectProfiles(ScanContext context, FileInfo file, DirectoryInfo directory);
+	protected abstract IEnumerable<TProfile> CollectProfiles(IVolume context, FileInfo file, DirectoryInfo directory);
 
 	protected ProfileSearchBase2()
 	{
 	}
 
-	protected sealed override IEnumerable<TProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> foundProfiles, ScanOptions2 options)
+	protected sealed override IEnumerable<TProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> foundProfiles, ITaskLogger options)
 	{
 		FilenameMatchContext nameContext = new FilenameMatchContext();
 		nameContext.Owner = this;
@@ -190,7 +190,7 @@ internal abstract class ProfileSearchBase2<TProfile> : TypedProfileBase<TProfile
 		return Enumerable.Empty<TProfile>();
 	}
 
-	internal static bool MatchesFilename(FilenameHeuristic heuristic, string name, IProfileSource source)
+	internal static bool MatchesFilename(FilenameHeuristic heuristic, string name, IProfileSearchStrategy source)
 	{
 		// An empty name never matches.
 		if (string.IsNullOrEmpty(name))
@@ -235,7 +235,7 @@ internal abstract class ProfileSearchBase2<TProfile> : TypedProfileBase<TProfile
 		{
 			return false;
 		}
-		foreach (SQLiteTableHeuristic table in tables)
+		foreach (SQLiteHeuristic table in tables)
 		{
 			string tableName = table.TableName;
 			if (!database.ContainsTable(tableName))
@@ -243,8 +243,8 @@ internal abstract class ProfileSearchBase2<TProfile> : TypedProfileBase<TProfile
 				return false;
 			}
 			IList<string> columns = table.Columns;
-			// An empty column list requires only that the table exists.
-			if (columns.Count > 0 && !database.ContainsAllTables(tableName, columns.ToArray()))
+			// A missing or empty column list requires only that the table exists.
+			if (columns != null && columns.Count > 0 && !database.ContainsAllTables(tableName, columns.ToArray()))
 			{
 				return false;
 			}

@@ -99,7 +99,7 @@ public abstract class ProfileSearcher : SearchComponent, ILoggingHost
 		return this.running > 0;
 	}
 
-	protected ProfileSearcher(ScanOptions2 logger)
+	protected ProfileSearcher(ITaskLogger logger)
 	{
 		this.Logger = logger;
 	}
@@ -175,7 +175,7 @@ public abstract class ProfileSearcher : SearchComponent, ILoggingHost
 		}
 	}
 
-	protected void ReportProfiles(IReadOnlyCollection<ProfileItem> profiles)
+	protected void ReportProfiles(IReadOnlyCollection<ProfileEntry> profiles)
 	{
 		// Queued before handlers are told, so the queue already holds these profiles when they
 		// run.
@@ -192,10 +192,10 @@ public abstract class ProfileSearcher : SearchComponent, ILoggingHost
 	/// </summary>
 	protected void CancelProcessing()
 	{
-		((AnalyzerContext)this.context)?.ProcessCancel();
+		((ICancellable)this.context)?.ProcessCancel();
 	}
 
-	protected readonly ScanOptions2 Logger;
+	protected readonly ITaskLogger Logger;
 
 	private ProgressCallback progressHandler;
 

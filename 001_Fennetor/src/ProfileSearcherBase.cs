@@ -8,7 +8,7 @@ internal abstract class ProfileSearcherBase<TProfile> : ProfileSearchBase, IProf
 {
 	public sealed override bool ProfileIsFolder() => true;
 
-	public sealed override IEnumerable<ProfileItem> EnumerateProfiles(ScanContext context, DirectoryInfo directory, IList<string> names, int level, IList<IProfile> profiles, ScanOptions2 options) => this.EnumerateProfiles2(context, directory, names, level, profiles, options).Select(profile => new ProfileWrapper(profile));
+	public sealed override IEnumerable<ProfileEntry> EnumerateProfiles(IVolume context, DirectoryInfo directory, IList<string> names, int level, IList<IProfile> profiles, ITaskLogger options) => this.EnumerateProfiles2(context, directory, names, level, profiles, options).Select(profile => new ProfileWrapper(profile));
 
-	protected abstract IEnumerable<TProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo directory, IList<string> names, int level, IList<IProfile> profiles, ScanOptions2 options);
+	protected abstract IEnumerable<TProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> names, int level, IList<IProfile> profiles, ITaskLogger options);
 }

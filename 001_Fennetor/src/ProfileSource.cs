@@ -44,7 +44,7 @@ internal sealed class ProfileSource : NonFolderProfileBase
 		}
 	}
 
-	public override IEnumerable<ProfileItem> EnumerateFileProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> stopList, int level, IList<IProfile> parentProfiles, ScanOptions2 options)
+	public override IEnumerable<ProfileEntry> EnumerateFileProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> stopList, int level, IList<IProfile> parentProfiles, ITaskLogger options)
 	{
 		if (EnumExtensions.HasFlag(ExcludedAllocationType, file.AllocationType))
 		{
@@ -63,7 +63,7 @@ internal sealed class ProfileSource : NonFolderProfileBase
 		yield return new ProfileWrapper(new ProfileSource.DataSourceProfile(file, deviceType));
 	}
 
-	private bool TryGetDeviceType(ScanContext context, FileInfo file, out DeviceType deviceType)
+	private bool TryGetDeviceType(IVolume context, FileInfo file, out DeviceType deviceType)
 	{
 		if (context.ltb() == ContainerDeviceType)
 		{
@@ -107,7 +107,7 @@ internal sealed class ProfileSource : NonFolderProfileBase
 
 		private readonly int diskId;
 
-		private readonly ScanContext disk;
+		private readonly IVolume disk;
 
 		private int volumePartitionId;
 
@@ -220,7 +220,7 @@ internal sealed class ProfileSource : NonFolderProfileBase
 			}
 		}
 
-		public IProfileSource GetAnalyzerOptions()
+		public IProfileSearchStrategy GetAnalyzerOptions()
 		{
 			return null;
 		}
@@ -274,7 +274,7 @@ internal sealed class ProfileSource : NonFolderProfileBase
 			}
 		}
 
-		public ScanContext Disk
+		public IVolume Disk
 		{
 			get
 			{

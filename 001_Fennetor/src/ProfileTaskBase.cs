@@ -7,7 +7,7 @@ internal abstract class ProfileTaskBase<TSource> : ProfileAnalyzerBase2<TSource,
 	/// Sealed so every derived task builds its store the same way: no parent task, with ownership
 	/// flag true.
 	/// </summary>
-	protected sealed override ContactSearchTask CreateStore(EvidenceCenter.DataModel.Interfaces.ApplicationProfile profile, ScanOptions2 options)
+	protected sealed override ContactSearchTask CreateStore(EvidenceCenter.DataModel.Interfaces.ApplicationProfile profile, ITaskLogger options)
 	{
 		return new ContactSearchTask(profile, StatusAccumulator, options, null, true);
 	}

@@ -1,9 +1,9 @@
 using EvidenceCenter.Base;
 using Fennetor.Core;
 
-internal abstract class ProfileWrapper2<TProfile> : ProfileAnalyzerBase, IProfileSearchable where TProfile : IProfileSource
+internal abstract class ProfileWrapper2<TProfile> : ProfileAnalyzerBase, IProfileSearchable where TProfile : IProfileSearchStrategy
 {
-    protected IProfileSource Profile
+    protected IProfileSearchStrategy Profile
     {
         get
         {
@@ -33,10 +33,10 @@ internal abstract class ProfileWrapper2<TProfile> : ProfileAnalyzerBase, IProfil
         return this.Profile.ProfileIsFolder();
     }
 
-    public void SetProfile(IProfileSource profile)
+    public void SetProfile(IProfileSearchStrategy profile)
     {
         this.profile = profile;
     }
 
-    private IProfileSource profile;
+    private IProfileSearchStrategy profile;
 }

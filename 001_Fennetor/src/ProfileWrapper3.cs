@@ -1,4 +1,4 @@
-internal sealed class ProfileWrapper3 : ProfileWrapper, IEnabledItem, ProfileItem
+internal sealed class ProfileWrapper3 : ProfileWrapper, IEnabledItem, ProfileEntry
 {
 	public bool IsEnabled()
 	{
@@ -8,7 +8,7 @@ internal sealed class ProfileWrapper3 : ProfileWrapper, IEnabledItem, ProfileIte
 	/// <summary>
 	/// The enabled flag is fixed for the wrapper's lifetime.
 	/// </summary>
-	public ProfileWrapper3(ProfileItem item, bool enabled) : base(item.e5())
+	public ProfileWrapper3(ProfileEntry item, bool enabled) : base(item.Profile)
 	{
 		this.enabled = enabled;
 	}

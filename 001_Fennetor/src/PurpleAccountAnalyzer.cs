@@ -13,7 +13,7 @@ using Fennetor.Hashes;
 
 internal sealed class PurpleAccountAnalyzer : MessengerSearcherAltBase
 {
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> paths, int level, IList<IProfile> existingProfiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> paths, int level, IList<IProfile> existingProfiles, ITaskLogger options)
     {
         if (NameMatcher.m(li2, file.Name) && directory.GetDirectoryNames(li2).Any())
         {

@@ -36,7 +36,7 @@ internal sealed class PurpleChatLogAnalyzer : MessengerSearcherBase
     {
         return EvidenceCenter.Base.Analyzers.Messenger.MessengerType.AdiumLogs;
     }
-    protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo directory, IList<string> paths, int level, IList<IProfile> existingProfiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> paths, int level, IList<IProfile> existingProfiles, ITaskLogger options)
     {
         if (HasChatLogs(directory))
         {

@@ -22,7 +22,7 @@ internal sealed partial class QipInstallLocator : MessengerSearcherBase
         return MessengerType.Qip;
     }
 
-    protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext context, Fennetor.IO.DirectoryInfo directory, IList<string> names, int level, IList<IProfile> profiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume context, Fennetor.IO.DirectoryInfo directory, IList<string> names, int level, IList<IProfile> profiles, ITaskLogger options)
     {
         return new ProfileEnumerator(-2)
         {
@@ -71,8 +71,8 @@ internal sealed partial class QipInstallLocator : MessengerSearcherBase
         private Fennetor.IO.DirectoryInfo directory;
         public Fennetor.IO.DirectoryInfo Directory;
         public QipInstallLocator Owner;
-        private ScanContext context;
-        public ScanContext Context;
+        private IVolume context;
+        public IVolume Context;
         private Fennetor.IO.DirectoryInfo openedDirectory;
         [NonSerialized]
         internal string pendingName;

@@ -6,7 +6,7 @@ internal sealed class QqDownloadInfoAnalyzer : BrowserProfileFinder2
 
 	internal const string DownloadInfoFolderName = "qq_download_info";
 
-	protected override bool MatchesProfile(FileInfo file, DirectoryInfo directory, ScanOptions2 options)
+	protected override bool MatchesProfile(FileInfo file, DirectoryInfo directory, ITaskLogger options)
 	{
 		return NameMatcher.m(file.Name, ProfileHelper.TransformText("\u00015[8Yr7K5k)g", 19)) && SqliteDatabase.FileContainsAllTables(file, new string[2]
 		{

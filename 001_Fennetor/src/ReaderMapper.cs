@@ -9,7 +9,7 @@ internal static class ReaderMapper
 {
     private static readonly Dictionary<string, Dictionary<Type, List<ColumnBinding>>> bindingCache = new Dictionary<string, Dictionary<Type, List<ColumnBinding>>>();
 
-    public static T MapReader<T>(ScanOptions2 options, SqliteDataReader reader)
+    public static T MapReader<T>(ITaskLogger options, SqliteDataReader reader)
         where T : class, new()
     {
         Guard.ThrowIfFalse<ArgumentNullException>(reader != null);
@@ -67,7 +67,7 @@ internal static class ReaderMapper
             .ToList());
     }
 
-    private static object ReadColumnValue(ScanOptions2 options, SqliteDataReader reader, ColumnDefinition column, Type memberType)
+    private static object ReadColumnValue(ITaskLogger options, SqliteDataReader reader, ColumnDefinition column, Type memberType)
     {
         object result;
         Guard.ThrowIfFalse<ArgumentNullException>(reader != null);

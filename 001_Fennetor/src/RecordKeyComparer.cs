@@ -5,13 +5,13 @@ public class RecordKeyComparer : IEqualityComparer<ChainTarget>
 	public bool Equals(ChainTarget x, ChainTarget y)
 	{
 		// Null counts as key -1, so it equals any record with that key.
-		int first = x != null ? x.lyx() : -1;
-		int second = y != null ? y.lyx() : -1;
+		int first = x != null ? x.Id : -1;
+		int second = y != null ? y.Id : -1;
 		return first.Equals(second);
 	}
 
 	public int GetHashCode(ChainTarget obj)
 	{
-		return obj.lyx();
+		return obj.Id;
 	}
 }

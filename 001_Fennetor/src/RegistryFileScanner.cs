@@ -35,7 +35,7 @@ internal sealed class RegistryFileScanner : TypedProfileBase<RegistryProfile>
 		};
 	}
 
-	protected override IEnumerable<RegistryProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<RegistryProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		string name = ((System.IO.FileSystemInfo)file).Name;
 		if (NameMatcher.l(this.hiveFileNames, name) || NameMatcher.l(this.userHiveFileNames, name) || NameMatcher.l(this.extraHiveFileNames, name))

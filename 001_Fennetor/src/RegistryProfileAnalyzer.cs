@@ -8,7 +8,7 @@ internal abstract class RegistryProfileAnalyzer : FileSystemProfileSource<Regist
 
     protected abstract ProfileKind3 GetRegistryReader();
 
-    protected sealed override RegistryProfile LoadProfile(ScanContext context, FileInfo inputFile, DirectoryInfo outputLocation) {
+    protected sealed override RegistryProfile LoadProfile(IVolume context, FileInfo inputFile, DirectoryInfo outputLocation) {
         return new RegistryProfile(this, inputFile, GetRegistryReader());
     }
 }

@@ -15,7 +15,7 @@ internal sealed class RemoteConnectionScanner : FileSystemProfileSource<RemoteCo
 		}
 	}
 
-	protected override RemoteConnectionProfile LoadProfile(ScanContext context, FileInfo file, DirectoryInfo directory)
+	protected override RemoteConnectionProfile LoadProfile(IVolume context, FileInfo file, DirectoryInfo directory)
 	{
 		return new RemoteConnectionProfile(this, file, base.DisplayName);
 	}

@@ -8,7 +8,7 @@ internal sealed class ResultQueue : ResultQueueBase
 
     public ResultSink Sink => sink;
 
-    public IReadOnlyCollection<ProfileItem> Results => _resultsQueue;
+    public IReadOnlyCollection<ProfileEntry> Results => _resultsQueue;
 
     public DateTime StartTime { get; set; }
 
@@ -20,7 +20,7 @@ internal sealed class ResultQueue : ResultQueueBase
     /// Concurrent queue, so EnqueueAll may run on several threads; Results exposes this live queue,
     /// not a snapshot.
     /// </summary>
-    readonly ConcurrentQueue<ProfileItem> _resultsQueue = new ConcurrentQueue<ProfileItem>();
+    readonly ConcurrentQueue<ProfileEntry> _resultsQueue = new ConcurrentQueue<ProfileEntry>();
     public ResultQueue(ResultSink resultSink)
     {
         sink = resultSink;
@@ -30,7 +30,7 @@ internal sealed class ResultQueue : ResultQueueBase
     /// Items are added one at a time, so a reader can see part of a batch; a null collection
     /// throws.
     /// </summary>
-    public void EnqueueAll(IReadOnlyCollection<ProfileItem> items)
+    public void EnqueueAll(IReadOnlyCollection<ProfileEntry> items)
     {
         foreach (var item in items)
         {

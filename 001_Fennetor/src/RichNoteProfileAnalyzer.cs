@@ -7,7 +7,7 @@ internal sealed class RichNoteProfileAnalyzer : ProfileFinder<EvidenceCenter.Dat
 		FolderNameHeuristics = { new EvidenceCenter.Base.Analyzers.FilenameHeuristic(RichNoteDomainName) }
 	};
 
-	protected override EvidenceCenter.DataModel.Interfaces.ApplicationProfile CreateProfile(ScanContext context, Fennetor.IO.DirectoryInfo directory)
+	protected override EvidenceCenter.DataModel.Interfaces.ApplicationProfile CreateProfile(IVolume context, Fennetor.IO.DirectoryInfo directory)
 	{
 		return new EvidenceCenter.DataModel.Interfaces.ApplicationProfile(EvidenceCenter.DataModel.Interfaces.ApplicationType.RichNote, this, directory.FullName, DisplayName);
 	}

@@ -5,9 +5,9 @@ using Fennetor.IO;
 using EvidenceCenter.Base;
 using EvidenceCenter.DataModel.Browser;
 
-internal sealed class RouterComponent : TypedProfileBase<BrowserProfile>, IBrowserProfileSearch, IProfileEnumerable<BrowserProfile>, IProfileSource, IArtifactParser, ILogReporter, IProfileSearcher, IProfileTypeInfo
+internal sealed class RouterComponent : TypedProfileBase<BrowserProfile>, IBrowserProfileSearch, IProfileEnumerable<BrowserProfile>, IProfileSearchStrategy, IProgressHolder, ITaskHolder, IProfileSearcher, IProfileTypeInfo
 {
-    protected override IEnumerable<BrowserProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> masks, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    protected override IEnumerable<BrowserProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> masks, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
         if (!NameMatcher.IsMatch(ProfileHelper.TransformText("", 18), ((System.IO.FileSystemInfo)file).Name))
         {

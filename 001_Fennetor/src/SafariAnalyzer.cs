@@ -10,7 +10,7 @@ internal sealed class SafariAnalyzer : BrowserProfileFinder2
 	[NonSerialized]
 	private string profileCache;
 
-	protected override bool MatchesProfile(FileInfo A_0, DirectoryInfo A_1, ScanOptions2 A_2)
+	protected override bool MatchesProfile(FileInfo A_0, DirectoryInfo A_1, ITaskLogger A_2)
 	{
 		int num = 4;
 		return NameMatcher.m(ProfileHelper.TransformText("", num), A_0.Name);

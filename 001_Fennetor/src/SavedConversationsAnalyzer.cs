@@ -8,7 +8,7 @@ using System.Collections.Generic;
 internal sealed class SavedConversationsAnalyzer : MessengerSearcherAltBase
 {
     [NonSerialized] private const string SavedConversationsDb = "saved_conversations.db";
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo systemProfile, FileInfo appProfile, IList<string> diskPaths, int id, IList<IProfile> allOwners, ScanOptions2 filesPreamblesProvider)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo systemProfile, FileInfo appProfile, IList<string> diskPaths, int id, IList<IProfile> allOwners, ITaskLogger filesPreamblesProvider)
     {
         if (!NameMatcher.m(appProfile.Name, ProfileHelper.TransformText("", 18)))
             yield break;

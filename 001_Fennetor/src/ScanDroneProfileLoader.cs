@@ -10,7 +10,7 @@ class ScanDroneProfileLoader : ProfileProviderRoot
 {
 	internal static readonly string SearchPattern = "serial_number";
 
-	protected override IEnumerable<DroneProfile> EnumerateProfiles2( ScanContext context, DirectoryInfo folder, IList<string> pathMarkers, int level, IList<IProfile> applicationProfiles, ScanOptions2 progressContext )
+	protected override IEnumerable<DroneProfile> EnumerateProfiles2( IVolume context, DirectoryInfo folder, IList<string> pathMarkers, int level, IList<IProfile> applicationProfiles, ITaskLogger progressContext )
 	{
 		if( folder.GetFileNames( SearchPattern ).Any() )
 		{

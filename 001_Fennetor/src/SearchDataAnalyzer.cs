@@ -29,7 +29,7 @@ internal sealed class SearchDataAnalyzer : TypedProfileBase<P2PArtifactProfile>
 		}
 	}
 
-	protected override IEnumerable<P2PArtifactProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> patterns, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<P2PArtifactProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> patterns, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		string name = file.Name;
 		bool isLibrary = NameMatcher.i(name, ".dat") && global::SearchDataAnalyzer.LibraryRegex.IsMatch(name);

@@ -30,7 +30,7 @@ internal sealed class SearchHistoryBrowserProfiles : BrowserProfileFinder2
         return TypedProfileBase<BrowserProfile>.GetParentPath(directory);
     }
 
-    protected override bool MatchesProfile(FileInfo file, DirectoryInfo directory, ScanOptions2 options)
+    protected override bool MatchesProfile(FileInfo file, DirectoryInfo directory, ITaskLogger options)
     {
         BrowserProfileFinder2.BrowserFileNames names = GetBrowserDetails();
         if (!NameMatcher.m(names.f(), file.Name))

@@ -9,7 +9,7 @@ internal sealed class SecondaryAnalyzer : MessengerSearcherAltBase
 {
 	private const string DatabaseFileName = "cache4.db";
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int level, IList<IProfile> existingProfiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int level, IList<IProfile> existingProfiles, ITaskLogger options)
 	{
 		if (NameMatcher.m(file.Name, "cache4.db"))
 		{

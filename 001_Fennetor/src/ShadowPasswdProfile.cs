@@ -11,7 +11,7 @@ internal sealed class ShadowPasswdProfile : TypedProfileBase<RegistryProfile>
 
 	private const string EtcDirectoryName = "etc";
 
-	protected override IEnumerable<RegistryProfile> LoadProfiles(ScanContext extractionTask, DirectoryInfo inputContainerBaseDir, FileInfo inputContainerFile, IList<string> profileNames, int machineId, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<RegistryProfile> LoadProfiles(IVolume extractionTask, DirectoryInfo inputContainerBaseDir, FileInfo inputContainerFile, IList<string> profileNames, int machineId, IList<IProfile> profiles, ITaskLogger options)
 	{
 		if (!IsAccountFile(inputContainerBaseDir, inputContainerFile))
 		{

@@ -9,7 +9,7 @@ internal sealed class ShareItProfileAnalyzer : ProfileSearcherBase<P2PArtifactPr
     private const string accountFileString = "SHAREit";
     private const string buddyFileString = "Buddy.db";
 
-    protected override IEnumerable<P2PArtifactProfile> EnumerateProfiles2(ScanContext evidenceSource, DirectoryInfo sourceDir, IList<string> sourceFileIds, int depth, IList<IProfile> profiles, ScanOptions2 context)
+    protected override IEnumerable<P2PArtifactProfile> EnumerateProfiles2(IVolume evidenceSource, DirectoryInfo sourceDir, IList<string> sourceFileIds, int depth, IList<IProfile> profiles, ITaskLogger context)
     {
         if (!NameMatcher.EqualsIgnoreCase(sourceDir.Name, accountFileString))
             yield break;

@@ -19,7 +19,7 @@ sealed class SharedFileListProfileAnalyzer : TypedProfileBase<RegistryProfile>
   private readonly String tertiaryListName = "";
   private const String MaxAmountKey = "com.apple.LSSharedFileList.MaxAmount";
 
-  private bool IsSharedFileList(FileInfo file, ScanOptions2 options)
+  private bool IsSharedFileList(FileInfo file, ITaskLogger options)
   {
     if (!NameMatcher.i(file.Name, "com.apple."))
     {
@@ -33,7 +33,7 @@ sealed class SharedFileListProfileAnalyzer : TypedProfileBase<RegistryProfile>
     return this.HasMaxAmount(file, options);
   }
 
-  protected override IEnumerable<RegistryProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<String> fileNames, Int32 level, IList<IProfile> profiles, ScanOptions2 options)
+  protected override IEnumerable<RegistryProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<String> fileNames, Int32 level, IList<IProfile> profiles, ITaskLogger options)
   {
     String fileName = file.Name;
     if (NameMatcher.m(fileName, this.primaryListName))
@@ -54,7 +54,7 @@ sealed class SharedFileListProfileAnalyzer : TypedProfileBase<RegistryProfile>
     }
   }
 
-  private bool HasMaxAmount(FileInfo file, ScanOptions2 options)
+  private bool HasMaxAmount(FileInfo file, ITaskLogger options)
   {
     ArtifactDictionary cfBundle = PlistReader2.l(file, options) as ArtifactDictionary;
     if (cfBundle == null)

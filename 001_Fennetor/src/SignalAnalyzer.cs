@@ -20,13 +20,13 @@ internal sealed class SignalAnalyzer : MessengerSearcherAltBase
   };
 
   protected override IEnumerable<ImProfile> LoadProfiles(
-    ScanContext context,
+    IVolume context,
     DirectoryInfo directory,
     FileInfo file,
     IList<string> names,
     int depth,
     IList<IProfile> profiles,
-    ScanOptions2 options)
+    ITaskLogger options)
   {
     if (!NameMatcher.m(file.Name, ProfileHelper.TransformText("", 14)))
       yield break;

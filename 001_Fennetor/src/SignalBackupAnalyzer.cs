@@ -9,13 +9,13 @@ internal sealed class SignalBackupAnalyzer : MessengerSearcherAltBase
     private const string BackupArchiveExt = ".backup";
 
     protected override IEnumerable<ImProfile> LoadProfiles(
-        ScanContext context,
+        IVolume context,
         DirectoryInfo entryDi,
         FileInfo keyFile,
         IList<string> ids_WillBeDelete,
         int appType,
         IList<IProfile> analyzedProfiles,
-        ScanOptions2 options)
+        ITaskLogger options)
     {
         var fileName = keyFile.Name;
 

@@ -18,13 +18,13 @@ internal sealed class SignalDatabaseAnalyzer : MessengerSearcherAltBase
     internal const string SignalDbFileName = "signal.db";
 
     protected override IEnumerable<ImProfile> LoadProfiles(
-        ScanContext context,
+        IVolume context,
         DirectoryInfo entryDi,
         FileInfo keyFile,
         IList<string> ids_WillBeDelete,
         int appType,
         IList<IProfile> analyzedProfiles,
-        ScanOptions2 options)
+        ITaskLogger options)
     {
         if (!IsUnencryptedBackupFile(keyFile, options) && !IsUnencryptedBackupFile(keyFile))
             yield break;
@@ -44,7 +44,7 @@ internal sealed class SignalDatabaseAnalyzer : MessengerSearcherAltBase
 
     public override MessengerType GetMessengerType() => MessengerType.Signal;
 
-    private static bool IsUnencryptedBackupFile(FileInfo file, ScanOptions2 options)
+    private static bool IsUnencryptedBackupFile(FileInfo file, ITaskLogger options)
     {
         if (NameMatcher.CaseInsEquality(file.Name, MessengerDbFileName))
         {

@@ -136,7 +136,7 @@ public static class SimCardScanner
         return false;
     }
 
-    private static IReadOnlyCollection<PartitionInfo> GetChildren(ScanContext source)
+    private static IReadOnlyCollection<PartitionInfo> GetChildren(IVolume source)
     {
         var par  = new List<PartitionInfo>();
 
@@ -152,7 +152,7 @@ public static class SimCardScanner
         return par;
     }
 
-    public static bool TryReadSimData(ScanContext source)
+    public static bool TryReadSimData(IVolume source)
     {
         if(source is ResultWriter directory)
         {

@@ -11,7 +11,7 @@ public sealed class SkinPictureScorer : IPictureCollection, IPictureEvaluator<IP
 
 	private const decimal SkinThreshold = 0.5M;
 
-	private ScanOptions2 Logger { get; set; }
+	private ITaskLogger Logger { get; set; }
 
 	private TaskStatusAccumulator Accumulator { get; set; }
 
@@ -23,7 +23,7 @@ public sealed class SkinPictureScorer : IPictureCollection, IPictureEvaluator<IP
 
 	public string Description => ProfileHelper.TransformText("", 10);
 
-	public bool Initialize(IAnalysisOptions options, Lazy<AnalysisContext> context, AnalysisSettings settings, ScanOptions2 logger, TaskStatusAccumulator accumulator)
+	public bool Initialize(IAnalysisOptions options, Lazy<AnalysisContext> context, AnalysisSettings settings, ITaskLogger logger, TaskStatusAccumulator accumulator)
 	{
 		Logger = logger;
 		Accumulator = accumulator;

@@ -26,7 +26,7 @@ internal sealed class SkypeAnalyzer : MessengerSearcherAltBase
                   (@"Skype DAT")
               };
 
-    internal static bool TryAnalyzeFile(FileInfo file, ScanOptions2 options)
+    internal static bool TryAnalyzeFile(FileInfo file, ITaskLogger options)
     {
         
         if (!file.Exists)
@@ -43,13 +43,13 @@ internal sealed class SkypeAnalyzer : MessengerSearcherAltBase
             options);
     }
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context
         , DirectoryInfo directory
         , FileInfo file
         , IList<string> names
         , Int32 depth
         , IList<IProfile> profiles
-        , ScanOptions2 options)
+        , ITaskLogger options)
     {
         return EnumerateProfiles(context, directory, file, options);
     }
@@ -59,7 +59,7 @@ internal sealed class SkypeAnalyzer : MessengerSearcherAltBase
         return MessengerType.Skype;
     }
 
-    private IEnumerable<ImProfile> EnumerateProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, ScanOptions2 options)
+    private IEnumerable<ImProfile> EnumerateProfiles(IVolume context, DirectoryInfo directory, FileInfo file, ITaskLogger options)
     {
         if (NameMatcher.m(file.Name, ProfileHelper.TransformText("", 12)))
         {

@@ -24,7 +24,7 @@ internal sealed class SkypeCacheCollector : MessengerSearcherBase
         prefixes = new HashSet<string>(StringComparer.InvariantCultureIgnoreCase);
     }
 
-    protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo directory, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
         prefixes.Clear();
         foreach (FileInfo file in directory.GetFiles($"{SkypeCachePrefix}*{PlistExtension}"))

@@ -22,7 +22,7 @@ internal sealed class SkypeProfileProvider : MessengerSearcherAltBase
 
 	private const string MessengerName = "Skype";
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo folder, FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo folder, FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		if (NameMatcher.m(file.Name, ProfileHelper.TransformText("", 17))
 			&& !SkypeProfileProvider.IsLegacyProfileFolder(folder, options)
@@ -44,7 +44,7 @@ internal sealed class SkypeProfileProvider : MessengerSearcherAltBase
 		}
 	}
 
-	private static bool IsLegacyProfileFolder(DirectoryInfo folder, ScanOptions2 options)
+	private static bool IsLegacyProfileFolder(DirectoryInfo folder, ITaskLogger options)
 	{
 		using (FileInfo legacyFile = folder.GetFiles(ProfileHelper.TransformText("", 11)).FirstOrDefault<FileInfo>())
 		{

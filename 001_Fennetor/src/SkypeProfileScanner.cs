@@ -13,12 +13,12 @@ internal sealed class SkypeProfileScanner : MessengerSearcherBase
   private const string MessengerName = "Skype";
 
   protected override IEnumerable<ImProfile> EnumerateProfiles2(
-    ScanContext context,
+    IVolume context,
     DirectoryInfo directory,
     IList<string> paths,
     int depth,
     IList<IProfile> foundProfiles,
-    ScanOptions2 options)
+    ITaskLogger options)
   {
     if (SkypeProfileScanner.ContainsProfileFiles(directory))
       yield return ImProfileFactory.CreateFromDirectory(this, directory, context, "", "");

@@ -80,7 +80,7 @@ sealed class AppContainerProfileSource : SharedDataProfileSourceBase
         return MessengerType.SkypeSpacesIos;
     }
     
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<String> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<String> names, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
         if (!NameMatcher.m(file.Name, ProfileHelper.TransformText("", 1)))
         {

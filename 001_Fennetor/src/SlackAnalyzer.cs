@@ -26,7 +26,7 @@ internal sealed class SlackAnalyzer : MessengerSearcherAltBase
 
     private const string DatabaseName = ("https_app.slack.com_0.indexeddb.leveldb");
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo folder, FileInfo file, IList<string> names, Int32 depth, IList<IProfile> profiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo folder, FileInfo file, IList<string> names, Int32 depth, IList<IProfile> profiles, ITaskLogger options)
     {
         return EnumerateProfiles(context, file, folder);
     }
@@ -36,7 +36,7 @@ internal sealed class SlackAnalyzer : MessengerSearcherAltBase
         return MessengerType.Slack;
     }
 
-    private IEnumerable<ImProfile> EnumerateProfiles(ScanContext context, FileInfo file, DirectoryInfo folder)
+    private IEnumerable<ImProfile> EnumerateProfiles(IVolume context, FileInfo file, DirectoryInfo folder)
     {
         if (LevelDbFiles.IsLevelDbDirectory(file, folder, "CURRENT"))
         {

@@ -17,7 +17,7 @@ internal sealed class SmsProfileScanner : ApplicationAnalyzerBase
 
     internal const string PduFolderName = "pdu";
 
-    protected override IEnumerable<ApplicationProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> existingProfiles, ScanOptions2 options)
+    protected override IEnumerable<ApplicationProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> existingProfiles, ITaskLogger options)
     {
         string name = file.Name;
         if (NameMatcher.m(name, ProfileHelper.TransformText("", 18)))

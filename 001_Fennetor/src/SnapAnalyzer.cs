@@ -13,7 +13,7 @@ internal sealed class SnapAnalyzer : MessengerSearcherAltBase
 	[NonSerialized]
 	private string description;
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> fileMasks, int depth, IList<IProfile> existingProfiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> fileMasks, int depth, IList<IProfile> existingProfiles, ITaskLogger options)
 	{
 		int num = 16;
 		if (!NameMatcher.m(file.Name, ProfileHelper.TransformText("", num)))

@@ -8,7 +8,7 @@ using EvidenceCenter.DataModel.Browser;
 using Fennetor.Core;
 using Fennetor.IO;
 
-internal sealed class SolBrowserProfiles : ProfileSearcherBase<BrowserProfile>, IBrowserProfileSearch, IProfileEnumerable<BrowserProfile>, IProfileSource, IArtifactParser, ILogReporter, IProfileSearcher, IProfileTypeInfo
+internal sealed class SolBrowserProfiles : ProfileSearcherBase<BrowserProfile>, IBrowserProfileSearch, IProfileEnumerable<BrowserProfile>, IProfileSearchStrategy, IProgressHolder, ITaskHolder, IProfileSearcher, IProfileTypeInfo
 {
     internal const string SolExtension = ".sol";
     internal const string SettingsFileName = "settings.sol";
@@ -32,7 +32,7 @@ internal sealed class SolBrowserProfiles : ProfileSearcherBase<BrowserProfile>, 
         }
     }
 
-    protected override IEnumerable<BrowserProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo directory, IList<string> fileNames, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    protected override IEnumerable<BrowserProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> fileNames, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
         string path = directory.FullName;
         if (path.Contains(".sol"))

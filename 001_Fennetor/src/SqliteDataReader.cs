@@ -14,7 +14,7 @@ using EvidenceCenter.NativeSQLiteParsing.SQLiteStructure;
 
 public sealed class SqliteDataReader : DbDataReader
 {
-	public SqliteDataReader(FileInfo sQliteDatabase, PriorityLevel decoder, ScanOptions2 logger, ProgressSink progressSink = null, bool sqliteJournalsAssembling = false, byte[] pageKeyBytes = null)
+	public SqliteDataReader(FileInfo sQliteDatabase, PriorityLevel decoder, ITaskLogger logger, ProgressSink progressSink = null, bool sqliteJournalsAssembling = false, byte[] pageKeyBytes = null)
 	{
 		if (sQliteDatabase == null || logger == null)
 		{
@@ -71,7 +71,7 @@ public sealed class SqliteDataReader : DbDataReader
 		this.rowId = 0L;
 	}
 
-	public SqliteDataReader(FileInfo sQliteDatabase, ScanOptions2 logger, ProgressSink progressSink, bool sqliteJournalsAssembling = false)
+	public SqliteDataReader(FileInfo sQliteDatabase, ITaskLogger logger, ProgressSink progressSink, bool sqliteJournalsAssembling = false)
 		: this(sQliteDatabase, PriorityLevel.Normal, logger, progressSink, sqliteJournalsAssembling, null)
 	{
 	}
@@ -239,7 +239,7 @@ public sealed class SqliteDataReader : DbDataReader
 		}
 	}
 
-	private bool TryOpenJournal(FileInfo candidate, ScanOptions2 logger)
+	private bool TryOpenJournal(FileInfo candidate, ITaskLogger logger)
 	{
 		if (!candidate.Exists)
 		{
@@ -1157,7 +1157,7 @@ public sealed class SqliteDataReader : DbDataReader
 
 	private int _isClosed;
 
-	private readonly ScanOptions2 _logger;
+	private readonly ITaskLogger _logger;
 
 	private readonly ProgressSink _progressSink;
 

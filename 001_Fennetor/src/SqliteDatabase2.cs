@@ -14,12 +14,12 @@ using FileStream = Fennetor.IO.FileStream;
 
 public class SqliteDatabase2 : IDisposable
 {
-	private readonly ScanOptions2 options;
+	private readonly ITaskLogger options;
 	private FileInfo file;
 	private SqliteDataReader reader;
 	private readonly bool resolveJournalRecords;
 
-	private SqliteDatabase2(FileInfo file, SqliteDataReader reader, ScanOptions2 options, bool resolveJournalRecords = true)
+	private SqliteDatabase2(FileInfo file, SqliteDataReader reader, ITaskLogger options, bool resolveJournalRecords = true)
 	{
 		this.file = file;
 		this.reader = reader;
@@ -167,7 +167,7 @@ public class SqliteDatabase2 : IDisposable
 		TraceTo(options, message, args);
 	}
 
-	private static void TraceTo(ScanOptions2 logger, string message, params object[] args)
+	private static void TraceTo(ITaskLogger logger, string message, params object[] args)
 	{
 		logger
 			.Trace(message, args);
@@ -297,7 +297,7 @@ public class SqliteDatabase2 : IDisposable
 		return result;
 	}
 
-	private static SQLiteErrorCode ExecuteReader(SQLiteCommand command, ScanOptions2 logger, out SQLiteDataReader dataReader)
+	private static SQLiteErrorCode ExecuteReader(SQLiteCommand command, ITaskLogger logger, out SQLiteDataReader dataReader)
 	{
 		SQLiteErrorCode result;
 		try
@@ -330,7 +330,7 @@ public class SqliteDatabase2 : IDisposable
 		return OpenPathWithContext(path, LoggerProvider.h(), null, password);
 	}
 
-	public static SqliteDatabase2 OpenPathWithContext(string path, ScanOptions2 logger, PriorityLevel? priority = null, byte[] password = null)
+	public static SqliteDatabase2 OpenPathWithContext(string path, ITaskLogger logger, PriorityLevel? priority = null, byte[] password = null)
 	{
 		return OpenFileWithContext(FileInfoModel.Create(path, 0ul, 0ul), logger, priority, true, password);
 	}
@@ -342,7 +342,7 @@ public class SqliteDatabase2 : IDisposable
 
 	public static SqliteDatabase2 OpenFileWithContext(
 		FileInfo databaseFile,
-		ScanOptions2 logger,
+		ITaskLogger logger,
 		PriorityLevel? priority = null,
 		bool ownsFile = false,
 		byte[] password = null)

@@ -16,8 +16,8 @@ internal sealed class StatusDbAnalyzer : MessengerSearcherAltBase {
         return MessengerType.IM_MESSENGER_VK;
     }
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext analyzerParams, DirectoryInfo dir,
-        FileInfo fileInfo, IList<string> appPlatform, int i, IList<IProfile> profiles, ScanOptions2 context) {
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume analyzerParams, DirectoryInfo dir,
+        FileInfo fileInfo, IList<string> appPlatform, int i, IList<IProfile> profiles, ITaskLogger context) {
         if (NameMatcher.i(fileInfo.Name, DbExtension) &&
             SqliteDatabase.FileContainsAllTables(fileInfo, new[] {StatusesTableName, UsersTableName}, context) &&
             Path.GetFileNameWithoutExtension(fileInfo.FullName)

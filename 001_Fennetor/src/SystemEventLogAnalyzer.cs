@@ -16,10 +16,10 @@ internal sealed class SystemEventLogAnalyzer : ExtensionMatchedProfile<SystemEve
     protected override IProfile CreateProfile(string location) => new SystemEventLogProfile(location);
 
     /// <inheritdoc />
-    protected override bool MatchesFile(FileInfo fileInfo, ScanOptions2 context) => IsEventLog(fileInfo, context);
+    protected override bool MatchesFile(FileInfo fileInfo, ITaskLogger context) => IsEventLog(fileInfo, context);
 
     /// <inheritdoc />
-    protected override int ProcessFile(SystemEventLogProfile profile, FileInfo fileInfo, ScanOptions2 context) {
+    protected override int ProcessFile(SystemEventLogProfile profile, FileInfo fileInfo, ITaskLogger context) {
         if (!IsEventLog(fileInfo, context)) {
             return 0;
         }
@@ -28,7 +28,7 @@ internal sealed class SystemEventLogAnalyzer : ExtensionMatchedProfile<SystemEve
         return 1;
     }
 
-    private bool IsEventLog(FileInfo fileInfo, ScanOptions2 context) {
+    private bool IsEventLog(FileInfo fileInfo, ITaskLogger context) {
         var name = fileInfo.Name;
         if (string.IsNullOrEmpty(name)) {
             return false;

@@ -12,7 +12,7 @@ internal sealed class TextLogProfile : MessengerSearcherBase
 
 	public override MessengerType GetMessengerType() => MessengerType.SignalDesktop;
 
-	protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		if (HasTextLogs(directory))
 		{

@@ -28,7 +28,7 @@ internal sealed class TextMeAnalyzer : MessengerSearcherAltBase
         Version = 2
     };
 
-    protected override System.Collections.Generic.IEnumerable<ImProfile> LoadProfiles(ScanContext context, Fennetor.IO.DirectoryInfo directory, Fennetor.IO.FileInfo file, System.Collections.Generic.IList<string> fileNames, int level, System.Collections.Generic.IList<IProfile> profiles, ScanOptions2 options)
+    protected override System.Collections.Generic.IEnumerable<ImProfile> LoadProfiles(IVolume context, Fennetor.IO.DirectoryInfo directory, Fennetor.IO.FileInfo file, System.Collections.Generic.IList<string> fileNames, int level, System.Collections.Generic.IList<IProfile> profiles, ITaskLogger options)
     {
         if (NameMatcher.m(file.Name, DatabaseFileName))
         {

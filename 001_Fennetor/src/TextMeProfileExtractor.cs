@@ -12,7 +12,7 @@ internal sealed class TextMeProfileExtractor : MessengerSearcherAltBase
 
 	internal const string MessageTableName = "MESSAGE";
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> knownProfiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> knownProfiles, ITaskLogger options)
 	{
 		if (!NameMatcher.i(file.Name, ProfileHelper.TransformText("", 0)))
 		{

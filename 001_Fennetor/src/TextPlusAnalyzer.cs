@@ -9,7 +9,7 @@ internal sealed class TextPlusAnalyzer : MessengerSearcherAltBase
 {
     private const string DatabaseFileName = "textPlus.db";
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
         if (!NameMatcher.m(file.Name, ProfileHelper.TransformText("", 0)))
         {

@@ -7,7 +7,7 @@ using EvidenceCenter.Base.Analyzers.Messenger;
 
 internal sealed class TextieProfileCache : MessengerSearcherAltBase
 {
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo rootDirectory, FileInfo sourceFile, IList<string> names, int level, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo rootDirectory, FileInfo sourceFile, IList<string> names, int level, IList<IProfile> profiles, ITaskLogger options)
 	{
 		if (!NameMatcher.StartsWith(sourceFile.Name, ProfileHelper.TransformText("", 5)))
 		{

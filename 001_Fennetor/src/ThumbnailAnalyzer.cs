@@ -13,14 +13,14 @@ internal sealed class ThumbnailAnalyzer : FileProfileScanner<ThumbnailProfile>
   /// <returns>
   /// <b>true</b> if <paramref name="File" /> is a name of a known profile.
   /// </returns>
-  protected override bool MatchesFile(Fennetor.IO.FileInfo File, ScanOptions2 Container)
+  protected override bool MatchesFile(Fennetor.IO.FileInfo File, ITaskLogger Container)
   {
     return ThumbFileMatcher.IsThumbFile(File) || ThumbnailFiles.IsThumbnailFile(File) || CacheFileMatcher.IsCacheFile(File);
   }
 
   protected override IProfile CreateProfile(string Id) => (IProfile) new ThumbnailProfile(Id);
 
-  protected override int ProcessFile(ThumbnailProfile Profile, Fennetor.IO.FileInfo File, ScanOptions2 Container)
+  protected override int ProcessFile(ThumbnailProfile Profile, Fennetor.IO.FileInfo File, ITaskLogger Container)
   {
     if (ThumbFileMatcher.IsThumbFile(File))
     {

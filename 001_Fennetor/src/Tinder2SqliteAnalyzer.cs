@@ -9,7 +9,7 @@ internal sealed class Tinder2SqliteAnalyzer : BaseApplicationProfileAnalyzer
 {
 	private const string DatabaseFileName = "Tinder2.sqlite";
 
-	protected override string GetProfileName(ScanContext context, FileInfo file)
+	protected override string GetProfileName(IVolume context, FileInfo file)
 	{
 		return ProfileHelper.TransformText("", 18);
 	}

@@ -13,7 +13,7 @@ internal sealed class TorrentProfileAnalyzer : TypedProfileBase<P2PArtifactProfi
         get { return new ProfileSearchHeuristic("*.torrent", (SQLiteFileHeuristic)null); }
     }
 
-    protected override IEnumerable<P2PArtifactProfile> LoadProfiles(ScanContext evidenceSource, DirectoryInfo sourceDir, FileInfo artifactFile, IList<string> sourceFileIds, int depth, IList<IProfile> profiles, ScanOptions2 context)
+    protected override IEnumerable<P2PArtifactProfile> LoadProfiles(IVolume evidenceSource, DirectoryInfo sourceDir, FileInfo artifactFile, IList<string> sourceFileIds, int depth, IList<IProfile> profiles, ITaskLogger context)
     {
         if (!NameMatcher.EndsWithIgnoreCase(artifactFile.Name, TorrentExtension))
             yield break;

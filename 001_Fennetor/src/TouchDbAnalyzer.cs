@@ -4,7 +4,7 @@ using EvidenceCenter.Base.Analyzers.Messenger;
 
 internal sealed class TouchDbAnalyzer : MessengerSearcherAltBase
 {
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo parentDir, FileInfo file, IList<string> parentStructure, int currentDepth, IList<IProfile> alreadyFoundProfiles, ScanOptions2 analyzer)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo parentDir, FileInfo file, IList<string> parentStructure, int currentDepth, IList<IProfile> alreadyFoundProfiles, ITaskLogger analyzer)
 	{
 		if (NameMatcher.m(file.Name, "touch.db"))
 		{

@@ -13,13 +13,13 @@ internal sealed class TouchMessengerAnalyzer : MessengerSearcherAltBase
     }
 
     protected override IEnumerable<ImProfile>
-        LoadProfiles(ScanContext context,
+        LoadProfiles(IVolume context,
         Fennetor.IO.DirectoryInfo directory,
         Fennetor.IO.FileInfo rootFile,
         IList<string> filters,
         int depth,
         IList<IProfile> existingProfiles,
-        ScanOptions2 options)
+        ITaskLogger options)
     {
         if (NameMatcher.m(
           rootFile.Name,

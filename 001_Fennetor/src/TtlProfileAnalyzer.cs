@@ -16,7 +16,7 @@ internal sealed class TtlProfileAnalyzer : TypedProfileBase<ApplicationProfile>
 		}
 	}
 
-	protected override IEnumerable<ApplicationProfile> LoadProfiles(ScanContext analyzer, DirectoryInfo sourceFolder, FileInfo fileInfo, IList<string> files, int fileIndex, IList<IProfile> results, ScanOptions2 progress)
+	protected override IEnumerable<ApplicationProfile> LoadProfiles(IVolume analyzer, DirectoryInfo sourceFolder, FileInfo fileInfo, IList<string> files, int fileIndex, IList<IProfile> results, ITaskLogger progress)
 	{
 		string fileName = fileInfo.Name;
 		if (!NameMatcher.EndsWithIgnoreCase(fileName, ProfileHelper.TransformText(string.Empty, 12)))

@@ -29,7 +29,7 @@ internal sealed class TumblrAnalyzer : MessengerSearcherAltBase
 		return MessengerType.Tumblr;
 	}
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo inDir, FileInfo inFile, IList<string> range, int minPriority, IList<IProfile> existingProfiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo inDir, FileInfo inFile, IList<string> range, int minPriority, IList<IProfile> existingProfiles, ITaskLogger options)
 	{
 		if (NameMatcher.Matches("Tumblr.sqlite", inFile.Name))
 		{

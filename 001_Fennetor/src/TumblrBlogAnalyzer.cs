@@ -8,8 +8,8 @@ internal sealed class TumblrBlogAnalyzer : MessengerSearcherAltBase {
     internal const string DatabaseFileName = "Tumblr.sqlite";
     internal const string BlogsTableName = "user_blogs";
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext analyzerParams, DirectoryInfo dir,
-        FileInfo fileInfo, IList<string> appPlatform, int i, IList<IProfile> profiles, ScanOptions2 context) {
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume analyzerParams, DirectoryInfo dir,
+        FileInfo fileInfo, IList<string> appPlatform, int i, IList<IProfile> profiles, ITaskLogger context) {
         if (NameMatcher.m(fileInfo.Name, DatabaseFileName) && SqliteDatabase.FileContainsTable(fileInfo, BlogsTableName, context))
             yield return ImProfileFactory.CreateFromFile(this, fileInfo, analyzerParams, string.Empty, string.Empty,
                 string.Empty, string.Empty);

@@ -4,11 +4,11 @@ using System.Linq;
 using Fennetor.Core;
 using Fennetor.IO;
 
-internal abstract class TypedProfileBase<T> : NonFolderProfileBase, IProfileEnumerable<T>, IProfileSource, IArtifactParser, ILogReporter, IProfileSearcher, IProfileTypeInfo where T : IProfile
+internal abstract class TypedProfileBase<T> : NonFolderProfileBase, IProfileEnumerable<T>, IProfileSearchStrategy, IProgressHolder, ITaskHolder, IProfileSearcher, IProfileTypeInfo where T : IProfile
 {
-    protected abstract IEnumerable<T> LoadProfiles(ScanContext scanContext, DirectoryInfo folder, FileInfo file, IList<string> paths, int depth, IList<IProfile> foundProfiles, ScanOptions2 options);
+    protected abstract IEnumerable<T> LoadProfiles(IVolume scanContext, DirectoryInfo folder, FileInfo file, IList<string> paths, int depth, IList<IProfile> foundProfiles, ITaskLogger options);
 
-    public sealed override IEnumerable<ProfileItem> EnumerateFileProfiles(ScanContext scanContext, DirectoryInfo folder, FileInfo file, IList<string> paths, int depth, IList<IProfile> foundProfiles, ScanOptions2 options)
+    public sealed override IEnumerable<ProfileEntry> EnumerateFileProfiles(IVolume scanContext, DirectoryInfo folder, FileInfo file, IList<string> paths, int depth, IList<IProfile> foundProfiles, ITaskLogger options)
     {
         return LoadProfiles(scanContext, folder, file, paths, depth, foundProfiles, options)
             .Select<T, ProfileWrapper>(profile => new ProfileWrapper(profile));

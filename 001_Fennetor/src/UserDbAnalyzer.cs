@@ -5,7 +5,7 @@ using EvidenceCenter.Base.Analyzers.Messenger;
 
 internal sealed class UserDbAnalyzer : MessengerSearcherAltBase
 {
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo parentDir, FileInfo file, IList<string> parentStructure, int currentDepth, IList<IProfile> alreadyFoundProfiles, ScanOptions2 analyzer)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo parentDir, FileInfo file, IList<string> parentStructure, int currentDepth, IList<IProfile> alreadyFoundProfiles, ITaskLogger analyzer)
 	{
 		if (NameMatcher.m(file.Name, "userdb"))
 		{
@@ -14,7 +14,7 @@ internal sealed class UserDbAnalyzer : MessengerSearcherAltBase
 		yield break;
 	}
 
-	internal ProfileItem CreateProfile(ScanContext context, FileInfo file, AnalysisInput db)
+	internal ProfileEntry CreateProfile(IVolume context, FileInfo file, AnalysisInput db)
 	{
 		return new ProfileWrapper(ImProfileFactory.CreateFromFile(this, file, context, db.z(), db.j(), "", ""));
 	}

@@ -5,7 +5,7 @@ internal sealed class VersionEightProfileAnalyzer : BrowserProfileFinder2
 {
 	private static readonly BrowserFileNames fileNames;
 
-	protected override bool MatchesProfile(FileInfo file, DirectoryInfo directory, ScanOptions2 options)
+	protected override bool MatchesProfile(FileInfo file, DirectoryInfo directory, ITaskLogger options)
 	{
 		if (NameMatcher.m(fileNames.f(), file.Name))
 		{

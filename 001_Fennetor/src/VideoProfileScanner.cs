@@ -11,11 +11,11 @@ internal sealed class VideoProfileScanner : ExtensionMatchedProfile<VideoProfile
         return new VideoProfile(name);
     }
 
-    protected override bool MatchesFile(FileInfo file, ScanOptions2 options) {
+    protected override bool MatchesFile(FileInfo file, ITaskLogger options) {
         return IsMatchingFile(file);
     }
 
-    protected override int ProcessFile(VideoProfile profile, FileInfo file, ScanOptions2 options) {
+    protected override int ProcessFile(VideoProfile profile, FileInfo file, ITaskLogger options) {
         int count = 0;
 
         if (ProfileResolver.l(file)) {

@@ -15,7 +15,7 @@ internal sealed class VkDatabaseAnalyzer : MessengerSearcherAltBase
 
 	internal const string UsersTableName = "users";
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> paths, int level, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> paths, int level, IList<IProfile> profiles, ITaskLogger options)
 	{
 		if (!VkDatabaseAnalyzer.ShouldProcessFile(file, directory, options))
 		{
@@ -28,7 +28,7 @@ internal sealed class VkDatabaseAnalyzer : MessengerSearcherAltBase
 		yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
 	}
 
-	internal static bool ShouldProcessFile(FileInfo file, DirectoryInfo directory, ScanOptions2 options)
+	internal static bool ShouldProcessFile(FileInfo file, DirectoryInfo directory, ITaskLogger options)
 	{
 		return lk.m(file.Name, ProfileHelper.TransformText(">%-.>", 8)) && SqliteDatabase.FileContainsTable(file, ProfileHelper.TransformText("f p~", 8), options) && !VkCoffeeAnalyzer.GetParentPath(directory);
 	}

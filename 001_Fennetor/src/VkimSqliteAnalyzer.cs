@@ -14,7 +14,7 @@ internal sealed class VkimSqliteAnalyzer : MessengerSearcherAltBase
 
 	internal const string FileExtension = ".sqlite";
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> paths, int level, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> paths, int level, IList<IProfile> profiles, ITaskLogger options)
 	{
 		string text = file.Name;
 		if (lk.m(text, ProfileHelper.TransformText("67", 10)))

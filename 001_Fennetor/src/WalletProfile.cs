@@ -25,7 +25,7 @@ internal sealed class WalletProfile : ProfileBase
         return ApplicationType.MiscellaneousWallet;
     }
 
-    protected override string GetProfileName(ScanContext context, Fennetor.IO.FileInfo file)
+    protected override string GetProfileName(IVolume context, Fennetor.IO.FileInfo file)
     {
         return ProfileHelper.TransformText("Wallet.dat", 19);
     }

@@ -16,7 +16,7 @@ internal sealed class ChatMomentsFinder : MessengerSearcherAltBase
         return MessengerType.WeChatModernBasic;
     }
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo rosterDb, IList<string> chatDbsRoots, int dbVersion, IList<IProfile> allProfiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo rosterDb, IList<string> chatDbsRoots, int dbVersion, IList<IProfile> allProfiles, ITaskLogger options)
     {
         if (NameMatcher.m(rosterDb.Name, RosterDbName))
         {
@@ -41,7 +41,7 @@ internal sealed class ChatHistoryFinder : MessengerSearcherAltBase
         return MessengerType.WeChatClassicBasic;
     }
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo rosterDb, IList<string> chatDbsRoots, int dbVersion, IList<IProfile> allProfiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo rosterDb, IList<string> chatDbsRoots, int dbVersion, IList<IProfile> allProfiles, ITaskLogger options)
     {
         if (NameMatcher.m(rosterDb.Name, RosterDbName) && directory.GetFileNames(ChatHistoryDbName).Any())
         {

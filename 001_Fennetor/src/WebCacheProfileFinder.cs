@@ -12,7 +12,7 @@ internal sealed class WebCacheProfileFinder : IndexDatProfileFinder
 
     internal const string WebCacheFolderPattern = "WebCache*";
 
-    protected override bool MatchesProfile(FileInfo file, DirectoryInfo dir, ScanOptions2 scanOptions)
+    protected override bool MatchesProfile(FileInfo file, DirectoryInfo dir, ITaskLogger scanOptions)
     {
         if (!NameMatcher.m(ProfileHelper.TransformText("", 13), file.Name)
             && !NameMatcher.m(ProfileHelper.TransformText("", 13), file.Name))

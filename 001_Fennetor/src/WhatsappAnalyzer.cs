@@ -121,7 +121,7 @@ internal abstract class ProfileEnumeratorBase : MessengerSearcherAltBase
 	{
 	}
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		if (!NameMatcher.m(ProfileHelper.TransformText("", 4), file.Name))
 		{

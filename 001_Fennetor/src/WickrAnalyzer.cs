@@ -9,10 +9,10 @@ internal sealed class WickrAnalyzer : MessengerSearcherAltBase
 {
     [NonSerialized] private const string WickrDbFileName = "wickr_db.sqlite";
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context,
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context,
         DirectoryInfo systemProfile,
         FileInfo appProfile, IList<string> diskPaths, int id, IList<IProfile> allOwners,
-        ScanOptions2 filesPreamblesProvider)
+        ITaskLogger filesPreamblesProvider)
     {
         if (!NameMatcher.m(appProfile.Name, ProfileHelper.TransformText("", 5)))
             yield break;

@@ -13,13 +13,13 @@ internal sealed class WickrAnalyzer2 : MessengerSearcherAltBase
     [NonSerialized] private string dbName;
 
     protected override IEnumerable<ImProfile> LoadProfiles(
-        ScanContext context,
+        IVolume context,
         DirectoryInfo dir,
         FileInfo file,
         IList<string> mask,
         int levels,
         IList<IProfile> profilesInContext,
-        ScanOptions2 progress)
+        ITaskLogger progress)
     {
         if (!NameMatcher.m(((System.IO.FileSystemInfo)file).Name, ProfileHelper.Format("", 8)))
             yield break;

@@ -36,7 +36,7 @@ internal sealed class WickrLocalSource : MessengerSearcherAltBase
         }
     }
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext scope, DirectoryInfo directory, FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume scope, DirectoryInfo directory, FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
         string b = "Ylhtkd'hmlhr,z";
         string text = ProfileHelper.TransformText(b, 11);

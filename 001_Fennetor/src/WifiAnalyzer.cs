@@ -9,7 +9,7 @@ internal sealed class WifiAnalyzer : ProfileBase
 
     public override ProfileSearchHeuristic ProfileSearchHeuristic => ProfileSearchHeuristic.CreateFilenameListBased(new string[2] { "com.apple.wifi.plist", "com.apple.wifi-private-mac-networks.plist" });
 
-    protected override string GetProfileName(ScanContext context, FileInfo file)
+    protected override string GetProfileName(IVolume context, FileInfo file)
     {
         return DisplayName;
     }

@@ -37,7 +37,7 @@ sealed class CacheJournalProfile : ProfileFinder<ApplicationProfile>
         }
     }
 
-    protected override ApplicationProfile CreateProfile(ScanContext context, DirectoryInfo directory)
+    protected override ApplicationProfile CreateProfile(IVolume context, DirectoryInfo directory)
     {
         var files = ReadLines(directory);
         

@@ -15,7 +15,7 @@ internal sealed class WindowsTimelineScanner : FileSystemProfileSource<WindowsTi
 		}
 	}
 
-	protected override WindowsTimelineProfile LoadProfile(ScanContext context, FileInfo file, DirectoryInfo directory)
+	protected override WindowsTimelineProfile LoadProfile(IVolume context, FileInfo file, DirectoryInfo directory)
 	{
 		return new WindowsTimelineProfile(this, file, ((System.IO.FileSystemInfo)file).Name);
 	}

@@ -35,8 +35,8 @@ internal sealed class WirelessProfileAnalyzer : FileSystemProfileSource<Wireless
   };
 
   protected override WirelessConfigurationProfile LoadProfile(
-  ScanContext Parent, Fennetor.IO.FileInfo File, Fennetor.IO.DirectoryInfo Folder)
+  IVolume Parent, Fennetor.IO.FileInfo File, Fennetor.IO.DirectoryInfo Folder)
   {
-    return new WirelessConfigurationProfile((ProfileKind2) 4, (IProfileSource) this, ((System.IO.FileSystemInfo) File).FullName, this.DisplayName);
+    return new WirelessConfigurationProfile((ProfileKind2) 4, (IProfileSearchStrategy) this, ((System.IO.FileSystemInfo) File).FullName, this.DisplayName);
   }
 }

@@ -10,7 +10,7 @@ internal sealed class XabberAnalyzer : MessengerSearcherAltBase
     [NonSerialized]
     private string dbName;
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo dir, FileInfo file, IList<string> mask, int levels, IList<IProfile> profilesInContext, ScanOptions2 progress)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo dir, FileInfo file, IList<string> mask, int levels, IList<IProfile> profilesInContext, ITaskLogger progress)
     {
         if (!NameMatcher.m(((System.IO.FileSystemInfo)file).Name, ProfileHelper.Format("", 8)))
             yield break;

@@ -11,7 +11,7 @@ internal sealed class XabberRealmAnalyzer : MessengerSearcherAltBase
     [NonSerialized]
     private string dbName;
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo dir, FileInfo file, IList<string> mask, int levels, IList<IProfile> profilesInContext, ScanOptions2 progress)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo dir, FileInfo file, IList<string> mask, int levels, IList<IProfile> profilesInContext, ITaskLogger progress)
     {
         if (!NameMatcher.m(ProfileHelper.Format("", 3), ((System.IO.FileSystemInfo)file).Name))
             yield break;

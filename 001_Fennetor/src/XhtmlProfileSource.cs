@@ -15,7 +15,7 @@ internal sealed class XhtmlProfileSource : MessengerSearcherAltBase
 
     public override MessengerType GetMessengerType() => MessengerType.TelegramX;
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo profileDirectory, FileInfo anchorFile, IList<string> anchorFileRelativeNames, int startProfileOrder, IList<IProfile> alreadyParsedProfiles, ScanOptions2 exeVersion)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo profileDirectory, FileInfo anchorFile, IList<string> anchorFileRelativeNames, int startProfileOrder, IList<IProfile> alreadyParsedProfiles, ITaskLogger exeVersion)
     {
         if (!anchorFile.Name.EndsWithEx(Extension) || !CheckTelegramXFileStructure(anchorFile))
             yield break;

@@ -20,7 +20,7 @@ internal sealed partial class YahooMessengerProfileFinder : MessengerSearcherBas
         x = new Regex(ProfileHelper.TransformText("", key), RegexOptions.Compiled | RegexOptions.CultureInvariant);
     }
 
-    protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext context, global::Fennetor.IO.DirectoryInfo directory, IList<string> names, int depth, IList<IProfile> foundProfiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume context, global::Fennetor.IO.DirectoryInfo directory, IList<string> names, int depth, IList<IProfile> foundProfiles, ITaskLogger options)
     {
         if (this.IsProfileDirectory(directory))
         {

@@ -13,7 +13,7 @@ internal sealed class YahooProfileFinder : MessengerSearcherAltBase
 		return MessengerType.Yahoo;
 	}
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> foundProfiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> foundProfiles, ITaskLogger options)
 	{
 		if (!NameMatcher.x(file.Name, ProfileHelper.TransformText("", 9)))
 		{

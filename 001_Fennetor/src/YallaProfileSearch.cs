@@ -61,13 +61,13 @@ internal sealed class YallaProfileSearch
          "CA2000:Освободите объекты перед потерей области",
          Justification = "Инициализируется сам, сам управляет")]
     protected override System.Collections.Generic.IEnumerable<ImProfile> LoadProfiles(
-        ScanContext fileSearcher,
+        IVolume fileSearcher,
         Fennetor.IO.DirectoryInfo directoryInfo,
         Fennetor.IO.FileInfo fileInfo,
         System.Collections.Generic.IList<string> accountPaths,
         int schemaAccounts,
         System.Collections.Generic.IList<IProfile> profiles,
-        ScanOptions2 charting)
+        ITaskLogger charting)
     {
         if (NameMatcher.m(DatabaseFileName, fileInfo.Name))
         {

@@ -29,7 +29,7 @@ internal sealed class YapChatAnalyzer : MessengerSearcherAltBase
         return EvidenceCenter.Base.Analyzers.Messenger.MessengerType.YapChat;
     }
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext ingestContext, DirectoryInfo AppStateFolder, FileInfo file, IList<string> pathToFileInUserFolder, int userIndex, IList<IProfile> profiles, ScanOptions2 CorrData)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume ingestContext, DirectoryInfo AppStateFolder, FileInfo file, IList<string> pathToFileInUserFolder, int userIndex, IList<IProfile> profiles, ITaskLogger CorrData)
     {
         if (NameMatcher.x(file.Name, FilenameToCheck) && NameMatcher.m(AppStateFolder.Name, CacheFolderPrefix))
             yield return ImProfileFactory.CreateFromFile(this, file, ingestContext, "", "", "", "");

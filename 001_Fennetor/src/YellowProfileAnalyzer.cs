@@ -9,7 +9,7 @@ internal sealed class YellowProfileAnalyzer : MessengerSearcherAltBase
 
 	private const string YellowBundleId = "co.yellw.Yellow";
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		FileInfo profileFile = file;
 		if (NameMatcher.m(profileFile.Name, "default.realm"))

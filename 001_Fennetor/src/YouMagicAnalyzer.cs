@@ -28,7 +28,7 @@ internal sealed class YouMagicAnalyzer : MessengerSearcherAltBase
         return (EvidenceCenter.Base.Analyzers.Messenger.MessengerType.YouMagic);
     }
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext ingestContext, DirectoryInfo AppStateFolder, FileInfo file, IList<string> pathToFileInUserFolder, int userIndex, IList<IProfile> profiles, ScanOptions2 CorrData)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume ingestContext, DirectoryInfo AppStateFolder, FileInfo file, IList<string> pathToFileInUserFolder, int userIndex, IList<IProfile> profiles, ITaskLogger CorrData)
     {
         if (NameMatcher.m(file.Name, FilenameToCheck))
             yield return ImProfileFactory.CreateFromFile(this, file, ingestContext, "", "", "", "");

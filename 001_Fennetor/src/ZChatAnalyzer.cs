@@ -37,7 +37,7 @@ internal sealed class ZChatAnalyzer : MessengerSearcherAltBase
 		return MessengerType.Signal;
 	}
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> foundProfiles, ScanOptions2 options)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> foundProfiles, ITaskLogger options)
 	{
 		if (NameMatcher.m(ProfileHelper.TransformText("", 7), ((System.IO.FileSystemInfo)file).Name) && SqliteDatabase.FileContainsTable(file, ProfileHelper.TransformText("", 7), options))
 		{

@@ -25,7 +25,7 @@ internal sealed class ZaloProfileAnalyzer : TypedProfileBase<ApplicationProfile>
 
 	internal const string ZaloDatabaseFileName = "zalo_x_1.db";
 
-	protected override IEnumerable<ApplicationProfile> LoadProfiles(ScanContext A_0, DirectoryInfo A_1, FileInfo A_2, IList<string> A_3, int A_4, IList<IProfile> A_5, ScanOptions2 A_6)
+	protected override IEnumerable<ApplicationProfile> LoadProfiles(IVolume A_0, DirectoryInfo A_1, FileInfo A_2, IList<string> A_3, int A_4, IList<IProfile> A_5, ITaskLogger A_6)
 	{
 		string fileName = A_2.Name;
 		string targetPath = null;

@@ -12,7 +12,7 @@ internal sealed class UnixGroupAnalyzer : TypedProfileBase<RegistryProfile>
 
   private const string EtcFolderName = @"etc";
 
-  protected override IEnumerable<RegistryProfile> LoadProfiles(ScanContext context, DirectoryInfo browseDirectory, FileInfo fileInfo, IList<string> prefetchedFileList, int profilesCount, IList<IProfile> previousProfiles, ScanOptions2 options)
+  protected override IEnumerable<RegistryProfile> LoadProfiles(IVolume context, DirectoryInfo browseDirectory, FileInfo fileInfo, IList<string> prefetchedFileList, int profilesCount, IList<IProfile> previousProfiles, ITaskLogger options)
   {
     if (IsGroupFile(browseDirectory, fileInfo))
     {

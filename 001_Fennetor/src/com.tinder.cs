@@ -9,7 +9,7 @@ internal sealed class SqliteDatabaseAnalyzer : ProfileFinder<ApplicationProfile>
 
     internal const string SecondaryDbName = "w.db";
 
-    protected override ApplicationProfile CreateProfile(ScanContext context, DirectoryInfo directory)
+    protected override ApplicationProfile CreateProfile(IVolume context, DirectoryInfo directory)
     {
         return new ApplicationProfile(ApplicationType.TinderChat, this, directory.FullName, DisplayName, context.Id, null, false);
     }

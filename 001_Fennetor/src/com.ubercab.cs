@@ -13,7 +13,7 @@ internal sealed class UberCacheAnalyzer : ProfileSearcherBase<ApplicationProfile
 
     public override AnalyzerVersion Version => new AnalyzerVersion { Major = 3, Minor = 114, Build = 2, Version = 1 };
 
-    protected override IEnumerable<ApplicationProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> foundProfiles, ScanOptions2 options)
+    protected override IEnumerable<ApplicationProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> foundProfiles, ITaskLogger options)
     {
         if (!NameMatcher.i(directory.Name, ApplicationPackageName))
         {

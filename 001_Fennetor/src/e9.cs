@@ -43,7 +43,7 @@ internal sealed class InstallHistoryAnalyzer : FileSystemProfileSource<Installed
         get { return new AnalyzerVersion {Build = 0, Major = 10, Minor = 0, Version = 0}; }
     }
 
-    protected override InstalledAppsProfile LoadProfile(ScanContext context, FileInfo file, DirectoryInfo directory)
+    protected override InstalledAppsProfile LoadProfile(IVolume context, FileInfo file, DirectoryInfo directory)
     {
         return new InstalledAppsProfile(this, file.FullName, DisplayName);
     }
@@ -88,7 +88,7 @@ internal sealed class LaunchdAutorunAnalyzer : ProfileFinder<AutorunApplicationP
         get { return new AnalyzerVersion {Build = 0, Major = 10, Minor = 15, Version = 0}; }
     }
 
-    protected override AutorunApplicationProfile CreateProfile(ScanContext context, DirectoryInfo directory)
+    protected override AutorunApplicationProfile CreateProfile(IVolume context, DirectoryInfo directory)
     {
         return new AutorunApplicationProfile(this, directory, directory.Name);
     }
@@ -114,7 +114,7 @@ internal sealed class DisabledLaunchdAnalyzer : FileSystemProfileSource<AutorunA
         get { return new AnalyzerVersion {Build = 0, Major = 10, Minor = 15, Version = 0}; }
     }
 
-    protected override AutorunApplicationProfile LoadProfile(ScanContext context, FileInfo file, DirectoryInfo directory)
+    protected override AutorunApplicationProfile LoadProfile(IVolume context, FileInfo file, DirectoryInfo directory)
     {
         return new AutorunApplicationProfile(this, file, DisplayName);
     }
@@ -241,7 +241,7 @@ internal abstract class ScheduledTaskAnalyzerBase : FileSystemProfileSource<Auto
         return IsInRange(value, 0, 7);
     }
 
-    protected override AutorunApplicationProfile LoadProfile(ScanContext context, FileInfo file, DirectoryInfo directory)
+    protected override AutorunApplicationProfile LoadProfile(IVolume context, FileInfo file, DirectoryInfo directory)
     {
         return new AutorunApplicationProfile(this, file, file.Name);
     }

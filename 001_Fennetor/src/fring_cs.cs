@@ -17,7 +17,7 @@ internal sealed class ChatsDatabaseParser : MessengerSearcherAltBase
     {
         return MessengerType.Fring;
     }
-    protected sealed override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> names, int level, IList<IProfile> profiles, ScanOptions2 options)
+    protected sealed override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int level, IList<IProfile> profiles, ITaskLogger options)
     {
         if (file.Name.Equals(ProfileHelper.TransformText("", 2), StringComparison.OrdinalIgnoreCase) && SqliteDatabase.FileContainsTable(file, ProfileHelper.TransformText("", 2), options))
         {
@@ -44,7 +44,7 @@ internal sealed class ActivitiesDatabaseParser : MessengerSearcherAltBase
     {
         return MessengerType.FringActivities;
     }
-    protected sealed override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> names, int level, IList<IProfile> profiles, ScanOptions2 options)
+    protected sealed override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int level, IList<IProfile> profiles, ITaskLogger options)
     {
         if (file.Name.StartsWith(ProfileHelper.TransformText("", 18), StringComparison.OrdinalIgnoreCase) && file.Name.EndsWith(ProfileHelper.TransformText("", 18), StringComparison.OrdinalIgnoreCase) && SqliteDatabase.FileContainsTable(file, ProfileHelper.TransformText("", 18), options))
         {

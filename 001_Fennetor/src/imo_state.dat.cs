@@ -29,7 +29,7 @@ sealed class ImoProfileAnalyzer : MessengerSearcherAltBase
         return MessengerType.Imo;
     }
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
         if (NameMatcher.IsMatch(file.Name, ProfileHelper.TransformText("ڨٶچܸ۹۶܈܌ځ܀ۂخځۀ٨ڃڇܿۻای܅ۉړ٭ۿ۵ٲڼܴڻٿڤڅ١ٻܼ۰ځۍכڮڽ٨ܭٻڳܵ٢", 32)))
             yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");

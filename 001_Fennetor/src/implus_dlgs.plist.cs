@@ -28,7 +28,7 @@ sealed class ImplusProfileAnalyzer : MessengerSearcherAltBase
         return MessengerType.ImPlus;
     }
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
         if (NameMatcher.IsMatch(file.Name, ProfileHelper.TransformText("ӰϿϰϷϨլЯϭОϺϰωϰлϪϵ՞бϢХϪулϹЭМϴу", 3)))
             yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");

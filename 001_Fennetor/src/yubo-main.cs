@@ -27,7 +27,7 @@ internal sealed class ProfileFileAnalyzer2 : MessengerSearcherAltBase
         return MessengerType.YuBo;
     }
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> knownProfiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> knownProfiles, ITaskLogger options)
     {
         if (!NameMatcher.m(file.Name, ProfileHelper.TransformText("", 14)))
         {
@@ -61,7 +61,7 @@ internal class XmlProfileAnalyzer : MessengerSearcherAltBase
         }
     }
 
-    protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> knownProfiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> knownProfiles, ITaskLogger options)
     {
         if (!NameMatcher.m(file.Name, ProfileHelper.TransformText("", 15)))
         {

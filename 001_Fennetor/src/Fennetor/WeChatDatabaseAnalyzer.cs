@@ -18,7 +18,7 @@ namespace Fennetor
     {
         private const string DatabaseFileName = "EnMicroMsg.db";
 
-        protected override IEnumerable<ImProfile> LoadProfiles(ScanContext context, IO.DirectoryInfo folder, IO.FileInfo file, IList<string> names, int depth, IList<IProfile> existingProfiles, ScanOptions2 options)
+        protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, IO.DirectoryInfo folder, IO.FileInfo file, IList<string> names, int depth, IList<IProfile> existingProfiles, ITaskLogger options)
         {
             if (NameMatcher.m(file.Name, ProfileHelper.TransformText("", 15)))
             {

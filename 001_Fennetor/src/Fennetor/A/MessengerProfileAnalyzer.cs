@@ -32,7 +32,7 @@ internal sealed class MessengerProfileAnalyzer : MessengerSearcherAltBase
 		return MessengerType.IcqV2000_2005b;
 	}
 
-	protected override IEnumerable<ImProfile> LoadProfiles(ScanContext A_0, DirectoryInfo A_1, FileInfo A_2, IList<string> A_3, int A_4, IList<IProfile> A_5, ScanOptions2 A_6)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume A_0, DirectoryInfo A_1, FileInfo A_2, IList<string> A_3, int A_4, IList<IProfile> A_5, ITaskLogger A_6)
 	{
 		if (IsProfileFile(A_2))
 		{

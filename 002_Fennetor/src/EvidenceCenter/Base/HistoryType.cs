@@ -78,5 +78,6 @@ namespace EvidenceCenter.Base
 		P2P = 16, //EvidenceCenter.Base.HistoryType.P2P
 		CloudFiles = 14, //EvidenceCenter.Base.HistoryType.CloudFiles
         CryptoCurrency = 26,
+		Ebooks = 27, WorkSchedules = 28, Notes = 29, Bookmarks = 30, IPhoneBackupCloudDrive = 31, IPhoneNative = 32, IPhoneNativeCloudDrive = 33, IPhoneBackupAllDomains = 34, IPhoneLegacyBackup = 35,
 	}
 }

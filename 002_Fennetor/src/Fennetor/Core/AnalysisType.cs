@@ -4,6 +4,6 @@ namespace Fennetor.Core
     /// Members have implicit values 0 and 1.
     /// </summary>
     public enum AnalysisType {
-        Analysis, Carving
+        Analysis, Carving, Mounted, TargetingOrMalware
     }
 }

@@ -17,7 +17,8 @@ namespace Fennetor.Core
         Linux = 8,
         MacOS = 16,
         Windows = 32,
-        All = Android | IOS | Blackberry | Linux | MacOS | Windows 
+        All = Android | IOS | Blackberry | Linux | MacOS | Windows,
+        Multiple = 64
     }
 
 }

@@ -28,7 +28,7 @@ namespace EvidenceCenter.Analyzers.P2P
 			}
 		}
 
-		protected override IEnumerable<P2PArtifactProfile> LoadProfiles(ScanContext context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+		protected override IEnumerable<P2PArtifactProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
 		{
 			string fullName = file.FullName;
 			string name = file.Name;

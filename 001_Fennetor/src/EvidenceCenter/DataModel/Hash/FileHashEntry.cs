@@ -89,7 +89,7 @@ namespace EvidenceCenter.DataModel.Hash
 			return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
 		}
 
-		public static List<FileHashEntry> LoadByDiskAndFolder(ScanContext context, ulong parentNativeAddress)
+		public static List<FileHashEntry> LoadByDiskAndFolder(IVolume context, ulong parentNativeAddress)
 		{
 			if (context == null)
 			{

@@ -147,7 +147,7 @@ namespace EvidenceCenter.DataModel.Hash
                 return;
             }
 
-            var context = new { Ids = new HashSet<int>(descriptorsToHighlight.Select(descriptor => descriptor.GetDescriptorId())) };
+            var context = new { Ids = new HashSet<int>(descriptorsToHighlight.Select(descriptor => descriptor.Id)) };
 
             HashSetDescriptorStorage storageItem = HashSetDescriptorStorage.Load();
             storageItem.DescriptorList = new List<HashSetDescriptor>(storageItem.DescriptorList.Where(descr => !context.Ids.Contains(descr.Id)));

@@ -10,7 +10,7 @@ internal sealed class ProfileScanner2 : MessengerSearcherBase {
     private const string KopeteName = "kopete";
     private const string LogsName = "logs";
     private const string XmlPattern = "*.xml";
-    protected override IEnumerable<ImProfile> EnumerateProfiles2(ScanContext context, DirectoryInfo root, IList<string> names, int depth, IList<IProfile> profiles, ScanOptions2 options)
+    protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume context, DirectoryInfo root, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
         if (!NameMatcher.m(root.Name, "logs"))
         {
