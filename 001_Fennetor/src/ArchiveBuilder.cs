@@ -146,7 +146,7 @@ public abstract class ArchiveBuilder : ILoggingHost, IDisposable
 		return new ArchiveBuilder.TarArchiveBuilder(A_0, A_1, A_2, A_3, HashAlgorithmType.None, A_4, A_5);
 	}
 
-	public static ArchiveBuilder Create(Stream A_0, ITaskLogger A_1, ArchiveContext A_2, TaskStatusAccumulator A_3, HashAlgorithmType A_4, int A_5 = 81920, bool A_6 = true)
+	public static ArchiveBuilder Create(Stream A_0, ITaskLogger A_1, ICancellableTask A_2, TaskStatusAccumulator A_3, HashAlgorithmType A_4, int A_5 = 81920, bool A_6 = true)
 	{
 		return new ArchiveBuilder.DirectoryTreeArchiveBuilder(A_0, A_1, A_2, A_3, A_4, A_5, A_6);
 	}
@@ -210,7 +210,7 @@ public abstract class ArchiveBuilder : ILoggingHost, IDisposable
 	{
 		private readonly DirectoryWalker directoryWalker;
 
-		public DirectoryTreeArchiveBuilder(Stream A_0, ITaskLogger A_1, ArchiveContext A_2, TaskStatusAccumulator A_3, HashAlgorithmType A_4, int A_5, bool A_6) : base(A_0, A_1, A_2.mh(), A_3, A_4, A_5, A_6)
+		public DirectoryTreeArchiveBuilder(Stream A_0, ITaskLogger A_1, ICancellableTask A_2, TaskStatusAccumulator A_3, HashAlgorithmType A_4, int A_5, bool A_6) : base(A_0, A_1, A_2.Token, A_3, A_4, A_5, A_6)
 		{
 			this.directoryWalker = new DirectoryWalker(true, A_1, false, A_2, true);
 		}

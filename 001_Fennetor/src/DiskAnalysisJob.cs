@@ -33,7 +33,7 @@ internal abstract class DiskAnalysisJob : AnalysisTaskBase
     }
 
     protected abstract DatabaseSession Storage { get; }
-    protected abstract void ProcessVolume(PartitionInfo partition, IReadOnlyCollection<FileEntryInfo> data, Profile profile);
+    protected abstract void ProcessVolume(IDisk partition, IReadOnlyCollection<FileEntryInfo> data, Profile profile);
     protected abstract bool IsReady();
     protected abstract void Finish();
     protected virtual string ProgressMessage => "Searching";
@@ -125,9 +125,9 @@ internal abstract class DiskAnalysisJob : AnalysisTaskBase
         ExceptionHelper.SafeLoggedHandler((IBasicLogger) base.Logger, action, FailureOccurred, null, false);
     }
 
-    private static IReadOnlyDictionary<PartitionInfo, List<FileEntryInfo>> MakeDictionaryFiles(IEnumerable<DiskAnalysisOptions> options)
+    private static IReadOnlyDictionary<IDisk, List<FileEntryInfo>> MakeDictionaryFiles(IEnumerable<DiskAnalysisOptions> options)
     {
-        var result = new Dictionary<PartitionInfo, List<FileEntryInfo>>();
+        var result = new Dictionary<IDisk, List<FileEntryInfo>>();
 
         foreach (var filesOnDisk in options.SelectMany(tuple => tuple.AnalysisParts))
         {

@@ -50,7 +50,7 @@ public class RamCapture : IRamCaptureTask, ILoggingHost
 		while (current != previous);
 	}
 
-	public TaskStatus CaptureRam(string targetDirectory, out string outputPath, ArchiveContext context)
+	public TaskStatus CaptureRam(string targetDirectory, out string outputPath, ICancellableTask context)
 	{
 		AcquisitionWorker worker = new AcquisitionWorker();
 		worker.Logger = context;
@@ -92,7 +92,7 @@ public class RamCapture : IRamCaptureTask, ILoggingHost
 	{
 		public string OutputPath;
 
-		public ArchiveContext Logger;
+		public ICancellableTask Logger;
 
 		public RamCapture Owner;
 

@@ -67,7 +67,7 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
         return resultHashSets;
     }
 
-    DatabaseSession GetDatabaseEntity(PartitionInfo container)
+    DatabaseSession GetDatabaseEntity(IDisk container)
     {
         // A missing file system and a missing cache both end up as null here.
         DatabaseSession db = FileSystemCacheModel.GetFileSystemByPartitionId(((IKeyAbstraction)container).Id)?.DbCacheInstance;
@@ -128,7 +128,7 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
         }
     }
 
-    void SaveHashesToDb(DatabaseSession db, PartitionInfo container, HashBatch batch, Profile profile)
+    void SaveHashesToDb(DatabaseSession db, IDisk container, HashBatch batch, Profile profile)
     {
         try
         {
@@ -157,7 +157,7 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
         }
     }
 
-    protected override void ProcessVolume(PartitionInfo container, IReadOnlyCollection<FileEntryInfo> items, Profile profile)
+    protected override void ProcessVolume(IDisk container, IReadOnlyCollection<FileEntryInfo> items, Profile profile)
     {
         var db = GetDatabaseEntity(container);
         if (db == null)
@@ -176,7 +176,7 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
         ResetHashSetCounters(container.l(), profile.Id);
     }
 
-    void CalculateHashInDataBaseCacheBulk(DatabaseSession db, PartitionInfo container, Profile profile)
+    void CalculateHashInDataBaseCacheBulk(DatabaseSession db, IDisk container, Profile profile)
     {
         var batch = new HashBatch();
         int offset = 0;
@@ -195,7 +195,7 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
         SaveHashesToDb(db, container, batch, profile);
     }
 
-    void CalculateHashes(DatabaseSession db, PartitionInfo container, IReadOnlyCollection<FileEntryInfo> fileEntryInfos, Profile profile)
+    void CalculateHashes(DatabaseSession db, IDisk container, IReadOnlyCollection<FileEntryInfo> fileEntryInfos, Profile profile)
     {
         var batch = new HashBatch();
         foreach (var fileEntry in fileEntryInfos)
@@ -219,7 +219,7 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
         SaveHashesToDb(db, container, batch, profile);
     }
 
-    void CalculateHashInFileSystem(DatabaseSession db, PartitionInfo container, DirectoryInfo directory, Profile profile, HashBatch batch)
+    void CalculateHashInFileSystem(DatabaseSession db, IDisk container, DirectoryInfo directory, Profile profile, HashBatch batch)
     {
         CancelProcess();
         // Subdirectories are walked before this directory's own files, so a parent's files count
@@ -245,7 +245,7 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
         FireProgress(ProgressMessage, (int)(100d * (ProcessedCount + partitionProgress) / TotalCount));
     }
 
-    bool SelfCheckCacheStatus(PartitionInfo container, out FileSystemCacheStatus status)
+    bool SelfCheckCacheStatus(IDisk container, out FileSystemCacheStatus status)
     {
         ((IBasicLogger)((AnalysisTaskBase)this).Logger).Trace("Waiting for cache, current cache status: {0}", container.l7m());
         bool isConfigured = container.l7k();
@@ -253,7 +253,7 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
         return isConfigured;
     }
 
-    void ProcessDbBatch(DatabaseSession db, PartitionInfo container, HashBatch batch, Profile profile, int offset, string condition)
+    void ProcessDbBatch(DatabaseSession db, IDisk container, HashBatch batch, Profile profile, int offset, string condition)
     {
         var fileHashInfos = db.fb().l<FileHashInfo>(offset, NativeAddressColumn, BATCH_SIZE, condition, (object)null, (IDbConnection)null);
         if (fileHashInfos != null)
@@ -372,7 +372,7 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
         return databases.FirstOrDefault(hashSet => KnownHashChecker.IsKnownHash(hashSet, fileHash, hashAlgorithm));
     }
 
-    void HandleFileHash(PartitionInfo container, FileHashInfo fileHash, HashBatch batch, Profile profile)
+    void HandleFileHash(IDisk container, FileHashInfo fileHash, HashBatch batch, Profile profile)
     {
         // Files over the size limit are skipped before any hashing, so they are neither matched
         // nor queued.

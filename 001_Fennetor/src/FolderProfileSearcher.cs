@@ -67,10 +67,10 @@ internal class FolderProfileSearcher : IProfileSearchStrategy, IProgressHolder, 
 	}
 
 	/// <summary>
-	/// Always reports Analyzing, whatever the depth or tracker.
+	/// Always reports InProcess, whatever the depth or tracker.
 	/// </summary>
 	public TaskStatus Status
 	{
-		get { return TaskStatus.Analyzing; }
+		get { return TaskStatus.InProcess; }
 	}
 }

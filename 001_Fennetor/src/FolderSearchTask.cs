@@ -24,7 +24,7 @@ public sealed class FolderSearchTask : ProfileSearcher
         this.imgStrategy = imgStrategy;
     }
 
-    protected override void SearchProfiles(ResultSink sink, ArchiveContext context)
+    protected override void SearchProfiles(ProfileSearcherConfiguration sink, ICancellableTask context)
     {
         // A new accumulator is created for each search, so failures from an earlier run are not
         // counted.
@@ -33,10 +33,10 @@ public sealed class FolderSearchTask : ProfileSearcher
         ltq.l(analysisContext => RunProfileSearch(sink, context, analysisContext));
     }
 
-    private void RunProfileSearch(ResultSink sink, ArchiveContext context, Lazy<AnalysisContext> analysisContext)
+    private void RunProfileSearch(ProfileSearcherConfiguration sink, ICancellableTask context, Lazy<AnalysisContext> analysisContext)
     {
         IPictureCollection pictureEvaluator;
-        if (sink.qd())
+        if (sink.IsSkinDetectionSelected)
         {
             pictureEvaluator = new SkinPictureScorer();
             // If initialization fails, the scorer is dropped, so pictures are reported without a
@@ -55,24 +55,24 @@ public sealed class FolderSearchTask : ProfileSearcher
         // A null evaluator is allowed here. using then disposes nothing.
         using (pictureEvaluator)
         {
-            foreach (string folder in sink.q6())
+            foreach (string folder in sink.SourcesPaths)
             {
-                SearchFolder(folder, analysisContext, pictureEvaluator, sink.qz(), (ICancellable)context);
+                SearchFolder(folder, analysisContext, pictureEvaluator, sink.IsAdministrator, (ICancellable)context);
             }
         }
     }
 
-    private void SetupAnalyzers(ResultSink sink)
+    private void SetupAnalyzers(ProfileSearcherConfiguration sink)
     {
         Logger.Trace("Initializing analyzers");
         CancelProcessing();
         imgStrategy.FindArtifacts(out itemSearchers, out hashSetSearchers);
-        itemSearchers.Add(new ProfileSource(sink.qy(), sink.q5()));
-        if (sink.qk())
+        itemSearchers.Add(new ProfileSource(sink.IsAdministrator, sink.IsAdministrator));
+        if (sink.IsHashMatchesSelected)
         {
             // Only the hash sets whose key is among the selected ones are matched.
             List<ChainTarget> descriptors = HashSetDescriptor.GetAllDescriptors()
-                .Where(descriptor => sink.qr().Contains(descriptor.Id))
+                .Where(descriptor => sink.SelectedHashSetIds.Contains(descriptor.Id))
                 .ToList();
             itemSearchers.Add(new HashingFileProvider(descriptors, HashAlgorithmType.All));
         }

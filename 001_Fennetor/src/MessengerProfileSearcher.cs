@@ -12,7 +12,7 @@ public sealed class MessengerProfileSearcher : ProfileSearcher
 	{
 	}
 
-	protected override void SearchProfiles(ResultSink sink, ArchiveContext context)
+	protected override void SearchProfiles(ProfileSearcherConfiguration sink, ICancellableTask context)
 	{
 		List<ProfileEntry> profiles = new List<ProfileEntry>
 		{
@@ -22,7 +22,7 @@ public sealed class MessengerProfileSearcher : ProfileSearcher
 		// Cancellation is checked only after this pause, so a cancel during it still waits the
 		// full 3000 ms.
 		Thread.Sleep(3000);
-		if (context.mh().IsCancellationRequested)
+		if (context.Token.IsCancellationRequested)
 		{
 			// A normal return, not an exception, so Search does not mark the queue complete.
 			return;

@@ -16,7 +16,7 @@ using Sm;
 
 public class PageScanner : DirectoryWalker
 {
-    public delegate void ResultSink(List<ProfileEntry> items, IVolume context, PartitionInfo partition, List<string> filters, List<IProfile> profiles);
+    public delegate void ResultSink(List<ProfileEntry> items, IVolume context, IDisk partition, List<string> filters, List<IProfile> profiles);
 
     private const int MaxDepth = 255;
     private readonly IReadOnlyCollection<IProfileSearchStrategy> fileSources;
@@ -25,14 +25,14 @@ public class PageScanner : DirectoryWalker
     private readonly List<string> filters;
     private readonly List<IProfile> profiles;
     private readonly IVolume context;
-    private readonly PartitionInfo partition;
+    private readonly IDisk partition;
     private readonly TaskStatusAccumulator statusAccumulator;
 
     private ResultSink Sink { get; }
 
     private Action<string> DirectoryVisited { get; }
 
-    public PageScanner(bool recursive, IReadOnlyCollection<IProfileSearchStrategy> fileSources, IReadOnlyCollection<IProfileSearchStrategy> directorySources, bool useExtendedScan, List<string> filters, List<IProfile> profiles, IVolume context, PartitionInfo partition, ITaskLogger options, bool secondaryFlag, ICancellable analyzer, TaskStatusAccumulator statusAccumulator, ResultSink sink, Action<string> directoryVisited, bool enabled = true)
+    public PageScanner(bool recursive, IReadOnlyCollection<IProfileSearchStrategy> fileSources, IReadOnlyCollection<IProfileSearchStrategy> directorySources, bool useExtendedScan, List<string> filters, List<IProfile> profiles, IVolume context, IDisk partition, ITaskLogger options, bool secondaryFlag, ICancellable analyzer, TaskStatusAccumulator statusAccumulator, ResultSink sink, Action<string> directoryVisited, bool enabled = true)
       : base(recursive, options, secondaryFlag, analyzer, enabled)
     {
         this.fileSources = fileSources;
@@ -279,8 +279,8 @@ public class PageScanner : DirectoryWalker
 
     public static bool IsStopped(TaskStatus status)
     {
-        if (status != TaskStatus.Cancelled)
-            return status == TaskStatus.Failed;
+        if (status != TaskStatus.Canceled)
+            return status == TaskStatus.Failure;
         return true;
     }
 

@@ -10,7 +10,7 @@ using EvidenceCenter.Base.Time;
 /// </summary>
 public abstract class ProfileSearcher : SearchComponent, ILoggingHost
 {
-	protected abstract void SearchProfiles(ResultSink sink, ArchiveContext context);
+	protected abstract void SearchProfiles(ProfileSearcherConfiguration sink, ICancellableTask context);
 
 	/// <summary>
 	/// Lock-free retry loop: if another thread changes the field between the read and the swap, the
@@ -104,7 +104,7 @@ public abstract class ProfileSearcher : SearchComponent, ILoggingHost
 		this.Logger = logger;
 	}
 
-	public void Search(ResultSink sink, ArchiveContext context)
+	public void Search(ProfileSearcherConfiguration sink, ICancellableTask context)
 	{
 		// Atomically moves running from 0 to 1; a second concurrent call sees 1 and throws without
 		// touching the current run's state.
@@ -203,7 +203,7 @@ public abstract class ProfileSearcher : SearchComponent, ILoggingHost
 
 	private SearchFinishedHandler searchFinishedHandler;
 
-	private ArchiveContext context;
+	private ICancellableTask context;
 
 	private ResultQueue resultQueue;
 

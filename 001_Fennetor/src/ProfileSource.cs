@@ -115,7 +115,7 @@ internal sealed class ProfileSource : NonFolderProfileBase
 
 		private int partitionId;
 
-		private readonly PartitionInfo partition;
+		private readonly IDisk partition;
 
 		private TimeZoneInfo timeZone;
 
@@ -314,7 +314,7 @@ internal sealed class ProfileSource : NonFolderProfileBase
 			}
 		}
 
-		public PartitionInfo Partition
+		public IDisk Partition
 		{
 			get
 			{

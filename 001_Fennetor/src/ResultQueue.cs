@@ -4,9 +4,9 @@ using System.Collections.Concurrent;
 
 internal sealed class ResultQueue : ResultQueueBase
 {
-    readonly ResultSink sink;
+    readonly ProfileSearcherConfiguration sink;
 
-    public ResultSink Sink => sink;
+    public ProfileSearcherConfiguration Sink => sink;
 
     public IReadOnlyCollection<ProfileEntry> Results => _resultsQueue;
 
@@ -21,7 +21,7 @@ internal sealed class ResultQueue : ResultQueueBase
     /// not a snapshot.
     /// </summary>
     readonly ConcurrentQueue<ProfileEntry> _resultsQueue = new ConcurrentQueue<ProfileEntry>();
-    public ResultQueue(ResultSink resultSink)
+    public ResultQueue(ProfileSearcherConfiguration resultSink)
     {
         sink = resultSink;
     }

@@ -136,9 +136,9 @@ public static class SimCardScanner
         return false;
     }
 
-    private static IReadOnlyCollection<PartitionInfo> GetChildren(IVolume source)
+    private static IReadOnlyCollection<IDisk> GetChildren(IVolume source)
     {
-        var par  = new List<PartitionInfo>();
+        var par  = new List<IDisk>();
 
         foreach (SimCardGroup nm in source.GetChildNodes())
         {
@@ -157,7 +157,7 @@ public static class SimCardScanner
         if(source is ResultWriter directory)
         {
             IReadOnlyDictionary<string, string> properties = null;
-            var dirs = GetChildren(directory).Select<PartitionInfo, DirectoryInfo>(fi => DirectoryInfoModel.Create(fi.GetPath(), 0UL, 0UL));
+            var dirs = GetChildren(directory).Select<IDisk, DirectoryInfo>(fi => DirectoryInfoModel.Create(fi.GetPath(), 0UL, 0UL));
             if (TryReadFirstValid(dirs, out properties))
             {
                 directory.SetProperties(properties);

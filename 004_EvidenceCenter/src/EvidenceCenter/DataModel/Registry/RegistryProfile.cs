@@ -23,10 +23,10 @@ namespace EvidenceCenter.DataModel.Registry
         /// <summary>
         /// The type of the registry source
         /// </summary>
-        public DeviceOperationState RegistryType
+        public ProfileKind3 RegistryType
         {
             // RegistryType is stored in the shared ClientTypeId field as its integer value.
-            get { return (DeviceOperationState) ClientTypeId; }
+            get { return (ProfileKind3) ClientTypeId; }
             private set { ClientTypeId = (int) value; }
         }
 
@@ -72,7 +72,7 @@ namespace EvidenceCenter.DataModel.Registry
         /// <param name="name"></param>
         /// <param name="registryType">Type of the registry.</param>
         public RegistryProfile(IProfileSearchStrategy partition, FileInfo fileInfo, string name,
-            DeviceOperationState registryType = DeviceOperationState.Ready)
+            ProfileKind3 registryType = ProfileKind3.RegistryHive)
             : base(partition, fileInfo.FullName, name)
         {
             RegistryType = registryType;
@@ -85,7 +85,7 @@ namespace EvidenceCenter.DataModel.Registry
         /// The display name defaults to the file name.
         /// </summary>
         public RegistryProfile(IProfileSearchStrategy partition, FileInfo fileInfo,
-            DeviceOperationState registryType = DeviceOperationState.Ready)
+            ProfileKind3 registryType = ProfileKind3.RegistryHive)
             : this(partition, fileInfo, fileInfo.Name, registryType)
         {
         }
@@ -97,7 +97,7 @@ namespace EvidenceCenter.DataModel.Registry
         /// <param name="dirInfo">The dir info.</param>
         /// <param name="registryType">Type of the registry.</param>
         public RegistryProfile(IProfileSearchStrategy partition, DirectoryInfo dirInfo,
-            DeviceOperationState registryType = DeviceOperationState.Ready)
+            ProfileKind3 registryType = ProfileKind3.RegistryHive)
             : base(partition, dirInfo.FullName, dirInfo.Name)
         {
             // A directory-based profile starts with no pending files.

@@ -1,0 +1,43 @@
+/// <summary>
+/// The kind of system data a registry-like profile holds, which decides how it is read. The
+/// default, RegistryHive, is a Windows registry hive file.
+/// </summary>
+public enum ProfileKind3
+{
+    RegistryHive = 0,
+    Backups,
+    BashHistory,
+    BluetoothDevices,
+    Calendars,
+    CellularUsageDatabase,
+    ConsolidatedDatabase,
+    Contacts,
+    CountryName,
+    DataArk,
+    Documents,
+    FileSystem,
+    KnowledgeC,
+    LastBuildInfo,
+    LegacyCountry,
+    LinuxAccounts,
+    LinuxGroups,
+    LinuxHostName,
+    LinuxInstalledPackages,
+    LinuxMachineId,
+    LinuxOsVersion,
+    LinuxTimeZone,
+    LocationdUser,
+    LoginRecords,
+    MacOs,
+    Pictures,
+    PropertyList,
+    RecentApplications,
+    RecentDocuments,
+    RecentServers,
+    Scalars,
+    ShellProfile,
+    ShellSettings,
+    SqliteDatabase,
+    SystemFiles,
+    TextHistory,
+}
