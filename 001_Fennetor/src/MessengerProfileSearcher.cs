@@ -12,9 +12,9 @@ public sealed class MessengerProfileSearcher : ProfileSearcher
 	{
 	}
 
-	protected override void SearchProfiles(ResultSink sink, ArchiveContext context)
+	protected override void SearchProfiles(ProfileSearcherConfiguration sink, ICancellableTask context)
 	{
-		List<ProfileItem> profiles = new List<ProfileItem>
+		List<ProfileEntry> profiles = new List<ProfileEntry>
 		{
 			new ProfileWrapper(new ImProfile(MessengerType.Adium, null, "path", "adium profile", 0))
 		};
@@ -22,12 +22,12 @@ public sealed class MessengerProfileSearcher : ProfileSearcher
 		// Cancellation is checked only after this pause, so a cancel during it still waits the
 		// full 3000 ms.
 		Thread.Sleep(3000);
-		if (context.mh().IsCancellationRequested)
+		if (context.Token.IsCancellationRequested)
 		{
 			// A normal return, not an exception, so Search does not mark the queue complete.
 			return;
 		}
-		profiles = new List<ProfileItem>
+		profiles = new List<ProfileEntry>
 		{
 			new ProfileWrapper(new ApplicationProfile(ApplicationType.AndroidAnyDo, null, "path", "android anydo profile"))
 		};
