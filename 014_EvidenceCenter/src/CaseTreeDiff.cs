@@ -5,7 +5,7 @@ using EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement.ContentViews.Tre
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CaseExplorerItem = EvidenceCenter.Ui.Controller.Tree.CaseExplorerItem;
+using CaseExplorerItem = global::CaseExplorerItem;
 
 public class CaseTreeDiff
 {

@@ -8,8 +8,6 @@ using EvidenceCenter.Forms.MainForm;
 using EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement.ContentViews.Tree;
 using EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement.Selection;
 
-namespace EvidenceCenter.CaseExplorer
-{
     [Serializable]
     [DataContract]
     public class CaseExplorerItem : TreeNodeWithBasicCheckManagement, ICaseTreeNode, IArtifactsTreeNode
@@ -53,7 +51,7 @@ namespace EvidenceCenter.CaseExplorer
         private              int                              keyAbstractionSubType2Id;
         private              int                              parentKeyAbstractionTypeId;
         private              string                           iconName;
-        private readonly     ItemType                         itemType;
+        private readonly     EvidenceCenter.Forms.MainForm.ItemType                      itemType;
         private readonly     string                           localizedName;
         private              SelectionTarget                  selectionTarget;
         private              IHierarchyProvider               parent;
@@ -95,7 +93,7 @@ namespace EvidenceCenter.CaseExplorer
 
         [IgnoreDataMember]
         [XmlIgnore]
-        public ItemType ItemType
+        public EvidenceCenter.Forms.MainForm.ItemType ItemType
         {
             get { return itemType; }
         }
@@ -178,14 +176,14 @@ namespace EvidenceCenter.CaseExplorer
         }
 
         public CaseExplorerItem(int id, int parentId, int keyAbstractionTypeId, int keyAbstractionSubTypeId,
-            string displayName, ItemType itemType, SelectionTarget selectionTarget = SelectionTarget.Structure)
+            string displayName, EvidenceCenter.Forms.MainForm.ItemType itemType, SelectionTarget selectionTarget = SelectionTarget.Structure)
             : this(id, parentId, keyAbstractionTypeId, keyAbstractionTypeId, keyAbstractionSubTypeId, displayName,
                 itemType, selectionTarget)
         {
         }
 
         public CaseExplorerItem(int id, int parentId, int keyAbstractionTypeId, int parentKaTypeId,
-            int keyAbstractionSubTypeId, string displayName, ItemType itemType = ItemType.Other,
+            int keyAbstractionSubTypeId, string displayName, EvidenceCenter.Forms.MainForm.ItemType itemType = EvidenceCenter.Forms.MainForm.ItemType.Other,
             SelectionTarget selectionTarget = SelectionTarget.Structure)
         {
             Id = id;
@@ -405,4 +403,3 @@ namespace EvidenceCenter.CaseExplorer
             return KeyAbstractionTypeId == 6 && KeyAbstractionSubTypeId == 31;
         }
     }
-}

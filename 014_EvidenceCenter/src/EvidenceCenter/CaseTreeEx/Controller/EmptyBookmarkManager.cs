@@ -8,11 +8,11 @@ namespace EvidenceCenter.CaseTreeEx.Controller
 	/// </summary>
 	public sealed class EmptyBookmarkManager : IBookmarkManager
 	{
-		private readonly IReadOnlyList<EvidenceCenter.ViewDataProvider.Interfaces.Data.Bookmark> bookmarks = new List<EvidenceCenter.ViewDataProvider.Interfaces.Data.Bookmark>();
-		private readonly EvidenceCenter.ViewDataProvider.Interfaces.Data.Bookmark[] defaultBookmarks = new EvidenceCenter.ViewDataProvider.Interfaces.Data.Bookmark[0];
+		private readonly IReadOnlyList<IBookmark> bookmarks = new List<IBookmark>();
+		private readonly IBookmark[] defaultBookmarks = new IBookmark[0];
 
-		private EvidenceCenter.ViewDataProvider.Interfaces.Data.Bookmark lastUsedBookmark;
-		public EvidenceCenter.ViewDataProvider.Interfaces.Data.Bookmark LastUsedBookmark
+		private IBookmark lastUsedBookmark;
+		public IBookmark LastUsedBookmark
 		{
 			// This is the only state it keeps, and no other member reads it.
 			get { return lastUsedBookmark; }
@@ -34,30 +34,30 @@ namespace EvidenceCenter.CaseTreeEx.Controller
 			return string.Empty;
 		}
 
-		public void AddItemsToBookmark(EvidenceCenter.ViewDataProvider.Interfaces.Data.Bookmark bookmark, IBookmarkDataProvider dataProvider)
+		public void AddItemsToBookmark(IBookmark bookmark, IBookmarkDataProvider dataProvider)
 		{
 		}
 
-		public EvidenceCenter.ViewDataProvider.Interfaces.Data.Bookmark CreateNewBookmark(int categoryId, string bookmarkName, IBookmarkDataProvider dataProvider)
+		public IBookmark CreateNewBookmark(int categoryId, string bookmarkName, IBookmarkDataProvider dataProvider)
 		{
 			// Callers must handle null, because no bookmark is ever created.
 			return null;
 		}
 
-		public void EditBookmark(EvidenceCenter.ViewDataProvider.Interfaces.Data.Bookmark bookmark, int newCategoryId, string newBookmarkName)
+		public void EditBookmark(IBookmark bookmark, int newCategoryId, string newBookmarkName)
 		{
 		}
 
-		public void DeleteBookmark(EvidenceCenter.ViewDataProvider.Interfaces.Data.Bookmark bookmark)
+		public void DeleteBookmark(IBookmark bookmark)
 		{
 		}
 
-		public IReadOnlyList<EvidenceCenter.ViewDataProvider.Interfaces.Data.Bookmark> Bookmarks
+		public IReadOnlyList<IBookmark> Bookmarks
 		{
 			get { return bookmarks; }
 		}
 
-		public EvidenceCenter.ViewDataProvider.Interfaces.Data.Bookmark[] DefaultBookmarks
+		public IBookmark[] DefaultBookmarks
 		{
 			get { return defaultBookmarks; }
 		}
@@ -71,13 +71,13 @@ namespace EvidenceCenter.CaseTreeEx.Controller
 			return false;
 		}
 
-		public IEnumerable<EvidenceCenter.ViewDataProvider.Interfaces.Data.Bookmark> GetBookmarks(IKeyAbstraction keyAbstraction)
+		public IEnumerable<IBookmark> GetBookmarks(IKeyAbstraction keyAbstraction)
 		{
 			// Returns an empty sequence rather than null.
 			yield break;
 		}
 
-		public void GoToBookmark(EvidenceCenter.ViewDataProvider.Interfaces.Data.Bookmark bookmark, IKeyAbstraction keyAbstraction)
+		public void GoToBookmark(IBookmark bookmark, IKeyAbstraction keyAbstraction)
 		{
 		}
 

@@ -54,6 +54,15 @@ namespace EvidenceCenter.ViewDataProvider.Tasks.ViewModels
         }
 
         /// <remarks>
+        ///     Creates a <see cref="OperationNotifier" /> instance for a parameterless operation, with no error handler.
+        /// </remarks>
+        public OperationNotifier(Action operation, string status, bool showWaitCursor = true, OperationGroup group = default)
+            : this((Action<IOperationNotifier>)null, status, showWaitCursor, group)
+        {
+            SetOperation(notifier => operation());
+        }
+
+        /// <remarks>
         ///     Creates a <see cref="OperationNotifier" /> instance for operation with specific <see cref="Action" />.
         /// </remarks>
         /// <param name="errorHandler">
