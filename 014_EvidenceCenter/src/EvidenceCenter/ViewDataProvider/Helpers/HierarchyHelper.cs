@@ -167,7 +167,7 @@ namespace EvidenceCenter.ViewDataProvider.Helpers
         /// </summary>
         public static void DoActForAllExpanded(IEnumerable<IHierarchyProvider> nodes, Action<IHierarchyProvider> act)
         {
-            nodes?.Each(node =>
+            nodes?.ForEach(node =>
             {
                 // Collapsed nodes are skipped along with everything below them, even if
                 // descendants are marked expanded.

@@ -1,0 +1,67 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using EvidenceCenter.Tasks.Export.DataProvider;
+using EvidenceCenter.ViewDataProvider.Enums;
+using EvidenceCenter.ViewDataProvider.Helpers;
+using EvidenceCenter.ViewDataProvider.Interfaces.Data;
+using Xunit;
+
+namespace Security.Tests
+{
+    public class Part014Tests
+    {
+        // Export paging: selected row indexes become ranges, and a page is cut out of them.
+        [Fact]
+        public void RangesHelper_PagesThroughSelectedRows()
+        {
+            var ranges = RangesHelper.ToRanges(new List<int> { 10, 11, 12, 13, 14, 20, 21, 22, 23, 24, 25, 26, 27, 28, 29 });
+            Assert.Equal(new[] { Tuple.Create(10, 14), Tuple.Create(20, 29) }, ranges);
+
+            var page = RangesHelper.GetRangesToLoad(ranges, fromIndex: 3, rowsOnPage: 4).ToList();
+            Assert.Equal(new[] { Tuple.Create(13, 14), Tuple.Create(20, 21) }, page);
+        }
+
+        [Fact]
+        public void RangesHelper_ShortRunsAndRepeatsStaySingleRows()
+        {
+            Assert.Equal(new[] { Tuple.Create(1, 1), Tuple.Create(2, 2), Tuple.Create(5, 5), Tuple.Create(5, 5) },
+                RangesHelper.ToRanges(new List<int> { 1, 2, 5, 5 }));
+            Assert.Empty(RangesHelper.ToRanges(new List<int>()));
+            // A page that starts past every row gives nothing.
+            Assert.Empty(RangesHelper.GetRangesToLoad(new List<Tuple<int, int>> { Tuple.Create(0, 4) }, 5, 10));
+        }
+
+        // File size filter: a byte count is shown in the largest unit that divides it, and back.
+        [Fact]
+        public void ByteRangeHelper_PicksLargestExactUnitAndConvertsBack()
+        {
+            Assert.Equal(Tuple.Create(3L, UnitOfInformationType.MB), ByteRangeHelper.GetNumberForUIAndCorrespondingUnit(3145728));
+            Assert.Equal(Tuple.Create(2L, UnitOfInformationType.GB), ByteRangeHelper.GetNumberForUIAndCorrespondingUnit(2147483648));
+            Assert.Equal(Tuple.Create(1536L, UnitOfInformationType.B), ByteRangeHelper.GetNumberForUIAndCorrespondingUnit(1536));
+            Assert.Equal(Tuple.Create(0L, UnitOfInformationType.B), ByteRangeHelper.GetNumberForUIAndCorrespondingUnit(0));
+
+            Assert.Equal(3145728L, ByteRangeHelper.ByteValueByCombinationOfInputNumberAndUnit(3, UnitOfInformationType.MB));
+            Assert.Equal(3072L, ByteRangeHelper.ByteValueByCombinationOfInputNumberAndUnit(3, UnitOfInformationType.KB));
+            Assert.Equal(7L, ByteRangeHelper.ByteValueByCombinationOfInputNumberAndUnit(7, UnitOfInformationType.B));
+        }
+
+        // Case refresh: the newest stamp of each database is kept, and only a newer stamp counts as an update.
+        [Fact]
+        public void DbUpdateMarker_KeepsNewestStampPerDatabase()
+        {
+            var marker = new DbUpdateMarker();
+            Assert.True(marker.UpdateBy(new DbUpdateMarker { MainDbMarker = 5, MailDbMarker = 2 }));
+            Assert.Equal(5, marker.MainDbMarker);
+            Assert.Equal(2, marker.MailDbMarker);
+            Assert.Equal(-1, marker.CarvedDbMarker);
+
+            Assert.False(marker.UpdateBy(new DbUpdateMarker { MainDbMarker = 4, MailDbMarker = 2 }));
+            Assert.Equal(5, marker.MainDbMarker);
+            Assert.False(marker.UpdateBy(null));
+
+            Assert.True(marker.UpdateBy(new DbUpdateMarker { CarvedDbMarker = 0 }));
+            Assert.Equal(0, marker.CarvedDbMarker);
+        }
+    }
+}
