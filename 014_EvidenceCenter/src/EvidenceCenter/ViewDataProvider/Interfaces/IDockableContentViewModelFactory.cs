@@ -28,7 +28,7 @@ namespace EvidenceCenter.ViewDataProvider.Interfaces
 
         ITaskManagerViewModel CreateTaskManagerViewModel(ITaskManagerViewController taskViewController);
 
-        IDashboardPanelViewModel CreateDashboardViewModel(jy progressPresenter);
+        IDashboardPanelViewModel CreateDashboardViewModel(ITasksProgressPresenter progressPresenter);
 
         IIncidentInvestigationPanelViewModel CreateIncidentInvestigationPanelViewModel();
 

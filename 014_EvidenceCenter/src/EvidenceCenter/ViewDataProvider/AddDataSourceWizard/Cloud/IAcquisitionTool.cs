@@ -11,7 +11,7 @@ namespace EvidenceCenter.ViewDataProvider.AddDataSourceWizard.Cloud
     /// Contract for a tool that runs one acquisition at a time for the add-data-source wizard and
     /// reports log text, elapsed time and completion through events.
     /// </summary>
-    public interface IAcquisitionTool : jy
+    public interface IAcquisitionTool : ITasksProgressPresenter
     {
         event EventHandler<bw> LogTextReady;
 
@@ -33,7 +33,7 @@ namespace EvidenceCenter.ViewDataProvider.AddDataSourceWizard.Cloud
         /// Starts an acquisition with the wizard's options; the standalone flag and the returned x5
         /// are passed through as they stand, and taskProgress receives progress.
         /// </summary>
-        x5 StartAcquisitionTask(jy taskProgress, SearchHistoriesOptionsBase wizardOptions, bool standalone);
+        x5 StartAcquisitionTask(ITasksProgressPresenter taskProgress, SearchHistoriesOptionsBase wizardOptions, bool standalone);
 
         event EventHandler<TaskElapsedTimeArgs> TaskElapsedTimeChanged;
 
