@@ -24,6 +24,11 @@ namespace EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement
 		CopyPropertiesClose,
 		ReadAgreeExit,
 		UnlockMobileForensicsClose,
-		RequestTrialClose
+		RequestTrialClose,
+		OkCancelApply,
+		ApplyCancel,
+		OkApply,
+		TwoButtons,
+		NextFinishCancel
 	}
 }

@@ -1,0 +1,10 @@
+namespace Base.Ui.WPF.ViewModel.Interfaces
+{
+    /// <summary>
+    /// Implemented by StyletIoC as an abstract factory; each call returns a new panel.
+    /// </summary>
+    public interface ITutorialPanelViewModelFactory
+    {
+        ITutorialPanelViewModel CreateViewModel();
+    }
+}
