@@ -1,6 +1,4 @@
 using EvidenceCenter.ViewDataProvider.Interfaces;
-using EvidenceCenter.ViewDataProvider.Interfaces.Ui.Core;
-using EvidenceCenter.ViewDataProvider.Interfaces.Ui.Core.Definitions;
 
 namespace Base.Ui.WPF;
 

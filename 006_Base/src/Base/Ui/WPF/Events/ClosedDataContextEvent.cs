@@ -1,5 +1,3 @@
-using EvidenceCenter.ViewDataProvider.ViewModel;
-
 namespace Base.Ui.WPF.Events;
 
 /// <summary>

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Base.Resources.Functions;
 using CommunityToolkit.Mvvm.Input;
 
 namespace Base.Ui.WPF.Extensions

@@ -11,7 +11,6 @@ using EvidenceCenter.ViewDataProvider.Results;
 using EvidenceCenter.ViewDataProvider.Interfaces;
 using EvidenceCenter.Ui.WPF.Extensions;
 using EvidenceCenter.Ui.WPF.ViewModel.Events.Data;
-using Base.Ui.WPF.Messaging;
 using System.Runtime.CompilerServices;
 
 namespace EvidenceCenter.Ui.WPF.ViewModel

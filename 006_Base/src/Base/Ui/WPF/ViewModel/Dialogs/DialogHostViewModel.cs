@@ -340,6 +340,12 @@ namespace Base.Ui.WPF.ViewModel.Dialogs
         private bool _adaptableSize;
         private Action<IReturnedResult> _action;
 
+        public DialogHostViewModel(IOptionsSaver optionsSaver, ITutorialPanelViewModel tutorialPanel)
+        {
+            _optionsSaver = optionsSaver;
+            _tutorialPanel = tutorialPanel;
+        }
+
         public void SetSize(DialogSizesPack sizes)
         {
             Sizes = sizes;

@@ -248,7 +248,7 @@ namespace Base.Ui.WPF.ViewModel.Tutorial
         {
             // Next is forced because the user asked for it explicitly, not because a step
             // condition was met.
-            TutorialRunner.NextStep(force: true);
+            TutorialRunner.NextStep(false, forceNext: true);
         }
 
         public ICommand PreviousCommand => new RelayCommand<object>(OnPreviousClick, CanPrevious);

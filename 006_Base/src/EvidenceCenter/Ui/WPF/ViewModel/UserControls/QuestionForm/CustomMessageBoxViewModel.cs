@@ -6,6 +6,7 @@ using EvidenceCenter.ViewDataProvider;
 using EvidenceCenter.ViewDataProvider.Interfaces;
 using Stylet;
 using Base.Ui.WPF;
+using AbstractInput = Base.ViewDataProvider.Interfaces.AbstractInput;
 
 namespace EvidenceCenter.Ui.WPF.ViewModel.UserControls.QuestionForm
 {
@@ -44,7 +45,7 @@ namespace EvidenceCenter.Ui.WPF.ViewModel.UserControls.QuestionForm
 
             // Only the secret type switches on the password box and reveal toggle; nothing here
             // resets them to false.
-            if (messageBoxInputType == AbstractInput.MessageBoxInputType.TextSecret)
+            if (messageBoxInputType == AbstractInput.MessageBoxInputType.Password)
             {
                 IsPasswordBox = true;
                 IsEyeVisible = true;

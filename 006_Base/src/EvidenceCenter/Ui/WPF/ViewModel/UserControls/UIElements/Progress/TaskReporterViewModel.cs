@@ -1,6 +1,7 @@
 using EvidenceCenter.Ui.WPF.ViewModel.Events.Data;
 using EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement;
 using EvidenceCenter.ViewDataProvider.Tasks.Enums;
+using TaskStatus = EvidenceCenter.ViewDataProvider.Tasks.Enums.TaskStatus;
 using EvidenceCenter.ViewDataProvider.Tasks.ViewModels;
 using System;
 using System.Collections.Generic;
