@@ -1,18 +1,24 @@
 using System;
 using Base.Ui.WPF.Helpers;
-using Fennetor.Core.Logging;
 
 namespace Base.Ui.WPF
 {
     /// <summary>
-    /// Runs an action and logs instead of throwing when it fails; fatal and cancellation exceptions
-    /// still pass through, as in ExceptionHelper.
+    /// Runs a call whose failure must not reach the caller: the exception is logged (through the
+    /// formatter when one is given) and the error handler runs.
     /// </summary>
     public static class SafeExecutor
     {
         public static void Execute(Action action, Action errorHandler, Func<Exception, string> exceptionFormatter)
         {
-            ExceptionHelper.SafeLoggedHandler(LogProvider.GetLogger(), action, errorHandler, exceptionFormatter);
+            try
+            {
+                action();
+            }
+            catch (Exception ex)
+            {
+                HandleError(ex, errorHandler, exceptionFormatter);
+            }
         }
 
         /// <summary>
@@ -20,12 +26,27 @@ namespace Base.Ui.WPF
         /// </summary>
         public static T Execute<T>(Func<T> func, T valueInCaseOfError, Action errorHandler, Func<Exception, string> exceptionFormatter)
         {
-            return ExceptionHelper.SafeLoggedHandler(LogProvider.GetLogger(), func, valueInCaseOfError, errorHandler, exceptionFormatter);
+            try
+            {
+                return func();
+            }
+            catch (Exception ex)
+            {
+                HandleError(ex, errorHandler, exceptionFormatter);
+                return valueInCaseOfError;
+            }
         }
 
         public static void Try(Action action)
         {
             Execute(action, null, null);
+        }
+
+        private static void HandleError(Exception ex, Action errorHandler, Func<Exception, string> exceptionFormatter)
+        {
+            var message = exceptionFormatter == null ? "Error occurred: " + ex.Message : exceptionFormatter(ex);
+            LogProvider.GetLogger().LogError(message, ex);
+            errorHandler?.Invoke();
         }
     }
 }

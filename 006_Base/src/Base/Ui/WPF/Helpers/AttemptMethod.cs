@@ -1,5 +1,4 @@
 using System;
-using Fennetor.Core.Logging;
 
 namespace Base.Ui.WPF.Helpers
 {
@@ -11,12 +10,12 @@ namespace Base.Ui.WPF.Helpers
     {
         public static T Call<T>(Func<T> method)
         {
-            return ExceptionHelper.SafeLoggedHandler(LogProvider.GetLogger(), method, default(T));
+            return SafeExecutor.Execute(method, default(T), null, null);
         }
 
         public static void Call(Action method)
         {
-            ExceptionHelper.SafeLoggedHandler(LogProvider.GetLogger(), method);
+            SafeExecutor.Execute(method, null, null);
         }
     }
 }
