@@ -8,7 +8,6 @@ using Base.Ui.WPF.Model.Tutorial;
 using Base.Ui.WPF.ViewModel.Enums;
 using Base.ViewDataProvider.Options;
 using Base.ViewDataProvider.Results.Enums;
-using Fennetor.Console.Shell.Tools.Helpers;
 using Fennetor.Core.Helpers;
 using EvidenceCenter.Base.UI.Options;
 

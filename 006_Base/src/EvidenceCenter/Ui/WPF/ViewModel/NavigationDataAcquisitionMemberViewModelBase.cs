@@ -23,7 +23,7 @@ namespace EvidenceCenter.Ui.WPF.ViewModel
         /// <summary>
         /// Updates all the page options from the previous page
         /// </summary>
-        public sealed override void UpdateOptionsFromPreviousPage(IViewModelBase previousPage)
+        public sealed override void UpdateOptionsFromPreviousPage(ViewDataProvider.Interfaces.IViewModelBase previousPage)
         {
             // A previous page acquiring a different result type, or not acquiring one at all, is
             // ignored, and the stored result keeps its earlier value.

@@ -202,7 +202,7 @@ namespace EvidenceCenter.Ui.WPF.ViewModel
         /// Updates all the page options from the previous page
         /// </summary>
         /// <param name="previousPage">Previous page to update options from.</param>
-        public virtual void UpdateOptionsFromPreviousPage(IViewModelBase previousPage)
+        public virtual void UpdateOptionsFromPreviousPage(ViewDataProvider.Interfaces.IViewModelBase previousPage)
         {
         }
 

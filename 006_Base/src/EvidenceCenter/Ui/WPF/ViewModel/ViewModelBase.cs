@@ -1,5 +1,4 @@
 using Base.Ui.WPF.ViewModel;
-using EvidenceCenter.ViewDataProvider.Interfaces.ViewModel;
 using Stylet;
 using System.Diagnostics;
 using System;

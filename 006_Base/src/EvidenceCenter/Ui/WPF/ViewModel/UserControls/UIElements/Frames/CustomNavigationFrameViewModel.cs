@@ -7,7 +7,6 @@ using EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement;
 using EvidenceCenter.ViewDataProvider.Results;
 using EvidenceCenter.ViewDataProvider.Tasks.ViewModels;
 using EvidenceCenter.Ui.WPF.ViewModel.ReturnedResult;
-using Ui.Base.View.ViewModels;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -77,7 +76,7 @@ namespace EvidenceCenter.Ui.WPF.ViewModel.UserControls.UIElements.Frames
             if (isCommandManagerAwareRequired) CommandManager.RequerySuggested += CommandManagerOnRequerySuggested;
         }
 
-        protected sealed override void ChangeActiveItem(IViewModelBase newItem, bool closePrevious)
+        protected sealed override void ChangeActiveItem(ViewDataProvider.Interfaces.IViewModelBase newItem, bool closePrevious)
         {
             // The handler is moved from the old active page to the new one so that only the
             // visible page's IsValid drives the Next button.

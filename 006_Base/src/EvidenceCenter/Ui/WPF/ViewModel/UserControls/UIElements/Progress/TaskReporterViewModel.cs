@@ -9,7 +9,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Fennetor.Core.Logging;
-using Fennetor.Core.Serilog;
 using EvidenceCenter.Ui.WPF.Localization;
 using EvidenceCenter.Ui.WPF.Localization.Locale;
 
