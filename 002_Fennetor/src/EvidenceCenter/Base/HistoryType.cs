@@ -190,5 +190,6 @@ namespace EvidenceCenter.Base
 		WorkSchedules,
 		Yara,
 		YaraScanResult,
+		IPhoneBackupCloudDrive, IPhoneNative, IPhoneNativeCloudDrive, IPhoneBackupAllDomains, IPhoneLegacyBackup,
 	}
 }

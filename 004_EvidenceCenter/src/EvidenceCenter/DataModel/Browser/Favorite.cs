@@ -1,8 +1,5 @@
 using EvidenceCenter.Base;
-using EvidenceCenter.Common;
 using EvidenceCenter.Database;
-using EvidenceCenter.Filesystem;
-using EvidenceCenter.ORM;
 using EvidenceCenter.ORM.QueryAbstractions;
 using System;
 using System.Collections.Generic;
@@ -11,7 +8,7 @@ using System.Linq;
 
 namespace EvidenceCenter.DataModel.Browser
 {
-	public sealed class Favorite : ArtifactModelBase<Favorite>, IFavorite, IBrowserArtifact, IProfileItemKeyAbstraction, IRecordIdAccessor, IRecordLink, IRelationStore, IKeyAbstraction, FavoriteRecord
+	public sealed class Favorite : ArtifactModelBase<Favorite>, IFavorite, IBrowserArtifact, IProfileItemKeyAbstraction, IOrderedItem, IRecordLink, IRelationStore, IKeyAbstraction, FavoriteRecord
 	{
 		private const string CreateTimeColumn = "CreateTime";
 		private const string LastAccessedTimeColumn = "LastAccessedTime";
@@ -166,9 +163,9 @@ namespace EvidenceCenter.DataModel.Browser
 		/// <summary>
 		/// Profile and disk ids are reached through different base views of the same object.
 		/// </summary>
-		int IRecordIdAccessor.GetProfileId() => ((ProfileRecord2<Favorite>)this).Flags();
-		void IRecordIdAccessor.SetProfileId(int value) => ((ProfileRecord2<Favorite>)this).SetDiskId(value);
-		int IRecordIdAccessor.GetDiskId() => ((DiskBackedEntity<Favorite>)this).Flags();
-		void IRecordIdAccessor.SetDiskId(int value) => ((DiskBackedEntity<Favorite>)this).SetDiskId(value);
+		int IOrderedItem.tz() => ((ProfileRecord2<Favorite>)this).Flags();
+		void IOrderedItem.f5(int value) => ((ProfileRecord2<Favorite>)this).SetDiskId(value);
+		int IOrderedItem.fc() => ((DiskBackedEntity<Favorite>)this).Flags();
+		void IOrderedItem.fj(int value) => ((DiskBackedEntity<Favorite>)this).SetDiskId(value);
 	}
 }
