@@ -1,0 +1,11 @@
+using EvidenceCenter.ViewDataProvider.AddDataSourceWizard;
+
+namespace Triage.Ui.ViewModel.Pages
+{
+    /// <summary>
+    /// Wizard's first page: licence notice, then on to RAM choice or source selection.
+    /// </summary>
+    public interface IHomeViewModel : INavigationMember
+    {
+    }
+}
