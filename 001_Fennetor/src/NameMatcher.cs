@@ -8,7 +8,7 @@ using System.Text.RegularExpressions;
 /// The name and text comparisons the analyzers make on file and folder names. Unless the call
 /// names a comparison, case is ignored; a null text never matches.
 /// </summary>
-internal static class NameMatcher
+public static class NameMatcher
 {
     private const StringComparison IgnoreCase = StringComparison.OrdinalIgnoreCase;
 

@@ -1,0 +1,73 @@
+using System.Linq;
+using EvidenceCenter.Base;
+using EvidenceCenter.Base.Analyzers;
+using Xunit;
+
+public class Part001Tests
+{
+    // Name matching: the finders compare file and folder names without case.
+    [Fact]
+    public void NameMatchingIgnoresCaseAndNeverMatchesNull()
+    {
+        Assert.True(NameMatcher.m("History.DB", "history.db"));
+        Assert.True(NameMatcher.x("grindr_42.db", "GRINDR_"));
+        Assert.True(NameMatcher.i("grindr_42.db", ".DB"));
+        Assert.False(NameMatcher.x("db.grindr", "grindr"));
+        Assert.False(NameMatcher.m(null, "history.db"));
+        Assert.False(NameMatcher.i("history.db", null));
+    }
+
+    [Fact]
+    public void NameListsMatchWholeNamesAndWildcardPatterns()
+    {
+        string[] logNames = { "*_*", "*-*-*.html" };
+        Assert.True(NameMatcher.l(logNames, "2021-03-04.html"));
+        Assert.True(NameMatcher.l(logNames, "buddy_name"));
+        Assert.False(NameMatcher.l(logNames, "2021.html"));
+        Assert.True(NameMatcher.l(new[] { "NTUSER.DAT", "SAM" }, "ntuser.dat"));
+        Assert.False(NameMatcher.l(new[] { "NTUSER.DAT" }, "ntuser.dat.log"));
+    }
+
+    // Ids are cut out of file names: the extension is taken off, a journal name gives its database.
+    [Fact]
+    public void NamesLoseTheirSuffixOrTheTextFromTheLastMarker()
+    {
+        Assert.Equal("79161234567", NameMatcher.a("79161234567.db", ".db"));
+        Assert.Equal("notes.txt", NameMatcher.a("notes.txt", ".db"));
+        Assert.Equal("main.db", NameMatcher.p("main.db-journal", "-journal", System.StringComparison.InvariantCulture));
+        Assert.Equal("12", NameMatcher.Strip("a12a", "a", System.StringComparison.Ordinal));
+    }
+
+    // Heuristics: a multi-criteria heuristic is tried as the list of its parts, in order.
+    [Fact]
+    public void MultiCriteriaHeuristicIsTriedPartByPart()
+    {
+        ProfileSearchHeuristic byName = ProfileSearchHeuristic.CreateFilenameBased("Connections_incoming.txt");
+        ProfileSearchHeuristic byTables = ProfileSearchHeuristic.CreateSqliteFilenameBased("sms.db", new SQLiteFileHeuristic(new[] { "message", "handle" }));
+        ProfileSearchHeuristic nested = MultiCriteriaProfileSearchHeuristic.Create(new[] { byTables });
+
+        var tried = MultiCriteriaProfileSearchHeuristic.Create(new[] { byName, nested }).ToHeuristicsList();
+
+        Assert.Equal(new[] { byName, byTables }, tried.ToArray());
+        Assert.False(byName.IsSqlite);
+        Assert.True(byTables.IsSqlite);
+        Assert.Equal(new[] { "message", "handle" }, byTables.DbHeuristics.Single().Tables.Select(t => t.TableName).ToArray());
+        Assert.Equal(byName.ToHeuristicsList().Single(), byName);
+    }
+
+    // A task's status comes from what it counted: only failures fail it, mixed results are errors.
+    [Fact]
+    public void StatusAccumulatorTellsFailureFromErrors()
+    {
+        var status = new TaskStatusAccumulator();
+        Assert.Equal(TaskStatus.NotStarted, status.Status);
+        status.FailureOccurred();
+        Assert.Equal(TaskStatus.Failure, status.Status);
+        status.SuccessItem();
+        Assert.Equal(TaskStatus.Errors, status.Status);
+
+        var clean = new TaskStatusAccumulator();
+        clean.SuccessItem();
+        Assert.Equal(TaskStatus.Success, clean.Status);
+    }
+}
