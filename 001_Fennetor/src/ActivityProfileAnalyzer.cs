@@ -1,5 +1,4 @@
 using Fennetor.IO;
-using EvidenceCenter.Analyzer;
 using EvidenceCenter.Base;
 using EvidenceCenter.DataModel.Interfaces;
 using System;

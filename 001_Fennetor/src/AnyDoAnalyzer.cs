@@ -1,10 +1,8 @@
 using System;
 using EvidenceCenter.Base.Analyzers;
-using EvidenceCenter.SDK;
 using Fennetor.Core.Logging;
 using EvidenceCenter.Base;
 using EvidenceCenter.DataModel.Interfaces;
-using EvidenceCenter.Resources;
 
 
 internal sealed class AnyDoAnalyzer : ProfileBase

@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Fennetor.IO;
 using EvidenceCenter.Base;
-using EvidenceCenter.Core;
-using EvidenceCenter.Core.Utils;
 using EvidenceCenter.DataModel;
-using EvidenceCenter.DataModel.Complex;
 using EvidenceCenter.DataModel.Interfaces;
 
 internal sealed class AppAccountAnalyzer : TypedProfileBase<ApplicationProfile>

@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
-using Fennetor.ExtractionLib;
 using Fennetor.IO;
 using EvidenceCenter.Base.Analyzers;
 using EvidenceCenter.Base.Analyzers.Messenger;
-using EvidenceCenter.Base.Analyzers.Card;
-using EvidenceCenter.Base.Env;
-using EvidenceCenter.Base.Backup;
 using EvidenceCenter.Base;
 
 internal sealed class MainDbScanner : MessengerSearcherAltBase

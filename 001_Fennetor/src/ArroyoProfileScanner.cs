@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Fennetor.Core.Common;
 using EvidenceCenter.Base;
 using EvidenceCenter.DataModel.Interfaces;
 using DirectoryInfo = Fennetor.IO.DirectoryInfo;

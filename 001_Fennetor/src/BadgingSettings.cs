@@ -4,7 +4,6 @@ using Fennetor.Core.Logging;
 using Fennetor.IO;
 using EvidenceCenter.DataModel.ApplicationData;
 using EvidenceCenter.DataModel.Interfaces;
-using EvidenceCenter.Resources;
 using System.Collections.Generic;
 using System.Collections;
 

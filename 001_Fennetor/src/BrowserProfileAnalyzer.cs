@@ -3,13 +3,9 @@ using System.Collections.Generic;
 using System.Data.SQLite;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers;
-using EvidenceCenter.Base.Artifacts;
 using Fennetor.IO;
 using EvidenceCenter.DataModel;
 using EvidenceCenter.DataModel.Browser;
-using EvidenceCenter.DataModel.Common;
-using EvidenceCenter.DataModel.Search;
-using EvidenceCenter.DataModel.Common.Desktop;
 
 /// <summary>
 /// Browser profile analyzer

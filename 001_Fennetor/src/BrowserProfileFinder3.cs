@@ -5,8 +5,6 @@ using System.Collections.Generic;
 
 using EvidenceCenter.Base;
 using EvidenceCenter.DataModel.Browser;
-using EvidenceCenter.Search;
-using EvidenceCenter.Base.Settings;
 
 using Fennetor.Core;
 using Fennetor.IO;

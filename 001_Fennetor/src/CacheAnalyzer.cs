@@ -1,4 +1,3 @@
-using Fennetor.Media.Thumbnail;
 using EvidenceCenter.Base.Analyzers;
 
 internal sealed class CacheAnalyzer : FilenameProfileBase

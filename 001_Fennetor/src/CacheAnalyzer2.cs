@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Data.SQLite;
 using Fennetor.IO;
 using EvidenceCenter.Base.Analyzers.Messenger;
-using EvidenceCenter.Base.Services.ThumbnailCache;
 
 internal sealed class CacheAnalyzer2 : MessengerSearcherAltBase
 {

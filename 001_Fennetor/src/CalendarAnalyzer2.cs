@@ -1,9 +1,7 @@
 using EvidenceCenter.Base.Analyzers;
-using EvidenceCenter.SDK;
 using Fennetor.Core.Logging;
 using EvidenceCenter.Base;
 using EvidenceCenter.DataModel.Interfaces;
-using EvidenceCenter.Resources;
 
 
 internal sealed class CalendarAnalyzer2 : ProfileBase

@@ -5,7 +5,6 @@ using Fennetor.Core.Logging;
 using Fennetor.IO;
 using EvidenceCenter.Base.Analyzers;
 using EvidenceCenter.DataModel.Interfaces;
-using EvidenceCenter.Resources;
 
 #endregion
 

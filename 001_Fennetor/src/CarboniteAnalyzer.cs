@@ -2,7 +2,6 @@ using Fennetor.IO;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers;
 using EvidenceCenter.DataModel.Cloud;
-using EvidenceCenter.DataModel.Cloud.Interface;
 
 // Class representing the analyzer of evidences of a cloud storage.
 internal sealed class CarboniteAnalyzer : CloudFileAnalyzerBase

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using Fennetor.IO;
-using Fennetor.Core.Platform.Helper;
 using EvidenceCenter.Base.Analyzers.Messenger;
-using EvidenceCenter.Fragments.Messenger.Text;
 
 internal sealed class ChatLogProfile : MessengerSearcherAltBase
 {

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using EvidenceCenter.Base;
-using EvidenceCenter.Base.Analyzers.AppData;
 using EvidenceCenter.Base.Analyzers.Messenger;
 using Fennetor.IO;
-using Fennetor.SqliteAnalysis;
 
 sealed class ChatProfileSource : MessengerSearcherAltBase
 {

@@ -1,12 +1,8 @@
-using Fennetor.Core.Artifacts.Communications.Messaging;
-using Fennetor.CS.EvidenceCenter.Android;
 using Fennetor.IO;
 using System;
 using System.Collections.Generic;
 using EvidenceCenter.Base;
-using EvidenceCenter.Base.Agregators;
 using EvidenceCenter.Base.Analyzers.Messenger;
-using Fennetor.CS.EvidenceCenter.Android.IM;
 
 internal sealed class CoreProfileAnalyzer : MessengerSearcherAltBase {
     private const string core_db = "core.db";

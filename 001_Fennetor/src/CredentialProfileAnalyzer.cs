@@ -1,4 +1,3 @@
-using Fennetor.Core.Extensions;
 using Fennetor.IO;
 using EvidenceCenter.Base.Analyzers;
 using EvidenceCenter.DataModel.Interfaces;

@@ -1,16 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Fennetor.Extensions;
 using Fennetor.IO;
-using Fennetor.Logging;
-using Fennetor.OS.CLI;
-using Fennetor.OS.Plugins;
-using Fennetor.Plugins;
-using Fennetor.Plugins.ExtractorPluginBase;
-using Fennetor.Plugins.HelperPlugins;
-using Fennetor.Sqlite;
-using EvidenceCenter.ApplicationForms;
-using EvidenceCenter.ApplicationLogic.Db;
 using Newtonsoft.Json;
 
 internal sealed class DirectoryFileAnalyzer : SharedDataProfileSourceBase

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Fennetor.IO;
 using EvidenceCenter.Base;
 using EvidenceCenter.DataModel.Cloud;
-using EvidenceCenter.DataModel.Cloud.Interface;
 using EvidenceCenter.DataModel.Interfaces;
 
 internal sealed class DocumentCloudAnalyzer : TypedProfileBase<CloudFileProfile>

@@ -4,10 +4,7 @@ using System.Linq;
 using Fennetor.Core;
 using Fennetor.IO;
 using EvidenceCenter.Base;
-using EvidenceCenter.DataModel.Abstractions;
-using EvidenceCenter.DataModel.Enums;
 using EvidenceCenter.DataModel.Interfaces;
-using EvidenceCenter.DataModel.Model.Profile;
 
 internal sealed class EvernoteProfileFinder : TypedProfileBase<ApplicationProfile>
 {

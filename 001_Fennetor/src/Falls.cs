@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Fennetor.IO;
-using Fennetor.Core.Extensions.Basic.Strings;
 using EvidenceCenter.Base;
 using EvidenceCenter.DataModel;
 using EvidenceCenter.DataModel.Registry;

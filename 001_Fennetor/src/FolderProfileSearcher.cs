@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Fennetor.Core;
 using Fennetor.Core.Logging;
-using Fennetor.Core.Parsers;
 using Fennetor.IO;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers;

@@ -5,8 +5,6 @@ using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers;
 using EvidenceCenter.Base.Analyzers.Messenger;
 using EvidenceCenter.Base.Helpers;
-using EvidenceCenter.Base.Helpers.Date;
-using EvidenceCenter.Base.SystemFile;
 
 [Serializable]
 internal sealed class GroupMeAnalyzer : MessengerSearcherAltBase

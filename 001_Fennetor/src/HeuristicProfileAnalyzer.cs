@@ -1,6 +1,5 @@
 using System.IO;
 using EvidenceCenter.Base.Analyzers;
-using EvidenceCenter.Base.Data;
 
 internal class HeuristicProfileAnalyzer : RegistryProfileAnalyzer
 {

@@ -1,13 +1,9 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using Fennetor.Core.Maps;
-using Fennetor.Databases;
-using Fennetor.Extenders;
 using Fennetor.IO;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers.Messenger;
-using SearchEngine;
 
 internal sealed class HeyTellAnalyzer : MessengerSearcherAltBase
 {

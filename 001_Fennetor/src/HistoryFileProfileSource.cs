@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using System;
 using System.IO;
 using System.Collections;
-using EvidenceSourceInterop;
 using System.Security.Cryptography;
 using System.ServiceModel;
 using System.Xml.Serialization;
@@ -11,18 +10,8 @@ using IDispatch = System.Object;
 using DirectoryInfo = Fennetor.IO.DirectoryInfo;
 using FileInfo = Fennetor.IO.FileInfo;
 
-using EvidenceCenter.Reports.HtmlExport;
 using EvidenceCenter.Base;
-using EvidenceCenter.Base.General;
 using EvidenceCenter.Base.Analyzers.Messenger;
-using EvidenceCenter.Base.DataTypes;
-using EvidenceCenter.Base.DataTypes.BuddyDataTypes;
-using EvidenceCenter.Base.DataTypes.DeviceDataTypes;
-using EvidenceCenter.Base.EvidenceGraph.Base;
-using EvidenceCenter.Base.EvidenceGraph.Nodes;
-using EvidenceCenter.Base.WPFUtils.Factory;
-using EvidenceCenter.Base.T24StandardObjects;
-using EvidenceCenter.Base.WPFControls.CancellateControl;
 using Fennetor.Core;
 
 internal sealed class HistoryFileProfileSource : MessengerSearcherAltBase {

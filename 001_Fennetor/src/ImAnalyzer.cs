@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Fennetor.A;
-using Fennetor.B;
 using Fennetor.IO;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers.Messenger;

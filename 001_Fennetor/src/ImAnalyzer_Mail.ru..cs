@@ -5,7 +5,6 @@ using EvidenceCenter.Base.Analyzers.Messenger;
 using System;
 using System.Linq;
 using Fennetor.Core;
-using Fennetor.Core.MemoryInterface;
 using Fennetor.IO;
 
 internal sealed class ArroyoProfileReader : MessengerSearcherAltBase

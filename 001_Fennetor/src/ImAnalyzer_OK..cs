@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using EvidenceCenter.Base.Analyzers.Messenger;
 using Fennetor.Core;
-using Fennetor.Core.MemoryInterface;
 using Fennetor.IO;
 
 internal sealed class AppDbProfileReader : MessengerSearcherAltBase

@@ -1,4 +1,3 @@
-using Fennetor.A.ml3;
 using Fennetor.IO;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers.Messenger;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Fennetor.IO;
 using EvidenceCenter.Analyzers;
-using EvidenceCenter.AnalyzersLib.Helpers;
 using EvidenceCenter.Base.Analyzers;
 using EvidenceCenter.DataModel.SystemFiles;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Fennetor.A;
-using Fennetor.B;
 using Fennetor.Core;
 using Fennetor.IO;
 using EvidenceCenter.Base;

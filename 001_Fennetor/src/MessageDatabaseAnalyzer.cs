@@ -3,15 +3,6 @@ using Fennetor.IO;
 using EvidenceCenter.Analyzers;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers.Messenger;
-using EvidenceCenter.Common.Tasks.Tags;
-using EvidenceCenter.Modules.CaseObjects.Extensions.Profile;
-using EvidenceCenter.Modules.CaseObjects.Extractors;
-using EvidenceCenter.Modules.CaseObjects.Objects;
-using EvidenceCenter.Modules.CaseObjects.Objects.Base;
-using EvidenceCenter.Modules.CaseObjects.Objects.Messages;
-using EvidenceCenter.SearchEquipment.Base;
-using EvidenceCenter.SearchEquipment.Base.TaskAbstracts;
-using EvidenceCenter.SearchEquipment.DataBaseInteraction.AnalyzerOrm;
 
 internal class MessageDatabaseAnalyzer : MessengerSearcherAltBase
 {

@@ -3,12 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Fennetor.IO;
 using EvidenceCenter.Base;
-using EvidenceCenter.Base.Analyzers.Core;
 using EvidenceCenter.Base.Analyzers.Messenger;
-using EvidenceCenter.Base.Analyzers.Messenger.MobileMessenger;
-using EvidenceCenter.Base.Analyzers.Messenger.MobileMessenger.BaseFormat;
-using EvidenceCenter.Base.Analyzers.Messenger.MobileMessenger.Vkontakte;
-using EvidenceCenter.Base.CasePlugin.Types;
 
 internal sealed class MessagesStoreProfiles : MessengerSearcherAltBase
 {

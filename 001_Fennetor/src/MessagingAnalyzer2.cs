@@ -3,7 +3,6 @@ using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers;
 using EvidenceCenter.DataModel;
 using EvidenceCenter.DataModel.Interfaces;
-using EvidenceCenter.DataModel.Sql.Reflection;
 
 internal sealed class MessagingAnalyzer2 : BaseApplicationProfileAnalyzer
 {

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Threading;
-using Fennetor.Core.Evidence.Base.DataObjects.Profiles;
 using EvidenceCenter.Base.Analyzers.Messenger;
-using EvidenceCenter.Base.Data.Profiles;
 using EvidenceCenter.DataModel;
 using EvidenceCenter.DataModel.Interfaces;
 

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using Fennetor.IO;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers.Messenger;
-using EvidenceCenter.Base.Analyzers.Messenger.MobileMessenger.BaseFormat;
-using EvidenceCenter.Base.Analyzers.Messenger.MobileMessenger.MailRu;
-using EvidenceCenter.Base.CasePlugin.Types;
 
 internal sealed class MessengerProfiles : MessengerSearcherAltBase
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Fennetor.A.ml3;
 using Fennetor.IO;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers.Messenger;

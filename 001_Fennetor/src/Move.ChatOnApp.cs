@@ -2,9 +2,6 @@ using Fennetor.IO;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers;
 using EvidenceCenter.Base.Analyzers.Messenger;
-using EvidenceCenter.Base.Evidence.KeyValueStorage;
-using EvidenceCenter.Common;
-using EvidenceCenter.Common.Model.Evidence_v1;
 using System;
 using System.Collections.Generic;
 

@@ -2,7 +2,6 @@ using Fennetor.IO;
 using EvidenceCenter.Base.Analyzers;
 using EvidenceCenter.DataModel.Profiles;
 using EvidenceCenter.DataModel.SystemFiles;
-using Magnet.PlugIn.Extensibility;
 
 internal sealed class NotificationScanner : FileSystemProfileSource<NotificationProfile>
 {

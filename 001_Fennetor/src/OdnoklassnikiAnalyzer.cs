@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Fennetor.IO;
-using Fennetor.Core.Domain;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers.Messenger;
 

@@ -9,10 +9,6 @@ using Fennetor.IO.Handles;
 using Fennetor.IO.Model;
 using EvidenceCenter;
 using EvidenceCenter.Base;
-using EvidenceCenter.Common;
-using EvidenceCenter.Foundation;
-using EvidenceCenter.FS.Model;
-using Sm;
 
 public class PageScanner : DirectoryWalker
 {

@@ -1,12 +1,8 @@
-using Fennetor.Core.Artifacts.Communications.Messaging;
-using Fennetor.CS.EvidenceCenter.Android;
 using Fennetor.IO;
 using System;
 using System.Collections.Generic;
 using EvidenceCenter.Base;
-using EvidenceCenter.Base.Agregators;
 using EvidenceCenter.Base.Analyzers.Messenger;
-using Fennetor.CS.EvidenceCenter.Android.IM;
 
 internal sealed class PaltalkProfileAnalyzer : MessengerSearcherAltBase {
     private const string paltalk_db = "paltalk-db";

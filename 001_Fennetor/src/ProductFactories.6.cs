@@ -1,6 +1,3 @@
-using Fennetor.B;
-using Fennetor.CaseEntity;
-using Fennetor.CaseEntity.BinaryAnalytics;
 
 public static partial class ProductFactories
 {

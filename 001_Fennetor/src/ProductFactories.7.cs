@@ -1,6 +1,3 @@
-using Fennetor.B.Acquisition.Contracts;
-using Fennetor.B.Analysis.Contracts;
-using Fennetor.B.Cloud.Contracts;
 using Fennetor.Core;
 using Fennetor.IO;
 using EvidenceCenter.Base;

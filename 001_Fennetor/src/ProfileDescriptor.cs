@@ -1,6 +1,5 @@
 using Fennetor.IO;
 using EvidenceCenter.DataModel.Profiles;
-using Magnet.PlugIn.Extensibility;
 
 internal sealed class ProfileDescriptor : FilenameProfileBase
 {

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Fennetor.A.c;
-using Fennetor.B;
 using Fennetor.Core;
 using Fennetor.IO;
 using EvidenceCenter.Base;

@@ -1,8 +1,6 @@
 using Fennetor.Core;
 using Fennetor.Core.DataModel.Profile;
-using Fennetor.Core.Licensing;
 using Fennetor.Core.Logging;
-using Fennetor.Core.ProfileCreation.ExistingProfile.Version;
 using System;
 
 public static class ProfileHelper

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
-using Fennetor.Core.Common;
 using Fennetor.Core.Logging;
-using EvidenceCenter.Base.Time;
 
 /// <summary>
 /// Base for triage profile searches; each instance runs only one Search at a time.

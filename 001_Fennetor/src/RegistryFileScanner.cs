@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Fennetor.IO;
 using EvidenceCenter.DataModel.Profiles;
 using EvidenceCenter.DataModel.Registry;
-using Magnet.PlugIn.Extensibility;
 
 internal sealed class RegistryFileScanner : TypedProfileBase<RegistryProfile>
 {

@@ -1,11 +1,7 @@
 using Fennetor.IO;
-using EvidenceCenter.Analyzers.BaseImpl.Messenger;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers;
 using EvidenceCenter.Base.Analyzers.Messenger;
-using EvidenceCenter.Base.JobTypes;
-using EvidenceCenter.Common.Analyzers;
-using EvidenceCenter.Services;
 using System;
 using System.Collections.Generic;
 

@@ -2,14 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
-using Fennetor.B.Analyzers;
 using Fennetor.IO;
-using Fennetor.Json.Document;
 using Fennetor.Resources;
 using EvidenceCenter.Analyzers.P2P;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers;
-using EvidenceCenter.Core;
 
 internal sealed class SearchDataAnalyzer : TypedProfileBase<P2PArtifactProfile>
 {

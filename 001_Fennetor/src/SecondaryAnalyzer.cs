@@ -3,7 +3,6 @@ using System.Data.SQLite;
 using Fennetor.IO;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers.Messenger;
-using EvidenceCenter.Base.Services.ThumbnailCache;
 
 internal sealed class SecondaryAnalyzer : MessengerSearcherAltBase
 {

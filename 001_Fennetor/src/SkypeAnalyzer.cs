@@ -4,10 +4,6 @@ using System.Collections.Generic;
 using System.Security;
 using Fennetor.IO;
 using EvidenceCenter.Base.Analyzers.Messenger;
-using EvidenceCenter.Core;
-using EvidenceCenter.Base.Workspace;
-using EvidenceCenter.UI;
-using EvidenceCenter.UI.Properties;
 
 internal sealed class SkypeAnalyzer : MessengerSearcherAltBase
 {

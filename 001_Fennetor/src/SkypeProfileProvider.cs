@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Fennetor.Core;
 using Fennetor.IO;
-using EvidenceCenter.Base.Analyzers.Base;
 using EvidenceCenter.Base.Analyzers.Messenger;
 
 internal sealed class SkypeProfileProvider : MessengerSearcherAltBase

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Fennetor.Core.Extensions;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers.Messenger;
 using Fennetor.IO;
-using Fennetor.SqliteAnalysis;
 
 abstract class SharedDataProfileSourceBase : MessengerSearcherAltBase
 {

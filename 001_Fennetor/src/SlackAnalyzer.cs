@@ -3,10 +3,6 @@ using System.Collections.Generic;
 using Fennetor.IO;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers.Messenger;
-using EvidenceCenter.Core;
-using EvidenceCenter.Base.Workspace;
-using EvidenceCenter.UI;
-using EvidenceCenter.UI.Properties;
 
 internal sealed class SlackAnalyzer : MessengerSearcherAltBase
 {

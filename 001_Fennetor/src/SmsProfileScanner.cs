@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Fennetor.Core.Common;
 using EvidenceCenter.Base;
 using EvidenceCenter.DataModel.Interfaces;
 using DirectoryInfo = Fennetor.IO.DirectoryInfo;

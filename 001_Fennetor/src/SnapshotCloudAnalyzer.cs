@@ -2,7 +2,6 @@ using Fennetor.IO;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers;
 using EvidenceCenter.DataModel.Cloud;
-using EvidenceCenter.DataModel.Cloud.Interface;
 
 // Class representing a parser of a file/folder from the cloud.
 internal sealed class SnapshotCloudAnalyzer : CloudFileAnalyzerBase

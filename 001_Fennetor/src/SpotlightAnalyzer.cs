@@ -1,7 +1,6 @@
 using Fennetor.IO;
 using EvidenceCenter.Base.Analyzers;
 using EvidenceCenter.DataModel.Cloud;
-using EvidenceCenter.DataModel.Cloud.Interface;
 
 // Class representing the analyzer of evidences of a cloud storage.
 internal sealed class SpotlightAnalyzer : CloudFileAnalyzerBase

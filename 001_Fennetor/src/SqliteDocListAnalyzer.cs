@@ -3,7 +3,6 @@ using Fennetor.IO;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers;
 using EvidenceCenter.DataModel.Cloud;
-using EvidenceCenter.DataModel.Cloud.Interface;
 
 internal sealed class SqliteDocListAnalyzer : CloudFileAnalyzerBase
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Data.SQLite;
 using System.Linq;
 using Fennetor.Core.Analyzers;
-using Fennetor.Core.Engine.Toolkits;
 using Fennetor.IO;
 using Fennetor.IO.Model;
 

@@ -2,7 +2,6 @@ using System;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers;
 using EvidenceCenter.DataModel.Cloud;
-using EvidenceCenter.DataModel.Cloud.Interface;
 using Fennetor.IO;
 
 internal sealed class SyncHistoryProfile : CloudFileAnalyzerBase

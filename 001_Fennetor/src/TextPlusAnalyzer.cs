@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using Fennetor.A;
-using Fennetor.B;
 using Fennetor.IO;
 using EvidenceCenter.Base.Analyzers.Messenger;
-using EvidenceCenter.Base.EcDatabase;
 
 internal sealed class TextPlusAnalyzer : MessengerSearcherAltBase
 {

@@ -1,17 +1,7 @@
 using Fennetor.Core;
-using Fennetor.Core.Extensions;
-using Fennetor.Core.File;
-using Fennetor.Core.Graphics;
-using Fennetor.Core.RestorationMethods.FileMethods.FileSystem;
 using Fennetor.IO;
 using EvidenceCenter.Base.Analyzers;
-using EvidenceCenter.Base.FileSystem;
-using EvidenceCenter.Base.FileSystem.Composite;
-using EvidenceCenter.Base.FileSystem.Restoration;
-using EvidenceCenter.Base.FileSystem.Restoration.ContextMenu;
-using EvidenceCenter.Core.Loading;
 using EvidenceCenter.DataModel.Interfaces;
-using EvidenceCenter.DataModel.Metadata;
 using Microsoft.Win32;
 
 internal static class ThumbnailFiles

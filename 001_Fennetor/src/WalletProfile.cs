@@ -2,8 +2,6 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using Fennetor.Core;
-using Fennetor.Core.Extensions;
-using Fennetor.Core.File;
 using Fennetor.IO;
 using EvidenceCenter.Base.Analyzers;
 using EvidenceCenter.DataModel.Interfaces;

@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using EvidenceCenter.Base.Analyzers.Messenger;
-using EvidenceCenter.Base.Contracts;
 using Fennetor.IO;
-using EvidenceCenter.Modules.Report;
-using EvidenceCenter.Utils;
 
 internal sealed class ChatMomentsFinder : MessengerSearcherAltBase
 {

@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using Fennetor.B.Parsing;
-using Fennetor.B.Utils;
 using Fennetor.Core.Analyzers;
-using Fennetor.Core.Versions;
 using Fennetor.IO;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers;

@@ -4,11 +4,7 @@ using Fennetor.IO;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers;
 using EvidenceCenter.Base.Analyzers.Messenger;
-using EvidenceCenter.Base.Engine;
 using EvidenceCenter.Base.Helpers;
-using EvidenceCenter.Base.Helpers.Date;
-using EvidenceCenter.Base.SystemFile;
-using EvidenceCenter.Core.Engine;
 using OpenMcdf;
 
 [Serializable]

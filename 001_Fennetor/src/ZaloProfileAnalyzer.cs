@@ -1,17 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
-using Fennetor.ABRIS.Abstractions;
-using Fennetor.ABRIS.Android;
-using Fennetor.ABRIS.JsonXmlPlist;
-using Fennetor.Core.Extensions;
 using Fennetor.IO;
-using Fennetor.IO.Abstractions;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers;
 using EvidenceCenter.DataModel.Interfaces;
-using EvidenceCenter.DataModel.Model;
-using EvidenceCenter.Entities;
-using EvidenceCenter.ImportHandler;
 
 internal sealed class ZaloProfileAnalyzer : TypedProfileBase<ApplicationProfile>
 {

@@ -1,16 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Fennetor.Core.License.Validation;
-using Fennetor.Features;
-using Fennetor.DomainObjects;
-using Fennetor.EvidenceCenter.Evidence;
-using Fennetor.EvidenceCenter.Analyzers.UI;
-using Fennetor.EvidenceCenter.Analyzers;
-using Fennetor.EvidenceCenter;
-using Fennetor.EvidenceCenter.DomainObjects;
-using Fennetor.EvidenceCenter.Security;
-using Fennetor.Core.Scripting;
-using Fennetor.SparseData;
 
 namespace Fennetor
 {

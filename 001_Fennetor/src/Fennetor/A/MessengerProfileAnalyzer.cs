@@ -4,9 +4,6 @@ using System.Linq;
 using Fennetor.IO;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers.Messenger;
-using EvidenceCenter.Base.Analyzers.Messenger.Common;
-using EvidenceCenter.Base.ObjectEvidence;
-using EvidenceCenter.Base.ObjectEvidence.Messenger;
 
 namespace Fennetor.A;
 

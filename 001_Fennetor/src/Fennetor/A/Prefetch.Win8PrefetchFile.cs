@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using Fennetor.B;
 using Fennetor.IO;
 namespace Fennetor.A
 {

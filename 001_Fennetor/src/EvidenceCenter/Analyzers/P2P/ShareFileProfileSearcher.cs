@@ -2,12 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
-using Fennetor.B4.Shared;
 using Fennetor.IO;
-using EvidenceCenter.Analyzers.CommonP2P;
-using EvidenceCenter.Analyzers.P2P.ArtifactsProcessing;
-using EvidenceCenter.Analyzers.P2P.FileFormats.Torrent;
-using EvidenceCenter.Analyzers.P2P.FileFormats.uTorrent;
 using EvidenceCenter.Base.Analyzers;
 using EvidenceCenter.Analyzers.P2P;
 
