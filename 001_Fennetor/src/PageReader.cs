@@ -387,7 +387,7 @@ internal sealed class PageReader {
 
     private SQLiteErrorCode ReadFrame(Stream stream, JournalRecord header, long frameNumber, JournalType journalType, out FrameRecordBase frame) {
         switch (journalType) {
-            case JournalType.WriteAheadLog:
+            case JournalType.Wal:
                 return ReadWalFrame(stream, header, frameNumber, out frame);
             case JournalType.RollbackJournal:
                 return ReadJournalRecord(stream, header, frameNumber, out frame);

@@ -285,7 +285,7 @@ public sealed class SqliteDataReader : DbDataReader
 
 	private static SQLiteOrigin SQLiteOriginFromJournal(JournalType journalType)
 	{
-		if (journalType == JournalType.WriteAheadLog)
+		if (journalType == JournalType.Wal)
 		{
 			return SQLiteOrigin.Wal;
 		}
