@@ -11,10 +11,10 @@ using Triage.Ui.Controller;
 /// object and the logger passed in.
 /// </summary>
 public class AppServicesModule : StyletIoCModule {
-	private readonly AppLogger logger;
+	private readonly TaskLogger logger;
 	private readonly ViewDataCache viewDataCache;
 
-	public AppServicesModule(AppLogger logger) {
+	public AppServicesModule(TaskLogger logger) {
 		this.logger = logger;
 		viewDataCache = new BasicLoggerAdapter(logger);
 	}
@@ -27,7 +27,7 @@ public class AppServicesModule : StyletIoCModule {
 		Bind<IApplicationViewFactory>().To<TriageApplicationViewFactory>().InSingletonScope();
 		// Keyed "AppLogger": LoggerProvider, ContextFactory and ConfigurationProvider ask for this
 		// key, so renaming it on either side breaks their resolution.
-		Bind<AppLogger>().ToInstance(logger).WithKey("AppLogger");
+		Bind<TaskLogger>().ToInstance(logger).WithKey("AppLogger");
 		Bind<DataSource>().To<DataSourceImplementation>().InSingletonScope();
 		// No singleton scope here, so each resolve creates a new ContextFactory.
 		Bind<ContextFactoryContract>().To<ContextFactory>();

@@ -101,7 +101,7 @@ internal class Bootstrapper2 {
         // The culture is set from the default Language "English", because AnalysisSettings never
         // changes it here.
         LocalizationHelper.SetProgramCultureFromLanguageName(AppServices.AnalysisSettings.Language);
-        AppLogger appLogger = logPathResolver.CreateLogWriter(LogName);
+        TaskLogger appLogger = logPathResolver.CreateLogWriter(LogName);
         AppServices.PrimaryStore = appLogger;
         IBasicLogger logger = appLogger;
         logger.LogMessage("Setting application root folder");

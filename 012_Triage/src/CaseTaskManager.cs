@@ -5,7 +5,7 @@ internal sealed class CaseTaskManager : TaskManager<CaseTaskManager>
 	/// <summary>
 	/// Every pool this manager creates is an ExecutionTaskPool.
 	/// </summary>
-	protected override CaseTaskPool CreateTaskPool(AppLogger logger)
+	protected override CaseTaskPool CreateTaskPool(TaskLogger logger)
 	{
 		return new ExecutionTaskPool(logger);
 	}

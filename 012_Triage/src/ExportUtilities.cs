@@ -411,7 +411,7 @@ public static class ExportUtilities
 			DevicePropertyContext deviceContext,
 			ExportContext exportContext,
 			TaskStatusAccumulator statusAccumulator,
-			AppLogger logger,
+			TaskLogger logger,
 			Func<TargetFormatEnum, ExportSessionBase> targetFormatExportFactory,
 			Func<IDevicePropertiesHelper> devicePropertiesHelperCallback,
 			Action progressSetupCallback = null)

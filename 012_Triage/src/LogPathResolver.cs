@@ -41,12 +41,12 @@ public sealed class LogPathResolver
         return RetryHelper.l<string>(() => Directory.EnsureExistence(logFolder), string.Empty, exception => true, null);
     }
 
-    public AppLogger CreateLogWriter(string logName)
+    public TaskLogger CreateLogWriter(string logName)
     {
         string logfile = GetLogFile(logName);
 
         // Every log writer is labelled with the product name and build from the brand manager.
-        AppLogger logWriter = new x9(logfile, brandManager.ProductFullNameWithBuild);
+        TaskLogger logWriter = new TaskLogger(logfile, brandManager.ProductFullNameWithBuild);
 
         return logWriter;
     }

@@ -1,12 +1,12 @@
 using StyletIoC;
 
 internal class LoggerProvider : LoggerProviderContract {
-	private readonly AppLogger logger;
+	private readonly TaskLogger logger;
 
 	/// <summary>
 	/// Every writer from CreateLogger wraps this one injected logger.
 	/// </summary>
-	public LoggerProvider([Inject(Key = "AppLogger")] AppLogger logger) {
+	public LoggerProvider([Inject(Key = "AppLogger")] TaskLogger logger) {
 		this.logger = logger;
 	}
 

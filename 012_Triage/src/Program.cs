@@ -9,10 +9,10 @@ using Triage.Ui.Controller;
 
 public class AppLauncher
 {
-    private readonly AppLogger logger;
+    private readonly TaskLogger logger;
     private readonly Action<IBasicLogger, object, Exception> unhandledExceptionHandler;
 
-    public AppLauncher(AppLogger logger, Action<IBasicLogger, object, Exception> unhandledExceptionHandler)
+    public AppLauncher(TaskLogger logger, Action<IBasicLogger, object, Exception> unhandledExceptionHandler)
     {
         this.logger = logger;
         this.unhandledExceptionHandler = unhandledExceptionHandler;

@@ -144,7 +144,7 @@ public sealed class ReportExporter : IDisposable
 	/// </summary>
 	private readonly TaskStatusAccumulator taskStatusAccumulator;
 
-	private readonly AppLogger logger;
+	private readonly TaskLogger logger;
 
 	private readonly IExportStorage storage;
 
@@ -198,7 +198,7 @@ public sealed class ReportExporter : IDisposable
 
 	public TaskStatusAccumulator TaskStatus => taskStatusAccumulator;
 
-	public AppLogger Logger => logger;
+	public TaskLogger Logger => logger;
 
 	public IReadOnlyCollection<string> PathSegments => itemCollector.Names;
 
@@ -216,7 +216,7 @@ public sealed class ReportExporter : IDisposable
 		}
 	}
 
-	public ReportExporter(DevicePropertyContext pageSource, ExportContext itemSet, TaskStatusAccumulator taskStatusAccumulator, AppLogger logger, ExportOptions exportOptions, Func<IDevicePropertiesHelper> propertiesHelperProvider, Action onTempDirCreated)
+	public ReportExporter(DevicePropertyContext pageSource, ExportContext itemSet, TaskStatusAccumulator taskStatusAccumulator, TaskLogger logger, ExportOptions exportOptions, Func<IDevicePropertiesHelper> propertiesHelperProvider, Action onTempDirCreated)
 	{
 		this.pageSource = pageSource;
 		this.itemSet = itemSet;

@@ -89,7 +89,7 @@ public class TriageExporter : IExportSource, DevicePropertyContext, IExportOpera
 	/// Returns Aborted on cancellation, Error on any other exception, otherwise the status reported
 	/// by the pipeline.
 	/// </summary>
-	public TaskStatus RunExport(string exportDir, IReadOnlyCollection<IProfile> selectedProfiles, DateTime triageStartDate, DateTime triageEndDate, ExportOptions2 options, AppLogger logger)
+	public TaskStatus RunExport(string exportDir, IReadOnlyCollection<IProfile> selectedProfiles, DateTime triageStartDate, DateTime triageEndDate, ExportOptions2 options, TaskLogger logger)
 	{
 		ExportContext context = new ExportContext();
 		context.owner = this;

@@ -76,7 +76,7 @@ internal sealed partial class WelrafenFileExportProvider : IExportDataProvider
 
     private readonly TaskStatusAccumulator statusAccumulator;
 
-    private readonly AppLogger logger;
+    private readonly TaskLogger logger;
 
     /// <summary>
     /// No keyed items are supplied; the data comes from the entity in GetExportableEntities
@@ -148,7 +148,7 @@ internal sealed partial class WelrafenFileExportProvider : IExportDataProvider
 
     public bool FolderStructureEnabled => false;
 
-    public WelrafenFileExportProvider(string exportFolder, string targetFile, IReadOnlyCollection<WelrafenFile> files, string displayName, DateTime periodStart, DateTime periodEnd, DevicePropertyContext devicePropertyContext, ExportContext exportContext, TaskStatusAccumulator statusAccumulator, AppLogger logger)
+    public WelrafenFileExportProvider(string exportFolder, string targetFile, IReadOnlyCollection<WelrafenFile> files, string displayName, DateTime periodStart, DateTime periodEnd, DevicePropertyContext devicePropertyContext, ExportContext exportContext, TaskStatusAccumulator statusAccumulator, TaskLogger logger)
     {
         this.exportFolder = exportFolder;
         this.targetFile = targetFile;

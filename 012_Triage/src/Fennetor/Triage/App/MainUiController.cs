@@ -28,13 +28,13 @@ namespace Fennetor.Triage.App
         private readonly IViewManager _viewManager;
         private readonly RecentCaseOptions _recentCaseOptions;
         private readonly System.Collections.Generic.IEnumerable<System.Collections.Generic.KeyValuePair<string, string>> _ocrLanguageKeys;
-        private readonly AppLogger _appLogger;
+        private readonly TaskLogger _appLogger;
         private readonly m4 _applicationJob;
         private static EventWaitHandle _launchEvent;
         private bool _settingsShowAndExitDialog = true;
         private readonly ManualResetEvent _windowLoadedEvent = new ManualResetEvent(false);
 
-        public MainUiController([Inject(Key = "AppLogger")] AppLogger appLogger)
+        public MainUiController([Inject(Key = "AppLogger")] TaskLogger appLogger)
         {
             _appLogger = appLogger;
         }
