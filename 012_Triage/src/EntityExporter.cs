@@ -65,7 +65,7 @@ internal class EntityExporter : ExporterBase
 	{
 		reportExporter = exporter;
 		List<ReportExporter.ReportItem> items = exporter.GetItems().ToList();
-		RetryHelper.Execute(delegate
+		SafeInvoker.Run(delegate
 		{
 			// One list is shared by all items. IsVisible is cleared after the first row, so only
 			// the very first row stays visible.
@@ -90,7 +90,7 @@ internal class EntityExporter : ExporterBase
 	{
 		bool result = true;
 		IExportableEntity entity = new ProfileEntity();
-		RetryHelper.Execute(delegate
+		SafeInvoker.Run(delegate
 		{
 			list.Description = item.Table?.HeaderText;
 			list.Columns = item.Table?.GridViewColumns.Columns;
@@ -101,7 +101,7 @@ internal class EntityExporter : ExporterBase
 			{
 				list.State = new LabeledValue<string, string>(row.Item1, row.Item2);
 				list.Notes = row.Item3;
-				RetryHelper.Execute(delegate
+				SafeInvoker.Run(delegate
 				{
 					result = filter(list);
 				}, delegate

@@ -29,7 +29,7 @@ public static class ExportUtilities
 			return null;
 		}
 
-		return RetryHelper.l<string>(() =>
+		return SafeInvoker.GetFiltered<string>(() =>
 		{
 			var pathUri = new Uri(path);
 			var resultUri = new Uri(to);

@@ -24,12 +24,12 @@ class ExportWriter : IExportStorage, IDisposable
     /// </summary>
     public string GetUniqueName(string path) => Fennetor.IO.Directory.EnsureExistence(path);
 
-    public string ResolveFileName(string path) => GetUniqueName(PathBuilder.f(path));
+    public string ResolveFileName(string path) => GetUniqueName(FileUtils.EnsureMaxPathLength(path));
     public string SaveDbFile(string directory, string fileName, IDbFile file) => WriteDbFile(directory, fileName, file);
 
     public string SaveImage(string directory, string fileName, System.Drawing.Image image)
     {
-        string text = PathBuilder.a(directory, fileName);
+        string text = FileUtils.GetUniqueFilePath(directory, fileName);
         // Always written as PNG whatever the file name's extension.
         image.Save(text, ReportExporter.PngFormat);
         return text;
@@ -41,7 +41,7 @@ class ExportWriter : IExportStorage, IDisposable
     public string SaveStyles(StyleOptions options, string directory) => LogoExporter.CopyLogoTo(options, directory, string.Empty);
     public static string WriteDbFile(string directory, string fileName, IDbFile file)
     {
-        string text = PathBuilder.a(directory, fileName);
+        string text = FileUtils.GetUniqueFilePath(directory, fileName);
         Fennetor.IO.File.WriteAllBytes(text, file.af(), file.lp(), file.l3(), file.lw());
         return text;
     }

@@ -22,7 +22,7 @@ public sealed class LogPathResolver
 
     private string GetLogFile(string logName)
     {
-        string logfile = PathBuilder.p(logName, LogsFolder);
+        string logfile = FileUtils.BuildUniqueFileName(logName, LogsFolder);
 
         return logfile;
     }
@@ -36,9 +36,9 @@ public sealed class LogPathResolver
 
     private static string CreateLogsFolder(string logFolder)
     {
-        // Any exception is treated as retryable; string.Empty is the fallback value handed to the
-        // retry helper.
-        return RetryHelper.l<string>(() => Directory.EnsureExistence(logFolder), string.Empty, exception => true, null);
+        // Any exception is logged and treated as handled; string.Empty is then returned as the
+        // fallback value.
+        return SafeInvoker.GetFiltered<string>(() => Directory.EnsureExistence(logFolder), string.Empty, exception => true, null);
     }
 
     public TaskLogger CreateLogWriter(string logName)

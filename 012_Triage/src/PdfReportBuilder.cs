@@ -267,7 +267,7 @@ public sealed class PdfReportBuilder : ExportSessionBase
 			return;
 		}
 
-		RetryHelper.l(ReadLogoSize, (Func<Exception, bool>)null, (Func<Exception, string>)null);
+		SafeInvoker.RunFiltered(ReadLogoSize, (Func<Exception, bool>)null, (Func<Exception, string>)null);
 	}
 
 	protected override void OnFlushRequested()
@@ -284,7 +284,7 @@ public sealed class PdfReportBuilder : ExportSessionBase
 
 	private void RunLogged(Action action)
 	{
-		RetryHelper.l(Context.Logger(), action, new Func<Exception, bool>(OnException), (Func<Exception, string>)null, false);
+		SafeInvoker.RunFilteredWithLogger(Context.Logger(), action, new Func<Exception, bool>(OnException), (Func<Exception, string>)null, false);
 	}
 
 	private void CreateDocument()
@@ -510,7 +510,7 @@ public sealed class PdfReportBuilder : ExportSessionBase
 	{
 		double imageWidth = contentWidth;
 		double imageHeight = availableHeight;
-		RetryHelper.l(() =>
+		SafeInvoker.RunFiltered(() =>
 		{
 			using (var image = new Bitmap(imagePath))
 			{
@@ -1091,7 +1091,7 @@ public sealed class PdfReportBuilder : ExportSessionBase
 			return;
 		}
 
-		RetryHelper.l(() =>
+		SafeInvoker.RunFiltered(() =>
 		{
 			var horizontalAlignment = HorizontalAlignment.Center;
 			var margins = new Bounds(2, 2, 2, 2);

@@ -231,14 +231,14 @@ public sealed class ReportExporter : IDisposable
 		else
 		{
 			string path = Path.Combine(finishPageOptions.l5k(), ReportDirectoryName);
-			OutputFolder = PathBuilder.f(path);
+			OutputFolder = FileUtils.EnsureMaxPathLength(path);
 		}
 		Options = exportOptions;
 		if (finishPageOptions.l())
 		{
 			// The zip is created beside the chosen folder, while OutputFolder becomes the root
 			// path inside the archive.
-			string zipPath = PathBuilder.a(finishPageOptions.l5k(), Path.GetFileNameWithoutExtension(ReportZipFileName) + ".zip");
+			string zipPath = FileUtils.GetUniqueFilePath(finishPageOptions.l5k(), Path.GetFileNameWithoutExtension(ReportZipFileName) + ".zip");
 			storage = new ZipArchiveWriter(zipPath, OutputFolder, null);
 		}
 		else

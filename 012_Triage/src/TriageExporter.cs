@@ -175,7 +175,7 @@ public class TriageExporter : IExportSource, DevicePropertyContext, IExportOpera
 	public long GetPathSize(string path)
 	{
 		// Errors during measurement are reported and yield 0.
-		return RetryHelper.ReportError(new PathSizeCalculator { path = path }.ComputeSize, 0L);
+		return SafeInvoker.Get(new PathSizeCalculator { path = path }.ComputeSize, 0L);
 	}
 
 	private sealed class ExportContext
