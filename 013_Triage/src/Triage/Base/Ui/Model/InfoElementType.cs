@@ -7,5 +7,8 @@ namespace Triage.Base.Ui.Model
 	{
 		FoundProfile,
 		DisksInfo,
+		DiskInfo = DisksInfo,
+		// Groups of found artifacts, listed after the disks.
+		UnallocatedSpace,
 	}
 }

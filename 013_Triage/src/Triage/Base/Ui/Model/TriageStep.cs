@@ -10,5 +10,14 @@ namespace Triage.Base.Ui.Model
 		Configuration,
 		Search,
 		Export,
+		// The wizard's pages, in the order the step panel shows them.
+		RamOrNotRamPage,
+		SelectSourcePage,
+		DriveSelection,
+		Filter,
+		Progress,
+		ItemsToExport,
+		Options,
+		ProgressDisplayPage,
 	}
 }
