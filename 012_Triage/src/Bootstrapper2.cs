@@ -109,7 +109,7 @@ internal class Bootstrapper2 {
         // empty.
         AppPaths.ApplyConfiguration(CreateConfiguration(appFolder, "", false));
         Fennetor.IO.Configuration.ChangeLogger(logger, false);
-        AppState.l((IApplicationWindow)ServiceLocator<CaseTaskManager>.e());
+        AppState.l((IApplicationWindow)CaseTaskManager.Instance);
 
         try {
             // The handler is installed inside the try, after logging is set up, so failures from

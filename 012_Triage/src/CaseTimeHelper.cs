@@ -25,7 +25,7 @@ public class CaseTimeHelper
   public static TimeZoneInfo GetCaseTimeZone(int diskId)
   {
     // Returns null when the case cache or disk is missing.
-    return ServiceLocator<EvidenceCenterGui>.e().CaseInfoCache?.GetDiskById(diskId)?.l0t();
+    return EvidenceCenterGui.Instance.CaseInfoCache?.GetDiskById(diskId)?.l0t();
   }
 
   public CaseTimeHelper()

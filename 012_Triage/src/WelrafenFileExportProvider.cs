@@ -181,7 +181,7 @@ internal sealed partial class WelrafenFileExportProvider : IExportDataProvider
         {
             IsExportFolderStructureRequired = true,
             TargetFile = targetFile,
-            ReportGeneratedBy = ServiceLocator<EvidenceCenterGui>.e().BrandManager.ProductFullNameWithBuild
+            ReportGeneratedBy = EvidenceCenterGui.Instance.BrandManager.ProductFullNameWithBuild
         });
         // Picture galleries are switched off for this export.
         exportOptions.IsGalleriesExportingForPicturesEnabled = false;

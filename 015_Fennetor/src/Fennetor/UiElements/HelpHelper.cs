@@ -13,7 +13,7 @@ namespace Fennetor.UiElements
 			{
 				// The help file name follows the active branding; without a brand manager, null
 				// goes to Path.Combine instead of failing here.
-				return Path.Combine("Help", ServiceProvider<EvidenceCenterGui>.GetInstance().BrandManager?.HelpFileName);
+				return Path.Combine("Help", EvidenceCenterGui.Instance.BrandManager?.HelpFileName);
 			}
 		}
 

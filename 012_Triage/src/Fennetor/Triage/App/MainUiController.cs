@@ -233,7 +233,7 @@ namespace Fennetor.Triage.App
         /// </summary>
         public async Task<bool> WaitForTasksToFinishAsync()
         {
-            if (!ServiceLocator<CaseTaskManager>.e().HasUnfinishedTasks())
+            if (!CaseTaskManager.Instance.HasUnfinishedTasks())
             {
                 return false;
             }
@@ -257,7 +257,7 @@ namespace Fennetor.Triage.App
         {
             return AsyncNotificationHelper.ExecuteWithNotificationStatusAsync(null, new IOperationNotifier[]
             {
-                new OperationNotifier(() => ServiceLocator<CaseTaskManager>.e().CancelAllTasks(filter), PropertiesTerms.StoppingRunningTasks, true, default(OperationGroup))
+                new OperationNotifier(() => CaseTaskManager.Instance.CancelAllTasks(filter), PropertiesTerms.StoppingRunningTasks, true, default(OperationGroup))
             });
         }
 

@@ -31,7 +31,7 @@ namespace EvidenceCenter.Ui.Helpers
 
         private static IUiApplicationController ApplicationController
         {
-            get { return SingletonProvider<EvidenceCenterGui>.GetInstance().DependencyInjectionResolver.GetTypeInstance<IUiApplicationController>(); }
+            get { return EvidenceCenterGui.Instance.DependencyInjectionResolver.GetTypeInstance<IUiApplicationController>(); }
         }
 
         private static async Task MainWindowInvoke(Action delegateToInvoke, bool doNotWaitForResult, bool killByTimeout, bool awaitRequested)
@@ -78,7 +78,7 @@ namespace EvidenceCenter.Ui.Helpers
                         if (!waitResult)
                         {
 #if SOURCE_ENABLED
-                            var logger = SingletonProvider<EvidenceCenterGui>.GetInstance().Logger;
+                            var logger = EvidenceCenterGui.Instance.Logger;
 
                             if (logger != null)
                             {

@@ -38,10 +38,10 @@ namespace EvidenceCenter.Ui.WPF
 		public delegate bool TryOpenFileDelegate<T>(T filePath, out Action errorMessageBox);
 
 		private static IViewModelBase MessageBoxParentWindowViewModel =>
-			Singleton<EvidenceCenterGui>.GetInstance().DependencyInjectionResolver.GetTypeInstance<IUiApplicationController>().MessageBoxParentWindowViewModel;
+			EvidenceCenterGui.Instance.DependencyInjectionResolver.GetTypeInstance<IUiApplicationController>().MessageBoxParentWindowViewModel;
 
 		private static IApplicationViewFactory ApplicationViewFactory =>
-			Singleton<EvidenceCenterGui>.GetInstance().DependencyInjectionResolver.GetTypeInstance<IApplicationViewFactory>();
+			EvidenceCenterGui.Instance.DependencyInjectionResolver.GetTypeInstance<IApplicationViewFactory>();
 
 		private static ProcessStartInfo GetProcessConfiguration(string command, string arguments = "")
 		{

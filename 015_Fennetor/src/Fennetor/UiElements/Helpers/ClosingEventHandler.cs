@@ -16,7 +16,7 @@ namespace Fennetor.UiElements.Helpers
         {
             get
             {
-                return Singleton<EvidenceCenterGui>.GetInstance().DependencyInjectionResolver.GetTypeInstance<IUiApplicationController>();
+                return EvidenceCenterGui.Instance.DependencyInjectionResolver.GetTypeInstance<IUiApplicationController>();
             }
         }
 
@@ -36,7 +36,7 @@ namespace Fennetor.UiElements.Helpers
                     message = Locale.PropertiesTerms.WouldYouLikeToExitWithCaseAddition + "\n\n" + Locale.PropertiesTerms.WouldYouLikeToExit;
                 }
 
-                result = await Singleton<EvidenceCenterGui>.GetInstance()
+                result = await EvidenceCenterGui.Instance
                     .DependencyInjectionResolver
                     .GetTypeInstance<IApplicationViewFactory>()
                     .MessageBoxShow(MainWindowHelper.MessageBoxParentWindowViewModel, message, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, false, false).ConfigureAwait(false) == DialogResult.Yes;
