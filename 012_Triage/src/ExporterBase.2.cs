@@ -1,4 +1,4 @@
-public abstract class ExporterBase {
+public abstract partial class ExporterBase {
     protected class EmptyTableSource : ObjectGroup {
         public EmptyTableSource() : base("{37A9DE0F-0394-41B4-B435-7A50CC031BCD}") {
         }

@@ -2,7 +2,7 @@ using EvidenceCenter.Base.UI;
 using EvidenceCenter.Tasks.Export.DataProvider;
 using System;
 
-public abstract class ExporterBase
+public abstract partial class ExporterBase
 {
 	/// <summary>
 	/// Returns null unless a subclass overrides it.
