@@ -11,6 +11,7 @@ namespace EvidenceCenter.Launcher.Helpers
     public static partial class ProcessStartHelper
     {
         private const int ErrorCancelled = 1223;
+        private const string ExplorerProcess = "explorer.exe";
 
         public static bool IsAdministrator()
         {
@@ -45,6 +46,20 @@ namespace EvidenceCenter.Launcher.Helpers
             {
                 return null;
             }
+        }
+
+        /// <summary>
+        /// Opens Explorer on the file's folder with the file selected; nothing happens for a path
+        /// that does not exist.
+        /// </summary>
+        public static void SelectFileInExplorer(string filePath)
+        {
+            if (!File.Exists(filePath) && !Directory.Exists(filePath))
+            {
+                return;
+            }
+
+            Process.Start(new ProcessStartInfo(ExplorerProcess, "/select, " + filePath));
         }
     }
 }
