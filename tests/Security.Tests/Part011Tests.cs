@@ -4,6 +4,8 @@ using System.Text;
 using ICSharpCode.SharpZipLib.Zip;
 using EvidenceCenter.Launcher.FeaturesManager;
 using EvidenceCenter.Launcher.Helpers;
+using EvidenceCenter.Launcher.Protection;
+using EvidenceCenter.LicenseActivator;
 using Fennetor.Core.License;
 using Xunit;
 
@@ -13,8 +15,14 @@ namespace Security.Tests.Part011
     /// The launcher's licence file reading: a plain licence file (.xml or .lin) or the zipped
     /// .layers holding triage.lin, its expiry and its fit to this build.
     /// </summary>
+    [Collection(AppFolderCollection)]
     public class FeaturesManagerTests : IDisposable
     {
+        /// <summary>
+        /// Tests that set the application folder (an environment variable) run one at a time.
+        /// </summary>
+        public const string AppFolderCollection = "Part011 application folder";
+
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "p011-" + Guid.NewGuid().ToString("N"));
 
         public FeaturesManagerTests()
@@ -166,6 +174,77 @@ namespace Security.Tests.Part011
                 Licence(("LicenseType", licenseType), (feature == "" ? "Other" : feature, "true"))));
 
             Assert.Equal(expected, manager.CheckLicenseTypeToBuildType());
+        }
+    }
+
+    /// <summary>
+    /// The wizard's licence steps that run without WPF: installing a picked licence file into the
+    /// application folder, and the activation that the licence service refuses.
+    /// </summary>
+    [Collection(FeaturesManagerTests.AppFolderCollection)]
+    public class LicenceWizardStepTests : IDisposable
+    {
+        private readonly string _appFolder = Path.Combine(Path.GetTempPath(), "p011-app-" + Guid.NewGuid().ToString("N"));
+        private readonly string _otherFolder = Path.Combine(Path.GetTempPath(), "p011-other-" + Guid.NewGuid().ToString("N"));
+        private readonly string _previousAppFolder = Environment.GetEnvironmentVariable("EvidenceCenterPortablePath");
+        private readonly string _installedLicence;
+
+        public LicenceWizardStepTests()
+        {
+            Directory.CreateDirectory(_appFolder);
+            Directory.CreateDirectory(_otherFolder);
+            Environment.SetEnvironmentVariable("EvidenceCenterPortablePath", _appFolder);
+            _installedLicence = Path.Combine(_appFolder, "triage.lin");
+            File.WriteAllText(_installedLicence, FeaturesManagerTests.Licence(("CustomerName", "Old"), ("RegistrationKey", "KEY-1")));
+            ApplicationEnvironment.FeaturesManager = new FeaturesManager(_installedLicence);
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("EvidenceCenterPortablePath", _previousAppFolder);
+            ApplicationEnvironment.FeaturesManager = null;
+            Directory.Delete(_appFolder, true);
+            Directory.Delete(_otherFolder, true);
+        }
+
+        [Fact]
+        public void NewLicenceReplacesInstalledOne()
+        {
+            var picked = Path.Combine(_otherFolder, "renewed.xml");
+            File.WriteAllText(picked, FeaturesManagerTests.Licence(("CustomerName", "New")));
+
+            Assert.True(LicenseWizardHelper.SetNewLicenseFile(picked));
+
+            Assert.False(File.Exists(_installedLicence));
+            Assert.Equal("New", new FeaturesManager(Path.Combine(_appFolder, "renewed.xml")).CustomerName);
+        }
+
+        [Fact]
+        public void PickingInstalledLicenceKeepsIt()
+        {
+            // The wizard hands over Windows paths; MONO_IOMAP lets them through here.
+            Assert.True(LicenseWizardHelper.SetNewLicenseFile(_installedLicence.Replace("/", "\\")));
+
+            Assert.True(File.Exists(_installedLicence));
+        }
+
+        [Fact]
+        public void MissingLicenceFileIsRefused()
+        {
+            Assert.False(LicenseWizardHelper.SetNewLicenseFile(Path.Combine(_otherFolder, "none.xml")));
+
+            Assert.True(File.Exists(_installedLicence));
+        }
+
+        [Fact]
+        public void LicenceServiceRefusesActivation()
+        {
+            var activator = new SpLicenseActivator();
+
+            Assert.Equal(GrdSpE.ActivationError, activator.ActivateAuto());
+            Assert.Equal(GrdSpE.ActivationError, activator.GenerateSendToServerFile(_otherFolder, out var requestFile));
+            Assert.Equal(string.Empty, requestFile);
+            Assert.Equal(GrdSpE.InvalidArg, activator.ActivateByFromServerFile(Path.Combine(_otherFolder, "info.fromserver")));
         }
     }
 }

@@ -20,11 +20,24 @@ namespace EvidenceCenter.Launcher.FeaturesManager
         /// <summary>
         /// Set only when the main program hosts the wizard; null in the launcher itself.
         /// </summary>
-        public static Action<string, string, MessageBoxImage> ShowMessageBox { get; set; }
+        public static Action<string, string, MessageBoxImage> ShowMessageBox
+        {
+            get => HostMessageBox.Show;
+            set => HostMessageBox.Show = value;
+        }
 
         /// <summary>
         /// Counts the licence re-checks of the error pages; shared by all pages.
         /// </summary>
         public static int CurrentNumberOfActivationTries { get; set; }
+
+        /// <summary>
+        /// Holds the host's message box apart, so the licence state above can be used where the
+        /// WPF framework assembly is not loaded.
+        /// </summary>
+        private static class HostMessageBox
+        {
+            public static Action<string, string, MessageBoxImage> Show;
+        }
     }
 }
