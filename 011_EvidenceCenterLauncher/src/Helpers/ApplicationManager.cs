@@ -16,8 +16,8 @@ namespace EvidenceCenter.Launcher.Helpers
     }
 
     /// <summary>
-    /// NoError is 0, so a default ActivationErrorType means no error. Every other member marks a
-    /// distinct failure.
+    /// NoError is 0, so a default ActivationErrorType means no error. Every other member, apart
+    /// from NoError's other names Success and NoErrors, marks a distinct failure.
     /// </summary>
     public enum ActivationErrorType
     {

@@ -18,7 +18,7 @@ namespace EvidenceCenter.Launcher.Helpers
 
         public string Description { get; }
 
-        public static string GetMessage(ActivationErrorType errorType)
+        private static string GetMessage(ActivationErrorType errorType)
         {
             switch (errorType)
             {

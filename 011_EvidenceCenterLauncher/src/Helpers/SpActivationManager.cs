@@ -15,7 +15,7 @@ namespace EvidenceCenter.Launcher.Helpers
         /// <summary>
         /// The file name the activator gives the server's reply.
         /// </summary>
-        public const string FromServerFileName = "info.fromserver";
+        private const string FromServerFileName = "info.fromserver";
 
         internal SpLicenseActivator SpLicenseActivator { get; set; }
 

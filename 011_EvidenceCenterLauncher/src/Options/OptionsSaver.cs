@@ -14,7 +14,7 @@ namespace EvidenceCenter.Launcher.Options
 
 		private static readonly XmlSerializer Serializer = new XmlSerializer(typeof(LauncherOptions));
 
-		public static string LauncherOptionsFile =>
+		private static string LauncherOptionsFile =>
 			Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
 				Constants.CompanyName, Constants.ShortProductName, LauncherOptionsFileName);
 
