@@ -4,6 +4,7 @@ using System.Text;
 using ICSharpCode.SharpZipLib.Zip;
 using EvidenceCenter.Launcher.FeaturesManager;
 using EvidenceCenter.Launcher.Helpers;
+using EvidenceCenter.Launcher.Licensing;
 using EvidenceCenter.Launcher.Protection;
 using EvidenceCenter.LicenseActivator;
 using Fennetor.Core.License;
@@ -234,6 +235,22 @@ namespace Security.Tests.Part011
             Assert.False(LicenseWizardHelper.SetNewLicenseFile(Path.Combine(_otherFolder, "none.xml")));
 
             Assert.True(File.Exists(_installedLicence));
+        }
+
+        [Theory]
+        [InlineData("", LicensingStatus.SpLicenseIsNotActivated)]
+        [InlineData("UsbKey", LicensingStatus.DongleIsNotInserted)]
+        [InlineData("UsbKey,NetworkLicense", LicensingStatus.ServerNotExecuted)]
+        public void LicenceWithoutItsDongleIsNotValid(string features, LicensingStatus expected)
+        {
+            var licence = FeaturesManagerTests.Licence(Array.ConvertAll(
+                features.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries), name => (name, "true")));
+            File.WriteAllText(Path.Combine(_otherFolder, "x.xml"), licence);
+            var information = Information.GetInformation(new FeaturesManager(Path.Combine(_otherFolder, "x.xml")));
+
+            Assert.Equal(expected, information.Refresh());
+            Assert.Empty(information.AllFoundLicenses);
+            Assert.Equal(string.Empty, information.MatchedLicense);
         }
 
         [Fact]
