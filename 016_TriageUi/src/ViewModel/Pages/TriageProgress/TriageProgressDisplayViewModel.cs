@@ -127,8 +127,8 @@ namespace Triage.Ui.ViewModel.Pages.TriageProgress
         }
 
         public TriageProgressDisplayViewModel(
-            [Inject(Key = nameof(App.AppLogger))]
-            ILogger logger,
+            [Inject(Key = "AppLogger")]
+            TaskLogger logger,
             ITaskReporterSmallViewModelFactory taskReporterViewModelFactory,
             IItemsToExportViewModelFactory itemsToExportViewModelFactory,
             IProgressDisplayViewModelFactory progressDisplayViewModelFactory,
