@@ -3,6 +3,7 @@ using Base.ViewDataProvider.Interfaces;
 using EvidenceCenter.Ui.Interface;
 using EvidenceCenter.Ui.Interface.ItemList;
 using EvidenceCenter.ViewDataProvider.Interfaces;
+using Fennetor.Triage.App;
 using StyletIoC;
 using Triage.Ui.Controller;
 

@@ -29,7 +29,7 @@ namespace Fennetor.Triage.App
         private readonly RecentCaseOptions _recentCaseOptions;
         private readonly System.Collections.Generic.IEnumerable<System.Collections.Generic.KeyValuePair<string, string>> _ocrLanguageKeys;
         private readonly TaskLogger _appLogger;
-        private readonly m4 _applicationJob;
+        private readonly IApplicationJob _applicationJob;
         private static EventWaitHandle _launchEvent;
         private bool _settingsShowAndExitDialog = true;
         private readonly ManualResetEvent _windowLoadedEvent = new ManualResetEvent(false);
@@ -40,7 +40,7 @@ namespace Fennetor.Triage.App
         }
         public string LicenseeName => _licenseeName;
         public string CaseDataDirectoryPath => _caseDataDirectoryPath;
-        System.Collections.Generic.IEnumerable<DeviceSource> IUiApplicationController.LoadAllDiskForDashboard(System.Func<v6> dbEngineFactory, int caseId)
+        System.Collections.Generic.IEnumerable<IDisk> IUiApplicationController.LoadAllDiskForDashboard(System.Func<ICaseDatabaseContext> dbEngineFactory, int caseId)
         {
             return LoadDisksForDashboard(dbEngineFactory, caseId);
         }
@@ -99,7 +99,7 @@ namespace Fennetor.Triage.App
                 return MessageBoxParentWindow?.GetViewModel;
             }
         }
-        public m4 ApplicationJob
+        public IApplicationJob ApplicationJob
         {
             get
             {
@@ -129,7 +129,7 @@ namespace Fennetor.Triage.App
                 return _mainView.SynchronizeInvoke;
             }
         }
-        public jy ProgressPresenter
+        public ITasksProgressPresenter ProgressPresenter
         {
             get
             {
