@@ -99,7 +99,7 @@ internal class EntityExporter : ExporterBase
 			// keeps its earlier true value and iteration continues.
 			result = AllRows(item, delegate(Tuple<string, string, string> row)
 			{
-				list.State = new LabeledValue<string, string>(row.Item1, row.Item2);
+				list.State = new Pair<string, string>(row.Item1, row.Item2);
 				list.Notes = row.Item3;
 				SafeInvoker.Run(delegate
 				{

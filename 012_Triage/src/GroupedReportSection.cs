@@ -65,12 +65,12 @@ internal sealed class GroupedReportSection : HtmlReportExporter
 				OnHeaderChanged(text);
 			}
 		}
-		LabeledValue<string, string> pair = list.State as LabeledValue<string, string>;
+		Pair<string, string> pair = list.State as Pair<string, string>;
 		GetWriter().WriteLine("<tr>");
-		GetWriter().WriteLine("<td class='standardText'>" + FileNameSanitizer.Escape(pair.Label) + "</td>");
+		GetWriter().WriteLine("<td class='standardText'>" + FileNameSanitizer.Escape(pair.First) + "</td>");
 		System.IO.StreamWriter streamWriter = GetWriter();
 		string obj = "<td class='standardText'>";
-		string text2 = exporter.CombineWithLastSegment(pair.Value);
+		string text2 = exporter.CombineWithLastSegment(pair.Second);
 		// A null combined value reaches BuildLink unescaped, as null.
 		string obj2 = ((text2 != null) ? FileNameSanitizer.Escape(text2) : null);
 		streamWriter.WriteLine(obj + HtmlReportExporter.BuildLink(obj2, ">>>") + "</td>");

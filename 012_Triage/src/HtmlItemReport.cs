@@ -26,9 +26,9 @@ public class HtmlItemReport : HtmlPropertiesSection
 
 	private readonly Dictionary<Guid, Func<string>> pictureProviders = new Dictionary<Guid, Func<string>>();
 
-	private IEnumerable<LabeledValue<string, string>> embeddedObjects;
+	private IEnumerable<Pair<string, string>> embeddedObjects;
 
-	private LabeledValue<string, string> fileItem;
+	private Pair<string, string> fileItem;
 
 	private string thumbnailPath;
 
@@ -142,7 +142,7 @@ public class HtmlItemReport : HtmlPropertiesSection
         GetWriter().WriteLine("<tr><td><table class='borderTable' border='1'>");
 	}
 
-	private string FormatEmbeddedObjects(Func<LabeledValue<string, string>, string> format)
+	private string FormatEmbeddedObjects(Func<Pair<string, string>, string> format)
 	{
 		return embeddedObjects == null ? string.Empty : JoinLines(embeddedObjects, format);
 	}
@@ -152,7 +152,7 @@ public class HtmlItemReport : HtmlPropertiesSection
 		return FormatEmbeddedObjects(FormatLink);
 	}
 
-	private string FormatFileItem(Func<LabeledValue<string, string>, string> format)
+	private string FormatFileItem(Func<Pair<string, string>, string> format)
 	{
         if (fileItem is null) return string.Empty;
         return format(fileItem);
@@ -170,7 +170,7 @@ public class HtmlItemReport : HtmlPropertiesSection
 		return MakeImageTag(PictureData.l(data, fileName));
 	}
 
-	private static string JoinLines(IEnumerable<LabeledValue<string, string>> values, Func<LabeledValue<string, string>, string> format)
+	private static string JoinLines(IEnumerable<Pair<string, string>> values, Func<Pair<string, string>, string> format)
 	{
 		var builder = new StringBuilder();
 		foreach (var value in values)
@@ -184,9 +184,9 @@ public class HtmlItemReport : HtmlPropertiesSection
 		return builder.ToString();
 	}
 
-	private static string FormatLink(LabeledValue<string, string> value)
+	private static string FormatLink(Pair<string, string> value)
 	{
-		return BuildLink(value.a, value.l);
+		return BuildLink(value.Second, value.First);
 	}
 
 	private string GetFilePictureLinkText()
@@ -205,11 +205,11 @@ public class HtmlItemReport : HtmlPropertiesSection
 		return "<img src='" + WebUtility.HtmlEncode(source ?? string.Empty) + "'>";
 	}
 
-	private string FormatPictureLink(LabeledValue<string, string> value)
+	private string FormatPictureLink(Pair<string, string> value)
 	{
 		// The thumbnail is preferred over the file path when one was prepared, but the link always
 		// targets the file path.
-		return BuildLink(value.a, MakeImageTag(thumbnailPath ?? value.a));
+		return BuildLink(value.Second, MakeImageTag(thumbnailPath ?? value.Second));
 	}
 
 	protected override void RenderCells(ExportItemList list, DataGridAsyncCellFormatting formatting = null)
@@ -245,8 +245,8 @@ public class HtmlItemReport : HtmlPropertiesSection
 		return provider();
 	}
 
-	private string FormatPicture(LabeledValue<string, string> value)
+	private string FormatPicture(Pair<string, string> value)
 	{
-		return MakeImageTag(thumbnailPath ?? value.a);
+		return MakeImageTag(thumbnailPath ?? value.Second);
 	}
 }

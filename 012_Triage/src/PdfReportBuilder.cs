@@ -472,11 +472,11 @@ public sealed class PdfReportBuilder : ExportSessionBase
 		return cell;
 	}
 
-	private void AddValueRow(SampleRecord table, LabeledValue<string, string> pair)
+	private void AddValueRow(SampleRecord table, Pair<string, string> pair)
 	{
 		var row = table.Entries().Add();
-		AddTextCell(row, pair.l, labelFont);
-		AddTextCell(row, pair.a, bodyFont);
+		AddTextCell(row, pair.First, labelFont);
+		AddTextCell(row, pair.Second, bodyFont);
 	}
 
 	protected override void OnItemStarted(ExportItemList list)
@@ -955,7 +955,7 @@ public sealed class PdfReportBuilder : ExportSessionBase
 		var formatting = formattedResult != null ? formattedResult.FormattingInfo : null;
 
 		var embeddedResult = results[1] as EmbeddedObjectsItem.EmbeddedObjectsResult;
-		IEnumerable<LabeledValue<string, string>> embeddedItems = embeddedResult != null ? embeddedResult.Items : null;
+		IEnumerable<Pair<string, string>> embeddedItems = embeddedResult != null ? embeddedResult.Items : null;
 
 		var fileCopyResult = results[2] as FileCopyItem.FileCopyResult;
 		IPicture picture = fileCopyResult != null ? fileCopyResult.Picture : null;
@@ -1120,7 +1120,7 @@ public sealed class PdfReportBuilder : ExportSessionBase
 		}, () => AddCell(row, string.Empty, formatting, 0), (Func<Exception, string>)null);
 	}
 
-	private void AddEmbeddedCell(Entry row, IEnumerable<LabeledValue<string, string>> stringPairs, DataGridAsyncCellFormatting formatting)
+	private void AddEmbeddedCell(Entry row, IEnumerable<Pair<string, string>> stringPairs, DataGridAsyncCellFormatting formatting)
 	{
 		var cell = row.Tag().Add();
 		cell.BackgroundColor = GetBackgroundColor(formatting);
@@ -1128,8 +1128,8 @@ public sealed class PdfReportBuilder : ExportSessionBase
 
 		foreach (var pair in stringPairs)
 		{
-			string caption = pair.l;
-			string link = pair.a;
+			string caption = pair.First;
+			string link = pair.Second;
 			Document paragraph;
 			if (!string.IsNullOrWhiteSpace(link))
 			{

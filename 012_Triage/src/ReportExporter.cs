@@ -190,7 +190,7 @@ public sealed class ReportExporter : IDisposable
 
 	private readonly ItemCollector itemCollector = new ItemCollector();
 
-	private readonly Dictionary<string, LabeledValue<string, int>> folderCounters = new Dictionary<string, LabeledValue<string, int>>();
+	private readonly Dictionary<string, Pair<string, int>> folderCounters = new Dictionary<string, Pair<string, int>>();
 
 	public DevicePropertyContext PageSource => pageSource;
 
@@ -469,21 +469,21 @@ public sealed class ReportExporter : IDisposable
 		currentFilesFolder = Path.Combine(currentFolder, ExportUtilities.SanitizeFileName(folderName));
 		// Each files folder is capped at MaxFilesPerFolder entries; the first use resolves a
 		// storage name with a count of zero.
-		if (!folderCounters.TryGetValue(currentFilesFolder, out LabeledValue<string, int> counter))
+		if (!folderCounters.TryGetValue(currentFilesFolder, out Pair<string, int> counter))
 		{
 			string folder = storage.ResolveFileName(currentFilesFolder);
-			folderCounters.Add(currentFilesFolder, new LabeledValue<string, int>(folder, 0));
+			folderCounters.Add(currentFilesFolder, new Pair<string, int>(folder, 0));
 			return folder;
 		}
-		if (counter.a < MaxFilesPerFolder)
+		if (counter.Second < MaxFilesPerFolder)
 		{
-			return counter.l;
+			return counter.First;
 		}
 		// Once the cap is reached a fresh folder name is resolved from the same base and counting
 		// restarts, so files spill into new folders.
 		string resolved = storage.ResolveFileName(currentFilesFolder);
-		counter.l = resolved;
-		counter.a = 0;
+		counter.First = resolved;
+		counter.Second = 0;
 		return resolved;
 	}
 
@@ -491,7 +491,7 @@ public sealed class ReportExporter : IDisposable
 	{
 		// Requires GetFilesFolder to have run first, since it sets currentFilesFolder and creates
 		// its counter.
-		folderCounters[currentFilesFolder].a++;
+		folderCounters[currentFilesFolder].Second++;
 		TaskStatus.SuccessItem();
 	}
 
@@ -515,12 +515,12 @@ public sealed class ReportExporter : IDisposable
 		}
 	}
 
-	public IEnumerable<LabeledValue<string, string>> CopyFiles(string folderName, IEnumerable<IDbFile> files)
+	public IEnumerable<Pair<string, string>> CopyFiles(string folderName, IEnumerable<IDbFile> files)
 	{
-		List<LabeledValue<string, string>> results = new List<LabeledValue<string, string>>();
+		List<Pair<string, string>> results = new List<Pair<string, string>>();
 		ForEachFile(files, (file, name) =>
 		{
-			results.Add(new LabeledValue<string, string>(name, CopyToFolder(file, name, GetFilesFolder(folderName))));
+			results.Add(new Pair<string, string>(name, CopyToFolder(file, name, GetFilesFolder(folderName))));
 			CountFile();
 		}, name =>
 		{
@@ -528,18 +528,18 @@ public sealed class ReportExporter : IDisposable
 			((IBasicLogger)Logger).LogMessage("Error while copying embedded {0} to report folder", name);
 			// A null path marks an entry that could not be copied, keeping one result per input
 			// file.
-			results.Add(new LabeledValue<string, string>(name, null));
+			results.Add(new Pair<string, string>(name, null));
 		});
 		return results;
 	}
 
-	public LabeledValue<string, string> CopyFile(IDbFile file)
+	public Pair<string, string> CopyFile(IDbFile file)
 	{
-		LabeledValue<string, string> result;
+		Pair<string, string> result;
 		string name = file.lx();
 		try
 		{
-			result = new LabeledValue<string, string>(name, CopyToFolder(file, name, GetFilesFolder("Files")));
+			result = new Pair<string, string>(name, CopyToFolder(file, name, GetFilesFolder("Files")));
 			CountFile();
 		}
 		catch (Exception)
@@ -547,7 +547,7 @@ public sealed class ReportExporter : IDisposable
 			string fileSystemPath = Path.Combine(file.lk(), name);
 			TaskStatus.FailureOccurred();
 			((IBasicLogger)Logger).LogMessage("Error while copying {0} to report folder", fileSystemPath);
-			result = new LabeledValue<string, string>(name, null);
+			result = new Pair<string, string>(name, null);
 		}
 		return result;
 	}
