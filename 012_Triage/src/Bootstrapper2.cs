@@ -31,6 +31,7 @@ using Fennetor.Ui.SettingsManager.MemoryState.ProjectState;
 using EvidenceCenter.Base;
 using EvidenceCenter.Ui;
 using EvidenceCenter.Ui.Helpers;
+using ExceptionHelper = EvidenceCenter.Ui.Helpers.ExceptionHelper;
 using EvidenceCenter.Ui.Interface;
 using EvidenceCenter.Ui.StartPage;
 using EvidenceCenter.ViewDataProvider.Interfaces;

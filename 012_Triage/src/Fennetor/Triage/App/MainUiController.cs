@@ -3,6 +3,7 @@ using Fennetor.Core.Helpers;
 using Fennetor.Core.Logging;
 using EvidenceCenter.Options;
 using EvidenceCenter.Ui.Helpers;
+using ExceptionHelper = EvidenceCenter.Ui.Helpers.ExceptionHelper;
 using EvidenceCenter.Ui.Interface;
 using EvidenceCenter.Ui.WPF.Localization.Locale;
 using EvidenceCenter.ViewDataProvider.Helpers;

@@ -1,5 +1,6 @@
 using Fennetor.Core.Logging;
 using EvidenceCenter.Ui.Helpers;
+using ExceptionHelper = EvidenceCenter.Ui.Helpers.ExceptionHelper;
 using EvidenceCenter.Ui.Interface;
 using EvidenceCenter.Ui.WPF.Localization;
 using EvidenceCenter.ViewDataProvider.Interfaces;

@@ -10,6 +10,7 @@ using EvidenceCenter.Base;
 using EvidenceCenter.Base.Time;
 using EvidenceCenter.Launcher.Helpers;
 using EvidenceCenter.Ui.Helpers;
+using ExceptionHelper = EvidenceCenter.Ui.Helpers.ExceptionHelper;
 using EvidenceCenter.Ui.WPF;
 using EvidenceCenter.Ui.WPF.Extensions;
 using EvidenceCenter.Ui.WPF.Localization;
