@@ -43,7 +43,6 @@ using Fennetor.Formats.Pairing.Objects;
 using Fennetor.Formats.Pairing.Objects.Common;
 using Fennetor.Formats.Pairing.Objects.Helpers;
 using Fennetor.IO;
-using Community.CsharpSqlite;
 using InfoPacker;
 using Microsoft.Win32.SafeHandles;
 using Newtonsoft.Json;
