@@ -10,7 +10,7 @@ using EvidenceCenter.Base.Time;
 /// </summary>
 public abstract class ProfileSearcher : SearchComponent, ILoggingHost
 {
-	protected abstract void SearchProfiles(ResultSink sink, ArchiveContext context);
+	protected abstract void SearchProfiles(ProfileSearcherConfiguration sink, ICancellableTask context);
 
 	/// <summary>
 	/// Lock-free retry loop: if another thread changes the field between the read and the swap, the
@@ -99,12 +99,12 @@ public abstract class ProfileSearcher : SearchComponent, ILoggingHost
 		return this.running > 0;
 	}
 
-	protected ProfileSearcher(ScanOptions2 logger)
+	protected ProfileSearcher(ITaskLogger logger)
 	{
 		this.Logger = logger;
 	}
 
-	public void Search(ResultSink sink, ArchiveContext context)
+	public void Search(ProfileSearcherConfiguration sink, ICancellableTask context)
 	{
 		// Atomically moves running from 0 to 1; a second concurrent call sees 1 and throws without
 		// touching the current run's state.
@@ -175,7 +175,7 @@ public abstract class ProfileSearcher : SearchComponent, ILoggingHost
 		}
 	}
 
-	protected void ReportProfiles(IReadOnlyCollection<ProfileItem> profiles)
+	protected void ReportProfiles(IReadOnlyCollection<ProfileEntry> profiles)
 	{
 		// Queued before handlers are told, so the queue already holds these profiles when they
 		// run.
@@ -192,10 +192,10 @@ public abstract class ProfileSearcher : SearchComponent, ILoggingHost
 	/// </summary>
 	protected void CancelProcessing()
 	{
-		((AnalyzerContext)this.context)?.ProcessCancel();
+		((ICancellable)this.context)?.ProcessCancel();
 	}
 
-	protected readonly ScanOptions2 Logger;
+	protected readonly ITaskLogger Logger;
 
 	private ProgressCallback progressHandler;
 
@@ -203,7 +203,7 @@ public abstract class ProfileSearcher : SearchComponent, ILoggingHost
 
 	private SearchFinishedHandler searchFinishedHandler;
 
-	private ArchiveContext context;
+	private ICancellableTask context;
 
 	private ResultQueue resultQueue;
 

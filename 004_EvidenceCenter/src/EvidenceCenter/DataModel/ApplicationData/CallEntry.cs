@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using EvidenceCenter.Base;
-using EvidenceCenter.Base.Entities;
-using EvidenceCenter.Core;
 using EvidenceCenter.Database;
 using EvidenceCenter.DataModel.Interfaces;
 
@@ -92,7 +90,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
         }
 
         /// <inheritdoc/>
-        int IOrderedItem.GetProfileFlags()
+        int IOrderedItem.tz()
         {
             // Explicit interface methods cast to the base types so that the flags and disk id come
             // from the profile layer or the disk layer as requested.
@@ -100,19 +98,19 @@ namespace EvidenceCenter.DataModel.ApplicationData
         }
 
         /// <inheritdoc/>
-        void IOrderedItem.SetProfileDiskId(int value)
+        void IOrderedItem.f5(int value)
         {
             ((ProfileRecord2<CallEntry>)this).SetDiskId(value);
         }
 
         /// <inheritdoc/>
-        int IOrderedItem.GetDiskFlags()
+        int IOrderedItem.fc()
         {
             return ((DiskBackedEntity<CallEntry>)this).Flags();
         }
 
         /// <inheritdoc/>
-        void IOrderedItem.SetDiskId(int value)
+        void IOrderedItem.fj(int value)
         {
             ((DiskBackedEntity<CallEntry>)this).SetDiskId(value);
         }

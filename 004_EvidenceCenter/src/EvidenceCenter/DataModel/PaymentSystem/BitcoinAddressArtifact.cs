@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using EvidenceCenter.Base;
 using EvidenceCenter.Database;
-using EvidenceCenter.Export;
 using ProtoBuf;
 using SystemDrawingImage = System.Drawing.Image;
 using SystemDrawingColor = System.Drawing.Color;
-using EvidenceCenter.DataModel.AdvancedDataAccess;
 
 namespace EvidenceCenter.DataModel.PaymentSystem
 {
@@ -204,22 +202,22 @@ namespace EvidenceCenter.DataModel.PaymentSystem
 		}
 		#endregion
 
-		int IOrderedItem.GetProfileValue()
+		int IOrderedItem.tz()
 		{
 			return ((ProfileRecord2<BitcoinAddressArtifact>)this).Flags();
 		}
 
-		void IOrderedItem.SetProfileValue(int value)
+		void IOrderedItem.f5(int value)
 		{
 			((ProfileRecord2<BitcoinAddressArtifact>)this).SetDiskId(value);
 		}
 
-		int IOrderedItem.GetDiskValue()
+		int IOrderedItem.fc()
 		{
 			return ((DiskBackedEntity<BitcoinAddressArtifact>)this).Flags();
 		}
 
-		void IOrderedItem.SetDiskValue(int value)
+		void IOrderedItem.fj(int value)
 		{
 			((DiskBackedEntity<BitcoinAddressArtifact>)this).SetDiskId(value);
 		}
