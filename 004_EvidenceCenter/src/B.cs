@@ -1,4 +1,5 @@
 using System;
+using EvidenceCenter.Launcher.FeaturesManager;
 using System.Runtime.ExceptionServices;
 using Fennetor.Core.Logging;
 using Fennetor.IO;

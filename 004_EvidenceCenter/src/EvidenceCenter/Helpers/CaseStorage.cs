@@ -369,7 +369,7 @@ namespace EvidenceCenter.Helpers
 				// record.
 				throw new ArgumentNullException("case");
 			}
-			return RelativePath.CreateFromRelativePath(Path.Combine(SanitizeFileName(record.Profile), TextUtil.l(profileId)));
+			return RelativePath.CreateFromRelativePath(Path.Combine(SanitizeFileName(record.Profile()), TextUtil.l(profileId)));
 		}
 
 		public static string GetCaseItemPath(IHistoryRecord record, int profileId)
