@@ -136,9 +136,9 @@ public static class SimCardScanner
         return false;
     }
 
-    private static IReadOnlyCollection<PartitionInfo> GetChildren(ScanContext source)
+    private static IReadOnlyCollection<IDisk> GetChildren(IVolume source)
     {
-        var par  = new List<PartitionInfo>();
+        var par  = new List<IDisk>();
 
         foreach (SimCardGroup nm in source.GetChildNodes())
         {
@@ -152,12 +152,12 @@ public static class SimCardScanner
         return par;
     }
 
-    public static bool TryReadSimData(ScanContext source)
+    public static bool TryReadSimData(IVolume source)
     {
         if(source is ResultWriter directory)
         {
             IReadOnlyDictionary<string, string> properties = null;
-            var dirs = GetChildren(directory).Select<PartitionInfo, DirectoryInfo>(fi => DirectoryInfoModel.Create(fi.GetPath(), 0UL, 0UL));
+            var dirs = GetChildren(directory).Select<IDisk, DirectoryInfo>(fi => DirectoryInfoModel.Create(fi.GetPath(), 0UL, 0UL));
             if (TryReadFirstValid(dirs, out properties))
             {
                 directory.SetProperties(properties);

@@ -1,5 +1,4 @@
 using Base.Ui.WPF.ViewModel;
-using EvidenceCenter.ViewDataProvider.Interfaces.ViewModel;
 using Stylet;
 using System.Diagnostics;
 using System;
@@ -11,7 +10,6 @@ using EvidenceCenter.ViewDataProvider.Results;
 using EvidenceCenter.ViewDataProvider.Interfaces;
 using EvidenceCenter.Ui.WPF.Extensions;
 using EvidenceCenter.Ui.WPF.ViewModel.Events.Data;
-using Base.Ui.WPF.Messaging;
 using System.Runtime.CompilerServices;
 
 namespace EvidenceCenter.Ui.WPF.ViewModel
