@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using Fennetor.IO;
+using Stream = System.IO.Stream;
 
 public static class FileSignatures {
 	private static readonly byte[] PngMagic;
