@@ -13,7 +13,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
     /// One web-session record of the case database, stored in the WebSession table of the main
     /// group.
     /// </summary>
-    public sealed class WebSession : ArtifactModelBase<WebSession>, IWebSession, IProfileItemKeyAbstraction, IOrderedItem, IRecordLink, IRelationStore, IKeyAbstraction, IDatabaseItem
+    public sealed class WebSession : ArtifactModelBase<WebSession>, IWebSession, IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction, IDatabaseItem
     {
         public const string OsColumn = "Os";
         public const string BrowserTypeColumn = "BrowserType";

@@ -11,7 +11,7 @@ namespace EvidenceCenter.DataModel.Audio
     /// An audio file record in the DbFile store, tagged with the Audio artifact category by every
     /// constructor.
     /// </summary>
-    public sealed class Audio : DbFile, IAudio, EvidenceCenter.Base.IMedia, EvidenceCenter.Base.IDbFile, EvidenceCenter.Base.IProfileItemKeyAbstraction, IOrderedItem, IRecordLink, IRelationStore, IKeyAbstraction, IAudioStore, IArchivable
+    public sealed class Audio : DbFile, IAudio, EvidenceCenter.Base.IMedia, EvidenceCenter.Base.IDbFile, EvidenceCenter.Base.IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction, IAudioStore, IArchivable
     {
         [NonSerialized] internal string TransientName;
 

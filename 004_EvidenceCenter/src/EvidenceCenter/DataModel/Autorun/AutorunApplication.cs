@@ -11,7 +11,7 @@ namespace EvidenceCenter.DataModel.Autorun
 	/// Stores one auto-started program found on an examined computer in the Main database group, in
 	/// the AutorunApplication table.
 	/// </summary>
-	public class AutorunApplication : ArtifactModelBase<AutorunApplication>, IAutorunApplication, IProfileItemKeyAbstraction, IOrderedItem, IRecordLink, IRelationStore, IKeyAbstraction
+	public class AutorunApplication : ArtifactModelBase<AutorunApplication>, IAutorunApplication, IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction
 	{
 		public const string ApplicationNameFieldName = "ApplicationName";
 

@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace EvidenceCenter.DataModel.Browser
 {
-	public sealed class Favorite : ArtifactModelBase<Favorite>, IFavorite, IBrowserArtifact, IProfileItemKeyAbstraction, IOrderedItem, IRecordLink, IRelationStore, IKeyAbstraction, FavoriteRecord
+	public sealed class Favorite : ArtifactModelBase<Favorite>, IFavorite, IBrowserArtifact, IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction, FavoriteRecord
 	{
 		private const string CreateTimeColumn = "CreateTime";
 		private const string LastAccessedTimeColumn = "LastAccessedTime";

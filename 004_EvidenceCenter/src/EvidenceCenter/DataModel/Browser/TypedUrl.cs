@@ -8,7 +8,7 @@ namespace EvidenceCenter.DataModel.Browser
     using EvidenceCenter.DataModel.Interfaces;
     using System;
 
-    public sealed class TypedUrl : ArtifactModelBase<TypedUrl>, ITypedUrl, IBrowserArtifact, IProfileItemKeyAbstraction, IOrderedItem, IRecordLink, IRelationStore, IKeyAbstraction, FavoriteRecord
+    public sealed class TypedUrl : ArtifactModelBase<TypedUrl>, ITypedUrl, IBrowserArtifact, IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction, FavoriteRecord
     {
         private UrlCategory _urlCategory;
         private SearchEngineType _searchEngineType;

@@ -13,7 +13,7 @@ namespace EvidenceCenter.DataModel.Drone;
 /// One drone found in a case, with its controller and camera, stored as a row in the DroneInfo
 /// table of the main database group.
 /// </summary>
-public class DroneInfo : ArtifactModelBase<DroneInfo>, IDroneInfo, IProfileItemKeyAbstraction, IOrderedItem, IRecordLink, IRelationStore, IKeyAbstraction
+public class DroneInfo : ArtifactModelBase<DroneInfo>, IDroneInfo, IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction
 {
 	/// <summary>
 	/// Each column constant names a storage column and must match the string used in both the store

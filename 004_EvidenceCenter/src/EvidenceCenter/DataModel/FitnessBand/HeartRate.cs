@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace EvidenceCenter.DataModel.FitnessBand
 {
-    public sealed class HeartRate : ArtifactModelBase<HeartRate>, IHeartRate, IProfileItemKeyAbstraction, IOrderedItem, IRecordLink, IRelationStore, IKeyAbstraction
+    public sealed class HeartRate : ArtifactModelBase<HeartRate>, IHeartRate, IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction
     {
         /// <summary>
         /// Used by both the field list and the reader, so the written and read column names stay

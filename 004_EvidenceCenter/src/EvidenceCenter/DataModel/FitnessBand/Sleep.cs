@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace EvidenceCenter.DataModel.FitnessBand
 {
-    public sealed class Sleep : ArtifactModelBase<Sleep>, ISleep, IProfileItemKeyAbstraction, IOrderedItem, IRecordLink, IRelationStore, IKeyAbstraction
+    public sealed class Sleep : ArtifactModelBase<Sleep>, ISleep, IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction
     {
         public DateTime Date { get; set; }
 

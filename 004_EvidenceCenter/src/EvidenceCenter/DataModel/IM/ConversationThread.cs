@@ -12,7 +12,7 @@ namespace EvidenceCenter.DataModel.IM
 	/// <summary>
 	/// Thread (conversation) that separate a messages list from a data point of view.
 	/// </summary>
-	public class ConversationThread : ArtifactWithRelatedFiles<ConversationThread>, IConversationThread, IConversationContainer, IProfileItemKeyAbstraction, IOrderedItem, IRecordLink, IRelationStore, IKeyAbstraction
+	public class ConversationThread : ArtifactWithRelatedFiles<ConversationThread>, IConversationThread, IConversationContainer, IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction
 	{
 		public const string ConversationTableName = "ConversationThread";
 

@@ -11,7 +11,7 @@ using EvidenceCenter.DataModel.Interfaces;
 
 namespace EvidenceCenter.DataModel.Mail
 {
-	public class Mail : ArtifactModelBase<Mail>, IMail, IMailClientProvider, IKeyAbstraction, ArtifactBase2, IContactExtras, IContactConnection, IProfileItemKeyAbstraction, IOrderedItem, IRecordLink, IRelationStore, IRelationSource, IMailTextSource, IAttachmentHost, IComparable<Mail>
+	public class Mail : ArtifactModelBase<Mail>, IMail, IMailClientProvider, IKeyAbstraction, ArtifactBase2, IContactExtras, IContactConnection, IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IRelationSource, IMailTextSource, IAttachmentHost, IComparable<Mail>
 	{
 		public const string HtmlTextColumn = "HtmlText";
 

@@ -11,7 +11,7 @@ using EvidenceCenter.Database;
 
 namespace EvidenceCenter.DataModel.P2P
 {
-	public class P2PArtifact : ArtifactModelBase<P2PArtifact>, IP2PArtifact, IProfileItemKeyAbstraction, IOrderedItem, IRecordLink, IRelationStore, IKeyAbstraction
+	public class P2PArtifact : ArtifactModelBase<P2PArtifact>, IP2PArtifact, IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction
 	{
 		/// <summary>
 		/// These column name constants are not used by the field list or reader below, which repeat

@@ -12,7 +12,7 @@ namespace EvidenceCenter.DataModel.SystemFiles
     /// <summary>
     /// Model of file link.
     /// </summary>
-    public sealed class FileLink : DbFile, IFileLink, IDbFile, IProfileItemKeyAbstraction, IOrderedItem, IRecordLink, IRelationStore, IKeyAbstraction
+    public sealed class FileLink : DbFile, IFileLink, IDbFile, IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction
     {
         /// <summary>
         /// Column names stored for this type. The order must match the values in

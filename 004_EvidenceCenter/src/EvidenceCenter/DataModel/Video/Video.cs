@@ -14,7 +14,7 @@ namespace EvidenceCenter.DataModel.Video
 	/// Video file evidence holding frame size, stream count and an optional link to a location
 	/// record.
 	/// </summary>
-	public sealed class Video : DbFile, IVideo, IMedia, IDbFile, IProfileItemKeyAbstraction, IOrderedItem, IRecordLink, IRelationStore, IKeyAbstraction, IAudioStore, IExtractable, IRelationOwner, IArchivable, IAnalyzableMedia, IImageAnalysis
+	public sealed class Video : DbFile, IVideo, IMedia, IDbFile, IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction, IAudioStore, IExtractable, IRelationOwner, IArchivable, IAnalyzableMedia, IImageAnalysis
 	{
 		private const string WidthColumnName = "Width";
 		private const string HeightColumnName = "Height";

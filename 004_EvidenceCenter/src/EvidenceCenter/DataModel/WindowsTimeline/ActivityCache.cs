@@ -19,7 +19,7 @@ namespace EvidenceCenter.DataModel.WindowsTimeline
 	/// Most properties map one-to-one to a column of the same name, and all DateTime properties
 	/// carry UTC values as their names state.
 	/// </summary>
-	public sealed class ActivityCache : ArtifactModelBase<ActivityCache>, IActivityCache, IProfileItemKeyAbstraction, IOrderedItem, IRecordLink, IRelationStore, IKeyAbstraction
+	public sealed class ActivityCache : ArtifactModelBase<ActivityCache>, IActivityCache, IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction
 	{
 
 		private string _activityId;

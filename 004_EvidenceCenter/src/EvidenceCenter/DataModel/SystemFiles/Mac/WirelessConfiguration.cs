@@ -13,7 +13,7 @@ namespace EvidenceCenter.DataModel.SystemFiles.Mac
     /// Record for a single wireless configuration, covering Wi-Fi, Bluetooth and cellular values in
     /// one row. Fields that do not apply to a given configuration type stay at their defaults.
     /// </summary>
-    public sealed class WirelessConfiguration : ArtifactModelBase<WirelessConfiguration>, IWirelessConfiguration, IProfileItemKeyAbstraction, IOrderedItem, IRecordLink, IRelationStore, IKeyAbstraction
+    public sealed class WirelessConfiguration : ArtifactModelBase<WirelessConfiguration>, IWirelessConfiguration, IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction
     {
         #region Consts
 
