@@ -147,7 +147,7 @@ public static partial class DbQuery
 		public override ValueNode Clone() => this;
 	}
 
-	partial class NamedQuery : NamedValue
+	partial class NamedQuery : NamedColumnValue
 	{
 		static int Counter = -1;
 
@@ -168,14 +168,14 @@ public static partial class DbQuery
 			return Session.fi().l( table, 0, new SortKey( column ), -1, columns, new ColumnNameSet( columns ) );
 		}
 
-		public static NamedValue Create( string column, object searchTerms )
+		public static NamedColumnValue Create( string column, object searchTerms )
 		{
 			switch ( searchTerms )
 			{
 				case IReadOnlyCollection<int> intTerms when intTerms.Count > 10: return new IntSelection( TableName(), column, intTerms );
-				case IReadOnlyCollection<int> smallIntTerms: return new NamedValue( column, smallIntTerms );
+				case IReadOnlyCollection<int> smallIntTerms: return new NamedColumnValue( column, smallIntTerms );
 				case IReadOnlyCollection<string> stringTerms: return new TextSelection( TableName(), column, stringTerms );
-				default: return new NamedValue( column, searchTerms );
+				default: return new NamedColumnValue( column, searchTerms );
 			}
 		}
 

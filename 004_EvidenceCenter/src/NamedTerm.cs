@@ -95,7 +95,7 @@ public abstract class NamedTerm : ValueNode
             case TermKind.Bracketed:
                 return new BracketedTerm(GetName());
             case TermKind.Quantified:
-                return new NamedValue(GetName(), operand);
+                return new NamedColumnValue(GetName(), operand);
             default:
                 return null;
         }

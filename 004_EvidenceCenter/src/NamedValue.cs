@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 
-public class NamedValue : NamedTerm
+public class NamedColumnValue : NamedTerm
 {
 	[NonSerialized]
 	internal string Label;
@@ -13,7 +13,7 @@ public class NamedValue : NamedTerm
 		return TermKind.Quantified;
 	}
 
-	public NamedValue(string name, object value)
+	public NamedColumnValue(string name, object value)
 		: base(name, value, null)
 	{
 	}

@@ -30,7 +30,7 @@ public class QueryFactory
 		if (values == null)
 			return null;
 		
-		return new NamedValue (columnName, values);
+		return new NamedColumnValue (columnName, values);
 	}
 	
 	public ValueNode Compare (string columnName, object columnValue)
@@ -39,7 +39,7 @@ public class QueryFactory
 		if (columnValue == null)
 			return null;
 		
-		return new NamedValue (columnName, columnValue);
+		return new NamedColumnValue (columnName, columnValue);
 	}
 	
 	public ValueNode Identifier (string columnName)

@@ -79,7 +79,7 @@ public sealed class SqlTranslator
 
     private bool TryVisitIn(ValueNode node, out object result)
     {
-        var named = node as NamedValue;
+        var named = node as NamedColumnValue;
         if (named == null)
         {
             result = null;
