@@ -1,0 +1,43 @@
+using System;
+using System.Linq;
+using System.Text;
+using Xunit;
+
+public class Part004Tests {
+    static GuidPayload Pattern(string text) => new GuidPayload(Encoding.ASCII.GetBytes(text), Guid.NewGuid());
+
+    // Carving: the signature matcher the chunk cache builds from its registered patterns.
+    [Fact]
+    public void CarvingMatcherFindsEveryPatternWithItsStartOffset() {
+        var he = Pattern("he");
+        var she = Pattern("she");
+        var hers = Pattern("hers");
+        IChunkSource matcher = new PatternSearcher(new[] { he, she, hers });
+        byte[] data = Encoding.ASCII.GetBytes("ushers");
+
+        var found = matcher.ReadChunks(data, 0, data.Length)
+            .Select(key => Tuple.Create(key.Id(), key.Owner()))
+            .ToList();
+
+        // "she" ends at 3 and, through its failure link, also reports the suffix "he".
+        Assert.Contains(Tuple.Create(1L, she), found);
+        Assert.Contains(Tuple.Create(2L, he), found);
+        Assert.Contains(Tuple.Create(2L, hers), found);
+        Assert.Equal(3, found.Count);
+    }
+
+    [Fact]
+    public void CarvingMatcherSingleSearchStopsAtFirstEndOrReportsNone() {
+        var matcher = new PatternSearcher(new[] { Pattern("PK\u0003\u0004"), Pattern("\u00ff\u00d8\u00ff") });
+        byte[] zip = new byte[] { 0, 0, 0x50, 0x4B, 3, 4, 0xFF, 0xD8, 0xFF };
+
+        EntryKey first = matcher.ReadChunk(zip, 0, zip.Length);
+        Assert.Equal(2L, first.Id());
+
+        // The range end bounds the scan: the zip header does not fit before offset 4.
+        EntryKey none = matcher.ReadChunk(zip, 0, 4);
+        Assert.Equal(-1L, none.Id());
+        Assert.Null(none.Owner());
+        Assert.False(matcher.IsValidChunk(new byte[] { 1, 2, 3 }));
+    }
+}
