@@ -3,7 +3,7 @@ using Fennetor.Core;
 /// <summary>
 /// Profile operation that can be applied, executed and rolled back.
 /// </summary>
-public interface IProfileOperation : IProfileOperationBase, ITaskHolder, IChildTaskEvents, IProgressHolder, ILogSource2, IProfileTypeInfo
+public interface IProfileOperation : IAnalyzer, ITaskHolder, IChildTaskEvents, IProgressHolder, ILogSource2, IProfileTypeInfo
 {
 	void Apply(IProfile profile);
 	void SetEnabled(bool isEnabled);
