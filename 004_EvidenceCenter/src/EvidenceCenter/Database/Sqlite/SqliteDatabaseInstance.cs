@@ -1,4 +1,4 @@
-#if NET47 || NETSTANDARD2_0
+#if NET47_OR_GREATER || NETSTANDARD2_0
 using System;
 using System.Data;
 using System.Data.SQLite;
