@@ -5,7 +5,7 @@ using System;
 /// Holds a key's name, category, title and time zone; entries, profiles, identifier and ordinal are
 /// never filled here, so callers always see empty lists, Guid.Empty and zero.
 /// </summary>
-public sealed class KeyRecord : KeyBase, IKeyAbstraction
+public sealed class HardwareKeyRecord : KeyBase, IKeyAbstraction
 {
 	private string title;
 
@@ -122,7 +122,7 @@ public sealed class KeyRecord : KeyBase, IKeyAbstraction
 	/// TimeZoneInfo must not be null, since its Id is read at once; description is stored as the
 	/// category and serial as the title.
 	/// </summary>
-	public KeyRecord(string name, string description, string serial, TimeZoneInfo TimeZoneInfo)
+	public HardwareKeyRecord(string name, string description, string serial, TimeZoneInfo TimeZoneInfo)
 	{
 		SetName(name);
 		SetCategory(description);

@@ -9,9 +9,9 @@ public class ValueFormatter
         // formatted.
         if (value < 0L)
         {
-            return Locale.PropertiesTerms.NotAvailable;
+            return EvidenceCenter.Ui.WPF.Localization.Locale.PropertiesTerms.NotAvailable;
         }
-        Tuple<double, string> size = NumberFormatter.l(value);
+        Tuple<double, string> size = FileSize2.ScaleBytes(value);
         if (size == null)
         {
             return value.ToString();
@@ -21,6 +21,6 @@ public class ValueFormatter
         {
             size = new Tuple<double, string>(size.Item1, unit);
         }
-        return NumberFormatter.l(size);
+        return FileSize2.FormatScaled(size);
     }
 }

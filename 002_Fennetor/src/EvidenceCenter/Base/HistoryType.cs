@@ -78,5 +78,36 @@ namespace EvidenceCenter.Base
 		P2P = 16, //EvidenceCenter.Base.HistoryType.P2P
 		CloudFiles = 14, //EvidenceCenter.Base.HistoryType.CloudFiles
         CryptoCurrency = 26,
+
+		// The names the history type catalog uses: the renamed types stand for the same values,
+		// the types it adds follow the last value above.
+		Chat = InstantMessenger,
+		WebMail = Mail,
+		CarvedData = Carver,
+		Network = NetworkTraffic,
+		EncryptedFile = EncryptedDocument,
+		EventLog = SystemEventLog,
+		MobileApp = MobileApps,
+		SocialNetwork = SocialNetworks,
+		Game = MultiUserOnlineGames,
+		Geolocation = GeolocationArtifact,
+		CloudService = CloudFiles,
+		Crypto = CryptoCurrency,
+		Audio = 27,
+		Call = 28,
+		CommonFile = 29,
+		Contact = 30,
+		Drone = 31,
+		EmbeddedData = 32,
+		InstalledApp = 33,
+		Other = 34,
+		Password = 35,
+		Sigma = 36,
+		VolatilityDlls = 37,
+		VolatilityFileScan = 38,
+		VolatilityInfo = 39,
+		VolatilityMalware = 40,
+		VolatilityModules = 41,
+		Yara = 42,
 	}
 }

@@ -1,11 +1,10 @@
 namespace EvidenceCenter.Database
 {
-    /// <summary>
-    /// The database engine a store runs on.
-    /// </summary>
+    /// <summary>The database engine a case is stored on.</summary>
     public enum DbEngine
     {
         Sqlite,
-        PostgreSql
+        PostgreSql,
+        Postgres = PostgreSql
     }
 }

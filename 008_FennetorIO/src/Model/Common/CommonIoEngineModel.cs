@@ -241,7 +241,7 @@ namespace Fennetor.IO.Model.Common
 				case DbEngine.Sqlite:
 					return SqliteModelPath;
 
-				case DbEngine.PostgreSql:
+				case DbEngine.Postgres:
 					// Postgres mode resolves to the model folder name inside PostgresDataPath.
 					return Path.Combine(PostgresDataPath, PostgresModelFolderName);
 
