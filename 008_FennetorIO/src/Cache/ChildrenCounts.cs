@@ -10,7 +10,7 @@ namespace Fennetor.IO.Cache
 	/// Partial view of a FileSystemEntry row holding only its child counts, so the counts can be
 	/// loaded and saved without touching the other columns.
 	/// </summary>
-	public sealed class ChildrenCounts : IDbObject, IDbObjectFactory<ChildrenCounts>
+	public sealed class ChildrenCounts : IDbRecord, IRecordInitializer<ChildrenCounts>
 	{
 		/// <summary>
 		/// Directories within the parent directory.

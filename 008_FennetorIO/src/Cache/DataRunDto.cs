@@ -13,7 +13,7 @@ namespace Fennetor.IO.Cache
 	/// at some point in time, to optimize RAM usage, and get rid of duplication of data objects
 	/// all across the code.
 	/// </summary>
-	public sealed class DataRunDto : IDataRun , IDbObject, IDbObjectFactory<DataRunDto>
+	public sealed class DataRunDto : IDataRun , IDbRecord, IRecordInitializer<DataRunDto>
 	{
 		public const string FlagsFieldName = "Flags";
 		public const string LengthFieldName = "Length";

@@ -10,7 +10,7 @@ using EvidenceCenter.Database;
 
 namespace Fennetor.IO.Cache
 {
-	public sealed class DirectoryInfoDto : DirectoryInfo, IDbEntity, IInitializeByReader<DirectoryInfoDto>
+	public sealed class DirectoryInfoDto : DirectoryInfo, IDbRecord, IRecordInitializer<DirectoryInfoDto>
 	{
 		private const string EntryTableName = "FileSystemEntry";
 

@@ -4,13 +4,14 @@ using System.Data;
 using System.Linq;
 using Fennetor.IO.Handles;
 using EvidenceCenter.Database;
+using EvidenceCenter.Database.Sqlite;
 namespace Fennetor.IO.Cache
 {
 	/// <summary>
 	/// Cached row for one file attribute; the non-resident data description is stored in a separate
 	/// row and linked through NonResidentAttributeDataId.
 	/// </summary>
-	public sealed class FileAttributeDto : IFileAttribute, IDbStorable, IIdentifiable<FileAttributeDto>
+	public sealed class FileAttributeDto : IFileAttribute, IDbRecord, IRecordInitializer<FileAttributeDto>
 	{
 		public const string NonResidentAttributeDataIdFieldName = "NonResidentAttributeDataId";
 		public const string FileIdFieldName = "FileId";
@@ -131,7 +132,7 @@ namespace Fennetor.IO.Cache
 				flags = value;
 			}
 		}
-		private FileSystemCache Db
+		private FsDatabaseInstance Db
 		{
 			get
 			{
@@ -224,7 +225,7 @@ namespace Fennetor.IO.Cache
 		/// written back with a one-column update. A description saved before the insert would lack
 		/// the attribute row it refers to.
 		/// </summary>
-		public void Save(FileSystemCache db, IDbTransaction dbTransaction)
+		public void Save(FsDatabaseInstance db, IDbTransaction dbTransaction)
 		{
 			db.GetDatabase().Insert(dbTransaction, new FileAttributeDto[1] { this });
 			if (nonResident != null)

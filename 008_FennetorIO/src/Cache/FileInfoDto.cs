@@ -14,7 +14,7 @@ namespace Fennetor.IO.Cache
     /// <summary>
     ///     DTO for the <see cref="IFileSystemEntry" />
     /// </summary>
-    public sealed class FileInfoDto : FileInfo, IDbRecord<FileInfoDto>
+    public sealed class FileInfoDto : FileInfo, IDbRecord, IRecordInitializer<FileInfoDto>
     {
         private static readonly string[] FieldsToLoad = {
             "Name", "FullName", "NativeAddr", "NativeParentAddr", "DataOffset", "Size", "CreationTime",

@@ -1,3 +1,4 @@
+using EvidenceCenter.Database.Sqlite;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -50,12 +51,12 @@ namespace Fennetor.IO.Cache
 
 		public static IFileSystem GetFileSystem( string path ) => FileSystemCacheModel.GetFileSystem( path );
 
-		public static void UpdateChildrenCounts( IDbTransaction transaction, DbCacheInstance dbInstance, ChildrenCounts childrenCounts, long dirs, long files )
+		public static void UpdateChildrenCounts( IDbTransaction transaction, FsDatabaseInstance dbInstance, ChildrenCounts childrenCounts, long dirs, long files )
 			=> dbInstance.CachedDatabase.Update( transaction, childrenCounts, ChildCounts, new object[] { dirs, files } );
 
 		public static void UpdateDuplicateFlag(
 			IDbTransaction transaction,
-			DbCacheInstance dbInstance,
+			FsDatabaseInstance dbInstance,
 			DirectoryInfoDto dirToUpdateStatus,
 			bool?           isDuplicate
 		) {
@@ -72,14 +73,14 @@ namespace Fennetor.IO.Cache
 
 		public static void InsertItems< T >(
 			IDbTransaction            transaction,
-			DbCacheInstance           dbInstance,
+			FsDatabaseInstance           dbInstance,
 			IEnumerable< T >          items
-		) where T : class, IDbDtoObject => dbInstance.CachedDatabase.Insert( transaction, items );
+		) where T : class, IDbRecord => dbInstance.CachedDatabase.Insert( transaction, items );
 
 		public static void InsertItems(
 			IBasicLogger              logger,
 			IDbTransaction            transaction,
-			DbCacheInstance           dbInstance,
+			FsDatabaseInstance           dbInstance,
 			IReadOnlyList< Relation > relations,
 			HashSet< UInt64 >         relationNodes
 		) => FileSystemEntryRelations.CreateRelations( logger, transaction, dbInstance, relations, relationNodes );
@@ -119,7 +120,7 @@ namespace Fennetor.IO.Cache
 			return builder.ToString();
 		}
 
-		public static DbCacheInstance GetDbInstance( IFileSystem fs ) => fs.DbCacheInstance;
+		public static FsDatabaseInstance GetDbInstance( IFileSystem fs ) => fs.DbCacheInstance;
 
 		internal static FileHashInfo GetFileHashInfo( UInt64 nativeAddr, IFileSystem fs ) => GetDbInstance( fs )?.CachedDatabase.Get< FileHashInfo >( null, $"{nameof( FileHashInfo.NativeAddr )} = {nativeAddr}", fs );
 
@@ -185,7 +186,7 @@ namespace Fennetor.IO.Cache
 			return db.Get<FileInfoDto>(null, dbInstance.QueryBuilder.MakeWhere(nameof(FileInfoDto.FullName), relativePath, null), additionalParams);
 		}
 
-		public static ChildrenCounts GetRootChildrenCounts( DbCacheInstance dbInstance )
+		public static ChildrenCounts GetRootChildrenCounts( FsDatabaseInstance dbInstance )
 			=> dbInstance.CachedDatabase.Get< ChildrenCounts >( new DtoFieldOptions( Guid.Empty, nameof( ChildrenCounts.Id ), true ), "Id >= 0", null );
 		
 		public static ChildrenCounts GetChildrenCounts( string path, UInt64 inum, UInt64 parentInum, IFileSystem fs )

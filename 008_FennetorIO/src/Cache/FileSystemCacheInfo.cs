@@ -8,7 +8,7 @@ namespace Fennetor.IO.Cache
     /// <summary>
     /// Represents an offset cache id with corresponding range of stored inums.
     /// </summary>
-    public sealed class FileSystemCacheInfo: ObjectBase, IInitializable<FileSystemCacheInfo>
+    public sealed class FileSystemCacheInfo: IDbRecord, IRecordInitializer<FileSystemCacheInfo>
     {
         public const string CacheIdFieldName = "CacheId";
         private const string FirstInumFieldName= "FirstInum";

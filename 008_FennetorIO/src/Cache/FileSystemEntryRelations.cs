@@ -4,10 +4,11 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using Fennetor.Core.Logging;
 using EvidenceCenter.Database;
+using EvidenceCenter.Database.Sqlite;
 
 namespace Fennetor.IO.Cache
 {
-    public sealed class FileSystemEntryRelations : BaseCacheDbEntry, ISelfInitializingDbEntry<FileSystemEntryRelations>
+    public sealed class FileSystemEntryRelations : BaseCacheDbEntry, IDbRecord, IRecordInitializer<FileSystemEntryRelations>
     {
         public const string TableNameConst = nameof(FileSystemEntryRelations);
         public const string PathLengthColumnName = nameof(PathLength);
@@ -62,7 +63,7 @@ namespace Fennetor.IO.Cache
             return new object[] { AncestorId, DescendantId, PathLength };
         }
 
-        private static void UpdateRelations(IBasicLogger logger, IDbTransaction transaction, DBInstance dbInstance, Relation relation)
+        private static void UpdateRelations(IBasicLogger logger, IDbTransaction transaction, FsDatabaseInstance dbInstance, Relation relation)
         {
             var dbParameter1 = dbInstance.GetParameter("AncestorId", relation.ParentAddress);
             var dbParameter2 = dbInstance.GetParameter("DescendantId", relation.Address);
@@ -84,7 +85,7 @@ namespace Fennetor.IO.Cache
 
         }
 
-        public static void CreateRelations(IBasicLogger logger, IDbTransaction transaction, DBInstance dbInstance, IReadOnlyList<Relation> relations, HashSet<ulong> relationNodes)
+        public static void CreateRelations(IBasicLogger logger, IDbTransaction transaction, FsDatabaseInstance dbInstance, IReadOnlyList<Relation> relations, HashSet<ulong> relationNodes)
         {
             var newRelations = new List<FileSystemEntryRelations>();
             var newNormalRelations = new List<Relation>();

@@ -1,3 +1,4 @@
+using EvidenceCenter.Database.Sqlite;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -10,7 +11,7 @@ namespace Fennetor.IO.Cache
     /// Cache row describing a non-resident attribute: its sizes, the attribute it belongs to, and
     /// its data runs, which are stored as separate DataRunDto rows keyed by ParentId.
     /// </summary>
-    public sealed class NonResidentAttributeDataDescriptionDto : INonResidentAttributeDataDescription, IDataPortableObject, IReaderInitializable<NonResidentAttributeDataDescriptionDto>
+    public sealed class NonResidentAttributeDataDescriptionDto : INonResidentAttributeDataDescription, IDbRecord, IRecordInitializer<NonResidentAttributeDataDescriptionDto>
     {
         public const string CompressedSizeFieldName = "CompressedSize";
         public const string InitializedSizeFieldName = "InitializedSize";
@@ -76,7 +77,7 @@ namespace Fennetor.IO.Cache
             SkipLength = skipLength;
         }
 
-        private CacheDatabase Db => _fileInfoDtoParams == null
+        private FsDatabaseInstance Db => _fileInfoDtoParams == null
             ? null
             : FileSystemCacheHelper.GetDbInstance(_fileInfoDtoParams.FileSystem);
 
@@ -123,7 +124,7 @@ namespace Fennetor.IO.Cache
             return this;
         }
 
-        public void Save(CacheDatabase db, IDbTransaction dbTransaction)
+        public void Save(FsDatabaseInstance db, IDbTransaction dbTransaction)
         {
             // Attribute must already be saved and set before this call, because its Id becomes the
             // foreign key.

@@ -7,7 +7,7 @@ using EvidenceCenter.Database;
 
 namespace Fennetor.IO.Hash
 {
-    public class FileHashInfo : Persistable<FileHashInfo>, IReaderable
+    public class FileHashInfo : IDbRecord, IRecordInitializer<FileHashInfo>
     {
         private static readonly string[] fieldsToUpdate = { "Md5", "Sha1", "Sha256", "HashDescriptorIds" };
         private static readonly string[] allFields = { "Size", "FullName", "IsFolder", "IsDeleted", "NativeAddr", "NativeParentAddr", "Md5", "Sha1", "Sha256", "HashDescriptorIds" };

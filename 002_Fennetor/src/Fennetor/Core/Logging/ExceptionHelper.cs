@@ -408,7 +408,7 @@ namespace Fennetor.Core.Logging
 		/// <example>logger.Error("Exception {0}", ExceptionHelper.FormatException(ex))</example>
 		/// <param name="exception"> exception object </param>
 		/// <returns> object to be consumed by lazy logging facilities </returns>
-		public static IFormattable FormatException(Exception exception)
+		public static IFormattable FormatException(this Exception exception)
 		{
 			return new LazyExceptionFormatter(exception);
 		}
