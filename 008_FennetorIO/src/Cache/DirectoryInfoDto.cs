@@ -276,7 +276,7 @@ namespace Fennetor.IO.Cache
 		/// </summary>
 		public override DirectoryInfo Parent =>
 			(NativeParentAddress > 0 
-				? Interfaces.IoModels.DirectoryInfoModel.CreateFromCache(FullName, NativeParentAddress) 
+				? Interfaces.IoModels.DirectoryInfoModel.CreateFromCache(Path.GetDirectoryName(FullName), NativeParentAddress, 0) 
 				: null) ?? Instance.Parent;
 
 		private DirectoryInfo dirInfo;
