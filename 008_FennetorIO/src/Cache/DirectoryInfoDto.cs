@@ -10,7 +10,7 @@ using EvidenceCenter.Database;
 
 namespace Fennetor.IO.Cache
 {
-	public sealed class DirectoryInfoDto : DirectoryInfo, IDbEntity, IInitializeByReader<DirectoryInfoDto>
+	public sealed class DirectoryInfoDto : DirectoryInfo, IDbRecord, IRecordInitializer<DirectoryInfoDto>
 	{
 		private const string EntryTableName = "FileSystemEntry";
 
@@ -276,7 +276,7 @@ namespace Fennetor.IO.Cache
 		/// </summary>
 		public override DirectoryInfo Parent =>
 			(NativeParentAddress > 0 
-				? Interfaces.IoModels.DirectoryInfoModel.CreateFromCache(FullName, NativeParentAddress) 
+				? Interfaces.IoModels.DirectoryInfoModel.CreateFromCache(Path.GetDirectoryName(FullName), NativeParentAddress, 0) 
 				: null) ?? Instance.Parent;
 
 		private DirectoryInfo dirInfo;
