@@ -1,3 +1,4 @@
+using Fennetor.Core.Logging;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -42,7 +43,7 @@ public static class AndroidFileLocator
 	public static IList<SimInfoReader.tblSiminfo> ReadSimInfos(DirectoryInfo folder, IVolume context, ITaskLogger options)
 	{
 		List<SimInfoReader.tblSiminfo> list = new List<SimInfoReader.tblSiminfo>();
-		SafeExecutor.l(options, delegate()
+		ExceptionHelper.SafeLoggedHandler(options, delegate()
 		{
 			FileInfo folderFile = folder != null ? folder.GetFiles(TelephonyDbName).FirstOrDefault<FileInfo>() : null;
 			FileInfo fileInfo = folderFile ?? FindDatabaseFile(context, "db", "telephony.db");
@@ -233,7 +234,7 @@ public static class AndroidFileLocator
 			{
 				return OriginTagged<T>.Create();
 			}
-			return SafeExecutor.l(() => Search<T>(profile, root, paths, fileName, tryRead), OriginTagged<T>.Create(), null, null);
+			return Base.Ui.WPF.SafeExecutor.Execute(() => Search<T>(profile, root, paths, fileName, tryRead), OriginTagged<T>.Create(), null, null);
 		}
 	}
 

@@ -1,3 +1,4 @@
+using Fennetor.Core.Logging;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -100,7 +101,7 @@ public static class ArtifactFilter
             Kind = LinkKind.Document,
             Extension = ProfileHelper.TransformText("", 12)
         };
-        SafeExecutor.l(LoggerProvider.h(),
+        ExceptionHelper.SafeLoggedHandler(LoggerProvider.h(),
             delegate ()
             {
                 var extension = Path.GetExtension(uri.AbsolutePath, true);

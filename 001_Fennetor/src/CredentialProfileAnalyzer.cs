@@ -24,7 +24,7 @@ internal sealed class CredentialProfileAnalyzer : ProfileBase
 
     private static bool IsCredentialsStream(System.IO.Stream stream)
     {
-        return SafeExecutor.l<bool>(() =>
+        return Base.Ui.WPF.SafeExecutor.Execute<bool>(() =>
         {
             if (!JsonHelper.IsJsonStream(stream))
             {
@@ -56,7 +56,7 @@ internal sealed class CredentialProfileAnalyzer : ProfileBase
             }
 
             return false;
-        }, false);
+        }, false, null, null);
     }
 
     protected override ApplicationType GetApplicationType()

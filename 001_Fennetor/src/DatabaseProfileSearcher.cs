@@ -1,3 +1,4 @@
+using Fennetor.Core.Logging;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -34,7 +35,7 @@ internal sealed class DatabaseProfileSearcher : MessengerSearcherBase, IProfileF
 		{
 			using (databaseFile)
 			{
-				string appId = string.Join(" ", SafeExecutor.Execute(options,
+				string appId = string.Join(" ", ExceptionHelper.SafeLoggedHandler(options,
 					() => ReadUniqueStrings(databaseFile), new List<string>(), ex => false, null));
 
 				if (string.IsNullOrEmpty(appId))

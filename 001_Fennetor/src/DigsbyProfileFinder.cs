@@ -35,7 +35,7 @@ internal sealed class DigsbyProfileFinder : MessengerSearcherBase
     private bool IsLogFolder(DirectoryInfo directory, ITaskLogger options)
     {
         bool found = false;
-        SafeExecutor.l((IBasicLogger)options, () =>
+        ExceptionHelper.SafeLoggedHandler((IBasicLogger)options, () =>
         {
             using (DirectoryInfo parent = directory.Parent)
             {

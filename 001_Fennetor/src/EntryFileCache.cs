@@ -115,7 +115,7 @@ internal sealed class EntryFileCache : ColumnTableBase
 		this.options = options;
 		this.sourceFileName = sourceFileName;
 		tempFilePath = CreateTempFileName();
-		SafeExecutor.l(options, ResetTempFile, null, null, false);
+		ExceptionHelper.SafeLoggedHandler(options, ResetTempFile, null, null, false);
 	}
 
 	private static string CreateTempFileName()
@@ -135,7 +135,7 @@ internal sealed class EntryFileCache : ColumnTableBase
 
 	public override void Dispose()
 	{
-		SafeExecutor.l(options, CleanupTempFile, null, null, false);
+		ExceptionHelper.SafeLoggedHandler(options, CleanupTempFile, null, null, false);
 	}
 
 	public void RegisterAutoColumn(string columnName)

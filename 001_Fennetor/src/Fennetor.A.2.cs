@@ -59,7 +59,7 @@ public class RamCapture : IRamCaptureTask, ILoggingHost
 		// clock time share a name.
 		string text = $"RAM_{DateTime.Now:H-m-s}.mem";
 		worker.OutputPath = Fennetor.IO.Path.Combine(Fennetor.IO.Directory.EnsureExistence(targetDirectory), text);
-		SafeExecutor.l(this.options, worker.RunAcquisition, null, null);
+		ExceptionHelper.SafeLoggedHandler(this.options, worker.RunAcquisition, null, null);
 		outputPath = worker.OutputPath;
 		return this.status.Status;
 	}

@@ -1,3 +1,4 @@
+using Fennetor.Core.Logging;
 using System;
 using System.IO;
 using System.Collections.Generic;
@@ -116,7 +117,7 @@ public sealed class FileChunkReader : StreamSourceBase, IFileReader, System.IDis
                         ajtVar.Data = new byte[current.Length()];
                         fileStream.Seek(Position());
                         fileStream.Read(ajtVar.Data, current.Length());
-                        SafeExecutor.l((Fennetor.Core.Logging.IBasicLogger)logger, new Action(ajtVar.Send), null, null, false);
+                        ExceptionHelper.SafeLoggedHandler((Fennetor.Core.Logging.IBasicLogger)logger, new Action(ajtVar.Send), null, null, false);
                         ReportProgress(num, 0.0);
                         num++;
                     }
@@ -132,7 +133,7 @@ public sealed class FileChunkReader : StreamSourceBase, IFileReader, System.IDis
                         SetPosition(current2.Offset);
                         fileStream.Seek(Position());
                         fileStream.Read(ajuVar.Data, current2.Length);
-                        SafeExecutor.l((Fennetor.Core.Logging.IBasicLogger)logger, new Action(ajuVar.Send), null, null, false);
+                        ExceptionHelper.SafeLoggedHandler((Fennetor.Core.Logging.IBasicLogger)logger, new Action(ajuVar.Send), null, null, false);
                         ReportProgress(num, 0.0);
                         num++;
                     }

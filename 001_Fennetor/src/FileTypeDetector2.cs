@@ -91,7 +91,7 @@ public static class FileTypeDetector2
         {
             if (context.File.Exists)
             {
-                return SafeExecutor.Execute<bool>(new Func<bool>(context.Matches), false, (Action)null, (Func<Exception, string>)null);
+                return Base.Ui.WPF.SafeExecutor.Execute<bool>(new Func<bool>(context.Matches), false, (Action)null, (Func<Exception, string>)null);
             }
 
             return false;
@@ -234,7 +234,7 @@ public static class FileTypeDetector2
         check.File = file;
         if (NameMatcher.EndsWith(fileName, ProfileHelper.TransformText("", 12)))
         {
-            return SafeExecutor.Execute<bool>(new Func<bool>(check.Check), false, (Action)null, (Func<Exception, string>)null);
+            return Base.Ui.WPF.SafeExecutor.Execute<bool>(new Func<bool>(check.Check), false, (Action)null, (Func<Exception, string>)null);
         }
 
         return false;

@@ -25,7 +25,7 @@ public class HashSetManager : ScanServiceBase
 
 	private void AddHashData( string _Path, int _FilesInFolder, int _FoldersCount )
 	{
-		SafeExecutor.Execute( Logger,
+		ExceptionHelper.SafeLoggedHandler( Logger,
 			() => BinaryFolderTree.BuildFolderTree( _Path, _FilesInFolder, _FoldersCount ), null, null, false );
 	}
 
@@ -108,7 +108,7 @@ public class HashSetManager : ScanServiceBase
 		// Each folder is cleared under its own guard, so one failure does not stop the rest before
 		// descriptors are removed.
 		foreach( var item in _Items )
-			SafeExecutor.Execute( () => ClearFolder( item.GetStoragePath() ), null, null );
+			Base.Ui.WPF.SafeExecutor.Execute( () => ClearFolder( item.GetStoragePath() ), null, null );
 
 		HashSetDescriptor.RemoveDescriptors( _Items );
 	}

@@ -248,7 +248,7 @@ public class ImageMagickLoader : IDisposable
       Action initialize = new Action(this.Initialize);
       Action onFailure = new Action(this.MarkFailed);
       Func<Exception, string> errorFormatter = (Func<Exception, string>) null;
-      SafeExecutor.l(initialize, onFailure, errorFormatter);
+      Base.Ui.WPF.SafeExecutor.Execute(initialize, onFailure, errorFormatter);
     }
 
     /// <summary>

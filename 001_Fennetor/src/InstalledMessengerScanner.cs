@@ -1,3 +1,4 @@
+using Fennetor.Core.Logging;
 using System.Collections.Generic;
 using System.Linq;
 using Fennetor.IO;
@@ -33,7 +34,7 @@ internal sealed class InstalledMessengerScanner : MessengerSearcherBase
 	private bool IsProfileFolder(DirectoryInfo folder, ITaskLogger options)
 	{
 		bool hasData = false;
-		SafeExecutor.l(options, delegate
+		ExceptionHelper.SafeLoggedHandler(options, delegate
 		{
 			hasData = false;
 			if (uint.TryParse(folder.Name, out var result) && result >= MinProfileNumber)

@@ -1,3 +1,4 @@
+using Fennetor.Core.Logging;
 using System.Collections.Generic;
 using System.Linq;
 using EvidenceCenter.Base;
@@ -6,7 +7,7 @@ internal sealed class MailProfileLoader : MailClientBase
 {
 	private bool ContainsMailStore(Fennetor.IO.DirectoryInfo directory, ITaskLogger options)
 	{
-		return SafeExecutor.l<bool>((Fennetor.Core.Logging.IBasicLogger)options, () =>
+		return ExceptionHelper.SafeLoggedHandler<bool>((Fennetor.Core.Logging.IBasicLogger)options, () =>
 		{
 			using (Fennetor.IO.FileInfo fileInfo = CollectionHelper.l<Fennetor.IO.FileInfo>(directory.GetFiles(ProfileHelper.TransformText("a}zL", 15)), file => FileMatcher.l(file, this.signature)).FirstOrDefault())
 			{

@@ -25,7 +25,7 @@ internal sealed class MircLogProfile : MessengerSearcherBase
 
 	private bool HasMircLogs(DirectoryInfo directory, ITaskLogger options)
 	{
-		return SafeExecutor.l<bool>((IBasicLogger)options, delegate
+		return ExceptionHelper.SafeLoggedHandler<bool>((IBasicLogger)options, delegate
 		{
 			if (!NameMatcher.m(ProfileHelper.TransformText("", 4), directory.Name))
 			{

@@ -194,7 +194,7 @@ internal abstract class ProfileAnalyzerBase : AnalysisTaskBase, Analyzer, IProfi
         int progress = 0;
         foreach (T item in data)
         {
-            SafeExecutor.Execute((IBasicLogger)base.Logger, () =>
+            ExceptionHelper.SafeLoggedHandler((IBasicLogger)base.Logger, () =>
             {
                 if (filter(item))
                     StatusAccumulator.SuccessItem();

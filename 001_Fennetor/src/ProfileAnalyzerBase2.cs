@@ -64,7 +64,7 @@ internal abstract class ProfileAnalyzerBase2<T0, T1, T2> : ProfileWrapper2<T0>, 
 			return;
 		}
 		this.Attach((T2)profile, options, default(T1));
-		SafeExecutor.l((IBasicLogger)options, () => handler(this.CancelProcess), ErrorTracker.FailureOccurred, null);
+		ExceptionHelper.SafeLoggedHandler((IBasicLogger)options, () => handler(this.CancelProcess), ErrorTracker.FailureOccurred, null);
 	}
 
 	protected void Attach(T2 profile, ITaskLogger options, T1 store = null)
@@ -154,7 +154,7 @@ internal abstract class ProfileAnalyzerBase2<T0, T1, T2> : ProfileWrapper2<T0>, 
 		{
 			T2 current = entry.Item1;
 			ProfileAnalyzerBase2<T0, T1, T2> analyzer = entry.Item2;
-			SafeExecutor.l(() =>
+			Base.Ui.WPF.SafeExecutor.Execute(() =>
 			{
 				analyzer.SetEnabled(true);
 				try

@@ -31,7 +31,7 @@ public static class SqliteConnectionHelper {
         return connectionString;
     }
     public static SQLiteConnection OpenConnection(string path, string dateTimeFormat = "") {
-        return SafeExecutor.l<SQLiteConnection>(LoggerProvider.h(), delegate() {
+        return ExceptionHelper.SafeLoggedHandler<SQLiteConnection>(LoggerProvider.h(), delegate() {
             FileInfo file = FileInfoModel.Create(path, 0uL, 0uL);
             SQLiteConnection result;
             try {
@@ -46,11 +46,11 @@ public static class SqliteConnectionHelper {
     }
 
     public static SQLiteConnection OpenFileConnection(FileInfo file, string dateTimeFormat = "") {
-        return SafeExecutor.l<SQLiteConnection>(LoggerProvider.h(), () => CreateConnection(file, dateTimeFormat), null, (Action)(() => {
+        return ExceptionHelper.SafeLoggedHandler<SQLiteConnection>(LoggerProvider.h(), () => CreateConnection(file, dateTimeFormat), null, (Action)(() => {
         }), (Func<Exception, string>)null);
     }
     public static SQLiteConnection OpenWithJulianDay(string path, string dateTimeFormat = "JulianDay") {
-        return SafeExecutor.l<SQLiteConnection>(LoggerProvider.h(), (Func<SQLiteConnection>)(() => {
+        return ExceptionHelper.SafeLoggedHandler<SQLiteConnection>(LoggerProvider.h(), (Func<SQLiteConnection>)(() => {
             using (FileInfo DbFile = FileInfoModel.Create(path, 0uL, 0uL)) {
                 if (!DatabaseFileChecker.l(DbFile))
                     return (SQLiteConnection)null;

@@ -364,7 +364,7 @@ public class SqliteDatabase2 : IDisposable
 		}
 
 		path = databaseFile.FullName;
-		stream = SafeExecutor.l<FileStream>(logger, () => databaseFile.OpenRead(), null, null, null);
+		stream = ExceptionHelper.SafeLoggedHandler<FileStream>(logger, () => databaseFile.OpenRead(), null, null, null);
 
 		if (stream == null)
 		{
@@ -401,7 +401,7 @@ public class SqliteDatabase2 : IDisposable
 		if (priority.HasValue)
 			priorityLevel = priority.Value;
 
-		databaseReader = SafeExecutor.l<SqliteDataReader>(logger,
+		databaseReader = ExceptionHelper.SafeLoggedHandler<SqliteDataReader>(logger,
 			() => new SqliteDataReader(databaseFile, priorityLevel, logger, null, false, password),
 			null,
 			null,
@@ -422,7 +422,7 @@ public class SqliteDatabase2 : IDisposable
 			return false;
 		}
 
-		return SafeExecutor.l<bool>(options, () => TableExistsCore(tableName), false, null, null);
+		return ExceptionHelper.SafeLoggedHandler<bool>(options, () => TableExistsCore(tableName), false, null, null);
 	}
 
 	private bool TableExistsCore(string tableName)
@@ -448,7 +448,7 @@ public class SqliteDatabase2 : IDisposable
 			return false;
 		}
 
-		return SafeExecutor.l<bool>(options, () => HasColumnCore(tableName, columnName), false, null, null);
+		return ExceptionHelper.SafeLoggedHandler<bool>(options, () => HasColumnCore(tableName, columnName), false, null, null);
 	}
 
 	private bool HasColumnCore(string tableName, string columnName)

@@ -30,7 +30,7 @@ internal sealed partial class YahooMessengerProfileFinder : MessengerSearcherBas
 
     private bool IsProfileDirectory(global::Fennetor.IO.DirectoryInfo directory)
     {
-        return SafeExecutor.l<bool>(new Func<bool>(delegate()
+        return Base.Ui.WPF.SafeExecutor.Execute<bool>(new Func<bool>(delegate()
         {
             bool anyMatched = false;
             bool allMatched = true;
@@ -62,7 +62,7 @@ internal sealed partial class YahooMessengerProfileFinder : MessengerSearcherBas
                 return true;
             }
             return this.MatchesMessengerPath(directory);
-        }), false);
+        }), false, null, null);
     }
 
     private bool ContainsProfileFiles(global::Fennetor.IO.DirectoryInfo directory)
