@@ -28,7 +28,7 @@ internal abstract class CountryProfileAnalyzerBase : ProfileNameBase
 
 	private ArtifactDictionary ReadDictionary(Stream stream)
 	{
-		return (PlistReader2.l(stream, LoggerProvider.h(), ProfileHelper.TransformText("", 17)) as ArtifactDictionary);
+		return (PlistReader2.l(stream, AppServices.PrimaryStore, ProfileHelper.TransformText("", 17)) as ArtifactDictionary);
 	}
 
 	public override AnalyzerVersion Version

@@ -92,8 +92,8 @@ internal abstract class AnalysisTaskBase : IProfileHistory, ITaskHolder, ILoggin
     {
         get
         {
-            // When no logger was assigned, every read falls back to LoggerProvider.h().
-            return this.logger ?? LoggerProvider.h();
+            // When no logger was assigned, every read falls back to AppServices.PrimaryStore.
+            return this.logger ?? AppServices.PrimaryStore;
         }
         set
         {

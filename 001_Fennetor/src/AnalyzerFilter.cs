@@ -9,7 +9,7 @@ public static class AnalyzerFilter
 
 	private static bool HasModule(ProductFactories.Entry entry)
 	{
-		return LoggerProvider.g().HasModule(entry.Module);
+		return AppServices.FeaturesManager.HasModule(entry.Module);
 	}
 
 	private static bool IsApplicable(ProductFactories.Entry entry, params OperatingSystems[] operatingSystems)

@@ -16,7 +16,7 @@ internal sealed class AppRecordReader : IDisposable
 
     public FileInfo SourceFile() => database?.l();
 
-    public IEnumerable<tblApp> GetApps() => CollectionHelper.a(apps);
+    public IEnumerable<tblApp> GetApps() => CollectionHelper.OrEmpty(apps);
 
     public void Dispose() => database?.Dispose();
 

@@ -101,7 +101,7 @@ public static class ArtifactFilter
             Kind = LinkKind.Document,
             Extension = ProfileHelper.TransformText("", 12)
         };
-        ExceptionHelper.SafeLoggedHandler(LoggerProvider.h(),
+        ExceptionHelper.SafeLoggedHandler(AppServices.PrimaryStore,
             delegate ()
             {
                 var extension = Path.GetExtension(uri.AbsolutePath, true);

@@ -16,7 +16,7 @@ internal sealed class CallRecordReader : IDisposable
         calls = database?.QueryAll<tblCall>();
     }
 
-    public IEnumerable<tblCall> GetCalls() => CollectionHelper.a(calls);
+    public IEnumerable<tblCall> GetCalls() => CollectionHelper.OrEmpty(calls);
 
     public void Dispose() => database?.Dispose();
 

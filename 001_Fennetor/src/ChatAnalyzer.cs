@@ -41,7 +41,7 @@ internal sealed class ChatAnalyzer : MessengerSearcherBase
 
 	private IEnumerable<FileInfo> GetDatabases(DirectoryInfo A_0, ITaskLogger A_1)
 	{
-		return CollectionHelper.Where<FileInfo>(A_0.GetFiles("*"), file =>
+		return CollectionHelper.Filter<FileInfo>(A_0.GetFiles("*"), file =>
 		{
 			if (r_AccountFolderRegex.Match(file.Name).Success)
 			{

@@ -15,7 +15,7 @@ public class DatabaseReader : IDisposable
         tables = sqlite.QueryAll<Database>();
     }
 
-    public IEnumerable<Database> GetDatabases() { return CollectionHelper.a<Database>(tables); }
+    public IEnumerable<Database> GetDatabases() { return CollectionHelper.OrEmpty<Database>(tables); }
 
 
     public void Dispose()

@@ -20,7 +20,7 @@ public static class DictionaryExtensions
 	public static TValue GetValueOrDefault<TKey, TValue>(this Dictionary<TKey, TValue> dictionary, TKey key)
 	{
 		Guard.ThrowIfFalse<ArgumentNullException>(dictionary != null);
-		return CollectionHelper.l<TKey, TValue>(dictionary, key);
+		return CollectionHelper.GetValueOrDefault<TKey, TValue>(dictionary, key);
 	}
 
 	public static TValue GetOrCreate<TKey, TValue>(this IReadOnlyDictionary<TKey, TValue> dictionary, TKey key, Func<TValue> factory)

@@ -109,7 +109,7 @@ internal abstract class DiskAnalysisJob : AnalysisTaskBase
         Storage.u1(transaction =>
         {
             Storage.fb().l(transaction, data);
-            CollectionHelper.l(data, item => ItemStore.l(Storage, transaction, item));
+            CollectionHelper.ForEach(data, item => ItemStore.l(Storage, transaction, item));
         });
         LoggerProvider.q().u1(transaction => BatchWriter.l(transaction, index, ((EntityReference<Profile>) profile).Id, overviewType, count));
 

@@ -87,23 +87,23 @@ internal sealed class DolphinBrowserAnalyzer : BrowserProfileFinder2
         {
             return false;
         }
-        if (!CollectionHelper.l<string>(profileDirectory.GetFileNames(BrowserDbName)))
+        if (!CollectionHelper.Any<string>(profileDirectory.GetFileNames(BrowserDbName)))
         {
             return false;
         }
-        if (!CollectionHelper.l<string>(profileDirectory.GetFileNames(DolphinWebviewDbName)))
+        if (!CollectionHelper.Any<string>(profileDirectory.GetFileNames(DolphinWebviewDbName)))
         {
             return true;
         }
-        if (!CollectionHelper.l<string>(profileDirectory.GetFileNames(DolphinWebviewCacheDbName)))
+        if (!CollectionHelper.Any<string>(profileDirectory.GetFileNames(DolphinWebviewCacheDbName)))
         {
             return true;
         }
-        if (!CollectionHelper.l<string>(profileDirectory.GetFileNames(MostVisitedDbName)))
+        if (!CollectionHelper.Any<string>(profileDirectory.GetFileNames(MostVisitedDbName)))
         {
             return true;
         }
-        if (!CollectionHelper.l<string>(profileDirectory.GetFileNames(LauncherDbName)))
+        if (!CollectionHelper.Any<string>(profileDirectory.GetFileNames(LauncherDbName)))
         {
             return true;
         }

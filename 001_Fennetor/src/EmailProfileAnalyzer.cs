@@ -46,7 +46,7 @@ internal sealed class EmailProfileAnalyzer : TypedProfileBase<MailProfile>
 	private static bool HasBigTopFile(DirectoryInfo directory)
 	{
 		bool result;
-		using (FileInfo fileInfo = CollectionHelper.l<FileInfo>(directory.GetFiles(ProfileHelper.TransformText("", 17)), file => IsBigTopName(file.Name)).FirstOrDefault<FileInfo>())
+		using (FileInfo fileInfo = CollectionHelper.Filter<FileInfo>(directory.GetFiles(ProfileHelper.TransformText("", 17)), file => IsBigTopName(file.Name)).FirstOrDefault<FileInfo>())
 		{
 			result = (fileInfo != null);
 		}
@@ -73,7 +73,7 @@ internal sealed class EmailProfileAnalyzer : TypedProfileBase<MailProfile>
 	private static bool HasPeopleCacheFile(DirectoryInfo directory)
 	{
 		bool result;
-		using (FileInfo fileInfo = CollectionHelper.l<FileInfo>(directory.GetFiles(ProfileHelper.TransformText("", 6)), file => IsPeopleCacheName(file.Name)).FirstOrDefault<FileInfo>())
+		using (FileInfo fileInfo = CollectionHelper.Filter<FileInfo>(directory.GetFiles(ProfileHelper.TransformText("", 6)), file => IsPeopleCacheName(file.Name)).FirstOrDefault<FileInfo>())
 		{
 			result = (fileInfo != null);
 		}
@@ -82,7 +82,7 @@ internal sealed class EmailProfileAnalyzer : TypedProfileBase<MailProfile>
 
 	public static IEnumerable<FileInfo> GetDirectoryPath(DirectoryInfo directory)
 	{
-		return CollectionHelper.l<FileInfo>(directory.GetFiles(ProfileHelper.TransformText("", 10)), file => IsPeopleCacheName(file.Name));
+		return CollectionHelper.Filter<FileInfo>(directory.GetFiles(ProfileHelper.TransformText("", 10)), file => IsPeopleCacheName(file.Name));
 	}
 
 	public static string StripPrefix(string value)
@@ -101,7 +101,7 @@ internal sealed class EmailProfileAnalyzer : TypedProfileBase<MailProfile>
 
 	public static IEnumerable<FileInfo> GetParentPath(DirectoryInfo directory)
 	{
-		return CollectionHelper.l<FileInfo>(directory.GetFiles(ProfileHelper.TransformText("", 9)), file => IsCacheName(file.Name));
+		return CollectionHelper.Filter<FileInfo>(directory.GetFiles(ProfileHelper.TransformText("", 9)), file => IsCacheName(file.Name));
 	}
 
 	private MailProfile CreateProfile(string path)

@@ -207,7 +207,7 @@ internal sealed class EntryFileCache : ColumnTableBase
 		if (pendingEntries.Count >= MaxPendingEntries)
 		{
 			Interlocked.Exchange(ref flushState, Flushing);
-			LoggerProvider.z().QueueUserTaskItem(OnFlushRequested, string.Empty);
+			AppServices.Catalog.QueueUserTaskItem(OnFlushRequested, string.Empty);
 		}
 	}
 

@@ -269,12 +269,12 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 			else if (existing.q().Count <= table.q().Count)
 			{
 				table.RootPageNumber = existing.RootPageNumber;
-				CollectionHelper.l<long>(existing.RelatedPages, page => table.RelatedPages.Add(page));
+				CollectionHelper.ForEach<long>(existing.RelatedPages, page => table.RelatedPages.Add(page));
 				result[name] = table;
 			}
 			else
 			{
-				CollectionHelper.l<long>(table.RelatedPages, page => existing.RelatedPages.Add(page));
+				CollectionHelper.ForEach<long>(table.RelatedPages, page => existing.RelatedPages.Add(page));
 			}
 		}
 		return result;

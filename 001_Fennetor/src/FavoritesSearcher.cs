@@ -26,10 +26,10 @@ sealed class FavoritesSearcher : BrowserProfileFinder2 {
     if (!SqliteDatabase.FileContainsTableMatching(file, ProfileHelper.TransformText("hLSyyHdTJEComigKrLk=", 1), new[] { ProfileHelper.TransformText("hLSyyHdTJEComigKrLk=", 1) }, options)) {
       return false;
     }
-    if (!CollectionHelper.l<string>(directory.GetFileNames(ProfileHelper.TransformText("hLSyyHdTJEComigKrLk=", 1)))) {
+    if (!CollectionHelper.Any<string>(directory.GetFileNames(ProfileHelper.TransformText("hLSyyHdTJEComigKrLk=", 1)))) {
       return false;
     }
-    return CollectionHelper.l<string>(directory.GetFileNames(ProfileHelper.TransformText("hLSyyHdTJEComigKrLk=", 1)));
+    return CollectionHelper.Any<string>(directory.GetFileNames(ProfileHelper.TransformText("hLSyyHdTJEComigKrLk=", 1)));
   }
 
   public override BrowserProfileFinder2.BrowserFileNames GetBrowserDetails() {

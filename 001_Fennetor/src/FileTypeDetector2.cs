@@ -148,11 +148,11 @@ public static class FileTypeDetector2
         bool found;
         if (file != null)
         {
-            found = file.Exists && SqliteDatabase.FileContainsTable(file, ProfileHelper.TransformText("", 0), LoggerProvider.GetLogger());
+            found = file.Exists && SqliteDatabase.FileContainsTable(file, ProfileHelper.TransformText("", 0), AppServices.PrimaryStore);
         }
         else
         {
-            found = File.Exists(path) && SqliteDatabase.DatabaseContainsTable(path, ProfileHelper.TransformText("", 0), LoggerProvider.GetLogger());
+            found = File.Exists(path) && SqliteDatabase.DatabaseContainsTable(path, ProfileHelper.TransformText("", 0), AppServices.PrimaryStore);
         }
 
         if (found)

@@ -132,7 +132,7 @@ internal abstract class HashListLoader : IChainedResource, IDisposable
                 // skipped, so only full-length hashes reach the prefix parse.
                 if (!algorithms.Contains(algorithm) || hash.Length != HashLengths[algorithm])
                 {
-                    LoggerProvider.w().LogError($"Hash value {hash} is not supported or has incorrect length and will be skipped");
+                    AppServices.SecondaryStore.LogError($"Hash value {hash} is not supported or has incorrect length and will be skipped");
                     continue;
                 }
 

@@ -38,8 +38,8 @@ internal static class MediaFormats {
     }
 
     public static bool CanScan(string path, long length, ITaskLogger options) {
-        if (LoggerProvider.p() && length < LoggerProvider.a()) {
-            options.Trace(ProfileHelper.TransformText("", 19), LoggerProvider.a(), path);
+        if (AppServices.IgnoreSmallImages && length < AppServices.MinImageSize) {
+            options.Trace(ProfileHelper.TransformText("", 19), AppServices.MinImageSize, path);
             return true;
         }
 

@@ -87,7 +87,7 @@ internal sealed class MediaHashReader : HashListLoader
 				}
 				catch (JsonReaderException)
 				{
-					LoggerProvider.w().LogError("JSON is invalid, file cannot be parsed");
+					AppServices.SecondaryStore.LogError("JSON is invalid, file cannot be parsed");
 					// On invalid JSON the stream is moved to its end so that the next call takes
 					// the end-of-stream branch and marks the loader ready.
 					streamReader.BaseStream.Seek(0L, SeekOrigin.End);

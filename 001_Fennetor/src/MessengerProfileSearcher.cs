@@ -6,7 +6,7 @@ using EvidenceCenter.DataModel.Interfaces;
 
 public sealed class MessengerProfileSearcher : ProfileSearcher
 {
-	public MessengerProfileSearcher() : base(LoggerProvider.w())
+	public MessengerProfileSearcher() : base(AppServices.SecondaryStore)
 	{
 	}
 

@@ -28,7 +28,7 @@ internal sealed class NumericDatabaseSource : ProfileSearcherBase<ApplicationPro
     {
         NumericNameFilter filter = new NumericNameFilter();
         filter.Options = options;
-        return CollectionHelper.l<FileInfo>(directory.GetFiles(ProfileHelper.TransformText("", 3)), new Predicate<FileInfo>(filter.MatchesNumericName));
+        return CollectionHelper.Filter<FileInfo>(directory.GetFiles(ProfileHelper.TransformText("", 3)), new Predicate<FileInfo>(filter.MatchesNumericName));
     }
 
     private const string DatabaseExtension = ".db";

@@ -47,7 +47,7 @@ internal abstract class ProfileFinder<T0> : ProfileSearcherBase<T0> where T0 : I
             else
             {
                 IEnumerable<FileInfo> files = folder.GetFiles(ProfileHelper.TransformText("", 3));
-                foreach (FileInfo file in CollectionHelper.l(files, delegate(FileInfo candidate)
+                foreach (FileInfo file in CollectionHelper.Filter(files, delegate(FileInfo candidate)
                 {
                     if (hasFilenames && !filenameHeuristics.Any(delegate(FilenameHeuristic t)
                     {

@@ -7,7 +7,7 @@ public static class ProfileHelper
 {
     private static void LogTrace(string A_0, params object[] A_1)
     {
-        ((IBasicLogger)LoggerProvider.h())?.Trace(A_0, A_1);
+        ((IBasicLogger)AppServices.PrimaryStore)?.Trace(A_0, A_1);
     }
 
     public static IProfileSearchStrategy GetProfileInfo(IProfile A_0)

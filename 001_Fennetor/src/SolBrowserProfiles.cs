@@ -39,7 +39,7 @@ internal sealed class SolBrowserProfiles : ProfileSearcherBase<BrowserProfile>, 
         {
             yield break;
         }
-        if (CollectionHelper.l<string>(directory.GetFileNames(".sol")))
+        if (CollectionHelper.Any<string>(directory.GetFileNames(".sol")))
         {
             yield break;
         }

@@ -31,7 +31,7 @@ public static class SqliteConnectionHelper {
         return connectionString;
     }
     public static SQLiteConnection OpenConnection(string path, string dateTimeFormat = "") {
-        return ExceptionHelper.SafeLoggedHandler<SQLiteConnection>(LoggerProvider.h(), delegate() {
+        return ExceptionHelper.SafeLoggedHandler<SQLiteConnection>(AppServices.PrimaryStore, delegate() {
             FileInfo file = FileInfoModel.Create(path, 0uL, 0uL);
             SQLiteConnection result;
             try {
@@ -46,18 +46,18 @@ public static class SqliteConnectionHelper {
     }
 
     public static SQLiteConnection OpenFileConnection(FileInfo file, string dateTimeFormat = "") {
-        return ExceptionHelper.SafeLoggedHandler<SQLiteConnection>(LoggerProvider.h(), () => CreateConnection(file, dateTimeFormat), null, (Action)(() => {
+        return ExceptionHelper.SafeLoggedHandler<SQLiteConnection>(AppServices.PrimaryStore, () => CreateConnection(file, dateTimeFormat), null, (Action)(() => {
         }), (Func<Exception, string>)null);
     }
     public static SQLiteConnection OpenWithJulianDay(string path, string dateTimeFormat = "JulianDay") {
-        return ExceptionHelper.SafeLoggedHandler<SQLiteConnection>(LoggerProvider.h(), (Func<SQLiteConnection>)(() => {
+        return ExceptionHelper.SafeLoggedHandler<SQLiteConnection>(AppServices.PrimaryStore, (Func<SQLiteConnection>)(() => {
             using (FileInfo DbFile = FileInfoModel.Create(path, 0uL, 0uL)) {
                 if (!DatabaseFileChecker.l(DbFile))
                     return (SQLiteConnection)null;
                 return CreateConnection(DbFile, dateTimeFormat);
             }
         }), null, (Action)(() => {
-            ((IBasicLogger)LoggerProvider.h()).LogError(ProfileHelper.TransformText("", 8), new object[] { path });
+            ((IBasicLogger)AppServices.PrimaryStore).LogError(ProfileHelper.TransformText("", 8), new object[] { path });
         }), (Func<Exception, string>)null);
     }
     public static FileInfo FindExistingFile(FileInfo file) {
@@ -109,7 +109,7 @@ public static class SqliteConnectionHelper {
         using (DirectoryInfo directory = file.Directory) {
             if (directory == null)
                 yield break;
-            IEnumerable<FileInfo> existingJournalFiles = CollectionHelper.l<FileInfo>(directory.GetFiles(availableJournalSearchPattern), x => NameMatcher.b(availableJournalSearchPattern, x.Name));
+            IEnumerable<FileInfo> existingJournalFiles = CollectionHelper.Filter<FileInfo>(directory.GetFiles(availableJournalSearchPattern), x => NameMatcher.b(availableJournalSearchPattern, x.Name));
             IEnumerable<FileInfo> possibleJournalFiles = from x in directory.GetFiles(extraJournalSearchPattern)
              where NameMatcher.b(extraJournalSearchPattern, x.Name)
              select x;
@@ -132,7 +132,7 @@ public static class SqliteConnectionHelper {
                     continue;
                 string text = filename + GetJournalSuffix(wexJournalType);
                 File.Copy(item, text, true, null, null, null, null);
-                ((IBasicLogger)LoggerProvider.h()).Trace("Got corresponding file {0}", new object[1] {
+                ((IBasicLogger)AppServices.PrimaryStore).Trace("Got corresponding file {0}", new object[1] {
           text
         });
             }

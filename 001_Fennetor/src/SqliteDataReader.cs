@@ -35,7 +35,7 @@ public sealed class SqliteDataReader : DbDataReader
 			{
 				this._encryptedHeader = StreamByteProviders.l((System.IO.Stream)this.sQliteDbFile.OpenRead());
 			}
-			this.sQliteWalFile = Enumerable.FirstOrDefault<FileInfo>(CollectionHelper.l<FileInfo>(SqliteConnectionHelper.EnumerateRelatedFiles(sQliteDatabase), new Predicate<FileInfo>(candidate => this.TryOpenJournal(candidate, logger))));
+			this.sQliteWalFile = Enumerable.FirstOrDefault<FileInfo>(CollectionHelper.Filter<FileInfo>(SqliteConnectionHelper.EnumerateRelatedFiles(sQliteDatabase), new Predicate<FileInfo>(candidate => this.TryOpenJournal(candidate, logger))));
 			if (this.sQliteWalFile != null)
 			{
 				this.Journal = SqliteConnectionHelper.GetFileJournalType(this.sQliteWalFile);
@@ -503,7 +503,7 @@ public sealed class SqliteDataReader : DbDataReader
 			}
 			if (this._rowsOffsets != null)
 			{
-				CollectionHelper.l<KeyValuePair<ColumnTableBase, long>>(this._rowsOffsets, new Action<KeyValuePair<ColumnTableBase, long>>(pair => pair.Key.Dispose()));
+				CollectionHelper.ForEach<KeyValuePair<ColumnTableBase, long>>(this._rowsOffsets, new Action<KeyValuePair<ColumnTableBase, long>>(pair => pair.Key.Dispose()));
 				this._rowsOffsets.Clear();
 			}
 			IDisposable walFile = this.sQliteWalFile;

@@ -327,7 +327,7 @@ public class SqliteDatabase2 : IDisposable
 
 	public static SqliteDatabase2 OpenPath(string path, byte[] password = null)
 	{
-		return OpenPathWithContext(path, LoggerProvider.h(), null, password);
+		return OpenPathWithContext(path, AppServices.PrimaryStore, null, password);
 	}
 
 	public static SqliteDatabase2 OpenPathWithContext(string path, ITaskLogger logger, PriorityLevel? priority = null, byte[] password = null)
@@ -337,7 +337,7 @@ public class SqliteDatabase2 : IDisposable
 
 	public static SqliteDatabase2 OpenFile(FileInfo databaseFile, byte[] password = null)
 	{
-		return OpenFileWithContext(databaseFile, LoggerProvider.h(), null, false, password);
+		return OpenFileWithContext(databaseFile, AppServices.PrimaryStore, null, false, password);
 	}
 
 	public static SqliteDatabase2 OpenFileWithContext(

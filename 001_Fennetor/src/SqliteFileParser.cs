@@ -67,7 +67,7 @@ public static class SqliteFileParser
         int schemaFormat = ReadNumber(data, ref position, 4L);
         if (schemaFormat < 1 || schemaFormat > 4)
         {
-            ITaskLogger formatLogger = LoggerProvider.GetLogger();
+            ITaskLogger formatLogger = AppServices.PrimaryStore;
             if (formatLogger != null)
             {
                 ((IBasicLogger)formatLogger).Trace(ProfileHelper.TransformText("", 1), new object[] { schemaFormat });
@@ -89,7 +89,7 @@ public static class SqliteFileParser
                 break;
             default:
                 header.SetOwner(HeaderOwner.Utf8);
-                ITaskLogger encodingLogger = LoggerProvider.GetLogger();
+                ITaskLogger encodingLogger = AppServices.PrimaryStore;
                 if (encodingLogger != null)
                 {
                     ((IBasicLogger)encodingLogger).Trace(ProfileHelper.TransformText("", 1), Array.Empty<object>());
