@@ -4,7 +4,7 @@ using EvidenceCenter.Base;
 using Fennetor.Core;
 using Fennetor.Core.Logging;
 
-internal abstract class AnalysisTaskBase : IProfileHistory, ITaskHolder, ILoggingHost, AnalysisSettings
+internal abstract class AnalysisTaskBase : IProfileHistory, ITaskHolder, ILoggingHost, IProgressSink
 {
     /// <summary>
     /// Delegates are immutable, so each pass builds a new combined list and swaps it in only if no

@@ -64,7 +64,7 @@ internal sealed class HashingFileProvider : NonFolderProfileBase
             Profile.Delete<DbFile>(nameof(ProfileId), this);
         }
 
-        public override void SaveHistory(AnalysisSettings taskProgressHolder)
+        public override void SaveHistory(IProgressSink taskProgressHolder)
         {
             // Status goes to 0 before the plain save and to 100 after it, then the progress-aware
             // save runs.

@@ -50,11 +50,11 @@ public static partial class ProductFactories
     {
         private readonly Func<IProfileSearchStrategy> factory;
 
-        private readonly Func<IProfileSearchStrategy, Analyzer> analyzerFactory;
+        private readonly Func<IProfileSearchStrategy, IProfileOperation> analyzerFactory;
 
         private readonly Lazy<IProfileSearchStrategy> sample;
 
-        internal Entry(int code, Func<IProfileSearchStrategy> factory, Func<IProfileSearchStrategy, Analyzer> analyzerFactory = null)
+        internal Entry(int code, Func<IProfileSearchStrategy> factory, Func<IProfileSearchStrategy, IProfileOperation> analyzerFactory = null)
         {
             Code = code;
             this.factory = factory;
@@ -150,7 +150,7 @@ public static partial class ProductFactories
         /// The analyzer that reads what <paramref name="source"/> found; null when the entry
         /// names none.
         /// </summary>
-        public Analyzer v(IProfileSearchStrategy source)
+        public IProfileOperation v(IProfileSearchStrategy source)
         {
             return analyzerFactory?.Invoke(source);
         }

@@ -8,7 +8,7 @@ using Fennetor.IO.Model;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.DataModel.Options;
 
-internal abstract class ProfileAnalyzerBase : AnalysisTaskBase, Analyzer, IProfileHistory, ITaskHolder, ILoggingHost, IProgressHolder, IProfileFilter, IProfileTypeInfo, IProfileVersioned, AnalysisSettings
+internal abstract class ProfileAnalyzerBase : AnalysisTaskBase, IProfileOperation, IProfileHistory, ITaskHolder, ILoggingHost, IProgressHolder, IProfileFilter, IProfileTypeInfo, IProfileVersioned, IProgressSink
 {
     private DiskAnalysisOptions _options;
     public new DiskAnalysisOptions Logger { get => _options; set => _options = value; }

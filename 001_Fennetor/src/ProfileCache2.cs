@@ -17,7 +17,7 @@ public class ProfileCache2 : ProfileSession
 
 	protected Dictionary<string, ConversationThread> conversationThreads = new Dictionary<string, ConversationThread>(StringComparer.InvariantCultureIgnoreCase);
 
-	public ProfileCache2(ProfileWithOwner profile, TaskStatusAccumulator taskStatus, IBasicLogger logger, AnalysisSettings settings = null, bool ownsProfile = true)
+	public ProfileCache2(ProfileWithOwner profile, TaskStatusAccumulator taskStatus, IBasicLogger logger, IProgressSink settings = null, bool ownsProfile = true)
 		: base(profile, logger, settings, ownsProfile)
 	{
 		this.taskStatus = taskStatus;

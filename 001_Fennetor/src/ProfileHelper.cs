@@ -27,7 +27,7 @@ public static class ProfileHelper
         return ProductFactories.FindProfile(code).v();
     }
 
-    public static Analyzer ResolveProfileHandler(IProfileSearchStrategy A_0)
+    public static IProfileOperation ResolveProfileHandler(IProfileSearchStrategy A_0)
     {
         if (A_0 == null)
         {

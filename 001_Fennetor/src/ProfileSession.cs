@@ -7,7 +7,7 @@ public class ProfileSession : IProfileHolder, IDisposable
 {
     private readonly Profile profile;
     private readonly bool ownsProfile;
-    private readonly AnalysisSettings settings;
+    private readonly IProgressSink settings;
     private readonly IBasicLogger logger;
 
     protected Profile ActiveProfile
@@ -26,7 +26,7 @@ public class ProfileSession : IProfileHolder, IDisposable
         }
     }
 
-    protected AnalysisSettings Parent
+    protected IProgressSink Parent
     {
         get
         {
@@ -42,7 +42,7 @@ public class ProfileSession : IProfileHolder, IDisposable
         }
     }
 
-    public ProfileSession(Profile profile, IBasicLogger logger, AnalysisSettings settings = null, bool ownsProfile = true)
+    public ProfileSession(Profile profile, IBasicLogger logger, IProgressSink settings = null, bool ownsProfile = true)
     {
         this.profile = profile;
         this.logger = logger;

@@ -95,7 +95,7 @@ internal sealed class ProfileSource : NonFolderProfileBase
 
 		private readonly int caseId;
 
-		private readonly CaseInfo caseInfo;
+		private readonly IHistoryRecord caseInfo;
 
 		private readonly DateTime addedAt;
 
@@ -111,7 +111,7 @@ internal sealed class ProfileSource : NonFolderProfileBase
 
 		private int volumePartitionId;
 
-		private readonly VolumeInfo2 volumePartition;
+		private readonly IPartition volumePartition;
 
 		private int partitionId;
 
@@ -119,7 +119,7 @@ internal sealed class ProfileSource : NonFolderProfileBase
 
 		private TimeZoneInfo timeZone;
 
-		private readonly TimeConverter timeConvertor;
+		private readonly TimeZoneConverter timeConvertor;
 
 		private string lastExtractionLog;
 
@@ -204,7 +204,7 @@ internal sealed class ProfileSource : NonFolderProfileBase
 			}
 		}
 
-		public CaseInfo Case
+		public IHistoryRecord Case
 		{
 			get
 			{
@@ -225,7 +225,7 @@ internal sealed class ProfileSource : NonFolderProfileBase
 			return null;
 		}
 
-		public Analyzer GetAnalyzer()
+		public IProfileOperation GetAnalyzer()
 		{
 			throw new NotSupportedException();
 		}
@@ -294,7 +294,7 @@ internal sealed class ProfileSource : NonFolderProfileBase
 			}
 		}
 
-		public VolumeInfo2 VolumePartition
+		public IPartition VolumePartition
 		{
 			get
 			{
@@ -342,7 +342,7 @@ internal sealed class ProfileSource : NonFolderProfileBase
 			}
 		}
 
-		public TimeConverter TimeConvertor
+		public TimeZoneConverter TimeConvertor
 		{
 			get
 			{
@@ -374,7 +374,7 @@ internal sealed class ProfileSource : NonFolderProfileBase
 			}
 		}
 
-		public EncodingResult SetEncoding(Encoding encoding, out IProfile profile)
+		public SignalingAction SetEncoding(Encoding encoding, out IProfile profile)
 		{
 			profile = null;
 			return null;
@@ -408,7 +408,7 @@ internal sealed class ProfileSource : NonFolderProfileBase
 			throw new NotSupportedException();
 		}
 
-		public void DeleteAllData(AnalysisSettings taskProgressHolder)
+		public void DeleteAllData(IProgressSink taskProgressHolder)
 		{
 			throw new NotSupportedException();
 		}
@@ -418,7 +418,7 @@ internal sealed class ProfileSource : NonFolderProfileBase
 			throw new NotSupportedException();
 		}
 
-		public void SaveHistory(AnalysisSettings taskProgressBinder)
+		public void SaveHistory(IProgressSink taskProgressBinder)
 		{
 			throw new NotSupportedException();
 		}

@@ -23,7 +23,7 @@ public sealed class SkinPictureScorer : IPictureCollection, IPictureEvaluator<IP
 
 	public string Description => ProfileHelper.TransformText("", 10);
 
-	public bool Initialize(IAnalysisOptions options, Lazy<AnalysisContext> context, AnalysisSettings settings, ITaskLogger logger, TaskStatusAccumulator accumulator)
+	public bool Initialize(IAnalysisOptions options, Lazy<AnalysisContext> context, IProgressSink settings, ITaskLogger logger, TaskStatusAccumulator accumulator)
 	{
 		Logger = logger;
 		Accumulator = accumulator;

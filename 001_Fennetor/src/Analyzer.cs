@@ -1,6 +1,0 @@
-/// <summary>
-/// Marks the analyzers that read the data of the profiles a profile source found.
-/// </summary>
-public interface Analyzer
-{
-}
