@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Fennetor.Core;
 using Fennetor.IO;
-using EvidenceCenter.Base.Analyzers.IdentityGrabber;
 using EvidenceCenter.Base.Analyzers.Messenger;
 
 internal sealed class ArchiveAnalyzer : MessengerSearcherBase

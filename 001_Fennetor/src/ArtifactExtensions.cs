@@ -2,26 +2,10 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Xml.Serialization;
-using FennetorB.CasePreview;
-using Fennetor.Core.Databases.Sqlite;
-using Fennetor.Core.Databases.Sqlite.DictionaryWriters;
 using Fennetor.IO;
 using Fennetor.Core.Tasks;
-using Fennetor.IO.Debug;
 using Fennetor.IO.Info;
-using Fennetor.IO.Iterator;
-using Fennetor.IO.Sqlite;
-using Fennetor.Setup;
-using Fennetor.StandardArtifacts.ApplicationData;
-using Fennetor.System.IO;
-using FennetorB.Features.InputFile;
-using Fennetor.Core.Features.Thumbnails;
-using FennetorB.Features.Thumbnails;
-using Fennetor.IO.Physical;
-using Fennetor.StandardArtifacts.BrowsingHistory.Advanced;
 using WindowsGlobalShell = Fennetor.IO.Info.WindowsGlobalShell;
-using Fennetor.Core.Extensions;
-using Fennetor.StandardArtifacts.Cloud;
 using EvidenceCenter.Base;
 
 public static class ArtifactExtensions

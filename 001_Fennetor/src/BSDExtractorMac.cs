@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using Fennetor.IO;
-using Fennetor.NativeRegistryParsing;
 
 internal sealed class BlockHeader
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using Fennetor.Core;
-using Fennetor.Core.DataBase;
 using Fennetor.IO;
 using EvidenceCenter.DataModel.Interfaces;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Fennetor.IO;
-using Fennetor.NativeRegistryParsing;
 using Microsoft.Win32;
 
 internal static class BufferUtils

@@ -1,12 +1,7 @@
 using Fennetor.Core;
-using Fennetor.Core.Exceptions;
 using Fennetor.IO;
-using EvidenceCenter.Analyzer;
-using EvidenceCenter.Analyzer.IfcHolders;
-using EvidenceCenter.Analyzer.Interfaces;
 using EvidenceCenter.Base;
 using EvidenceCenter.DataModel.Interfaces;
-using EvidenceCenter.Statuses;
 using System;
 using System.Collections.Generic;
 

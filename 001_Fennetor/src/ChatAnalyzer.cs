@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Fennetor.Core;
 using Fennetor.IO;
-using EvidenceCenter.Base.Analyzers.IdentityGrabber;
 using EvidenceCenter.Base.Analyzers.Messenger;
 
 internal sealed class ChatAnalyzer : MessengerSearcherBase

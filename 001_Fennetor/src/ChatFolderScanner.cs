@@ -2,11 +2,8 @@ using System.Collections;
 using System.Collections.Generic;
 using Fennetor;
 using Fennetor.Core;
-using Fennetor.Core.Builders;
 using Fennetor.IO;
-using Fennetor.Storage;
 using EvidenceCenter.Base.Analyzers.Messenger;
-using EvidenceCenter.Base.Analyzers.Settings;
 
 internal sealed class ChatFolderScanner : MessengerSearcherBase
 {

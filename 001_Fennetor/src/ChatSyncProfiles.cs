@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Fennetor.B;
 using Fennetor.IO;
 using EvidenceCenter.Base.Analyzers.Messenger;
-using EvidenceCenter.Loaders.DeviceDataLoder.Android;
 
 [Serializable]
 internal sealed class ChatSyncProfiles : MessengerSearcherBase

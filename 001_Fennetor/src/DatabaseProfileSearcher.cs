@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using EvidenceCenter.Base.Analyzers.Messenger;
 using Fennetor.Core.Evidence;
-using Fennetor.Core.Evidence.ImProfiles;
 using Fennetor.IO;
 using DirectoryInfo = Fennetor.IO.DirectoryInfo;
 using FileInfo = Fennetor.IO.FileInfo;

@@ -1,7 +1,5 @@
 using Fennetor.IO;
 using EvidenceCenter.DataModel.Cloud;
-using EvidenceCenter.DataModel.Cloud.Interface;
-using EvidenceCenter.DataModel.Interfaces.Profile;
 using System.Collections.Generic;
 
 /// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using EvidenceCenter.Base.Analyzers;
 using EvidenceCenter.DataModel.Cloud;
-using EvidenceCenter.DataModel.Cloud.Interface;
 using Fennetor.IO;
 
 internal sealed class DropboxProfile : CloudProfileBase

@@ -1,4 +1,3 @@
-using Fennetor.B;
 
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers;

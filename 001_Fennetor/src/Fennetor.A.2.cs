@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Security.Cryptography;
 using System.Threading;
-using Fennetor.B;
 using Fennetor.Core;
 using Fennetor.Core.Logging;
 using EvidenceCenter.Base;

@@ -1,17 +1,10 @@
 using System;
 using System.Collections.Generic;
-using Fennetor.Core.Configuration;
 using Fennetor.Core.Evidence;
-using Fennetor.Core.Extensions;
-using Fennetor.Core.Helpers.ProfileAnalyzers;
-using Fennetor.Core.Helpers.Security;
-using Fennetor.Core.Helpers.Security.KeyResolvers;
 using Fennetor.IO;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers;
 using EvidenceCenter.DataModel;
-using EvidenceCenter.DataModel.Attachment;
-using EvidenceCenter.DataModel.Enums;
 using EvidenceCenter.DataModel.Interfaces;
 
 internal sealed class ProfileFinder4 : ProfileSearcherBase<ApplicationProfile> {

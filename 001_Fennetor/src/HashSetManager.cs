@@ -5,7 +5,6 @@ using System.IO;
 using Fennetor.Core.Logging;
 using Fennetor.IO.Driver.Interface;
 using Fennetor.IO.Model;
-using EvidenceCenter.Base.UI.Interfaces;
 using EvidenceCenter.DataModel.Hash;
 
 public class HashSetManager : ScanServiceBase

@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
-using Fennetor.B;
 using Fennetor.IO;
 using EvidenceCenter.Base.Analyzers.Messenger;
-using EvidenceCenter.Loaders.DeviceDataLoder.Android;
 
 [Serializable]
 internal sealed class HistoryDirectoryProfiles : MessengerSearcherBase

@@ -1,28 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
-using ADV.CaseData;
-using Fennetor.Core.Entities;
-using Fennetor.FileData.View;
 using Fennetor.IO;
-using Fennetor.Media.Images;
-using Fennetor.Tools;
-using ChatDataModel;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers;
 using EvidenceCenter.Base.Analyzers.Messenger;
-using EvidenceCenter.Base.DataAccess.Distinctive;
-using EvidenceCenter.Base.DataAccess.Entities;
-using EvidenceCenter.Base.Wrappers;
-using EvidenceCenter.BaseEntities.Distinctive;
-using EvidenceCenter.BaseEntities.Media;
-using EvidenceCenter.BaseEntities.Messenger.Null.Mail;
-using EvidenceCenter.Interfaces.Attachment;
-using EvidenceCenter.Interfaces.Contact;
-using EvidenceCenter.Interfaces.Entities;
-using EvidenceCenter.Interfaces.Message;
-using EvidenceCenter.Interfaces.Message.Null;
-using JsonParser;
 
 internal sealed class HistoryProfileFinder2 : MessengerSearcherBase
 {

@@ -2,15 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using EvidenceCenter.Base.Analyzers;
 using EvidenceCenter.Base.Analyzers.Messenger;
-using EvidenceCenter.Base.Parsers;
 using Fennetor.IO;
-using EvidenceCenter.Evidence.Constants;
-using EvidenceCenter.Base.Evidence.Processor;
-using EvidenceCenter.Base.Extensions;
-using EvidenceCenter.Evidence.Interfaces;
-using EvidenceCenter.Messengers.Analyzers;
-using EvidenceCenter.Base.Settings;
-using EvidenceCenter.Documents.Exchange.Reader.Exchange.ParserAsync.ParserHelpers.Mapi.PersistentProperties;
 
 internal sealed class ImLogProfileScanner : MessengerSearcherBase
 {

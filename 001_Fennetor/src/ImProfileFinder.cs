@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using EvidenceCenter.Base.Analyzers.Messenger;
-using Fennetor.B;
 using Fennetor.IO;
 
 internal sealed class ImProfileFinder : MessengerSearcherBase

@@ -1,4 +1,3 @@
-using Fennetor.B;
 using Fennetor.Core;
 using Fennetor.IO;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Fennetor.Core.DataBase;
-using Fennetor.Core.Text;
 using Fennetor.IO;
 using EvidenceCenter.DataModel.Interfaces;
 

@@ -2,7 +2,6 @@ using Fennetor.IO;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers;
 using EvidenceCenter.DataModel.Cloud;
-using EvidenceCenter.DataModel.Cloud.Interface;
 using System;
 using System.Collections.Generic;
 using System.Linq;

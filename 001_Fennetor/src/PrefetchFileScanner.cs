@@ -1,7 +1,6 @@
 using Fennetor.IO;
 using EvidenceCenter.DataModel.Profiles;
 using EvidenceCenter.DataModel.SystemFiles;
-using Magnet.PlugIn.Extensibility;
 
 internal sealed class PrefetchFileScanner : ExtensionMatchedProfile<PrefetchFileProfile>
 {

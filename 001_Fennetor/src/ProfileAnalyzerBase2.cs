@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Fennetor.Base.Function;
 using Fennetor.Core.Logging;
-using EvidenceCenter.Analysis;
-using EvidenceCenter.Base.Shared;
 using EvidenceCenter.Base.Types;
 using EvidenceCenter.DataModel.Interfaces;
 using IProfile = EvidenceCenter.Base.Types.IProfile;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Fennetor.B;
 using Fennetor.Core;
 using Fennetor.Core.Logging;
 using Fennetor.IO;

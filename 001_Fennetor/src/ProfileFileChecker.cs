@@ -1,8 +1,6 @@
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers;
-using EvidenceCenter.Base.Settings;
 using EvidenceCenter.DataModel.Browser;
-using EvidenceCenter.Search;
 
 using Fennetor.Core;
 using Fennetor.IO;

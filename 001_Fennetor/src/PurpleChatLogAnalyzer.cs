@@ -2,15 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Fennetor.IO;
-using Fennetor.Specific.Analyzers;
-using Fennetor.Specific.Analyzers.Telegram_X_Api_Analyzers;
-using Fennetor.ChatHistory.Model;
-using Fennetor.ChatHistory.Model.Enums;
-using Fennetor.ChatHistory.Model.Interfaces;
-using Fennetor.ChatHistory.Analysis;
-using Fennetor.ChatHistory.Enums;
-using Fennetor.Hashes;
-using Fennetor.ApplicationFramework.UserActivity;
 
 //	purple
 internal sealed class PurpleChatLogAnalyzer : MessengerSearcherBase

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using EvidenceCenter.DataModel.Interfaces;
 using EvidenceCenter.DataModel.Profiles;
-using EvidenceCenter.Toolkit.Extensions;
-using EvidenceCenter.Toolkit.IO;
 using Fennetor.IO;
 using System.Linq;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Fennetor.IO;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers.Messenger;
-using Fennetor.Core.Common;
 
 internal sealed class SkypeCacheCollector : MessengerSearcherBase
 {

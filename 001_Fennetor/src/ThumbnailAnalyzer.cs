@@ -1,5 +1,4 @@
 using System.IO;
-using Fennetor.Media.Thumbnail;
 using EvidenceCenter.Base.Analyzers;
 
 internal sealed class ThumbnailAnalyzer : FileProfileScanner<ThumbnailProfile>

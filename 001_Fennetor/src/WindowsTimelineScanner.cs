@@ -1,7 +1,6 @@
 using Fennetor.IO;
 using EvidenceCenter.Base.Analyzers;
 using EvidenceCenter.DataModel.Profiles;
-using Magnet.PlugIn.Extensibility;
 
 internal sealed class WindowsTimelineScanner : FileSystemProfileSource<WindowsTimelineProfile>
 {

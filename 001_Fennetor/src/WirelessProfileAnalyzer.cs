@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using Fennetor.Core.Crypto;
 using Fennetor.IO;
 using EvidenceCenter.Base.Analyzers;
 using EvidenceCenter.DataModel.SystemFiles.Mac;

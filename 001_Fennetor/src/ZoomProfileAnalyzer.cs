@@ -1,14 +1,9 @@
 using System;
 using System.Collections.Generic;
-using Fennetor.Core.Extensions;
 using Fennetor.IO;
-using Fennetor.IO.Abstractions;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers;
 using EvidenceCenter.DataModel.Interfaces;
-using EvidenceCenter.DataModel.Model;
-using EvidenceCenter.Entities;
-using EvidenceCenter.ImportHandler;
 
 internal sealed class ZoomProfileAnalyzer : ProfileSearcherBase<ApplicationProfile>
 {

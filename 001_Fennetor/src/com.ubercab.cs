@@ -1,5 +1,4 @@
 using EvidenceCenter.Base;
-using EvidenceCenter.DataModel.Base;
 using EvidenceCenter.DataModel.Interfaces;
 using Fennetor.IO;
 using System;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using Fennetor.IO;
-using EvidenceCenter.Base.UI.Interfaces;
 using ProtoBuf;
 
 namespace EvidenceCenter.DataModel.Hash

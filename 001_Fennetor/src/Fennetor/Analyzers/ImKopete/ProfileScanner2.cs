@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Fennetor.IO;
 using Fennetor.Resources;
-using Fennetor.ResourcesLib.Applications.Accounts;
 using EvidenceCenter.Base.Analyzers.Messenger;
 namespace Fennetor.Analyzers.ImKopete;
 
