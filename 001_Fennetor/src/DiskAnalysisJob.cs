@@ -32,7 +32,7 @@ internal abstract class DiskAnalysisJob : AnalysisTaskBase
         _maxFileSizeLimit = maxFileSizeLimit*1024*1024;
     }
 
-    protected abstract DatabaseSession Storage { get; }
+    protected abstract IDatabaseSession Storage { get; }
     protected abstract void ProcessVolume(IDisk partition, IReadOnlyCollection<FileEntryInfo> data, Profile profile);
     protected abstract bool IsReady();
     protected abstract void Finish();

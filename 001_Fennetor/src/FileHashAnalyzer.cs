@@ -43,7 +43,7 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
         _hashAlgorithm = whatToAnalyzeOptions.HashAlgorithm;
     }
 
-    protected override DatabaseSession Storage => LoggerProvider.q();
+    protected override IDatabaseSession Storage => LoggerProvider.q();
 
     protected override string ProgressMessage => HASHTASK;
 
@@ -67,10 +67,10 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
         return resultHashSets;
     }
 
-    DatabaseSession GetDatabaseEntity(IDisk container)
+    IDatabaseSession GetDatabaseEntity(IDisk container)
     {
         // A missing file system and a missing cache both end up as null here.
-        DatabaseSession db = FileSystemCacheModel.GetFileSystemByPartitionId(((IKeyAbstraction)container).Id)?.DbCacheInstance;
+        IDatabaseSession db = FileSystemCacheModel.GetFileSystemByPartitionId(((IKeyAbstraction)container).Id)?.DbCacheInstance;
         if (db == null)
         {
             LogInfo("Cannot get database instance. Hash analysis is not supported for this image type or errors were occurred during file system cache filling task.");
@@ -128,7 +128,7 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
         }
     }
 
-    void SaveHashesToDb(DatabaseSession db, IDisk container, HashBatch batch, Profile profile)
+    void SaveHashesToDb(IDatabaseSession db, IDisk container, HashBatch batch, Profile profile)
     {
         try
         {
@@ -176,7 +176,7 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
         ResetHashSetCounters(container.l(), profile.Id);
     }
 
-    void CalculateHashInDataBaseCacheBulk(DatabaseSession db, IDisk container, Profile profile)
+    void CalculateHashInDataBaseCacheBulk(IDatabaseSession db, IDisk container, Profile profile)
     {
         var batch = new HashBatch();
         int offset = 0;
@@ -195,7 +195,7 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
         SaveHashesToDb(db, container, batch, profile);
     }
 
-    void CalculateHashes(DatabaseSession db, IDisk container, IReadOnlyCollection<FileEntryInfo> fileEntryInfos, Profile profile)
+    void CalculateHashes(IDatabaseSession db, IDisk container, IReadOnlyCollection<FileEntryInfo> fileEntryInfos, Profile profile)
     {
         var batch = new HashBatch();
         foreach (var fileEntry in fileEntryInfos)
@@ -219,7 +219,7 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
         SaveHashesToDb(db, container, batch, profile);
     }
 
-    void CalculateHashInFileSystem(DatabaseSession db, IDisk container, DirectoryInfo directory, Profile profile, HashBatch batch)
+    void CalculateHashInFileSystem(IDatabaseSession db, IDisk container, DirectoryInfo directory, Profile profile, HashBatch batch)
     {
         CancelProcess();
         // Subdirectories are walked before this directory's own files, so a parent's files count
@@ -253,7 +253,7 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
         return isConfigured;
     }
 
-    void ProcessDbBatch(DatabaseSession db, IDisk container, HashBatch batch, Profile profile, int offset, string condition)
+    void ProcessDbBatch(IDatabaseSession db, IDisk container, HashBatch batch, Profile profile, int offset, string condition)
     {
         var fileHashInfos = db.fb().l<FileHashInfo>(offset, NativeAddressColumn, BATCH_SIZE, condition, (object)null, (IDbConnection)null);
         if (fileHashInfos != null)

@@ -322,7 +322,7 @@ public class ProfileCache2 : ProfileSession
 		List<DbFile> files = new List<DbFile>();
 		List<Contact> profileContacts = new List<Contact>();
 		List<ConversationThread> threads = new List<ConversationThread>();
-		DatabaseSession session = LoggerProvider.c();
+		IDatabaseSession session = LoggerProvider.c();
 		using (DbFileStore store = new DbFileStore())
 		{
 			session.u1(ApplyTransaction);
