@@ -1,4 +1,3 @@
-using Fennetor.Core.Extensions;
 using Fennetor.IO;
 using EvidenceCenter.Base.Analyzers;
 using EvidenceCenter.DataModel.Interfaces;
@@ -25,7 +24,7 @@ internal sealed class CredentialProfileAnalyzer : ProfileBase
 
     private static bool IsCredentialsStream(System.IO.Stream stream)
     {
-        return SafeExecutor.l<bool>(() =>
+        return Base.Ui.WPF.SafeExecutor.Execute<bool>(() =>
         {
             if (!JsonHelper.IsJsonStream(stream))
             {
@@ -57,7 +56,7 @@ internal sealed class CredentialProfileAnalyzer : ProfileBase
             }
 
             return false;
-        }, false);
+        }, false, null, null);
     }
 
     protected override ApplicationType GetApplicationType()

@@ -1,15 +1,13 @@
 using Fennetor.Core;
 using Fennetor.Core.DataModel.Profile;
-using Fennetor.Core.Licensing;
 using Fennetor.Core.Logging;
-using Fennetor.Core.ProfileCreation.ExistingProfile.Version;
 using System;
 
 public static class ProfileHelper
 {
     private static void LogTrace(string A_0, params object[] A_1)
     {
-        ((IBasicLogger)LoggerProvider.h())?.Trace(A_0, A_1);
+        ((IBasicLogger)AppServices.PrimaryStore)?.Trace(A_0, A_1);
     }
 
     public static IProfileSearchStrategy GetProfileInfo(IProfile A_0)
@@ -29,7 +27,7 @@ public static class ProfileHelper
         return ProductFactories.FindProfile(code).v();
     }
 
-    public static Analyzer ResolveProfileHandler(IProfileSearchStrategy A_0)
+    public static IProfileOperation ResolveProfileHandler(IProfileSearchStrategy A_0)
     {
         if (A_0 == null)
         {
