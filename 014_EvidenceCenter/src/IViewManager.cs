@@ -42,7 +42,7 @@ public interface IViewManager : ICoreCommon
   /// The notifier is passed in, so the close can report its progress through it.
   /// </summary>
   void OnCloseCaseUnsafe(IOperationNotifier closeCaseNotif, string message);
-  void OnSearchCompleted(ISearchRequest request);
+  void OnSearchCompleted(ISearchRequest2 request);
   void OnDataSourceDeletedFromCaseTree(IDiskRoot disk);
   void OnDataSourceCorrectPasswordSet(IDiskRoot disk);
 

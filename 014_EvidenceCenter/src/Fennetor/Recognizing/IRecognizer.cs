@@ -1,6 +1,6 @@
 using System.Linq;
 
-namespace Fennetor.Recognizing
+namespace EvidenceCenter.Ui.Controller.Tree
 {
 	public class CaseExplorerTree
 {

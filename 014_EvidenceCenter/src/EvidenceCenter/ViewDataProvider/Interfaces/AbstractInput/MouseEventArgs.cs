@@ -1,5 +1,4 @@
 using System;
-using EvidenceCenter.ViewDataProvider.Enums.UserInputEnums;
 
 namespace EvidenceCenter.ViewDataProvider.Interfaces.AbstractInput
 {

@@ -11,7 +11,7 @@ namespace EvidenceCenter.ViewDataProvider.Interfaces.Data
         void Initialize();
         IDisk GetDiskById(int diskId);
         IProfile GetProfileById(int profileId);
-        ISearchRequest GetSearchRequestById(int searchRequestId);
+        ISearchRequest2 GetSearchRequestById(int searchRequestId);
         IReport GetReportById(int reportId);
         void UpdateFromDb();
     }

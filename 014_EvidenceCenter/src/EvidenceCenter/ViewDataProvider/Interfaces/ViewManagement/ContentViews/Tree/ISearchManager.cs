@@ -8,6 +8,6 @@ namespace EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement.ContentViews
         /// <summary>
         /// Launch necessary actions when searching is completed.
         /// </summary>
-        void OnSearchCompleted(ISearchRequest request);
+        void OnSearchCompleted(ISearchRequest2 request);
     }
 }

@@ -1,0 +1,9 @@
+namespace EvidenceCenter.Ui.Interface.ItemList
+{
+    /// <summary>
+    /// Builds the context menus of tree nodes.
+    /// </summary>
+    public interface ITreeMenuFactory
+    {
+    }
+}

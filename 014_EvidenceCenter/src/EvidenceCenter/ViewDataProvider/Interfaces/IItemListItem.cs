@@ -1,0 +1,9 @@
+namespace EvidenceCenter.ViewDataProvider.Interfaces
+{
+    /// <summary>
+    /// One row of an item list.
+    /// </summary>
+    public interface IItemListItem
+    {
+    }
+}

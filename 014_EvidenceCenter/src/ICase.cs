@@ -1,0 +1,6 @@
+/// <summary>
+/// An open case.
+/// </summary>
+public interface ICase
+{
+}
