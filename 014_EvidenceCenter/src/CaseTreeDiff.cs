@@ -5,7 +5,6 @@ using EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement.ContentViews.Tre
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CaseExplorerItem = global::CaseExplorerItem;
 
 public class CaseTreeDiff
 {

@@ -1,4 +1,3 @@
-using EvidenceCenter.Ui.ViewModel.NavigationFrame;
 using EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement;
 
 namespace EvidenceCenter.ViewDataProvider.AddDataSourceWizard

@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using EvidenceCenter.Ui.ViewModel.NavigationFrame;
 using EvidenceCenter.ViewDataProvider.Interfaces;
 
 namespace EvidenceCenter.ViewDataProvider.AddDataSourceWizard

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using EvidenceCenter.Base.Acquisition;
-using EvidenceCenter.ResultProvider.Results;
 
 namespace EvidenceCenter.ViewDataProvider.Results
 {

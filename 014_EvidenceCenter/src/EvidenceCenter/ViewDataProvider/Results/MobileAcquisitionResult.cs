@@ -1,5 +1,4 @@
 using EvidenceCenter.Base.Acquisition;
-using EvidenceCenter.ResultProvider.Results;
 
 namespace EvidenceCenter.ViewDataProvider.Results
 {

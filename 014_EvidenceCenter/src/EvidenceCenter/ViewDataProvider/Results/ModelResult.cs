@@ -1,4 +1,3 @@
-using EvidenceCenter.ResultProvider.Results;
 using EvidenceCenter.ViewDataProvider.Interfaces;
 
 namespace EvidenceCenter.ViewDataProvider.Results

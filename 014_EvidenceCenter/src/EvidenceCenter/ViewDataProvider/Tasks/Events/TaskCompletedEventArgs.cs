@@ -7,15 +7,15 @@ namespace EvidenceCenter.ViewDataProvider.Tasks.Events
     /// </summary>
     public class TaskCompletedEventArgs : EventArgs
     {
-        private ITaskReporter _task;
+        private ViewModels.ITaskReporter _task;
         
-        public ITaskReporter Task
+        public ViewModels.ITaskReporter Task
         {
             get => _task;
             private set => _task = value;
         }
 
-        public TaskCompletedEventArgs(ITaskReporter task)
+        public TaskCompletedEventArgs(ViewModels.ITaskReporter task)
         {
             Task = task;
         }

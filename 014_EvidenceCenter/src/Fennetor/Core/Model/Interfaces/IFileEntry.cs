@@ -1,0 +1,9 @@
+namespace Fennetor.Core.Model.Interfaces
+{
+    /// <summary>
+    /// A file or folder entry of a file system tree.
+    /// </summary>
+    public interface IFileEntry
+    {
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// An entry shown by the file system viewer (a disk, folder or cloud root).
+/// </summary>
+public interface IFileSystemEntry
+{
+}
