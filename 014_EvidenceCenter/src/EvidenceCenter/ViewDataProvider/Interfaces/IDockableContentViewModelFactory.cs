@@ -34,7 +34,7 @@ namespace EvidenceCenter.ViewDataProvider.Interfaces
 
         IFilePanelViewModel CreateFilePanelViewModel();
 
-        IHomeScreenControlViewModel CreateHomeScreenViewModel(xq applicationLogger);
+        IHomeScreenControlViewModel CreateHomeScreenViewModel(Fennetor.Core.Logging.IBasicLogger applicationLogger);
 
         IConnectionGraphPanelViewModel CreateConnectionGraphViewModel();
 

@@ -7,6 +7,7 @@ namespace Base.ViewDataProvider.Interfaces.AbstractInput
 	{
 		None,
 		PlainText,
-		Password
+		Password,
+		TextSecret
 	}
 }

@@ -8,6 +8,8 @@ namespace Base.ViewDataProvider.Results.Enums
 		NotSet,
 		ShowFullTutorial,
 		ShowTutorialFirstTimeSeeWindow,
-		DoNotShowTutorial
+		DoNotShowTutorial,
+		NextTutorial,
+		RunTutorialsSequentially
 	}
 }

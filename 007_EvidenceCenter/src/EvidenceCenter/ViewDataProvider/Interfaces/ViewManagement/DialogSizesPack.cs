@@ -61,6 +61,10 @@ namespace EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement
 		Microsoft365VerificationMethodDialog,
 		AdvancedDateFilter,
 		AnalysisOptionsPage,
-		AskForTutorialWindow
+		AskForTutorialWindow,
+		MainWindow,
+		TaskErrorDialogDefaultSize,
+		TaskErrorDialogDetailsSize,
+		HashsetsControlSize
 	}
 }

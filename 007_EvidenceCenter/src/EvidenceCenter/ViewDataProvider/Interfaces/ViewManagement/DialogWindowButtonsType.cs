@@ -24,6 +24,12 @@ namespace EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement
 		CopyPropertiesClose,
 		ReadAgreeExit,
 		UnlockMobileForensicsClose,
-		RequestTrialClose
+		RequestTrialClose,
+		OkCancelApply,
+		OkApply,
+		ApplyCancel,
+		TwoButtons,
+		NextFinishCancel,
+		None
 	}
 }

@@ -131,7 +131,7 @@ namespace EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement.ContentViews
             {
                 return TextType.Bold;
             }
-            return TextType.Normal;
+            return TextType.Regular;
 
         }
     }

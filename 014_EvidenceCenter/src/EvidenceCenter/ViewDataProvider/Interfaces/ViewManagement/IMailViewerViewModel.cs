@@ -1,0 +1,9 @@
+namespace EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement
+{
+    /// <summary>
+    /// View model of the mail viewer.
+    /// </summary>
+    public interface IMailViewerViewModel
+    {
+    }
+}
