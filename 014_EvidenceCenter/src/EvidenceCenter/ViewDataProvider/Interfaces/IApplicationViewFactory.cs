@@ -119,7 +119,7 @@ namespace EvidenceCenter.ViewDataProvider.Interfaces
         void OpenPicture(
             IKeyAbstraction keyAbstraction,
             IItemListDataProvider itemProvider,
-            kd currentSortOrder,
+            DataGridSortOrder currentSortOrder,
             bool isProviderOwner);
 
         Task AttachDiskSourceAsync(i7 disk);

@@ -22,7 +22,7 @@ namespace EvidenceCenter.Ui.Controller.ItemList
         private readonly Func<bool> hasSelectedItems;
         private readonly Func<IItemList> getItemList;
         private readonly Func<IItemListDataProvider> createDataProvider;
-        private readonly kd currentSortOrder;
+        private readonly DataGridSortOrder currentSortOrder;
         private readonly bool isBookmarkView;
         private readonly bool isIncidentView;
         private readonly IUiApplicationController appUi;
@@ -31,7 +31,7 @@ namespace EvidenceCenter.Ui.Controller.ItemList
             Action<IContextMenuStripModel, IContextMenuHost> addExtraMenuItems, Func<IKeyAbstraction> getSingleSelectedItem, 
             Func<bool> canBeBookmarked, Func<bool> canBeReported, Func<bool> canBeShownOnMaps, Func<IItemList> getItemList,
             Func<bool> hasCheckedItems, Func<bool> hasSelectedItems, ViewType source, 
-            Func<IItemListDataProvider> createDataProvider, kd currentSortOrder)
+            Func<IItemListDataProvider> createDataProvider, DataGridSortOrder currentSortOrder)
         {
             appUi = appUI;
             this.getExportDataProvider = getExportDataProvider;
@@ -70,7 +70,7 @@ namespace EvidenceCenter.Ui.Controller.ItemList
         /// Returns the factory itself, so each caller decides when a data provider is created.
         /// </summary>
         public Func<IItemListDataProvider> CreateDataProvider => createDataProvider;
-        public kd CurrentSortOrder => currentSortOrder;
+        public DataGridSortOrder CurrentSortOrder => currentSortOrder;
         /// <summary>
         /// Yields null when no export provider delegate was supplied.
         /// </summary>

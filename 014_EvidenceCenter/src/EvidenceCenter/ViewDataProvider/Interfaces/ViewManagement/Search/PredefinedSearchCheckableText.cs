@@ -6,9 +6,9 @@ namespace EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement.Search
 	/// </summary>
 	public class PredefinedSearchCheckableText : CheckableText
 	{
-		public PredefinedSearch PredefinedSearch { get; }
+		public PredefinedSearchEnum PredefinedSearch { get; }
 
-		public PredefinedSearchCheckableText(PredefinedSearch predefinedSearch, string text, bool? isChecked = false, bool isAllItems = false) : 
+		public PredefinedSearchCheckableText(PredefinedSearchEnum predefinedSearch, string text, bool? isChecked = false, bool isAllItems = false) : 
 			base(text, isChecked, isAllItems)
 		{
 			PredefinedSearch = predefinedSearch;

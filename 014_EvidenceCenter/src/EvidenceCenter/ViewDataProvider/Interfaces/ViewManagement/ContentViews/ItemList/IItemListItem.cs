@@ -1,4 +1,4 @@
-namespace EvidenceCenter.ViewDataProvider.Interfaces
+namespace EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement.ContentViews.ItemList
 {
     /// <summary>
     /// One row of an item list.
