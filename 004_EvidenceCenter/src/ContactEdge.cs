@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using EvidenceCenter.Base;
 using EvidenceCenter.Database;
-using EvidenceCenter.Database.Filters;
-using EvidenceCenter.Database.ORM;
 using IDbTransaction = System.Data.IDbTransaction;
 using IDataReader = System.Data.IDataReader;
 
@@ -151,7 +149,7 @@ public class ContactEdge : EntityBase<ContactEdge>, IIndexCounters, IKeyAbstract
 		// The descriptor itself is kept only in memory; it is not among the stored columns, so an
 		// edge read back from the database has a null relation.
 		SetRelation(descriptor);
-		SetArtifactCount(((IOrderedItem)first).GetOrder());
+		SetArtifactCount(((IOrderedItem)first).tz());
 	}
 
 	protected override ContactEdge InitializeSpecificByReader(DbEngine dbEngine,

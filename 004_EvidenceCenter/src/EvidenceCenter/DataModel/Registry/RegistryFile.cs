@@ -190,8 +190,8 @@ namespace EvidenceCenter.DataModel.Registry
                         }
 
                         ((IDatabaseItem2)item).SetReferencedItemId(reference.Id);
-                        ((IOrderedItem)item).SetDiskId(((IOrderedItem)reference).GetDiskId());
-                        ((IOrderedItem)item).SetProfileId(((IOrderedItem)reference).GetProfileId());
+                        ((IOrderedItem)item).fj(((IOrderedItem)reference).fc());
+                        ((IOrderedItem)item).f5(((IOrderedItem)reference).tz());
                         CarvedArtifacts.ExtractArtifact(item, originFactory.CreateOrigin(reference as IItemBase));
                     }
 
@@ -317,7 +317,7 @@ namespace EvidenceCenter.DataModel.Registry
             UnsafeSaveToDb();
         }
 
-        int IOrderedItem.GetProfileId()
+        int IOrderedItem.tz()
         {
             return ((ProfileRecord2<DbFile>)this).Flags();
         }
@@ -326,17 +326,17 @@ namespace EvidenceCenter.DataModel.Registry
         /// The profile id is written through SetDiskId on the ProfileRecord2 view. The matching
         /// getter reads it back through Flags on that view.
         /// </summary>
-        void IOrderedItem.SetProfileId(int profileId)
+        void IOrderedItem.f5(int profileId)
         {
             ((ProfileRecord2<DbFile>)this).SetDiskId(profileId);
         }
 
-        int IOrderedItem.GetDiskId()
+        int IOrderedItem.fc()
         {
             return ((DiskBackedEntity<DbFile>)this).Flags();
         }
 
-        void IOrderedItem.SetDiskId(int diskId)
+        void IOrderedItem.fj(int diskId)
         {
             ((DiskBackedEntity<DbFile>)this).SetDiskId(diskId);
         }

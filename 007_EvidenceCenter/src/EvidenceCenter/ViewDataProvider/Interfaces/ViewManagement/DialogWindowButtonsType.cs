@@ -26,8 +26,8 @@ namespace EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement
 		UnlockMobileForensicsClose,
 		RequestTrialClose,
 		OkCancelApply,
-		OkApply,
 		ApplyCancel,
+		OkApply,
 		TwoButtons,
 		NextFinishCancel,
 		None
