@@ -4,7 +4,7 @@ using EvidenceCenter.Base.UI.Options;
 using ProtoBuf;
 
 	[ProtoContract]
-	public sealed class SearchOptions : BaseWindowOptions, b1
+	public sealed class SearchOptions : BaseWindowOptions, ISearchRequest2
 	{
 		/// <summary>
 		/// Tag 1 sits on the field while tags 2 to 7 sit on properties. Saved options are matched

@@ -1,0 +1,9 @@
+namespace EvidenceCenter.CaseTreeEx.Controller
+{
+    /// <summary>
+    /// Lets a long bookmarking run be cancelled.
+    /// </summary>
+    public interface ICancelable
+    {
+    }
+}
