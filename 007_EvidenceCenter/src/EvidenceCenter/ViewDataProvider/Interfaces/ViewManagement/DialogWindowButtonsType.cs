@@ -29,6 +29,7 @@ namespace EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement
 		ApplyCancel,
 		OkApply,
 		TwoButtons,
-		NextFinishCancel
+		NextFinishCancel,
+		None
 	}
 }
