@@ -13,7 +13,7 @@ namespace Fennetor.Ui.Localization.Extensions
 			return (color.A << 24) | (color.R << 16) | (color.G << 8) | color.B;
 		}
 
-		public static Color FromArgb(int argb)
+		public static Color FromArgb(this int argb)
 		{
 			// Inverse of ToArgb; each byte cast keeps the low 8 bits.
 			return Color.FromArgb((byte)(argb >> 24), (byte)(argb >> 16), (byte)(argb >> 8), (byte)argb);

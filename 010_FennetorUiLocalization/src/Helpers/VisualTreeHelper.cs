@@ -12,7 +12,7 @@ namespace Fennetor.Ui.Localization.Helpers
 	public static class VisualTreeHelper
 	{
 		[CanBeNull]
-		public static T FindVisualChild<T>(DependencyObject depObj) where T : DependencyObject
+		public static T FindVisualChild<T>(this DependencyObject depObj) where T : DependencyObject
 		{
 			if (depObj != null)
 			{
