@@ -1,6 +1,8 @@
 using Base.Ui.WPF.Helpers;
 using CommunityToolkit.Mvvm.Messaging;
+using EvidenceCenter.Base;
 using EvidenceCenter.Ui.Helpers;
+using Fennetor.Core.License;
 using Xunit;
 
 public class Part006Tests {
@@ -49,4 +51,29 @@ public class Part006Tests {
         Assert.Equal("", ConversionHelper.SeparateWordsInStringByUpperLetter(""));
     }
 #pragma warning restore CS0618
+
+    [Fact]
+    public void BrandManagerBuildsProductNameAndKeyFromShortName() {
+        var brand = new Base.Ui.WPF.BrandManager.BrandManager("Short", "help.chm");
+        var suffix = EnvironmentInfo.GetBitnessSuffix();
+        Assert.Equal("Short Trial " + suffix, brand.ProductName);
+        Assert.Equal(Constants.CompanyKey + "\\Short Trial " + suffix, brand.ProductKey);
+        Assert.Equal("help.chm", brand.HelpFileName);
+        Assert.Equal("Short Trial v.1.3." + brand.ProductBuildNumber + " " + suffix, brand.ProductNameWithEditionAndVersionNumber);
+    }
+
+    [Fact]
+    public void BrandManagerWithoutProductKeyLeavesKeyEmptyAndKeepsGivenCustomer() {
+        var brand = new Base.Ui.WPF.BrandManager.BrandManager("Short", hasProductKey: false, registeredTo: "");
+        Assert.Equal(string.Empty, brand.ProductKey);
+        Assert.Equal(string.Empty, brand.RegisteredTo);
+        Assert.EndsWith("2002-" + System.DateTime.Now.Year, brand.CopyrightYears);
+    }
+
+    [Fact]
+    public void BrandManagerFullNameMarksOnlyThe32BitProcess() {
+        var brand = new Base.Ui.WPF.BrandManager.BrandManager("Short");
+        var marker = EnvironmentInfo.GetArchitecture() == EnvironmentInfo.Architecture.X86 ? "(32 bit) " : "";
+        Assert.Equal(Constants.CompanyName + " Short " + marker + "| v.1.3." + brand.ProductBuildNumber, brand.ProductFullNameWithBuild);
+    }
 }
