@@ -1,4 +1,5 @@
 using Base.Ui.WPF.ViewModel;
+using EvidenceCenter.ViewDataProvider.Interfaces.ViewModel;
 using Stylet;
 using System.Diagnostics;
 using System;

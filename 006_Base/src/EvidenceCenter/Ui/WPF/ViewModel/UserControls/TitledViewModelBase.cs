@@ -1,15 +1,9 @@
-using Base.Ui.WPF.Messaging;
 using System.Runtime.CompilerServices;
 using EvidenceCenter.Ui.WPF.ViewModel.Events.Data;
-using EvidenceCenter.Ui.WPF.ViewModel.Events.UI;
-using EvidenceCenter.ViewDataProvider.Dtos.Projects;
 using EvidenceCenter.ViewDataProvider.Interfaces.ViewModel;
-using Fennetor.Ui.Localization.CommandMessages;
-using EvidenceCenter.ViewDataProvider.Dtos.Messaging;
 using EvidenceCenter.ViewDataProvider.Interfaces;
 using EvidenceCenter.ViewDataProvider.Results;
 using Fennetor.Ui.Localization;
-using Fennetor.Ui.Localization.Messages;
 using Stylet;
 
 namespace EvidenceCenter.Ui.WPF.ViewModel.UserControls
