@@ -14,7 +14,7 @@ public static class CommonWindowExtensionMethods
     /// </summary>
     public static Int32Rect GetActualRectangleSafe(this Window window)
     {
-        return SafeHandler.SafeExecute(
+        return global::Base.Ui.WPF.SafeExecutor.Execute(
         () =>
         {
             // If not maximized, use its location and size

@@ -214,7 +214,7 @@ namespace EvidenceCenter.Ui.WPF.Localization
         /// </summary>
         /// <param name="key">Original properties term. E.g. "General".</param>
         /// <returns>Localized term.</returns>
-        public static string GetLocalizedPropertiesTerm(string key)
+        public static string GetLocalizedPropertiesTerm(this string key)
         {
             // The prefix is added here, so pass the plain term, for example "General"; on a miss
             // the plain term comes back, not the prefixed key.

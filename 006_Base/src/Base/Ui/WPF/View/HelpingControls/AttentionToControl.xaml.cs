@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Effects;
-using Base.Ui.WPF.Model.Tutorial;
+using StepType = Base.Ui.WPF.Model.Tutorial.StepType;
 using static Base.Ui.WPF.Helpers.TutorialHelper;
 
 namespace Base.Ui.WPF.View.HelpingControls;

@@ -8,6 +8,7 @@ using EvidenceCenter.ViewDataProvider.AddDataSourceWizard;
 using EvidenceCenter.ViewDataProvider.Interfaces;
 using Fennetor.Ui.Localization.View.Commands;
 using Stylet;
+using IViewModelBase = EvidenceCenter.ViewDataProvider.Interfaces.IViewModelBase;
 
 namespace Base.Ui.WPF.ViewModel.Navigation
 {

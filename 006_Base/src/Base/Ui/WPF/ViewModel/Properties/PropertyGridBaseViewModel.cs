@@ -11,6 +11,7 @@ using EvidenceCenter.Ui.WPF.ViewModel.UserControls.Panels.ArtifactsPanel.ItemPro
 using Fennetor.Ui.Localization.Helpers;
 using EvidenceCenter.ViewDataProvider.Tasks.ViewModels;
 using Stylet;
+using LocalizationHelper = EvidenceCenter.Ui.WPF.Localization.LocalizationHelper;
 
 namespace Base.Ui.WPF.ViewModel.Properties {
     /// <summary>

@@ -364,7 +364,7 @@ namespace Base.Ui.WPF.ViewModel.Tutorial
             }
             catch (Exception e)
             {
-                Logger.LogError("Captured exception on tutorial start", e);
+                LogProvider.GetLogger().LogError("Captured exception on tutorial start", e);
             }
         }
 

@@ -149,7 +149,7 @@ public class CommonWindow : BaseCommonWindow, IRecipient<ScalesChangedEvent>, IM
         Settings.ScalingFactor = newScale;
         // The flag tells receivers that the resource manager did this scaling, unlike the
         // resize-only event that UpdateSizes sends.
-        MessengerHelper.Send(new ScalesAppliedEvent(scalingByResourceManager: true));
+        MessengerHelper.Send(new ScalesAppliedEvent(isAppliedThroughHotKeys: true));
     }
 
     private void OnStateChanged(object? sender, EventArgs e)
@@ -196,7 +196,7 @@ public class CommonWindow : BaseCommonWindow, IRecipient<ScalesChangedEvent>, IM
 
         // Sent even when resizing is disabled or the work area is not available, so listeners
         // always get a notification.
-        MessengerHelper.Send(new ScalesAppliedEvent(scalingByResourceManager: false));
+        MessengerHelper.Send(new ScalesAppliedEvent(isAppliedThroughHotKeys: false));
     }
 
     private double CheckTheValuesAndEqualizeIfNecessary(double currentValue, double maximumValue, byte id)
