@@ -31,7 +31,7 @@ namespace Base.Ui.WPF.Model.Tutorial
         /// </summary>
         public static void AddStorage (params ITutorialActionStorage[] storages)
         {
-            storages.Each ((storage) =>
+            storages.ForEach ((storage) =>
             {
                 if (storage is TutorialStepActionStorage stepActionStorage)
                 {
