@@ -10,6 +10,7 @@ using EvidenceCenter.Base;
 using EvidenceCenter.Base.Time;
 using EvidenceCenter.Launcher.Helpers;
 using EvidenceCenter.Ui.Helpers;
+using ExceptionHelper = EvidenceCenter.Ui.Helpers.ExceptionHelper;
 using EvidenceCenter.Ui.WPF;
 using EvidenceCenter.Ui.WPF.Extensions;
 using EvidenceCenter.Ui.WPF.Localization;
@@ -127,8 +128,8 @@ namespace Triage.Ui.ViewModel.Pages.TriageProgress
         }
 
         public TriageProgressDisplayViewModel(
-            [Inject(Key = nameof(App.AppLogger))]
-            ILogger logger,
+            [Inject(Key = "AppLogger")]
+            TaskLogger logger,
             ITaskReporterSmallViewModelFactory taskReporterViewModelFactory,
             IItemsToExportViewModelFactory itemsToExportViewModelFactory,
             IProgressDisplayViewModelFactory progressDisplayViewModelFactory,
