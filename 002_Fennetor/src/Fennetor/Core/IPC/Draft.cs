@@ -5,21 +5,28 @@ using System.Runtime.InteropServices;
 using System.Text;
 using Fennetor.Core.IPC.Helpers;
 using Fennetor.Core.Logging;
+using Newtonsoft.Json;
 using ProtoBuf;
 
 namespace Fennetor.Core.IPC
 {
 	/// <summary>
 	/// Payload buffer with a running write offset; the header is kept apart and prepended only when
-	/// the message is serialized.
+	/// the message is serialized. Only the members marked [JsonProperty] travel when a message is
+	/// sent as an object (the Akka channel).
 	/// </summary>
+	[JsonObject(MemberSerialization.OptIn)]
 	public class Draft
 	{
 		private const int payloadAlignment = 64;
-		private uint writeOffset;
-		private uint capacityAfterHeader;
+		[JsonProperty]
+		internal uint writeOffset;
+		[JsonProperty]
+		internal uint capacityAfterHeader;
 
+		[JsonProperty]
 		internal Header Header;
+		[JsonProperty]
 		byte[] buffer;
 
 		public Draft()
@@ -64,9 +71,18 @@ namespace Fennetor.Core.IPC
 			capacityAfterHeader = newCapacity;
 		}
 
-		protected byte[] MutablePayload
+		protected internal byte[] MutablePayload
 		{
 			get { return buffer; }
+		}
+
+		/// <summary>
+		/// Takes a payload joined from the parts of a split message; the header and offsets are set
+		/// by the caller.
+		/// </summary>
+		internal void SetInternalBuffer(byte[] data)
+		{
+			buffer = data;
 		}
 
 		protected void WriteBytesCommon(byte[] data)
@@ -165,14 +181,15 @@ namespace Fennetor.Core.IPC
 		/// Layout is assembly code base string, type name string, byte length int, then the
 		/// protobuf bytes.
 		/// </summary>
-		public bool WriteProtoObject<T>(T obj) where T : class
+		public bool WriteProtoObject<T>(T obj, IBasicLogger logger) where T : class
 		{
 			Type type = obj.GetType();
 			if (!WriteProtoObjectType(type))
 				return false;
 			MethodInfo serializer;
-			if (SerializerHelper.GetSerializerForType(type, out serializer))
-				return WriteProtoObject(obj, serializer);
+			if (SerializerHelper.GetSerializerForType(type, out serializer) && WriteProtoObject(obj, serializer))
+				return true;
+			logger.LogError("Cannot serialize an object of type {0}", type.FullName);
 			return false;
 		}
 

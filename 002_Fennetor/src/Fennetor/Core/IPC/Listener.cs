@@ -9,7 +9,7 @@ namespace Fennetor.Core.IPC
 		///   Вызывается при успешном приеме сообщения
 		/// </summary>
 		/// <param name="message">принятое сообщение</param>
-		public abstract bool OnMessageReceived(Message message);
+		public abstract void OnMessageReceived(Message message);
 
 		/// <summary>
 		///   Сообщает, что канал успешно соединен

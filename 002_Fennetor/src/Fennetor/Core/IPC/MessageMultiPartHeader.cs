@@ -1,4 +1,3 @@
-using Fennetor.Core.Collections;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Linq;

@@ -31,5 +31,34 @@ namespace Fennetor.Core.IPC
         CustomData = 12,
         BeforeProcessClose = 13,
         CloseProcessResponse = 14,
+        /// <summary>
+        /// The worker's answer to InitProcess (Message.CreateInitProcessResponse).
+        /// </summary>
+        Stop = 15,
+        /// <summary>
+        /// The client asks the worker to stop its task at once.
+        /// </summary>
+        Abort = 16,
+        Reset = 17,
+
+        // The application client and its worker name the same messages under these names.
+        HandshakeAck = HelloMsg,
+        LoadController = InitProcess,
+        ProceedRequest = NewTask,
+        Task = NewTask,
+        Request = NewTask,
+        RequestCancel = Cancel,
+        Exit = BeforeProcessClose,
+        CancelAll = BeforeProcessClose,
+        TerminationRequested = Abort,
+        ProtoBuf = Progress,
+        TextWithCode = Progress,
+        Json = CustomData,
+        ProtoObject = CustomData,
+        Binary = UpdateProfile,
+        Code = UpdateProfile,
+        Response = TaskFinished,
+        Shutdown = TaskFinished,
+        Ping = HeartBeat,
     }
 }

@@ -18,7 +18,7 @@ namespace Fennetor.Core.IPC.Transport
 		/// Constant exchanged by derived channels during connection; both sides must use the same
 		/// value.
 		/// </summary>
-		protected const int helloValue = 11259375;
+		protected internal const int helloValue = 11259375;
 
 		protected enum ReadState
 		{
@@ -40,6 +40,24 @@ namespace Fennetor.Core.IPC.Transport
 		public abstract void Dispose();
 
 		public abstract bool Recieve();
+
+		public abstract void SetLogger(IBasicLogger logger);
+
+		/// <summary>
+		/// After this, Send and Recieve fail: the peer can't be reached any more.
+		/// </summary>
+		public abstract void MarkAsBroken();
+
+		/// <summary>
+		/// Sends the hello message, which the peer answers by reporting the channel connected.
+		/// </summary>
+		public bool SendHandshake(IBasicLogger logger)
+		{
+			if (Send(Message.CreateHandShake()))
+				return true;
+			logger.LogError("Cannot send the handshake");
+			return false;
+		}
 
 		/// <summary>
 		/// Every channel is currently a PipeChannel; server and client differ only by Mode.

@@ -358,7 +358,7 @@ namespace Fennetor.Core.IPC.Transport
         /// </summary>
         private void HandleInternalMessage(Message msg)
         {
-            DraftIterator iter = new DraftIterator(msg);
+            DraftIterator iter = new DraftIterator(msg, logger);
             int type;
             bool err = !iter.ReadInt(out type);
             if (!err)
@@ -431,13 +431,7 @@ namespace Fennetor.Core.IPC.Transport
                 if (IsInternalMessage(msg))
                     HandleInternalMessage(msg);
                 else
-                {
-                    if (!listener.OnMessageReceived(msg))
-                    {
-                        logger.Trace("Some problem during message handling occured, mType: {0}", msg.Type);
-                        return false;
-                    }
-                }
+                    listener.OnMessageReceived(msg);
 
                 if (msg.WereError)
                 {
@@ -482,6 +476,19 @@ namespace Fennetor.Core.IPC.Transport
         public override bool Recieve()
         {
             return ProcessIncomingMessages();
+        }
+
+        public override void SetLogger(IBasicLogger logger)
+        {
+            this.logger = logger;
+        }
+
+        /// <summary>
+        /// A broken pipe is closed, so Send and Recieve fail from then on.
+        /// </summary>
+        public override void MarkAsBroken()
+        {
+            Dispose();
         }
 
         /// <summary>
