@@ -18,7 +18,7 @@ internal sealed class GroupedReportSection : HtmlReportExporter
 		return EvidenceCenter.Ui.WPF.Localization.Locale.PropertiesTerms.CreatingIndex;
 	}
 
-	protected override ReportSection CreateSplitter(EvidenceCenter.Base.UI.Options.Reports.SplittingGroupingOptions options, ExportItemList list)
+	protected override ReportPart CreateSplitter(EvidenceCenter.Base.UI.Options.Reports.SplittingGroupingOptions options, ExportItemList list)
 	{
 		return new TitledSection(title, EvidenceCenter.Ui.WPF.Localization.Locale.PropertiesTerms.ReportInformation);
 	}

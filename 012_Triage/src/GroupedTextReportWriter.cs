@@ -23,7 +23,7 @@ public sealed class GroupedTextReportWriter : ExportSessionBase {
 		m_stopwatch.Start();
 	}
 
-	protected override ReportSection CreateSplitter(SplittingGroupingOptions splittingGroupingOptions, ExportItemList dataToWrite) {
+	protected override ReportPart CreateSplitter(SplittingGroupingOptions splittingGroupingOptions, ExportItemList dataToWrite) {
 		return new TitledSection();
 	}
 

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-public interface IExportWriter
+public interface IReportPartWriter
 {
 	/// <summary>
 	/// The description is optional and defaults to null.

@@ -68,7 +68,7 @@ internal sealed class FileExportList : HtmlItemReport
 {
     [NonSerialized]
     private string name;
-    protected override ReportSection CreateSplitter(SplittingGroupingOptions groupingOptions, ExportItemList list)
+    protected override ReportPart CreateSplitter(SplittingGroupingOptions groupingOptions, ExportItemList list)
         => new TitledSection(Locale.TriagingTerms.TargetFile, list.Title);
 
     public FileExportList(IDevicePropertiesHelper cacheManager) : base(cacheManager) { }

@@ -1,6 +1,6 @@
 using Fennetor.Base.Utils;
 
-internal class PageSection : ReportSection
+internal class PageSection : ReportPart
 {
     private readonly bool skipReadOnly;
 

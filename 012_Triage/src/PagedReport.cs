@@ -5,11 +5,11 @@ using Fennetor.Base.Utils;
 /// Picks an inner section per locked item: a titled section when it has no count, otherwise pages
 /// of pageSize rows.
 /// </summary>
-internal class PagedReport : HeaderedSection, IExportWriter
+internal class PagedReport : HeaderedSection, IReportPartWriter
 {
     private readonly int pageSize;
 
-    private ReportSection section;
+    private ReportPart section;
 
     public PagedReport(int pageSize)
     {
@@ -33,7 +33,7 @@ internal class PagedReport : HeaderedSection, IExportWriter
                 section = new PageSection(pageSize, count, header, true);
             }
         }
-        ReportSection current = section;
+        ReportPart current = section;
         if (current == null)
         {
             return false;
@@ -48,7 +48,7 @@ internal class PagedReport : HeaderedSection, IExportWriter
         section?.Prepare();
     }
 
-    protected override void WriteCore(ExportItemList items, IExportWriter writer)
+    protected override void WriteCore(ExportItemList items, IReportPartWriter writer)
     {
         // The outer table is taken here, so every page writes that same table instead of the inner
         // one.
@@ -62,13 +62,13 @@ internal class PagedReport : HeaderedSection, IExportWriter
     {
     }
 
-    private class TableReplacer : IExportWriter
+    private class TableReplacer : IReportPartWriter
     {
         private readonly ITable table;
 
-        private readonly IExportWriter inner;
+        private readonly IReportPartWriter inner;
 
-        public TableReplacer(ITable table, IExportWriter inner)
+        public TableReplacer(ITable table, IReportPartWriter inner)
         {
             this.table = table;
             this.inner = inner;

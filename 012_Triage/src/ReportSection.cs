@@ -5,7 +5,7 @@ using Fennetor.Base.Utils;
 /// Base for report sections. Advance decides whether a new output file is needed; Write then emits
 /// exactly one part through an export writer.
 /// </summary>
-public abstract class ReportSection
+public abstract class ReportPart
 {
     private bool pending;
 
@@ -33,7 +33,7 @@ public abstract class ReportSection
         return pending;
     }
 
-    public void Write(ExportItemList items, IExportWriter writer)
+    public void Write(ExportItemList items, IReportPartWriter writer)
     {
         // Write is only valid after Advance returned true or Prepare was called; each pending flag
         // allows one write.
@@ -47,7 +47,7 @@ public abstract class ReportSection
         pending = false;
     }
 
-    protected virtual void WriteCore(ExportItemList items, IExportWriter writer)
+    protected virtual void WriteCore(ExportItemList items, IReportPartWriter writer)
     {
         writer.WriteExport(Columns(items), Title(items), PageRange(items), Subtitle(items), TakeTable(), Footnote(items));
     }

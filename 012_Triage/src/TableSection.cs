@@ -4,7 +4,7 @@ using Fennetor.Base.Utils;
 /// <summary>
 /// Emits the item list's table once per visible chunk, using aliases as column names.
 /// </summary>
-public class TableSection : ReportSection
+public class TableSection : ReportPart
 {
     private ITable table;
 

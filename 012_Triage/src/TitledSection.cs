@@ -1,7 +1,7 @@
 using Fennetor.Base.Utils;
 using EvidenceCenter.Ui.WPF.Localization.Locale;
 
-public class TitledSection : ReportSection
+public class TitledSection : ReportPart
 {
     private readonly string title;
 
