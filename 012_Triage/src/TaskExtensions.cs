@@ -1,4 +1,4 @@
-internal static class TaskExtensions
+internal static class ScanTaskExtensions
 {
 	/// <summary>
 	/// Returns the parent recorded in the task's state, one level up; null when the task or its
