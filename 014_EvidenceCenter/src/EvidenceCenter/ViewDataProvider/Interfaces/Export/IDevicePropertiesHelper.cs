@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Fennetor.Core.DataModel.Disk;
 using Fennetor.IO.Handles;
 using EvidenceCenter.ViewDataProvider.Interfaces.Data;
 using EvidenceCenter.Tasks.Export.DataProvider;
@@ -40,14 +41,14 @@ namespace EvidenceCenter.ViewDataProvider.Interfaces.Export
         /// <summary>
         /// Lists the disks that the given export data provider covers.
         /// </summary>
-        IEnumerable<IDisk> EnumerateDevices(IExportDataProvider dataProvider);
+        IEnumerable<IDevice> EnumerateDevices(IExportDataProvider dataProvider);
 
-        IEnumerable<KeyValuePair<string, string>> GetDiskProperties(IDisk disk);
+        IEnumerable<KeyValuePair<string, string>> GetDiskProperties(IDevice disk);
 
         /// <summary>
         /// Gets only required device properties
         /// </summary>
-        IEnumerable<KeyValuePair<string, string>> GetDeviceProperties(IDisk disk);
+        IEnumerable<KeyValuePair<string, string>> GetDeviceProperties(IDevice disk);
 
         /// <summary>
         /// Turns a property key into its display text.
