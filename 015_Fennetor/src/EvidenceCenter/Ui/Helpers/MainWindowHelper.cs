@@ -6,7 +6,6 @@ using System.Diagnostics;
 using System.Threading;
 using System.Threading.Tasks;
 using Base.ViewDataProvider.Interfaces;
-using Fennetor.Core.Exceptions;
 using Fennetor.Core.Logging;
 using EvidenceCenter.Ui.Interface;
 using EvidenceCenter.ViewDataProvider.Interfaces;
@@ -102,7 +101,7 @@ namespace EvidenceCenter.Ui.Helpers
 
         public static void Invoke(Action delegateToInvoke)
         {
-            TaskHelper.WaitSynchronously(MainWindowInvoke(delegateToInvoke, false, false, false));
+            TaskExtensions.AwaitSync(MainWindowInvoke(delegateToInvoke, false, false, false));
         }
 
         public static Task InvokeAsync(Action delegateToInvoke, bool doNotWaitForResult = false)
