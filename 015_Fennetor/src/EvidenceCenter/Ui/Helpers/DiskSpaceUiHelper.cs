@@ -19,7 +19,7 @@ namespace EvidenceCenter.Ui.Helpers
 {
   public static class DiskSpaceUiHelper
   {
-    public const DialogResult SkipWarning = DialogResult.Ok;
+    public const DialogResult SkipWarning = DialogResult.OK;
     public const DialogResult CancelOperation = DialogResult.Cancel;
 
     /// <summary>
@@ -35,12 +35,12 @@ namespace EvidenceCenter.Ui.Helpers
     /// </summary>
     private static async Task<DialogResult> ShowNotEnoughSpaceOnTheTarget(string caseDirectory, bool isWarning = true)
     {
-      var dialogResult = DialogResult.Ok;
+      var dialogResult = DialogResult.OK;
 
       var showStorageMessage = ViewFactory.MessageBoxShow(
         string.Format(Locale.PropertiesTerms.LowSpaceCleanupOrSelectAnotherFolder, caseDirectory),
         Locale.PropertiesTerms.DriveSpaceTooLow,
-        MessageBoxButtons.Ok,
+        MessageBoxButtons.OK,
         isWarning ? MessageBoxIcon.Warning : MessageBoxIcon.Error);
 
       if (isWarning)
@@ -83,7 +83,7 @@ namespace EvidenceCenter.Ui.Helpers
       ViewFactory.MessageBoxShow(
         string.Format(Locale.PropertiesTerms.LowDiskSpaceForTheCaseDetected, caseDataDirectoryPath),
         Locale.PropertiesTerms.DriveSpaceTooLow,
-        MessageBoxButtons.Ok,
+        MessageBoxButtons.OK,
         MessageBoxIcon.Error);
 
       return CancelOperation;

@@ -330,7 +330,7 @@ namespace Triage.Ui.ViewModel.Pages.TriageProgress
                         skinDetectedResultGroupModel = new SkinDetectedResultGroupModel();
                         TriageInfoElements.Add(skinDetectedResultGroupModel);
 
-                        _ = _applicationViewFactory.MessageBoxShow(this, $"File path: {imageSearchResult.GetMatchedProfile().Path}", "Skin tone found", MessageBoxButtons.Ok, MessageBoxIcon.Information);
+                        _ = _applicationViewFactory.MessageBoxShow(this, $"File path: {imageSearchResult.GetMatchedProfile().Path}", "Skin tone found", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                 }
 
@@ -374,7 +374,7 @@ namespace Triage.Ui.ViewModel.Pages.TriageProgress
             var messageBoxHashes = !string.IsNullOrEmpty(hashes.Sha256) ? hashes.Sha256 : !string.IsNullOrEmpty(hashes.Sha1) ? hashes.Sha1 : hashes.Md5;
             var hashSetMatchReportMessage = string.Format(Locale.PropertiesTerms.FilePathAndHashValue, fileAndHashSetInfo.GetMatchedProfile().Path, Environment.NewLine, messageBoxHashes);
 
-            _ = _applicationViewFactory.MessageBoxShow(this, hashSetMatchReportMessage, Locale.PropertiesTerms.HashMatchTitle, MessageBoxButtons.Ok,
+            _ = _applicationViewFactory.MessageBoxShow(this, hashSetMatchReportMessage, Locale.PropertiesTerms.HashMatchTitle, MessageBoxButtons.OK,
                 MessageBoxIcon.Information);
         }
 
