@@ -78,7 +78,7 @@ internal class SheetCell : CellBase
         SetHeight((int)_bounds.GetHeight());
     }
 
-    public AlignmentSettings GetParent()
+    public override AlignmentSettings GetParent()
     {
         return _parent;
     }

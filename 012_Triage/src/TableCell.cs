@@ -101,6 +101,11 @@ internal class TableCell : CellBase
 		}
 	}
 
+	public override AlignmentSettings GetParent()
+	{
+		return Alignment;
+	}
+
 	public TableCell()
 	{
 		// Passing this as owner lets the collection find the cell's alignment through GetParent
