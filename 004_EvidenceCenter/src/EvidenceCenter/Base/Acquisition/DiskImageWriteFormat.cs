@@ -1,0 +1,10 @@
+namespace EvidenceCenter.Base.Acquisition
+{
+    public enum DiskImageWriteFormat
+    {
+        E01,
+        Mem,
+        Raw,
+        Tar
+    }
+}

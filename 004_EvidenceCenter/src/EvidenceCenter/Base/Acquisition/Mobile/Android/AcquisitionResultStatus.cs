@@ -1,0 +1,10 @@
+namespace EvidenceCenter.Base.Acquisition.Mobile.Android
+{
+    public enum AcquisitionResultStatus
+    {
+        Aborted,
+        Failure,
+        Success,
+        WithErrors
+    }
+}

@@ -1,0 +1,11 @@
+namespace EvidenceCenter.Base.Acquisition.Mobile.Android
+{
+    public enum MobileDeviceType
+    {
+        None,
+        Android,
+        Apple,
+        Mtk,
+        Mtp
+    }
+}

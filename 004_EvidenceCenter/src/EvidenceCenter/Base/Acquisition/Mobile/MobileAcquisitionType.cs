@@ -1,0 +1,35 @@
+namespace EvidenceCenter.Base.Acquisition.Mobile
+{
+    public enum MobileAcquisitionType
+    {
+        None,
+        AdbBackupAcquisition,
+        AdvancedAdbAcquisition,
+        AgentAcquisition,
+        AgentIosAcquisition,
+        AgentSSHAcquisition,
+        AgentSdCardAcquisition,
+        AndroidFullLogical,
+        ApkDowngrade,
+        AppleCrashReportAcquisition,
+        AppleCrashReportsAcquisition,
+        AppleMtpAcquisition,
+        AppleScreenshotCapturerAcquisition,
+        Checkm8Acquisition,
+        Checkm8AcquisitionBruteforce,
+        DDAcquisition,
+        ITunesAcquisition,
+        KirinAcquisition,
+        MTKAcquisition,
+        MTKAgentAcquisitionLogicalDump,
+        MTKAgentAcquisitionLogicalImage,
+        MTKAgentAcquisitionPhysicalDump,
+        MTKAgentAcquisitionPhysicalImage,
+        MtpAcquisition,
+        OdinRAMAcquisition,
+        QualcommEdlAcquisition,
+        SSHAcquisition,
+        ScreenCapturer,
+        SpreadtrumAcquisition
+    }
+}

@@ -1,0 +1,15 @@
+namespace EvidenceCenter.Base.ArtifactPathes
+{
+    public enum SQLiteOrigin
+    {
+        Unknown,
+        Database,
+        Db,
+        Freelist,
+        Journal,
+        Ordinal,
+        Roll,
+        UnallocatedSpace,
+        Wal
+    }
+}

@@ -1,0 +1,7 @@
+namespace EvidenceCenter.Base.Search
+{
+    public enum Okato
+    {
+        Unknown
+    }
+}

@@ -1,0 +1,9 @@
+namespace EvidenceCenter.Base.SystemConfiguration
+{
+    public enum Severity2
+    {
+        Fatal,
+        Info,
+        Warning
+    }
+}

@@ -1,0 +1,7 @@
+namespace EvidenceCenter.Base.TypeConverting
+{
+    public enum Endianness
+    {
+        BigEndian
+    }
+}

@@ -1,0 +1,7 @@
+namespace EvidenceCenter.Base.UI.Options.Reports
+{
+    public enum ContactsGenerationType
+    {
+        All
+    }
+}

@@ -1,0 +1,8 @@
+namespace EvidenceCenter.Base.UI.Options.Reports
+{
+    public enum TargetSortingEnum
+    {
+        Ascending,
+        Original
+    }
+}

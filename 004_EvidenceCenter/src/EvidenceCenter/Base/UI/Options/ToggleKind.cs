@@ -1,0 +1,7 @@
+namespace EvidenceCenter.Base.UI.Options
+{
+    public enum ToggleKind
+    {
+        Enabled
+    }
+}

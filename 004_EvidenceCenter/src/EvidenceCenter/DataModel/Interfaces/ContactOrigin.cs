@@ -1,0 +1,10 @@
+namespace EvidenceCenter.DataModel.Interfaces
+{
+    public enum ContactOrigin
+    {
+        Code3 = 3,
+        Code4 = 4,
+        Code6 = 6,
+        Code7 = 7
+    }
+}

@@ -1,0 +1,29 @@
+namespace EvidenceCenter.MobileAcquisition.Mediatek
+{
+    public enum MediatekChipVersion
+    {
+        Generic,
+        MT6570,
+        MT6580,
+        MT6582,
+        MT6735,
+        MT6735M,
+        MT6737M,
+        MT6737T,
+        MT6739,
+        MT6750,
+        MT6752,
+        MT6753,
+        MT6755,
+        MT6757,
+        MT6758,
+        MT6795,
+        MT6797,
+        MT6799,
+        MT8127,
+        MT8163,
+        MT8167,
+        MT8173,
+        NotSupported
+    }
+}

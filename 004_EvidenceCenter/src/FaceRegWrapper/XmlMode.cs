@@ -1,0 +1,7 @@
+namespace FaceRegWrapper
+{
+    public enum XmlMode
+    {
+        Value2 = 2
+    }
+}

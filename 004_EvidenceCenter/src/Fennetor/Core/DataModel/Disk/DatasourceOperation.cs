@@ -1,0 +1,8 @@
+namespace Fennetor.Core.DataModel.Disk
+{
+    public enum DatasourceOperation
+    {
+        Add,
+        Analyze
+    }
+}

@@ -1,0 +1,9 @@
+namespace Fennetor.IO
+{
+    public enum AllocatedSpace
+    {
+        None,
+        AllData,
+        FreeSpaceOnly
+    }
+}

@@ -1,0 +1,7 @@
+namespace Fennetor.IO
+{
+    public enum DiskPartOptionsScope
+    {
+        SpecificPartition
+    }
+}

@@ -1,0 +1,10 @@
+namespace Fennetor.Search.DataModel
+{
+    public enum AccessMode
+    {
+        None,
+        Read,
+        ReadWrite,
+        Write
+    }
+}

@@ -1,0 +1,5 @@
+public enum Availability2
+{
+    Available,
+    Unavailable
+}

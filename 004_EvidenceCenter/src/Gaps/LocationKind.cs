@@ -1,0 +1,4 @@
+public enum LocationKind
+{
+    Location0 = 0
+}

@@ -1,0 +1,9 @@
+public enum OptionKind
+{
+    Basic,
+    Custom,
+    Experimental,
+    Full,
+    Legacy,
+    Standard
+}

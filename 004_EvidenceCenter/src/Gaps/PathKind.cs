@@ -1,0 +1,5 @@
+public enum PathKind
+{
+    Kind5 = 5,
+    Kind6 = 6
+}

@@ -1,0 +1,9 @@
+public enum ProfileItemKind
+{
+    Unknown,
+    Application,
+    Email,
+    Image,
+    Photo,
+    Text
+}

@@ -1,0 +1,6 @@
+[System.Flags]
+public enum SearchFlags
+{
+    Enabled = 1,
+    Required = 2
+}

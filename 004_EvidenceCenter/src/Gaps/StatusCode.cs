@@ -1,0 +1,6 @@
+public enum StatusCode
+{
+    Error,
+    Ok,
+    Warning
+}
