@@ -1,10 +1,10 @@
+using Fennetor.Core.Logging;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using EvidenceCenter.Base.Analyzers.Messenger;
 using Fennetor.Core.Evidence;
-using Fennetor.Core.Evidence.ImProfiles;
 using Fennetor.IO;
 using DirectoryInfo = Fennetor.IO.DirectoryInfo;
 using FileInfo = Fennetor.IO.FileInfo;
@@ -34,7 +34,7 @@ internal sealed class DatabaseProfileSearcher : MessengerSearcherBase, IProfileF
 		{
 			using (databaseFile)
 			{
-				string appId = string.Join(" ", SafeExecutor.Execute(options,
+				string appId = string.Join(" ", ExceptionHelper.SafeLoggedHandler(options,
 					() => ReadUniqueStrings(databaseFile), new List<string>(), ex => false, null));
 
 				if (string.IsNullOrEmpty(appId))

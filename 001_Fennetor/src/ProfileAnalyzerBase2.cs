@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Fennetor.Base.Function;
 using Fennetor.Core.Logging;
-using EvidenceCenter.Analysis;
-using EvidenceCenter.Base.Shared;
 using EvidenceCenter.Base.Types;
 using EvidenceCenter.DataModel.Interfaces;
 using IProfile = EvidenceCenter.Base.Types.IProfile;
@@ -64,7 +61,7 @@ internal abstract class ProfileAnalyzerBase2<T0, T1, T2> : ProfileWrapper2<T0>, 
 			return;
 		}
 		this.Attach((T2)profile, options, default(T1));
-		SafeExecutor.l((IBasicLogger)options, () => handler(this.CancelProcess), ErrorTracker.FailureOccurred, null);
+		ExceptionHelper.SafeLoggedHandler((IBasicLogger)options, () => handler(this.CancelProcess), ErrorTracker.FailureOccurred, null);
 	}
 
 	protected void Attach(T2 profile, ITaskLogger options, T1 store = null)
@@ -154,7 +151,7 @@ internal abstract class ProfileAnalyzerBase2<T0, T1, T2> : ProfileWrapper2<T0>, 
 		{
 			T2 current = entry.Item1;
 			ProfileAnalyzerBase2<T0, T1, T2> analyzer = entry.Item2;
-			SafeExecutor.l(() =>
+			Base.Ui.WPF.SafeExecutor.Execute(() =>
 			{
 				analyzer.SetEnabled(true);
 				try

@@ -89,7 +89,7 @@ public class TriageExporter : IExportSource, DevicePropertyContext, IExportOpera
 	/// Returns Aborted on cancellation, Error on any other exception, otherwise the status reported
 	/// by the pipeline.
 	/// </summary>
-	public TaskStatus RunExport(string exportDir, IReadOnlyCollection<IProfile> selectedProfiles, DateTime triageStartDate, DateTime triageEndDate, ExportOptions2 options, AppLogger logger)
+	public TaskStatus RunExport(string exportDir, IReadOnlyCollection<IProfile> selectedProfiles, DateTime triageStartDate, DateTime triageEndDate, ExportOptions2 options, TaskLogger logger)
 	{
 		ExportContext context = new ExportContext();
 		context.owner = this;
@@ -175,7 +175,7 @@ public class TriageExporter : IExportSource, DevicePropertyContext, IExportOpera
 	public long GetPathSize(string path)
 	{
 		// Errors during measurement are reported and yield 0.
-		return RetryHelper.ReportError(new PathSizeCalculator { path = path }.ComputeSize, 0L);
+		return SafeInvoker.Get(new PathSizeCalculator { path = path }.ComputeSize, 0L);
 	}
 
 	private sealed class ExportContext
