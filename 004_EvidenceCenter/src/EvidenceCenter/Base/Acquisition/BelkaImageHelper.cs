@@ -6,6 +6,7 @@ using Fennetor.Core.DataModel.Disk;
 using EvidenceCenter.Base.Acquisition.Mobile;
 using EvidenceCenter.Base.Acquisition.Mobile.Android;
 using EvidenceCenter.Base.Acquisition.Mobile.Iphone;
+using EvidenceCenter.ViewDataProvider.AddDataSourceWizard.Enums;
 using Fennetor.IO;
 
 namespace EvidenceCenter.Base.Acquisition

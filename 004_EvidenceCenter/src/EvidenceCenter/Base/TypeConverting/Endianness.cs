@@ -1,7 +1,0 @@
-namespace EvidenceCenter.Base.TypeConverting
-{
-    public enum Endianness
-    {
-        BigEndian
-    }
-}
