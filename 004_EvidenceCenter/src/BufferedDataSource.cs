@@ -29,9 +29,9 @@ public class BufferedDataSource : IDataStream, IDisposable
   /// </summary>
   private void OnDataRead(object sender, DataChunkEventArgs args)
   {
-    if (args.Count() > 0 && !args.IsLast())
+    if (args.Count > 0 && !args.IsLast)
     {
-      data = args.Buffer();
+      data = args.Buffer;
     }
     else
     {

@@ -81,12 +81,12 @@ public class ChunkCache : IDisposable
         foreach (var key in keys)
         {
             // A negative id marks "no match" and is skipped.
-            if (key.Id < 0)
+            if (key.Id() < 0)
                 continue;
-            var entry = _registeredRanges[key.Owner.Identifier];
+            var entry = _registeredRanges[key.Owner().Identifier];
             // Match offsets are relative to the buffer, so the stream position is added; for
             // example a position of 4096 and a match at 12 gives 4108.
-            var transfer = new SegmentTransfer(position + key.Id, entry.Data, entry.Source, _logger);
+            var transfer = new SegmentTransfer(position + key.Id(), entry.Data, entry.Source, _logger);
             if (IsClosed)
                 return transfer;
             // A throwing callback is logged and counted as a failure without stopping the

@@ -1,10 +1,11 @@
 using System;
 
 /// <summary>
-/// Observer that also raises ItemChanged; check IsReady before reading items.
+/// Observer whose data-read handlers are added with SubscribeItemChanged; check IsReady before reading items.
 /// </summary>
 public interface IItemSource : IItemObserver, IDisposable
 {
 	bool IsReady();
-	event EventHandler<DataChunkEventArgs> ItemChanged;
+	void SubscribeItemChanged(EventHandler<DataChunkEventArgs> handler);
+	void UnsubscribeItemChanged(EventHandler<DataChunkEventArgs> handler);
 }

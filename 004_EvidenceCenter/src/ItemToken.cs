@@ -1,6 +1,4 @@
 /// <summary>
-/// Marker type that identifies items to observers.
+/// Progress handler that observers receive: the stream position reached and the read speed.
 /// </summary>
-public sealed class ItemToken
-{
-}
+public delegate void ItemToken(long position, double speed);

@@ -1,6 +1,4 @@
 /// <summary>
-/// Marker type used only for its identity.
+/// Handler that a scanner calls with each byte range it finds.
 /// </summary>
-public sealed class NotificationToken
-{
-}
+public delegate void NotificationToken(ByteRange range);

@@ -60,7 +60,7 @@ public class PatternCarver : SignatureScanner {
     }
     protected virtual void FindMatches(SegmentTransfer segment) {
         long position = segment.Position;
-        byte[] data = base.Accumulator.qx(position, segment.Length);
+        byte[] data = base.Accumulator.ReadBytes(position, segment.Length);
         // A header hit only records a start; a position that matches a header is never checked as
         // a footer.
         if (System.Linq.Enumerable.Any<byte[]>(this.Patterns, header => Fennetor.IO.ByteArrayHelper.MemCmp(header, data, header.Length) == 0)) {
@@ -90,7 +90,7 @@ public class PatternCarver : SignatureScanner {
         return false;
     }
     private void CarveSegment(SegmentTransfer segment) {
-        byte[] data = base.Accumulator.qx(segment.Position, segment.Length);
+        byte[] data = base.Accumulator.ReadBytes(segment.Position, segment.Length);
         int index = base.FindMatch(Pattern, data, 0);
         if (index < 0) {
             return;
@@ -98,7 +98,7 @@ public class PatternCarver : SignatureScanner {
         // Maps the footer index in the chunk back to a length measured from StartOffset, plus the
         // footer bytes.
         long length = segment.EndOffset - (data.Length - index) + Pattern.Length;
-        byte[] carved = base.Accumulator.qx(segment.StartOffset, length);
+        byte[] carved = base.Accumulator.ReadBytes(segment.StartOffset, length);
         if (this.AddSignature(carved)) {
             base.RaiseMatch(segment.StartOffset, length);
         }

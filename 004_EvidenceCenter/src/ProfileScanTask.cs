@@ -52,7 +52,7 @@ public class ProfileScanTask : IObserverHub
         {
             // Each source's scanner becomes a key with the same profile type. A source whose
             // scanner is already a key makes Add throw ArgumentException.
-            state.ProfileTypes.Add(source.Source(), (DataProfileType)20000);
+            state.ProfileTypes.Add(source.Source, (DataProfileType)20000);
         }
 
         // With no sources, the method returns before a session is built, and Status keeps its
