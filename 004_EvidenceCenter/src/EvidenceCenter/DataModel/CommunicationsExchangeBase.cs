@@ -257,7 +257,7 @@ namespace EvidenceCenter.DataModel
 		protected CommunicationsExchangeBase(IProfile profile, ContentFormat type)
 		{
 			base.Profile = profile;
-			((IParentReference<T>)this).SetDiskId(profile.DiskId);
+			((DiskBackedEntity<T>)this).SetDiskId(profile.DiskId);
 			ArtifactType = type;
 		}
 
@@ -298,22 +298,22 @@ namespace EvidenceCenter.DataModel
 
 		int IOrderedItem.tz()
 		{
-			return ((IIdentifiedRecord<T>)this).Flags();
+			return ((ProfileRecord2<T>)this).Flags();
 		}
 
 		void IOrderedItem.f5(int value)
 		{
-			((IIdentifiedRecord<T>)this).SetDiskId(value);
+			((ProfileRecord2<T>)this).SetDiskId(value);
 		}
 
 		int IOrderedItem.fc()
 		{
-			return ((IParentReference<T>)this).Flags();
+			return ((DiskBackedEntity<T>)this).Flags();
 		}
 
 		void IOrderedItem.fj(int value)
 		{
-			((IParentReference<T>)this).SetDiskId(value);
+			((DiskBackedEntity<T>)this).SetDiskId(value);
 		}
 	}
 }

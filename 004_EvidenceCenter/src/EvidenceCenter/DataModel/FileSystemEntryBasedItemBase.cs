@@ -11,7 +11,7 @@ namespace EvidenceCenter.DataModel
     /// Base for records that describe one file or folder; the type parameter is the concrete record
     /// type, so the loader can return the derived record itself.
     /// </summary>
-    public abstract class FileSystemEntryBasedItemBase<T> : ArtifactModelBase<T>, IFileSystemEntryBasedItem, IProfileItemKeyAbstraction, IKeyedItem, IStorageEntry, IAuditable, IKeyAbstraction
+    public abstract class FileSystemEntryBasedItemBase<T> : ArtifactModelBase<T>, IFileSystemEntryBasedItem, IProfileItemKeyAbstraction, IOrderedItem, IStorageEntry, IAuditable, IKeyAbstraction
         where T : FileSystemEntryBasedItemBase<T>, new()
     {
         private int partitionId;
@@ -124,21 +124,21 @@ namespace EvidenceCenter.DataModel
             return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
         }
 
-        #region - IKeyedItem -
+        #region - IOrderedItem -
 
         /// <summary>
         /// The keyed-item members do not read the fields here; they forward to the record's
         /// identity and parent-reference implementations, so the partition id they return may
         /// differ from the PartitionId property.
         /// </summary>
-        int IKeyedItem.GetProfileId() => ((IIdentifiedRecord<T>)this).GetProfileId();
+        int IOrderedItem.tz() => ((ProfileRecord2<T>)this).Flags();
 
-        void IKeyedItem.SetProfileId(int profileId) => ((IIdentifiedRecord<T>)this).SetProfileId(profileId);
+        void IOrderedItem.f5(int profileId) => ((ProfileRecord2<T>)this).SetDiskId(profileId);
 
-        int IKeyedItem.GetPartitionId() => ((IParentReference<T>)this).GetPartitionId();
+        int IOrderedItem.fc() => ((DiskBackedEntity<T>)this).Flags();
 
-        void IKeyedItem.SetPartitionId(int partitionId)
-            => ((IParentReference<T>)this).SetPartitionId(partitionId);
+        void IOrderedItem.fj(int partitionId)
+            => ((DiskBackedEntity<T>)this).SetDiskId(partitionId);
 
         #endregion
     }

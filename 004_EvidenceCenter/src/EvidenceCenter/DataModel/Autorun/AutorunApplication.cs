@@ -243,22 +243,22 @@ namespace EvidenceCenter.DataModel.Autorun
 		/// </summary>
 		int IOrderedItem.tz()
 		{
-			return ((IIdentifiedRecord<AutorunApplication>)this).GetProfileId();
+			return ((ProfileRecord2<AutorunApplication>)this).Flags();
 		}
 
 		void IOrderedItem.f5(int id)
 		{
-			((IIdentifiedRecord<AutorunApplication>)(object)this).SetProfileId(id);
+			((ProfileRecord2<AutorunApplication>)(object)this).SetDiskId(id);
 		}
 
 		int IOrderedItem.fc()
 		{
-			return ((IParentReference<AutorunApplication>)this).GetDiskId();
+			return ((DiskBackedEntity<AutorunApplication>)this).Flags();
 		}
 
 		void IOrderedItem.fj(int id)
 		{
-			((IParentReference<AutorunApplication>)(object)this).SetDiskId(id);
+			((DiskBackedEntity<AutorunApplication>)(object)this).SetDiskId(id);
 		}
 	}
 }

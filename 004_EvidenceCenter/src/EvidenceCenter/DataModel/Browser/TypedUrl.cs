@@ -114,7 +114,7 @@ namespace EvidenceCenter.DataModel.Browser
         public TypedUrl(BrowserProfile profile, string url)
         {
             Profile = profile;
-			((IParentReference<TypedUrl>)this).a(((IParentReference<Profile>)profile).a());
+			((DiskBackedEntity<TypedUrl>)this).SetDiskId(((DiskBackedEntity<Profile>)profile).Flags());
             Link = url;
 
             // The browser type is copied from the profile once, at creation; changing the profile
@@ -205,22 +205,22 @@ namespace EvidenceCenter.DataModel.Browser
 
         int IOrderedItem.tz()
         {
-            return ((IIdentifiedRecord<TypedUrl>)this).a();
+            return ((ProfileRecord2<TypedUrl>)this).Flags();
         }
 
 		void IOrderedItem.f5(int id)
 		{
-			((IIdentifiedRecord<TypedUrl>)this).a(id);
+			((ProfileRecord2<TypedUrl>)this).SetDiskId(id);
 		}
 
 		int IOrderedItem.fc()
 		{
-			return ((IParentReference<TypedUrl>)this).a();
+			return ((DiskBackedEntity<TypedUrl>)this).Flags();
 		}
 
 		void IOrderedItem.fj(int version)
 		{
-			((IParentReference<TypedUrl>)this).a(version);
+			((DiskBackedEntity<TypedUrl>)this).SetDiskId(version);
 		}
 		#endregion
 	}

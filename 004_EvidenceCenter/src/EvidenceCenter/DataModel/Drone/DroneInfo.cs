@@ -235,21 +235,21 @@ public class DroneInfo : ArtifactModelBase<DroneInfo>, IDroneInfo, IProfileItemK
 	{
 		// The explicit IOrderedItem members forward to the generic record interfaces so that
 		// callers without the DroneInfo type argument can still read and set the ids.
-		return ((IIdentifiedRecord<DroneInfo>)this).GetId();
+		return ((ProfileRecord2<DroneInfo>)this).Flags();
 	}
 
 	void IOrderedItem.f5(int A_0)
 	{
-		((IIdentifiedRecord<DroneInfo>)this).SetId(A_0);
+		((ProfileRecord2<DroneInfo>)this).SetDiskId(A_0);
 	}
 
 	int IOrderedItem.fc()
 	{
-		return ((IParentReference<DroneInfo>)this).GetParentId();
+		return ((DiskBackedEntity<DroneInfo>)this).Flags();
 	}
 
 	void IOrderedItem.fj(int A_0)
 	{
-		((IParentReference<DroneInfo>)this).SetParentId(A_0);
+		((DiskBackedEntity<DroneInfo>)this).SetDiskId(A_0);
 	}
 }

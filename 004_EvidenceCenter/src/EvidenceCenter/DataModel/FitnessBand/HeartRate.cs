@@ -83,22 +83,22 @@ namespace EvidenceCenter.DataModel.FitnessBand
         int IOrderedItem.tz()
         {
             // Forwards to the typed record interface, so both views share one id.
-            return ((IIdentifiedRecord<HeartRate>)this).GetId();
+            return ((ProfileRecord2<HeartRate>)this).Flags();
         }
 
         void IOrderedItem.f5(int id)
         {
-            ((IIdentifiedRecord<HeartRate>)this).SetId(id);
+            ((ProfileRecord2<HeartRate>)this).SetDiskId(id);
         }
 
         int IOrderedItem.fc()
         {
-            return ((IParentReference<HeartRate>)this).GetParentId();
+            return ((DiskBackedEntity<HeartRate>)this).Flags();
         }
 
         void IOrderedItem.fj(int parentId)
         {
-            ((IParentReference<HeartRate>)this).SetParentId(parentId);
+            ((DiskBackedEntity<HeartRate>)this).SetDiskId(parentId);
         }
     }
 }

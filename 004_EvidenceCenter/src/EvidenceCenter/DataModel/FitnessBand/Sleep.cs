@@ -87,22 +87,22 @@ namespace EvidenceCenter.DataModel.FitnessBand
         /// </summary>
         int IOrderedItem.tz()
         {
-            return ((IIdentifiedRecord<Sleep>)this).GetId();
+            return ((ProfileRecord2<Sleep>)this).Flags();
         }
 
         void IOrderedItem.f5(int id)
         {
-            ((IIdentifiedRecord<Sleep>)this).SetId(id);
+            ((ProfileRecord2<Sleep>)this).SetDiskId(id);
         }
 
         int IOrderedItem.fc()
         {
-            return ((IParentReference<Sleep>)this).GetParentId();
+            return ((DiskBackedEntity<Sleep>)this).Flags();
         }
 
         void IOrderedItem.fj(int parentId)
         {
-            ((IParentReference<Sleep>)this).SetParentId(parentId);
+            ((DiskBackedEntity<Sleep>)this).SetDiskId(parentId);
         }
     }
 }

@@ -75,8 +75,8 @@ namespace EvidenceCenter.DataModel.IM
 		/// </summary>
 		public ConversationThread(IProfile update, string nativeId, string displayName, bool isOneToOne)
 		{
-			((IParentReference<ConversationThread>)this).SetDiskId(update.DiskId);
-			((IIdentifiedRecord<ConversationThread>)this).SetApplicationProfileId(update.Id);
+			((DiskBackedEntity<ConversationThread>)this).SetDiskId(update.DiskId);
+			((ProfileRecord2<ConversationThread>)this).SetDiskId(update.Id);
 			DisplayName = displayName;
 			NativeId = nativeId;
 			IsOneToOne = isOneToOne;
@@ -164,22 +164,22 @@ namespace EvidenceCenter.DataModel.IM
 
 		int IOrderedItem.tz()
 		{
-			return ((IIdentifiedRecord<ConversationThread>)this).GetApplicationProfileId();
+			return ((ProfileRecord2<ConversationThread>)this).Flags();
 		}
 
 		void IOrderedItem.f5(int id)
 		{
-			((IIdentifiedRecord<ConversationThread>)this).SetApplicationProfileId(id);
+			((ProfileRecord2<ConversationThread>)this).SetDiskId(id);
 		}
 
 		int IOrderedItem.fc()
 		{
-			return ((IParentReference<ConversationThread>)this).GetDiskId();
+			return ((DiskBackedEntity<ConversationThread>)this).Flags();
 		}
 
 		void IOrderedItem.fj(int id)
 		{
-			((IParentReference<ConversationThread>)this).SetDiskId(id);
+			((DiskBackedEntity<ConversationThread>)this).SetDiskId(id);
 		}
 
 		#endregion  // ORM handling

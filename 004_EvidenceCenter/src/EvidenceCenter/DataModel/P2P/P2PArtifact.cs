@@ -262,7 +262,7 @@ namespace EvidenceCenter.DataModel.P2P
 		public P2PArtifact(Profile profile)
 		{
 			base.Profile = profile;
-			((IParentReference<P2PArtifact>)this).SetDiskId(((IParentReference<Profile>)profile).GetDiskId());
+			((DiskBackedEntity<P2PArtifact>)this).SetDiskId(((DiskBackedEntity<Profile>)profile).Flags());
 		}
 
 		protected override P2PArtifact InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader, object additionalArg)
@@ -310,22 +310,22 @@ namespace EvidenceCenter.DataModel.P2P
 		/// </summary>
 		int IOrderedItem.tz()
 		{
-			return ((IIdentifiedRecord<P2PArtifact>)this).GetProfileId();
+			return ((ProfileRecord2<P2PArtifact>)this).Flags();
 		}
 
 		void IOrderedItem.f5(int id)
 		{
-			((IIdentifiedRecord<P2PArtifact>)this).SetProfileId(id);
+			((ProfileRecord2<P2PArtifact>)this).SetDiskId(id);
 		}
 
 		int IOrderedItem.fc()
 		{
-			return ((IParentReference<P2PArtifact>)this).GetDiskId();
+			return ((DiskBackedEntity<P2PArtifact>)this).Flags();
 		}
 
 		void IOrderedItem.fj(int id)
 		{
-			((IParentReference<P2PArtifact>)this).SetDiskId(id);
+			((DiskBackedEntity<P2PArtifact>)this).SetDiskId(id);
 		}
 	}
 }

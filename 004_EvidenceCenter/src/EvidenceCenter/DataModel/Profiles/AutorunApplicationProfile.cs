@@ -42,8 +42,8 @@ public sealed class AutorunApplicationProfile : SystemFileProfile
     /// </summary>
     public void AddAutorunApplication(AutorunApplication app)
     {
-        ((IIdentifiedRecord<AutorunApplication>)app).SetProfileId(this.Id);
-        ((IParentReference<AutorunApplication>)app).SetDiskId(((IParentReference<Profile>)this).GetDiskId());
+        ((ProfileRecord2<AutorunApplication>)app).SetDiskId(this.Id);
+        ((DiskBackedEntity<AutorunApplication>)app).SetDiskId(((DiskBackedEntity<Profile>)this).Flags());
 
         this.apps.Add(app);
     }

@@ -16,7 +16,7 @@ using MapPropertyNameToDataItemNumber = System.Collections.Generic.Dictionary<st
 
 namespace EvidenceCenter.DataModel.Registry
 {
-    public partial class ItemBase : ArtifactModelBase<ItemBase>, EvidenceCenter.Base.Registry.IItemBase, EvidenceCenter.Base.IProfileItemKeyAbstraction, IArtifactItem, IItemSource, IItemRecord, IKeyAbstraction, IDescribedItem
+    public partial class ItemBase : ArtifactModelBase<ItemBase>, EvidenceCenter.Base.Registry.IItemBase, EvidenceCenter.Base.IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction, IDescribedItem
     {
         #region Meta properties
 

@@ -4,7 +4,7 @@ using Base;
 using Base.Registry;
 using Database;
 
-public partial class ItemBase : ArtifactModelBase<ItemBase>, IItemBase, IProfileItemKeyAbstraction, IArtifactItem, IItemSource, IItemRecord, IKeyAbstraction, IDescribedItem
+public partial class ItemBase : ArtifactModelBase<ItemBase>, IItemBase, IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction, IDescribedItem
 {
 	public string GetString(RegistryColumnId columnId)
 	{

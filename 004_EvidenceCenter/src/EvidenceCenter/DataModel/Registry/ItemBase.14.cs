@@ -8,7 +8,7 @@ namespace EvidenceCenter.DataModel.Registry
     /// <summary>
     /// Provides basic properties and methods for registry artifacts.
     /// </summary>
-    public partial class ItemBase : ArtifactModelBase<ItemBase>, EvidenceCenter.Base.Registry.IItemBase, EvidenceCenter.Base.IProfileItemKeyAbstraction, IArtifactItem, IItemSource, IItemRecord, IKeyAbstraction, IDescribedItem
+    public partial class ItemBase : ArtifactModelBase<ItemBase>, EvidenceCenter.Base.Registry.IItemBase, EvidenceCenter.Base.IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction, IDescribedItem
     {
         /// <summary>
         /// Copies one database row into the generic slots: 167 text slots, 14 flag slots, 25 time

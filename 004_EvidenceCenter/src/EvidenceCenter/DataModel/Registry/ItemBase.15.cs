@@ -4,7 +4,7 @@ using EvidenceCenter.Database;
 
 namespace EvidenceCenter.DataModel.Registry
 {
-	public partial class ItemBase : ArtifactModelBase<ItemBase>, IItemBase, IProfileItemKeyAbstraction, IArtifactItem, IItemSource, IItemRecord, IKeyAbstraction, IDescribedItem
+	public partial class ItemBase : ArtifactModelBase<ItemBase>, IItemBase, IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction, IDescribedItem
 	{
 		/// <summary>
 		/// Resolves the physical column that holds a registry or device artifact field in the case

@@ -9,7 +9,7 @@ namespace EvidenceCenter.DataModel.Registry
 	/// <summary>
 	/// A single registry item.
 	/// </summary>
-	public partial class ItemBase : ArtifactModelBase<ItemBase>, IItemBase, EvidenceCenter.Base.IProfileItemKeyAbstraction, IIndexedArtifact, IItemSource, IItemRecord, IKeyAbstraction, IDescribedItem
+	public partial class ItemBase : ArtifactModelBase<ItemBase>, IItemBase, EvidenceCenter.Base.IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction, IDescribedItem
 	{
 		private const string TimeValue10Key = "TimeValue10";
 
@@ -281,10 +281,10 @@ namespace EvidenceCenter.DataModel.Registry
 		/// Both accessors are named Flags and SetDiskId, and each cast selects which base member is
 		/// used.
 		/// </summary>
-		int IIndexedArtifact.GetProfileId() { return ((ProfileRecord2<ItemBase>)this).Flags(); }
-		void IIndexedArtifact.SetProfileId(int value) { ((ProfileRecord2<ItemBase>)this).SetDiskId(value); }
-		int IIndexedArtifact.GetDiskId() { return ((DiskBackedEntity<ItemBase>)this).Flags(); }
-		void IIndexedArtifact.SetDiskId(int value) { ((DiskBackedEntity<ItemBase>)this).SetDiskId(value); }
+		int IOrderedItem.tz() { return ((ProfileRecord2<ItemBase>)this).Flags(); }
+		void IOrderedItem.f5(int value) { ((ProfileRecord2<ItemBase>)this).SetDiskId(value); }
+		int IOrderedItem.fc() { return ((DiskBackedEntity<ItemBase>)this).Flags(); }
+		void IOrderedItem.fj(int value) { ((DiskBackedEntity<ItemBase>)this).SetDiskId(value); }
 
 		private DateTime? recordedTime;
 	}

@@ -11,7 +11,7 @@ using EvidenceCenter.Database;
 
 namespace EvidenceCenter.DataModel.Registry
 {
-    public partial class ItemBase : ArtifactModelBase<ItemBase>, IItemBase, IProfileItemKeyAbstraction, IArtifactItem, IItemSource, IItemRecord, IKeyAbstraction, IDescribedItem
+    public partial class ItemBase : ArtifactModelBase<ItemBase>, IItemBase, IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction, IDescribedItem
     {
         public long Length
         {

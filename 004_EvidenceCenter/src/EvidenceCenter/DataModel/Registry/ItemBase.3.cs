@@ -4,7 +4,7 @@ using EvidenceCenter.Base.Registry;
 namespace EvidenceCenter.DataModel.Registry
 {
     public partial class ItemBase : ArtifactModelBase<ItemBase>
-        , IItemBase, IProfileItemKeyAbstraction, IArtifactItem, IItemSource, IItemRecord, IKeyAbstraction, IDescribedItem
+        , IItemBase, IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction, IDescribedItem
     {
         /// <summary>
         /// DataItem1 through DataItem14 have public getters and private setters, so other code can

@@ -3,7 +3,7 @@ using EvidenceCenter.Base.Registry;
 
 namespace EvidenceCenter.DataModel.Registry
 {
-    public partial class ItemBase : ArtifactModelBase<ItemBase>, IItemBase, IProfileItemKeyAbstraction, IArtifactItem, IItemSource, IItemRecord, IKeyAbstraction, IDescribedItem
+    public partial class ItemBase : ArtifactModelBase<ItemBase>, IItemBase, IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction, IDescribedItem
     {
 		/// <summary>
 		/// Slots 26 to 50 each wrap their own backing field one-to-one, with no validation,

@@ -5,7 +5,7 @@ using EvidenceCenter.Images.BirdsEye;
 
 namespace EvidenceCenter.DataModel.Registry
 {
-	public partial class ItemBase : ArtifactModelBase<ItemBase>, IItemBase, IProfileItemKeyAbstraction, IArtifactItem, IItemSource, IItemRecord, IKeyAbstraction, IDescribedItem
+	public partial class ItemBase : ArtifactModelBase<ItemBase>, IItemBase, IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction, IDescribedItem
 	{
 		/// <summary>
 		/// DataItem51 through DataItem75 are plain pass-throughs to their backing fields, so each

@@ -1,6 +1,6 @@
 namespace EvidenceCenter.DataModel.Registry;
 
-public partial class ItemBase : ArtifactModelBase<ItemBase>, Base.Registry.IItemBase, Base.IProfileItemKeyAbstraction, IArtifactItem, IItemSource, IItemRecord, IKeyAbstraction, IDescribedItem
+public partial class ItemBase : ArtifactModelBase<ItemBase>, Base.Registry.IItemBase, Base.IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction, IDescribedItem
 {
     #region DataItems
     /// <summary>

@@ -8,9 +8,9 @@ namespace EvidenceCenter.DataModel.Registry
     public partial class ItemBase : ArtifactModelBase<ItemBase>,
         IItemBase,
         IProfileItemKeyAbstraction,
-        IArtifactItem,
-        IItemSource,
-        IItemRecord,
+        IOrderedItem,
+        IArtifactRecord2,
+        IRebuildable,
         IKeyAbstraction,
         IDescribedItem
     {

@@ -5,7 +5,7 @@ using EvidenceCenter.Database;
 
 namespace EvidenceCenter.DataModel.Registry
 {
-	public partial class ItemBase : ArtifactModelBase<ItemBase>, IItemBase, IProfileItemKeyAbstraction, IArtifactItem, IItemSource, IItemRecord, IKeyAbstraction, IDescribedItem
+	public partial class ItemBase : ArtifactModelBase<ItemBase>, IItemBase, IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction, IDescribedItem
 	{
 		/// <summary>
 		/// Only the listed columns have a typed slot; any other column gives null on non-PostgreSQL

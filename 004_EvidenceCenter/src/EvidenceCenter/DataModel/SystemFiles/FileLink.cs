@@ -298,12 +298,12 @@ namespace EvidenceCenter.DataModel.SystemFiles
         /// </summary>
         int IOrderedItem.tz()
         {
-            return ((IIdentifiedRecord<DbFile>)this).a();
+            return ((ProfileRecord2<DbFile>)this).Flags();
         }
 
         void IOrderedItem.f5(int value)
         {
-            ((IIdentifiedRecord<DbFile>)this).a(value);
+            ((ProfileRecord2<DbFile>)this).SetDiskId(value);
         }
 
         /// <summary>
@@ -312,12 +312,12 @@ namespace EvidenceCenter.DataModel.SystemFiles
         /// </summary>
         int IOrderedItem.fc()
         {
-            return ((IParentReference<DbFile>)this).a();
+            return ((DiskBackedEntity<DbFile>)this).Flags();
         }
 
         void IOrderedItem.fj(int value)
         {
-            ((IParentReference<DbFile>)this).a(value);
+            ((DiskBackedEntity<DbFile>)this).SetDiskId(value);
         }
     }
 }

@@ -71,7 +71,7 @@ namespace EvidenceCenter.DataModel.SystemFiles
         {
             get
             {
-                return ((IParentReference<Profile>) this).a();
+                return ((DiskBackedEntity<Profile>) this).Flags();
             }
         }
 

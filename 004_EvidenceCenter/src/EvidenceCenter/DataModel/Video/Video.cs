@@ -192,19 +192,19 @@ namespace EvidenceCenter.DataModel.Video
 		}
 		int IOrderedItem.tz()
 		{
-			return ((IIdentifiedRecord<DbFile>)this).GetRelatedCount();
+			return ((ProfileRecord2<DbFile>)this).Flags();
 		}
 		void IOrderedItem.f5(int value)
 		{
-			((IIdentifiedRecord<DbFile>)this).SetRelatedCount(value);
+			((ProfileRecord2<DbFile>)this).SetDiskId(value);
 		}
 		int IOrderedItem.fc()
 		{
-			return ((IParentReference<DbFile>)this).GetSortOrder();
+			return ((DiskBackedEntity<DbFile>)this).Flags();
 		}
 		void IOrderedItem.fj(int value)
 		{
-			((IParentReference<DbFile>)this).SetSortOrder(value);
+			((DiskBackedEntity<DbFile>)this).SetDiskId(value);
 		}
 	}
 }

@@ -879,14 +879,14 @@ namespace EvidenceCenter.DataModel.WindowsTimeline
 		int IOrderedItem.tz()
 		{
 
-			return ((IIdentifiedRecord<ActivityCache>)this).GetProfileId();
+			return ((ProfileRecord2<ActivityCache>)this).Flags();
 
 		}
 
 		void IOrderedItem.f5(int profileId)
 		{
 
-			((IIdentifiedRecord<ActivityCache>)this).SetProfileId(profileId);
+			((ProfileRecord2<ActivityCache>)this).SetDiskId(profileId);
 
 		}
 
@@ -897,14 +897,14 @@ namespace EvidenceCenter.DataModel.WindowsTimeline
 		int IOrderedItem.fc()
 		{
 
-			return ((IParentReference<ActivityCache>)this).GetDiskId();
+			return ((DiskBackedEntity<ActivityCache>)this).Flags();
 
 		}
 
 		void IOrderedItem.fj(int diskId)
 		{
 
-			((IParentReference<ActivityCache>)this).SetDiskId(diskId);
+			((DiskBackedEntity<ActivityCache>)this).SetDiskId(diskId);
 
 		}
 	}

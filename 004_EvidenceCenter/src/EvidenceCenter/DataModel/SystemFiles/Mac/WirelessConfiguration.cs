@@ -223,8 +223,8 @@ namespace EvidenceCenter.DataModel.SystemFiles.Mac
         /// </summary>
         public WirelessConfiguration(int podId, int artifactId, Severity2 type)
         {
-            ((IIdentifiedRecord<WirelessConfiguration>)this).SetPodId(podId);
-            ((IParentReference<WirelessConfiguration>)this).SetArtifactId(artifactId);
+            ((ProfileRecord2<WirelessConfiguration>)this).SetDiskId(podId);
+            ((DiskBackedEntity<WirelessConfiguration>)this).SetDiskId(artifactId);
             Type = type;
         }
 
@@ -274,12 +274,12 @@ namespace EvidenceCenter.DataModel.SystemFiles.Mac
         /// These IOrderedItem members forward to the generic record and parent interfaces, so
         /// both ways of reaching the ids read and write the same values.
         /// </summary>
-        int IOrderedItem.tz() => ((IIdentifiedRecord<WirelessConfiguration>)this).GetPodId();
+        int IOrderedItem.tz() => ((ProfileRecord2<WirelessConfiguration>)this).Flags();
 
-        void IOrderedItem.f5(int podId) => ((IIdentifiedRecord<WirelessConfiguration>)this).SetPodId(podId);
+        void IOrderedItem.f5(int podId) => ((ProfileRecord2<WirelessConfiguration>)this).SetDiskId(podId);
 
-        int IOrderedItem.fc() => ((IParentReference<WirelessConfiguration>)this).GetArtifactId();
+        int IOrderedItem.fc() => ((DiskBackedEntity<WirelessConfiguration>)this).Flags();
 
-        void IOrderedItem.fj(int artifactId) => ((IParentReference<WirelessConfiguration>)this).SetArtifactId(artifactId);
+        void IOrderedItem.fj(int artifactId) => ((DiskBackedEntity<WirelessConfiguration>)this).SetDiskId(artifactId);
     }
 }
