@@ -20,7 +20,7 @@ internal static class ImProfileFactory
    private static string GetAccountName(FileSystemInfo item, IVolume context)
    {
       string value = string.Empty;
-      Contact contact = ResultWriter.p(context.Id);
+      Contact contact = DiskSource.GetContact(context.Id);
       if (contact != null)
       {
          string[] value2 = new string[]

@@ -154,7 +154,7 @@ public static class SimCardScanner
 
     public static bool TryReadSimData(IVolume source)
     {
-        if(source is ResultWriter directory)
+        if(source is DiskSource directory)
         {
             IReadOnlyDictionary<string, string> properties = null;
             var dirs = GetChildren(directory).Select<IDisk, DirectoryInfo>(fi => DirectoryInfoModel.Create(fi.GetPath(), 0UL, 0UL));
