@@ -112,7 +112,7 @@ public class TaskReporterViewModel : DialogControllableViewModelBase, ITaskRepor
     private Task SetAndRunTasks(params IOperationNotifier[] tasks)
     {
         var state = new CumulativeOperationState();
-        var logger = LoggerProvider.GetLogger();
+        var logger = AppServices.PrimaryStore;
         var taskCount = tasks.Length;
         if (taskCount > 0)
         {
