@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Fennetor.IO;
 using EvidenceCenter.Base;
-using IProfile = Fennetor.Core.Evidence.IProfile;
 
 internal sealed class EmailProfileAnalyzer : TypedProfileBase<MailProfile>
 {

@@ -4,8 +4,6 @@ using System.Linq;
 using Fennetor.Core.Logging;
 using EvidenceCenter.Base.Types;
 using EvidenceCenter.DataModel.Interfaces;
-using IProfile = EvidenceCenter.Base.Types.IProfile;
-using Profile = Fennetor.Core.DataModel.Profile.Profile;
 
 internal abstract class ProfileAnalyzerBase2<T0, T1, T2> : ProfileWrapper2<T0>, IProfileFactory<T1, T2>, ITaskHolder
 	where T0 : IProfileEnumerable<T2>

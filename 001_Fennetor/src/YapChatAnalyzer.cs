@@ -1,7 +1,6 @@
 using Fennetor.IO;
 using System;
 using System.Collections.Generic;
-using System.IO;
 
 internal sealed class YapChatAnalyzer : MessengerSearcherAltBase
 {
