@@ -1,0 +1,6 @@
+/// <summary>
+/// Marks the evaluators that work on pictures of type <typeparamref name="TPicture"/>.
+/// </summary>
+public interface IPictureProcessor<TPicture>
+{
+}
