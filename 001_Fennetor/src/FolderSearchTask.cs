@@ -159,7 +159,7 @@ public sealed class FolderSearchTask : ProfileSearcher
             {
                 List<string> folders = new List<string>();
                 List<IProfile> profiles = new List<IProfile>();
-                IVolume scanContext = new DiskSource(new zz(), null, DeviceType.SingleFolder, folderPath, null);
+                IVolume scanContext = new DiskSource(new CaseRecord(), null, DeviceType.SingleFolder, folderPath, null);
                 // Item groups are passed as file searchers and hash-set groups as folder
                 // searchers. The bool in ScanItemSet selects which.
                 IReadOnlyCollection<IProfileSearchStrategy> fileSearchers = search.IsFileBased ? search.Items : Array.Empty<IProfileSearchStrategy>();
