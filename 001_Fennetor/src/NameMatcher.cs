@@ -126,13 +126,22 @@ public static class NameMatcher
     public static bool b(string pattern, string name) => WildcardMatch(pattern, name);
 
     /// <summary>
-    /// The text without <paramref name="suffix"/> at its end; unchanged when it does not end so.
+    /// The text without <paramref name="marker"/> at its start and at its end (a comment mark,
+    /// an extension); unchanged where it does not stand there.
     /// </summary>
-    public static string a(string text, string suffix, StringComparison comparison = IgnoreCase)
+    public static string a(string text, string marker, StringComparison comparison = IgnoreCase)
     {
-        if (text != null && !string.IsNullOrEmpty(suffix) && text.EndsWith(suffix, comparison))
+        if (text == null || string.IsNullOrEmpty(marker))
         {
-            return text.Substring(0, text.Length - suffix.Length);
+            return text;
+        }
+        if (text.StartsWith(marker, comparison))
+        {
+            text = text.Substring(marker.Length);
+        }
+        if (text.EndsWith(marker, comparison))
+        {
+            text = text.Substring(0, text.Length - marker.Length);
         }
         return text;
     }

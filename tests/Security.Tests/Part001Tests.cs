@@ -28,12 +28,13 @@ public class Part001Tests
         Assert.False(NameMatcher.l(new[] { "NTUSER.DAT" }, "ntuser.dat.log"));
     }
 
-    // Ids are cut out of file names: the extension is taken off, a journal name gives its database.
+    // Ids are cut out of names: an extension or comment mark is taken off, a journal name gives its database.
     [Fact]
     public void NamesLoseTheirSuffixOrTheTextFromTheLastMarker()
     {
         Assert.Equal("79161234567", NameMatcher.a("79161234567.db", ".db"));
         Assert.Equal("notes.txt", NameMatcher.a("notes.txt", ".db"));
+        Assert.Equal("0 4 * * * backup", NameMatcher.a("#0 4 * * * backup", "#", System.StringComparison.InvariantCulture));
         Assert.Equal("main.db", NameMatcher.p("main.db-journal", "-journal", System.StringComparison.InvariantCulture));
         Assert.Equal("12", NameMatcher.Strip("a12a", "a", System.StringComparison.Ordinal));
     }
