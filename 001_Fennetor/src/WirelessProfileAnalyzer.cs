@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Fennetor.IO;
+using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers;
 using EvidenceCenter.DataModel.SystemFiles.Mac;
 
