@@ -5,6 +5,9 @@ using EvidenceCenter.Tasks.Export.DataProvider;
 using EvidenceCenter.ViewDataProvider.Enums;
 using EvidenceCenter.ViewDataProvider.Helpers;
 using EvidenceCenter.ViewDataProvider.Interfaces.Data;
+using EvidenceCenter.ViewDataProvider.Tasks.ViewModels;
+using System.Threading;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace Security.Tests
@@ -62,6 +65,47 @@ namespace Security.Tests
 
             Assert.True(marker.UpdateBy(new DbUpdateMarker { CarvedDbMarker = 0 }));
             Assert.Equal(0, marker.CarvedDbMarker);
+        }
+
+        // Task dialogs: an operation runs through its notifier and reports success as its state.
+        [Fact]
+        public async Task OperationNotifier_RunsOperationAndReportsSuccess()
+        {
+            IOperationNotifier seen = null;
+            var notifier = new OperationNotifier(n => seen = n, null, "Loading");
+
+            var state = await notifier.SafelyRunOperationAsync(CancellationToken.None, null);
+
+            Assert.Same(notifier, seen);
+            Assert.True(state.IsSuccessful);
+            // A default group is replaced by the named default group.
+            Assert.Equal("Default group", notifier.Group.Name);
+            Assert.True(notifier.Group.IsSequential);
+        }
+
+        [Fact]
+        public async Task OperationNotifier_FailureCallsErrorHandlerWithoutRethrowing()
+        {
+            IOperationNotifier failed = null;
+            var notifier = new OperationNotifier(n => throw new InvalidOperationException("boom"), n => failed = n, "Loading");
+
+            var state = await notifier.SafelyRunOperationAsync(CancellationToken.None, null);
+
+            Assert.False(state.IsSuccessful);
+            Assert.Same(notifier, failed);
+        }
+
+        [Fact]
+        public async Task OperationNotifier_CancelledTokenSkipsOperation()
+        {
+            var ran = false;
+            var notifier = new OperationNotifier(() => ran = true, "Loading");
+            var cancelled = new CancellationToken(true);
+
+            var state = await notifier.SafelyRunOperationAsync(cancelled, null);
+
+            Assert.False(ran);
+            Assert.False(state.IsSuccessful);
         }
     }
 }
