@@ -11,6 +11,12 @@ namespace EvidenceCenter.Base
         Failure = 3,
         Errors = 4,
         Canceled = 5,
-        Pending = 6
+        Pending = 6,
+        Processing = 7,
+        Queue = 8,
+        Completed = 9,
+        Error = 10,
+        Skipped = 11,
+        NotDefined = 12
     }
 }

@@ -11,6 +11,12 @@ namespace EvidenceCenter.ViewDataProvider.Tasks.Enums
 		Failure,
 		Errors,
 		Canceled,
-		Pending
+		Pending,
+		Processing,
+		Queue,
+		Completed,
+		Error,
+		Skipped,
+		NotDefined
 	}
 }
