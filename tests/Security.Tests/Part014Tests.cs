@@ -4,6 +4,9 @@ using System.Linq;
 using EvidenceCenter.Tasks.Export.DataProvider;
 using EvidenceCenter.ViewDataProvider.Enums;
 using EvidenceCenter.ViewDataProvider.Helpers;
+using EvidenceCenter.ViewDataProvider.AddDataSourceWizard.Enums;
+using BaseAcquisition = EvidenceCenter.Base.Acquisition.Mobile;
+using BaseAcquisitionType = EvidenceCenter.Base.UI.Options.Acquisition.AcquisitionType;
 using EvidenceCenter.ViewDataProvider.Interfaces.Data;
 using EvidenceCenter.ViewDataProvider.Tasks.ViewModels;
 using System.Threading;
@@ -106,6 +109,45 @@ namespace Security.Tests
 
             Assert.False(ran);
             Assert.False(state.IsSuccessful);
+        }
+
+        // Add-data-source wizard: its acquisition enums are converted to the engine's and back.
+        [Fact]
+        public void EnumConverterHelper_ConvertsWizardAndEngineAcquisitionValues()
+        {
+            foreach (MobileAcquisitionType viewType in Enum.GetValues(typeof(MobileAcquisitionType)))
+            {
+                if (viewType == MobileAcquisitionType.KirinAcquisition)
+                    continue;
+                var baseType = EnumConverterHelper.ConvertMobileApplicationTypeToBase(viewType);
+                Assert.Equal(viewType, EnumConverterHelper.ConvertMobileApplicationTypeToView(baseType));
+            }
+            Assert.Equal(BaseAcquisition.MobileAcquisitionType.iTunes,
+                EnumConverterHelper.ConvertMobileApplicationTypeToBase(MobileAcquisitionType.ITunesAcquisition));
+            Assert.Equal(AndroidConnectionType.Qualcomm,
+                EnumConverterHelper.ConnectionTypeFromAcquisitionType(BaseAcquisition.MobileAcquisitionType.QualcommEDLAcquisition));
+            Assert.Equal(BaseAcquisition.Android.AndroidConnectionType.Kirin,
+                EnumConverterHelper.ConvertAndroidConnectionTypeToBase(AndroidConnectionType.HuaweiCOMPort));
+            Assert.Equal(MobileDeviceType.Apple, EnumConverterHelper.ConvertMobileDeviceType(BaseAcquisition.MobileDeviceType.Apple));
+        }
+
+        [Fact]
+        public void EnumConverterHelper_FoldsOrRejectsValuesWithoutCounterpart()
+        {
+            // A report loaded back counts as a mobile acquisition; Kirin has no engine method here.
+            Assert.Equal(AcquisitionType.Mobile, EnumConverterHelper.ConvertAcquisitionType(BaseAcquisitionType.LoadFromReport));
+            Assert.Equal(AcquisitionType.Tableau, EnumConverterHelper.ConvertAcquisitionType(BaseAcquisitionType.TableauImaging));
+            Assert.Throws<ArgumentOutOfRangeException>(() => EnumConverterHelper.ConvertAcquisitionType(BaseAcquisitionType.SimReader));
+            Assert.Throws<ArgumentOutOfRangeException>(() => EnumConverterHelper.ConvertMobileApplicationTypeToBase(MobileAcquisitionType.KirinAcquisition));
+            // Mtp devices are reached through the MTK connection.
+            Assert.Equal(BaseAcquisition.MobileConnectionType.MTK,
+                EnumConverterHelper.MobileConnectionTypeFromAndroidConnectionType(AndroidConnectionType.Mtp));
+            Assert.Throws<ArgumentOutOfRangeException>(() => EnumConverterHelper.ConnectionTypeFromAcquisitionType(MobileAcquisitionType.AgentSdCardAcquisition));
+            // Task states: an unknown view state becomes the engine's default.
+            Assert.Equal(EvidenceCenter.ViewDataProvider.Tasks.Enums.TaskStatus.Skipped,
+                EnumConverterHelper.ConvertTaskStatus(EvidenceCenter.Base.TaskStatus.Skipped));
+            Assert.Equal(default(EvidenceCenter.Base.TaskStatus),
+                EnumConverterHelper.ToBaseTaskStatus(EvidenceCenter.ViewDataProvider.Tasks.Enums.TaskStatus.Pending));
         }
     }
 }
