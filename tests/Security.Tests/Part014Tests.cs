@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using EvidenceCenter.Tasks.Export.DataProvider;
+using EvidenceCenter.Ui.Controller.Filters;
 using EvidenceCenter.ViewDataProvider.Enums;
 using EvidenceCenter.ViewDataProvider.Helpers;
 using EvidenceCenter.ViewDataProvider.AddDataSourceWizard.Enums;
@@ -148,6 +149,18 @@ namespace Security.Tests
                 EnumConverterHelper.ConvertTaskStatus(EvidenceCenter.Base.TaskStatus.Skipped));
             Assert.Equal(default(EvidenceCenter.Base.TaskStatus),
                 EnumConverterHelper.ToBaseTaskStatus(EvidenceCenter.ViewDataProvider.Tasks.Enums.TaskStatus.Pending));
+        }
+
+        // Filter criteria are stored by number: the implicit run ends at 232 and the explicit one
+        // follows without a gap, so no two criteria share a value.
+        [Fact]
+        public void AtomicCriterionType_NumbersAreContiguousAndUnique()
+        {
+            Assert.Equal(232, (int)AtomicCriterionType.ByTranslateLastAccessTime);
+            Assert.Equal(233, (int)AtomicCriterionType.ByTextGlobal);
+            var values = Enum.GetValues(typeof(AtomicCriterionType)).Cast<int>().ToList();
+            Assert.Equal(values.Count, values.Distinct().Count());
+            Assert.Equal(Enumerable.Range(0, 233), values.Where(v => v < 233).OrderBy(v => v));
         }
     }
 }
