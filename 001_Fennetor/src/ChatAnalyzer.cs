@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Fennetor.Core;
 using Fennetor.IO;
-using EvidenceCenter.Base.Analyzers.IdentityGrabber;
 using EvidenceCenter.Base.Analyzers.Messenger;
 
 internal sealed class ChatAnalyzer : MessengerSearcherBase
@@ -41,7 +40,7 @@ internal sealed class ChatAnalyzer : MessengerSearcherBase
 
 	private IEnumerable<FileInfo> GetDatabases(DirectoryInfo A_0, ITaskLogger A_1)
 	{
-		return CollectionHelper.Where<FileInfo>(A_0.GetFiles("*"), file =>
+		return CollectionHelper.Filter<FileInfo>(A_0.GetFiles("*"), file =>
 		{
 			if (r_AccountFolderRegex.Match(file.Name).Success)
 			{

@@ -1,14 +1,12 @@
 using System.Collections.Generic;
 using System.Threading;
-using Fennetor.Core.Evidence.Base.DataObjects.Profiles;
 using EvidenceCenter.Base.Analyzers.Messenger;
-using EvidenceCenter.Base.Data.Profiles;
 using EvidenceCenter.DataModel;
 using EvidenceCenter.DataModel.Interfaces;
 
 public sealed class MessengerProfileSearcher : ProfileSearcher
 {
-	public MessengerProfileSearcher() : base(LoggerProvider.w())
+	public MessengerProfileSearcher() : base(AppServices.SecondaryStore)
 	{
 	}
 

@@ -1,7 +1,10 @@
 namespace EvidenceCenter.Base
 {
     /// <summary>
-    /// Explicit values 0 to 6; NotStarted is also the default value.
+    /// Explicit values 0 to 15; NotStarted is also the default value. Several callers name the
+    /// same state under another name: those names are aliases of the first members. Completed and
+    /// Error are states of their own, apart from Success and Failure, as the task-status
+    /// conversion of the task panel tells them apart.
     /// </summary>
     public enum TaskStatus
     {
@@ -12,11 +15,23 @@ namespace EvidenceCenter.Base
         Errors = 4,
         Canceled = 5,
         Pending = 6,
-        Processing = 7,
-        Queue = 8,
-        Completed = 9,
-        Error = 10,
-        Skipped = 11,
-        NotDefined = 12
+        WaitingForUserInput = 7,
+        WaitingForActivation = 8,
+        TransientFailure = 9,
+        Completed = 10,
+        Error = 11,
+        Processing = 12,
+        Queue = 13,
+        Skipped = 14,
+        NotDefined = 15,
+        Scheduled = Pending,
+        Running = InProcess,
+        Successful = Success,
+        Failed = Failure,
+        Faulted = Failure,
+        CompletedWithErrors = Errors,
+        Cancelled = Canceled,
+        Aborted = Canceled,
+        Stopped = Canceled
     }
 }

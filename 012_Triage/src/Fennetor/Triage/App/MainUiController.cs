@@ -3,6 +3,7 @@ using Fennetor.Core.Helpers;
 using Fennetor.Core.Logging;
 using EvidenceCenter.Options;
 using EvidenceCenter.Ui.Helpers;
+using ExceptionHelper = EvidenceCenter.Ui.Helpers.ExceptionHelper;
 using EvidenceCenter.Ui.Interface;
 using EvidenceCenter.Ui.WPF.Localization.Locale;
 using EvidenceCenter.ViewDataProvider.Helpers;
@@ -28,19 +29,19 @@ namespace Fennetor.Triage.App
         private readonly IViewManager _viewManager;
         private readonly RecentCaseOptions _recentCaseOptions;
         private readonly System.Collections.Generic.IEnumerable<System.Collections.Generic.KeyValuePair<string, string>> _ocrLanguageKeys;
-        private readonly AppLogger _appLogger;
-        private readonly m4 _applicationJob;
+        private readonly TaskLogger _appLogger;
+        private readonly IApplicationJob _applicationJob;
         private static EventWaitHandle _launchEvent;
         private bool _settingsShowAndExitDialog = true;
         private readonly ManualResetEvent _windowLoadedEvent = new ManualResetEvent(false);
 
-        public MainUiController([Inject(Key = "AppLogger")] AppLogger appLogger)
+        public MainUiController([Inject(Key = "AppLogger")] TaskLogger appLogger)
         {
             _appLogger = appLogger;
         }
         public string LicenseeName => _licenseeName;
         public string CaseDataDirectoryPath => _caseDataDirectoryPath;
-        System.Collections.Generic.IEnumerable<DeviceSource> IUiApplicationController.LoadAllDiskForDashboard(System.Func<v6> dbEngineFactory, int caseId)
+        System.Collections.Generic.IEnumerable<IDisk> IUiApplicationController.LoadAllDiskForDashboard(System.Func<ICaseDatabaseContext> dbEngineFactory, int caseId)
         {
             return LoadDisksForDashboard(dbEngineFactory, caseId);
         }
@@ -99,7 +100,7 @@ namespace Fennetor.Triage.App
                 return MessageBoxParentWindow?.GetViewModel;
             }
         }
-        public m4 ApplicationJob
+        public IApplicationJob ApplicationJob
         {
             get
             {
@@ -129,7 +130,7 @@ namespace Fennetor.Triage.App
                 return _mainView.SynchronizeInvoke;
             }
         }
-        public jy ProgressPresenter
+        public ITasksProgressPresenter ProgressPresenter
         {
             get
             {
@@ -233,7 +234,7 @@ namespace Fennetor.Triage.App
         /// </summary>
         public async Task<bool> WaitForTasksToFinishAsync()
         {
-            if (!ServiceLocator<CaseTaskManager>.e().HasUnfinishedTasks())
+            if (!CaseTaskManager.Instance.HasUnfinishedTasks())
             {
                 return false;
             }
@@ -257,7 +258,7 @@ namespace Fennetor.Triage.App
         {
             return AsyncNotificationHelper.ExecuteWithNotificationStatusAsync(null, new IOperationNotifier[]
             {
-                new OperationNotifier(() => ServiceLocator<CaseTaskManager>.e().CancelAllTasks(filter), PropertiesTerms.StoppingRunningTasks, true, default(OperationGroup))
+                new OperationNotifier(() => CaseTaskManager.Instance.CancelAllTasks(filter), PropertiesTerms.StoppingRunningTasks, true, default(OperationGroup))
             });
         }
 
