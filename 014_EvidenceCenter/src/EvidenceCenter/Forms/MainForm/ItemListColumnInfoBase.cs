@@ -343,10 +343,10 @@ namespace EvidenceCenter.Forms.MainForm
             Object val = GetValueByKeyAbstraction(keyAbstraction);
 
             // Dates are checked before the null test; a boxed DateTime is never null, so the order
-            // does not change the result. Tooltips and cell text use the same jx formatting.
+            // does not change the result. Tooltips and cell text use the same date formatting.
             if (val is DateTime)
             {
-                return jx.l((DateTime)val, "");
+                return DateTimeFormatter.Format((DateTime)val, "");
             }
 
             if (val == null)
@@ -400,7 +400,7 @@ namespace EvidenceCenter.Forms.MainForm
 
             if (val is DateTime)
             {
-                return jx.l((DateTime)val, "");
+                return DateTimeFormatter.Format((DateTime)val, "");
             }
 
             // Binary data has no text form in the list, so it shows as an empty cell rather than
