@@ -1,8 +1,10 @@
 namespace EvidenceCenter.Base
 {
     /// <summary>
-    /// Explicit values 0 to 9; NotStarted is also the default value. Several callers name the
-    /// same state under another name: those names are aliases of the first members.
+    /// Explicit values 0 to 15; NotStarted is also the default value. Several callers name the
+    /// same state under another name: those names are aliases of the first members. Completed and
+    /// Error are states of their own, apart from Success and Failure, as the task-status
+    /// conversion of the task panel tells them apart.
     /// </summary>
     public enum TaskStatus
     {
@@ -16,13 +18,17 @@ namespace EvidenceCenter.Base
         WaitingForUserInput = 7,
         WaitingForActivation = 8,
         TransientFailure = 9,
+        Completed = 10,
+        Error = 11,
+        Processing = 12,
+        Queue = 13,
+        Skipped = 14,
+        NotDefined = 15,
         Scheduled = Pending,
         Running = InProcess,
-        Completed = Success,
         Successful = Success,
         Failed = Failure,
         Faulted = Failure,
-        Error = Failure,
         CompletedWithErrors = Errors,
         Cancelled = Canceled,
         Aborted = Canceled,
