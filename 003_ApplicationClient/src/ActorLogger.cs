@@ -1,3 +1,5 @@
+using Akka.Event;
+
 public class ActorLogger : ILogWriter, global::Fennetor.Core.Logging.IBasicLogger
 {
     private bool isTraceEnabled;
@@ -6,7 +8,7 @@ public class ActorLogger : ILogWriter, global::Fennetor.Core.Logging.IBasicLogge
 
     private readonly global::System.Collections.Generic.IReadOnlyDictionary<global::Akka.Event.LogLevel, LogSink> sinks;
 
-    private ICurrentObject currentObject;
+    private ILabeledItem currentObject;
 
     public bool IsTraceEnabled
     {
@@ -31,7 +33,7 @@ public class ActorLogger : ILogWriter, global::Fennetor.Core.Logging.IBasicLogge
 
     private static string FormatMessage(string message, global::System.Exception exception, params object[] arguments)
     {
-        string text = global::Fennetor.Core.Helpers.BasicLogger.FormatMessageSafe(message, arguments);
+        string text = global::Fennetor.Core.Logging.BasicLogger.FormatMessageSafe(message, arguments);
         if (exception != null)
         {
             return string.Join(global::l.b(" \t", 8), new string[2] { text, exception.ToString() });
@@ -89,7 +91,7 @@ public class ActorLogger : ILogWriter, global::Fennetor.Core.Logging.IBasicLogge
         sinks[level].Invoke(message, arguments, exception);
     }
 
-    public ICurrentObject CurrentObject
+    public ILabeledItem CurrentObject
     {
         get
         {
@@ -113,7 +115,7 @@ public class ActorLogger : ILogWriter, global::Fennetor.Core.Logging.IBasicLogge
     {
     }
 
-    public event global::System.EventHandler<MessageWrittenEventArgs> MessageWritten;
+    public event global::System.EventHandler<MessageEventArgs> MessageWritten;
 
     protected delegate void LogSink(string message, object[] arguments, global::System.Exception exception);
 

@@ -189,6 +189,11 @@ internal sealed class AkkaChannel : Channel
         return !this.IsBroken;
     }
 
+    protected override bool IsInternalMessage(Message message)
+    {
+        return message.Type == MessageType.HandshakeAck;
+    }
+
     public override void MarkAsBroken()
     {
         this._broken = true;

@@ -8,6 +8,7 @@ using Fennetor.Core.IPC.Transport;
 using Fennetor.Core.Logging;
 using Fennetor.IO.Network;
 using EvidenceCenter.ApplicationClient;
+using Fennetor.Core.DataModel.Profile;
 
 public sealed class ChildProcessClient : IDisposable
 {

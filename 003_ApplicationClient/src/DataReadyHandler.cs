@@ -1,10 +1,4 @@
-using System;
-
-public sealed class DataReadyHandler
-{
-    /// <summary>
-    /// The attribute applies to fields and keeps this token out of formatter-based serialization.
-    /// </summary>
-    [NonSerialized]
-    internal string Token;
-}
+/// <summary>
+/// Raised with an object the worker produced (its state or result).
+/// </summary>
+public delegate void DataReadyHandler(object sender, object data);

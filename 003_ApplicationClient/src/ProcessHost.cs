@@ -6,6 +6,9 @@ using Fennetor.Core.IPC;
 using Fennetor.Core.IPC.Transport;
 using Fennetor.IO;
 using EvidenceCenter.ApplicationClient;
+using Fennetor.Core.DataModel.Profile;
+
+namespace EvidenceCenter.ApplicationClient;
 
 public sealed class ProcessHost : IDisposable
 {
@@ -148,9 +151,9 @@ public sealed class ProcessHost : IDisposable
 
 		m_logger.Trace( "", m_processName );
 
-		m_worker.CustomDataReady += scope.SendProfileValue;
+		m_worker.CustomDataReady += scope.SendPayload;
 		m_worker.ProgressInfo += scope.SendStringValue;
-		m_worker.Update += scope.SendPayload;
+		m_worker.Update += scope.SendProfileValue;
 		m_worker.TaskLogger = TaskLoggerFactory.h();
 
 		m_worker.ProcessContext = m_processContext;

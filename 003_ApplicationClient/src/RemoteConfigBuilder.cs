@@ -78,15 +78,15 @@ public static class RemoteConfigBuilder {
     private static string GetLocalLogPath(string path) => string.IsNullOrEmpty(path) ? string.Empty : path.Replace(System.IO.Path.DirectorySeparatorChar, System.IO.Path.AltDirectorySeparatorChar);
     
     private static Config GetConfig(ClientOption endpoint, IBasicLogger loggerConfiguration, bool enableSsl, bool verboseLogging) {
-        string logLevel = verboseLogging ? LogLevelDebug : Fennetor.Core.Logging.LogLevel.Info.ToString();
+        string logLevel = verboseLogging ? LogLevelDebug : "info";
         string userProvidedIpConfig = string.Format(ConfigTemplate, 
             endpoint.Port, 
-            endpoint.Hostname,
-            ValueOrEmpty(endpoint.PublicHostName),
+            endpoint.Host,
+            ValueOrEmpty(endpoint.PublicHost),
             endpoint.PublicPort, 
             enableSsl.BoolToText(),
             typeof(NetworkLoggerActor).FullName,
-            LogLevel.WarningLevel,
+            typeof(NetworkLoggerActor).Assembly.GetName().Name,
             GetLocalLogPath(loggerConfiguration.LogFile),
             logLevel,
             verboseLogging.BoolToText());
@@ -109,7 +109,7 @@ public static class RemoteConfigBuilder {
 
         if (sslEnabled) {
             clientConfig = clientConfig.WithFallback(
-                string.Format(RemoteSslTemplate, GetLocalLogPath(endpoint.GetCertificateFile()), endpoint.GetCertificatePassword())
+                string.Format(RemoteSslTemplate, GetLocalLogPath(endpoint.SslFilePath), endpoint.Password)
             );
         }
 

@@ -15,6 +15,8 @@ namespace Fennetor.Core.Helpers
         /// </summary>
         private static string[] Arguments => Environment.GetCommandLineArgs().Skip(1).ToArray();
 
+        public static bool IsDebugConsoleVisible => HasParameter("debug_console");
+
         public static bool HasParameter(string name)
         {
             return Arguments.Any(argument => string.Equals(argument, name, StringComparison.OrdinalIgnoreCase));

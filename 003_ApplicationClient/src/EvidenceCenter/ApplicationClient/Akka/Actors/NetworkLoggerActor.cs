@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading;
 using Akka.Actor;
 using Akka.Event;
@@ -96,7 +97,6 @@ namespace EvidenceCenter.ApplicationClient.Akka.Actors
     private class LazyAkkaLogMessageFormatter : IFormattable
     {
       private readonly LogMessage _message;
-      private bool _patched;
 
       public LazyAkkaLogMessageFormatter(LogMessage message)
       {
@@ -105,13 +105,7 @@ namespace EvidenceCenter.ApplicationClient.Akka.Actors
 
       public override string ToString()
       {
-        if (!_patched)
-        {
-          PatchLogMessage(_message);
-          _patched = true;
-        }
-
-        return _message.ToString();
+        return PatchLogMessage(_message);
       }
 
       public string ToString(string format, IFormatProvider formatProvider)
@@ -139,15 +133,19 @@ namespace EvidenceCenter.ApplicationClient.Akka.Actors
       }
     }
 
-    private static void PatchLogMessage(LogMessage message)
+    // Akka 1.5's LogMessage can't be changed, so the message is formatted with its buffer
+    // arguments replaced.
+    private static string PatchLogMessage(LogMessage message)
     {
-      for (var i = 0; i < message.Args.Length; i++)
+      var args = message.Parameters().ToArray();
+      for (var i = 0; i < args.Length; i++)
       {
-        if (message.Args[i] is AbstractByteBuffer buf)
+        if (args[i] is AbstractByteBuffer buf)
         {
-          message.Args[i] = FormatBufferInfo(buf);
+          args[i] = FormatBufferInfo(buf);
         }
       }
+      return SemanticLogMessageFormatter.Instance.Format(message.Format, args);
     }
 
     private static string FormatBufferInfo(IByteBuffer buffer)

@@ -1,0 +1,7 @@
+/// <summary>
+/// A disk a worker is told to process; IProcessInitializable.RegisterSingleSource takes it or its
+/// Id.
+/// </summary>
+public interface IDiskSource : IKeyAbstraction
+{
+}
