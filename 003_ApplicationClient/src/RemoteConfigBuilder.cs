@@ -75,7 +75,7 @@ public static class RemoteConfigBuilder {
 
     public static string UShortToText(this ushort value) => TextUtils.ToInvariantString((int) value);
     
-    private static string GetLocalLogPath(string path) => string.IsNullOrEmpty(path) ? string.Empty : path.Replace(System.IO.Path.DirectorySeparatorChar, System.IO.Path.AltDirectorySeparatorChar);
+    private static string GetLocalLogPath(string path) => string.IsNullOrEmpty(path) ? string.Empty : path.Replace('\\', '/');
     
     private static Config GetConfig(ClientOption endpoint, IBasicLogger loggerConfiguration, bool enableSsl, bool verboseLogging) {
         string logLevel = verboseLogging ? LogLevelDebug : "info";

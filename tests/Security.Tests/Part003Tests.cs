@@ -1,0 +1,193 @@
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Akka.Actor;
+using EvidenceCenter.ApplicationClient;
+using EvidenceCenter.ApplicationClient.Akka.Options;
+using Fennetor.Core.IPC;
+using Fennetor.Core.IPC.Transport;
+using Fennetor.Core.Logging;
+using Xunit;
+
+namespace Security.Tests.Part003
+{
+    /// <summary>
+    /// The Akka channel between the client and its worker, both ends on 127.0.0.1 in this process.
+    /// The worker end is built as the worker program builds it: its own remote actor system with an
+    /// IpcChannelActor whose listener hands the messages to a ProcessHost.
+    /// </summary>
+    public class AkkaChannelTests : IDisposable
+    {
+        private static readonly TimeSpan Wait = TimeSpan.FromSeconds(15);
+
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "p003-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
+        {
+            try { Directory.Delete(_folder, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
+        }
+
+        private static int FreePort()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
+        /// <summary>
+        /// The worker's listener: every message goes to the ProcessHost and is kept for the test.
+        /// </summary>
+        private sealed class WorkerListener : Listener
+        {
+            public readonly BlockingCollection<Message> Received = new BlockingCollection<Message>();
+            public readonly ManualResetEvent Connected = new ManualResetEvent(false);
+            public ProcessHost Host;
+
+            public override void OnMessageReceived(Message message)
+            {
+                Host.HandleMessage(message);
+                Received.Add(message);
+            }
+
+            public override void OnChannelConnected()
+            {
+                Connected.Set();
+            }
+
+            public override void OnChannelError(string errorMsg = "")
+            {
+            }
+
+            public override void OnBadMessageReceived(Message message)
+            {
+            }
+        }
+
+        [Fact]
+        public void ClientAndWorkerExchangeMessagesOverLoopback()
+        {
+            int port = FreePort();
+            var clientLogger = new BasicLogger(Path.Combine(_folder, "client.txt"), true);
+            var workerLogger = new BasicLogger(Path.Combine(_folder, "worker.txt"), true);
+            var client = new MessageListener(clientLogger);
+            string progressText = null;
+            int progressValue = 0;
+            var progressSeen = new ManualResetEvent(false);
+            client.OnTextReceived += (text, code) => { progressText = text; progressValue = code; progressSeen.Set(); };
+
+            using (Channel channel = AkkaChannel.CreateListener("P003", port, client, clientLogger))
+            {
+                var workerOptions = new RemoteClientOption { System = "akkaWorkerP003", Protocol = "tcp", Host = RemoteConfigBuilder.LoopbackAddress, Port = 0 };
+                var workerSystem = ActorSystem.Create(workerOptions.ToActorSystemName(), RemoteConfigBuilder.CreateConfig(workerOptions, workerLogger));
+                try
+                {
+                    var worker = new WorkerListener { Host = new ProcessHost("worker", null, workerLogger) };
+                    var workerActor = workerSystem.ActorOf(Props.Create(() => new IpcChannelActor(null, worker, workerLogger)), AkkaChannel.ServerListenerName);
+                    var clientActor = TaskHelper.GetResult(workerSystem
+                        .ActorSelection($"akka.tcp://akkaClientP003@127.0.0.1:{port}/user/{AkkaChannel.ClientListenerName}")
+                        .ResolveOne(Wait));
+
+                    // The worker's handshake makes the client end connected and sets its peer.
+                    clientActor.Tell(Message.CreateHandShake(), workerActor);
+                    Assert.True(client.ConnectedSignal.WaitOne(Wait));
+
+                    // The client's handshake back reaches the worker end.
+                    Assert.True(channel.SendHandshake(clientLogger));
+                    Assert.True(worker.Connected.WaitOne(Wait));
+
+                    // A payload above the part size travels split and arrives whole.
+                    string big = new string('z', 60000) + "|tail";
+                    var bigMessage = new Message(MessageType.ProtoObject);
+                    bigMessage.WriteString(big);
+                    Assert.True(bigMessage.DataLength > AkkaChannel.MaxPartSize);
+                    Assert.True(channel.Send(bigMessage));
+                    Assert.True(worker.Received.TryTake(out Message merged, Wait));
+                    Assert.Equal(MessageType.ProtoObject, merged.Type);
+                    Assert.True(new DraftIterator(merged, workerLogger).ReadString(out string text));
+                    Assert.Equal(big, text);
+
+                    // The client's exit request reaches the worker's ProcessHost.
+                    var exit = new Message(MessageType.Exit);
+                    exit.WriteInt(int.MaxValue);
+                    Assert.True(channel.Send(exit));
+                    Assert.True(worker.Host.shutdownEvent.WaitOne(Wait));
+
+                    // Worker to client: progress text, then the answer to InitProcess.
+                    var progress = new Message(MessageType.ProtoBuf);
+                    progress.WriteString("Step 2 of 3");
+                    progress.WriteInt(66);
+                    clientActor.Tell(progress, workerActor);
+                    Assert.True(progressSeen.WaitOne(Wait));
+                    Assert.Equal("Step 2 of 3", progressText);
+                    Assert.Equal(66, progressValue);
+
+                    clientActor.Tell(Message.CreateInitProcessResponse(), workerActor);
+                    Assert.True(client.ShutdownSignal.WaitOne(Wait));
+                    Assert.True(channel.Recieve());
+                }
+                finally
+                {
+                    workerSystem.Terminate().Wait(Wait);
+                }
+            }
+        }
+
+        [Fact]
+        public void BrokenChannelRefusesToSend()
+        {
+            int port = FreePort();
+            var logger = new BasicLogger(Path.Combine(_folder, "broken.txt"), false);
+            using (Channel channel = AkkaChannel.CreateListener("P003B", port, new MessageListener(logger), logger))
+            {
+                Assert.True(channel.Recieve());
+                channel.MarkAsBroken();
+                Assert.False(channel.Recieve());
+                Assert.False(channel.Send(new Message(MessageType.Ping)));
+            }
+        }
+    }
+
+    /// <summary>
+    /// The actor logger the Akka logging goes through: errors and messages always reach the file,
+    /// trace only while it is switched on.
+    /// </summary>
+    public class ActorLoggerTests : IDisposable
+    {
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "p003-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
+        {
+            try { Directory.Delete(_folder, true); } catch (IOException) { }
+        }
+
+        [Fact]
+        public void TraceFollowsTheSwitchWhileErrorsAlwaysPass()
+        {
+            string file = Path.Combine(_folder, "actor.txt");
+            var logger = new FileLogAdapter(file, true);
+
+            logger.Trace("before {0}", 1);
+            logger.SetTraceEnabled(true);
+            logger.Trace("after {0}", 2);
+            logger.LogError("failed {0}", new IOException("pipe"), "read");
+            logger.LogMessage("note");
+            logger.Flush();
+
+            string text;
+            using (var stream = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (var reader = new StreamReader(stream))
+                text = reader.ReadToEnd();
+            Assert.DoesNotContain("before 1", text);
+            Assert.Contains("[TRACE] after 2", text);
+            Assert.Contains("[ERROR] failed read", text);
+            Assert.Contains("System.IO.IOException: pipe", text);
+            Assert.Contains("[INFO] note", text);
+            Assert.Equal(file, logger.LogFile);
+        }
+    }
+}
