@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Security.Cryptography;
 using System.Threading;
-using Fennetor.B;
 using Fennetor.Core;
 using Fennetor.Core.Logging;
 using EvidenceCenter.Base;
@@ -59,7 +58,7 @@ public class RamCapture : IRamCaptureTask, ILoggingHost
 		// clock time share a name.
 		string text = $"RAM_{DateTime.Now:H-m-s}.mem";
 		worker.OutputPath = Fennetor.IO.Path.Combine(Fennetor.IO.Directory.EnsureExistence(targetDirectory), text);
-		SafeExecutor.l(this.options, worker.RunAcquisition, null, null);
+		ExceptionHelper.SafeLoggedHandler(this.options, worker.RunAcquisition, null, null);
 		outputPath = worker.OutputPath;
 		return this.status.Status;
 	}

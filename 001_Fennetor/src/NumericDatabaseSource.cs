@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Fennetor.Core.DataBase;
-using Fennetor.Core.Text;
 using Fennetor.IO;
 using EvidenceCenter.DataModel.Interfaces;
 
@@ -28,7 +26,7 @@ internal sealed class NumericDatabaseSource : ProfileSearcherBase<ApplicationPro
     {
         NumericNameFilter filter = new NumericNameFilter();
         filter.Options = options;
-        return CollectionHelper.l<FileInfo>(directory.GetFiles(ProfileHelper.TransformText("", 3)), new Predicate<FileInfo>(filter.MatchesNumericName));
+        return CollectionHelper.Filter<FileInfo>(directory.GetFiles(ProfileHelper.TransformText("", 3)), new Predicate<FileInfo>(filter.MatchesNumericName));
     }
 
     private const string DatabaseExtension = ".db";

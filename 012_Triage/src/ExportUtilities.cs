@@ -29,7 +29,7 @@ public static class ExportUtilities
 			return null;
 		}
 
-		return RetryHelper.l<string>(() =>
+		return SafeInvoker.GetFiltered<string>(() =>
 		{
 			var pathUri = new Uri(path);
 			var resultUri = new Uri(to);
@@ -411,7 +411,7 @@ public static class ExportUtilities
 			DevicePropertyContext deviceContext,
 			ExportContext exportContext,
 			TaskStatusAccumulator statusAccumulator,
-			AppLogger logger,
+			TaskLogger logger,
 			Func<TargetFormatEnum, ExportSessionBase> targetFormatExportFactory,
 			Func<IDevicePropertiesHelper> devicePropertiesHelperCallback,
 			Action progressSetupCallback = null)
