@@ -10,7 +10,7 @@ using Fennetor.Core.License;
 using EvidenceCenter.Base;
 using EvidenceCenter.Launcher.Helpers;
 using ICSharpCode.SharpZipLib.Zip;
-using Features = Fennetor.Component.License.Features;
+using Features = Fennetor.Core.License.Features;
 
 namespace EvidenceCenter.Launcher.FeaturesManager
 {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Fennetor.Component.License;
+using Fennetor.Core.License;
 using EvidenceCenter.Launcher.Model;
 using EvidenceCenter.Launcher.Protection;
 

@@ -1,4 +1,4 @@
-namespace Fennetor.Component.License
+namespace Fennetor.Core.License
 {
 	public class Features
 	{

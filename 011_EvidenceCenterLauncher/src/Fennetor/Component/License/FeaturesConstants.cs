@@ -1,4 +1,4 @@
-namespace Fennetor.Component.License
+namespace Fennetor.Core.License
 {
 	/// <summary>
 	/// Element and file names of the licence XML; a licence written with other names will not be

@@ -1,4 +1,4 @@
-namespace Fennetor.Component.License
+namespace Fennetor.Core.License
 {
     /// <summary>
     /// None is 6, not 0, so an uninitialized LicenseType reads as Paid.
