@@ -211,4 +211,35 @@ namespace Security.Tests.Part002
                 logger.LogErrorSafe(() => throw new CancelRequestedException(), ex => true));
         }
     }
+
+    /// <summary>
+    /// Column values read by name whatever type the provider stored them as.
+    /// </summary>
+    public class DbReaderExtensionTests
+    {
+        [Fact]
+        public void ColumnValuesConvertAndNullsStayNull()
+        {
+            var table = new System.Data.DataTable();
+            table.Columns.Add("Id", typeof(long));
+            table.Columns.Add("Size", typeof(string));
+            table.Columns.Add("Parent", typeof(long));
+            table.Columns.Add("Seen", typeof(DateTime));
+            table.Rows.Add(7L, "12", DBNull.Value, new DateTime(2024, 3, 1, 10, 0, 0));
+
+            using (var reader = table.CreateDataReader())
+            {
+                Assert.True(reader.Read());
+                Assert.Equal(7, EvidenceCenter.Base.Db.DbReaderExtensionMethods.GetIntValue(reader, "Id"));
+                Assert.Equal(12L, EvidenceCenter.Base.Db.DbReaderExtensionMethods.GetLongValue(reader, "Size"));
+                Assert.Null(EvidenceCenter.Base.Db.DbReaderExtensionMethods.GetNullableIntValue(reader, "Parent"));
+                Assert.Equal(7L, EvidenceCenter.Base.Db.DbReaderExtensionMethods.GetNullableLongValue(reader, "Id"));
+                // A stored type other than the one asked for gives the default, as NULL does.
+                Assert.Equal(0, EvidenceCenter.Base.Db.DbReaderExtensionMethods.GetTypedValue<int>(reader, "Id"));
+                DateTime seen = EvidenceCenter.Base.Db.DbReaderExtensionMethods.GetDateTimeUtcValue(reader, "Seen");
+                Assert.Equal(DateTimeKind.Utc, seen.Kind);
+                Assert.Equal(10, seen.Hour);
+            }
+        }
+    }
 }

@@ -190,4 +190,52 @@ namespace Security.Tests.Part003
             Assert.Equal(file, logger.LogFile);
         }
     }
+
+    /// <summary>
+    /// Messages each end can't act on: a malformed progress message on the client, a termination
+    /// request while the worker runs nothing.
+    /// </summary>
+    public class DispatchErrorTests : IDisposable
+    {
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "p003-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
+        {
+            try { Directory.Delete(_folder, true); } catch (IOException) { }
+        }
+
+        [Fact]
+        public void MalformedOrUnexpectedMessagesAreRefused()
+        {
+            var logger = new BasicLogger(Path.Combine(_folder, "dispatch.txt"), false);
+            var client = new MessageListener(logger);
+            int raised = 0;
+            int code = 0;
+            client.OnTextReceived += (text, value) => raised++;
+            client.OnCodeReceived += value => code = value;
+
+            // Text without its int: nothing is raised, the failure is logged.
+            var truncated = new Message(MessageType.TextWithCode);
+            truncated.WriteString("half");
+            byte[] frame = truncated.Data;
+            client.OnMessageReceived(new Message(frame, 0, Message.FindNext(frame, 0, (uint)frame.Length)));
+            Assert.Equal(0, raised);
+
+            var profileLoaded = new Message(MessageType.Code);
+            profileLoaded.WriteInt(17);
+            client.OnMessageReceived(profileLoaded);
+            Assert.Equal(17, code);
+            logger.Flush();
+            using (var stream = new FileStream(logger.LogFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (var reader = new StreamReader(stream))
+                Assert.Contains("[ERROR]", reader.ReadToEnd());
+
+            using (var host = new ProcessHost("worker", null, logger))
+            {
+                // Cancelling nothing is ignored; terminating nothing is an error.
+                host.HandleMessage(new Message(MessageType.RequestCancel));
+                Assert.Throws<ProcessException>(() => host.HandleMessage(new Message(MessageType.TerminationRequested)));
+            }
+        }
+    }
 }
