@@ -125,11 +125,13 @@ using EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement.Selection;
             get { return count; }
             set
             {
+                // Compared before the new value is stored, so it tells whether this assignment
+                // changed the count.
+                countChanged = value != count;
                 SetAndNotify(ref count, value, "Count");
                 // Any assignment marks the count as calculated, even when the assigned value
                 // equals the current one.
                 countCalculated = true;
-                countChanged = value != count;
             }
         }
 
