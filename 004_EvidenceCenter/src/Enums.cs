@@ -20,6 +20,14 @@ public enum AcquisitionMode
     Mode5,
     Mode6,
     Mode7,
+    // The value-type names that the property and exif code read.
+    Undefined = Mode0,
+    Int = Mode1,
+    DateTime2 = Mode2,
+    Long = Mode3,
+    Double2 = Mode4,
+    String = Mode5,
+    Boolean = Mode6,
 }
 
 /// <summary>
