@@ -40,4 +40,24 @@ public class Part004Tests {
         Assert.Null(none.Owner());
         Assert.False(matcher.IsValidChunk(new byte[] { 1, 2, 3 }));
     }
+
+    // Utilities: the exif tag table that metadata readers look tags up in by their numeric id.
+    [Fact]
+    public void ExifTagTableMapsTagIdsToNamedTypedEntries() {
+        var table = new ExifTagTable();
+
+        var width = (SymbolEntry)table[256];
+        Assert.Equal(256, width.GetOrdinal());
+        Assert.Equal("ImageWidth", width.GetScope());
+        Assert.Equal("ImageWidthProperty", width.GetTypeName());
+        Assert.Equal(AcquisitionMode.Double2, width.GetContext());
+
+        // GPS tags share the key space with the image tags; keys are boxed ints only.
+        Assert.Equal("GPSVersionID", ((SymbolEntry)table[0]).GetScope());
+        Assert.Null(table[(long)256]);
+
+        SymbolEntry orientation = ExifTagTable.CreateOrientationTag();
+        Assert.Equal(ExifTagTable.OrientationTagId, orientation.GetOrdinal());
+        Assert.Equal(AcquisitionMode.String, orientation.GetContext());
+    }
 }
