@@ -263,20 +263,20 @@ namespace EvidenceCenter.DataModel
 
 		protected override T InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader, object additionalArg)
 		{
-			ContactId = ReaderValues.GetInt(reader, "ContactId");
-			TimeUtc = ReaderValues.GetDateTime(reader, "UtcTime");
+			ContactId = DataReaderExtensions2.GetInt(reader, "ContactId");
+			TimeUtc = DataReaderExtensions2.GetDateTime(reader, "UtcTime");
 			// Duration stays null when the column is null, which keeps records that have no
 			// duration apart from records with a duration of zero.
-			Duration = ReaderValues.GetNullableInt(reader, "Duration");
-			edgeId = ReaderValues.GetInt(reader, "EdgeId");
-			FromUin = ReaderValues.GetString(reader, "FromUin");
-			ToUin = ReaderValues.GetString(reader, "ToUin");
-			IsSent = (IsSentType)ReaderValues.GetInt(reader, "IsSent");
-			DeliveryStatus = (FileRole)ReaderValues.GetInt(reader, "DeliveryStatus");
+			Duration = DataReaderExtensions2.GetNullableInt(reader, "Duration");
+			edgeId = DataReaderExtensions2.GetInt(reader, "EdgeId");
+			FromUin = DataReaderExtensions2.GetString(reader, "FromUin");
+			ToUin = DataReaderExtensions2.GetString(reader, "ToUin");
+			IsSent = (IsSentType)DataReaderExtensions2.GetInt(reader, "IsSent");
+			DeliveryStatus = (FileRole)DataReaderExtensions2.GetInt(reader, "DeliveryStatus");
 			// The stored integer is narrowed to a byte before the enum cast, so only the low eight
 			// bits of the column are kept.
-			ArtifactType = (ContentFormat)(byte)ReaderValues.GetInt(reader, "ArtifactTypeId");
-			ConversationThreadId = ReaderValues.GetInt(reader, "ConversationThreadId");
+			ArtifactType = (ContentFormat)(byte)DataReaderExtensions2.GetInt(reader, "ArtifactTypeId");
+			ConversationThreadId = DataReaderExtensions2.GetInt(reader, "ConversationThreadId");
 			// The base initializer runs after the specific columns have been read and supplies the
 			// returned instance.
 			return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);

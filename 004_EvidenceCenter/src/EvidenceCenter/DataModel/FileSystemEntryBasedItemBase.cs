@@ -113,13 +113,13 @@ namespace EvidenceCenter.DataModel
         /// </summary>
         protected override T InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader, object additionalArg)
         {
-            Size = ReaderValues.GetLong(reader, "Size");
-            PartitionId = ReaderValues.GetInt(reader, "PartitionId");
-            FullPath = ReaderValues.GetString(reader, "Path");
-            CreationTimeUtc = ReaderValues.GetDateTime(reader, "CreationTimeUtc");
-            DeletionTimeUtc = ReaderValues.GetDateTime(reader, "DeletionTimeUtc");
-            LastAccessTimeUtc = ReaderValues.GetDateTime(reader, "LastAccessTimeUtc");
-            ModificationTimeUtc = ReaderValues.GetDateTime(reader, "ModificationTimeUtc");
+            Size = DataReaderExtensions2.GetLong(reader, "Size");
+            PartitionId = DataReaderExtensions2.GetInt(reader, "PartitionId");
+            FullPath = DataReaderExtensions2.GetString(reader, "Path");
+            CreationTimeUtc = DataReaderExtensions2.GetDateTime(reader, "CreationTimeUtc");
+            DeletionTimeUtc = DataReaderExtensions2.GetDateTime(reader, "DeletionTimeUtc");
+            LastAccessTimeUtc = DataReaderExtensions2.GetDateTime(reader, "LastAccessTimeUtc");
+            ModificationTimeUtc = DataReaderExtensions2.GetDateTime(reader, "ModificationTimeUtc");
 
             return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
         }

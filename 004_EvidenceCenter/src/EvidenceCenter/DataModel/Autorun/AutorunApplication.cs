@@ -209,18 +209,18 @@ namespace EvidenceCenter.DataModel.Autorun
 		/// </summary>
 		protected override AutorunApplication InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader, object additionalArg)
 		{
-			ApplicationName = ReaderValues.GetString(reader, "ApplicationName");
-			ApplicationPath = ReaderValues.GetString(reader, "ApplicationPath");
-			Arguments = ReaderValues.GetString(reader, "Arguments");
-			IsAutorunModeOn = ReaderValues.GetBool(reader, "IsAutorunModeOn");
+			ApplicationName = DataReaderExtensions2.GetString(reader, "ApplicationName");
+			ApplicationPath = DataReaderExtensions2.GetString(reader, "ApplicationPath");
+			Arguments = DataReaderExtensions2.GetString(reader, "Arguments");
+			IsAutorunModeOn = DataReaderExtensions2.GetBool(reader, "IsAutorunModeOn");
 			// The database column is CreationTime while the property is CreationTimeUtc; the
 			// column name, not the property name, must match the stored field.
-			CreationTimeUtc = ReaderValues.GetDateTime(reader, "CreationTime");
-			ModificationTimeUtc = ReaderValues.GetDateTime(reader, "ModificationTime");
-			ScheduleRule = ReaderValues.GetString(reader, "ScheduleRule");
-			ScriptText = ReaderValues.GetString(reader, "ScriptText");
+			CreationTimeUtc = DataReaderExtensions2.GetDateTime(reader, "CreationTime");
+			ModificationTimeUtc = DataReaderExtensions2.GetDateTime(reader, "ModificationTime");
+			ScheduleRule = DataReaderExtensions2.GetString(reader, "ScheduleRule");
+			ScriptText = DataReaderExtensions2.GetString(reader, "ScriptText");
 			// The column is UserName, not User, matching UserNameFieldName.
-			User = ReaderValues.GetString(reader, "UserName");
+			User = DataReaderExtensions2.GetString(reader, "UserName");
 			return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
 		}
 

@@ -188,16 +188,16 @@ namespace EvidenceCenter.DataModel.Browser
             // The profile comes from the caller's extra argument; if that argument is not an
             // IBrowserProfile, Profile is set to null.
             Profile = additionalArg as IBrowserProfile;
-            Link = ReaderValues.t(reader, nameof(Link));
-            Typed = ReaderValues.t(reader, nameof(Typed));
-            Category = (UrlCategory) ReaderValues.f(reader, "UrlCategory");
-            SearchTerm = ReaderValues.t(reader, nameof(SearchTerm));
-            SearchEngineType = (SearchEngineType) ReaderValues.f(reader, nameof(SearchEngineType));
+            Link = DataReaderExtensions2.GetString(reader, nameof(Link));
+            Typed = DataReaderExtensions2.GetString(reader, nameof(Typed));
+            Category = (UrlCategory) DataReaderExtensions2.GetInt(reader, "UrlCategory");
+            SearchTerm = DataReaderExtensions2.GetString(reader, nameof(SearchTerm));
+            SearchEngineType = (SearchEngineType) DataReaderExtensions2.GetInt(reader, nameof(SearchEngineType));
             // A null BrowserType column reads back as the enum's zero value instead of failing.
-            BrowserType = (BrowserType)ReaderValues.m(reader, nameof(BrowserType)).GetValueOrDefault();
+            BrowserType = (BrowserType)DataReaderExtensions2.GetNullableInt(reader, nameof(BrowserType)).GetValueOrDefault();
             // The stored value replaces the lazy default; a null column leaves the field null, so
             // the next read of UrlScheme falls back to deriving it from Link.
-            UrlScheme = ReaderValues.t(reader, nameof(UrlScheme));
+            UrlScheme = DataReaderExtensions2.GetString(reader, nameof(UrlScheme));
             // The base class reads its own columns after the specific ones and returns the
             // finished instance.
             return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);

@@ -220,14 +220,14 @@ public class DroneInfo : ArtifactModelBase<DroneInfo>, IDroneInfo, IProfileItemK
 	/// </summary>
 	protected override DroneInfo InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader, object additionalArg)
 	{
-		Manufacturer = ReaderValues.GetString(reader, ManufacturerColumn);
-		Model = ReaderValues.GetString(reader, ModelColumn);
-		SerialNumber = ReaderValues.GetString(reader, SerialNumberColumn);
-		ControllerModel = ReaderValues.GetString(reader, ControllerModelColumn);
-		ControllerSerialNumber = ReaderValues.GetString(reader, ControllerSerialNumberColumn);
-		ControllerApplication = ReaderValues.GetString(reader, ControllerApplicationColumn);
-		CameraModel = ReaderValues.GetString(reader, CameraModelColumn);
-		CameraSerialNumber = ReaderValues.GetString(reader, CameraSerialNumberColumn);
+		Manufacturer = DataReaderExtensions2.GetString(reader, ManufacturerColumn);
+		Model = DataReaderExtensions2.GetString(reader, ModelColumn);
+		SerialNumber = DataReaderExtensions2.GetString(reader, SerialNumberColumn);
+		ControllerModel = DataReaderExtensions2.GetString(reader, ControllerModelColumn);
+		ControllerSerialNumber = DataReaderExtensions2.GetString(reader, ControllerSerialNumberColumn);
+		ControllerApplication = DataReaderExtensions2.GetString(reader, ControllerApplicationColumn);
+		CameraModel = DataReaderExtensions2.GetString(reader, CameraModelColumn);
+		CameraSerialNumber = DataReaderExtensions2.GetString(reader, CameraSerialNumberColumn);
 		return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
 	}
 

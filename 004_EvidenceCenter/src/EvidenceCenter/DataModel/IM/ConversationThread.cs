@@ -86,10 +86,10 @@ namespace EvidenceCenter.DataModel.IM
 
 		protected override ConversationThread InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader, object additionalArg)
 		{
-			DisplayName = ReaderValues.GetString(reader, DisplayNameFieldName);
-			NativeId = ReaderValues.GetString(reader, IdFieldName);
-			IsOneToOne = ReaderValues.GetBool(reader, IsOneToOneFieldName);
-			IsSecure = ReaderValues.GetBool(reader, IsSecureFieldName);
+			DisplayName = DataReaderExtensions2.GetString(reader, DisplayNameFieldName);
+			NativeId = DataReaderExtensions2.GetString(reader, IdFieldName);
+			IsOneToOne = DataReaderExtensions2.GetBool(reader, IsOneToOneFieldName);
+			IsSecure = DataReaderExtensions2.GetBool(reader, IsSecureFieldName);
 
             // Runs after NativeId is read, so an empty or null display name falls back to the
             // native id.

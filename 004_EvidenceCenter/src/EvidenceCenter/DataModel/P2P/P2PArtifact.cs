@@ -267,25 +267,25 @@ namespace EvidenceCenter.DataModel.P2P
 
 		protected override P2PArtifact InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader, object additionalArg)
 		{
-			this.Title = ReaderValues.GetString(reader, "Title");
-			this.CreateTime = ReaderValues.GetDateTime(reader, "CreateTime");
-			this.LastModifierTime = ReaderValues.GetDateTime(reader, "LastModifierTime");
-			this.CreateBy = ReaderValues.GetString(reader, "CreateBy");
-			this.Tracker = ReaderValues.GetString(reader, "Tracker");
-			this.Type = ReaderValues.GetString(reader, "Type");
-			this.Hash = ReaderValues.GetString(reader, "Hash");
-			this.FilesCount = ReaderValues.GetInt(reader, "FilesCount");
-			this.Files = ReaderValues.GetString(reader, "Files");
+			this.Title = DataReaderExtensions2.GetString(reader, "Title");
+			this.CreateTime = DataReaderExtensions2.GetDateTime(reader, "CreateTime");
+			this.LastModifierTime = DataReaderExtensions2.GetDateTime(reader, "LastModifierTime");
+			this.CreateBy = DataReaderExtensions2.GetString(reader, "CreateBy");
+			this.Tracker = DataReaderExtensions2.GetString(reader, "Tracker");
+			this.Type = DataReaderExtensions2.GetString(reader, "Type");
+			this.Hash = DataReaderExtensions2.GetString(reader, "Hash");
+			this.FilesCount = DataReaderExtensions2.GetInt(reader, "FilesCount");
+			this.Files = DataReaderExtensions2.GetString(reader, "Files");
 			// Size is stored as a signed long and cast back to ulong, so values above
 			// long.MaxValue come back through the two's-complement bit pattern rather than as an
 			// exception.
-			this.Size = (ulong)ReaderValues.GetLong(reader, "Size");
+			this.Size = (ulong)DataReaderExtensions2.GetLong(reader, "Size");
 			// The Links property is stored under the column name "Ed2kLink", not "Links"; the
 			// field list, value list and this read must all use that name.
-			this.Links = ReaderValues.GetString(reader, "Ed2kLink");
+			this.Links = DataReaderExtensions2.GetString(reader, "Ed2kLink");
 			// IsSent is read as an int and cast to IsSentType, so a stored number with no matching
 			// member still yields that raw value.
-			this.IsSent = (IsSentType)ReaderValues.GetInt(reader, "IsSent");
+			this.IsSent = (IsSentType)DataReaderExtensions2.GetInt(reader, "IsSent");
 			// Specific fields are filled first, then the base class finishes reading the same row
 			// and supplies the returned instance.
 			return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);

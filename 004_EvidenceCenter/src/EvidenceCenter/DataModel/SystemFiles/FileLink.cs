@@ -279,14 +279,14 @@ namespace EvidenceCenter.DataModel.SystemFiles
             // Each field is read by its column name, so the order of these reads does not matter.
             // The names must still match StoredFieldNames exactly, or a stored value will not come
             // back on load.
-            FileAccessTimeFromDestList = ReaderValues.GetDateTime(reader, "FileAccessTimeFromDestList");
-            NetBiosName = ReaderValues.GetString(reader, "NetBiosName");
-            DriveLabel = ReaderValues.GetString(reader, "DriveLabel");
-            VolumeSerialNumber = ReaderValues.GetLong(reader, "VolumeSerialNumber");
-            NewMacAddress = ReaderValues.GetString(reader, "NewMacAddress");
-            OriginMacAddress = ReaderValues.GetString(reader, "OriginMacAddress");
-            NewBootTime = ReaderValues.GetDateTime(reader, "NewBootTime");
-            OriginBootTime = ReaderValues.GetDateTime(reader, "OriginBootTime");
+            FileAccessTimeFromDestList = DataReaderExtensions2.GetDateTime(reader, "FileAccessTimeFromDestList");
+            NetBiosName = DataReaderExtensions2.GetString(reader, "NetBiosName");
+            DriveLabel = DataReaderExtensions2.GetString(reader, "DriveLabel");
+            VolumeSerialNumber = DataReaderExtensions2.GetLong(reader, "VolumeSerialNumber");
+            NewMacAddress = DataReaderExtensions2.GetString(reader, "NewMacAddress");
+            OriginMacAddress = DataReaderExtensions2.GetString(reader, "OriginMacAddress");
+            NewBootTime = DataReaderExtensions2.GetDateTime(reader, "NewBootTime");
+            OriginBootTime = DataReaderExtensions2.GetDateTime(reader, "OriginBootTime");
             // Returns this same instance after filling it, rather than a new object.
             return this;
         }

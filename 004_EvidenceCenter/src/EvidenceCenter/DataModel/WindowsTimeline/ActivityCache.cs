@@ -809,63 +809,63 @@ namespace EvidenceCenter.DataModel.WindowsTimeline
 		protected override ActivityCache InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader, object additionalArg)
 		{
 
-			ActivityId = ReaderValues.GetString(reader, "ActivityId");
+			ActivityId = DataReaderExtensions2.GetString(reader, "ActivityId");
 
-			Platform = ReaderValues.GetString(reader, "Platform");
+			Platform = DataReaderExtensions2.GetString(reader, "Platform");
 
-			PackageName = ReaderValues.GetString(reader, "PackageName");
+			PackageName = DataReaderExtensions2.GetString(reader, "PackageName");
 
-			PackageExpirationTimeUtc = ReaderValues.GetDateTime(reader, "PackageExpirationTimeUtc");
+			PackageExpirationTimeUtc = DataReaderExtensions2.GetDateTime(reader, "PackageExpirationTimeUtc");
 
-			AppId = ReaderValues.GetString(reader, "AppId");
+			AppId = DataReaderExtensions2.GetString(reader, "AppId");
 
-			PackageHash = ReaderValues.GetString(reader, "PackageHash");
+			PackageHash = DataReaderExtensions2.GetString(reader, "PackageHash");
 
-			AppActivityId = ReaderValues.GetString(reader, "AppActivityId");
+			AppActivityId = DataReaderExtensions2.GetString(reader, "AppActivityId");
 
-			LastModifiedTimeUtc = ReaderValues.GetDateTime(reader, "LastModifiedTimeUtc");
+			LastModifiedTimeUtc = DataReaderExtensions2.GetDateTime(reader, "LastModifiedTimeUtc");
 
-			ExpirationTimeUtc = ReaderValues.GetDateTime(reader, "ExpirationTimeUtc");
+			ExpirationTimeUtc = DataReaderExtensions2.GetDateTime(reader, "ExpirationTimeUtc");
 
-			PlatformDeviceId = ReaderValues.GetString(reader, "PlatformDeviceId");
+			PlatformDeviceId = DataReaderExtensions2.GetString(reader, "PlatformDeviceId");
 
-			CreateInCloudUtc = ReaderValues.GetDateTime(reader, "CreateInCloudUtc");
+			CreateInCloudUtc = DataReaderExtensions2.GetDateTime(reader, "CreateInCloudUtc");
 
-			StartTimeUtc = ReaderValues.GetDateTime(reader, "StartTimeUtc");
+			StartTimeUtc = DataReaderExtensions2.GetDateTime(reader, "StartTimeUtc");
 
-			EndTimeUtc = ReaderValues.GetDateTime(reader, "EndTimeUtc");
+			EndTimeUtc = DataReaderExtensions2.GetDateTime(reader, "EndTimeUtc");
 
-			LastModifiedOnClientUtc = ReaderValues.GetDateTime(reader, "LastModifiedOnClientUtc");
+			LastModifiedOnClientUtc = DataReaderExtensions2.GetDateTime(reader, "LastModifiedOnClientUtc");
 
-			ActiveDurationSeconds = ReaderValues.GetInt(reader, "ActiveDurationSeconds");
+			ActiveDurationSeconds = DataReaderExtensions2.GetInt(reader, "ActiveDurationSeconds");
 
-			Content = ReaderValues.GetString(reader, "Content");
+			Content = DataReaderExtensions2.GetString(reader, "Content");
 
-			DisplayText = ReaderValues.GetString(reader, "DisplayText");
+			DisplayText = DataReaderExtensions2.GetString(reader, "DisplayText");
 
-			ActivationUri = ReaderValues.GetString(reader, "ActivationUri");
+			ActivationUri = DataReaderExtensions2.GetString(reader, "ActivationUri");
 
-			AppDisplayName = ReaderValues.GetString(reader, "AppDisplayName");
+			AppDisplayName = DataReaderExtensions2.GetString(reader, "AppDisplayName");
 
-			BackgroundColor = ReaderValues.GetString(reader, "BackgroundColor");
+			BackgroundColor = DataReaderExtensions2.GetString(reader, "BackgroundColor");
 
-			Type = ReaderValues.GetString(reader, "Type");
+			Type = DataReaderExtensions2.GetString(reader, "Type");
 
-			ReportingApp = ReaderValues.GetString(reader, "ReportingApp");
+			ReportingApp = DataReaderExtensions2.GetString(reader, "ReportingApp");
 
-			UserTimezone = ReaderValues.GetString(reader, "UserTimezone");
+			UserTimezone = DataReaderExtensions2.GetString(reader, "UserTimezone");
 
-			Description = ReaderValues.GetString(reader, "Description");
+			Description = DataReaderExtensions2.GetString(reader, "Description");
 
-			ShellContentDescription = ReaderValues.GetString(reader, "ShellContentDescription");
+			ShellContentDescription = DataReaderExtensions2.GetString(reader, "ShellContentDescription");
 
-			MergedGap = ReaderValues.GetInt(reader, "MergedGap");
+			MergedGap = DataReaderExtensions2.GetInt(reader, "MergedGap");
 
-			Applications = ReaderValues.GetString(reader, "Applications");
+			Applications = DataReaderExtensions2.GetString(reader, "Applications");
 
-			Platforms = ReaderValues.GetString(reader, "Platforms");
+			Platforms = DataReaderExtensions2.GetString(reader, "Platforms");
 
-			ETag = ReaderValues.GetInt(reader, "ETag");
+			ETag = DataReaderExtensions2.GetInt(reader, "ETag");
 
 			// Returned last so the base class can finish initialization after the specific fields
 			// are in place.

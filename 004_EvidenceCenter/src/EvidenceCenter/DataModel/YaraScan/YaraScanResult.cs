@@ -94,16 +94,16 @@ namespace EvidenceCenter.DataModel.YaraScan
 
         protected override YaraScanResult InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader, object additionalArg)
         {
-            Address = ReaderValues.GetLong(reader, AddressColumn);
+            Address = DataReaderExtensions2.GetLong(reader, AddressColumn);
             // Uses the engine-specific column name, the same one used when storing.
-            Offset = ReaderValues.GetLong(reader, GetOffsetColumnName(dbEngine));
-            Length = ReaderValues.GetInt(reader, LengthColumn);
-            RuleMatchedCondition = ReaderValues.GetString(reader, RuleMatchedConditionColumn);
-            RuleName = ReaderValues.GetString(reader, YaraRuleNameColumn);
-            RuleFilePath = ReaderValues.GetString(reader, RuleFilePathColumn);
+            Offset = DataReaderExtensions2.GetLong(reader, GetOffsetColumnName(dbEngine));
+            Length = DataReaderExtensions2.GetInt(reader, LengthColumn);
+            RuleMatchedCondition = DataReaderExtensions2.GetString(reader, RuleMatchedConditionColumn);
+            RuleName = DataReaderExtensions2.GetString(reader, YaraRuleNameColumn);
+            RuleFilePath = DataReaderExtensions2.GetString(reader, RuleFilePathColumn);
             // Unlike the base class's file-system times, this value is read with the UTC-specific
             // reader.
-            MatchingTimeUtc = ReaderValues.GetDateTimeUtc(reader, MatchingTimeUtcColumn);
+            MatchingTimeUtc = DataReaderExtensions2.GetDateTimeUtc(reader, MatchingTimeUtcColumn);
 
             return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
         }

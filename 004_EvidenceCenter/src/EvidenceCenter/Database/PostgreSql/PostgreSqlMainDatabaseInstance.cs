@@ -14,15 +14,15 @@ namespace EvidenceCenter.Database.PostgreSql
         /// underscore to the one after, so a new script must be appended last and start where the
         /// previous one ends.
         /// </summary>
-        private readonly DbCreationScript[] creationScripts = new DbCreationScript[7]
+        private readonly UpgradeScript[] creationScripts = new UpgradeScript[7]
         {
-            new DbCreationScript("Upgrade__0_0_0_0__10_17_12911_0.sql", false),
-            new DbCreationScript("Upgrade__10_17_12911_0__20_0_13205_0.sql", false),
-            new DbCreationScript("Upgrade__20_0_13205_0__20_0_13369_0.sql", false),
-            new DbCreationScript("Upgrade__20_0_13369_0__20_0_13440_0.sql", false),
-            new DbCreationScript("Upgrade__20_0_13440_0__20_0_13441_0.sql", false),
-            new DbCreationScript("Upgrade__20_0_13441_0__20_0_13442_0.sql", false),
-            new DbCreationScript("Upgrade__20_0_13442_0__20_0_13590_0.sql", false)
+            new UpgradeScript("Upgrade__0_0_0_0__10_17_12911_0.sql", false),
+            new UpgradeScript("Upgrade__10_17_12911_0__20_0_13205_0.sql", false),
+            new UpgradeScript("Upgrade__20_0_13205_0__20_0_13369_0.sql", false),
+            new UpgradeScript("Upgrade__20_0_13369_0__20_0_13440_0.sql", false),
+            new UpgradeScript("Upgrade__20_0_13440_0__20_0_13441_0.sql", false),
+            new UpgradeScript("Upgrade__20_0_13441_0__20_0_13442_0.sql", false),
+            new UpgradeScript("Upgrade__20_0_13442_0__20_0_13590_0.sql", false)
         };
 
         [NonSerialized]
@@ -35,7 +35,7 @@ namespace EvidenceCenter.Database.PostgreSql
 
         public override DbGroup DbGroup => DbGroup.Main;
 
-        public override DbCreationScript[] DbCreationScripts => creationScripts;
+        public override UpgradeScript[] DbCreationScripts => creationScripts;
 
         /// <summary>
         /// Parameterless constructor exists for deserialization; other code should pass extraction

@@ -15,16 +15,16 @@ namespace EvidenceCenter.Database.Sqlite
         public override string Name => "cross-case.db";
         protected override string SqlSubFolder => "cross-case";
 
-        public override DbCreationScript[] DbCreationScripts => scripts;
+        public override UpgradeScript[] DbCreationScripts => scripts;
         /// <summary>
         /// No createdb.sql here; the first upgrade starts from 0_0_0_0 and so builds the schema
         /// from nothing.
         /// </summary>
-        private readonly DbCreationScript[] scripts =
+        private readonly UpgradeScript[] scripts =
         {
-            new DbCreationScript("Upgrade__0_0_0_0__9_5_3415_0.sql", false),
-            new DbCreationScript("Upgrade__9_5_3415_0__10_0_4595_0.sql", false),
-            new DbCreationScript("Upgrade__10_0_4595_0__10_0_5248_0.sql", false),
+            new UpgradeScript("Upgrade__0_0_0_0__9_5_3415_0.sql", false),
+            new UpgradeScript("Upgrade__9_5_3415_0__10_0_4595_0.sql", false),
+            new UpgradeScript("Upgrade__10_0_4595_0__10_0_5248_0.sql", false),
         };
 
         public CrossCaseDatabaseInstance()

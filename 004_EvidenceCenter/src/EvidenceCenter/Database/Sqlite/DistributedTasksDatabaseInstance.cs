@@ -20,22 +20,22 @@ namespace EvidenceCenter.Database.Sqlite
         public override DbGroup DbGroup => DbGroup.Tasks;
         protected override string SqlSubFolder => "distributed";
         
-        public override DbCreationScript[] DbCreationScripts => scripts;
-        private readonly DbCreationScript[] scripts =
+        public override UpgradeScript[] DbCreationScripts => scripts;
+        private readonly UpgradeScript[] scripts =
         {
-            new DbCreationScript("createdb.sql", false),
-            new DbCreationScript("Upgrade__7_6_1641_0__7_6_1642_0.sql", false),
-            new DbCreationScript("Upgrade__7_6_1642_0__7_6_1655_0.sql", false),
-            new DbCreationScript("Upgrade__7_6_1655_0__7_6_1667_0.sql", false),
-            new DbCreationScript("Upgrade__7_6_1667_0__8_5_2273_0.sql", false),
-            new DbCreationScript("Upgrade__8_5_2273_0__9_0_2390_0.sql", false),
-            new DbCreationScript("Upgrade__9_0_2390_0__9_5_3252_0.sql", false),
-            new DbCreationScript("Upgrade__9_5_3252_0__9_5_3408_0.sql", false),
-            new DbCreationScript("Upgrade__9_5_3408_0__10_0_4595_0.sql", false),
-            new DbCreationScript("Upgrade__10_0_4595_0__10_0_4735_0.sql", false),
-            new DbCreationScript("Upgrade__10_0_4735_0__10_0_5094_0.sql", false),
-            new DbCreationScript("Upgrade__10_0_5094_0__10_8_7530_0.sql", false),
-            new DbCreationScript("Upgrade__10_8_7530_0__10_15_12801_0.sql", false),
+            new UpgradeScript("createdb.sql", false),
+            new UpgradeScript("Upgrade__7_6_1641_0__7_6_1642_0.sql", false),
+            new UpgradeScript("Upgrade__7_6_1642_0__7_6_1655_0.sql", false),
+            new UpgradeScript("Upgrade__7_6_1655_0__7_6_1667_0.sql", false),
+            new UpgradeScript("Upgrade__7_6_1667_0__8_5_2273_0.sql", false),
+            new UpgradeScript("Upgrade__8_5_2273_0__9_0_2390_0.sql", false),
+            new UpgradeScript("Upgrade__9_0_2390_0__9_5_3252_0.sql", false),
+            new UpgradeScript("Upgrade__9_5_3252_0__9_5_3408_0.sql", false),
+            new UpgradeScript("Upgrade__9_5_3408_0__10_0_4595_0.sql", false),
+            new UpgradeScript("Upgrade__10_0_4595_0__10_0_4735_0.sql", false),
+            new UpgradeScript("Upgrade__10_0_4735_0__10_0_5094_0.sql", false),
+            new UpgradeScript("Upgrade__10_0_5094_0__10_8_7530_0.sql", false),
+            new UpgradeScript("Upgrade__10_8_7530_0__10_15_12801_0.sql", false),
         };
 
         public DistributedTasksDatabaseInstance()

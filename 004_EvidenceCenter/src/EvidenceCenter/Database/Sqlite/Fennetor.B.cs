@@ -33,7 +33,7 @@ namespace EvidenceCenter.Database.Sqlite
             }
         }
 
-        public override DbCreationScript[] DbCreationScripts
+        public override UpgradeScript[] DbCreationScripts
         {
             get
             {
@@ -46,18 +46,18 @@ namespace EvidenceCenter.Database.Sqlite
         /// version is the previous script's target. A new upgrade goes at the end and must start
         /// from the last target version.
         /// </summary>
-        private readonly DbCreationScript[] creationScripts = new DbCreationScript[]
+        private readonly UpgradeScript[] creationScripts = new UpgradeScript[]
         {
-            new DbCreationScript("createdb.sql", false),
-            new DbCreationScript("Upgrade__10_0_4790_0__10_0_4908_0.sql", false),
-            new DbCreationScript("Upgrade__10_0_4908_0__10_0_5727_0.sql", false),
-            new DbCreationScript("Upgrade__10_0_5727_0__10_2_6421_0.sql", false),
-            new DbCreationScript("Upgrade__10_2_6421_0__10_6_6867_0.sql", false),
-            new DbCreationScript("Upgrade__10_6_6867_0__10_7_7015_0.sql", false),
-            new DbCreationScript("Upgrade__10_7_7015_0__10_8_7530_0.sql", false),
-            new DbCreationScript("Upgrade__10_8_7530_0__10_12_9882_0.sql", false),
-            new DbCreationScript("Upgrade__10_12_9882_0__10_15_12691_0.sql", false),
-            new DbCreationScript("Upgrade__10_15_12691_0__10_15_12801_0.sql", false)
+            new UpgradeScript("createdb.sql", false),
+            new UpgradeScript("Upgrade__10_0_4790_0__10_0_4908_0.sql", false),
+            new UpgradeScript("Upgrade__10_0_4908_0__10_0_5727_0.sql", false),
+            new UpgradeScript("Upgrade__10_0_5727_0__10_2_6421_0.sql", false),
+            new UpgradeScript("Upgrade__10_2_6421_0__10_6_6867_0.sql", false),
+            new UpgradeScript("Upgrade__10_6_6867_0__10_7_7015_0.sql", false),
+            new UpgradeScript("Upgrade__10_7_7015_0__10_8_7530_0.sql", false),
+            new UpgradeScript("Upgrade__10_8_7530_0__10_12_9882_0.sql", false),
+            new UpgradeScript("Upgrade__10_12_9882_0__10_15_12691_0.sql", false),
+            new UpgradeScript("Upgrade__10_15_12691_0__10_15_12801_0.sql", false)
         };
 
         private RemoteConnectionDatabaseInstance(IReadOnlySource source) : base(source)
@@ -141,7 +141,7 @@ namespace EvidenceCenter.Database.Sqlite
             }
         }
 
-        public override DbCreationScript[] DbCreationScripts
+        public override UpgradeScript[] DbCreationScripts
         {
             get
             {
@@ -153,11 +153,11 @@ namespace EvidenceCenter.Database.Sqlite
         /// Upgrades run in order from createdb.sql, and each upgrade's source version equals the
         /// previous target. The chain ends at the same version as the other databases.
         /// </summary>
-        private readonly DbCreationScript[] creationScripts = new DbCreationScript[]
+        private readonly UpgradeScript[] creationScripts = new UpgradeScript[]
         {
-            new DbCreationScript("createdb.sql", false),
-            new DbCreationScript("Upgrade__7_6_1642_0__10_0_4595_0.sql", false),
-            new DbCreationScript("Upgrade__10_0_4595_0__10_15_12801_0.sql", false)
+            new UpgradeScript("createdb.sql", false),
+            new UpgradeScript("Upgrade__7_6_1642_0__10_0_4595_0.sql", false),
+            new UpgradeScript("Upgrade__10_0_4595_0__10_15_12801_0.sql", false)
         };
 
         /// <summary>
@@ -208,7 +208,7 @@ namespace EvidenceCenter.Database.Sqlite
             }
         }
 
-        public override DbCreationScript[] DbCreationScripts
+        public override UpgradeScript[] DbCreationScripts
         {
             get
             {
@@ -220,17 +220,17 @@ namespace EvidenceCenter.Database.Sqlite
         /// Same rule as the other chains: append new upgrades at the end, starting from the last
         /// target version.
         /// </summary>
-        private readonly DbCreationScript[] creationScripts = new DbCreationScript[]
+        private readonly UpgradeScript[] creationScripts = new UpgradeScript[]
         {
-            new DbCreationScript("createdb.sql", false),
-            new DbCreationScript("Upgrade__7_6_1641_0__7_6_1642_0.sql", false),
-            new DbCreationScript("Upgrade__7_6_1642_0__7_6_1655_0.sql", false),
-            new DbCreationScript("Upgrade__7_6_1655_0__8_6_2305_0.sql", false),
-            new DbCreationScript("Upgrade__8_6_2305_0__10_0_4595_0.sql", false),
-            new DbCreationScript("Upgrade__10_0_4595_0__10_1_6387_0.sql", false),
-            new DbCreationScript("Upgrade__10_1_6387_0__10_12_9593_0.sql", false),
-            new DbCreationScript("Upgrade__10_12_9593_0__10_12_9810_0.sql", false),
-            new DbCreationScript("Upgrade__10_12_9810_0__10_15_12801_0.sql", false)
+            new UpgradeScript("createdb.sql", false),
+            new UpgradeScript("Upgrade__7_6_1641_0__7_6_1642_0.sql", false),
+            new UpgradeScript("Upgrade__7_6_1642_0__7_6_1655_0.sql", false),
+            new UpgradeScript("Upgrade__7_6_1655_0__8_6_2305_0.sql", false),
+            new UpgradeScript("Upgrade__8_6_2305_0__10_0_4595_0.sql", false),
+            new UpgradeScript("Upgrade__10_0_4595_0__10_1_6387_0.sql", false),
+            new UpgradeScript("Upgrade__10_1_6387_0__10_12_9593_0.sql", false),
+            new UpgradeScript("Upgrade__10_12_9593_0__10_12_9810_0.sql", false),
+            new UpgradeScript("Upgrade__10_12_9810_0__10_15_12801_0.sql", false)
         };
 
         public TimelineDatabaseInstance()

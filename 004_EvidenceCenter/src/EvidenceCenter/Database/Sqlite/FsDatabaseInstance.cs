@@ -18,24 +18,24 @@ namespace EvidenceCenter.Database.Sqlite
         /// </summary>
         protected override string PrecompiledDbName => "fsCache.db.dat";
 
-        public override DbCreationScript[] DbCreationScripts => this.scripts;
+        public override UpgradeScript[] DbCreationScripts => this.scripts;
         /// <summary>
         /// The first script builds the model and the upgrades follow in version order; each start
         /// version must equal the previous end version.
         /// </summary>
-        private readonly DbCreationScript[] scripts =
+        private readonly UpgradeScript[] scripts =
         {
-            new DbCreationScript("createFsCacheModel.sql", false),
-            new DbCreationScript("Upgrade__9_5_3415_0__9_5_3416_0.sql", false),
-            new DbCreationScript("Upgrade__9_5_3416_0__9_6_3544_0.sql", false),
-            new DbCreationScript("Upgrade__9_6_3544_0__9_8_4376_0.sql", false),
-            new DbCreationScript("Upgrade__9_8_4376_0__10_0_4595_0.sql", false),
-            new DbCreationScript("Upgrade__10_0_4595_0__10_0_5248_0.sql", false),
-            new DbCreationScript("Upgrade__10_0_5248_0__10_12_9931_0.sql", false),
-            new DbCreationScript("Upgrade__10_12_9931_0__10_14_10523_0.sql", false),
-            new DbCreationScript("Upgrade__10_14_10523_0__10_14_10939_0.sql", false),
-            new DbCreationScript("Upgrade__10_14_10939_0__10_15_12801_0.sql", false),
-            new DbCreationScript("Upgrade__10_15_12801_0__10_17_13215_0.sql", false),
+            new UpgradeScript("createFsCacheModel.sql", false),
+            new UpgradeScript("Upgrade__9_5_3415_0__9_5_3416_0.sql", false),
+            new UpgradeScript("Upgrade__9_5_3416_0__9_6_3544_0.sql", false),
+            new UpgradeScript("Upgrade__9_6_3544_0__9_8_4376_0.sql", false),
+            new UpgradeScript("Upgrade__9_8_4376_0__10_0_4595_0.sql", false),
+            new UpgradeScript("Upgrade__10_0_4595_0__10_0_5248_0.sql", false),
+            new UpgradeScript("Upgrade__10_0_5248_0__10_12_9931_0.sql", false),
+            new UpgradeScript("Upgrade__10_12_9931_0__10_14_10523_0.sql", false),
+            new UpgradeScript("Upgrade__10_14_10523_0__10_14_10939_0.sql", false),
+            new UpgradeScript("Upgrade__10_14_10939_0__10_15_12801_0.sql", false),
+            new UpgradeScript("Upgrade__10_15_12801_0__10_17_13215_0.sql", false),
         };
 
         private readonly string name;
