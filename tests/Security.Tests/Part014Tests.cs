@@ -2,9 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using EvidenceCenter.Tasks.Export.DataProvider;
+using EvidenceCenter.Ui.Controller.Filters;
 using EvidenceCenter.ViewDataProvider.Enums;
 using EvidenceCenter.ViewDataProvider.Helpers;
+using EvidenceCenter.ViewDataProvider.AddDataSourceWizard.Enums;
+using BaseAcquisition = EvidenceCenter.Base.Acquisition.Mobile;
+using BaseAcquisitionType = EvidenceCenter.Base.UI.Options.Acquisition.AcquisitionType;
 using EvidenceCenter.ViewDataProvider.Interfaces.Data;
+using EvidenceCenter.ViewDataProvider.Tasks.ViewModels;
+using System.Threading;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace Security.Tests
@@ -62,6 +69,98 @@ namespace Security.Tests
 
             Assert.True(marker.UpdateBy(new DbUpdateMarker { CarvedDbMarker = 0 }));
             Assert.Equal(0, marker.CarvedDbMarker);
+        }
+
+        // Task dialogs: an operation runs through its notifier and reports success as its state.
+        [Fact]
+        public async Task OperationNotifier_RunsOperationAndReportsSuccess()
+        {
+            IOperationNotifier seen = null;
+            var notifier = new OperationNotifier(n => seen = n, null, "Loading");
+
+            var state = await notifier.SafelyRunOperationAsync(CancellationToken.None, null);
+
+            Assert.Same(notifier, seen);
+            Assert.True(state.IsSuccessful);
+            // A default group is replaced by the named default group.
+            Assert.Equal("Default group", notifier.Group.Name);
+            Assert.True(notifier.Group.IsSequential);
+        }
+
+        [Fact]
+        public async Task OperationNotifier_FailureCallsErrorHandlerWithoutRethrowing()
+        {
+            IOperationNotifier failed = null;
+            var notifier = new OperationNotifier(n => throw new InvalidOperationException("boom"), n => failed = n, "Loading");
+
+            var state = await notifier.SafelyRunOperationAsync(CancellationToken.None, null);
+
+            Assert.False(state.IsSuccessful);
+            Assert.Same(notifier, failed);
+        }
+
+        [Fact]
+        public async Task OperationNotifier_CancelledTokenSkipsOperation()
+        {
+            var ran = false;
+            var notifier = new OperationNotifier(() => ran = true, "Loading");
+            var cancelled = new CancellationToken(true);
+
+            var state = await notifier.SafelyRunOperationAsync(cancelled, null);
+
+            Assert.False(ran);
+            Assert.False(state.IsSuccessful);
+        }
+
+        // Add-data-source wizard: its acquisition enums are converted to the engine's and back.
+        [Fact]
+        public void EnumConverterHelper_ConvertsWizardAndEngineAcquisitionValues()
+        {
+            foreach (MobileAcquisitionType viewType in Enum.GetValues(typeof(MobileAcquisitionType)))
+            {
+                if (viewType == MobileAcquisitionType.KirinAcquisition)
+                    continue;
+                var baseType = EnumConverterHelper.ConvertMobileApplicationTypeToBase(viewType);
+                Assert.Equal(viewType, EnumConverterHelper.ConvertMobileApplicationTypeToView(baseType));
+            }
+            Assert.Equal(BaseAcquisition.MobileAcquisitionType.iTunes,
+                EnumConverterHelper.ConvertMobileApplicationTypeToBase(MobileAcquisitionType.ITunesAcquisition));
+            Assert.Equal(AndroidConnectionType.Qualcomm,
+                EnumConverterHelper.ConnectionTypeFromAcquisitionType(BaseAcquisition.MobileAcquisitionType.QualcommEDLAcquisition));
+            Assert.Equal(BaseAcquisition.Android.AndroidConnectionType.Kirin,
+                EnumConverterHelper.ConvertAndroidConnectionTypeToBase(AndroidConnectionType.HuaweiCOMPort));
+            Assert.Equal(MobileDeviceType.Apple, EnumConverterHelper.ConvertMobileDeviceType(BaseAcquisition.MobileDeviceType.Apple));
+        }
+
+        [Fact]
+        public void EnumConverterHelper_FoldsOrRejectsValuesWithoutCounterpart()
+        {
+            // A report loaded back counts as a mobile acquisition; Kirin has no engine method here.
+            Assert.Equal(AcquisitionType.Mobile, EnumConverterHelper.ConvertAcquisitionType(BaseAcquisitionType.LoadFromReport));
+            Assert.Equal(AcquisitionType.Tableau, EnumConverterHelper.ConvertAcquisitionType(BaseAcquisitionType.TableauImaging));
+            Assert.Throws<ArgumentOutOfRangeException>(() => EnumConverterHelper.ConvertAcquisitionType(BaseAcquisitionType.SimReader));
+            Assert.Throws<ArgumentOutOfRangeException>(() => EnumConverterHelper.ConvertMobileApplicationTypeToBase(MobileAcquisitionType.KirinAcquisition));
+            // Mtp devices are reached through the MTK connection.
+            Assert.Equal(BaseAcquisition.MobileConnectionType.MTK,
+                EnumConverterHelper.MobileConnectionTypeFromAndroidConnectionType(AndroidConnectionType.Mtp));
+            Assert.Throws<ArgumentOutOfRangeException>(() => EnumConverterHelper.ConnectionTypeFromAcquisitionType(MobileAcquisitionType.AgentSdCardAcquisition));
+            // Task states: an unknown view state becomes the engine's default.
+            Assert.Equal(EvidenceCenter.ViewDataProvider.Tasks.Enums.TaskStatus.Skipped,
+                EnumConverterHelper.ConvertTaskStatus(EvidenceCenter.Base.TaskStatus.Skipped));
+            Assert.Equal(default(EvidenceCenter.Base.TaskStatus),
+                EnumConverterHelper.ToBaseTaskStatus(EvidenceCenter.ViewDataProvider.Tasks.Enums.TaskStatus.Pending));
+        }
+
+        // Filter criteria are stored by number: the implicit run ends at 232 and the explicit one
+        // follows without a gap, so no two criteria share a value.
+        [Fact]
+        public void AtomicCriterionType_NumbersAreContiguousAndUnique()
+        {
+            Assert.Equal(232, (int)AtomicCriterionType.ByTranslateLastAccessTime);
+            Assert.Equal(233, (int)AtomicCriterionType.ByTextGlobal);
+            var values = Enum.GetValues(typeof(AtomicCriterionType)).Cast<int>().ToList();
+            Assert.Equal(values.Count, values.Distinct().Count());
+            Assert.Equal(Enumerable.Range(0, 233), values.Where(v => v < 233).OrderBy(v => v));
         }
     }
 }
