@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Text;
+using Fennetor.A;
 
 internal sealed class SQLiteDatabaseReader : IDisposable
 {

@@ -1,8 +1,9 @@
+using Fennetor.A;
 /// <summary>
 /// One frame of an SQLite journal (a write-ahead log frame or a rollback journal record): the
 /// database page it holds a copy of, and where.
 /// </summary>
-public abstract class FrameRecordBase
+internal abstract class FrameRecordBase
 {
     /// <summary>
     /// The frame's position in its journal.

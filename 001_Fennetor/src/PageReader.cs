@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using Fennetor.A;
 
 internal sealed class PageReader {
     private readonly string log;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using Fennetor.A;
 
 public abstract class PrefetchReader2 : IRecordSource
 {

@@ -11,6 +11,7 @@ using Fennetor.IO;
 using Fennetor.IO.Handles;
 using EvidenceCenter.Base.ArtifactPathes;
 using EvidenceCenter.NativeSQLiteParsing.SQLiteStructure;
+using Fennetor.A;
 
 public sealed class SqliteDataReader : DbDataReader
 {
