@@ -1,3 +1,4 @@
+using Header = EvidenceCenter.NativeSQLiteParsing.SQLiteStructure.Header;
 using EvidenceCenter.NativeSQLiteParsing.SQLiteStructure;
 
 public abstract class JournalRecord

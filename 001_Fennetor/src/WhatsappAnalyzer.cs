@@ -1,3 +1,4 @@
+using Fennetor;
 using Fennetor.IO;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers.Messenger;
