@@ -1,0 +1,20 @@
+/// <summary>
+/// The image format that exported pictures and thumbnails are written in, with its file
+/// extension. Both writers save images as PNG.
+/// </summary>
+internal sealed class ResourceLocator
+{
+	public static readonly ResourceLocator l = new ResourceLocator(".png");
+
+	private readonly string extension;
+
+	private ResourceLocator(string extension)
+	{
+		this.extension = extension;
+	}
+
+	public string t()
+	{
+		return extension;
+	}
+}
