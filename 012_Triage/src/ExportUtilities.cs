@@ -409,7 +409,7 @@ public static class ExportUtilities
 			IExportDataProvider exportStarter,
 			ExportOptions exportOptions,
 			DevicePropertyContext deviceContext,
-			ExportContext exportContext,
+			ICancellableTask exportContext,
 			TaskStatusAccumulator statusAccumulator,
 			TaskLogger logger,
 			Func<TargetFormatEnum, ExportSessionBase> targetFormatExportFactory,

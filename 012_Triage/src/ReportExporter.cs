@@ -137,7 +137,7 @@ public sealed class ReportExporter : IDisposable
 
 	private readonly DevicePropertyContext pageSource;
 
-	private readonly ExportContext itemSet;
+	private readonly ICancellableTask itemSet;
 
 	/// <summary>
 	/// Аккумулятор информации об обработанных файлах.
@@ -194,7 +194,7 @@ public sealed class ReportExporter : IDisposable
 
 	public DevicePropertyContext PageSource => pageSource;
 
-	public ExportContext ItemSet => itemSet;
+	public ICancellableTask ItemSet => itemSet;
 
 	public TaskStatusAccumulator TaskStatus => taskStatusAccumulator;
 
@@ -216,7 +216,7 @@ public sealed class ReportExporter : IDisposable
 		}
 	}
 
-	public ReportExporter(DevicePropertyContext pageSource, ExportContext itemSet, TaskStatusAccumulator taskStatusAccumulator, TaskLogger logger, ExportOptions exportOptions, Func<IDevicePropertiesHelper> propertiesHelperProvider, Action onTempDirCreated)
+	public ReportExporter(DevicePropertyContext pageSource, ICancellableTask itemSet, TaskStatusAccumulator taskStatusAccumulator, TaskLogger logger, ExportOptions exportOptions, Func<IDevicePropertiesHelper> propertiesHelperProvider, Action onTempDirCreated)
 	{
 		this.pageSource = pageSource;
 		this.itemSet = itemSet;

@@ -89,7 +89,7 @@ public class TriageExporter : IExportSource, DevicePropertyContext, IExportOpera
 	/// Returns Aborted on cancellation, Error on any other exception, otherwise the status reported
 	/// by the pipeline.
 	/// </summary>
-	public TaskStatus RunExport(string exportDir, IReadOnlyCollection<IProfile> selectedProfiles, DateTime triageStartDate, DateTime triageEndDate, ExportOptions2 options, TaskLogger logger)
+	public TaskStatus RunExport(string exportDir, IReadOnlyCollection<IProfile> selectedProfiles, DateTime triageStartDate, DateTime triageEndDate, ICancellableTask options, TaskLogger logger)
 	{
 		ExportContext context = new ExportContext();
 		context.owner = this;
@@ -121,23 +121,23 @@ public class TriageExporter : IExportSource, DevicePropertyContext, IExportOpera
 					{
 						TriageFileCollector collector = new TriageFileCollector();
 						collector.context = context;
-						using (ExportPipeline taskRunner = ExportPipeline.Create(readStream, logger, options, taskStatusAccumulator, hashAlgorithmType, 80 * 1024 /* 80KB */, useDirectWriteToWrapper: true))
+						using (ArchiveBuilder taskRunner = ArchiveBuilder.Create(readStream, logger, options, taskStatusAccumulator, hashAlgorithmType, 80 * 1024 /* 80KB */, true))
 						{
-							taskRunner.ProgressChanged += FireProgress;
-							taskRunner.NextFileArchived += collector.AddTriageFile;
+							taskRunner.AddProgressHandler(FireProgress);
+							taskRunner.AddFileHashedHandler(collector.AddTriageFile);
 							// Low disk space raises the completed callbacks instead of throwing,
 							// so subscribers learn of it while the export keeps running.
 							freeSpaceCheckTimer.FreeSpaceIsNotEnough += context.NotifyCompleted;
 							freeSpaceCheckTimer.Start();
 							logger.LogMessage("Files processing started");
-							taskStatus = taskRunner.WriteAllFiles(selectedProfiles);
+							taskStatus = taskRunner.Execute(selectedProfiles);
 						}
 						(collector.Name, collector.Digest, collector.Summary) = streamHashCalculator.FinalizeAndGetResult();
 						context.backup.TaskFileHash = collector.Name;
 						context.backup.TaskFileSha512 = collector.Digest;
 						context.backup.BIN = collector.Summary;
 						logger.LogMessage("Triage results export finished. Saving metadata");
-						WelrafenImageHelper.SaveWelrafenImage(WelrafenImageMetadata.CreateImageInfo(context.backup), exportDir, baseName, TriageFile.CreateAttributeOverrides());
+						BelkaImageHelper.SaveBelkaImage(context.backup.ToImage(), exportDir, baseName, TriageFile.CreateAttributeOverrides());
 						logger.LogMessage("Metadata has been saved");
 						logger.LogMessage("Creating triage report");
 						// Runs after the metadata is saved and uses the file list filled in during

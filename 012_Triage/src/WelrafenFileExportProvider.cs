@@ -72,7 +72,7 @@ internal sealed partial class WelrafenFileExportProvider : IExportDataProvider
 
     private readonly DevicePropertyContext devicePropertyContext;
 
-    private readonly ExportContext exportContext;
+    private readonly ICancellableTask exportContext;
 
     private readonly TaskStatusAccumulator statusAccumulator;
 
@@ -148,7 +148,7 @@ internal sealed partial class WelrafenFileExportProvider : IExportDataProvider
 
     public bool FolderStructureEnabled => false;
 
-    public WelrafenFileExportProvider(string exportFolder, string targetFile, IReadOnlyCollection<WelrafenFile> files, string displayName, DateTime periodStart, DateTime periodEnd, DevicePropertyContext devicePropertyContext, ExportContext exportContext, TaskStatusAccumulator statusAccumulator, TaskLogger logger)
+    public WelrafenFileExportProvider(string exportFolder, string targetFile, IReadOnlyCollection<WelrafenFile> files, string displayName, DateTime periodStart, DateTime periodEnd, DevicePropertyContext devicePropertyContext, ICancellableTask exportContext, TaskStatusAccumulator statusAccumulator, TaskLogger logger)
     {
         this.exportFolder = exportFolder;
         this.targetFile = targetFile;
