@@ -306,7 +306,7 @@ public abstract class HtmlReportExporter : ExportSessionBase {
 		}
 
 		return ApplyTemplate(null, linkTextFragmentPath, new[] {
-			Tuple.Create("__link__", FileNameSanitizer.ExportFilterString(linkText)),
+			Tuple.Create("__linkText__", FileNameSanitizer.ExportFilterString(linkText)),
 			Tuple.Create("__link__", linkValue) }).ToString();
 	}
 }
