@@ -13,15 +13,9 @@ using Camelot.Common;
 
 public class HtmlItemReport : HtmlPropertiesSection
 {
-	protected override bool IsScreenWide()
-	{
-		return false;
-	}
+	protected override bool IsScreenWide => false;
 	
-	protected override bool HasEntries()
-	{
-		return true;
-	}
+	protected override bool HasEntries => true;
 	private const string CellSpacer = " ";
 
 	private readonly Dictionary<Guid, Func<string>> pictureProviders = new Dictionary<Guid, Func<string>>();

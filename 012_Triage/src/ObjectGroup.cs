@@ -15,7 +15,7 @@ public abstract class ObjectGroup
 
     public virtual string[] RelativePathParts => null;
 
-    public virtual string HeaderText => GroupProperties?.HeaderText;
+    public virtual string HeaderText => GetTable()?.HeaderText;
 
     /// <summary>
     /// A null key throws here, so keys must be non-null to store a group in a hashed collection.
@@ -41,7 +41,7 @@ public abstract class ObjectGroup
         }
     }
 
-    public abstract ITable GroupProperties { get; }
+    public abstract ITable GetTable();
     private readonly string key;
 
     /// <summary>

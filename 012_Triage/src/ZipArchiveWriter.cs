@@ -3,15 +3,15 @@ using System.Drawing;
 using System.IO;
 using ICSharpCode.SharpZipLib.Core;
 using ICSharpCode.SharpZipLib.Zip;
-using Fennetor.Triage.EvidenceCenter.Base;
-using Fennetor.Triage.EvidenceCenter.PersistentOptions.Export;
+using EvidenceCenter.Base;
+using EvidenceCenter.PersistentOptions.Export;
 
 /// <summary>Creates ZIP archive for saving export results. Supports password encryption.</summary>
 public class ZipArchiveWriter
 	: IExportStorage, IDisposable
 {
 	/// <summary>Returns full path to output file.</summary>
-	public string OutputDirectory => filePath;
+	public string OutputDirectory() => filePath;
 	readonly string filePath;
 
 	readonly FileStream fileStream;
