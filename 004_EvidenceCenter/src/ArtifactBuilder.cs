@@ -129,7 +129,7 @@ public sealed class ArtifactBuilder : StoreBase
           // Every picture is counted once, in either Flag1 or Flag2, so the two face counts always
           // add up to the number of pictures in the group. The cast to GeoFenceRecord throws for
           // pictures of any other type.
-          CountOccurrences(statusPerFaces, ((GeoFenceRecord)picture).ll() > 0 ? Flag.Flag1 : Flag.Flag2);
+          CountOccurrences(statusPerFaces, ((GeoFenceRecord)picture).CountGeolocationData() > 0 ? Flag.Flag1 : Flag.Flag2);
         }
         else
         {

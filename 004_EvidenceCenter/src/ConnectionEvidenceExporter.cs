@@ -23,9 +23,9 @@ public sealed class ConnectionEvidenceExporter : StoreBase
         ConcurrentDictionary<IsSentType, int> isSentCounts = null;
         ConcurrentDictionary<FileRole, int> deliveryStatusCounts = null;
 
-        // Entries are grouped by the key from lm(), so every entry must be a CallRecord or the
+        // Entries are grouped by the key from ContainerId, so every entry must be a CallRecord or the
         // cast throws. A null input leaves groups null and hands that null to StoreBase.l.
-        var groups = entries?.GroupBy(entry => ((CallRecord)entry).lm());
+        var groups = entries?.GroupBy(entry => ((CallRecord)entry).ContainerId);
 
         StoreBase.l<ICallEntry>(groups,
               entry =>

@@ -32,16 +32,16 @@ public sealed class ConversationGrouper : StoreBase
         // value. GroupBy never yields an empty group, so First() cannot throw here.
         int num = ((IOrderedItem)A_0.First<IConversation>()).fc();
         int key = A_0.Key;
-        // Only items whose ll() is positive contribute to the geolocation counts.
+        // Only items whose CountGeolocationData() is positive contribute to the geolocation counts.
         geolocationCounts = GeolocationCounter.GroupGeolocationCounts(from x in A_0
-                                                                      where ((GeoFenceRecord)x).ll() > 0
-                                                                      select ((GeoFenceRecord)x).lz());
+                                                                      where ((GeoFenceRecord)x).CountGeolocationData() > 0
+                                                                      select ((GeoFenceRecord)x).BestGeolocationData());
         // Counts are nested: each conversation is counted once for its thread and once for its
         // contact within that thread.
-        foreach (IGrouping<int, IConversation> groupingByThread in A_0.GroupBy((IConversation x) => ((CallRecord)x).l7()))
+        foreach (IGrouping<int, IConversation> groupingByThread in A_0.GroupBy((IConversation x) => ((CallRecord)x).ConversationThreadId))
         {
             threadCounts.Add(new Tuple<int, int, int, int>(num, key, groupingByThread.Key, groupingByThread.Count<IConversation>()));
-            foreach (IGrouping<int, IConversation> groupingByContact in groupingByThread.GroupBy((IConversation x) => ((CallRecord)x).lm()))
+            foreach (IGrouping<int, IConversation> groupingByContact in groupingByThread.GroupBy((IConversation x) => ((CallRecord)x).ContainerId))
             {
                 contactCounts.Add(new Tuple<int, int, int, int>(num, key, groupingByContact.Key, groupingByContact.Count<IConversation>()));
                 ProcessConversations(num, key, groupingByThread.Key, groupingByContact.Key, groupingByContact);
@@ -87,9 +87,9 @@ public sealed class ConversationGrouper : StoreBase
                 }
                 CountOccurrences<MessengerType>(concurrentDictionary3, conversation.MessengerType);
                 CountOccurrences<IsSentType>(concurrentDictionary4, conversation.IsSent);
-                // r() true counts under Label, false under Category, so num3 + num4 always equals
+                // HasAttachment true counts under Label, false under Category, so num3 + num4 always equals
                 // num2.
-                bool flag3 = ((ArtifactBase2)conversation).r();
+                bool flag3 = ((ArtifactBase2)conversation).HasAttachment;
                 if (flag3)
                 {
                     num3++;

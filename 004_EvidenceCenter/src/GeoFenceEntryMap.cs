@@ -13,9 +13,9 @@ internal sealed class GeoFenceEntryMap : GeolocationStore<IGeoFence, GeoFenceEnt
 
 		public override void Accept(IGeoFence fence)
 		{
-			// Only fences where ll() is positive are counted; the cast throws if the fence is not
+			// Only fences where CountGeolocationData() is positive are counted; the cast throws if the fence is not
 			// a GeoFenceRecord.
-			if (((GeoFenceRecord)fence).ll() > 0)
+			if (((GeoFenceRecord)fence).CountGeolocationData() > 0)
 			{
 				fenceCount++;
 			}

@@ -50,9 +50,9 @@ public static class LocationLinks
             return null;
         }
 
-        if (record.ll() > 0)
+        if (record.CountGeolocationData() > 0)
         {
-            return record.lz();
+            return record.BestGeolocationData();
         }
 
         return null;

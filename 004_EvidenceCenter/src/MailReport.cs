@@ -100,8 +100,8 @@ public sealed class MailReport : StoreBase
                 }
 
                 // Every mail lands in exactly one of these two counters, so with 10 mails and 3
-                // where r() is true the rows hold 3 and 7.
-                if (((ArtifactBase2)email).r())
+                // where HasAttachment is true the rows hold 3 and 7.
+                if (((ArtifactBase2)email).HasAttachment)
                 {
                     attachmentCount = attachmentCount + 1;
                 }

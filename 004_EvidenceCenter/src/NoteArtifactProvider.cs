@@ -75,7 +75,7 @@ sealed class NoteArtifactProvider : StoreBase
             {
                 // Every note increments exactly one of the two attachment counters, so their sum
                 // always equals the notes visited.
-                if (((ArtifactBase2)note).g() > 0)
+                if (((ArtifactBase2)note).AttachmentCount > 0)
                 {
                     attachmentsPrimary++;
                 }
@@ -99,7 +99,7 @@ sealed class NoteArtifactProvider : StoreBase
                         break;
                 }
 
-                if (((GeoFenceRecord)note).ll() > 0)
+                if (((GeoFenceRecord)note).CountGeolocationData() > 0)
                 {
                     geoDataCount++;
                 }

@@ -13,9 +13,9 @@ public class PartitionNode
         {
             // Both lists are copied when the node is built, so later changes to the volume do not
             // show up in the tree.
-            Partitions = new List<IDisk>(A_0.Partitions);
+            Partitions = new List<IDisk>(A_0.Disks());
             var c = new List<Tuple<IVolume, PartitionNode>>();
-            foreach (var child in A_0.Children)
+            foreach (var child in A_0.Parents())
             {
                 c.Add(Tuple.Create(child, new PartitionNode(child)));
             }

@@ -47,7 +47,7 @@ public sealed class VoiceMailArtifacts : StoreBase
         {
             // The running total is never reset per group, so a group's total count also includes
             // every group visited before it.
-            total += ((ArtifactBase2)entry).g();
+            total += ((ArtifactBase2)entry).AttachmentCount;
 
             // Entries without a sender still add to the total but create no sender record.
             if (!string.IsNullOrEmpty(((IContactConnectionWithDirection)entry).FromUin))
@@ -127,7 +127,7 @@ public sealed class VoiceMailArtifacts : StoreBase
 
     private static int ComputeGroupKey(IVoiceMailEntry entry)
     {
-        return ((CallRecord)entry).lm();
+        return ((CallRecord)entry).ContainerId;
     }
 
     private static void ApplyEntry(IVoiceMailEntry entry)
