@@ -66,17 +66,17 @@ public static class AndroidFileLocator
 	public static FileInfo FindDatabaseFile(IVolume context, string folderName, string fileName)
 	{
 		IEnumerable<DirectoryInfo> roots;
-		bool flag = context.ltb() == DeviceType.Android;
+		bool flag = context.DeviceType() == DeviceType.Android;
 		if (flag)
 		{
 			roots = new DirectoryInfo[]
 			{
-				DirectoryInfoModel.Create(context.lt4(), 0UL, 0UL)
+				DirectoryInfoModel.Create(context.DeviceName(), 0UL, 0UL)
 			};
 		}
 		else
 		{
-			roots = context.l08().Select(partition => DirectoryInfoModel.Create(partition.l74(), 0UL, 0UL));
+			roots = context.Disks().Select(partition => DirectoryInfoModel.Create(partition.GetLocation(), 0UL, 0UL));
 		}
 		foreach (DirectoryInfo root in roots)
 		{

@@ -41,7 +41,7 @@ internal static class ImProfileFactory
       }
       else
       {
-         IDiskInformation iDiskInformation = context.l0f();
+         IDiskInformation iDiskInformation = context.GetDiskInformation();
          value = ((iDiskInformation != null) ? iDiskInformation.PhoneNumber : ((string)null));
       }
       if (string.IsNullOrEmpty(value))

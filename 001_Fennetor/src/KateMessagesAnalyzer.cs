@@ -26,7 +26,7 @@ internal sealed class KateMessagesAnalyzer : BaseApplicationProfileAnalyzer
 
 	private static string BuildProfileName(FileSystemInfo fileTargetSnapshot, IVolume context)
 	{
-		IDiskInformation idiskInformation = context.l0f();
+		IDiskInformation idiskInformation = context.GetDiskInformation();
 		if (idiskInformation == null)
 		{
 			return fileTargetSnapshot.Name;

@@ -65,7 +65,7 @@ internal sealed class ProfileSource : NonFolderProfileBase
 
 	private bool TryGetDeviceType(IVolume context, FileInfo file, out DeviceType deviceType)
 	{
-		if (context.ltb() == ContainerDeviceType)
+		if (context.DeviceType() == ContainerDeviceType)
 		{
 			deviceType = ContainerDeviceType;
 			return true;

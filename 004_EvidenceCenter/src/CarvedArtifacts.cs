@@ -81,8 +81,8 @@ public static partial class CarvedArtifacts
 
     private static string GetDiskPath(IVolume disk)
     {
-        var diskType = disk.DiskType;
-        var path = disk.Path;
+        var diskType = disk.DeviceType();
+        var path = disk.DeviceName();
 
         if (diskType == DeviceType.Folder || diskType == DeviceType.RemoteDevice)
             return path.TrimEnd(new char[] { Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar });
@@ -92,7 +92,7 @@ public static partial class CarvedArtifacts
         if (path.Length <= "C:\\".Length)
             return path.TrimEnd(new char[] { Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar });
 
-        var parent = disk.Parent;
+        var parent = disk.GetParent();
 
         if (parent == null)
             return Path.GetFileName(path);
@@ -149,7 +149,7 @@ public static partial class CarvedArtifacts
 
     private static ISourceCatalog ResolveParentDisk(IVolume disk)
     {
-        var parent = disk.Parent;
+        var parent = disk.GetParent();
 
         // A top-level disk has no parent entry and becomes the root of the chain.
         if (parent == null)

@@ -31,7 +31,7 @@ public class ContactIndex
 				IVolume disk = contact.Disk;
 				if (disk != null)
 				{
-					this.volumeNames.Add(disk.Id, disk.DisplayName);
+					this.volumeNames.Add(disk.Id, disk.GetDisplayName());
 				}
 			}
 		}

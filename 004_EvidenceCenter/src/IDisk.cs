@@ -20,4 +20,8 @@ public interface IDisk : IKeyAbstraction, IEquatable<IDisk>
 	/// </summary>
 	IFileSystem MountFileSystem(IDiskHandle handle);
 	DriveFileSystemInfo FileSystemInfo();
+	/// <summary>
+	/// Root path of the file system: its mount point when mounted, else its image path.
+	/// </summary>
+	string GetLocation();
 }

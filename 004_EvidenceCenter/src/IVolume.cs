@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Fennetor.IO;
 using Fennetor.IO.Handles;
+using Fennetor.Core.DataModel.Disk;
 
 /// <summary>
 /// Volume that may have parent and child volumes, partitions and disks.
@@ -25,4 +26,12 @@ public interface IVolume : IKeyAbstraction
 	/// </summary>
 	void SetMounted(bool isMounted);
 	void SetLabel(string label);
+	DeviceType DeviceType();
+	/// <summary>
+	/// The source path the volume was added from (a folder, an image file or a device path).
+	/// </summary>
+	string DeviceName();
+	IVolume GetParent();
+	IDiskInformation GetDiskInformation();
+	string GetDisplayName();
 }

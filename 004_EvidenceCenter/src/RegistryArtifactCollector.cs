@@ -590,7 +590,7 @@ public static partial class RegistryArtifactCollector
     private static string ResolveLowerCaseLongPath(string idHandle, string id, IVolume hive)
     {
         // Any missing input gives an empty string, never null.
-        if (hive == null || string.IsNullOrEmpty(id) || hive.Partitions.Count == 0)
+        if (hive == null || string.IsNullOrEmpty(id) || hive.Disks().Count == 0)
         {
             return string.Empty;
         }
@@ -602,9 +602,9 @@ public static partial class RegistryArtifactCollector
             return string.Empty;
         }
 
-        foreach (IDisk partitionInfo in hive.Partitions)
+        foreach (IDisk partitionInfo in hive.Disks())
         {
-            string specialVeraCryptFile = partitionInfo.RootDirectory + "\\" + SpecialVeraCryptPattern;
+            string specialVeraCryptFile = partitionInfo.GetLocation() + "\\" + SpecialVeraCryptPattern;
             // The file is opened with the handle as its address. Its SHA-1 must equal the id,
             // ignoring case, before its directory is searched. The first file whose native address
             // equals the handle wins, with partitions tried in order.
@@ -612,7 +612,7 @@ public static partial class RegistryArtifactCollector
             {
                 if (file == null || !file.Exists)
                 {
-                    AppServices.SecondaryStore().Trace("For inum = {0} cannot find mapping file in partition: {1}", handleId, partitionInfo.RootDirectory);
+                    AppServices.SecondaryStore().Trace("For inum = {0} cannot find mapping file in partition: {1}", handleId, partitionInfo.GetLocation());
                     continue;
                 }
 

@@ -22,5 +22,13 @@ namespace EvidenceCenter.DataModel
         {
             return ConversationComparer.AreEqual(this, other);
         }
+
+        // One conversation carries at most one point: counted 1 when it is set, and it is both the
+        // best point and the one stored.
+        int GeoFenceRecord.CountGeolocationData() => GeolocationData == null ? 0 : 1;
+
+        EvidenceCenter.Base.Geolocation.IGeolocationData GeoFenceRecord.BestGeolocationData() => GeolocationData;
+
+        EvidenceCenter.Base.Geolocation.IGeolocationData GeoFenceRecord.ToDatabaseStorableObject() => GeolocationData;
     }
 }

@@ -288,7 +288,7 @@ namespace EvidenceCenter.Base.Acquisition
 
             foreach (IVolume disk in parsedDisks)
             {
-                IDiskInformation diskInformation = disk.Information;
+                IDiskInformation diskInformation = disk.GetDiskInformation();
                 if (diskInformation == null)
                 {
                     continue;
@@ -308,7 +308,7 @@ namespace EvidenceCenter.Base.Acquisition
 
                 // Only the first partition's root is used as the base directory for the whole
                 // backup.
-                IDisk partition = disk.Partitions.FirstOrDefault();
+                IDisk partition = disk.Disks().FirstOrDefault();
                 if (partition == null)
                 {
                     continue;
@@ -321,7 +321,7 @@ namespace EvidenceCenter.Base.Acquisition
                     continue;
                 }
 
-                idPathMap.Add(id, partition.RootDirectory);
+                idPathMap.Add(id, partition.GetLocation());
             }
 
             foreach (ElsaTia.BelkaFile belkaFile in GetAllBelkaFiles(image))

@@ -195,6 +195,14 @@ namespace EvidenceCenter.DataModel.ApplicationData
       }
     }
 
+    // One record carries at most one point: counted 1 when it is set, and it is both the best
+    // point and the one stored.
+    int GeoFenceRecord.CountGeolocationData() => GeolocationData == null ? 0 : 1;
+
+    IGeolocationData GeoFenceRecord.BestGeolocationData() => GeolocationData;
+
+    IGeolocationData GeoFenceRecord.ToDatabaseStorableObject() => GeolocationData;
+
     /// <summary>
     /// Geolocation data associated with the event.
     /// </summary>

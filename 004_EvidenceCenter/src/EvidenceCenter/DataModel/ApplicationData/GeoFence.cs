@@ -75,6 +75,14 @@ namespace EvidenceCenter.DataModel.ApplicationData
         }
 
         private IGeolocationData cachedGeolocationData;
+        // One record carries at most one point: counted 1 when it is set, and it is both the best
+        // point and the one stored.
+        int GeoFenceRecord.CountGeolocationData() => GeolocationData == null ? 0 : 1;
+
+        IGeolocationData GeoFenceRecord.BestGeolocationData() => GeolocationData;
+
+        IGeolocationData GeoFenceRecord.ToDatabaseStorableObject() => GeolocationData;
+
         /// <inheritdoc/>
         public IGeolocationData GeolocationData
         {

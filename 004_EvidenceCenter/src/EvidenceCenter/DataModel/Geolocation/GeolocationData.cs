@@ -189,6 +189,11 @@ namespace EvidenceCenter.DataModel.Geolocation
             get { return GetRelatedObjects(); }
         }
 
+        // A point stands for itself: it counts as one and is its own best point.
+        int GeoFenceRecord.CountGeolocationData() => 1;
+
+        IGeolocationData GeoFenceRecord.BestGeolocationData() => this;
+
         IGeolocationData GeoFenceRecord.ToDatabaseStorableObject()
         {
             return this;
