@@ -172,9 +172,8 @@ public static class AppServices
 
 	public static int MinImageSize => AnalysisSettings?.MinImageSize ?? 1024;
 
-	public static Encoding DefaultEncoding
+	public static Encoding DefaultEncoding()
 	{
-		get
 		{
 			// When settings exist, their encoding is returned as-is, even if null; UTF-8 is used
 			// only when no settings object is assigned.

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
 using ProtoBuf;
-using EvidenceCenter.Base.BL.Enums;
-using EvidenceCenter.Base.UI.DataSources.Reports;
 
 namespace EvidenceCenter.Base.UI.Options.Reports {
   [Serializable]
