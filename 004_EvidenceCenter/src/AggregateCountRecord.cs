@@ -35,7 +35,7 @@ public abstract class AggregateCountRecord<TRecord> : ProfileRecord2<TRecord> wh
 
 	protected static int GetDefaultCount()
 	{
-		return AppServices.CurrentSessionId();
+		return AppServices.CurrentSessionId;
 	}
 
 	public int Flags()

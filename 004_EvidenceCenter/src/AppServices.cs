@@ -106,23 +106,23 @@ public static class AppServices
 	/// These accessors dereference Services directly and throw NullReferenceException if no
 	/// database manager has been assigned.
 	/// </summary>
-	public static IDatabaseSession GetPrimaryFilter => Services.Index;
+	public static IDatabaseSession GetPrimaryFilter() => Services.Index;
 
-	public static IDatabaseSession GetSecondaryFilter => Services.Staging;
+	public static IDatabaseSession GetSecondaryFilter() => Services.Staging;
 
-	public static IDatabaseSession GetEvidenceFilter => Services.Secondary;
+	public static IDatabaseSession GetEvidenceFilter() => Services.Secondary;
 
-	public static IDatabaseSession GetTimelineFilter => Services.Temporary;
+	public static IDatabaseSession GetTimelineFilter() => Services.Temporary;
 
-	public static IDatabaseSession GetMediaFilter => Services.Cache;
+	public static IDatabaseSession GetMediaFilter() => Services.Cache;
 
-	public static IDatabaseSession GetHashFilter => Services.Archive;
+	public static IDatabaseSession GetHashFilter() => Services.Archive;
 
-	public static IDatabaseSession GetNetworkFilter => Services.Primary;
+	public static IDatabaseSession GetNetworkFilter() => Services.Primary;
 
-	public static IDatabaseSession GetCacheFilter => Services.Search;
+	public static IDatabaseSession GetCacheFilter() => Services.Search;
 
-	public static IDatabaseSession GetDocumentFilter => Services.Backup;
+	public static IDatabaseSession GetDocumentFilter() => Services.Backup;
 
 	/// <summary>
 	/// Throws NullReferenceException when no session is current, unlike the mapper and settings
@@ -142,7 +142,7 @@ public static class AppServices
 		set { settingsPath = value; }
 	}
 
-	public static bool IsSettingsPathSet => !string.IsNullOrEmpty(SettingsPath);
+	public static bool IsSettingsPathSet() => !string.IsNullOrEmpty(SettingsPath);
 
 	public static IProfileSearchStrategy MapProfile(IProfile profile)
 	{

@@ -85,7 +85,7 @@ public sealed class CaseDatabase : IExportWriter, IDisposable
     /// </summary>
     private void InitializeMutexes()
     {
-        if (AppServices.IsSettingsPathSet)
+        if (AppServices.IsSettingsPathSet())
         {
             try
             {
@@ -159,14 +159,14 @@ public sealed class CaseDatabase : IExportWriter, IDisposable
     {
         // Records that already have an offset mean a write was pending; flushing per-thread
         // buffers first keeps earlier buffered data ahead of the new records in the file.
-        if (ReopenAfter && arrLocalObjectUnprotectedDataByte.Any(tpl => tpl.Item1.ad() != NotStoredOffset))
+        if (ReopenAfter && arrLocalObjectUnprotectedDataByte.Any(tpl => tpl.Item1.CaseDataId != NotStoredOffset))
         {
             FlushLocalCopies();
         }
 
         // Only records still marked NotStoredOffset are written, so passing the same record twice
         // after it is stored writes nothing the second time.
-        arrLocalObjectUnprotectedDataByte = arrLocalObjectUnprotectedDataByte.Where(tpl => tpl.Item1.ad() == NotStoredOffset).ToList();
+        arrLocalObjectUnprotectedDataByte = arrLocalObjectUnprotectedDataByte.Where(tpl => tpl.Item1.CaseDataId == NotStoredOffset).ToList();
 
         if (arrLocalObjectUnprotectedDataByte.Count == 0)
             return;
@@ -183,7 +183,7 @@ public sealed class CaseDatabase : IExportWriter, IDisposable
                 ArtifactRecord record = tpl.Item1;
                 // Checked again inside the loop because an earlier tuple in the same batch may
                 // share this record and already have set its offset.
-                if (record.ad() != NotStoredOffset)
+                if (record.CaseDataId != NotStoredOffset)
                     continue;
 
                 System.IO.Stream stream = tpl.Item2;
@@ -192,7 +192,7 @@ public sealed class CaseDatabase : IExportWriter, IDisposable
                     // CopyToCase returns -1 for a null or failed stream, and that value is stored
                     // on the record; -1 is the same value IsSpecialOffset treats as "no stored
                     // data".
-                    record.ak(CaseFile.CopyToCase(caseWriteStreamUsed, stream));
+                    record.CaseDataId = CaseFile.CopyToCase(caseWriteStreamUsed, stream);
                     caseWriteStreamUsed.Write(record);
                 }, null, null);
             }

@@ -11,7 +11,7 @@ public static class DbFileExtensions
         if (disk is null) return;
 
         // The file is changed only after this call returns, so a throw here leaves it as it was.
-        var destinationProfile = new ProfileLoader(disk, AppServices.SecondaryStore()).CreateProfileFromExisting(file.DbFileType, originProfile);
+        var destinationProfile = new ProfileLoader(disk, AppServices.SecondaryStore).CreateProfileFromExisting(file.DbFileType, originProfile);
 
         file.SetDiskId(disk.Id);
         file.Profile = destinationProfile;

@@ -62,7 +62,7 @@ public class DebouncedEvent<T0>
             }
             this.raising = true;
         }
-        AppServices.Catalog().QueueUserTaskItemInThreadPool(this.Raise, ProfileHolder.DecodeString("", 14));
+        AppServices.Catalog.QueueUserTaskItemInThreadPool(this.Raise, ProfileHolder.DecodeString("", 14));
     }
 
     private void Raise()

@@ -90,7 +90,7 @@ public sealed class DiskSource : EntityBase<DiskSource>, IVolume, IKeyAbstractio
     /// <summary>
     /// Gets the logger.
     /// </summary>
-    private static ITaskLogger GetLogger() => AppServices.SecondaryStore();
+    private static ITaskLogger GetLogger() => AppServices.SecondaryStore;
 
     /// <summary>
     /// Gets path.
@@ -666,7 +666,7 @@ public sealed class DiskSource : EntityBase<DiskSource>, IVolume, IKeyAbstractio
     /// <param name="handle">A disk handle.</param>
     private void ConfigureHandle(IDiskHandle handle)
     {
-        IBasicLogger basicLogger = AppServices.SecondaryStore();
+        IBasicLogger basicLogger = AppServices.SecondaryStore;
         foreach (IVolumeInfo2 volume in GetPartitions()) {
             var volumeInfo = volume.NativeInfo();
             var volumeDecryption = volume.Decryption();

@@ -39,7 +39,7 @@ public class DocumentProfile : FileProfileBase<Document>, IDocumentProfile, IPro
 
         // Metadata values must be deleted first, because their filter selects through DbFile rows
         // owned by this profile.
-        var ccPropertyCondition = BuildSessionFilter(CatalogItem.GetColumnName(AppServices.Services().GetMetaKey()));
+        var ccPropertyCondition = BuildSessionFilter(CatalogItem.GetColumnName(AppServices.Services.GetMetaKey()));
         ModelHelper.DeleteAllFromTable("MetaPropertyValue", ccPropertyCondition);
 
         var parentPropertyCondition = BuildSessionFilter("ParentId");
@@ -48,8 +48,8 @@ public class DocumentProfile : FileProfileBase<Document>, IDocumentProfile, IPro
         ModelHelper.DeleteAllFromTable("DbFile", parentPropertyCondition);
 
         // Runs the profile save through SafeInvoker, giving it the logger from
-        // AppServices.SecondaryStore().
-        SafeInvoker.RunFilteredWithLogger((IBasicLogger) AppServices.SecondaryStore(), new Action(SaveMeta_docs), null, null, false);
+        // AppServices.SecondaryStore.
+        SafeInvoker.RunFilteredWithLogger((IBasicLogger) AppServices.SecondaryStore, new Action(SaveMeta_docs), null, null, false);
 
         this.ReportTaskProgress(taskProgressHolder, "DeletingProfileHistory", 100);
     }

@@ -123,7 +123,7 @@ public static class DocumentPropertyRegistry
 			value.Target = account;
 			return value;
 		}
-		ITaskLogger logger = AppServices.SecondaryStore();
+		ITaskLogger logger = AppServices.SecondaryStore;
 		if (logger != null)
 		{
 			logger.Trace("Property {0} is already stored in DB", new object[] { name });

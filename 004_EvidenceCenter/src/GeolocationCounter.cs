@@ -24,7 +24,7 @@ internal static class GeolocationCounter
     {
       if (data == null)
       {
-        AppServices.SecondaryStore().LogError("Incorrect geolocation data are found and will not be counted");
+        AppServices.SecondaryStore.LogError("Incorrect geolocation data are found and will not be counted");
         continue;
       }
       // The first non-null profile found is used for every group, so all counts are attributed to
@@ -33,7 +33,7 @@ internal static class GeolocationCounter
       // Items skipped here are logged and left out of every count.
       if (profile == null)
       {
-        AppServices.SecondaryStore().LogError("Geolocation data with no parent profile are found and will not be counted");
+        AppServices.SecondaryStore.LogError("Geolocation data with no parent profile are found and will not be counted");
         continue;
       }
       ReportSection originType = data.OriginType;

@@ -81,12 +81,12 @@ public class GpsCoordinate
     double parsedSeconds;
     if (!NumericHelpers.TryParseDouble(parts[0], out parsedDegrees) || !NumericHelpers.TryParseDouble(parts[1], out parsedMinutes))
     {
-      AppServices.SecondaryStore().Trace("GPS coordinates cannot be parsed, original string: {0}", (object) text);
+      AppServices.SecondaryStore.Trace("GPS coordinates cannot be parsed, original string: {0}", (object) text);
       return false;
     }
     // A seconds part that fails to parse is logged, but it does not fail the call.
     if (!NumericHelpers.TryParseDouble(parts[2], out parsedSeconds))
-      ((IBasicLogger) AppServices.SecondaryStore()).LogMessage("Seconds component of GPS coordinates cannot be parsed, original string: {0}", (object) text);
+      ((IBasicLogger) AppServices.SecondaryStore).LogMessage("Seconds component of GPS coordinates cannot be parsed, original string: {0}", (object) text);
     value = new double?(GpsCoordinate.Combine(parsedDegrees, parsedMinutes, parsedSeconds));
     return true;
   }

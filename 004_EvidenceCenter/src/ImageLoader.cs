@@ -135,7 +135,7 @@ public static class ImageLoader
 		}
 		// Reached when the session is invalid or yields no bitmap: the path is handed to
 		// session.Load with the secondary store, and the caller always gets null here.
-		session.Load(AppServices.SecondaryStore(), path);
+		session.Load(AppServices.SecondaryStore, path);
 		return null;
 	}
 }

@@ -48,7 +48,7 @@ public static class ImageSizeReader
         {
             return size;
         }
-        SafeInvoker.RunFilteredWithLogger(AppServices.SecondaryStore(), () => size = ReadSize(file.Name, stream), null, null, false);
+        SafeInvoker.RunFilteredWithLogger(AppServices.SecondaryStore, () => size = ReadSize(file.Name, stream), null, null, false);
         return size;
     }
 
@@ -75,7 +75,7 @@ public static class ImageSizeReader
 
     public static void UpdatePictureSize(IPicture picture, FileInfo file = null)
     {
-        SafeInvoker.RunFilteredWithLogger(AppServices.SecondaryStore(), () =>
+        SafeInvoker.RunFilteredWithLogger(AppServices.SecondaryStore, () =>
         {
             if (file != null)
             {

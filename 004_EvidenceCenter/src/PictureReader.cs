@@ -27,7 +27,7 @@ class PictureReader : IBitmapFactory, IDisposable
 
         using (picture)
         {
-            picture.Load(AppServices.PrimaryStore(), name);
+            picture.Load(AppServices.PrimaryStore, name);
         }
         return codecLock.dcp(name, stream);
     }

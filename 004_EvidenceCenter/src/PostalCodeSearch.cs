@@ -120,7 +120,7 @@ public class PostalCodeSearch : PredefinedSearchBase2
         int end = location.Ordinal + location.Name.Length;
         if (end > text.Length)
         {
-            AppServices.SecondaryStore().LogError("Post code validation error: incorrect index in document text.");
+            AppServices.SecondaryStore.LogError("Post code validation error: incorrect index in document text.");
             return false;
         }
 

@@ -911,7 +911,7 @@ public class Profile : DiskBackedEntity<Profile>, IEquatable<IProfile>, IProfile
     }
 
     private static ITaskLogger Logger {
-        get { return AppServices.SecondaryStore(); }
+        get { return AppServices.SecondaryStore; }
     }
 
     private void RemoveFromFile() {

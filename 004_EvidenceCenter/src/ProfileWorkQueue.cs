@@ -67,7 +67,7 @@ public class ProfileWorkQueue : IDisposable
         {
             // Each session runs in its own guarded call, so an exception from one session is
             // logged and the loop moves on to the next session.
-            SafeInvoker.RunFilteredWithLogger((IBasicLogger)AppServices.SecondaryStore(), () =>
+            SafeInvoker.RunFilteredWithLogger((IBasicLogger)AppServices.SecondaryStore, () =>
             {
                 telemetryManager.Apply(profile);
             }, null, null, false);
@@ -78,7 +78,7 @@ public class ProfileWorkQueue : IDisposable
     {
         foreach (var telemetryManager in _telemetrySinks)
         {
-            SafeInvoker.RunFilteredWithLogger((IBasicLogger)AppServices.SecondaryStore(), () =>
+            SafeInvoker.RunFilteredWithLogger((IBasicLogger)AppServices.SecondaryStore, () =>
             {
                 telemetryManager.SetRange(requestIdentity, resultCount, requestType);
             }, null, null, false);
@@ -100,7 +100,7 @@ public class ProfileWorkQueue : IDisposable
     {
         foreach (var telemetryManager in _telemetrySinks)
         {
-            SafeInvoker.RunFilteredWithLogger((IBasicLogger)AppServices.SecondaryStore(), () =>
+            SafeInvoker.RunFilteredWithLogger((IBasicLogger)AppServices.SecondaryStore, () =>
             {
                 telemetryManager.AddKey(indexedProfileItem);
             }, null, null, false);
@@ -119,7 +119,7 @@ public class ProfileWorkQueue : IDisposable
     {
         foreach (var telemetryManager in _telemetrySinks)
         {
-            SafeInvoker.RunFilteredWithLogger((IBasicLogger)AppServices.SecondaryStore(), () =>
+            SafeInvoker.RunFilteredWithLogger((IBasicLogger)AppServices.SecondaryStore, () =>
             {
                 telemetryManager.AddItems(indexedDb, tables);
             }, null, null, false);
@@ -134,7 +134,7 @@ public class ProfileWorkQueue : IDisposable
         if (s_runtimeTelemetryManager == null) return;
         foreach (var telemetryManager in s_runtimeTelemetryManager._telemetrySinks)
         {
-            SafeInvoker.RunFilteredWithLogger((IBasicLogger)AppServices.SecondaryStore(), () =>
+            SafeInvoker.RunFilteredWithLogger((IBasicLogger)AppServices.SecondaryStore, () =>
             {
                 telemetryManager.Flush();
             }, null, null, false);
@@ -149,7 +149,7 @@ public class ProfileWorkQueue : IDisposable
         if (s_runtimeTelemetryManager == null) return;
         foreach (var telemetryManager in s_runtimeTelemetryManager._telemetrySinks)
         {
-            SafeInvoker.RunFilteredWithLogger((IBasicLogger)AppServices.SecondaryStore(), () =>
+            SafeInvoker.RunFilteredWithLogger((IBasicLogger)AppServices.SecondaryStore, () =>
             {
                 telemetryManager.Commit();
             }, null, null, false);
@@ -165,7 +165,7 @@ public class ProfileWorkQueue : IDisposable
     {
         foreach (var telemetryManager in _telemetrySinks)
         {
-            SafeInvoker.RunFilteredWithLogger((IBasicLogger)AppServices.SecondaryStore(), () =>
+            SafeInvoker.RunFilteredWithLogger((IBasicLogger)AppServices.SecondaryStore, () =>
             {
                 telemetryManager.Register(registryItem);
             }, null, null, false);

@@ -42,8 +42,8 @@ internal sealed class QueuedLogWriter : LogWriter
             foreach (var item in swapped)
             {
                 // Offsets are rebased to where the copied bytes land. If the target is at 4096, a
-                // Start of 10 becomes 4106.
-                item.Start = item.Start + writeDuration;
+                // CaseDataId of 10 becomes 4106.
+                item.CaseDataId = item.CaseDataId + writeDuration;
             }
             Stream.Seek(0, SeekOrigin.Begin);
             Stream.CopyTo(writeStream);

@@ -369,13 +369,13 @@ public static partial class RegistryArtifactCollector
         {
             if (file == null || !file.Exists)
             {
-                ((IBasicLogger)AppServices.SecondaryStore()).LogMessage("Cannot find {0} to extract additional scheduled task data", filePath);
+                ((IBasicLogger)AppServices.SecondaryStore).LogMessage("Cannot find {0} to extract additional scheduled task data", filePath);
                 return;
             }
 
             if (stream == null)
             {
-                AppServices.SecondaryStore().LogError("Cannot open {0} to extract additional scheduled task data", file.FullName);
+                AppServices.SecondaryStore.LogError("Cannot open {0} to extract additional scheduled task data", file.FullName);
                 return;
             }
 
@@ -388,7 +388,7 @@ public static partial class RegistryArtifactCollector
             }
             catch (XmlException ex)
             {
-                AppServices.SecondaryStore().LogError("Error reading scheduled task data from {0}: {1}", file.FullName, ex.Message);
+                AppServices.SecondaryStore.LogError("Error reading scheduled task data from {0}: {1}", file.FullName, ex.Message);
                 return;
             }
 
@@ -612,7 +612,7 @@ public static partial class RegistryArtifactCollector
             {
                 if (file == null || !file.Exists)
                 {
-                    AppServices.SecondaryStore().Trace("For inum = {0} cannot find mapping file in partition: {1}", handleId, partitionInfo.RootDirectory);
+                    AppServices.SecondaryStore.Trace("For inum = {0} cannot find mapping file in partition: {1}", handleId, partitionInfo.RootDirectory);
                     continue;
                 }
 

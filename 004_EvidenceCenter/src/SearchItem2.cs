@@ -358,7 +358,7 @@ public class SearchItem2 : ProfileRecord2<SearchItem2>, IOkatoLocation, IKeyAbst
 
 	public static IKeyAbstraction CreateKeyAbstraction(KeyAbstractionType keyAbstractionType, int itemId, int keyAbstractionVersion)
 	{
-		return AppServices.FeatureCatalog().Create(keyAbstractionType, itemId, keyAbstractionVersion);
+		return AppServices.FeatureCatalog.Create(keyAbstractionType, itemId, keyAbstractionVersion);
 	}
 
 	static SearchItem2()

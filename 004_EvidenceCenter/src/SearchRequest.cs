@@ -190,7 +190,7 @@ public sealed class SearchRequest : EntityBase<SearchRequest>, ISearchCriteria, 
 	/// Belongs to the current session's case and gets a new Guid, with both times set to now.
 	/// </summary>
 	public SearchRequest(SearchType searchType, List<PredefinedSearchEnum> predefinedTypes, string searchText)
-		: this(Guid.NewGuid(), AppServices.CurrentSessionId(), searchType, predefinedTypes, searchText, DateTime.Now,
+		: this(Guid.NewGuid(), AppServices.CurrentSessionId, searchType, predefinedTypes, searchText, DateTime.Now,
 			DateTime.Now)
 	{
 	}

@@ -104,7 +104,7 @@ public class TaskManager : SignalRegistry<TaskManager>
 		if (TaskStateChanged == null)
 			return;
 
-		SafeInvoker.RunFilteredWithLogger((IBasicLogger) AppServices.SecondaryStore(),
+		SafeInvoker.RunFilteredWithLogger((IBasicLogger) AppServices.SecondaryStore,
 			() => TaskStateChanged(this, new TableItemEventArgs(task, args.Context(), args.Id(), args.Path(), args.Message(), args.Data())),
 			null, null, false);
 	}
@@ -120,7 +120,7 @@ public class TaskManager : SignalRegistry<TaskManager>
 		}
 
 		if (TaskStarted != null)
-			SafeInvoker.RunFilteredWithLogger((IBasicLogger) AppServices.SecondaryStore(),
+			SafeInvoker.RunFilteredWithLogger((IBasicLogger) AppServices.SecondaryStore,
 				() => TaskStarted(this, new SourceEventArgs(task)),
 				null, null, false);
 

@@ -83,7 +83,7 @@ public class TimeZoneConverter
 		TimeZoneInfo result = zone;
 		if (result == null)
 		{
-			IHistoryRecord session = AppServices.CurrentSession();
+			IHistoryRecord session = AppServices.CurrentSession;
 			if (session != null)
 			{
 				result = session.TimeZone();

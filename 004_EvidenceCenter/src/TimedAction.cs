@@ -21,7 +21,7 @@ public class TimedAction
 
     private void Start()
     {
-        AppServices.Catalog().QueueUserTaskItemInThreadPool(this.Run, ProfileHolder.DecodeString("", 6));
+        AppServices.Catalog.QueueUserTaskItemInThreadPool(this.Run, ProfileHolder.DecodeString("", 6));
     }
 
     private void Run()

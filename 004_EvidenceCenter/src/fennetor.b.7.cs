@@ -127,7 +127,7 @@ public static class KeywordExtractor
 	{
 		get
 		{
-			return AppServices.SecondaryStore();
+			return AppServices.SecondaryStore;
 		}
 	}
 

@@ -125,7 +125,7 @@ namespace EvidenceCenter.DataModel.Document
             {
                 // This result is not cached, so each read of AllText goes back to the repository
                 // for it.
-                return AppServices.Repository().ReadText(RecognizedTextId, RecognizedTextDataSize);
+                return AppServices.Repository.ReadText(RecognizedTextId, RecognizedTextDataSize);
             }
             if (IsTextLong)
             {

@@ -433,7 +433,7 @@ namespace EvidenceCenter.DataModel.Geolocation
                 case KeyAbstractionType.SymlinkInfo:
                 case KeyAbstractionType.SImageInfo:
                 case KeyAbstractionType.Address:
-                    return AppServices.FeatureCatalog().GetKeyAbstraction(ParentType, ForeignId, -1);
+                    return AppServices.FeatureCatalog.GetKeyAbstraction(ParentType, ForeignId, -1);
                 case KeyAbstractionType.GeolocationData:
                     return null;
                 default:

@@ -33,7 +33,7 @@ namespace EvidenceCenter.DataModel.Interfaces
     {
       get
       {
-        return AppServices.Services().l();
+        return AppServices.Services.l();
       }
     }
 
@@ -743,7 +743,7 @@ namespace EvidenceCenter.DataModel.Interfaces
     {
       get
       {
-        return AppServices.SecondaryStore();
+        return AppServices.SecondaryStore;
       }
     }
 
@@ -848,7 +848,7 @@ namespace EvidenceCenter.DataModel.Interfaces
         {
           return OpenFileInfo();
         }
-        return AppServices.Repository().CreateFile(CaseDataId, filePath, this);
+        return AppServices.Repository.CreateFile(CaseDataId, filePath, this);
       }
     }
 
@@ -1067,7 +1067,7 @@ namespace EvidenceCenter.DataModel.Interfaces
         .Where(c => AllowCaching(c) && !c.IsSavedToDb)
         .Select(c => Tuple.Create<ArtifactRecord, string>(c, c.FilePath))
         .ToList();
-      AppServices.Repository().WriteTexts(filesToWrite, true);
+      AppServices.Repository.WriteTexts(filesToWrite, true);
 
       var item = models.FirstOrDefault();
       if (item == null)

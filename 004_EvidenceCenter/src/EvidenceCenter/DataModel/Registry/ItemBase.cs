@@ -30,10 +30,10 @@ namespace EvidenceCenter.DataModel.Registry
         private static SqlRepository ModelHelper => MainDbInstance.ModelHelper;
 
         /// <summary>
-        /// The case engine is resolved through AppServices.Services() on every read. It is static,
+        /// The case engine is resolved through AppServices.Services on every read. It is static,
         /// so it is shared by all instances and does not belong to any single item.
         /// </summary>
-        private static DbEngine CurrentCaseDbEngine => AppServices.Services().GetCaseDbEngine();
+        private static DbEngine CurrentCaseDbEngine => AppServices.Services.GetCaseDbEngine();
 
         #endregion Database
 

@@ -129,7 +129,7 @@ namespace EvidenceCenter.DataModel.SystemFiles
 
             // Summary saving runs through the filtered invoker with a logger, so a failure there
             // is handled by the invoker instead of stopping the deletion of the profile's data.
-            SafeInvoker.RunFilteredWithLogger((IBasicLogger)AppServices.SecondaryStore(), RemoveNotExistProfiles, null, null, false);
+            SafeInvoker.RunFilteredWithLogger((IBasicLogger)AppServices.SecondaryStore, RemoveNotExistProfiles, null, null, false);
 
             // Base deletion runs after the summary is saved, so the summary is written while the
             // profile's data is still present.

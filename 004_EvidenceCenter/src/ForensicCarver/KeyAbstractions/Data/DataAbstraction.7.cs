@@ -1291,7 +1291,7 @@ namespace ForensicCarver.KeyAbstractions.Data
             // Reached only when no case matched; every supported case returns before this point.
             // The id is passed as a format argument, so the log shows which column was asked for.
             // The method then returns null instead of throwing.
-            AppServices.SecondaryStore().LogError("Column {0} is not supported", new object[] { columnId });
+            AppServices.SecondaryStore.LogError("Column {0} is not supported", new object[] { columnId });
             return null;
         }
 
