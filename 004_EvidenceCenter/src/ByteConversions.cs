@@ -54,7 +54,7 @@ public static class ByteConversions
 
 		if (reverse)
 		{
-			data = data.Reverse().ToArray();
+			data = Enumerable.Reverse(data).ToArray();
 		}
 
 		Array.Copy(data, buffer, length);

@@ -20,7 +20,7 @@ public class FileOriginResolver
     /// Returns null when the origin file or item is missing; the parent-derived arguments are null
     /// when item.e is null.
     /// </summary>
-    public ArtifactOrigin CreateOrigin(lto item)
+    public ArtifactOrigin CreateOrigin(PlistObject item)
     {
         if (originFile == null)
             return null;

@@ -10,5 +10,5 @@ public interface IStringCodec
 	/// </summary>
 	byte EncodeChar(char value);
 	byte[] EncodeChars(char[] chars);
-	int CodePage { get; }
+	int CodePage();
 }

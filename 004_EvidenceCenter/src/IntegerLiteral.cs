@@ -6,7 +6,7 @@ using System.Linq;
 /// Integer node whose value is held as big-endian bytes of width 1, 2, 4 or 8, narrowed to the
 /// smallest width that still holds the value in its own signedness.
 /// </summary>
-public class IntegerLiteral : lto
+public class IntegerLiteral : PlistObject
 {
     private readonly byte[] bytes;
     private readonly string name;
@@ -14,7 +14,7 @@ public class IntegerLiteral : lto
     [NonSerialized]
     internal string RenderedText;
 
-    public IntegerLiteral(string name, byte[] value, IStatusSource source, lto parent = null, string key = null) : base(source, parent, key)
+    public IntegerLiteral(string name, byte[] value, IStatusSource source, PlistObject parent = null, string key = null) : base(source, parent, key)
     {
         // Only the four record widths are accepted; the array is kept as given, so the caller must
         // already supply big-endian order.
@@ -26,19 +26,19 @@ public class IntegerLiteral : lto
         this.bytes = value;
     }
 
-    public IntegerLiteral(string name, byte value, IStatusSource source, lto parent = null, string key = null) : base(source, parent, key)
+    public IntegerLiteral(string name, byte value, IStatusSource source, PlistObject parent = null, string key = null) : base(source, parent, key)
     {
         this.name = name;
         bytes = new byte[] { value };
     }
 
-    public IntegerLiteral(string name, sbyte value, IStatusSource source, lto parent = null, string key = null) : base(source, parent, key)
+    public IntegerLiteral(string name, sbyte value, IStatusSource source, PlistObject parent = null, string key = null) : base(source, parent, key)
     {
         this.name = name;
         bytes = new byte[] { (byte)value };
     }
 
-    public IntegerLiteral(string name, ushort value, IStatusSource source, lto parent = null, string key = null) : base(source, parent, key)
+    public IntegerLiteral(string name, ushort value, IStatusSource source, PlistObject parent = null, string key = null) : base(source, parent, key)
     {
         this.name = name;
         if (value <= 255)
@@ -49,11 +49,11 @@ public class IntegerLiteral : lto
         {
             // BitConverter yields host order; reversing assumes a little-endian host and gives
             // big-endian, e.g. 0x1234 becomes { 0x12, 0x34 }.
-            bytes = BitConverter.GetBytes(value).Reverse().ToArray();
+            bytes = Enumerable.Reverse(BitConverter.GetBytes(value)).ToArray();
         }
     }
 
-    public IntegerLiteral(string name, short value, IStatusSource source, lto parent = null, string key = null) : base(source, parent, key)
+    public IntegerLiteral(string name, short value, IStatusSource source, PlistObject parent = null, string key = null) : base(source, parent, key)
     {
         this.name = name;
         // Signed values narrow by sign-extended range, so -1 is stored as the single byte 0xFF,
@@ -64,11 +64,11 @@ public class IntegerLiteral : lto
         }
         else
         {
-            bytes = BitConverter.GetBytes(value).Reverse().ToArray();
+            bytes = Enumerable.Reverse(BitConverter.GetBytes(value)).ToArray();
         }
     }
 
-    public IntegerLiteral(string name, uint value, IStatusSource source, lto parent = null, string key = null) : base(source, parent, key)
+    public IntegerLiteral(string name, uint value, IStatusSource source, PlistObject parent = null, string key = null) : base(source, parent, key)
     {
         this.name = name;
         if (value <= 255)
@@ -77,15 +77,15 @@ public class IntegerLiteral : lto
         }
         else if (value <= 65535)
         {
-            bytes = BitConverter.GetBytes((ushort)value).Reverse().ToArray();
+            bytes = Enumerable.Reverse(BitConverter.GetBytes((ushort)value)).ToArray();
         }
         else
         {
-            bytes = BitConverter.GetBytes(value).Reverse().ToArray();
+            bytes = Enumerable.Reverse(BitConverter.GetBytes(value)).ToArray();
         }
     }
 
-    public IntegerLiteral(string name, Int32 value, IStatusSource source, lto parent = null, string key = null) : base(source, parent, key)
+    public IntegerLiteral(string name, Int32 value, IStatusSource source, PlistObject parent = null, string key = null) : base(source, parent, key)
     {
         this.name = name;
         // Negatives and positives are split so each side is compared against its own bound, e.g.
@@ -94,11 +94,11 @@ public class IntegerLiteral : lto
         {
             if (value < -32768)
             {
-                bytes = BitConverter.GetBytes(value).Reverse().ToArray();
+                bytes = Enumerable.Reverse(BitConverter.GetBytes(value)).ToArray();
             }
             else
             {
-                bytes = BitConverter.GetBytes((Int16)value).Reverse().ToArray();
+                bytes = Enumerable.Reverse(BitConverter.GetBytes((Int16)value)).ToArray();
             }
         }
         else
@@ -107,11 +107,11 @@ public class IntegerLiteral : lto
             {
                 if (value > 32767)
                 {
-                    bytes = BitConverter.GetBytes(value).Reverse().ToArray();
+                    bytes = Enumerable.Reverse(BitConverter.GetBytes(value)).ToArray();
                 }
                 else
                 {
-                    bytes = BitConverter.GetBytes((Int16)value).Reverse().ToArray();
+                    bytes = Enumerable.Reverse(BitConverter.GetBytes((Int16)value)).ToArray();
                 }
             }
             else
@@ -121,7 +121,7 @@ public class IntegerLiteral : lto
         }
     }
 
-    public IntegerLiteral(string name, ulong value, IStatusSource source, lto parent = null, string key = null) : base(source, parent, key)
+    public IntegerLiteral(string name, ulong value, IStatusSource source, PlistObject parent = null, string key = null) : base(source, parent, key)
     {
         this.name = name;
         if (value <= 255)
@@ -130,19 +130,19 @@ public class IntegerLiteral : lto
         }
         else if (value <= 65535)
         {
-            bytes = BitConverter.GetBytes((ushort)value).Reverse().ToArray();
+            bytes = Enumerable.Reverse(BitConverter.GetBytes((ushort)value)).ToArray();
         }
         else if (value <= 4294967295u)
         {
-            bytes = BitConverter.GetBytes((uint)value).Reverse().ToArray();
+            bytes = Enumerable.Reverse(BitConverter.GetBytes((uint)value)).ToArray();
         }
         else
         {
-            bytes = BitConverter.GetBytes(value).Reverse().ToArray();
+            bytes = Enumerable.Reverse(BitConverter.GetBytes(value)).ToArray();
         }
     }
 
-    public IntegerLiteral(string name, Int64 value, IStatusSource source, lto parent = null, string key = null) : base(source, parent, key)
+    public IntegerLiteral(string name, Int64 value, IStatusSource source, PlistObject parent = null, string key = null) : base(source, parent, key)
     {
         this.name = name;
         if (value < -128)
@@ -152,16 +152,16 @@ public class IntegerLiteral : lto
                 // -2147483648 is int.MinValue, so anything below it needs all eight bytes.
                 if (value < -2147483648)
                 {
-                    bytes = BitConverter.GetBytes(value).Reverse().ToArray();
+                    bytes = Enumerable.Reverse(BitConverter.GetBytes(value)).ToArray();
                 }
                 else
                 {
-                    bytes = BitConverter.GetBytes((Int32)value).Reverse().ToArray();
+                    bytes = Enumerable.Reverse(BitConverter.GetBytes((Int32)value)).ToArray();
                 }
             }
             else
             {
-                bytes = BitConverter.GetBytes((Int16)value).Reverse().ToArray();
+                bytes = Enumerable.Reverse(BitConverter.GetBytes((Int16)value)).ToArray();
             }
         }
         else
@@ -172,16 +172,16 @@ public class IntegerLiteral : lto
                 {
                     if (value > 2147483647)
                     {
-                        bytes = BitConverter.GetBytes(value).Reverse().ToArray();
+                        bytes = Enumerable.Reverse(BitConverter.GetBytes(value)).ToArray();
                     }
                     else
                     {
-                        bytes = BitConverter.GetBytes((Int32)value).Reverse().ToArray();
+                        bytes = Enumerable.Reverse(BitConverter.GetBytes((Int32)value)).ToArray();
                     }
                 }
                 else
                 {
-                    bytes = BitConverter.GetBytes((Int16)value).Reverse().ToArray();
+                    bytes = Enumerable.Reverse(BitConverter.GetBytes((Int16)value)).ToArray();
                 }
             }
             else
@@ -203,7 +203,7 @@ public class IntegerLiteral : lto
 
     override internal void l5p(StringBuilder builder, Int32 indent)
     {
-        lto.l(builder, indent);
+        PlistObject.l(builder, indent);
         builder.Append("<string>");
         // Each byte is written as two lowercase hex digits, so the text length is always twice the
         // byte count, e.g. { 0x01, 0x2C } gives "012c".
@@ -226,7 +226,7 @@ public class IntegerLiteral : lto
 
     internal override void l5a(StringBuilder builder, Int32 indent)
     {
-        lto.l(builder, indent);
+        PlistObject.l(builder, indent);
         builder.Append("\"");
         byte[] data = bytes;
         for (int index = 0; index < data.Length; index++)
@@ -247,7 +247,7 @@ public class IntegerLiteral : lto
     /// Equal only when the other node is also an IntegerLiteral with the same name and the same
     /// bytes, so equal values stored at different widths do not match.
     /// </summary>
-    public override bool l5o(lto other)
+    public override bool l5o(PlistObject other)
     {
         if (!(other is IntegerLiteral))
         {
@@ -257,6 +257,6 @@ public class IntegerLiteral : lto
         {
             return false;
         }
-        return lto.l(((IntegerLiteral)other).a(), bytes);
+        return PlistObject.l(((IntegerLiteral)other).a(), bytes);
     }
 }

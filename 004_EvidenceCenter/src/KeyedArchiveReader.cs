@@ -248,7 +248,7 @@ public static class KeyedArchiveReader
 		}
 		else
 		{
-			byte[] array = reference.GetBytes();
+			byte[] array = reference.a();
 			if (array == null || array.Length == 0 || array[0] >= objects.Count)
 			{
 				result = false;
@@ -297,26 +297,26 @@ public static class KeyedArchiveReader
 	public static int GetCount(PlistObject value, bool wideValue = false)
 	{
 		IntegerLiteral literal = value as IntegerLiteral;
-		if (literal == null || literal.GetBytes() == null || literal.GetBytes().Length < 1)
+		if (literal == null || literal.a() == null || literal.a().Length < 1)
 		{
 			return -1;
 		}
 		int maxLength = wideValue ? 8 : 4;
-		if (literal.GetBytes().Length > maxLength)
+		if (literal.a().Length > maxLength)
 		{
 			return -1;
 		}
 		if (wideValue)
 		{
 			long longResult;
-			if (!IntegerLiteralReader.TryReadInt64FromSource(literal, out longResult))
+			if (!ByteConversions.TryReadInt64FromSource(literal, out longResult))
 			{
 				return -1;
 			}
 			return (int)longResult;
 		}
 		int intResult;
-		if (!IntegerLiteralReader.TryReadInt32FromSource(literal, out intResult))
+		if (!ByteConversions.TryReadInt32FromSource(literal, out intResult))
 		{
 			return -1;
 		}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Where a property-list node was read from: its offset in the source and its length in bytes.
+/// </summary>
+public interface IStatusSource
+{
+    long l52();
+
+    long l59();
+}
