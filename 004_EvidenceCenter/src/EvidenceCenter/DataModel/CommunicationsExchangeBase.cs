@@ -257,26 +257,26 @@ namespace EvidenceCenter.DataModel
 		protected CommunicationsExchangeBase(IProfile profile, ContentFormat type)
 		{
 			base.Profile = profile;
-			((IParentReference<T>)this).SetDiskId(profile.DiskId);
+			((DiskBackedEntity<T>)this).SetDiskId(profile.DiskId);
 			ArtifactType = type;
 		}
 
 		protected override T InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader, object additionalArg)
 		{
-			ContactId = ReaderValues.GetInt(reader, "ContactId");
-			TimeUtc = ReaderValues.GetDateTime(reader, "UtcTime");
+			ContactId = DataReaderExtensions2.GetInt(reader, "ContactId");
+			TimeUtc = DataReaderExtensions2.GetDateTime(reader, "UtcTime");
 			// Duration stays null when the column is null, which keeps records that have no
 			// duration apart from records with a duration of zero.
-			Duration = ReaderValues.GetNullableInt(reader, "Duration");
-			edgeId = ReaderValues.GetInt(reader, "EdgeId");
-			FromUin = ReaderValues.GetString(reader, "FromUin");
-			ToUin = ReaderValues.GetString(reader, "ToUin");
-			IsSent = (IsSentType)ReaderValues.GetInt(reader, "IsSent");
-			DeliveryStatus = (FileRole)ReaderValues.GetInt(reader, "DeliveryStatus");
+			Duration = DataReaderExtensions2.GetNullableInt(reader, "Duration");
+			edgeId = DataReaderExtensions2.GetInt(reader, "EdgeId");
+			FromUin = DataReaderExtensions2.GetString(reader, "FromUin");
+			ToUin = DataReaderExtensions2.GetString(reader, "ToUin");
+			IsSent = (IsSentType)DataReaderExtensions2.GetInt(reader, "IsSent");
+			DeliveryStatus = (FileRole)DataReaderExtensions2.GetInt(reader, "DeliveryStatus");
 			// The stored integer is narrowed to a byte before the enum cast, so only the low eight
 			// bits of the column are kept.
-			ArtifactType = (ContentFormat)(byte)ReaderValues.GetInt(reader, "ArtifactTypeId");
-			ConversationThreadId = ReaderValues.GetInt(reader, "ConversationThreadId");
+			ArtifactType = (ContentFormat)(byte)DataReaderExtensions2.GetInt(reader, "ArtifactTypeId");
+			ConversationThreadId = DataReaderExtensions2.GetInt(reader, "ConversationThreadId");
 			// The base initializer runs after the specific columns have been read and supplies the
 			// returned instance.
 			return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
@@ -298,22 +298,22 @@ namespace EvidenceCenter.DataModel
 
 		int IOrderedItem.tz()
 		{
-			return ((IIdentifiedRecord<T>)this).Flags();
+			return ((ProfileRecord2<T>)this).Flags();
 		}
 
 		void IOrderedItem.f5(int value)
 		{
-			((IIdentifiedRecord<T>)this).SetDiskId(value);
+			((ProfileRecord2<T>)this).SetDiskId(value);
 		}
 
 		int IOrderedItem.fc()
 		{
-			return ((IParentReference<T>)this).Flags();
+			return ((DiskBackedEntity<T>)this).Flags();
 		}
 
 		void IOrderedItem.fj(int value)
 		{
-			((IParentReference<T>)this).SetDiskId(value);
+			((DiskBackedEntity<T>)this).SetDiskId(value);
 		}
 	}
 }

@@ -114,7 +114,7 @@ namespace EvidenceCenter.DataModel.Browser
         public TypedUrl(BrowserProfile profile, string url)
         {
             Profile = profile;
-			((IParentReference<TypedUrl>)this).a(((IParentReference<Profile>)profile).a());
+			((DiskBackedEntity<TypedUrl>)this).SetDiskId(((DiskBackedEntity<Profile>)profile).Flags());
             Link = url;
 
             // The browser type is copied from the profile once, at creation; changing the profile
@@ -188,16 +188,16 @@ namespace EvidenceCenter.DataModel.Browser
             // The profile comes from the caller's extra argument; if that argument is not an
             // IBrowserProfile, Profile is set to null.
             Profile = additionalArg as IBrowserProfile;
-            Link = ReaderValues.t(reader, nameof(Link));
-            Typed = ReaderValues.t(reader, nameof(Typed));
-            Category = (UrlCategory) ReaderValues.f(reader, "UrlCategory");
-            SearchTerm = ReaderValues.t(reader, nameof(SearchTerm));
-            SearchEngineType = (SearchEngineType) ReaderValues.f(reader, nameof(SearchEngineType));
+            Link = DataReaderExtensions2.GetString(reader, nameof(Link));
+            Typed = DataReaderExtensions2.GetString(reader, nameof(Typed));
+            Category = (UrlCategory) DataReaderExtensions2.GetInt(reader, "UrlCategory");
+            SearchTerm = DataReaderExtensions2.GetString(reader, nameof(SearchTerm));
+            SearchEngineType = (SearchEngineType) DataReaderExtensions2.GetInt(reader, nameof(SearchEngineType));
             // A null BrowserType column reads back as the enum's zero value instead of failing.
-            BrowserType = (BrowserType)ReaderValues.m(reader, nameof(BrowserType)).GetValueOrDefault();
+            BrowserType = (BrowserType)DataReaderExtensions2.GetNullableInt(reader, nameof(BrowserType)).GetValueOrDefault();
             // The stored value replaces the lazy default; a null column leaves the field null, so
             // the next read of UrlScheme falls back to deriving it from Link.
-            UrlScheme = ReaderValues.t(reader, nameof(UrlScheme));
+            UrlScheme = DataReaderExtensions2.GetString(reader, nameof(UrlScheme));
             // The base class reads its own columns after the specific ones and returns the
             // finished instance.
             return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
@@ -205,22 +205,22 @@ namespace EvidenceCenter.DataModel.Browser
 
         int IOrderedItem.tz()
         {
-            return ((IIdentifiedRecord<TypedUrl>)this).a();
+            return ((ProfileRecord2<TypedUrl>)this).Flags();
         }
 
 		void IOrderedItem.f5(int id)
 		{
-			((IIdentifiedRecord<TypedUrl>)this).a(id);
+			((ProfileRecord2<TypedUrl>)this).SetDiskId(id);
 		}
 
 		int IOrderedItem.fc()
 		{
-			return ((IParentReference<TypedUrl>)this).a();
+			return ((DiskBackedEntity<TypedUrl>)this).Flags();
 		}
 
 		void IOrderedItem.fj(int version)
 		{
-			((IParentReference<TypedUrl>)this).a(version);
+			((DiskBackedEntity<TypedUrl>)this).SetDiskId(version);
 		}
 		#endregion
 	}
