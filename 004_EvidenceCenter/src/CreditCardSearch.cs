@@ -2,12 +2,12 @@ using System.Linq;
 
 public class CreditCardSearch : PredefinedSearchBase2
 {
-  public override string Name => "Properties_Terms_CreditCards";
-  public override string Pattern => "Properties_Resources_SearchingForCreditCardNumbers";
-  public override bool IsEnabled => false;
-  public override bool IsActive => true;
+  public override string Name() => "Properties_Terms_CreditCards";
+  public override string Pattern() => "Properties_Resources_SearchingForCreditCardNumbers";
+  public override bool IsEnabled() => false;
+  public override bool IsActive() => true;
 
-  public override PredefinedSearchEnum Preset => PredefinedSearchEnum.CreditCardNumbers;
+  public override PredefinedSearchEnum Preset() => PredefinedSearchEnum.CreditCardNumbers;
 
   public override bool TryResolve(string trimmedLowercaseName, NameOrdinalPair context)
   {

@@ -10,19 +10,19 @@ public class PredefinedSearchBuilder16 : PredefinedSearchBase
     [NonSerialized]
     internal string CachedKey;
 
-    public override string ResourceKey()
+    public override string Name()
     {
         // The key is a plain string, not checked by the compiler, and must match the resource name
         // exactly.
         return "Properties_Resources_BadWords";
     }
 
-    public override string SearchingResourceKey()
+    public override string Pattern()
     {
         return "Properties_Resources_SearchingForSexualWords";
     }
 
-    public override PredefinedSearchEnum SearchType()
+    public override PredefinedSearchEnum Preset()
     {
         return PredefinedSearchEnum.BadWords;
     }

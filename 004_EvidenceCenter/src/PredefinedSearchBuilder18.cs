@@ -10,17 +10,17 @@ public class PredefinedSearchBuilder18 : PredefinedSearchBase
     [NonSerialized]
     internal string CachedKey;
 
-    public override string ResourceKey()
+    public override string Name()
     {
         return "Properties_Resources_CityNames";
     }
 
-    public override string SearchingResourceKey()
+    public override string Pattern()
     {
         return "Properties_Resources_SearchingForCityNames";
     }
 
-    public override PredefinedSearchEnum SearchType()
+    public override PredefinedSearchEnum Preset()
     {
         return PredefinedSearchEnum.CityNames;
     }

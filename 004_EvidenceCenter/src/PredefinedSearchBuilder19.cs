@@ -10,17 +10,17 @@ public class PredefinedSearchBuilder19 : PredefinedSearchBase
     [NonSerialized]
     internal string CachedKey;
 
-    public override string ResourceKey()
+    public override string Name()
     {
         return "Properties_Resources_Countries";
     }
 
-    public override string SearchingResourceKey()
+    public override string Pattern()
     {
         return "Properties_Resources_SearchingForCountries";
     }
 
-    public override PredefinedSearchEnum SearchType()
+    public override PredefinedSearchEnum Preset()
     {
         return PredefinedSearchEnum.Countries;
     }

@@ -13,17 +13,17 @@ public class PredefinedSearchBuilder23 : PredefinedSearchBase
 	/// <summary>
 	/// Returns a resource key name, not the displayed text.
 	/// </summary>
-	public override string SuspiciousWordsKey()
+	public override string Name()
 	{
 		return "Properties_Resources_SuspiciousWords";
 	}
 
-	public override string SearchingForSuspiciousWordsKey()
+	public override string Pattern()
 	{
 		return "Properties_Resources_SearchingForSuspiciousWords";
 	}
 
-	public override PredefinedSearchEnum SearchType()
+	public override PredefinedSearchEnum Preset()
 	{
 		return PredefinedSearchEnum.ProfanityFinder;
 	}

@@ -11,19 +11,19 @@ public class PredefinedSearchBuilder24 : PredefinedSearchBase
     [NonSerialized]
     internal string CachedKey;
 
-    public override string ResourceKey()
+    public override string Name()
     {
         // The key uses the "Properties_Terms_" prefix, not "Properties_Resources_". It is a plain
         // string, so the compiler does not check it against the resource name.
         return "Properties_Terms_AdultSites";
     }
 
-    public override string SearchingResourceKey()
+    public override string Pattern()
     {
         return "Properties_Resources_SearchingForAdultSites";
     }
 
-    public override PredefinedSearchEnum SearchType()
+    public override PredefinedSearchEnum Preset()
     {
         return PredefinedSearchEnum.AdultSites;
     }

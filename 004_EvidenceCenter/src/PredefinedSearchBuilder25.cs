@@ -10,19 +10,19 @@ public class PredefinedSearchBuilder25 : PredefinedSearchBase
     [NonSerialized]
     internal string CachedKey;
 
-    public override string ResourceKey()
+    public override string Name()
     {
         // The "Properties_Terms_" prefix matches the other site and application lists. The key
         // string is not compiler-checked.
         return "Properties_Terms_CloudApplications";
     }
 
-    public override string SearchingResourceKey()
+    public override string Pattern()
     {
         return "Properties_Resources_SearchingForCloudApplications";
     }
 
-    public override PredefinedSearchEnum SearchType()
+    public override PredefinedSearchEnum Preset()
     {
         return PredefinedSearchEnum.CloudApplications;
     }

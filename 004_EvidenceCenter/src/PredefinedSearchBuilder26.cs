@@ -10,18 +10,18 @@ public class PredefinedSearchBuilder26 : PredefinedSearchBase
     [NonSerialized]
     internal string CachedKey;
 
-    public override string ResourceKey()
+    public override string Name()
     {
         // "Properties_Terms_" key. It is a plain string and is not checked by the compiler.
         return "Properties_Terms_DatingSites";
     }
 
-    public override string SearchingResourceKey()
+    public override string Pattern()
     {
         return "Properties_Resources_SearchingForDatingSites";
     }
 
-    public override PredefinedSearchEnum SearchType()
+    public override PredefinedSearchEnum Preset()
     {
         return PredefinedSearchEnum.DatingSites;
     }
