@@ -1,8 +1,16 @@
 namespace EvidenceCenter.Base.Acquisition.Mobile
 {
+    /// <summary>
+    /// The connection or mode a mobile device must be in before an acquisition can start.
+    /// </summary>
     public enum MobileConnectionType
     {
         None,
+        ADB,
+        Odin,
+        MTK,
+        Qualcomm,
+        Spreadtrum,
         AndroidConnection,
         AppleConnection,
         AppleDFUConnection,
@@ -10,7 +18,7 @@ namespace EvidenceCenter.Base.Acquisition.Mobile
         MtpConnection,
         PreloaderConnection,
         QualcommConnection,
-        SimCardConnection,
-        SpreadtrumConnection
+        SpreadtrumConnection,
+        SimCardConnection
     }
 }
