@@ -1,3 +1,4 @@
+using EvidenceCenter.Base.Time;
 using System;
 using System.Globalization;
 using System.Linq;
