@@ -27,7 +27,7 @@ public static class NumericHelpers
 		string text;
 		if (value != null)
 		{
-			text = TextUtil.a(value, HexPrefix, StringComparison.InvariantCulture);
+			text = TextUtil.RemovePrefix(value, HexPrefix, StringComparison.InvariantCulture);
 		}
 		else
 		{
@@ -41,7 +41,7 @@ public static class NumericHelpers
 		string text;
 		if (value != null)
 		{
-			text = TextUtil.a(value, HexPrefix, StringComparison.InvariantCulture);
+			text = TextUtil.RemovePrefix(value, HexPrefix, StringComparison.InvariantCulture);
 		}
 		else
 		{

@@ -22,14 +22,14 @@ public static class PathHelper
     {
         if (deviceType == DeviceType.Private)
         {
-            return TextUtil.a(path, devicePath, StringComparison.InvariantCulture);
+            return TextUtil.RemovePrefix(path, devicePath, StringComparison.InvariantCulture);
         }
 
         IFileSystem fileSystem = GetFileSystem(path);
         if (fileSystem != null)
         {
             string rootRawDirectory = fileSystem.RootRawDirectory;
-            return TextUtil.a(path, rootRawDirectory, StringComparison.InvariantCulture);
+            return TextUtil.RemovePrefix(path, rootRawDirectory, StringComparison.InvariantCulture);
         }
 
         return null;
