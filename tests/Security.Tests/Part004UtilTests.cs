@@ -88,4 +88,15 @@ public class Part004UtilTests
         broken[broken.Length - 1] = 200;
         Assert.Throws<FormatException>(() => PlistParser.Parse(broken));
     }
+
+    // Numbers in evidence text: hex values come with or without their "0x".
+    [Fact]
+    public void NumericHelpersReadHexWithOrWithoutPrefix()
+    {
+        Assert.True(NumericHelpers.TryParseHexUInt64("0x1F", out ulong withPrefix));
+        Assert.Equal(31UL, withPrefix);
+        Assert.True(NumericHelpers.TryParseHexInt64("ff", out long without));
+        Assert.Equal(255L, without);
+        Assert.False(NumericHelpers.TryParseHexInt64(null, out _));
+    }
 }
