@@ -122,7 +122,7 @@ namespace Fennetor.IO.Cache
 
 		public static FsDatabaseInstance GetDbInstance( IFileSystem fs ) => fs.DbCacheInstance;
 
-		internal static FileHashInfo GetFileHashInfo( UInt64 nativeAddr, IFileSystem fs ) => GetDbInstance( fs )?.CachedDatabase.Get< FileHashInfo >( null, $"{nameof( FileHashInfo.NativeAddr )} = {nativeAddr}", fs );
+		internal static FileHashInfo GetFileHashInfo( UInt64 nativeAddr, IFileSystem fs ) => GetDbInstance( fs )?.CachedDatabase.Get< FileHashInfo >( null, $"NativeAddr = {nativeAddr}", fs );
 
 		public static DirectoryInfoDto GetDirectory( string path, UInt64 inum, UInt64 parentInum, IFileSystem fs ) {
 			IEnumerable< DirectoryInfoDto > foundDirs;
@@ -132,7 +132,7 @@ namespace Fennetor.IO.Cache
 					// A positive parent address narrows the match to that parent; zero falls back
 					// to the address alone, which can return several entries for GetUnique to
 					// resolve.
-					foundDirs = parentInum > 0 ? db.Get< DirectoryInfoDto >( null, string.Format( NativeAddrAndParent, inum, parentInum ), fs ) : db.Get< DirectoryInfoDto >( null, $"{nameof( DirectoryInfoDto.NativeAddr )} = {inum}", fs );
+					foundDirs = parentInum > 0 ? db.Get< DirectoryInfoDto >( null, string.Format( NativeAddrAndParent, inum, parentInum ), fs ) : db.Get< DirectoryInfoDto >( null, $"NativeAddr = {inum}", fs );
 					break;
 
 				default:
@@ -151,9 +151,8 @@ namespace Fennetor.IO.Cache
 			switch (GetDbInstance(additionalParams.FileSystem)?.CachedDatabase)
 			{
 				case var db when db != null:
-					// The address column name is taken from DirectoryInfoDto, so this filter
-					// matches only while both DTOs use the same NativeAddr column name.
-					foundFiles = parentInum > 0 ? db.Get<FileInfoDto>(null, string.Format(NativeAddrAndParent, inum, parentInum), additionalParams) : db.Get<FileInfoDto>(null, $"{nameof(DirectoryInfoDto.NativeAddr)} = {inum}", additionalParams);
+					// File rows are filtered on the same NativeAddr column as directory rows.
+					foundFiles = parentInum > 0 ? db.Get<FileInfoDto>(null, string.Format(NativeAddrAndParent, inum, parentInum), additionalParams) : db.Get<FileInfoDto>(null, $"NativeAddr = {inum}", additionalParams);
 					break;
 
 				default:
@@ -214,7 +213,7 @@ namespace Fennetor.IO.Cache
 
 			return db.Get<ChildrenCounts>(
 				FileSystemEntryCountsChildrenFilter,
-				$"{nameof(ChildrenCounts.NativeAddr)} = {inum}", null
+				$"NativeAddr = {inum}", null
 			);
 		}
 		
