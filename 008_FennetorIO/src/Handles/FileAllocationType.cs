@@ -18,6 +18,12 @@ namespace Fennetor.IO.Handles
         Orphan = 32,
         Ext4Index = 64,
         Recycled = 128,
-        Restored = 256
+        Restored = 256,
+        /// <summary>
+        /// States of an in-memory process entry (FileInfoDto): exited, or still running. Their
+        /// numbers follow no stored source; they are the next free bits.
+        /// </summary>
+        Closed = 512,
+        InUse = 1024
     }
 }
