@@ -1,4 +1,3 @@
-using Fennetor.Core.Extensions;
 using Fennetor.Core.Helpers;
 using Fennetor.Core.Logging;
 using EvidenceCenter.Base.Db;
@@ -57,7 +56,7 @@ internal sealed class DatabaseUpgrader
 		// A stored status that already requires an update is returned before the case file is read
 		// at all.
 		DatabaseUpdateStatus storedStatus = versionStore.e();
-		if (storedStatus.RequiresUpdate())
+		if (storedStatus.RequiresUpdate)
 		{
 			return storedStatus;
 		}
@@ -99,7 +98,7 @@ internal sealed class DatabaseUpgrader
 	public DatabaseUpdateStatus UpgradeSchema(IDbConnection A_0, string A_1)
 	{
 		DatabaseUpdateStatus status = ApplyUpdateScripts(A_0, ReadVersion(A_1));
-		if (status.RequiresUpdate())
+		if (status.RequiresUpdate)
 		{
 			logger.LogError("Update of DB schema for '{0}' is failed", database.Name);
 			return status;

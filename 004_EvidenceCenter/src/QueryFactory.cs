@@ -9,7 +9,7 @@ public class QueryFactory
 	
 	public QueryFactory (IDatabaseSession executionContext)
 	{
-		this._builder = new SqlTranslator (executionContext.fp ());
+		this._builder = new SqlTranslator (executionContext.SqlExpression);
 	}
 	
 	public TextTerm Bind (string columnName, object columnValue)

@@ -8,7 +8,6 @@ using System.Linq;
 using Fennetor.Core.Logging;
 using EvidenceCenter.Base.Db;
 using EvidenceCenter.Database;
-using EvidenceCenter.Extraction.Framework.Viewer;
 
 /// <summary>
 /// Presents all basic database operations: inserts, deletes, selects and counts
@@ -35,12 +34,12 @@ public sealed partial class SqlRepository
 
 	private DbEngine Engine
 	{
-		get { return _database.Engine; }
+		get { return _database.DbEngine; }
 	}
 
 	private SqlExpressionBuilder Builder
 	{
-		get { return _database.ExpressionBuilder; }
+		get { return _database.SqlExpression; }
 	}
 
 	#endregion
@@ -147,7 +146,7 @@ public sealed partial class SqlRepository
 	/// </summary>
 	public void InsertBatch<TItem>(IDbTransaction dbTransaction, string tableName, string fieldName, IEnumerable<TItem> items)
 	{
-		using (IDbCommand createCommand = _database.StatementBuilder.CreateSingleFieldTableCommand<TItem>(dbTransaction, tableName, fieldName))
+		using (IDbCommand createCommand = _database.QueryFormatter.CreateSingleFieldTableCommand<TItem>(dbTransaction, tableName, fieldName))
 		{
 			// A null command from the builder means nothing is created or inserted.
 			if (createCommand == null)
@@ -165,7 +164,7 @@ public sealed partial class SqlRepository
 				return;
 		}
 
-		using (IDbCommand insertCommand = _database.StatementBuilder.CreateInsertCommand(dbTransaction, tableName, fieldName))
+		using (IDbCommand insertCommand = _database.QueryFormatter.CreateInsertCommand(dbTransaction, tableName, fieldName))
 		{
 			if (insertCommand == null)
 				return;
@@ -268,11 +267,11 @@ public sealed partial class SqlRepository
 
 	private int InsertItems(IDbTransaction dbTransaction, IEnumerable<IDbRecord> items, IDbRecord item, string tableName, bool isBulkInsert, ref int lastId)
 	{
-		using (IDbCommand cmd = _database.StatementBuilder.CreateEntityInsertCommand(Engine, dbTransaction, item, tableName))
+		using (IDbCommand cmd = _database.QueryFormatter.CreateEntityInsertCommand(Engine, dbTransaction, item, tableName))
 		{
 			// The Id parameter is added after the entity's own parameters. GetValuesToStore must
 			// return one value per non-Id parameter, in parameter order.
-			DbParameter idParam = _database.StatementBuilder.MakeParameter("Id", null);
+			DbParameter idParam = _database.QueryFormatter.MakeParameter("Id", null);
 			cmd.Parameters.Add(idParam);
 
 			var result = 0;
@@ -311,7 +310,7 @@ public sealed partial class SqlRepository
 
 	private void StoreLastId(IDbTransaction dbTransaction, string tableName, int lastId, bool keyMissing)
 	{
-		string query = _database.StatementBuilder.BuildUniqueKeyStatement(tableName, lastId, !keyMissing);
+		string query = _database.QueryFormatter.BuildUniqueKeyStatement(tableName, lastId, !keyMissing);
 		using (IDbCommand cmd = _database.CreateCommand(query, dbTransaction))
 			cmd.ExecuteNonQuery();
 	}
@@ -339,7 +338,7 @@ public sealed partial class SqlRepository
 
 	private bool TryGetMaxId(string tableName, IDbTransaction dbTransaction, out int maxId, bool fallback = false)
 	{
-		string query = _database.StatementBuilder.BuildMaxIdQuery(tableName, !fallback);
+		string query = _database.QueryFormatter.BuildMaxIdQuery(tableName, !fallback);
 		// A null scalar means no stored value. maxId is then 0 and the method returns false.
 		object result = _database.ExecuteScalar2(query, dbTransaction);
 		if (result == null)
@@ -397,7 +396,7 @@ public sealed partial class SqlRepository
 		if (item == null)
 			return 0;
 
-		using (IDbCommand cmd = _database.StatementBuilder.CreateUpdateCommand(transaction, item, itemTypeNames))
+		using (IDbCommand cmd = _database.QueryFormatter.CreateUpdateCommand(transaction, item, itemTypeNames))
 		{
 			if (cmd == null)
 				return 0;
@@ -425,7 +424,7 @@ public sealed partial class SqlRepository
 		if (item == null)
 			return;
 
-		using (IDbCommand cmd = _database.StatementBuilder.CreateUpdateCommandFromValues(transaction, item, conditionFormat, values))
+		using (IDbCommand cmd = _database.QueryFormatter.CreateUpdateCommandFromValues(transaction, item, conditionFormat, values))
 			ExceptionHelper.SafeLoggedHandler(_logger, () => { cmd?.ExecuteNonQuery(); }, null, null, false);
 	}
 
@@ -470,7 +469,7 @@ public sealed partial class SqlRepository
 	{
 		T item = new T();
 		string tableName = item.TableName;
-		string fullQuery = _database.StatementBuilder.BuildSelectFrom(tableName, condition, new[] { "Id" }, 1);
+		string fullQuery = _database.QueryFormatter.BuildSelectFrom(tableName, condition, new[] { "Id" }, 1);
 		return _database.ReadAll<bool>(fullQuery, reader => reader.Read(), connection);
 	}
 
@@ -489,7 +488,7 @@ public sealed partial class SqlRepository
 	public IReadOnlyList<T> SelectPage<T>(int from, SortKey sortKey, int count, ValueNode condition, object criterionArgument)
 		where T : IRecordInitializer<T>, IDbRecord, new()
 	{
-		return SelectPageQuery<T>(from, sortKey, count, _database.ConditionFormatter.Format(condition), criterionArgument, null);
+		return SelectPageQuery<T>(from, sortKey, count, _database.SqlExpressionEx.Compile(condition), criterionArgument, null);
 	}
 
 	/// <summary>
@@ -592,7 +591,7 @@ public sealed partial class SqlRepository
 	public int CountOrdered<T>(ValueNode condition)
 		where T : IRecordInitializer<T>, IDbRecord, new()
 	{
-		return CountWithQuery<T>(_database.ConditionFormatter.Format(condition), null);
+		return CountWithQuery<T>(_database.SqlExpressionEx.Compile(condition), null);
 	}
 
 	/// <summary>
@@ -747,7 +746,7 @@ public sealed partial class SqlRepository
 		where T : IRecordInitializer<T>, IDbRecord, new()
 	{
 		T item = new T();
-		string query = _database.StatementBuilder.BuildSelectFrom(item.TableName, Builder.Equal("Id", id, null), new[] { fieldName }, -1);
+		string query = _database.QueryFormatter.BuildSelectFrom(item.TableName, Builder.Equal("Id", id, null), new[] { fieldName }, -1);
 		return _database.ReadAll<TResult>(query, reader =>
 		{
 			// A missing row is logged and yields default(TResult).

@@ -26,13 +26,13 @@ public abstract class DatabaseInstanceProtoBase : IDatabaseSession, IDisposable
 
     public abstract DbEngine DbEngine { get; }
 
-    public abstract ModelHelper2 ModelHelper { get; }
+    public abstract SqlRepository ModelHelper { get; }
 
-    public abstract SqlQueryFormatter QueryFormatter { get; }
+    public abstract SqlStatementBuilder QueryFormatter { get; }
 
     public abstract SqlExpressionBuilder SqlExpression { get; }
 
-    public abstract ExtendedSqlExpression SqlExpressionEx { get; }
+    public abstract QueryFactory SqlExpressionEx { get; }
 
     public abstract long Size();
 
@@ -40,11 +40,11 @@ public abstract class DatabaseInstanceProtoBase : IDatabaseSession, IDisposable
 
     public abstract void Merge(IDatabaseSession? source = null);
 
-    public abstract SchemaInfo CreateQuery();
+    public abstract DatabaseUpdateStatus CreateQuery();
 
-    public abstract SchemaInfo BeginTransaction();
+    public abstract DatabaseUpdateStatus BeginTransaction();
 
-    public abstract SchemaInfo GetQueryBuilder();
+    public abstract DatabaseUpdateStatus GetQueryBuilder();
 
     public abstract IDbCommand CreateCommand(string sql, IDbTransaction? transaction);
 
@@ -60,7 +60,7 @@ public abstract class DatabaseInstanceProtoBase : IDatabaseSession, IDisposable
 
     public abstract T QueryWithTransaction<T>(Func<IDbTransaction, T> op);
 
-    public abstract PendingOperation ScheduleAction(Action op);
+    public abstract SignalingAction ScheduleAction(Action op);
 
     public abstract void ReadEach(string sql, Action<IDataReader> op, IDbConnection? providedConnection = null);
 

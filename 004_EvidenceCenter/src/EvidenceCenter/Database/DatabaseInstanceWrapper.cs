@@ -99,7 +99,7 @@ namespace EvidenceCenter.Database
 		{
 			// Reports the group's recorded Timestamp() instead of a byte count, and 0 when no
 			// record exists for the group.
-			return GroupRecord.Find((IDatabaseSession)instance, group)?.Timestamp() ?? 0L;
+			return GroupRecord.Find((IDatabaseSession)instance, group)?.Timestamp ?? 0L;
 		}
 		public override bool Exists(string name)
 		{

@@ -157,8 +157,8 @@ namespace EvidenceCenter.Base.Db
         /// </summary>
         protected DatabaseInstance(IDataSourceContext settings)
         {
-            Logger = settings.Logger();
-            deserializationPath = settings.Description();
+            Logger = settings.Logger;
+            deserializationPath = settings.Description;
         }
 
         /// <exclude />
@@ -342,7 +342,7 @@ namespace EvidenceCenter.Base.Db
         public sealed override long Size()
         {
             // Returns 0 when no record is found for this group.
-            return GroupRecord.Find(this, DbGroup)?.Timestamp() ?? 0L;
+            return GroupRecord.Find(this, DbGroup)?.Timestamp ?? 0L;
         }
 
         /// <exclude />

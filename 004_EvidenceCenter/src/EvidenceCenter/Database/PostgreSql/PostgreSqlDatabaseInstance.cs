@@ -145,7 +145,7 @@ namespace EvidenceCenter.Database.PostgreSql
             return value;
         }
 
-        protected sealed override SqlQueryFormatter CreateQueryFormatter()
+        protected sealed override SqlStatementBuilder CreateQueryFormatter()
         {
             return new PostgresSqlDialect(this);
         }

@@ -51,9 +51,9 @@ namespace EvidenceCenter.Database.Sqlite
         /// error is logged and a NotPossibleToInit result with the current Version is returned
         /// instead of propagating.
         /// </summary>
-        public override SchemaInfo BeginTransaction()
+        public override DatabaseUpdateStatus BeginTransaction()
         {
-            return Fennetor.Core.Logging.ExceptionHelper.SafeLoggedHandler<SchemaInfo>(this.Logger, new Func<SchemaInfo>(this.ResetDistributedState), new SchemaInfo(DatabaseUpdateCodes.NotPossibleToInit, Version), null, null);
+            return Fennetor.Core.Logging.ExceptionHelper.SafeLoggedHandler<DatabaseUpdateStatus>(this.Logger, new Func<DatabaseUpdateStatus>(this.ResetDistributedState), new DatabaseUpdateStatus(DatabaseUpdateCodes.NotPossibleToInit, Version), null, null);
         }
 
         protected override bool CheckConnection(
@@ -109,11 +109,11 @@ namespace EvidenceCenter.Database.Sqlite
         /// Runs through SafeLoggedHandler in BeginTransaction; Guid.Empty clears the analysis id on
         /// the stored records.
         /// </summary>
-        private SchemaInfo ResetDistributedState()
+        private DatabaseUpdateStatus ResetDistributedState()
         {
             DatabaseHelper.UpdateByAnalysisId(this, Guid.Empty);
             DatabaseHelper.ResetTaskStatus(this);
-            return SchemaInfo.Default;
+            return DatabaseUpdateStatus.Default;
         }
     }
 }

@@ -69,7 +69,7 @@ namespace EvidenceCenter.Database.Sqlite
             RemoteConnectionDatabaseInstance result;
             // Returning null here means a missing remoteconnection.db is never created unless the
             // caller passes create as true; callers must handle a null result.
-            if (!create && !File.Exists(Path.Combine(source.Name(), "remoteconnection.db")))
+            if (!create && !File.Exists(Path.Combine(source.Name, "remoteconnection.db")))
             {
                 result = null;
             }

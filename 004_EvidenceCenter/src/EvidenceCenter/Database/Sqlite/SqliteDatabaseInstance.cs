@@ -70,7 +70,7 @@ namespace EvidenceCenter.Database.Sqlite
 
         protected SqliteDatabaseInstance(IReadOnlySource cfg) : base(cfg)
         {
-            dbFolder = cfg.Name();
+            dbFolder = cfg.Name;
 
             // Initialize connection strings
             InitializeConnections(Name, cfg);
@@ -78,7 +78,7 @@ namespace EvidenceCenter.Database.Sqlite
 
         protected SqliteDatabaseInstance(string name, IReadOnlySource cfg) : base(cfg)
         {
-            dbFolder = cfg.Name();
+            dbFolder = cfg.Name;
 
             // Initialize connection strings
             InitializeConnections(name, cfg);
@@ -86,7 +86,7 @@ namespace EvidenceCenter.Database.Sqlite
 
         private void InitializeConnections(string name, IReadOnlySource cfg)
         {
-            var readOnly = cfg.IsReadOnly();
+            var readOnly = cfg.IsReadOnly;
             var initialFilePath = PrepareInitialFile(name, cfg, readOnly);
 
             var readOnlyConnectionString = BuildConnectionString(initialFilePath, true);
@@ -121,7 +121,7 @@ namespace EvidenceCenter.Database.Sqlite
         #endregion
 
         #region CreateQueryFormatter
-        protected sealed override SqlQueryFormatter CreateQueryFormatter()
+        protected sealed override SqlStatementBuilder CreateQueryFormatter()
         {
             return new SqliteDialect(this);
         }
@@ -209,8 +209,8 @@ namespace EvidenceCenter.Database.Sqlite
         /// </summary>
         string PrepareInitialFile(string name, IReadOnlySource cfg, bool readOnly)
         {
-            var dbPath = cfg.Name();
-            var logger = cfg.Logger();
+            var dbPath = cfg.Name;
+            var logger = cfg.Logger;
 
             if (!readOnly)
                 dbPath = IoHelper.EnsureExistence(dbPath);
