@@ -8,6 +8,16 @@ using System.Data.Common;
 /// </summary>
 public interface IDatabaseSession : IDisposable
 {
+	bool IsExportable { get; }
+
+	EvidenceCenter.Database.DbGroup DbGroup { get; }
+
+	EvidenceCenter.Database.DbEngine DbEngine { get; }
+
+	SqlExpressionBuilder SqlExpression { get; }
+
+	QueryFactory SqlExpressionEx { get; }
+
 	long Size();
 
 	/// <param name="dbName">name of db to check</param>

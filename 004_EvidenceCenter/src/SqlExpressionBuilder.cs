@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data.SqlTypes;
 using System.Globalization;
 using System.Linq;
+using EvidenceCenter.Base.Time;
 
 /// <summary>
 /// Builds SQL condition text by splicing literals into the string; subclasses supply column, Guid

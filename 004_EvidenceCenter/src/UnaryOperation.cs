@@ -8,11 +8,8 @@ public class UnaryOperation : NamedTerm
     {
     }
 
-    protected override TermKind UnaryOperationType
+    protected override TermKind GetTermKind()
     {
-        get
-        {
-            return TermKind.Indexed;
-        }
+        return TermKind.Unary;
     }
 }
