@@ -81,7 +81,7 @@ namespace EvidenceCenter.Base.Db
         /// <summary>
         /// Проверка создания базы данных
         /// </summary>
-        protected bool IsInitialized => dbTransaction.IsMutexCreated() && !string.IsNullOrEmpty(readOnlyConnectionString);
+        protected bool IsInitialized => dbTransaction.Connected && !string.IsNullOrEmpty(readOnlyConnectionString);
 
         /// <summary>
         /// Версия базы данных
@@ -212,7 +212,7 @@ namespace EvidenceCenter.Base.Db
             // The lock object may generate its own mutex name when none was passed in. Storing it
             // back puts it in the serialized settings, so a child process built by Merge reuses
             // the same mutex.
-            dbLockMutexName = dbTransaction.GetMutexName();
+            dbLockMutexName = dbTransaction.ConnectionString;
         }
 
         /// <exclude />
@@ -234,7 +234,7 @@ namespace EvidenceCenter.Base.Db
         {
             // This uses the instance's own DbGroup. QueueActionInGroup is the variant that lets
             // the caller pick the group.
-            return dbTransaction.GetDbLockObject(onLockAcquirementFailed, DbGroup);
+            return dbTransaction.Dispatch(onLockAcquirementFailed, DbGroup);
         }
 
         /// <summary>
@@ -243,13 +243,13 @@ namespace EvidenceCenter.Base.Db
         /// </summary>
         internal SignalingAction QueueActionInGroup(Action onLockAcquirementFailed, DbGroup group)
         {
-            return dbTransaction.GetDbLockObject(onLockAcquirementFailed, group);
+            return dbTransaction.Dispatch(onLockAcquirementFailed, group);
         }
 
         /// <exclude />
         public sealed override void RunWithTransaction(Action<IDbTransaction> transaction)
         {
-            dbTransaction.WriteTransaction(transaction, DbGroup);
+            dbTransaction.GetDataWithTransaction(transaction, DbGroup);
         }
 
         /// <summary>
@@ -257,13 +257,13 @@ namespace EvidenceCenter.Base.Db
         /// </summary>
         internal void RunInGroup(Action<IDbTransaction> transaction, DbGroup group)
         {
-            dbTransaction.WriteTransaction(transaction, group);
+            dbTransaction.GetDataWithTransaction(transaction, group);
         }
 
         /// <exclude />
         public sealed override T QueryWithTransaction<T>(Func<IDbTransaction, T> transaction)
         {
-            return dbTransaction.WriteTransaction(transaction, DbGroup);
+            return dbTransaction.GetDataWithTransaction(transaction, DbGroup);
         }
 
         /// <summary>
@@ -271,13 +271,13 @@ namespace EvidenceCenter.Base.Db
         /// </summary>
         internal T ExecuteInGroup<T>(Func<IDbTransaction, T> transaction, DbGroup specificGroup)
         {
-            return dbTransaction.WriteTransaction(transaction, specificGroup);
+            return dbTransaction.GetDataWithTransaction(transaction, specificGroup);
         }
 
         /// <exclude />
         public sealed override void RunInTransaction(Action action)
         {
-            dbTransaction.ExecuteDdl(action, DbGroup);
+            dbTransaction.MakeDataWithTransaction(action, DbGroup);
         }
 
         /// <summary>
@@ -285,13 +285,13 @@ namespace EvidenceCenter.Base.Db
         /// </summary>
         internal void RunInGroup(Action action, DbGroup specificGroup)
         {
-            dbTransaction.ExecuteDdl(action, specificGroup);
+            dbTransaction.MakeDataWithTransaction(action, specificGroup);
         }
 
         /// <exclude />
         public sealed override T Execute<T>(Func<T> action)
         {
-            return dbTransaction.ExecuteDdl(action, DbGroup);
+            return dbTransaction.MakeDataWithTransaction(action, DbGroup);
         }
 
         /// <summary>
@@ -299,7 +299,7 @@ namespace EvidenceCenter.Base.Db
         /// </summary>
         internal T ExecuteInGroup<T>(Func<T> action, DbGroup specificGroup)
         {
-            return dbTransaction.ExecuteDdl<T>(action, specificGroup);
+            return dbTransaction.MakeDataWithTransaction<T>(action, specificGroup);
         }
 
         /// <exclude />
@@ -329,13 +329,13 @@ namespace EvidenceCenter.Base.Db
         /// <exclude />
         public sealed override T ReadAll<T>(string command, Func<IDataReader, T> handler, IDbConnection connection = null)
         {
-            return dbTransaction.ExecuteReader(command, handler, connection);
+            return dbTransaction.RunWithReader(command, handler, connection);
         }
 
         /// <exclude />
         public sealed override void ReadEach(string command, Action<IDataReader> handler, IDbConnection connection = null)
         {
-            dbTransaction.ExecuteReader(command, handler, connection);
+            dbTransaction.RunWithReader(command, handler, connection);
         }
 
         /// <exclude />
@@ -400,7 +400,7 @@ namespace EvidenceCenter.Base.Db
 
         protected void RunLocked(Action action)
         {
-            dbTransaction.ExecuteLocked(action, DbGroup);
+            dbTransaction.Enqueue(action, DbGroup);
         }
 
         private void CloseConnections()
@@ -409,7 +409,7 @@ namespace EvidenceCenter.Base.Db
             {
                 // The lock is released before the write connection is disposed, and the field is
                 // cleared so CloseConnections does nothing more on a second call.
-                dbTransaction.ResetLock();
+                dbTransaction.Dispose();
             }
             dbTransaction = null;
 

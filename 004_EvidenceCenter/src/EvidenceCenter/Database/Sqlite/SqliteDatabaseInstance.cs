@@ -244,7 +244,7 @@ namespace EvidenceCenter.Database.Sqlite
                     File.Copy(precompPath, file, true);
                     return true;
 
-                }, false, _ => true);
+                }, false, _ => true, null);
             }
 
             logger.Trace("Precompiled DB '{0}' not found", precompPath);
