@@ -140,7 +140,7 @@ public static class FeaturesManagerFactory
     /// </summary>
     public static FeaturesManager Create()
     {
-        var featureChecker = new FeaturesManager(Path.ApplicationFolder);
+        var featureChecker = new FeaturesManager();
 
         if (featureChecker.IsConfigurationValid)
             return featureChecker;
