@@ -1,6 +1,10 @@
 using System;
 using Xunit;
 
+// Mono 6.8's runtime crashes now and then when test classes load the library's types on
+// several threads at once: the tests run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Security.Tests
 {
     /// <summary>
