@@ -29,7 +29,7 @@ public class WhereClause
 
     public static WhereClause Equal(IDatabaseSession session, string column, object val)
     {
-        var param = session.GetParameterFactory().CreateParameter(column, val);
+        var param = session.QueryFormatter.MakeParameter(column, val);
         return new WhereClause($"{column} = {param.ParameterName}", param);
     }
 
@@ -91,13 +91,13 @@ public class WhereClause
 
     public static WhereClause GreaterThan(IDatabaseSession session, string name, object value)
     {
-        var dbParam = session.GetParameterFactory().CreateParameter(name, value);
+        var dbParam = session.QueryFormatter.MakeParameter(name, value);
         return new WhereClause($"{name} > {dbParam.ParameterName}", dbParam);
     }
 
     public static WhereClause LessThan(IDatabaseSession session, string name, object value)
     {
-        var dbParam = session.GetParameterFactory().CreateParameter(name, value);
+        var dbParam = session.QueryFormatter.MakeParameter(name, value);
         return new WhereClause($"{name} < {dbParam.ParameterName}", dbParam);
     }
 }
@@ -123,15 +123,15 @@ public static class DatabaseHelper
     public static void UpdateByAnalysisId(IDatabaseSession session, Guid evidence)
     {
         // Id > 0 serves as a match-all condition for clearing whole tables.
-        var whereId = session.GetExpressionBuilder().GreaterThan("Id", 0, null);
+        var whereId = session.SqlExpression.GreaterThan("Id", 0, null);
         // An empty Guid means every analysis; only the post-processor queue is filtered by
         // analysis, the calculation queues are always cleared completely.
-        var whereAnalysisId = evidence == Guid.Empty ? whereId : session.GetExpressionBuilder().Equal("AnalysisId", evidence, null);
+        var whereAnalysisId = evidence == Guid.Empty ? whereId : session.SqlExpression.Equal("AnalysisId", evidence, null);
         session.RunWithTransaction(tx =>
         {
-            session.GetRepository().DeleteWhere(tx, "PostProcessorQueue", whereAnalysisId);
-            session.GetRepository().DeleteWhere(tx, "ContactCalculationQueueItem", whereId);
-            session.GetRepository().DeleteWhere(tx, "EntityCalculationQueue", whereId);
+            session.ModelHelper.DeleteWhere(tx, "PostProcessorQueue", whereAnalysisId);
+            session.ModelHelper.DeleteWhere(tx, "ContactCalculationQueueItem", whereId);
+            session.ModelHelper.DeleteWhere(tx, "EntityCalculationQueue", whereId);
         });
     }
 }
@@ -181,16 +181,16 @@ internal sealed class GroupRecord : IRecordInitializer<GroupRecord>, IDbRecord
     }
     public static GroupRecord Find(IDatabaseSession session, EvidenceCenter.Database.DbGroup dbGroup)
     {
-        var whereId = session.GetExpressionBuilder().GreaterThan("Id", 0, null);
+        var whereId = session.SqlExpression.GreaterThan("Id", 0, null);
         // Only PostgreSQL filters by group; other engines take the first row with a positive Id
         // whatever its group.
-        if (session.GetDbEngine() == DbEngine.PostgreSql)
+        if (session.DbEngine == DbEngine.PostgreSql)
         {
-            var whereGroup = session.GetExpressionBuilder().Equal(tableName, dbGroup, null);
-            return session.GetRepository().FindFirst<GroupRecord>(session.GetExpressionBuilder().And(whereId, whereGroup), null);
+            var whereGroup = session.SqlExpression.Equal(tableName, dbGroup, null);
+            return session.ModelHelper.FindFirst<GroupRecord>(session.SqlExpression.And(whereId, whereGroup), null);
         }
         else
-            return session.GetRepository().FindFirst<GroupRecord>(whereId, null);
+            return session.ModelHelper.FindFirst<GroupRecord>(whereId, null);
     }
 
     public static void Save(DatabaseInstance databaseInstance, EvidenceCenter.Database.DbGroup dbGroup, IDbTransaction tx)

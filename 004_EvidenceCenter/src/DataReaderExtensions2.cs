@@ -3,6 +3,7 @@ using System.Data;
 using System.Data.SqlTypes;
 using System.Globalization;
 using EvidenceCenter.Base.Db;
+using EvidenceCenter.Base.Time;
 
 public static class DataReaderExtensions2
 {
@@ -284,17 +285,17 @@ public static class DataReaderExtensions2
 	public static DateTime GetDateTimeUtc(this IDataReader reader, string name)
 	{
 		// Only the Kind label changes here. The clock value is not shifted.
-		return DateTime.SpecifyKind(reader.GetDateTime(name), DateTimeKind.Utc);
+		return DateTime.SpecifyKind(GetDateTime(reader, name), DateTimeKind.Utc);
 	}
 
 	public static DateTime GetDateTimeLocal(this IDataReader reader, string name)
 	{
-		return DateTime.SpecifyKind(reader.GetDateTime(name), DateTimeKind.Local);
+		return DateTime.SpecifyKind(GetDateTime(reader, name), DateTimeKind.Local);
 	}
 
 	public static DateTime GetDateTimeFromTicks(this IDataReader reader, string name)
 	{
-		return reader.GetLong(name).ToDateTimeUtc(false);
+		return TimeFormatHelper.ToDateTimeUtc(reader.GetLong(name), false);
 	}
 
 	private const string DateTimeFormat = "yyyy-MM-dd HH:mm:ss.FFFFFFF";

@@ -39,7 +39,7 @@ internal sealed class DatabaseUpgrader
 	{
 		// The scalar query must return exactly 1 to read the table; any other count yields
 		// SchemaVersion.Zero, and any exception yields SchemaVersion.Unknown.
-		return ExceptionHelper.SafeLoggedHandler(logger, () => (Convert.ToInt64(database.ExecuteScalar2(A_0, null)) == 1L) ? database.ReadAll(database.QueryFormatter.l("DbVersion", 0, new SortKey(Guid.Empty, BuildColumn, false), 1, new string[3] { MajorColumn, MinorColumn, BuildColumn }), (Func<IDataReader, SchemaVersion>)((IDataReader reader) =>
+		return ExceptionHelper.SafeLoggedHandler(logger, () => (Convert.ToInt64(database.ExecuteScalar2(A_0, null)) == 1L) ? database.ReadAll(database.QueryFormatter.BuildPagedSelect("DbVersion", 0, new SortKey(Guid.Empty, BuildColumn, false), 1, new string[3] { MajorColumn, MinorColumn, BuildColumn }), (Func<IDataReader, SchemaVersion>)((IDataReader reader) =>
 		{
 			reader.Read();
 			return new SchemaVersion

@@ -14,6 +14,10 @@ public interface IDatabaseSession : IDisposable
 
 	EvidenceCenter.Database.DbEngine DbEngine { get; }
 
+	SqlRepository ModelHelper { get; }
+
+	SqlStatementBuilder QueryFormatter { get; }
+
 	SqlExpressionBuilder SqlExpression { get; }
 
 	QueryFactory SqlExpressionEx { get; }

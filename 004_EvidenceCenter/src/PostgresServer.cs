@@ -84,8 +84,8 @@ public static class PostgresServer
   {
     // Each value is wrapped in double quotes without escaping, so a value holding a double quote
     // breaks the command line.
-    return @"initdb -D """ + options.Name() + @""" -l """ + options.Password()
-      + @""" -o ""-U " + options.FileNamePattern() + @" -E " + options.Culture() + @" -A trust""";
+    return @"initdb -D """ + options.Name + @""" -l """ + options.Password
+      + @""" -o ""-U " + options.FileNamePattern + @" -E " + options.Culture + @" -A trust""";
   }
   /// <summary>
   /// Get start command line arguments
@@ -94,7 +94,7 @@ public static class PostgresServer
   public static string StartCommand(IExtractionOptions options)
   {
     // The -o string passes -F and the -p value through to the server process.
-    return @"start -D """ + options.Name() + @""" -l """ + options.Password() + @""" -o ""-F -p " + options.OutputFolder() + @"""";
+    return @"start -D """ + options.Name + @""" -l """ + options.Password + @""" -o ""-F -p " + options.OutputFolder + @"""";
   }
   /// <summary>
   /// Get stop command line arguments
@@ -102,6 +102,6 @@ public static class PostgresServer
   /// <param name="options">Server options</param>
   public static string StopCommand(IExtractionOptions options)
   {
-    return @"stop -D """ + options.Name() + @"""";
+    return @"stop -D """ + options.Name + @"""";
   }
 }

@@ -10,7 +10,7 @@ public static class QueryHelpers
 	{
 		// Each condition is parenthesised; for example A, B, C becomes "((A) AND (B)) AND (C)". No
 		// conditions gives an empty string.
-		return session.fp ().a (tableName, conditions.Aggregate (string.Empty, (combined, condition) =>
+		return session.SqlExpression.And (tableName, conditions.Aggregate (string.Empty, (combined, condition) =>
 		{
 			if (!string.IsNullOrEmpty (combined))
 				return string.Format ("({0}) AND ({1})", combined, condition);
@@ -25,7 +25,7 @@ public static class QueryHelpers
 		if (string.IsNullOrEmpty (tableName))
 			return columnName;
 		
-		return session.fp ().a (tableName, columnName);
+		return session.SqlExpression.And (tableName, columnName);
 	}
 
 	public static WhereClause ResolveColumnOr (IDatabaseSession session, string tableName, WhereClause clause)

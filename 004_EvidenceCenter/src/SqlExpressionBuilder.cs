@@ -31,6 +31,12 @@ public abstract class SqlExpressionBuilder {
       return column + " = " + text;
    }
 
+   /// <summary>
+   /// Joins two columns: the second is a column name, not a value, so it is written unquoted.
+   /// </summary>
+   public string EqualColumns(string column, string otherColumn, string format = null)
+       => column + " = " + (string.IsNullOrEmpty(format) ? otherColumn : string.Format(format, otherColumn));
+
    public string Not(string condition) {
       return "NOT (" + condition + ")";
    }

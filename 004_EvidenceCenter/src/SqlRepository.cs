@@ -146,7 +146,7 @@ public sealed partial class SqlRepository
 	/// </summary>
 	public void InsertBatch<TItem>(IDbTransaction dbTransaction, string tableName, string fieldName, IEnumerable<TItem> items)
 	{
-		using (IDbCommand createCommand = _database.QueryFormatter.CreateSingleFieldTableCommand<TItem>(dbTransaction, tableName, fieldName))
+		using (IDbCommand createCommand = _database.QueryFormatter.CreateInsertCommand<TItem>(dbTransaction, tableName, fieldName))
 		{
 			// A null command from the builder means nothing is created or inserted.
 			if (createCommand == null)
@@ -438,6 +438,32 @@ public sealed partial class SqlRepository
 	public T FindFirst<T>(string criterion, object criterionArgument = null) where T : IRecordInitializer<T>, IDbRecord, new()
 	{
 		return GetElement<T>((SortKey)null, criterion, criterionArgument);
+	}
+
+	/// <summary>
+	/// Reads the first row by the sort key that matches the criterion; default when none matches
+	/// </summary>
+	private T GetElement<T>(SortKey sortKey, string criterion, object criterionArgument) where T : IRecordInitializer<T>, IDbRecord, new()
+	{
+		SortKey[] sortKeys = sortKey != null ? new[] { sortKey } : null;
+		return GetElements<T>(null, 0, sortKeys, 1, criterion, criterionArgument, null).FirstOrDefault();
+	}
+
+	/// <summary>
+	/// Reads a page of rows of T's table, each row initialized by the record's own reader
+	/// </summary>
+	private IReadOnlyList<T> GetElements<T>(string suffix, int from, IList<SortKey> sortKeys, int count, string condition,
+		object criterionArgument, IDbConnection connection) where T : IRecordInitializer<T>, IDbRecord, new()
+	{
+		T item = new T();
+		string query = _database.QueryFormatter.BuildSelectStatement(item.TableName, suffix, from, sortKeys, count, condition, item.GetFieldsToLoad(Engine));
+		return _database.ReadAll<IReadOnlyList<T>>(query, reader =>
+		{
+			var items = new List<T>();
+			while (reader.Read())
+				items.Add(new T().InitializeByReader(Engine, reader, criterionArgument));
+			return items;
+		}, connection);
 	}
 
 	/// <summary>

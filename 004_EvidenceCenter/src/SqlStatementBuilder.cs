@@ -143,10 +143,10 @@ public abstract class SqlStatementBuilder
         // on the engine-specific picture id column to the main Id.
         if (((condition.Contains(SqlStatementBuilder.MetaPropsAlias))))
         {
-            var idColumn = ColumnNames.PictureIdColumnName(session.f4());
+            var idColumn = ColumnNames.PictureIdColumnName(session.DbEngine);
             var metaColumns = (new string[] { idColumn, "PropertyId", "DoubleValue", "IntValue", "StringValue", "DateTimeValue", "BooleanValue", "LongValue" });
             builder.Append(string.Concat(", (SELECT ", (string.Join(", ", metaColumns)), " FROM MetaPropertyValue) as metaProps"));
-            condition = ((session.fp()).a(condition, ((session.fp()).t(string.Concat("metaProps.", idColumn), "Id", null))));
+            condition = ((session.SqlExpression).And(condition, ((session.SqlExpression).EqualColumns(string.Concat("metaProps.", idColumn), "Id", null))));
         }
 
         builder.Append(" WHERE ");
@@ -192,7 +192,7 @@ public abstract class SqlStatementBuilder
     {
         // Only PostgreSql with a non-empty condition gets the estimate; every other engine, and an
         // unfiltered PostgreSql table, gets an exact COUNT(*).
-        if (((session.f4()) != (DbEngine.PostgreSql)) || ((string.IsNullOrEmpty(where))))
+        if (((session.DbEngine) != (DbEngine.PostgreSql)) || ((string.IsNullOrEmpty(where))))
         {
             return SqlStatementBuilder.BuildCountSql(session, suffix, tableName, where);
         }

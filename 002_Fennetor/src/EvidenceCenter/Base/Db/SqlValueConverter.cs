@@ -9,19 +9,24 @@ namespace EvidenceCenter.Base.Db
 	/// </summary>
 	public static class SqlValueConverter
 	{
-		public static int GetIntValue(object value)
+		public static int GetIntValue(this object value)
 		{
 			return IsNull(value) ? 0 : Convert.ToInt32(value, CultureInfo.InvariantCulture);
 		}
 
-		public static long GetLongValue(object value)
+		public static long GetLongValue(this object value)
 		{
 			return IsNull(value) ? 0L : Convert.ToInt64(value, CultureInfo.InvariantCulture);
 		}
 
-		public static float GetFloatValue(object value)
+		public static float GetFloatValue(this object value)
 		{
 			return IsNull(value) ? 0f : Convert.ToSingle(value, CultureInfo.InvariantCulture);
+		}
+
+		public static double GetDoubleValue(this object value)
+		{
+			return IsNull(value) ? 0d : Convert.ToDouble(value, CultureInfo.InvariantCulture);
 		}
 
 		private static bool IsNull(object value)

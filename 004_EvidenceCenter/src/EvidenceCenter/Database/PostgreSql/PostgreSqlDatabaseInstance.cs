@@ -105,7 +105,7 @@ namespace EvidenceCenter.Database.PostgreSql
             var mainDBConnectionString = GetConnectionString(pooling: true);
             // For recursive options no auto-create connection string is passed, so only the pooled
             // main connection string is set up.
-            var autoCreateDB = @params.IsRecursive() ? null : BuildConnectionString(@params, Name);
+            var autoCreateDB = @params.IsRecursive ? null : BuildConnectionString(@params, Name);
             SetUpConnections(autoCreateDB, mainDBConnectionString);
         }
 
@@ -212,7 +212,7 @@ namespace EvidenceCenter.Database.PostgreSql
             try
             {
                 // With no excluded paths, nothing is created.
-                foreach (var database in @params.ExcludedPaths())
+                foreach (var database in @params.ExcludedPaths)
                     AutocreateDB(@params, database, conn);
             }
             finally
@@ -237,7 +237,7 @@ namespace EvidenceCenter.Database.PostgreSql
             int poolSize = isChildProcess ? ChildPoolSize : MaxPoolSize;
             // Host, Port and Username come from TempFolder, OutputFolder and FileNamePattern of
             // the options. The timeouts are 0, so neither connecting nor commands time out.
-            return string.Format(C_NPGSQL_CONNECTION_FORMAST, @params.TempFolder(), @params.OutputFolder(), @params.FileNamePattern(), dbName, poolingText, poolSize);
+            return string.Format(C_NPGSQL_CONNECTION_FORMAST, @params.TempFolder, @params.OutputFolder, @params.FileNamePattern, dbName, poolingText, poolSize);
         }
 
         private static void AutocreateDB(IExtractionOptions @params, string dbName, NpgsqlConnection connection)

@@ -43,7 +43,7 @@ namespace EvidenceCenter.Database.Sqlite
             IReadOnlySource source,
             bool            createIfMissing)
         {
-            bool missing = !File.Exists(Path.Combine(source.GetDbLocation(), "cross-case.db"));
+            bool missing = !File.Exists(Path.Combine(source.Name, "cross-case.db"));
             if (!createIfMissing && missing)
                 return null;
 

@@ -76,7 +76,7 @@ public sealed class PostgreSqlInitDbProcessHandle : PostgreSqlProcessHandle
         }
     }
 
-    public static bool IsAvailable(IExtractionOptions config) => PostgresServer.HasConfigFile(config.Name());
+    public static bool IsAvailable(IExtractionOptions config) => PostgresServer.HasConfigFile(config.Name);
 
     public static PostgreSqlInitDbProcessHandle Create
         (
@@ -85,7 +85,7 @@ public sealed class PostgreSqlInitDbProcessHandle : PostgreSqlProcessHandle
             IBasicLogger logger
         )
     {
-        var handler = new PostgreSqlInitDbProcessHandle.OutputHandler(config.Name(), logger);
+        var handler = new PostgreSqlInitDbProcessHandle.OutputHandler(config.Name, logger);
         var process = StartProcess(PostgresServer.InitDbCommand(config), job, logger, handler.OnOutputReceived);
         return new PostgreSqlInitDbProcessHandle(config, process, handler, job, logger);
     }

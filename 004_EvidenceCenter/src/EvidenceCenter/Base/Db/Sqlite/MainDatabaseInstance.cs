@@ -52,7 +52,7 @@ namespace EvidenceCenter.Base.Db.Sqlite
 					using (var q = CreateCommandFor(sql, conn, null))
 					{
 						// setup the parameters
-						var guid = QueryFormatter.l("guid", Guid.NewGuid());
+						var guid = QueryFormatter.MakeParameter("guid", Guid.NewGuid());
 						q.Parameters.Add(guid);
 						q.ExecuteNonQuery();
 					}
