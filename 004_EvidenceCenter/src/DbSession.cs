@@ -195,7 +195,7 @@ internal sealed class DbSession
         var result = default(TT);
         // The generic form captures the mapped value in a closure and returns default(TT) when the
         // callback never runs.
-        RunWithReader(query, reader => result = position(reader), connection);
+        RunWithReader(query, reader => { result = position(reader); }, connection);
         return result;
     }
 
