@@ -16,7 +16,7 @@ using System.Data.SqlTypes;
               /// <summary>
               /// Gets the specified date time field.
               /// </summary>
-              public static DateTime GetDateTime(this System.Data.IDataReader reader, string fieldName)
+              public static DateTime GetDateTime(System.Data.IDataReader reader, string fieldName)
               {
                   var value = reader[fieldName];
                   // Stays default when the field is DBNull, holds some other type, or is
@@ -117,7 +117,7 @@ using System.Data.SqlTypes;
               /// <summary>
               /// Gets the string value from the field of given data reader.
               /// </summary>
-              public static string GetString(this System.Data.IDataReader reader, string fieldName) => reader.GetFieldOrDefault<string>(fieldName);
+              public static string GetString(System.Data.IDataReader reader, string fieldName) => reader.GetFieldOrDefault<string>(fieldName);
 
               /// <summary>
               /// Gets the <see cref="DateTime"/> (<see cref="DateTimeKind.Utc"/>) value from the field of given data reader.

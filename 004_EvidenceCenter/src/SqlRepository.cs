@@ -443,7 +443,7 @@ public sealed partial class SqlRepository
 	/// <summary>
 	/// Reads the first row by the sort key that matches the criterion; default when none matches
 	/// </summary>
-	private T GetElement<T>(SortKey sortKey, string criterion, object criterionArgument) where T : IRecordInitializer<T>, IDbRecord, new()
+	public T GetElement<T>(SortKey sortKey, string criterion, object criterionArgument) where T : IRecordInitializer<T>, IDbRecord, new()
 	{
 		SortKey[] sortKeys = sortKey != null ? new[] { sortKey } : null;
 		return GetElements<T>(null, 0, sortKeys, 1, criterion, criterionArgument, null).FirstOrDefault();

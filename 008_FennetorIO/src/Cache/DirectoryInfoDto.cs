@@ -106,16 +106,16 @@ namespace Fennetor.IO.Cache
 			Path.ExtractRelativePath(FullName),	// path, relative to the cache root
 			NativeAddress,
 			NativeParentAddress,
-			CreationTimeUtc.SerializeDbFormat(),
-			LastWriteTimeUtc.SerializeDbFormat(),
-			LastAccessTimeUtc.SerializeDbFormat(),
-			LastFileMetadataStatusChangeUtc.SerializeDbFormat(),
-			MftCreationTimeUtc.SerializeDbFormat(),
-			MftLastWriteTimeUtc.SerializeDbFormat(),
-			MftLastAccessTimeUtc.SerializeDbFormat(),
-			MftLastFileMetadataStatusChangeUtc.SerializeDbFormat(),
-			DeletionTimeUtc.SerializeDbFormat(),
-			BackupTimeUtc.SerializeDbFormat(),
+			CreationTimeUtc.ToUnixTimestamp(),
+			LastWriteTimeUtc.ToUnixTimestamp(),
+			LastAccessTimeUtc.ToUnixTimestamp(),
+			LastFileMetadataStatusChangeUtc.ToUnixTimestamp(),
+			MftCreationTimeUtc.ToUnixTimestamp(),
+			MftLastWriteTimeUtc.ToUnixTimestamp(),
+			MftLastAccessTimeUtc.ToUnixTimestamp(),
+			MftLastFileMetadataStatusChangeUtc.ToUnixTimestamp(),
+			DeletionTimeUtc.ToUnixTimestamp(),
+			BackupTimeUtc.ToUnixTimestamp(),
 			IsDeleted,
 			(uint)allocationType,
 			isReparsePoint,
@@ -211,28 +211,28 @@ namespace Fennetor.IO.Cache
 		/// InitializeByArg, which rewrites FullPath.
 		/// </summary>
 		public DirectoryInfoDto InitializeByReader(DbEngine dbEngine, IDataReader reader, object additionalArg) {
-			Id	= reader.GetInt32WithErrorDetailsAndWithNullsH("Id");
-			name	= reader.GetStringWithErrorDetailsAndWithNullsH("Name");
-			FullPath	= reader.GetStringWithErrorDetailsAndWithNullsH("FullName");
+			Id	= reader.GetInt("Id");
+			name	= reader.GetString("Name");
+			FullPath	= reader.GetString("FullName");
 			// Addresses are stored as signed 64-bit values and cast back, so values above
 			// long.MaxValue round-trip through their two's-complement form.
-			NativeAddress	= (ulong)reader.GetInt64WithErrorDetailsAndWithNullsH("NativeAddr");
-			NativeParentAddress	= (ulong)reader.GetInt64WithErrorDetailsAndWithNullsH("NativeParentAddr");
-			allocationType	= (FileAllocationType)reader.GetInt32WithErrorDetailsAndWithNullsH("AllocationType");
-			IsDuplicate	= reader.GetBooleanWithErrorDetailsAndWithNullsH("IsDuplicate");
-			_subDirsCount	= reader.GetInt64WithErrorDetailsAndWithNullsH("SubDirsCount");
-			_subFilesCount	= reader.GetInt64WithErrorDetailsAndWithNullsH("SubFilesCount");
-			isReparsePoint	= reader.GetBooleanWithErrorDetailsAndWithNullsH<bool>("IsReparsePoint");
-			BackupTimeUtc	= reader.GetDateTimeWithErrorDetailsAndWithNullsH("BackupTime");
-			DeletionTimeUtc	= reader.GetDateTimeWithErrorDetailsAndWithNullsH("DeletionTime");
-			CreationTimeUtc	= reader.GetDateTimeWithErrorDetailsAndWithNullsH("CreationTime");
-			LastWriteTimeUtc	= reader.GetDateTimeWithErrorDetailsAndWithNullsH("LastWriteTime");
-			LastAccessTimeUtc	= reader.GetDateTimeWithErrorDetailsAndWithNullsH("LastAccessTime");
-			LastFileMetadataStatusChangeUtc	= reader.GetDateTimeWithErrorDetailsAndWithNullsH("LastMetaStatusChange");
-			MftCreationTimeUtc	= reader.GetDateTimeWithErrorDetailsAndWithNullsH("MftCreationTime");
-			MftLastWriteTimeUtc	= reader.GetDateTimeWithErrorDetailsAndWithNullsH("MftLastWriteTime");
-			MftLastAccessTimeUtc	= reader.GetDateTimeWithErrorDetailsAndWithNullsH("MftLastAccessTime");
-			MftLastFileMetadataStatusChangeUtc = reader.GetDateTimeWithErrorDetailsAndWithNullsH("MftLastMetaStatusChange");
+			NativeAddress	= (ulong)reader.GetLong("NativeAddr");
+			NativeParentAddress	= (ulong)reader.GetLong("NativeParentAddr");
+			allocationType	= (FileAllocationType)reader.GetInt("AllocationType");
+			IsDuplicate	= reader.GetBool("IsDuplicate");
+			_subDirsCount	= reader.GetLong("SubDirsCount");
+			_subFilesCount	= reader.GetLong("SubFilesCount");
+			isReparsePoint	= reader.GetBool("IsReparsePoint");
+			BackupTimeUtc	= reader.GetDateTimeFromTicks("BackupTime");
+			DeletionTimeUtc	= reader.GetDateTimeFromTicks("DeletionTime");
+			CreationTimeUtc	= reader.GetDateTimeFromTicks("CreationTime");
+			LastWriteTimeUtc	= reader.GetDateTimeFromTicks("LastWriteTime");
+			LastAccessTimeUtc	= reader.GetDateTimeFromTicks("LastAccessTime");
+			LastFileMetadataStatusChangeUtc	= reader.GetDateTimeFromTicks("LastMetaStatusChange");
+			MftCreationTimeUtc	= reader.GetDateTimeFromTicks("MftCreationTime");
+			MftLastWriteTimeUtc	= reader.GetDateTimeFromTicks("MftLastWriteTime");
+			MftLastAccessTimeUtc	= reader.GetDateTimeFromTicks("MftLastAccessTime");
+			MftLastFileMetadataStatusChangeUtc = reader.GetDateTimeFromTicks("MftLastMetaStatusChange");
 
 			InitializeByArg(additionalArg);
 			return this;

@@ -199,7 +199,7 @@ namespace Fennetor.IO.Cache
 			if (NonResidentAttributeDataId > 0)
 			{
 				// Db is null when parameters were never set, so this line throws in that case.
-				return Db.GetDatabase()?.GetById<NonResidentAttributeDataDescriptionDto>(NonResidentAttributeDataId, (object)parameters);
+				return Db.ModelHelper?.FindById<NonResidentAttributeDataDescriptionDto>(NonResidentAttributeDataId, (object)parameters);
 			}
 			return null;
 		}
@@ -209,14 +209,14 @@ namespace Fennetor.IO.Cache
 		}
 		public FileAttributeDto InitializeByReader(DbEngine dbEngine, IDataReader reader, object additionalArg)
 		{
-			Id = reader.ExGetOptionalInt32("Id");
-			FileId = reader.ExGetOptionalInt32("FileId");
-			NonResidentAttributeDataId = reader.ExGetOptionalInt32("NonResidentAttributeDataId");
-			AttributeId = reader.ExGetOptional<ushort>("AttributeId");
-			Size = reader.ExGetOptionalInt64("Size");
-			AttrType = (AttributeTypeEnum)reader.ExGetOptionalInt32("AttrType");
-			Name = reader.ExGetOptionalString("Name");
-			Flags = (AttributeFlagEnum)reader.ExGetOptionalInt32("Flags");
+			Id = reader.GetInt("Id");
+			FileId = reader.GetInt("FileId");
+			NonResidentAttributeDataId = reader.GetInt("NonResidentAttributeDataId");
+			AttributeId = (ushort)reader.GetInt("AttributeId");
+			Size = reader.GetLong("Size");
+			AttrType = (AttributeTypeEnum)reader.GetInt("AttrType");
+			Name = reader.GetString("Name");
+			Flags = (AttributeFlagEnum)reader.GetInt("Flags");
 			parameters = additionalArg as FileInfoDtoParams;
 			return this;
 		}
@@ -227,12 +227,12 @@ namespace Fennetor.IO.Cache
 		/// </summary>
 		public void Save(FsDatabaseInstance db, IDbTransaction dbTransaction)
 		{
-			db.GetDatabase().Insert(dbTransaction, new FileAttributeDto[1] { this });
+			db.ModelHelper.InsertEnumerableInTransaction(dbTransaction, new FileAttributeDto[1] { this });
 			if (nonResident != null)
 			{
 				nonResident.Save(db, dbTransaction);
 				NonResidentAttributeDataId = nonResident.Id;
-				db.GetDatabase().Update(this, new string[1] { "NonResidentAttributeDataId" }, new object[1] { NonResidentAttributeDataId });
+				db.ModelHelper.QueueInsert(this, new string[1] { "NonResidentAttributeDataId" }, new object[1] { NonResidentAttributeDataId });
 			}
 		}
 	}

@@ -44,12 +44,12 @@ namespace Fennetor.IO.Cache
 			nameof( DirectoryInfoDto.IsDuplicate )
 		};
 
-		private static readonly DtoFieldOptions FileSystemEntryCountsChildrenFilter = new DtoFieldOptions( Guid.Empty, "IsDeleted", true );
+		private static readonly SortKey FileSystemEntryCountsChildrenFilter = new SortKey( Guid.Empty, "IsDeleted", true );
 
 		public static IFileSystem GetFileSystem( string path ) => FileSystemCacheModel.GetFileSystem( path );
 
 		public static void UpdateChildrenCounts( IDbTransaction transaction, FsDatabaseInstance dbInstance, ChildrenCounts childrenCounts, long dirs, long files )
-			=> dbInstance.CachedDatabase.Update( transaction, childrenCounts, ChildCounts, new object[] { dirs, files } );
+			=> dbInstance.ModelHelper.InsertFieldValues( transaction, childrenCounts, ChildCounts, new object[] { dirs, files } );
 
 		public static void UpdateDuplicateFlag(
 			IDbTransaction transaction,
@@ -65,14 +65,14 @@ namespace Fennetor.IO.Cache
 
 			dirToUpdateStatus.IsDuplicate = isDuplicate;
 
-			dbInstance.CachedDatabase.Update( transaction, dirToUpdateStatus, IsSimilar, new object[] { isDuplicate } );
+			dbInstance.ModelHelper.InsertFieldValues( transaction, dirToUpdateStatus, IsSimilar, new object[] { isDuplicate } );
 		}
 
 		public static void InsertItems< T >(
 			IDbTransaction            transaction,
 			FsDatabaseInstance           dbInstance,
 			IEnumerable< T >          items
-		) where T : class, IDbRecord => dbInstance.CachedDatabase.Insert( transaction, items );
+		) where T : class, IDbRecord => dbInstance.ModelHelper.InsertEnumerableInTransaction( transaction, items );
 
 		public static void InsertItems(
 			IBasicLogger              logger,
@@ -90,7 +90,7 @@ namespace Fennetor.IO.Cache
 		/// skipped rather than failing the read.
 		/// </summary>
 		public static IEnumerable< int > ReadHashDescriptors( IDataReader reader ) {
-			var ids = reader.ReadString( "HashDescriptorIds" );
+			var ids = reader.GetString( "HashDescriptorIds" );
 
 			if ( !string.IsNullOrEmpty( ids ) ) {
 				foreach ( Match match in IdsParser.Matches( ids ) ) {
@@ -119,17 +119,17 @@ namespace Fennetor.IO.Cache
 
 		public static FsDatabaseInstance GetDbInstance( IFileSystem fs ) => fs.DbCacheInstance;
 
-		internal static FileHashInfo GetFileHashInfo( UInt64 nativeAddr, IFileSystem fs ) => GetDbInstance( fs )?.CachedDatabase.Get< FileHashInfo >( null, $"NativeAddr = {nativeAddr}", fs );
+		internal static FileHashInfo GetFileHashInfo( UInt64 nativeAddr, IFileSystem fs ) => GetDbInstance( fs )?.ModelHelper.GetElement< FileHashInfo >( null, $"NativeAddr = {nativeAddr}", fs );
 
 		public static DirectoryInfoDto GetDirectory( string path, UInt64 inum, UInt64 parentInum, IFileSystem fs ) {
 			IEnumerable< DirectoryInfoDto > foundDirs;
 
-			switch( GetDbInstance( fs )?.CachedDatabase ) {
+			switch( GetDbInstance( fs )?.ModelHelper ) {
 				case var db when db != null:
 					// A positive parent address narrows the match to that parent; zero falls back
 					// to the address alone, which can return several entries for GetUnique to
 					// resolve.
-					foundDirs = parentInum > 0 ? db.Get< DirectoryInfoDto >( null, string.Format( NativeAddrAndParent, inum, parentInum ), fs ) : db.Get< DirectoryInfoDto >( null, $"NativeAddr = {inum}", fs );
+					foundDirs = parentInum > 0 ? db.EnumerateByCriteria< DirectoryInfoDto >( null, string.Format( NativeAddrAndParent, inum, parentInum ), fs ) : db.EnumerateByCriteria< DirectoryInfoDto >( null, $"NativeAddr = {inum}", fs );
 					break;
 
 				default:
@@ -145,11 +145,11 @@ namespace Fennetor.IO.Cache
 		{
 			IEnumerable< FileInfoDto > foundFiles;
 
-			switch (GetDbInstance(additionalParams.FileSystem)?.CachedDatabase)
+			switch (GetDbInstance(additionalParams.FileSystem)?.ModelHelper)
 			{
 				case var db when db != null:
 					// File rows are filtered on the same NativeAddr column as directory rows.
-					foundFiles = parentInum > 0 ? db.Get<FileInfoDto>(null, string.Format(NativeAddrAndParent, inum, parentInum), additionalParams) : db.Get<FileInfoDto>(null, $"NativeAddr = {inum}", additionalParams);
+					foundFiles = parentInum > 0 ? db.EnumerateByCriteria<FileInfoDto>(null, string.Format(NativeAddrAndParent, inum, parentInum), additionalParams) : db.EnumerateByCriteria<FileInfoDto>(null, $"NativeAddr = {inum}", additionalParams);
 					break;
 
 				default:
@@ -164,7 +164,7 @@ namespace Fennetor.IO.Cache
 		public static FileInfoDto GetFile( string path, FileInfoDtoParams additionalParams )
 		{
 			var dbInstance = GetDbInstance( additionalParams.FileSystem );
-			var db = dbInstance?.CachedDatabase;
+			var db = dbInstance?.ModelHelper;
 
 			if ( db == null )
 				return null;
@@ -179,20 +179,20 @@ namespace Fennetor.IO.Cache
 			if ( separatorIndex != -1 )
 				relativePath = relativePath.Substring( separatorIndex + 1 );
 
-			return db.Get<FileInfoDto>(null, dbInstance.QueryBuilder.MakeWhere(nameof(FileInfoDto.FullName), relativePath, null), additionalParams);
+			return db.GetElement<FileInfoDto>(null, dbInstance.SqlExpression.Equal(nameof(FileInfoDto.FullName), relativePath, null), additionalParams);
 		}
 
 		public static ChildrenCounts GetRootChildrenCounts( FsDatabaseInstance dbInstance )
-			=> dbInstance.CachedDatabase.Get< ChildrenCounts >( new DtoFieldOptions( Guid.Empty, nameof( ChildrenCounts.Id ), true ), "Id >= 0", null );
+			=> dbInstance.ModelHelper.GetElement< ChildrenCounts >( new SortKey( Guid.Empty, nameof( ChildrenCounts.Id ), true ), "Id >= 0", null );
 		
 		public static ChildrenCounts GetChildrenCounts( string path, UInt64 inum, UInt64 parentInum, IFileSystem fs )
 		{
-			IDisposableStorage db;
+			SqlRepository db;
 
 			switch (GetDbInstance(fs))
 			{
 				case var cacheInstance when cacheInstance != null:
-					db = cacheInstance.CachedDatabase;
+					db = cacheInstance.ModelHelper;
 					break;
 
 				default:
@@ -208,7 +208,7 @@ namespace Fennetor.IO.Cache
 			if (parentInum > 0)
 				return GetDirectory( path, inum, parentInum, fs )?.GetChildrenCounts();
 
-			return db.Get<ChildrenCounts>(
+			return db.GetElement<ChildrenCounts>(
 				FileSystemEntryCountsChildrenFilter,
 				$"NativeAddr = {inum}", null
 			);
@@ -281,13 +281,13 @@ namespace Fennetor.IO.Cache
 		/// IsFolder is passed as a short, so the filter is built as 1 for folders and 0 for files
 		/// in GetFiles and GetFilePaths.
 		/// </summary>
-		internal static IEnumerable< DirectoryInfoDto > GetDirectories( UInt64 parentInum, IFileSystem fs ) => GetDbInstance( fs )?.CachedDatabase.Get< DirectoryInfoDto >( null, string.Format( NativeParentAndIsFolder, parentInum, (short)1 ), fs );
+		internal static IEnumerable< DirectoryInfoDto > GetDirectories( UInt64 parentInum, IFileSystem fs ) => GetDbInstance( fs )?.ModelHelper.EnumerateByCriteria< DirectoryInfoDto >( null, string.Format( NativeParentAndIsFolder, parentInum, (short)1 ), fs );
 
-		public static IEnumerable< FileInfoDto > GetFiles( UInt64 inum, IFileSystem fs, FileInfoDtoParams additionalParams ) => GetDbInstance( fs )?.CachedDatabase.Get< FileInfoDto >( null, string.Format( NativeParentAndIsFolder, inum, (short)0 ), additionalParams );
+		public static IEnumerable< FileInfoDto > GetFiles( UInt64 inum, IFileSystem fs, FileInfoDtoParams additionalParams ) => GetDbInstance( fs )?.ModelHelper.EnumerateByCriteria< FileInfoDto >( null, string.Format( NativeParentAndIsFolder, inum, (short)0 ), additionalParams );
 
-		internal static IEnumerable< string > GetDirectoryPaths( UInt64 parentInum, IFileSystem fs ) => GetDbInstance( fs )?.CachedDatabase.Get< DirectoryInfoDto >( null, string.Format( NativeParentAndIsFolder, parentInum, (short)1 ), fs ).Select(dir => dir.FullName);
+		internal static IEnumerable< string > GetDirectoryPaths( UInt64 parentInum, IFileSystem fs ) => GetDbInstance( fs )?.ModelHelper.EnumerateByCriteria< DirectoryInfoDto >( null, string.Format( NativeParentAndIsFolder, parentInum, (short)1 ), fs ).Select(dir => dir.FullName);
 
-		internal static IEnumerable< string > GetFilePaths( UInt64 parentInum, IFileSystem fs, FileInfoDtoParams additionalParams ) => GetDbInstance( fs )?.CachedDatabase.Get< FileInfoDto >( null, string.Format( NativeParentAndIsFolder, parentInum, (short)0 ), additionalParams ).Select(dir => dir.FullName);
+		internal static IEnumerable< string > GetFilePaths( UInt64 parentInum, IFileSystem fs, FileInfoDtoParams additionalParams ) => GetDbInstance( fs )?.ModelHelper.EnumerateByCriteria< FileInfoDto >( null, string.Format( NativeParentAndIsFolder, parentInum, (short)0 ), additionalParams ).Select(dir => dir.FullName);
 
 		/// <summary>
 		/// The epoch is created with an unspecified Kind and no time-zone conversion is applied, so

@@ -153,10 +153,10 @@ namespace Fennetor.IO.Cache
         {
             // Reads by column name, so the query must select every name from GetFieldsToLoad,
             // including Id.
-            Id = reader.Fi("Id");
-            CacheId = reader.Ft(CacheIdFieldName);
-            FirstInum = reader.Fl(FirstInumFieldName);
-            LastInum = reader.Fl(LastInumFieldName);
+            Id = reader.GetInt("Id");
+            CacheId = reader.GetString(CacheIdFieldName);
+            FirstInum = reader.GetLong(FirstInumFieldName);
+            LastInum = reader.GetLong(LastInumFieldName);
             // Fills this instance in place and returns it, so the reader can chain on the same
             // object.
             return this;

@@ -65,9 +65,9 @@ namespace Fennetor.IO.Cache
 
         private static void UpdateRelations(IBasicLogger logger, IDbTransaction transaction, FsDatabaseInstance dbInstance, Relation relation)
         {
-            var dbParameter1 = dbInstance.GetParameter("AncestorId", relation.ParentAddress);
-            var dbParameter2 = dbInstance.GetParameter("DescendantId", relation.Address);
-            logger.SafeLoggedHandler(() =>
+            var dbParameter1 = dbInstance.QueryFormatter.MakeParameter("AncestorId", relation.ParentAddress);
+            var dbParameter2 = dbInstance.QueryFormatter.MakeParameter("DescendantId", relation.Address);
+            ExceptionHelper.SafeLoggedHandler(logger, () =>
                      {
                          // Closure-table insert: pairs every ancestor of the parent (its self link
                          // included, length 0) with every descendant of the entry (its self link
@@ -75,13 +75,13 @@ namespace Fennetor.IO.Cache
                          // it to all ancestors. Example: grandparent→parent has length 1 and
                          // child→child has 0, so grandparent→child gets 1 + 0 + 1 = 2. The NOT
                          // clause skips an entry whose parent address is itself.
-                         dbInstance.ModifyRaw(@"INSERT INTO FileSystemEntryRelations(AncestorId, DescendantId, PathLength) 
+                         dbInstance.ExecuteWithParameters(@"INSERT INTO FileSystemEntryRelations(AncestorId, DescendantId, PathLength) 
               SELECT p.AncestorId, c.DescendantId, p.PathLength + c.PathLength + 1 
               FROM FileSystemEntryRelations p, FileSystemEntryRelations c 
               WHERE p.DescendantId=@AncestorId and c.AncestorId=@DescendantId and not (p.DescendantId=c.AncestorId)", new[] { dbParameter1, dbParameter2 }, transaction);
 
                      },
-                     null, exception => $"Cannot update relations between {relation.Address} and it's parent {relation.ParentAddress}", false);
+                     (System.Action)null, exception => $"Cannot update relations between {relation.Address} and it's parent {relation.ParentAddress}", false);
 
         }
 
@@ -107,7 +107,7 @@ namespace Fennetor.IO.Cache
                 }
             }
             // write diagonal relations we gathered
-            dbInstance.StoreOrUpdateEntries(transaction, newRelations);
+            dbInstance.ModelHelper.InsertEnumerableInTransaction(transaction, newRelations);
             // Runs only after the self links are stored, because the insert joins on them; without
             // them nothing would be linked. Relations are processed in list order, so a parent's
             // own ancestor links must already exist for its children to reach those ancestors.

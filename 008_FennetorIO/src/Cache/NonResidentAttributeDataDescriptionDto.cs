@@ -45,7 +45,7 @@ namespace Fennetor.IO.Cache
             {
                 // Loaded once from rows whose ParentId equals Id; stays null when no params were
                 // supplied, so there is no database to query.
-                return _run ??= Db?.Storage().Where<DataRunDto>(Db.Criteria().Equal("ParentId", Id, null), null).ToList();
+                return _run ??= Db?.ModelHelper.EnumerateByQuery<DataRunDto>(Db.SqlExpression.Equal("ParentId", Id, null), null).ToList();
             }
             // Assignments are ignored; runs come from the constructor or from the database.
             set { }
@@ -55,7 +55,7 @@ namespace Fennetor.IO.Cache
         internal FileAttributeDto Attribute
         {
             // Lazily looked up by AttrId, which is set only by InitializeByReader or Save.
-            get { return _attribute ??= Db?.Storage().FirstByPK<FileAttributeDto>(AttrId, _fileInfoDtoParams); }
+            get { return _attribute ??= Db?.ModelHelper.FindById<FileAttributeDto>(AttrId, _fileInfoDtoParams); }
             set { _attribute = value; }
         }
         private FileAttributeDto _attribute;
@@ -110,13 +110,13 @@ namespace Fennetor.IO.Cache
             IDataReader reader,
             object additionalArg)
         {
-            Id = DataReaderHelper.GetInt32(reader, nameof(Id));
-            AttrId = DataReaderHelper.GetInt32(reader, AttrIdFieldName);
+            Id = DataReaderExtensions.GetInt32(reader, nameof(Id));
+            AttrId = DataReaderExtensions.GetInt32(reader, AttrIdFieldName);
             // Stored as a signed 32-bit value; the cast restores values above int.MaxValue.
-            CompressedSize = (uint) DataReaderHelper.GetInt32(reader, CompressedSizeFieldName);
-            InitializedSize = DataReaderHelper.GetInt64(reader, InitializedSizeFieldName);
-            AllocatedSize = DataReaderHelper.GetInt64(reader, AllocatedSizeFieldName);
-            SkipLength = (uint) DataReaderHelper.GetInt32(reader, SkipLengthFieldName);
+            CompressedSize = (uint) DataReaderExtensions.GetInt32(reader, CompressedSizeFieldName);
+            InitializedSize = DataReaderExtensions.GetInt64(reader, InitializedSizeFieldName);
+            AllocatedSize = DataReaderExtensions.GetInt64(reader, AllocatedSizeFieldName);
+            SkipLength = (uint) DataReaderExtensions.GetInt32(reader, SkipLengthFieldName);
             // Without FileInfoDtoParams the object has no database, so Run and Attribute cannot
             // load.
             _fileInfoDtoParams = additionalArg as FileInfoDtoParams;
@@ -131,7 +131,7 @@ namespace Fennetor.IO.Cache
             AttrId = Attribute.Id;
             
             // This row is saved first so that Id is available to the runs below.
-            db.Storage().Save(dbTransaction, new[] { this });
+            db.ModelHelper.InsertEnumerableInTransaction(dbTransaction, new[] { this });
             
             if (_run != null)
             {
@@ -140,7 +140,7 @@ namespace Fennetor.IO.Cache
                     // Runs are linked to this row only here, after its Id exists.
                     dataRun.ParentId = Id;
                 }
-                db.Storage().Save(dbTransaction, _run);
+                db.ModelHelper.InsertEnumerableInTransaction(dbTransaction, _run);
             }
         }
         #endregion

@@ -84,20 +84,20 @@ namespace Fennetor.IO.Hash
 
         public FileHashInfo InitializeByReader(DbEngine dbEngine, IDataReader reader, object additionalArg)
         {
-            Id = reader.Int32("Id");
-            Size = reader.Int64("Size");
+            Id = reader.GetInt("Id");
+            Size = reader.GetLong("Size");
             // The table stores IsFolder, so the flag is inverted into IsFile here and in the
             // constructor.
-            IsFile = !reader.Get<bool>("IsFolder");
-            IsDeleted = reader.Get<bool>("IsDeleted");
-            FullName = reader.String("FullName");
+            IsFile = !reader.GetBool("IsFolder");
+            IsDeleted = reader.GetBool("IsDeleted");
+            FullName = reader.GetString("FullName");
             // The unchecked cast keeps the bit pattern, so addresses above long.MaxValue
             // round-trip through a negative stored value.
-            NativeAddress = (ulong)reader.Int64("NativeAddr");
-            NativeParentAddress = (ulong)reader.Int64("NativeParentAddr");
-            Md5 = reader.String("Md5");
-            Sha1 = reader.String("Sha1");
-            Sha256 = reader.String("Sha256");
+            NativeAddress = (ulong)reader.GetLong("NativeAddr");
+            NativeParentAddress = (ulong)reader.GetLong("NativeParentAddr");
+            Md5 = reader.GetString("Md5");
+            Sha1 = reader.GetString("Sha1");
+            Sha256 = reader.GetString("Sha256");
             // Appends to the existing list, so reading into a reused instance accumulates
             // descriptor ids.
             HashDescriptorIds.AddRange(FileSystemCacheHelper.ReadHashDescriptors(reader));
