@@ -60,4 +60,31 @@ public class Part008Tests {
                 Assert.Equal(0x04030201, little.ReadInt32());
         }
     }
+
+    [Fact]
+    public void FilesAreWrittenAndReadThroughTheModelsTheConfigurationRegisters() {
+        var folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "p008io-" + System.Guid.NewGuid().ToString("N"));
+        System.IO.Directory.CreateDirectory(folder);
+        var info = new Fennetor.IO.Interfaces.ConfigurationInfo { AppDataRootDir = folder, PostgresFolderName = "postgres", PostgresBinFolderName = "bin", SqliteModelFolderName = "sqlite", PostgresModelFolderName = "model" };
+        var configuration = new Fennetor.IO.Interfaces.Configuration(new Fennetor.IO.Model.Common.CommonEwfImageModel(),
+            new Fennetor.IO.Model.Common.CommonIoEngineModel(info, false), new Fennetor.IO.Model.Common.CommonFileInfoModel(),
+            new Fennetor.IO.Model.Common.CommonFileStreamModel(), new Fennetor.IO.Model.Common.CommonDirectoryInfoModel(),
+            new Fennetor.IO.Model.Common.CommonFileSystemCacheModel(), new Fennetor.IO.Model.Common.CommonDiskModel(), null);
+        Configuration.InitializeAppDataRootFolder(configuration);
+        try {
+            var path = System.IO.Path.Combine(folder, "note.txt");
+            File.WriteAllText(path, "evidence line");
+            Assert.True(File.Exists(path));
+            Assert.Equal("evidence line", File.ReadAllText(path));
+            // Text is written as UTF-8 with its byte order mark.
+            var bytes = File.ReadAllBytes(path);
+            Assert.Equal(new byte[] { 0xEF, 0xBB, 0xBF, (byte)'e' }, new[] { bytes[0], bytes[1], bytes[2], bytes[3] });
+            // Files inside a mounted image are read-only.
+            Assert.Throws<System.NotSupportedException>(() => File.WriteAllText(Fennetor.IO.Driver.Interface.Utils.ImageFileSystemPrefix + @"C\note.txt", "x"));
+            Assert.Equal(folder, Configuration.AppDataRootDir);
+        } finally {
+            Configuration.UninitializeAppLayer();
+            System.IO.Directory.Delete(folder, true);
+        }
+    }
 }
