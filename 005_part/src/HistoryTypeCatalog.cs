@@ -143,7 +143,7 @@ public static class HistoryTypeCatalog
         // CarvedData, CommonFile and EmbeddedData each appear in many arrays, so several keys
         // match them. Which key ends up in result depends on the dictionary's enumeration order,
         // which Dictionary does not guarantee, and on how ForEach treats the returned flag.
-        SupportedNavigationTypes.ForEach((pair, i) =>
+        SupportedNavigationTypes.ForEachUntil((pair, i) =>
         {
             if (pair.Value.Contains(type))
             {

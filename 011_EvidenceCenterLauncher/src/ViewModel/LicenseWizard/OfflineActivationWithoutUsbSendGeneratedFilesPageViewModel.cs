@@ -72,7 +72,7 @@ namespace EvidenceCenter.Launcher.ViewModel.LicenseWizard
                 return;
             }
 
-            ClipboardHelper.SetTextSafe(PathToGeneratedToServerFile);
+            Helpers.ClipboardHelper.SetTextSafe(PathToGeneratedToServerFile);
             // Marks the path as selected so the view can show that it was copied.
             IsPathSelected = true;
         }
