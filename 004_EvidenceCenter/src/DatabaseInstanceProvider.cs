@@ -2,26 +2,38 @@ using System.Collections.Generic;
 
 public class DatabaseInstanceProvider : IReadOnlySource, IDataSourceContext
 {
-	public string Description()
+	public string Description
 	{
-		// The folder depends only on the SQLite engine, never on this instance's name or read-only
-		// flag.
-		return Fennetor.IO.Configuration.GetDbModelFolder(EvidenceCenter.Database.DbEngine.Sqlite);
+		get
+		{
+			// The folder depends only on the SQLite engine, never on this instance's name or read-only
+			// flag.
+			return Fennetor.IO.Configuration.GetDbModelFolder(EvidenceCenter.Database.DbEngine.Sqlite);
+		}
 	}
 
-	public global::Fennetor.Core.Logging.IBasicLogger Logger()
+	public global::Fennetor.Core.Logging.IBasicLogger Logger
 	{
-		return this.logger;
+		get
+		{
+			return this.logger;
+		}
 	}
 
-	public string Name()
+	public string Name
 	{
-		return this.name;
+		get
+		{
+			return this.name;
+		}
 	}
 
-	public bool IsReadOnly()
+	public bool IsReadOnly
 	{
-		return this.isReadOnly;
+		get
+		{
+			return this.isReadOnly;
+		}
 	}
 
 	/// <summary>
