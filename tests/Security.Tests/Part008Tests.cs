@@ -61,8 +61,8 @@ public class Part008Tests {
         }
     }
 
-    [Fact]
-    public void FilesAreWrittenAndReadThroughTheModelsTheConfigurationRegisters() {
+    // Registers the program's common IO models the way the start does, rooted in a temp folder.
+    static string InitializeModels() {
         var folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "p008io-" + System.Guid.NewGuid().ToString("N"));
         System.IO.Directory.CreateDirectory(folder);
         var info = new Fennetor.IO.Interfaces.ConfigurationInfo { AppDataRootDir = folder, PostgresFolderName = "postgres", PostgresBinFolderName = "bin", SqliteModelFolderName = "sqlite", PostgresModelFolderName = "model" };
@@ -71,20 +71,106 @@ public class Part008Tests {
             new Fennetor.IO.Model.Common.CommonFileStreamModel(), new Fennetor.IO.Model.Common.CommonDirectoryInfoModel(),
             new Fennetor.IO.Model.Common.CommonFileSystemCacheModel(), new Fennetor.IO.Model.Common.CommonDiskModel(), null);
         Configuration.InitializeAppDataRootFolder(configuration);
+        return folder;
+    }
+
+    static void Release(string folder) {
+        Configuration.UninitializeAppLayer();
+        System.IO.Directory.Delete(folder, true);
+    }
+
+    [Fact]
+    public void FilesAreWrittenAndReadThroughTheModelsTheConfigurationRegisters() {
+        var folder = InitializeModels();
         try {
             var path = System.IO.Path.Combine(folder, "note.txt");
             File.WriteAllText(path, "evidence line");
             Assert.True(File.Exists(path));
             Assert.Equal("evidence line", File.ReadAllText(path));
+            Assert.Equal(folder, Configuration.AppDataRootDir);
             // Text is written as UTF-8 with its byte order mark.
             var bytes = File.ReadAllBytes(path);
             Assert.Equal(new byte[] { 0xEF, 0xBB, 0xBF, (byte)'e' }, new[] { bytes[0], bytes[1], bytes[2], bytes[3] });
             // Files inside a mounted image are read-only.
             Assert.Throws<System.NotSupportedException>(() => File.WriteAllText(Fennetor.IO.Driver.Interface.Utils.ImageFileSystemPrefix + @"C\note.txt", "x"));
-            Assert.Equal(folder, Configuration.AppDataRootDir);
         } finally {
-            Configuration.UninitializeAppLayer();
-            System.IO.Directory.Delete(folder, true);
+            Release(folder);
+        }
+    }
+
+    static byte[] Zip(params string[] names) {
+        var memory = new System.IO.MemoryStream();
+        using (var zip = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(memory)) {
+            zip.IsStreamOwner = false;
+            foreach (var name in names) {
+                zip.PutNextEntry(new ICSharpCode.SharpZipLib.Zip.ZipEntry(name));
+                var data = Encoding.ASCII.GetBytes("content of " + name);
+                zip.Write(data, 0, data.Length);
+                zip.CloseEntry();
+            }
+        }
+        return memory.ToArray();
+    }
+
+    [Fact]
+    public void ZipExtractionKeepsEntriesInsideTheTargetFolder() {
+        var folder = InitializeModels();
+        try {
+            var target = System.IO.Path.Combine(folder, "out");
+            System.IO.Directory.CreateDirectory(target);
+            using (var zip = new System.IO.MemoryStream(Zip("top.txt", "docs/inner.txt", "../escaped.txt", "docs/../../escaped2.txt")))
+                ZipHelper.Extract(zip, target, "", true);
+
+            Assert.Equal("content of top.txt", System.IO.File.ReadAllText(System.IO.Path.Combine(target, "top.txt")));
+            Assert.Equal("content of docs/inner.txt", System.IO.File.ReadAllText(System.IO.Path.Combine(target, "docs", "inner.txt")));
+            Assert.False(System.IO.File.Exists(System.IO.Path.Combine(folder, "escaped.txt")));
+            Assert.False(System.IO.File.Exists(System.IO.Path.Combine(folder, "escaped2.txt")));
+        } finally {
+            Release(folder);
+        }
+    }
+
+    [Fact]
+    public void ZipExtractionWithoutRecursionTakesOnlyTopLevelFiles() {
+        var folder = InitializeModels();
+        try {
+            using (var zip = new System.IO.MemoryStream(Zip("top.txt", "docs/inner.txt")))
+                ZipHelper.Extract(zip, folder, "", false);
+            Assert.True(System.IO.File.Exists(System.IO.Path.Combine(folder, "top.txt")));
+            Assert.False(System.IO.Directory.Exists(System.IO.Path.Combine(folder, "docs")));
+        } finally {
+            Release(folder);
+        }
+    }
+
+    [Fact]
+    public void CreatedTarIsRecognisedByItsSignatureAndHoldsTheFile() {
+        var folder = InitializeModels();
+        try {
+            var source = System.IO.Path.Combine(folder, "report.txt");
+            System.IO.File.WriteAllText(source, "tar payload");
+            var tarPath = System.IO.Path.Combine(folder, "export.tar");
+            using (var output = System.IO.File.Create(tarPath))
+            using (var tar = new TarCreator(output, new Fennetor.Core.Logging.BasicLogger(System.IO.Path.Combine(folder, "tar.log"), false)))
+                Assert.True(tar.TryAddFile(new System.IO.FileInfo(source), System.Threading.CancellationToken.None, "case/report.txt"));
+
+            Assert.True(ArchiveUtils.IsTar(tarPath));
+            using (var input = System.IO.File.OpenRead(tarPath))
+            using (var reader = new ICSharpCode.SharpZipLib.Tar.TarInputStream(input, Encoding.UTF8)) {
+                var entry = reader.GetNextEntry();
+                // Entry names take the program's Windows separator.
+                Assert.Equal(@"case\report.txt", entry.Name);
+                var content = new System.IO.MemoryStream();
+                reader.CopyEntryContents(content);
+                Assert.Equal("tar payload", Encoding.ASCII.GetString(content.ToArray()));
+            }
+
+            // The signature decides, not the name alone.
+            var fake = System.IO.Path.Combine(folder, "fake.tar");
+            System.IO.File.WriteAllText(fake, new string('x', 600));
+            Assert.False(ArchiveUtils.IsTar(fake));
+        } finally {
+            Release(folder);
         }
     }
 }
