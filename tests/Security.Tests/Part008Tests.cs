@@ -3,6 +3,7 @@ using System.Text;
 using Fennetor.Core.Analyzers;
 using Fennetor.IO;
 using Fennetor.IO.Archive;
+using Fennetor.IO.Cache;
 using Xunit;
 
 public class Part008Tests {
@@ -171,6 +172,50 @@ public class Part008Tests {
             Assert.False(ArchiveUtils.IsTar(fake));
         } finally {
             Release(folder);
+        }
+    }
+
+    sealed class CacheFolder : IReadOnlySource {
+        public CacheFolder(string folder, Fennetor.Core.Logging.IBasicLogger logger) { Name = folder; Description = folder; Logger = logger; }
+        public string Name { get; }
+        public string Description { get; }
+        public Fennetor.Core.Logging.IBasicLogger Logger { get; }
+        public bool IsReadOnly => false;
+        public System.Collections.Generic.IEnumerable<IDatabaseSession> Sessions() { yield break; }
+    }
+
+    [Fact]
+    public void FileSystemCacheLinksEveryEntryToAllItsAncestors() {
+        var folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "p008fs-" + System.Guid.NewGuid().ToString("N"));
+        System.IO.Directory.CreateDirectory(folder);
+        var logger = new Fennetor.Core.Logging.BasicLogger(System.IO.Path.Combine(folder, "fs.log"), false);
+        try {
+            using (var db = new EvidenceCenter.Database.Sqlite.FsDatabaseInstance("fsCache.db", new CacheFolder(folder, logger))) {
+                // The cache's tables, as its schema script makes them.
+                using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + System.IO.Path.Combine(folder, "fsCache.db"))) {
+                    connection.Open();
+                    using (var command = connection.CreateCommand()) {
+                        command.CommandText = "CREATE TABLE FileSystemEntryRelations (Id INTEGER PRIMARY KEY, AncestorId INTEGER, DescendantId INTEGER, PathLength INTEGER);" +
+                                              "CREATE TABLE TimeStamp (Id INTEGER PRIMARY KEY, DbGroup INTEGER, Timestamp INTEGER);" +
+                                              "CREATE TABLE fennetor_unique_key (TName TEXT PRIMARY KEY, MaxId INTEGER)";
+                        command.ExecuteNonQuery();
+                    }
+                }
+
+                // root 5 holds folder 10, which holds file 20; 20 is listed twice and is linked once.
+                var relations = new[] { new Relation(5, 5), new Relation(10, 5), new Relation(20, 10), new Relation(20, 10) };
+                var seen = new System.Collections.Generic.HashSet<ulong>();
+                db.RunWithTransaction(tx => FileSystemEntryRelations.CreateRelations(logger, tx, db, relations, seen));
+
+                var links = new System.Collections.Generic.List<string>();
+                foreach (var link in db.ModelHelper.EnumerateAll<FileSystemEntryRelations>())
+                    links.Add(link.AncestorId + ">" + link.DescendantId + ":" + link.PathLength);
+                links.Sort(System.StringComparer.Ordinal);
+                Assert.Equal(new[] { "10>10:0", "10>20:1", "20>20:0", "5>10:1", "5>20:2", "5>5:0" }, links);
+                Assert.Equal(3, seen.Count);
+            }
+        } finally {
+            System.IO.Directory.Delete(folder, true);
         }
     }
 }
