@@ -72,4 +72,49 @@ public class Part004DbTests : IDisposable {
         Assert.Null(CrossCaseDatabaseInstance.Open2(source, false));
         Assert.False(File.Exists(Path.Combine(folder, "cross-case.db")));
     }
+
+    void Sql(string text) {
+        using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(folder, "cross-case.db"))) {
+            connection.Open();
+            using (var command = connection.CreateCommand()) {
+                command.CommandText = text;
+                command.ExecuteNonQuery();
+            }
+        }
+    }
+
+    [Fact]
+    public void SchemaCheckComparesTheCaseVersionWithTheLastScriptAndUpgradeRunsThePendingOnes() {
+        // Scripts live under the settings' folder, in the engine's subfolder.
+        var scripts = Path.Combine(folder, "cross-case");
+        Directory.CreateDirectory(scripts);
+        File.WriteAllText(Path.Combine(scripts, "Upgrade__9_5_3415_0__10_0_4595_0.sql"), "CREATE TABLE Alert (Id INTEGER PRIMARY KEY, Name TEXT); UPDATE DbVersion SET Major = 10, Minor = 0, Build = 4595;");
+        File.WriteAllText(Path.Combine(scripts, "Upgrade__10_0_4595_0__10_0_5248_0.sql"), "ALTER TABLE Alert ADD COLUMN Score INTEGER; UPDATE DbVersion SET Major = 10, Minor = 0, Build = 5248;");
+
+        using (var db = CrossCaseDatabaseInstance.Open2(source, true)) {
+            CreateTables();
+            Sql("CREATE TABLE DbVersion (Major INTEGER, Minor INTEGER, Build INTEGER); INSERT INTO DbVersion VALUES (9, 5, 3415)");
+            var status = db.GetQueryBuilder();
+            Assert.Equal(EvidenceCenter.Base.Db.DatabaseUpdateCodes.UpgradeNeeded, status.UpdateCode);
+            Assert.True(status.RequiresUpdate);
+
+            Assert.False(db.CreateQuery().RequiresUpdate);
+            Assert.Equal(EvidenceCenter.Base.Db.DatabaseUpdateCodes.OK, db.GetQueryBuilder().UpdateCode);
+            Assert.Equal(0L, Convert.ToInt64(db.ExecuteScalar2("SELECT COUNT(Score) FROM Alert")));
+
+            Sql("UPDATE DbVersion SET Major = 11");
+            Assert.Equal(EvidenceCenter.Base.Db.DatabaseUpdateCodes.CaseNewerThanApplication, db.GetQueryBuilder().UpdateCode);
+        }
+    }
+
+    [Fact]
+    public void AMissingUpgradeScriptLeavesTheCaseAtItsVersion() {
+        using (var db = CrossCaseDatabaseInstance.Open2(source, true)) {
+            CreateTables();
+            Sql("CREATE TABLE DbVersion (Major INTEGER, Minor INTEGER, Build INTEGER); INSERT INTO DbVersion VALUES (10, 0, 4595)");
+            var status = db.CreateQuery();
+            Assert.Equal(EvidenceCenter.Base.Db.DatabaseUpdateCodes.NotPossibleToUpgrade, status.UpdateCode);
+            Assert.Equal(4595L, Convert.ToInt64(db.ExecuteScalar2("SELECT Build FROM DbVersion")));
+        }
+    }
 }
