@@ -117,4 +117,68 @@ public class Part004DbTests : IDisposable {
             Assert.Equal(4595L, Convert.ToInt64(db.ExecuteScalar2("SELECT Build FROM DbVersion")));
         }
     }
+
+    // The server options as PostgresServer and the PostgreSQL instances read them.
+    sealed class ServerOptions : IExtractionOptions {
+        public ServerOptions(string dataDirectory, string logFile, string port, string scripts, IBasicLogger logger) {
+            Name = dataDirectory; Password = logFile; OutputFolder = port; Description = scripts; Logger = logger;
+        }
+        public string Name { get; }
+        public string Description { get; }
+        public IBasicLogger Logger { get; }
+        public IEnumerable<IDatabaseSession> Sessions() { yield break; }
+        public string OutputFolder { get; }
+        public string TempFolder => "127.0.0.1";
+        public string FileNamePattern => "postgres";
+        public string Password { get; }
+        public string Culture => "UTF8";
+        public bool IsRecursive => false;
+        public IEnumerable<string> ExcludedPaths => new[] { "main" };
+        public IExtractionOptions WithRecursion(bool recursive) => this;
+    }
+
+    static void PgCtl(string arguments) {
+        var binary = Directory.GetDirectories("/usr/lib/postgresql")[0] + "/bin/pg_ctl";
+        // initdb refuses to run as root, so the server runs as the postgres account then.
+        bool root = Environment.UserName == "root";
+        var start = new System.Diagnostics.ProcessStartInfo(root ? "runuser" : binary, root ? "-u postgres -- " + binary + " " + arguments : arguments) { UseShellExecute = false };
+        using (var process = System.Diagnostics.Process.Start(start)) {
+            process.WaitForExit();
+            Assert.Equal(0, process.ExitCode);
+        }
+    }
+
+    [Fact]
+    public void GroupStampIsStoredAndReadBackOnAPostgreSqlServer() {
+        var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        listener.Start();
+        var port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port.ToString();
+        listener.Stop();
+        var data = Path.Combine(folder, "pgdata");
+        var options = new ServerOptions(data, Path.Combine(folder, "pg.log"), port, folder, source.Logger);
+        if (Environment.UserName == "root")
+            using (var chown = System.Diagnostics.Process.Start("chown", "postgres " + folder)) chown.WaitForExit();
+
+        PgCtl(PostgresServer.InitDbCommand(options));
+        Assert.True(PostgresServer.HasConfigFile(data));
+        PgCtl(PostgresServer.StartCommand(options));
+        try {
+            EvidenceCenter.Database.PostgreSql.PostgreSqlDatabaseInstance.EnsureDatabasesExist(options, source.Logger);
+            long stamp;
+            using (var db = new EvidenceCenter.Database.PostgreSql.PostgreSqlMainDatabaseInstance(options)) {
+                db.ExecuteScalar2("CREATE TABLE TimeStamp (Id INTEGER PRIMARY KEY, DbGroup INTEGER, Timestamp BIGINT)");
+                db.ExecuteScalar2("CREATE TABLE fennetor_unique_key (TName TEXT PRIMARY KEY, MaxId INTEGER)");
+                Assert.Equal(0L, db.Size());
+                db.RunWithTransaction(tx => db.ExecuteScalar2("INSERT INTO fennetor_unique_key (TName, MaxId) VALUES ('First', 1)", tx));
+                stamp = db.Size();
+                Assert.True(stamp > 0);
+            }
+            using (var db = new EvidenceCenter.Database.PostgreSql.PostgreSqlMainDatabaseInstance(options)) {
+                Assert.Equal(stamp, db.Size());
+                Assert.Equal(DbGroup.Main, (DbGroup)Convert.ToInt32(db.ExecuteScalar2("SELECT DbGroup FROM TimeStamp WHERE Id = 1")));
+            }
+        } finally {
+            PgCtl(PostgresServer.StopCommand(options) + " -m fast");
+        }
+    }
 }
