@@ -73,8 +73,8 @@ public class Part004DbTests : IDisposable {
         Assert.False(File.Exists(Path.Combine(folder, "cross-case.db")));
     }
 
-    void Sql(string text) {
-        using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(folder, "cross-case.db"))) {
+    void Sql(string text, string file = "cross-case.db") {
+        using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(folder, file))) {
             connection.Open();
             using (var command = connection.CreateCommand()) {
                 command.CommandText = text;
@@ -179,6 +179,27 @@ public class Part004DbTests : IDisposable {
             }
         } finally {
             PgCtl(PostgresServer.StopCommand(options) + " -m fast");
+        }
+    }
+
+    sealed class ReadOnlyFolder : IReadOnlySource {
+        public ReadOnlyFolder(string folder, IBasicLogger logger) { Name = folder; Description = folder; Logger = logger; }
+        public string Name { get; }
+        public string Description { get; }
+        public IBasicLogger Logger { get; }
+        public bool IsReadOnly => true;
+        public IEnumerable<IDatabaseSession> Sessions() { yield break; }
+    }
+
+    [Fact]
+    public void AReadOnlyCaseReadsButRefusesWritesAndUpgrades() {
+        using (var db = new FsDatabaseInstance("fsCache.db", source)) { }
+        Sql("CREATE TABLE Entry (Id INTEGER PRIMARY KEY, Name TEXT); INSERT INTO Entry VALUES (1, 'kept')", "fsCache.db");
+
+        using (var db = new FsDatabaseInstance("fsCache.db", new ReadOnlyFolder(folder, source.Logger))) {
+            Assert.Equal("kept", db.ExecuteScalar2("SELECT Name FROM Entry WHERE Id = 1"));
+            Assert.Throws<AggregateException>(() => db.RunWithTransaction(tx => db.ExecuteScalar2("DELETE FROM Entry", tx)));
+            Assert.Throws<AggregateException>(() => db.CreateQuery());
         }
     }
 }
