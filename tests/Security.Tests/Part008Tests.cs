@@ -218,4 +218,19 @@ public class Part008Tests {
             System.IO.Directory.Delete(folder, true);
         }
     }
+
+    [Fact]
+    public void PathHelpersWorkOnFileNamesAndWildcards() {
+        Assert.Equal(".db", Path.GetExtension("image:/12/vol_0/History.db"));
+        Assert.Equal("db", Path.GetExtension("History.db", false));
+        // A dot in a folder name is not an extension.
+        Assert.Equal(string.Empty, Path.GetExtension("image:/12/vol_0/d.x/file"));
+        Assert.Equal("a_b_c.txt", Path.CleanupFileName("a\u0001b\u001fc.txt"));
+        Assert.Equal(255, Path.CleanupFileName(new string('n', 300)).Length);
+
+        Assert.Matches(Fennetor.IO.Driver.Interface.Utils.TranslatePatternToRegex("*.db"), "History.DB");
+        Assert.DoesNotMatch(Fennetor.IO.Driver.Interface.Utils.TranslatePatternToRegex("*.db"), "History.db-wal");
+        Assert.True(Fennetor.IO.Driver.Interface.Utils.IsPathVirtual("IMAGE:/12/vol_0"));
+        Assert.False(Fennetor.IO.Driver.Interface.Utils.IsPathVirtual("/tmp/image:/x"));
+    }
 }
