@@ -29,7 +29,7 @@ public abstract class EntityBase<T> : IDbRecord, IRecordInitializer<T> where T :
 
   public string SliceCriterion => $"{IdColumnName} = @{IdColumnName}";
 
-  public string IdNameQualified => TableName.QuoteIfNeeded();
+  public string IdNameQualified => TableName.QuoteIfNeeded() + "." + IdColumnName;
 
   public abstract string TableName { get; }
 
@@ -66,7 +66,7 @@ public abstract class EntityBase<T> : IDbRecord, IRecordInitializer<T> where T :
   /// <returns>The instance of same <see cref="EntityBase{T}"/> instance</returns>
   public T InitializeByReader(DbEngine dbEngine, IDataReader reader, object additionalArg) {
     // Id is read before the subclass part, which returns the same instance typed as T.
-    Id = reader.ValueAs<int>(IdColumnName);
+    Id = reader.GetInt(IdColumnName);
 
     return InitializeSpecificByReader(dbEngine, reader, additionalArg);
   }
