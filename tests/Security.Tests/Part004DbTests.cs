@@ -202,4 +202,33 @@ public class Part004DbTests : IDisposable {
             Assert.Throws<AggregateException>(() => db.CreateQuery());
         }
     }
+
+    [Fact]
+    public void AnEntityRecordIsStoredWithTheNextIdAndReadBackByIt() {
+        using (var db = CrossCaseDatabaseInstance.Open2(source, true)) {
+            CreateTables();
+            Sql("CREATE TABLE DecryptionParameters (Id INTEGER PRIMARY KEY, UserName TEXT, Password TEXT, PasswordSalt BLOB, WipeKeyFileName TEXT, " +
+                "EncryptedContainerType INTEGER, VeraCryptPim INTEGER, McAfeeMachineKey TEXT, BitlockerRecoveryKey TEXT)");
+            var first = new DecryptionParametersRecord("secret") { UserName = "analyst", PasswordSalt = new byte[] { 1, 2, 3 }, VeraCryptPim = 485,
+                EncryptedContainerType = Fennetor.Core.DataModel.Encryption.EncryptedContainerType.VeraCrypt };
+            var second = new DecryptionParametersRecord("other") { PasswordSalt = new byte[0] };
+            Assert.Equal(2, db.ModelHelper.InsertEnumerable(new IDbRecord[] { first, second }));
+            Assert.Equal(1, first.Id);
+            Assert.Equal(2, second.Id);
+
+            var read = db.ModelHelper.FindById<DecryptionParametersRecord>(1);
+            Assert.Equal("analyst", read.UserName);
+            Assert.Equal("secret", read.Password);
+            Assert.Equal(new byte[] { 1, 2, 3 }, read.PasswordSalt);
+            Assert.Equal(485u, read.VeraCryptPim);
+            Assert.Equal(Fennetor.Core.DataModel.Encryption.EncryptedContainerType.VeraCrypt, read.EncryptedContainerType);
+            Assert.Equal("DecryptionParameters.Id", read.IdNameQualified);
+
+            // No container type and an empty salt are stored as NULL.
+            var other = db.ModelHelper.FindById<DecryptionParametersRecord>(2);
+            Assert.Null(other.EncryptedContainerType);
+            Assert.Null(other.PasswordSalt);
+            Assert.Null(db.ModelHelper.FindById<DecryptionParametersRecord>(0));
+        }
+    }
 }
