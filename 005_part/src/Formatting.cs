@@ -116,17 +116,17 @@ public static class DateTimeExtensions
 
     public static string FormatDateTime(this System.DateTime date, string formatIfNotInited = "")
     {
-        return date.FormatString(CombinedDateTimeFormat, formatIfNotInited, false);
+        return EvidenceCenter.Base.Time.TimeFormatHelper.FormatDate(date, CombinedDateTimeFormat, formatIfNotInited, false);
     }
 
     public static string FormatNullableDateTime(this System.DateTime? date, string formatIfNotInited = "")
     {
-        return date.FormatString(CombinedDateTimeFormat, formatIfNotInited, false);
+        return EvidenceCenter.Base.Time.TimeFormatHelper.FormatDate(date, CombinedDateTimeFormat, formatIfNotInited, false);
     }
 
     public static string FormatDate(this System.DateTime date, bool useUtcKind = false)
     {
-        return date.FormatString(AppServices.AnalysisSettings.DateFormat, useUtcKind);
+        return EvidenceCenter.Base.Time.TimeFormatHelper.FormatDateWithoutTime(date, AppServices.AnalysisSettings.DateFormat, useUtcKind);
     }
 
     public static string ToTimeString(this System.DateTime date)
@@ -140,7 +140,7 @@ public static class DateTimeExtensions
     /// </summary>
     public static string FormatDateTimeDefault(this System.DateTime date)
     {
-        return date.FormatString(CombinedDateTimeFormat, AppServices.AnalysisSettings.DateFormat);
+        return EvidenceCenter.Base.Time.TimeFormatHelper.FormatDate(date, CombinedDateTimeFormat, AppServices.AnalysisSettings.DateFormat, false);
     }
 
     public static string GetTimeZoneName(System.TimeZoneInfo timeZone)
