@@ -49,7 +49,7 @@ public sealed class ActivityBuilder<T> where T : IContactConnection
         {
             // Contacts missing from the cache are loaded from the primary session and cached, so
             // each id is fetched at most once per builder.
-            contact = PrimaryFilter.fb().FindById<Contact>(aProfile.ContactId, null);
+            contact = PrimaryFilter.ModelHelper.FindById<Contact>(aProfile.ContactId, null);
             if (contact == null)
             {
                 return null;
@@ -65,7 +65,7 @@ public sealed class ActivityBuilder<T> where T : IContactConnection
     {
         if (!contacts.TryGetValue(aContactId, out var contact))
         {
-            contact = PrimaryFilter.fb().FindById<Contact>(aContactId, null);
+            contact = PrimaryFilter.ModelHelper.FindById<Contact>(aContactId, null);
             if (contact == null)
             {
                 return null;
@@ -279,7 +279,7 @@ public sealed class ActivityBuilder<T> where T : IContactConnection
     }
     public void SaveToDatabase()
     {
-        SqlRepository repository = NetworkFilter.fb();
+        SqlRepository repository = NetworkFilter.ModelHelper;
         // Both lists are inserted in one transaction, so a failure in either insert leaves neither
         // saved.
         NetworkFilter.RunWithTransaction(delegate (IDbTransaction tran)

@@ -19,12 +19,12 @@ public abstract class AggregateCountRecord<TRecord> : ProfileRecord2<TRecord> wh
 
 	public static SqlRepository GetCommandBuilder()
 	{
-		return AggregateCountRecord<TRecord>.GetQueryBuilder().fb();
+		return AggregateCountRecord<TRecord>.GetQueryBuilder().ModelHelper;
 	}
 
 	public static SqlExpressionBuilder GetParameterBinder()
 	{
-		return AggregateCountRecord<TRecord>.GetQueryBuilder().fp();
+		return AggregateCountRecord<TRecord>.GetQueryBuilder().SqlExpression;
 	}
 
 	protected static long GetUtcNowTicks()

@@ -113,7 +113,7 @@ public class Case : IDbRecord, IRecordInitializer<Case>, ITableRecord
 
         session.RunWithTransaction(transaction =>
         {
-            SqlRepository repository = session.GetRepository();
+            SqlRepository repository = session.ModelHelper;
             repository.InsertEnumerableInTransaction(transaction, new Case[] { @case });
 
             Role role = Role.CreateNamed(@case);
@@ -139,7 +139,7 @@ public class Case : IDbRecord, IRecordInitializer<Case>, ITableRecord
         session.RunWithTransaction(
             transaction =>
             {
-                SqlRepository repository = session.GetRepository();
+                SqlRepository repository = session.ModelHelper;
                 SqlExpressionBuilder builder = session.GetSqlBuilder();
                 repository.DeleteWhere(transaction, @case.TableName, builder.Equal(IdColumn, @case.Id, null));
                 repository.DeleteWhere(transaction, CaseRole.CaseRolesTableName, builder.Equal(CaseRole.CaseIdColumn, @case.Id, null));

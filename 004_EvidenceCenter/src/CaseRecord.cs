@@ -143,7 +143,7 @@ public sealed class CaseRecord : EntityBase<CaseRecord>, IHistoryRecord, IKeyAbs
     /// </summary>
     private static IDatabaseSession Session => AppServices.GetPrimaryFilter();
 
-    private static SqlRepository Repository => Session.GetRepository();
+    private static SqlRepository Repository => Session.ModelHelper;
 
     /// <summary>
     /// Gets the number of profiles of the case.

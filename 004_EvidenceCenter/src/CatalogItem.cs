@@ -30,7 +30,7 @@ public class CatalogItem : ProfileRecord2<CatalogItem>, IArtifactMeta, IGroupDes
     [NonSerialized]
     internal string DisplayKey;
 
-    private static SqlRepository GetRepository() => AppServices.GetPrimaryFilter().fb();
+    private static SqlRepository GetRepository() => AppServices.GetPrimaryFilter().ModelHelper;
 
     public double? DoubleValue() => this.doubleValue;
 

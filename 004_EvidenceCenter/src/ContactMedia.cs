@@ -37,7 +37,7 @@ internal class ContactMedia
 
 	private static SqlRepository GetRepository()
 	{
-		return GetSession().fb();
+		return GetSession().ModelHelper;
 	}
 
 	public DateTime AvatarUpdatedAt()

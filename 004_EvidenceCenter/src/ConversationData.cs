@@ -52,7 +52,7 @@ public static class ConversationData
 
         // The edges are inserted before SaveEdgesInDb runs, so the insert happens whether or not
         // each edge's relation data is complete.
-        AppServices.GetCacheFilter().fb().InsertEnumerable(caseEdges);
+        AppServices.GetCacheFilter().ModelHelper.InsertEnumerable(caseEdges);
         SaveEdgesInDb(caseEdges);
     }
 

@@ -98,8 +98,8 @@ public abstract class ConversationRecordBase : StoreBase
 
     public override void Persist(IDatabaseSession session, IDbTransaction transaction)
     {
-        session.fb().l(transaction, (IEnumerable<IDbRecord>)this.blockedRecords);
-        session.fb().l(transaction, (IEnumerable<IDbRecord>)this.originRecords);
+        session.ModelHelper.l(transaction, (IEnumerable<IDbRecord>)this.blockedRecords);
+        session.ModelHelper.l(transaction, (IEnumerable<IDbRecord>)this.originRecords);
         // Each origin row also feeds a Contacts overview entry with its count.
         foreach (MetadataRecord record in this.originRecords)
         {

@@ -90,7 +90,7 @@ public sealed class CrossCaseAlertIndexRecord : IRecordInitializer<CrossCaseAler
 
 	internal void Insert(IDatabaseSession session, IDbTransaction transaction)
 	{
-		session.fb().InsertEnumerableInTransaction(transaction, new CrossCaseAlertIndexRecord[1] { this });
+		session.ModelHelper.InsertEnumerableInTransaction(transaction, new CrossCaseAlertIndexRecord[1] { this });
 	}
 
 	internal void InsertItems(IDatabaseSession session, IDbTransaction transaction, ICollection<CrossCaseAlertIndexItem> items)
@@ -104,18 +104,18 @@ public sealed class CrossCaseAlertIndexRecord : IRecordInitializer<CrossCaseAler
 			{
 				item.AlertIndexId = Id;
 			}
-			session.fb().InsertEnumerableInTransaction(transaction, items);
+			session.ModelHelper.InsertEnumerableInTransaction(transaction, items);
 		}
 	}
 
 	private static SqlRepository Repository
 	{
-		get => AppServices.GetNetworkFilter().fb();
+		get => AppServices.GetNetworkFilter().ModelHelper;
 	}
 
 	private static SqlExpressionBuilder Sql
 	{
-		get => AppServices.GetNetworkFilter().fp();
+		get => AppServices.GetNetworkFilter().SqlExpression;
 	}
 
 	public static void DeleteItemsByOriginalItem(int originalItemId, KeyAbstractionType originalItemType)

@@ -108,8 +108,8 @@ public class CrossCaseAlertStore : IProfileSession, IDisposable
 
 	private static Dictionary<string, ISet<CrossCaseAlertIndexItem>> LoadDetectedAlerts(PredefinedSearchEnum detectedAlertType)
 	{
-		SqlRepository repository = CrossCaseDatabase.fb();
-		SqlExpressionBuilder builder = CrossCaseDatabase.fp();
+		SqlRepository repository = CrossCaseDatabase.ModelHelper;
+		SqlExpressionBuilder builder = CrossCaseDatabase.SqlExpression;
 		// TypeId stores the AccessMode mapped from the search type, not the enum value itself;
 		// ToAccessMode and ToPredefinedSearch must stay inverse for the three searched types.
 		string condition = builder.Equal("TypeId", (int)ToAccessMode(detectedAlertType), null);
@@ -199,8 +199,8 @@ public class CrossCaseAlertStore : IProfileSession, IDisposable
 		}
 		foreach (PredefinedSearchEnum detectedAlertType in AvailablePredefinedSearches)
 		{
-			string condition = caseDatabase.fp().Equal("PredefinedType", (int)detectedAlertType, null);
-			this.ProcessSearchResults(detectedAlertType, caseDatabase.fb().EnumerateByQuery<SearchItem2>(condition, null, null));
+			string condition = caseDatabase.SqlExpression.Equal("PredefinedType", (int)detectedAlertType, null);
+			this.ProcessSearchResults(detectedAlertType, caseDatabase.ModelHelper.EnumerateByQuery<SearchItem2>(condition, null, null));
 		}
 	}
 
@@ -440,7 +440,7 @@ public class CrossCaseAlertStore : IProfileSession, IDisposable
 		// All index records and items of one batch are written in a single transaction.
 		database.RunWithTransaction(delegate(IDbTransaction transaction)
 		{
-			SqlExpressionBuilder builder = database.fp();
+			SqlExpressionBuilder builder = database.SqlExpression;
 			foreach (KeyValuePair<PredefinedSearchEnum, Dictionary<string, ISet<CrossCaseAlertIndexItem>>> keyValuePair in toUpload)
 			{
 				PredefinedSearchEnum detectedAlertCategory = keyValuePair.Key;
@@ -448,7 +448,7 @@ public class CrossCaseAlertStore : IProfileSession, IDisposable
 				{
 					string match = keyValuePair2.Key;
 					AccessMode dbAlertType = ToAccessMode(detectedAlertCategory);
-					CrossCaseAlertIndexRecord record = database.fb().FindFirst<CrossCaseAlertIndexRecord>(builder.And(builder.Equal("TypeId", (int)dbAlertType, null), builder.Equal("Match", match, null)), null);
+					CrossCaseAlertIndexRecord record = database.ModelHelper.FindFirst<CrossCaseAlertIndexRecord>(builder.And(builder.Equal("TypeId", (int)dbAlertType, null), builder.Equal("Match", match, null)), null);
 					// Index records are unique per TypeId and Match: an existing one is reused and
 					// only new items are added to it.
 					if (record == null)

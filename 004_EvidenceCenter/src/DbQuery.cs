@@ -29,7 +29,7 @@ public static partial class DbQuery
 			return defaultValue;
 
 		var filter = session.fw().l( condition );
-		var commandText = string.IsNullOrEmpty( keyword ) ? filter : session.fp().a( keyword, filter );
+		var commandText = string.IsNullOrEmpty( keyword ) ? filter : session.SqlExpression.And( keyword, filter );
 
 		var hasTables = tablesToQuery != null;
 		var hasTexts = textsToQuery != null;
@@ -41,11 +41,11 @@ public static partial class DbQuery
 		{
 			if ( hasTables )
 				foreach ( var table in tablesToQuery )
-					session.fb().l<int>( transaction, table.Key, "Id", table.Value );
+					session.ModelHelper.l<int>( transaction, table.Key, "Id", table.Value );
 
 			if ( hasTexts )
 				foreach ( var table in textsToQuery )
-					session.fb().l<string>( transaction, table.Key, "Id", table.Value );
+					session.ModelHelper.l<string>( transaction, table.Key, "Id", table.Value );
 
 			return onSearchFileFound( commandText, transaction.Connection );
 		} );

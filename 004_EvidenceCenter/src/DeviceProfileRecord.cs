@@ -66,7 +66,7 @@ public class DeviceProfileRecord : EntityBase<DeviceProfileRecord>, IGroupDescri
     {
         // The table name is resolved on every access from the current primary filter, so records
         // may map to different tables as that filter changes.
-        get { return ColumnNames.CarvedColumnsName(AppServices.GetPrimaryFilter().f4()); }
+        get { return ColumnNames.CarvedColumnsName(AppServices.GetPrimaryFilter().DbEngine); }
     }
 
     protected override IEnumerable<string> GetSpecificFieldsToStore(EvidenceCenter.Database.DbEngine dbEngine)

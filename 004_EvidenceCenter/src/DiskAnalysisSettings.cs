@@ -21,7 +21,7 @@ public class DiskAnalysisSettings : DiskBackedEntity<DiskAnalysisSettings>
 
     private static IDatabaseSession Session => AppServices.GetPrimaryFilter();
 
-    private static SqlRepository Storage => Session.fb();
+    private static SqlRepository Storage => Session.ModelHelper;
 
     public enum SettingKind
     {

@@ -151,7 +151,7 @@ public class DiskInformationBase : EntityBase<DiskInformationBase>, IDiskInforma
 
     protected void Save()
     {
-        AppServices.GetPrimaryFilter().fb().l(
+        AppServices.GetPrimaryFilter().ModelHelper.l(
             (IDbRecord)this,
             (IEnumerable<string>)new string[1] { SerializedInformationField },
             new string[1] { SerializeProperties() });

@@ -85,7 +85,7 @@ public sealed class DiskSource : EntityBase<DiskSource>, IVolume, IKeyAbstractio
     /// <summary>
     /// Gets the repository of the current database session.
     /// </summary>
-    private static SqlRepository GetRepository() => GetSession().fb();
+    private static SqlRepository GetRepository() => GetSession().ModelHelper;
 
     /// <summary>
     /// Gets the logger.
@@ -846,8 +846,8 @@ public sealed class DiskSource : EntityBase<DiskSource>, IVolume, IKeyAbstractio
         AlertItemRecord.DeleteRecordsByKey(Id);
         // Overview counts and file hashes are held by a different session than the main
         // repository, so they are not part of its deletions.
-        AppServices.GetNetworkFilter().fb().DeleteWhere("OverviewCount", overviewCondition);
-        AppServices.GetNetworkFilter().fb().DeleteWhere("FileHashEntry", diskCondition);
+        AppServices.GetNetworkFilter().ModelHelper.DeleteWhere("OverviewCount", overviewCondition);
+        AppServices.GetNetworkFilter().ModelHelper.DeleteWhere("FileHashEntry", diskCondition);
 
         return retVal;
     }

@@ -638,8 +638,8 @@ public sealed class EvidenceWriter : IDisposable
 		{
 			// Writes the picture ids under tempKey first, so the filter in the next call can
 			// select them.
-			Session.fb().l<int>(transaction, tempKey, "Id", pictures.Select(picture => picture.Id));
-			Session.fb().l(transaction, "MetadataFilterCount", filterExpression);
+			Session.ModelHelper.l<int>(transaction, tempKey, "Id", pictures.Select(picture => picture.Id));
+			Session.ModelHelper.l(transaction, "MetadataFilterCount", filterExpression);
 		});
 	}
 

@@ -38,7 +38,7 @@ public sealed class FileSystemRecord : DiskBackedEntity<FileSystemRecord>, IDisk
 
     static IDatabaseSession Session => AppServices.GetPrimaryFilter();
 
-    static SqlRepository Repository => Session.GetRepository();
+    static SqlRepository Repository => Session.ModelHelper;
 
     public FileSystemRecord()
     {
@@ -335,7 +335,7 @@ public sealed class FileSystemRecord : DiskBackedEntity<FileSystemRecord>, IDisk
     /// yields null.
     /// </summary>
     public static bool CacheExists(IFileSystem fs) =>
-        fs.DbCacheInstance?.GetRepository().FindFirst<FileSystemCacheInfo>(ResourceLookup.Translate("CacheId", fs.CacheId), null) != null;
+        fs.DbCacheInstance?.ModelHelper.FindFirst<FileSystemCacheInfo>(ResourceLookup.Translate("CacheId", fs.CacheId), null) != null;
 
     public override bool Equals(object obj)
     {
@@ -441,7 +441,7 @@ public sealed class FileSystemRecord : DiskBackedEntity<FileSystemRecord>, IDisk
             var di1 = new DecryptionParametersRecord(DecryptionParameters);
             // Swaps in the stored record so later reads use the persisted copy with its new id.
             DecryptionParameters = di1;
-            var di2 = AppServices.GetPrimaryFilter().GetRepository();
+            var di2 = AppServices.GetPrimaryFilter().ModelHelper;
             di2.InsertEnumerableInTransaction(transaction, new[] { di1 });
             di2.InsertFieldValues(transaction, this, new[] { "DecryptionParametersId" }, new object[] { di1.Id });
         }
@@ -468,7 +468,7 @@ public sealed class FileSystemRecord : DiskBackedEntity<FileSystemRecord>, IDisk
         // in-memory state changes before it runs.
         Session.RunWithTransaction(t =>
         {
-            var di = Session.GetRepository();
+            var di = Session.ModelHelper;
             di.InsertEnumerableInTransaction(t, new[] { decryptionInfo });
             di.InsertFieldValues(t, this, new[] {"DecryptionParametersId", "EncryptionStatus"}, new object[] {decryptionInfo.Id, (int) encryption});
         });

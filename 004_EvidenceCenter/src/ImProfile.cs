@@ -25,7 +25,7 @@ public partial class ImProfile : ProfileWithOwner, IProfileRecord, IImProfile, I
 	/// Each read runs a new query on the primary filter's repository and returns a fresh list of
 	/// the contacts whose ProfileId equals this profile's Id.
 	/// </summary>
-	public IReadOnlyList<IContact> Contacts => AppServices.GetPrimaryFilter().GetRepository().EnumerateByQuery<Contact>(Profile.SqlExpression.Equal("ProfileId", Id, null), this, null).ToList();
+	public IReadOnlyList<IContact> Contacts => AppServices.GetPrimaryFilter().ModelHelper.EnumerateByQuery<Contact>(Profile.SqlExpression.Equal("ProfileId", Id, null), this, null).ToList();
 
 	public ImProfile()
 	{

@@ -30,12 +30,12 @@ public class MailFolder2 : ProfileRecord2<MailFolder2>, IMailFolder, IMailClient
 
 	private static SqlRepository ProfileRepository()
 	{
-		return AppServices.GetPrimaryFilter().fb();
+		return AppServices.GetPrimaryFilter().ModelHelper;
 	}
 
 	private static SqlRepository FolderRepository()
 	{
-		return AppServices.GetMediaFilter().fb();
+		return AppServices.GetMediaFilter().ModelHelper;
 	}
 
 	public string Address()
@@ -91,7 +91,7 @@ public class MailFolder2 : ProfileRecord2<MailFolder2>, IMailFolder, IMailClient
 	{
 		// Matches folders whose ParentFolderId equals this folder's Id, so only direct children
 		// are returned.
-		return AppServices.GetMediaFilter().fp().Equal("ParentFolderId", Id, null);
+		return AppServices.GetMediaFilter().SqlExpression.Equal("ParentFolderId", Id, null);
 	}
 
 	public IReadOnlyCollection<IMailFolder> Children()
@@ -171,7 +171,7 @@ public class MailFolder2 : ProfileRecord2<MailFolder2>, IMailFolder, IMailClient
 
 	internal void DeleteFolderContents(IDbTransaction transaction)
 	{
-		SqlExpressionBuilder builder = AppServices.GetPrimaryFilter().fp();
+		SqlExpressionBuilder builder = AppServices.GetPrimaryFilter().SqlExpression;
 		// The subquery limits deletion to file rows of mails directly in this folder; mail rows
 		// themselves are left in place.
 		string mailIdsQuery = "SELECT Id FROM Mail WHERE " + builder.Equal("MailFolderId", Id, null);

@@ -134,12 +134,12 @@ public class ArtifactAttachments<T> : AttachmentHolder where T : class, IProfile
 
     private static SqlRepository Repository
     {
-        get { return Session.fb(); }
+        get { return Session.ModelHelper; }
     }
 
     private static SqlExpressionBuilder Expressions
     {
-        get { return Session.fp(); }
+        get { return Session.SqlExpression; }
     }
 
     private List<DbFile> files = new List<DbFile>();
@@ -213,7 +213,7 @@ public class ArtifactAttachments<T> : AttachmentHolder where T : class, IProfile
 
     protected void SaveWith(IDatabaseSession aSession, IDbTransaction aTransaction, IEnumerable<string> aColumnNames, IEnumerable<object> aColumnValues)
     {
-        aSession.fb().InsertFieldValues(aTransaction, (IDbRecord)owner, aColumnNames, aColumnValues);
+        aSession.ModelHelper.InsertFieldValues(aTransaction, (IDbRecord)owner, aColumnNames, aColumnValues);
     }
 
     public sealed override IReadOnlyList<IDbFile> Attachments

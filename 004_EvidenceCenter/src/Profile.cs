@@ -279,12 +279,12 @@ public class Profile : DiskBackedEntity<Profile>, IEquatable<IProfile>, IProfile
     }
     protected static SqlRepository ModelHelper {
         get {
-            return DbInstance.fb();
+            return DbInstance.ModelHelper;
         }
     }
     protected static SqlExpressionBuilder SqlExpression {
         get {
-            return DbInstance.fp();
+            return DbInstance.SqlExpression;
         }
     }
 

@@ -12,7 +12,7 @@ public static class ProfileFileQueries
     /// </summary>
     private static IDatabaseSession Session => AppServices.GetPrimaryFilter();
 
-    private static SqlRepository Repository => Session.GetRepository();
+    private static SqlRepository Repository => Session.ModelHelper;
 
     private static SqlExpressionBuilder Sql => Session.GetSqlBuilder();
 

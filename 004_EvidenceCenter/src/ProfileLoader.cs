@@ -91,9 +91,9 @@ public sealed class ProfileLoader
 
     private static IDatabaseSession Sql => AppServices.GetPrimaryFilter();
 
-    private static SqlRepository Repository => Sql.fb();
+    private static SqlRepository Repository => Sql.ModelHelper;
 
-    private static SqlExpressionBuilder Expressions => Sql.fp();
+    private static SqlExpressionBuilder Expressions => Sql.SqlExpression;
 
     /// <summary>
     /// Finds or creates an empty profile.

@@ -46,7 +46,7 @@ public class RegistryArtifact :
 
   private static IDatabaseSession Session() => AppServices.GetPrimaryFilter();
 
-  private static SqlRepository Repository() => Session().GetRepository();
+  private static SqlRepository Repository() => Session().ModelHelper;
 
   public ArtifactCategory2 Category() => _category;
 

@@ -6,7 +6,7 @@ public static class ResourceLookup
 	/// </summary>
 	static global::SqlExpressionBuilder GetBuilder()
 	{
-		return global::AppServices.GetNetworkFilter().fp();
+		return global::AppServices.GetNetworkFilter().SqlExpression;
 	}
 
 	/// <summary>

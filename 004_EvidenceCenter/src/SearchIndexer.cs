@@ -61,7 +61,7 @@ public class SearchIndexer
 			{
 				PredefinedSearchEnum key = current.Key;
 				string displayName = string.Format("__PREDEFINED_{0}", (int)key);
-				string storedKey = Session.fp().t("Text", displayName, null);
+				string storedKey = Session.SqlExpression.Equal("Text", displayName, null);
 				// There is one stored request per predefined type. It is looked up by its
 				// localized key and inserted only the first time, and later batches append items
 				// to it.

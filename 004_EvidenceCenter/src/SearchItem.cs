@@ -71,8 +71,8 @@ public sealed class SearchItem : IRecordInitializer<SearchItem>, IDbRecord {
 	
 	// Utility methods
 	private static IDatabaseSession GetSession() { return AppServices.GetNetworkFilter(); }
-	public static SqlRepository GetDataAccess() { return GetSession().fb(); }
-	private static SqlExpressionBuilder GetSqlBuilder() { return GetSession().fp(); }
+	public static SqlRepository GetDataAccess() { return GetSession().ModelHelper; }
+	private static SqlExpressionBuilder GetSqlBuilder() { return GetSession().SqlExpression; }
 
 	// Count-related methods
 	public static IEnumerable<SearchItem> FindBySearchRequest(int searchRequestId, string dbField) {

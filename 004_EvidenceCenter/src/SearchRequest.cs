@@ -31,12 +31,12 @@ public sealed class SearchRequest : EntityBase<SearchRequest>, ISearchCriteria, 
 
 	private static SqlRepository GetRepository()
 	{
-		return GetSession().fb();
+		return GetSession().ModelHelper;
 	}
 
 	private static SqlExpressionBuilder GetExpressionBuilder()
 	{
-		return GetSession().fp();
+		return GetSession().SqlExpression;
 	}
 
 	public int GetCaseId()

@@ -32,7 +32,7 @@ public sealed class Snapshot : DiskBackedEntity<Snapshot>, IByteSourceKey, IKeyA
 
     private static IDatabaseSession Session => AppServices.GetPrimaryFilter();
 
-    private static SqlRepository Repository => Session.fb();
+    private static SqlRepository Repository => Session.ModelHelper;
 
     #region Implementation of IByteSourceKey
 

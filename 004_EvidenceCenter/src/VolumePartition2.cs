@@ -59,7 +59,7 @@ public sealed class VolumePartition2 : EntityBase<VolumePartition2>, IPartition,
 
 	private static SqlRepository Repository()
 	{
-		return Session().GetRepository();
+		return Session().ModelHelper;
 	}
 
 	public long StartOffset()
@@ -194,7 +194,7 @@ public sealed class VolumePartition2 : EntityBase<VolumePartition2>, IPartition,
 
 	public IDisk Filesystem()
 	{
-		return fileSystemRecord ?? (fileSystemRecord = AppServices.GetPrimaryFilter().GetRepository().FindById<FileSystemRecord>(Index(), null));
+		return fileSystemRecord ?? (fileSystemRecord = AppServices.GetPrimaryFilter().ModelHelper.FindById<FileSystemRecord>(Index(), null));
 	}
 
 	public IDecryptionParameters DecryptionParameters()
@@ -204,7 +204,7 @@ public sealed class VolumePartition2 : EntityBase<VolumePartition2>, IPartition,
 
 	public IVolumeInfo2 Volume()
 	{
-		return volume ?? (volume = AppServices.GetPrimaryFilter().GetRepository().FindById<VolumeRecord>(GetVolumeId(), null));
+		return volume ?? (volume = AppServices.GetPrimaryFilter().ModelHelper.FindById<VolumeRecord>(GetVolumeId(), null));
 	}
 
 	public override string TableName
@@ -280,7 +280,7 @@ public sealed class VolumePartition2 : EntityBase<VolumePartition2>, IPartition,
 			// returned.
 			return Array.Empty<IProfile>();
 		}
-		return AppServices.GetPrimaryFilter().GetRepository()
+		return AppServices.GetPrimaryFilter().ModelHelper
 			.EnumerateByCriteria<Profile>(null, ResourceLookup.ApplyDefault(ResourceLookup.Translate("DiskId", container.Id), ResourceLookup.Translate("VolumePartitionId", Id)), null, null)
 			.Cast<IProfile>()
 			.ToList();

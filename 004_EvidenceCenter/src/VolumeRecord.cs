@@ -47,7 +47,7 @@ public sealed class VolumeRecord : DiskBackedEntity<VolumeRecord>, IVolumeInfo2,
 
 	private static SqlRepository Repository
 	{
-		get { return Session.GetRepository(); }
+		get { return Session.ModelHelper; }
 	}
 
 	public IVolume Partition

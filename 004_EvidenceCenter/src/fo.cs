@@ -136,7 +136,7 @@ public class DatabaseSource : IReadOnlySource, IDataSourceContext
 [Obsolete("Use methods from the corresponding DbInstance explicitly")]
 public static class DatabaseInstanceHelper
 {
-	private static SqlRepository Repository => AppServices.GetPrimaryFilter()?.fb();
+	private static SqlRepository Repository => AppServices.GetPrimaryFilter()?.ModelHelper;
 
 	public static T CreateInstance<T>(int id, object parameters = null) where T : IRecordInitializer<T>, IDbRecord, new()
 	{

@@ -34,7 +34,7 @@ public static class RecordCache
 
 	private static IDatabaseSession Session => AppServices.GetPrimaryFilter();
 
-	private static SqlRepository Repository => Session.fb();
+	private static SqlRepository Repository => Session.ModelHelper;
 
 	/// <summary>
 	/// Clears the cache, reloads stored filters, then registers each field group in order. It stops

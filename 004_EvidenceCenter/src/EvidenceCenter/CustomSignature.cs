@@ -173,7 +173,7 @@ namespace EvidenceCenter
 			// Without an active session nothing is stored, yet the new signatures are still
 			// returned as part of the list.
 			if (session != null)
-				session.GetRepository().InsertEnumerable(newSignatures);
+				session.ModelHelper.InsertEnumerable(newSignatures);
             return signatures.Concat(newSignatures).ToList();
 		}
 
@@ -195,7 +195,7 @@ namespace EvidenceCenter
             var session = AppServices.GetEvidenceFilter();
             if (session != null)
             {
-                var repository = session.GetRepository();
+                var repository = session.ModelHelper;
                 session.RunWithTransaction(tr =>
                 {
                     // Loading inside the transaction lets deletions and merges both work on the
@@ -251,7 +251,7 @@ namespace EvidenceCenter
         public static IList<CustomSignature> LoadAll()
         {
             var session = AppServices.GetEvidenceFilter();
-            var repository = session?.GetRepository();
+            var repository = session?.ModelHelper;
 
             // The condition on the Id column with 0 is passed to select the stored signatures;
             // without a session the null propagation yields null and an empty list is returned.

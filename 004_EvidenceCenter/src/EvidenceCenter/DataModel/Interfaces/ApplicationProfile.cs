@@ -184,7 +184,7 @@ namespace EvidenceCenter.DataModel.Interfaces
             }
 
             IDatabaseSession session = AppServices.GetPrimaryFilter();
-            session.GetRepository().InsertEnumerableInTransaction(dbTransaction, items);
+            session.ModelHelper.InsertEnumerableInTransaction(dbTransaction, items);
             ArtifactEntry.SaveAll(session, dbTransaction, items);
         }
 
@@ -221,7 +221,7 @@ namespace EvidenceCenter.DataModel.Interfaces
         {
             List<TGeo> geolocated = items.OfType<TGeo>().Where((TGeo x) => x.GetGeolocation() != null).ToList();
             IDatabaseSession session = AppServices.GetPrimaryFilter();
-            session.GetRepository().InsertEnumerableInTransaction(dbTransaction, geolocated.Select((TGeo x) => (GeolocationData)x.GetGeolocation()));
+            session.ModelHelper.InsertEnumerableInTransaction(dbTransaction, geolocated.Select((TGeo x) => (GeolocationData)x.GetGeolocation()));
             foreach (TGeo item in geolocated)
             {
                 IGeolocationData geolocationData = item.GetGeolocation();
@@ -236,7 +236,7 @@ namespace EvidenceCenter.DataModel.Interfaces
             {
                 GeolocationData geolocationData = (GeolocationData)item.GetGeolocation();
                 ArtifactEntry.SaveItem(session, dbTransaction, geolocationData);
-                session.GetRepository().InsertFieldValues(dbTransaction, geolocationData, new string[1] { "ForeignId" }, new object[1] { item.Id });
+                session.ModelHelper.InsertFieldValues(dbTransaction, geolocationData, new string[1] { "ForeignId" }, new object[1] { item.Id });
             }
         }
 
@@ -246,7 +246,7 @@ namespace EvidenceCenter.DataModel.Interfaces
             IDatabaseSession session = AppServices.GetPrimaryFilter();
             session.RunWithTransaction(delegate (IDbTransaction dbTransaction)
             {
-                session.GetRepository().InsertEnumerableInTransaction(dbTransaction, items);
+                session.ModelHelper.InsertEnumerableInTransaction(dbTransaction, items);
                 ArtifactEntry.SaveAll(session, dbTransaction, items);
             });
         }
@@ -261,7 +261,7 @@ namespace EvidenceCenter.DataModel.Interfaces
             IDatabaseSession session = AppServices.GetPrimaryFilter();
             session.RunWithTransaction(delegate (IDbTransaction dbTransaction)
             {
-                SqlRepository repository = session.GetRepository();
+                SqlRepository repository = session.ModelHelper;
                 repository.InsertEnumerableInTransaction(dbTransaction, taxiRides.Select((TaxiRideEntry x) => x.NotStoredDestinationGeolocationData).Where((GeolocationData x) => x != null));
                 repository.InsertEnumerableInTransaction(dbTransaction, taxiRides.Select((TaxiRideEntry x) => x.NotStoredPickupGeolocationData).Where((GeolocationData x) => x != null));
                 foreach (TaxiRideEntry item in taxiRides)
@@ -304,7 +304,7 @@ namespace EvidenceCenter.DataModel.Interfaces
             IDatabaseSession session = AppServices.GetPrimaryFilter();
             session.RunWithTransaction(delegate (IDbTransaction dbTransaction)
             {
-                SqlRepository repository = session.GetRepository();
+                SqlRepository repository = session.ModelHelper;
                 repository.InsertEnumerableInTransaction(dbTransaction, trackList);
                 foreach (Track item in trackList)
                 {
@@ -397,7 +397,7 @@ namespace EvidenceCenter.DataModel.Interfaces
             IDatabaseSession session = AppServices.GetPrimaryFilter();
             session.RunWithTransaction(delegate (IDbTransaction dbTransaction)
             {
-                SqlRepository repository = session.GetRepository();
+                SqlRepository repository = session.ModelHelper;
                 repository.InsertEnumerableInTransaction(dbTransaction, webSessions);
                 foreach (WebSession webSession in webSessions)
                 {
@@ -426,7 +426,7 @@ namespace EvidenceCenter.DataModel.Interfaces
             IDatabaseSession session = AppServices.GetPrimaryFilter();
             session.RunWithTransaction(delegate (IDbTransaction dbTransaction)
             {
-                SqlRepository repository = session.GetRepository();
+                SqlRepository repository = session.ModelHelper;
                 repository.InsertEnumerableInTransaction(dbTransaction, geoFences);
                 foreach (GeoFence geofence in geoFences)
                 {
@@ -533,7 +533,7 @@ namespace EvidenceCenter.DataModel.Interfaces
                                     // Notes have no contact, so they use a plain insert instead of
                                     // SaveContactItems but still run inside the geolocation
                                     // transaction.
-                                    AppServices.GetPrimaryFilter().GetRepository().InsertEnumerableInTransaction(dbTransaction, list);
+                                    AppServices.GetPrimaryFilter().ModelHelper.InsertEnumerableInTransaction(dbTransaction, list);
                                     ArtifactEntry.SaveAll(AppServices.GetPrimaryFilter(), dbTransaction, list);
                                     dbFiles = AttachmentHolder.SaveAll(dbTransaction, list, writer);
                                 });
@@ -593,7 +593,7 @@ namespace EvidenceCenter.DataModel.Interfaces
                                 IList<CalendarEvent> calendarEvents = item.Cast<CalendarEvent>().ToList();
                                 SaveGeolocated(calendarEvents, delegate (IDbTransaction dbTransaction, IList<CalendarEvent> list)
                                 {
-                                    AppServices.GetPrimaryFilter().GetRepository().InsertEnumerableInTransaction(dbTransaction, list);
+                                    AppServices.GetPrimaryFilter().ModelHelper.InsertEnumerableInTransaction(dbTransaction, list);
                                     ArtifactEntry.SaveAll(AppServices.GetPrimaryFilter(), dbTransaction, list);
                                 });
                                 writer.SaveArtifacts((IEnumerable<ICalendarEvent>)calendarEvents);
@@ -748,7 +748,7 @@ namespace EvidenceCenter.DataModel.Interfaces
             // deleted profile.
             EnumerableExtensions.ClearList(notStoredKeyAbstractions);
             IDatabaseSession session = AppServices.GetPrimaryFilter();
-            SqlRepository repository = session.GetRepository();
+            SqlRepository repository = session.ModelHelper;
             // All table deletes share one transaction, so either every table is cleared for this
             // profile or none is. Contact is deleted twice, and the second delete just finds no
             // rows.

@@ -49,7 +49,7 @@ namespace EvidenceCenter.DataModel.Interfaces
     {
       get
       {
-        return MainDbInstance.fb();
+        return MainDbInstance.ModelHelper;
       }
     }
 
@@ -57,7 +57,7 @@ namespace EvidenceCenter.DataModel.Interfaces
     {
       get
       {
-        return MainDbInstance.fp();
+        return MainDbInstance.SqlExpression;
       }
     }
 
@@ -562,7 +562,7 @@ namespace EvidenceCenter.DataModel.Interfaces
             break;
           case KeyAbstractionType.Mail:
             // Mail parents come from the media database, not the main one.
-            parent = AppServices.GetMediaFilter().fb().FindById<Mail.Mail>(MailId, null);
+            parent = AppServices.GetMediaFilter().ModelHelper.FindById<Mail.Mail>(MailId, null);
             break;
           case KeyAbstractionType.VoiceMail:
             parent = ModelHelper.FindById<VoiceMailEntry>(VoiceMailEntryId, null);

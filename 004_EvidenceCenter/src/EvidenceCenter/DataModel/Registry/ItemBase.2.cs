@@ -222,7 +222,7 @@ namespace EvidenceCenter.DataModel.Registry
         {
             if (profileTypes != null && profileTypes.Count != 0)
             {
-                string filter = MainDbInstance.fp().l<ArtifactKind>("DataProfileType", profileTypes);
+                string filter = MainDbInstance.SqlExpression.l<ArtifactKind>("DataProfileType", profileTypes);
                 return GetColumnIds(ModelHelper.p<DeviceProfileRecord>(filter));
             }
             return Enumerable.Empty<RegistryColumnId>();

@@ -185,8 +185,8 @@ namespace EvidenceCenter.DataModel.Registry
         {
             l(progressSink, "DeletingProfileHistory", 0);
             IDatabaseSession session = AppServices.GetPrimaryFilter();
-            SqlRepository repository = session.fb();
-            SqlExpressionBuilder expressions = session.fp();
+            SqlRepository repository = session.ModelHelper;
+            SqlExpressionBuilder expressions = session.SqlExpression;
             // All table deletes share one transaction, so a failure leaves the profile's history
             // intact rather than half removed.
             session.RunWithTransaction(delegate(IDbTransaction dbT)
@@ -271,7 +271,7 @@ namespace EvidenceCenter.DataModel.Registry
                 {
                     // Rows are inserted and their artifact entries saved in the same transaction,
                     // so either both land or neither does.
-                    session.fb().InsertEnumerableInTransaction(dbT, geo);
+                    session.ModelHelper.InsertEnumerableInTransaction(dbT, geo);
                     ArtifactEntry.SaveAll<GeolocationData>(session, dbT, geo);
                 });
                 writer.l(geo);
