@@ -379,7 +379,7 @@ public sealed class ArtifactBuilder : StoreBase
   {
     // All records are written first, then the per-group counters; everything uses the same
     // transaction so it commits or rolls back as one.
-    session.ModelHelper.l(transaction, records);
+    session.ModelHelper.InsertEnumerableInTransaction(transaction, records);
 
     foreach (var group in groups)
     {

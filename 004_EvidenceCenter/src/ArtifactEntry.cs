@@ -88,7 +88,7 @@ public sealed class ArtifactEntry : IVolumeInfo
         {
             return string.Empty;
         }
-        db.ModelHelper.l(t, (IDbRecord)Artifact, new string[1] { "ArtifactPath" }, new object[1] { artifactPath });
+        db.ModelHelper.InsertFieldValues(t, (IDbRecord)Artifact, new string[1] { "ArtifactPath" }, new object[1] { artifactPath });
         return artifactPath;
     }
 }

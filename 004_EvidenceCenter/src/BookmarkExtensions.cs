@@ -138,7 +138,7 @@ public static class BookmarkExtensions
 
 	public static void SaveArtifactToStore<T>(this T A_0, IDatabaseSession A_1) where T : IDbRecord
 	{
-		A_1.ModelHelper.l(A_0, GetFieldNames(), ((IRebuildable)(object)A_0).BookmarkIds.Cast<object>());
+		A_1.ModelHelper.QueueInsert(A_0, GetFieldNames(), ((IRebuildable)(object)A_0).BookmarkIds.Cast<object>());
 	}
 
 	public static void SaveDefaultArtifact<T>(this T A_0) where T : class, IRebuildable, IDbRecord

@@ -37,7 +37,7 @@ internal sealed class BrowserArtifactOverview : StoreBase
     {
         // Metadata rows go first, inside the same transaction as the overview and count writes, so
         // a failure in either part leaves nothing half-stored once the caller rolls back.
-        session.ModelHelper.l(transaction, this.metadataRecords);
+        session.ModelHelper.InsertEnumerableInTransaction(transaction, this.metadataRecords);
 
         // Entries are grouped by owner id (Item2); Item1 is passed on as the group id.
         var groups = this.artifactCounts.GroupBy(entry => entry.Item2);

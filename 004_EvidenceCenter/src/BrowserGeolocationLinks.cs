@@ -70,7 +70,7 @@ public static class BrowserGeolocationLinks
 		((ProfileRecord2<GeolocationData>)A_4).SetDiskId(A_0.Id);
 		A_4.ForeignId = A_3.Id;
 		A_4.NotStoredArtifactPath = ArtifactFactory.CreateFromGeolocation(A_3.i(), A_4);
-		A_1.ModelHelper.l(A_2, new GeolocationData[1] { A_4 });
+		A_1.ModelHelper.InsertEnumerableInTransaction(A_2, new GeolocationData[1] { A_4 });
 		ArtifactEntry.SaveItem(A_1, A_2, A_4);
 		return A_4;
 	}
@@ -88,7 +88,7 @@ public static class BrowserGeolocationLinks
 			item3.ls(item2.Id);
 			// Only the GeolocationDataId column of the item row is updated, inside the same
 			// transaction.
-			A_1.ModelHelper.l(A_2, item3, new string[1] { "GeolocationDataId" }, new object[1] { item2.Id });
+			A_1.ModelHelper.InsertFieldValues(A_2, item3, new string[1] { "GeolocationDataId" }, new object[1] { item2.Id });
 			list.Add(item2);
 		}
 		return list;

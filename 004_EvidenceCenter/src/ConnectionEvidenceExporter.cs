@@ -196,7 +196,7 @@ public sealed class ConnectionEvidenceExporter : StoreBase
 
         // All metadata entries gathered across every group are written in one call on the same
         // transaction.
-        session.ModelHelper.l(transaction,
+        session.ModelHelper.InsertEnumerableInTransaction(transaction,
                        metadataRecords);
     }
 }

@@ -162,7 +162,7 @@ public sealed class ConversationGrouper : StoreBase
     public override void Persist(IDatabaseSession A_0, IDbTransaction A_1)
     {
         // Metadata is written before any count records, all within the transaction A_1.
-        A_0.ModelHelper.l(A_1, metadataRecords);
+        A_0.ModelHelper.InsertEnumerableInTransaction(A_1, metadataRecords);
         foreach (Tuple<int, int, int> tuple in groupCounts)
         {
             ProfileCountRecord.AddRecord(A_1, tuple.Item1, tuple.Item2, tuple.Item3);

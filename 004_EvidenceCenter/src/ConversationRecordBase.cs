@@ -98,8 +98,8 @@ public abstract class ConversationRecordBase : StoreBase
 
     public override void Persist(IDatabaseSession session, IDbTransaction transaction)
     {
-        session.ModelHelper.l(transaction, (IEnumerable<IDbRecord>)this.blockedRecords);
-        session.ModelHelper.l(transaction, (IEnumerable<IDbRecord>)this.originRecords);
+        session.ModelHelper.InsertEnumerableInTransaction(transaction, (IEnumerable<IDbRecord>)this.blockedRecords);
+        session.ModelHelper.InsertEnumerableInTransaction(transaction, (IEnumerable<IDbRecord>)this.originRecords);
         // Each origin row also feeds a Contacts overview entry with its count.
         foreach (MetadataRecord record in this.originRecords)
         {

@@ -41,11 +41,11 @@ public static partial class DbQuery
 		{
 			if ( hasTables )
 				foreach ( var table in tablesToQuery )
-					session.ModelHelper.l<int>( transaction, table.Key, "Id", table.Value );
+					session.ModelHelper.InsertBatch<int>( transaction, table.Key, "Id", table.Value );
 
 			if ( hasTexts )
 				foreach ( var table in textsToQuery )
-					session.ModelHelper.l<string>( transaction, table.Key, "Id", table.Value );
+					session.ModelHelper.InsertBatch<string>( transaction, table.Key, "Id", table.Value );
 
 			return onSearchFileFound( commandText, transaction.Connection );
 		} );

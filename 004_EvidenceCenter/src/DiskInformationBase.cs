@@ -151,7 +151,7 @@ public class DiskInformationBase : EntityBase<DiskInformationBase>, IDiskInforma
 
     protected void Save()
     {
-        AppServices.GetPrimaryFilter().ModelHelper.l(
+        AppServices.GetPrimaryFilter().ModelHelper.QueueInsert(
             (IDbRecord)this,
             (IEnumerable<string>)new string[1] { SerializedInformationField },
             new string[1] { SerializeProperties() });

@@ -380,7 +380,7 @@ public class EvidenceSource
     {
         internal IVolume CreateHandle(int id)
         {
-            return AppServices.GetPrimaryFilter().ModelHelper.l<DiskSource>(id, null);
+            return AppServices.GetPrimaryFilter().ModelHelper.FindById<DiskSource>(id, null);
         }
 
         internal bool IsSpecialKind(ICaseItemInfo item)

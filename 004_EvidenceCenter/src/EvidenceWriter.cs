@@ -638,8 +638,8 @@ public sealed class EvidenceWriter : IDisposable
 		{
 			// Writes the picture ids under tempKey first, so the filter in the next call can
 			// select them.
-			Session.ModelHelper.l<int>(transaction, tempKey, "Id", pictures.Select(picture => picture.Id));
-			Session.ModelHelper.l(transaction, "MetadataFilterCount", filterExpression);
+			Session.ModelHelper.InsertBatch<int>(transaction, tempKey, "Id", pictures.Select(picture => picture.Id));
+			Session.ModelHelper.DeleteWhere(transaction, "MetadataFilterCount", filterExpression);
 		});
 	}
 

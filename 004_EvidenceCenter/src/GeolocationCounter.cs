@@ -50,7 +50,7 @@ internal static class GeolocationCounter
   {
     // Each tuple becomes one "OriginType" metadata record, with the origin type converted to text
     // first.
-    session.ModelHelper.l(transaction, (IEnumerable<IDbRecord>) counts.Select(count => CreateOriginTypeRecord(
+    session.ModelHelper.InsertEnumerableInTransaction(transaction, (IEnumerable<IDbRecord>) counts.Select(count => CreateOriginTypeRecord(
       count.Item1.DiskId,
       ((IKeyAbstraction) count.Item1).Id,
       TextUtil.l((int) count.Item2),

@@ -55,7 +55,7 @@ internal abstract class GeolocationStore<TItem, TSink> : StoreBase where TItem :
     if (records != null && records.Count > 0)
     {
       WriteOriginTypes(transaction, this.records);
-      session.ModelHelper.l(transaction, (IEnumerable<IDbRecord>) this.records);
+      session.ModelHelper.InsertEnumerableInTransaction(transaction, (IEnumerable<IDbRecord>) this.records);
     }
     // When details are written, no overview, total or incident rows are stored.
     if (ShouldWriteDetails())

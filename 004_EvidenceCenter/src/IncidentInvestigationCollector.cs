@@ -89,7 +89,7 @@ public class IncidentInvestigationCollector : StoreBase
 	/// </summary>
 	public override void Persist(IDatabaseSession session, IDbTransaction transaction)
 	{
-		session.ModelHelper.l(transaction, metadataRecords);
+		session.ModelHelper.InsertEnumerableInTransaction(transaction, metadataRecords);
 		foreach (Tuple<int, int, IncidentInvestigationType, int> item in incidentCounts)
 		{
 			IncidentCountRecord.Insert(transaction, item.Item1, item.Item2, item.Item3, item.Item4);

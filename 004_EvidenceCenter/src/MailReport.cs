@@ -204,6 +204,6 @@ public sealed class MailReport : StoreBase
             OverviewRecord.StoreOverview(transaction, diskId, profileId, OverviewType.Mails, count);
         }
 
-        session.ModelHelper.l(transaction, metadataRecords);
+        session.ModelHelper.InsertEnumerableInTransaction(transaction, metadataRecords);
     }
 }

@@ -55,7 +55,7 @@ sealed class NoteArtifactProvider : StoreBase
 
         // Metadata rows go in one call after the loops, in the same transaction as the overview
         // rows.
-        session.ModelHelper.l(transaction, m_metadataRecords);
+        session.ModelHelper.InsertEnumerableInTransaction(transaction, m_metadataRecords);
     }
 
     public void ProcessNotes(IEnumerable<INoteEntry> noteEntries)

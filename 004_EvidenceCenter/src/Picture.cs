@@ -419,7 +419,7 @@ public sealed class Picture : DbFile, IPicture, IDbFile, IProfileItemKeyAbstract
 		{
 			// The lookup result is cached only when it is non-null. A missing record is queried
 			// again on every access.
-			return geolocationData ?? (geolocationData = DbFile.ModelHelper.l<GeolocationData>(GeolocationDataId, null));
+			return geolocationData ?? (geolocationData = DbFile.ModelHelper.FindById<GeolocationData>(GeolocationDataId, null));
 		}
 		set
 		{
@@ -431,7 +431,7 @@ public sealed class Picture : DbFile, IPicture, IDbFile, IProfileItemKeyAbstract
 	{
 		get
 		{
-			return DbFile.ModelHelper.l<ForgeryDetectionData>(DbFile.SqlExpression.t("ParentId", Id, null), null);
+			return DbFile.ModelHelper.FindFirst<ForgeryDetectionData>(DbFile.SqlExpression.Equal("ParentId", Id, null), null);
 		}
 	}
 

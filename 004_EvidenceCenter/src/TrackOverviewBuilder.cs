@@ -90,6 +90,6 @@ internal class TrackOverviewBuilder : StoreBase
             // type and activity records.
             metadataRecords.Add(GeolocationCounter.CreateOriginTypeRecord(diskId, profileId, TextUtil.l(13), count));
         }
-        session.ModelHelper.l(transaction, (IEnumerable<IDbRecord>)metadataRecords);
+        session.ModelHelper.InsertEnumerableInTransaction(transaction, (IEnumerable<IDbRecord>)metadataRecords);
     }
 }

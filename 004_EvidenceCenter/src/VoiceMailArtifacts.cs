@@ -106,7 +106,7 @@ public sealed class VoiceMailArtifacts : StoreBase
     public override void Persist(IDatabaseSession session, IDbTransaction transaction)
     {
         // Metadata records are written before the count rows, all inside the caller's transaction.
-        session.ModelHelper.l(transaction, (IEnumerable<IDbRecord>)_contacts);
+        session.ModelHelper.InsertEnumerableInTransaction(transaction, (IEnumerable<IDbRecord>)_contacts);
 
         foreach (var row in _contactCounterRecords)
         {

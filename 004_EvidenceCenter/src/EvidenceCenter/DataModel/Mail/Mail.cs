@@ -167,7 +167,7 @@ namespace EvidenceCenter.DataModel.Mail
 				// call.
 				if (mailFolder == null)
 				{
-					mailFolder = DbEngineProvider.u().ModelHelper.l<MailFolder2>(MailFolderId, null);
+					mailFolder = DbEngineProvider.u().ModelHelper.FindById<MailFolder2>(MailFolderId, null);
 				}
 				return mailFolder;
 			}

@@ -77,7 +77,7 @@ namespace EvidenceCenter.DataModel.Registry
             {
                 // The key is loaded once and cached. If the lookup gives no IRegistryKey, the
                 // field stays null and the lookup runs again on the next read.
-                return keyInfo ?? (keyInfo = ModelHelper.l<RegistryArtifact>(RegistryArtifactId) as IRegistryKey);
+                return keyInfo ?? (keyInfo = ModelHelper.FindById<RegistryArtifact>(RegistryArtifactId) as IRegistryKey);
             }
             set
             {
@@ -222,8 +222,8 @@ namespace EvidenceCenter.DataModel.Registry
         {
             if (profileTypes != null && profileTypes.Count != 0)
             {
-                string filter = MainDbInstance.SqlExpression.l<ArtifactKind>("DataProfileType", profileTypes);
-                return GetColumnIds(ModelHelper.p<DeviceProfileRecord>(filter));
+                string filter = MainDbInstance.SqlExpression.InList<ArtifactKind>("DataProfileType", profileTypes);
+                return GetColumnIds(ModelHelper.EnumerateByQuery<DeviceProfileRecord>(filter));
             }
             return Enumerable.Empty<RegistryColumnId>();
         }
@@ -231,7 +231,7 @@ namespace EvidenceCenter.DataModel.Registry
         public static IEnumerable<RegistryColumnId> GetColumnIdsForArtifactType(int artifactTypeId)
         {
             string filter = ResourceLookup.Translate("ArtifactTypeId", artifactTypeId);
-            return GetColumnIds(ModelHelper.p<DeviceProfileRecord>(filter));
+            return GetColumnIds(ModelHelper.EnumerateByQuery<DeviceProfileRecord>(filter));
         }
 
         /// <summary>
@@ -259,7 +259,7 @@ namespace EvidenceCenter.DataModel.Registry
                     {
                         continue;
                     }
-                    ModelHelper.l(transaction, new DeviceProfileRecord[1]
+                    ModelHelper.InsertEnumerableInTransaction(transaction, new DeviceProfileRecord[1]
                     {
                         new DeviceProfileRecord(profileId, registryArtifactId, kindGroup.Key, usedColumnIds)
                     });

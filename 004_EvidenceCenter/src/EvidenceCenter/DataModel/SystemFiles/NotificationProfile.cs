@@ -129,7 +129,7 @@ namespace EvidenceCenter.DataModel.SystemFiles
                 // The owner is written first, inside the same transaction as the artifacts that
                 // refer to it.
                 this.Owner.a(transaction);
-                this.Session.ModelHelper.l(transaction, this.Artifacts);
+                this.Session.ModelHelper.InsertEnumerableInTransaction(transaction, this.Artifacts);
                 ConversationSaver.l<BaseNotificationArtifact>(this.Session, transaction, this.Artifacts);
             }
         }
