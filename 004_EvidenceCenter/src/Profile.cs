@@ -409,8 +409,8 @@ public class Profile : DiskBackedEntity<Profile>, IEquatable<IProfile>, IProfile
         }
     }
 
-    protected sealed override IEnumerable<string> GetStorageFieldNames(DbEngine dbEngine) {
-        return base.GetStorageFieldNames(dbEngine)
+    protected sealed override IEnumerable<string> GetAdditionalFieldNames(DbEngine dbEngine) {
+        return base.GetAdditionalFieldNames(dbEngine)
             .Concat(ProfileWithOwner.StoredFieldNames)
             .Concat(BrowserProfile.StoredFieldNames);
     }
@@ -470,6 +470,12 @@ public class Profile : DiskBackedEntity<Profile>, IEquatable<IProfile>, IProfile
 
     protected Profile(IProfileSearchStrategy profileType, FileInfo profilePath, string displayName) 
         : this(profileType, profilePath.FullName, displayName) {
+    }
+
+    protected Profile(IProfileSearchStrategy profileType, string path, string displayName)
+        : this(0, path, displayName) {
+        // The strategy that found the profile is kept as its analyzer options.
+        fileSystemInspectorOptions = profileType;
     }
 
     protected Profile(int dataTypeInfoId, string path, string displayName) 
@@ -1168,6 +1174,10 @@ public class Profile : DiskBackedEntity<Profile>, IEquatable<IProfile>, IProfile
 
     public void Update() {
         ModelHelper.InsertEntity(this);
+    }
+
+    public void Delete() {
+        ModelHelper.DeleteWhere(TableName, SqlExpression.Equal(IdColumnName, get_Id(), null));
     }
 
     public void SetDisplayName(IDbTransaction tr, string displayName) {

@@ -27,14 +27,14 @@ public abstract class ProfileRecord2<T> : DiskBackedEntity<T>, IGroupDescriptor,
         this.profileId = value;
     }
 
-    public string GroupName()
+    public string GroupName
     {
-        return ProfileIdColumn;
+        get { return ProfileIdColumn; }
     }
 
-    public virtual string GroupPath()
+    public virtual string GroupPath
     {
-        return string.Empty;
+        get { return string.Empty; }
     }
 
     protected override IEnumerable<string> GetSpecificFieldsToStore(DbEngine dbEngine)

@@ -1,7 +1,10 @@
 /// <summary>
-/// An artifact whose attachments are counted: the same two answers as IAttachmentHolder (whether it
-/// has any, how many), under the name the record classes and the statistics code cast to.
+/// An artifact whose attachments are counted: whether it has any and how many, under the name the
+/// record classes and the statistics code cast to.
 /// </summary>
 public interface ArtifactBase2 : IAttachmentHolder
 {
+    bool HasAttachment { get; }
+
+    int AttachmentCount { get; }
 }

@@ -1,9 +1,7 @@
-/// <summary>An artifact that carries attachments: whether it has any, how many, and their names.</summary>
+/// <summary>
+/// A record that files can be attached to (an event, a contact, a track, a file...). The record
+/// classes list it; no caller reads a member through it. The counts live on ArtifactBase2.
+/// </summary>
 public interface IAttachmentHolder
 {
-    bool HasAttachment { get; }
-
-    int AttachmentCount { get; }
-
-    string AttachmentFileName { get; }
 }

@@ -6,11 +6,7 @@ using Fennetor.IO;
 using Fennetor.Resources;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.ArtifactPathes;
-using EvidenceCenter.Common.Text;
 using EvidenceCenter.Database;
-using EvidenceCenter.CaseInfoStorage.EvidenceCenter.Disk;
-using EvidenceCenter.CaseInfoStorage.EvidenceCenter.Profiles;
-using EvidenceCenter.EvidenceStructures.KeyAbstraction;
 
 namespace EvidenceCenter.DataModel
 {
@@ -57,7 +53,7 @@ namespace EvidenceCenter.DataModel
 		#endregion Properties
 
 		#region DatabaseFields
-		protected override IEnumerable<string> GetStorageFieldNames(DbEngine dbEngine) => base.GetStorageFieldNames(dbEngine).Concat(BookmarkExtensions.GetFieldNames());
+		protected override IEnumerable<string> GetAdditionalFieldNames(DbEngine dbEngine) => base.GetAdditionalFieldNames(dbEngine).Concat(BookmarkExtensions.GetFieldNames());
 		protected override IEnumerable<string> GetSpecificFieldsToStore(DbEngine dbEngine) => 
 			base.GetSpecificFieldsToStore(dbEngine).Append("ArtifactPath").Append("DeletedStatus");
 		protected override IEnumerable<object> GetSpecificValuesToStore(DbEngine dbEngine) => 

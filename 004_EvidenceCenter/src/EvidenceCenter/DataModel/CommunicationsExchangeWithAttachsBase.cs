@@ -126,12 +126,12 @@ namespace EvidenceCenter.DataModel
 		{
 			// Names here and values in GetSpecificValuesToStore are appended in the same order
 			// after the base set, so each column lines up with its value.
-			return base.GetSpecificFieldsToStore(dbEngine).Concat(AttachsContainer.GetColumnNames());
+			return base.GetSpecificFieldsToStore(dbEngine).Concat(AttachsContainer.GetColumnNames);
 		}
 
 		protected override IEnumerable<object> GetSpecificValuesToStore(DbEngine dbEngine)
 		{
-			return base.GetSpecificValuesToStore(dbEngine).Concat(AttachsContainer.GetColumnValues());
+			return base.GetSpecificValuesToStore(dbEngine).Concat(AttachsContainer.GetColumnValues);
 		}
 
 		private void OnInitialized()

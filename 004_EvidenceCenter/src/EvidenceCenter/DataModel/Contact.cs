@@ -111,7 +111,7 @@ namespace EvidenceCenter.DataModel
         private ContactOrigin _origin;
         private bool _isOwner;
         private bool _isGroup;
-        private GenderKind _genderType;
+        private LocationKind _genderType;
         private string _displayName;
         public List<Conversation> conversations = new List<Conversation>();
 
@@ -402,7 +402,7 @@ namespace EvidenceCenter.DataModel
             get { return _isGroup; }
             set { _isGroup = value; }
         }
-        public GenderKind Gender
+        public LocationKind Gender
         {
             get { return _genderType; }
             set { _genderType = value; }
@@ -412,6 +412,7 @@ namespace EvidenceCenter.DataModel
             get { return _origin; }
             set { _origin = value; }
         }
+        ReportLevel IConversationContainer.Origin => (ReportLevel)_origin;
 
         public string DisplayName
         {
@@ -516,7 +517,7 @@ namespace EvidenceCenter.DataModel
             AuthorizedContactsCount = reader.GetInt(AuthorizedContactsCountColumn);
             Timezone = reader.GetInt(TimezoneColumn);
             PopularityOrder = reader.GetInt(PopularityOrderColumn);
-            Gender = (GenderKind)reader.GetInt(GenderTypeColumn);
+            Gender = (LocationKind)reader.GetInt(GenderTypeColumn);
             Age = reader.GetNullableInt(AgeColumn);
             Birthday = reader.GetDateTime(BirthdayColumn);
             ProfileTimestamp = reader.GetDateTime(ProfileTimestampColumn);

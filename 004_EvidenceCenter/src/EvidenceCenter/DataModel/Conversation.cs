@@ -216,7 +216,7 @@ namespace EvidenceCenter.DataModel
 
         protected override string AttachmentParentIdField
         {
-            // Must name the same column that SetAttachmentParentId fills on the child file.
+            // Must name the same column that ApplyAttachment fills on the child file.
             get { return "ConversationId"; }
         }
 
@@ -387,7 +387,7 @@ namespace EvidenceCenter.DataModel
             return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
         }
 
-        protected override void SetAttachmentParentId(DbFile child, int foreignKey)
+        protected override void ApplyAttachment(DbFile child, int foreignKey)
         {
             // Fills the foreign key named by AttachmentParentIdField.
             child.ConversationId = foreignKey;

@@ -127,7 +127,7 @@ namespace EvidenceCenter.DataModel
 		protected TextBasedCommunicationExchangeWithAttachsBase()
 		{ }
 
-		protected TextBasedCommunicationExchangeWithAttachsBase( EvidenceCenter.DataModel.IProfile profile, ContentFormat contentFormat )
+		protected TextBasedCommunicationExchangeWithAttachsBase( IProfile profile, ContentFormat contentFormat )
 		: base( profile, contentFormat )
 		{
 		}

@@ -10,7 +10,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
     /// All payment kinds share the one payment table, so this type adds only its own columns on top
     /// of the common payment columns and is told apart by its artifact type.
     /// </summary>
-    public sealed class BlockchainPayment : PaymentBase<BlockchainPayment>, IBlockchainPayment, IPaymentCursor
+    public sealed class BlockchainPayment : PaymentBase<BlockchainPayment>, IBlockchainPayment, IOrderedItem
     {
         public const string FromUinColumn = "FromUin";
         public const string ToUinColumn = "ToUin";
@@ -157,12 +157,12 @@ namespace EvidenceCenter.DataModel.ApplicationData
         /// The cast picks the ProfileRecord2 version of Flags, as opposed to the DiskBackedEntity
         /// version used in GetEntityFlags.
         /// </summary>
-        int IPaymentCursor.GetProfileFlags()
+        int IOrderedItem.tz()
         {
             return ((ProfileRecord2<BlockchainPayment>)this).Flags();
         }
 
-        void IPaymentCursor.SetProfileDiskId(int diskId)
+        void IOrderedItem.f5(int diskId)
         {
             ((ProfileRecord2<BlockchainPayment>)this).SetDiskId(diskId);
         }
@@ -171,12 +171,12 @@ namespace EvidenceCenter.DataModel.ApplicationData
         /// The cast picks the DiskBackedEntity version, which is separate from the profile-record
         /// flags above.
         /// </summary>
-        int IPaymentCursor.GetEntityFlags()
+        int IOrderedItem.fc()
         {
             return ((DiskBackedEntity<BlockchainPayment>)this).Flags();
         }
 
-        void IPaymentCursor.SetEntityDiskId(int diskId)
+        void IOrderedItem.fj(int diskId)
         {
             ((DiskBackedEntity<BlockchainPayment>)this).SetDiskId(diskId);
         }

@@ -1,6 +1,5 @@
 using System;
 using EvidenceCenter.Base;
-using EvidenceCenter.Core;
 
 namespace EvidenceCenter.DataModel.ApplicationData
 {

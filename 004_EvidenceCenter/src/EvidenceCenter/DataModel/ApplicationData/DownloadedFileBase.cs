@@ -6,7 +6,6 @@ namespace EvidenceCenter.DataModel.ApplicationData
   using System.Linq;
   using EvidenceCenter.Base;
   using EvidenceCenter.Database;
-  using BusinessLayer.Applications;
 
 
   /// <summary>

@@ -222,7 +222,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
 			// both lists must keep the same count and order. Attachment columns come last in both.
 			return base.GetSpecificFieldsToStore(dbEngine)
 				.Concat(new [] {GeolocationDataIdField, TitleField, BodyField, CreationDateUtcField, ModificationDateUtcField, NoteTypeField, ActorField, SnippetField, CollaboratorsField})
-				.Concat(AttachsContainer.GetColumnNames());
+				.Concat(AttachsContainer.GetColumnNames);
 		}
 
 		protected override IEnumerable<object> GetSpecificValuesToStore(Database.DbEngine dbEngine)
@@ -231,7 +231,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
 			// Type, which sits sixth here just as NoteTypeField does there.
 			return base.GetSpecificValuesToStore(dbEngine)
 				.Concat(new object[] {GeolocationDataId, Title, Body, CreationDateUtc, ModificationDateUtc, Type, Actor, Snippet, Collaborators})
-				.Concat(AttachsContainer.GetColumnValues());
+				.Concat(AttachsContainer.GetColumnValues);
 		}
 
 		#region ORM

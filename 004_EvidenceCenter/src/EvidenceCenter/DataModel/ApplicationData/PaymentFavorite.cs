@@ -1,12 +1,11 @@
 using System;
 using EvidenceCenter.Base;
 using System.Runtime.CompilerServices;
-using EvidenceCenter.Common;
 
 namespace EvidenceCenter.DataModel.ApplicationData;
 
 public sealed class PaymentFavorite : PaymentBase<PaymentFavorite>, IPaymentFavorite, IPayment, IProfileItemKeyAbstraction,
-	IPaymentCursor, IPaymentMetadata, IFavoriteSettings, IKeyAbstraction
+	IOrderedItem, IPaymentMetadata, IFavoriteSettings, IKeyAbstraction
 {
 	/// <summary>
 	/// NonSerialized keeps transientLabel out of serialized copies of this object.
@@ -74,22 +73,22 @@ public sealed class PaymentFavorite : PaymentBase<PaymentFavorite>, IPaymentFavo
 	{
 	}
 
-	int IPaymentCursor.GetProfileId()
+	int IOrderedItem.tz()
 	{
 		return ((ProfileRecord2<PaymentFavorite>)this).Flags();
 	}
 
-	void IPaymentCursor.SetProfileId(int profileId)
+	void IOrderedItem.f5(int profileId)
 	{
 		((ProfileRecord2<PaymentFavorite>)this).SetDiskId(profileId);
 	}
 
-	int IPaymentCursor.GetDiskId()
+	int IOrderedItem.fc()
 	{
 		return ((DiskBackedEntity<PaymentFavorite>)this).Flags();
 	}
 
-	void IPaymentCursor.SetDiskId(int diskId)
+	void IOrderedItem.fj(int diskId)
 	{
 		((DiskBackedEntity<PaymentFavorite>)this).SetDiskId(diskId);
 	}

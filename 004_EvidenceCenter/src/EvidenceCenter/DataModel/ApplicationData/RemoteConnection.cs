@@ -1,3 +1,4 @@
+using EvidenceCenter.Base.IncidentInvestigation;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -5,7 +6,6 @@ using System.Linq;
 using System.Text;
 using EvidenceCenter.Base;
 using EvidenceCenter.Database;
-using EvidenceCenter.Base.IncidentInvestigation;
 
 namespace EvidenceCenter.DataModel.ApplicationData
 {

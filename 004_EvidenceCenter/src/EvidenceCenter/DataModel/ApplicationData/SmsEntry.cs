@@ -6,7 +6,7 @@ using EvidenceCenter.DataModel.Interfaces;
 
 namespace EvidenceCenter.DataModel.ApplicationData
 {
-    public sealed class SmsEntry : TextBasedCommunicationExchangeWithAttachsBase<SmsEntry>, ISmsEntry, IPaymentCursor
+    public sealed class SmsEntry : TextBasedCommunicationExchangeWithAttachsBase<SmsEntry>, ISmsEntry, IOrderedItem
     {
         /// <summary>
         /// Excluded from serialization, so the cached value is not carried with a serialized copy.
@@ -74,22 +74,22 @@ namespace EvidenceCenter.DataModel.ApplicationData
             A_0.SmsEntryId = A_1;
         }
 
-        int IPaymentCursor.tz()
+        int IOrderedItem.tz()
         {
             return ((ProfileRecord2<SmsEntry>)this).Flags();
         }
 
-        void IPaymentCursor.f5(int A_0)
+        void IOrderedItem.f5(int A_0)
         {
             ((ProfileRecord2<SmsEntry>)this).SetDiskId(A_0);
         }
 
-        int IPaymentCursor.fc()
+        int IOrderedItem.fc()
         {
             return ((DiskBackedEntity<SmsEntry>)this).Flags();
         }
 
-        void IPaymentCursor.fj(int A_0)
+        void IOrderedItem.fj(int A_0)
         {
             ((DiskBackedEntity<SmsEntry>)this).SetDiskId(A_0);
         }

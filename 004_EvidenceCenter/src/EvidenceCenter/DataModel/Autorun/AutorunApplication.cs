@@ -164,7 +164,7 @@ namespace EvidenceCenter.DataModel.Autorun
 
 		public override DbGroup DbGroup => DbGroup.Main;
 
-		public override Base.KeyAbstractionType KeyAbstractionType => Base.KeyAbstractionType.AutorunApplication;
+		public override KeyAbstractionType KeyAbstractionType => KeyAbstractionType.AutorunApplication;
 
 		protected override IEnumerable<string> GetSpecificFieldsToStore(DbEngine dbEngine)
 		{

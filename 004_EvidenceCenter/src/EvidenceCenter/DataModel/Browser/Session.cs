@@ -1,6 +1,5 @@
 using EvidenceCenter.Base;
 using EvidenceCenter.Database;
-using EvidenceCenter.ORM;
 using System;
 using System.Collections.Generic;
 using System.Data;

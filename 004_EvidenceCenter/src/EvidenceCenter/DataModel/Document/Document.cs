@@ -1,7 +1,7 @@
+using EvidenceCenter.DataModel.Document.View;
 using Fennetor.IO;
 using EvidenceCenter.Base;
 using EvidenceCenter.Database;
-using EvidenceCenter.DataModel.Document.View;
 using EvidenceCenter.DataModel.Interfaces;
 using System.Data;
 using System.Collections.Generic;

@@ -57,6 +57,7 @@ namespace EvidenceCenter.DataModel.IM
 		/// Origin program / messenger.
 		/// </summary>
 		public ContactOrigin Origin { get; set; }
+		ReportLevel IConversationContainer.Origin => (ReportLevel)Origin;
 
 		public override string TableName => ConversationTableName;
 

@@ -12,7 +12,7 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
 	/// Stored registry finding for a changed default file-type association; adds five string
 	/// columns to the fields inherited from the registry-item base.
 	/// </summary>
-	public sealed class ChangeDefaultFileAssociationItem : DerivedFromRegistryItemBase<ChangeDefaultFileAssociationItem>, IChangeDefaultFileAssociationItem, IProfileItemKeyAbstraction, IOrmEntity, IProfileKey, IRegistryKeyItem, IKeyAbstraction
+	public sealed class ChangeDefaultFileAssociationItem : DerivedFromRegistryItemBase<ChangeDefaultFileAssociationItem>, IChangeDefaultFileAssociationItem, IProfileItemKeyAbstraction, IOrderedItem, IProfileKey, IRegistryKeyItem, IKeyAbstraction
 	{
 		/// <summary>
 		/// Excluded from serialization, so it is not carried across a serialize/deserialize round
@@ -165,22 +165,22 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
 
 		#region Auto Generated Interfaces Implementations
 
-		int IOrmEntity.GetProfileId()
+		int IOrderedItem.tz()
 		{
 			return ((ProfileRecord2<ChangeDefaultFileAssociationItem>)this).Flags();
 		}
 
-		void IOrmEntity.SetProfileId(int value)
+		void IOrderedItem.f5(int value)
 		{
 			((ProfileRecord2<ChangeDefaultFileAssociationItem>)this).SetDiskId(value);
 		}
 
-		int IOrmEntity.GetDiskId()
+		int IOrderedItem.fc()
 		{
 			return ((DiskBackedEntity<ChangeDefaultFileAssociationItem>)this).Flags();
 		}
 
-		void IOrmEntity.SetDiskId(int value)
+		void IOrderedItem.fj(int value)
 		{
 			((DiskBackedEntity<ChangeDefaultFileAssociationItem>)this).SetDiskId(value);
 		}

@@ -1,9 +1,9 @@
+using EvidenceCenter.Base.IncidentInvestigation;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using EvidenceCenter.Base;
-using EvidenceCenter.Base.IncidentInvestigation;
 using EvidenceCenter.Base.Registry;
 using EvidenceCenter.Database;
 

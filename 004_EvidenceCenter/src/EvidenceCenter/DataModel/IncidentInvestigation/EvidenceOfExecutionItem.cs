@@ -7,14 +7,12 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
     using EvidenceCenter.Base;
     using EvidenceCenter.Base.Registry;
     using EvidenceCenter.Database;
-    using EvidenceCenter.DataModel.Base;
     using EvidenceCenter.DataModel.Registry;
-    using EvidenceCenter.DataModel.Windows;
 
     /// <summary>
     /// The row from the table.
     /// </summary>
-    public sealed class EvidenceOfExecutionItem : ArtifactModelBase<EvidenceOfExecutionItem>, IEvidenceOfExecutionItem, EvidenceCenter.Base.IncidentInvestigation.IKeyAbstractionWithReferenceItem, IDbRecord, IDatabaseItem2, IProfileItemKeyAbstraction, IEvidenceItemBase, IArtifactRecord2, IRebuildable, IKeyAbstraction, IAttachmentHolder
+    public sealed class EvidenceOfExecutionItem : ArtifactModelBase<EvidenceOfExecutionItem>, IEvidenceOfExecutionItem, EvidenceCenter.Base.IncidentInvestigation.IKeyAbstractionWithReferenceItem, IDbRecord, IDatabaseItem2, IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction, IAttachmentHolder
     {
         /// <summary>
         /// These strings are the actual column names of the EvidenceOfExecution table. Both the
@@ -95,7 +93,7 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
         /// FailureReason holds the event strings, and Date holds the written time in UTC.
         /// </summary>
         public EvidenceOfExecutionItem(IEventLogEntry parsed, IncidentInvestigationType subType)
-            : this((IEvidenceItemBase)parsed, subType)
+            : this((IKeyAbstraction)parsed, subType)
         {
             this.SecurityID = parsed.UserSid;
             this.AccountName = parsed.ComputerName;
@@ -113,7 +111,7 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
         /// Prefetch files reuse the service and failure columns. ServiceName holds the file name,
         /// FailureReason holds the referenced file names, and Date holds the file access time.
         /// </summary>
-        public EvidenceOfExecutionItem(IPrefetchFile parsed) : this((IEvidenceItemBase)parsed, IncidentInvestigationType.ExecutionPrefetch)
+        public EvidenceOfExecutionItem(IPrefetchFile parsed) : this((IKeyAbstraction)parsed, IncidentInvestigationType.ExecutionPrefetch)
         {
             this.ServiceName = ((IDbFile)parsed).FileName;
             this.NumberOfExecutions = parsed.RunCount;
@@ -128,7 +126,7 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
         /// every source-specific column stays at its default.
         /// </summary>
         public EvidenceOfExecutionItem(IItemBase parsed, IncidentInvestigationType subType = IncidentInvestigationType.Execution)
-            : this((IEvidenceItemBase)parsed, subType)
+            : this((IKeyAbstraction)parsed, subType)
         {
         }
 
@@ -137,7 +135,7 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
         /// id, subType and IsDeleted are set before any source-specific field. The parsed object
         /// must implement IArtifactRecord2, or the cast that reads IsDeleted throws.
         /// </summary>
-        private EvidenceOfExecutionItem(IEvidenceItemBase parsed, IncidentInvestigationType subType)
+        private EvidenceOfExecutionItem(IKeyAbstraction parsed, IncidentInvestigationType subType)
             : base()
         {
             // The source object is kept so that KeyAbstraction returns it directly instead of
@@ -146,8 +144,8 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
 
             this.ItemId = parsed.Id;
             this.ItemType = parsed.KeyAbstractionType;
-            ((DiskBackedEntity<EvidenceOfExecutionItem>)this).SetDiskId(parsed.GetDiskId());
-            this.ItemProfileId = parsed.GetResultProfileId();
+            ((DiskBackedEntity<EvidenceOfExecutionItem>)this).SetDiskId(((IOrderedItem)parsed).fc());
+            this.ItemProfileId = ((IOrderedItem)parsed).tz();
             // This constructor assignment replaces the field initializer, so the Execution default
             // applies only to the parameterless ORM constructor.
             this.subType = subType;
@@ -177,13 +175,13 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
         /// The disk id lives in the DiskBackedEntity base storage, so it is read through Flags and
         /// written through SetDiskId rather than a field here.
         /// </summary>
-        int IEvidenceItemBase.GetDiskId() => ((DiskBackedEntity<EvidenceOfExecutionItem>)this).Flags();
+        int IOrderedItem.fc() => ((DiskBackedEntity<EvidenceOfExecutionItem>)this).Flags();
 
-        void IEvidenceItemBase.SetDiskId(int value) => ((DiskBackedEntity<EvidenceOfExecutionItem>)this).SetDiskId(value);
+        void IOrderedItem.fj(int value) => ((DiskBackedEntity<EvidenceOfExecutionItem>)this).SetDiskId(value);
 
-        int IEvidenceItemBase.GetResultProfileId() => this.ItemProfileId;
+        int IOrderedItem.tz() => this.ItemProfileId;
 
-        void IEvidenceItemBase.SetResultProfileId(int value) => this.ItemProfileId = value;
+        void IOrderedItem.f5(int value) => this.ItemProfileId = value;
 
         public override string TableName => "EvidenceOfExecution";
 

@@ -9,7 +9,7 @@ using System.Linq;
 
 namespace EvidenceCenter.DataModel.IncidentInvestigation
 {
-	public sealed class ModifyExistingServiceItem : DerivedFromRegistryItemBase<ModifyExistingServiceItem>, IModifyExistingServiceItem, IProfileItemKeyAbstraction, IOrmEntity, IProfileKey, IRegistryKeyItem, IKeyAbstraction
+	public sealed class ModifyExistingServiceItem : DerivedFromRegistryItemBase<ModifyExistingServiceItem>, IModifyExistingServiceItem, IProfileItemKeyAbstraction, IOrderedItem, IProfileKey, IRegistryKeyItem, IKeyAbstraction
 	{
 		/// <summary>
 		/// The cached key path is left out of serialization.
@@ -155,24 +155,24 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
 			return array[2];
 		}
 
-		int IOrmEntity.GetCount()
+		int IOrderedItem.tz()
 		{
-			return ((IEntityAccessor<ModifyExistingServiceItem>)this).Flags();
+			return ((ProfileRecord2<ModifyExistingServiceItem>)this).Flags();
 		}
 
-		void IOrmEntity.SetIndex(int value)
+		void IOrderedItem.f5(int value)
 		{
-			((IEntityAccessor<ModifyExistingServiceItem>)this).SetDiskId(value);
+			((ProfileRecord2<ModifyExistingServiceItem>)this).SetDiskId(value);
 		}
 
-		int IOrmEntity.GetIndex()
+		int IOrderedItem.fc()
 		{
-			return ((IEntityReader<ModifyExistingServiceItem>)this).Flags();
+			return ((DiskBackedEntity<ModifyExistingServiceItem>)this).Flags();
 		}
 
-		void IOrmEntity.SetLimit(int value)
+		void IOrderedItem.fj(int value)
 		{
-			((IEntityReader<ModifyExistingServiceItem>)this).SetDiskId(value);
+			((DiskBackedEntity<ModifyExistingServiceItem>)this).SetDiskId(value);
 		}
 	}
 }

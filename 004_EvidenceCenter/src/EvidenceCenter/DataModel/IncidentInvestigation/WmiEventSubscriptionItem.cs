@@ -13,7 +13,7 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
 	/// Stored in the WMIEventSubscription table of the main database group and tagged with the
 	/// WmiEventSubscription key type.
 	/// </summary>
-	public sealed class WmiEventSubscriptionItem : ArtifactModelBase<WmiEventSubscriptionItem>, IWmiEventSubscriptionItem, IProfileItemKeyAbstraction, IOrmEntity, IProfileKey, IRegistryKeyItem, IKeyAbstraction
+	public sealed class WmiEventSubscriptionItem : ArtifactModelBase<WmiEventSubscriptionItem>, IWmiEventSubscriptionItem, IProfileItemKeyAbstraction, IOrderedItem, IProfileKey, IRegistryKeyItem, IKeyAbstraction
 	{
 		private string name;
 
@@ -199,22 +199,22 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
 			return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
 		}
 
-		int IOrmEntity.tz()
+		int IOrderedItem.tz()
 		{
 			return ((ProfileRecord2<WmiEventSubscriptionItem>)this).Flags();
 		}
 
-		void IOrmEntity.f5(int diskId)
+		void IOrderedItem.f5(int diskId)
 		{
 			((ProfileRecord2<WmiEventSubscriptionItem>)this).SetDiskId(diskId);
 		}
 
-		int IOrmEntity.fc()
+		int IOrderedItem.fc()
 		{
 			return ((DiskBackedEntity<WmiEventSubscriptionItem>)this).Flags();
 		}
 
-		void IOrmEntity.fj(int diskId)
+		void IOrderedItem.fj(int diskId)
 		{
 			((DiskBackedEntity<WmiEventSubscriptionItem>)this).SetDiskId(diskId);
 		}

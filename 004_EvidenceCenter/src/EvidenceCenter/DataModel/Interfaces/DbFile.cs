@@ -206,12 +206,12 @@ namespace EvidenceCenter.DataModel.Interfaces
       }
     }
 
-    protected override IEnumerable<string> GetStorageFieldNames(DbEngine dbEngine)
+    protected override IEnumerable<string> GetAdditionalFieldNames(DbEngine dbEngine)
     {
       // SQLite adds one column per metadata record name and PostgreSQL adds the single
       // MetaProperties column, followed by the columns of each subclass.
       return
-        base.GetStorageFieldNames(dbEngine)
+        base.GetAdditionalFieldNames(dbEngine)
           .Concat(GetJsonPropertiesList(dbEngine))
           .Concat(Picture.StoredFieldNames)
           .Concat(EncryptedDocument.StoredFieldNames)

@@ -129,7 +129,7 @@ namespace EvidenceCenter.DataModel.Interfaces
 
 		private void CloneContact(int contactId, string uin, Func<Contact, string> getPhoneFunc, string nick = null)
 		{
-			// A contactId of zero or less means no owner. m_Owner stays null, so StoreRelatedItems
+			// A contactId of zero or less means no owner. m_Owner stays null, so SaveInTransaction
 			// stores no contact.
 			if (contactId <= 0)
 			{
@@ -377,7 +377,7 @@ namespace EvidenceCenter.DataModel.Interfaces
 			MainDbInstance.RunWithTransaction(Initialize);
 		}
 
-		public override void StoreRelatedItems(IDbTransaction transaction, EvidenceWriter writer)
+		public override void SaveInTransaction(IDbTransaction transaction, EvidenceWriter writer)
 		{
 			// The owner contact is stored before the base profile so its new Id is in ContactId
 			// when the profile's own fields, including ContactId, are written.
@@ -386,7 +386,7 @@ namespace EvidenceCenter.DataModel.Interfaces
 				((ArtifactWithRelatedFiles<Contact>)m_Owner).StoreWithRelatedFiles(transaction, writer);
 				ContactId = m_Owner.Id;
 			}
-			base.StoreRelatedItems(transaction, writer);
+			base.SaveInTransaction(transaction, writer);
 			// With no owner, only the base profile is stored and no contact is saved or queued.
 			if (m_Owner == null)
 			{

@@ -296,7 +296,7 @@ namespace EvidenceCenter.DataModel.Mail
 				"PlainText",
 				"RtfText",
 				"HtmlText"
-			}).Concat(attachments.GetColumnNames());
+			}).Concat(attachments.GetColumnNames);
 		}
 
 		protected override IEnumerable<object> GetSpecificValuesToStore(DbEngine dbEngine)
@@ -339,7 +339,7 @@ namespace EvidenceCenter.DataModel.Mail
 				PlainText,
 				RtfText,
 				HtmlText
-			}).Concat(attachments.GetColumnValues());
+			}).Concat(attachments.GetColumnValues);
 		}
 
 		/// <summary> for ORM only </summary>
@@ -586,7 +586,7 @@ namespace EvidenceCenter.DataModel.Mail
 
 			protected override void SaveAttachments(IDbTransaction transaction)
 			{
-				SaveWith(DbEngineProvider.u(), transaction, GetColumnNames(), GetColumnValues());
+				SaveWith(DbEngineProvider.u(), transaction, GetColumnNames, GetColumnValues);
 			}
 
 			public override void LoadFromReader(IDataReader reader)
@@ -597,21 +597,15 @@ namespace EvidenceCenter.DataModel.Mail
 				SetSize(DataReaderExtensions2.GetInt(reader, "AttachmentSize"));
 			}
 
-			public override IEnumerable<string> GetColumnNames()
-			{
-				return base.GetColumnNames().Concat(new string[1]
+			public override IEnumerable<string> GetColumnNames => base.GetColumnNames.Concat(new string[1]
 				{
 					"AttachmentSize"
 				});
-			}
 
-			public override IEnumerable<object> GetColumnValues()
-			{
-				return base.GetColumnValues().Concat(new object[1]
+			public override IEnumerable<object> GetColumnValues => base.GetColumnValues.Concat(new object[1]
 				{
 					GetSize()
 				});
-			}
 		}
 	}
 }

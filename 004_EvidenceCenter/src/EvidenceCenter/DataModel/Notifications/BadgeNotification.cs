@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using Fennetor.AnalyticalFramework.AF.General;
 using Fennetor.Core;
 using EvidenceCenter.Base;
 using EvidenceCenter.Database;

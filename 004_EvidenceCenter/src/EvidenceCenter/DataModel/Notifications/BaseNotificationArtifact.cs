@@ -4,7 +4,6 @@ using System.Linq;
 using Fennetor.Core;
 using EvidenceCenter.Base;
 using EvidenceCenter.Database;
-using EvidenceCenter.Tools.Language;
 
 namespace EvidenceCenter.DataModel.Notifications
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using Fennetor.AnalyticalFramework.AF.General;
 using Fennetor.Core;
 using Fennetor.IO;
 using EvidenceCenter.Base;

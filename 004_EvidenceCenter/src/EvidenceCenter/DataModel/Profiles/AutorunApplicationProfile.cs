@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Fennetor.IO;
 using Fennetor.IO.Model;
 using EvidenceCenter.Base;
-using EvidenceCenter.Base.Model.DatabaseShortcuts;
 using EvidenceCenter.DataModel.Autorun;
 using EvidenceCenter.DataModel.SystemFiles;
 
@@ -88,7 +87,7 @@ public sealed class AutorunApplicationProfile : SystemFileProfile
         base.SaveHistory(taskProgressHolder);
     }
 
-    public override Profile LoadProfile()
+    public override Profile CreateInstance()
     {
         AutorunApplicationProfile profile = null;
         

@@ -84,6 +84,6 @@ namespace EvidenceCenter.DataModel.Profiles
 
     protected void ResetPager() => this.dbFiles.Flush();
 
-    int Fennetor.Core.DataModel.Profile.IProfile.DiskId => ((DiskBackedEntity<Profile>) this).Flags();
+    int IProfile.DiskId => ((DiskBackedEntity<Profile>) this).Flags();
   }
 }

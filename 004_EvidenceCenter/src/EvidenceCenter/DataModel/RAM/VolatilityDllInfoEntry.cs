@@ -1,10 +1,10 @@
+using EvidenceCenter.Base.RAM;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 
 using EvidenceCenter.Database;
-using EvidenceCenter.Base.RAM;
 using EvidenceCenter.DataModel;
 
 namespace EvidenceCenter.DataModel.RAM

@@ -1,8 +1,8 @@
+using EvidenceCenter.Base.RAM;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using EvidenceCenter.Base.RAM;
 using EvidenceCenter.Database;
 
 namespace EvidenceCenter.DataModel.RAM

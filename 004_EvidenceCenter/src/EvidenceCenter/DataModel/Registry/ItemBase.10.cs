@@ -3,7 +3,7 @@ using EvidenceCenter.Base.Registry;
 
 namespace EvidenceCenter.DataModel.Registry
 {
-    public partial class ItemBase: ArtifactModelBase<ItemBase>,IItemBase, EvidenceCenter.Base.IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction, IDescribedItem
+    public partial class ItemBase: ArtifactModelBase<ItemBase>,IItemBase, EvidenceCenter.Base.IProfileItemKeyAbstraction, IOrderedItem, EvidenceCenter.Base.IArtifactRecord2, IRebuildable, IKeyAbstraction, IDescribedItem
     {
         /// <summary>
         /// Each flag is a nullable bool, so null means "not set", as distinct from false. Each one

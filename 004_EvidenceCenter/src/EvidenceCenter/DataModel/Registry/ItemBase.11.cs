@@ -1,16 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using EvidenceCenter.Abstractions;
 using EvidenceCenter.Base;
-using RecoveredEvidences.Shared.Models.Extended;
-using Common.Helpers;
-using Common.Constants;
-using Common.Constants.Config;
-using Common.Models.EC;
-using RecoveredEvidences.Shared.Models;
-using RecoveredEvidences.Shared.Models.Custom;
-using RecoveredEvidences.Shared.Constants;
 using MapDataItemNumberToPropertyName = System.Collections.Generic.Dictionary<int, string>;
 using MapPropertyNameToDataItemNumber = System.Collections.Generic.Dictionary<string, int>;
 

@@ -3,7 +3,7 @@ using System.IO;
 
 namespace EvidenceCenter.DataModel.Registry
 {
-    public partial class ItemBase : ArtifactModelBase<ItemBase>, EvidenceCenter.Base.Registry.IItemBase, EvidenceCenter.Base.IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction, IDescribedItem
+    public partial class ItemBase : ArtifactModelBase<ItemBase>, EvidenceCenter.Base.Registry.IItemBase, EvidenceCenter.Base.IProfileItemKeyAbstraction, IOrderedItem, EvidenceCenter.Base.IArtifactRecord2, IRebuildable, IKeyAbstraction, IDescribedItem
     {
         /// <summary>
         /// Stores one text value for a registry column. The column id is always recorded in

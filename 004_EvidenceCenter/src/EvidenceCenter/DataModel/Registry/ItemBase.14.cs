@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using EvidenceCenter.CommonCode.Models;
 using EvidenceCenter.Base;
 
 namespace EvidenceCenter.DataModel.Registry

@@ -1,6 +1,4 @@
-using DeviceIntegration.Core.DataModel.Registry;
 using EvidenceCenter.Base.Registry;
-using EvidenceCenter.DataModel.ContainerFiles.FileModels;
 using System;
 using System.Text.Json;
 
@@ -9,9 +7,8 @@ namespace EvidenceCenter.DataModel.Registry
 	/// <summary>
 	/// A single registry item.
 	/// </summary>
-	public partial class ItemBase : ArtifactModelBase<ItemBase>, IItemBase, EvidenceCenter.Base.IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction, IDescribedItem
+	public partial class ItemBase : ArtifactModelBase<ItemBase>, IItemBase, EvidenceCenter.Base.IProfileItemKeyAbstraction, IOrderedItem, EvidenceCenter.Base.IArtifactRecord2, IRebuildable, IKeyAbstraction, IDescribedItem
 	{
-		private const string TimeValue10Key = "TimeValue10";
 
 		/// <summary>
 		/// Uses the enum member name, so the text is the same as what ReadColumnValue parses back
@@ -286,6 +283,5 @@ namespace EvidenceCenter.DataModel.Registry
 		int IOrderedItem.fc() { return ((DiskBackedEntity<ItemBase>)this).Flags(); }
 		void IOrderedItem.fj(int value) { ((DiskBackedEntity<ItemBase>)this).SetDiskId(value); }
 
-		private DateTime? recordedTime;
 	}
 }

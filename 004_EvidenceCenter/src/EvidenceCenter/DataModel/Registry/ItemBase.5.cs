@@ -1,7 +1,6 @@
 using Fennetor.IO;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Registry;
-using EvidenceCenter.Images.BirdsEye;
 
 namespace EvidenceCenter.DataModel.Registry
 {

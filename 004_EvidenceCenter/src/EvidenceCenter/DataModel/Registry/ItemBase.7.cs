@@ -6,7 +6,7 @@ namespace EvidenceCenter.DataModel.Registry
 	/// <summary>
 	/// A class that represents registry key.
 	/// </summary>
-	public partial class ItemBase : ArtifactModelBase<ItemBase>, IItemBase, EvidenceCenter.Base.IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction, IDescribedItem
+	public partial class ItemBase : ArtifactModelBase<ItemBase>, IItemBase, EvidenceCenter.Base.IProfileItemKeyAbstraction, IOrderedItem, EvidenceCenter.Base.IArtifactRecord2, IRebuildable, IKeyAbstraction, IDescribedItem
 	{
 		#region Properties
 			/// <summary>

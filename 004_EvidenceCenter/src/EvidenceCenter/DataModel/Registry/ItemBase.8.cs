@@ -2,7 +2,7 @@ namespace EvidenceCenter.DataModel.Registry
 {
     using EvidenceCenter.Base.Registry;
 
-    public partial class ItemBase : EvidenceCenter.DataModel.ArtifactModelBase<ItemBase>, IItemBase, EvidenceCenter.Base.IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction, IDescribedItem
+    public partial class ItemBase : EvidenceCenter.DataModel.ArtifactModelBase<ItemBase>, IItemBase, EvidenceCenter.Base.IProfileItemKeyAbstraction, IOrderedItem, EvidenceCenter.Base.IArtifactRecord2, IRebuildable, IKeyAbstraction, IDescribedItem
     {
         #region Keys
 

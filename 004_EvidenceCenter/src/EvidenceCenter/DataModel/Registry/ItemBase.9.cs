@@ -1,6 +1,6 @@
 namespace EvidenceCenter.DataModel.Registry;
 
-public partial class ItemBase : ArtifactModelBase<ItemBase>, Base.Registry.IItemBase, Base.IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction, IDescribedItem
+public partial class ItemBase : ArtifactModelBase<ItemBase>, Base.Registry.IItemBase, Base.IProfileItemKeyAbstraction, IOrderedItem, EvidenceCenter.Base.IArtifactRecord2, IRebuildable, IKeyAbstraction, IDescribedItem
 {
     #region DataItems
     /// <summary>

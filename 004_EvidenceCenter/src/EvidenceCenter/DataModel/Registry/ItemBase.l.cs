@@ -1,7 +1,6 @@
 using System;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Registry;
-using EvidenceCenter.CaseDb.EFCoreManual.DataModel.SpecifiedArtifactModels;
 using EvidenceCenter.Database;
 namespace EvidenceCenter.DataModel.Registry
 {

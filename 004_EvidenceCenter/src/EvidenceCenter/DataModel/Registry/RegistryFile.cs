@@ -1,6 +1,6 @@
+using EvidenceCenter.Base.IncidentInvestigation;
 using Fennetor.IO;
 using EvidenceCenter.Base;
-using EvidenceCenter.Base.IncidentInvestigation;
 using EvidenceCenter.Base.Registry;
 using EvidenceCenter.DataModel.Interfaces;
 using EvidenceCenter.Database;

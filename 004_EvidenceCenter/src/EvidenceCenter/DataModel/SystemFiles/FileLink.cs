@@ -2,7 +2,6 @@ using Fennetor.IO;
 using EvidenceCenter.Base;
 using EvidenceCenter.Database;
 using EvidenceCenter.DataModel.Interfaces;
-using EvidenceCenter.DataModel.Services.KeychainService;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -52,7 +52,7 @@ namespace EvidenceCenter.DataModel.SystemFiles
             return true;
         }
 
-        public override Profile CreateDuplicate()
+        public override Profile CreateInstance()
         {
             // The copy gets the same display name, then only those Option4 files that still exist
             // are queued on it; they are saved when the copy's history is saved.

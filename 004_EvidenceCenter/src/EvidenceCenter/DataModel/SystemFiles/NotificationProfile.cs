@@ -33,7 +33,7 @@ namespace EvidenceCenter.DataModel.SystemFiles
         {
         }
 
-        public override Profile CreateCopy()
+        public override Profile CreateInstance()
         {
             // A profile with no file behind it is not copied; the caller gets null and must handle
             // it.

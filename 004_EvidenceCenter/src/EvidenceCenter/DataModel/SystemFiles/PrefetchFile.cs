@@ -150,7 +150,7 @@ namespace EvidenceCenter.DataModel.SystemFiles
         /// Returns null when the file at Path cannot be opened or no longer exists; otherwise a
         /// fresh profile built from the file, with this profile's data copied onto it.
         /// </summary>
-        public override Profile LoadExistingProfile()
+        public override Profile CreateInstance()
         {
             Profile result = null;
             // The file info is disposed when the block ends, after the new profile has been built

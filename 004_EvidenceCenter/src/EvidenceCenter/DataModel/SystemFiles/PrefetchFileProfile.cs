@@ -50,7 +50,7 @@ namespace EvidenceCenter.DataModel.SystemFiles
             return true;
         }
 
-        public override Profile CreateCopy()
+        public override Profile CreateInstance()
         {
             // The copy is built from the display name used as its path, and no existence check is
             // made.

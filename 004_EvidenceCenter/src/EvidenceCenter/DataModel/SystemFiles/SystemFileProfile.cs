@@ -1,9 +1,7 @@
 namespace EvidenceCenter.DataModel.SystemFiles
 {
-    using Fennetor.Core.Collections;
     using Fennetor.IO;
     using Fennetor.IO.Model;
-    using Fennetor.Util;
     using EvidenceCenter.Base;
     using EvidenceCenter.Database;
     using System;

@@ -6,7 +6,6 @@ using EvidenceCenter.Base;
 using EvidenceCenter.Base.Geolocation;
 using EvidenceCenter.Database;
 using EvidenceCenter.DataModel.Interfaces;
-using EvidenceCenter.DataModel.Video.View;
 
 namespace EvidenceCenter.DataModel.Video
 {
@@ -163,15 +162,15 @@ namespace EvidenceCenter.DataModel.Video
 			: base(ArtifactCategory.Option5)
 		{
 		}
-		public Video(Fennetor.Core.Interfaces.Projects.Nodes.IProfile profile)
+		public Video(IProfile profile)
 			: base(profile, ArtifactCategory.Option5)
 		{
 		}
-		public Video(Fennetor.Core.Interfaces.Projects.Nodes.IProfile profile, Fennetor.IO.FileInfo fileInfo)
+		public Video(IProfile profile, Fennetor.IO.FileInfo fileInfo)
 			: base(ArtifactCategory.Option5, profile, fileInfo)
 		{
 		}
-		public Video(Fennetor.Core.Interfaces.Projects.Nodes.IProfile profile, string filePath)
+		public Video(IProfile profile, string filePath)
 			: base(ArtifactCategory.Option5, profile, filePath)
 		{
 		}

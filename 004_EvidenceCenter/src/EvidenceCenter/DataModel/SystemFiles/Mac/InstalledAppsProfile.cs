@@ -1,14 +1,11 @@
 using System;
 using System.Data;
 using System.Collections.Generic;
-using Fennetor.Core.Expertise.Mobile.Profile;
 using EvidenceCenter.Base;
 using EvidenceCenter.Database;
 using EvidenceCenter.DataModel.ApplicationData;
 using Fennetor.Core.Logging;
 using System.Data.Common;
-using EvidenceCenter.Data.Helper;
-using EvidenceCenter.Database.DataReader.Contexts;
 
 namespace EvidenceCenter.DataModel.SystemFiles.Mac
 {
@@ -36,7 +33,7 @@ namespace EvidenceCenter.DataModel.SystemFiles.Mac
         {
         }
 
-        public InstalledAppsProfile(ProfileSource evidence, string prefix, string description) : base(evidence, prefix, description)
+        public InstalledAppsProfile(IProfileSearchStrategy evidence, string prefix, string description) : base(evidence, prefix, description)
         {
         }
         
@@ -55,7 +52,7 @@ namespace EvidenceCenter.DataModel.SystemFiles.Mac
             installedAppsList.Add(installedApplication);
         }
 
-        public override void SaveHistory(TaskProgressHolder taskProgressHolder)
+        public override void SaveHistory(IProgressSink taskProgressHolder)
         {
             var emptyTransaction = ServiceLocator.GetEmptyTransaction();
             emptyTransaction.RunInTransaction((Action<IDbTransaction>)(dbTransaction =>
@@ -79,7 +76,7 @@ namespace EvidenceCenter.DataModel.SystemFiles.Mac
             base.SaveHistory(taskProgressHolder);
         }
 
-        public override void DeleteAllData(TaskProgressHolder taskProgressHolder)
+        public override void DeleteAllData(IProgressSink taskProgressHolder)
         {
             // Progress stays at 0 until the base deletion finishes, then jumps to 100.
             ReportProgress(taskProgressHolder, "DeletingProfileHistory", 0);

@@ -4,11 +4,7 @@ using System.Data;
 using Fennetor.Core;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.SystemConfiguration;
-using EvidenceCenter.DataModel.Abstractions;
-using EvidenceCenter.DataModel.Abstractions.Recoverable;
-using EvidenceCenter.DataModel.Records;
 using EvidenceCenter.Database;
-using EvidenceCenter.Strings;
 using Fennetor.A;
 using IWirelessConfiguration = EvidenceCenter.Base.SystemConfiguration.IWirelessConfiguration;
 
@@ -22,7 +18,7 @@ namespace EvidenceCenter.DataModel.SystemFiles.Mac
 		public WirelessConfigurationProfile() { }
 
 
-		public WirelessConfigurationProfile(ConfigurationKind type, ProfileSource source, string originalFilePath, string filePath) : base(source, originalFilePath, filePath)
+		public WirelessConfigurationProfile(ConfigurationKind type, IProfileSearchStrategy source, string originalFilePath, string filePath) : base(source, originalFilePath, filePath)
 		{
 			ConfigurationType = type;
 		}
@@ -58,7 +54,7 @@ namespace EvidenceCenter.DataModel.SystemFiles.Mac
 
         public override HistoryType HistoryType => HistoryType.WirelessConfiguration;
 
-		public override void SaveHistory(TaskProgressHolder taskProgressHolder)
+		public override void SaveHistory(IProgressSink taskProgressHolder)
 		{
 			var storage = ServiceLocator.GetHistoryStorage();
 			// The record store and item persister share one transaction, so both writes belong to
@@ -81,7 +77,7 @@ namespace EvidenceCenter.DataModel.SystemFiles.Mac
 			base.SaveHistory(taskProgressHolder);
 		}
 		
-		public override void DeleteAllData(TaskProgressHolder taskProgressHolder)
+		public override void DeleteAllData(IProgressSink taskProgressHolder)
 		{
 			ReportProgress(taskProgressHolder, "DeletingProfileHistory", 0);
 

@@ -1,0 +1,4 @@
+/// <summary>Listed by the classes that implement it; no caller reads a member of it.</summary>
+public interface IFavoriteSettings
+{
+}

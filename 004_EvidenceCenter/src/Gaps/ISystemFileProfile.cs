@@ -1,0 +1,4 @@
+/// <summary>Listed by the class that implements it; no caller reads a member of it.</summary>
+public interface ISystemFileProfile
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>Listed by DbFile; no caller reads a member of it.</summary>
+public interface ez
+{
+}
