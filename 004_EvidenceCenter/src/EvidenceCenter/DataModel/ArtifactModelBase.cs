@@ -53,6 +53,12 @@ namespace EvidenceCenter.DataModel
 		#endregion Properties
 
 		#region DatabaseFields
+		/// <summary>
+		/// The condition that picks this model's rows out of a table shared with other models;
+		/// null for a model that has its table to itself.
+		/// </summary>
+		public virtual string ModelSliceCriterion => null;
+
 		protected override IEnumerable<string> GetAdditionalFieldNames(DbEngine dbEngine) => base.GetAdditionalFieldNames(dbEngine).Concat(BookmarkExtensions.GetFieldNames());
 		protected override IEnumerable<string> GetSpecificFieldsToStore(DbEngine dbEngine) => 
 			base.GetSpecificFieldsToStore(dbEngine).Append("ArtifactPath").Append("DeletedStatus");
