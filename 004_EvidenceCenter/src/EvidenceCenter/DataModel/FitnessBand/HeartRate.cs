@@ -72,8 +72,8 @@ namespace EvidenceCenter.DataModel.FitnessBand
         {
             // Both columns are read through the NotNull helpers, so stored rows are expected to
             // hold a value in each.
-            Pulse = reader.ReadIntNotNull("Pulse");
-            MeasureTime = reader.ReadDateNotNull(MeasureTimeColumn);
+            Pulse = DataReaderExtensions2.GetInt(reader, "Pulse");
+            MeasureTime = DataReaderExtensions2.GetDateTime(reader, MeasureTimeColumn);
 
             // Own fields are filled first, then the base reads its columns and returns the
             // instance.

@@ -73,11 +73,11 @@ namespace EvidenceCenter.DataModel.FitnessBand
         {
             // Date is stored apart from StartTime and EndTime, and nothing here checks that
             // EndTime follows StartTime.
-            Date = reader.ReadDateNotNull("Date");
-            StartTime = reader.ReadDateNotNull("StartTime");
-            EndTime = reader.ReadDateNotNull("EndTime");
+            Date = DataReaderExtensions2.GetDateTime(reader, "Date");
+            StartTime = DataReaderExtensions2.GetDateTime(reader, "StartTime");
+            EndTime = DataReaderExtensions2.GetDateTime(reader, "EndTime");
             // RestingHeartRate is a double, so the column must convert to double when read.
-            RestingHeartRate = reader.ReadNotNull<double>("RestingHeartRate");
+            RestingHeartRate = DataReaderExtensions2.GetDouble(reader, "RestingHeartRate");
 
             return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
         }

@@ -155,11 +155,11 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
 		/// </summary>
 		protected override ChangeDefaultFileAssociationItem InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader, object additionalArg)
 		{
-			Application = ReaderExtensions.GetString(reader, ApplicationFieldName);
-			DefaultPath = ReaderExtensions.GetString(reader, DefaultPathFieldName);
-			DelegateExecute = ReaderExtensions.GetString(reader, DelegateExecuteFieldName);
-			MultiSelectModel = ReaderExtensions.GetString(reader, MultiSelectModelFieldName);
-			IsolatedCommand = ReaderExtensions.GetString(reader, IsolatedCommandFieldName);
+			Application = DataReaderExtensions2.GetString(reader, ApplicationFieldName);
+			DefaultPath = DataReaderExtensions2.GetString(reader, DefaultPathFieldName);
+			DelegateExecute = DataReaderExtensions2.GetString(reader, DelegateExecuteFieldName);
+			MultiSelectModel = DataReaderExtensions2.GetString(reader, MultiSelectModelFieldName);
+			IsolatedCommand = DataReaderExtensions2.GetString(reader, IsolatedCommandFieldName);
 			return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
 		}
 

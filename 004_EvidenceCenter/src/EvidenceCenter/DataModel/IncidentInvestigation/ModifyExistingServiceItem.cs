@@ -126,9 +126,9 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
 		{
 			// Columns are read by name, so the order of these three reads does not matter. The
 			// base class fills its own fields afterwards.
-			this.ServiceName = ReaderExtensions.GetString(reader, "ServiceName");
-			this.Library = ReaderExtensions.GetString(reader, "Library");
-			this.IsWhitelisted = ReaderExtensions.GetBool(reader, "IsWhitelisted");
+			this.ServiceName = DataReaderExtensions2.GetString(reader, "ServiceName");
+			this.Library = DataReaderExtensions2.GetString(reader, "Library");
+			this.IsWhitelisted = DataReaderExtensions2.GetBool(reader, "IsWhitelisted");
 			return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
 		}
 

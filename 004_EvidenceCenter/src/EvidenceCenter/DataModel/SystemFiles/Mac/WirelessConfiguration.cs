@@ -233,37 +233,37 @@ namespace EvidenceCenter.DataModel.SystemFiles.Mac
             // The stored integer is cast back to Severity2 without a range check, so any number
             // read from the database gives an enum value even if no member is defined for it. A
             // null column gives the default integer, which becomes the zero value of Severity2.
-            Type = (Severity2)reader.GetIntOrDefault(ConfigurationTypeColumn);
+            Type = (Severity2)DataReaderExtensions2.GetInt(reader, ConfigurationTypeColumn);
             // String columns that are null in the database come back as null, not as empty
             // strings, so callers must handle null for every text field.
-            Name = reader.GetStringOrNull(NameColumn);
-            SecurityType = reader.GetStringOrNull(SecurityTypeColumn);
+            Name = DataReaderExtensions2.GetString(reader, NameColumn);
+            SecurityType = DataReaderExtensions2.GetString(reader, SecurityTypeColumn);
             // Boolean, integer and date columns fall back to the type's default when the value is
             // missing, so a stored false, 0 or DateTime.MinValue cannot be told apart from a
             // missing value once read back.
-            IsHidden = reader.GetBoolOrDefault(HiddenColumn);
-            Psm = reader.GetStringOrNull(PsmColumn);
-            RfcommChannel = reader.GetIntOrDefault(RfcommChannelColumn);
-            AutoLogin = reader.GetBoolOrDefault(AutoLoginColumn);
-            Bssid = reader.GetStringOrNull(BssidColumn);
+            IsHidden = DataReaderExtensions2.GetBool(reader, HiddenColumn);
+            Psm = DataReaderExtensions2.GetString(reader, PsmColumn);
+            RfcommChannel = DataReaderExtensions2.GetInt(reader, RfcommChannelColumn);
+            AutoLogin = DataReaderExtensions2.GetBool(reader, AutoLoginColumn);
+            Bssid = DataReaderExtensions2.GetString(reader, BssidColumn);
             // A missing LastConnected or LastUsedTime is read as the DateTime default rather than
             // null, because these properties are not nullable.
-            LastConnected = reader.GetDateTimeOrDefault(LastConnectedColumn);
-            IsPersonalHotspot = reader.GetBoolOrDefault(PersonalHotspotColumn);
-            IsDisabled = reader.GetBoolOrDefault(DisabledColumn);
-            IsTemporarilyDisabled = reader.GetBoolOrDefault(TemporarilyDisabledColumn);
-            ICCID = reader.GetStringOrNull(IccidColumn);
-            IMEI = reader.GetStringOrNull(ImeiColumn);
-            MEID = reader.GetStringOrNull(MeidColumn);
-            PhoneNumber = reader.GetStringOrNull(PhoneNumberColumn);
-            LastUsedTime = reader.GetDateTimeOrDefault(LastUsedTimeColumn);
-            Operator = reader.GetStringOrNull(OperatorNameColumn);
-            ICCIDType = reader.GetStringOrNull(IccidTypeColumn);
-            Tag = reader.GetStringOrNull(TagColumn);
-            MacAddress = reader.GetStringOrNull(MacAddressColumn);
-            DeviceMajorType = reader.GetIntOrDefault(DeviceMajorTypeColumn);
-            DeviceMinorType = reader.GetIntOrDefault(DeviceMinorTypeColumn);
-            SecurityKey = reader.GetStringOrNull(SecurityKeyColumn);
+            LastConnected = DataReaderExtensions2.GetDateTime(reader, LastConnectedColumn);
+            IsPersonalHotspot = DataReaderExtensions2.GetBool(reader, PersonalHotspotColumn);
+            IsDisabled = DataReaderExtensions2.GetBool(reader, DisabledColumn);
+            IsTemporarilyDisabled = DataReaderExtensions2.GetBool(reader, TemporarilyDisabledColumn);
+            ICCID = DataReaderExtensions2.GetString(reader, IccidColumn);
+            IMEI = DataReaderExtensions2.GetString(reader, ImeiColumn);
+            MEID = DataReaderExtensions2.GetString(reader, MeidColumn);
+            PhoneNumber = DataReaderExtensions2.GetString(reader, PhoneNumberColumn);
+            LastUsedTime = DataReaderExtensions2.GetDateTime(reader, LastUsedTimeColumn);
+            Operator = DataReaderExtensions2.GetString(reader, OperatorNameColumn);
+            ICCIDType = DataReaderExtensions2.GetString(reader, IccidTypeColumn);
+            Tag = DataReaderExtensions2.GetString(reader, TagColumn);
+            MacAddress = DataReaderExtensions2.GetString(reader, MacAddressColumn);
+            DeviceMajorType = DataReaderExtensions2.GetInt(reader, DeviceMajorTypeColumn);
+            DeviceMinorType = DataReaderExtensions2.GetInt(reader, DeviceMinorTypeColumn);
+            SecurityKey = DataReaderExtensions2.GetString(reader, SecurityKeyColumn);
 
             // The specific fields are filled first and the base class finishes the initialisation;
             // its return value is handed back as the loaded record.
