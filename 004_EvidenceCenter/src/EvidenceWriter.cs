@@ -5,7 +5,6 @@ using System.Linq;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Entities;
 using EvidenceCenter.Base.Geolocation;
-using EvidenceCenter.Base.IncidentInvestigation;
 using EvidenceCenter.Base.RAM;
 using EvidenceCenter.Base.SystemConfiguration;
 using EvidenceCenter.DataModel.Browser;

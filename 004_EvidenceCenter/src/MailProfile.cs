@@ -114,7 +114,7 @@ public sealed class MailProfile : Profile, IMailProfile, IMailClientProvider, IK
     private ConcurrentQueue<MimeFile> toBeSaved = new ConcurrentQueue<MimeFile>();
     /// <summary>
     /// Each new file is queued and not written yet. It reaches the database on the next SaveHistory
-    /// or SaveWithTransaction.
+    /// or SaveInTransaction.
     /// </summary>
     public MimeFile CreateMimeFile(FileInfo file)
     {
@@ -129,9 +129,9 @@ public sealed class MailProfile : Profile, IMailProfile, IMailClientProvider, IK
         toBeSaved.Enqueue(file);
     }
 
-    public override void SaveWithTransaction(IDbTransaction dbTransaction, EvidenceWriter evidenceWriter)
+    public override void SaveInTransaction(IDbTransaction dbTransaction, EvidenceWriter evidenceWriter)
     {
-        base.SaveWithTransaction(dbTransaction, evidenceWriter);
+        base.SaveInTransaction(dbTransaction, evidenceWriter);
         SaveFiles(dbTransaction, evidenceWriter);
     }
 

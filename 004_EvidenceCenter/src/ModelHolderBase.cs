@@ -55,6 +55,10 @@ public abstract class AttachmentHolder : ArtifactBase2, IAttachmentHolder
         get { return HasAttachments; }
     }
 
+    bool ArtifactBase2.HasAttachment => HasAttachments;
+
+    int ArtifactBase2.AttachmentCount => Count;
+
     public virtual IEnumerable<IKeyAbstraction> AsKeys
     {
         get { return Attachments; }

@@ -2,7 +2,6 @@ using Fennetor.Core.Logging;
 using Fennetor.IO;
 using Fennetor.IO.Model;
 using EvidenceCenter.Base;
-using EvidenceCenter.Base.IncidentInvestigation;
 using EvidenceCenter.Base.Registry;
 using EvidenceCenter.DataModel.ApplicationData;
 using EvidenceCenter.DataModel.IncidentInvestigation;

@@ -1,4 +1,3 @@
-using EvidenceCenter.Base.IncidentInvestigation;
 
 namespace EvidenceCenter.Base;
 

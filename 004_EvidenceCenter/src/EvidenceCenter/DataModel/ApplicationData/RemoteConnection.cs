@@ -1,4 +1,3 @@
-using EvidenceCenter.Base.IncidentInvestigation;
 using System;
 using System.Collections.Generic;
 using System.Data;

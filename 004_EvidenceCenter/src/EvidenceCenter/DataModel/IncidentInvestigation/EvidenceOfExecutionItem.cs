@@ -12,7 +12,7 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
     /// <summary>
     /// The row from the table.
     /// </summary>
-    public sealed class EvidenceOfExecutionItem : ArtifactModelBase<EvidenceOfExecutionItem>, IEvidenceOfExecutionItem, EvidenceCenter.Base.IncidentInvestigation.IKeyAbstractionWithReferenceItem, IDbRecord, IDatabaseItem2, IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction, IAttachmentHolder
+    public sealed class EvidenceOfExecutionItem : ArtifactModelBase<EvidenceOfExecutionItem>, IEvidenceOfExecutionItem, IKeyAbstractionWithReferenceItem, IDbRecord, IDatabaseItem2, IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction, IAttachmentHolder
     {
         /// <summary>
         /// These strings are the actual column names of the EvidenceOfExecution table. Both the

@@ -142,9 +142,9 @@ namespace EvidenceCenter.DataModel.Mail
 
 		public AttachmentHolder AttachsContainer => attachments;
 
-		public bool HasAttachment => attachments.HasAttachments();
+		public bool HasAttachment => attachments.HasAttachments;
 
-		public int AttachmentCount => attachments.Count();
+		public int AttachmentCount => attachments.Count;
 
 		public IReadOnlyList<IDbFile> Attachs => attachments.Attachments();
 

@@ -1,4 +1,3 @@
-using EvidenceCenter.Base.IncidentInvestigation;
 using Fennetor.IO;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Registry;
