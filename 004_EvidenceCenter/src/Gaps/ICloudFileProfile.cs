@@ -1,4 +1,4 @@
-/// <summary>Listed by the class that implements it; no caller reads a member of it.</summary>
-public interface ICloudFileProfile
+/// <summary>The profile of a cloud client's files; it answers IProfile for them.</summary>
+public interface ICloudFileProfile : IProfile
 {
 }

@@ -1,4 +1,4 @@
-/// <summary>Listed by the class that implements it; no caller reads a member of it.</summary>
-public interface ISystemFileProfile
+/// <summary>The profile of a system file's records; it answers IProfile for them.</summary>
+public interface ISystemFileProfile : IProfile
 {
 }

@@ -1,4 +1,4 @@
-/// <summary>Listed by the class that implements it; no caller reads a member of it.</summary>
-public interface IVideoProfile
+/// <summary>The profile of an application's videos; it answers IProfile for them.</summary>
+public interface IVideoProfile : IProfile
 {
 }

@@ -1,3 +1,4 @@
+using EvidenceCenter.DataModel.Video.View;
 using System;
 using System.Collections.Generic;
 using System.Data;
