@@ -112,7 +112,7 @@ public partial class ImProfile : ProfileWithOwner, IProfileRecord, IImProfile, I
 		return Directory.Exists(path);
 	}
 
-	public override Profile CreateCopy()
+	public override Profile CreateInstance()
 	{
 		IContact owner = Owner;
 		// The owner's identifiers are read through null-conditional calls, so a profile with no
