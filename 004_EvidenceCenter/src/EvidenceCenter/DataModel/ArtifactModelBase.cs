@@ -6,11 +6,7 @@ using Fennetor.IO;
 using Fennetor.Resources;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.ArtifactPathes;
-using EvidenceCenter.Common.Text;
 using EvidenceCenter.Database;
-using EvidenceCenter.CaseInfoStorage.EvidenceCenter.Disk;
-using EvidenceCenter.CaseInfoStorage.EvidenceCenter.Profiles;
-using EvidenceCenter.EvidenceStructures.KeyAbstraction;
 
 namespace EvidenceCenter.DataModel
 {
@@ -57,7 +53,13 @@ namespace EvidenceCenter.DataModel
 		#endregion Properties
 
 		#region DatabaseFields
-		protected override IEnumerable<string> GetStorageFieldNames(DbEngine dbEngine) => base.GetStorageFieldNames(dbEngine).Concat(BookmarkExtensions.GetFieldNames());
+		/// <summary>
+		/// The condition that picks this model's rows out of a table shared with other models;
+		/// null for a model that has its table to itself.
+		/// </summary>
+		public virtual string ModelSliceCriterion => null;
+
+		protected override IEnumerable<string> GetAdditionalFieldNames(DbEngine dbEngine) => base.GetAdditionalFieldNames(dbEngine).Concat(BookmarkExtensions.GetFieldNames());
 		protected override IEnumerable<string> GetSpecificFieldsToStore(DbEngine dbEngine) => 
 			base.GetSpecificFieldsToStore(dbEngine).Append("ArtifactPath").Append("DeletedStatus");
 		protected override IEnumerable<object> GetSpecificValuesToStore(DbEngine dbEngine) => 

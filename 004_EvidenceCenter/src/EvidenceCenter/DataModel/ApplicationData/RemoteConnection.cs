@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using EvidenceCenter.Base;
 using EvidenceCenter.Database;
-using EvidenceCenter.Base.IncidentInvestigation;
 
 namespace EvidenceCenter.DataModel.ApplicationData
 {

@@ -12,7 +12,7 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
 	/// Stored registry finding for a changed default file-type association; adds five string
 	/// columns to the fields inherited from the registry-item base.
 	/// </summary>
-	public sealed class ChangeDefaultFileAssociationItem : DerivedFromRegistryItemBase<ChangeDefaultFileAssociationItem>, IChangeDefaultFileAssociationItem, IProfileItemKeyAbstraction, IOrmEntity, IProfileKey, IRegistryKeyItem, IKeyAbstraction
+	public sealed class ChangeDefaultFileAssociationItem : DerivedFromRegistryItemBase<ChangeDefaultFileAssociationItem>, IChangeDefaultFileAssociationItem, IProfileItemKeyAbstraction, IOrderedItem, IProfileKey, IRegistryKeyItem, IKeyAbstraction
 	{
 		/// <summary>
 		/// Excluded from serialization, so it is not carried across a serialize/deserialize round
@@ -155,32 +155,32 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
 		/// </summary>
 		protected override ChangeDefaultFileAssociationItem InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader, object additionalArg)
 		{
-			Application = ReaderExtensions.GetString(reader, ApplicationFieldName);
-			DefaultPath = ReaderExtensions.GetString(reader, DefaultPathFieldName);
-			DelegateExecute = ReaderExtensions.GetString(reader, DelegateExecuteFieldName);
-			MultiSelectModel = ReaderExtensions.GetString(reader, MultiSelectModelFieldName);
-			IsolatedCommand = ReaderExtensions.GetString(reader, IsolatedCommandFieldName);
+			Application = DataReaderExtensions2.GetString(reader, ApplicationFieldName);
+			DefaultPath = DataReaderExtensions2.GetString(reader, DefaultPathFieldName);
+			DelegateExecute = DataReaderExtensions2.GetString(reader, DelegateExecuteFieldName);
+			MultiSelectModel = DataReaderExtensions2.GetString(reader, MultiSelectModelFieldName);
+			IsolatedCommand = DataReaderExtensions2.GetString(reader, IsolatedCommandFieldName);
 			return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
 		}
 
 		#region Auto Generated Interfaces Implementations
 
-		int IOrmEntity.GetProfileId()
+		int IOrderedItem.tz()
 		{
 			return ((ProfileRecord2<ChangeDefaultFileAssociationItem>)this).Flags();
 		}
 
-		void IOrmEntity.SetProfileId(int value)
+		void IOrderedItem.f5(int value)
 		{
 			((ProfileRecord2<ChangeDefaultFileAssociationItem>)this).SetDiskId(value);
 		}
 
-		int IOrmEntity.GetDiskId()
+		int IOrderedItem.fc()
 		{
 			return ((DiskBackedEntity<ChangeDefaultFileAssociationItem>)this).Flags();
 		}
 
-		void IOrmEntity.SetDiskId(int value)
+		void IOrderedItem.fj(int value)
 		{
 			((DiskBackedEntity<ChangeDefaultFileAssociationItem>)this).SetDiskId(value);
 		}

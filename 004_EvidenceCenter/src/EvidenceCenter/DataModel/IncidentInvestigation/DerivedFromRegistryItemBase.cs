@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using EvidenceCenter.Base;
-using EvidenceCenter.Base.IncidentInvestigation;
 using EvidenceCenter.Base.Registry;
 using EvidenceCenter.Database;
 

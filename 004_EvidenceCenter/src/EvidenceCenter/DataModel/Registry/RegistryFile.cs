@@ -1,6 +1,5 @@
 using Fennetor.IO;
 using EvidenceCenter.Base;
-using EvidenceCenter.Base.IncidentInvestigation;
 using EvidenceCenter.Base.Registry;
 using EvidenceCenter.DataModel.Interfaces;
 using EvidenceCenter.Database;
