@@ -6,5 +6,5 @@ using EvidenceCenter.Base;
 internal sealed class ActivityCacheWriter : GeolocationStoreBase<IActivityCache>
 {
     /// <inheritdoc />
-    protected override KeyAbstractionType GetKeyAbstractionType => KeyAbstractionType.ActivityCache;
+    protected override KeyAbstractionType GetKeyAbstractionType() => KeyAbstractionType.ActivityCache;
 }

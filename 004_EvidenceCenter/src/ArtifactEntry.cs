@@ -1,15 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using Actions;
-using Actions.Data;
-using Fennetor.Core.Common.CustomTypes.Collections.FileSystem;
 using Fennetor.Core.DataModel;
-using Fennetor.Core.DataModel.Artifacts.Infrastructure;
-using Fennetor.Core.DataModel.Database;
-using Fennetor.Core.DataModel.Database.Funcs;
-using Fennetor.Core.DataModel.Database.Infrastructure;
-using Fennetor.Core.Repository.RepositoryAdapter;
 using Fennetor.IO;
 using EvidenceCenter.Base;
 

@@ -9,11 +9,11 @@ using EvidenceCenter.Base.Geolocation;
 /// Inserts <see cref="ICalendarEvent"/></summary>
 internal sealed class CalendarGeoExporter : StoreBase
 {
-    private const Fennetor.Core.KeyAbstractionType KeyAbstraction =
-        Fennetor.Core.KeyAbstractionType.CalendarEvent;
+    private const KeyAbstractionType KeyAbstraction =
+        KeyAbstractionType.CalendarEvent;
 
     private static readonly OverviewType? Type = KeyTypeResolver.ToOverviewType(
-        Fennetor.Core.KeyAbstractionType.CalendarEvent);
+        KeyAbstractionType.CalendarEvent);
 
     public void ProcessCalendarEvents(IEnumerable<ICalendarEvent> items)
     {
@@ -48,7 +48,7 @@ internal sealed class CalendarGeoExporter : StoreBase
             // The existing general count for this disk, profile and calendar key is removed before
             // the profile count is added, so a repeated run does not leave both records.
             GeneralCountRecord.Remove(transaction, tuple.Item1, tuple.Item2,
-                Fennetor.Core.KeyAbstractionType.CalendarEvent,
+                KeyAbstractionType.CalendarEvent,
                 tuple.Item3);
             ProfileCountRecord.AddRecord(transaction, tuple.Item1, tuple.Item2, tuple.Item3);
         }

@@ -1,3 +1,4 @@
+using System;
 using System.Threading;
 
 public sealed class CancelHandler : ICancelableTask, ICancellable

@@ -15,7 +15,7 @@ public class ConnectionSyncTask : StoreBase
     /// </summary>
     private readonly ConcurrentDictionary<ConnectionKey, int> counts = new ConcurrentDictionary<ConnectionKey, int>();
 
-    public override bool IsReady => counts.Any();
+    public override bool IsReady() => counts.Any();
 
     public void TrackConnections(IEnumerable<IRemoteConnection> connections, bool includeDetails = false)
     {

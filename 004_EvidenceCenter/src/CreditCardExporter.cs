@@ -5,6 +5,6 @@ internal sealed class CreditCardExporter : GeolocationStoreBase<ICreditCard>
     /// <summary>
     /// Selects the key type under which credit card counts are stored.
     /// </summary>
-    protected override Fennetor.Core.KeyAbstractionType GetKeyAbstractionType() =>
-        Fennetor.Core.KeyAbstractionType.CreditCard;
+    protected override KeyAbstractionType GetKeyAbstractionType() =>
+        KeyAbstractionType.CreditCard;
 }

@@ -32,8 +32,8 @@ internal sealed class CrossCaseAlertExporter : StoreBase
                 .GroupBy(a => new AlertGroupKey
                 {
                     AlertIndexId = a.AlertIndexId,
-                    KeyType = ((IDatabaseItem2)a).GetKeyType(),
-                    Rank = ((IDatabaseItem2)a).GetRank()
+                    KeyType = ((IDatabaseItem2)a).ItemType,
+                    Rank = ((IDatabaseItem2)a).ItemId
                 }))
             {
                 var eventCount = groupByAlertCaseInsertData.Count();
@@ -63,7 +63,7 @@ internal sealed class CrossCaseAlertExporter : StoreBase
     private struct AlertGroupKey
     {
         public int AlertIndexId;
-        public Fennetor.Core.KeyAbstractionType KeyType;
+        public KeyAbstractionType KeyType;
         public int Rank;
     }
 }

@@ -5,7 +5,6 @@ using Fennetor.Search.DataModel;
 using EvidenceCenter;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.DataModel.Options;
-using EvidenceCenter.Base.IO.Disk;
 using EvidenceCenter.Base.Registry;
 using System;
 using System.Collections.Generic;

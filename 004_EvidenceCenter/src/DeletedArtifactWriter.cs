@@ -73,7 +73,7 @@ internal sealed class DeletedArtifactWriter : StoreBase
     /// <summary>
     /// Ready only once at least one item has been queued.
     /// </summary>
-    public override bool IsReady => !_latestCaseVersionsIndex.IsEmpty;
+    public override bool IsReady() => !_latestCaseVersionsIndex.IsEmpty;
 
     public override void Persist(IDatabaseSession dbSession, IDbTransaction transaction)
     {

@@ -142,26 +142,17 @@ public class DeviceProfileRecord : EntityBase<DeviceProfileRecord>, IGroupDescri
 
 public sealed class KeyRecord : DescribedItemBase
 {
-    public override ArtifactSubKind Descriptor
-    {
-        get { return ArtifactSubKind.Sub47; }
-    }
+    public override ArtifactSubKind Descriptor() => ArtifactSubKind.Sub47;
 }
 
 public sealed class ValueRecord : DescribedItemBase
 {
-    public override ArtifactSubKind Descriptor
-    {
-        get { return ArtifactSubKind.Sub46; }
-    }
+    public override ArtifactSubKind Descriptor() => ArtifactSubKind.Sub46;
 }
 
 public class ReaderBackedRecord : RegistryArtifact
 {
-    public override ArtifactSubKind Descriptor
-    {
-        get { return ArtifactSubKind.Sub25; }
-    }
+    public override ArtifactSubKind Descriptor() => ArtifactSubKind.Sub25;
 
     /// <summary>
     /// This type reads no columns of its own from the reader; the instance is returned unchanged.
@@ -172,12 +163,9 @@ public class ReaderBackedRecord : RegistryArtifact
     }
 }
 
-public sealed class FileRecord : DescribedItemBase
+public sealed class RegistryFileRecord : DescribedItemBase
 {
-    public override ArtifactSubKind Descriptor
-    {
-        get { return ArtifactSubKind.Sub38; }
-    }
+    public override ArtifactSubKind Descriptor() => ArtifactSubKind.Sub38;
 }
 
 public sealed class RegistryItemFactory : RegistryItemFactoryBase
@@ -194,10 +182,7 @@ public sealed class RegistryItemFactory : RegistryItemFactoryBase
 
 public sealed class ServiceRecord : DescribedItemBase
 {
-    public override ArtifactSubKind Descriptor
-    {
-        get { return ArtifactSubKind.Sub51; }
-    }
+    public override ArtifactSubKind Descriptor() => ArtifactSubKind.Sub51;
 }
 
 public sealed class ServiceItemFactory : RegistryItemFactoryBase
@@ -212,10 +197,7 @@ public sealed class ServiceItemFactory : RegistryItemFactoryBase
 
 public sealed class TaskRecord : DescribedItemBase
 {
-    public override ArtifactSubKind Descriptor
-    {
-        get { return ArtifactSubKind.Sub36; }
-    }
+    public override ArtifactSubKind Descriptor() => ArtifactSubKind.Sub36;
 }
 
 public sealed class TimelineItemFactory : RegistryItemFactoryBase
@@ -234,18 +216,12 @@ public sealed class TimelineItemFactory : RegistryItemFactoryBase
 
 public sealed class ProcessRecord : DescribedItemBase
 {
-    public override ArtifactSubKind Descriptor
-    {
-        get { return ArtifactSubKind.Sub53; }
-    }
+    public override ArtifactSubKind Descriptor() => ArtifactSubKind.Sub53;
 }
 
 public class SoftwareLinkRecord : RegistryArtifact
 {
-    public override ArtifactSubKind Descriptor
-    {
-        get { return ArtifactSubKind.Sub2; }
-    }
+    public override ArtifactSubKind Descriptor() => ArtifactSubKind.Sub2;
 
     public SoftwareLinkRecord()
     {
@@ -269,10 +245,7 @@ public class SoftwareLinkRecord : RegistryArtifact
 
 public class SoftwareRecord : RegistryArtifact
 {
-    public override ArtifactSubKind Descriptor
-    {
-        get { return ArtifactSubKind.Sub39; }
-    }
+    public override ArtifactSubKind Descriptor() => ArtifactSubKind.Sub39;
 
     protected sealed override RegistryArtifact InitializeSpecificByReader(EvidenceCenter.Database.DbEngine dbEngine, IDataReader reader, object additionalArg)
     {

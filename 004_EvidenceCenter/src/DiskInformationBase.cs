@@ -164,14 +164,14 @@ public class DiskInformationBase : EntityBase<DiskInformationBase>, IDiskInforma
         return SerializeDictionary(EncryptSecrets(Properties));
     }
 
-    public static DiskInformationBase Create(string name, IEnumerable<KeyValuePair<string, string>> values = null, DiskLocation location = DiskLocation.Unknown)
+    public static DiskInformationBase Create(string name, IEnumerable<KeyValuePair<string, string>> values = null, DiskLocation location = DiskLocation.Physical)
     {
         // A null sequence falls back to an empty dictionary so Properties is not null.
         IDictionary<string, string> dictionary = EnumerableExtensions.ToDictionaryWithValues(values, (KeyValuePair<string, string> pair) => pair.Key, (KeyValuePair<string, string> pair) => pair.Value, (IEqualityComparer<string>)null)
             ?? new Dictionary<string, string>();
         // Every known location currently produces the cloud storage variant; only Unknown gives
         // the plain base record.
-        if (location == DiskLocation.Unknown)
+        if (location == DiskLocation.Physical)
         {
             return new DiskInformationBase(name, dictionary);
         }

@@ -5,7 +5,7 @@ using System.Linq;
 using Fennetor.IO;
 using Fennetor.IO.Handles;
 using Fennetor.IO.Handles.Native;
-using Fennetor.IO.Interfaces.IoModels;
+using static Fennetor.IO.Interfaces.IoModels;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.DataModel.Options;
 using EvidenceCenter.Database;
@@ -485,7 +485,7 @@ public sealed class DiskSource : EntityBase<DiskSource>, IVolume, IKeyAbstractio
         }
 
         // Any root location other than Undefined loads the Amazon-specific information type.
-        return information = Location() == DiskLocation.Undefined
+        return information = Location() == DiskLocation.Physical
             ? GetRepository().FindById<DiskInformationBase>(Index(), null)
             : GetRepository().FindById<AmazonDiskInformation>(Index(), null);
     }
@@ -533,7 +533,7 @@ public sealed class DiskSource : EntityBase<DiskSource>, IVolume, IKeyAbstractio
                 }
             }
 
-            if (source.RootSourceLocation == DiskLocation.AmazonS3) {
+            if (source.RootSourceLocation == DiskLocation.Cloud) {
                 return source.Information is AmazonDiskInformation amazonInformation && amazonInformation.HasAccessKey();
             }
 
@@ -1163,7 +1163,7 @@ public sealed class DiskSource : EntityBase<DiskSource>, IVolume, IKeyAbstractio
         }
 
         // Only a top-level source with Amazon information is located in Amazon S3.
-        return diskInformation is AmazonDiskInformation ? DiskLocation.AmazonS3 : DiskLocation.Undefined;
+        return diskInformation is AmazonDiskInformation ? DiskLocation.Cloud : DiskLocation.Physical;
     }
 
 }

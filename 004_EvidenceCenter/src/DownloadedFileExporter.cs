@@ -5,6 +5,6 @@ internal sealed class DownloadedFileExporter : GeolocationStoreBase<IDownloadedF
     /// <summary>
     /// Selects the key type under which downloaded file counts are stored.
     /// </summary>
-    protected override Fennetor.Core.KeyAbstractionType GetKeyAbstractionType() =>
-        Fennetor.Core.KeyAbstractionType.DownloadedFile;
+    protected override KeyAbstractionType GetKeyAbstractionType() =>
+        KeyAbstractionType.DownloadedFile;
 }

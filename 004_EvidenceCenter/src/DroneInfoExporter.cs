@@ -5,8 +5,8 @@ internal sealed class DroneInfoExporter : GeolocationStoreBase<IDroneInfo>
     /// <summary>
     /// Selects the key type under which drone record counts are stored.
     /// </summary>
-    protected override Fennetor.Core.KeyAbstractionType GetKeyAbstractionType()
+    protected override KeyAbstractionType GetKeyAbstractionType()
     {
-        return Fennetor.Core.KeyAbstractionType.Drone;
+        return KeyAbstractionType.Drone;
     }
 }

@@ -5,8 +5,6 @@ using System.Data.Common;
 using System.Linq;
 
 
-using Fennetor.Kuintessenz.FileSystem.Files.Templates;
-using Fennetor.Kuintessenz.FileSystem.Files.Templates.Buffered;
 
 
 sealed class FavoriteRepository : ProfileRepository {

@@ -10,7 +10,7 @@ using Fennetor.IO;
 using Fennetor.IO.Cache;
 using Fennetor.IO.Handles;
 using Fennetor.IO.Handles.Native;
-using Fennetor.IO.Interfaces.IoModels;
+using static Fennetor.IO.Interfaces.IoModels;
 using EvidenceCenter.Database;
 
 public sealed class FileSystemRecord : DiskBackedEntity<FileSystemRecord>, IDisk, IKeyAbstraction, IEquatable<IDisk>

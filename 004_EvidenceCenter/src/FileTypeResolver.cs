@@ -132,8 +132,8 @@ public static class FileTypeResolver
     }
 
     private static ArtifactCategory GetFileTypeFromMetadata(IFileMetadata2 metadata) {
-        string extension = Path.GetExtension (metadata.Name (), true);
-        string mimeType = metadata.Signature ();
+        string extension = Path.GetExtension (metadata.Name, true);
+        string mimeType = metadata.Signature;
         // Ogg is checked before the general extension path because the extension alone cannot
         // settle its category. The signature's media type is used instead.
         if (IsOggFile (extension))

@@ -6,8 +6,6 @@ using System.Data.SQLite;
 using EvidenceCenter.DataModel.Images ;
 using EvidenceCenter.Database ;
 using EvidenceCenter.DataModel.Interfaces ;
-using Fennetor.DataBase.Interfaces ;
-using Fennetor.Util.Files ;
 
 /// <summary>
 /// Holds one picture's tamper-check result and maps its properties onto a database row through the

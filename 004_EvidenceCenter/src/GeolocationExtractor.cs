@@ -2,16 +2,10 @@ using System;
 using System.ComponentModel;
 using System.Globalization;
 using System.Text;
-using Fennetor.Binary.TypeConverter;
-using Fennetor.Reporting.Tags;
 using System.Linq;
 using EvidenceCenter;
 using Fennetor.IO;
 using Fennetor.Core.Logging;
-using EvidenceCenter.Parsers.Browsers.Edge;
-using EvidenceCenter.Parsers.Browsers.Chrome;
-using EvidenceCenter.Parsers.Browsers.InternetExplorer;
-using EvidenceCenter.Parsers.Browsers.Firefox;
 using EvidenceCenter.DataModel;
 using EvidenceCenter.Base;
 using EvidenceCenter.DataModel.Geolocation;
@@ -92,7 +86,7 @@ public static class GeolocationExtractor
         GeolocationData ret = null;
         // ParseLocation stamps DateParser.DefaultValue. Only history links overwrite it with the
         // visit time, and only when that time is present.
-        if ((ret = ParseLocation(profile, url.Url)) != null)
+        if ((ret = ParseLocation(profile, ((FavoriteRecord)url).pf())) != null)
         {
             ret.LastTimeUtc = url.LastVisitTimeUtc ?? DateParser.DefaultValue;
             ret.ParentType = KeyAbstractionType.Link;
@@ -105,7 +99,7 @@ public static class GeolocationExtractor
     private static GeolocationData ParseTypedUrl(IBrowserProfile profile, ITypedUrl url)
     {
         // Typed URLs keep the DefaultValue time set by ParseLocation.
-        GeolocationData ret = ParseLocation(profile, url.Url);
+        GeolocationData ret = ParseLocation(profile, ((FavoriteRecord)url).pf());
         if (ret != null)
         {
             ret.ParentType = KeyAbstractionType.TypedUrl;

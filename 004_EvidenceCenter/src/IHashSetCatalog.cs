@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using EvidenceCenter.Base.UI.Interfaces;
 
 /// <summary>
 /// Registry of hash set descriptors.

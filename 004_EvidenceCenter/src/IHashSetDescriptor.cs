@@ -1,4 +1,3 @@
-using EvidenceCenter.Base.UI.Interfaces;
 
 /// <summary>
 /// Hash set entry that can be selected and tracks both a stored and a full database path.

@@ -4,10 +4,6 @@ using System.Data;
 using System.Data.SqlTypes;
 using System.Linq;
 using EvidenceCenter;
-using EvidenceCenter.DataObjects.Abstraction;
-using EvidenceCenter.DataObjects.Abstraction.Parsing;
-using EvidenceCenter.DataObjects.Reference;
-using EvidenceCenter.DataObjects.Reference.ExtraData;
 using EvidenceCenter.Database;
 
 /// <summary>

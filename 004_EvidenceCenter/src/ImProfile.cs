@@ -2,8 +2,6 @@ using Fennetor.IO;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers.Messenger;
 using EvidenceCenter.DataModel;
-using EvidenceCenter.DataModel.BirthRelationship;
-using EvidenceCenter.DataModel.Documents;
 using EvidenceCenter.DataModel.Interfaces;
 using System;
 using System.Collections.Generic;

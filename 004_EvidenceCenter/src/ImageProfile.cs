@@ -1,13 +1,7 @@
-using EvidenceCenter.AudioVideo.DataModel;
-using EvidenceCenter.AudioVideo.DataModel.View;
-using EvidenceCenter.AudioVideo.Service;
-using EvidenceCenter.AudioVideo.View;
 using EvidenceCenter.Base;
 using EvidenceCenter.DataModel.Images.View;
 using EvidenceCenter.DataModel.Interfaces;
 using EvidenceCenter.DataModel.Profiles;
-using EvidenceCenter.IO.Utils;
-using EvidenceCenter.Service.AsyncOperation;
 using Fennetor.Core.Logging;
 using Fennetor.IO;
 using EvidenceCenter.DataModel.Images;

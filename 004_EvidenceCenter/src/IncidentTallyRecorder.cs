@@ -12,11 +12,8 @@ public class IncidentTallyRecorder : StoreBase
 {
     private readonly Dictionary<IncidentInvestigationType, TripleKeyAccumulator<int, int, int>> m_investigations = new Dictionary<IncidentInvestigationType, TripleKeyAccumulator<int, int, int>>();
 
-    public override bool IsReady
-    {
-        // Ready as soon as one Tally call has run, even if its amount was zero.
-        get { return m_investigations.Any(); }
-    }
+    // Ready as soon as one Tally call has run, even if its amount was zero.
+    public override bool IsReady() => m_investigations.Any();
 
     public void Tally(int id, int source, IncidentInvestigationType type, int countOrDimension)
     {

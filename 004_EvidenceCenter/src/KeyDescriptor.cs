@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using Fennetor.Core.Profiles.Model;
 
 /// <summary>
 /// Fields are public and mutable; the constructor sets only the position and leaves Data null until

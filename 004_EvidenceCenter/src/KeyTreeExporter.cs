@@ -96,7 +96,7 @@ internal sealed class KeyTreeExporter : StoreBase
     }
 
     /// <inheritdoc />
-    public override bool IsReady => _keyRecords.Any() || _profileTotals.Any();
+    public override bool IsReady() => _keyRecords.Any() || _profileTotals.Any();
 
     /// <inheritdoc />
     public override void Persist(IDatabaseSession session, IDbTransaction transaction)

@@ -111,10 +111,7 @@ public class MailFolder2 : ProfileRecord2<MailFolder2>, IMailFolder, IMailClient
 		return MailCountRecord.SetDiskId(Id);
 	}
 
-	public MailClientType GetMailClientType()
-	{
-		return ((IMailClientProvider)MailProfile()).GetMailClientType();
-	}
+	public MailClientType MailClientType => ((IMailClientProvider)MailProfile()).MailClientType;
 
 	public KeyAbstractionType KeyAbstractionType => KeyAbstractionType.MailFolder;
 

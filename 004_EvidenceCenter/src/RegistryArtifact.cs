@@ -260,7 +260,7 @@ public class RegistryArtifact :
         objectToFill = new TaskRecord().InitializeByReader(dbEngine, reader, additionalArg);
         break;
       case ArtifactSubKind.Sub38:
-        objectToFill = new FileRecord().InitializeByReader(dbEngine, reader, additionalArg);
+        objectToFill = new RegistryFileRecord().InitializeByReader(dbEngine, reader, additionalArg);
         break;
       case ArtifactSubKind.Sub39:
         objectToFill = new SoftwareRecord().InitializeByReader(dbEngine, reader, additionalArg);

@@ -3,8 +3,6 @@ using System.Collections;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
-using Fennetor.A.sl;
-using utils.filters;
 
 public static class RecordCache
 {

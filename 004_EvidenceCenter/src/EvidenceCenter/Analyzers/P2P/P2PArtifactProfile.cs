@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Data;
-using EvidenceCenter.AnalyzerSupport.P2P;
 using EvidenceCenter.Base;
 using EvidenceCenter.Database;
 using EvidenceCenter.DataModel;

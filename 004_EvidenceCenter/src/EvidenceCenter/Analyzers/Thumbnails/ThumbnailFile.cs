@@ -1,8 +1,5 @@
 using System.Data;
 using Fennetor.IO;
-using EvidenceCenter.AnalyzerSupport.Images;
-using EvidenceCenter.AnalyzerSupport.Thumbnails;
-using EvidenceCenter.AnalyzerSupport.Thumbnails.ExifParsers;
 using EvidenceCenter.Database;
 using EvidenceCenter.DataModel.Interfaces;
 

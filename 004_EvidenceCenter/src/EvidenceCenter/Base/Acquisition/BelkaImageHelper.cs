@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using Fennetor.Core.DataModel.Disk;
 using EvidenceCenter.Base.Acquisition.Mobile;
 using EvidenceCenter.Base.Acquisition.Mobile.Android;
-using EvidenceCenter.Base.Acquisition.Mobile.Iphone;
 using EvidenceCenter.ViewDataProvider.AddDataSourceWizard.Enums;
 using Fennetor.IO;
 

@@ -138,7 +138,7 @@ namespace EvidenceCenter.DataModel.Mail
 		/// </summary>
 		public DateTime TimeUtc => UtcDateTime ?? DateTime.MaxValue;
 
-		public MailClientType MailClientType => ((IMailClientProvider)MailFolder).GetMailClientType();
+		public MailClientType MailClientType => ((IMailClientProvider)MailFolder).MailClientType;
 
 		public AttachmentHolder AttachsContainer => attachments;
 

@@ -183,13 +183,13 @@ namespace EvidenceCenter.DataModel.Registry
                         // An item whose referenced item is not a profile item keeps its old
                         // reference, disk and profile ids and gets no extracted artifact. It is
                         // still saved with its group.
-                        IProfileItemKeyAbstraction reference = ((IDatabaseItem2)item).GetReferencedItem() as IProfileItemKeyAbstraction;
+                        IProfileItemKeyAbstraction reference = ((IDatabaseItem2)item).KeyAbstraction as IProfileItemKeyAbstraction;
                         if (reference == null)
                         {
                             continue;
                         }
 
-                        ((IDatabaseItem2)item).SetReferencedItemId(reference.Id);
+                        ((IDatabaseItem2)item).ItemId = reference.Id;
                         ((IOrderedItem)item).fj(((IOrderedItem)reference).fc());
                         ((IOrderedItem)item).f5(((IOrderedItem)reference).tz());
                         CarvedArtifacts.ExtractArtifact(item, originFactory.CreateOrigin(reference as IItemBase));

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Xml.Serialization;
-using EvidenceCenter.MobileAcquisition.Android.Qualcomm.Programmers;
-using EvidenceCenter.MobileAcquisition.Android.Spreadtrum;
 
 namespace EvidenceCenter.MobileAcquisition.Android
 {

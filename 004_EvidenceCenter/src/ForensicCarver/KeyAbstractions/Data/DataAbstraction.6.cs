@@ -2,19 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using Core.Utils;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.ArtifactPathes;
 using EvidenceCenter.Database;
 using EvidenceCenter.DataModel;
 using Fennetor.IO;
-using Core;
-using Core.Forensic;
-using Core.Helpers;
 using EvidenceCenter;
-using EvidenceCenter.Dao;
-using EvidenceCenter.GeolocationAbstractions;
-using EvidenceCenter.Services;
 
 namespace ForensicCarver.KeyAbstractions.Data {
     public sealed partial class DataAbstraction : ArtifactModelBase<DataAbstraction>, IDataAbstraction, IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction, ArtifactRecord, IAttachmentHolder {

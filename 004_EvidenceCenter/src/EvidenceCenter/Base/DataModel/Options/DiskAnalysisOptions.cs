@@ -5,9 +5,7 @@ using System.Linq;
 using System.Text;
 using System.Xml.Serialization;
 using Fennetor.Core.Analyzers;
-using EvidenceCenter.Base.Data.Model.Common;
 using EvidenceCenter.DataModel;
-using EvidenceCenter.DataModel.TimeLine.FileTimeLine;
 using Fennetor.IO.Handles;
 using ProtoBuf;
 

@@ -4,12 +4,9 @@ using System.Linq;
 using System.Text;
 using System.Xml.Serialization;
 using Fennetor.Core.Analyzers;
-using Fennetor.Core.ComponentModel.DependencyInjection;
 using Fennetor.Core.DataModel.Disk;
-using Fennetor.Core.IO.Helpers;
 using Fennetor.Core.Logging;
 using Fennetor.IO;
-using Fennetor.IO.DataModel.DataSources;
 using Fennetor.IO.Handles;
 using EvidenceCenter.Base.DataModel.Options;
 using ProtoBuf;
@@ -281,7 +278,7 @@ namespace EvidenceCenter.Base.DataModel.Options
         public bool EnablePostProcessing { get; set; }
 
         [XmlIgnore]
-        public DiskLocation SourceLocation => AmazonObjectInfo != null ? DiskLocation.Amazon : DiskLocation.Local;
+        public DiskLocation SourceLocation => AmazonObjectInfo != null ? DiskLocation.Cloud : DiskLocation.Physical;
 
         [XmlIgnore]
         public AmazonObjectInfo AmazonObjectInfo { get; set; }

@@ -1,0 +1,6 @@
+/// <summary>
+/// Key of one record set in the record cache.
+/// </summary>
+public sealed class CacheKey
+{
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// A registry record that tells which software it belongs to.
+/// </summary>
+public interface ISoftwareInfo
+{
+    EvidenceCenter.Base.Software Software();
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Source of a content stream that can be written out to another stream.
+/// </summary>
+public interface IStreamWriter
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A record that is stored as one row of its own table.
+/// </summary>
+public interface ITableRecord
+{
+}
