@@ -55,7 +55,7 @@ internal static class ArtifactPathFactory
         return CreateNamed((IKeyAbstraction)geoData, "");
     }
 
-    internal static ArtifactLocator Create(IKeyAbstraction geoData, ArtifactPathes.ArtifactOrigin Origin)
+    internal static ArtifactLocator Create(IKeyAbstraction geoData, EvidenceCenter.Base.ArtifactPathes.ArtifactOrigin Origin)
     {
         // A null origin yields a null locator rather than a locator without an origin.
         if (Origin == null)

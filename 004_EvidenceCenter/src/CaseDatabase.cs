@@ -978,6 +978,11 @@ public sealed class CaseDatabase : IExportWriter, IDisposable
             }
         }
 
+        int IOrderedItem.tz() => ProfileId;
+        void IOrderedItem.f5(int id) => ProfileId = id;
+        int IOrderedItem.fc() => DiskId;
+        void IOrderedItem.fj(int id) => DiskId = id;
+
         private ISourceCatalog _NotStoredArtifactPath;
         public ISourceCatalog NotStoredArtifactPath
         {

@@ -78,6 +78,11 @@ public class CatalogItem : ProfileRecord2<CatalogItem>, IArtifactMeta, IGroupDes
     /// </summary>
     public IUserAccount Identity() => this.property ?? (this.property = GetRepository().FindById<PropertyFilter>(PropertyId(), (object)null));
 
+    IUserAccount IArtifactMeta.Identity => Identity();
+    string IArtifactMeta.Comment => Comment();
+    DateTime? IArtifactMeta.ExpiresUtc => ExpiresUtc();
+    object IArtifactMeta.Payload => Payload();
+
     public void SetIdentity(IUserAccount value)
     {
         this.property = value;

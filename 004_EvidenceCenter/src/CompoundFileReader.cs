@@ -8,7 +8,7 @@ using OpenMcdf;
 /// </summary>
 public sealed class CompoundFileReader : IDisposable
 {
-    private CompoundFile found;
+    private OpenMcdf.RootStorage found;
 
     /// <summary>
     /// Opens the compound file from the stream. An invalid file leaves the reader empty.
@@ -17,9 +17,9 @@ public sealed class CompoundFileReader : IDisposable
     {
         try
         {
-            found = new CompoundFile(stream, CFSUpdateMode.ReadOnly, usePersistentCache ? CFSConfiguration.Default : CFSConfiguration.LeaveOpen);
+            found = OpenMcdf.RootStorage.Open(stream, usePersistentCache ? StorageModeFlags.None : StorageModeFlags.LeaveOpen);
         }
-        catch (CFException)
+        catch (FileFormatException)
         {
             LetsDefine();
         }
@@ -29,13 +29,13 @@ public sealed class CompoundFileReader : IDisposable
     /// <summary>
     /// Gets the root storage.
     /// </summary>
-    public CFStorage RootStorage => found?.RootStorage;
+    public Storage RootStorage => found;
 
 
     /// <summary>
     /// Gets all streams of the file, or null if they cannot be read.
     /// </summary>
-    public IReadOnlyCollection<CFStream> GetAllStreams()
+    public IReadOnlyCollection<CfbStream> GetAllStreams()
     {
         if (RootStorage == null)
         {
@@ -46,10 +46,10 @@ public sealed class CompoundFileReader : IDisposable
         try
         {
             collector = new StreamCollector();
-            collector.streams = new List<CFStream>();
-            RootStorage.VisitEntries(collector.CollectStream, true);
+            collector.streams = new List<CfbStream>();
+            collector.CollectStreams(RootStorage);
         }
-        catch (CFException)
+        catch (FileFormatException)
         {
             return null;
         }
@@ -60,9 +60,9 @@ public sealed class CompoundFileReader : IDisposable
     /// <summary>
     /// Attempts to get the stream with the specified name from the root storage.
     ///</summary>
-    public bool TryGetStream2(string name, out CFStream fromBefore)
+    public bool TryGetStream2(string name, out CfbStream fromBefore)
     {
-        return RootStorage.TryGetStream(name, out fromBefore);
+        return RootStorage.TryOpenStream(name, out fromBefore);
     }
 
     public void Dispose()
@@ -74,7 +74,7 @@ public sealed class CompoundFileReader : IDisposable
     {
         if (this.found != null)
         {
-            this.found.Close();
+            this.found.Dispose();
         }
 
         found = null;
@@ -82,12 +82,18 @@ public sealed class CompoundFileReader : IDisposable
 
     private sealed class StreamCollector
     {
-        public List<CFStream> streams;
+        public List<CfbStream> streams;
 
-        internal void CollectStream(CFItem item)
+        // Walks the whole tree: the streams of this storage and of every storage below it.
+        internal void CollectStreams(Storage storage)
         {
-            if (item is CFStream stream)
-                streams.Add(stream);
+            foreach (EntryInfo entry in storage.EnumerateEntries())
+            {
+                if (entry.Type == EntryType.Stream)
+                    streams.Add(storage.OpenStream(entry.Name));
+                else if (entry.Type == EntryType.Storage)
+                    CollectStreams(storage.OpenStorage(entry.Name));
+            }
         }
     }
 }

@@ -173,4 +173,9 @@ public class ContactEdge : EntityBase<ContactEdge>, IIndexCounters, IKeyAbstract
 		Session.Updater().AddIndexIfNotExist(EdgeTableName, DestEntityIdColumn, new[] { profile });
 	}
 
+
+	int IIndexCounters.FileCount { get => FileCount(); set => SetFileCount(value); }
+	int IIndexCounters.FolderCount { get => FolderCount(); set => SetFolderCount(value); }
+	int IIndexCounters.ArtifactCount { get => ArtifactCount(); set => SetArtifactCount(value); }
+	int IIndexCounters.EntryCount { get => EntryCount(); set => SetEntryCount(value); }
 }

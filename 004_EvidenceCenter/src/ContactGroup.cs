@@ -328,4 +328,8 @@ public class ContactGroup : IContactOwner, IDbFileHolder
         IConversationContainer container = (IConversationContainer)contacts.FirstOrDefault();
         return container?.DisplayName ?? string.Empty;
     }
+
+    string IContactOwner.Nickname { get => Nickname(); set => SetNickname(value); }
+    string IContactOwner.Notes { get => Notes(); set => SetNotes(value); }
+    IList<IContact> IContactOwner.Contacts => Contacts();
 }

@@ -2,27 +2,15 @@ using System.Collections.Generic;
 
 public class DatabaseInstanceProvider : IReadOnlySource, IDataSourceContext
 {
-	public string Description()
-	{
-		// The folder depends only on the SQLite engine, never on this instance's name or read-only
-		// flag.
-		return Fennetor.IO.Configuration.GetDbModelFolder(EvidenceCenter.Database.DbEngine.Sqlite);
-	}
+	// The folder depends only on the SQLite engine, never on this instance's name or read-only
+	// flag.
+	public string Description => Fennetor.IO.Configuration.GetDbModelFolder(EvidenceCenter.Database.DbEngine.Sqlite);
 
-	public global::Fennetor.Core.Logging.IBasicLogger Logger()
-	{
-		return this.logger;
-	}
+	public global::Fennetor.Core.Logging.IBasicLogger Logger => this.logger;
 
-	public string Name()
-	{
-		return this.name;
-	}
+	public string Name => this.name;
 
-	public bool IsReadOnly()
-	{
-		return this.isReadOnly;
-	}
+	public bool IsReadOnly => this.isReadOnly;
 
 	/// <summary>
 	/// A new provider is writable unless isReadOnly is passed as true.

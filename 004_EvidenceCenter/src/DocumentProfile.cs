@@ -86,7 +86,7 @@ public class DocumentProfile : FileProfileBase<Document>, IDocumentProfile, IPro
         base.ContainsItem(document);
     }
 
-    int Fennetor.Core.DataModel.Profile.IProfile.DiskId => ((DiskBackedEntity<Profile>) this).Flags();
+    int IProfile.DiskId => ((DiskBackedEntity<Profile>) this).Flags();
 
     private void SaveMeta_docs()
     {

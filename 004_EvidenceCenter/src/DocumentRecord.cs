@@ -167,4 +167,17 @@ public class DocumentRecord : IFileAttributes
 	{
 		notes = A_0;
 	}
+
+	int IFileAttributes.Attempts => Attempts();
+	long IFileAttributes.Size => Size();
+	string IFileAttributes.Hash => Hash();
+	string IFileAttributes.Source => Source();
+	string IFileAttributes.Destination => Destination();
+	string IFileAttributes.Owner => Owner();
+	string IFileAttributes.Category => Category();
+	System.DateTime IFileAttributes.CreatedAt => CreatedAt();
+	System.DateTime IFileAttributes.ModifiedAt => ModifiedAt();
+	System.DateTime IFileAttributes.AccessedAt => AccessedAt();
+	string IFileAttributes.Comment => Comment();
+	string IFileAttributes.Notes => Notes();
 }

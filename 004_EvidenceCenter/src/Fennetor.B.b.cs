@@ -5,6 +5,6 @@ public static class EntryLocator
     /// </summary>
     public static string ResolveLocation(this IFileNode node)
         {
-        return node.FullPath2;
+        return node.FullPath2();
         }
     }

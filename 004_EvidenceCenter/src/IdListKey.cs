@@ -14,7 +14,7 @@ public class IdListKey : SearchItem2, IRebuildable, IRecordInitializer<IdListKey
 {
 	private int[] rowIds;
 
-	public int[] RowIds
+	public int[] BookmarkIds
 	{
 		get
 		{
@@ -26,13 +26,7 @@ public class IdListKey : SearchItem2, IRebuildable, IRecordInitializer<IdListKey
 		}
 	}
 
-	public override string GroupPath
-	{
-		get
-		{
-			return string.Empty;
-		}
-	}
+	public override string GroupPath() => string.Empty;
 
 	/// <summary>
 	/// Bookmark field names are appended to the base set so the reader passed to

@@ -4,6 +4,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using FileInfo = Fennetor.IO.FileInfo;
+using Stream = System.IO.Stream;
 
 public static class ImageLoader
 {

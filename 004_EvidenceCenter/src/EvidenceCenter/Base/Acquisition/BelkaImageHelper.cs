@@ -78,14 +78,14 @@ namespace EvidenceCenter.Base.Acquisition
             return ElsaTia.BackupType.DD;
         }
 
-        public static void SaveBelkaImages(IReadOnlyCollection<ElsaTia.BelkaImage> images, string targetFolder, string commonImageName, XmlAttributeOverrides attributeOverrides = null)
+        public static void SaveBelkaImages(IReadOnlyCollection<ElsaTia.WelrafenImage> images, string targetFolder, string commonImageName, XmlAttributeOverrides attributeOverrides = null)
         {
             // Several images are merged into one manifest. Unlike SaveBelkaImage, this neither
             // ensures the folder exists nor appends the extension or picks a unique name.
             ImageSerializer.SaveImage(ImageSerializer.MergeImages(images), targetFolder, commonImageName, attributeOverrides);
         }
 
-        public static void SaveBelkaImage(ElsaTia.BelkaImage image, string targetFolder, string commonImageName, XmlAttributeOverrides attributeOverrides = null)
+        public static void SaveBelkaImage(ElsaTia.WelrafenImage image, string targetFolder, string commonImageName, XmlAttributeOverrides attributeOverrides = null)
         {
             // The folder must exist before a unique name is chosen within it.
             Directory.EnsureExistence(targetFolder);
@@ -96,12 +96,12 @@ namespace EvidenceCenter.Base.Acquisition
             ImageSerializer.SaveImage(image, targetFolder, imageName, attributeOverrides);
         }
 
-        public static ElsaTia.BelkaImage LoadBelkaImage(string manifestFileName)
+        public static ElsaTia.WelrafenImage LoadBelkaImage(string manifestFileName)
         {
-            return SafeInvoker.Get<ElsaTia.BelkaImage>(() => ImageSerializer.LoadImage(manifestFileName), null, null, null);
+            return SafeInvoker.Get<ElsaTia.WelrafenImage>(() => ImageSerializer.LoadImage(manifestFileName), null, null, null);
         }
 
-        public static void SaveAndroidDeviceInfo(this ElsaTia.BelkaImage image, IAndroidDeviceInfo deviceInfo)
+        public static void SaveAndroidDeviceInfo(this ElsaTia.WelrafenImage image, IAndroidDeviceInfo deviceInfo)
         {
             if (image == null)
             {
@@ -126,7 +126,7 @@ namespace EvidenceCenter.Base.Acquisition
             image.MobileDeviceInfo = mobileDeviceInfo;
         }
 
-        public static void SaveAppleDeviceInfo(this ElsaTia.BelkaImage image, IAppleDeviceInfo deviceInfo, IAppleAcquisitionOptions options = null)
+        public static void SaveAppleDeviceInfo(this ElsaTia.WelrafenImage image, IAppleDeviceInfo deviceInfo, IAppleAcquisitionOptions options = null)
         {
             if (image == null)
             {
@@ -154,7 +154,7 @@ namespace EvidenceCenter.Base.Acquisition
             image.MobileDeviceInfo = mobileDeviceInfo;
         }
 
-        public static void SaveSpreadtrumDeviceInfo(this ElsaTia.BelkaImage image, ISpreadtrumAcquisitionOptions options)
+        public static void SaveSpreadtrumDeviceInfo(this ElsaTia.WelrafenImage image, ISpreadtrumAcquisitionOptions options)
         {
             if (image == null)
             {
@@ -174,7 +174,7 @@ namespace EvidenceCenter.Base.Acquisition
             image.MobileDeviceInfo = mobileDeviceInfo;
         }
 
-        public static void SaveMediatekDeviceInfo(this ElsaTia.BelkaImage image, IMediatekAcquisitionOptions options)
+        public static void SaveMediatekDeviceInfo(this ElsaTia.WelrafenImage image, IMediatekAcquisitionOptions options)
         {
             if (image == null)
             {
@@ -196,7 +196,7 @@ namespace EvidenceCenter.Base.Acquisition
             image.MobileDeviceInfo = mobileDeviceInfo;
         }
 
-        public static void SaveDeviceInfo(this ElsaTia.BelkaImage image, IMobileDeviceInfo deviceInfo)
+        public static void SaveDeviceInfo(this ElsaTia.WelrafenImage image, IMobileDeviceInfo deviceInfo)
         {
             if (image == null)
             {
@@ -211,14 +211,14 @@ namespace EvidenceCenter.Base.Acquisition
         /// Null or empty containers are skipped. A null image throws on first enumeration, not at
         /// the call.
         /// </summary>
-        public static IEnumerable<ElsaTia.BelkaFile> GetAllBelkaFiles(ElsaTia.BelkaImage image, ICancellable cancelable = null)
+        public static IEnumerable<ElsaTia.WelrafenFile> GetAllBelkaFiles(ElsaTia.WelrafenImage image, ICancellable cancelable = null)
         {
-            List<ElsaTia.BelkaFile>[] containers =
+            List<ElsaTia.WelrafenFile>[] containers =
             {
                 image.Audio, image.Video, image.Images, image.Documents, image.OtherFiles,
             };
 
-            foreach (List<ElsaTia.BelkaFile> container in containers)
+            foreach (List<ElsaTia.WelrafenFile> container in containers)
             {
                 if (!HasItems(container))
                 {
@@ -230,14 +230,14 @@ namespace EvidenceCenter.Base.Acquisition
                 // enumerates.
                 cancelable?.ProcessCancel();
 
-                foreach (ElsaTia.BelkaFile file in container)
+                foreach (ElsaTia.WelrafenFile file in container)
                 {
                     yield return file;
                 }
             }
         }
 
-        public static bool HasBelkaFiles(ElsaTia.BelkaImage image)
+        public static bool HasBelkaFiles(ElsaTia.WelrafenImage image)
         {
             // Any() stops at the first file found, so only the first non-empty container is
             // touched.
@@ -281,7 +281,7 @@ namespace EvidenceCenter.Base.Acquisition
             return list != null && list.Count > 0;
         }
 
-        public static void ConvertCloudFilesRelativePathToVirtual(ElsaTia.BelkaImage image, IEnumerable<IVolume> parsedDisks)
+        public static void ConvertCloudFilesRelativePathToVirtual(ElsaTia.WelrafenImage image, IEnumerable<IVolume> parsedDisks)
         {
             Dictionary<Guid, string> idPathMap = new Dictionary<Guid, string>();
 
@@ -323,7 +323,7 @@ namespace EvidenceCenter.Base.Acquisition
                 idPathMap.Add(id, partition.GetLocation());
             }
 
-            foreach (ElsaTia.BelkaFile belkaFile in GetAllBelkaFiles(image))
+            foreach (ElsaTia.WelrafenFile belkaFile in GetAllBelkaFiles(image))
             {
                 Guid backupId = belkaFile.BackupId;
                 if (backupId.Equals(Guid.Empty))

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Xml.Serialization;
+using EvidenceCenter.MobileAcquisition.Android.Qualcomm.Programmers;
+using EvidenceCenter.MobileAcquisition.Android.Spreadtrum;
 
 namespace EvidenceCenter.MobileAcquisition.Android
 {

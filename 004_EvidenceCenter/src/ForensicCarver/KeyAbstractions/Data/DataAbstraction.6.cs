@@ -59,7 +59,7 @@ namespace ForensicCarver.KeyAbstractions.Data {
         /// <summary>
         /// Carved data has no file system entry, so this is always null.
         /// </summary>
-        public FileSystemInfo FileInfo => null;
+        public Fennetor.IO.FileSystemInfo FileInfo => null;
         public long Offset { get => offset; set => offset = value; }
         /// <summary>
         /// Length is kept in the field endOffsetValue, so it is read and written there and not
@@ -112,7 +112,7 @@ namespace ForensicCarver.KeyAbstractions.Data {
 
         public override EvidenceCenter.Database.DbGroup DbGroup => EvidenceCenter.Database.DbGroup.Carved;
 
-        public override EvidenceCenter.Base.Enums.KeyAbstractionType KeyAbstractionType => EvidenceCenter.Base.Enums.KeyAbstractionType.Data;
+        public override KeyAbstractionType KeyAbstractionType => KeyAbstractionType.CarverData;
         /// <summary>
         /// The names here and the values in GetSpecificValuesToStore must stay in the same order
         /// and count, since each value is stored under the column at the same position.

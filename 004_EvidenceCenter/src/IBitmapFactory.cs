@@ -1,0 +1,12 @@
+using System;
+using System.IO;
+using FileInfo = Fennetor.IO.FileInfo;
+
+/// <summary>
+/// Opens pictures from a stream or a file of the case as <see cref="IBitmapSession"/>s.
+/// </summary>
+public interface IBitmapFactory : IDisposable
+{
+    IBitmapSession Create(string name, Stream stream);
+    IBitmapSession CreateFromFile(FileInfo file);
+}
