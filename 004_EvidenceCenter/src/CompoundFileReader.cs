@@ -19,7 +19,7 @@ public sealed class CompoundFileReader : IDisposable
         {
             found = OpenMcdf.RootStorage.Open(stream, usePersistentCache ? StorageModeFlags.None : StorageModeFlags.LeaveOpen);
         }
-        catch (FileFormatException)
+        catch (OpenMcdf.FileFormatException)
         {
             LetsDefine();
         }
@@ -49,7 +49,7 @@ public sealed class CompoundFileReader : IDisposable
             collector.streams = new List<CfbStream>();
             collector.CollectStreams(RootStorage);
         }
-        catch (FileFormatException)
+        catch (OpenMcdf.FileFormatException)
         {
             return null;
         }

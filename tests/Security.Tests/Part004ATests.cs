@@ -1,0 +1,86 @@
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using OpenMcdf;
+using Xunit;
+
+public class Part004ATests {
+    // An OLE compound file with one stream at the root and one in a sub-storage, as office
+    // documents carry them.
+    static MemoryStream CompoundFile() {
+        var data = new MemoryStream();
+        using (RootStorage root = RootStorage.Create(data, Version.V3, StorageModeFlags.LeaveOpen)) {
+            using (CfbStream stream = root.CreateStream("WordDocument"))
+                stream.Write(Encoding.ASCII.GetBytes("doc"), 0, 3);
+            Storage pool = root.CreateStorage("ObjectPool");
+            using (CfbStream inner = pool.CreateStream("Contents"))
+                inner.Write(new byte[] { 1, 2 }, 0, 2);
+        }
+        data.Position = 0;
+        return data;
+    }
+
+    // Utilities / file types: the compound-file reader the type detector opens documents with.
+    [Fact]
+    public void CompoundFileReaderListsTheStreamsOfEveryStorage() {
+        using (MemoryStream data = CompoundFile())
+        using (var reader = new CompoundFileReader(data)) {
+            Assert.NotNull(reader.RootStorage);
+            var streams = reader.GetAllStreams();
+            Assert.Equal(2, streams.Count);
+            Assert.Equal(new long[] { 2, 3 }, streams.Select(s => s.Length).OrderBy(l => l));
+        }
+    }
+
+    [Fact]
+    public void CompoundFileReaderFindsARootStreamByNameOnly() {
+        using (MemoryStream data = CompoundFile())
+        using (var reader = new CompoundFileReader(data)) {
+            Assert.True(reader.TryGetStream2("WordDocument", out CfbStream found));
+            var text = new byte[3];
+            found.Read(text, 0, 3);
+            Assert.Equal("doc", Encoding.ASCII.GetString(text));
+            // A stream inside a sub-storage is not a root stream.
+            Assert.False(reader.TryGetStream2("Contents", out _));
+        }
+    }
+
+    [Fact]
+    public void CompoundFileReaderLeftEmptyByDataThatIsNoCompoundFile() {
+        var data = new MemoryStream(Enumerable.Repeat((byte)0x41, 4096).ToArray());
+        using (var reader = new CompoundFileReader(data)) {
+            Assert.Null(reader.RootStorage);
+            Assert.Null(reader.GetAllStreams());
+        }
+    }
+
+    [Fact]
+    public void CompoundFileReaderLeavesTheCallersStreamOpenUnlessAskedForTheCache() {
+        MemoryStream data = CompoundFile();
+        new CompoundFileReader(data).Dispose();
+        Assert.True(data.CanRead);
+
+        MemoryStream cached = CompoundFile();
+        new CompoundFileReader(cached, usePersistentCache: true).Dispose();
+        Assert.False(cached.CanRead);
+    }
+
+    // Export of a file's content: the reader copies from its stream's current position, the
+    // writer copies a source into its stream with the buffer size set on it.
+    [Fact]
+    public async Task ContentStreamsCopyFromTheCurrentPosition() {
+        var source = new MemoryStream(Encoding.ASCII.GetBytes("header:body"));
+        source.Position = 7;
+        var copy = new MemoryStream();
+        await new ContentStreamReader(source).WriteAsync(copy, CancellationToken.None);
+        Assert.Equal("body", Encoding.ASCII.GetString(copy.ToArray()));
+
+        var target = new MemoryStream();
+        var writer = new ContentStreamWriter(target);
+        writer.SetBufferSize(2);
+        await writer.ExportAsync(new MemoryStream(Encoding.ASCII.GetBytes("abcde")), CancellationToken.None);
+        Assert.Equal("abcde", Encoding.ASCII.GetString(target.ToArray()));
+    }
+}
