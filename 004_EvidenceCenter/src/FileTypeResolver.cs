@@ -192,7 +192,7 @@ public static class FileTypeResolver
         item.FileSizeInBytes = (long)attachment.Flags ();
         item.FileName = TrimWhitespace (attachment.Name ());
         item.FilePath = attachment.Comment ();
-        item.ArtifactFileMode = ArtifactFileMode.attachment;
+        item.ArtifactFileMode = ArtifactFileMode.Attachment;
         Picture picture = item as Picture;
         // The size is read with no file info, so it is worked out from data the picture itself
         // already holds. This must run before AttachToProfile, so the picture is attached with its
@@ -246,7 +246,7 @@ public static class FileTypeResolver
                 file = new DbFile (ArtifactCategory.Option255);
                 break;
         }
-        file.ArtifactFileMode = ArtifactFileMode.archived;
+        file.ArtifactFileMode = ArtifactFileMode.Embedded;
         // Requires a non-null parent. Its Id and Profile are read without checks.
         file.ParentId = parent.Id;
         file.FileSizeInBytes = size;
@@ -283,13 +283,13 @@ public static class FileTypeResolver
         file.FilePath = path;
         file.FileSizeInBytes = size;
         file.FileCreationTime = creationTime;
-        file.ArtifactFileMode = ArtifactFileMode.androidcontainer;
+        file.ArtifactFileMode = ArtifactFileMode.AndroidFileContainer;
         return file;
     }
 
     public static DbFile CreateFileFromPath(string path) {
         DbFile file = new DbFile {
-            ArtifactFileMode = ArtifactFileMode.reference,
+            ArtifactFileMode = ArtifactFileMode.Common,
             FileName = path,
             FilePath = path
         };
@@ -301,7 +301,7 @@ public static class FileTypeResolver
     }
 
     public static void ApplyFileInfo(DbFile file, Fennetor.IO.FileInfo fileInfo) {
-        file.ArtifactFileMode = ArtifactFileMode.reference;
+        file.ArtifactFileMode = ArtifactFileMode.Common;
         file.FilePath = fileInfo.FullName;
         file.LoadFileMetadata (fileInfo);
     }
@@ -315,7 +315,7 @@ public static class FileTypeResolver
         Size imageSize = stream != null
             ? ImageSizeReader.GetSizeFromStream (fileInfo, stream)
             : ImageSizeReader.GetSize (fileInfo);
-        return BuildPicture (name, path, modificationTime, imageSize.Width, imageSize.Height, size, offset, parentId, ArtifactFileMode.cachedfile);
+        return BuildPicture (name, path, modificationTime, imageSize.Width, imageSize.Height, size, offset, parentId, ArtifactFileMode.Thumbnail);
     }
 
     private static Picture BuildPicture(string name, string path, DateTime modificationTime, int width, int height, long size, long offset, int parentId, ArtifactFileMode mode) {
@@ -335,14 +335,14 @@ public static class FileTypeResolver
 
     public static Picture CreateSizedPicture(IProfile profile, string path, long size) {
         return new Picture (profile, path) {
-            ArtifactFileMode = ArtifactFileMode.cachedfile,
+            ArtifactFileMode = ArtifactFileMode.Thumbnail,
             FileSizeInBytes = size
         };
     }
 
     public static Picture CreateDimensionedPicture(string name, string path, int width, int height) {
         return new Picture {
-            ArtifactFileMode = ArtifactFileMode.temp,
+            ArtifactFileMode = ArtifactFileMode.ThumbnailLink,
             FileName = name,
             FilePath = path,
             Width = width,
@@ -357,7 +357,7 @@ public static class FileTypeResolver
 
     public static Picture CreatePictureForFileWithSize(Fennetor.IO.FileInfo fileInfo, IProfile profile, int width, int height) {
         return new Picture (profile) {
-            ArtifactFileMode = ArtifactFileMode.thumbnail,
+            ArtifactFileMode = ArtifactFileMode.ThumbnailFile,
             FileName = fileInfo.Name,
             FilePath = fileInfo.FullName,
             FileCreationTime = fileInfo.CreationTimeUtc,
@@ -375,7 +375,7 @@ public static class FileTypeResolver
     /// </summary>
     public static Picture CreateVideoFrame(IProfile profile, int parentId, string path, Size size, long fileLength, long offset) {
         Picture picture = new Picture (profile) {
-            ArtifactFileMode = ArtifactFileMode.video_frame,
+            ArtifactFileMode = ArtifactFileMode.Keyframe,
             FileName = path,
             Height = size.Height
         };
@@ -422,7 +422,7 @@ public static class FileTypeResolver
                 file = new DbFile (ArtifactCategory.Option255);
                 break;
         }
-        file.ArtifactFileMode = ArtifactFileMode.carved;
+        file.ArtifactFileMode = ArtifactFileMode.Carved;
         // Every record built here is marked Carved both in mode and in deleted status.
         file.IsDeleted = DeletedStatus.Carved;
         file.FileName = name;
@@ -434,7 +434,7 @@ public static class FileTypeResolver
 
     public static DbFile CreatePictureFromBytes(IProfile profile, byte[] data, string fileType, ArtifactOrigin origin) {
         Picture picture = new Picture (profile);
-        picture.ArtifactFileMode = ArtifactFileMode.cloud;
+        picture.ArtifactFileMode = ArtifactFileMode.Embedded;
         picture.FileName = unknownFilename;
         // The picture is attached before ExtractArtifact, and the bytes are saved before the size
         // is read. Sizing relies on the stored bytes, so this order must be kept.
@@ -457,7 +457,7 @@ public static class FileTypeResolver
     }
 
     private static DbFile CreateReferencedPicture(IProfile profile, Fennetor.IO.FileInfo fileInfo) {
-        Picture picture = CreatePictureFromFile (profile, fileInfo, ArtifactFileMode.reference);
+        Picture picture = CreatePictureFromFile (profile, fileInfo, ArtifactFileMode.Common);
         // CreatePictureFromFile returns null only when the file is missing, which the caller has
         // already ruled out.
         picture.NotStoredArtifactPath = CarvedArtifacts.ResolveDbFile (picture);
@@ -466,7 +466,7 @@ public static class FileTypeResolver
 
     public static Picture CreatePictureFromPath(IProfile profile, string path, ArtifactOrigin origin, bool attachToProfile = true) {
         Picture picture = new Picture (profile, path) {
-            ArtifactFileMode = ArtifactFileMode.thumbnailalias
+            ArtifactFileMode = ArtifactFileMode.FileLink
         };
         if (attachToProfile)
             DbFileExtensions.AttachToProfile (picture, profile);
@@ -474,7 +474,7 @@ public static class FileTypeResolver
         return picture;
     }
 
-    public static Picture CreatePictureFromFile(IProfile profile, Fennetor.IO.FileInfo fileInfo, ArtifactFileMode mode = ArtifactFileMode.reference) {
+    public static Picture CreatePictureFromFile(IProfile profile, Fennetor.IO.FileInfo fileInfo, ArtifactFileMode mode = ArtifactFileMode.Common) {
         // Returns null for a missing or null file instead of an empty record.
         if (fileInfo == null || !fileInfo.Exists)
             return null;
@@ -486,7 +486,7 @@ public static class FileTypeResolver
         return picture;
     }
 
-    private static Picture CreatePictureFromName(IProfile profile, string path, ArtifactFileMode mode = ArtifactFileMode.reference) {
+    private static Picture CreatePictureFromName(IProfile profile, string path, ArtifactFileMode mode = ArtifactFileMode.Common) {
         Picture picture = new Picture (profile, path) {
             ArtifactFileMode = mode
         };
@@ -535,7 +535,7 @@ public static class FileTypeResolver
 
         CacheEntry2 record = new CacheEntry2 ();
         record.Version (file.Id);
-        // Reference mode maps to an empty name. In that case the title falls back to the file's
+        // Common (referenced) mode maps to an empty name. In that case the title falls back to the file's
         // relative path, and the tag stays empty.
         record.Title (string.IsNullOrEmpty (modeName) ? Path.ExtractRelativePath (file.GuiFriendlyFilePath) : modeName);
         record.Author (file.FileName);
@@ -585,17 +585,17 @@ public static class FileTypeResolver
 
     private static string GetArtifactFileModeName(ArtifactFileMode mode) {
         switch (mode) {
-            case ArtifactFileMode.messageattachment:
+            case ArtifactFileMode.MessageAttachment:
                 return "message attachment";
-            case ArtifactFileMode.androidcontainer:
+            case ArtifactFileMode.AndroidFileContainer:
                 return "Android file container";
-            case ArtifactFileMode.reference:
+            case ArtifactFileMode.Common:
                 return string.Empty;
-            case ArtifactFileMode.thumbnail:
+            case ArtifactFileMode.ThumbnailFile:
                 return "thumbnail file";
-            case ArtifactFileMode.temp:
+            case ArtifactFileMode.ThumbnailLink:
                 return "thumbnail link";
-            case ArtifactFileMode.thumbnailalias:
+            case ArtifactFileMode.FileLink:
                 return "file link";
             default:
                 // Modes with no explicit label use their enum name in lower case, for example

@@ -1,8 +1,10 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
+using ElsaTia;
 using OpenMcdf;
 using Xunit;
 
@@ -11,7 +13,7 @@ public class Part004ATests {
     // documents carry them.
     static MemoryStream CompoundFile() {
         var data = new MemoryStream();
-        using (RootStorage root = RootStorage.Create(data, Version.V3, StorageModeFlags.LeaveOpen)) {
+        using (RootStorage root = RootStorage.Create(data, OpenMcdf.Version.V3, StorageModeFlags.LeaveOpen)) {
             using (CfbStream stream = root.CreateStream("WordDocument"))
                 stream.Write(Encoding.ASCII.GetBytes("doc"), 0, 3);
             Storage pool = root.CreateStorage("ObjectPool");
@@ -82,5 +84,68 @@ public class Part004ATests {
         writer.SetBufferSize(2);
         await writer.ExportAsync(new MemoryStream(Encoding.ASCII.GetBytes("abcde")), CancellationToken.None);
         Assert.Equal("abcde", Encoding.ASCII.GetString(target.ToArray()));
+    }
+
+    static string TempFolder() {
+        string dir = Path.Combine(Path.GetTempPath(), "p4a-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        return dir;
+    }
+
+    // Acquisition: the image manifest written beside an acquired backup keeps its paths relative
+    // to its folder and gets them back as full paths when loaded.
+    [Fact]
+    public void AcquisitionManifestStoresPathsRelativeToItsFolder() {
+        string dir = TempFolder();
+        try {
+            var backup = new Backup { Type = BackupType.ADB, Path = Path.Combine(dir, "phone.ab") };
+            var image = new WelrafenImage(backup) { Type = WelrafenImageType.AndroidAb };
+            image.Images.Add(new WelrafenFile(Path.Combine(dir, "Images", "a.jpg")));
+
+            string manifest = ImageSerializer.SaveImage(image, dir, "phone.belkaml");
+
+            string xml = File.ReadAllText(manifest);
+            Assert.Contains(">phone.ab<", xml);
+            Assert.DoesNotContain(dir, xml);
+
+            WelrafenImage loaded = ImageSerializer.LoadImage(manifest);
+            Assert.Equal(WelrafenImageType.AndroidAb, loaded.Type);
+            Assert.Equal(Path.Combine(dir, "phone.ab"), loaded.Backups.Single().Path);
+            Assert.Equal(Path.Combine(dir, "Images", "a.jpg"), loaded.Images.Single().FilePath);
+        } finally {
+            Directory.Delete(dir, true);
+        }
+    }
+
+    [Fact]
+    public void AcquisitionManifestLeavesFilesInsideABackupAsTheyAre() {
+        string dir = TempFolder();
+        try {
+            var backup = new Backup { Type = BackupType.ADB, Path = Path.Combine(dir, "phone.ab") };
+            var image = new WelrafenImage(backup);
+            // A file kept inside the backup is named by its path in the backup, not on disk.
+            image.Documents.Add(new WelrafenFile("/data/media/0/doc.pdf", backup.Id));
+
+            WelrafenImage loaded = ImageSerializer.LoadImage(ImageSerializer.SaveImage(image, dir, "m.belkaml"));
+            Assert.Equal("/data/media/0/doc.pdf", loaded.Documents.Single().FilePath);
+            Assert.Equal(backup.Id, loaded.Documents.Single().BackupId);
+        } finally {
+            Directory.Delete(dir, true);
+        }
+    }
+
+    [Fact]
+    public void MergedManifestsKeepEveryBackupTheEarliestTimeAndOneTypeOrCombined() {
+        var older = new WelrafenImage(new Backup { Path = "a" }) { Type = WelrafenImageType.AndroidAb, CreatedAt = new DateTime(2020, 1, 1) };
+        var newer = new WelrafenImage(new Backup { Path = "b" }) { Type = WelrafenImageType.AndroidAb, CreatedAt = new DateTime(2021, 1, 1) };
+
+        WelrafenImage same = ImageSerializer.MergeImages(new[] { newer, older });
+        Assert.Equal(new[] { "b", "a" }, same.Backups.Select(b => b.Path));
+        Assert.Equal(new DateTime(2020, 1, 1), same.CreatedAt);
+        Assert.Equal(WelrafenImageType.AndroidAb, same.Type);
+
+        newer.Type = WelrafenImageType.IOsPhysical;
+        Assert.Equal(WelrafenImageType.Combined, ImageSerializer.MergeImages(new[] { older, newer }).Type);
+        Assert.Empty(ImageSerializer.MergeImages(new WelrafenImage[0]).Backups);
     }
 }

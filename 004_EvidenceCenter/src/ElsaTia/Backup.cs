@@ -139,9 +139,9 @@ namespace ElsaTia
 
             // The list is replaced with a new list rather than edited in place; a null list stays
             // null.
-            ExtraPartsPaths = ExtraPartsPaths?.Select(path => path.ToRelativePath(rootDirectory)).ToList();
-            Path = Path.ToRelativePath(rootDirectory);
-            PasswordDatabasePath = PasswordDatabasePath.ToRelativePath(rootDirectory);
+            ExtraPartsPaths = ExtraPartsPaths?.Select(path => PathHelper2.GetRelativePath(path, rootDirectory)).ToList();
+            Path = PathHelper2.GetRelativePath(Path, rootDirectory);
+            PasswordDatabasePath = PathHelper2.GetRelativePath(PasswordDatabasePath, rootDirectory);
         }
 
         public void RemovePathPrefix(string rootDirectory)
@@ -151,9 +151,9 @@ namespace ElsaTia
                 Files?.ForEach(x => x.PrependToFilePath(rootDirectory));
             }
 
-            ExtraPartsPaths = ExtraPartsPaths?.Select(path => path.ToAbsolutePath(rootDirectory)).ToList();
-            Path = Path.ToAbsolutePath(rootDirectory);
-            PasswordDatabasePath = PasswordDatabasePath.ToAbsolutePath(rootDirectory);
+            ExtraPartsPaths = ExtraPartsPaths?.Select(path => PathHelper2.GetAbsolutePath(path, rootDirectory)).ToList();
+            Path = PathHelper2.GetAbsolutePath(Path, rootDirectory);
+            PasswordDatabasePath = PathHelper2.GetAbsolutePath(PasswordDatabasePath, rootDirectory);
         }
 
         private bool ShouldConvertFilesPaths => Type == BackupType.ITunes || Type == BackupType.ITunesUnpacked;

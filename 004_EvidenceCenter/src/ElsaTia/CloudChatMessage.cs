@@ -60,7 +60,7 @@ namespace ElsaTia
         public void AppendToAttachmentPath(string pathPrefix)
         {
             if (!String.IsNullOrEmpty(AttachmentPath))
-                AttachmentPath = PathUtilities.GetRelativePath(AttachmentPath, pathPrefix);
+                AttachmentPath = PathHelper2.GetRelativePath(AttachmentPath, pathPrefix);
         }
 
         /// <summary>
@@ -69,7 +69,7 @@ namespace ElsaTia
         public void AttachToAttachmentPath(string pathPrefix)
         {
             if (!String.IsNullOrEmpty(AttachmentPath))
-                AttachmentPath = PathUtilities.GetAbsolutePath(AttachmentPath, pathPrefix);
+                AttachmentPath = PathHelper2.GetAbsolutePath(AttachmentPath, pathPrefix);
         }
     }
 }

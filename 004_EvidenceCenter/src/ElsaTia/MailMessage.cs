@@ -117,14 +117,14 @@ namespace ElsaTia
         /// </summary>
         public void RebasePaths(string str)
         {
-            EmlFilePath = PathUtilities.GetRelativePath(EmlFilePath, str);
+            EmlFilePath = PathHelper2.GetRelativePath(EmlFilePath, str);
             if (Attachments.Count > 0)
             {
                 // A new list is built and swapped in rather than editing entries in place, so a
                 // list handed out earlier by Attachments keeps the old paths.
                 var list = new List<string>();
                 foreach (string path in Attachments)
-                    list.Add(PathUtilities.GetRelativePath(path, str));
+                    list.Add(PathHelper2.GetRelativePath(path, str));
                 Attachments = list;
             }
         }
@@ -135,12 +135,12 @@ namespace ElsaTia
         /// </summary>
         public void RebaseAttachmentPaths(string str)
         {
-            EmlFilePath = PathUtilities.GetAbsolutePath(EmlFilePath, str);
+            EmlFilePath = PathHelper2.GetAbsolutePath(EmlFilePath, str);
             if (Attachments.Count > 0)
             {
                 var list = new List<string>();
                 foreach (string path in Attachments)
-                    list.Add(PathUtilities.GetAbsolutePath(path, str));
+                    list.Add(PathHelper2.GetAbsolutePath(path, str));
                 Attachments = list;
             }
         }

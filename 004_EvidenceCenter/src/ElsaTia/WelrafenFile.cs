@@ -140,13 +140,13 @@ namespace ElsaTia
         public void AppendToFilePath(string somewhere)
         {
             // Replaces the stored path with its form relative to the given folder.
-            FilePath = PathUtilities.GetRelativePath(FilePath, somewhere);
+            FilePath = PathHelper2.GetRelativePath(FilePath, somewhere);
         }
 
         public void PrependToFilePath(string somewhere)
         {
             // Replaces the stored path with its absolute form resolved against the given folder.
-            FilePath = PathUtilities.GetAbsolutePath(FilePath, somewhere);
+            FilePath = PathHelper2.GetAbsolutePath(FilePath, somewhere);
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Linq;
 using ElsaTia;
 using EvidenceCenter.Base.Acquisition.Mobile;
 using EvidenceCenter.Base.Acquisition.Mobile.Android;
+using EvidenceCenter.Base.Acquisition.Mobile.Iphone;
 
 namespace EvidenceCenter.Base.Acquisition
 {

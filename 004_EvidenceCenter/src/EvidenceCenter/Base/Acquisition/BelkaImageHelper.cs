@@ -6,6 +6,8 @@ using Fennetor.Core.DataModel.Disk;
 using EvidenceCenter.Base.Acquisition.Mobile;
 using EvidenceCenter.Base.Acquisition.Mobile.Android;
 using EvidenceCenter.ViewDataProvider.AddDataSourceWizard.Enums;
+using EvidenceCenter.Base.Acquisition.Mobile.Iphone;
+using MobileDeviceType = EvidenceCenter.Base.Acquisition.Mobile.MobileDeviceType;
 using Fennetor.IO;
 
 namespace EvidenceCenter.Base.Acquisition
@@ -19,19 +21,19 @@ namespace EvidenceCenter.Base.Acquisition
         public static void GenerateAndSaveBelkaImage(AcquisitionResult backupResult, string targetFolderPath, string imageName, XmlAttributeOverrides attributeOverrides = null)
         {
             // No manifest is written when the result carries no image.
-            if (backupResult.BelkaImage != null)
+            if (backupResult.WelrafenImage != null)
             {
-                SaveBelkaImage(backupResult.BelkaImage, targetFolderPath, imageName, attributeOverrides);
+                SaveBelkaImage(backupResult.WelrafenImage, targetFolderPath, imageName, attributeOverrides);
             }
         }
 
         public static void GenerateAndSaveBelkaImage(AcquisitionResult backupResult, string targetFile, XmlAttributeOverrides attributeOverrides = null)
         {
-            if (backupResult.BelkaImage != null)
+            if (backupResult.WelrafenImage != null)
             {
                 // The target file is split into folder and name. The name still gets the manifest
                 // extension appended.
-                SaveBelkaImage(backupResult.BelkaImage, Path.GetDirectoryName(targetFile), Path.GetFileName(targetFile), attributeOverrides);
+                SaveBelkaImage(backupResult.WelrafenImage, Path.GetDirectoryName(targetFile), Path.GetFileName(targetFile), attributeOverrides);
             }
         }
 

@@ -1,0 +1,9 @@
+namespace EvidenceCenter.Base.Acquisition
+{
+    /// <summary>
+    /// A disk image written by an acquisition, for which a Belka manifest is saved beside it.
+    /// </summary>
+    public interface IAcquiredImage
+    {
+    }
+}
