@@ -1,18 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using Actions;
-using Fennetor.Core.Common.CustomTypes.Collections.FileSystem;
 using Fennetor.Core.DataModel;
-using Fennetor.Core.DataModel.Artifacts.Abstract;
-using Fennetor.Core.DataModel.Artifacts.Chat;
-using Fennetor.Core.DataModel.Artifacts.Geo;
-using Fennetor.Core.DataModel.Artifacts.Infrastructure;
-using Fennetor.Core.DataModel.Artifacts.Mail;
-using Fennetor.Core.DataModel.Database;
-using Fennetor.Core.DataModel.Database.Funcs;
-using Fennetor.Core.DataModel.Database.Infrastructure;
-using Fennetor.Core.Repository.RepositoryAdapter;
 using Fennetor.IO;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Geolocation;
@@ -66,7 +55,7 @@ internal static class ArtifactPathFactory
         return CreateNamed((IKeyAbstraction)geoData, "");
     }
 
-    internal static ArtifactLocator Create(IKeyAbstraction geoData, ArtifactPathes.ArtifactOrigin Origin)
+    internal static ArtifactLocator Create(IKeyAbstraction geoData, EvidenceCenter.Base.ArtifactPathes.ArtifactOrigin Origin)
     {
         // A null origin yields a null locator rather than a locator without an origin.
         if (Origin == null)

@@ -5,8 +5,9 @@ using System.Xml.Serialization;
 using Fennetor.Core.DataModel.Disk;
 using EvidenceCenter.Base.Acquisition.Mobile;
 using EvidenceCenter.Base.Acquisition.Mobile.Android;
-using EvidenceCenter.Base.Acquisition.Mobile.Iphone;
 using EvidenceCenter.ViewDataProvider.AddDataSourceWizard.Enums;
+using EvidenceCenter.Base.Acquisition.Mobile.Iphone;
+using MobileDeviceType = EvidenceCenter.Base.Acquisition.Mobile.MobileDeviceType;
 using Fennetor.IO;
 
 namespace EvidenceCenter.Base.Acquisition
@@ -20,19 +21,19 @@ namespace EvidenceCenter.Base.Acquisition
         public static void GenerateAndSaveBelkaImage(AcquisitionResult backupResult, string targetFolderPath, string imageName, XmlAttributeOverrides attributeOverrides = null)
         {
             // No manifest is written when the result carries no image.
-            if (backupResult.BelkaImage != null)
+            if (backupResult.WelrafenImage != null)
             {
-                SaveBelkaImage(backupResult.BelkaImage, targetFolderPath, imageName, attributeOverrides);
+                SaveBelkaImage(backupResult.WelrafenImage, targetFolderPath, imageName, attributeOverrides);
             }
         }
 
         public static void GenerateAndSaveBelkaImage(AcquisitionResult backupResult, string targetFile, XmlAttributeOverrides attributeOverrides = null)
         {
-            if (backupResult.BelkaImage != null)
+            if (backupResult.WelrafenImage != null)
             {
                 // The target file is split into folder and name. The name still gets the manifest
                 // extension appended.
-                SaveBelkaImage(backupResult.BelkaImage, Path.GetDirectoryName(targetFile), Path.GetFileName(targetFile), attributeOverrides);
+                SaveBelkaImage(backupResult.WelrafenImage, Path.GetDirectoryName(targetFile), Path.GetFileName(targetFile), attributeOverrides);
             }
         }
 
@@ -79,14 +80,14 @@ namespace EvidenceCenter.Base.Acquisition
             return ElsaTia.BackupType.DD;
         }
 
-        public static void SaveBelkaImages(IReadOnlyCollection<ElsaTia.BelkaImage> images, string targetFolder, string commonImageName, XmlAttributeOverrides attributeOverrides = null)
+        public static void SaveBelkaImages(IReadOnlyCollection<ElsaTia.WelrafenImage> images, string targetFolder, string commonImageName, XmlAttributeOverrides attributeOverrides = null)
         {
             // Several images are merged into one manifest. Unlike SaveBelkaImage, this neither
             // ensures the folder exists nor appends the extension or picks a unique name.
             ImageSerializer.SaveImage(ImageSerializer.MergeImages(images), targetFolder, commonImageName, attributeOverrides);
         }
 
-        public static void SaveBelkaImage(ElsaTia.BelkaImage image, string targetFolder, string commonImageName, XmlAttributeOverrides attributeOverrides = null)
+        public static void SaveBelkaImage(ElsaTia.WelrafenImage image, string targetFolder, string commonImageName, XmlAttributeOverrides attributeOverrides = null)
         {
             // The folder must exist before a unique name is chosen within it.
             Directory.EnsureExistence(targetFolder);
@@ -97,12 +98,12 @@ namespace EvidenceCenter.Base.Acquisition
             ImageSerializer.SaveImage(image, targetFolder, imageName, attributeOverrides);
         }
 
-        public static ElsaTia.BelkaImage LoadBelkaImage(string manifestFileName)
+        public static ElsaTia.WelrafenImage LoadBelkaImage(string manifestFileName)
         {
-            return SafeInvoker.Get<ElsaTia.BelkaImage>(() => ImageSerializer.LoadImage(manifestFileName), null, null, null);
+            return SafeInvoker.Get<ElsaTia.WelrafenImage>(() => ImageSerializer.LoadImage(manifestFileName), null, null, null);
         }
 
-        public static void SaveAndroidDeviceInfo(this ElsaTia.BelkaImage image, IAndroidDeviceInfo deviceInfo)
+        public static void SaveAndroidDeviceInfo(this ElsaTia.WelrafenImage image, IAndroidDeviceInfo deviceInfo)
         {
             if (image == null)
             {
@@ -127,7 +128,7 @@ namespace EvidenceCenter.Base.Acquisition
             image.MobileDeviceInfo = mobileDeviceInfo;
         }
 
-        public static void SaveAppleDeviceInfo(this ElsaTia.BelkaImage image, IAppleDeviceInfo deviceInfo, IAppleAcquisitionOptions options = null)
+        public static void SaveAppleDeviceInfo(this ElsaTia.WelrafenImage image, IAppleDeviceInfo deviceInfo, IAppleAcquisitionOptions options = null)
         {
             if (image == null)
             {
@@ -155,7 +156,7 @@ namespace EvidenceCenter.Base.Acquisition
             image.MobileDeviceInfo = mobileDeviceInfo;
         }
 
-        public static void SaveSpreadtrumDeviceInfo(this ElsaTia.BelkaImage image, ISpreadtrumAcquisitionOptions options)
+        public static void SaveSpreadtrumDeviceInfo(this ElsaTia.WelrafenImage image, ISpreadtrumAcquisitionOptions options)
         {
             if (image == null)
             {
@@ -175,7 +176,7 @@ namespace EvidenceCenter.Base.Acquisition
             image.MobileDeviceInfo = mobileDeviceInfo;
         }
 
-        public static void SaveMediatekDeviceInfo(this ElsaTia.BelkaImage image, IMediatekAcquisitionOptions options)
+        public static void SaveMediatekDeviceInfo(this ElsaTia.WelrafenImage image, IMediatekAcquisitionOptions options)
         {
             if (image == null)
             {
@@ -197,7 +198,7 @@ namespace EvidenceCenter.Base.Acquisition
             image.MobileDeviceInfo = mobileDeviceInfo;
         }
 
-        public static void SaveDeviceInfo(this ElsaTia.BelkaImage image, IMobileDeviceInfo deviceInfo)
+        public static void SaveDeviceInfo(this ElsaTia.WelrafenImage image, IMobileDeviceInfo deviceInfo)
         {
             if (image == null)
             {
@@ -212,14 +213,14 @@ namespace EvidenceCenter.Base.Acquisition
         /// Null or empty containers are skipped. A null image throws on first enumeration, not at
         /// the call.
         /// </summary>
-        public static IEnumerable<ElsaTia.BelkaFile> GetAllBelkaFiles(ElsaTia.BelkaImage image, ICancellable cancelable = null)
+        public static IEnumerable<ElsaTia.WelrafenFile> GetAllBelkaFiles(ElsaTia.WelrafenImage image, ICancellable cancelable = null)
         {
-            List<ElsaTia.BelkaFile>[] containers =
+            List<ElsaTia.WelrafenFile>[] containers =
             {
                 image.Audio, image.Video, image.Images, image.Documents, image.OtherFiles,
             };
 
-            foreach (List<ElsaTia.BelkaFile> container in containers)
+            foreach (List<ElsaTia.WelrafenFile> container in containers)
             {
                 if (!HasItems(container))
                 {
@@ -231,14 +232,14 @@ namespace EvidenceCenter.Base.Acquisition
                 // enumerates.
                 cancelable?.ProcessCancel();
 
-                foreach (ElsaTia.BelkaFile file in container)
+                foreach (ElsaTia.WelrafenFile file in container)
                 {
                     yield return file;
                 }
             }
         }
 
-        public static bool HasBelkaFiles(ElsaTia.BelkaImage image)
+        public static bool HasBelkaFiles(ElsaTia.WelrafenImage image)
         {
             // Any() stops at the first file found, so only the first non-empty container is
             // touched.
@@ -282,7 +283,7 @@ namespace EvidenceCenter.Base.Acquisition
             return list != null && list.Count > 0;
         }
 
-        public static void ConvertCloudFilesRelativePathToVirtual(ElsaTia.BelkaImage image, IEnumerable<IVolume> parsedDisks)
+        public static void ConvertCloudFilesRelativePathToVirtual(ElsaTia.WelrafenImage image, IEnumerable<IVolume> parsedDisks)
         {
             Dictionary<Guid, string> idPathMap = new Dictionary<Guid, string>();
 
@@ -324,7 +325,7 @@ namespace EvidenceCenter.Base.Acquisition
                 idPathMap.Add(id, partition.GetLocation());
             }
 
-            foreach (ElsaTia.BelkaFile belkaFile in GetAllBelkaFiles(image))
+            foreach (ElsaTia.WelrafenFile belkaFile in GetAllBelkaFiles(image))
             {
                 Guid backupId = belkaFile.BackupId;
                 if (backupId.Equals(Guid.Empty))
