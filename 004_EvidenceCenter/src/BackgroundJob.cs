@@ -85,7 +85,7 @@ public class BackgroundJob
 
     public void RegisterJob()
     {
-        SignalRegistry<TaskManager>.e().Launch(this, true);
+        BaseCircularDependey<TaskManager>.Instance.Launch(this, true);
     }
 
     public JobEventArgs RunAndWait()

@@ -6,16 +6,16 @@ using EvidenceCenter.Base.Acquisition.Remote;
 /// </summary>
 public interface IAgentClientInfo : IConnectedClientInfo, IKeyAbstraction
 {
-	DateTime LastSeenUtc { get; }
-	EvidenceCenter.Base.TaskStatus Status { get; }
-	string ClientId { get; }
-	string MachineName2 { get; }
-	string OperatingSystem { get; }
-	string UserName { get; }
-	string Edition { get; }
+	DateTime LastSeenUtc();
+	EvidenceCenter.Base.TaskStatus Status();
+	string ClientId();
+	string MachineName2();
+	string OperatingSystem();
+	string UserName();
+	string Edition();
 	string AgentVersion { get; }
-	bool IsOnline { get; }
-	DateTime ConnectedAtUtc { get; }
+	bool IsOnline();
+	DateTime ConnectedAtUtc();
 	string HardwareId { get; }
 	/// <summary>
 	/// Whether tracing is switched on for this client.

@@ -1,4 +1,3 @@
-using Fennetor.Abstractions.Database;
 using Fennetor.Core.DataModel;
 using EvidenceCenter.Base;
 using EvidenceCenter.DataModel;

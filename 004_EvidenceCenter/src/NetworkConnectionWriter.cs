@@ -27,7 +27,7 @@ internal sealed class NetworkConnectionWriter : StoreBase
         _ => -1
     };
 
-    public override bool IsReady => _items.Any();
+    public override bool IsReady() => _items.Any();
 
     public override void Persist(IDatabaseSession dbSession, IDbTransaction transaction)
     {

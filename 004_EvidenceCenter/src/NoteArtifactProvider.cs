@@ -10,9 +10,8 @@ using EvidenceCenter.Base;
 /// </summary>
 sealed class NoteArtifactProvider : StoreBase
 {
-    public override bool IsReady
+    public override bool IsReady()
     {
-        get
         {
             // Ready when any buffer holds data, so a source with location rows but no note rows is
             // still persisted.

@@ -5,14 +5,14 @@ using EvidenceCenter.Base;
 
 sealed class NotificationArtifactSource : GeolocationStore<INotificationArtifactBase, NotificationArtifactSource.NotificationTypeCounter>
 {
-    protected override KeyAbstractionType GetKeyAbstractionType
+    protected override KeyAbstractionType GetKeyAbstractionType()
     {
-        get { return KeyAbstractionType.Notifications; }
+        return KeyAbstractionType.Notifications;
     }
 
-    protected override bool ShouldWriteIncidents
+    protected override bool ShouldWriteIncidents()
     {
-        get { return true; }
+        return true;
     }
 
     public class NotificationTypeCounter : GeolocationSink<INotificationArtifactBase>

@@ -5,8 +5,8 @@ using EvidenceCenter.Base;
 /// </summary>
 sealed class P2PArtifactSource : GeolocationStoreBase<IP2PArtifact>
 {
-    protected override KeyAbstractionType GetKeyAbstractionType
+    protected override KeyAbstractionType GetKeyAbstractionType()
     {
-        get { return KeyAbstractionType.PeerToPeer; }
+        return KeyAbstractionType.PeerToPeer;
     }
 }

@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using Fennetor.Core.Profiles.Model;
 using Fennetor.IO;
 
 public static class PartitionResolver

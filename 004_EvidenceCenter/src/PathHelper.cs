@@ -1,7 +1,6 @@
 using System;
 using Fennetor.IO;
 using Fennetor.IO.Handles;
-using Fennetor.IO.Interfaces.IoModels;
 using IFileSystem = Fennetor.IO.IFileSystem;
 
 public static class PathHelper

@@ -5,8 +5,8 @@ using EvidenceCenter.Base;
 /// </summary>
 sealed class PaymentFavoriteSource : GeolocationStoreBase<IPaymentFavorite>
 {
-    protected override KeyAbstractionType GetKeyAbstractionType
+    protected override KeyAbstractionType GetKeyAbstractionType()
     {
-        get { return KeyAbstractionType.PaymentFavorites; }
+        return KeyAbstractionType.PaymentFavorites;
     }
 }

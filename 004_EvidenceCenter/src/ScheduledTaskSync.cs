@@ -6,14 +6,14 @@ using EvidenceCenter.Base;
 /// </summary>
 internal sealed class ScheduledTaskSync : GeolocationStore<IScheduledTaskItem, ScheduledTaskSync.WhitelistTracker>
 {
-    protected override KeyAbstractionType GetKeyAbstractionType => KeyAbstractionType.ScheduledTasks;
+    protected override KeyAbstractionType GetKeyAbstractionType() => KeyAbstractionType.ScheduledTasks;
 
     /// <summary>
     /// Only the whitelist row from the tracker is written for scheduled tasks.
     /// </summary>
-    protected override bool ShouldWriteOverview => false;
+    protected override bool ShouldWriteOverview() => false;
 
-    protected override bool ShouldWriteTotals => false;
+    protected override bool ShouldWriteTotals() => false;
 
     public class WhitelistTracker : GeolocationSink<IScheduledTaskItem>
     {

@@ -1,5 +1,3 @@
-using Fennetor.Fusion.App.Properties;
-using Fennetor.Fusion.Properties;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 

@@ -5,11 +5,9 @@ using System.Linq;
 using Antlr4.Runtime;
 using Fennetor.Core.Logging;
 using EvidenceCenter;
-using EvidenceCenter.Api.Search.SearchAlgorithms.SearchExpressionParser;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Search;
 using EvidenceCenter.Base.Time;
-using EvidenceCenter.Krypton.Core.Searching;
 using Krypton.Api.Search.SearchAlgorithms.SearchExpressionParser;
 
 public class SearchIndexer

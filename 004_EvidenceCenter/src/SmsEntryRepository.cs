@@ -1,6 +1,3 @@
-using Fennetor.A.Core.Source;
-using Fennetor.Core.Source.Artifacts;
-using Fennetor.Core.Source.Profiles;
 using System;
 using System.Collections.Generic;
 using System.Data;

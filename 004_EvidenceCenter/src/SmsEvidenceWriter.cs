@@ -16,9 +16,8 @@ public sealed class SmsEvidenceWriter: StoreBase
 	private readonly IList<MetadataRecord> m_contactsWithProfileIds = new List<MetadataRecord>();
 	private readonly IList<Tuple<int, int, int, int>> m_paths = new List<Tuple<int, int, int, int>>();
 	private          IReadOnlyCollection<Tuple<IProfile, ReportSection, int>> m_geodata = new List<Tuple<IProfile, ReportSection, int>>();
-	public override bool IsReady
+	public override bool IsReady()
 	{
-		get
 		{
 			// True when any collection holds data, even if the others are empty.
 			return m_contactsWithProfileIds.Any()

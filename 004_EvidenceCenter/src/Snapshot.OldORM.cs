@@ -4,7 +4,6 @@ using System.Linq;
 using System.Data;
 using Fennetor.IO;
 using Fennetor.IO.Handles;
-using Fennetor.IO.Interfaces.IoModels;
 using Fennetor.Core;
 using EvidenceCenter.Database;
 

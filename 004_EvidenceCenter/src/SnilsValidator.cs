@@ -1,7 +1,5 @@
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
-using Fennetor.Fusion.App.Properties;
-using Fennetor.Fusion.Properties;
 using System.Linq;
 
 public class SnilsValidator : PredefinedSearchBase2

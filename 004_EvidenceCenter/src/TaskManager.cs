@@ -5,7 +5,7 @@ using Fennetor.Core.Logging;
 using EvidenceCenter.Base;
 
 [Obsolete("Use ApplicationEnvironment.TaskManager instead")]
-public class TaskManager : SignalRegistry<TaskManager>
+public class TaskManager : BaseCircularDependey<TaskManager>
 {
 	private readonly List<BackgroundJob> m_runningTasks = new List<BackgroundJob>();
 	private readonly object m_runningTasksLock = new object();

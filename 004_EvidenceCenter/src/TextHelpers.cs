@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Text;
-using Fennetor.Core.FileSystem.Utils;
 using EvidenceCenter.Base;
 
 public static class TextHelpers

@@ -1,9 +1,7 @@
-using Fennetor.Core.DataModel.Finder.Parameters;
 using Fennetor.Core.DataModel.Profile;
 using Fennetor.IO;
 using EvidenceCenter.Base;
 using EvidenceCenter.DataModel.Interfaces;
-using Profile;
 
 public sealed class ThumbnailProfile : ImageProfile
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Fennetor.A.Plugins.Core.Search.Models;
-using Fennetor.A.Plugins.Core.Search;
 
 /// <summary>
 /// Predefined search that looks for time-related words across a wide set of text fields of found

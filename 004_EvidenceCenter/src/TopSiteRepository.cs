@@ -1,6 +1,5 @@
 using Fennetor.IO;
 using EvidenceCenter.Base;
-using EvidenceCenter.Plugins.BrowserNavigations;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,7 +1,5 @@
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
-using Fennetor.Fusion.App.Properties;
-using Fennetor.Fusion.Properties;
 
 /// <summary>
 /// This defines no TryResolve override and is both disabled and inactive by default.

@@ -1,7 +1,6 @@
 using System;
 using System.Text.RegularExpressions;
 
-using Fennetor.A.Plugins.Core.Search.Models;
 
 public class VideoLinksSearch : UrlNormalizer
 {

@@ -1,14 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Fennetor.Core.DataModel.Finder.Parameters;
 using Fennetor.IO;
 using EvidenceCenter.Base;
 using EvidenceCenter.DataModel.Interfaces;
 using EvidenceCenter.DataModel.Profiles;
 using EvidenceCenter.DataModel.Video;
 using EvidenceCenter.DataModel.Video.View;
-using Profile;
 
 public class VideoProfile : FileProfileBase<global::EvidenceCenter.DataModel.Video.Video>, IVideoProfile, IProfile
 {

@@ -99,7 +99,7 @@ public sealed class VoiceMailArtifacts : StoreBase
     }
 
     /// <inheritdoc />
-    public override bool IsReady => _contacts.Any() || _contactCounterRecords.Any() ||
+    public override bool IsReady() => _contacts.Any() || _contactCounterRecords.Any() ||
         _contactCounterRecordsTotalCounts.Any() || _contactsCoreEntityContainerRecords.Any();
 
     /// <inheritdoc />

@@ -3,22 +3,10 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using Fennetor.Core.DataModel.Encryption;
-using Fennetor.Core.DataModel.Model.Interfaces.Disk;
 using Fennetor.IO;
 using Fennetor.IO.Handles;
 using Fennetor.IO.Handles.Native;
-using Fennetor.IO.Interfaces.IoModels;
 using EvidenceCenter.Database;
-using Fennetor.B.BcEnvironment;
-using Fennetor.B.BcEnvironment.Database;
-using Fennetor.B.BcModel.Analysis.CloudProviders.Profile.Extraction;
-using Fennetor.B.BcIO.PersistingDatabase;
-using Fennetor.B.BcModel.Analysis.PersistingDatabase.DbFilesystemContainer;
-using Fennetor.B.UnsupportedFS;
-using Fennetor.B.BcCore.Evidence;
-using Fennetor.B.BcIO;
-using Fennetor.B.BcIO.Disk;
-using Fennetor.B.BcModel.Analysis;
 
 /// <summary>
 /// One partition row of a volume, persisted in the main database group; position and size are held

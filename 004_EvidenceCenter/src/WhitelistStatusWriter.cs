@@ -6,9 +6,9 @@ using EvidenceCenter.Base;
 /// </summary>
 internal sealed class WhitelistStatusWriter : GeolocationStore<IModifyExistingServiceItem, WhitelistStatusWriter.WhitelistVisitor>
 {
-    protected override KeyAbstractionType GetKeyAbstractionType => KeyAbstractionType.WhitelistedState;
+    protected override KeyAbstractionType GetKeyAbstractionType() => KeyAbstractionType.WhitelistedState;
 
-    protected override bool ShouldWriteDetails => true;
+    protected override bool ShouldWriteDetails() => true;
 
     public class WhitelistVisitor : GeolocationSink<IModifyExistingServiceItem>
     {

@@ -4,7 +4,6 @@ namespace EvidenceCenter.Base.Acquisition.Remote
 {
 	/// <summary>
 	/// A remote client as it connected: where it runs and how it is reached.
-	/// (OsPlatform, typed RemoteAgentOsType, is still to come with that enum.)
 	/// </summary>
 	public interface IConnectedClientInfo
 	{
@@ -19,6 +18,8 @@ namespace EvidenceCenter.Base.Acquisition.Remote
 		string ClientIp { get; }
 
 		string ClientPort { get; }
+
+		RemoteAgentOsType OsPlatform { get; }
 
 		string TempFolder { get; }
 	}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Stored row known by its id.
+/// </summary>
+public interface IIdentified2
+{
+    int Id { get; }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Kind of a stream copy failure, carried by StreamCopyException.
+/// </summary>
+public enum Priority
+{
+}
