@@ -7,23 +7,23 @@ using EvidenceCenter.Base.Registry;
 /// </summary>
 public interface IRegistryKey : IKeyAbstraction, ISoftwareInfo
 {
-	IRegistryFile File { get; }
+	IRegistryFile File();
 	/// <summary>
 	/// Children and ReadOnlyChildren expose the same subkeys; the second is a sized collection.
 	/// </summary>
-	IEnumerable<IRegistryKey> Children { get; }
-	IRegistryKey Parent { get; }
-	int ValueCount { get; }
-	int SubkeyCount { get; }
-	int Depth { get; }
-	ArtifactSubKind Descriptor { get; }
-	ArtifactKind Header { get; }
-	IEnumerable<IItemBase> Items { get; }
-	int Size { get; }
-	IProfile Profile { get; }
+	IEnumerable<IRegistryKey> Children();
+	IRegistryKey Parent();
+	int ValueCount();
+	int SubkeyCount();
+	int Depth();
+	ArtifactSubKind Descriptor();
+	ArtifactKind Header();
+	IEnumerable<IItemBase> Items();
+	int Size();
+	IProfile Profile();
 	/// <summary>
 	/// Read-only counterpart of Items, for callers that need a count.
 	/// </summary>
-	IReadOnlyCollection<IItemBase> ReadOnlyItems { get; }
-	IReadOnlyCollection<IRegistryKey> ReadOnlyChildren { get; }
+	IReadOnlyCollection<IItemBase> ReadOnlyItems();
+	IReadOnlyCollection<IRegistryKey> ReadOnlyChildren();
 }

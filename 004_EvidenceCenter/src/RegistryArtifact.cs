@@ -11,7 +11,7 @@ using EvidenceCenter.DataModel.Registry;
 public class RegistryArtifact : 
   EntityBase<RegistryArtifact>,
   IRegistryKey,
-  Fennetor.A.IKeyAbstraction,
+  IKeyAbstraction,
   ISoftwareInfo
 {
   private ArtifactCategory2 _category;
@@ -78,7 +78,7 @@ public class RegistryArtifact :
 
   public DateTime InstallDate() => DateParser.DefaultValue();
 
-  public Fennetor.A.KeyAbstractionType KeyAbstractionType => Fennetor.A.KeyAbstractionType.RegistryArtifact;
+  public KeyAbstractionType KeyAbstractionType => KeyAbstractionType.RegistryArtifact;
 
   /// <summary>
   /// Counts this key's items plus those of every descendant, found recursively. Each node costs one
@@ -373,7 +373,7 @@ public class RegistryArtifact :
     {
       // Every artifact in the tree gets the same profile. Its Id is stored through SetProfileId
       // and the object is cached, so Profile() needs no lookup.
-      artifact.SetProfileId(((Fennetor.A.IKeyAbstraction) profile).Id);
+      artifact.SetProfileId(((IKeyAbstraction) profile).Id);
       artifact._profile = profile;
       // At the top level no parent is passed, so whatever parent id the artifact already holds is
       // kept.
@@ -400,7 +400,7 @@ public class RegistryArtifact :
         // Each item records both the artifact object and its Id, read after the artifact batch
         // insert above.
         registryItem.RegistryArtifactId = registryArtifact.Id;
-        ((ProfileRecord2<ItemBase>) registryItem).SetDiskId(((Fennetor.A.IKeyAbstraction) profile).Id);
+        ((ProfileRecord2<ItemBase>) registryItem).SetDiskId(((IKeyAbstraction) profile).Id);
         ((DiskBackedEntity<ItemBase>) registryItem).SetDiskId(profile.DiskId);
         objects.Add(registryItem);
         // Extraction runs only for items whose NotStoredArtifactPath is still null.
@@ -412,7 +412,7 @@ public class RegistryArtifact :
     // ArtifactEntry.SaveAll and ItemBase.SaveItems inside the same transaction.
     Repository().InsertEnumerableInTransaction(dbTransaction, objects);
     ArtifactEntry.SaveAll<ItemBase>(AppServices.GetPrimaryFilter(), dbTransaction, objects);
-    ItemBase.SaveItems(dbTransaction, ((Fennetor.A.IKeyAbstraction) profile).Id, objects);
+    ItemBase.SaveItems(dbTransaction, ((IKeyAbstraction) profile).Id, objects);
     // Subkeys are saved only after the whole current level and its items are stored. Each child
     // then gets its parent's Id through parentArtifact, so the tree is written one level at a
     // time, top down.
