@@ -25,7 +25,7 @@ internal static class ArtifactPathFactory
 {
     public static ArtifactLocator FromArtifact(IMailFolder folder)
     {
-        return CreateNamed((IKeyAbstraction)folder, folder.Address);
+        return CreateNamed((IKeyAbstraction)folder, folder.Address());
     }
 
     public static ArtifactLocator FromMail(IMail mail)

@@ -346,9 +346,9 @@ public sealed class FileSystemRecord : DiskBackedEntity<FileSystemRecord>, IDisk
             return Equals(disk);
         if (!HasSnapshots && obj is IPartition partition)
         {
-            if (Offset != partition.Capacity)
+            if (Offset != partition.Capacity())
                 return false;
-            return Flags == partition.Volume.Source.Id;
+            return Flags == partition.Volume().Source.Id;
         }
         return ReferenceEquals(this, obj);
     }

@@ -6,14 +6,14 @@ using EvidenceCenter.Base;
 /// </summary>
 public interface IMailFolder : IMailClientProvider, IKeyAbstraction
 {
-	string Address { get; }
-	IMailProfile MailProfile { get; }
-	int Index { get; }
-	IMailFolder Parent { get; }
-	IReadOnlyCollection<IMailFolder> Children { get; }
+	string Address();
+	IMailProfile MailProfile();
+	int Index();
+	IMailFolder Parent();
+	IReadOnlyCollection<IMailFolder> Children();
 	/// <summary>
 	/// Counts of messages and subfolders in this folder.
 	/// </summary>
-	int MessageCount { get; }
-	int FolderCount { get; }
+	int MessageCount();
+	int FolderCount();
 }

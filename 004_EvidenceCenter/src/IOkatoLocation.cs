@@ -5,13 +5,17 @@ using EvidenceCenter.Base.Search;
 /// </summary>
 public interface IOkatoLocation : IKeyAbstraction, ILocationItem, IDatabaseItem2, IAttachmentHolder
 {
-	int Level { get; }
-	string Region { get; }
-	string Locality { get; set; }
-	string District { get; set; }
+	int Level();
+	string Region();
+	string Locality();
+	void SetLocality(string value);
+	string District();
+	void SetDistrict(string value);
 	/// <summary>
 	/// Code is typed as ItemState, not as a string code.
 	/// </summary>
-	ItemState Code { get; set; }
-	Okato Okato { get; set; }
+	ItemState Code();
+	void SetCode(ItemState value);
+	Okato Okato();
+	void SetOkato(Okato value);
 }

@@ -4,9 +4,9 @@
 public interface IUserAccount
 {
 	int Id { get; }
-	string DisplayName { get; }
-	int Rank { get; }
-	string Department { get; }
-	string Office { get; }
-	bool IsActive { get; }
+	string DisplayName();
+	int Rank();
+	string Department();
+	string Office();
+	bool IsActive();
 }

@@ -143,7 +143,7 @@ public class ArtifactAttachments<T> : AttachmentHolder where T : class, IProfile
 
     private List<DbFile> files = new List<DbFile>();
 
-    internal ArtifactAttachments(T aOwner, string aGroupName, Action<DbFile, int> aOnAttached, ArtifactFileMode aFileMode = ArtifactFileMode.Default)
+    internal ArtifactAttachments(T aOwner, string aGroupName, Action<DbFile, int> aOnAttached, ArtifactFileMode aFileMode = ArtifactFileMode.Attachment)
     {
         this.owner = aOwner;
         this.groupName = aGroupName;

@@ -13,7 +13,7 @@ public class PropertyChain : ISourceCatalog
 
 	internal PropertyChain(ISourceCatalog source)
 	{
-		this.items.AddRange(source.Items());
+		this.items.AddRange(source.Items);
 	}
 
 	public PropertyChain(IEnumerable<ArtifactLocator> locators)
@@ -21,15 +21,12 @@ public class PropertyChain : ISourceCatalog
 		this.items.AddRange(locators);
 	}
 
-	public IReadOnlyCollection<ICaseItemInfo> Items()
-	{
-		return items;
-	}
+	public IReadOnlyCollection<ICaseItemInfo> Items => items;
 
 	public ICaseItemInfo Last()
 	{
 		// First and Last return null on an empty chain instead of throwing.
-		return System.Linq.Enumerable.LastOrDefault(Items());
+		return System.Linq.Enumerable.LastOrDefault(Items);
 	}
 
 	public void Add(ICaseItemInfo item)
@@ -39,7 +36,7 @@ public class PropertyChain : ISourceCatalog
 
 	public ICaseItemInfo First()
 	{
-		return System.Linq.Enumerable.FirstOrDefault(Items());
+		return System.Linq.Enumerable.FirstOrDefault(Items);
 	}
 
 	/// <summary>
@@ -49,7 +46,7 @@ public class PropertyChain : ISourceCatalog
 	public string Summary()
 	{
 		char c = '#';
-		return string.Join(c.ToString(), from o in this.Items().OfType<ArtifactLocator>()
+		return string.Join(c.ToString(), from o in this.Items.OfType<ArtifactLocator>()
 			select o.Serialize());
 	}
 

@@ -22,9 +22,9 @@ public class PropertyFilter : EntityBase<PropertyFilter>, IUserAccount
     /// <summary>
     /// Exposes the property key, not the displayName field. That field is exposed through Office.
     /// </summary>
-    public string DisplayName
+    public string DisplayName()
     {
-        get { return propertyKey; }
+        return propertyKey;
     }
 
     public void SetPropertyKey(string value)
@@ -35,9 +35,9 @@ public class PropertyFilter : EntityBase<PropertyFilter>, IUserAccount
     /// <summary>
     /// Exposes the property type.
     /// </summary>
-    public int Rank
+    public int Rank()
     {
-        get { return propertyType; }
+        return propertyType;
     }
 
     public void SetPropertyType(int value)
@@ -48,9 +48,9 @@ public class PropertyFilter : EntityBase<PropertyFilter>, IUserAccount
     /// <summary>
     /// Exposes the category.
     /// </summary>
-    public string Department
+    public string Department()
     {
-        get { return category; }
+        return category;
     }
 
     public void SetCategory(string value)
@@ -61,9 +61,9 @@ public class PropertyFilter : EntityBase<PropertyFilter>, IUserAccount
     /// <summary>
     /// Exposes the displayName field.
     /// </summary>
-    public string Office
+    public string Office()
     {
-        get { return displayName; }
+        return displayName;
     }
 
     public void SetDisplayName(string value)
@@ -74,9 +74,9 @@ public class PropertyFilter : EntityBase<PropertyFilter>, IUserAccount
     /// <summary>
     /// Exposes the metadata flag.
     /// </summary>
-    public bool IsActive
+    public bool IsActive()
     {
-        get { return isMetadataProperty; }
+        return isMetadataProperty;
     }
 
     public void SetIsMetadataProperty(bool value)
@@ -139,11 +139,11 @@ public class PropertyFilter : EntityBase<PropertyFilter>, IUserAccount
     protected override IEnumerable<object> GetSpecificValuesToStore(DbEngine dbEngine)
     {
         return new object[] { 
-            DisplayName,
-            Department,
-            Rank,
-            Office,
-            IsActive,
+            DisplayName(),
+            Department(),
+            Rank(),
+            Office(),
+            IsActive(),
             GetColumnName(),
             GetColumnIndex()
         };
@@ -160,11 +160,11 @@ public class PropertyFilter : EntityBase<PropertyFilter>, IUserAccount
     /// </summary>
     public PropertyFilter(IUserAccount rhs)
     {
-        SetPropertyKey(rhs.DisplayName);
-        SetPropertyType(rhs.Rank);
-        SetCategory(rhs.Department);
-        SetDisplayName(rhs.Office);
-        SetIsMetadataProperty(rhs.IsActive);
+        SetPropertyKey(rhs.DisplayName());
+        SetPropertyType(rhs.Rank());
+        SetCategory(rhs.Department());
+        SetDisplayName(rhs.Office());
+        SetIsMetadataProperty(rhs.IsActive());
     }
 
     /// <summary>

@@ -288,6 +288,12 @@ public class TaskItem : ProfileRecord2<TaskItem>, ITaskRecord
 		}
 	}
 
+	/// <summary>
+	/// The row whose id this task keeps as its ParentTaskId (in Progress); null for a task with no
+	/// parent.
+	/// </summary>
+	ITaskRecord ITaskRecord.Parent => Progress > 0 ? GetRepository().FindFirst<TaskItem>(ResourceLookup.Translate("Id", Progress), null) : null;
+
 	int ITaskRecord.Flags
 	{
 		get

@@ -51,35 +51,35 @@ public interface IVolumeInfo2 : IKeyAbstraction
 /// </summary>
 public interface IPartition : IKeyAbstraction
 {
-	IVolumeInfo2 Volume { get; }
+	IVolumeInfo2 Volume();
 
-	IVolume Container { get; }
+	IVolume Container();
 
-	int Index { get; }
+	int Index();
 
-	IDisk Filesystem { get; }
+	IDisk Filesystem();
 
-	IList<IProfile> Profiles { get; }
+	IList<IProfile> Profiles();
 
-	long StartOffset { get; }
+	long StartOffset();
 
-	long EndOffset { get; }
+	long EndOffset();
 
-	long Length { get; }
+	long Length();
 
-	string Name { get; }
+	string Name();
 
-	int Sequence { get; }
+	int Sequence();
 
-	long Capacity { get; }
+	long Capacity();
 
-	bool IsBootable { get; }
+	bool IsBootable();
 
-	IDecryptionParameters DecryptionParameters { get; }
+	IDecryptionParameters DecryptionParameters();
 
-	EncryptionStatus EncryptionState { get; }
+	EncryptionStatus EncryptionState();
 
-	VolumePartitionFlag Flags { get; }
+	VolumePartitionFlag Flags();
 
 	IByteProvider ByteProvider();
 

@@ -40,9 +40,8 @@ public sealed class PostgreSqlDatabaseSet : IExtractionOptions, IDataSourceConte
 
     public IEnumerable<string> ExcludedPaths => new string[1] { ProfileHolder.DecodeString("", 2) };
 
-    public IEnumerable<IDatabaseSession> Sessions
+    public IEnumerable<IDatabaseSession> Sessions()
     {
-        get
         {
             PostgreSqlDatabaseInstance mainDbInstance = new PostgreSqlMainDatabaseInstance(this);
             yield return mainDbInstance;
@@ -115,9 +114,8 @@ public class SqliteDatabaseSet : IReadOnlySource, IDataSourceContext
         _databaseName = databaseName;
     }
 
-    public IEnumerable<IDatabaseSession> Sessions
+    public IEnumerable<IDatabaseSession> Sessions()
     {
-        get
         {
             yield return RemoteConnectionDatabaseInstance.OpenOrCreate(this, true);
         }

@@ -27,7 +27,7 @@ namespace Fennetor.Core.Logging
 			get { return logFile; }
 		}
 
-		public bool IsTraceEnabled
+		public virtual bool IsTraceEnabled
 		{
 			get { return traceEnabled; }
 		}
@@ -62,7 +62,7 @@ namespace Fennetor.Core.Logging
 
 		public void Trace(string message, params object[] arguments)
 		{
-			if (traceEnabled)
+			if (IsTraceEnabled)
 				Write("TRACE", FormatMessageSafe(message, arguments));
 		}
 
@@ -71,7 +71,7 @@ namespace Fennetor.Core.Logging
 			Write("ERROR", FormatMessageSafe(message, arguments));
 		}
 
-		public void LogError(string message, Exception e, params object[] arguments)
+		public virtual void LogError(string message, Exception e, params object[] arguments)
 		{
 			string text = FormatMessageSafe(message, arguments);
 			Write("ERROR", e == null ? text : text + Environment.NewLine + e);
@@ -88,7 +88,14 @@ namespace Fennetor.Core.Logging
 
 		private void Write(string level, string text)
 		{
-			string line = string.Format(CultureInfo.InvariantCulture, "{0:yyyy-MM-dd HH:mm:ss.fff} [{1}] {2}", DateTime.Now, level, text);
+			WriteMessage(string.Format(CultureInfo.InvariantCulture, "{0:yyyy-MM-dd HH:mm:ss.fff} [{1}] {2}", DateTime.Now, level, text));
+		}
+
+		/// <summary>
+		/// Appends one finished line to the log file; every write of this logger ends here.
+		/// </summary>
+		protected virtual void WriteMessage(string line)
+		{
 			lock (sync)
 			{
 				if (writer == null)

@@ -238,7 +238,7 @@ public sealed class DiskAnalysisOptions : IAnalysisOptions
 			p.IsCarvingAnalysis == isCarvingAnalysis
 			&& p.VolumePartition != null
 			&& partition != null
-			&& partition.StartOffset == p.VolumePartition.StartOffset);
+			&& partition.StartOffset() == p.VolumePartition.StartOffset());
 		if (found != null)
 			return found;
 
@@ -248,7 +248,7 @@ public sealed class DiskAnalysisOptions : IAnalysisOptions
 	public DiskPartOptions? FindVolumePartOptions(IPartition? partition)
 	{
 		if (partition != null
-		    && EnumExtensions.HasFlag(partition.Flags, VolumePartitionFlag.Unallocated)
+		    && EnumExtensions.HasFlag(partition.Flags(), VolumePartitionFlag.Unallocated)
 		    && UnallocatedCarvingRequested)
 		{
 			return new DiskPartOptions
