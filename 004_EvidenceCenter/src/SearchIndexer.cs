@@ -8,7 +8,6 @@ using EvidenceCenter;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Search;
 using EvidenceCenter.Base.Time;
-using Krypton.Api.Search.SearchAlgorithms.SearchExpressionParser;
 
 public class SearchIndexer
 {
@@ -161,7 +160,7 @@ public class SearchIndexer
 			// The timestamp is read once per entry and stamped on every hit. If UtcTime is absent
 			// or not a DateTime, the default time is used.
 			DateTime time = GetTime(SearchProperty.UtcTime, properties);
-			while (token.Type != TokenConstants.EOF)
+			while (token.Type != TokenConstants.Eof)
 			{
 				SearchItem2 item;
 				if (TryCreateItem(token, entry, out item))
