@@ -129,9 +129,9 @@ public sealed class MailProfile : Profile, IMailProfile, IMailClientProvider, IK
         toBeSaved.Enqueue(file);
     }
 
-    public override void SaveWithTransaction(IDbTransaction dbTransaction, EvidenceWriter evidenceWriter)
+    public override void SaveInTransaction(IDbTransaction dbTransaction, EvidenceWriter evidenceWriter)
     {
-        base.SaveWithTransaction(dbTransaction, evidenceWriter);
+        base.SaveInTransaction(dbTransaction, evidenceWriter);
         SaveFiles(dbTransaction, evidenceWriter);
     }
 
