@@ -1,3 +1,4 @@
+using EvidenceCenter.Ui.WPF.Localization.Locale;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 
