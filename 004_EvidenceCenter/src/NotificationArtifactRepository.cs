@@ -8,7 +8,6 @@ using System.Linq;
 using System.Text;
 using System.Text.Json;
 using Fennetor.IO;
-using InfoPacker;
 using Microsoft.Win32.SafeHandles;
 using Newtonsoft.Json;
 

@@ -1,5 +1,4 @@
-using Fennetor.Fusion.App.Properties;
-using Fennetor.Fusion.Properties;
+using EvidenceCenter.Ui.WPF.Localization.Locale;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 
