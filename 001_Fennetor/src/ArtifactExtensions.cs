@@ -4,8 +4,6 @@ using System.Security.Cryptography.X509Certificates;
 using System.Xml.Serialization;
 using Fennetor.IO;
 using Fennetor.Core.Tasks;
-using Fennetor.IO.Info;
-using WindowsGlobalShell = Fennetor.IO.Info.WindowsGlobalShell;
 using EvidenceCenter.Base;
 
 public static class ArtifactExtensions
@@ -22,51 +20,51 @@ public static class ArtifactExtensions
     /// </summary>
     public static EvidenceCenter.Base.ArtifactPathes.ArtifactOrigin ResolveFileOrigin(this IProfileHolder fennetorProfile, Fennetor.IO.FileInfo sourceFile)
     {
-        return EvidenceCenter.DataModel.Interfaces.DbFile.l(fennetorProfile.GetProfile(), sourceFile, -1, -1);
+        return EvidenceCenter.DataModel.Interfaces.DbFile.l(fennetorProfile.Profile, sourceFile, -1, -1);
     }
 
     public static EvidenceCenter.Base.ArtifactPathes.ArtifactOrigin ResolveSpanOrigin(this IProfileHolder fennetorProfile, Fennetor.IO.FileInfo sourceFile, long actualDeletedFileSize, long realPhysicalFileSize)
     {
-        return EvidenceCenter.DataModel.Interfaces.DbFile.l(fennetorProfile.GetProfile(), sourceFile, actualDeletedFileSize, realPhysicalFileSize);
+        return EvidenceCenter.DataModel.Interfaces.DbFile.l(fennetorProfile.Profile, sourceFile, actualDeletedFileSize, realPhysicalFileSize);
     }
     /// <summary>
     /// This and GetOriginHandle make the same GetOrAddOriginFile call and differ only in the
     /// wrapper type returned.
     /// </summary>
-    public static OriginFileEntry GetOriginFileEntry(this IProfileHolder fennetorProfile, Fennetor.IO.FileInfo dbFile)
+    public static ArtifactPathResolver GetOriginFileEntry(this IProfileHolder fennetorProfile, Fennetor.IO.FileInfo dbFile)
     {
-        return new OriginFileEntry(fennetorProfile.GetProfile().GetOrAddOriginFile(dbFile));
+        return new ArtifactPathResolver(fennetorProfile.Profile.GetOrAddOriginFile(dbFile));
     }
-    public static OriginHandle GetOriginHandle(this IProfileHolder fennetorProfile, Fennetor.IO.FileInfo thumbFile)
+    public static PathOriginFactory GetOriginHandle(this IProfileHolder fennetorProfile, Fennetor.IO.FileInfo thumbFile)
     {
-        return new OriginHandle(fennetorProfile.GetProfile().GetOrAddOriginFile(thumbFile));
+        return new PathOriginFactory(fennetorProfile.Profile.GetOrAddOriginFile(thumbFile));
     }
 
     /// <summary>
     /// A null originFile gives a null second entry. The destination result is not null-checked
-    /// before y() is called.
+    /// before its DbFile is read.
     /// </summary>
-    public static ArtifactRecord2 ResolveOriginPair(this IProfileHolder fennetorProfile, Fennetor.IO.FileInfo destinationFile, Fennetor.IO.FileInfo originFile)
+    public static SqliteOriginFactory ResolveOriginPair(this IProfileHolder fennetorProfile, Fennetor.IO.FileInfo destinationFile, Fennetor.IO.FileInfo originFile)
     {
-        return new ArtifactRecord2(fennetorProfile.ResolveFileOrigin(destinationFile).y(), originFile != null ? fennetorProfile.ResolveFileOrigin(originFile)?.y() : null, false);
+        return new SqliteOriginFactory(fennetorProfile.ResolveFileOrigin(destinationFile).DbFile, originFile != null ? fennetorProfile.ResolveFileOrigin(originFile)?.DbFile : null, false);
     }
 
     /// <summary>
     /// The flag is true here and false in ResolveOriginPair, whose second entry may be filled.
     /// </summary>
-    public static ArtifactRecord2 ResolveSingleOrigin(this IProfileHolder fennetorProfile, Fennetor.IO.FileInfo originFile)
+    public static SqliteOriginFactory ResolveSingleOrigin(this IProfileHolder fennetorProfile, Fennetor.IO.FileInfo originFile)
     {
-        return new ArtifactRecord2(fennetorProfile.ResolveFileOrigin(originFile).y(), null, true);
+        return new SqliteOriginFactory(fennetorProfile.ResolveFileOrigin(originFile).DbFile, null, true);
     }
 
-    public static OriginResolver WrapOrigin(this IProfileHolder fennetorProfile, Fennetor.IO.FileInfo containerFile)
+    public static FileOriginResolver WrapOrigin(this IProfileHolder fennetorProfile, Fennetor.IO.FileInfo containerFile)
     {
-        return new OriginResolver(fennetorProfile.ResolveFileOrigin(containerFile).y());
+        return new FileOriginResolver(fennetorProfile.ResolveFileOrigin(containerFile).DbFile);
     }
 
-    public static OriginStub WrapOriginStub(this IProfileHolder fennetorProfile, Fennetor.IO.FileInfo sourceFile)
+    public static RegistryOriginFactory WrapOriginStub(this IProfileHolder fennetorProfile, Fennetor.IO.FileInfo sourceFile)
     {
-        return new OriginStub(fennetorProfile.ResolveFileOrigin(sourceFile).y());
+        return new RegistryOriginFactory(fennetorProfile.ResolveFileOrigin(sourceFile).DbFile);
     }
  
 }

@@ -51,7 +51,7 @@ internal static class BadgingSettings
 				return false;
 			}
 			bool result = false;
-			OriginResolver originResolver = new OriginResolver(SBPlist, ios);
+			FileOriginResolver originResolver = new FileOriginResolver(SBPlist, ios);
 			IEnumerator<ArtifactRecord> enumerator = list.GetEnumerator();
 			try
 			{

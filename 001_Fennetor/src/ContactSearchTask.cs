@@ -13,7 +13,7 @@ public class ContactSearchTask : ProfileCache2
 	/// the identifier are passed as empty strings, so only identifier and kind come from the
 	/// caller.
 	/// </summary>
-	public Contact CreateContactSimple(ArtifactRecord2 record, EvidenceCenter.Base.ArtifactPathes.ArtifactSQLiteTable table, string identifier, ContactKind kind)
+	public Contact CreateContactSimple(SqliteOriginFactory record, EvidenceCenter.Base.ArtifactPathes.ArtifactSQLiteTable table, string identifier, ContactOrigin kind)
 	{
 		return CreateContactFromArtifact(record, table, identifier, string.Empty, string.Empty, string.Empty, string.Empty, kind);
 	}

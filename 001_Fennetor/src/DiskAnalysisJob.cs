@@ -99,7 +99,7 @@ internal abstract class DiskAnalysisJob : AnalysisTaskBase
         Profile profile, 
         IReadOnlyCollection<TData> data,
         OverviewType overviewType) 
-        where TData : class, IDatabaseEntity, IDbRecord
+        where TData : class, IArtifactRecord2, IDbRecord
     {
         var count = data.Count;
         if(count == 0)

@@ -119,7 +119,7 @@ internal sealed class DocumentParser
 
     private BinaryState ParseColumn(string columnName)
     {
-        _table.AddColumn(new ColumnDefinition(columnName));
+        _table.AddColumn(new ColumnInfo(columnName));
         string token = ReadToken();
         BinaryState state;
         if (IsColumnConstraintKeyword(token))
@@ -257,15 +257,15 @@ internal sealed class DocumentParser
         more = true;
         if (token.Equals(ProfileHelper.TransformText("", 8), StringComparison.InvariantCultureIgnoreCase))
         {
-            ColumnDefinition column = _table.GetColumn(columnName);
-            column.SetPrimaryKey(true);
-            column.SetNotNull(true);
+            ColumnInfo column = _table[columnName];
+            column.IsPrimaryKey = true;
+            column.IsNotNull = true;
             return ParsePrimaryKeyClause();
         }
         if (token.Equals(ProfileHelper.TransformText("", 8), StringComparison.InvariantCultureIgnoreCase)
             || token.Equals(ProfileHelper.TransformText("", 8), StringComparison.InvariantCultureIgnoreCase))
         {
-            _table.GetColumn(columnName).SetNotNull(true);
+            _table[columnName].IsNotNull = true;
             return ParseNotNullClause();
         }
         if (token.Equals(ProfileHelper.TransformText("", 8), StringComparison.InvariantCultureIgnoreCase))
@@ -379,42 +379,42 @@ internal sealed class DocumentParser
         string token = ReadToken();
         if (token.Equals(ProfileHelper.TransformText("", 0), StringComparison.InvariantCultureIgnoreCase))
         {
-            _table.GetColumn(columnName).SetDefaultValue(ProfileHelper.TransformText("", 0));
+            _table[columnName].DefaultValue = ProfileHelper.TransformText("", 0);
             return BinaryState.On;
         }
         if (token.Equals(ProfileHelper.TransformText("", 0), StringComparison.InvariantCultureIgnoreCase))
         {
-            _table.GetColumn(columnName).SetDefaultValue(ProfileHelper.TransformText("", 0));
+            _table[columnName].DefaultValue = ProfileHelper.TransformText("", 0);
             return BinaryState.On;
         }
         if (token.Equals(ProfileHelper.TransformText("", 0), StringComparison.InvariantCultureIgnoreCase))
         {
-            _table.GetColumn(columnName).SetDefaultValue(ProfileHelper.TransformText("", 0));
+            _table[columnName].DefaultValue = ProfileHelper.TransformText("", 0);
             return BinaryState.On;
         }
         if (token.Equals(ProfileHelper.TransformText("", 0), StringComparison.InvariantCultureIgnoreCase))
         {
-            _table.GetColumn(columnName).SetDefaultValue(ProfileHelper.TransformText("", 0));
+            _table[columnName].DefaultValue = ProfileHelper.TransformText("", 0);
             return BinaryState.On;
         }
         if (!string.IsNullOrEmpty(token))
         {
-            _table.GetColumn(columnName).SetDefaultValue(token);
+            _table[columnName].DefaultValue = token;
             return BinaryState.On;
         }
         double number = 0d;
         if (TryReadNumber(ref number))
         {
-            _table.GetColumn(columnName).SetDefaultValue(number);
+            _table[columnName].DefaultValue = number;
             return BinaryState.On;
         }
         string text = string.Empty;
         if (TryReadQuoted(ref text))
         {
-            _table.GetColumn(columnName).SetDefaultValue(text);
+            _table[columnName].DefaultValue = text;
             return BinaryState.On;
         }
-        _table.GetColumn(columnName).SetDefaultValue(ReadParenthesized());
+        _table[columnName].DefaultValue = ReadParenthesized();
         return BinaryState.On;
     }
 
@@ -600,8 +600,8 @@ internal sealed class DocumentParser
         }
         do
         {
-            ColumnDefinition column = ReadIndexedColumn();
-            column.SetPrimaryKey(column.IsPrimaryKey() | isPrimaryKey);
+            ColumnInfo column = ReadIndexedColumn();
+            column.IsPrimaryKey = column.IsPrimaryKey | isPrimaryKey;
             symbol = ReadSymbol();
         }
         while (symbol == ',');
@@ -612,7 +612,7 @@ internal sealed class DocumentParser
         return ParseConflictClause();
     }
 
-    private ColumnDefinition ReadIndexedColumn()
+    private ColumnInfo ReadIndexedColumn()
     {
         string token = ReadToken();
         string columnName = StripQuotes(token);
@@ -626,7 +626,7 @@ internal sealed class DocumentParser
         {
             UnreadToken(next);
         }
-        return _table.GetColumn(columnName);
+        return _table[columnName];
     }
 
     private BinaryState ParseForeignKeyConstraint()
@@ -884,7 +884,7 @@ internal sealed class DocumentParser
 
     private void SetColumnType(string columnName, string typeName)
     {
-        _table.GetColumn(columnName).SetDataType(ResolveType(typeName));
+        _table[columnName].Type = ResolveType(typeName);
     }
 
     private Type ResolveType(string typeName)

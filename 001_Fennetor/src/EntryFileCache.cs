@@ -5,7 +5,7 @@ using System.Linq;
 using System.Threading;
 using Fennetor.Core.Logging;
 
-internal sealed class EntryFileCache : ColumnTableBase
+internal sealed class EntryFileCache : TableBase
 {
 	private readonly ITaskLogger options;
 
@@ -140,7 +140,7 @@ internal sealed class EntryFileCache : ColumnTableBase
 
 	public void RegisterAutoColumn(string columnName)
 	{
-		AutoColumnIds.Add(base.l.FindIndex((ColumnDefinition column) => NameMatcher.m(column.t(), columnName)));
+		AutoColumnIds.Add(base.columns.FindIndex((ColumnInfo column) => NameMatcher.m(column.ColumnName, columnName)));
 	}
 
 	internal PageRecord LoadEntry(long index)

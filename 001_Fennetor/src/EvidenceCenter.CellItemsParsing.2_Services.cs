@@ -25,7 +25,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 
 	private readonly string fileName = string.Empty;
 
-	private readonly ProgressSink progress;
+	private readonly IProgressSink progress;
 
 	private readonly PageReader pageReader;
 
@@ -65,7 +65,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 		get { return EncodingHelper.a(header.GetOwner()); }
 	}
 
-	public IEnumerable<ColumnTableBase> Tables
+	public IEnumerable<TableBase> Tables
 	{
 		get { return tables.Values; }
 	}
@@ -103,7 +103,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 		}
 	}
 
-	private SQLiteDatabaseReader(Stream databaseStream, Stream journalData, SqliteHeader databaseHeader, PriorityLevel priorityLevel, JournalType type, ITaskLogger scanOptions, ProgressSink progressSink, string name)
+	private SQLiteDatabaseReader(Stream databaseStream, Stream journalData, SqliteHeader databaseHeader, PriorityLevel priorityLevel, JournalType type, ITaskLogger scanOptions, IProgressSink progressSink, string name)
 	{
 		header = databaseHeader;
 		journalType = type;
@@ -134,7 +134,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 		}
 	}
 
-	internal static SQLiteDatabaseReader Create(Stream databaseStream, Stream journalData, PriorityLevel priorityLevel, JournalType type, ITaskLogger scanOptions, ProgressSink progressSink, string name, byte[] databaseKey, byte[] journalKey)
+	internal static SQLiteDatabaseReader Create(Stream databaseStream, Stream journalData, PriorityLevel priorityLevel, JournalType type, ITaskLogger scanOptions, IProgressSink progressSink, string name, byte[] databaseKey, byte[] journalKey)
 	{
 		if (databaseStream == null)
 		{
@@ -514,12 +514,12 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 					if (pageHeader.GetHeaderType() == default(HeaderType))
 					{
 						table.QueueEntry(table.PayloadInfoCount, new PageRecord(cellOffset, cellPage.Number, true, false));
-						((ColumnTableBase)table).a(((ColumnTableBase)table).a() + 1L);
+						((TableBase)table).FreelistRowCount++;
 					}
 					else
 					{
 						table.QueueEntry(table.PayloadInfoCount, new PageRecord(cellOffset, cellPage.Number, false, true));
-						((ColumnTableBase)table).l(((ColumnTableBase)table).l() + 1L);
+						((TableBase)table).JournalRowCount++;
 					}
 				}
 			}
@@ -628,7 +628,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 					long rowId = SqliteFileParser.ReadLengthVarint(journalStream);
 					table.MarkPageVisited(rowId);
 					table.QueueEntry(entryIndex++, new PageRecord(cellOffset, frame.FrameNumber, false, true));
-					((ColumnTableBase)table).l(((ColumnTableBase)table).l() + 1L);
+					((TableBase)table).JournalRowCount++;
 					rowIds.Add(rowId);
 				}
 			}
@@ -863,8 +863,8 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 
 	public IEnumerable<int> GetOrderedRecordIds(int columnIndex, EntryFileCache table, Stream journalData, Stream databaseData, IReadOnlyList<FrameRecordBase> frames)
 	{
-		Type columnType = ((ColumnTableBase)table).p(columnIndex).e();
-		bool useFallbackOrder = ((ColumnTableBase)table).p(columnIndex).a();
+		Type columnType = ((TableBase)table)[columnIndex].Type;
+		bool useFallbackOrder = ((TableBase)table)[columnIndex].IsPrimaryKey;
 		return EnumerateRecords(table, journalData, databaseData, frames).OrderBy<RecordEntry, IComparable>(entry => GetSortValue(entry, columnIndex, columnType, useFallbackOrder)).Select(entry => entry.Id);
 	}
 

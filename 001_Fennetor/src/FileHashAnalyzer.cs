@@ -9,7 +9,7 @@ using Fennetor.Core.Logging;
 using Fennetor.IO;
 using Fennetor.IO.Handles;
 using Fennetor.IO.Hash;
-using Fennetor.IO.Interfaces.IoModels;
+using static Fennetor.IO.Interfaces.IoModels;
 using Fennetor.IO.Model;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.DataModel.Options;

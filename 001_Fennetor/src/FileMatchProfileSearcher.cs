@@ -6,16 +6,16 @@ internal sealed class FileMatchProfileSearcher : BrowserProfileFinder2
 {
     protected override bool MatchesProfile(FileInfo file, DirectoryInfo dir, ITaskLogger options)
     {
-        if (!NameMatcher.Matches(file.Name, DefaultFileNames.ProfileFileName()))
+        if (!NameMatcher.Matches(file.Name, DefaultFileNames.f()))
             return false;
 
         using (var directory = file.Directory)
         {
-            if (directory.GetFileNames(DefaultFileNames.ExcludedFileName()).Any())
+            if (directory.GetFileNames(DefaultFileNames.m()).Any())
                 return false;
 
-            if (!directory.GetFileNames(DefaultFileNames.DatabaseFileName()).Any() &&
-                !directory.GetDirectoryNames(DefaultFileNames.DatabaseFolderName()).Any())
+            if (!directory.GetFileNames(DefaultFileNames.q()).Any() &&
+                !directory.GetDirectoryNames(DefaultFileNames.x()).Any())
                 return false;
 
             return !BrowserPackages.IsKnownPackage(file.FullName);

@@ -12,9 +12,9 @@ internal sealed class PageReader {
     private readonly string log;
     private readonly PriorityLevel type;
     private readonly ITaskLogger options;
-    private readonly ProgressSink progress;
+    private readonly IProgressSink progress;
 
-    public PageReader(PriorityLevel type, ITaskLogger options, ProgressSink progress, string log) {
+    public PageReader(PriorityLevel type, ITaskLogger options, IProgressSink progress, string log) {
         this.type = type;
         this.options = options;
         this.progress = progress;

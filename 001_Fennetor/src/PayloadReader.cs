@@ -15,10 +15,10 @@ internal sealed class PayloadReader
     private long bytesRead;
     private readonly int pageSize;
     private readonly ITaskLogger logger;
-    private readonly ProgressSink progress;
+    private readonly IProgressSink progress;
     private readonly string fileName = string.Empty;
 
-    public PayloadReader(int pageSize, int usableSpace, int maxPayload, int minPayload, ITaskLogger logger, ProgressSink progress,
+    public PayloadReader(int pageSize, int usableSpace, int maxPayload, int minPayload, ITaskLogger logger, IProgressSink progress,
         string fileName)
     {
         if (logger is null)

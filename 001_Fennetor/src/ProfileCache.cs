@@ -6,7 +6,7 @@ using Fennetor.Core.Logging;
 using Fennetor.IO;
 using EvidenceCenter.Base.Analyzers.Messenger;
 
-internal sealed class ProfileCache : MessengerSearcherAltBase
+internal sealed class BinlogProfileCache : MessengerSearcherAltBase
 {
 	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo rootDirectory, FileInfo sourceFile, IList<string> names, int level, IList<IProfile> profiles, ITaskLogger options)
 	{
@@ -30,7 +30,7 @@ internal sealed class ProfileCache : MessengerSearcherAltBase
 		return MessengerType.Telegram;
 	}
 
-	public ProfileCache()
+	public BinlogProfileCache()
 	{
 	}
 

@@ -38,12 +38,12 @@ public class ProfileCache2 : ProfileSession
 		return taskStatus;
 	}
 
-	private void RegisterContactArtifact(Contact contact, ArtifactRecord2 record, ArtifactSQLiteTable table, string details = "")
+	private void RegisterContactArtifact(Contact contact, SqliteOriginFactory record, ArtifactSQLiteTable table, string details = "")
 	{
 		ArtifactOrigin origin = null;
 		if (record != null)
 		{
-			origin = record.l(table, details);
+			origin = record.CreateOrigin(table, details);
 		}
 		RegisterArtifact(contact, origin);
 		if (IsOwnerId(contact.x9()))
@@ -52,22 +52,22 @@ public class ProfileCache2 : ProfileSession
 		}
 	}
 
-	private void RegisterThreadArtifact(string threadId, ConversationThread thread, ArtifactRecord2 record, ArtifactSQLiteTable table, string details = "")
+	private void RegisterThreadArtifact(string threadId, ConversationThread thread, SqliteOriginFactory record, ArtifactSQLiteTable table, string details = "")
 	{
 		ArtifactOrigin origin = null;
 		if (record != null)
 		{
-			origin = record.l(table, details);
+			origin = record.CreateOrigin(table, details);
 		}
 		AddThread(threadId, thread, origin);
 	}
 
-	public void SaveConversationArtifacts(Conversation conversation, ArtifactRecord2 record, ArtifactSQLiteTable table, string details = "")
+	public void SaveConversationArtifacts(Conversation conversation, SqliteOriginFactory record, ArtifactSQLiteTable table, string details = "")
 	{
 		ArtifactOrigin origin = null;
 		if (record != null)
 		{
-			origin = record.l(table, details);
+			origin = record.CreateOrigin(table, details);
 		}
 		RegisterArtifact(conversation, origin);
 	}
@@ -119,45 +119,45 @@ public class ProfileCache2 : ProfileSession
 		RelatedFileSet.l(conversation, origin);
 	}
 
-	public Contact CreateContact(ArtifactRecord2 record, ArtifactSQLiteTable table, string name, string displayName, ContactKind kind)
+	public Contact CreateContact(SqliteOriginFactory record, ArtifactSQLiteTable table, string name, string displayName, ContactOrigin kind)
 	{
 		return CreateContactFromArtifact(record, table, name, displayName, string.Empty, string.Empty, string.Empty, kind);
 	}
 
-	public Contact CreateContactFromArtifact(ArtifactRecord2 record, ArtifactSQLiteTable table, string name, string field1 = "", string field2 = "", string field3 = "", string field4 = "", ContactKind kind = ContactKind.Unknown)
+	public Contact CreateContactFromArtifact(SqliteOriginFactory record, ArtifactSQLiteTable table, string name, string field1 = "", string field2 = "", string field3 = "", string field4 = "", ContactOrigin kind = ContactOrigin.Unknown)
 	{
 		Contact contact = GetOrCreateContact(name, field1, field2, field3, field4, kind);
 		RegisterContactArtifact(contact, record, table, "");
 		return contact;
 	}
 
-	public ConversationThread CreateThread(ArtifactRecord2 record, ArtifactSQLiteTable table, string threadId, string title, ContactKind kind = ContactKind.Unknown)
+	public ConversationThread CreateThread(SqliteOriginFactory record, ArtifactSQLiteTable table, string threadId, string title, ContactOrigin kind = ContactOrigin.Unknown)
 	{
 		ConversationThread conversationThread = GetOrCreateThread(threadId, title, kind);
 		RegisterThreadArtifact(threadId, conversationThread, record, table, "");
 		return conversationThread;
 	}
 
-	public Contact CreateContactFromOrigin(ArtifactOrigin origin, string name, string field1 = "", string field2 = "", string field3 = "", string field4 = "", ContactKind kind = ContactKind.Unknown)
+	public Contact CreateContactFromOrigin(ArtifactOrigin origin, string name, string field1 = "", string field2 = "", string field3 = "", string field4 = "", ContactOrigin kind = ContactOrigin.Unknown)
 	{
 		Contact contact = GetOrCreateContact(name, field1, field2, field3, field4, kind);
 		RegisterArtifact(contact, origin);
 		return contact;
 	}
 
-	public Contact CreateContactByName(string name, string field1 = "", string field2 = "", string field3 = "", string field4 = "", ContactKind kind = ContactKind.Unknown)
+	public Contact CreateContactByName(string name, string field1 = "", string field2 = "", string field3 = "", string field4 = "", ContactOrigin kind = ContactOrigin.Unknown)
 	{
 		Contact contact = GetOrCreateContact(name, field1, field2, field3, field4, kind);
 		RegisterContact(contact);
 		return contact;
 	}
 
-	public Contact CreateContactSimple(ArtifactRecord2 record, ArtifactSQLiteTable table, string name, ContactKind kind)
+	public Contact CreateContactSimple(SqliteOriginFactory record, ArtifactSQLiteTable table, string name, ContactOrigin kind)
 	{
 		return CreateContactFromArtifact(record, table, name, string.Empty, string.Empty, string.Empty, string.Empty, kind);
 	}
 
-	private ConversationThread GetOrCreateThread(string threadId, string title, ContactKind kind)
+	private ConversationThread GetOrCreateThread(string threadId, string title, ContactOrigin kind)
 	{
 		if (!conversationThreads.TryGetValue(threadId, out var value))
 		{
@@ -166,7 +166,7 @@ public class ProfileCache2 : ProfileSession
 		return value;
 	}
 
-	private Contact GetOrCreateContact(string name, string field1 = "", string field2 = "", string field3 = "", string field4 = "", ContactKind kind = ContactKind.Unknown)
+	private Contact GetOrCreateContact(string name, string field1 = "", string field2 = "", string field3 = "", string field4 = "", ContactOrigin kind = ContactOrigin.Unknown)
 	{
 		Contact contact = string.IsNullOrEmpty(name) ? FindContact(ProfileHelper.TransformText("", 17)) : FindContact(name);
 		if (contact == null)
@@ -270,7 +270,7 @@ public class ProfileCache2 : ProfileSession
 		RegisterArtifact(input, null);
 	}
 
-	public IEnumerable<Contact> LoadContacts(IDbTransaction transaction, List<DbFile> files, List<Contact> loaded, DbFileStore store, bool saveFiles = true)
+	public IEnumerable<Contact> LoadContacts(IDbTransaction transaction, List<DbFile> files, List<Contact> loaded, EvidenceWriter store, bool saveFiles = true)
 	{
 		List<Contact> list = contacts.Values.ToList();
 		Contact owner = Parent().e();
@@ -282,19 +282,19 @@ public class ProfileCache2 : ProfileSession
 		return list;
 	}
 
-	public IEnumerable<ConversationThread> LoadContacts(IDbTransaction transaction, List<DbFile> files, List<ConversationThread> loaded, DbFileStore store, bool saveFiles = true)
+	public IEnumerable<ConversationThread> LoadContacts(IDbTransaction transaction, List<DbFile> files, List<ConversationThread> loaded, EvidenceWriter store, bool saveFiles = true)
 	{
 		List<ConversationThread> list = conversationThreads.Values.ToList();
 		SaveRelatedFiles(transaction, list, files, loaded, store, saveFiles);
 		return list;
 	}
 
-	internal static void SaveRelatedFiles<T>(IDbTransaction transaction, List<T> items, List<DbFile> files, List<T> loaded, DbFileStore store, bool saveFiles) where T : ArtifactWithRelatedFiles<T>, new()
+	internal static void SaveRelatedFiles<T>(IDbTransaction transaction, List<T> items, List<DbFile> files, List<T> loaded, EvidenceWriter store, bool saveFiles) where T : ArtifactWithRelatedFiles<T>, new()
 	{
-		ArtifactWithRelatedFiles<T>.l(transaction, files, items, loaded, store, saveFiles);
+		ArtifactWithRelatedFiles<T>.StoreRelatedFilesBatch(transaction, files, items, loaded, store, saveFiles);
 	}
 
-	public static void SaveConversations(IDbTransaction transaction, IEnumerable<IConversationContainer> containers, List<IConversation> conversations, List<DbFile> files, DbFileStore store)
+	public static void SaveConversations(IDbTransaction transaction, IEnumerable<IConversationContainer> containers, List<IConversation> conversations, List<DbFile> files, EvidenceWriter store)
 	{
 		CollectConversations(transaction, containers, conversations);
 		files.AddRange(ConversationIo.l(transaction, conversations.OfType<ConversationItem>(), store));
@@ -323,7 +323,7 @@ public class ProfileCache2 : ProfileSession
 		List<Contact> profileContacts = new List<Contact>();
 		List<ConversationThread> threads = new List<ConversationThread>();
 		IDatabaseSession session = LoggerProvider.c();
-		using (DbFileStore store = new DbFileStore())
+		using (EvidenceWriter store = new EvidenceWriter())
 		{
 			session.u1(ApplyTransaction);
 			List<Contact> loadedContacts = new List<Contact>();

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using EvidenceCenter.Base;
 using Fennetor.Core.Logging;
+using ArtifactPathes = EvidenceCenter.Base.ArtifactPathes;
 
 public class ProfileSession : IProfileHolder, IDisposable
 {
@@ -50,7 +51,7 @@ public class ProfileSession : IProfileHolder, IDisposable
         this.ownsProfile = ownsProfile;
     }
 
-    public void RegisterArtifact<artifactType>(artifactType artifactToAdd, ArtifactPathes.ArtifactOrigin origin) where artifactType : class, IDatabaseEntity, IKeyAbstraction
+    public void RegisterArtifact<artifactType>(artifactType artifactToAdd, ArtifactPathes.ArtifactOrigin origin) where artifactType : class, IArtifactRecord2, IKeyAbstraction
     {
         if (artifactToAdd != null && origin != null)
         {
@@ -58,9 +59,9 @@ public class ProfileSession : IProfileHolder, IDisposable
         }
     }
 
-    public void RegisterTableArtifact<artifactType>(ArtifactRecord2 dataHolder, artifactType artifactToAdd, ArtifactPathes.ArtifactSQLiteTable artifactDesc, string columnNameIfLikeToJoin = "") where artifactType : class, IDatabaseEntity, IKeyAbstraction
+    public void RegisterTableArtifact<artifactType>(SqliteOriginFactory dataHolder, artifactType artifactToAdd, ArtifactPathes.ArtifactSQLiteTable artifactDesc, string columnNameIfLikeToJoin = "") where artifactType : class, IArtifactRecord2, IKeyAbstraction
     {
-        var artifactPathOrigin = dataHolder.l(artifactDesc, columnNameIfLikeToJoin);
+        var artifactPathOrigin = dataHolder.CreateOrigin(artifactDesc, columnNameIfLikeToJoin);
         RegisterArtifact(artifactToAdd, artifactPathOrigin);
     }
 
@@ -84,7 +85,7 @@ public class ProfileSession : IProfileHolder, IDisposable
     }
     #endregion
 
-    IProfile IProfileHolder.GetProfile
+    IProfile IProfileHolder.Profile
     {
         get
         {

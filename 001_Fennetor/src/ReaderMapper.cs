@@ -45,7 +45,7 @@ internal static class ReaderMapper
         return NullSafeExtensions.IfNotNull(ReflectionCache.GetAttributesOf<T, TableNameAttribute>().SingleOrDefault(), (TableNameAttribute attribute) => attribute.Name);
     }
 
-    private static List<ColumnBinding> GetColumnBindings<T>(IEnumerable<ColumnDefinition> columns, string databasePath)
+    private static List<ColumnBinding> GetColumnBindings<T>(IEnumerable<ColumnInfo> columns, string databasePath)
         where T : class
     {
         Guard.ThrowIfFalse<ArgumentNullException>(columns != null);
@@ -57,7 +57,7 @@ internal static class ReaderMapper
             .Join(columns,
                 named => named.ColumnName.ToLowerInvariant(),
                 column => column.t().ToLowerInvariant(),
-                (named, column) => new MemberColumnPair<MemberInfo, ColumnDefinition>(named.Member, column))
+                (named, column) => new MemberColumnPair<MemberInfo, ColumnInfo>(named.Member, column))
             .Select(pair => new ColumnBinding
             {
                 Member = pair.Member,
@@ -67,7 +67,7 @@ internal static class ReaderMapper
             .ToList());
     }
 
-    private static object ReadColumnValue(ITaskLogger options, SqliteDataReader reader, ColumnDefinition column, Type memberType)
+    private static object ReadColumnValue(ITaskLogger options, SqliteDataReader reader, ColumnInfo column, Type memberType)
     {
         object result;
         Guard.ThrowIfFalse<ArgumentNullException>(reader != null);
@@ -164,7 +164,7 @@ internal static class ReaderMapper
 
     private sealed class ColumnBinding
     {
-        public ColumnDefinition Column;
+        public ColumnInfo Column;
 
         public MemberInfo Member;
 

@@ -15,7 +15,7 @@ using Fennetor.A;
 
 public sealed class SqliteDataReader : DbDataReader
 {
-	public SqliteDataReader(FileInfo sQliteDatabase, PriorityLevel decoder, ITaskLogger logger, ProgressSink progressSink = null, bool sqliteJournalsAssembling = false, byte[] pageKeyBytes = null)
+	public SqliteDataReader(FileInfo sQliteDatabase, PriorityLevel decoder, ITaskLogger logger, IProgressSink progressSink = null, bool sqliteJournalsAssembling = false, byte[] pageKeyBytes = null)
 	{
 		if (sQliteDatabase == null || logger == null)
 		{
@@ -55,7 +55,7 @@ public sealed class SqliteDataReader : DbDataReader
 		this._progressSink = progressSink;
 		this._sqliteParseWal = sqliteJournalsAssembling;
 		this._pageKeyBytes = pageKeyBytes;
-		this._rowsOffsets = new Dictionary<ColumnTableBase, long>();
+		this._rowsOffsets = new Dictionary<TableBase, long>();
 		byte[] md5 = sQliteDatabase.GetMd5();
 		byte[] sha = sQliteDatabase.GetSha1();
 		this._dataDecoder = SQLiteDatabaseReader.Create(this.sqliteStream, this._walFileStreeam, decoder, this.Journal, logger, progressSink, this.sQliteDbFile.FullName, md5, sha);
@@ -67,12 +67,12 @@ public sealed class SqliteDataReader : DbDataReader
 		if (this._dataDecoder.LoadTables(this._journalPages))
 		{
 			this._dataDecoder.LoadTableRows(this._journalPages);
-			this._rowsOffsets = Enumerable.ToDictionary<ColumnTableBase, ColumnTableBase, long>(this._dataDecoder.Tables, table => table, table => 0L);
+			this._rowsOffsets = Enumerable.ToDictionary<TableBase, TableBase, long>(this._dataDecoder.Tables, table => table, table => 0L);
 		}
 		this.rowId = 0L;
 	}
 
-	public SqliteDataReader(FileInfo sQliteDatabase, ITaskLogger logger, ProgressSink progressSink, bool sqliteJournalsAssembling = false)
+	public SqliteDataReader(FileInfo sQliteDatabase, ITaskLogger logger, IProgressSink progressSink, bool sqliteJournalsAssembling = false)
 		: this(sQliteDatabase, PriorityLevel.Normal, logger, progressSink, sqliteJournalsAssembling, null)
 	{
 	}
@@ -111,11 +111,11 @@ public sealed class SqliteDataReader : DbDataReader
 		}
 	}
 
-	public IEnumerable<ColumnDefinition> Columns
+	public IEnumerable<ColumnInfo> Columns
 	{
 		get
 		{
-			return this.currentTable.q();
+			return this.currentTable.Columns;
 		}
 	}
 
@@ -297,7 +297,7 @@ public sealed class SqliteDataReader : DbDataReader
 		return SQLiteOrigin.Db;
 	}
 
-	private string MessageWithInfo(string file, ColumnTableBase table, Exception e)
+	private string MessageWithInfo(string file, TableBase table, Exception e)
 	{
 		int num = 18;
 		return ProfileHelper.Format("\u4e39\u0d4b\u7804\ub346\u6bd5\ue3b7\u703a", num) + e.Message + ProfileHelper.Format("\u4e39\u0d4b\u7804\ub346\u6bd5\ue3b7\u703a", num) + file + ProfileHelper.Format("\u4e39\u0d4b\u7804\ub346\u6bd5\ue3b7\u703a", num) + table.b() + ProfileHelper.Format("\u4e39\u0d4b\u7804\ub346\u6bd5\ue3b7\u703a", num) + e.StackTrace;
@@ -344,7 +344,7 @@ public sealed class SqliteDataReader : DbDataReader
 		{
 			return false;
 		}
-		if (this.rowId >= this.currentTable.l58())
+		if (this.rowId >= this.currentTable.RowCount)
 		{
 			return false;
 		}
@@ -504,7 +504,7 @@ public sealed class SqliteDataReader : DbDataReader
 			}
 			if (this._rowsOffsets != null)
 			{
-				CollectionHelper.ForEach<KeyValuePair<ColumnTableBase, long>>(this._rowsOffsets, new Action<KeyValuePair<ColumnTableBase, long>>(pair => pair.Key.Dispose()));
+				CollectionHelper.ForEach<KeyValuePair<TableBase, long>>(this._rowsOffsets, new Action<KeyValuePair<TableBase, long>>(pair => pair.Key.Dispose()));
 				this._rowsOffsets.Clear();
 			}
 			IDisposable walFile = this.sQliteWalFile;
@@ -533,7 +533,7 @@ public sealed class SqliteDataReader : DbDataReader
 				return string.Empty;
 			}
 			ColumnValue value = this.GetRawValue(ordinal);
-			if (((ColumnTableBase)this.currentTable).p(ordinal).a() && value.Type == default(ExtendedValueKind))
+			if (((TableBase)this.currentTable)[ordinal].IsPrimaryKey && value.Type == default(ExtendedValueKind))
 			{
 				long currentRowId = this.CurrentRowId();
 				switch (desirableType)
@@ -602,13 +602,13 @@ public sealed class SqliteDataReader : DbDataReader
 
 	private bool IsOrdinalOutOfRange(int ordinal)
 	{
-		return ordinal < 0 || ordinal >= this.currentTable.f();
+		return ordinal < 0 || ordinal >= this.currentTable.ColumnCount;
 	}
 
 	private ExtendedValueKind GetValueKind(int ordinal)
 	{
 		ExtendedValueKind kind = this.GetRawValue(ordinal).Type;
-		if (((ColumnTableBase)this.currentTable).p(ordinal).a() && kind == default(ExtendedValueKind))
+		if (((TableBase)this.currentTable)[ordinal].IsPrimaryKey && kind == default(ExtendedValueKind))
 		{
 			return ExtendedValueKind.Int64;
 		}
@@ -638,7 +638,7 @@ public sealed class SqliteDataReader : DbDataReader
 		{
 			return false;
 		}
-		return rowIndex < this.currentTable.l58();
+		return rowIndex < this.currentTable.RowCount;
 	}
 
 	public long CurrentOffset
@@ -819,7 +819,7 @@ public sealed class SqliteDataReader : DbDataReader
 		{
 			return null;
 		}
-		return ((ColumnTableBase)table).p(ordinal).t();
+		return ((TableBase)table)[ordinal].ColumnName;
 	}
 
 	public override int GetOrdinal(string name)
@@ -828,7 +828,7 @@ public sealed class SqliteDataReader : DbDataReader
 		{
 			return -1;
 		}
-		foreach (ColumnDefinition column in Enumerable.Where<ColumnDefinition>(this.currentTable.q(), c => NameMatcher.m(c.t(), name)))
+		foreach (ColumnInfo column in Enumerable.Where<ColumnInfo>(this.currentTable.Columns, c => NameMatcher.m(c.ColumnName, name)))
 		{
 			return column.i();
 		}
@@ -845,7 +845,7 @@ public sealed class SqliteDataReader : DbDataReader
 		{
 			return null;
 		}
-		return ((ColumnTableBase)this.currentTable).p(ordinal).e().Name;
+		return ((TableBase)this.currentTable)[ordinal].Type.Name;
 	}
 
 	public override Type GetFieldType(int ordinal)
@@ -964,7 +964,7 @@ public sealed class SqliteDataReader : DbDataReader
 		{
 			return this._dataDecoder.GetRowIds(this.currentTable, this._walFileStreeam, this.sqliteStream, this._journalPages);
 		}
-		ColumnDefinition column = Enumerable.FirstOrDefault<ColumnDefinition>(this.currentTable.q(), c => NameMatcher.m(c.t(), orderBy));
+		ColumnInfo column = Enumerable.FirstOrDefault<ColumnInfo>(this.currentTable.Columns, c => NameMatcher.m(c.ColumnName, orderBy));
 		if (column != null)
 		{
 			return this._dataDecoder.GetOrderedRecordIds(column.i(), this.currentTable, this._walFileStreeam, this.sqliteStream, this._journalPages);
@@ -986,7 +986,7 @@ public sealed class SqliteDataReader : DbDataReader
 
 	public bool HasTable(string tableName)
 	{
-		return Enumerable.Any<ColumnTableBase>(this.Tables, table => table.b().Equals(tableName));
+		return Enumerable.Any<TableBase>(this.Tables, table => table.b().Equals(tableName));
 	}
 
 	public void SelectTable(string tableName)
@@ -1021,16 +1021,16 @@ public sealed class SqliteDataReader : DbDataReader
 		return ProfileHelper.Format("", num) + this.sQliteDbFile.FullName + ProfileHelper.Format("", num);
 	}
 
-	public ColumnTableBase CurrentTable()
+	public TableBase CurrentTable()
 	{
 		return this.currentTable;
 	}
 
-	public IList<ColumnTableBase> Tables
+	public IList<TableBase> Tables
 	{
 		get
 		{
-			return Enumerable.ToList<ColumnTableBase>(this._rowsOffsets.Keys);
+			return Enumerable.ToList<TableBase>(this._rowsOffsets.Keys);
 		}
 	}
 
@@ -1150,7 +1150,7 @@ public sealed class SqliteDataReader : DbDataReader
 
 	private readonly PriorityLevel decoder;
 
-	private readonly Dictionary<ColumnTableBase, long> _rowsOffsets;
+	private readonly Dictionary<TableBase, long> _rowsOffsets;
 
 	private CellRecord currentRow;
 
@@ -1160,7 +1160,7 @@ public sealed class SqliteDataReader : DbDataReader
 
 	private readonly ITaskLogger _logger;
 
-	private readonly ProgressSink _progressSink;
+	private readonly IProgressSink _progressSink;
 
 	private readonly bool _sqliteParseWal;
 

@@ -455,7 +455,7 @@ public class SqliteDatabase2 : IDisposable
 	{
 		if (reader != null)
 		{
-			ColumnTableBase table = reader.Tables()
+			TableBase table = reader.Tables()
 										  .FirstOrDefault(candidate => tableName.Equals(candidate.b()));
 			if (table == null)
 			{
@@ -468,7 +468,7 @@ public class SqliteDatabase2 : IDisposable
 		return false;
 	}
 
-	public IList<ColumnTableBase> GetTables()
+	public IList<TableBase> GetTables()
 	{
 		return reader.Tables();
 	}

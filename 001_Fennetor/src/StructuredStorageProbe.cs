@@ -1,4 +1,6 @@
 using OpenMcdf;
+using CFStorage = OpenMcdf.Storage;
+using CFStream = OpenMcdf.CfbStream;
 
 public static class StructuredStorageProbe
 {
@@ -22,7 +24,7 @@ public static class StructuredStorageProbe
         }
         int num = 10;
         CFStream cfstream;
-        return storage.TryGetStream(ProfileHelper.TransformText("", num), out cfstream);
+        return storage.TryOpenStream(ProfileHelper.TransformText("", num), out cfstream);
     }
 
     public static bool HasBookStream(CFStorage storage)
@@ -33,7 +35,7 @@ public static class StructuredStorageProbe
         }
         int num = 0;
         CFStream cfstream;
-        return storage.TryGetStream(ProfileHelper.TransformText("", num), out cfstream);
+        return storage.TryOpenStream(ProfileHelper.TransformText("", num), out cfstream);
     }
 
     public static bool HasWorkBookStream(CFStorage storage)
@@ -44,7 +46,7 @@ public static class StructuredStorageProbe
         }
         int num = 10;
         CFStream cfstream;
-        return storage.TryGetStream(ProfileHelper.TransformText("", num), out cfstream);
+        return storage.TryOpenStream(ProfileHelper.TransformText("", num), out cfstream);
     }
 
     public static bool HasPowerPointStream(CFStorage storage)
@@ -55,7 +57,7 @@ public static class StructuredStorageProbe
         }
         int num = 1;
         CFStream cfstream;
-        return storage.TryGetStream(ProfileHelper.TransformText("", num), out cfstream);
+        return storage.TryOpenStream(ProfileHelper.TransformText("", num), out cfstream);
     }
 
     public static bool HasCatalogStream(CFStorage storage)
@@ -66,7 +68,7 @@ public static class StructuredStorageProbe
         }
         int num = 4;
         CFStream cfstream;
-        return storage.TryGetStream(ProfileHelper.TransformText("", num), out cfstream);
+        return storage.TryOpenStream(ProfileHelper.TransformText("", num), out cfstream);
     }
 
     public static bool HasSummaryInformationStream(CFStorage storage)
@@ -77,6 +79,6 @@ public static class StructuredStorageProbe
         }
         int num = 15;
         CFStream cfstream;
-        return storage.TryGetStream(ProfileHelper.TransformText("", num), out cfstream);
+        return storage.TryOpenStream(ProfileHelper.TransformText("", num), out cfstream);
     }
 }
