@@ -258,7 +258,7 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
         var fileHashInfos = db.fb().l<FileHashInfo>(offset, NativeAddressColumn, BATCH_SIZE, condition, (object)null, (IDbConnection)null);
         if (fileHashInfos != null)
         {
-            CollectionExtensions.l(fileHashInfos, Task, fileHash => HandleFileHash(container, fileHash, batch, profile));
+            ParallelExtensions.ParallelForEachCancellable(fileHashInfos, Task, fileHash => HandleFileHash(container, fileHash, batch, profile));
         }
         if (batch.IsBatchFull())
         {

@@ -30,10 +30,10 @@ public sealed class FolderSearchTask : ProfileSearcher
         // counted.
         status = new TaskStatusAccumulator();
         SetupAnalyzers(sink);
-        ltq.l(analysisContext => RunProfileSearch(sink, context, analysisContext));
+        ImageLoader.UseSource(analysisContext => RunProfileSearch(sink, context, analysisContext));
     }
 
-    private void RunProfileSearch(ProfileSearcherConfiguration sink, ICancellableTask context, Lazy<AnalysisContext> analysisContext)
+    private void RunProfileSearch(ProfileSearcherConfiguration sink, ICancellableTask context, Lazy<IBitmapFactory> analysisContext)
     {
         IPictureCollection pictureEvaluator;
         if (sink.IsSkinDetectionSelected)
@@ -41,7 +41,7 @@ public sealed class FolderSearchTask : ProfileSearcher
             pictureEvaluator = new SkinPictureScorer();
             // If initialization fails, the scorer is dropped, so pictures are reported without a
             // skin score.
-            if (!((IPictureEvaluator<IPicture, Lazy<AnalysisContext>, ImageLoader>)pictureEvaluator).Initialize(null, analysisContext, null, Logger, status))
+            if (!((IPictureEvaluator<IPicture, Lazy<IBitmapFactory>, IBitmapSession>)pictureEvaluator).Initialize(null, analysisContext, null, Logger, status))
             {
                 pictureEvaluator.Dispose();
                 pictureEvaluator = null;
@@ -90,7 +90,7 @@ public sealed class FolderSearchTask : ProfileSearcher
         Logger.LogError(message, exception, args);
     }
 
-    private void SearchFolder(string folderPath, Lazy<AnalysisContext> analysisContext, IPictureCollection pictureEvaluator, bool includeHidden, ICancellable analyzerContext)
+    private void SearchFolder(string folderPath, Lazy<IBitmapFactory> analysisContext, IPictureCollection pictureEvaluator, bool includeHidden, ICancellable analyzerContext)
     {
         int searcherCount = itemSearchers.Count + hashSetSearchers.Count;
         if (searcherCount == 0)
@@ -100,8 +100,8 @@ public sealed class FolderSearchTask : ProfileSearcher
         }
 
         Logger.LogMessage("Searching items at '{0}'", folderPath);
-        // Leaves one of mq.i free for other work, but never drops below one worker.
-        int threadCount = Math.Max(1, mq.i - 1);
+        // Leaves one processor free for other work, but never drops below one worker.
+        int threadCount = Math.Max(1, Environment.ProcessorCount - 1);
         // Integer division, never below 1. With 7 searchers on 3 threads this is 2.
         int searchersPerThread = Math.Max(1, searcherCount / threadCount);
 
@@ -187,16 +187,16 @@ public sealed class FolderSearchTask : ProfileSearcher
 
             Logger.Trace("Searching items at '{0}'", folderPath);
             ReportProgress(string.Format("1|GoingThroughFolder0|{0}", folderPath), 0, 100);
-            IEnumerable<ScanItemSet<IReadOnlyCollection<IProfileSearchStrategy>, bool>> source = pv.p(itemSearchers, itemGroupSize)
+            IEnumerable<ScanItemSet<IReadOnlyCollection<IProfileSearchStrategy>, bool>> source = SequenceExtensions.ChunkedLists(itemSearchers, itemGroupSize)
                 .Select(group => new ScanItemSet<IReadOnlyCollection<IProfileSearchStrategy>, bool>(group, true));
-            IEnumerable<ScanItemSet<IReadOnlyCollection<IProfileSearchStrategy>, bool>> source2 = pv.p(hashSetSearchers, hashSetGroupSize)
+            IEnumerable<ScanItemSet<IReadOnlyCollection<IProfileSearchStrategy>, bool>> source2 = SequenceExtensions.ChunkedLists(hashSetSearchers, hashSetGroupSize)
                 .Select(group => new ScanItemSet<IReadOnlyCollection<IProfileSearchStrategy>, bool>(group, false));
-            CollectionExtensions.l(source.Concat(source2), analyzerContext, threadCount, ScanItems);
+            ParallelExtensions.ParallelForEachCancellable(source.Concat(source2), analyzerContext, threadCount, ScanItems);
             ReportProgress(string.Format("1|GoingThroughFolder0|{0}", folderPath), 100, 100);
         }
     }
 
-    private void ProcessProfiles(IReadOnlyList<ProfileEntry> profiles, IPictureCollection pictureEvaluator, Lazy<AnalysisContext> analysisContext)
+    private void ProcessProfiles(IReadOnlyList<ProfileEntry> profiles, IPictureCollection pictureEvaluator, Lazy<IBitmapFactory> analysisContext)
     {
         int count = profiles.Count;
         // An empty batch reports nothing.
@@ -223,12 +223,12 @@ public sealed class FolderSearchTask : ProfileSearcher
                 Picture picture = new Picture();
                 ((DbFile)picture).p(imageProfile.Path);
                 ((DbFile)picture).l(ArtifactFileMode.File);
-                using (ImageLoader loader = analysisContext.Value.l5i(picture))
+                using (IBitmapSession loader = analysisContext.Value.CreateFromPicture(picture))
                 {
                     // matched stays false when no loader is returned or it reports failure.
-                    if (loader != null && loader.l55())
+                    if (loader != null && loader.IsValid())
                     {
-                        ((IPictureEvaluator<IPicture, Lazy<AnalysisContext>, ImageLoader>)pictureEvaluator).EvaluatePicture(picture, loader, out matched, out _);
+                        ((IPictureEvaluator<IPicture, Lazy<IBitmapFactory>, IBitmapSession>)pictureEvaluator).EvaluatePicture(picture, loader, out matched, out _);
                     }
                 }
                 // Keeps the input order. Each image is replaced by a wrapper that carries its

@@ -5,7 +5,7 @@ using EvidenceCenter.Base;
 using EvidenceCenter.Base.DataModel.Options;
 using EvidenceCenter.DataModel.Images.View;
 
-public sealed class SkinPictureScorer : IPictureCollection, IPictureEvaluator<IPicture, Lazy<AnalysisContext>, ImageLoader>, IPictureProcessor<IPicture>, IPictureMetadata, IDisposable
+public sealed class SkinPictureScorer : IPictureCollection, IPictureEvaluator<IPicture, Lazy<IBitmapFactory>, IBitmapSession>, IPictureProcessor<IPicture>, IPictureMetadata, IDisposable
 {
 	public const string SkinLabel = "Skin";
 
@@ -23,7 +23,7 @@ public sealed class SkinPictureScorer : IPictureCollection, IPictureEvaluator<IP
 
 	public string Description => ProfileHelper.TransformText("", 10);
 
-	public bool Initialize(IAnalysisOptions options, Lazy<AnalysisContext> context, IProgressSink settings, ITaskLogger logger, TaskStatusAccumulator accumulator)
+	public bool Initialize(IAnalysisOptions options, Lazy<IBitmapFactory> context, IProgressSink settings, ITaskLogger logger, TaskStatusAccumulator accumulator)
 	{
 		Logger = logger;
 		Accumulator = accumulator;
@@ -33,7 +33,7 @@ public sealed class SkinPictureScorer : IPictureCollection, IPictureEvaluator<IP
 	public void ResetPicture(IPicture picture) =>
 		picture.Skin = false;
 
-	public void EvaluatePicture(IPicture file, ImageLoader data, out bool ok, out string message)
+	public void EvaluatePicture(IPicture file, IBitmapSession data, out bool ok, out string message)
 	{
 		ok = false;
 		message = string.Empty;

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 /// Reads the SIM cards an Android telephony database lists in its siminfo table. A missing or
 /// unreadable file (or none) gives no SIM cards.
 /// </summary>
-internal sealed class SimInfoReader : IDisposable
+public sealed class SimInfoReader : IDisposable
 {
     const string SimInfoTable = "siminfo";
     readonly SqliteDatabase2 database;
