@@ -9,7 +9,7 @@ using Fennetor.IO;
 using DirectoryInfo = Fennetor.IO.DirectoryInfo;
 using FileInfo = Fennetor.IO.FileInfo;
 
-internal sealed class DatabaseProfileSearcher : MessengerSearcherBase, IProfileFinder
+internal sealed class DatabaseProfileSearcher : MessengerSearcherBase, IMessengerProfile
 {
 	private const string MainFolderPath = @"Mra\Base";
 	private const string FileToScan = "Mra.dbs";

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Fennetor.Core.Interfaces;
 using Fennetor.IO;
 using Fennetor.Core;
 

@@ -6,7 +6,7 @@ using Fennetor.Core.Logging;
 using Fennetor.IO;
 using EvidenceCenter.Base.Analyzers.Messenger;
 
-internal sealed class IcqProfileSearcher : MessengerSearcherAltBase, IProfileFinder, IMessengerProfile, IProfileEnumerable<ImProfile>, IProfileSearchStrategy, IProgressHolder, ITaskHolder, Fennetor.Core.IProfileSearcher, Fennetor.Core.IProfileTypeInfo
+internal sealed class IcqProfileSearcher : MessengerSearcherAltBase, IMessengerProfile, IProfileEnumerable<ImProfile>, IProfileSearchStrategy, IProgressHolder, ITaskHolder, Fennetor.Core.IProfileSearcher, Fennetor.Core.IProfileTypeInfo
 {
     internal const string ProfileBasePath = "ICQ-Profile\\Base";
 

@@ -16,7 +16,7 @@ internal sealed class MailProfileLoader : MailClientBase
 		}, false, null, null);
 	}
 
-	protected override IEnumerable<MailProfile> EnumerateProfiles(IVolume context, Fennetor.IO.DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
+	protected override IEnumerable<MailProfile> EnumerateProfiles2(IVolume context, Fennetor.IO.DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		if (!this.ContainsMailStore(directory, options))
 		{

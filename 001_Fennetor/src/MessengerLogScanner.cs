@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Fennetor.IO;
 using EvidenceCenter.Base.Analyzers.Messenger;
-using EvidenceCenter.Base.Types;
 
 internal sealed class MessengerLogScanner : MessengerSearcherBase
 {

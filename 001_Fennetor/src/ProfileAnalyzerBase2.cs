@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Fennetor.Core.Logging;
-using EvidenceCenter.Base.Types;
 using EvidenceCenter.DataModel.Interfaces;
 
 internal abstract class ProfileAnalyzerBase2<T0, T1, T2> : ProfileWrapper2<T0>, IProfileFactory<T1, T2>, ITaskHolder

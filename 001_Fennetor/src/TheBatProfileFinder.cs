@@ -41,7 +41,7 @@ internal sealed class TheBatProfileFinder : MailClientBase
 		return directory.GetFileNames("*.tbl").Any();
 	}
 
-	protected override IEnumerable<MailProfile> EnumerateProfiles(IVolume context, DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
+	protected override IEnumerable<MailProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		ProfileFilter filter = new ProfileFilter();
 		filter.Owner = this;
