@@ -9,7 +9,7 @@ using Fennetor.Core.Logging;
 using Fennetor.IO;
 using Fennetor.IO.Handles;
 using Fennetor.IO.Hash;
-using Fennetor.IO.Interfaces.IoModels;
+using static Fennetor.IO.Interfaces.IoModels;
 using Fennetor.IO.Model;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.DataModel.Options;
@@ -258,7 +258,7 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
         var fileHashInfos = db.fb().l<FileHashInfo>(offset, NativeAddressColumn, BATCH_SIZE, condition, (object)null, (IDbConnection)null);
         if (fileHashInfos != null)
         {
-            CollectionExtensions.l(fileHashInfos, Task, fileHash => HandleFileHash(container, fileHash, batch, profile));
+            ParallelExtensions.ParallelForEachCancellable(fileHashInfos, Task, fileHash => HandleFileHash(container, fileHash, batch, profile));
         }
         if (batch.IsBatchFull())
         {
