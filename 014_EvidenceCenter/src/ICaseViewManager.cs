@@ -1,4 +1,5 @@
 using System;
+using EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement.ContentViews.Tree;
 
 /// <summary>
 /// Raises events that ask subscribers to rebuild, clear or report the state of the case tree.

@@ -90,6 +90,7 @@ namespace EvidenceCenter.Base
 		ChromeRam = 2504,
 
 		Custom = 3000,
+		ArtifactSignature = 3001,
 
 		Jpeg = 4000,
 		Png = 4001,

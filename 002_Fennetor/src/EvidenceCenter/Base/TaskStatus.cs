@@ -1,7 +1,7 @@
 namespace EvidenceCenter.Base
 {
     /// <summary>
-    /// Explicit values 0 to 15; NotStarted is also the default value. Several callers name the
+    /// Explicit values 0 to 16; NotStarted is also the default value. Several callers name the
     /// same state under another name: those names are aliases of the first members. Completed and
     /// Error are states of their own, apart from Success and Failure, as the task-status
     /// conversion of the task panel tells them apart.
@@ -24,8 +24,10 @@ namespace EvidenceCenter.Base
         Queue = 13,
         Skipped = 14,
         NotDefined = 15,
+        Paused = 16,
         Scheduled = Pending,
         Running = InProcess,
+        InProgress = InProcess,
         Successful = Success,
         Failed = Failure,
         Faulted = Failure,

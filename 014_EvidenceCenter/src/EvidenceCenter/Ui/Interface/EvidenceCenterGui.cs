@@ -167,7 +167,7 @@ namespace EvidenceCenter.Ui.Interface
         /// Like TaskManager, this reads through to Fennetor.TaskManager.Tasks on every access, so a
         /// change to the logger there shows up here right away.
         /// </summary>
-        public Fennetor.Base.ViewDataProvider.Controller.ILogger Logger
+        public Fennetor.Core.Logging.ILogger Logger
         {
             get { return Fennetor.TaskManager.Tasks.Logger; }
         }

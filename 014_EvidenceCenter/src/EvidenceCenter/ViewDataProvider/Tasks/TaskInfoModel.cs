@@ -7,16 +7,12 @@ using System.Threading;
 using Fennetor.Core.Helpers;
 using Fennetor.IO;
 using Fennetor.Resources;
-using Fennetor.Resources.Localization;
 
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Engine;
 using EvidenceCenter.Base.Messages;
-using EvidenceCenter.Base.Reporting;
 using EvidenceCenter.ViewDataProvider.Data;
 using EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement;
-using EvidenceCenter.ViewDataProvider.Search.Tasks;
-using EvidenceCenter.ViewDataProvider.Tasks.Reporting;
 
 namespace EvidenceCenter.ViewDataProvider.Tasks
 {
@@ -387,7 +383,7 @@ namespace EvidenceCenter.ViewDataProvider.Tasks
 
         private static string GetLogPath(EcTaskProgress item)
         {
-            return FsPath.Combine(item.DataDirName, Configuration.CaseDataRootDir);
+            return Path.Combine(item.DataDirName, Configuration.CaseDataRootDir);
         }
 
 

@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using EvidenceCenter.Base;
+using EvidenceCenter.Base.Engine;
 using EvidenceCenter.ViewDataProvider.Helpers;
 using EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement;
 
@@ -22,7 +23,7 @@ namespace EvidenceCenter.ViewDataProvider.Tasks
     /// Returns true only when a new model was added. The add delegate may run more than once under
     /// contention, so the flag can be set by a run whose result was discarded.
     /// </summary>
-    public bool CreateOrUpdate(x4 item, object tasksSyncObj, Func<TaskInfoModel, IList<IMenuButtonItemModel>> contextMenus, out TaskInfoModel taskModel)
+    public bool CreateOrUpdate(EcTaskProgress item, object tasksSyncObj, Func<TaskInfoModel, IList<IMenuButtonItemModel>> contextMenus, out TaskInfoModel taskModel)
     {
       bool isItemCreated = false;
       taskModel = _tasksMap.AddOrUpdate(item.Id,
@@ -49,9 +50,9 @@ namespace EvidenceCenter.ViewDataProvider.Tasks
     /// The parent is looked up among cached models only, so a parent that arrives after its child
     /// leaves the child with a null Parent.
     /// </summary>
-    private TaskInfoModel CreateTaskModel(x4 item, object tasksSyncObj, Func<TaskInfoModel, IList<IMenuButtonItemModel>> contextMenus)
+    private TaskInfoModel CreateTaskModel(EcTaskProgress item, object tasksSyncObj, Func<TaskInfoModel, IList<IMenuButtonItemModel>> contextMenus)
     {
-      TryGetTaskModel(item.dl(), out var parentTask);
+      TryGetTaskModel(item.ParentTaskId, out var parentTask);
 
       return new TaskInfoModel(parentTask, item, tasksSyncObj, contextMenus);
     }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Fennetor.IO.DataModel.Artefacts.Interfaces;
 using Fennetor.IO.ORM.Storage;
 
 namespace EvidenceCenter.Ui.Interface.Dashboard

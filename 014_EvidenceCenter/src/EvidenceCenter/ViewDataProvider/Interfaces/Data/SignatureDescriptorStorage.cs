@@ -87,7 +87,7 @@ namespace EvidenceCenter.ViewDataProvider.Interfaces.Data
                                 });
 
             // Serialize
-            return Descriptors.SerializeNotNull();
+            return SerializationHelper.SerializeToXml(Descriptors);
         }
 
         public static SignatureDescriptorStorage DeserializeFromXml(string serializedData)
@@ -100,7 +100,7 @@ namespace EvidenceCenter.ViewDataProvider.Interfaces.Data
 
             // Falls back to an empty list when the XML can't be read, and Ids are reassigned by
             // position.
-            var descriptors = serializedData.SafeDeserializeNotNull(() => new List<SignatureDescriptor>());
+            var descriptors = SerializationHelper.LoadWithFallback(serializedData, () => new List<SignatureDescriptor>());
             return new SignatureDescriptorStorage(descriptors ?? Enumerable.Empty<SignatureDescriptor>());
         }
 
