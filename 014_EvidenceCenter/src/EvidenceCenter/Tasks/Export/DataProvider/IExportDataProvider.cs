@@ -1,4 +1,3 @@
-using EvidenceCenter.Base.AnalyzersBase.LaceModules.DataLace;
 using System;
 using System.Collections.Generic;
 

@@ -811,6 +811,11 @@ namespace EvidenceCenter.Ui.Controller.Filters
         BySigmaEventLogType = 387,
 
         /// <summary>
+        /// Any criterion: a column that takes no particular filter type.
+        /// </summary>
+        All = 65533,
+
+        /// <summary>
         /// Kept at the top of the 16-bit unsigned range so that ordinary criteria growing upward do
         /// not reach it.
         /// </summary>

@@ -1,4 +1,3 @@
-using Fennetor.Core.Model.Interfaces.Disk;
 
 namespace EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement.ContentViews.Tree
 {

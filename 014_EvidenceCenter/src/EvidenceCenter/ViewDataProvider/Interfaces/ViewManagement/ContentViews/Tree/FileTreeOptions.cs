@@ -1,6 +1,5 @@
 using System;
 using Fennetor.Core.Model.Interfaces;
-using Fennetor.Core.Model.Interfaces.Disk;
 using Fennetor.IO.Handles;
 using EvidenceCenter.Base.UI.Options;
 

@@ -1,6 +1,7 @@
 namespace EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement.ContentViews.Tree
 {
     using System.Collections.Generic;
+    using Fennetor.Core.Model.Interfaces.FileSystem.Filter;
     using global::Base.ViewDataProvider.Interfaces.Amazon;
     using global::Base.ViewDataProvider.Interfaces.ViewManagement.ContentViews.Tree;
     using EvidenceCenter.Tasks.Export.DataProvider;
