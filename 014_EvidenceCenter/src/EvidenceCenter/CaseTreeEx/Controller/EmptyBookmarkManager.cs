@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Fennetor.B;
 
 namespace EvidenceCenter.CaseTreeEx.Controller
 {

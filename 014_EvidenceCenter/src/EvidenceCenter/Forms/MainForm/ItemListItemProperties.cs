@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Fennetor.Base.ViewDataProvider.DataSources.BuiltInSources;
 using Fennetor.IO;
 using EvidenceCenter.Base;
 using EvidenceCenter.DataModel.FileBrowser;

@@ -1,6 +1,5 @@
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.DataModel.Options;
-using EvidenceCenter.Base.FileBasedAnalyzers;
 using System.Collections.Generic;
 
 namespace EvidenceCenter.Ui.Interface

@@ -1,7 +1,4 @@
 using EvidenceCenter.Base;
-using EvidenceCenter.Base.ClientType;
-using EvidenceCenter.Base.DataEx.DataType;
-using EvidenceCenter.DataEx;
 
 namespace EvidenceCenter.Ui.Interface
 {

@@ -1,6 +1,3 @@
-using Fennetor.UI.ViewDataProvider;
-using Fennetor.UI.ViewDataProvider.DataSources;
-using EvidenceCenter.ViewDataProvider.DataSources.FileSystem;
 
 namespace EvidenceCenter.ViewDataProvider.Helpers
 {

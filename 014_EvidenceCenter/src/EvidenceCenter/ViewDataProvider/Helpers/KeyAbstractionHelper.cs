@@ -1,4 +1,3 @@
-using Fennetor.Base.ViewDataProvider.ViewData;
 
 namespace EvidenceCenter.ViewDataProvider.Helpers
 {

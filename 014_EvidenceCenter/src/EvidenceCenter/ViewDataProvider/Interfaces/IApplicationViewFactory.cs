@@ -122,7 +122,7 @@ namespace EvidenceCenter.ViewDataProvider.Interfaces
             DataGridSortOrder currentSortOrder,
             bool isProviderOwner);
 
-        Task AttachDiskSourceAsync(i7 disk);
+        Task AttachDiskSourceAsync(IDisk disk);
 
         Task ShowAcquireTaskStartedDialog(string source, bool acquisitionIsCompleted);
     }

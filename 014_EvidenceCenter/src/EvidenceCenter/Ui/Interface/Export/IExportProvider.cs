@@ -7,7 +7,6 @@ using EvidenceCenter.ViewDataProvider.Interfaces.Data;
 using EvidenceCenter.ViewDataProvider.Interfaces.DataProviders;
 using EvidenceCenter.ViewDataProvider.Interfaces.Export;
 using EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement.ContentViews.ItemList;
-using EvidenceCenter.ViewManagement.ContentViews.ItemList;
 
 namespace EvidenceCenter.Ui.Interface.Export
 {

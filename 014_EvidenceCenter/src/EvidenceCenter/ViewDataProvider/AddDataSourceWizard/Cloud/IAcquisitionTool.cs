@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using EvidenceCenter.Base.UI.Options.Analyzers;
+using Fennetor.Core.Tasks;
 using EvidenceCenter.ViewDataProvider.Tasks.Events;
 
 #nullable disable
@@ -13,7 +14,7 @@ namespace EvidenceCenter.ViewDataProvider.AddDataSourceWizard.Cloud
     /// </summary>
     public interface IAcquisitionTool : ITasksProgressPresenter
     {
-        event EventHandler<bw> LogTextReady;
+        event EventHandler<MessageEventArgs> LogTextReady;
 
         bool HasRunningTasks();
 
@@ -30,10 +31,10 @@ namespace EvidenceCenter.ViewDataProvider.AddDataSourceWizard.Cloud
         void DisconnectCurrentTaskFromWizardUi();
 
         /// <summary>
-        /// Starts an acquisition with the wizard's options; the standalone flag and the returned x5
+        /// Starts an acquisition with the wizard's options; the standalone flag and the returned job
         /// are passed through as they stand, and taskProgress receives progress.
         /// </summary>
-        x5 StartAcquisitionTask(ITasksProgressPresenter taskProgress, SearchHistoriesOptionsBase wizardOptions, bool standalone);
+        IJob StartAcquisitionTask(ITasksProgressPresenter taskProgress, SearchHistoriesOptionsBase wizardOptions, bool standalone);
 
         event EventHandler<TaskElapsedTimeArgs> TaskElapsedTimeChanged;
 

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using EvidenceCenter.ViewDataProvider.Helpers.ViewManagement.ContentViews;
-using EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement.ContentViews.CollectionView;
 using EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement.ContentViews.Tree;
 
 namespace EvidenceCenter.Ui.WPF.ViewModel.UserControls.Export
