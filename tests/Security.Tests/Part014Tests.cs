@@ -12,6 +12,8 @@ using EvidenceCenter.ViewDataProvider.Interfaces.Data;
 using EvidenceCenter.ViewDataProvider.Tasks.ViewModels;
 using System.Threading;
 using System.Threading.Tasks;
+using EvidenceCenter.Ui.Interface.Dashboard;
+using Fennetor.IO.ORM.Storage;
 using Xunit;
 
 namespace Security.Tests
@@ -161,6 +163,56 @@ namespace Security.Tests
             var values = Enum.GetValues(typeof(AtomicCriterionType)).Cast<int>().ToList();
             Assert.Equal(values.Count, values.Distinct().Count());
             Assert.Equal(Enumerable.Range(0, 233), values.Where(v => v < 233).OrderBy(v => v));
+        }
+        // Carver signatures: a signature's readable line (hex header and footer) reads back into the same signature.
+        [Fact]
+        public void SignatureDescriptor_ReadableLineRoundTrips()
+        {
+            var signature = new SignatureDescriptor("b3aafbb6-d50b-4b96-89f6-a822dc338f0c", "aim chats base",
+                new byte[] { 0x01, 0x00, 0x5f, 0x4e }, new byte[] { 0x7c, 0x0b }, "dat");
+            var line = signature.ToReadableString();
+            Assert.Equal("b3aafbb6-d50b-4b96-89f6-a822dc338f0c, aim chats base, 01 00 5f 4e, 7c 0b, dat, 255", line);
+
+            Assert.True(SignatureDescriptor.TryParseReadableString(line, out var back));
+            Assert.Equal(signature.Guid, back.Guid);
+            Assert.Equal(signature.Name, back.Name);
+            Assert.Equal(signature.Header, back.Header);
+            Assert.Equal(signature.Footer, back.Footer);
+            Assert.Equal("dat", back.FileExtensions);
+        }
+
+        [Fact]
+        public void SignatureDescriptor_ShortOrBrokenLines()
+        {
+            // Three fields are enough; the footer then stays null. Spacing inside the hex is free.
+            Assert.True(SignatureDescriptor.TryParseReadableString("g, n, 00  ff", out var noFooter));
+            Assert.Equal(new byte[] { 0x00, 0xff }, noFooter.Header);
+            Assert.Null(noFooter.Footer);
+
+            Assert.False(SignatureDescriptor.TryParseReadableString("g, n", out var tooShort));
+            Assert.Null(tooShort);
+            Assert.False(SignatureDescriptor.TryParseReadableString(null, out _));
+            Assert.False(SignatureDescriptor.TryParseReadableString("g, n, 0g", out var badHex));
+            Assert.Null(badHex);
+
+            // Each signature has a data profile of its own, counted from ArtifactSignature by Id.
+            var signature = new SignatureDescriptor("x", new byte[] { 1 }, null) { Id = 3 };
+            Assert.Equal(EvidenceCenter.Base.DataProfileType.ArtifactSignature + 3, signature.DataProfile);
+        }
+
+        // Dashboard: a disk's overview rows add up per artifact type and in total.
+        [Fact]
+        public void ArtifactStatisticOfDisk_SumsCountsPerType()
+        {
+            var statistic = new ArtifactStatisticOfDisk(new List<OverviewCountItem>
+            {
+                new OverviewCountItem { Id = 3, Count = 5 },
+                new OverviewCountItem { Id = 3, Count = 2 },
+                new OverviewCountItem { Id = 7, Count = 1 },
+            });
+            Assert.Equal(8, statistic.ArtifactCount);
+            Assert.Equal(7, statistic.CountOfArtifactTypes[3]);
+            Assert.Equal(1, statistic.CountOfArtifactTypes[7]);
         }
     }
 }
