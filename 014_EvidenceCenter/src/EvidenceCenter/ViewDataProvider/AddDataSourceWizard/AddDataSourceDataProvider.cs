@@ -6,6 +6,7 @@ using EvidenceCenter.Base.Acquisition.Mobile.Android;
 using EvidenceCenter.Base.Acquisition.Mobile.Iphone;
 using EvidenceCenter.Base.UI.Options.Acquisition;
 using EvidenceCenter.Base.UI.Options.Acquisition.Cloud;
+using EvidenceCenter.Options;
 using EvidenceCenter.PersistentOptions;
 using EvidenceCenter.Ui.Interface;
 using EvidenceCenter.ViewDataProvider.AddDataSourceWizard.Cloud;
@@ -14,8 +15,10 @@ using Fennetor.Core.DataModel;
 using Fennetor.Core.DataModel.Disk;
 using Fennetor.Core.DataModel.Encryption;
 using Fennetor.Core.Helpers;
+using Fennetor.Core.Logging;
+using Fennetor.Core.Tasks;
 using Fennetor.IO.Handles;
-using IDiskInformation = EvidenceCenter.Base.IDiskInformation;
+using IDiskInformation = IDisk;
 
 namespace EvidenceCenter.ViewDataProvider.AddDataSourceWizard
 {
@@ -58,7 +61,7 @@ namespace EvidenceCenter.ViewDataProvider.AddDataSourceWizard
 
         public virtual IIPhoneDFUDeviceSourceProvider GetIPhoneDfuDeviceSourceProvider => null;
 
-        public virtual IDiskInformation DriveOrImageToModelDisk(IDiskInformation parentDisk, ICase currentCase, string diskPath, ILogger logger, Fennetor.Core.DataModel.Disk.IDiskInformation diskInformation = null)
+        public virtual IDiskInformation DriveOrImageToModelDisk(IDiskInformation parentDisk, DataSourceItem currentCase, string diskPath, ILogger logger, Fennetor.Core.DataModel.Disk.IDiskInformation diskInformation = null)
         {
             return null;
         }
@@ -70,7 +73,7 @@ namespace EvidenceCenter.ViewDataProvider.AddDataSourceWizard
 
         public virtual bool IsWdeDecryptionAvailable => false;
 
-        public virtual EncryptionStatus Decrypt(IDiskInformation disk, IDiskPartition partition, IDecryptionParameters parameters)
+        public virtual EncryptionStatus Decrypt(IDiskInformation disk, IPartition partition, IDecryptionParameters parameters)
         {
             return EncryptionStatus.NotSupported;
         }
@@ -80,7 +83,7 @@ namespace EvidenceCenter.ViewDataProvider.AddDataSourceWizard
             return EncryptionStatus.NotSupported;
         }
 
-        public virtual EncryptionStatus Decrypt(IDiskInformation disk, IRamavailableEncryptedPartition volumePartition, IDecryptionParameters parameters)
+        public virtual EncryptionStatus Decrypt(IDiskInformation disk, IVolume volumePartition, IDecryptionParameters parameters)
         {
             return EncryptionStatus.NotSupported;
         }
@@ -98,7 +101,7 @@ namespace EvidenceCenter.ViewDataProvider.AddDataSourceWizard
         /// <summary>
         /// Does nothing by default; derived classes may run analysis once acquisition finishes.
         /// </summary>
-        public virtual void AnalyzeDataAfterAcquire(SearchHistoriesOptions searchOptions, IAcquisitionTask acquisitionTask)
+        public virtual void AnalyzeDataAfterAcquire(SearchHistoriesOptions searchOptions, IJob acquisitionTask)
         {
 
         }
