@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using EvidenceCenter.Base.UI.Options;
 using ProtoBuf;
 
+namespace EvidenceCenter.PersistentOptions
+{
 	[ProtoContract]
 	public sealed class SearchOptions : BaseWindowOptions, ISearchRequest2
 	{
@@ -46,3 +48,4 @@ using ProtoBuf;
 		[ProtoMember(7, Name = "RequestId")]
 		public int RequestId { get => requestId; set => requestId = value; }
 	}
+}
