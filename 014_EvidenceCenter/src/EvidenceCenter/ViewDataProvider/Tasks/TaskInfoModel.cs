@@ -383,7 +383,7 @@ namespace EvidenceCenter.ViewDataProvider.Tasks
 
         private static string GetLogPath(EcTaskProgress item)
         {
-            return Path.Combine(item.DataDirName, Configuration.CaseDataRootDir);
+            return Path.Combine(Configuration.CaseDataRootDir, item.DataDirName);
         }
 
 
