@@ -1,8 +1,7 @@
-using Fennetor.Reports.ViewsModel;
 
 using EvidenceCenter.Data.Extensions;
 
-using GridColumnOptions = EvidenceCenter.Ui.Interface.ItemList.GridColumnOptions;
+using GridColumnOptions = EvidenceCenter.PersistentOptions.ItemsViewOptions.GridColumnOptions;
 
 using System;
 using System.Collections.Generic;
@@ -56,13 +55,13 @@ namespace EvidenceCenter.PersistentOptions.ItemsViewOptions
       return this.ColumnOptions?.FirstOrDefault(colOpt => !string.IsNullOrEmpty(colOpt.ColumnName) && colOpt.ColumnName.Equals(columnName));
     }
 
-    public SortOrder GetSortOrder(ReportSortingType reportSortingType = ReportSortingType.None)
+    public SortKey GetSortOrder(ProfileItemKind reportSortingType = ProfileItemKind.Unknown)
     {
-      // The "NotNullTime" key maps to SortOrder.Default, and in that case the reportSortingType
+      // The "NotNullTime" key maps to SortKey.DefaultSort, and in that case the reportSortingType
       // argument is ignored.
       return this.SortingColumnKey == "NotNullTime" 
-        ? SortOrder.Default 
-        : new SortOrder(this.SortingColumnGuid, this.SortingColumnKey, this.SortAscending) { m_reportSortingType = reportSortingType };
+        ? SortKey.DefaultSort 
+        : new SortKey(this.SortingColumnGuid, this.SortingColumnKey, this.SortAscending) { Kind = reportSortingType };
     }
 
     public void Merge(ItemListViewGridOptions mdeColumnsOptions)

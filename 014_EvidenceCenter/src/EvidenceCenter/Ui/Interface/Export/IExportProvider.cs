@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Fennetor.Ui.ViewDataProvider;
 using EvidenceCenter.Options;
 using EvidenceCenter.Tasks.Export;
 using EvidenceCenter.Tasks.Export.DataProvider;
