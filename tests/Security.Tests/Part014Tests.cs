@@ -14,6 +14,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using EvidenceCenter.Ui.Interface.Dashboard;
 using Fennetor.IO.ORM.Storage;
+using EvidenceCenter.PersistentOptions.ItemsViewOptions;
 using Xunit;
 
 namespace Security.Tests
@@ -213,6 +214,44 @@ namespace Security.Tests
             Assert.Equal(8, statistic.ArtifactCount);
             Assert.Equal(7, statistic.CountOfArtifactTypes[3]);
             Assert.Equal(1, statistic.CountOfArtifactTypes[7]);
+        }
+        // Item lists: stored column layouts take on a newer layout (kept columns get its settings,
+        // dropped ones go, new ones are added) and give the list's sort order.
+        [Fact]
+        public void ItemListViewGridOptions_MergesLayoutsAndGivesSortOrder()
+        {
+            Guid a = Guid.NewGuid(), b = Guid.NewGuid(), c = Guid.NewGuid();
+            var stored = new ItemListViewGridOptions(new[]
+            {
+                new GridColumnOptions { ColumnKey = a, ColumnName = "A", IsCheckbox = true },
+                new GridColumnOptions { ColumnKey = b, ColumnName = "B", WidthPx = 50 },
+            });
+            Assert.Equal(1, stored.FirstReorderableColumnIndex);
+
+            stored.Merge(new ItemListViewGridOptions(new[]
+            {
+                new GridColumnOptions { ColumnKey = b, ColumnName = "B2", WidthPx = 80 },
+                new GridColumnOptions { ColumnKey = c, ColumnName = "C" },
+            }));
+            Assert.Equal(new[] { b, c }, stored.ColumnOptions.Select(col => col.ColumnKey));
+            Assert.Equal(80, stored.FindColumnOptionsByKey(b).WidthPx);
+            Assert.Equal("B", stored.FindColumnOptionsByKey(b).ColumnName);
+            Assert.Null(stored.FindColumnOptionsByName("A"));
+
+            stored.SortingColumnGuid = c;
+            stored.SortingColumnKey = "C";
+            var order = stored.GetSortOrder();
+            Assert.Equal(c, order.Id);
+            Assert.Equal("C", order.ColumnName);
+            Assert.False(order.Ascending);
+            stored.SortingColumnKey = SortKey.NotNullTime;
+            Assert.Same(SortKey.DefaultSort, stored.GetSortOrder());
+
+            // A column list filtered by availability keeps only the available columns.
+            Assert.Equal(new[] { a }, new ItemListViewGridOptions(new[]
+            {
+                new GridColumnOptions { ColumnKey = a }, new GridColumnOptions { ColumnKey = b },
+            }, key => key == a).ColumnOptions.Select(col => col.ColumnKey));
         }
     }
 }
