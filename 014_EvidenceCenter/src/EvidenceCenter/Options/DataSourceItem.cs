@@ -1,3 +1,5 @@
+using System;
+
 namespace EvidenceCenter.Options
 {
     /// <summary>
@@ -5,5 +7,15 @@ namespace EvidenceCenter.Options
     /// </summary>
     public class DataSourceItem
     {
+        public int Id { get; set; }
+
+        public string Name { get; set; }
+
+        public string Author { get; set; }
+
+        public DateTime CreatedDate { get; set; }
+
+        /// <summary> The time zone the case shows its times in. </summary>
+        public TimeZoneInfo MainCaseTimeZone { get; set; }
     }
 }

@@ -14,7 +14,7 @@ namespace EvidenceCenter.Ui.Interface.Dashboard
     /// </summary>
     public interface IDashboardDataProvider
     {
-        Task<RecentCaseOptions> GetCaseOptionsAsync(CaseDatabaseContext databaseContext, string caseFolder);
+        Task<RecentCaseOptions> GetCaseOptionsAsync(ICaseDatabaseContext databaseContext, string caseFolder);
         IEnumerable<KeyValuePair<OverviewType, int>> GetOverviewCount(CaseInformationContext context);
         long GetCountOfNonPredefinedProfiles(CaseInformationContext context);
         /// <summary>

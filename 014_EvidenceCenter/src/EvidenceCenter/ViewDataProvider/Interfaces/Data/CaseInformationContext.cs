@@ -1,6 +1,5 @@
 using Fennetor.Core.Logging;
 using Fennetor.Resources;
-using EvidenceCenter.Component;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
@@ -19,7 +18,7 @@ namespace EvidenceCenter.ViewDataProvider.Interfaces.Data
         private readonly DatabaseContext _databaseContext;
         
         public bool Disposed { get; private set; }
-        private static IBasicLogger Logger => LogManager.GetLogger(typeof(CaseInformationContext));
+        private static IBasicLogger Logger => global::Base.Ui.WPF.Helpers.LogProvider.GetLogger();
         private static IUiApplicationController ApplicationController =>
             EvidenceCenterGui.GetInstance().DependencyInjectionResolver.GetTypeInstance<IUiApplicationController>();
         
@@ -48,7 +47,7 @@ namespace EvidenceCenter.ViewDataProvider.Interfaces.Data
         public RecentCaseOptions RecentCaseOptions => recentCaseOptions;
         private readonly RecentCaseOptions recentCaseOptions;
 
-        public EvidenceCenter.Component.CaseModelObject.CaseModelObject CaseModelObject
+        public DataSourceItem CaseModelObject
         {
             get
             {
@@ -68,13 +67,13 @@ namespace EvidenceCenter.ViewDataProvider.Interfaces.Data
                 }
             }
         }
-        private EvidenceCenter.Component.CaseModelObject.CaseModelObject _caseModelObject;
+        private DataSourceItem _caseModelObject;
         
         /// <summary>
         /// Returns the evidence sources keyed by Id; a database error gives an empty dictionary
         /// instead of throwing.
         /// </summary>
-        public Dictionary<int, DataSource> LoadAllDisks()
+        public Dictionary<int, IDisk> LoadAllDisks()
         {
             try
             {
@@ -84,7 +83,7 @@ namespace EvidenceCenter.ViewDataProvider.Interfaces.Data
             catch (DbException ex)
             {
                 Logger.LogError("Error reading data source information from {0} from {1} for displaying in Dashboard: {2}", MainDbInstance.ConnectionString, RecentCaseOptions.Path, ex.Message);
-                return new Dictionary<int, DataSource>();
+                return new Dictionary<int, IDisk>();
             }
         }
 
