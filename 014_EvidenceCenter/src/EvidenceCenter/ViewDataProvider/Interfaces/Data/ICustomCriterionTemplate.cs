@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using EvidenceCenter.DataModel.SimpleFilters.Base;
 using EvidenceCenter.Ui.Controller.Filters;
 using EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement.Filters;
+using EvidenceCenter.ViewDataProvider.Options.ComplexFilters;
 
 namespace EvidenceCenter.ViewDataProvider.Interfaces.Data
 {
