@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Fennetor.Ui.ViewDataProvider;
 using EvidenceCenter.Options;
 using EvidenceCenter.Tasks.Export;
 using EvidenceCenter.Tasks.Export.DataProvider;
@@ -7,7 +8,6 @@ using EvidenceCenter.ViewDataProvider.Interfaces.Data;
 using EvidenceCenter.ViewDataProvider.Interfaces.DataProviders;
 using EvidenceCenter.ViewDataProvider.Interfaces.Export;
 using EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement.ContentViews.ItemList;
-using EvidenceCenter.ViewManagement.ContentViews.ItemList;
 
 namespace EvidenceCenter.Ui.Interface.Export
 {
