@@ -31,10 +31,10 @@ public class AppServicesModule : StyletIoCModule {
 		Bind<TaskLogger>().ToInstance(logger).WithKey("AppLogger");
 		Bind<DataSource>().To<DataSourceImplementation>().InSingletonScope();
 		// No singleton scope here, so each resolve creates a new ContextFactory.
-		Bind<ContextFactoryContract>().To<ContextFactory>();
+		Bind<ITriageProfileSearcherFactory>().To<ContextFactory>();
 		Bind<ConfigurationContract>().To<ConfigurationProvider>().InSingletonScope();
 		Bind<IExportSource>().To<TriageExporter>();
-		Bind<AbstractServiceFactory>().ToAbstractFactory();
+		Bind<IDataExporterFactory>().ToAbstractFactory();
 		Bind<LoggerProviderContract>().To<LoggerProvider>();
 	}
 }

@@ -1,14 +1,14 @@
 using StyletIoC;
 
 internal sealed class ConfigurationProvider : ConfigurationContract {
-	private readonly ConfigurationModel configuration;
+	private readonly ItemSourceBase configuration;
 
 	/// <summary>
 	/// Configuration is loaded once, in the constructor; since the binding is a singleton, later
 	/// GetConfiguration calls return that same model.
 	/// </summary>
 	public ConfigurationProvider([Inject(Key = "AppLogger")] TaskLogger logger) {
-		configuration = new ConfigurationLoader(logger);
+		configuration = new ItemLoader(logger);
 	}
-	public ConfigurationModel GetConfiguration() => configuration;
+	public ItemSourceBase GetConfiguration() => configuration;
 }

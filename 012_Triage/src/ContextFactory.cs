@@ -1,6 +1,6 @@
 using StyletIoC;
 
-internal class ContextFactory : ContextFactoryContract {
+internal class ContextFactory : ITriageProfileSearcherFactory {
 	private readonly ConfigurationContract configurationProvider;
 
 	public ContextFactory(ConfigurationContract configurationProvider) {
@@ -11,7 +11,7 @@ internal class ContextFactory : ContextFactoryContract {
 	/// The context always takes the configuration held by the provider, so contexts made by one
 	/// factory share that configuration.
 	/// </summary>
-	public ExecutionContext CreateContext([Inject(Key = "AppLogger")] TaskLogger logger) {
+	public ITriageProfileSearcher CreateProfileSearcher([Inject(Key = "AppLogger")] TaskLogger logger) {
 		return new ExecutionContextImpl(logger, configurationProvider.GetConfiguration());
 	}
 }

@@ -48,12 +48,12 @@ internal class EntityExporter : ExporterBase
 			throw new NotSupportedException();
 		}
 
-		public IReadOnlyList<object> GetNextItems(int fromIndex, ItemSortOrder order, int rowsOnPage, int maxId)
+		public IReadOnlyList<object> GetNextItems(int fromIndex, DataGridSortOrder order, int rowsOnPage, int maxId)
 		{
 			throw new NotSupportedException();
 		}
 
-		public IComparer<object> CreateComparer(ItemSortOrder order)
+		public IComparer<object> CreateComparer(DataGridSortOrder order)
 		{
 			throw new NotSupportedException();
 		}

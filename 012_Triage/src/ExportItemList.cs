@@ -1,31 +1,11 @@
-using BelkaUiElements.Events;
-using BelkaUiElements.Grid;
-using EvidenceCenter.Jobs;
-using EvidenceCenter.ViewModel;
-using EvidenceCenter.ViewModel.Entities;
-using EvidenceCenter.ViewModel.Entities.Evidences;
-using EvidenceCenter.ViewModel.Entities.Evidences.Archives;
-using EvidenceCenter.ViewModel.Entities.Evidences.ArtifactSources;
-using EvidenceCenter.ViewModel.Entities.Evidences.Containers;
-using EvidenceCenter.ViewModel.Entities.Evidences.DataSources;
-using EvidenceCenter.ViewModel.Entities.Evidences.LogicalVolume;
-using EvidenceCenter.ViewModel.Entities.Evidences.Ram;
-using EvidenceCenter.ViewModel.Entities.InterprocessExchanges;
-using EvidenceCenter.ViewModel.Entities.System;
-using EvidenceCenter.ViewModel.Entities.UserSettings;
-using EvidenceCenter.ViewModel.Entities.UserSettings.WebFilter;
-using EvidenceCenter.ViewModel.Entities.UserSettings.WebFilter.Filters.Base;
-using EvidenceCenter.ViewModel.Entities.WebSources;
 using Stylet;
 using System.Runtime.CompilerServices;
 using System.Collections.Generic;
 using System.Linq.Expressions;
-using EvidenceCenter.ViewModel.Entities.WebSources.XmlModification;
 using System.Windows.Controls.Primitives;
 using System.Collections;
 using System.CodeDom;
 using EvidenceCenter;
-using EvidenceCenter.Jobs.UserSettings;
 
 /// <summary>
 /// One export job's settings plus a list of text entries for the items to export; the public fields

@@ -1,4 +1,3 @@
-using Fennetor.Base.Utils;
 
 internal class HeaderedSection : TableSection
 {

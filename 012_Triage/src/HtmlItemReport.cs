@@ -5,11 +5,8 @@ using System.Net;
 using System.Text;
 using EvidenceCenter.ViewDataProvider.Interfaces.Export;
 using EvidenceCenter.Forms.MainForm;
-using EvidenceCenter.ViewDataProvider.Export;
 using EvidenceCenter.Ui.View.Grid;
 using EvidenceCenter.DataModel.Images.View;
-using EvidenceCenter.Localization.Ui;
-using Camelot.Common;
 
 public class HtmlItemReport : HtmlPropertiesSection
 {

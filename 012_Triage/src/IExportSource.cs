@@ -1,10 +1,13 @@
 using System;
+using System.Collections.Generic;
+using EvidenceCenter.Base;
 
 /// <summary>
-/// The triage export as the app sees it: progress and completion can be subscribed to and
-/// unsubscribed from while an export runs.
+/// The triage export as the app sees it: progress and completion (raised when free space runs
+/// out) can be subscribed to and unsubscribed from while an export runs; the pages also ask it
+/// for the size of what a path would export.
 /// </summary>
-public interface IExportSource
+public interface IExportSource : DevicePropertyContext
 {
 	void SubscribeProgress(ProgressCallback value);
 
@@ -13,4 +16,6 @@ public interface IExportSource
 	void SubscribeCompleted(Action<IExportSource> value);
 
 	void UnsubscribeCompleted(Action<IExportSource> value);
+
+	TaskStatus RunExport(string exportDir, IReadOnlyCollection<IProfile> selectedProfiles, DateTime triageStartDate, DateTime triageEndDate, ICancellableTask options, TaskLogger logger);
 }

@@ -2,12 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using EvidenceCenter.Base.UI.Options.Reports;
-using EvidenceCenter.Base.UI.ViewHandler;
 using EvidenceCenter.Forms.MainForm;
-using EvidenceCenter.Parsing.ArtifactHandler;
 using EvidenceCenter.Ui.WPF.Localization;
 using EvidenceCenter.ViewDataProvider.Interfaces.Export;
-using EvidenceCenter.ViewDataProvider.Model.Export;
 
 
 public abstract class ItemListBase<T> : IExportableEntity, ITable
@@ -52,9 +49,9 @@ public abstract class ItemListBase<T> : IExportableEntity, ITable
     /// paging unchanged. Example: fromIndex 20, rowsOnPage 10 returns items 20 to 29, fewer at the
     /// end.
     /// </summary>
-    public IReadOnlyList<object> GetNextItems(int fromIndex, ItemSortOrder order, int rowsOnPage, int maxId) => Items.Skip(fromIndex).Take(rowsOnPage).Cast<object>().ToList();
+    public IReadOnlyList<object> GetNextItems(int fromIndex, DataGridSortOrder order, int rowsOnPage, int maxId) => Items.Skip(fromIndex).Take(rowsOnPage).Cast<object>().ToList();
 
-    public IComparer<object> CreateComparer(ItemSortOrder order) => throw new NotImplementedException();
+    public IComparer<object> CreateComparer(DataGridSortOrder order) => throw new NotImplementedException();
 
     #region helpers
     private ItemListColumnsBase CreateColumnInfo() => new ItemListColumnsBase(GetColumnInfos(), DisplayName, Locale.PropertiesTerms.ReadingItems, false, false);

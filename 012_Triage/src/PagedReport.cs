@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Fennetor.Base.Utils;
 
 /// <summary>
 /// Picks an inner section per locked item: a titled section when it has no count, otherwise pages

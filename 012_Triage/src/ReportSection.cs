@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Fennetor.Base.Utils;
 
 /// <summary>
 /// Base for report sections. Advance decides whether a new output file is needed; Write then emits

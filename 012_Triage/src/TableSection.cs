@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Fennetor.Base.Utils;
 
 /// <summary>
 /// Emits the item list's table once per visible chunk, using aliases as column names.

@@ -1,4 +1,3 @@
-using Fennetor.Base.Utils;
 using EvidenceCenter.Ui.WPF.Localization.Locale;
 
 public class TitledSection : ReportPart

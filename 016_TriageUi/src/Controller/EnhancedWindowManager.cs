@@ -1,6 +1,4 @@
 using EvidenceCenter.PersistentOptions;
-using EvidenceCenter.Ui.View.ViewFactory;
-using EvidenceCenter.Ui.View.Windows;
 using EvidenceCenter.ViewDataProvider.AddDataSourceWizard;
 using EvidenceCenter.ViewDataProvider.Interfaces;
 using EvidenceCenter.ViewDataProvider.Tasks.ViewModels;

@@ -1,4 +1,3 @@
-using EvidenceCenter.Ui.View.ViewFactory;
 using Base.Ui.WPF;
 
 namespace Triage.Ui.Controller;

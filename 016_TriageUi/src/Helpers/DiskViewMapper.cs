@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using Fennetor.IO.Interfaces.IoModels;
+using static Fennetor.IO.Interfaces.IoModels;
 using Fennetor.UiElements.Helpers;
 using Triage.Ui.Model;
 

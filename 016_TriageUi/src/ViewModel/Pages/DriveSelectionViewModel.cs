@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Input;
 using EvidenceCenter.ViewDataProvider.AddDataSourceWizard;
-using EvidenceCenter.ViewDataProvider.Dialogs.Wrappers;
 using EvidenceCenter.ViewDataProvider.Helpers;
 using EvidenceCenter.ViewDataProvider.Tasks.ViewModels;
 using Microsoft.Xaml.Behaviors.Core;

@@ -1,7 +1,6 @@
 using EvidenceCenter.Launcher.ViewModel.FileBrowsingControls;
 using EvidenceCenter.Ui.WPF.ViewModel;
 using Fennetor.IO;
-using EvidenceCenter.Base.UI.Interfaces;
 using EvidenceCenter.Launcher.ViewModel.Factories;
 using EvidenceCenter.Ui.WPF.Localization.Locale;
 using EvidenceCenter.ViewDataProvider.Results;

@@ -3,9 +3,7 @@ using Triage.Ui.Controller;
 
 using System.Diagnostics;
 using EvidenceCenter.ViewDataProvider.AddDataSourceWizard;
-using EvidenceCenter.ViewDataProvider.Dialogs.Wrappers;
 using EvidenceCenter.Ui.Interface;
-using EvidenceCenter.Ui.Services.Host;
 using Triage.Ui.ViewModel.Navigation;
 using Fennetor.Resources;
 using EvidenceCenter.Ui.Helpers;

@@ -20,7 +20,6 @@ using EvidenceCenter.ViewDataProvider.Results;
 using EvidenceCenter.ViewDataProvider.Tasks.ViewModels;
 using Microsoft.Xaml.Behaviors.Core;
 using Triage.Base.Ui.Model;
-using Triage.Base.Ui.Presentation;
 using Triage.Ui.Controller;
 using Triage.Ui.ViewModel.Navigation;
 

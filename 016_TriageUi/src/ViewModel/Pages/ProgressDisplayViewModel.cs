@@ -328,12 +328,12 @@ namespace Triage.Ui.ViewModel.Pages
             _cts.Try(cancelable =>
             {
                 var dataExporter = _dataExporterFactory.Create();
-                dataExporter.OnProgressChanged(OnProgressPercentChanged);
-                dataExporter.OnFreeSpaceIsOver(this.OnFreeSpaceIsOver);
+                dataExporter.SubscribeProgress(OnProgressPercentChanged);
+                dataExporter.SubscribeCompleted(this.OnFreeSpaceIsOver);
 
                 // The path is assigned inline so the reported target path matches the folder
                 // actually created.
-                status = dataExporter.Export(exportTargetPathLocal=GetExistentTargetFolder(),
+                status = dataExporter.RunExport(exportTargetPathLocal=GetExistentTargetFolder(),
                     validatedProfiles, triageOptions.ProfileSearchResult.ParsedRam, triageOptions.ProfileSearchResult.ErrorsDuringParsing, cancelable, NlogProvider.Instance.Logger);
             }, NlogProvider.Instance.Logger);
 
@@ -362,10 +362,10 @@ namespace Triage.Ui.ViewModel.Pages
             TaskReporterViewModel.UpdateProgress(string.Format("Exporting data... ({0}%)", percent), percent);
         }
 
-        private async void OnFreeSpaceIsOver(IDataExporter dataExporter)
+        private async void OnFreeSpaceIsOver(IExportSource dataExporter)
         {
             // Unsubscribing first stops a second prompt while the first is still open.
-            dataExporter.RemoveOnFreeSpaceIsOver(OnFreeSpaceIsOver);
+            dataExporter.UnsubscribeCompleted(OnFreeSpaceIsOver);
             if (await _applicationViewFactory.MessageBoxShow(string.Format(PropertiesTerms.NotEnoughDiskSpaceForExportDuringProcessing, 2UL),
                 PropertiesTerms.NotEnoughDiskSpaceTitle, MessageBoxButtons.YesNo).ConfigureAwait(false) == DialogResult.Yes)
             {

@@ -1,4 +1,3 @@
-using Fennetor.Base.ViewDataProvider.Interfaces;
 using Fennetor.Core.Helpers;
 using Fennetor.Core.Logging;
 using EvidenceCenter.Options;

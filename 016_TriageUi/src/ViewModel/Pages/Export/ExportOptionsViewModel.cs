@@ -9,7 +9,6 @@ using Triage.Ui.Controller;
 using Triage.Base.Ui.Model;
 using Triage.Ui.ViewModel.Navigation;
 using EvidenceCenter.Ui.WPF;
-using Utils;
 
 namespace Triage.Ui.ViewModel.Pages.Export
 {

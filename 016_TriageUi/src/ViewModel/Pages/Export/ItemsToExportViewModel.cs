@@ -23,13 +23,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using Fennetor.Base.UI.WPF.ViewModels.Dialogs;
 using Fennetor.Ui.Localization.View.Commands;
 using Triage.Base.Ui.Model;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
 using Fennetor.UiElements.Helpers;
-using Fennetor.Core.DataModel.Profile.DateTime;
 using System.Windows;
 
 namespace Triage.Ui.ViewModel.Pages.Export
@@ -42,7 +40,7 @@ namespace Triage.Ui.ViewModel.Pages.Export
         private readonly Guid _treeId;
         private readonly INavigationMember _nextPage;
         private readonly IProfileSearchersManager _profileSearchersManager;
-        private readonly IDataExporter _dataExporter;
+        private readonly IExportSource _dataExporter;
 
         private ObservableCollection<ProfileTreeNodeWithSize> _profileTreeNodes = new ObservableCollection<ProfileTreeNodeWithSize>();
 
@@ -158,7 +156,7 @@ namespace Triage.Ui.ViewModel.Pages.Export
 
                         if (GetTransferredResult.IsSkinDetectionSelected)
                         {
-                            var inputProfilesWithSkinDetected = inputProfileSearchResults.OfType<ProfileSearchResultWithSkinDetected>().Where(result => result.IsSkinDetected).Select(result => result.Profile)
+                            var inputProfilesWithSkinDetected = inputProfileSearchResults.OfType<ProfileWrapper3>().Where(result => result.IsEnabled()).Select(result => result.Profile)
                                 .ToList();
                             AddSkinDetectedProfileNodeToTree(inputProfilesWithSkinDetected);
                         }
@@ -208,7 +206,7 @@ namespace Triage.Ui.ViewModel.Pages.Export
                                 // A profile without a display name is shown by its path, which is
                                 // not localized.
                                 displayName = string.IsNullOrEmpty(displayName) ? profile.Path : ProfileLocalizationHelper.LocalizeDisplayName(displayName ?? string.Empty);
-                                var profileSize = _dataExporter.GetBytesToBeExported(profile.Path);
+                                var profileSize = _dataExporter.GetPathSize(profile.Path);
                                 // The select is lazy, so this sum grows when the nodes are
                                 // enumerated by the ToList or AddRange below, not when the select
                                 // is declared.
@@ -247,7 +245,7 @@ namespace Triage.Ui.ViewModel.Pages.Export
             var skinDetectedProfiles = skinDetectedResults.Select(
                                                               profile =>
                                                                   {
-                                                                      var profileSize = _dataExporter.GetBytesToBeExported(profile.Path);
+                                                                      var profileSize = _dataExporter.GetPathSize(profile.Path);
                                                                       sumOfAllProfilesSizes += profileSize;
                                                                       return new ProfileTreeNodeChildWithSize(profile.Path, _treeId, profile, profileSize);
                                                                   }).ToList();

@@ -1,7 +1,5 @@
 using Base.Ui.WPF;
-using Fennetor.Base.Ui.Helpers;
 using Fennetor.Core;
-using Fennetor.Core.DataModel.Image;
 using Fennetor.Core.DataModel.Profile;
 using Fennetor.Core.Logging;
 using Fennetor.IO.Hash;
@@ -19,7 +17,6 @@ using EvidenceCenter.ViewDataProvider.Helpers;
 using EvidenceCenter.ViewDataProvider.Interfaces;
 using EvidenceCenter.ViewDataProvider.Interfaces.AbstractInput;
 using EvidenceCenter.ViewDataProvider.Tasks.ViewModels;
-using Localization;
 using Microsoft.Xaml.Behaviors.Core;
 using StyletIoC;
 using System;
@@ -36,7 +33,6 @@ using Triage.Base.Ui.Helpers;
 using Triage.Base.Ui.Model;
 using Triage.Ui.Controller;
 using Triage.Ui.ViewModel.Navigation;
-using Utils;
 
 namespace Triage.Ui.ViewModel.Pages.TriageProgress
 {

@@ -1,0 +1,7 @@
+/// <summary>
+/// Makes a new triage exporter for each export.
+/// </summary>
+public interface IDataExporterFactory
+{
+    IExportSource Create();
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// The hash set that a file matched.
+/// </summary>
+public interface IFileHashPackIo
+{
+    string GetFileHashPackName();
+}

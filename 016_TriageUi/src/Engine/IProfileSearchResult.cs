@@ -1,0 +1,7 @@
+/// <summary>
+/// One profile that the triage search found.
+/// </summary>
+public interface IProfileSearchResult
+{
+    IProfile GetMatchedProfile();
+}

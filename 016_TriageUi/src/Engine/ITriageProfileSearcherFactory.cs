@@ -1,0 +1,4 @@
+public interface ITriageProfileSearcherFactory
+{
+    ITriageProfileSearcher CreateProfileSearcher(TaskLogger logger);
+}
