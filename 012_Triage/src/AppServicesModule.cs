@@ -29,12 +29,12 @@ public class AppServicesModule : StyletIoCModule {
 		// Keyed "AppLogger": LoggerProvider, ContextFactory and ConfigurationProvider ask for this
 		// key, so renaming it on either side breaks their resolution.
 		Bind<TaskLogger>().ToInstance(logger).WithKey("AppLogger");
-		Bind<DataSource>().To<DataSourceImplementation>().InSingletonScope();
+		Bind<ICancellationTokenSource>().To<CallbackCancellationTokenSource>().InSingletonScope();
 		// No singleton scope here, so each resolve creates a new ContextFactory.
 		Bind<ITriageProfileSearcherFactory>().To<ContextFactory>();
 		Bind<ConfigurationContract>().To<ConfigurationProvider>().InSingletonScope();
 		Bind<IExportSource>().To<TriageExporter>();
 		Bind<IDataExporterFactory>().ToAbstractFactory();
-		Bind<LoggerProviderContract>().To<LoggerProvider>();
+		Bind<ITriageProfileSearchersManagerFactory>().And<IProfileSearchersManagerFactory>().To<LoggerProvider>();
 	}
 }

@@ -1,16 +1,20 @@
 using StyletIoC;
 
-internal class LoggerProvider : LoggerProviderContract {
+internal class LoggerProvider : ITriageProfileSearchersManagerFactory, IProfileSearchersManagerFactory {
 	private readonly TaskLogger logger;
 
 	/// <summary>
-	/// Every writer from CreateLogger wraps this one injected logger.
+	/// Every searchers manager made here wraps this one injected logger.
 	/// </summary>
 	public LoggerProvider([Inject(Key = "AppLogger")] TaskLogger logger) {
 		this.logger = logger;
 	}
 
-	public LogWriter CreateLogger() {
-		return new LoggerWriter(logger);
+	public ITriageProfileSearchersManager CreateProfileSearchersManager() {
+		return new ProfileSearchersManager(logger);
+	}
+
+	public IProfileSearchersManager Create() {
+		return new ProfileSearchersManager(logger);
 	}
 }

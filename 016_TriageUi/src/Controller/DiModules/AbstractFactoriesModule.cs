@@ -25,6 +25,8 @@ internal class AbstractFactoriesModule : StyletIoCModule
         Bind<IProgressDisplayDialogHostViewModelFactory>().ToAbstractFactory();
         Bind<IDetailedErrorViewModelFactory>().ToAbstractFactory();
         Bind<IHomeViewModelFactory>().ToAbstractFactory();
+        Bind<IRamCapturerFactory>().ToAbstractFactory();
+        Bind<IRamCapturer>().To<RamCapturer>();
 
         // Administrator rights are checked once while the container is built, so a later change in
         // rights is not seen.

@@ -14,6 +14,7 @@ using Triage.Base.Ui.Model;
 using Triage.Ui.Controller;
 using Triage.Ui.Helpers;
 using Triage.Ui.Model;
+using DiskDescriptionDataModel = Triage.Ui.Model.DiskDescriptionDataModel;
 using Triage.Ui.ViewModel.Navigation;
 
 namespace Triage.Ui.ViewModel.Pages

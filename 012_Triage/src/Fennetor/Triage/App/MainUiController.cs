@@ -1,5 +1,7 @@
+using Base.ViewDataProvider.Interfaces;
 using Fennetor.Core.Helpers;
 using Fennetor.Core.Logging;
+using EvidenceCenter;
 using EvidenceCenter.Options;
 using EvidenceCenter.Ui.Helpers;
 using ExceptionHelper = EvidenceCenter.Ui.Helpers.ExceptionHelper;
@@ -137,7 +139,7 @@ namespace Fennetor.Triage.App
             }
         }
 
-        public void OnJobChanged(j5 job)
+        public void OnJobChanged(Fennetor.Core.Tasks.IJob job)
         {
         }
 

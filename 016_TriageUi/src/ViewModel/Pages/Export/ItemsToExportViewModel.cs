@@ -49,7 +49,7 @@ namespace Triage.Ui.ViewModel.Pages.Export
         private bool _isFiltered;
         private PropertyGridBaseViewModel _propertyGridViewModel;
 
-        private TimedProcessor _treeCheckStateTimer;
+        private SafeTimer _treeCheckStateTimer;
         private bool _isCheckStateChanged;
         private readonly object _lock = new object();
 
@@ -173,7 +173,7 @@ namespace Triage.Ui.ViewModel.Pages.Export
             // Check changes are only flagged by OnCheckedStateChanged; this timer recomputes the
             // selected size once per second, so toggling many nodes costs one tree walk instead of
             // one per toggle.
-            _treeCheckStateTimer = new TimedProcessor("Export tree check state timer", o => { OnCheckStateTimerTick(); }, null, (int)TimeSpan.FromSeconds(1).TotalMilliseconds, false, true);
+            _treeCheckStateTimer = new SafeTimer("Export tree check state timer", o => { OnCheckStateTimerTick(); }, null, (int)TimeSpan.FromSeconds(1).TotalMilliseconds, false, true);
             _treeCheckStateTimer.StartAsync();
         }
 

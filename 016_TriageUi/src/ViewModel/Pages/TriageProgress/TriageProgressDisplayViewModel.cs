@@ -13,6 +13,7 @@ using EvidenceCenter.Ui.WPF;
 using EvidenceCenter.Ui.WPF.Extensions;
 using EvidenceCenter.Ui.WPF.Localization;
 using EvidenceCenter.Ui.WPF.ViewModel.UserControls.UIElements.Progress;
+using EvidenceCenter.ViewDataProvider.AddDataSourceWizard;
 using EvidenceCenter.ViewDataProvider.Helpers;
 using EvidenceCenter.ViewDataProvider.Interfaces;
 using EvidenceCenter.ViewDataProvider.Interfaces.AbstractInput;
@@ -33,6 +34,7 @@ using Triage.Base.Ui.Helpers;
 using Triage.Base.Ui.Model;
 using Triage.Ui.Controller;
 using Triage.Ui.ViewModel.Navigation;
+using DiskDescriptionDataModel = Triage.Ui.Model.DiskDescriptionDataModel;
 
 namespace Triage.Ui.ViewModel.Pages.TriageProgress
 {

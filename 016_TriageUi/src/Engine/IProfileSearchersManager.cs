@@ -1,0 +1,4 @@
+public interface IProfileSearchersManager
+{
+    ProfileSearcherInfo GetSearcherByDataTypeInfoId(int dataTypeInfoId);
+}

@@ -1,0 +1,4 @@
+public interface IProfileSearchersManagerFactory
+{
+    IProfileSearchersManager Create();
+}

@@ -1,0 +1,4 @@
+public interface IRamCapturerFactory
+{
+    IRamCapturer Create();
+}

@@ -1,0 +1,4 @@
+public interface ITriageProfileSearchersManagerFactory
+{
+    ITriageProfileSearchersManager CreateProfileSearchersManager();
+}
