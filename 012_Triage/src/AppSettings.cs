@@ -321,4 +321,23 @@ internal class AppSettings : IPersistenceProvider, IBasePersistenceProvider
     {
         Triage.Properties.Settings.Default.Reset();
     }
+
+    /// <summary>
+    /// The triage app keeps no case, case tree or item properties: these members of the
+    /// persistence contract are not supported here and always throw.
+    /// </summary>
+    IItemProperties IPersistenceProvider.PropertiesFromMasterDetailEntity(System.Collections.Generic.IEnumerable<object> items, IMasterDetailEntity masterDetailEntity)
+    {
+        throw new NotSupportedException();
+    }
+
+    EvidenceCenter.Options.DataSourceItem IPersistenceProvider.UpdateIfRequired(EvidenceCenter.Options.DataSourceItem oldCase, string name, string description, string createdBy, string timeZoneId)
+    {
+        throw new NotSupportedException();
+    }
+
+    void IPersistenceProvider.SaveCaseTreeOptions(EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement.ContentViews.Tree.CaseTreeOptions caseTreeOptions, string settingsContainerName)
+    {
+        throw new NotSupportedException();
+    }
 }

@@ -44,8 +44,8 @@ internal class Bootstrapper2 {
     }
 
     private static void RegisterProfileHandlers() {
-        AppState.j = new Func<IProfile, ProfileInfo>(ProfileHandlers.l);
-        AppState.y = new Func<ProfileInfo, ProfileData>(ProfileHandlers.l);
+        AppServices.ProfileMapper = new Func<IProfile, IProfileSearchStrategy>(ProfileHelper.GetProfileInfo);
+        AppServices.ResultMapper = new Func<IProfileSearchStrategy, IProfileOperation>(ProfileHelper.ResolveProfileHandler);
     }
 
     private static void Run() {
@@ -94,7 +94,7 @@ internal class Bootstrapper2 {
         // empty.
         AppPaths.ApplyConfiguration(CreateConfiguration(appFolder, "", false));
         Fennetor.IO.Configuration.ChangeLogger(logger, false);
-        AppState.l((IApplicationWindow)CaseTaskManager.Instance);
+        AppServices.Catalog = (ITaskScheduler)CaseTaskManager.Instance;
 
         try {
             // The handler is installed inside the try, after logging is set up, so failures from
