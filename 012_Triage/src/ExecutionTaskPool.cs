@@ -13,7 +13,7 @@ internal sealed class ExecutionTaskPool : CaseTaskPool
 	/// <summary>
 	/// Image-processing tasks outrank all other kinds.
 	/// </summary>
-	protected override bool HasHighestPriority(ScanTask task)
+	protected override bool HasHighestPriority(IAnalysisTask task)
 	{
 		return task.TaskType == TaskKind.ProcessImage;
 	}
@@ -22,14 +22,14 @@ internal sealed class ExecutionTaskPool : CaseTaskPool
 	/// Any exception while saving is caught and reported as false, so the caller gets no exception
 	/// from this method.
 	/// </summary>
-	protected override bool SaveTaskToDatabase(ScanTask task, ThreadPriority priority)
+	protected override bool SaveTaskToDatabase(IAnalysisTask task, ThreadPriority priority)
 	{
 		bool result;
 		try
 		{
 			int parentRecordId = GetParentRecordId(task);
-			TaskRecordSaver saver = new TaskRecordSaver(task, priority, parentRecordId);
-			saver.p();
+			TaskItem saver = new TaskItem(task, priority, parentRecordId);
+			saver.Save();
 			result = true;
 		}
 		catch (Exception)
@@ -42,16 +42,16 @@ internal sealed class ExecutionTaskPool : CaseTaskPool
 	/// <summary>
 	/// -1 means no parent record: top-level tasks, and tasks with no recorded parent.
 	/// </summary>
-	private static int GetParentRecordId(ScanTask task)
+	private static int GetParentRecordId(IAnalysisTask task)
 	{
 		if (task.IsTopLevel)
 		{
 			return -1;
 		}
-		ScanTask parentTask = task.GetRootTask();
+		IAnalysisTask parentTask = task.GetRootTask();
 		if (parentTask != null)
 		{
-			return TaskRecordSaver.a(parentTask.Guid);
+			return TaskItem.GetIdByGuid(parentTask.Guid);
 		}
 		return -1;
 	}

@@ -4,16 +4,16 @@ internal static class ScanTaskExtensions
 	/// Returns the parent recorded in the task's state, one level up; null when the task or its
 	/// state is null.
 	/// </summary>
-	public static ScanTask GetRootTask(this ScanTask task)
+	public static IAnalysisTask GetRootTask(this IAnalysisTask task)
 	{
 		if (task == null)
 		{
 			return null;
 		}
-		TaskStateInfo parentTaskState = task.ParentTaskState;
+		TaskSnapshot parentTaskState = task.ParentTaskState;
 		if (parentTaskState != null)
 		{
-			return parentTaskState.ParentTask;
+			return parentTaskState.Task;
 		}
 		return null;
 	}

@@ -255,7 +255,7 @@ namespace Fennetor.Triage.App
         /// A null filter is passed on to CancelAllTasks unchanged. The only call here passes no
         /// filter.
         /// </summary>
-        private Task CancelAllTasksAsync(Predicate<ScanTask> filter = null)
+        private Task CancelAllTasksAsync(Predicate<IAnalysisTask> filter = null)
         {
             return AsyncNotificationHelper.ExecuteWithNotificationStatusAsync(null, new IOperationNotifier[]
             {
