@@ -3,40 +3,24 @@ using System.Diagnostics;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Windows;
-using Acquire;
-using Acquisition;
-using Acquisition.OptionsManager;
 using Fennetor.A;
 using Fennetor.Core.Analyzers;
 using Fennetor.Core.Helpers;
 using Fennetor.Core.Logging;
-using Fennetor.Core.Storage.ProjectManager.ProjectLoader;
-using Fennetor.Core.Storage.Sqlite;
-using Fennetor.Core.UserManagementStorage.MigrationHelper;
-using Fennetor.Core.UserManagementStorage.PersonalCabinetServerRequestResults;
-using Fennetor.EvidenceSourceDetector.Model;
 using EvidenceCenter.Launcher.FeaturesManager;
 using Fennetor.IO;
-using Fennetor.IO.Encryption;
-using Fennetor.IO.Helpers;
 using Fennetor.IO.Interfaces;
 using Fennetor.IO.Interfaces.Encryption;
 using Fennetor.IO.Model.Common;
-using Fennetor.IO.OperatingSystemVirtualization;
 using Fennetor.Localization;
-using Fennetor.Reporting.ReportSettings;
 using Fennetor.Ui.Localization.Helpers;
-using Fennetor.Ui.SettingsManager.MemoryState;
-using Fennetor.Ui.SettingsManager.MemoryState.ProjectState;
 using EvidenceCenter.Base;
 using EvidenceCenter.Ui;
 using EvidenceCenter.Ui.Helpers;
 using ExceptionHelper = EvidenceCenter.Ui.Helpers.ExceptionHelper;
 using EvidenceCenter.Ui.Interface;
-using EvidenceCenter.Ui.StartPage;
 using EvidenceCenter.ViewDataProvider.Interfaces;
 using Stylet;
-using Triage.Ui.UserManagementStorage;
 
 /// <summary>
 /// Entry type for the triage executable; Run performs the start-up steps in a fixed order and each
@@ -60,8 +44,8 @@ internal class Bootstrapper2 {
     }
 
     private static void RegisterProfileHandlers() {
-        AppState.j = new Func<IProfile, ProfileInfo>(ProfileHandlers.l);
-        AppState.y = new Func<ProfileInfo, ProfileData>(ProfileHandlers.l);
+        AppServices.ProfileMapper = new Func<IProfile, IProfileSearchStrategy>(ProfileHelper.GetProfileInfo);
+        AppServices.ResultMapper = new Func<IProfileSearchStrategy, IProfileOperation>(ProfileHelper.ResolveProfileHandler);
     }
 
     private static void Run() {
@@ -110,7 +94,7 @@ internal class Bootstrapper2 {
         // empty.
         AppPaths.ApplyConfiguration(CreateConfiguration(appFolder, "", false));
         Fennetor.IO.Configuration.ChangeLogger(logger, false);
-        AppState.l((IApplicationWindow)CaseTaskManager.Instance);
+        AppServices.Catalog = (ITaskScheduler)CaseTaskManager.Instance;
 
         try {
             // The handler is installed inside the try, after logging is set up, so failures from

@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Input;
 using EvidenceCenter.ViewDataProvider.AddDataSourceWizard;
-using EvidenceCenter.ViewDataProvider.Dialogs.Wrappers;
 using EvidenceCenter.ViewDataProvider.Helpers;
 using EvidenceCenter.ViewDataProvider.Tasks.ViewModels;
 using Microsoft.Xaml.Behaviors.Core;
@@ -15,6 +14,7 @@ using Triage.Base.Ui.Model;
 using Triage.Ui.Controller;
 using Triage.Ui.Helpers;
 using Triage.Ui.Model;
+using DiskDescriptionDataModel = Triage.Ui.Model.DiskDescriptionDataModel;
 using Triage.Ui.ViewModel.Navigation;
 
 namespace Triage.Ui.ViewModel.Pages

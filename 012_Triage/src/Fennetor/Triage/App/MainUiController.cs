@@ -1,6 +1,7 @@
-using Fennetor.Base.ViewDataProvider.Interfaces;
+using Base.ViewDataProvider.Interfaces;
 using Fennetor.Core.Helpers;
 using Fennetor.Core.Logging;
+using EvidenceCenter;
 using EvidenceCenter.Options;
 using EvidenceCenter.Ui.Helpers;
 using ExceptionHelper = EvidenceCenter.Ui.Helpers.ExceptionHelper;
@@ -138,7 +139,7 @@ namespace Fennetor.Triage.App
             }
         }
 
-        public void OnJobChanged(j5 job)
+        public void OnJobChanged(Fennetor.Core.Tasks.IJob job)
         {
         }
 
@@ -254,7 +255,7 @@ namespace Fennetor.Triage.App
         /// A null filter is passed on to CancelAllTasks unchanged. The only call here passes no
         /// filter.
         /// </summary>
-        private Task CancelAllTasksAsync(Predicate<ScanTask> filter = null)
+        private Task CancelAllTasksAsync(Predicate<IAnalysisTask> filter = null)
         {
             return AsyncNotificationHelper.ExecuteWithNotificationStatusAsync(null, new IOperationNotifier[]
             {
