@@ -1,7 +1,8 @@
 // Stand-in for the Stylet package (not served here): the bootstrapper. The ApplicationLoader hands
 // it the WPF Application; on Startup it builds the IoC container (default bindings for the window
 // manager, message box and view config, then the app's ConfigureIoC), routes Execute to the
-// application's dispatcher and shows the root view model's window.
+// application's dispatcher and shows the root view model's window. The view manager it makes also
+// serves the View.Model attached property.
 using System;
 using System.Linq;
 using System.Windows;
@@ -55,7 +56,10 @@ namespace Stylet
         {
             var builder = new StyletIoCBuilder();
             // Defaults, replaced by any binding the application makes for the same service.
-            builder.BindWeak(typeof(IWindowManager)).ToInstance(new WindowManager(new ViewManager(() => Container.Get<ViewManagerConfig>()), GetActiveWindow));
+            var viewManager = new ViewManager(() => Container.Get<ViewManagerConfig>());
+            // View.Model finds the views of child view models through the same view manager.
+            Xaml.View.ViewManager = viewManager;
+            builder.BindWeak(typeof(IWindowManager)).ToInstance(new WindowManager(viewManager, GetActiveWindow));
             builder.BindWeak(typeof(IMessageBoxViewModel)).To(typeof(MessageBoxViewModel));
             builder.BindWeak(typeof(ViewManagerConfig)).ToInstance(new ViewManagerConfig
             {
