@@ -806,14 +806,9 @@ namespace EvidenceCenter.Ui.Controller.Filters
         BySigmaEventId = 386,
 
         /// <summary>
-        /// The next one added should take 389.
+        /// Highest ordinary criterion. The next one added should take 388.
         /// </summary>
         BySigmaEventLogType = 387,
-
-        /// <summary>
-        /// Any criterion: the default filter type of an icon column.
-        /// </summary>
-        All = 388,
 
         /// <summary>
         /// Kept at the top of the 16-bit unsigned range so that ordinary criteria growing upward do
