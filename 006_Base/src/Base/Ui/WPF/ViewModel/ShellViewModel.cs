@@ -1,4 +1,6 @@
 using Base.Ui.WPF.Helpers;
+using Base.Ui.WPF.ViewModel.Interfaces;
+using Base.Ui.WPF.ViewModel.Tutorial;
 using Base.ViewDataProvider.Options;
 using Fennetor.Core.Logging;
 using CommunityToolkit.Mvvm.Messaging;
@@ -24,8 +26,11 @@ namespace Base.Ui.WPF.ViewModel
 
         private const string OptionsName = "MainWindowOptions";
 
-        public ShellViewModel(IMainControlViewModel mainControl, IOptionsSaver optionsSaver)
+        public ShellViewModel(IMainControlViewModel mainControl, IOptionsSaver optionsSaver, ITutorialPanelViewModelFactory tutorialPanelFactory)
         {
+            // The main window's panel is the one that takes up a started tour.
+            TutorialPanel = tutorialPanelFactory.CreateViewModel();
+            (TutorialPanel as TutorialPanelViewModel)?.SetIsMainWindowPanel(true);
             _optionsSaver = optionsSaver;
             _mainControl = mainControl;
             // Assigned before DisplayName so the shell shows the main control as its content from
@@ -40,6 +45,19 @@ namespace Base.Ui.WPF.ViewModel
         }
 
         public ICommand WindowClosingCommand { get; }
+
+        public ITutorialPanelViewModel TutorialPanel { get; }
+
+        /// <summary>
+        /// Tours start with the main window, and only when the program was started with the
+        /// -tutorial switch.
+        /// </summary>
+        protected override void OnFirstTimeViewLoaded()
+        {
+            base.OnFirstTimeViewLoaded();
+            if (TutorialHelper.IsTutorialAvailable)
+                TutorialHelper.StartTutorial();
+        }
 
         public BaseWindowOptions LoadWindowOptions()
         {
