@@ -54,5 +54,32 @@ namespace Security.Tests
             Assert.Equal(3, new Triage.Properties.Settings().EsHeapSizeGb);
             settings.Reload();
         }
+
+        [Fact]
+        public void AppRoot_IsPublishedWithOneTrailingSeparator()
+        {
+            // The start's first step publishes the application folder (here the portable path,
+            // which takes priority) in BecAppRootFolder.
+            string portable = System.Environment.GetEnvironmentVariable("EvidenceCenterPortablePath");
+            string published = System.Environment.GetEnvironmentVariable("BecAppRootFolder");
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "triage-root");
+            char separator = System.IO.Path.DirectorySeparatorChar;
+            try
+            {
+                System.Environment.SetEnvironmentVariable("EvidenceCenterPortablePath", folder);
+                AppRootInitializer.InitializeAppRootFolder();
+                Assert.Equal(folder + separator, System.Environment.GetEnvironmentVariable("BecAppRootFolder"));
+
+                // A folder that already ends in a separator gets no second one.
+                System.Environment.SetEnvironmentVariable("EvidenceCenterPortablePath", folder + separator);
+                AppRootInitializer.InitializeAppRootFolder();
+                Assert.Equal(folder + separator, System.Environment.GetEnvironmentVariable("BecAppRootFolder"));
+            }
+            finally
+            {
+                System.Environment.SetEnvironmentVariable("EvidenceCenterPortablePath", portable);
+                System.Environment.SetEnvironmentVariable("BecAppRootFolder", published);
+            }
+        }
     }
 }
