@@ -68,7 +68,7 @@ public class WindowsDiskModel : IDiskModel
 	public IDiskInformation DetectDeviceInformation(string path)
 	{
 		IDiskInformation result = null;
-		string pathRoot = Path.GetPathRoot(path);
+		string pathRoot = System.IO.Path.GetPathRoot(path);
 		result = new DiskDeviceInformation(pathRoot, new Dictionary<string, string>());
 		return result;
 	}
