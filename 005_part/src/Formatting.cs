@@ -94,7 +94,7 @@ public static class ClipboardHelper
         }
         catch (System.Runtime.InteropServices.ExternalException)
         {
-            ((Fennetor.Core.Logging.IBasicLogger)AppServices.GetLogger()).Trace("Copy to clipboard failed", System.Array.Empty<object>());
+            ((Fennetor.Core.Logging.IBasicLogger)AppServices.PrimaryStore).Trace("Copy to clipboard failed", System.Array.Empty<object>());
         }
     }
 }
