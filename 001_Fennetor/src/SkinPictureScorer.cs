@@ -40,16 +40,16 @@ public sealed class SkinPictureScorer : IPictureCollection, IPictureEvaluator<IP
 		if (!data.IsValid())
 		{
 			Accumulator.FailureOccurred();
-			data.LogError((IBasicLogger)Logger, file.FilePath);
+			data.Load((IBasicLogger)Logger, file.FilePath);
 			return;
 		}
 
-		Bitmap bitmap = data.GetBitmap();
+		Bitmap bitmap = data.Bitmap();
 		try
 		{
 			if (bitmap == null)
 			{
-				data.LogError((IBasicLogger)Logger, file.FilePath);
+				data.Load((IBasicLogger)Logger, file.FilePath);
 				return;
 			}
 

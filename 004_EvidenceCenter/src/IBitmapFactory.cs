@@ -3,10 +3,11 @@ using System.IO;
 using FileInfo = Fennetor.IO.FileInfo;
 
 /// <summary>
-/// Opens pictures from a stream or a file of the case as <see cref="IBitmapSession"/>s.
+/// Opens pictures from a stream, a file or a picture of the case as <see cref="IBitmapSession"/>s.
 /// </summary>
 public interface IBitmapFactory : IDisposable
 {
     IBitmapSession Create(string name, Stream stream);
     IBitmapSession CreateFromFile(FileInfo file);
+    IBitmapSession CreateFromPicture(EvidenceCenter.DataModel.Images.View.IPicture picture);
 }
