@@ -26,5 +26,5 @@ public interface ITreeMenuDataProvider
   Func<IEnumerable<IDbFile>> GetFilesToCopy { get; set; }
   IMasterDetailEntity GetMasterDetailEntity();
 
-  IEnumerable<FileSystemEntry> FileSystemEntries { get;}
+  IEnumerable<IFileSystemEntry> FileSystemEntries { get;}
 }
