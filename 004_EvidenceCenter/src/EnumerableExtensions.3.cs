@@ -147,7 +147,7 @@ public static partial class EnumerableExtensions {
 
 	[ExcludeFromCodeCoverage]
 	public static IEnumerable<T> DistinctBy<T>(this IEnumerable<T> source, Func<T, T, bool> equals) where T : IKeyAbstraction {
-		return source.Distinct(new DelegateEqualityComparer2<T>(equals));
+		return source.Distinct(new DelegateEqualityComparer<T>(equals, item => item.Id.GetHashCode()));
 	}
 
 	public static IEnumerable<T> IntersectSets<T>(this IEnumerable<IEnumerable<T>> sources, IEqualityComparer<T> comparer = null) {
