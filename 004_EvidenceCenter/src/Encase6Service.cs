@@ -208,7 +208,7 @@ public class CacheEntry3 : SessionBase
         count = value;
     }
 
-    public Locator ToLocator()
+    public Uri ToLocator()
     {
         // The locator is built from the value stored by SetDescription, so it is null until that
         // setter has run.

@@ -88,7 +88,7 @@ public class SessionBase
     /// Builds a new locator from the current title on every call. Through a SessionSettings
     /// reference, the hiding ToLocator returns its stored string instead.
     /// </summary>
-    public lu6 ToLocator()
+    public Uri ToLocator()
     {
         return LocatorFactory.a(this.GetTitle());
     }
