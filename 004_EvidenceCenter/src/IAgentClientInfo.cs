@@ -16,9 +16,4 @@ public interface IAgentClientInfo : IConnectedClientInfo, IKeyAbstraction
 	string AgentVersion { get; }
 	bool IsOnline();
 	DateTime ConnectedAtUtc();
-	string HardwareId { get; }
-	/// <summary>
-	/// Whether tracing is switched on for this client.
-	/// </summary>
-	bool IsTraceEnabled { get; }
 }

@@ -72,7 +72,7 @@ public abstract class StoreBase : ITransactionWriter
             () => onDone(index, offset));
     }
 
-    protected static void VisitGroupsCounted<T>(IEnumerable<IGrouping<int, T>> groups, Action<T> onStart, Action<T> onGroupStart, Action<T> onItem, Action<int, T, int, int, int> onGroupEnd, Action<int, int, int> onDone) where T : IOrderedItem
+    protected static void VisitItemsCounted<T>(IEnumerable<IGrouping<int, T>> groups, Action<T> onStart, Action<T> onGroupStart, Action<T> onItem, Action<int, T, int, int, int> onGroupEnd, Action<int, int, int> onDone) where T : IOrderedItem
     {
         int counter = 0;
         int subtotal = 0;
@@ -141,7 +141,7 @@ public abstract class StoreBase : ITransactionWriter
             () => onDone(index, offset));
     }
 
-    protected static void VisitAndCountItems<T>(IEnumerable<T> items, Action<T> onFirst, Action<T> onItem, Action<int, int, int> onDone) where T : IOrderedItem
+    protected static void VisitItemsCounted<T>(IEnumerable<T> items, Action<T> onFirst, Action<T> onItem, Action<int, int, int> onDone) where T : IOrderedItem
     {
         int count = 0;
         VisitItemsIndexed(
@@ -159,6 +159,6 @@ public abstract class StoreBase : ITransactionWriter
     {
         // An empty per-item callback still lets the count run, so onCounts receives the total item
         // count.
-        VisitAndCountItems(items, onFirst, item => { }, onCounts);
+        VisitItemsCounted(items, onFirst, item => { }, onCounts);
     }
 }

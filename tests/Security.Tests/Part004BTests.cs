@@ -24,7 +24,7 @@ public class Part004BTests {
         public override void Persist(IDatabaseSession session, IDbTransaction transaction) { }
 
         public void Walk(IEnumerable<Item> items) {
-            VisitGroupsCounted(
+            VisitItemsCounted(
                 items?.GroupBy(i => i.Group),
                 first => Calls.Add("start"),
                 first => Calls.Add("group " + first.Group),

@@ -21,6 +21,13 @@ namespace EvidenceCenter.Base.Acquisition.Remote
 
 		RemoteAgentOsType OsPlatform { get; }
 
+		string HardwareId { get; }
+
+		/// <summary>
+		/// Whether tracing is switched on for this client.
+		/// </summary>
+		bool IsTraceEnabled { get; }
+
 		string TempFolder { get; }
 	}
 }
