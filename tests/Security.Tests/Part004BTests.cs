@@ -78,6 +78,33 @@ public class Part004BTests {
         Assert.Equal(Antlr4.Runtime.TokenConstants.Eof, lexer.NextToken().Type);
     }
 
+    // Background jobs: a job registered with the task manager runs its body on a worker thread with
+    // a progress reporter, and its waiter gets the body's result once the manager completes it.
+    [Fact]
+    public void BackgroundJobRunsThroughTheTaskManagerAndReturnsItsResult() {
+#pragma warning disable 618
+        var manager = TaskManager.Instance;
+        var started = new List<string>();
+        EventHandler<SourceEventArgs> onStarted = (sender, e) => started.Add("started");
+        manager.TaskStarted += onStarted;
+        try {
+            ILogSource seen = null;
+            var job = new BackgroundJob(context => { seen = context; return 42; }, "answer", null);
+
+            JobEventArgs done = job.RunAndWait();
+
+            Assert.Equal(42, done.GetStatus().Payload);
+            Assert.Same(job, done.GetOwner());
+            Assert.IsType<ProgressReporter>(seen);
+            Assert.Same(done.GetStatus(), job.WaitForStatus());
+            Assert.Equal(new[] { "started" }, started);
+            Assert.False(manager.HasActiveTasks);
+        } finally {
+            manager.TaskStarted -= onStarted;
+        }
+#pragma warning restore 618
+    }
+
     [Fact]
     public void StoreGroupWalkCallsNothingForNoItems() {
         var walk = new GroupWalk();
