@@ -91,7 +91,7 @@ public class TaskManager : BaseCircularDependey<TaskManager>
 		{
 			progress.AttachSource(task);
 			if (track)
-				progress.AddProgressChanged((sender, e) => RaiseStateChanged(task, e));
+				progress.ProgressChanged += (sender, e) => RaiseStateChanged(task, e);
 			result = task.GetScope().Invoke(progress);
 			status = progress.GetStatus();
 		}
@@ -105,7 +105,7 @@ public class TaskManager : BaseCircularDependey<TaskManager>
 			return;
 
 		SafeInvoker.RunFilteredWithLogger((IBasicLogger) AppServices.SecondaryStore,
-			() => TaskStateChanged(this, new TableItemEventArgs(task, args.Context(), args.Id(), args.Path(), args.Message(), args.Data())),
+			() => TaskStateChanged(this, new TableItemEventArgs(task, args.Context, args.Id, args.Path, args.Message, args.Data)),
 			null, null, false);
 	}
 
