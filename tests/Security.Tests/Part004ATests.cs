@@ -148,4 +148,21 @@ public class Part004ATests {
         Assert.Equal(WelrafenImageType.Combined, ImageSerializer.MergeImages(new[] { older, newer }).Type);
         Assert.Empty(ImageSerializer.MergeImages(new WelrafenImage[0]).Backups);
     }
+
+    // Background tasks: a job started through the task manager runs its work on its own thread and
+    // hands the work's result to the completion callback and to the waiters.
+    [Fact]
+    public void BackgroundJobHandsItsResultToTheCallbackAndTheWaiters() {
+        TaskInfo seen = null;
+        var signal = new ManualResetEventSlim();
+        BackgroundJob job = TaskManager.Instance.StartTask(new ExportSettings(context => 6 * 7), "answer",
+            info => { seen = info; signal.Set(); }, userInterruptable: true);
+
+        TaskInfo done = job.WaitForStatus();
+        Assert.True(signal.Wait(10000));
+        Assert.Equal(42, done.Payload);
+        Assert.Same(job, seen.Source);
+        Assert.Equal(42, seen.Payload);
+        Assert.False(TaskManager.Instance.HasActiveTasks);
+    }
 }
