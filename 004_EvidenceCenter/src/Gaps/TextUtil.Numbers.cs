@@ -2,7 +2,7 @@ using System;
 using System.Globalization;
 
 /// <summary>
-/// Number and byte texts as the stores and logs write them, and the prefix test the URL and
+/// Number texts as the stores and logs write them, and the prefix test the URL and
 /// MIME checks use.
 /// </summary>
 public static partial class TextUtil
@@ -13,25 +13,6 @@ public static partial class TextUtil
     public static string l(int value) => ToInvariantString(value);
 
     public static string ToInvariantString(int value) => value.ToString(CultureInfo.InvariantCulture);
-
-    /// <summary>
-    /// The bytes as hex pairs joined by the separator (none when null), in upper or lower case;
-    /// null for no bytes. E.g. { 0x0A, 0xFF } with "-" gives "0A-FF" in upper case.
-    /// </summary>
-    public static string FormatBytes(byte[] bytes, string separator, bool upperCase)
-    {
-        if (bytes == null)
-            return null;
-        string pairFormat = upperCase ? "X2" : "x2";
-        var text = new System.Text.StringBuilder(bytes.Length * (2 + (separator ?? string.Empty).Length));
-        for (int i = 0; i < bytes.Length; i++)
-        {
-            if (i > 0 && separator != null)
-                text.Append(separator);
-            text.Append(bytes[i].ToString(pairFormat, CultureInfo.InvariantCulture));
-        }
-        return text.ToString();
-    }
 
     /// <summary>
     /// Whether the text starts with the prefix, ignoring case; a null text or prefix never matches.
