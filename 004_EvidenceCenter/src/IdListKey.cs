@@ -26,7 +26,7 @@ public class IdListKey : SearchItem2, IRebuildable, IRecordInitializer<IdListKey
 		}
 	}
 
-	public override string GroupPath() => string.Empty;
+	public override string GroupPath => string.Empty;
 
 	/// <summary>
 	/// Bookmark field names are appended to the base set so the reader passed to

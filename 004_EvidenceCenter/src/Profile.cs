@@ -451,7 +451,7 @@ public class Profile : DiskBackedEntity<Profile>, IEquatable<IProfile>, IProfile
         Encoding = AppServices.DefaultEncoding();
         // An id of -1 marks a profile that has not been saved. Equality and the not-stored file
         // checks treat ids of zero or below this way.
-        set_Id (-1);
+        Id = -1;
         HistoryStatus = ProfileHistoryStatus.NotExtracted;
         ShowContacts = false;
         // Each new profile gets a random 32-character hex hash, since format "N" drops the dashes.
@@ -776,7 +776,7 @@ public class Profile : DiskBackedEntity<Profile>, IEquatable<IProfile>, IProfile
     #endregion
 
     protected bool HasArtifacts {
-        get { return ProfileCountRecord.SetDiskId(get_Id()); }
+        get { return ProfileCountRecord.SetDiskId(Id); }
     }
 
     public bool IsPredefined {
@@ -908,7 +908,7 @@ public class Profile : DiskBackedEntity<Profile>, IEquatable<IProfile>, IProfile
             (int)ArtifactCategory.Option13,
             (int)ArtifactCategory.Option16
         };
-        ModelHelper.DeleteWhere("DbFile", SqlExpression.And(SqlExpression.Equal("ProfileId", get_Id(), null),
+        ModelHelper.DeleteWhere("DbFile", SqlExpression.And(SqlExpression.Equal("ProfileId", Id, null),
                     SqlExpression.Not(SqlExpression.InList("FileTypeId", keptFileTypes))));
     }
 
@@ -922,7 +922,7 @@ public class Profile : DiskBackedEntity<Profile>, IEquatable<IProfile>, IProfile
 
     private void RemoveFromFile() {
 
-        string caseDirPath = CaseStorage.GetCaseItemPath(Case, get_Id());
+        string caseDirPath = CaseStorage.GetCaseItemPath(Case, Id);
 
         // A profile with no case-folder directory has nothing to remove.
         if (!System.IO.Directory.Exists(caseDirPath)) {
@@ -953,7 +953,7 @@ public class Profile : DiskBackedEntity<Profile>, IEquatable<IProfile>, IProfile
         get {
             // Takes a snapshot first, since other threads may add entries at the same time. Only
             // entries whose id is still zero or below are returned.
-            return notStoredOriginFiles.ToArray().Select((i) => i.Value).Where((a) => a.get_Id() <= 0);
+            return notStoredOriginFiles.ToArray().Select((i) => i.Value).Where((a) => a.Id <= 0);
         }
     }
 
@@ -1021,7 +1021,7 @@ public class Profile : DiskBackedEntity<Profile>, IEquatable<IProfile>, IProfile
     /// apart by Equals.
     /// </summary>
     public override int GetHashCode() {
-        var hashCode = get_Id();
+        var hashCode = Id;
         return hashCode.GetHashCode();
     }
 
@@ -1030,7 +1030,7 @@ public class Profile : DiskBackedEntity<Profile>, IEquatable<IProfile>, IProfile
     }
 
     private void DeleteBookmarks() {
-        var sqlExpr = SqlExpression.Equal("ItemProfileId", get_Id(), null);
+        var sqlExpr = SqlExpression.Equal("ItemProfileId", Id, null);
         DbInstance.RunWithTransaction ((tr) => {
             ModelHelper.DeleteWhere(tr, "BookmarkedItem", sqlExpr);
             });
@@ -1040,8 +1040,8 @@ public class Profile : DiskBackedEntity<Profile>, IEquatable<IProfile>, IProfile
     /// and then a per-type subtype must all match.
     /// </summary>
     private static bool EqualsProfiles(Profile self, IProfile other) {
-        if (self.get_Id() > 0 && other.Id > 0) {
-            return self.get_Id() == other.Id;
+        if (self.Id > 0 && other.Id > 0) {
+            return self.Id == other.Id;
         }
         if (!TextUtil.m(self.Path, other.Path)) {
             return false;
@@ -1177,7 +1177,7 @@ public class Profile : DiskBackedEntity<Profile>, IEquatable<IProfile>, IProfile
     }
 
     public void Delete() {
-        ModelHelper.DeleteWhere(TableName, SqlExpression.Equal(IdColumnName, get_Id(), null));
+        ModelHelper.DeleteWhere(TableName, SqlExpression.Equal(IdColumnName, Id, null));
     }
 
     public void SetDisplayName(IDbTransaction tr, string displayName) {

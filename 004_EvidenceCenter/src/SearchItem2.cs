@@ -75,6 +75,12 @@ public class SearchItem2 : ProfileRecord2<SearchItem2>, IOkatoLocation, IKeyAbst
 		return this.keyAbstractionTypeField;
 	}
 
+	int IDatabaseItem2.ItemId { get => GetPrimaryId(); set => SetPrimaryId(value); }
+
+	KeyAbstractionType IDatabaseItem2.ItemType => GetAbstractionType();
+
+	IKeyAbstraction IDatabaseItem2.KeyAbstraction => GetKeyAbstraction();
+
 	public void SetAbstractionType(KeyAbstractionType value)
 	{
 		this.keyAbstractionTypeField = value;

@@ -1,0 +1,11 @@
+using System;
+
+/// <summary>
+/// Builds the links media records hand out from their stored text: no text, no link.
+/// </summary>
+public static class LocatorFactory
+{
+    public static Uri p(string text) => text == null ? null : new Uri(text, UriKind.RelativeOrAbsolute);
+
+    public static Uri a(string title) => title == null ? null : new Uri(title, UriKind.RelativeOrAbsolute);
+}
