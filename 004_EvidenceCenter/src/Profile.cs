@@ -251,7 +251,7 @@ public class Profile : DiskBackedEntity<Profile>, IEquatable<IProfile>, IProfile
     }
 
     public void SaveAttachment(IAttachmentHost host, Attachment attachment, string defaultName, string extraType = "") {
-        string name = attachment.Name();
+        string name = attachment.Name;
         string fileName = string.IsNullOrWhiteSpace(defaultName) ? name : defaultName;
         // A blank attachment name replaces both the name and the file name with "Attachment", even
         // when defaultName was given.
@@ -259,7 +259,7 @@ public class Profile : DiskBackedEntity<Profile>, IEquatable<IProfile>, IProfile
             name = ATTACHMENT;
             fileName = name;
         }
-        string contentType = TextUtil.l(true, new string[] { attachment.Signature(), extraType });
+        string contentType = TextUtil.l(true, new string[] { attachment.Signature, extraType });
         // With no content type, the category is guessed from the attachment name instead.
         ArtifactCategory category = string.IsNullOrWhiteSpace(contentType)
             ? FileTypeResolver.GetFileTypeByPath(name)
@@ -268,7 +268,7 @@ public class Profile : DiskBackedEntity<Profile>, IEquatable<IProfile>, IProfile
         DbFile dbFile = CreateDbFile(fileName, category, contentType, data, CaseDataItemType.Data, null, name);
         // The recorded size comes from the attachment and overrides the length of the data read
         // above.
-        dbFile.FileSizeInBytes = (long)attachment.Flags();
+        dbFile.FileSizeInBytes = (long)attachment.Flags;
         host.AttachFile(dbFile);
     }
 
@@ -497,10 +497,10 @@ public class Profile : DiskBackedEntity<Profile>, IEquatable<IProfile>, IProfile
         var profileType = (ProfileType)DataReaderExtensions2.GetInt(reader, "ProfileTypeId");
         Profile profile = this;
         switch (profileType) {
-            case ProfileType.WmiEventSubscriptions:
+            case ProfileType.WMIEventSubscription:
                 profile = new WmiEventSubscriptionsProfile().InitializeByReader(dbEngine, reader, additionalArg);
                 break;
-            case ProfileType.Mac_Wireless:
+            case ProfileType.WirelessConfiguration:
                 profile = new WirelessConfigurationProfile().InitializeByReader(dbEngine, reader, additionalArg);
                 break;
             case ProfileType.LinkFile:
@@ -509,7 +509,7 @@ public class Profile : DiskBackedEntity<Profile>, IEquatable<IProfile>, IProfile
             case ProfileType.SigmaResults:
                 profile = new SigmaResultsProfile().InitializeByReader(dbEngine, reader, additionalArg);
                 break;
-            case ProfileType.Undefined_Image:
+            case ProfileType.Image:
                 profile = new ImageProfile().InitializeByReader(dbEngine, reader, additionalArg);
                 break;
             case ProfileType.RemoteConnection:
@@ -521,7 +521,7 @@ public class Profile : DiskBackedEntity<Profile>, IEquatable<IProfile>, IProfile
             case ProfileType.P2P:
                 profile = new P2PArtifactProfile().InitializeByReader(dbEngine, reader, additionalArg);
                 break;
-            case ProfileType.Notifications:
+            case ProfileType.Notification:
                 profile = new NotificationProfile().InitializeByReader(dbEngine, reader, additionalArg);
                 break;
             case ProfileType.VolatilityFileScan:
@@ -530,13 +530,13 @@ public class Profile : DiskBackedEntity<Profile>, IEquatable<IProfile>, IProfile
             case ProfileType.Video:
                 profile = new VideoProfile().InitializeByReader(dbEngine, reader, additionalArg);
                 break;
-            case ProfileType.WebClient:
+            case ProfileType.Browser:
                 profile = new BrowserProfile().InitializeByReader(dbEngine, reader, additionalArg);
                 break;
-            case ProfileType.Mail:
+            case ProfileType.MailClient:
                 profile = new MailProfile().InitializeByReader(dbEngine, reader, additionalArg);
                 break;
-            case ProfileType.EventLog:
+            case ProfileType.SystemEventLog:
                 profile = new SystemEventLogProfile().InitializeByReader(dbEngine, reader, additionalArg);
                 break;
             case ProfileType.VolatilityDllInfo:
@@ -545,10 +545,10 @@ public class Profile : DiskBackedEntity<Profile>, IEquatable<IProfile>, IProfile
             case ProfileType.YaraScanResults:
                 profile = new YaraScanResultsProfile().InitializeByReader(dbEngine, reader, additionalArg);
                 break;
-            case ProfileType.Thumbnails:
+            case ProfileType.Thumbnail:
                 profile = new ThumbnailProfile().InitializeByReader(dbEngine, reader, additionalArg);
                 break;
-            case ProfileType.CloudFiles:
+            case ProfileType.CloudFile:
                 profile = new CloudFileProfile().InitializeByReader(dbEngine, reader,
                     additionalArg);
                 break;
@@ -558,28 +558,28 @@ public class Profile : DiskBackedEntity<Profile>, IEquatable<IProfile>, IProfile
             case ProfileType.Registry:
                 profile = new RegistryProfile().InitializeByReader(dbEngine, reader, additionalArg);
                 break;
-            case ProfileType.Jumplist:
+            case ProfileType.JumpList:
                 profile = new JumpListProfile().InitializeByReader(dbEngine, reader, additionalArg);
                 break;
-            case ProfileType.Drone:
+            case ProfileType.DroneData:
                 profile = new DroneProfile().InitializeByReader(dbEngine, reader, additionalArg);
                 break;
-            case ProfileType.Prefetch:
+            case ProfileType.PrefetchFile:
                 profile = new PrefetchFileProfile().InitializeByReader(dbEngine, reader, additionalArg);
                 break;
-            case ProfileType.Password:
+            case ProfileType.EncryptedDocument:
                 profile = new PasswordProfile().InitializeByReader(dbEngine, reader, additionalArg);
                 break;
             case ProfileType.Document:
                 profile = new DocumentProfile().InitializeByReader(dbEngine, reader, additionalArg);
                 break;
-            case ProfileType.Mac_InstalledApps:
+            case ProfileType.InstalledApp:
                 profile = new InstalledAppsProfile().InitializeByReader(dbEngine, reader, additionalArg);
                 break;
-            case ProfileType.Chat:
+            case ProfileType.InstantMessenger:
                 profile = new ImProfile().InitializeByReader(dbEngine, reader, additionalArg);
                 break;
-            case ProfileType.InstalledApps:
+            case ProfileType.IosInstalledApp:
                 profile = new IosInstalledAppsProfile().InitializeByReader(dbEngine, reader, additionalArg);
                 break;
             case ProfileType.Audio:
@@ -588,7 +588,7 @@ public class Profile : DiskBackedEntity<Profile>, IEquatable<IProfile>, IProfile
             case ProfileType.VolatilityModules:
                 profile = new VolatilityModulesProfile().InitializeByReader(dbEngine, reader, additionalArg);
                 break;
-            case ProfileType.InstalledApplication:
+            case ProfileType.Application:
                 profile = new ApplicationProfile().InitializeByReader(dbEngine, reader, additionalArg);
                 break;
             case ProfileType.NetworkTraffic:
@@ -597,7 +597,7 @@ public class Profile : DiskBackedEntity<Profile>, IEquatable<IProfile>, IProfile
             case ProfileType.CommonFile:
                 profile = new CommonFileProfile().InitializeByReader(dbEngine, reader, additionalArg);
                 break;
-            case ProfileType.Autorun:
+            case ProfileType.AutorunApplication:
                 profile = new AutorunApplicationProfile().InitializeByReader(dbEngine, reader, additionalArg);
                 break;
             case ProfileType.GeneralPasswords:
@@ -1103,7 +1103,7 @@ public class Profile : DiskBackedEntity<Profile>, IEquatable<IProfile>, IProfile
             case HistoryType.Mac_Wireless:
                 // For Mac_Wireless, wireless configuration profiles must also share a
                 // configuration type. Any other profile type only needs the same ProfileTypeId.
-                if (other.ProfileTypeId == (int)ProfileType.Mac_Wireless) {
+                if (other.ProfileTypeId == (int)ProfileType.WirelessConfiguration) {
                     var thisWifi = self as WirelessConfigurationProfile;
                     var otherWifi = other as WirelessConfigurationProfile;
                     if (thisWifi == null || otherWifi == null) {
