@@ -343,11 +343,11 @@ namespace EvidenceCenter.DataModel.Geolocation
         {
             GeolocationDataId = Id;
             ParentType = (KeyAbstractionType) DataReaderExtensions2.GetInt(reader, GeolocationDataTypeColumn);
-            Latitude = DataReaderExtensions2.Get<double?>(reader, "Latitude");
-            Latitude2 = DataReaderExtensions2.Get<double?>(reader, "Latitude2");
-            Longitude = DataReaderExtensions2.Get<double?>(reader, "Longitude");
-            Longitude2 = DataReaderExtensions2.Get<double?>(reader, "Longitude2");
-            Altitude = DataReaderExtensions2.Get<double?>(reader, "Altitude");
+            Latitude = DataReaderExtensions2.GetValue<double?>(reader, "Latitude");
+            Latitude2 = DataReaderExtensions2.GetValue<double?>(reader, "Latitude2");
+            Longitude = DataReaderExtensions2.GetValue<double?>(reader, "Longitude");
+            Longitude2 = DataReaderExtensions2.GetValue<double?>(reader, "Longitude2");
+            Altitude = DataReaderExtensions2.GetValue<double?>(reader, "Altitude");
             Zoom = DataReaderExtensions2.GetInt(reader, "Zoom");
             LastTimeUtc = DataReaderExtensions2.GetDateTime(reader, TimeUtcColumn);
             LastTimeLocal = DataReaderExtensions2.GetDateTime(reader, TimeLocalColumn);

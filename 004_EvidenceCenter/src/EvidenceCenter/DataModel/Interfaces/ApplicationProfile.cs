@@ -489,7 +489,7 @@ namespace EvidenceCenter.DataModel.Interfaces
                                 // are dropped by contact Id, so two contact objects with the same
                                 // Id count once.
                                 ConversationData.AssociateContacts(smsEntries, EnumerableExtensions.DistinctBy(smsEntries.Select<SmsEntry, IContact>((SmsEntry x) => x.NotPersistentContact), (IContact x, IContact y) => x.Id == y.Id));
-                                writer.SaveArtifacts((IEnumerable<ISmsEntry>)smsEntries);
+                                writer.SaveSmsEntries((IEnumerable<ISmsEntry>)smsEntries);
                                 break;
                             }
                         case KeyAbstractionType.Call:
@@ -500,7 +500,7 @@ namespace EvidenceCenter.DataModel.Interfaces
                                 // link step sees.
                                 ConversationData.AssociateContacts(calls, EnumerableExtensions.DistinctBy(calls.Select<CallEntry, IContact>((CallEntry x) => x.NotPersistentContact), (IContact x, IContact y) => x.Id == y.Id));
                                 SaveContactItems(calls);
-                                writer.SaveArtifacts((IEnumerable<ICallEntry>)calls);
+                                writer.SaveCalls((IEnumerable<ICallEntry>)calls);
                                 break;
                             }
                         case KeyAbstractionType.VoiceMail:
@@ -508,7 +508,7 @@ namespace EvidenceCenter.DataModel.Interfaces
                                 IList<VoiceMailEntry> voiceMails = item.Cast<VoiceMailEntry>().ToList();
                                 ConversationData.AssociateContacts(voiceMails, EnumerableExtensions.DistinctBy(voiceMails.Select<VoiceMailEntry, IContact>((VoiceMailEntry x) => x.NotPersistentContact), (IContact x, IContact y) => x.Id == y.Id));
                                 dbFiles = SaveWithAttachments(voiceMails, writer);
-                                writer.SaveArtifacts((IEnumerable<IVoiceMailEntry>)voiceMails);
+                                writer.SaveVoiceMails((IEnumerable<IVoiceMailEntry>)voiceMails);
                                 break;
                             }
                         case KeyAbstractionType.Conversation:
@@ -537,14 +537,14 @@ namespace EvidenceCenter.DataModel.Interfaces
                                     ArtifactEntry.SaveAll(AppServices.GetPrimaryFilter(), dbTransaction, list);
                                     dbFiles = AttachmentHolder.SaveAll(dbTransaction, list, writer);
                                 });
-                                writer.SaveArtifacts((IEnumerable<INoteEntry>)notes);
+                                writer.SaveNotes((IEnumerable<INoteEntry>)notes);
                                 break;
                             }
                         case KeyAbstractionType.InstalledApplication:
                             {
                                 IList<InstalledApplication> applications = item.Cast<InstalledApplication>().ToList();
                                 SaveItems(applications);
-                                writer.SaveArtifacts((IEnumerable<IInstalledApplication>)applications);
+                                writer.SaveInstalledApplications((IEnumerable<IInstalledApplication>)applications);
                                 break;
                             }
                         case KeyAbstractionType.Video:
@@ -578,14 +578,14 @@ namespace EvidenceCenter.DataModel.Interfaces
                             {
                                 IList<PaymentFavorite> favorites = item.Cast<PaymentFavorite>().ToList();
                                 SaveItems(favorites);
-                                writer.SaveArtifacts((IEnumerable<IPaymentFavorite>)favorites);
+                                writer.SavePaymentFavorites((IEnumerable<IPaymentFavorite>)favorites);
                                 break;
                             }
                         case KeyAbstractionType.CreditCard:
                             {
                                 IList<CreditCard> creditCards = item.Cast<CreditCard>().ToList();
                                 SaveItems(creditCards);
-                                writer.SaveArtifacts((IEnumerable<ICreditCard>)creditCards);
+                                writer.SaveCreditCards((IEnumerable<ICreditCard>)creditCards);
                                 break;
                             }
                         case KeyAbstractionType.CalendarEvent:
@@ -596,28 +596,28 @@ namespace EvidenceCenter.DataModel.Interfaces
                                     AppServices.GetPrimaryFilter().ModelHelper.InsertEnumerableInTransaction(dbTransaction, list);
                                     ArtifactEntry.SaveAll(AppServices.GetPrimaryFilter(), dbTransaction, list);
                                 });
-                                writer.SaveArtifacts((IEnumerable<ICalendarEvent>)calendarEvents);
+                                writer.SaveCalendarEvents((IEnumerable<ICalendarEvent>)calendarEvents);
                                 break;
                             }
                         case KeyAbstractionType.NetworkConnection:
                             {
                                 IList<NetworkConnection> connections = item.Cast<NetworkConnection>().ToList();
                                 SaveItems(connections);
-                                writer.SaveArtifacts((IEnumerable<INetworkConnection>)connections);
+                                writer.SaveNetworkConnections((IEnumerable<INetworkConnection>)connections);
                                 break;
                             }
                         case KeyAbstractionType.BitcoinAddress:
                             {
                                 IList<BitcoinAddressArtifact> addresses = item.Cast<BitcoinAddressArtifact>().ToList();
                                 SaveItems(addresses);
-                                writer.SaveArtifacts((IEnumerable<IBitcoinAddressArtifact>)addresses);
+                                writer.SaveBitcoinAddresses((IEnumerable<IBitcoinAddressArtifact>)addresses);
                                 break;
                             }
                         case KeyAbstractionType.BlockchainPayment:
                             {
                                 IList<BlockchainPayment> payments = item.Cast<BlockchainPayment>().ToList();
                                 SaveItems(payments);
-                                writer.SaveArtifacts((IEnumerable<IBlockchainPayment>)payments);
+                                writer.SaveBlockchainPayments((IEnumerable<IBlockchainPayment>)payments);
                                 break;
                             }
                         case KeyAbstractionType.Geolocation:
@@ -627,70 +627,70 @@ namespace EvidenceCenter.DataModel.Interfaces
                             {
                                 IList<GeolocationData> geolocations = item.Cast<GeolocationData>().ToList();
                                 SaveItems(geolocations);
-                                writer.SaveArtifacts((IEnumerable<IGeolocationData>)geolocations);
+                                writer.SaveGeolocations((IEnumerable<IGeolocationData>)geolocations);
                                 break;
                             }
                         case KeyAbstractionType.TaxiRide:
                             {
                                 IList<TaxiRideEntry> taxiRides = item.Cast<TaxiRideEntry>().ToList();
                                 SaveTaxiRides(taxiRides);
-                                writer.SaveArtifacts((IEnumerable<ITaxiRideEntry>)taxiRides);
+                                writer.SaveTaxiRides((IEnumerable<ITaxiRideEntry>)taxiRides);
                                 break;
                             }
                         case KeyAbstractionType.DownloadedFile:
                             {
                                 IList<DownloadedFile> downloads = item.Cast<DownloadedFile>().ToList();
                                 SaveItems(downloads);
-                                writer.SaveArtifacts((IEnumerable<IDownloadedFile>)downloads);
+                                writer.SaveDownloadedFiles((IEnumerable<IDownloadedFile>)downloads);
                                 break;
                             }
                         case KeyAbstractionType.HeartRate:
                             {
                                 IList<HeartRate> heartRates = item.Cast<HeartRate>().ToList();
                                 SaveItems(heartRates);
-                                writer.SaveArtifacts((IEnumerable<IHeartRate>)heartRates);
+                                writer.SaveHeartRates((IEnumerable<IHeartRate>)heartRates);
                                 break;
                             }
                         case KeyAbstractionType.Sleep:
                             {
                                 IList<Sleep> sleeps = item.Cast<Sleep>().ToList();
                                 SaveItems(sleeps);
-                                writer.SaveArtifacts((IEnumerable<ISleep>)sleeps);
+                                writer.SaveSleepRecords((IEnumerable<ISleep>)sleeps);
                                 break;
                             }
                         case KeyAbstractionType.DroneInfo:
                             {
                                 IList<DroneInfo> drones = item.Cast<DroneInfo>().ToList();
                                 SaveItems(drones);
-                                writer.SaveArtifacts((IEnumerable<IDroneInfo>)drones);
+                                writer.SaveDroneInfos((IEnumerable<IDroneInfo>)drones);
                                 break;
                             }
                         case KeyAbstractionType.Track:
                             {
                                 IList<Track> tracks = item.Cast<Track>().ToList();
                                 SaveTracks(tracks);
-                                writer.SaveArtifacts((IEnumerable<ITrack>)tracks);
+                                writer.SaveTracks((IEnumerable<ITrack>)tracks);
                                 break;
                             }
                         case KeyAbstractionType.Translation:
                             {
                                 IList<Translation> translations = item.Cast<Translation>().ToList();
                                 SaveItems(translations);
-                                writer.SaveArtifacts((IEnumerable<ITranslation>)translations);
+                                writer.SaveTranslations((IEnumerable<ITranslation>)translations);
                                 break;
                             }
                         case KeyAbstractionType.WebSession:
                             {
                                 IList<WebSession> webSessions = item.Cast<WebSession>().ToList();
                                 SaveWebSessions(webSessions);
-                                writer.SaveArtifacts((IEnumerable<IWebSession>)webSessions);
+                                writer.SaveWebSessions((IEnumerable<IWebSession>)webSessions);
                                 break;
                             }
                         case KeyAbstractionType.GeoFence:
                             {
                                 IList<GeoFence> geoFences = item.Cast<GeoFence>().ToList();
                                 SaveGeoFences(geoFences);
-                                writer.SaveArtifacts((IEnumerable<IGeoFence>)geoFences);
+                                writer.SaveGeoFences((IEnumerable<IGeoFence>)geoFences);
                                 break;
                             }
                     }

@@ -244,11 +244,11 @@ namespace EvidenceCenter.DataModel.SystemFiles
             WrittenTimeUtc = DataReaderExtensions2.GetDateTime(reader, "WrittenTimeUtc");
             // These five columns are read with Get<string> while the remaining text columns use
             // GetString; both produce the string property value.
-            ComputerName = DataReaderExtensions2.Get<string>(reader, "ComputerName");
-            SourceName = DataReaderExtensions2.Get<string>(reader, "SourceName");
-            UserSid = DataReaderExtensions2.Get<string>(reader, "UserSid");
-            Strings = DataReaderExtensions2.Get<string>(reader, "Strings");
-            Channel = DataReaderExtensions2.Get<string>(reader, "Channel");
+            ComputerName = DataReaderExtensions2.GetValue<string>(reader, "ComputerName");
+            SourceName = DataReaderExtensions2.GetValue<string>(reader, "SourceName");
+            UserSid = DataReaderExtensions2.GetValue<string>(reader, "UserSid");
+            Strings = DataReaderExtensions2.GetValue<string>(reader, "Strings");
+            Channel = DataReaderExtensions2.GetValue<string>(reader, "Channel");
             ProcessName = DataReaderExtensions2.GetString(reader, "ProcessName");
             Task = DataReaderExtensions2.GetString(reader, "Task");
             TaskName = DataReaderExtensions2.GetString(reader, "TaskName");
