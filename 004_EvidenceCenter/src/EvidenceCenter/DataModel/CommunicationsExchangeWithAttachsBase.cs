@@ -44,7 +44,7 @@ namespace EvidenceCenter.DataModel
 		{
 			get
 			{
-				return AttachsContainer.HasAttachments();
+				return AttachsContainer.HasAttachments;
 			}
 		}
 
@@ -52,7 +52,7 @@ namespace EvidenceCenter.DataModel
 		{
 			get
 			{
-				return AttachsContainer.Count();
+				return AttachsContainer.Count;
 			}
 		}
 
@@ -60,7 +60,7 @@ namespace EvidenceCenter.DataModel
 		{
 			get
 			{
-				return AttachsContainer.Names();
+				return AttachsContainer.Names;
 			}
 		}
 
@@ -84,7 +84,7 @@ namespace EvidenceCenter.DataModel
 		{
 			get
 			{
-				return AttachsContainer.Attachments();
+				return AttachsContainer.Attachments;
 			}
 		}
 

@@ -119,17 +119,17 @@ namespace EvidenceCenter.DataModel.ApplicationData
 
 		public bool HasAttachment
 		{
-			get { return AttachsContainer.HasAttachments(); }
+			get { return AttachsContainer.HasAttachments; }
 		}
 
 		public int AttachmentCount
 		{
-			get { return AttachsContainer.Count(); }
+			get { return AttachsContainer.Count; }
 		}
 
 		public string AttachmentFileName
 		{
-			get { return AttachsContainer.Names(); }
+			get { return AttachsContainer.Names; }
 		}
 
 		#endregion
@@ -156,7 +156,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
 
 		public IReadOnlyList<IDbFile> Attachs
 		{
-			get { return AttachsContainer.Attachments(); }
+			get { return AttachsContainer.Attachments; }
 		}
 
 		#endregion

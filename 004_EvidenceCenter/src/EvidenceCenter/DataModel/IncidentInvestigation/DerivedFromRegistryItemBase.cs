@@ -53,7 +53,7 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation {
             // The profile id is held in the inherited Flags slot of ProfileRecord2 and written
             // through its SetDiskId, so it shares storage with that base rather than having its
             // own field.
-            get { return ((ProfileRecord2<T>)this).Flags; }
+            get { return ((ProfileRecord2<T>)this).Flags(); }
             set { ((ProfileRecord2<T>)this).SetDiskId(value); }
         }
 
@@ -100,7 +100,7 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation {
         }
 
         int IOrderedItem.tz() {
-            return ((ProfileRecord2<T>)this).Flags;
+            return ((ProfileRecord2<T>)this).Flags();
         }
 
         void IOrderedItem.f5(int value) {
@@ -108,7 +108,7 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation {
         }
 
         int IOrderedItem.fc() {
-            return ((DiskBackedEntity<T>)this).Flags;
+            return ((DiskBackedEntity<T>)this).Flags();
         }
 
         void IOrderedItem.fj(int value) {
