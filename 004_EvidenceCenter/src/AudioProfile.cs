@@ -47,10 +47,10 @@ public class AudioProfile : FileProfileBase<EvidenceCenter.DataModel.Audio.Audio
     {
         // Progress jumps from 0 straight to 100 around the flush, because flushing the queue
         // reports no intermediate steps.
-        this.ReportTaskProgress(taskProgressHolder, "SavingData", 0);
+        this.ReportProgress(taskProgressHolder, "SavingData", 0);
         // Flushes queued audio items so they reach the database before the base history save.
         ResetPager();
-        this.ReportTaskProgress(taskProgressHolder, "SavingData", 100);
+        this.ReportProgress(taskProgressHolder, "SavingData", 100);
         base.SaveHistory(taskProgressHolder);
     }
 }

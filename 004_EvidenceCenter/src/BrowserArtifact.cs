@@ -68,7 +68,7 @@ public sealed class BrowserArtifact : AggregateCountRecord<BrowserArtifact>
 
 	public static string BuildWhereClause(int diskId, BrowserArtifactType type)
 	{
-		return AggregateCountRecord<BrowserArtifact>.GetParameterBinder().a(AggregateCountRecord<BrowserArtifact>.SetDiskId(diskId), AggregateCountRecord<BrowserArtifact>.GetParameterBinder().t(ProfileHolder.DecodeString(",", 12), type, null));
+		return AggregateCountRecord<BrowserArtifact>.GetParameterBinder().And(AggregateCountRecord<BrowserArtifact>.SetDiskId(diskId), AggregateCountRecord<BrowserArtifact>.GetParameterBinder().Equal(ProfileHolder.DecodeString(",", 12), type, null));
 	}
 
 	public static void Insert(IDbTransaction transaction, int diskId, int profileId, BrowserArtifactType type, int count)

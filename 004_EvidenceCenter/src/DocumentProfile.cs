@@ -35,7 +35,7 @@ public class DocumentProfile : FileProfileBase<Document>, IDocumentProfile, IPro
 
     public override void DeleteAllData(IProgressSink taskProgressHolder)
     {
-        this.ReportTaskProgress(taskProgressHolder, "DeletingProfileHistory", 0);
+        this.ReportProgress(taskProgressHolder, "DeletingProfileHistory", 0);
 
         // Metadata values must be deleted first, because their filter selects through DbFile rows
         // owned by this profile.
@@ -51,7 +51,7 @@ public class DocumentProfile : FileProfileBase<Document>, IDocumentProfile, IPro
         // AppServices.SecondaryStore.
         SafeInvoker.RunFilteredWithLogger((IBasicLogger) AppServices.SecondaryStore, new Action(SaveMeta_docs), null, null, false);
 
-        this.ReportTaskProgress(taskProgressHolder, "DeletingProfileHistory", 100);
+        this.ReportProgress(taskProgressHolder, "DeletingProfileHistory", 100);
     }
 
     /// <summary>
@@ -60,10 +60,10 @@ public class DocumentProfile : FileProfileBase<Document>, IDocumentProfile, IPro
     /// <param name="taskProgressHolder"></param>
     public override void SaveHistory(IProgressSink taskProgressHolder)
     {
-        this.ReportTaskProgress(taskProgressHolder, "SavingData", 0);
+        this.ReportProgress(taskProgressHolder, "SavingData", 0);
         // Flushes queued documents before the base history save so that the save includes them.
         base.ResetPager();
-        this.ReportTaskProgress(taskProgressHolder, "SavingData", 100);
+        this.ReportProgress(taskProgressHolder, "SavingData", 100);
 
         base.SaveHistory(taskProgressHolder);
     }

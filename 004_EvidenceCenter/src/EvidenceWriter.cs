@@ -586,8 +586,7 @@ public sealed class EvidenceWriter : IDisposable
 			GeneralCountRecord.SaveRecord(transaction, profile);
 			BrowserArtifact.SaveRecord(transaction, profile);
 			MetadataRecord.SaveRecord(transaction, profile);
-			// Increments the profile's count here. SaveProfileSummary saves the record instead.
-			ProfileCountRecord.IncrementCount(transaction, profile);
+			ProfileCountRecord.SaveRecord(transaction, profile);
 			OverviewRecord.SaveRecord(transaction, profile);
 			AlertItemRecord.DeleteProfile(transaction, profile);
 			ItemCountRecord.SaveRecord(transaction, profile);

@@ -55,7 +55,7 @@ public sealed class GeneralCountRecord : AggregateCountRecord<GeneralCountRecord
 	}
 
 	public static string BuildKey(int primaryId,int secondaryId) {
-		return GetParameterBinder().a(GetParameterBinder().t(PrimaryIdColumn,primaryId,null),GetParameterBinder().t(SecondaryIdColumn,secondaryId,null));
+		return GetParameterBinder().And(GetParameterBinder().Equal(PrimaryIdColumn,primaryId,null),GetParameterBinder().Equal(SecondaryIdColumn,secondaryId,null));
 	}
 
 	public static GeneralCountRecord Load(int primaryId,int secondaryId)

@@ -52,7 +52,7 @@ public sealed class IncidentCountRecord : AggregateCountRecord<IncidentCountReco
 	}
 
 	public static int CountByType(IncidentInvestigationType incidentType) {
-		return ExecuteCount(IncidentCountColumn, AggregateCountRecord<IncidentCountRecord>.GetParameterBinder().t(IncidentTypeIdColumn,incidentType,null),AlvTabNames.q,null);
+		return ExecuteCount(IncidentCountColumn, AggregateCountRecord<IncidentCountRecord>.GetParameterBinder().Equal(IncidentTypeIdColumn,incidentType,null),AlvTabNames.q,null);
 	}
 
 	public static void Insert(IDbTransaction transaction,int profileId,int primaryId,IncidentInvestigationType incidentType,int key)

@@ -56,12 +56,12 @@ public sealed class MailCountRecord : AggregateCountRecord<MailCountRecord>
     }
 
     public static int SetCount(int id) {
-        return ExecuteCount(MailCountColumn,AggregateCountRecord<MailCountRecord>.GetParameterBinder().t(EntityBase.IdColumnName,id,null),AlvTabNames.f,null);
+        return ExecuteCount(MailCountColumn,AggregateCountRecord<MailCountRecord>.GetParameterBinder().Equal(EntityBase.IdColumnName,id,null),AlvTabNames.f,null);
     }
 
     public static int SetDiskId(int mailFolderId)
     {
-        return ExecuteCount(MailCountColumn,AggregateCountRecord<MailCountRecord>.GetParameterBinder().t(MailFolderIdColumn,mailFolderId,null),AlvTabNames.f,null);
+        return ExecuteCount(MailCountColumn,AggregateCountRecord<MailCountRecord>.GetParameterBinder().Equal(MailFolderIdColumn,mailFolderId,null),AlvTabNames.f,null);
     }
 
     public static IReadOnlyDictionary<int, int> GetCountsWhere(IEnumerable<int> codes, Func<int, bool> consider)

@@ -122,11 +122,11 @@ public sealed class MetadataRecord : AggregateCountRecord<MetadataRecord> {
     }
 
     public static void SaveRecord(IDbTransaction dbTransaction, IProfile profile) {
-        AggregateCountRecord<MetadataRecord>.ExecuteInTransaction(dbTransaction, ProfileHolder.DecodeString("", 8), AggregateCountRecord<MetadataRecord>.GetParameterBinder().a(AggregateCountRecord<MetadataRecord>.GetProfileKey(profile), AggregateCountRecord<MetadataRecord>.GetParameterBinder().e(AggregateCountRecord<MetadataRecord>.GetParameterBinder().t(ProfileHolder.DecodeString("", 8), ProfileHolder.DecodeString("", 8), null))));
+        AggregateCountRecord<MetadataRecord>.ExecuteInTransaction(dbTransaction, ProfileHolder.DecodeString("", 8), AggregateCountRecord<MetadataRecord>.GetParameterBinder().And(AggregateCountRecord<MetadataRecord>.GetProfileKey(profile), AggregateCountRecord<MetadataRecord>.GetParameterBinder().Not(AggregateCountRecord<MetadataRecord>.GetParameterBinder().Equal(ProfileHolder.DecodeString("", 8), ProfileHolder.DecodeString("", 8), null))));
     }
 
     public static new void GetProfileKey(IProfile profile) {
-        AggregateCountRecord<MetadataRecord>.ExecuteNonQuery(ProfileHolder.DecodeString("", 10), AggregateCountRecord<MetadataRecord>.GetParameterBinder().a(AggregateCountRecord<MetadataRecord>.GetProfileKey(profile), AggregateCountRecord<MetadataRecord>.GetParameterBinder().t(ProfileHolder.DecodeString("", 10), ProfileHolder.DecodeString("", 10), null)));
+        AggregateCountRecord<MetadataRecord>.ExecuteNonQuery(ProfileHolder.DecodeString("", 10), AggregateCountRecord<MetadataRecord>.GetParameterBinder().And(AggregateCountRecord<MetadataRecord>.GetProfileKey(profile), AggregateCountRecord<MetadataRecord>.GetParameterBinder().Equal(ProfileHolder.DecodeString("", 10), ProfileHolder.DecodeString("", 10), null)));
     }
 
     public static void AddMetadataEntry(IDbTransaction dbTransaction, int artifactTypeId, int modeId, int caseId, int metadataFilterCount) {
@@ -136,7 +136,7 @@ public sealed class MetadataRecord : AggregateCountRecord<MetadataRecord> {
     }
 
     public static int CountByValue(string metadataValue) {
-        return AggregateCountRecord<MetadataRecord>.ExecuteCount(ProfileHolder.DecodeString("", 9), AggregateCountRecord<MetadataRecord>.GetParameterBinder().a(metadataValue, AggregateCountRecord<MetadataRecord>.GetParameterBinder().t(ProfileHolder.DecodeString("", 9), ProfileHolder.DecodeString("", 9), null)), ProfileHolder.DecodeString("", 9), null);
+        return AggregateCountRecord<MetadataRecord>.ExecuteCount(ProfileHolder.DecodeString("", 9), AggregateCountRecord<MetadataRecord>.GetParameterBinder().And(metadataValue, AggregateCountRecord<MetadataRecord>.GetParameterBinder().Equal(ProfileHolder.DecodeString("", 9), ProfileHolder.DecodeString("", 9), null)), ProfileHolder.DecodeString("", 9), null);
     }
 
     public enum LookupMode {

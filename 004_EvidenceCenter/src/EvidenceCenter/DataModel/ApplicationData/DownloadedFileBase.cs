@@ -12,7 +12,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
   /// Shared state and storage for downloaded-file records; all derived types share one table.
   /// </summary>
   [Serializable]
-  public abstract class DownloadedFileBase<T> : ArtifactModelBase<T>, IDownloadedFile
+  public abstract partial class DownloadedFileBase<T> : ArtifactModelBase<T>, IDownloadedFile
     where T : DownloadedFileBase<T>, new()
   {
     protected const string BrowserTypeFieldName = "BrowserType";

@@ -67,8 +67,8 @@ namespace EvidenceCenter.DataModel.Cloud
             // base deletion runs.
             EvidenceWriter.SaveProfileSummary(this);
 
-            Profile.l("DbFile", new[] { this }, "ProfileId");
-            l(taskProgressHolder, "DeletingProfileHistory", 100);
+            Profile.DeleteItemsByKey("DbFile", new[] { this }, "ProfileId");
+            ReportProgress(taskProgressHolder, "DeletingProfileHistory", 100);
 
             base.DeleteAllData(taskProgressHolder);
         }

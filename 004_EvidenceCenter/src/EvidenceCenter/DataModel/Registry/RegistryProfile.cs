@@ -177,13 +177,13 @@ namespace EvidenceCenter.DataModel.Registry
         public override void BeforeDelete()
         {
             // File rows for this profile are removed before the base delete runs.
-            Profile.l("DbFile", SqlExpression.Equal("ProfileId", Id, null));
+            Profile.DeleteRecords("DbFile", SqlExpression.Equal("ProfileId", Id, null));
             base.BeforeDelete();
         }
         
         private void DeleteProfileHistory(IProgressSink progressSink)
         {
-            l(progressSink, "DeletingProfileHistory", 0);
+            ReportProgress(progressSink, "DeletingProfileHistory", 0);
             IDatabaseSession session = AppServices.GetPrimaryFilter();
             SqlRepository repository = session.ModelHelper;
             SqlExpressionBuilder expressions = session.SqlExpression;
@@ -202,7 +202,7 @@ namespace EvidenceCenter.DataModel.Registry
                 repository.DeleteWhere(dbT, "RegistryArtifact", expressions.In("RegistryFileId", "SELECT Id FROM DbFile WHERE ProfileId = " + TextUtil.l(Id)));
                 repository.DeleteByKeysInTransaction(dbT, "GeolocationData", "ProfileId", new[] { this });
             });
-            l(progressSink, "DeletingProfileHistory", 100);
+            ReportProgress(progressSink, "DeletingProfileHistory", 100);
 
             // Base data is deleted only after the registry-specific rows, which reference this
             // profile's files.

@@ -21,7 +21,7 @@ namespace EvidenceCenter.DataModel.SystemFiles
         {
             base.BeforeDelete();
 
-            Profile.DeleteAllByValue("DbFile", new LinkFileProfile[]
+            Profile.DeleteItemsByKey("DbFile", new LinkFileProfile[]
             {
                 this
             }, "ProfileId");
@@ -34,7 +34,7 @@ namespace EvidenceCenter.DataModel.SystemFiles
         {
             this.ReportProgress(taskProgressHolder, "DeletingProfileHistory", 0);
 
-            Profile.DeleteAllByValue("MetaPropertyValue", new LinkFileProfile[]
+            Profile.DeleteItemsByKey("MetaPropertyValue", new LinkFileProfile[]
             {
                 this
             }, "ProfileId");

@@ -54,15 +54,15 @@ namespace EvidenceCenter.DataModel.SystemFiles
 
         public override void DeleteAllData(IProgressSink taskProgressHolder)
         {
-            l(taskProgressHolder, "DeletingProfileHistory", 0);
+            ReportProgress(taskProgressHolder, "DeletingProfileHistory", 0);
             // Stored notification rows keyed by this profile's id go first, before the base class
             // clears the profile's own data.
-            Profile.l("NotificationArtifact", new NotificationProfile[] { this }, "ProfileId");
+            Profile.DeleteItemsByKey("NotificationArtifact", new NotificationProfile[] { this }, "ProfileId");
             // Failures here are handled by the invoker rather than thrown, so the base deletion
             // and the 100% report still run.
             SafeInvoker.RunFilteredWithLogger(DbEngineProvider.h(), this.ClearRelatedData, null, null, false);
             base.DeleteAllData(taskProgressHolder);
-            l(taskProgressHolder, "DeletingProfileHistory", 100);
+            ReportProgress(taskProgressHolder, "DeletingProfileHistory", 100);
         }
 
         public override int ProfileTypeId

@@ -21,7 +21,7 @@ namespace EvidenceCenter.DataModel.SystemFiles
         {
             base.BeforeDelete();
             // Stored file rows for this profile are removed before the profile itself is deleted.
-            Profile.l("DbFile", new PrefetchFileProfile[] { this }, "ProfileId");
+            Profile.DeleteItemsByKey("DbFile", new PrefetchFileProfile[] { this }, "ProfileId");
         }
 
         /// <summary>
@@ -30,9 +30,9 @@ namespace EvidenceCenter.DataModel.SystemFiles
         /// </summary>
         public override void DeleteAllData(IProgressSink taskProgressHolder)
         {
-            l(taskProgressHolder, "DeletingProfileHistory", 0);
-            Profile.l("MetaPropertyValue", new PrefetchFileProfile[] { this }, "ProfileId");
-            l(taskProgressHolder, "DeletingProfileHistory", 100);
+            ReportProgress(taskProgressHolder, "DeletingProfileHistory", 0);
+            Profile.DeleteItemsByKey("MetaPropertyValue", new PrefetchFileProfile[] { this }, "ProfileId");
+            ReportProgress(taskProgressHolder, "DeletingProfileHistory", 100);
         }
 
         public override int ProfileTypeId

@@ -1,0 +1,64 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+
+/// <summary>
+/// Number and text conversions under the short names the evidence code calls them by. Numbers
+/// are written in the invariant culture, as stored values are; the name comparisons are
+/// NameMatcher's rules.
+/// </summary>
+public static partial class TextUtil
+{
+    public static string l(int value) => NameMatcher.l(value);
+
+    public static string l(short value) => NameMatcher.l(value);
+
+    public static string l(long value) => value.ToString(CultureInfo.InvariantCulture);
+
+    public static string l(int? value) => value.HasValue ? l(value.Value) : null;
+
+    public static string l(double? value) => value.HasValue ? value.Value.ToString(CultureInfo.InvariantCulture) : null;
+
+    public static string l(DateTime value) => value.ToString(CultureInfo.InvariantCulture);
+
+    public static string ToText(int value) => l(value);
+
+    public static string ToInvariantString(int value) => l(value);
+
+    /// <summary>Index of value in text from start, ignoring case (NameMatcher.l).</summary>
+    public static int l(string text, string value, int start) => NameMatcher.l(text, value, start);
+
+    /// <summary>Each of the given characters in text is replaced by the replacement.</summary>
+    public static string l(string text, char[] characters, char replacement)
+    {
+        if (string.IsNullOrEmpty(text))
+            return text;
+        char[] result = text.ToCharArray();
+        for (int i = 0; i < result.Length; i++)
+        {
+            if (Array.IndexOf(characters, result[i]) >= 0)
+                result[i] = replacement;
+        }
+        return new string(result);
+    }
+
+    /// <summary>The parts joined by the separator.</summary>
+    public static string l(string separator, string[] parts) => string.Join(separator, parts);
+
+    /// <summary>The format filled with the arguments, in the invariant culture.</summary>
+    public static string l(string format, object[] args) => string.Format(CultureInfo.InvariantCulture, format, args);
+
+    /// <summary>
+    /// The first of the values that has text; with skipBlank, values of white space only are
+    /// passed over too. Null when none has.
+    /// </summary>
+    public static string l(bool skipBlank, string[] values)
+    {
+        return values.FirstOrDefault(value => skipBlank ? !string.IsNullOrWhiteSpace(value) : !string.IsNullOrEmpty(value));
+    }
+
+    public static bool x(string text, string prefix) => NameMatcher.x(text, prefix);
+
+    public static bool AreEqualIgnoringCase(string first, string second) => NameMatcher.AreEqual(first, second);
+}
