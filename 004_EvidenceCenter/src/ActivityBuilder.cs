@@ -97,7 +97,7 @@ public sealed class ActivityBuilder<T> where T : IContactConnection
         IContact secondContact;
         // A sent conversation is counted as owner to other; a received one as other to owner, so
         // the first id is always the sending side.
-        if (aConversation.IsSent == IsSentType.Sent)
+        if (aConversation.IsSent == IsSentType.Outgoing)
         {
             firstContact = ownerContact;
             secondContact = otherContact;
@@ -151,7 +151,7 @@ public sealed class ActivityBuilder<T> where T : IContactConnection
             }
             int fromId;
             int toId;
-            if (call.IsSent == IsSentType.Sent)
+            if (call.IsSent == IsSentType.Outgoing)
             {
                 fromId = notPersistentContact.Id;
                 toId = contact.Id;

@@ -328,7 +328,7 @@ public sealed class ArtifactBuilder : StoreBase
     // adds three records.
     foreach (ICounterPair pair in loggerPictureItem.PictureClusterPairs)
     {
-      var rslt = new MetadataRecord(((IOrderedItem)loggerPictureItem).fc(), ((IOrderedItem)loggerPictureItem).tz(), ClusteringResultCacheValue, pair.Total().ToString())
+      var rslt = new MetadataRecord(((IOrderedItem)loggerPictureItem).fc(), ((IOrderedItem)loggerPictureItem).tz(), ClusteringResultCacheValue, pair.Total.ToString())
       {
         FileTypeId = (int)((IDbFile)loggerPictureItem).DbFileType,
         ArtifactTypeId = loggerPictureItem.Id

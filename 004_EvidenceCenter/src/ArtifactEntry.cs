@@ -51,7 +51,7 @@ public sealed class ArtifactEntry : IVolumeInfo
         {
             return string.Empty;
         }
-        string artifactPath = owner.Summary;
+        string artifactPath = owner.Summary();
         // The new entry is attached to the artifact before the database write, so it is attached
         // even when the later write is skipped.
         Artifact.b(new ArtifactEntry(artifactPath));

@@ -90,7 +90,7 @@ internal static class ArtifactPathFactory
         {
             return artifactPath;
         }
-        string diskPath = disk.Path;
+        string diskPath = disk.DeviceName();
         // When the disk path is a prefix, it is cut off: with a disk path "V:" and "V:\a.txt", the
         // result is "\a.txt". The comparison uses the current culture.
         if (artifactPath.StartsWith(diskPath))

@@ -212,9 +212,9 @@ public static class BinaryValueConverter
         {
             case SupportedConverterTypes.Default:
             case SupportedConverterTypes.AsciiString:
-                return Encoding.ASCII.GetString(endianness == Endianness.BigEndian ? binaryValue : binaryValue.Reverse().ToArray());
+                return Encoding.ASCII.GetString(endianness == Endianness.BigEndian ? binaryValue : Enumerable.Reverse(binaryValue).ToArray());
             case SupportedConverterTypes.UnicodeString:
-                return Encoding.Unicode.GetString(endianness == Endianness.BigEndian ? binaryValue : binaryValue.Reverse().ToArray());
+                return Encoding.Unicode.GetString(endianness == Endianness.BigEndian ? binaryValue : Enumerable.Reverse(binaryValue).ToArray());
             case SupportedConverterTypes.SignedByte:
                 return EndianConverter.ToSByte(binaryValue[0]);
             case SupportedConverterTypes.UnsignedByte:
@@ -300,12 +300,12 @@ public static class BinaryValueConverter
             case SupportedConverterTypes.WebKitChromeTime:
                 return DecodeWebkitChromeTime(binaryValue, endianness);
             case SupportedConverterTypes.IPv4:
-                return DecodeIPv4(endianness == Endianness.BigEndian ? binaryValue : binaryValue.Reverse().ToArray());
+                return DecodeIPv4(endianness == Endianness.BigEndian ? binaryValue : Enumerable.Reverse(binaryValue).ToArray());
             case SupportedConverterTypes.IPv6:
-                return DecodeIPv6(endianness == Endianness.BigEndian ? binaryValue : binaryValue.Reverse().ToArray());
+                return DecodeIPv6(endianness == Endianness.BigEndian ? binaryValue : Enumerable.Reverse(binaryValue).ToArray());
             case SupportedConverterTypes.Base64:
                 {
-                    var base64Text = Encoding.ASCII.GetString(endianness == Endianness.BigEndian ? binaryValue : binaryValue.Reverse().ToArray());
+                    var base64Text = Encoding.ASCII.GetString(endianness == Endianness.BigEndian ? binaryValue : Enumerable.Reverse(binaryValue).ToArray());
                     if (!IsBase64String(base64Text))
                         return null;
                     try
@@ -320,7 +320,7 @@ public static class BinaryValueConverter
             case SupportedConverterTypes.PicturePreview:
                 if (endianness == Endianness.BigEndian)
                     return binaryValue;
-                return binaryValue.Reverse().ToArray();
+                return Enumerable.Reverse(binaryValue).ToArray();
             default:
                 throw new NotSupportedException();
         }

@@ -96,7 +96,7 @@ internal sealed class CacheItemReader : ProfileRepository
         }
 
         int offset = 0;
-        string query = string.Format(AllItemsQuery, GetCurrentProfile().a()?.Replace("'", "''"));
+        string query = string.Format(AllItemsQuery, GetCurrentProfile().GetKey()?.Replace("'", "''"));
         // The lambda captures offset by reference, so each row gets the count of rows yielded
         // before it: 0, 1, 2 in Id order, matching the OFFSET used by FindEntry.
         Func<IDataReader, EvidenceStore> mapper = reader => CreateRecord(offset, reader, this);

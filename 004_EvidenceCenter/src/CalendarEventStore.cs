@@ -56,7 +56,7 @@ internal sealed class CalendarEventStore : ProfileRepository {
         var hash = DataReaderExtensions.GetString(reader, "Hash");
         var profile = artifactPropertiesAccessor.LoadProfile(hash);
         var artifact = new EvidenceStore {
-            Record = RecordQueries.GetRecord(profile.GetRecordId())
+            Record = RecordQueries.GetRecord(profile.GetDataTypeId())
         };
         // The position passed in is stored on the entry, so FindEntry and EnumerateEntries must
         // agree on what a position means.
@@ -116,7 +116,7 @@ internal sealed class CalendarEventStore : ProfileRepository {
         // yielded: 0 for the first row, 1 for the second. Incrementing before the factory ran
         // would shift every position by one.
         foreach (var artifact in ReadEntries(
-            string.Format(ArtifactsQuery, Escape(GetCurrentProfile().GetHash())),
+            string.Format(ArtifactsQuery, Escape(GetCurrentProfile().GetKey())),
             reader => CreateEntry(index, reader, this))) {
             index++;
             yield return artifact;

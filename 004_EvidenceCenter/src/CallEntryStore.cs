@@ -117,7 +117,7 @@ internal sealed class CallEntryStore : ProfileRepository
         }
 
         int index = 0;
-        string sql = string.Format(callSQLiteSqstr, EscapeLiteral(GetCurrentProfile().GetHashFromTag()));
+        string sql = string.Format(callSQLiteSqstr, EscapeLiteral(GetCurrentProfile().GetKey()));
         // The lambda captures the variable index, not its current value, so the number each record
         // gets depends on when ReadEntries calls the transform relative to the increment below.
         foreach (var itm in ReadEntries(sql, r => Transform(index, r, this)))

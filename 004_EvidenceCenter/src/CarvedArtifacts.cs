@@ -103,10 +103,10 @@ public static partial class CarvedArtifacts
         // Strips the parent image path as a prefix: a parent path "D:\img.e01" of length 10 and a
         // disk path "D:\img.e01\part1" yield "\part1". A parent path longer than the disk path
         // falls through and keeps the full path.
-        if (parent.Path.Length <= path.Length)
-            return path.Remove(0, parent.Path.Length);
+        if (parent.DeviceName().Length <= path.Length)
+            return path.Remove(0, parent.DeviceName().Length);
 
-        return disk.Path;
+        return disk.DeviceName();
     }
 
     private static string GetProfilePath(IProfile profile)
@@ -122,8 +122,8 @@ public static partial class CarvedArtifacts
 
         // Same prefix removal as for disks; a profile path shorter than its disk path is returned
         // unchanged.
-        if (profile.Disk.Path.Length <= ((CoreProfile)profile).Path.Length)
-            return ((CoreProfile)profile).Path.Remove(0, profile.Disk.Path.Length);
+        if (profile.Disk.DeviceName().Length <= ((CoreProfile)profile).Path.Length)
+            return ((CoreProfile)profile).Path.Remove(0, profile.Disk.DeviceName().Length);
 
         return ((CoreProfile)profile).Path;
     }
@@ -142,7 +142,7 @@ public static partial class CarvedArtifacts
         // yields null, and the file entry is then appended with no parent.
         var entry = volumeInfo as ArtifactEntry;
         if (entry != null)
-            return entry.Metadata().ToView();
+            return entry.Metadata.ToView();
 
         return null;
     }

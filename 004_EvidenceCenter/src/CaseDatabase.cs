@@ -595,9 +595,9 @@ public sealed class CaseDatabase : IExportWriter, IDisposable
         private readonly string _path;
         private readonly long _size;
         private readonly int _id = -1;
-        private readonly DateTime _fct = DateParser.DefaultValue;
-        private readonly DateTime _mt = DateParser.DefaultValue;
-        private readonly DateTime _at = DateParser.DefaultValue;
+        private readonly DateTime _fct = DateParser.DefaultValue();
+        private readonly DateTime _mt = DateParser.DefaultValue();
+        private readonly DateTime _at = DateParser.DefaultValue();
         private readonly string _textPreview;
         private readonly int _pageCount;
         private readonly bool _isSaved;

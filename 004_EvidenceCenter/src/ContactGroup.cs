@@ -317,7 +317,7 @@ public class ContactGroup : IContactOwner, IDbFileHolder
     public bool ContainsAnyId(HashSet<int> ids) => Contacts().Any(contact => ids.Contains(contact.Id));
     public ContactGroup Filter(ContactIndex index, IMatchCriteria criteria)
     {
-        if (criteria.IsEmpty())
+        if (criteria.IsEmpty)
             return this;
         return new ContactGroup(this, index, criteria);
     }

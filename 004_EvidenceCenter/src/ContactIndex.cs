@@ -127,7 +127,7 @@ public class ContactIndex
 
 	public ContactIndex Filter(IMatchCriteria criteria)
 	{
-		if (criteria.IsEmpty())
+		if (criteria.IsEmpty)
 		{
 			// Empty criteria return this same instance rather than a copy, so later LoadItems
 			// calls affect both.

@@ -120,7 +120,7 @@ internal sealed class ConversationRepository : ProfileRepository
   /// </summary>
   private static IEnumerable<EvidenceStore> LoadAttachments(ProfileRecord profile, DatabaseConnector connector, int conversationId)
   {
-    ConversationRepository repository = connector.CaseRecords();
+    ConversationRepository repository = connector.CaseRecords;
     foreach (EvidenceStore item in repository.fileSource.QueryFiles(profile, repository.GetTableName(), string.Format(ProfileFilter, profile.GetId()), reader => ConversationRepository.MatchesConversation(reader, conversationId)))
     {
       yield return item;
@@ -181,7 +181,7 @@ internal sealed class ConversationRepository : ProfileRepository
   /// </summary>
   private static IEnumerable<EvidenceStore> LoadAvatar(ProfileRecord profile, DatabaseConnector connector, int avatarId)
   {
-    ConversationRepository repository = connector.CaseRecords();
+    ConversationRepository repository = connector.CaseRecords;
     foreach (EvidenceStore item in repository.fileSource.QueryFiles(profile, repository.GetTableName(), string.Format(ProfileFilter, profile.GetId()), reader => ConversationRepository.MatchesId(reader, avatarId)))
     {
       yield return item;

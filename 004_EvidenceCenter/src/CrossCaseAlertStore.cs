@@ -338,7 +338,7 @@ public class CrossCaseAlertStore : IProfileSession, IDisposable
 			ItemType = diskSearchItem.GetAbstractionType(),
 			ItemId = diskSearchItem.GetPrimaryId(),
 			ProfileId = diskSearchItem.GetBaseId(),
-			DiskId = diskSearchItem.Flags,
+			DiskId = diskSearchItem.Flags(),
 			SearchItemId = diskSearchItem.Id,
 			CaseGuid = caseGuid,
 			TextSnippet = diskSearchItem.GetTextSnippet(),

@@ -16,7 +16,7 @@ using Fennetor.Core.DataModel.Encryption;
 using Fennetor.Core.Logging;
 using EvidenceCenter;
 using Contact = EvidenceCenter.DataModel.Contact;
-using DeviceKind = Fennetor.IO.Handles.DeviceType;
+using DiskDeviceKind = Fennetor.IO.Handles.DeviceType;
 using EncryptionStatusKind = Fennetor.IO.Handles.EncryptionStatus;
 
 /// <summary>
@@ -346,8 +346,8 @@ public sealed class DiskSource : EntityBase<DiskSource>, IVolume, IKeyAbstractio
         DeviceType(type);
         // A dynamic disk descriptor's XML child is treated as a raw image rather than another
         // descriptor.
-        if (parentSource != null && parentSource.DiskType == DeviceKind.VMWareDynamicDiskDescriptor && TextUtil.i(sourcePath, ".xml")) {
-            DeviceType(DeviceKind.VMWareDynamicDiskDescriptorAsRawImage);
+        if (parentSource != null && parentSource.DeviceType() == DiskDeviceKind.VMWareDynamicDiskDescriptor && TextUtil.i(sourcePath, ".xml")) {
+            DeviceType(DiskDeviceKind.VMWareDynamicDiskDescriptorAsRawImage);
         }
 
         EncryptionStatus(EncryptionStatusKind.NotDetected);
@@ -373,7 +373,7 @@ public sealed class DiskSource : EntityBase<DiskSource>, IVolume, IKeyAbstractio
         SetParentId(DataReaderExtensions2.GetInt(reader, "ParentId"));
         SetPath(DataReaderExtensions2.GetString(reader, "Path"));
         SetSize(DataReaderExtensions2.GetInt(reader, "Size"));
-        DeviceType((DeviceKind) DataReaderExtensions2.GetInt(reader, "DiskType"));
+        DeviceType((DiskDeviceKind) DataReaderExtensions2.GetInt(reader, "DiskType"));
         Location((DiskLocation) DataReaderExtensions2.GetInt(reader, "RootSourceLocation"));
         CaseId(DataReaderExtensions2.GetInt(reader, "CaseId"));
         SmartRamEnabled(DataReaderExtensions2.GetBool(reader, "SmartRamEnabled"));
@@ -524,8 +524,8 @@ public sealed class DiskSource : EntityBase<DiskSource>, IVolume, IKeyAbstractio
                 parentSource = parentSource.Parent;
             }
 
-            var diskType = source.DiskType;
-            if (diskType == DeviceKind.PhysicalDrive || diskType == DeviceKind.Volume) {
+            var diskType = source.DeviceType();
+            if (diskType == DiskDeviceKind.PhysicalDrive || diskType == DiskDeviceKind.Volume) {
                 // Drives and volumes count as accessible only if a byte provider can be opened; it
                 // is disposed at once.
                 using (var byteProvider = source.Bytes()) {
@@ -539,8 +539,8 @@ public sealed class DiskSource : EntityBase<DiskSource>, IVolume, IKeyAbstractio
 
             // A path counts as accessible if it is either an existing file or an existing
             // directory.
-            if (!File.Exists(source.Path)) {
-                return Directory.Exists(source.Path);
+            if (!File.Exists(source.DeviceName())) {
+                return Directory.Exists(source.DeviceName());
             }
 
             return true;
@@ -548,10 +548,10 @@ public sealed class DiskSource : EntityBase<DiskSource>, IVolume, IKeyAbstractio
         catch (Exception exc) {
             if (GetLogger() != null) {
                 if (GetLogger().IsTraceEnabled) {
-                    GetLogger().LogError("Source '{0}' is not accessible", exc, source.Path);
+                    GetLogger().LogError("Source '{0}' is not accessible", exc, source.DeviceName());
                 }
                 else {
-                    ((IBasicLogger)GetLogger()).LogMessage("Source '{0}' is not accessible", source.Path);
+                    ((IBasicLogger)GetLogger()).LogMessage("Source '{0}' is not accessible", source.DeviceName());
                 }
             }
 
@@ -583,13 +583,13 @@ public sealed class DiskSource : EntityBase<DiskSource>, IVolume, IKeyAbstractio
     public bool IsEncrypted()
     {
         switch (DeviceType()) {
-            case DeviceKind.BlackberryBackup:
-            case DeviceKind.BlackberryProc:
-            case DeviceKind.DdExtProc:
-            case DeviceKind.SamsungCwmBackup:
-            case DeviceKind.TWRPImage:
-            case DeviceKind.AndroidBackup:
-            case DeviceKind.EncryptedBackup:
+            case DiskDeviceKind.BlackberryBackup:
+            case DiskDeviceKind.BlackberryProc:
+            case DiskDeviceKind.DdExtProc:
+            case DiskDeviceKind.SamsungCwmBackup:
+            case DiskDeviceKind.TWRPImage:
+            case DiskDeviceKind.AndroidBackup:
+            case DiskDeviceKind.EncryptedBackup:
                 return true;
         }
 
@@ -599,11 +599,11 @@ public sealed class DiskSource : EntityBase<DiskSource>, IVolume, IKeyAbstractio
     public bool IsSupportedImage()
     {
         switch (DeviceType()) {
-            case DeviceKind.BlackberryBackup:
-            case DeviceKind.BlackberryProc:
-            case DeviceKind.DdExtProc:
-            case DeviceKind.SamsungCwmBackup:
-            case DeviceKind.EncryptedBackup:
+            case DiskDeviceKind.BlackberryBackup:
+            case DiskDeviceKind.BlackberryProc:
+            case DiskDeviceKind.DdExtProc:
+            case DiskDeviceKind.SamsungCwmBackup:
+            case DiskDeviceKind.EncryptedBackup:
                 return true;
         }
 
@@ -628,7 +628,7 @@ public sealed class DiskSource : EntityBase<DiskSource>, IVolume, IKeyAbstractio
     private DiskHandleDescription CreateHandleDescription()
     {
         var devicePath = DeviceName();
-        if (DeviceType() == DeviceKind.LogicalDrive) {
+        if (DeviceType() == DiskDeviceKind.LogicalDrive) {
             // A logical drive path keeps only its first character as the drive letter, for example
             // "E:\data" becomes \\.\E:.
             devicePath = string.Format(DrivePathFormat, devicePath.FirstOrDefault());
@@ -669,18 +669,18 @@ public sealed class DiskSource : EntityBase<DiskSource>, IVolume, IKeyAbstractio
         IBasicLogger basicLogger = AppServices.SecondaryStore;
         foreach (IVolumeInfo2 volume in GetPartitions()) {
             var volumeInfo = volume.NativeInfo();
-            var volumeDecryption = volume.Decryption();
+            var volumeDecryption = volume.Decryption;
             // If the whole volume cannot be decrypted its partitions are skipped, since they
             // cannot be reached.
             if (volumeDecryption != null &&
                 DiskModel.SetWholeDriveEncryptionPwd(handle, ref volumeInfo, volumeDecryption, out _) == EncryptionStatusKind.Encrypted) {
                 basicLogger.LogError(
                     "Cannot decrypt volume {0}:{1}:{2} on source {3} with the stored credentials",
-                    volume.Label(), volume.Offset(), volume.SystemType(), DeviceName());
+                    volume.Label, volume.Offset, volume.SystemType, DeviceName());
                 continue;
             }
 
-            foreach (var partition in volume.Volumes().OfType<VolumePartition2>()) {
+            foreach (var partition in volume.Volumes.OfType<VolumePartition2>()) {
                 var partitionDecryption = partition.DecryptionParameters();
                 if (partitionDecryption == null) {
                     continue;
@@ -690,7 +690,7 @@ public sealed class DiskSource : EntityBase<DiskSource>, IVolume, IKeyAbstractio
                 if (DiskModel.SetVolumePartitionPassword(handle, partitionInfo, partitionDecryption, out _) == EncryptionStatusKind.Encrypted) {
                     basicLogger.LogError(
                         "Cannot decrypt partition {0}:{1}:{2} on source {3} with the stored credentials",
-                        partition.Capacity(), partition.Length(), volume.SystemType(), DeviceName());
+                        partition.Capacity(), partition.Length(), volume.SystemType, DeviceName());
                 }
             }
         }
@@ -714,8 +714,8 @@ public sealed class DiskSource : EntityBase<DiskSource>, IVolume, IKeyAbstractio
         }
 
         switch (DeviceType()) {
-            case DeviceKind.PhysicalDrive:
-            case DeviceKind.Volume:
+            case DiskDeviceKind.PhysicalDrive:
+            case DiskDeviceKind.Volume:
                 return DeviceName();
         }
 

@@ -90,7 +90,7 @@ internal static class ElasticsearchLauncher
 		var pathConf = Path.Combine(esClusterWorkingDirectory, "config");
 		var classPath = Path.Combine(esHomePath, "lib", "*");
 
-		var indexId = esServerSettings.Id();
+		var indexId = esServerSettings.Id;
 
 		// A settings object with an empty Id cannot give a cluster name, so the start is refused.
 		if (indexId.Equals(Guid.Empty))

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using EvidenceCenter.Base;
 using EvidenceCenter.Database;
+using EvidenceCenter.Helpers;
 
 /// <summary>
 /// Column names and row layout for evidence items. The named constants let other code refer to a

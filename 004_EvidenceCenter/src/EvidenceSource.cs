@@ -159,7 +159,7 @@ public class EvidenceSource
         }
         else
         {
-            DeviceType diskType = volume.DiskType;
+            DeviceType diskType = volume.DeviceType();
             // Paths on sparse anonymous images are never rewritten.
             if (diskType == DeviceType.DISK_TYPE_IMAGE_ANON_SPARSE)
             {

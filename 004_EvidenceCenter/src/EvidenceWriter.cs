@@ -619,7 +619,7 @@ public sealed class EvidenceWriter : IDisposable
 		}
 		// The filter expression is built completely before the transaction starts. Only the two
 		// writes run inside the transaction.
-		string text = ResourceLookup.Translate("MetadataValue", ArtifactBuilder.MapFeatureLabel(detection.Name()));
+		string text = ResourceLookup.Translate("MetadataValue", ArtifactBuilder.MapFeatureLabel(detection.Name));
 		string filterExpression = ResourceLookup.ApplyDefault(ResourceLookup.Translate("MetadataDbField", "DetectionResultCacheValue"), text);
 		// A fresh Guid per call makes the key unique, so concurrent calls never share an id set.
 		// The "N" format gives 32 hex digits with no hyphens, for example

@@ -42,7 +42,7 @@ sealed class FavoriteRepository : ProfileRepository {
     static EvidenceStore CreateFavorite(int offset, IDataReader reader, ProfileRepository repository) {
         var hash = DataReaderExtensions.GetString(reader, "Hash");
         var profile = repository.LoadProfile(hash);
-        var record = new EvidenceStore {Record = RecordQueries.GetRecord(profile.l())};
+        var record = new EvidenceStore {Record = RecordQueries.GetRecord(profile.GetDataTypeId())};
 
         record.AddInteger(ArtifactKind3.Kind0, offset);
         record.AddEnum(ArtifactKind3.Kind3, KeyAbstractionType.Artifact);
@@ -80,7 +80,7 @@ sealed class FavoriteRepository : ProfileRepository {
 
         // The lambda reads num when it runs, not when it is created. If rows are built one at a
         // time, the first gets 0, the second 1, and so on.
-        var records = ReadEntries(string.Format(ProfileFavoritesQuery, EscapeLiteral(GetCurrentProfile().a())), p => CreateFavorite(num, p, this));
+        var records = ReadEntries(string.Format(ProfileFavoritesQuery, EscapeLiteral(GetCurrentProfile().GetKey())), p => CreateFavorite(num, p, this));
 
         foreach (var record in records) {
             num++;

@@ -104,7 +104,7 @@ public sealed class RegistryRecordArtifact : RegistryItemFactoryBase {
     public static EvidenceCenter.DataModel.Registry.ItemBase CreateFromRegistryRecord(INamedItem record) {
         // The record's Path supplies both the item path and the Filepath column, and its Title
         // fills ApplicationName; a null record throws before any item is built.
-        EvidenceCenter.DataModel.Registry.ItemBase item = RegistryItemFactoryBase.CreateRegistryItem(record.Name, record.Description(), record.Path(), record.Created, record.Size, record.Length);
+        EvidenceCenter.DataModel.Registry.ItemBase item = RegistryItemFactoryBase.CreateRegistryItem(record.Name, record.Description, record.Path, record.Created, record.Size, record.Length);
         item.ArtifactType = ArtifactKind.Kind33;
         item.SetColumnValue(EvidenceCenter.Base.Registry.RegistryColumnId.Filepath, record.Path);
         item.SetColumnValue(EvidenceCenter.Base.Registry.RegistryColumnId.ApplicationName, record.Title);

@@ -40,7 +40,7 @@ sealed class TypedUrlQuery : ProfileRepository
 
         var entry = new EvidenceStore
         {
-            Record = RecordQueries.GetRecord(profile.l()),
+            Record = RecordQueries.GetRecord(profile.GetDataTypeId()),
         };
 
         entry.AddInteger(ArtifactKind3.Kind0, A_0);
@@ -77,7 +77,7 @@ sealed class TypedUrlQuery : ProfileRepository
 
         // The index is captured by the lambda, so each entry gets the count of entries yielded
         // before it. Position 0 is the first row by Id, matching the OFFSET that FindEntry uses.
-        foreach (var entry in ReadEntries(string.Format(SelectByProfileQuery, Quote(GetCurrentProfile().a())), reader => CreateEntry(index, reader, this)))
+        foreach (var entry in ReadEntries(string.Format(SelectByProfileQuery, Quote(GetCurrentProfile().GetKey())), reader => CreateEntry(index, reader, this)))
         {
             index++;
             yield return entry;

@@ -39,7 +39,7 @@ internal sealed class FileFieldProvider : IFileItemProvider, IProfileItemProvide
 		IEnumerable<IArtifactMeta> components = textItems ?? dbFile.GetStreams();
 		foreach (var i in components)
 		{
-			string fragment = i.Comment();
+			string fragment = i.Comment;
 			if (string.IsNullOrEmpty(fragment) == false)
 				result.AppendLine(fragment);
 		}

@@ -476,5 +476,5 @@ public sealed class FileSystemRecord : DiskBackedEntity<FileSystemRecord>, IDisk
 
     private static string OffsetColumn(DbEngine dbEngine) => ColumnNames.OffsetColumnName(dbEngine);
 
-    int IDisk.DiskId => Flags;
+    int IDisk.DiskId => Flags();
 }

@@ -292,8 +292,8 @@ public static class FileUtils
 
     public static string ResolveDevicePath(IVolume volume, string path)
     {
-        if (volume.DiskType == DeviceType.VFS)
-            return Path.Combine(volume.Path, path.TrimStart(Path.DirectorySeparatorChar));
+        if (volume.DeviceType() == DeviceType.VFS)
+            return Path.Combine(volume.DeviceName(), path.TrimStart(Path.DirectorySeparatorChar));
 
         var fs = PathHelper.GetFileSystem(path);
         if (fs == null)

@@ -75,7 +75,7 @@ sealed class FormValueCache : ProfileRepository {
 			yield break;
 		}
 		var index = 0;
-		foreach (var et in this.ReadEntries(string.Format(EnumerateQuery, EscapeLiteral(this.GetCurrentProfile().a())), e => FormValueCache.ReadEntry(index, e, this))) {
+		foreach (var et in this.ReadEntries(string.Format(EnumerateQuery, EscapeLiteral(this.GetCurrentProfile().GetKey())), e => FormValueCache.ReadEntry(index, e, this))) {
 			index++;
 			yield return et;
 		}

@@ -60,9 +60,9 @@ public static class GeolocationMapExport
         }
         if (points.Count > 0)
         {
-            string firstNames = string.Join("", points.Select(point => point.FirstName()));
-            string lastNames = string.Join("", points.Select(point => point.LastName()));
-            string ids = string.Join("", points.Select(point => string.Format("[{0}]", point.Id())));
+            string firstNames = string.Join("", points.Select(point => point.FirstName));
+            string lastNames = string.Join("", points.Select(point => point.LastName));
+            string ids = string.Join("", points.Select(point => string.Format("[{0}]", point.Id)));
             string pointsTrack = $"[{"__pointsData__"}, [{firstNames}], [{lastNames}], [{ids}], {""}]";
             tracks.Add(pointsTrack);
         }
@@ -87,7 +87,7 @@ public static class GeolocationMapExport
         }))
         {
             IContactRecord lastRecord = list.LastOrDefault();
-            IGeolocationData previous = lastRecord?.Geolocation();
+            IGeolocationData previous = lastRecord?.Geolocation;
             if (!LocationLinks.HasCoordinates(point))
                 continue;
             if (point.IsWithinDistance(previous, PointTolerance))
@@ -96,9 +96,9 @@ public static class GeolocationMapExport
             list.Add(new PointEntry(pointIndex, point, owner));
             ++pointIndex;
         }
-        string firstNames = string.Join("", list.Select(item => item.FirstName()));
-        string lastNames = string.Join("", list.Select(item => item.LastName()));
-        string ids = string.Join("", list.Select(item => string.Format("[{0}]", item.Id())));
+        string firstNames = string.Join("", list.Select(item => item.FirstName));
+        string lastNames = string.Join("", list.Select(item => item.LastName));
+        string ids = string.Join("", list.Select(item => string.Format("[{0}]", item.Id)));
         list.ForEach(new Action<IContactRecord>(records.Add));
         return $"[{"__pointsData__"}, [{firstNames}], [{lastNames}], [{ids}], {""}{NextTrackColor()}{""}]";
     }

@@ -56,7 +56,7 @@ internal sealed class InstalledApplicationReader : ProfileRepository
     public override IEnumerable<EvidenceStore> EnumerateEntries()
     {
         int num = 0;
-        foreach (EvidenceStore item in ReadEntries(string.Format(AllRecordsQuery, EscapeLiteral(GetCurrentProfile().a())), (IDataReader reader) => CreateRecord(num, reader, this)))
+        foreach (EvidenceStore item in ReadEntries(string.Format(AllRecordsQuery, EscapeLiteral(GetCurrentProfile().GetKey())), (IDataReader reader) => CreateRecord(num, reader, this)))
         {
             num = checked(num + 1);
             yield return item;

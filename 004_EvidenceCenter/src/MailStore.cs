@@ -124,7 +124,7 @@ internal sealed class MailStore : ProfileRepository
             yield break;
         }
 
-        MailStore store = databases.SummaryView();
+        MailStore store = databases.SummaryView;
         ProfileRecord profile = store.LoadProfile(key);
         // A key that no longer loads a profile yields an empty child list.
         if (profile == null)
@@ -214,7 +214,7 @@ internal sealed class MailStore : ProfileRepository
 
     private static IEnumerable<EvidenceStore> EnumerateMailFiles(ProfileRecord profile, DatabaseConnector databases, int mailId)
     {
-        MailStore store = databases.SummaryView();
+        MailStore store = databases.SummaryView;
         // The file source is queried for all files of the profile. Only rows whose MailId matches
         // this mail are kept.
         foreach (EvidenceStore file in store.fileSource.QueryFiles(profile, store.GetTableName(), string.Format(OriginProfileFilter, (object)profile.GetId()), reader => HasMailId(reader, mailId)))
@@ -237,7 +237,7 @@ internal sealed class MailStore : ProfileRepository
             return 0;
         }
 
-        MailStore store = databases.SummaryView();
+        MailStore store = databases.SummaryView;
         string query = string.Format(FolderSelect, (object)profile.GetId());
         int index = 0;
         // index counts every row, so the matching row reports its position in the full list.

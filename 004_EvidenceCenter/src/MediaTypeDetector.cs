@@ -56,11 +56,11 @@ public static class MediaTypeDetector
         }
 
         // Entries with a NaN score are ignored; any remaining entry makes the file Video.
-        var videoInfo = metadataOutput.Entries().Where(s => !double.IsNaN(s.GetScore()));
+        var videoInfo = metadataOutput.Entries.Where(s => !double.IsNaN(s.GetScore()));
 
         if (videoInfo.Any())
             fileMediaType = FileMediaType.Video;
-        else if (metadataOutput.Targets().Count > 0)
+        else if (metadataOutput.Targets.Count > 0)
             fileMediaType = FileMediaType.Audio;
         else
             fileMediaType = FileMediaType.Unknown;

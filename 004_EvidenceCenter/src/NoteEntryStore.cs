@@ -86,7 +86,7 @@ internal sealed class NoteEntryStore : ProfileRepository
 	{
 		// The store is taken from the connector when the resolver runs, so files are queried only
 		// when the enumeration is consumed.
-		NoteEntryStore store = connector.UserTable();
+		NoteEntryStore store = connector.UserTable;
 		IEnumerable<EvidenceStore> files = store.fileSource.QueryFiles(profile, store.GetTableName(), string.Format(OriginFilter, profile.GetId()), reader => MatchesNote(reader, noteId));
 		foreach (EvidenceStore file in files)
 		{

@@ -83,7 +83,7 @@ internal sealed class NotificationArtifactRepository : ProfileRepository
     if (this.GetCurrentProfile() == null)
       yield break;
     int index = 0;
-    string sql = string.Format(NotificationArtifactRepository.SelectByProfileSql, (object) EscapeSqlLiteral(this.GetCurrentProfile().a()));
+    string sql = string.Format(NotificationArtifactRepository.SelectByProfileSql, (object) EscapeSqlLiteral(this.GetCurrentProfile().GetKey()));
     // The lambda reads index when each row is built, so rows get 0, 1, 2 in Id order, matching the
     // offsets FindEntry accepts.
     foreach (EvidenceStore entry in this.ReadEntries(sql, (Func<IDataReader, EvidenceStore>) (reader => NotificationArtifactRepository.ReadRecord(index, reader, (ProfileRepository) this))))

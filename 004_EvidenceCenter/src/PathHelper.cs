@@ -14,7 +14,7 @@ public static class PathHelper
 
     public static string ResolvePath(string path, IVolume volume)
     {
-        return ResolveForDevice(path, volume.DiskType, volume.Path);
+        return ResolveForDevice(path, volume.DeviceType(), volume.DeviceName());
     }
 
     public static string ResolveForDevice(string path, DeviceType deviceType, string devicePath)

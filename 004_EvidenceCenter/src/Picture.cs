@@ -323,7 +323,7 @@ public sealed class Picture : DbFile, IPicture, IDbFile, IProfileItemKeyAbstract
 			// Each pair's Total() is returned in ascending order. Duplicates are kept, so two
 			// faces in one cluster yield that id twice.
 			return from x in PictureClusterPairs
-				select x.Total() into x
+				select x.Total into x
 				orderby x
 				select x;
 		}

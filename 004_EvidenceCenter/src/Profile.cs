@@ -463,7 +463,7 @@ public class Profile : DiskBackedEntity<Profile>, IEquatable<IProfile>, IProfile
     /// </summary>
     private readonly ConcurrentDictionary<string, DbFile> notStoredOriginFiles = new ConcurrentDictionary<string, DbFile>();
     protected Profile(IVolume profile, IProfileSearchStrategy profileType)
-        : this(profileType, profile.Path, string.Empty) {
+        : this(profileType, profile.DeviceName(), string.Empty) {
         this.disk = profile;
         SetDiskId(profile.Id);
     }

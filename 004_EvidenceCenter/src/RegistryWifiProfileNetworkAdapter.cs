@@ -43,7 +43,7 @@ public class FilePathItemFactory : RegistryItemFactoryBase
 	{
 		// The source item's Created, Size and Length fill the last-write-time, offset and length
 		// positions of the base factory.
-		ItemBase itemBase = RegistryItemFactoryBase.CreateRegistryItem(item.Name, item.Description(), item.Path(), item.Created, item.Size, item.Length);
+		ItemBase itemBase = RegistryItemFactoryBase.CreateRegistryItem(item.Name, item.Description, item.Path, item.Created, item.Size, item.Length);
 		// Set after creation so that it overrides whatever kind the base factory assigned.
 		itemBase.ArtifactType = ArtifactKind.Kind58;
 		// Title goes into the Path column. This is the file path found in the data, not the
@@ -382,7 +382,7 @@ public sealed class ApplicationUsageItemFactory : RegistryItemFactoryBase
 	{
 		// The registry details supply name, description, path, creation time, size and length. A
 		// null details object throws before any column is set.
-		ItemBase itemBase = RegistryItemFactoryBase.CreateRegistryItem(details.Name, details.Description(), details.Path(), details.Created, details.Size, details.Length);
+		ItemBase itemBase = RegistryItemFactoryBase.CreateRegistryItem(details.Name, details.Description, details.Path, details.Created, details.Size, details.Length);
 		itemBase.ArtifactType = ArtifactKind.Kind25;
 		// A missing last run time becomes DateParser.DefaultValue(). Readers must not take that
 		// value as a real execution time.

@@ -100,7 +100,7 @@ public class RemoteConnectedClient : IAgentClientInfo, IConnectedClientInfo, IKe
         SetPath(DataReaderExtensions2.GetString(reader, PathColumn));
         SetMachineName(DataReaderExtensions2.GetString(reader, MachineNameColumn));
         SetDomain(DataReaderExtensions2.GetString(reader, DomainColumn));
-        SetGuid(DataReaderExtensions2.GetDateTimeFromTicks<Guid>(reader, GuidColumn));
+        SetGuid(DataReaderExtensions2.GetDateTimeFromTicks(reader, GuidColumn));
         SetClientIp(DataReaderExtensions2.GetString(reader, ClientIpColumn));
         SetClientPort(DataReaderExtensions2.GetString(reader, ClientPortColumn));
         // Integer columns are cast straight to their enums; a stored number with no matching

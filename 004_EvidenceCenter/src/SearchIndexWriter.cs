@@ -54,7 +54,7 @@ public sealed class SearchIndexWriter : IDisposable
             }
             else if (kind == SearchType.Predefined)
             {
-                foreach (PredefinedSearchEnum type in request.PredefinedSearches().Where(t => item.GetPredefinedType() == t))
+                foreach (PredefinedSearchEnum type in request.PredefinedSearches.Where(t => item.GetPredefinedType() == t))
                 {
                     textSnippets.AddOrUpdate(type.ToString(), 1, (key, count) => count + 1);
                 }

@@ -224,13 +224,13 @@ public class SearchIndexer
 		((DiskBackedEntity<SearchItem2>)result).SetDiskId(profile.DiskId);
 		result.SetDataSourceName(profile.Disk?.DisplayName ?? string.Empty);
 		result.SetFieldName(entry.Source.PropertyName());
-		result.SetTextSnippet(fragment.Text());
-		result.SetTextPositionInSnippet(fragment.StartIndex());
+		result.SetTextSnippet(fragment.Text);
+		result.SetTextPositionInSnippet(fragment.StartIndex);
 		// -1 marks the position in the source field as not computed, since only the snippet
 		// position is known.
 		result.SetTextPositionInSourceField(-1);
-		result.SetMatchedText(fragment.Fragment());
-		result.SetDiskId(fragment.Fragment().Length);
+		result.SetMatchedText(fragment.Fragment);
+		result.SetDiskId(fragment.Fragment.Length);
 		return result;
 	}
 

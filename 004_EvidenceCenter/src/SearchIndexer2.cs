@@ -133,9 +133,9 @@ public sealed class SearchIndexer2 : IProfileSession, IDisposable
 	private static string GetMetadatumKey(Tuple<SearchProperty, Type, object> metadatum)
 	{
 		if (TextUtil.AreEqual(SearchProperty.Id.PropertyName, metadatum.Item1.PropertyName))
-			return SearchProperty.OriginalId.PropertyName;
+			return SearchProperty.OriginalId.PropertyName();
 
-		return metadatum.Item1.PropertyName;
+		return metadatum.Item1.PropertyName();
 	}
 
 	private void AddPart(IProfileItemKeyAbstraction element, int updatePartIndex, Dictionary<string, Tuple<SearchProperty, Type, object>> metadatumsByKey)

@@ -515,7 +515,7 @@ public static class SearchQueries
     {
         var response = client.Search<object>(search => search
             .AllTypes()
-            .Index(query.Field())
+            .Index(query.Field)
             .From(0)
             .Size(MaxResultSize)
             .Query(container => new QueryContainer(query.Query()))

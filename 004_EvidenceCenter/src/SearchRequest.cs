@@ -26,7 +26,7 @@ public sealed class SearchRequest : EntityBase<SearchRequest>, ISearchCriteria, 
 
 	private static IDatabaseSession GetSession()
 	{
-		return SearchQueries.DefaultContext();
+		return SearchQueries.DefaultContext;
 	}
 
 	private static SqlRepository GetRepository()

@@ -78,7 +78,7 @@ internal sealed class SmsEntryRepository : ProfileRepository
 
 	private static IEnumerable<EvidenceStore> QueryAttachments(ProfileRecord profile, DatabaseConnector connector, int entryId)
 	{
-		SmsEntryRepository repository = connector.DeviceTable();
+		SmsEntryRepository repository = connector.DeviceTable;
 		// The SQL filter narrows rows to the profile. The per-row check then keeps only files
 		// whose SmsEntryId matches this message.
 		IEnumerable<EvidenceStore> files = repository.fileSource.QueryFiles(profile, repository.GetTableName(), string.Format(OriginProfileFilter, profile.GetId()), reader => IsAttachmentOf(reader, entryId));
@@ -121,7 +121,7 @@ internal sealed class SmsEntryRepository : ProfileRepository
 			yield break;
 		}
 		int rowCount = 0;
-		string query = string.Format(EntriesQuery, EscapeSqlLiteral(GetCurrentProfile().GetHash()));
+		string query = string.Format(EntriesQuery, EscapeSqlLiteral(GetCurrentProfile().GetKey()));
 		// The lambda reads rowCount each time a row is built, not when the lambda is created.
 		// Incrementing only after each entry keeps the recorded offset equal to the row's
 		// zero-based position, e.g. 0, 1, 2. FindEntry uses that number as the OFFSET.

@@ -50,7 +50,7 @@ public class TaskItem : ProfileRecord2<TaskItem>, ITaskRecord
 		}
 		else
 		{
-			FinishedAt = DateParser.DefaultValue;
+			FinishedAt = DateParser.DefaultValue();
 			Elapsed = TimeSpan.Zero;
 		}
 		StartedAt = DateTime.Now;
@@ -284,7 +284,7 @@ public class TaskItem : ProfileRecord2<TaskItem>, ITaskRecord
 	{
 		get
 		{
-			return ((DiskBackedEntity<TaskItem>)this).Flags;
+			return ((DiskBackedEntity<TaskItem>)this).Flags();
 		}
 	}
 
@@ -298,7 +298,7 @@ public class TaskItem : ProfileRecord2<TaskItem>, ITaskRecord
 	{
 		get
 		{
-			return base.Flags;
+			return base.Flags();
 		}
 	}
 

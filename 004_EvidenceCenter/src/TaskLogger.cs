@@ -235,7 +235,7 @@ public sealed class TaskLogger : BasicLogger, ITaskLogger, IBasicLogger
 
         if (CurrentObject != null)
         {
-            sb.AppendFormat(CultureInfo.InvariantCulture, "{0} ({1})", DateTime.Now, CurrentObject.Label());
+            sb.AppendFormat(CultureInfo.InvariantCulture, "{0} ({1})", DateTime.Now, CurrentObject.Label);
             sb.AppendLine();
         }
 

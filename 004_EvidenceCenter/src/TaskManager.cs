@@ -105,7 +105,7 @@ public class TaskManager : BaseCircularDependey<TaskManager>
 			return;
 
 		SafeInvoker.RunFilteredWithLogger((IBasicLogger) AppServices.SecondaryStore,
-			() => TaskStateChanged(this, new TableItemEventArgs(task, args.Context(), args.Id(), args.Path(), args.Message(), args.Data())),
+			() => TaskStateChanged(this, new TableItemEventArgs(task, args.Context, args.Id, args.Path, args.Message, args.Data)),
 			null, null, false);
 	}
 

@@ -56,7 +56,7 @@ internal sealed class TopSiteRepository : ProfileRepository
 			yield break;
 		}
 		int index = 0;
-		string query = string.Format(AllRowsQuery, EscapeLiteral(this.GetCurrentProfile().a()));
+		string query = string.Format(AllRowsQuery, EscapeLiteral(this.GetCurrentProfile().GetKey()));
 		// The lambda captures index by reference, so each row gets the value index holds when the
 		// callback runs. Incrementing only after each row keeps positions zero-based and in Id
 		// order.

@@ -83,7 +83,7 @@ public static class UrlClassifier
 		if (value.Item2.Length > ShortPatternLength) {
 			return value.Item1;
 		}
-		long position = match.Id;
+		long position = match.Id();
 		// A pattern of seven characters or fewer counts only when the character before its match
 		// is a separator, so a short pattern is not taken from the middle of a longer word. Id is
 		// treated as a byte offset: UTF-16 uses two bytes per character, so the preceding

@@ -77,7 +77,7 @@ internal sealed class UrlStore : ProfileRepository
         // The lambda captures rowIndex by reference, so each record is built with the count before
         // the increment below: the first row gets 0, the second 1.
         int rowIndex = 0;
-        string query = string.Format(EntriesQuery, (object) EscapeSqlText(this.GetCurrentProfile().a()));
+        string query = string.Format(EntriesQuery, (object) EscapeSqlText(this.GetCurrentProfile().GetKey()));
         foreach (EvidenceStore entry in this.ReadEntries(query, reader => CreateRecord(rowIndex, reader, this)))
         {
             // Incrementing before yielding keeps indices zero-based and gapless; moving it after

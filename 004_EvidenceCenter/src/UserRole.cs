@@ -100,13 +100,13 @@ public class UserRole : IDbRecord, IRecordInitializer<UserRole>, IFileItem {
 	}
 
 	public UserRole InitializeByReader( DbEngine dbEngine, IDataReader reader, object additionalArg ) {
-		Id = reader.GetNullable<int>( "Id" );
-		set_Name( reader.GetNullable<string>( "Name" ) );
-		set_CanRead( reader.GetNullable<bool>( "CanRead" ) );
-		set_CanWrite( reader.GetNullable<bool>( "CanWrite" ) );
-		set_CanAdmin( reader.GetNullable<bool>( "CanAdmin" ) );
-		set_CanBookmark( reader.GetNullable<bool>( "CanBookmark" ) );
-		set_CanReport( reader.GetNullable<bool>( "CanReport" ) );
+		Id = reader.GetValue<int>( "Id" );
+		set_Name( reader.GetValue<string>( "Name" ) );
+		set_CanRead( reader.GetValue<bool>( "CanRead" ) );
+		set_CanWrite( reader.GetValue<bool>( "CanWrite" ) );
+		set_CanAdmin( reader.GetValue<bool>( "CanAdmin" ) );
+		set_CanBookmark( reader.GetValue<bool>( "CanBookmark" ) );
+		set_CanReport( reader.GetValue<bool>( "CanReport" ) );
 		return this;
 	}
 

@@ -100,7 +100,7 @@ public class VideoProfile : FileProfileBase<global::EvidenceCenter.DataModel.Vid
 		ReportProgress(taskProgressHolder, "DeletingProfileHistory", 0);
 		// Key frames are DbFile rows whose parent is a video file of this profile.
 		string keyFrameIds = string.Format("SELECT KeyFrames.Id FROM DbFile as KeyFrames WHERE KeyFrames.ParentId IN (Select VideoFile.id from DbFile as VideoFile where VideoFile.ProfileId = {0})", Id);
-		string condition = string.Concat(CatalogItem.GetFileIdColumn(AppServices.Services.GetDbEngine()), " in (", keyFrameIds, ")");
+		string condition = string.Concat(CatalogItem.GetFileIdColumn(AppServices.Services.Engine), " in (", keyFrameIds, ")");
 		// Metadata is deleted first, while the key frame subquery can still find its ids; deleting
 		// the key frames first would leave their metadata behind.
 		DbInstance.ExecuteInTransaction(transaction =>
@@ -123,7 +123,7 @@ public class VideoProfile : FileProfileBase<global::EvidenceCenter.DataModel.Vid
 		// Two videos with ids 4 and 7 produce "4, 7".
 		string videoIds = string.Join(", ", videos.Select(video => video.Id));
 		string keyFrameIds = "SELECT KeyFrames.Id FROM DbFile as KeyFrames WHERE KeyFrames.ParentId IN (" + videoIds + ")";
-		string condition = CatalogItem.GetFileIdColumn(AppServices.Services.GetDbEngine()) + " in (" + keyFrameIds + ")";
+		string condition = CatalogItem.GetFileIdColumn(AppServices.Services.Engine) + " in (" + keyFrameIds + ")";
 		DbInstance.ExecuteInTransaction(transaction =>
 		{
 			ModelHelper.Delete("MetaPropertyValue", condition);

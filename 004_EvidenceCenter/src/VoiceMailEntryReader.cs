@@ -77,7 +77,7 @@ internal sealed class VoiceMailEntryReader : ProfileRepository
             yield break;
         }
 
-        string query = string.Format(AllEntriesQuery, EscapeSqlLiteral(GetCurrentProfile().GetHash()));
+        string query = string.Format(AllEntriesQuery, EscapeSqlLiteral(GetCurrentProfile().GetKey()));
         // The lambda captures index by reference, so each row is parsed with the value current at
         // that moment.
         foreach (EvidenceStore entry in ReadEntries(query, reader => ParseVoiceMail(index, reader, this)))

@@ -146,7 +146,7 @@ public sealed class VolumePartition2 : EntityBase<VolumePartition2>, IPartition,
 	/// </summary>
 	public long Capacity()
 	{
-		return StartOffset() * Volume().SectorSize();
+		return StartOffset() * Volume().SectorSize;
 	}
 
 	/// <summary>
@@ -154,7 +154,7 @@ public sealed class VolumePartition2 : EntityBase<VolumePartition2>, IPartition,
 	/// </summary>
 	public long Length()
 	{
-		return EndOffset() * Volume().SectorSize();
+		return EndOffset() * Volume().SectorSize;
 	}
 
 	public bool IsBootable()
@@ -164,7 +164,7 @@ public sealed class VolumePartition2 : EntityBase<VolumePartition2>, IPartition,
 
 	public IVolume Container()
 	{
-		return Volume().Partition();
+		return Volume().Partition;
 	}
 
 	public IList<IProfile> Profiles()
@@ -261,7 +261,7 @@ public sealed class VolumePartition2 : EntityBase<VolumePartition2>, IPartition,
 
 	private IList<IProfile> LoadProfiles()
 	{
-		IVolume container = Volume().Partition();
+		IVolume container = Volume().Partition;
 		if (container == null)
 		{
 			// With no container disk there is no DiskId to filter by, so an empty list is
@@ -281,7 +281,7 @@ public sealed class VolumePartition2 : EntityBase<VolumePartition2>, IPartition,
 
 	public IByteProvider ByteProvider()
 	{
-		IVolume container = Volume().Partition();
+		IVolume container = Volume().Partition;
 		// -1 is passed as the disk id when the volume has no container.
 		int diskId = container != null ? container.Id : -1;
 		return DiskModel.OpenVolumePartitionRead(diskId, Capacity(), Length());
@@ -327,7 +327,7 @@ public sealed class VolumePartition2 : EntityBase<VolumePartition2>, IPartition,
 			return false;
 		}
 		// Reached only when either Id is not positive; throws if either side has no container.
-		return Container().Id == other.Volume().Partition().Id;
+		return Container().Id == other.Volume().Partition.Id;
 	}
 
 	/// <summary>

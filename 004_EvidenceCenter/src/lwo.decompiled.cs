@@ -104,7 +104,7 @@ internal class DynamicIndexTypeFactory
 			{
 				Tuple<SearchProperty, Type, object> current = enumerator.Current;
 				SearchProperty property = current.Item1;
-				string propertyName = property.PropertyName;
+				string propertyName = property.PropertyName();
 				// A property that matches "Id" is renamed, for example "Id" to "Original_Id", so
 				// it does not clash with the document id.
 				if (TextUtil.m("Id", propertyName))
@@ -138,7 +138,7 @@ internal class DynamicIndexTypeFactory
 				IList<object> customAttributeValues = new List<object> { propertyName };
 				// Extended properties become stored keyword fields instead of text; Name is kept
 				// because the PropertyInfo was taken from TextAttribute.
-				if (property.IsExtended)
+				if (property.IsExtended())
 				{
 					attributeType = typeof(KeywordAttribute);
 					customAttributePropertyInfos.Add(attributeType.GetProperty("Store"));

@@ -127,7 +127,7 @@ public class ApplicationItemFactory : RegistryItemFactoryBase
     public static ItemBase CreateApplicationItem(INamedItem regValues)
     {
         // Size and Length are passed as the item id and document id of the record.
-        ItemBase item = CreateRegistryItem(regValues.Name, regValues.Description(), regValues.Path(),
+        ItemBase item = CreateRegistryItem(regValues.Name, regValues.Description, regValues.Path,
             regValues.Created, regValues.Size, regValues.Length);
         item.ArtifactType = ArtifactKind.Kind57;
         item.SetColumnValue(RegistryColumnId.ApplicationName, regValues.Title);
@@ -143,12 +143,12 @@ public sealed class ApplicationStartupFactory : RegistryItemFactoryBase
 {
     public static ItemBase CreateApplicationStartupItem(INamedItem regValues)
     {
-        ItemBase item = CreateRegistryItem(regValues.Name, regValues.Description(), regValues.Path(),
+        ItemBase item = CreateRegistryItem(regValues.Name, regValues.Description, regValues.Path,
             regValues.Created, regValues.Size, regValues.Length);
         item.ArtifactType = ArtifactKind.Kind13;
         // The description is written twice: once into the base entity column and once as the
         // application name. The title goes into the startup data.
-        item.SetColumnValue(RegistryColumnId.ApplicationName, regValues.Description());
+        item.SetColumnValue(RegistryColumnId.ApplicationName, regValues.Description);
         item.SetColumnValue(RegistryColumnId.ApplicationStartupData, regValues.Title);
         return item;
     }
@@ -189,7 +189,7 @@ public class ModifiedItemFactory : RegistryItemFactoryBase
         string sEntity,
         DateTime LastModificationTimeUtc)
     {
-        ItemBase item = CreateRegistryItem(attributes.Name, attributes.Description(), attributes.Path(),
+        ItemBase item = CreateRegistryItem(attributes.Name, attributes.Description, attributes.Path,
             attributes.Created, attributes.Size, attributes.Length);
         item.ArtifactType = ArtifactKind.Kind55;
         item.SetColumnValue(RegistryColumnId.ApplicationName, sEntity);
@@ -257,7 +257,7 @@ public abstract class TypedItemFactoryBase : RegistryItemFactoryBase
         // A throwaway instance is created only so the virtual type and timestamp hooks of T can be
         // called from this static method.
         T tobj = new T();
-        ItemBase item = CreateRegistryItem(attributes.Name, attributes.Description(), attributes.Path(),
+        ItemBase item = CreateRegistryItem(attributes.Name, attributes.Description, attributes.Path,
             attributes.Created, attributes.Size, attributes.Length);
         // The artifact type comes from the subtype: Kind9 for FileTimeItem, Kind8 for
         // TypedPathItem, Kind7 if the subtype does not override it.

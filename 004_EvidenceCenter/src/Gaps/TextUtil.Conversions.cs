@@ -61,4 +61,24 @@ public static partial class TextUtil
     public static bool x(string text, string prefix) => NameMatcher.x(text, prefix);
 
     public static bool AreEqualIgnoringCase(string first, string second) => NameMatcher.AreEqual(first, second);
+
+    public static bool AreEqual(string first, string second) => NameMatcher.AreEqual(first, second);
+
+    public static bool EqualsIgnoreCase(string first, string second) => NameMatcher.AreEqual(first, second);
+
+    public static bool IsSame(string first, string second) => NameMatcher.AreEqual(first, second);
+
+    /// <summary>Whether the text equals any of the candidates, ignoring case.</summary>
+    public static bool EqualsAny(string text, IEnumerable<string> candidates) => candidates.Any(candidate => NameMatcher.AreEqual(text, candidate));
+
+    /// <summary>Whether the text ends with the suffix, ignoring case (NameMatcher.i).</summary>
+    public static bool i(string text, string suffix) => NameMatcher.i(text, suffix);
+
+    /// <summary>Whether the text contains the value, ignoring case (NameMatcher.t).</summary>
+    public static bool t(string text, string value) => NameMatcher.t(text, value);
+
+    /// <summary>Wildcard match of the name against the pattern (NameMatcher.b).</summary>
+    public static bool b(string pattern, string name) => NameMatcher.b(pattern, name);
+
+    public static string a(long value) => NameMatcher.a(value);
 }

@@ -78,7 +78,7 @@ namespace EvidenceCenter.DataModel
 		/// <summary>
 		/// Writes this record's bookmark data to the store for its DbGroup.
 		/// </summary>
-		public void Rebuild() => BookmarkExtensions.SaveArtifactToStore(this, AppServices.Services.l(DbGroup));
+		public void Rebuild() => BookmarkExtensions.SaveArtifactToStore(this, AppServices.Services.GetSession(DbGroup));
 
 		#region IOrderedItem implementation
 

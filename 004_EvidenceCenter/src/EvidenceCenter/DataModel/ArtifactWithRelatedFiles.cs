@@ -66,7 +66,7 @@ namespace EvidenceCenter.DataModel
         /// </summary>
         public int AvatarId
         {
-            get => _relatedObjects.AvatarFileId;
+            get => _relatedObjects.AvatarFileId();
             set => _relatedObjects.AvatarFileId = value;
         }
         /// <summary>
@@ -74,7 +74,7 @@ namespace EvidenceCenter.DataModel
         /// </summary>
         public int RingtoneId
         {
-            get => _relatedObjects.RingtoneFileId;
+            get => _relatedObjects.RingtoneFileId();
             set => _relatedObjects.RingtoneFileId = value;
         }
 
@@ -83,7 +83,7 @@ namespace EvidenceCenter.DataModel
         /// </summary>
         public DateTime AvatarTimestamp
         {
-            get => _relatedObjects.AvatarUpdatedAt;
+            get => _relatedObjects.AvatarUpdatedAt();
             set => _relatedObjects.AvatarUpdatedAt = value;
         }
         /// <summary>

@@ -601,7 +601,7 @@ namespace EvidenceCenter.DataModel
                             // Conversation rows are inserted first, and the related data is saved
                             // afterwards in the same transaction.
                             MainDbModelHelper.Insert(trn, innerConversations);
-                            ConversationSaver.SaveAll<Conversation>(DbEngineProvider.GetPrimaryFilter(), trn, innerConversations);
+                            ConversationSaver.SaveAll<Conversation>(AppServices.GetPrimaryFilter(), trn, innerConversations);
                         });
 
             // Returns the list that was just saved, not the fresh one now held by the field.

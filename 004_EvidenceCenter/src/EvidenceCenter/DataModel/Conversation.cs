@@ -317,7 +317,7 @@ namespace EvidenceCenter.DataModel
             SetTimes(time, isUtcTime);
             // isIncome true gives IsSent False and, below, puts the owner in From and the contact
             // in To.
-            IsSent = isIncome ? IsSentType.False : IsSentType.True;
+            IsSent = isIncome ? IsSentType.Incoming : IsSentType.Outgoing;
             OriginType = originType;
             string contactUin = GetContactUin(contact);
             string contactNick = contact.Nick ?? string.Empty;

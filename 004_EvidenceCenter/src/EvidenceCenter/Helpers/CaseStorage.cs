@@ -320,7 +320,7 @@ namespace EvidenceCenter.Helpers
 
 		public static string GetElasticFolderPath()
 		{
-			return Path.Combine(TaskLogger.GetDefaultCaseDirectory(), "elastic");
+			return Path.Combine(TaskLogger.GetDefaultCaseDirectory, "elastic");
 		}
 
 		public static string GetJvmFolderPath()

@@ -47,7 +47,7 @@ public class ArtifactOrigin : ArtifactBase3
             // both the file's status and its own.
             var result = DeletedStatus.NotDeleted;
             if (this.DbFile != null)
-                result |= this.DbFile.IsDeleted();
+                result |= this.DbFile.IsDeleted;
             switch (Type)
             {
                 case OriginType.CarverDevice:

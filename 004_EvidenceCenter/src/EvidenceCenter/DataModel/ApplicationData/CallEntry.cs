@@ -48,8 +48,8 @@ namespace EvidenceCenter.DataModel.ApplicationData
             // Exactly one endpoint gets the contact's display name, depending on direction; the
             // other is set to an empty string. Inbox puts the name in ToUin, and every other
             // direction puts it in FromUin.
-            FromUin = isSentType == IsSentType.Inbox ? string.Empty : contact.DisplayName;
-            ToUin = isSentType == IsSentType.Inbox ? contact.DisplayName : string.Empty;
+            FromUin = isSentType == IsSentType.Incoming ? string.Empty : contact.DisplayName;
+            ToUin = isSentType == IsSentType.Incoming ? contact.DisplayName : string.Empty;
         }
 
         /// <inheritdoc />

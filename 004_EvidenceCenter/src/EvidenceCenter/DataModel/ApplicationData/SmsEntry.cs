@@ -31,8 +31,8 @@ namespace EvidenceCenter.DataModel.ApplicationData
             // the profile owner to the contact's display name, anything else goes from the contact
             // to the owner. Assign NotPersistentContact first, since this reads it back through
             // base.
-            this.FromUin = ((A_4 == IsSentType.Sent) ? A_0.OwnerUin : base.NotPersistentContact.DisplayName);
-            this.ToUin = ((A_4 == IsSentType.Sent) ? base.NotPersistentContact.DisplayName : A_0.OwnerUin);
+            this.FromUin = ((A_4 == IsSentType.Outgoing) ? A_0.OwnerUin : base.NotPersistentContact.DisplayName);
+            this.ToUin = ((A_4 == IsSentType.Outgoing) ? base.NotPersistentContact.DisplayName : A_0.OwnerUin);
         }
 
         /// <summary>

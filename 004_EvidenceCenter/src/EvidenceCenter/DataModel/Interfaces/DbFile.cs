@@ -10,6 +10,7 @@ using Fennetor.IO.Hash;
 using EvidenceCenter.Analyzers.SystemEventLog;
 using EvidenceCenter.Analyzers.Thumbnails;
 using EvidenceCenter.Base;
+using EvidenceCenter.Helpers;
 using EvidenceCenter.Base.ArtifactPathes;
 using EvidenceCenter.Database;
 using EvidenceCenter.DataModel.ApplicationData;
@@ -33,7 +34,7 @@ namespace EvidenceCenter.DataModel.Interfaces
     {
       get
       {
-        return AppServices.Services.l();
+        return AppServices.Services.Engine;
       }
     }
 

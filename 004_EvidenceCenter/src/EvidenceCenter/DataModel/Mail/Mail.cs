@@ -146,17 +146,17 @@ namespace EvidenceCenter.DataModel.Mail
 
 		public int AttachmentCount => attachments.Count;
 
-		public IReadOnlyList<IDbFile> Attachs => attachments.Attachments();
+		public IReadOnlyList<IDbFile> Attachs => attachments.Attachments;
 
-		public string AttachmentFileName => attachments.Names();
+		public string AttachmentFileName => attachments.Names;
 
-		public bool HasRelatedObjects => attachments.HasAnyAttachments();
+		public bool HasRelatedObjects => attachments.HasAnyAttachments;
 
-		public IEnumerable<IKeyAbstraction> RelatedObjects => attachments.AsKeys();
+		public IEnumerable<IKeyAbstraction> RelatedObjects => attachments.AsKeys;
 
 		public long AttachmentSize => attachments.GetSize();
 
-		public IEnumerable<DbFile> NotStoredAttachments => attachments.AttachmentFiles();
+		public IEnumerable<DbFile> NotStoredAttachments => attachments.AttachmentFiles;
 
 		public IMailFolder MailFolder
 		{
@@ -167,7 +167,7 @@ namespace EvidenceCenter.DataModel.Mail
 				// call.
 				if (mailFolder == null)
 				{
-					mailFolder = DbEngineProvider.u().ModelHelper.FindById<MailFolder2>(MailFolderId, null);
+					mailFolder = AppServices.GetMediaFilter().ModelHelper.FindById<MailFolder2>(MailFolderId, null);
 				}
 				return mailFolder;
 			}
@@ -446,7 +446,7 @@ namespace EvidenceCenter.DataModel.Mail
 		{
 			// Reads the full text from the stored row by Id, so this only gives a result after the
 			// mail has been saved and Id is set.
-			return StringTruncation.LookupItem<Mail>(DbEngineProvider.u(), Id, columnName);
+			return StringTruncation.LookupItem<Mail>(AppServices.GetMediaFilter(), Id, columnName);
 		}
 
 		public static SortKey[] BuildRelationKeys(SortKey key)
@@ -579,14 +579,14 @@ namespace EvidenceCenter.DataModel.Mail
 					// Total size only grows here and is replaced wholesale by LoadFromReader.
 					// Example: two pending attachments of 1200 and 800 on a mail that read 500
 					// from the database give 2500.
-					SetSize(GetSize() + current.Flags());
+					SetSize(GetSize() + current.Flags);
 					AddAttachment(FileTypeResolver.CreateArtifactFile(profile, current));
 				}
 			}
 
 			protected override void SaveAttachments(IDbTransaction transaction)
 			{
-				SaveWith(DbEngineProvider.u(), transaction, GetColumnNames, GetColumnValues);
+				SaveWith(AppServices.GetMediaFilter(), transaction, GetColumnNames, GetColumnValues);
 			}
 
 			public override void LoadFromReader(IDataReader reader)

@@ -167,13 +167,13 @@ namespace EvidenceCenter.DataModel.PaymentSystem
 
 			// Times are read back from stored ticks; a null column gives a null time rather than a
 			// default date.
-			this.CreationTime = DataReaderExtensions2.GetDateTimeFromTicks<DateTime?>(reader, CreationTimeColumn);
+			this.CreationTime = DataReaderExtensions2.GetDateTimeFromTicks(reader, CreationTimeColumn);
 
-			this.CreationTimeUtc = DataReaderExtensions2.GetDateTimeFromTicks<DateTime?>(reader, CreationTimeUtcColumn);
+			this.CreationTimeUtc = DataReaderExtensions2.GetDateTimeFromTicks(reader, CreationTimeUtcColumn);
 
-			this.TimeLastSeen = DataReaderExtensions2.GetDateTimeFromTicks<DateTime?>(reader, TimeLastSeenColumn);
+			this.TimeLastSeen = DataReaderExtensions2.GetDateTimeFromTicks(reader, TimeLastSeenColumn);
 
-			this.TimeLastSeenUtc = DataReaderExtensions2.GetDateTimeFromTicks<DateTime?>(reader, TimeLastSeenUtcColumn);
+			this.TimeLastSeenUtc = DataReaderExtensions2.GetDateTimeFromTicks(reader, TimeLastSeenUtcColumn);
 
 
 			// Number is read from the "Number" column, matching nameof(this.Number) in the stored

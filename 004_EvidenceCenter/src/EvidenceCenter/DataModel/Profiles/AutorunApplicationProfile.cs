@@ -26,7 +26,7 @@ public sealed class AutorunApplicationProfile : SystemFileProfile
     }
 
     public AutorunApplicationProfile(IProfileSearchStrategy options, DirectoryInfo path, string name)
-        : base(SystemFileType.AutorunApp, ((IProgressHolder)options).Progress(), path.FullName, name)
+        : base(SystemFileType.AutorunApp, ((IProgressHolder)options).Progress, path.FullName, name)
     {
     }
 

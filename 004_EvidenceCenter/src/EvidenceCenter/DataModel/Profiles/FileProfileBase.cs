@@ -65,7 +65,7 @@ namespace EvidenceCenter.DataModel.Profiles
     /// </summary>
     protected virtual int BatchSize => 1000;
 
-    public int TotalItemsCountInSession => this.sessionCounter.Count();
+    public int TotalItemsCountInSession => this.sessionCounter.Count;
 
     public override bool HasHistory => this.HasArtifacts;
 

@@ -71,7 +71,7 @@ namespace EvidenceCenter.DataModel.Profiles
             fileStorage.TryEnqueue(file);
         }
 
-        public int TotalItemsCountInSession => fileDbIds.Count();
+        public int TotalItemsCountInSession => fileDbIds.Count;
 
         public override bool HasHistory => HasArtifacts;
 

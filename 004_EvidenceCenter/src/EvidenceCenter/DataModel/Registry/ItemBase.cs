@@ -33,7 +33,7 @@ namespace EvidenceCenter.DataModel.Registry
         /// The case engine is resolved through AppServices.Services on every read. It is static,
         /// so it is shared by all instances and does not belong to any single item.
         /// </summary>
-        private static DbEngine CurrentCaseDbEngine => AppServices.Services.GetCaseDbEngine();
+        private static DbEngine CurrentCaseDbEngine => AppServices.Services.Engine;
 
         #endregion Database
 

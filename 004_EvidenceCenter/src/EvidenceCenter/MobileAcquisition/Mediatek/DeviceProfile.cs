@@ -9,13 +9,14 @@ namespace EvidenceCenter.MobileAcquisition.Mediatek
     /// </summary>
     public sealed class DeviceProfile
     {
-        public DeviceProfile(string manufacturer, string model, MediatekChipVersion chipVersion, IReadOnlyList<MobileAcquisitionType> acquisitionTypes, string internalKeywords = "")
+        public DeviceProfile(string manufacturer, string model, MediatekChipVersion chipVersion, IReadOnlyList<MobileAcquisitionType> acquisitionTypes, string internalKeywords = "", string modelNumbers = "")
         {
             Manufacturer = manufacturer;
             Model = model;
             ChipVersion = chipVersion;
             AcquisitionTypes = acquisitionTypes;
             InternalKeywords = internalKeywords;
+            ModelNumbers = modelNumbers;
         }
 
         public string Manufacturer { get; }
@@ -27,6 +28,9 @@ namespace EvidenceCenter.MobileAcquisition.Mediatek
         public IReadOnlyList<MobileAcquisitionType> AcquisitionTypes { get; }
 
         public string InternalKeywords { get; }
+
+        /// <summary>The maker's model numbers of the device, comma separated.</summary>
+        public string ModelNumbers { get; }
 
         /// <summary>Set on the generic entry that stands for any Mediatek device.</summary>
         public bool ShowDummyDevice { get; set; }

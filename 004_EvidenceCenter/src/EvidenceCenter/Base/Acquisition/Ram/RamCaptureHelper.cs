@@ -61,7 +61,7 @@ public static class RamCaptureHelper
         void OutputDataReceived(object o, DataReceivedEventArgs e)
         {
             // Once cancellation is requested, output lines no longer move progress or fire events.
-            if (tokenBasedCancellation.Token().IsCancellationRequested)
+            if (tokenBasedCancellation.Token.IsCancellationRequested)
             {
                 return;
             }

@@ -265,7 +265,7 @@ public sealed class DiskAnalysisOptions : IAnalysisOptions
 		var sb = new StringBuilder();
 
 		if (Disk != null)
-			sb.AppendFormat(FennetorResourceStrings.LCDiskAnalysis_IORMediaPathDiskType, Disk.Path, Disk.DiskType)
+			sb.AppendFormat(FennetorResourceStrings.LCDiskAnalysis_IORMediaPathDiskType, Disk.DeviceName(), Disk.DeviceType())
 			  .AppendLine();
 		sb.AppendFormat(
 			  FennetorResourceStrings.LCDiskAnalysis_IORMediaPathUnallocatedCarvingRequestedIdIsDeleted,

@@ -551,7 +551,7 @@ namespace EvidenceCenter.Base.DataModel.Options
 
         public static WhatToAnalyseOptions CreateChildDiskOptions(IBasicLogger logger, IVolume dataSource, AnalyseSourceType analyzeSourceType, WhatToAnalyseOptions basicOptions)
         {
-            var result = CreateDerivedOptionsStub(logger, dataSource.Path, analyzeSourceType, basicOptions);
+            var result = CreateDerivedOptionsStub(logger, dataSource.DeviceName(), analyzeSourceType, basicOptions);
             if (result == null)
                 return null;
 

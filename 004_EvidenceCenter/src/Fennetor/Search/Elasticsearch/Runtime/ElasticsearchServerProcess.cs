@@ -7,6 +7,7 @@ using Elasticsearch.Net;
 using EvidenceCenter.Base;
 using Nest;
 using ProtoBuf;
+using EvidenceCenter.Helpers;
 
 namespace Fennetor.Search.Elasticsearch.Runtime
 {
