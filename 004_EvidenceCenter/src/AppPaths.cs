@@ -86,13 +86,13 @@ public static class AppPaths
 
     public static string GetArchitectureSuffix()
     {
-        var architecture = ArchitectureDetector.GetArchitecture();
+        var architecture = EvidenceCenter.Base.EnvironmentInfo.GetArchitecture();
 
         switch (architecture)
         {
-            case ArchitectureDetector.Architecture.X86:
+            case EvidenceCenter.Base.EnvironmentInfo.Architecture.X86:
                 return ProfileHolder.DecodeString("", 18);
-            case ArchitectureDetector.Architecture.X64:
+            case EvidenceCenter.Base.EnvironmentInfo.Architecture.X64:
                 return ProfileHolder.DecodeString("", 18);
             default:
                 throw new ArgumentOutOfRangeException();

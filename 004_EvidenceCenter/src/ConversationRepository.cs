@@ -94,8 +94,8 @@ internal sealed class ConversationRepository : ProfileRepository
     store.AddBoolean(ArtifactKind3.Kind14, deleted);
     // Latitude and longitude are read as nullable. Rows without geolocation data come back null
     // from the LEFT JOIN.
-    store.AddDouble(ArtifactKind3.Kind5, DataReaderExtensions.l<double?>(reader, "Latitude"));
-    store.AddDouble(ArtifactKind3.Kind6, DataReaderExtensions.l<double?>(reader, "Longitude"));
+    store.AddDouble(ArtifactKind3.Kind5, DataReaderExtensions2.GetValue<double?>(reader, "Latitude"));
+    store.AddDouble(ArtifactKind3.Kind6, DataReaderExtensions2.GetValue<double?>(reader, "Longitude"));
     int num = DataReaderExtensions.GetInt32(reader, "AttachmentCount");
     // The attachment resolver is set only when the count is positive. Entries with zero
     // attachments have no resolver and no count.

@@ -553,7 +553,7 @@ public static class FileTypeResolver
         record.Name (hashInfo?.Md5);
         record.Location (hashInfo?.Sha1);
         record.Hash (string.Empty);
-        record.Category (file.Disk.DisplayName);
+        record.Category (file.Disk.GetDisplayName());
         // The partition id is preferred when positive; zero or negative falls back to the volume
         // partition id.
         record.Priority (profile.PartitionId > 0 ? profile.PartitionId : profile.VolumePartitionId);

@@ -83,7 +83,7 @@ public sealed class ProfileLoader
 
     private int DiskId => this.disk.Id;
 
-    private string TopLevelDir => this.disk.DisplayName;
+    private string TopLevelDir => this.disk.GetDisplayName();
 
     private int CaseId => this.disk.CaseId;
 

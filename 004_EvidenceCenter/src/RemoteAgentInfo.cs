@@ -13,6 +13,6 @@ public static class RemoteAgentInfo
 	{
 		int num = 3;
 
-		return ArchitectureDetector.l() + ProfileHolder.DecodeString("cbf", num) + ExecutableName();
+		return EvidenceCenter.Base.EnvironmentInfo.GetBitnessSuffix() + ProfileHolder.DecodeString("cbf", num) + ExecutableName();
 	}
 }

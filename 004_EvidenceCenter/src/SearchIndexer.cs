@@ -222,7 +222,7 @@ public class SearchIndexer
 		result.SetBaseId(((IKeyAbstraction)profile).Id);
 		result.SetHistoryType(profile.HistoryType);
 		((DiskBackedEntity<SearchItem2>)result).SetDiskId(profile.DiskId);
-		result.SetDataSourceName(profile.Disk?.DisplayName ?? string.Empty);
+		result.SetDataSourceName(profile.Disk?.GetDisplayName() ?? string.Empty);
 		result.SetFieldName(entry.Source.PropertyName());
 		result.SetTextSnippet(fragment.Text);
 		result.SetTextPositionInSnippet(fragment.StartIndex);

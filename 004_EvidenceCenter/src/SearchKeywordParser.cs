@@ -193,10 +193,10 @@ public static class SearchKeywordParser
     {
         if (!string.IsNullOrEmpty(url))
         {
-            return SafeInvoker.GetWithLogger<SearchEngineType>(SearchKeywordParser.Logger, () => SearchKeywordParser.DetectEngine(url), SearchEngineType.Unknown, null, null);
+            return SafeInvoker.GetWithLogger<SearchEngineType>(SearchKeywordParser.Logger, () => SearchKeywordParser.DetectEngine(url), SearchEngineType.None, null, null);
         }
 
-        return SearchEngineType.Unknown;
+        return SearchEngineType.None;
     }
 
     private static SearchEngineType DetectEngine(string url)
@@ -269,6 +269,6 @@ public static class SearchKeywordParser
         {
             return SearchEngineType.AOL;
         }
-        return SearchEngineType.Unknown;
+        return SearchEngineType.None;
     }
 }

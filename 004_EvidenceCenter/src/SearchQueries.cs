@@ -335,7 +335,6 @@ public static class SearchQueries
         // so that no profile, category or container bucket is cut off.
         var response = client.Search<object>(
             search => search
-                .AllTypes()
                 .Index(IndexPattern)
                 .Size(0)
                 .Aggregations(
@@ -469,7 +468,7 @@ public static class SearchQueries
         }
 
         var response = client.Search<object>(search =>
-            search.AllTypes()
+            search
                 .Index(IndexPattern)
                 .Size(0)
                 .Aggregations(aggregations =>
@@ -514,7 +513,6 @@ public static class SearchQueries
         out IReadOnlyCollection<IHit<object>> hits)
     {
         var response = client.Search<object>(search => search
-            .AllTypes()
             .Index(query.Field)
             .From(0)
             .Size(MaxResultSize)
@@ -585,7 +583,6 @@ public static class SearchQueries
         out IReadOnlyCollection<IHit<object>> hits)
     {
         var response = GetClient().Search<object>(search => search
-            .AllTypes()
             .Index(IndexPattern)
             .From(0)
             .Size(500)

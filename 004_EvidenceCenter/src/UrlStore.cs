@@ -54,8 +54,8 @@ internal sealed class UrlStore : ProfileRepository
         // as an undefined member.
         record.AddEnum(ArtifactKind3.Kind49, (UrlCategory) DataReaderExtensions.GetInt32(reader, "UrlCategory"));
         record.AddEnum(ArtifactKind3.Kind50, (SearchEngineType) DataReaderExtensions.GetInt32(reader, "SearchEngineType"));
-        record.AddDouble(ArtifactKind3.Kind5, DataReaderExtensions.l<double?>(reader, "Latitude"));
-        record.AddDouble(ArtifactKind3.Kind6, DataReaderExtensions.l<double?>(reader, "Longitude"));
+        record.AddDouble(ArtifactKind3.Kind5, DataReaderExtensions2.GetValue<double?>(reader, "Latitude"));
+        record.AddDouble(ArtifactKind3.Kind6, DataReaderExtensions2.GetValue<double?>(reader, "Longitude"));
         return record;
     }
 

@@ -155,7 +155,7 @@ public static class KeywordExtractor
 			return keywords;
 		}
 		ReportProgress(progress, 10.0);
-		ISearchResponse<object> searchResponse = client.Search<object>((SearchDescriptor<object> s) => s.Index("bec_*").AllTypes().From(0).Take(PageSize).MatchAll().Scroll(ScrollTimeout));
+		ISearchResponse<object> searchResponse = client.Search<object>((SearchDescriptor<object> s) => s.Index("bec_*").From(0).Take(PageSize).MatchAll().Scroll(ScrollTimeout));
 		if (!searchResponse.IsValid || string.IsNullOrEmpty(searchResponse.ScrollId))
 		{
 			Logger.LogError("Keyword extraction: 'Initial Search' returned an error: " + searchResponse.DebugInformation, Array.Empty<object>());

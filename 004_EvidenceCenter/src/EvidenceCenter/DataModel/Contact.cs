@@ -601,7 +601,7 @@ namespace EvidenceCenter.DataModel
                             // Conversation rows are inserted first, and the related data is saved
                             // afterwards in the same transaction.
                             MainDbModelHelper.Insert(trn, innerConversations);
-                            ConversationSaver.SaveAll<Conversation>(AppServices.GetPrimaryFilter(), trn, innerConversations);
+                            ArtifactEntry.SaveAll<Conversation>(AppServices.GetPrimaryFilter(), trn, innerConversations);
                         });
 
             // Returns the list that was just saved, not the fresh one now held by the field.
@@ -674,7 +674,7 @@ namespace EvidenceCenter.DataModel
         public virtual void SaveToMainDb()
         {
             // The save context is disposed only after the whole transaction has finished.
-            using (var saveContext = new SaveContext())
+            using (var saveContext = new EvidenceWriter())
             {
                 MainDbInstance.InTransaction(transaction => StoreWithRelatedFiles(transaction, saveContext));
             }

@@ -488,7 +488,7 @@ namespace EvidenceCenter.DataModel.Interfaces
                                 // Contacts are linked only after the messages have ids. Duplicates
                                 // are dropped by contact Id, so two contact objects with the same
                                 // Id count once.
-                                ConversationData.AssociateContacts(smsEntries, EnumerableExtensions.DistinctBy(smsEntries.Select<SmsEntry, IContact>((SmsEntry x) => x.NotPersistentContact), (IContact x, IContact y) => x.Id == y.Id));
+                                ConversationData.CreateEdges(smsEntries, EnumerableExtensions.DistinctBy(smsEntries.Select<SmsEntry, IContact>((SmsEntry x) => x.NotPersistentContact), (IContact x, IContact y) => x.Id == y.Id));
                                 writer.SaveSmsEntries((IEnumerable<ISmsEntry>)smsEntries);
                                 break;
                             }
@@ -498,7 +498,7 @@ namespace EvidenceCenter.DataModel.Interfaces
                                 // Calls link their contacts before saving, the reverse of the
                                 // message order above. Changing the order may change which ids the
                                 // link step sees.
-                                ConversationData.AssociateContacts(calls, EnumerableExtensions.DistinctBy(calls.Select<CallEntry, IContact>((CallEntry x) => x.NotPersistentContact), (IContact x, IContact y) => x.Id == y.Id));
+                                ConversationData.CreateEdges(calls, EnumerableExtensions.DistinctBy(calls.Select<CallEntry, IContact>((CallEntry x) => x.NotPersistentContact), (IContact x, IContact y) => x.Id == y.Id));
                                 SaveContactItems(calls);
                                 writer.SaveCalls((IEnumerable<ICallEntry>)calls);
                                 break;
@@ -506,7 +506,7 @@ namespace EvidenceCenter.DataModel.Interfaces
                         case KeyAbstractionType.VoiceMail:
                             {
                                 IList<VoiceMailEntry> voiceMails = item.Cast<VoiceMailEntry>().ToList();
-                                ConversationData.AssociateContacts(voiceMails, EnumerableExtensions.DistinctBy(voiceMails.Select<VoiceMailEntry, IContact>((VoiceMailEntry x) => x.NotPersistentContact), (IContact x, IContact y) => x.Id == y.Id));
+                                ConversationData.CreateEdges(voiceMails, EnumerableExtensions.DistinctBy(voiceMails.Select<VoiceMailEntry, IContact>((VoiceMailEntry x) => x.NotPersistentContact), (IContact x, IContact y) => x.Id == y.Id));
                                 dbFiles = SaveWithAttachments(voiceMails, writer);
                                 writer.SaveVoiceMails((IEnumerable<IVoiceMailEntry>)voiceMails);
                                 break;
@@ -519,7 +519,7 @@ namespace EvidenceCenter.DataModel.Interfaces
                                     SaveContactItems(dbTransaction, list);
                                     dbFiles = AttachmentHolder.SaveAll(dbTransaction, list, writer);
                                 });
-                                ConversationData.AssociateContacts(conversations, EnumerableExtensions.DistinctBy(conversations.Select<Conversation, IContact>((Conversation x) => x.NotPersistentContact), (IContact x, IContact y) => x.Id == y.Id));
+                                ConversationData.CreateEdges(conversations, EnumerableExtensions.DistinctBy(conversations.Select<Conversation, IContact>((Conversation x) => x.NotPersistentContact), (IContact x, IContact y) => x.Id == y.Id));
                                 // Conversations go to the browser artifact writer, not
                                 // SaveArtifacts like the other kinds.
                                 writer.SaveBrowserArtifacts((IEnumerable<IConversation>)conversations);

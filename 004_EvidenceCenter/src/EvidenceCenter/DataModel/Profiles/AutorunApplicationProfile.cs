@@ -72,14 +72,14 @@ public sealed class AutorunApplicationProfile : SystemFileProfile
         {
             this.CreateProfile(dbt);
             session.GetRelationStore().Save(dbt, (IEnumerable<IDbModel>)this.apps);
-            ConversationSaver.SaveAll<AutorunApplication>(session, dbt, this.apps);
+            ArtifactEntry.SaveAll<AutorunApplication>(session, dbt, this.apps);
         });
 
         // Queued only after the transaction completes, so queued keys refer to rows already
         // stored.
         ProfileWorkQueue.EnqueueKeys((IEnumerable<IProfileItemKeyAbstraction>)this.apps);
 
-        using (var saveContext = new SaveContext())
+        using (var saveContext = new EvidenceWriter())
         {
             saveContext.SaveAutorunApplications((IEnumerable<IAutorunApplication>)this.apps);
         }

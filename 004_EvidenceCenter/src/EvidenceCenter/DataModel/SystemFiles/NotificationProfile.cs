@@ -60,7 +60,7 @@ namespace EvidenceCenter.DataModel.SystemFiles
             Profile.DeleteItemsByKey("NotificationArtifact", new NotificationProfile[] { this }, "ProfileId");
             // Failures here are handled by the invoker rather than thrown, so the base deletion
             // and the 100% report still run.
-            SafeInvoker.RunFilteredWithLogger(Logger, this.ClearRelatedData, null, null, false);
+            SafeInvoker.RunFilteredWithLogger(AppServices.SecondaryStore, this.ClearRelatedData, null, null, false);
             base.DeleteAllData(taskProgressHolder);
             ReportProgress(taskProgressHolder, "DeletingProfileHistory", 100);
         }

@@ -11,7 +11,7 @@ namespace EvidenceCenter.Base.Acquisition.Ram
 
         private const string TriageRamCaptureLocation = @"Ram\RamCapture64.exe";
 
-        private static bool Is64Bit => ArchitectureDetector.GetArchitecture() == ArchitectureDetector.Architecture.X64;
+        private static bool Is64Bit => EnvironmentInfo.GetArchitecture() == EnvironmentInfo.Architecture.X64;
 
         public static string GetTriageExecuteCaptureFile() => Path.Combine(Path.ApplicationFolder, TriageRamCaptureLocation);
 

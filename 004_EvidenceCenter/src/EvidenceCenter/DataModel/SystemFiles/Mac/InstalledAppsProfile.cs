@@ -63,15 +63,15 @@ namespace EvidenceCenter.DataModel.SystemFiles.Mac
 
                 emptyTransaction.GetDatabase().StoreEntityCollection(dbTransaction, installedAppsList);
 
-                ItemPersister.StoreInTransaction(emptyTransaction, dbTransaction, installedAppsList);
+                ArtifactEntry.SaveAll(emptyTransaction, dbTransaction, installedAppsList);
             }));
 
             // Key registration and link writing run after the transaction and outside it; if they
             // fail, the apps already stored remain.
             ProfileKeyRegistry.BulkStoreIfMatches(installedAppsList);
 
-            using (var writer = new ProfileHistoryWriter())
-                writer.StoreAllLinks(installedAppsList);
+            using (var writer = new EvidenceWriter())
+                writer.SaveInstalledApplications(installedAppsList);
 
             base.SaveHistory(taskProgressHolder);
         }
@@ -83,7 +83,7 @@ namespace EvidenceCenter.DataModel.SystemFiles.Mac
             // Deletes the profile's application rows by ProfileId before the base data is removed.
             DeleteItemsByKey("InstalledApplication", new[] { this }, "ProfileId");
 
-            OperationRunner.Run(ServiceLocator.GetLogger(), () => ProfileHistoryWriter.DeleteAllForProfile(this), null, null, false);
+            SafeInvoker.RunFilteredWithLogger(AppServices.SecondaryStore, () => EvidenceWriter.SaveProfile(this), null, null, false);
 
             base.DeleteAllData(taskProgressHolder);
             ReportProgress(taskProgressHolder, "DeletingProfileHistory", 100);

@@ -63,15 +63,15 @@ namespace EvidenceCenter.DataModel.SystemFiles.Mac
 			{
 				AttachNotStoredFiles(tr);
 				storage.GetRecordStore().Save(tr, (IEnumerable<IHistoryRecord>)_configurations);
-				ItemPersister.SaveAll(storage, tr, _configurations);
+				ArtifactEntry.SaveAll(storage, tr, _configurations);
 			});
 
 			// Keys are registered and history is written only after the transaction call returns,
 			// using the same list that was just stored.
-			ProfileKeyRegistry.EnqueueKeys((IEnumerable<IProfileItemKeyAbstraction>)_configurations);
-			using (var writer = new ProfileHistoryWriter())
+			ProfileWorkQueue.EnqueueKeys((IEnumerable<IProfileItemKeyAbstraction>)_configurations);
+			using (var writer = new EvidenceWriter())
 			{
-				writer.Write((IEnumerable<IWirelessConfiguration>)_configurations);
+				writer.SaveWirelessConfigurations((IEnumerable<IWirelessConfiguration>)_configurations);
 			}
 
 			base.SaveHistory(taskProgressHolder);
@@ -85,9 +85,9 @@ namespace EvidenceCenter.DataModel.SystemFiles.Mac
 			// written history and base data are deleted.
 			DeleteItemsByKey("WirelessConfiguration", new WirelessConfigurationProfile[] {this}, "ProfileId");
 
-			OperationRunner.RunFilteredWithLogger((IBasicLogger)ServiceLocator.GetLogger(), () =>
+			SafeInvoker.RunFilteredWithLogger((IBasicLogger)AppServices.SecondaryStore, () =>
 			{
-				ProfileHistoryWriter.Delete(this);
+				EvidenceWriter.SaveProfile(this);
 			}, null, null, false);
 
 			base.DeleteAllData(taskProgressHolder);
