@@ -232,7 +232,7 @@ public sealed class ActivityBuilder<T> where T : IContactConnection
             return;
         }
         statistics.SetDiskId(statistics.ClickCount() + 1);
-        if (statistics.FirstSeen > aTimeUtc)
+        if (statistics.FirstSeen() > aTimeUtc)
         {
             statistics.FirstSeen = aTimeUtc;
         }

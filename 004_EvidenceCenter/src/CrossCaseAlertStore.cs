@@ -381,11 +381,11 @@ public class CrossCaseAlertStore : IProfileSession, IDisposable
 
 	public void Flush()
 	{
-		if (this._detectedAlerts.Count > 0)
+		if (this._detectedAlerts.Count() > 0)
 		{
 			this.StoreIndexInCrossCaseDatabase();
 		}
-		if (this._buffers != null && this._buffers.Count > 0)
+		if (this._buffers != null && this._buffers.Count() > 0)
 		{
 			this.UploadBuffers();
 		}
@@ -396,11 +396,11 @@ public class CrossCaseAlertStore : IProfileSession, IDisposable
 		// Detected alerts are stored once more than 500 entries are buffered, but only after a
 		// call that matched something; uploads trigger above 1000 regardless. Both counts are
 		// CrossCaseAlertIndex.Count, whatever unit that counts.
-		if (matchedPaths > 0 && this._detectedAlerts.Count > StoreBatchSize)
+		if (matchedPaths > 0 && this._detectedAlerts.Count() > StoreBatchSize)
 		{
 			this.StoreIndexInCrossCaseDatabase();
 		}
-		if (this._buffers != null && this._buffers.Count > UploadBatchSize)
+		if (this._buffers != null && this._buffers.Count() > UploadBatchSize)
 		{
 			this.UploadBuffers();
 		}

@@ -227,7 +227,7 @@ public sealed class FileSystemRecord : DiskBackedEntity<FileSystemRecord>, IDisk
         _cacheStatus = fs != null ? fs._cacheStatus : FileSystemCacheStatus.NotCreatedNoCache;
     }
 
-    public IVolume Disk => _disk ?? (_disk = Repository.FindById<DiskSource>(Flags, null));
+    public IVolume Disk => _disk ?? (_disk = Repository.FindById<DiskSource>(Flags(), null));
 
     public IPartition Volume => _volume ?? (_volume = Repository.FindById<VolumePartition2>(VolumePartitionId, null));
 
@@ -450,7 +450,7 @@ public sealed class FileSystemRecord : DiskBackedEntity<FileSystemRecord>, IDisk
             // Each snapshot gets this record's Id as its own link and, through the base type, the
             // disk id from Flags.
             snapshot.SetDiskId(Id);
-            ((DiskBackedEntity<Snapshot>)snapshot).SetDiskId(Flags);
+            ((DiskBackedEntity<Snapshot>)snapshot).SetDiskId(Flags());
             snapshot.Save(transaction, importSnapshots);
         }
         // Once imported, the in-memory snapshots are dropped, so a later Save does not insert them

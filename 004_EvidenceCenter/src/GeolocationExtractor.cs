@@ -88,7 +88,7 @@ public static class GeolocationExtractor
         // visit time, and only when that time is present.
         if ((ret = ParseLocation(profile, ((FavoriteRecord)url).pf())) != null)
         {
-            ret.LastTimeUtc = url.LastVisitTimeUtc ?? DateParser.DefaultValue;
+            ret.LastTimeUtc = url.LastVisitTimeUtc ?? DateParser.DefaultValue();
             ret.ParentType = KeyAbstractionType.Link;
             ret.ForeignId = url.Id;
             return ret;
@@ -119,7 +119,7 @@ public static class GeolocationExtractor
         if (!TryParseCoordinates(uriString, (x) => l = x, (x) => a = x, (x) => p = x, (x) => e = x))
             return null;
 
-        GeolocationData ret = GeolocationData.CreateFromCoordinatesAtTimeOrigin(l, a, DateParser.DefaultValue, ReportSection.Code14, profile);
+        GeolocationData ret = GeolocationData.CreateFromCoordinatesAtTimeOrigin(l, a, DateParser.DefaultValue(), ReportSection.Code14, profile);
         if (ret == null)
             return null;
 

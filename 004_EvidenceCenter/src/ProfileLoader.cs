@@ -388,7 +388,7 @@ public sealed class ProfileLoader
     /// </summary>
     private IEnumerable<Tuple<IDisk, IPartition>> GetVolumesAndPartitions()
     {
-        foreach (var partition in this.disk.Partitions) {
+        foreach (var partition in this.disk.Partitions()) {
             yield return Tuple.Create<IDisk, IPartition>(partition, partition.VolumePartition);
 
             foreach (var diskSnapshot in partition.Snapshots) {

@@ -28,7 +28,7 @@ public static class ScoreCalculator
 		Double weight = SourcesMap[connection.GetStatistics()];
 		Int32 sum = 1;
 		Int32 clicks = statistics.ClickCount();
-		var contactDuration = (statistics.Flags - statistics.FirstSeen).TotalSeconds;
+		var contactDuration = (statistics.Flags() - statistics.FirstSeen()).TotalSeconds;
 		Int32 attempts = connection.GetAttempts();
 		var connDuration = (connection.GetLastSeen() - connection.GetFirstSeen()).TotalSeconds;
 

@@ -132,7 +132,7 @@ public sealed class SearchIndexer2 : IProfileSession, IDisposable
 
 	private static string GetMetadatumKey(Tuple<SearchProperty, Type, object> metadatum)
 	{
-		if (TextUtil.AreEqual(SearchProperty.Id.PropertyName, metadatum.Item1.PropertyName))
+		if (TextUtil.AreEqual(SearchProperty.Id.PropertyName(), metadatum.Item1.PropertyName()))
 			return SearchProperty.OriginalId.PropertyName();
 
 		return metadatum.Item1.PropertyName();
