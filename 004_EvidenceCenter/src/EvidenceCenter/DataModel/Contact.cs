@@ -600,7 +600,7 @@ namespace EvidenceCenter.DataModel
                         {
                             // Conversation rows are inserted first, and the related data is saved
                             // afterwards in the same transaction.
-                            MainDbModelHelper.Insert(trn, innerConversations);
+                            MainDbModelHelper.InsertEnumerableInTransaction(trn, innerConversations);
                             ArtifactEntry.SaveAll<Conversation>(AppServices.GetPrimaryFilter(), trn, innerConversations);
                         });
 
@@ -687,7 +687,7 @@ namespace EvidenceCenter.DataModel
         
         public void PersistToMainDb()
         {
-            MainDbModelHelper.Insert(this);
+            MainDbModelHelper.InsertEntity(this);
         }
 
         /// <summary>

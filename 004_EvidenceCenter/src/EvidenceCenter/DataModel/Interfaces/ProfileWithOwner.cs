@@ -67,7 +67,7 @@ namespace EvidenceCenter.DataModel.Interfaces
 				Contact obj = m_Owner;
 				if (obj == null)
 				{
-					obj = (m_Owner = ModelHelper.GetById<Contact>(ContactId, null));
+					obj = (m_Owner = ModelHelper.FindById<Contact>(ContactId, null));
 				}
 				return obj;
 			}

@@ -60,7 +60,7 @@ public sealed class AutorunApplicationProfile : SystemFileProfile
         base.DeleteAllData(taskProgressHolder);
         // The base data is deleted first, then every AutorunApplication row whose ProfileId
         // matches this profile.
-        ModelHelper.Delete("AutorunApplication", SqlExpression.Equal("ProfileId", this.Id, null));
+        ModelHelper.DeleteWhere("AutorunApplication", SqlExpression.Equal("ProfileId", this.Id, null));
     }
 
     public override void SaveHistory(IProgressSink taskProgressHolder)

@@ -40,9 +40,9 @@ namespace EvidenceCenter.DataModel.Registry
         /// <summary>
         /// Only artifacts with no parent artifact are loaded, shown by a RegistryArtifactId of 0.
         /// </summary>
-        public IEnumerable<IRegistryKey> Artifacts => ModelHelper.Load<RegistryArtifact>((SortKey)null, SqlExpression.And(SqlExpression.Equal("RegistryFileId", Id, null), SqlExpression.Equal("RegistryArtifactId", 0, null)), this, (IDbConnection)null);
+        public IEnumerable<IRegistryKey> Artifacts => ModelHelper.EnumerateByCriteria<RegistryArtifact>((SortKey)null, SqlExpression.And(SqlExpression.Equal("RegistryFileId", Id, null), SqlExpression.Equal("RegistryArtifactId", 0, null)), this, (IDbConnection)null);
 
-        public IEnumerable<IRegistryKey> AllArtifacts => ModelHelper.Load<RegistryArtifact>((SortKey)null, SqlExpression.Equal("RegistryFileId", Id, null), this, (IDbConnection)null);
+        public IEnumerable<IRegistryKey> AllArtifacts => ModelHelper.EnumerateByCriteria<RegistryArtifact>((SortKey)null, SqlExpression.Equal("RegistryFileId", Id, null), this, (IDbConnection)null);
 
         int IRegistryFile.ProfileId => ((ProfileRecord2<DbFile>)this).Flags();
 

@@ -79,7 +79,7 @@ namespace EvidenceCenter.DataModel.Video
 				// does not reload it unless this field is reset through the setter.
 				if (geolocationData == null)
 				{
-					geolocationData = ModelHelper.LoadById<EvidenceCenter.DataModel.Geolocation.GeolocationData>(GeolocationDataId, null);
+					geolocationData = ModelHelper.FindById<EvidenceCenter.DataModel.Geolocation.GeolocationData>(GeolocationDataId, null);
 				}
 				return geolocationData;
 			}
