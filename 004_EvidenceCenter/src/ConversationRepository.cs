@@ -94,8 +94,8 @@ internal sealed class ConversationRepository : ProfileRepository
     store.AddBoolean(ArtifactKind3.Kind14, deleted);
     // Latitude and longitude are read as nullable. Rows without geolocation data come back null
     // from the LEFT JOIN.
-    store.AddDouble(ArtifactKind3.Kind5, DataReaderExtensions.l<double?>(reader, "Latitude"));
-    store.AddDouble(ArtifactKind3.Kind6, DataReaderExtensions.l<double?>(reader, "Longitude"));
+    store.AddDouble(ArtifactKind3.Kind5, DataReaderExtensions2.GetValue<double?>(reader, "Latitude"));
+    store.AddDouble(ArtifactKind3.Kind6, DataReaderExtensions2.GetValue<double?>(reader, "Longitude"));
     int num = DataReaderExtensions.GetInt32(reader, "AttachmentCount");
     // The attachment resolver is set only when the count is positive. Entries with zero
     // attachments have no resolver and no count.
@@ -120,7 +120,7 @@ internal sealed class ConversationRepository : ProfileRepository
   /// </summary>
   private static IEnumerable<EvidenceStore> LoadAttachments(ProfileRecord profile, DatabaseConnector connector, int conversationId)
   {
-    ConversationRepository repository = connector.CaseRecords();
+    ConversationRepository repository = connector.CaseRecords;
     foreach (EvidenceStore item in repository.fileSource.QueryFiles(profile, repository.GetTableName(), string.Format(ProfileFilter, profile.GetId()), reader => ConversationRepository.MatchesConversation(reader, conversationId)))
     {
       yield return item;
@@ -181,7 +181,7 @@ internal sealed class ConversationRepository : ProfileRepository
   /// </summary>
   private static IEnumerable<EvidenceStore> LoadAvatar(ProfileRecord profile, DatabaseConnector connector, int avatarId)
   {
-    ConversationRepository repository = connector.CaseRecords();
+    ConversationRepository repository = connector.CaseRecords;
     foreach (EvidenceStore item in repository.fileSource.QueryFiles(profile, repository.GetTableName(), string.Format(ProfileFilter, profile.GetId()), reader => ConversationRepository.MatchesId(reader, avatarId)))
     {
       yield return item;

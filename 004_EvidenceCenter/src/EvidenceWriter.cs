@@ -586,8 +586,7 @@ public sealed class EvidenceWriter : IDisposable
 			GeneralCountRecord.SaveRecord(transaction, profile);
 			BrowserArtifact.SaveRecord(transaction, profile);
 			MetadataRecord.SaveRecord(transaction, profile);
-			// Increments the profile's count here. SaveProfileSummary saves the record instead.
-			ProfileCountRecord.IncrementCount(transaction, profile);
+			ProfileCountRecord.SaveRecord(transaction, profile);
 			OverviewRecord.SaveRecord(transaction, profile);
 			AlertItemRecord.DeleteProfile(transaction, profile);
 			ItemCountRecord.SaveRecord(transaction, profile);
@@ -620,7 +619,7 @@ public sealed class EvidenceWriter : IDisposable
 		}
 		// The filter expression is built completely before the transaction starts. Only the two
 		// writes run inside the transaction.
-		string text = ResourceLookup.Translate("MetadataValue", ArtifactBuilder.MapFeatureLabel(detection.Name()));
+		string text = ResourceLookup.Translate("MetadataValue", ArtifactBuilder.MapFeatureLabel(detection.Name));
 		string filterExpression = ResourceLookup.ApplyDefault(ResourceLookup.Translate("MetadataDbField", "DetectionResultCacheValue"), text);
 		// A fresh Guid per call makes the key unique, so concurrent calls never share an id set.
 		// The "N" format gives 32 hex digits with no hyphens, for example

@@ -135,7 +135,7 @@ namespace EvidenceCenter.DataModel
         /// </summary>
         public Contact(string uin, int diskId, Contact parent) : this(uin, ContactOrigin.Code6)
         {
-            DiskId = diskId;
+            ((DiskBackedEntity<Contact>)this).SetDiskId(diskId);
             IsOwner = true;
             SetParent(parent);
         }
@@ -148,7 +148,7 @@ namespace EvidenceCenter.DataModel
             : this(uin, ContactOrigin.Code7)
         {
             SetParent(parent);
-            DiskId = parent.DiskId;
+            ((DiskBackedEntity<Contact>)this).SetDiskId(((DiskBackedEntity<Contact>)parent).Flags());
             Profile = profile;
         }
 
@@ -159,7 +159,7 @@ namespace EvidenceCenter.DataModel
             : this(uin, origin)
         {
             Profile = profile;
-            DiskId = profile.DiskId;
+            ((DiskBackedEntity<Contact>)this).SetDiskId(profile.DiskId);
         }
 
         /// <summary>
@@ -600,8 +600,8 @@ namespace EvidenceCenter.DataModel
                         {
                             // Conversation rows are inserted first, and the related data is saved
                             // afterwards in the same transaction.
-                            MainDbModelHelper.Insert(trn, innerConversations);
-                            ConversationSaver.SaveAll<Conversation>(DbEngineProvider.GetPrimaryFilter(), trn, innerConversations);
+                            MainDbModelHelper.InsertEnumerableInTransaction(trn, innerConversations);
+                            ArtifactEntry.SaveAll<Conversation>(AppServices.GetPrimaryFilter(), trn, innerConversations);
                         });
 
             // Returns the list that was just saved, not the fresh one now held by the field.
@@ -674,7 +674,7 @@ namespace EvidenceCenter.DataModel
         public virtual void SaveToMainDb()
         {
             // The save context is disposed only after the whole transaction has finished.
-            using (var saveContext = new SaveContext())
+            using (var saveContext = new EvidenceWriter())
             {
                 MainDbInstance.InTransaction(transaction => StoreWithRelatedFiles(transaction, saveContext));
             }
@@ -687,7 +687,7 @@ namespace EvidenceCenter.DataModel
         
         public void PersistToMainDb()
         {
-            MainDbModelHelper.Insert(this);
+            MainDbModelHelper.InsertEntity(this);
         }
 
         /// <summary>

@@ -26,7 +26,7 @@ public sealed class AutorunApplicationProfile : SystemFileProfile
     }
 
     public AutorunApplicationProfile(IProfileSearchStrategy options, DirectoryInfo path, string name)
-        : base(SystemFileType.AutorunApp, ((IProgressHolder)options).Progress(), path.FullName, name)
+        : base(SystemFileType.AutorunApp, ((IProgressHolder)options).Progress, path.FullName, name)
     {
     }
 
@@ -60,7 +60,7 @@ public sealed class AutorunApplicationProfile : SystemFileProfile
         base.DeleteAllData(taskProgressHolder);
         // The base data is deleted first, then every AutorunApplication row whose ProfileId
         // matches this profile.
-        ModelHelper.Delete("AutorunApplication", SqlExpression.Equal("ProfileId", this.Id, null));
+        ModelHelper.DeleteWhere("AutorunApplication", SqlExpression.Equal("ProfileId", this.Id, null));
     }
 
     public override void SaveHistory(IProgressSink taskProgressHolder)
@@ -72,14 +72,14 @@ public sealed class AutorunApplicationProfile : SystemFileProfile
         {
             this.CreateProfile(dbt);
             session.GetRelationStore().Save(dbt, (IEnumerable<IDbModel>)this.apps);
-            ConversationSaver.SaveAll<AutorunApplication>(session, dbt, this.apps);
+            ArtifactEntry.SaveAll<AutorunApplication>(session, dbt, this.apps);
         });
 
         // Queued only after the transaction completes, so queued keys refer to rows already
         // stored.
         ProfileWorkQueue.EnqueueKeys((IEnumerable<IProfileItemKeyAbstraction>)this.apps);
 
-        using (var saveContext = new SaveContext())
+        using (var saveContext = new EvidenceWriter())
         {
             saveContext.SaveAutorunApplications((IEnumerable<IAutorunApplication>)this.apps);
         }
