@@ -1,0 +1,121 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using EvidenceCenter.Base;
+using EvidenceCenter.Ui.Controller.TaskManager;
+using Fennetor.Core.Logging;
+using Xunit;
+
+namespace Security.Tests
+{
+    /// <summary>
+    /// The case's task pool: a queued task is run by its planner and the pool reports it unfinished
+    /// until it is done; a failing task is logged and counted as finished.
+    /// </summary>
+    public class Part012Tests
+    {
+        private sealed class Pool : CaseTaskPool
+        {
+            private readonly bool m_saves;
+
+            public Pool(IBasicLogger logger, bool saves)
+                : base(logger, (CaseTaskPool pool, IBasicLogger log) => new TaskExecutionPlanner(pool, log))
+            {
+                m_saves = saves;
+            }
+
+            protected override bool HasHighestPriority(IAnalysisTask task) => false;
+
+            protected override bool SaveTaskToDatabase(IAnalysisTask task, ThreadPriority priority) => m_saves;
+        }
+
+        private sealed class Job : IAnalysisTask
+        {
+            private readonly Action m_body;
+            public readonly ManualResetEvent Done = new ManualResetEvent(false);
+
+            public Job(Action body) { m_body = body; }
+
+            public void Run()
+            {
+                try { m_body(); } finally { Done.Set(); }
+            }
+
+            public Guid Guid { get; } = Guid.NewGuid();
+            public string TaskName => "job";
+            public string TaskInformation => null;
+            public ITaskLogger TaskLogger => null;
+            public void add_TaskStarted(TaskStartedArgs value) { }
+            public void remove_TaskStarted(TaskStartedArgs value) { }
+            public void add_TaskCompleted(TaskCompletedArgs value) { }
+            public void remove_TaskCompleted(TaskCompletedArgs value) { }
+            public DateTime StartedAt => DateTime.MinValue;
+            public DateTime FinishedAt => DateTime.MinValue;
+            public EvidenceCenter.Base.TaskStatus TaskStatus => EvidenceCenter.Base.TaskStatus.NotStarted;
+            public bool IsFinished() => Done.WaitOne(0);
+            public void Schedule() { }
+            public System.Threading.Tasks.Task<bool> ProcessUserInput() => System.Threading.Tasks.Task.FromResult(true);
+            public int LastProgress => 0;
+            public bool CpuLimitRequired => false;
+            public TaskKind TaskType => TaskKind.Scan;
+            public TaskSubjectKind TaskSubject => default(TaskSubjectKind);
+            public TaskSnapshot TaskState => null;
+            public TaskSnapshot ParentTaskState => null;
+            public void AddChildTask(IAnalysisTask task) { }
+            public void ChildTaskStarted(IAnalysisTask childTask) { }
+            public void ChildTaskCompleted(IAnalysisTask childTask) { }
+            public bool HasChild(IAnalysisTask childTask) => false;
+            public IEnumerable<IAnalysisTask> ChildTasks => new IAnalysisTask[0];
+            public bool IsTopLevel => true;
+            public ManualResetEvent RequestCancel() => null;
+            public void ProcessCancel() { }
+            public void Dispose() { }
+        }
+
+        private static IBasicLogger NewLogger(out string logFile)
+        {
+            logFile = Path.Combine(Path.GetTempPath(), "part012-" + Guid.NewGuid().ToString("N") + ".log");
+            return new BasicLogger(logFile, false);
+        }
+
+        private static bool WaitUntilFinished(CaseTaskPool pool)
+        {
+            for (int i = 0; i < 200 && pool.HasUnfinishedTasks(); i++)
+                Thread.Sleep(10);
+            return !pool.HasUnfinishedTasks();
+        }
+
+        [Fact]
+        public void QueuedTask_Runs_AndIsReportedUnfinishedUntilDone()
+        {
+            var pool = new Pool(NewLogger(out _), true);
+            var release = new ManualResetEvent(false);
+            var job = new Job(() => release.WaitOne(5000));
+
+            Assert.True(pool.AddTask(job, ThreadPriority.Normal));
+            Assert.True(pool.HasUnfinishedTasks());
+
+            release.Set();
+            Assert.True(job.Done.WaitOne(5000));
+            Assert.True(WaitUntilFinished(pool));
+        }
+
+        [Fact]
+        public void FailingTask_IsCountedFinished_AndUnsavedTaskIsNotQueued()
+        {
+            var pool = new Pool(NewLogger(out string logFile), true);
+            var failing = new Job(() => throw new InvalidOperationException("boom"));
+
+            Assert.True(pool.AddTask(failing, ThreadPriority.Normal));
+            Assert.True(failing.Done.WaitOne(5000));
+            Assert.True(WaitUntilFinished(pool));
+
+            var unsaved = new Pool(NewLogger(out _), false);
+            var job = new Job(() => { });
+            Assert.False(unsaved.AddTask(job, ThreadPriority.Normal));
+            Assert.False(unsaved.HasUnfinishedTasks());
+            Assert.False(job.Done.WaitOne(100));
+        }
+    }
+}
