@@ -24,7 +24,7 @@ public class Part004BTests {
         public override void Persist(IDatabaseSession session, IDbTransaction transaction) { }
 
         public void Walk(IEnumerable<Item> items) {
-            VisitGroupsCounted(
+            VisitItemsCounted(
                 items?.GroupBy(i => i.Group),
                 first => Calls.Add("start"),
                 first => Calls.Add("group " + first.Group),
@@ -53,6 +53,56 @@ public class Part004BTests {
             "done: 5 items, disk 4, profile 9",
         }, walk.Calls);
         Assert.True(walk.IsReady());
+    }
+
+    // Search: the lexer SearchIndexer cuts each indexed text with; each token type names the
+    // predefined searches that then validate the candidate.
+    [Fact]
+    public void SearchLexerCutsCandidatesLongestMatchFirst() {
+        var lexer = new l38(null);
+        lexer.l("mail john.doe@example.com, SNILS 112-233-445 95; ssn 078-05-1120 at 10.0.0.1");
+        var tokens = new List<Antlr4.Runtime.IToken>();
+        for (var token = lexer.NextToken(); token.Type != Antlr4.Runtime.TokenConstants.Eof; token = lexer.NextToken())
+            tokens.Add(token);
+
+        Assert.Equal(new[] { "mail", "john.doe@example.com", "SNILS", "112-233-445 95", "ssn", "078-05-1120", "at", "10.0.0.1" },
+            tokens.Select(t => t.Text));
+        Assert.Equal(new[] { "OTHER_WORD", "EMAIL_ADDRESS", "OTHER_WORD", "RUSSIAN_SNILS", "OTHER_WORD", "SSN", "OTHER_WORD", "IP_ADDRESS" },
+            tokens.Select(t => new[] { "OTHER_WORD", "EMAIL_ADDRESS", "RUSSIAN_SNILS", "SSN", "IP_ADDRESS" }.First(name => l38.a(name) == t.Type)));
+        // Start offsets point into the text, as the highlight fragments cut around them.
+        Assert.Equal(5, tokens[1].StartIndex);
+        Assert.Equal(0, l38.a("NO_SUCH_TOKEN"));
+
+        // Reset leaves nothing to read.
+        lexer.Reset();
+        Assert.Equal(Antlr4.Runtime.TokenConstants.Eof, lexer.NextToken().Type);
+    }
+
+    // Background jobs: a job registered with the task manager runs its body on a worker thread with
+    // a progress reporter, and its waiter gets the body's result once the manager completes it.
+    [Fact]
+    public void BackgroundJobRunsThroughTheTaskManagerAndReturnsItsResult() {
+#pragma warning disable 618
+        var manager = TaskManager.Instance;
+        var started = new List<string>();
+        EventHandler<SourceEventArgs> onStarted = (sender, e) => started.Add("started");
+        manager.TaskStarted += onStarted;
+        try {
+            ILogSource seen = null;
+            var job = new BackgroundJob(context => { seen = context; return 42; }, "answer", null);
+
+            JobEventArgs done = job.RunAndWait();
+
+            Assert.Equal(42, done.GetStatus().Payload);
+            Assert.Same(job, done.GetOwner());
+            Assert.IsType<ProgressReporter>(seen);
+            Assert.Same(done.GetStatus(), job.WaitForStatus());
+            Assert.Equal(new[] { "started" }, started);
+            Assert.False(manager.HasActiveTasks);
+        } finally {
+            manager.TaskStarted -= onStarted;
+        }
+#pragma warning restore 618
     }
 
     [Fact]
