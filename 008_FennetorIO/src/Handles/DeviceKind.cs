@@ -9,6 +9,7 @@ namespace Fennetor.IO.Handles
         /// Values are serialized; keep the numbers stable.
         /// </summary>
         Logical = 0,
-        Physical = 1
+        Physical = 1,
+        Unknown = 2
     };
 }

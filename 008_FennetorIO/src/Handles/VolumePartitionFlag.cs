@@ -41,6 +41,17 @@ namespace Fennetor.IO.Handles
         /// <summary>
         /// 63 is the bits from Allocated to McAfee; it does not include FileVault and above.
         /// </summary>
-        All = 63
+        All = 63,
+        Bootable = 2048,
+        Extended = 4096,
+        Dynamic = 8192,
+        Lvm = 16384,
+        Raid = 32768,
+        StorageSpace = 65536,
+        ApfsContainer = 131072,
+        ZfsPool = 262144,
+        Primary = 524288,
+        Logical = 1048576,
+        MemoryMapped = 2097152
     }
 }

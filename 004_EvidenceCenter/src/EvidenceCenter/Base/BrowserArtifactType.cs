@@ -16,6 +16,13 @@ namespace EvidenceCenter.Base
 		TopSites = 9,
 		CreditCard = 10,
 		Session = 11,
-		Screenshot = 12
+		Screenshot = 12,
+		Link = 13,
+		History = 14,
+		Favorites = Favorite,
+		HandWrittenComment = 15,
+		Picture = 16,
+		PaymentCard = 17,
+		TopVisitedSites = 18
 	}
 }
