@@ -22,5 +22,12 @@ public enum ArtifactCategory : byte
 	/// <summary>
 	/// The value 255 sits apart from the sequence and marks a special category.
 	/// </summary>
-	Option255 = 255
+	Option255 = 255,
+	Registry = 17,
+	Audio = 18,
+	NotificationArtifact = 19,
+	SystemFileForOfflineCloudSync = 20,
+	SystemFile = 21,
+	Mime = 22,
+	SystemEventLog = 23
 }

@@ -30,5 +30,6 @@ public enum ContentFormat : byte
 	Code16 = 16,
 	Code17 = 17,
 	Code18 = 18,
-	Code19 = 19
+	Code19 = 19,
+	CallEntry = 20
 }

@@ -184,7 +184,8 @@ public enum TaskKind
 	Parsing = 2,
 	Indexing = 3,
 	Export = 4,
-	Import = 5
+	Import = 5,
+	ProcessImage = 6
 }
 
 /// <summary>

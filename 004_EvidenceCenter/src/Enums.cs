@@ -148,6 +148,15 @@ public enum ArtifactKind
     Kind109,
     Kind110,
     Kind111,
+    GigaTribe,
+    P2PUser,
+    Shareaza,
+    Ed2k,
+    LimeWire,
+    P2PFolder,
+    Ab,
+    PaymentFavorite,
+    BlockchainPayment
 }
 
 /// <summary>
@@ -211,6 +220,18 @@ public enum ArtifactSubKind : short
     Sub53,
     Sub54,
     Sub55,
+    StartUpCommand,
+    RecentOpenSavePIDLMRU,
+    ExecutionShimCache,
+    RecentDocumentsPDFs,
+    RecentDocumentsOfficeDocuments,
+    RecentDocumentsPictures,
+    RecentDocumentsVideos,
+    RecentDocumentsOther,
+    ExecutionMuiCache,
+    PersistenceShimDatabases,
+    PersistenceSilentProcessExit,
+    PersistenceStartupFolders
 }
 
 public enum ScanMode

@@ -20,4 +20,7 @@ public enum ProfileHistoryStatus
     /// Extracted with failure
     /// </summary>
     Failed,
+    Found,
+    Updated,
+    Invalid
 }

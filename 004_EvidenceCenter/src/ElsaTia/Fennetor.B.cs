@@ -23,6 +23,7 @@ namespace ElsaTia
 		ITunesUnpacked = 5, // iTunes unpacked backup
 		Mem = 6, // Memory dump
 		IOSFileSystemBackup = 7, //AFC backup
-		Archive = 8
+		Archive = 8,
+		ACQUISITION = 9
 	}
 }

@@ -8,6 +8,14 @@ namespace Fennetor.IO.Handles
         Undefined,
         NoPasswordInformation,
         Decrypted,
-        FailedToDecrypt
+        FailedToDecrypt,
+        NotSupported,
+        None,
+        Encrypted,
+        Unknown,
+        Ok,
+        FailedDecrypt,
+        DecryptionRequired,
+        Unnecessary
     }
 }

@@ -24,6 +24,9 @@ namespace Fennetor.IO.Handles
         /// numbers follow no stored source; they are the next free bits.
         /// </summary>
         Closed = 512,
-        InUse = 1024
+        InUse = 1024,
+        Reparse = 2048,
+        Junction = 4096,
+        FILE_ATTRIBUTE_RESIDENT = 8192
     }
 }

@@ -33,6 +33,12 @@ namespace Fennetor.IO.Handles
         /// <summary>
         ///     Cache creation failed with an unknown error.
         /// </summary>
-        UnknownError
+        UnknownError,
+        Created,
+        Waiting,
+        Creating,
+        NotCreatedNoCache,
+        NotCreated,
+        Failed
     }
 }

@@ -48,6 +48,7 @@ namespace Fennetor.IO.Handles
         Btrfs           = 0x800000000,
         ConcordanceLoadFile = 0x1000000000,
         Xfs             = 0x2000000000,
-        BerlaIVe        = 0x4000000000
+        BerlaIVe        = 0x4000000000,
+        Apfs = APFS
     };
 }

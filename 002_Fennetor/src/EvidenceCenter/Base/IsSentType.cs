@@ -19,7 +19,11 @@ namespace EvidenceCenter.Base
 		/// <summary>
 		/// Исходящие и т.п.
 		/// </summary>
-		Outgoing = 2
+		Outgoing = 2,
+		Sent = 3,
+		False = 4,
+		True = 5,
+		Inbox = 6
 	}
 
 }

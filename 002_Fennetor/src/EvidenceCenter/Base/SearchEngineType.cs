@@ -25,7 +25,15 @@ namespace EvidenceCenter.Base
 		Yebol = 14,
 		Youdao = 15,
 		Ask = 16,
-		Aol = 17
+		Aol = 17,
+		ICQ = 18,
+		QIP = 19,
+		Sogou = 20,
+		Mail = 21,
+		Unknown = 22,
+		YouDao = Youdao,
+		AOL = Aol,
+		YeBol = Yebol
 	}
 
 }

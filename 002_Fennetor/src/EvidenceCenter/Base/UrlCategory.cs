@@ -12,5 +12,6 @@ namespace EvidenceCenter.Base
 		P2PApplications,
 		SocialNetworks,
 		Custom,
+		Other
 	}
 }

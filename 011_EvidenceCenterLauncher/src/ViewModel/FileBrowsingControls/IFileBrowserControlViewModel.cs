@@ -17,7 +17,10 @@ namespace EvidenceCenter.Launcher.ViewModel.FileBrowsingControls
         CreateSqliteCaseFolder,
         CreatePostgreSqlCaseFolder,
         OpenCaseFolder,
-        NotEmpty
+        NotEmpty,
+        StorageMediaSelector,
+        FileSaveCreateAndOverwrite,
+        AbsolutePath
     }
 
     /// <summary>

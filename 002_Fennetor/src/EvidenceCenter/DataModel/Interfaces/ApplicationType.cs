@@ -743,5 +743,11 @@ namespace EvidenceCenter.DataModel.Interfaces
         Zello,
         ZelloContact,
         Zoom,
+        RichNote,
+        AppleMaps,
+        Threads,
+        Health,
+        PokemonGo,
+        GeoFence
         }
 }

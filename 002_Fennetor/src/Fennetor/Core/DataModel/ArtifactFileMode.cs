@@ -25,5 +25,25 @@ namespace Fennetor.Core.DataModel
         /// ThumbnailFile - means that file is a Thumbnail DB file
         /// </summary>
         ThumbnailFile = 11,
+        File = 12,
+        AndroidPath = 13,
+        IosDbFile = 14,
+        AndroidDbFile = 15,
+        UnknownDbFile = 16,
+        IosPath = 17,
+        Missing = 18,
+        Original = 19,
+        CaseFolder = 20,
+        Folder = 21,
+        Path = 22,
+        IndividualFile = 23,
+        DbTablesRecord = 24,
+        ECMF = 25,
+        Message = 26,
+        Optimal = 27,
+        Deleted = 28,
+        Active = 29,
+        Unallocated = 30,
+        DeltaFormat = 31
     }
 }

@@ -10,6 +10,8 @@ namespace EvidenceCenter.Base.ArtifactPathes
         Ordinal,
         Roll,
         UnallocatedSpace,
-        Wal
+        Wal,
+        Unallocated,
+        DataBase = Database
     }
 }

@@ -11,6 +11,7 @@ namespace EvidenceCenter.ViewDataProvider.AddDataSourceWizard
         CloudDriveView,
         RemoteMobileView,
         TableauSourceView,
-        TableauDestinationView
+        TableauDestinationView,
+        LogicalDisk
     }
 }

@@ -20,5 +20,6 @@ namespace EvidenceCenter.ViewDataProvider.Interfaces
     {
         Recoverable,
         Fatal,
+        Error
     }
 }

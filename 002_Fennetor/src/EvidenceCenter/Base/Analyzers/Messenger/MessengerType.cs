@@ -733,6 +733,13 @@ namespace EvidenceCenter.Base.Analyzers.Messenger
         /// <summary>
         /// Pinned to 0xFFFF (65535), one above AndroidGenericMessenger.
         /// </summary>
-        None = 0xFFFF
+        None = 0xFFFF,
+        YapChat = 1020,
+        YouMagic = 1021,
+        Jami = 1022,
+        MSNMessenger = 1023,
+        iMessage = 1024,
+        AdiumLogs = 1025,
+        AppDatabase = 1026
     }
 }

@@ -54,6 +54,39 @@ namespace Fennetor.Core.DataModel.Profile
         /// <summary>
         /// Placed at 500, away from the built-in range.
         /// </summary>
-        Custom = 500
+        Custom = 500,
+        Mobile = 501,
+        HashStore = 502,
+        Mac_Wireless = 503,
+        Undefined_Image = 504,
+        WebClient = 505,
+        Mail = 506,
+        EventLog = 507,
+        Drone = 508,
+        Prefetch = 509,
+        Password = 510,
+        Mac_InstalledApps = 511,
+        Chat = 512,
+        InstalledApplication = 513,
+        Autorun = 514,
+        WmiEventSubscriptions = WMIEventSubscription,
+        Notifications = Notification,
+        Thumbnails = Thumbnail,
+        CloudFiles = CloudFile,
+        Jumplist = JumpList,
+        InstalledApps = InstalledApp,
+        Type7 = Device,
+        Type8 = Image,
+        Type9 = Video,
+        Type11 = EncryptedDocument,
+        Type12 = Document,
+        Type14 = LinkFile,
+        Type15 = Thumbnail,
+        Type16 = SystemEventLog,
+        Type21 = JumpList,
+        Type23 = PrefetchFile,
+        Type26 = CommonFile,
+        Type27 = Audio,
+        Type30 = IosInstalledApp
     }
 }

@@ -58,6 +58,7 @@ namespace EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement.Selection
         /// <summary>
         /// Picture viewer.
         /// </summary>
-        PictureViewer
+        PictureViewer,
+        None
     }
 }
