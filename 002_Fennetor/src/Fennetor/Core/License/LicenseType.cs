@@ -11,6 +11,8 @@ namespace Fennetor.Core.License
         NotForResale,
         Demo,
         Reader,
-        None
+        None,
+        Free,
+        InternalAutomation
     }
 }

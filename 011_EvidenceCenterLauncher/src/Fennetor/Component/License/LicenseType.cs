@@ -11,6 +11,8 @@ namespace Fennetor.Core.License
         NotForResale = 3,
         Demo = 4,
         Reader = 5,
-        None = 6
+        None = 6,
+        Free = 7,
+        InternalAutomation = 8
     }
 }
