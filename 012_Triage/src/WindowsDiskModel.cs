@@ -69,7 +69,7 @@ public class WindowsDiskModel : IDiskModel
 	{
 		IDiskInformation result = null;
 		string pathRoot = System.IO.Path.GetPathRoot(path);
-		result = new DiskDeviceInformation(pathRoot, new Dictionary<string, string>());
+		result = new Fennetor.IO.PlainDiskInformation(pathRoot, new Dictionary<string, string>());
 		return result;
 	}
 
@@ -111,7 +111,7 @@ public class WindowsDiskModel : IDiskModel
 							DeviceType = GetDeviceType(driveType),
 							DiskName = text,
 							DiskSize = size,
-							DeviceKind = DeviceKind.Unknown
+							DeviceKind = Fennetor.IO.Handles.DeviceKind.Unknown
 						});
 					}
 				}
@@ -128,7 +128,7 @@ public class WindowsDiskModel : IDiskModel
 				result.Add(new LogicalDiskInfo
 				{
 					DeviceType = DeviceType.Unknown,
-					DeviceKind = DeviceKind.Unknown,
+					DeviceKind = Fennetor.IO.Handles.DeviceKind.Unknown,
 					DiskSize = -1L,
 					DiskName = diskName
 				});

@@ -118,4 +118,19 @@ namespace Security.Tests
             Assert.False(job.Done.WaitOne(100));
         }
     }
+
+    /// <summary>
+    /// The triage disk model names a folder's device by the folder's root alone, with no properties.
+    /// </summary>
+    public class WindowsDiskModelTests
+    {
+        [Fact]
+        public void DetectedDeviceIsThePathRootWithNoProperties()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "a", "b.bin");
+            Fennetor.Core.DataModel.Disk.IDiskInformation information = new WindowsDiskModel().DetectDeviceInformation(file);
+            Assert.Equal(Path.GetPathRoot(file), information.DisplayName);
+            Assert.Empty(information.Properties);
+        }
+    }
 }
