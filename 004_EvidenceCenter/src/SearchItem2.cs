@@ -285,12 +285,6 @@ public class SearchItem2 : ProfileRecord2<SearchItem2>, IOkatoLocation, IKeyAbst
 		return this.keyAbstraction ?? (this.keyAbstraction = CreateKeyAbstraction(GetAbstractionType(), GetPrimaryId(), GetBaseId()));
 	}
 
-	KeyAbstractionType IDatabaseItem2.ItemType => GetAbstractionType();
-
-	int IDatabaseItem2.ItemId { get => GetPrimaryId(); set => SetPrimaryId(value); }
-
-	IKeyAbstraction IDatabaseItem2.KeyAbstraction => GetKeyAbstraction();
-
 	public override string TableName
 	{
 		get { return SearchItemColumn; }
