@@ -87,7 +87,7 @@ public abstract class AggregateCountRecord<TRecord> : ProfileRecord2<TRecord> wh
 
 	protected static int ExecuteCount(string source, string field, string value, IDbConnection connection = null)
 	{
-		return (int)GetCommandBuilder().CountWhereQuery(GetQueryBuilder().fi().l(source, field, new string[]{ProfileHolder.DecodeString("", 1) + value + ProfileHolder.DecodeString("", 1)}, -1), connection);
+		return (int)GetCommandBuilder().ScalarLong(GetQueryBuilder().QueryFormatter.BuildSelectFrom(ProfileHolder.DecodeString("", 1) + value + ProfileHolder.DecodeString("", 1), field, new string[]{source}, -1), connection);
 	}
 
 	protected static IReadOnlyDictionary<int, int> BuildCountMap(IEnumerable<int> keys, Func<TRecord, int> keySelector, Func<TRecord, int> countSelector)

@@ -216,15 +216,15 @@ public sealed class AlertItemRecord : IRecordInitializer<AlertItemRecord>, IDbRe
   }
   private static void DeleteByFilter(IDbTransaction transaction, string whereClause)
   {
-    AppServices.GetNetworkFilter().GetDatabase().DeleteByFilter(transaction, EvidenceCenter.Properties.Resources.StatString, whereClause);
+    AppServices.GetNetworkFilter().ModelHelper.DeleteWhere(transaction, EvidenceCenter.Properties.Resources.StatString, whereClause);
   }
   private static void DeleteByFilter(string whereClause)
   {
-    AppServices.GetNetworkFilter().GetDatabase().DeleteByFilter(EvidenceCenter.Properties.Resources.StatString, whereClause);
+    AppServices.GetNetworkFilter().ModelHelper.DeleteWhere(EvidenceCenter.Properties.Resources.StatString, whereClause);
   }
   private static int GetIntByFilter(string fieldName, string fieldValue, string resultFieldName, IDbConnection connection = null)
   {
-    string query = AppServices.GetNetworkFilter().GetQueryBuilder().BuildSelect(fieldName, fieldValue, new string[] { EvidenceCenter.Properties.Resources.StatString + resultFieldName + EvidenceCenter.Properties.Resources.StatString }, -1);
-    return (int)(AppServices.GetNetworkFilter().GetDatabase().SelectSingleItem(query, connection));
+    string query = AppServices.GetNetworkFilter().QueryFormatter.BuildSelectFrom(fieldName, fieldValue, new string[] { EvidenceCenter.Properties.Resources.StatString + resultFieldName + EvidenceCenter.Properties.Resources.StatString }, -1);
+    return (int)(AppServices.GetNetworkFilter().ModelHelper.ScalarLong(query, connection));
   }
 }

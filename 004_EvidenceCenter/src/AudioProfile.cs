@@ -29,7 +29,7 @@ public class AudioProfile : FileProfileBase<EvidenceCenter.DataModel.Audio.Audio
         base.BeforeDelete();
         // Removes this profile's rows from the DbFile table, matched on the ProfileId column,
         // after the base cleanup has run.
-        Profile.DeleteByProfileId("DbFile", new AudioProfile[] { this }, "ProfileId");
+        Profile.DeleteItemsByKey("DbFile", new AudioProfile[] { this }, "ProfileId");
     }
 
     public void ContainsItem(EvidenceCenter.DataModel.Audio.Audio audio)

@@ -63,7 +63,7 @@ public sealed class BrowserArtifact : AggregateCountRecord<BrowserArtifact>
 
 	public static IEnumerable<BrowserArtifact> SetDiskId(int diskId)
 	{
-		return AggregateCountRecord<BrowserArtifact>.GetCommandBuilder().l<BrowserArtifact>(AggregateCountRecord<BrowserArtifact>.SetDiskId(diskId), null, null);
+		return AggregateCountRecord<BrowserArtifact>.GetCommandBuilder().EnumerateByQuery<BrowserArtifact>(AggregateCountRecord<BrowserArtifact>.SetDiskId(diskId), null, null);
 	}
 
 	public static string BuildWhereClause(int diskId, BrowserArtifactType type)

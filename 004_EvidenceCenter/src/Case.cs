@@ -140,7 +140,7 @@ public class Case : IDbRecord, IRecordInitializer<Case>, ITableRecord
             transaction =>
             {
                 SqlRepository repository = session.ModelHelper;
-                SqlExpressionBuilder builder = session.GetSqlBuilder();
+                SqlExpressionBuilder builder = session.SqlExpression;
                 repository.DeleteWhere(transaction, @case.TableName, builder.Equal(IdColumn, @case.Id, null));
                 repository.DeleteWhere(transaction, CaseRole.CaseRolesTableName, builder.Equal(CaseRole.CaseIdColumn, @case.Id, null));
             });

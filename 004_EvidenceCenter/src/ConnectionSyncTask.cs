@@ -47,7 +47,7 @@ public class ConnectionSyncTask : StoreBase
     public override void Persist(IDatabaseSession session, IDbTransaction transaction)
     {
         var records = counts.Select(pair => BuildRow(transaction, pair)).ToList();
-        session.GetMetadataTable().Insert(transaction, records);
+        session.ModelHelper.InsertEnumerableInTransaction(transaction, records);
         counts.Clear();
     }
 

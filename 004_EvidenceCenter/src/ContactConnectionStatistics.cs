@@ -144,6 +144,6 @@ public sealed class ContactConnectionStatistics : ProfileRecord2<ContactConnecti
 
 	public static void SaveProfile(IDbTransaction transaction, IProfile profile) {
 		int num = 3;
-		AppServices.GetNetworkFilter().ProfileStore().Save(transaction, ProfileHolder.DecodeString("Rt\u0003L#|eE\u0012!n>{\u0013L+p? }\u0004J>q>y\u001cQ(w8{\u0005^'|?~\u0006^#qMj\u0005", num), ProfileHolder.DecodeString("Rt\u0003L#|eP\u0010k|%~\u000bP%", num), new IProfile[] { profile });
+		AppServices.GetNetworkFilter().ModelHelper.DeleteByKeysInTransaction(transaction, ProfileHolder.DecodeString("Rt\u0003L#|eE\u0012!n>{\u0013L+p? }\u0004J>q>y\u001cQ(w8{\u0005^'|?~\u0006^#qMj\u0005", num), ProfileHolder.DecodeString("Rt\u0003L#|eP\u0010k|%~\u000bP%", num), new IProfile[] { profile });
 	}
 }

@@ -168,9 +168,9 @@ public class ContactEdge : EntityBase<ContactEdge>, IIndexCounters, IKeyAbstract
 	}
 	public static void SaveEdgeForProfile(IProfile profile)
 	{
-		// Adds the DestEntityId index on the edge table if it is not there yet, so calling this
-		// more than once is harmless.
-		Session.Updater().AddIndexIfNotExist(EdgeTableName, DestEntityIdColumn, new[] { profile });
+		// Clears the profile's rows from the edge table by DestEntityId, so calling this more than
+		// once is harmless.
+		Session.ModelHelper.DeleteByKeys(EdgeTableName, DestEntityIdColumn, new[] { profile });
 	}
 
 

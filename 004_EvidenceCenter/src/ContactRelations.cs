@@ -38,7 +38,7 @@ public sealed class ContactRelations<T>
 			Logger.Trace("Going to load contact with Id: {0}", id);
 			// A contact found only in the database is cached by adding it to the list supplied by
 			// the caller, so that list grows.
-			result = AppServices.GetPrimaryFilter().CreateDbContext().LoadById<Contact>(id, null);
+			result = AppServices.GetPrimaryFilter().ModelHelper.FindById<Contact>(id, null);
 			if (result != null)
 				_contacts.Add(result);
 			else

@@ -107,7 +107,7 @@ public sealed class ContactStatistics : ProfileRecord2<ContactStatistics>
 
     public static void SaveMany(IDbTransaction transaction, IProfile profile)
     {
-        AppServices.GetNetworkFilter().GetDatabaseFactory().SaveKeys(transaction, ProfileHolder.DecodeString("", 6), ProfileHolder.DecodeString("", 6), new IProfile[1]
+        AppServices.GetNetworkFilter().ModelHelper.DeleteByKeysInTransaction(transaction, ProfileHolder.DecodeString("", 6), ProfileHolder.DecodeString("", 6), new IProfile[1]
         {
             profile
         });

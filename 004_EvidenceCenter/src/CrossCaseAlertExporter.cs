@@ -55,7 +55,7 @@ internal sealed class CrossCaseAlertExporter : StoreBase
 
     public override void Persist(IDatabaseSession storage,
         IDbTransaction transaction) =>
-        storage.GetRecordStore().Save(transaction, (IEnumerable<IDbRecord>)this._items);
+        storage.ModelHelper.InsertEnumerableInTransaction(transaction, (IEnumerable<IDbRecord>)this._items);
 
     /// <summary>
     /// A struct key groups by value equality of all three fields.

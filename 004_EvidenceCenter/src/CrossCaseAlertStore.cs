@@ -117,7 +117,7 @@ public class CrossCaseAlertStore : IProfileSession, IDisposable
 		// items were all deleted is no longer treated as known.
 		string usedAlertIndexes = "SELECT AlertIndexId FROM CrossCaseAlertIndexItem GROUP BY AlertIndexId";
 		condition = builder.And(condition, builder.In("Id", usedAlertIndexes));
-		return repository.EnumerateByQuery<CrossCaseAlertIndexRecord>(condition, null, null).ToDictionary<CrossCaseAlertIndexRecord, string, ISet<CrossCaseAlertIndexItem>>((CrossCaseAlertIndexRecord x) => x.p(), (CrossCaseAlertIndexRecord x) => new HashSet<CrossCaseAlertIndexItem>(CrossCaseAlertIndexItem.FoundResultComparer));
+		return repository.EnumerateByQuery<CrossCaseAlertIndexRecord>(condition, null, null).ToDictionary<CrossCaseAlertIndexRecord, string, ISet<CrossCaseAlertIndexItem>>((CrossCaseAlertIndexRecord x) => x.Match, (CrossCaseAlertIndexRecord x) => new HashSet<CrossCaseAlertIndexItem>(CrossCaseAlertIndexItem.FoundResultComparer));
 	}
 
 	private static Dictionary<string, ISet<CrossCaseAlertIndexItem>> GetDetectedAlerts(Tuple<PredefinedSearchEnum, Func<IContact, IEnumerable<string>>, Func<string, string>> typeContactExtractorEditor, Func<Dictionary<string, ISet<CrossCaseAlertIndexItem>>> getIdentifierDataEmails, Func<PredefinedSearchEnum, Dictionary<string, ISet<CrossCaseAlertIndexItem>>> getDetectedAlerts = null)
@@ -242,7 +242,7 @@ public class CrossCaseAlertStore : IProfileSession, IDisposable
 		int matchedPaths = 0;
 		// Search results are grouped by Flags, which is written as DiskId on each alert, so disk
 		// options are checked once per disk.
-		foreach (IGrouping<int, SearchItem2> diskSearchResult in searchItems.GroupBy((SearchItem2 x) => x.Flags))
+		foreach (IGrouping<int, SearchItem2> diskSearchResult in searchItems.GroupBy((SearchItem2 x) => x.Flags()))
 		{
 			this.CollectAlerts(typeContactExtractorEditor, diskSearchResult.Key, ref matchedPaths, (Dictionary<string, ISet<CrossCaseAlertIndexItem>> detected, Dictionary<string, ISet<CrossCaseAlertIndexItem>> upload, Dictionary<string, ISet<CrossCaseAlertIndexItem>> crossCase) => this.AddSearchAlerts(detected, upload, diskSearchResult, typeContactExtractorEditor, crossCase, this._caseGuid));
 		}
@@ -322,7 +322,7 @@ public class CrossCaseAlertStore : IProfileSession, IDisposable
 		{
 			foreach (SearchItem2 diskSearchItem in diskSearchResult)
 			{
-				if (TryAddAlert(detectedSearchResultsBuffer, uploadBuffer, typeContactExtractorEditor.Item3(diskSearchItem.Region), () => CreateSearchAlert(diskSearchItem, caseGuid), crossCaseAlertsAdditionalRegionBuffer))
+				if (TryAddAlert(detectedSearchResultsBuffer, uploadBuffer, typeContactExtractorEditor.Item3(diskSearchItem.Region()), () => CreateSearchAlert(diskSearchItem, caseGuid), crossCaseAlertsAdditionalRegionBuffer))
 				{
 					matchedPaths++;
 				}
@@ -454,11 +454,11 @@ public class CrossCaseAlertStore : IProfileSession, IDisposable
 					if (record == null)
 					{
 						record = new CrossCaseAlertIndexRecord();
-						record.l(dbAlertType);
-						record.a(match);
-						record.l(database, transaction);
+						record.TypeId = dbAlertType;
+						record.Match = match;
+						record.Insert(database, transaction);
 					}
-					record.l(database, transaction, keyValuePair2.Value);
+					record.InsertItems(database, transaction, keyValuePair2.Value);
 				}
 			}
 		});
@@ -501,13 +501,13 @@ public class CrossCaseAlertStore : IProfileSession, IDisposable
 	public void Apply(IProfile profile)
 	{
 		// Removing a profile clears both its index entries and its alert items by the profile id.
-		CrossCaseAlertIndexRecord.p(((IKeyAbstraction)profile).Id);
+		CrossCaseAlertIndexRecord.DeleteItemsByProfile(((IKeyAbstraction)profile).Id);
 		AlertItemRecord.DeleteRecordsById(((IKeyAbstraction)profile).Id);
 	}
 
 	public void SetRange(int diskId, int profileId, KeyAbstractionType itemType)
 	{
-		CrossCaseAlertIndexRecord.l(profileId, itemType);
+		CrossCaseAlertIndexRecord.DeleteItemsByOriginalItem(profileId, itemType);
 		AlertItemRecord.DeleteByKeyType(profileId, itemType);
 	}
 

@@ -28,7 +28,7 @@ public static partial class DbQuery
 		if ( ReferenceEquals( condition, NullNode.Instance ) )
 			return defaultValue;
 
-		var filter = session.fw().l( condition );
+		var filter = session.SqlExpressionEx.Compile( condition );
 		var commandText = string.IsNullOrEmpty( keyword ) ? filter : session.SqlExpression.And( keyword, filter );
 
 		var hasTables = tablesToQuery != null;
@@ -45,7 +45,7 @@ public static partial class DbQuery
 
 			if ( hasTexts )
 				foreach ( var table in textsToQuery )
-					session.ModelHelper.InsertBatch<string>( transaction, table.Key, "Id", table.Value );
+					session.ModelHelper.InsertBatch<string>( transaction, table.Key, NamedQuery.TextSelection.TextColumn, table.Value );
 
 			return onSearchFileFound( commandText, transaction.Connection );
 		} );
@@ -80,12 +80,12 @@ public static partial class DbQuery
 			if ( ReferenceEquals( query, NullNode.Instance ) )
 				return NullNode.Instance;
 
-			var operand = ( query as UnaryOperation )?.l();
+			var operand = ( query as UnaryOperation )?.GetOperand();
 			if ( ReferenceEquals( operand, NullNode.Instance ) )
 				continue;
 
 			query.Visit( Collect );
-			cond = cond != null ? session.fw().a( cond, query ) : query;
+			cond = cond != null ? session.SqlExpressionEx.Conjoin( cond, query ) : query;
 		}
 
 		tablesToQuery = tables;
@@ -100,7 +100,7 @@ public static partial class DbQuery
 
 		if ( value is UnaryOperation unary )
 		{
-			unary.l().Visit( onValue );
+			unary.GetOperand().Visit( onValue );
 			return;
 		}
 
@@ -129,7 +129,7 @@ public static partial class DbQuery
 			return NullNode.Instance;
 
 		if ( values.Count == 1 )
-			return Session.fw().i( column, values.First() );
+			return Session.SqlExpressionEx.Compare( column, values.First() );
 
 		return NamedQuery.Create( column, values );
 	}
@@ -165,7 +165,7 @@ public static partial class DbQuery
 		static string SelectQuery( string table, string column )
 		{
 			var columns = new[] { column };
-			return Session.fi().l( table, 0, new SortKey( column ), -1, columns, new ColumnNameSet( columns ) );
+			return Session.QueryFormatter.BuildPagedSelect( table, 0, new SortKey( column ), -1, columns, new ColumnNameSet( columns ) );
 		}
 
 		public static NamedColumnValue Create( string column, object searchTerms )
@@ -185,6 +185,11 @@ public static partial class DbQuery
 
 			public const string IdColumn = "Id";
 
+			public IntSelection( string table, string column, IReadOnlyCollection<int> intTerms ) : base( table, column, SelectQuery( table, IdColumn ) )
+			{
+				IntTerms = intTerms;
+			}
+
 			public new IReadOnlyCollection<int> GetOperand() => IntTerms;
 		}
 
@@ -193,6 +198,11 @@ public static partial class DbQuery
 			readonly IReadOnlyCollection<string> StringTerms;
 
 			public const string TextColumn = "Text";
+
+			public TextSelection( string table, string column, IReadOnlyCollection<string> stringTerms ) : base( table, column, SelectQuery( table, TextColumn ) )
+			{
+				StringTerms = stringTerms;
+			}
 
 			public new IReadOnlyCollection<string> GetOperand() => StringTerms;
 		}

@@ -44,9 +44,9 @@ internal sealed class DeletedArtifactWriter : StoreBase
 
     private static Tuple<int, int, DeletedStatus, int, int, int, int> GetDeletedStatus(IOrderedItem artifactPath, ContentFormat combinedDataType, int contactId, ArtifactCategory dbFileType, int mailFolderId, int conversationThreadId)
     {
-        return new Tuple<int, int, DeletedStatus, int, int, int, int>(artifactPath.SessionId,
-            artifactPath.CaseScanVersion, ((IArtifactRecord2)artifactPath).IsDeleted,
-            GetDeletedStatusTypeIdAndSubtypeId(combinedDataType, dbFileType, artifactPath.KeyAbstractionType), contactId, mailFolderId, conversationThreadId);
+        return new Tuple<int, int, DeletedStatus, int, int, int, int>(artifactPath.fc(),
+            artifactPath.tz(), ((IArtifactRecord2)artifactPath).IsDeleted,
+            GetDeletedStatusTypeIdAndSubtypeId(combinedDataType, dbFileType, ((IKeyAbstraction)artifactPath).KeyAbstractionType), contactId, mailFolderId, conversationThreadId);
     }
 
     /// <summary>
@@ -77,7 +77,7 @@ internal sealed class DeletedArtifactWriter : StoreBase
 
     public override void Persist(IDatabaseSession dbSession, IDbTransaction transaction)
     {
-        dbSession.Save(transaction, _latestCaseVersionsIndex.Select(i =>
+        dbSession.ModelHelper.InsertEnumerableInTransaction(transaction, _latestCaseVersionsIndex.Select(i =>
         {
             var key = i.Key;
             var record = new MetadataRecord(key.Item1, key.Item2, "DeletedStatus", TextUtil.ToInvariantString((int)key.Item3))

@@ -842,7 +842,7 @@ public sealed class DiskSource : EntityBase<DiskSource>, IVolume, IKeyAbstractio
         }
 
         SearchRequest.DeleteByDiskId(Id);
-        CrossCaseAlertIndexRecord.a(Id);
+        CrossCaseAlertIndexRecord.DeleteItemsByDisk(Id);
         AlertItemRecord.DeleteRecordsByKey(Id);
         // Overview counts and file hashes are held by a different session than the main
         // repository, so they are not part of its deletions.
@@ -933,7 +933,7 @@ public sealed class DiskSource : EntityBase<DiskSource>, IVolume, IKeyAbstractio
             // A new datasource gets its owner contact only after its own insert, because the
             // contact needs the datasource Id.
             contact = CreateOwner(transaction, previousOwner, information);
-            writer.l(new Contact[] { contact });
+            writer.SaveContacts(new Contact[] { contact });
         }
 
         if (snapshots != null) {

@@ -30,7 +30,7 @@ public class DocumentProfile : FileProfileBase<Document>, IDocumentProfile, IPro
     {
         base.BeforeDelete();
         // Clears this profile's DbFile rows by ProfileId once the base cleanup is done.
-        Profile.DeleteByProfileId("DbFile", new DocumentProfile[] { this }, "ProfileId");
+        Profile.DeleteItemsByKey("DbFile", new DocumentProfile[] { this }, "ProfileId");
     }
 
     public override void DeleteAllData(IProgressSink taskProgressHolder)
@@ -39,13 +39,13 @@ public class DocumentProfile : FileProfileBase<Document>, IDocumentProfile, IPro
 
         // Metadata values must be deleted first, because their filter selects through DbFile rows
         // owned by this profile.
-        var ccPropertyCondition = BuildSessionFilter(CatalogItem.GetColumnName(AppServices.Services.GetMetaKey()));
-        ModelHelper.DeleteAllFromTable("MetaPropertyValue", ccPropertyCondition);
+        var ccPropertyCondition = BuildSessionFilter(CatalogItem.GetFileIdColumn(AppServices.Services.Engine));
+        ModelHelper.DeleteWhere("MetaPropertyValue", ccPropertyCondition);
 
         var parentPropertyCondition = BuildSessionFilter("ParentId");
         // Deletes DbFile rows whose ParentId is one of this profile's files, meaning the child
         // items.
-        ModelHelper.DeleteAllFromTable("DbFile", parentPropertyCondition);
+        ModelHelper.DeleteWhere("DbFile", parentPropertyCondition);
 
         // Runs the profile save through SafeInvoker, giving it the logger from
         // AppServices.SecondaryStore.

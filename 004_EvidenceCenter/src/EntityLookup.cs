@@ -7,7 +7,7 @@ public static class EntityLookup
 	/// </summary>
 	static global::QueryFactory GetFactory()
 	{
-		return global::AppServices.GetPrimaryFilter().fw();
+		return global::AppServices.GetPrimaryFilter().SqlExpressionEx;
 	}
 
 	/// <summary>

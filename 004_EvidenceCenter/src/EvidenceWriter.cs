@@ -631,7 +631,7 @@ public sealed class EvidenceWriter : IDisposable
 		};
 		// The id filter reads from tempKey. The ids must therefore be written under that same key,
 		// in the transaction below, before the filter expression is used.
-		filterExpression = ResourceLookup.ApplyDefault(filterExpression, ResourceLookup.ParseKeyed("ArtifactTypeId", Session.fi().l(tempKey, 0, new SortKey("Id"), -1, array, new ColumnNameSet(array))));
+		filterExpression = ResourceLookup.ApplyDefault(filterExpression, ResourceLookup.ParseKeyed("ArtifactTypeId", Session.QueryFormatter.BuildPagedSelect(tempKey, 0, new SortKey("Id"), -1, array, new ColumnNameSet(array))));
 		Session.RunWithTransaction(delegate(IDbTransaction transaction)
 		{
 			// Writes the picture ids under tempKey first, so the filter in the next call can

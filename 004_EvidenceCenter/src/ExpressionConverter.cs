@@ -10,7 +10,7 @@ internal static class ExpressionConverter
     /// </summary>
     static IDatabaseSession Session { get { return AppServices.GetEvidenceFilter(); } }
 
-    static QueryFactory DataComponents { get { return Session.fw(); } }
+    static QueryFactory DataComponents { get { return Session.SqlExpressionEx; } }
 
     public static string ToQueryString(Expression item)
     {

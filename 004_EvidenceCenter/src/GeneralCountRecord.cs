@@ -60,7 +60,7 @@ public sealed class GeneralCountRecord : AggregateCountRecord<GeneralCountRecord
 
 	public static GeneralCountRecord Load(int primaryId,int secondaryId)
 	{
-		return GetCommandBuilder().l<GeneralCountRecord>(BuildKey(primaryId,secondaryId),null);
+		return GetCommandBuilder().FindFirst<GeneralCountRecord>(BuildKey(primaryId,secondaryId),null);
 	}
 
 	public static int CountByPair(int primaryId,int secondaryId) {

@@ -58,7 +58,7 @@ public class IdListKey : SearchItem2, IRebuildable, IRecordInitializer<IdListKey
 	public void Rebuild()
 	{
 		// Bookmark data is saved through the shared service for this record's own DbGroup.
-		BookmarkExtensions.SaveArtifactToStore(this, AppServices.Services.l(DbGroup));
+		BookmarkExtensions.SaveArtifactToStore(this, AppServices.Services.GetSession(DbGroup));
 	}
 
 	[NonSerialized]

@@ -27,48 +27,36 @@ public class ImageProfile : FileProfileBase<Picture>, IImageProfile
     /// </summary>
     public override void DeleteAllData(IProgressSink taskProgressHolder)
     {
-        LocalizedString progress = l("DeletingProfileHistory");
-        NotifyTaskProgressChanged(taskProgressHolder, progress, 0);
+        ReportProgress(taskProgressHolder, "DeletingProfileHistory", 0);
 
-        DbProvider db = DbProvider.FromCurrentThread();
-        string mpvTableName = DBModelStructure.Instance().ResolveDbTableName(Named<MetaPropertyValue>.Item);
-        string geoTableName = DBModelStructure.Instance().ResolveDbTableName(Named<GeolocationData>.Item);
-        // The cluster target name is the resolved cluster table name followed by "Id".
-        string clusterId = $@"{DBModelStructure.Instance().ResolveDbTableName(Named<PictureCluster>.Item)}Id";
-        // Matching metadata rows are fetched before the transaction and then deleted as models
-        // rather than by condition.
-        var mpvModels = db.GetSqlExpressionModels(mpvTableName,
-            SqlExpression.Equal("ProfileId", Id));
+        string mpvTableName = CatalogItem.TableNameValue;
+        string geoTableName = "GeolocationData";
+        // The cluster target name is the cluster table name followed by "Id".
+        string clusterId = $@"{new PictureCluster().TableName}Id";
 
-        db.ExecuteInTransaction((transaction) =>
+        DbInstance.RunWithTransaction((transaction) =>
         {
-            db.DeleteSqlExpressionModels(transaction, mpvTableName, mpvModels);
+            ModelHelper.DeleteWhere(transaction, mpvTableName, SqlExpression.Equal("ProfileId", Id, null));
 
-            db.DeleteSqlExpressionModels(transaction, geoTableName,
-                SqlExpression.Equal("ProfileId", Id));
+            ModelHelper.DeleteWhere(transaction, geoTableName,
+                SqlExpression.Equal("ProfileId", Id, null));
 
-            db.DeleteSqlExpressionModels(transaction, clusterId,
-                SqlExpression.Equal("ProfileId", Id), null);
+            ModelHelper.DeleteWhere(transaction, clusterId,
+                SqlExpression.Equal("ProfileId", Id, null));
         });
 
-        // The file rows are deleted outside the transaction, under the retry helper, so a failure
-        // here does not undo the deletions above.
-        QueryHelper.ExecuteWithRetryIf(ApplicationHelper.Instance,
-            () =>
-            {
-                db.DeleteSqlExpressionModels(typeof(DbFile),
-                    SqlExpression.Equal("ProfileId", Id));
-            });
-        NotifyTaskProgressChanged(taskProgressHolder, progress, 100);
+        // The file rows are deleted outside the transaction, so a failure here does not undo the
+        // deletions above.
+        ModelHelper.DeleteWhere("DbFile", SqlExpression.Equal("ProfileId", Id, null));
+        ReportProgress(taskProgressHolder, "DeletingProfileHistory", 100);
     }
 
 
     public override void BeforeDelete()
     {
         base.BeforeDelete();
-        // Cached DbFile entries keyed by this profile's ProfileId are invalidated before the
-        // profile is removed.
-        Profile.InvalidateAll("DbFile", new[] { this }, "ProfileId");
+        // This profile's DbFile rows are deleted by ProfileId before the profile is removed.
+        Profile.DeleteItemsByKey("DbFile", new[] { this }, "ProfileId");
     }
 
     #region profiles operations

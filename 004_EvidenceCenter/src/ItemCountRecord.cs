@@ -61,7 +61,7 @@ public sealed class ItemCountRecord : AggregateCountRecord<ItemCountRecord>
     public static int SetDiskId(int artifactId)
     {
         return ExecuteCount(ItemsCountRecursive,
-            GetParameterBinder().BuildFilter(RegistryArtifactId, artifactId, null), TableNameText, null);
+            GetParameterBinder().Equal(RegistryArtifactId, artifactId, null), TableNameText, null);
     }
 
     public static IReadOnlyDictionary<int, int> ToDictionaryWhere(IEnumerable<int> ids, Func<int, bool> isRegistry)

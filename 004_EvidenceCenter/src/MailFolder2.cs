@@ -184,6 +184,22 @@ public class MailFolder2 : ProfileRecord2<MailFolder2>, IMailFolder, IMailClient
 	}
 
 	/// <summary>
+	/// Removes the folder's subfolders, its mails and the folder row from the mail database, in the
+	/// caller's transaction (the file rows went first, through DeleteFolderContents).
+	/// </summary>
+	internal void DeleteFromMailDb(IDbTransaction transaction)
+	{
+		MailFolder2[] array = Children().Cast<MailFolder2>().ToArray<MailFolder2>();
+		for (int i = 0; i < array.Length; i++)
+		{
+			array[i].DeleteFromMailDb(transaction);
+		}
+		SqlExpressionBuilder builder = AppServices.GetMediaFilter().SqlExpression;
+		FolderRepository().DeleteWhere(transaction, "Mail", builder.Equal("MailFolderId", Id, null));
+		FolderRepository().DeleteWhere(transaction, TableName, builder.Equal("Id", Id, null));
+	}
+
+	/// <summary>
 	/// Equality is by Id within the same key abstraction type, so a folder and another kind of
 	/// record with the same Id are unequal.
 	/// </summary>

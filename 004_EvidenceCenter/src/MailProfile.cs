@@ -108,7 +108,7 @@ public sealed class MailProfile : Profile, IMailProfile, IMailClientProvider, IK
     public override void BeforeDelete()
     {
         base.BeforeDelete();
-        MainDbInstance.DeleteSomeWoTransactionManaging("DbFile", "ProfileId", new[] { this });
+        MainDbInstance.ModelHelper.DeleteByKeys("DbFile", "ProfileId", new[] { this });
     }
 
     private ConcurrentQueue<MimeFile> toBeSaved = new ConcurrentQueue<MimeFile>();
@@ -173,14 +173,14 @@ public sealed class MailProfile : Profile, IMailProfile, IMailClientProvider, IK
             // even though FilesCount counts rows for every type.
             if (MailClientType == MailClientType.PST 
              || MailClientType == MailClientType.OST)
-            return MainDbInstance.SelectSome<DbFile>(null, MainSqlExpression.Equal("ProfileId", Id, null), this);
+            return MainDbInstance.ModelHelper.EnumerateByCriteria<DbFile>(null, MainSqlExpression.Equal("ProfileId", Id, null), this);
             return new DbFile[0];
         }
     }
 
     public int FilesCount
     {
-        get { return MainDbInstance.CountSome<DbFile>(MainSqlExpression.Equal("ProfileId", Id, null)); }
+        get { return MainDbInstance.ModelHelper.CountWithQuery<DbFile>(MainSqlExpression.Equal("ProfileId", Id, null)); }
     }
 
     public IReadOnlyCollection<MailFolder2> MailFolders
@@ -189,7 +189,7 @@ public sealed class MailProfile : Profile, IMailProfile, IMailClientProvider, IK
         {
             // Top-level folders are those whose parent is either null or 0. Both values occur, so
             // both are matched.
-            return MailDbInstance.SelectSome<MailFolder2>(
+            return MailDbInstance.ModelHelper.EnumerateByQuery<MailFolder2>(
                 MailSqlExpression.And(MailSqlExpression.Equal("ProfileId", Id, null),
                     SqlExpression.Or(
                         SqlExpression.IsNull("ParentFolderId"),
@@ -199,11 +199,11 @@ public sealed class MailProfile : Profile, IMailProfile, IMailClientProvider, IK
 
     public override void SaveHistory(IProgressSink taskProgressHolder)
     {
-        this.UpdateProgress(taskProgressHolder, "SavingData", 0);
+        this.ReportProgress(taskProgressHolder, "SavingData", 0);
         // The writer is disposed only after the transaction callback returns.
         using (var evidenceWriter = new EvidenceWriter())
             MainDbInstance.RunWithTransaction(dbTransaction => SaveFiles(dbTransaction, evidenceWriter));
-        this.UpdateProgress(taskProgressHolder, "SavingData", 100);
+        this.ReportProgress(taskProgressHolder, "SavingData", 100);
         base.SaveHistory(taskProgressHolder);
     }
 
@@ -215,7 +215,7 @@ public sealed class MailProfile : Profile, IMailProfile, IMailClientProvider, IK
 
     private void DeleteFromMainDbTransaction(IDbTransaction dbTransaction)
     {
-        MainDbInstance.DeleteSome(dbTransaction, "Contact", "ProfileId", new[] { this });
+        MainDbInstance.ModelHelper.DeleteByKeysInTransaction(dbTransaction, "Contact", "ProfileId", new[] { this });
         foreach (var mailFolder in MailFolders)
             mailFolder.DeleteFolderContents(dbTransaction);
     }

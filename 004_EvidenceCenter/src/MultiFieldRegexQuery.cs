@@ -50,7 +50,7 @@ public class MultiFieldRegexQuery : SearchQueryBuilder
     {
         // One regexp clause per indexed property, so a pattern matches if any property matches it.
         QueryContainer[] should = SearchProperty.IndexedProperties
-            .Select(p => p.PropertyName)
+            .Select(p => p.PropertyName())
             .Select(field => new RegexpQuery { Field = field, Value = pattern })
             .Select(q => (QueryContainer)q)
             .ToArray();

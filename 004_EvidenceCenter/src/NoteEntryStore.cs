@@ -61,8 +61,8 @@ internal sealed class NoteEntryStore : ProfileRepository
 		record.SetString(ArtifactKind3.Kind126, DataReaderExtensions.GetString(reader, "Body"));
 		record.SetDate(ArtifactKind3.Kind127, DataReaderExtensions.GetUtcDateTime(reader, "CreationDateUtc"));
 		record.SetDate(ArtifactKind3.Kind128, DataReaderExtensions.GetUtcDateTime(reader, "ModificationDateUtc"));
-		record.AddDouble(ArtifactKind3.Kind5, DataReaderExtensions.GetUtcDateTime<double?>(reader, "Latitude"));
-		record.AddDouble(ArtifactKind3.Kind6, DataReaderExtensions.GetUtcDateTime<double?>(reader, "Longitude"));
+		record.AddDouble(ArtifactKind3.Kind5, DataReaderExtensions.GetFieldOrDefault<double?>(reader, "Latitude"));
+		record.AddDouble(ArtifactKind3.Kind6, DataReaderExtensions.GetFieldOrDefault<double?>(reader, "Longitude"));
 		int attachmentCount = DataReaderExtensions.GetInt32(reader, "AttachmentCount");
 		// A resolver is attached only when the note reports attachments. With a count of zero, the
 		// record carries neither the count nor a way to load files.

@@ -47,7 +47,7 @@ public class PasswordProfile : FileProfileBase<EncryptedDocument>
         base.BeforeDelete();
         // Stored DbFile rows whose ProfileId matches this profile are removed after the base
         // delete step.
-        Profile.DeleteByKeys("DbFile", new PasswordProfile[] { this }, "ProfileId");
+        Profile.DeleteItemsByKey("DbFile", new PasswordProfile[] { this }, "ProfileId");
     }
 
     public void AddFile(FileInfo file, IEncryptedFileInfo encryptedFileInfo)

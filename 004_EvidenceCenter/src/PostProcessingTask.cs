@@ -25,7 +25,7 @@ public sealed class PostProcessingTask : EntityBase<PostProcessingTask>
     {
         // Looked up from the catalog on every access rather than kept on the task. Only the id and
         // the type are stored.
-        get { return AppServices.FeatureCatalog.Get(AbstractionKind, _KeyAbstractionId, -1); }
+        get { return AppServices.FeatureCatalog.Create(AbstractionKind, _KeyAbstractionId, -1); }
     }
 
     public override DbGroup DbGroup
@@ -73,7 +73,7 @@ public sealed class PostProcessingTask : EntityBase<PostProcessingTask>
     protected override PostProcessingTask InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader, object additionalArg)
     {
         _KeyAbstractionId = reader.GetInt("KeyAbstractionId");
-        AnalysisId = reader.GetData<Guid>(RO_AnalysisId);
+        AnalysisId = reader.GetValue<Guid>(RO_AnalysisId);
         AbstractionKind = (KeyAbstractionType)reader.GetInt("KeyAbstractionType");
 
         return this;
@@ -89,18 +89,18 @@ public sealed class PostProcessingTask : EntityBase<PostProcessingTask>
         if (c == null)
             return false;
 
-        return c.BigData.Exists<PostProcessingTask>(c.DbTools.Equal(RO_AnalysisId, analysisId, null), null);
+        return c.ModelHelper.ExistsByQuery<PostProcessingTask>(c.SqlExpression.Equal(RO_AnalysisId, analysisId, null), null);
     }
 
     public static bool TakeBatch(Guid analysisId, int chunkSize, out IReadOnlyList<PostProcessingTask> resultAll)
     {
         var d = AppServices.GetHashFilter();
 
-        var tools = d.DbTools;
+        var tools = d.SqlExpression;
 
         // Rows come in ascending id order, so the first and last ids bound the batch. One range
         // delete then removes exactly this batch from the queue.
-        resultAll = d.BigData.GetItems<PostProcessingTask>(
+        resultAll = d.ModelHelper.SelectPageQuery<PostProcessingTask>(
             0,
             new SortKey(Guid.Empty, IdColumnName, true),
             chunkSize,
@@ -115,21 +115,21 @@ public sealed class PostProcessingTask : EntityBase<PostProcessingTask>
         int firstRowId = resultAll[0].Id;
         int lastRowId = resultAll[resultAll.Count - 1].Id;
 
-        d.BigData.DeleteRows("PostProcessorQueue", tools.And(tools.Equal(RO_AnalysisId, analysisId, null), tools.And(tools.GreaterThanOrEqual(IdColumnName, firstRowId, null), tools.LessThanOrEqual(IdColumnName, lastRowId, null))));
+        d.ModelHelper.DeleteWhere("PostProcessorQueue", tools.And(tools.Equal(RO_AnalysisId, analysisId, null), tools.And(tools.GreaterThanOrEqual(IdColumnName, firstRowId, null), tools.LessThanOrEqual(IdColumnName, lastRowId, null))));
         return true;
     }
 
     public static int TakeNext(Guid analysisId, ref int startRowId)
     {
         var d = AppServices.GetHashFilter();
-        var tools = d.DbTools;
+        var tools = d.SqlExpression;
         // This count covers the whole table across all analyses, not only analysisId.
-        int TotalTasksCount = d.BigData.GetRowCount("PostProcessorQueue");
+        int TotalTasksCount = d.ModelHelper.Count<PostProcessingTask>();
         if (startRowId >= TotalTasksCount)
         {
             return 0;
         }
-        var result = d.BigData.CountRows<PostProcessingTask>(tools.And(tools.GreaterThan(IdColumnName, startRowId, null), tools.Equal(RO_AnalysisId, analysisId, null)), null);
+        var result = d.ModelHelper.CountWithQuery<PostProcessingTask>(tools.And(tools.GreaterThan(IdColumnName, startRowId, null), tools.Equal(RO_AnalysisId, analysisId, null)), null);
         // Moves the cursor to the total row count. For example, with startRowId 0 and 50 rows,
         // rows with id > 0 for this analysis are counted and startRowId becomes 50. Later calls
         // return 0 until the table holds more than 50 rows.

@@ -14,7 +14,7 @@ internal sealed class PostProcessorQueue : IProfileWriter, IDisposable
 
     public void WriteDbFile(IDbFile Item)
     {
-        if (!GetPostProcessingOn(Item.DiskId))
+        if (!GetPostProcessingOn(Item.fc()))
             return;
 
         SettleForAbstraction((IKeyAbstraction)Item);
@@ -65,6 +65,6 @@ internal sealed class PostProcessorQueue : IProfileWriter, IDisposable
         if (!localQueue.Any())
             return;
 
-        AppServices.GetHashFilter().BigData.AddItems(localQueue);
+        AppServices.GetHashFilter().ModelHelper.InsertEnumerable(localQueue);
     }
 }

@@ -14,7 +14,7 @@ public static class ProfileFileQueries
 
     private static SqlRepository Repository => Session.ModelHelper;
 
-    private static SqlExpressionBuilder Sql => Session.GetSqlBuilder();
+    private static SqlExpressionBuilder Sql => Session.SqlExpression;
 
     #region ArtifactMode
     public static string BuildProfileFilter(int profileId, bool checkFileType = true)

@@ -296,7 +296,7 @@ public sealed class ProfileLoader
     /// </summary>
     public void LoadAllProfiles()
     {
-        var historyTypes = Profile.ll;
+        var historyTypes = Profile.artifactHistoryTypes;
         var profilesOutdated = new List<Profile>();
 
         foreach (var phlType in historyTypes)
@@ -319,7 +319,7 @@ public sealed class ProfileLoader
         using (var context = new EvidenceWriter()) {
             Sql.RunWithTransaction(tx => {
                 foreach (var profile in profiles) {
-                    profile.nv(tx, context);
+                    profile.SaveInTransaction(tx, context);
                 }
             });
         }

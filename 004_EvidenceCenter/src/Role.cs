@@ -143,11 +143,11 @@ public class Role : IDbRecord, IRecordInitializer<Role>, IFileItem
     {
         Id = DataReaderExtensions2.GetInt(reader, IdColumn);
         SetName(DataReaderExtensions2.GetString(reader, NameColumn));
-        SetCanRead(reader.ObjFld<bool>(FldCanRead));
-        SetCanWrite(reader.ObjFld<bool>(FldCanWrite));
-        SetCanAdmin(reader.ObjFld<bool>(FldCanAdmin));
-        SetCanBookmark(reader.ObjFld<bool>(FldCanBookmark));
-        SetCanReport(reader.ObjFld<bool>(FldCanReport));
+        SetCanRead(reader.GetValue<bool>(FldCanRead));
+        SetCanWrite(reader.GetValue<bool>(FldCanWrite));
+        SetCanAdmin(reader.GetValue<bool>(FldCanAdmin));
+        SetCanBookmark(reader.GetValue<bool>(FldCanBookmark));
+        SetCanReport(reader.GetValue<bool>(FldCanReport));
         return this;
     }
 
@@ -155,12 +155,12 @@ public class Role : IDbRecord, IRecordInitializer<Role>, IFileItem
 
     public static IFileItem LoadMergedRole(IDatabaseSession session, int caseId, int userId)
     {
-        var expressionGenerator = session.GetSqlExpression();
-        List<IFileItem> roles = session.GetModelHelper()
+        var expressionGenerator = session.SqlExpression;
+        List<IFileItem> roles = session.ModelHelper
             .EnumerateByCriteria<UserRole>(null, expressionGenerator.Equal("", userId, null), null, null)
             .OfType<IFileItem>()
             .ToList();
-        IList<CaseRole> caseRoles = session.GetModelHelper()
+        IList<CaseRole> caseRoles = session.ModelHelper
             .EnumerateByCriteria<CaseRole>(null, expressionGenerator.Equal("", caseId, null), null, null)
             .ToList();
         return MergeFlags(roles

@@ -27,7 +27,7 @@ public sealed class SearchIndexer2 : IProfileSession, IDisposable
 
 	public void CreateIndexIfNotExists<T>(string indexName) where T : class
 	{
-		var existsResp = client.IndexExists(indexName);
+		var existsResp = client.Indices.Exists(indexName);
 
 		if (!existsResp.IsValid)
 		{
@@ -38,7 +38,7 @@ public sealed class SearchIndexer2 : IProfileSession, IDisposable
 		if (existsResp.Exists)
 			return;
 
-		var createIndexResp = client.CreateIndex(indexName, SearchQueries.ConfigureIndex<T>);
+		var createIndexResp = client.Indices.Create(indexName, SearchQueries.ConfigureIndex<T>);
 		if (!createIndexResp.IsValid)
 		{
 			// Another caller may create the same index between the exists check and this call.
@@ -55,7 +55,7 @@ public sealed class SearchIndexer2 : IProfileSession, IDisposable
 	{
 		server = runtime;
 		client = server.Client;
-		id = AppServices.CurrentSession.Id;
+		id = AppServices.CurrentSession.Guid();
 		caseId = AppServices.CurrentSessionId;
 		documentReader = new SearchIndexer(Log(), alertStore);
 	}
@@ -192,7 +192,7 @@ public sealed class SearchIndexer2 : IProfileSession, IDisposable
 		var descriptor = new BulkDescriptor();
 		documents.ForEach(d => d.BulkIndex(descriptor, indexName));
 
-		IBulkResponse response = null;
+		BulkResponse response = null;
 
 		for (var attempt = 0; attempt < BulkAttemptsLimit; attempt++)
 		{
@@ -252,7 +252,7 @@ public sealed class SearchIndexer2 : IProfileSession, IDisposable
 	{
 		if (metadatum.Item3 is string value)
 		{
-			var newValue = TextUtil.Normalize(value);
+			var newValue = value.Normalize();
 			// Number of parts this text needs at the 32700-character chunk limit, e.g. 70000
 			// characters gives ceiling(2.14) = 3. The running maximum over all metadata drives how
 			// many parts Add writes, with at least one.

@@ -359,7 +359,7 @@ public class SearchItem2 : ProfileRecord2<SearchItem2>, IOkatoLocation, IKeyAbst
 	public void Register()
 	{
 		// The hit is stored alone through the default search context's database access.
-		SearchQueries.DefaultContext.GetDbAccess().Store(new SearchItem2[] { this });
+		SearchQueries.DefaultContext.ModelHelper.InsertEnumerable(new SearchItem2[] { this });
 	}
 
 	public static IKeyAbstraction CreateKeyAbstraction(KeyAbstractionType keyAbstractionType, int itemId, int keyAbstractionVersion)

@@ -255,14 +255,14 @@ public static class SearchQueries
         query = TextUtil.l(query, AngleBrackets, ' ');
         // When no reserved character is present, the string is returned after only the bracket
         // replacement.
-        if (!EnumerableExtensions.l<char>(query, ReservedChars))
+        if (query.IndexOfAny(ReservedChars) < 0)
         {
             return query;
         }
 
         // Insertion goes from the last reserved position to the first, so each inserted backslash
         // does not shift the positions that are still to be processed.
-        foreach (var index in SequenceExtensions.l<char>(query, ReservedChars).Reverse())
+        foreach (var index in SequenceExtensions.IndicesWhere<char>(query, c => ReservedChars.Contains(c)).Reverse())
         {
             query = query.Insert(index, "\\");
         }
@@ -516,7 +516,7 @@ public static class SearchQueries
             .Index(query.Field)
             .From(0)
             .Size(MaxResultSize)
-            .Query(container => new QueryContainer(query.Query()))
+            .Query(container => new QueryContainer(query.Query))
             .Highlight(highlight => highlight.Fields(field => field.Field("*")
                 .Type(HighlighterType.Plain)
                 .NumberOfFragments(10)
@@ -618,7 +618,7 @@ public static class SearchQueries
         var error = response.ServerError?.Error;
         if (TextUtil.m("all shards failed", error?.Reason))
         {
-            var reason = error.Metadata?.FailedShards?.FirstOrDefault()
+            var reason = error.FailedShards?.FirstOrDefault()
                 ?.Reason?.Reason;
             if (!string.IsNullOrEmpty(reason) && TextUtil.x(reason, "Failed to parse query "))
             {

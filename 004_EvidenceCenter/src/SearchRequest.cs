@@ -530,9 +530,9 @@ public sealed class SearchRequest : EntityBase<SearchRequest>, ISearchCriteria, 
 		SetUpdatedTime(DateTime.Now);
 		GetRepository().InsertEntityInTransaction(transaction, this);
 		// Run last, after the items and updated count are stored in the transaction.
-		using (var indexWriter = new lix(transaction))
+		using (var indexWriter = new SearchIndexWriter(transaction))
 		{
-			indexWriter.l(this, items);
+			indexWriter.BuildIndexes(this, items);
 		}
 	}
 

@@ -30,7 +30,7 @@ public sealed class SmsEvidenceWriter: StoreBase
 	
 	public override void Persist(IDatabaseSession session, IDbTransaction transaction)
 	{
-		session.MetadataRepository.InsertAll(transaction, m_contactsWithProfileIds);
+		session.ModelHelper.InsertEnumerableInTransaction(transaction, m_contactsWithProfileIds);
 		foreach (var entry in m_contactsByDirection)
 		{
 			// The existing SMS count for this disk and artifact is removed before the overview and

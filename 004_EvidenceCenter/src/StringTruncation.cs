@@ -51,6 +51,6 @@ public static class StringTruncation
     public static string LookupItem<T>(IDatabaseSession location, int taskId, string fullFileName)
         where T : IRecordInitializer<T>, IDbRecord, new()
     {
-        return location.GenerateFileFullName<T, string>(taskId, fullFileName);
+        return location.ModelHelper.GetFieldValue<T, string>(taskId, fullFileName);
     }
 }

@@ -63,7 +63,7 @@ public class TaskItem : ProfileRecord2<TaskItem>, ITaskRecord
 
 	private static SqlRepository GetRepository()
 	{
-		return GetStore().GetRepository();
+		return GetStore().ModelHelper;
 	}
 
 	public string Name { get; set; }

@@ -19,12 +19,12 @@ public sealed class ThumbnailProfile : ImageProfile
 	{
 		// Thumbnails are buffered and saved BatchSize at a time, each resolved through
 		// CarvedArtifacts on save.
-		batchThumbnailsSaver = EntityFactory.CreateQueue<DbFile>(BatchSize, (volume, thumbnail) => CarvedArtifacts.ResolveDbFile(thumbnail), null, true);
+		batchThumbnailsSaver = new ProfileCache(this).CreateQueue<DbFile>(BatchSize, (volume, thumbnail) => CarvedArtifacts.ResolveDbFile(thumbnail), null, true);
 	}
 
 	public ThumbnailProfile(string folder) : base(folder)
 	{
-		batchThumbnailsSaver = EntityFactory.CreateQueue<DbFile>(BatchSize, (volume, thumbnail) => CarvedArtifacts.ResolveDbFile(thumbnail), null, true);
+		batchThumbnailsSaver = new ProfileCache(this).CreateQueue<DbFile>(BatchSize, (volume, thumbnail) => CarvedArtifacts.ResolveDbFile(thumbnail), null, true);
 	}
 
 	public override HistoryType HistoryType
@@ -44,9 +44,9 @@ public sealed class ThumbnailProfile : ImageProfile
 	{
 		// Only thumbnail rows of this profile are removed here; the base class then clears the
 		// rest of the profile data.
-		string profileThumbnailCriteria = ModelHelper.EqualsCriteria("ProfileId", Id);
-		profileThumbnailCriteria = ModelHelper.AND(profileThumbnailCriteria, ModelHelper.EqualsCriteria("FileTypeId", (int)ViaType.Thumbnail));
-		ModelHelper.Delete<DbFile>(profileThumbnailCriteria);
+		string profileThumbnailCriteria = SqlExpression.Equal("ProfileId", Id, null);
+		profileThumbnailCriteria = SqlExpression.And(profileThumbnailCriteria, SqlExpression.Equal("FileTypeId", (int)ArtifactCategory.Option11, null));
+		ModelHelper.DeleteWhere("DbFile", profileThumbnailCriteria);
 		base.DeleteAllData(taskProgressHolder);
 	}
 

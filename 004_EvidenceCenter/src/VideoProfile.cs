@@ -54,7 +54,7 @@ public class VideoProfile : FileProfileBase<global::EvidenceCenter.DataModel.Vid
 	public override void BeforeDelete()
 	{
 		base.BeforeDelete();
-		Profile.DeleteByKeys("DbFile", new VideoProfile[] { this }, "ProfileId");
+		Profile.DeleteItemsByKey("DbFile", new VideoProfile[] { this }, "ProfileId");
 	}
 
 	private string FilesSliceCriterion
@@ -71,7 +71,7 @@ public class VideoProfile : FileProfileBase<global::EvidenceCenter.DataModel.Vid
 	{
 		get
 		{
-			return ModelHelper.Count<DbFile>(FilesSliceCriterion, null);
+			return ModelHelper.CountWithQuery<DbFile>(FilesSliceCriterion, null);
 		}
 	}
 
@@ -103,10 +103,10 @@ public class VideoProfile : FileProfileBase<global::EvidenceCenter.DataModel.Vid
 		string condition = string.Concat(CatalogItem.GetFileIdColumn(AppServices.Services.Engine), " in (", keyFrameIds, ")");
 		// Metadata is deleted first, while the key frame subquery can still find its ids; deleting
 		// the key frames first would leave their metadata behind.
-		DbInstance.ExecuteInTransaction(transaction =>
+		DbInstance.RunWithTransaction(transaction =>
 		{
-			ModelHelper.Delete(transaction, "MetaPropertyValue", condition);
-			ModelHelper.Delete(transaction, "DbFile", string.Format("Id IN ({0})", keyFrameIds));
+			ModelHelper.DeleteWhere(transaction, "MetaPropertyValue", condition);
+			ModelHelper.DeleteWhere(transaction, "DbFile", string.Format("Id IN ({0})", keyFrameIds));
 		});
 		ReportProgress(taskProgressHolder, "DeletingProfileHistory", 100);
 	}
@@ -124,10 +124,10 @@ public class VideoProfile : FileProfileBase<global::EvidenceCenter.DataModel.Vid
 		string videoIds = string.Join(", ", videos.Select(video => video.Id));
 		string keyFrameIds = "SELECT KeyFrames.Id FROM DbFile as KeyFrames WHERE KeyFrames.ParentId IN (" + videoIds + ")";
 		string condition = CatalogItem.GetFileIdColumn(AppServices.Services.Engine) + " in (" + keyFrameIds + ")";
-		DbInstance.ExecuteInTransaction(transaction =>
+		DbInstance.RunWithTransaction(transaction =>
 		{
-			ModelHelper.Delete("MetaPropertyValue", condition);
-			ModelHelper.Delete("DbFile", string.Format("Id IN ({0})", keyFrameIds));
+			ModelHelper.DeleteWhere(transaction, "MetaPropertyValue", condition);
+			ModelHelper.DeleteWhere(transaction, "DbFile", string.Format("Id IN ({0})", keyFrameIds));
 		});
 	}
 

@@ -110,22 +110,22 @@ public class ViewVertex : EntityBase<ViewVertex>
 		// The condition compares the id column with 0, so only rows matching that comparison are
 		// deleted, not the whole table.
 		string condition = ResourceLookup.GetPath(ResourceLookup.Apply(IdColumnName, 0));
-		Session.Updater().Delete(transaction, VertexTableName, condition);
+		Session.ModelHelper.DeleteWhere(transaction, VertexTableName, condition);
 	}
 
 	public static void SaveVertices(IEnumerable<ViewVertex> entities, IDbTransaction transaction)
 	{
-		Session.Updater().InsertMany(transaction, entities);
+		Session.ModelHelper.InsertEnumerableInTransaction(transaction, entities);
 	}
 
 	public static void UpdateVertex(IGraphNode node, IDbTransaction transaction)
 	{
 		// The lookup is by VertexId, which is the graph node's id and not the row id.
-		ViewVertex one = Session.Updater().SelectOne<ViewVertex>(
+		ViewVertex one = Session.ModelHelper.FindFirst<ViewVertex>(
 			ResourceLookup.Translate("VertexId", node.Id), null);
 		// Only X and Y are rewritten here. Centrality keeps its stored value even when the node's
 		// centrality has changed.
-		Session.Updater().UpdateOne(transaction, one,
+		Session.ModelHelper.InsertFieldValues(transaction, one,
 			new[] { "X", "Y" }, new object[] { node.X, node.Y });
 	}
 	#endregion

@@ -189,7 +189,7 @@ public static class KeywordExtractor
 		long processed = 0L;
 		foreach (IHit<object> hit in hits)
 		{
-			ITermVectorsResponse response = client.TermVectors<object>((TermVectorsDescriptor<object> t) => t.Index(hit.Index).Type(hit.Type).Id(hit.Id).Fields("*").Payloads(false).TermStatistics(false).FieldStatistics(false).Offsets(false).Positions(false));
+			TermVectorsResponse response = client.TermVectors<object>((TermVectorsDescriptor<object> t) => t.Index(hit.Index).Id(hit.Id).Fields("*").Payloads(false).TermStatistics(false).FieldStatistics(false).Offsets(false).Positions(false));
 			if (!response.IsValid)
 			{
 				Logger.LogError("Keyword extraction: 'TermVectors' returned an error: " + response.DebugInformation, Array.Empty<object>());

@@ -141,8 +141,8 @@ namespace EvidenceCenter
 		{
 			this.Guid = reader.GetString(guid);
 			Name = reader.GetString(nameColumn);
-			Header = reader.GetSafe<byte[]>(headerColumn);
-			Footer = reader.GetSafe<byte[]>(footerColumn);
+			Header = reader.GetValue<byte[]>(headerColumn);
+			Footer = reader.GetValue<byte[]>(footerColumn);
 			MaxLength = reader.GetInt(maxLengthColumn);
 			FileExtensions = reader.GetString(fileExtensionAttribute);
 			Deleted = reader.GetBool(DeletedColumn);
@@ -229,7 +229,7 @@ namespace EvidenceCenter
                             // The Deleted flag is not taken from the incoming signature, so a
                             // signature deleted earlier in this same call, or before, keeps its
                             // stored flag when it is merged.
-                            repository.InsertFieldValues(tr, signatureToMerge, signatureToMerge.GetFieldsToStore(session.GetDbEngine()), signatureToMerge.GetValuesToStore(session.GetDbEngine()));
+                            repository.InsertFieldValues(tr, signatureToMerge, signatureToMerge.GetFieldsToStore(session.DbEngine), signatureToMerge.GetValuesToStore(session.DbEngine));
                         }
                         else
                         {
@@ -253,9 +253,9 @@ namespace EvidenceCenter
             var session = AppServices.GetEvidenceFilter();
             var repository = session?.ModelHelper;
 
-            // The condition on the Id column with 0 is passed to select the stored signatures;
+            // The stored signatures are those with an Id above 0;
             // without a session the null propagation yields null and an empty list is returned.
-            var result = repository?.EnumerateAll<CustomSignature>(session.GetQueryBuilder().BuildCondition(IdColumnName, 0, null), null).ToList();
+            var result = repository?.EnumerateAll<CustomSignature>(session.SqlExpression.GreaterThan(IdColumnName, 0, null), null).ToList();
 
             return result ?? new List<CustomSignature>();
         }

@@ -208,7 +208,7 @@ namespace EvidenceCenter.DataModel
 		/// Several record kinds share the Conversation table, so each subclass sees only the rows
 		/// whose ArtifactTypeId is in its ModelSpecificTypes.
 		/// </summary>
-		public sealed override string ModelSliceCriterion => AppServices.GetPrimaryFilter().GetDialect().BuildInClause("ArtifactTypeId", ModelSpecificTypes);
+		public sealed override string ModelSliceCriterion => AppServices.GetPrimaryFilter().SqlExpression.InList("ArtifactTypeId", ModelSpecificTypes);
 
 		protected override IEnumerable<string> GetSpecificFieldsToStore(DbEngine dbEngine)
 		{

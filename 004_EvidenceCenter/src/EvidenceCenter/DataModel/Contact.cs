@@ -668,7 +668,7 @@ namespace EvidenceCenter.DataModel
 
         public virtual string GetTitle()
         {
-            return KeyBuilder.Translate("ContactId", Id);
+            return MainDbInstance.SqlExpression.Equal("ContactId", Id, null);
         }
 
         public virtual void SaveToMainDb()
@@ -676,13 +676,13 @@ namespace EvidenceCenter.DataModel
             // The save context is disposed only after the whole transaction has finished.
             using (var saveContext = new EvidenceWriter())
             {
-                MainDbInstance.InTransaction(transaction => StoreWithRelatedFiles(transaction, saveContext));
+                MainDbInstance.RunWithTransaction(transaction => StoreWithRelatedFiles(transaction, saveContext));
             }
         }
 
         public void UpdateStoredValues(IEnumerable<string> fieldNames, IEnumerable<object> fieldValues)
         {
-            MainDbModelHelper.Update(this, fieldNames, fieldValues);
+            MainDbModelHelper.QueueInsert(this, fieldNames, fieldValues);
         }
         
         public void PersistToMainDb()

@@ -25,7 +25,7 @@ namespace EvidenceCenter.DataModel
 
         #region ModelHelper
 
-        static SqlRepository ModelHelper { get { return EvidenceCenterDatabase.CaseDatabase.DatabaseHelper; } }
+        static SqlRepository ModelHelper { get { return AppServices.GetPrimaryFilter().ModelHelper; } }
 
         #endregion
 
@@ -232,7 +232,7 @@ namespace EvidenceCenter.DataModel
         {
             get
             {
-                return MessageFormatter.EmbeddableModels().Concat(MessageFormatter.NonEmbedableModels());
+                return MessageFormatter.GetChatKinds().Concat(MessageFormatter.GetFileTransferKinds());
             }
         }
 
@@ -428,13 +428,13 @@ namespace EvidenceCenter.DataModel
             if (isUtcTime)
             {
                 //only UTC
-                TimeUtc = DateParser.FromNullableSecondsUtc(time);
-                LocalTime = DateParser.FromNullableSecondsUtc(null);
+                TimeUtc = DateParser.ClampToSqlDateTime(time);
+                LocalTime = DateParser.ClampToSqlDateTime(null);
             }
             else
             {
-                LocalTime = DateParser.FromNullableSecondsUtc(time);
-                TimeUtc = DateParser.FromNullableSecondsUtc(null);
+                LocalTime = DateParser.ClampToSqlDateTime(time);
+                TimeUtc = DateParser.ClampToSqlDateTime(null);
             }
         }
 
@@ -447,7 +447,7 @@ namespace EvidenceCenter.DataModel
             foreach (var attachment in attachments)
             {
                 // A null sequence throws at the foreach.
-                AttachsContainer.AddAttach(attachment);
+                AttachsContainer.AddAttachment(attachment);
             }
         }
 

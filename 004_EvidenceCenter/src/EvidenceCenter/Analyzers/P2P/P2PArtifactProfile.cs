@@ -75,8 +75,8 @@ namespace EvidenceCenter.Analyzers.P2P
 			IDatabaseSession dbEngine = AppServices.GetPrimaryFilter();
 			dbEngine.RunWithTransaction(transaction =>
 			{
-				ExecuteNonQuery(transaction);
-				dbEngine.GetRecordStore().Save(transaction, _p2paArtifacts);
+				AttachNotStoredFiles(transaction);
+				dbEngine.ModelHelper.InsertEnumerableInTransaction(transaction, _p2paArtifacts);
 				ArtifactEntry.SaveAll(dbEngine, transaction, _p2paArtifacts);
 			});
 			using (EvidenceWriter writer = new EvidenceWriter())
@@ -97,8 +97,8 @@ namespace EvidenceCenter.Analyzers.P2P
 			EvidenceWriter.SaveProfileSummary(this);
 
 			// Removes this profile's P2PArtifact rows by matching ProfileId.
-			Profile.DropProfileSubItems("P2PArtifact", new P2PArtifactProfile[] { this }, "ProfileId");
-			TaskProgress(taskProgressHolder, "DeletingProfileHistory", 100);
+			Profile.DeleteItemsByKey("P2PArtifact", new P2PArtifactProfile[] { this }, "ProfileId");
+			ReportProgress(taskProgressHolder, "DeletingProfileHistory", 100);
 			base.DeleteAllData(taskProgressHolder);
 		}
 

@@ -100,7 +100,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
         /// refresh the cached value.
         /// </summary>
         public IKeyAbstraction KeyAbstraction => _KeyAbstractionCache ?? (_KeyAbstractionCache 
-            = AppServices.FeatureCatalog.l(ItemType, ItemId, ItemProfileId));
+            = AppServices.FeatureCatalog.Create(ItemType, ItemId, ItemProfileId));
 
         /// <summary>
         /// An ItemId of zero or below means no linked item, so RelatedObjects is empty in that

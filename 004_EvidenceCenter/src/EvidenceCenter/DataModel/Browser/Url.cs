@@ -34,7 +34,7 @@ namespace EvidenceCenter.DataModel.Browser
         {
             get
             {
-                return AppServices.GetPrimaryFilter().GetQueryBuilder().FormatEquals(ArtifactTypeIdColumn, BrowserArtifactType.Url, null);
+                return AppServices.GetPrimaryFilter().SqlExpression.Equal(ArtifactTypeIdColumn, BrowserArtifactType.Url, null);
             }
         }
 
@@ -129,7 +129,7 @@ namespace EvidenceCenter.DataModel.Browser
         /// </summary>
         private static DateTime? ToStoredTime(DateTime? time)
         {
-            return DateParser.FromNullableSecondsUtc(time);
+            return DateParser.ClampToSqlDateTime(time);
         }
     }
 }

@@ -43,14 +43,14 @@ namespace EvidenceCenter.DataModel.Cloud
 
         public CloudFileProfile()
         {
-            _batchEnumerable = EntityFactory.l<CloudFile>(BatchSize, (Func<IVolume, CloudFile, ISourceCatalog>)null, (Func<CloudFile, bool>)null, false);
+            _batchEnumerable = new ProfileCache(this).CreateQueue<CloudFile>(BatchSize, (Func<IVolume, CloudFile, ISourceCatalog>)null, (Func<CloudFile, bool>)null, false);
         }
 
         public CloudFileProfile(CloudFileType cloudFileType, IProfileSearchStrategy searchStrategy, string path, string name)
             : base(searchStrategy, path, name)
         {
             CloudFileType = cloudFileType;
-            _batchEnumerable = EntityFactory.l<CloudFile>(BatchSize, (Func<IVolume, CloudFile, ISourceCatalog>)null, (Func<CloudFile, bool>)null, false);
+            _batchEnumerable = new ProfileCache(this).CreateQueue<CloudFile>(BatchSize, (Func<IVolume, CloudFile, ISourceCatalog>)null, (Func<CloudFile, bool>)null, false);
         }
 
         public CloudFileProfile(CloudFileType cloudFileType, int fileId, string name, bool isCarved = false)
@@ -58,7 +58,7 @@ namespace EvidenceCenter.DataModel.Cloud
         {
             CloudFileType = cloudFileType;
             IsCarved = isCarved;
-            _batchEnumerable = EntityFactory.l<CloudFile>(BatchSize, (Func<IVolume, CloudFile, ISourceCatalog>)null, (Func<CloudFile, bool>)null, false);
+            _batchEnumerable = new ProfileCache(this).CreateQueue<CloudFile>(BatchSize, (Func<IVolume, CloudFile, ISourceCatalog>)null, (Func<CloudFile, bool>)null, false);
         }
 
         public override void DeleteAllData(IProgressSink taskProgressHolder)
@@ -87,11 +87,11 @@ namespace EvidenceCenter.DataModel.Cloud
 
             using (var fileWriter = new EvidenceWriter())
             {
-                // The profile record, the file rows and the artifact entries are written in one
+                // The origin files, the file rows and the artifact entries are written in one
                 // transaction, so either all of them are stored or none are.
                 session.RunWithTransaction(transaction =>
                 {
-                    ((Profile)this).a(transaction);
+                    ((Profile)this).AttachNotStoredFiles(transaction);
 
                     DbFile.SaveCollection<CloudFile>(transaction, files, fileWriter, null);
                     ArtifactEntry.SaveAll<CloudFile>(session, transaction, files);

@@ -52,7 +52,7 @@ namespace EvidenceCenter.DataModel.Document
         {
             // Embedded files are the DbFile rows whose ParentId is this document's Id, and every
             // access runs a new query.
-            get { return ModelHelper.GetModels<DbFile>(SqlExpression.Equal("ParentId", Id)).Cast<IDbFile>().ToList().AsReadOnly(); }
+            get { return ModelHelper.EnumerateByQuery<DbFile>(SqlExpression.Equal("ParentId", Id)).Cast<IDbFile>().ToList().AsReadOnly(); }
         }
         public IDocumentProfile DocumentProfile { get { return (IDocumentProfile)Profile; } }
 

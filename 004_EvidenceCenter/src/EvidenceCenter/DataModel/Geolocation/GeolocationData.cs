@@ -59,12 +59,12 @@ namespace EvidenceCenter.DataModel.Geolocation
 
         private static SqlRepository ModelHelper
         {
-            get { return DbInstance.GetModelHelper(); }
+            get { return DbInstance.ModelHelper; }
         }
 
         private static SqlExpressionBuilder SqlExpression
         {
-            get { return DbInstance.GetSqlExpression(); }
+            get { return DbInstance.SqlExpression; }
         }
 
         #endregion // Database Component Instances
@@ -438,7 +438,7 @@ namespace EvidenceCenter.DataModel.Geolocation
                 case KeyAbstractionType.SymlinkInfo:
                 case KeyAbstractionType.SImageInfo:
                 case KeyAbstractionType.Address:
-                    return AppServices.FeatureCatalog.GetKeyAbstraction(ParentType, ForeignId, -1);
+                    return AppServices.FeatureCatalog.Create(ParentType, ForeignId, -1);
                 case KeyAbstractionType.GeolocationData:
                     return null;
                 default:

@@ -119,8 +119,8 @@ namespace EvidenceCenter.DataModel.IM
 				conv.ConversationThreadId = Id;
 			ApplicationProfile.SaveGeolocatedItems<Conversation, Conversation>(tran, convs, (transaction, list) =>
 				 {
-					 MainDbModelHelper.StoreItemsAndDependecies(transaction, list);
-					 ConversationSaver.StoreMultimediaRecordsFromByteArrays<Conversation>(DbEngineProvider.GetDefaultDbEngine(), transaction, list);
+					 MainDbModelHelper.InsertEnumerableInTransaction(transaction, list);
+					 ArtifactEntry.SaveAll<Conversation>(AppServices.GetPrimaryFilter(), transaction, list);
 				 });
 
 			return convs;
@@ -152,12 +152,12 @@ namespace EvidenceCenter.DataModel.IM
 
 		public void UpdateMembers(IEnumerable<string> fields, IEnumerable<object> values)
 		{
-			MainDbModelHelper.SetSpecific(this, fields, values);
+			MainDbModelHelper.QueueInsert(this, fields, values);
 		}
 
 		public static string BuildThreadIdFilter(int id)
 		{
-			return KeyBuilder.MkEql("ConversationThreadId", id);
+			return MainDbInstance.SqlExpression.Equal("ConversationThreadId", id, null);
 		}
 
 

@@ -45,7 +45,7 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation {
                 // ran, the source item is already here and no lookup happens. A null result is not
                 // cached, so the lookup repeats on the next access.
                 return itemKeyAbstraction ?? (itemKeyAbstraction =
-                           AppServices.FeatureCatalog.GetKeyAbstractionFor(ItemType, ItemId, ItemProfileId));
+                           AppServices.FeatureCatalog.Create(ItemType, ItemId, ItemProfileId));
             }
         }
 
@@ -85,9 +85,9 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation {
             ItemId = item.Id;
             ItemType = item.KeyAbstractionType;
             // The item must also implement IProfileItemKeyAbstraction and
-            // IIsMarkedAsDeletedByUser, or these casts throw InvalidCastException.
-            ItemProfileId = ((IProfileItemKeyAbstraction)item).ItemProfileId;
-            IsDeleted = ((IIsMarkedAsDeletedByUser)item).IsMarkedAsDeletedByUser;
+            // IArtifactRecord2, or these casts throw InvalidCastException.
+            ItemProfileId = ((IProfileItemKeyAbstraction)item).tz();
+            IsDeleted = ((IArtifactRecord2)item).IsDeleted;
         }
 
         protected override T InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader, object additionalArg) {

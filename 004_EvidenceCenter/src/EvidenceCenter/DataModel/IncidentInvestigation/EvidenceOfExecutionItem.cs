@@ -447,7 +447,7 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
             // The key abstraction is created lazily from ItemType, ItemId and ItemProfileId and
             // then cached. Items built from a parsed object already hold that object, so the
             // factory runs only for rows loaded from the database.
-            get { return this.item ?? (this.item = AppServices.FeatureCatalog.CreateKeyAbstraction(this.ItemType, this.ItemId, this.ItemProfileId)); }
+            get { return this.item ?? (this.item = AppServices.FeatureCatalog.Create(this.ItemType, this.ItemId, this.ItemProfileId)); }
         }
 
         protected override EvidenceOfExecutionItem InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader, object additionalArg)

@@ -440,9 +440,9 @@ namespace EvidenceCenter.DataModel.Interfaces
 
     private void FormatArtifactTimes()
     {
-      FileCreationTime = DateParser.FromNullableSecondsUtc(FileCreationTime);
-      FileModificationTime = DateParser.FromNullableSecondsUtc(FileModificationTime);
-      FileAccessTime = DateParser.FromNullableSecondsUtc(FileAccessTime);
+      FileCreationTime = DateParser.ClampToSqlDateTime(FileCreationTime);
+      FileModificationTime = DateParser.ClampToSqlDateTime(FileModificationTime);
+      FileAccessTime = DateParser.ClampToSqlDateTime(FileAccessTime);
     }
 
     /// <summary>

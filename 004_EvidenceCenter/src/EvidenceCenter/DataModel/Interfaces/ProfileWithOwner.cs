@@ -328,7 +328,7 @@ namespace EvidenceCenter.DataModel.Interfaces
 			// Only the columns collected above are updated. Uin and DisplayName are always among
 			// them, and every other field is written only when supplied, so stored owner data is
 			// never blanked by an empty input.
-			MainDbInstance.GetWriter().UpdateRecord(transaction, profileOwner, list, list2);
+			MainDbInstance.ModelHelper.InsertFieldValues(transaction, profileOwner, list, list2);
 			return true;
 		}
 
@@ -360,7 +360,7 @@ namespace EvidenceCenter.DataModel.Interfaces
 				{
 					// Runs in the same transaction as the owner update, so the profile takes the
 					// rebuilt owner DisplayName.
-					Initialize(transaction, ProfileOwner.DisplayName);
+					SetDisplayName(transaction, ProfileOwner.DisplayName);
 				}
 			});
 			if (origin != null)
@@ -394,11 +394,11 @@ namespace EvidenceCenter.DataModel.Interfaces
 			}
 			// The profile Id exists only after the base store, so the owner's ProfileId link has
 			// to be written after it and cannot be part of the earlier contact store.
-			InitProfileId(transaction);
+			AttachNotStoredFiles(transaction);
 			((ArtifactModelBase<Contact>)m_Owner).NotStoredArtifactPath = CarvedArtifacts.ResolveProfile(this);
 			ArtifactEntry.SaveItem(MainDbInstance, transaction, m_Owner);
 			((ProfileRecord2<Contact>)m_Owner).SetDiskId(Id);
-			MainDbInstance.GetWriter().UpdateRecord(transaction, m_Owner, new string[1]
+			MainDbInstance.ModelHelper.InsertFieldValues(transaction, m_Owner, new string[1]
 			{
 				"ProfileId"
 			}, new object[1]
@@ -415,7 +415,7 @@ namespace EvidenceCenter.DataModel.Interfaces
 			// Saving the profile through this path always marks it as having threads and writes
 			// only that column.
 			m_hasThreads = true;
-			Initialize(transaction, new string[1]
+			UpdateFields(transaction, new string[1]
 			{
 				"HasThreads"
 			}, new object[1] { m_hasThreads });

@@ -65,13 +65,13 @@ public sealed class AutorunApplicationProfile : SystemFileProfile
 
     public override void SaveHistory(IProgressSink taskProgressHolder)
     {
-        var session = DbEngineProvider.GetSession();
-        // The profile row and its applications are written in one transaction, so a failure leaves
-        // neither.
+        var session = AppServices.GetPrimaryFilter();
+        // The profile's origin files and its applications are written in one transaction, so a
+        // failure leaves neither.
         session.RunWithTransaction(dbt => 
         {
-            this.CreateProfile(dbt);
-            session.GetRelationStore().Save(dbt, (IEnumerable<IDbModel>)this.apps);
+            this.AttachNotStoredFiles(dbt);
+            session.ModelHelper.InsertEnumerableInTransaction(dbt, (IEnumerable<IDbRecord>)this.apps);
             ArtifactEntry.SaveAll<AutorunApplication>(session, dbt, this.apps);
         });
 
@@ -99,7 +99,7 @@ public sealed class AutorunApplicationProfile : SystemFileProfile
             if (!fileInfo.Exists)
                 return null;
             
-            profile = Merge<AutorunApplicationProfile>(new AutorunApplicationProfile(GetAnalyzerOptions(), fileInfo, DisplayName));
+            profile = CopyPropertiesTo<AutorunApplicationProfile>(new AutorunApplicationProfile(GetAnalyzerOptions(), fileInfo, DisplayName));
         }
         finally
         {

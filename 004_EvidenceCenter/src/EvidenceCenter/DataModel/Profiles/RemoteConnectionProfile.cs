@@ -54,7 +54,7 @@ namespace EvidenceCenter.DataModel.Profiles
 			var session = AppServices.GetPrimaryFilter();
 			session.RunWithTransaction(delegate (IDbTransaction transaction)
 			{
-				session.GetEntityDataProvider().InsertHistoryItems(transaction, localItems);
+				session.ModelHelper.InsertEnumerableInTransaction(transaction, localItems);
 				ArtifactEntry.SaveAll(session, transaction, localItems);
 			});
 

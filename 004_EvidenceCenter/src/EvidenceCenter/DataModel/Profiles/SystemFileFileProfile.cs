@@ -100,11 +100,11 @@ namespace EvidenceCenter.DataModel.Profiles
             {
                 AppServices
                     .GetPrimaryFilter()
-                    .BeginTransaction(transactionToRollBack =>
+                    .RunWithTransaction(transactionToRollBack =>
                     {
-                        // The profile is attached to the same transaction as its files, so they
-                        // are written or rolled back together.
-                        Attach(transactionToRollBack);
+                        // The profile's origin files are attached in the same transaction as its
+                        // files, so they are written or rolled back together.
+                        AttachNotStoredFiles(transactionToRollBack);
 
                         Interfaces.DbFile.SaveCollection(transactionToRollBack, files, c, null);
                     });
@@ -123,7 +123,7 @@ namespace EvidenceCenter.DataModel.Profiles
         {
             var result = new List<Interfaces.DbFile>();
 
-            foreach (var f in AppServices.GetPrimaryFilter().GetObjectLoader().LoadObjectEnumerable<Interfaces.DbFile>(
+            foreach (var f in AppServices.GetPrimaryFilter().ModelHelper.EnumerateByQuery<Interfaces.DbFile>(
                 SqlExpression.And(
                     SqlExpression.Equal("ProfileId", Id),
                     SqlExpression.Equal("FileTypeId", fileType))))

@@ -470,7 +470,7 @@ namespace EvidenceCenter.DataModel.Registry
                 // The fixed cases above are matched first, so the schema is only consulted for the
                 // remaining columns. This goes through a shared database instance on every call.
                 default:
-                    return MainDbInstance.Instance.GetFullParserSchema("MetaProperties", GetDataItemName(column));
+                    return MainDbInstance.QueryFormatter.NormalizeSql("MetaProperties", GetDataItemName(column));
             }
         }
     }

@@ -172,7 +172,7 @@ namespace EvidenceCenter.DataModel.Registry
             IDatabaseSession session = AppServices.GetPrimaryFilter();
             session.RunWithTransaction(delegate (IDbTransaction transaction)
             {
-                RegistryArtifact.SaveRelatedData(transaction, RegistryProfile, originFactory, moreArtifacts, null);
+                RegistryArtifact.SaveArtifacts(transaction, RegistryProfile, originFactory, moreArtifacts, null);
                 // Items grouped under Error are left out of the transaction, but the writer still
                 // receives every group, Error included.
                 lookup.Where(grouping => grouping.Key != KeyAbstractionType.Error).ForEach(delegate (IGrouping<KeyAbstractionType, IKeyAbstractionWithReferenceItem> group)
@@ -196,7 +196,7 @@ namespace EvidenceCenter.DataModel.Registry
 
                     // The group is saved only after every item in it has taken its ids from its
                     // reference.
-                    session.GetRecordStore().Save(transaction, (IEnumerable<IDbRecord>)group);
+                    session.ModelHelper.InsertEnumerableInTransaction(transaction, (IEnumerable<IDbRecord>)group);
                     ArtifactEntry.SaveAll(session, transaction, group);
                 });
             });
@@ -205,7 +205,7 @@ namespace EvidenceCenter.DataModel.Registry
             // incident links are written outside that transaction.
             using (EvidenceWriter writer = new EvidenceWriter())
             {
-                writer.SaveArtifacts(moreArtifacts);
+                writer.SaveRegistryKeys(moreArtifacts);
                 lookup.ForEach(group => writer.SaveGroupedItems(group));
                 UpdateArtifactLinks(writer, artifactLinks);
             }

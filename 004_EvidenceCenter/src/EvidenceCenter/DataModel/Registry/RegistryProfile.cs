@@ -274,7 +274,7 @@ namespace EvidenceCenter.DataModel.Registry
                     session.ModelHelper.InsertEnumerableInTransaction(dbT, geo);
                     ArtifactEntry.SaveAll<GeolocationData>(session, dbT, geo);
                 });
-                writer.l(geo);
+                writer.SaveGeolocations(geo);
                 // Keys are queued only after the transaction has run.
                 ProfileWorkQueue.EnqueueKeys(geo);
             }

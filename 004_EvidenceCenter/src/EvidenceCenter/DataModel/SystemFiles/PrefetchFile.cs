@@ -125,7 +125,7 @@ namespace EvidenceCenter.DataModel.SystemFiles
             this.ReportProgress(taskProgressHolder, "DeletingProfileHistory", 0);
 
             // start deleting
-            Profile.GetData("DbFile", new[] { this }, "ProfileId");
+            Profile.DeleteItemsByKey("DbFile", new[] { this }, "ProfileId");
 
             // Summary saving runs through the filtered invoker with a logger, so a failure there
             // is handled by the invoker instead of stopping the deletion of the profile's data.

@@ -85,7 +85,7 @@ namespace ForensicCarver.KeyAbstractions.Data {
             get {
                 if (GeolocationDataId > 0) {
                     // Yields at most one item, the geolocation record looked up by its id.
-                    yield return QueryProcessor.QueryRelatedObject(GeolocationDataId, y0.FromClass(typeof(GeolocationData)));
+                    yield return AppServices.FeatureCatalog.Create(KeyAbstractionType.GeolocationData, GeolocationDataId, -1);
                 }
             }
         }

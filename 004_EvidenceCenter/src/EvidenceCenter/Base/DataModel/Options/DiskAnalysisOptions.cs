@@ -64,7 +64,7 @@ public sealed class DiskAnalysisOptions : IAnalysisOptions
     public IVolume? Disk
     {
         get => _disk ??= (IVolume)AppServices.FeatureCatalog
-                                             .GetResourcePath(KeyAbstractionType.DiskImage, DiskId, -1);
+                                             .Create(KeyAbstractionType.DiskImage, DiskId, -1);
         set
         {
             _disk = value;

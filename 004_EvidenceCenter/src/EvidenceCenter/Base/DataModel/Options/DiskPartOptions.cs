@@ -68,7 +68,7 @@ public sealed class DiskPartOptions
 		{
 			if (_volumePartition == null)
 			{
-				_volumePartition = (IPartition)AppServices.FeatureCatalog.GetObject(KeyAbstractionType.Volumepartition, VolumePartitionId, -1);
+				_volumePartition = (IPartition)AppServices.FeatureCatalog.Create(KeyAbstractionType.Volumepartition, VolumePartitionId, -1);
 			}
 			return _volumePartition;
 		}
@@ -93,7 +93,7 @@ public sealed class DiskPartOptions
 		{
 			if (_partition == null)
 			{
-				_partition = (IDisk)AppServices.FeatureCatalog.GetObject(KeyAbstractionType.Partition, PartitionId, -1);
+				_partition = (IDisk)AppServices.FeatureCatalog.Create(KeyAbstractionType.Partition, PartitionId, -1);
 			}
 			return _partition;
 		}

@@ -128,7 +128,7 @@ namespace EvidenceCenter.Base.DataModel.Options
         [XmlIgnore]
         public IVolume RootParsedSource
         {
-            get => _rootParsedDisk ?? (_rootParsedDisk = (IVolume)AppServices.FeatureCatalog.l(KeyAbstractionType.DataSource, RootParsedSourceId, -1));
+            get => _rootParsedDisk ?? (_rootParsedDisk = (IVolume)AppServices.FeatureCatalog.Create(KeyAbstractionType.DataSource, RootParsedSourceId, -1));
             set => _rootParsedDisk = value;
         }
 

@@ -54,21 +54,21 @@ namespace EvidenceCenter.DataModel.SystemFiles.Mac
 
         public override void SaveHistory(IProgressSink taskProgressHolder)
         {
-            var emptyTransaction = ServiceLocator.GetEmptyTransaction();
-            emptyTransaction.RunInTransaction((Action<IDbTransaction>)(dbTransaction =>
+            var emptyTransaction = AppServices.GetPrimaryFilter();
+            emptyTransaction.RunWithTransaction((Action<IDbTransaction>)(dbTransaction =>
             {
                 // Attaching files, storing the apps and persisting their items share one
                 // transaction, so they succeed or fail together.
                 AttachNotStoredFiles(dbTransaction);
 
-                emptyTransaction.GetDatabase().StoreEntityCollection(dbTransaction, installedAppsList);
+                emptyTransaction.ModelHelper.InsertEnumerableInTransaction(dbTransaction, installedAppsList);
 
                 ArtifactEntry.SaveAll(emptyTransaction, dbTransaction, installedAppsList);
             }));
 
             // Key registration and link writing run after the transaction and outside it; if they
             // fail, the apps already stored remain.
-            ProfileKeyRegistry.BulkStoreIfMatches(installedAppsList);
+            ProfileWorkQueue.EnqueueKeys(installedAppsList);
 
             using (var writer = new EvidenceWriter())
                 writer.SaveInstalledApplications(installedAppsList);

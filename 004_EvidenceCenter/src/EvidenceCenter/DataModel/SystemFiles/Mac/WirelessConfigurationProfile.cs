@@ -56,13 +56,13 @@ namespace EvidenceCenter.DataModel.SystemFiles.Mac
 
 		public override void SaveHistory(IProgressSink taskProgressHolder)
 		{
-			var storage = ServiceLocator.GetHistoryStorage();
+			var storage = AppServices.GetPrimaryFilter();
 			// The record store and item persister share one transaction, so both writes belong to
 			// the same commit. Files not yet stored are attached first inside it.
 			storage.RunWithTransaction(tr =>
 			{
 				AttachNotStoredFiles(tr);
-				storage.GetRecordStore().Save(tr, (IEnumerable<IHistoryRecord>)_configurations);
+				storage.ModelHelper.InsertEnumerableInTransaction(tr, (IEnumerable<IDbRecord>)_configurations);
 				ArtifactEntry.SaveAll(storage, tr, _configurations);
 			});
 

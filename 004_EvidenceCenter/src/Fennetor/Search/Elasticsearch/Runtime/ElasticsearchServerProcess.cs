@@ -119,7 +119,7 @@ namespace Fennetor.Search.Elasticsearch.Runtime
 		/// </summary>
 		protected override bool CheckConnection()
 		{
-			IClusterHealthResponse clusterHealthResponse = Client.ClusterHealth();
+			ClusterHealthResponse clusterHealthResponse = Client.Cluster.Health();
 			if (!clusterHealthResponse.IsValid)
 			{
 				return false;
