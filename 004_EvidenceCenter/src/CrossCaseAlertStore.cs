@@ -420,7 +420,7 @@ public class CrossCaseAlertStore : IProfileSession, IDisposable
 			{
 				using (EvidenceWriter writer = new EvidenceWriter())
 				{
-					writer.l(toUpload.SelectMany((KeyValuePair<PredefinedSearchEnum, Dictionary<string, ISet<CrossCaseAlertIndexItem>>> x) => x.Value.SelectMany((KeyValuePair<string, ISet<CrossCaseAlertIndexItem>> y) => y.Value)));
+					writer.SaveCrossCaseAlerts(toUpload.SelectMany((KeyValuePair<PredefinedSearchEnum, Dictionary<string, ISet<CrossCaseAlertIndexItem>>> x) => x.Value.SelectMany((KeyValuePair<string, ISet<CrossCaseAlertIndexItem>> y) => y.Value)));
 				}
 			}
 		}

@@ -9,7 +9,7 @@ namespace Fennetor.Search.DataModel
     /// One artifact found for a cross-case alert index entry (a matched e-mail, phone or search
     /// term), stored in the CrossCaseAlertIndexItem table under its AlertIndexId.
     /// </summary>
-    public sealed class CrossCaseAlertIndexItem : IDbRecord
+    public sealed class CrossCaseAlertIndexItem : IDbRecord, ICrossCaseAlertIndexItem
     {
         public const string CrossCaseAlertIndexItemTable = "CrossCaseAlertIndexItem";
 
@@ -41,6 +41,31 @@ namespace Fennetor.Search.DataModel
         public int TextPositionInSnippet { get; set; }
 
         public int TextLength { get; set; }
+
+        /// <summary>The stored item the alert was found in, looked up by its type, id and profile.</summary>
+        public IKeyAbstraction KeyAbstraction => AppServices.FeatureCatalog.Create(ItemType, ItemId, ProfileId);
+
+        public KeyAbstractionType KeyAbstractionType => KeyAbstractionType.CrossCaseAlertIndex;
+
+        /// <summary>The profile of the found item, looked up by ProfileId.</summary>
+        public IProfile Profile => AppServices.FeatureCatalog.Create(KeyAbstractionType.Profile, ProfileId, -1) as IProfile;
+
+        public IVolumeInfo ArtifactPath { get; set; }
+
+        ISourceCatalog IArtifactRecord2.NotStoredArtifactPath { get; set; }
+
+        public int[] BookmarkIds { get; set; }
+
+        /// <summary>Bookmarks are saved in the cross-case database, where the items are stored.</summary>
+        public void Rebuild() => BookmarkExtensions.SaveArtifactToStore(this, AppServices.GetTimelineFilter());
+
+        int IOrderedItem.tz() => ProfileId;
+
+        void IOrderedItem.f5(int id) => ProfileId = id;
+
+        int IOrderedItem.fc() => DiskId;
+
+        void IOrderedItem.fj(int id) => DiskId = id;
 
         public string TableName => CrossCaseAlertIndexItemTable;
 
