@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using EvidenceCenter.Base;
+using EvidenceCenter.Base.Time;
 using EvidenceCenter.Base.Entities;
 using EvidenceCenter.DataModel;
 using EvidenceCenter.DataModel.ApplicationData;
@@ -234,7 +235,7 @@ public sealed class ActivityBuilder<T> where T : IContactConnection
         statistics.SetDiskId(statistics.ClickCount() + 1);
         if (statistics.FirstSeen() > aTimeUtc)
         {
-            statistics.FirstSeen = aTimeUtc;
+            statistics.FirstSeen(aTimeUtc);
         }
         if (statistics.Flags() < aTimeUtc)
         {

@@ -5,6 +5,7 @@ using System.Data;
 using System.Linq;
 
 using EvidenceCenter.Base;
+using EvidenceCenter.Base.Entities;
 using EvidenceCenter.DataModel.Images.View;
 using EvidenceCenter.DataModel.Video.View;
 
@@ -83,7 +84,7 @@ public sealed class ArtifactBuilder : StoreBase
       // separately.
       var statusPerFileType = new ConcurrentDictionary<Tuple<SyncState, int>, int>();
       var statusPerArtifactType = new ConcurrentDictionary<ArtifactFileMode, int>();
-      var statusPerFaces = new ConcurrentDictionary<Flag, int>();
+      var statusPerFaces = new ConcurrentDictionary<ScanFlags, int>();
       var statusPerOs = new ConcurrentDictionary<ReportStatus, int>();
 
       foreach (var resultElement in group)
@@ -129,7 +130,7 @@ public sealed class ArtifactBuilder : StoreBase
           // Every picture is counted once, in either Flag1 or Flag2, so the two face counts always
           // add up to the number of pictures in the group. The cast to GeoFenceRecord throws for
           // pictures of any other type.
-          CountOccurrences(statusPerFaces, ((GeoFenceRecord)picture).CountGeolocationData() > 0 ? Flag.Flag1 : Flag.Flag2);
+          CountOccurrences(statusPerFaces, ((GeoFenceRecord)picture).CountGeolocationData() > 0 ? ScanFlags.Flag1 : ScanFlags.Flag2);
         }
         else
         {

@@ -136,7 +136,7 @@ public static partial class CarvedArtifacts
             return ResolveDisk(file.Disk);
 
         var record = parent as IArtifactRecord2;
-        IVolumeInfo volumeInfo = record != null ? record.GetVolumeInfo() : null;
+        IVolumeInfo volumeInfo = record != null ? record.ArtifactPath : null;
 
         // Only a volume info that is an ArtifactEntry gives a parent chain; any other parent
         // yields null, and the file entry is then appended with no parent.
@@ -162,5 +162,15 @@ public static partial class CarvedArtifacts
     {
         public ArtifactOrigin Origin;
         public T Key;
+
+        /// <summary>
+        /// Gives the item the path of its origin inside the source (not stored with it) and adds the
+        /// origin's deleted state to its own.
+        /// </summary>
+        public void Apply()
+        {
+            Key.NotStoredArtifactPath = Origin.ArtifactPath;
+            Key.IsDeleted |= Origin.IsDeleted;
+        }
     }
 }

@@ -14,34 +14,32 @@ internal sealed class ContactAttributes : IProfileItemProvider
         {
             yield break;
         }
-        // Every contact is assumed to also be an IDbFileHolder; a contact that is not throws
-        // InvalidCastException during enumeration.
-        IDbFileHolder holder = (IDbFileHolder)contact;
-        yield return Tuple.Create<SearchProperty, Type, object>(SearchProperty.ContactUin, typeof(string), holder.x9());
-        yield return Tuple.Create<SearchProperty, Type, object>(SearchProperty.FirstName, typeof(string), holder.xr());
-        yield return Tuple.Create<SearchProperty, Type, object>(SearchProperty.LastName, typeof(string), holder.xy());
-        yield return Tuple.Create<SearchProperty, Type, object>(SearchProperty.Nick, typeof(string), holder.x5());
+        IContact holder = contact;
+        yield return Tuple.Create<SearchProperty, Type, object>(SearchProperty.ContactUin, typeof(string), holder.Uin);
+        yield return Tuple.Create<SearchProperty, Type, object>(SearchProperty.FirstName, typeof(string), holder.FirstName);
+        yield return Tuple.Create<SearchProperty, Type, object>(SearchProperty.LastName, typeof(string), holder.LastName);
+        yield return Tuple.Create<SearchProperty, Type, object>(SearchProperty.Nick, typeof(string), holder.Nick);
         // Four phone values are joined into one space-separated string; string.Join treats null
         // entries as empty, so gaps leave extra spaces, e.g. "123  456".
         yield return Tuple.Create<SearchProperty, Type, object>(SearchProperty.ContactPhone, typeof(string), string.Join(" ", new string[]
         {
-            holder.xx(),
-            holder.xb(),
-            holder.xp(),
-            holder.xw()
+            holder.Phone1,
+            holder.Phone2,
+            holder.PhoneHome,
+            holder.PhoneOffice
         }));
-        yield return Tuple.Create<SearchProperty, Type, object>(SearchProperty.ContactEmail, typeof(string), holder.xj());
+        yield return Tuple.Create<SearchProperty, Type, object>(SearchProperty.ContactEmail, typeof(string), holder.Email);
         yield return Tuple.Create<SearchProperty, Type, object>(SearchProperty.Mood, typeof(string), contact.Mood);
-        yield return Tuple.Create<SearchProperty, Type, object>(SearchProperty.Languages, typeof(string), holder.x3());
+        yield return Tuple.Create<SearchProperty, Type, object>(SearchProperty.Languages, typeof(string), holder.Languages);
         // Country combines the holder value with IpCountry, so a search matches either one.
         yield return Tuple.Create<SearchProperty, Type, object>(SearchProperty.Country, typeof(string), string.Join(" ", new string[]
         {
-            holder.xa(),
+            holder.Country,
             contact.IpCountry
         }));
-        yield return Tuple.Create<SearchProperty, Type, object>(SearchProperty.Province, typeof(string), holder.xh());
-        yield return Tuple.Create<SearchProperty, Type, object>(SearchProperty.City, typeof(string), holder.xo());
-        yield return Tuple.Create<SearchProperty, Type, object>(SearchProperty.About, typeof(string), holder.xv());
-        yield return Tuple.Create<SearchProperty, Type, object>(SearchProperty.HomePage, typeof(string), holder.x2());
+        yield return Tuple.Create<SearchProperty, Type, object>(SearchProperty.Province, typeof(string), holder.Province);
+        yield return Tuple.Create<SearchProperty, Type, object>(SearchProperty.City, typeof(string), holder.City);
+        yield return Tuple.Create<SearchProperty, Type, object>(SearchProperty.About, typeof(string), holder.About);
+        yield return Tuple.Create<SearchProperty, Type, object>(SearchProperty.HomePage, typeof(string), holder.HomePage);
     }
 }

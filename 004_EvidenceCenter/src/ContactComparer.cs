@@ -13,6 +13,6 @@ public static class ContactComparer {
     }
 
     private static int CompareNames(IContact first, IContact second) {
-        return string.Compare(((IDbFileHolder) first).x9(), ((IDbFileHolder) second).x9(), StringComparison.InvariantCultureIgnoreCase);
+        return string.Compare(first.Uin, second.Uin, StringComparison.InvariantCultureIgnoreCase);
     }
 }

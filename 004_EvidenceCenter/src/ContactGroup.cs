@@ -297,21 +297,21 @@ public class ContactGroup : IContactOwner, IDbFileHolder
     public void AddContact(IContact contact)
     {
         contacts.Add(contact);
-        IDbFileHolder holder = (IDbFileHolder)contact;
-        if (string.IsNullOrEmpty(Phone()) && !string.IsNullOrEmpty(holder.Phone()))
-            Phone(holder.Phone());
-        if (string.IsNullOrEmpty(Address()) && !string.IsNullOrEmpty(holder.Address()))
-            Address(holder.Address());
-        if (string.IsNullOrEmpty(Company()) && !string.IsNullOrEmpty(holder.Company()))
-            Company(holder.Company());
-        if (string.IsNullOrEmpty(Notes2()) && !string.IsNullOrEmpty(holder.Notes2()))
-            Notes(holder.Notes2());
-        if (string.IsNullOrEmpty(Caption()) && !string.IsNullOrEmpty(holder.Caption()))
-            Caption(holder.Caption());
-        if (string.IsNullOrEmpty(Mobile()) && !string.IsNullOrEmpty(holder.Mobile()))
-            Mobile(holder.Mobile());
-        if (string.IsNullOrEmpty(Fax()) && !string.IsNullOrEmpty(holder.Fax()))
-            Fax(holder.Fax());
+        IContact holder = contact;
+        if (string.IsNullOrEmpty(Phone()) && !string.IsNullOrEmpty(holder.Phone1))
+            Phone(holder.Phone1);
+        if (string.IsNullOrEmpty(Address()) && !string.IsNullOrEmpty(holder.Address))
+            Address(holder.Address);
+        if (string.IsNullOrEmpty(Company()) && !string.IsNullOrEmpty(holder.Organization))
+            Company(holder.Organization);
+        if (string.IsNullOrEmpty(Notes2()) && !string.IsNullOrEmpty(holder.Note))
+            Notes(holder.Note);
+        if (string.IsNullOrEmpty(Caption()) && !string.IsNullOrEmpty(holder.JobTitle))
+            Caption(holder.JobTitle);
+        if (string.IsNullOrEmpty(Mobile()) && !string.IsNullOrEmpty(holder.Phone2))
+            Mobile(holder.Phone2);
+        if (string.IsNullOrEmpty(Fax()) && !string.IsNullOrEmpty(holder.PhoneOffice))
+            Fax(holder.PhoneOffice);
         dbFile = null;
     }
     public bool ContainsAnyId(HashSet<int> ids) => Contacts().Any(contact => ids.Contains(contact.Id));

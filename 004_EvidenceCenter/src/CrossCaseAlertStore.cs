@@ -147,21 +147,21 @@ public class CrossCaseAlertStore : IProfileSession, IDisposable
 
 	private static IEnumerable<string> GetPhoneNumbers(IContact contact)
 	{
-		yield return ((IDbFileHolder)contact).xx();
-		yield return ((IDbFileHolder)contact).xb();
-		yield return ((IDbFileHolder)contact).xp();
-		yield return ((IDbFileHolder)contact).xw();
+		yield return contact.Phone1;
+		yield return contact.Phone2;
+		yield return contact.PhoneHome;
+		yield return contact.PhoneOffice;
 	}
 
 	private static IEnumerable<string> GetEmails(IContact contact)
 	{
-		yield return ((IDbFileHolder)contact).xj();
+		yield return contact.Email;
 		yield return contact.Email2;
 	}
 
 	private static IEnumerable<string> GetIdentifiers(IContact contact)
 	{
-		yield return ((IDbFileHolder)contact).x9();
+		yield return contact.Uin;
 	}
 
 	private static string NormalizeIdentifier(string identifier)

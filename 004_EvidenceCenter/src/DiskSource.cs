@@ -350,7 +350,7 @@ public sealed class DiskSource : EntityBase<DiskSource>, IVolume, IKeyAbstractio
             DeviceType(DiskDeviceKind.VMWareDynamicDiskDescriptorAsRawImage);
         }
 
-        EncryptionStatus(EncryptionStatusKind.NotDetected);
+        EncryptionStatus(EncryptionStatusKind.Undefined);
         CaseId(caseRecord.Id);
         
         // The root location must be set before loading information, because the information record
@@ -521,7 +521,7 @@ public sealed class DiskSource : EntityBase<DiskSource>, IVolume, IKeyAbstractio
             // it.
             while (parentSource != null) {
                 source = parentSource;
-                parentSource = parentSource.Parent;
+                parentSource = parentSource.GetParent();
             }
 
             var diskType = source.DeviceType();
@@ -533,8 +533,8 @@ public sealed class DiskSource : EntityBase<DiskSource>, IVolume, IKeyAbstractio
                 }
             }
 
-            if (source.RootSourceLocation == DiskLocation.Cloud) {
-                return source.Information is AmazonDiskInformation amazonInformation && amazonInformation.HasAccessKey();
+            if (source.Location() == DiskLocation.Cloud) {
+                return source.GetDiskInformation() is AmazonDiskInformation amazonInformation && amazonInformation.HasAccessKey();
             }
 
             // A path counts as accessible if it is either an existing file or an existing
@@ -1159,7 +1159,7 @@ public sealed class DiskSource : EntityBase<DiskSource>, IVolume, IKeyAbstractio
         if (parentSource != null) {
             // Nested datasources always inherit the root location of their parent, whatever their
             // own information says.
-            return parentSource.RootSourceLocation;
+            return parentSource.Location();
         }
 
         // Only a top-level source with Amazon information is located in Amazon S3.

@@ -249,7 +249,7 @@ public sealed class FileSystemRecord : DiskBackedEntity<FileSystemRecord>, IDisk
 
     public IList<IProfile> GetProfiles() =>
         Repository.EnumerateByCriteria<Profile>(null,
-                ResourceLookup.ApplyDefault(ResourceLookup.Translate("DiskId", Flags), ResourceLookup.Translate("PartitionId", Id)), null, null)
+                ResourceLookup.ApplyDefault(ResourceLookup.Translate("DiskId", Flags()), ResourceLookup.Translate("PartitionId", Id)), null, null)
             .Cast<IProfile>()
             .ToList();
 
@@ -348,7 +348,7 @@ public sealed class FileSystemRecord : DiskBackedEntity<FileSystemRecord>, IDisk
         {
             if (Offset != partition.Capacity())
                 return false;
-            return Flags == partition.Volume().Source.Id;
+            return Flags() == partition.Volume().Partition.Id;
         }
         return ReferenceEquals(this, obj);
     }

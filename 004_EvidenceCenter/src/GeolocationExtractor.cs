@@ -66,7 +66,7 @@ public static class GeolocationExtractor
         double l = 0;
         double a = 0;
         double p = 0; int e = 0;
-        if (!TryParseCoordinates(fav.Url, (x) => l = x, (x) => a = x, (x) => p = x, (x) => e = x))
+        if (!TryParseCoordinates(fav.Link, (x) => l = x, (x) => a = x, (x) => p = x, (x) => e = x))
             return null;
 
         // A favourite with no last-access time falls back to default(DateTime).
@@ -77,7 +77,7 @@ public static class GeolocationExtractor
         ret.Altitude = p;
         ret.Zoom = e;
         ret.ForeignId = fav.Id;
-        ret.Description = fav.Url;
+        ret.Description = fav.Link;
         return ret;
     }
 

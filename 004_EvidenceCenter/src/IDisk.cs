@@ -24,4 +24,15 @@ public interface IDisk : IKeyAbstraction, IEquatable<IDisk>
 	/// Root path of the file system: its mount point when mounted, else its image path.
 	/// </summary>
 	string GetLocation();
+	long Offset { get; }
+	long Size { get; }
+	int VolumePartitionId { get; }
+	IPartition Volume { get; }
+	IByteSourceKey Snapshot { get; }
+	/// <summary>
+	/// True for a file system that was read from a volume snapshot.
+	/// </summary>
+	bool HasSnapshots { get; }
+	IReadOnlyList<IByteSourceKey> GetSnapshots();
+	IList<IProfile> GetProfiles();
 }

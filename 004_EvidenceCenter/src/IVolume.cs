@@ -34,4 +34,12 @@ public interface IVolume : IKeyAbstraction
 	IVolume GetParent();
 	IDiskInformation GetDiskInformation();
 	string GetDisplayName();
+	/// <summary>
+	/// Where the source lies (physical or cloud); nested sources share their parent's.
+	/// </summary>
+	DiskLocation Location();
+	int CaseId();
+	bool IsLogicalImage();
+	TimeZoneInfo TimeZone();
+	IEnumerable<IProfile> GetProfiles();
 }

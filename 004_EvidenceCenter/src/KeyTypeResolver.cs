@@ -224,7 +224,7 @@ public static class KeyTypeResolver
 		case IItemBase registryFileItem:
 			subType = (int)registryFileItem.ArtifactType;
 			data = registryFileItem.DataItem5;
-			registryArtifact = (short)registryFileItem.RegistryArtifact.sn();
+			registryArtifact = (short)registryFileItem.RegistryArtifact.Descriptor();
 			break;
 		case IEventLogEntry eventLogEntry:
 			subType = (int)eventLogEntry.EventId.Value;

@@ -19,6 +19,6 @@ public static class PartitionResolver
         var Vp = P.VolumePartition;
         if (Vp != null) return Vp.ByteProvider();
 
-        return P.Disk.Load();
+        return P.Disk.Bytes();
     }
 }

@@ -2,6 +2,7 @@ using System;
 using Fennetor.IO;
 using Fennetor.IO.Handles;
 using IFileSystem = Fennetor.IO.IFileSystem;
+using static Fennetor.IO.Interfaces.IoModels;
 
 public static class PathHelper
 {
@@ -9,7 +10,7 @@ public static class PathHelper
 
     public static bool IsPhysicalImage(IVolume volume)
     {
-        return !volume.IsLogicalImage;
+        return !volume.IsLogicalImage();
     }
 
     public static string ResolvePath(string path, IVolume volume)

@@ -356,22 +356,19 @@ public sealed class Picture : DbFile, IPicture, IDbFile, IProfileItemKeyAbstract
 	{
 		get
 		{
-			DocumentRecord record = new DocumentRecord
-			{
-				Size = FileSizeInBytes,
-				Summary = HashInfo?.Md5,
-				Note = HashInfo?.Sha1,
-				CreatedAt = FileCreationTime,
-				UpdatedAt = FileModificationTime,
-				ExpiresAt = FileAccessTime,
-				Label = CameraName,
-				Code = CameraManufacturer,
-				Title = FileName,
-				Description = GuiFriendlyFilePath
-			};
-			// The label set here replaces the CameraName value assigned as Label in the
-			// initializer above.
-			record.SetLabel(ArtifactPath.vg());
+			DocumentRecord record = new DocumentRecord();
+			record.set_Size(FileSizeInBytes);
+			record.set_Summary(HashInfo?.Md5);
+			record.set_Note(HashInfo?.Sha1);
+			record.set_CreatedAt(FileCreationTime);
+			record.set_UpdatedAt(FileModificationTime);
+			record.set_ExpiresAt(FileAccessTime);
+			record.set_Label(CameraName);
+			record.set_Code(CameraManufacturer);
+			record.set_Title(FileName);
+			record.set_Description(GuiFriendlyFilePath);
+			// The label set here replaces the CameraName value assigned as Label above.
+			record.SetLabel(ArtifactPath.Label);
 			return record;
 		}
 	}
@@ -580,7 +577,7 @@ public sealed class Picture : DbFile, IPicture, IDbFile, IProfileItemKeyAbstract
 		// It does clear the cluster-pair cache.
 		IsClustered = DataReaderExtensions2.GetBool(reader, "IsClustered");
 		RecognizedFaces = DataReaderExtensions2.GetString(reader, "RecognizedFaces");
-		ModificationProbability = DataReaderExtensions2.l<double>(reader, "InterventionProb");
+		ModificationProbability = DataReaderExtensions2.GetValue<double>(reader, "InterventionProb");
 		GeolocationDataId = DataReaderExtensions2.GetInt(reader, "GeolocationDataId");
 		CameraManufacturer = DataReaderExtensions2.GetString(reader, "CameraManufacturer");
 		CameraName = DataReaderExtensions2.GetString(reader, "CameraName");

@@ -802,7 +802,7 @@ public class Profile : DiskBackedEntity<Profile>, IEquatable<IProfile>, IProfile
                 return TimeZoneInfo.FindSystemTimeZoneById(TimeZoneId);
             }
             if (Disk != null) {
-                return Disk.TimeZone;
+                return Disk.TimeZone();
             }
             return TimeZoneInfo.Local;
         }

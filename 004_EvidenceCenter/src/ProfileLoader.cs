@@ -85,9 +85,9 @@ public sealed class ProfileLoader
 
     private string TopLevelDir => this.disk.GetDisplayName();
 
-    private int CaseId => this.disk.CaseId;
+    private int CaseId => this.disk.CaseId();
 
-    private IEnumerable<IProfile> Profiles => this.disk.Profiles;
+    private IEnumerable<IProfile> Profiles => this.disk.GetProfiles();
 
     private static IDatabaseSession Sql => AppServices.GetPrimaryFilter();
 
@@ -241,8 +241,8 @@ public sealed class ProfileLoader
         // The partition wins when both partition and volume are given, so the volume id is still
         // set below but its profiles are not searched.
         if (partition != null) {
-            profiles = partition.Profiles.ToList<IProfile>();
-            volumePath = partition.RootDirectory;
+            profiles = partition.GetProfiles().ToList<IProfile>();
+            volumePath = partition.GetLocation();
         } else if (volume != null) {
             profiles = volume.Profiles().ToList<IProfile>();
             // A volume has no root directory, so its path comes from capacity and end offset: a
@@ -252,7 +252,7 @@ public sealed class ProfileLoader
             if (fileSystem != null) {
                 // Profiles stored on the volume's file system count as the volume's own, so a
                 // match there also stops a duplicate being created.
-                profiles.AddRange(fileSystem.Profiles);
+                profiles.AddRange(fileSystem.GetProfiles());
             }
         } else {
             profiles = this.Profiles.ToList();
@@ -388,19 +388,19 @@ public sealed class ProfileLoader
     /// </summary>
     private IEnumerable<Tuple<IDisk, IPartition>> GetVolumesAndPartitions()
     {
-        foreach (var partition in this.disk.Partitions()) {
-            yield return Tuple.Create<IDisk, IPartition>(partition, partition.VolumePartition);
+        foreach (var partition in this.disk.Disks()) {
+            yield return Tuple.Create<IDisk, IPartition>(partition, partition.Volume);
 
-            foreach (var diskSnapshot in partition.Snapshots) {
-                var fileSystem = diskSnapshot.FileSystem;
+            foreach (Snapshot diskSnapshot in partition.GetSnapshots()) {
+                var fileSystem = diskSnapshot.GetFsInfo();
                 // A snapshot is represented by its file system, so its profiles are scoped to that
                 // file system and not to the parent partition.
-                yield return Tuple.Create<IDisk, IPartition>(fileSystem, fileSystem.VolumePartition);
+                yield return Tuple.Create<IDisk, IPartition>(fileSystem, fileSystem.Volume);
             }
         }
 
-        foreach (var volumeInfo in this.disk.Volumes) {
-            foreach (var volume in volumeInfo.Volumes()) {
+        foreach (var volumeInfo in this.disk.Partitions()) {
+            foreach (var volume in volumeInfo.Volumes) {
                 // Only volumes with index 0 or below are yielded, so each volume set gives its
                 // first volumes and not every later entry.
                 if (volume.Index() > 0) {

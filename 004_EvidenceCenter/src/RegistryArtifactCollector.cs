@@ -3,6 +3,8 @@ using Fennetor.IO;
 using Fennetor.IO.Model;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Registry;
+using EvidenceCenter.Base.Time;
+using Fennetor.Core.Helpers;
 using EvidenceCenter.DataModel.ApplicationData;
 using EvidenceCenter.DataModel.IncidentInvestigation;
 using EvidenceCenter.DataModel.Registry;
@@ -338,7 +340,7 @@ public static partial class RegistryArtifactCollector
             DynamicInfo = key.GetDateTime(RegistryColumnId.LastExecutedTimeUtc)
         };
 
-        scheduledTaskItem.BeginUpdate();
+        scheduledTaskItem.CheckWhitelisted();
 
         if (registryKey.Profile() != null)
         {
@@ -353,7 +355,7 @@ public static partial class RegistryArtifactCollector
             FillTaskInfo(scheduledTaskItem, partitionRoot);
         }
 
-        scheduledTaskItem.EndUpdate();
+        scheduledTaskItem.UpdateData();
 
         return scheduledTaskItem;
     }
@@ -454,7 +456,7 @@ public static partial class RegistryArtifactCollector
         where IsSequenceNumber(item, "Default")
         select new RemoteConnection((IProfileItemKeyAbstraction)item)
         {
-            ArtifactPath = item.KeyPath,
+            ArtifactPath = ArtifactFactory.OpenPath(item.KeyPath),
             RemoteConnectID = item.GetString(RegistryColumnId.RegValueName),
             ConnectComp = item.GetString(RegistryColumnId.Filepath),
             ConnectionType = Verbosity.Detailed,
@@ -483,6 +485,21 @@ public static partial class RegistryArtifactCollector
         result.AddRange(serverData);
 
         return result;
+    }
+
+    private static IEnumerable<IKeyAbstractionWithReferenceItem> ResolveServices(
+    IRegistryKey key, IReadOnlyCollection<IItemBase> items)
+    {
+        foreach (IItemBase item in items)
+        {
+            var service = new ModifyExistingServiceItem(item)
+            {
+                ServiceName = item.GetString(RegistryColumnId.RegItemName),
+                Library = item.GetString(RegistryColumnId.ServiceLibrary)
+            };
+            service.IsWhitelisted = service.IsServiceWhitelisted();
+            yield return service;
+        }
     }
 
     private static IEnumerable<IKeyAbstractionWithReferenceItem> ResolveBam(

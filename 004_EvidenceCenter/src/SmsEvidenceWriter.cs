@@ -68,8 +68,8 @@ public sealed class SmsEvidenceWriter: StoreBase
 		ConcurrentDictionary<IsSentType, int> messageSentCounter = null;
 		ConcurrentDictionary<ContentFormat, int> messageArtifactTypeCounter = null;
 		var items = entries.ToList();
-		GroupByAndProcess<ISmsEntry>(
-			items.GroupBy(item => item.DiskId),
+		VisitItemsCounted<ISmsEntry>(
+			items.GroupBy(item => ((CallRecord)item).ContainerId),
 			entry =>
 			{
 				// The counters are rebuilt here and read in the final callback, so each group's
@@ -132,7 +132,7 @@ public sealed class SmsEvidenceWriter: StoreBase
 				}));
 			});
 		// Replaces rather than appends, so geodata from an earlier call is dropped. Only entries
-		// whose Location() is above zero are counted.
-		m_geodata = GeolocationCounter.GroupGeolocationCounts(items.Where(et=>et.Location()>0).Select(et=>et.Geolocation()));
+		// with a stored point (GeolocationDataId above zero) are counted.
+		m_geodata = GeolocationCounter.GroupGeolocationCounts(items.Where(et=>et.GeolocationDataId>0).Select(et=>et.GeolocationData));
 	}
 }

@@ -96,24 +96,24 @@ public static class TextHelpers
 
 	public static void SetContactField(IContact contact, string value)
 	{
-		string text = ((IDbFileHolder)contact).xx();
+		string text = contact.Phone1;
 		if (string.IsNullOrEmpty(text))
 		{
-			((IDbFileHolder)contact).x4(value);
+			contact.Phone1 = value;
 			return;
 		}
 		if (!TextUtil.m(text, value))
 		{
-			((IDbFileHolder)contact).xi(value);
+			contact.Phone2 = value;
 		}
 	}
 
 	public static void SetContactEmail(IContact contact, string value)
 	{
-		string email = ((IDbFileHolder)contact).xj();
+		string email = contact.Email;
 		if (string.IsNullOrEmpty(email))
 		{
-			((IDbFileHolder)contact).xq(value);
+			contact.Email = value;
 			return;
 		}
 		if (!TextUtil.m(email, value))

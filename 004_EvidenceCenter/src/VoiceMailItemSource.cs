@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using EvidenceCenter.Base;
+using EvidenceCenter.Base.Entities;
 
 /// <summary>
 /// Yields time, duration and both parties of a voicemail; other keys yield nothing.

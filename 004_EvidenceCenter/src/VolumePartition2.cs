@@ -6,6 +6,7 @@ using Fennetor.Core.DataModel.Encryption;
 using Fennetor.IO;
 using Fennetor.IO.Handles;
 using Fennetor.IO.Handles.Native;
+using static Fennetor.IO.Interfaces.IoModels;
 using EvidenceCenter.Database;
 
 /// <summary>
@@ -390,8 +391,8 @@ public sealed class VolumePartition2 : EntityBase<VolumePartition2>, IPartition,
 		List<FileSystemRecord> records = new List<FileSystemRecord>();
 		removedPartitionIds = new List<int>();
 		IList<VolumePartition2> result = new List<VolumePartition2>();
-		IList<VolumePartition2> partitions = volume.Volumes
-			.SelectMany(info => info.Volumes())
+		IList<VolumePartition2> partitions = volume.Partitions()
+			.SelectMany(info => info.Volumes)
 			.OfType<VolumePartition2>()
 			.ToList();
 		foreach (IFileSystem fileSystem in fileSystems)

@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Linq;
 using Fennetor.Core.Logging;
 using Fennetor.IO;
+using EvidenceCenter.Base;
 using EvidenceCenter.Database;
 using EvidenceCenter.Database.Sqlite;
 
@@ -65,47 +66,47 @@ public static class FormatHelper
 		return string.Format(culture, format, value, text2);
 	}
 
-	public static string FirstAvailableValue(this IDbFileHolder holder)
+	public static string FirstAvailableValue(this IContact holder)
 	{
 		IEnumerable<string> enumerable = new string[7]
 		{
-			holder.x9(),
-			holder.xx(),
-			holder.xb(),
-			holder.xp(),
-			holder.xw(),
-			holder.xj(),
-			holder.x5()
+			holder.Uin,
+			holder.Phone1,
+			holder.Phone2,
+			holder.PhoneHome,
+			holder.PhoneOffice,
+			holder.Email,
+			holder.Nick
 		};
 		return Enumerable.FirstOrDefault(enumerable, (Func<string, bool>)((string value) => !string.IsNullOrEmpty(value)));
 	}
 
-	public static string FormatFullDescription(this IDbFileHolder holder)
+	public static string FormatFullDescription(this IContact holder)
 	{
 		string arg = holder.FirstAvailableValue();
-		string text = holder.xr();
-		string text2 = holder.xy();
+		string text = holder.FirstName;
+		string text2 = holder.LastName;
 		string arg2;
-		if (string.Equals(arg, holder.x5()))
+		if (string.Equals(arg, holder.Nick))
 		{
 			arg2 = "";
 		}
 		else
 		{
-			arg2 = holder.x5();
+			arg2 = holder.Nick;
 		}
 		return FormatDisplay(text, text2, arg, arg2);
 	}
 
-	public static string FormatShortDescription(this IDbFileHolder holder)
+	public static string FormatShortDescription(this IContact holder)
 	{
 		string arg = holder.FirstAvailableValue();
-		return FormatDisplay(holder.xr(), holder.xy(), arg, "");
+		return FormatDisplay(holder.FirstName, holder.LastName, arg, "");
 	}
 
-	public static string FormatExtended(this IDbFileHolder holder)
+	public static string FormatExtended(this IContact holder)
 	{
-		return FormatDisplay(holder.xr(), holder.xy(), holder.x9(), holder.x5(), extended: true);
+		return FormatDisplay(holder.FirstName, holder.LastName, holder.Uin, holder.Nick, extended: true);
 	}
 }
 public class DatabaseSource : IReadOnlySource, IDataSourceContext

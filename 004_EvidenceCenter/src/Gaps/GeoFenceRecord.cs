@@ -11,4 +11,6 @@ public interface GeoFenceRecord
     IGeolocationData BestGeolocationData();
 
     IGeolocationData ToDatabaseStorableObject();
+
+    int GeolocationDataId { get; set; }
 }

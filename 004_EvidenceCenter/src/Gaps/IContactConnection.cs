@@ -10,6 +10,8 @@ namespace EvidenceCenter.Base.Entities
     {
         DateTime TimeUtc { get; }
 
+        int? Duration { get; }
+
         void SetSource(IIndexCounters source);
     }
 }

@@ -4,6 +4,6 @@ namespace EvidenceCenter.Base;
 /// Voicemail of a call log; its time and parties are read through the contact connection
 /// interfaces of the record that carries it.
 /// </summary>
-public interface IVoiceMailEntry : IProfileItemKeyAbstraction
+public interface IVoiceMailEntry : IProfileItemKeyAbstraction, IContactConnectionWithDirection
 {
 }

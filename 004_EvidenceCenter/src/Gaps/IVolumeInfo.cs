@@ -8,4 +8,5 @@ public interface IVolumeInfo
     long TotalSize { get; }
 
     long FreeSize { get; }
+    ISourceCatalog Root();
 }

@@ -11,6 +11,44 @@ public interface IContact : IConversationContainer, IDbFileHolder, IAttachmentHo
     /// <summary> идентификатор записи </summary>
     int ParentId { get; }
 
+    string Uin { get; }
+
+    string FirstName { get; }
+
+    string LastName { get; }
+
+    string Nick { get; }
+
+    string Phone1 { get; set; }
+
+    string Phone2 { get; set; }
+
+    string PhoneHome { get; }
+
+    string PhoneOffice { get; }
+
+    string Email { get; set; }
+
+    string Languages { get; }
+
+    string Country { get; }
+
+    string Province { get; }
+
+    string City { get; }
+
+    string About { get; }
+
+    string HomePage { get; }
+
+    string Organization { get; }
+
+    string Note { get; }
+
+    string JobTitle { get; }
+
+    string Address { get; }
+
     /// <summary>
     /// The only settable string here, so it can be filled in after the contact is built.
     /// </summary>

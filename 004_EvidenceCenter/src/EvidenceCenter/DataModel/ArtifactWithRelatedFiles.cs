@@ -67,7 +67,7 @@ namespace EvidenceCenter.DataModel
         public int AvatarId
         {
             get => _relatedObjects.AvatarFileId();
-            set => _relatedObjects.AvatarFileId = value;
+            set => _relatedObjects.AvatarFileId(value);
         }
         /// <summary>
         /// Ringtone Helper object Id
@@ -75,7 +75,7 @@ namespace EvidenceCenter.DataModel
         public int RingtoneId
         {
             get => _relatedObjects.RingtoneFileId();
-            set => _relatedObjects.RingtoneFileId = value;
+            set => _relatedObjects.RingtoneFileId(value);
         }
 
         /// <summary>
@@ -84,7 +84,7 @@ namespace EvidenceCenter.DataModel
         public DateTime AvatarTimestamp
         {
             get => _relatedObjects.AvatarUpdatedAt();
-            set => _relatedObjects.AvatarUpdatedAt = value;
+            set => _relatedObjects.AvatarUpdatedAt(value);
         }
         /// <summary>
         /// Returns true if object has avatar.

@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace EvidenceCenter.DataModel
 {
-	public abstract class CommunicationsExchangeBase<T> : ArtifactModelBase<T>, IContactConnectionWithDirection, IContactConnection, IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction, IRelationSource where T : CommunicationsExchangeBase<T>, new()
+	public abstract class CommunicationsExchangeBase<T> : ArtifactModelBase<T>, IContactConnectionWithDirection, IContactConnection, IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction, IRelationSource, CallRecord where T : CommunicationsExchangeBase<T>, new()
 	{
 		public const string ConversationLabel = "Conversation";
 

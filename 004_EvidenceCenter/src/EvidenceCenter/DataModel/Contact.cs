@@ -418,7 +418,7 @@ namespace EvidenceCenter.DataModel
         {
             // The display name is built once from the current fields and then cached. Later
             // changes to the names or phones do not update it until it is set again.
-            get { return _displayName ?? (_displayName = DisplayNameBuilder.FormatFullDescription(this)); }
+            get { return _displayName ?? (_displayName = FormatHelper.FormatFullDescription(this)); }
             set { _displayName = value; }
         }
 

@@ -236,7 +236,7 @@ public class ArtifactOrigin : ArtifactBase3
 
         try
         {
-            using var ms = new MemoryStream();
+            using var ms = new System.IO.MemoryStream();
             // The Base128 length prefix must match the style used in FromSerializedString, or
             // reading back fails and returns null.
             Serializer.SerializeWithLengthPrefix(ms, this, PrefixStyle.Base128);
@@ -259,7 +259,7 @@ public class ArtifactOrigin : ArtifactBase3
             return null;
         try
         {
-            using var ms = new MemoryStream(Convert.FromBase64String(s));
+            using var ms = new System.IO.MemoryStream(Convert.FromBase64String(s));
             return Serializer.DeserializeWithLengthPrefix<ArtifactOrigin>(ms, PrefixStyle.Base128);
         }
         catch
@@ -282,10 +282,10 @@ public class ArtifactOrigin : ArtifactBase3
             return DataProfile == null ? null : artifactPath = CarvedArtifacts.ResolveProfile(DataProfile);
         // The cast throws if the database file does not also implement IArtifactRecord2.
         var record = (IArtifactRecord2)DbFile;
-        var res = record.GetSourceCatalog();
+        var res = record.NotStoredArtifactPath;
         // Falls back to the volume root only for files with a positive Id.
         if (res == null && DbFile.Id > 0)
-            res = record.GetVolumeInfo()?.Root();
+            res = record.ArtifactPath?.Root();
         // A null result is cached too, but since the cache check tests for null it will be
         // resolved again on the next call.
         return artifactPath = res;

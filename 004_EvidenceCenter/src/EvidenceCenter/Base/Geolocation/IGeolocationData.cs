@@ -3,10 +3,8 @@ using System;
 namespace EvidenceCenter.Base.Geolocation
 {
     /// <summary>A stored geolocation point: coordinates, time, description and the artifact it belongs to.</summary>
-    public interface IGeolocationData
+    public interface IGeolocationData : IKeyAbstraction, IOrderedItem
     {
-        int Id { get; }
-
         double? Latitude { get; }
 
         double? Longitude { get; }
@@ -18,5 +16,9 @@ namespace EvidenceCenter.Base.Geolocation
         string Description { get; }
 
         IKeyAbstraction Parent { get; }
+
+        ReportSection OriginType { get; }
+
+        bool IsWithinDistance(IGeolocationData value, double allowedError);
     }
 }

@@ -16,5 +16,13 @@ namespace EvidenceCenter.Base.Registry
         string GetString(RegistryColumnId columnId);
 
         DateTime GetDateTime(RegistryColumnId columnId);
+
+        bool? GetBool(RegistryColumnId columnId);
+
+        DateTime LastWriteTime { get; }
+
+        string DataItem5 { get; }
+
+        IRegistryKey RegistryArtifact { get; }
     }
 }

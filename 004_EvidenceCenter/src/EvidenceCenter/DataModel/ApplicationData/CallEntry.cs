@@ -43,7 +43,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
             TimeUtc = timeUtc;
             // LocalTime is not derived from timeUtc here. It is filled from a null seconds value
             // and only gets a real value when the row is read back.
-            LocalTime = DateParser.FromNullableSecondsUtc( null );
+            LocalTime = DateParser.FromNullableSecondsUtc( null ).GetValueOrDefault();
             IsSent = isSentType;
             // Exactly one endpoint gets the contact's display name, depending on direction; the
             // other is set to an empty string. Inbox puts the name in ToUin, and every other
@@ -61,7 +61,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
         /// <inheritdoc />
         protected override IEnumerable<ContentFormat> ModelSpecificTypes
         {
-            get { return MessageFormatter.GetCallEntryFormats(); }
+            get { return MessageFormatter.GetCallKinds(); }
         }
 
         /// <inheritdoc />

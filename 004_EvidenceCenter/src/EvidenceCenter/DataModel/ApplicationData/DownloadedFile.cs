@@ -23,9 +23,9 @@ namespace EvidenceCenter.DataModel.ApplicationData
         /// <inheritdoc />
         public override string ModelSliceCriterion
         {
-            // Downloads are sliced per profile by browser type rather than by a field of this
-            // class.
-            get { return DataConditions.Meta.SliceCriterionPerProfile( "BrowserType" ); }
+            // Application downloads share their table with browser downloads; theirs are the rows
+            // that carry no browser type.
+            get { return AppServices.GetPrimaryFilter().SqlExpression.IsNull( "BrowserType" ); }
         }
     }
 }

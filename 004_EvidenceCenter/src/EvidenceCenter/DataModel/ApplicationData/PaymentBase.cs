@@ -107,7 +107,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
         /// </summary>
         public sealed override string ModelSliceCriterion
         {
-            get { return KeyFields.ArtifactTypeId(ArtifactType); }
+            get { return AppServices.GetPrimaryFilter().SqlExpression.Equal(ArtifactTypeIdColumn, ArtifactType); }
         }
 
         #region Методы

@@ -6,7 +6,7 @@ using EvidenceCenter.DataModel.Interfaces;
 
 namespace EvidenceCenter.DataModel.ApplicationData
 {
-    public sealed class SmsEntry : TextBasedCommunicationExchangeWithAttachsBase<SmsEntry>, ISmsEntry, IOrderedItem
+    public sealed class SmsEntry : TextBasedCommunicationExchangeWithAttachsBase<SmsEntry>, ISmsEntry, IOrderedItem, GeoFenceRecord
     {
         /// <summary>
         /// Excluded from serialization, so the cached value is not carried with a serialized copy.
@@ -94,11 +94,19 @@ namespace EvidenceCenter.DataModel.ApplicationData
             ((DiskBackedEntity<SmsEntry>)this).SetDiskId(A_0);
         }
 
+        // One message carries at most one point: counted 1 when it is set, and it is both the best
+        // point and the one stored.
+        int GeoFenceRecord.CountGeolocationData() => GeolocationData == null ? 0 : 1;
+
+        EvidenceCenter.Base.Geolocation.IGeolocationData GeoFenceRecord.BestGeolocationData() => GeolocationData;
+
+        EvidenceCenter.Base.Geolocation.IGeolocationData GeoFenceRecord.ToDatabaseStorableObject() => GeolocationData;
+
         protected override IEnumerable<ContentFormat> ModelSpecificTypes
         {
             get
             {
-                return MessageFormatter.GetModelSpecificFormats();
+                return MessageFormatter.GetSmsKinds();
             }
         }
     }

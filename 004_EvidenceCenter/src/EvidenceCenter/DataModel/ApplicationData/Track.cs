@@ -387,7 +387,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
 			Target = DataReaderExtensions2.GetString(reader, TargetKey);
 			UserId = DataReaderExtensions2.GetString(reader, UserIdKey);
 			Distance = DataReaderExtensions2.GetNullableInt(reader, DistanceKey);
-			AverageSpeed = DataReaderExtensions2.GetValueFromDb<double?>(reader, AverageSpeedKey);
+			AverageSpeed = DataReaderExtensions2.GetValue<double?>(reader, AverageSpeedKey);
 			HeartRate = DataReaderExtensions2.GetNullableInt(reader, HeartRateKey);
 			Calories = DataReaderExtensions2.GetNullableInt(reader, CaloriesKey);
 			Steps = DataReaderExtensions2.GetNullableInt(reader, StepsKey);

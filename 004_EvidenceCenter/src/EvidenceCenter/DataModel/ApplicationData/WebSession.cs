@@ -80,7 +80,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
         {
             // Runs a fresh lookup by this record's Id and type on every access, so callers needing
             // the list more than once should keep the result instead of re-reading the property.
-            get { return EvidenceCenter.DataModel.Geolocation.GeolocationData.FindByForeignIdAndType(this.Id, DataModel.KeyAbstractionType.WebSession).ToList(); }
+            get { return EvidenceCenter.DataModel.Geolocation.GeolocationData.FindByForeignIdAndType(this.Id, global::KeyAbstractionType.WebSession).ToList(); }
         }
 
         private IGeolocationData webSessionGeolocationData;
@@ -107,7 +107,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
 
         public override KeyAbstractionType KeyAbstractionType
         {
-            get { return DataModel.KeyAbstractionType.WebSession; }
+            get { return global::KeyAbstractionType.WebSession; }
         }
 
         /// <summary>

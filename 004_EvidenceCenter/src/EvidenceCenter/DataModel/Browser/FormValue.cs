@@ -62,7 +62,7 @@ namespace EvidenceCenter.DataModel.Browser
 
         public override DbGroup DbGroup => DbGroup.Main;
 
-        public override KeyAbstractionType KeyAbstractionType => EvidenceCenter.ORM.KeyAbstractionType.FormValue;
+        public override KeyAbstractionType KeyAbstractionType => global::KeyAbstractionType.FormValue;
 
         /// <summary>
         /// Column names here pair by position with the values in GetSpecificValuesToStore; adding,
@@ -89,7 +89,7 @@ namespace EvidenceCenter.DataModel.Browser
         public FormValue(BrowserProfile profile)
         {
             Profile = profile;
-            ProfileItemKey = profile.ProfileItemKey;
+            ((DiskBackedEntity<FormValue>)this).SetDiskId(((DiskBackedEntity<Profile>)profile).Flags());
             BrowserType = profile.BrowserType;
             profile.Add(this);
         }

@@ -30,20 +30,14 @@ namespace EvidenceCenter.DataModel.Browser
         #endregion Evidence report columns
 
         #region DB constants
-        public override KeyAbstractionType KeyAbstractionType => EvidenceCenter.ORM.KeyAbstractionType.Session;
+        public override KeyAbstractionType KeyAbstractionType => global::KeyAbstractionType.Session;
 
         /// <summary>
         /// Restricts this model to rows whose artifact type id is Session, since the table may hold
         /// other URL-based artifact types.
         /// </summary>
-        public override string ModelSliceCriterion => EvidenceCenter
-            .Interface
-            .EvidenceEnvironment
-            .Current
-            .FrameworkServices
-            .DbPolicy
-            .FormatLimitation(ArtifactTypeIdColumn,
-                BrowserArtifactType.Session);
+        public override string ModelSliceCriterion => AppServices.GetPrimaryFilter().SqlExpression.Equal(ArtifactTypeIdColumn,
+                BrowserArtifactType.Session, null);
 
         /// <summary>
         /// Appends Referrer after the base columns; the value list below must append in the same
@@ -70,8 +64,8 @@ namespace EvidenceCenter.DataModel.Browser
             PageName = pageName;
             LastVisitTimeUtc = lastVisitTimeUtc;
             Profile = profile;
-            ProfileId = profile.Id;
-            ProfileItemKey = profile.ProfileItemKey;
+            ((ProfileRecord2<Session>)this).SetDiskId(profile.Id);
+            ((DiskBackedEntity<Session>)this).SetDiskId(((DiskBackedEntity<Profile>)profile).Flags());
             BrowserType = profile.BrowserType;
             profile.Add(this);
         }

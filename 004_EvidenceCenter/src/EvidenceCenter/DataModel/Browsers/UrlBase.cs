@@ -15,7 +15,7 @@ namespace EvidenceCenter.DataModel.Browsers {
 	/// Shared base for browser history records. Every derived type is stored in the same Url table
 	/// of the main database and is told apart by the ArtifactTypeId column.
 	/// </summary>
-	public abstract class UrlBase<T> : ArtifactModelBase<T>, IUrl, IBrowserArtifact, IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction, FavoriteRecord, IRelationOwner, IContactExtras where T : UrlBase< T>, new() {
+	public abstract class UrlBase<T> : ArtifactModelBase<T>, IUrl, IBrowserArtifact, IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction, FavoriteRecord, IRelationOwner, IContactExtras, GeoFenceRecord where T : UrlBase< T>, new() {
 
 		public const string UrlSchemeColumn = "UrlScheme";
 
@@ -318,6 +318,12 @@ namespace EvidenceCenter.DataModel.Browsers {
 				this.geolocationData = value;
 			}
 		}
+
+		int GeoFenceRecord.CountGeolocationData() => HasRelatedObjects ? 1 : 0;
+
+		IGeolocationData GeoFenceRecord.BestGeolocationData() => GeolocationData;
+
+		IGeolocationData GeoFenceRecord.ToDatabaseStorableObject() => GeolocationData;
 
 		#endregion
 

@@ -64,7 +64,7 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
 		/// </summary>
 		public bool IsServiceWhitelisted()
 		{
-			return WhitelistMatcher.Matches(this.ServiceName, ServiceItem.ServicesWhiteList);
+			return TextUtil.EqualsAny(this.ServiceName, ServiceItem.ServicesWhiteList);
 		}
 
 		public override string TableName

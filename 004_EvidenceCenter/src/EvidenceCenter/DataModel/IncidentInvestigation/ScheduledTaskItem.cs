@@ -140,7 +140,7 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation {
 		/// <summary>
 		/// Task folder relative to the task cache key
 		/// </summary>
-		public string GetTaskFolder() => KeyPath?.RemoveStringPrefix(@"Microsoft\Windows NT\CurrentVersion\Schedule\TaskCache\Tasks\", StringComparison.InvariantCulture);
+		public string GetTaskFolder() => (KeyPath == null ? null : TextUtil.RemovePrefix(KeyPath, @"Microsoft\Windows NT\CurrentVersion\Schedule\TaskCache\Tasks\", StringComparison.InvariantCulture));
 
 		/// <summary>
 		/// Task name
@@ -378,7 +378,7 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation {
 		/// stored flag is used and is not recomputed.
 		/// </summary>
 		public void CheckWhitelisted() {
-			IsWhitelisted = TaskName.IsInList(ScheduleTasksWhiteList);
+			IsWhitelisted = TextUtil.EqualsAny(TaskName, ScheduleTasksWhiteList);
 		}
 
 		/// <summary>
@@ -392,8 +392,8 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation {
 			if (string.IsNullOrEmpty(value)) {
 				return;
 			}
-			// Values that match the vendor name under StringBeginsWith are left as they are.
-			if ("Microsoft Corporation".StringBeginsWith(value)) {
+			// Values that the vendor name begins with are left as they are.
+			if (TextUtil.x("Microsoft Corporation", value)) {
 				return;
 			}
 			// Only values starting with "$" can be replaced. Other values return here without
@@ -401,9 +401,9 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation {
 			if (!value.StartsWith("$")) {
 				return;
 			}
-			// The value must appear in the authored list under IsInList. A "$" value not in the
+			// The value must appear in the authored list. A "$" value not in the
 			// list is kept.
-			if (!value.IsInList(ScheduleTasksMicrosoftAuthoredList)) {
+			if (!TextUtil.EqualsAny(value, ScheduleTasksMicrosoftAuthoredList)) {
 				return;
 			}
 			Author = "Microsoft Corporation";

@@ -121,7 +121,7 @@ namespace EvidenceCenter.DataModel.Interfaces
             }
 
             Picture picture = FileTypeResolver.CreatePictureFromFile(this, pictureFile, Fennetor.Core.DataModel.ArtifactFileMode.Optimal);
-            ((ArtifactModelBase<DbFile>)picture).NotStoredArtifactPath = ArtifactFactory.CreateFromDbFile(picture.Disk, picture);
+            ((ArtifactModelBase<DbFile>)picture).NotStoredArtifactPath = ArtifactFactory.CreateFromStream(picture.Disk, picture);
             if (!string.IsNullOrWhiteSpace(fileType))
             {
                 picture.FileType = fileType;
@@ -172,7 +172,7 @@ namespace EvidenceCenter.DataModel.Interfaces
 
         /// <summary>
         /// Each item's contact id is copied from its contact before the insert, so every item must
-        /// have a contact; GetContact returning null throws here. The artifact entries are written
+        /// have a contact; a null NotPersistentContact throws here. The artifact entries are written
         /// after the rows so the items have ids.
         /// </summary>
         private static void SaveContactItems<T>(IDbTransaction dbTransaction, IList<T> items)
@@ -180,7 +180,7 @@ namespace EvidenceCenter.DataModel.Interfaces
         {
             foreach (T item in items)
             {
-                item.SetContactId(item.GetContact().Id);
+                item.ContactId = item.NotPersistentContact.Id;
             }
 
             IDatabaseSession session = AppServices.GetPrimaryFilter();
@@ -219,14 +219,14 @@ namespace EvidenceCenter.DataModel.Interfaces
             where T : class, IDbRecord, IArtifactRecord2
             where TGeo : class, T, GeoFenceRecord
         {
-            List<TGeo> geolocated = items.OfType<TGeo>().Where((TGeo x) => x.GetGeolocation() != null).ToList();
+            List<TGeo> geolocated = items.OfType<TGeo>().Where((TGeo x) => x.ToDatabaseStorableObject() != null).ToList();
             IDatabaseSession session = AppServices.GetPrimaryFilter();
-            session.ModelHelper.InsertEnumerableInTransaction(dbTransaction, geolocated.Select((TGeo x) => (GeolocationData)x.GetGeolocation()));
+            session.ModelHelper.InsertEnumerableInTransaction(dbTransaction, geolocated.Select((TGeo x) => (GeolocationData)x.ToDatabaseStorableObject()));
             foreach (TGeo item in geolocated)
             {
-                IGeolocationData geolocationData = item.GetGeolocation();
-                ((IArtifactRecord2)geolocationData).NotStoredArtifactPath = ArtifactFactory.CreateFromGeolocation(item.GetDisk(), geolocationData);
-                item.SetGeolocationId(item.GetGeolocation().Id);
+                IGeolocationData geolocationData = item.ToDatabaseStorableObject();
+                ((IArtifactRecord2)geolocationData).NotStoredArtifactPath = ArtifactFactory.CreateFromGeolocation(item.NotStoredArtifactPath, geolocationData);
+                item.GeolocationDataId = item.ToDatabaseStorableObject().Id;
             }
 
             // The save callback must insert the items, because the ForeignId update below reads
@@ -234,7 +234,7 @@ namespace EvidenceCenter.DataModel.Interfaces
             save(dbTransaction, items);
             foreach (TGeo item in geolocated)
             {
-                GeolocationData geolocationData = (GeolocationData)item.GetGeolocation();
+                GeolocationData geolocationData = (GeolocationData)item.ToDatabaseStorableObject();
                 ArtifactEntry.SaveItem(session, dbTransaction, geolocationData);
                 session.ModelHelper.InsertFieldValues(dbTransaction, geolocationData, new string[1] { "ForeignId" }, new object[1] { item.Id });
             }
@@ -520,9 +520,7 @@ namespace EvidenceCenter.DataModel.Interfaces
                                     dbFiles = AttachmentHolder.SaveAll(dbTransaction, list, writer);
                                 });
                                 ConversationData.CreateEdges(conversations, EnumerableExtensions.DistinctBy(conversations.Select<Conversation, IContact>((Conversation x) => x.NotPersistentContact), (IContact x, IContact y) => x.Id == y.Id));
-                                // Conversations go to the browser artifact writer, not
-                                // SaveArtifacts like the other kinds.
-                                writer.SaveBrowserArtifacts((IEnumerable<IConversation>)conversations);
+                                writer.SaveConversations((IEnumerable<IConversation>)conversations);
                                 break;
                             }
                         case KeyAbstractionType.Note:

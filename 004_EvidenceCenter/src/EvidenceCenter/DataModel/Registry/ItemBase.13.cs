@@ -380,11 +380,6 @@ namespace EvidenceCenter.DataModel.Registry
                 case EvidenceCenter.Base.Registry.RegistryColumnId.FileHandler:
                     DataItem96 = columnValue;
                     break;
-                // This case uses a bare numeric cast, not a named member. It keeps that value out
-                // of the fall-through, so nothing is stored for it, matching the other break-only
-                // cases.
-                case (EvidenceCenter.Base.Registry.RegistryColumnId)118:
-                    break;
                 // The field numbering skips from DataItem96 to DataItem98. DataItem97 is not
                 // assigned by any case in this method.
                 case EvidenceCenter.Base.Registry.RegistryColumnId.FileId:

@@ -43,7 +43,7 @@ namespace EvidenceCenter.DataModel.Registry
         /// </summary>
         public override int ProfileTypeId
         {
-            get { return (int) ProfileType.Registry; }
+            get { return (int) Fennetor.Core.DataModel.Profile.ProfileType.Registry; }
         }
 
         /// <summary>
@@ -224,7 +224,7 @@ namespace EvidenceCenter.DataModel.Registry
             {
                 ((ProfileRecord2<DbFile>) item).SetDiskId(Id);
                 ((DiskBackedEntity<DbFile>) item).SetDiskId(((DiskBackedEntity<Profile>) this).Flags());
-                item.NotStoredArtifactPath = ArtifactFactory.CreateFromDbFile(Disk, item);
+                item.NotStoredArtifactPath = ArtifactFactory.CreateFromStream(Disk, item);
             }
 
             DbFile.SaveCollection<RegistryFile>(transaction, items, writer, null);

@@ -56,7 +56,7 @@ namespace EvidenceCenter.DataModel.SystemFiles
         {
             // The copy gets the same display name, then only those Option4 files that still exist
             // are queued on it; they are saved when the copy's history is saved.
-            var profile = this.InitializeCopy(new LinkFileProfile(DisplayName));
+            var profile = CopyPropertiesTo(new LinkFileProfile(DisplayName));
             LoadFilesOfType(profile, ArtifactCategory.Option4);
             return profile;
         }

@@ -43,7 +43,7 @@ namespace EvidenceCenter.DataModel.SystemFiles
                 {
                     return null;
                 }
-                return this.l<NotificationProfile>(new NotificationProfile(base.GetAnalyzerOptions(), path, this.DisplayName));
+                return this.CopyPropertiesTo(new NotificationProfile(base.GetAnalyzerOptions(), path, this.DisplayName));
             }
         }
 
@@ -99,17 +99,17 @@ namespace EvidenceCenter.DataModel.SystemFiles
             // The profile record, the artifacts and their conversations are written together, so a
             // failure leaves none of them stored.
             locals.Session.RunWithTransaction(locals.SaveInTransaction);
-            using (EvidenceCenter.DataModel.SaveContext writer = new EvidenceCenter.DataModel.SaveContext())
+            using (EvidenceWriter writer = new EvidenceWriter())
             {
                 // Indexing and work queueing only happen once the transaction has run.
-                writer.l(locals.Artifacts);
+                writer.SaveNotifications(locals.Artifacts);
                 ProfileWorkQueue.EnqueueKeys(locals.Artifacts);
             }
         }
 
         private void ClearRelatedData()
         {
-            EvidenceCenter.DataModel.SaveContext.l((IProfile)this);
+            EvidenceWriter.SaveProfileSummary((IProfile)this);
         }
 
         /// <summary>
@@ -128,7 +128,7 @@ namespace EvidenceCenter.DataModel.SystemFiles
             {
                 // The owner is written first, inside the same transaction as the artifacts that
                 // refer to it.
-                this.Owner.a(transaction);
+                this.Owner.SaveForApi(transaction);
                 this.Session.ModelHelper.InsertEnumerableInTransaction(transaction, this.Artifacts);
                 ConversationSaver.l<BaseNotificationArtifact>(this.Session, transaction, this.Artifacts);
             }

@@ -165,7 +165,7 @@ namespace EvidenceCenter.DataModel.SystemFiles
                     case FileInfo missing when !missing.Exists:
                         break;
                     default:
-                        result = CopyProfileDataTo(new JumpListProfile(GetAnalyzerOptions(), fileInfo, DisplayName));
+                        result = CopyPropertiesTo(new JumpListProfile(GetAnalyzerOptions(), fileInfo, DisplayName));
                         break;
                 }
             }

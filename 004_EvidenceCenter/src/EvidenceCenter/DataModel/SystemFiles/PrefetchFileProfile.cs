@@ -54,7 +54,7 @@ namespace EvidenceCenter.DataModel.SystemFiles
         {
             // The copy is built from the display name used as its path, and no existence check is
             // made.
-            PrefetchFileProfile newProfile = this.l<PrefetchFileProfile>(new PrefetchFileProfile(this.DisplayName));
+            PrefetchFileProfile newProfile = this.CopyPropertiesTo(new PrefetchFileProfile(this.DisplayName));
             this.LoadFilesOfType(newProfile, ArtifactCategory.NotificationArtifact);
             return newProfile;
         }

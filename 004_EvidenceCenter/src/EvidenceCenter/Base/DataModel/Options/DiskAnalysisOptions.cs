@@ -6,6 +6,7 @@ using System.Text;
 using System.Xml.Serialization;
 using Fennetor.Core.Analyzers;
 using EvidenceCenter.DataModel;
+using Fennetor.IO;
 using Fennetor.IO.Handles;
 using ProtoBuf;
 
@@ -64,7 +65,7 @@ public sealed class DiskAnalysisOptions : IAnalysisOptions
     public IVolume? Disk
     {
         get => _disk ??= (IVolume)AppServices.FeatureCatalog
-                                             .GetResourcePath(KeyAbstractionType.DiskImage, DiskId, -1);
+                                             .Create(KeyAbstractionType.DiskImage, DiskId, -1);
         set
         {
             _disk = value;
@@ -194,7 +195,7 @@ public sealed class DiskAnalysisOptions : IAnalysisOptions
 	public List<DiskPartOptions> AnalysisParts = new();
 
 	private DiskPartOptions? FirstEntirePartOrNull(bool isCarvingAnalysis = false) =>
-		AnalysisParts.FirstOrDefault(p => p.Scope == AnalysisScope.Disk
+		AnalysisParts.FirstOrDefault(p => p.Scope == DiskPartOptionsScope.Disk
 		                                  && p.IsCarvingAnalysis == isCarvingAnalysis);
 
 	public DiskPartOptions? FindPartOptions(IDisk? part = null)
@@ -206,7 +207,7 @@ public sealed class DiskAnalysisOptions : IAnalysisOptions
 	public DiskPartOptions? FindPartitionOptions(IDisk? part) =>
 		FindDiskPartOptions(part,
 			true,
-			p => p.ProducedBySnapshot);
+			p => p.HasSnapshots);
 
 	private DiskPartOptions? FindDiskPartOptions(
 		IDisk? partition,

@@ -302,7 +302,7 @@ public sealed class DiskPartOptions
 
 	public override string ToString()
 	{
-		return IsCarvingAnalysis ? string.Format(Strings.TaggedImageFileSearch.s000c2, GetSpaceToCarve()) : ((VolumePartition == null) ? ((string.Format(Strings.Overlay.s00153, Partition.RootDirectory) ?? "") + string.Format(Strings.Overlay.s01143, AnalyzeSnapshots ? Strings.Yes : Strings.No) + string.Format(Strings.Overlay.s00558, RestoreRecycleBin ? Strings.Yes : Strings.No)) : ((string.Format(Strings.Overlay.s00731, VolumePartition.Name(), VolumePartition.Sequence(), VolumePartition.Capacity()) ?? "") + string.Format(Strings.Overlay.s01143, AnalyzeSnapshots ? Strings.Yes : Strings.No) + string.Format(Strings.Overlay.s00558, RestoreRecycleBin ? Strings.Yes : Strings.No)));
+		return IsCarvingAnalysis ? string.Format(Strings.TaggedImageFileSearch.s000c2, GetSpaceToCarve()) : ((VolumePartition == null) ? ((string.Format(Strings.Overlay.s00153, Partition.GetLocation()) ?? "") + string.Format(Strings.Overlay.s01143, AnalyzeSnapshots ? Strings.Yes : Strings.No) + string.Format(Strings.Overlay.s00558, RestoreRecycleBin ? Strings.Yes : Strings.No)) : ((string.Format(Strings.Overlay.s00731, VolumePartition.Name(), VolumePartition.Sequence(), VolumePartition.Capacity()) ?? "") + string.Format(Strings.Overlay.s01143, AnalyzeSnapshots ? Strings.Yes : Strings.No) + string.Format(Strings.Overlay.s00558, RestoreRecycleBin ? Strings.Yes : Strings.No)));
 	}
 
 	private string GetSpaceToCarve()

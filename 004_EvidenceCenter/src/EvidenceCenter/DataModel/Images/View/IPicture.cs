@@ -14,6 +14,12 @@ namespace EvidenceCenter.DataModel.Images.View
 
         IEnumerable<ICounterPair> PictureClusterPairs { get; }
 
+        string CameraManufacturer { get; }
+
+        string CameraName { get; }
+
+        string SoftwareUsed { get; }
+
         /// <summary>Sets the width in pixels.</summary>
         void yp(int width);
 

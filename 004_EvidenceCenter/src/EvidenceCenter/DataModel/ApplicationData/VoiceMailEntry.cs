@@ -1,0 +1,58 @@
+using System;
+using System.Collections.Generic;
+using EvidenceCenter.Base;
+using EvidenceCenter.Base.Entities;
+using EvidenceCenter.DataModel.Interfaces;
+
+namespace EvidenceCenter.DataModel.ApplicationData
+{
+    /// <summary>
+    /// A voicemail of a call log: stored with the other contact connections, its recording attached
+    /// as a file that points back through VoiceMailEntryId.
+    /// </summary>
+    public sealed class VoiceMailEntry : CommunicationsExchangeWithAttachsBase<VoiceMailEntry>, IVoiceMailEntry, CallRecord, IOrderedItem
+    {
+        [Obsolete("Used only by ORM")]
+        public VoiceMailEntry() { }
+
+        public override KeyAbstractionType KeyAbstractionType
+        {
+            get { return KeyAbstractionType.VoiceMailEntry; }
+        }
+
+        protected override string AttachmentParentIdField
+        {
+            get { return "VoiceMailEntryId"; }
+        }
+
+        protected override void ApplyAttachment(DbFile file, int index)
+        {
+            file.VoiceMailEntryId = index;
+        }
+
+        protected override IEnumerable<ContentFormat> ModelSpecificTypes
+        {
+            get { return MessageFormatter.GetVoiceMailKinds(); }
+        }
+
+        int IOrderedItem.tz()
+        {
+            return ((ProfileRecord2<VoiceMailEntry>)this).Flags();
+        }
+
+        void IOrderedItem.f5(int value)
+        {
+            ((ProfileRecord2<VoiceMailEntry>)this).SetDiskId(value);
+        }
+
+        int IOrderedItem.fc()
+        {
+            return ((DiskBackedEntity<VoiceMailEntry>)this).Flags();
+        }
+
+        void IOrderedItem.fj(int value)
+        {
+            ((DiskBackedEntity<VoiceMailEntry>)this).SetDiskId(value);
+        }
+    }
+}
