@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using ForensicCarver.KeyAbstractions.Data;
+using EvidenceCenter.Base.Time;
 
 public abstract class KeyAbstractionBase
 {

@@ -6,6 +6,7 @@ using Fennetor.IO;
 using Fennetor.IO.Handles;
 using Fennetor.Core;
 using EvidenceCenter.Database;
+using static Fennetor.IO.Interfaces.IoModels;
 
 public sealed class Snapshot : DiskBackedEntity<Snapshot>, IByteSourceKey, IKeyAbstraction, IEquatable<IByteSourceKey>
 {
