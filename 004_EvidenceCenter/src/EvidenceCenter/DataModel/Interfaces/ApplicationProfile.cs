@@ -520,6 +520,7 @@ namespace EvidenceCenter.DataModel.Interfaces
                                     dbFiles = AttachmentHolder.SaveAll(dbTransaction, list, writer);
                                 });
                                 ConversationData.CreateEdges(conversations, EnumerableExtensions.DistinctBy(conversations.Select<Conversation, IContact>((Conversation x) => x.NotPersistentContact), (IContact x, IContact y) => x.Id == y.Id));
+                                // Conversations go to the writer's conversation save.
                                 writer.SaveConversations((IEnumerable<IConversation>)conversations);
                                 break;
                             }

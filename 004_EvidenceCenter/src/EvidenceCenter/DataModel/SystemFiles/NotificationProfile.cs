@@ -95,7 +95,7 @@ namespace EvidenceCenter.DataModel.SystemFiles
                 return;
             }
             locals.Artifacts = historyQueue.ToList<BaseNotificationArtifact>();
-            locals.Session = DbEngineProvider.c();
+            locals.Session = AppServices.GetPrimaryFilter();
             // The profile record, the artifacts and their conversations are written together, so a
             // failure leaves none of them stored.
             locals.Session.RunWithTransaction(locals.SaveInTransaction);
@@ -126,11 +126,11 @@ namespace EvidenceCenter.DataModel.SystemFiles
 
             internal void SaveInTransaction(IDbTransaction transaction)
             {
-                // The owner is written first, inside the same transaction as the artifacts that
-                // refer to it.
-                this.Owner.SaveForApi(transaction);
+                // The owner's origin files are written first, inside the same transaction as the
+                // artifacts.
+                this.Owner.AttachNotStoredFiles(transaction);
                 this.Session.ModelHelper.InsertEnumerableInTransaction(transaction, this.Artifacts);
-                ConversationSaver.l<BaseNotificationArtifact>(this.Session, transaction, this.Artifacts);
+                ArtifactEntry.SaveAll<BaseNotificationArtifact>(this.Session, transaction, this.Artifacts);
             }
         }
     }
