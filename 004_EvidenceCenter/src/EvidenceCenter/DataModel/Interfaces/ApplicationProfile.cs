@@ -582,7 +582,8 @@ namespace EvidenceCenter.DataModel.Interfaces
                             }
                         case KeyAbstractionType.CreditCard:
                             {
-                                IList<CreditCard> creditCards = item.Cast<CreditCard>().ToList();
+                                // Cards are records of the CreditCard table, written as BrowserCreditCard.
+                                IList<Browser.BrowserCreditCard> creditCards = item.Cast<Browser.BrowserCreditCard>().ToList();
                                 SaveItems(creditCards);
                                 writer.SaveCreditCards((IEnumerable<ICreditCard>)creditCards);
                                 break;
