@@ -7,6 +7,6 @@ public static class EvidenceCenterCommonPaths
 	/// </summary>
 	public static string ApplicationLogFolder
 	{
-		get { return System.IO.Path.Combine(PathHelper.ApplicationFolder, "Logs"); }
+		get { return System.IO.Path.Combine(Fennetor.Core.License.Impl.PathHelper.ApplicationFolder, "Logs"); }
 	}
 }

@@ -44,9 +44,9 @@ public sealed class ArtifactEntry : IVolumeInfo
 
     private static string WriteArtifactPath<S>(S Artifact) where S : class, IArtifactRecord2, IDbRecord
     {
-        // A null artifact, or one whose i() yields null, gives an empty path and nothing is
-        // attached.
-        ISourceCatalog owner = Artifact?.i();
+        // A null artifact, or one whose NotStoredArtifactPath is null, gives an empty path and
+        // nothing is attached.
+        ISourceCatalog owner = Artifact?.NotStoredArtifactPath;
         if (owner == null)
         {
             return string.Empty;
@@ -54,7 +54,7 @@ public sealed class ArtifactEntry : IVolumeInfo
         string artifactPath = owner.Summary();
         // The new entry is attached to the artifact before the database write, so it is attached
         // even when the later write is skipped.
-        Artifact.b(new ArtifactEntry(artifactPath));
+        Artifact.ArtifactPath = new ArtifactEntry(artifactPath);
         return artifactPath;
     }
 

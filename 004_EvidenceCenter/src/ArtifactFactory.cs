@@ -143,8 +143,8 @@ public static class ArtifactFactory
             if (origin != null)
             {
                 locator.Origin = origin;
-                locator.Length = origin.Length;
-                locator.Offset = origin.Offset;
+                locator.Size = origin.Offset;
+                locator.Offset = origin.Length;
             }
 
             return AppendItems(CreateFromContext(source, context), (ICaseItemInfo)locator);

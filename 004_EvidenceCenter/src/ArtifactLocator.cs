@@ -112,6 +112,14 @@ public partial class ArtifactLocator : ICaseItemInfo
         Origin = origin;
     }
 
+    internal ArtifactLocator(IKeyAbstraction keyAbstraction, string name, long size, long offset)
+    {
+        this.KeyAbstraction = keyAbstraction;
+        this.Name = name;
+        this.Size = size;
+        this.Offset = offset;
+    }
+
     private void SyncFromKeyAbstraction()
     {
         if (this.KeyAbstraction == null)

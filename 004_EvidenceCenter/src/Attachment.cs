@@ -210,7 +210,7 @@ public class Attachment : IFileMetadata2
 		{
 			// The stored item takes its extension from Name; the stream is disposed once the case
 			// storage call returns.
-			FilePathPair filePathPair = CaseStorage.CreateCaseItemFromStreamById(Version, CaseDataItemType.Embedded, Path.GetExtension(Name, rootAndExtensionOnly: true), fileStream);
+			FilePathPair filePathPair = CaseStorage.CreateCaseItemFromStreamById(Version, CaseDataItemType.Embedded, Path.GetExtension(Name, isDotRequired: true), fileStream);
 			fullFilePath = (string)filePathPair.FullFilePath;
 			// Comment holds the path relative to the case storage, while fullFilePath keeps the
 			// absolute path that ReadData uses.
@@ -226,7 +226,7 @@ public class Attachment : IFileMetadata2
 			return;
 		}
 		Flags = data.Length;
-		FilePathPair filePathPair = CaseStorage.CreateCaseItemFromBytesById(Version, CaseDataItemType.Embedded, Path.GetExtension(Name, rootAndExtensionOnly: true), data);
+		FilePathPair filePathPair = CaseStorage.CreateCaseItemFromBytesById(Version, CaseDataItemType.Embedded, Path.GetExtension(Name, isDotRequired: true), data);
 		fullFilePath = (string)filePathPair.FullFilePath;
 		Comment = ((BasePath)filePathPair.RelativeFilePath).Value;
 	}

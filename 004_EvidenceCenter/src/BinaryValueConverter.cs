@@ -471,7 +471,7 @@ public static class BinaryValueConverter
     /// <returns>The formatted text or <see cref="string.Empty"/>.</returns>
     public static string FormatColonHex(byte[] binaryValue)
     {
-        return TextUtil.ToHexString(binaryValue, "", true) ?? string.Empty;
+        return EvidenceCenter.Base.HexStringExtensions.ToHexString(binaryValue, "", true) ?? string.Empty;
     }
 
     private static string DecodeIPv4(byte[] binaryValue)

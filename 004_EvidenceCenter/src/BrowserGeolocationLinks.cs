@@ -69,7 +69,7 @@ public static class BrowserGeolocationLinks
 	{
 		((ProfileRecord2<GeolocationData>)A_4).SetDiskId(A_0.Id);
 		A_4.ForeignId = A_3.Id;
-		A_4.NotStoredArtifactPath = ArtifactFactory.CreateFromGeolocation(A_3.i(), A_4);
+		A_4.NotStoredArtifactPath = ArtifactFactory.CreateFromGeolocation(A_3.NotStoredArtifactPath, A_4);
 		A_1.ModelHelper.InsertEnumerableInTransaction(A_2, new GeolocationData[1] { A_4 });
 		ArtifactEntry.SaveItem(A_1, A_2, A_4);
 		return A_4;

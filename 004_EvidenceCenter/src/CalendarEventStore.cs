@@ -67,7 +67,7 @@ internal sealed class CalendarEventStore : ProfileRepository {
         artifact.SetString(ArtifactKind3.Kind116, DataReaderExtensions.GetString(reader, "Notes"));
         artifact.SetDate(ArtifactKind3.Kind117, DataReaderExtensions.GetUtcDateTime(reader, "StartTimeUtc"));
         artifact.SetDate(ArtifactKind3.Kind118, DataReaderExtensions.GetUtcDateTime(reader, "EndTimeUtc"));
-        artifact.AddBoolean(ArtifactKind3.Kind119, DataReaderExtensions.GetValue<bool>(reader, "Recurrence"));
+        artifact.AddBoolean(ArtifactKind3.Kind119, DataReaderExtensions.GetFieldOrDefault<bool>(reader, "Recurrence"));
         return artifact;
     }
 

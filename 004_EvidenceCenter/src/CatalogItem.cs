@@ -379,8 +379,8 @@ public class CatalogItem : ProfileRecord2<CatalogItem>, IArtifactMeta, IGroupDes
                 }
 
                 // Whichever branch produced the date, the stored value always passes through
-                // FromNullableSecondsUtc.
-                SetExpiresUtc(DateParser.FromNullableSecondsUtc(parsed));
+                // ClampToSqlDateTime.
+                SetExpiresUtc(DateParser.ClampToSqlDateTime(parsed));
                 break;
 
             default:

@@ -24,10 +24,10 @@ public sealed class ConnectionEvidenceExporter : StoreBase
         ConcurrentDictionary<FileRole, int> deliveryStatusCounts = null;
 
         // Entries are grouped by the key from ContainerId, so every entry must be a CallRecord or the
-        // cast throws. A null input leaves groups null and hands that null to StoreBase.l.
+        // cast throws. A null input leaves groups null and hands that null to VisitItemsCounted.
         var groups = entries?.GroupBy(entry => ((CallRecord)entry).ContainerId);
 
-        StoreBase.l<ICallEntry>(groups,
+        VisitItemsCounted<ICallEntry>(groups,
               entry =>
               {
                   // Uins are counted case-insensitively, so "ABC" and "abc" add to one entry. A

@@ -36,7 +36,7 @@ public abstract class ConversationRecordBase : StoreBase
             IConversationContainer first = keyGroup.First();
             Int32 diskId = ((IOrderedItem)first).fc();
             Int32 keyId = ((IOrderedItem)first).tz();
-            Boolean isHistory = ((IProfileItemKeyAbstraction)first).Profile is IHistoryItem;
+            Boolean isHistory = ((IProfileItemKeyAbstraction)first).Profile is EvidenceCenter.Base.IImProfile;
             Int32 supportedCount = 0;
 
             // One OriginId row per distinct origin within the group, holding that origin's item

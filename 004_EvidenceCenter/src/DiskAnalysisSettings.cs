@@ -151,7 +151,7 @@ public class DiskAnalysisSettings : DiskBackedEntity<DiskAnalysisSettings>
                 var setting = Storage.FindFirst<DiskAnalysisSettings>(condition, null);
                 // A missing row gives null text, which turns into null options.
                 return Deserialize(diskId, setting?.Flags());
-            });
+            }, null);
     }
 
     public override string TableName => TableNameText;

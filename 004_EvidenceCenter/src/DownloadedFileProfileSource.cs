@@ -18,7 +18,7 @@ internal sealed class DownloadedFileProfileSource : IProfileItemProvider
 
         // StartTimeUtc is wrapped as a nullable only to reach the nullable-seconds parser
         // overload.
-        yield return Tuple.Create<SearchProperty, Type, object>(SearchProperty.UtcTime, typeof(DateTime), DateParser.FromNullableSecondsUtc(new DateTime?(file.StartTimeUtc)));
+        yield return Tuple.Create<SearchProperty, Type, object>(SearchProperty.UtcTime, typeof(DateTime), DateParser.ClampToSqlDateTime(new DateTime?(file.StartTimeUtc)));
         // Casts to FavoriteRecord, so a downloaded file that is not one throws here, after the
         // time triple was already yielded.
         yield return Tuple.Create<SearchProperty, Type, object>(SearchProperty.Link, typeof(string), ((FavoriteRecord)file).pf());

@@ -1,4 +1,4 @@
-
+using Fennetor.Core.Helpers;
 public static class EmbeddedMode
 {
 	public const string EmbeddedSwitch = "--embedded";

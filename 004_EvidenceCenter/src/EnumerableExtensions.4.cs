@@ -52,7 +52,7 @@ public static Dictionary<TKey,TValue>ToDictionaryByIndex<TKey,TValue,TSource>(th
         return adder.Entries;
     }
 public static IEnumerable<TSource>DistinctBy<TSource,TKey>(this IEnumerable<TSource>source,Func<TSource,TKey>keySelector)
-        =>source.DistinctByWithComparer(keySelector,default(IEqualityComparer<TKey>));
+        =>source.DistinctByWithComparer<TSource,TKey>(keySelector,default(IEqualityComparer<TKey>));
 
     public static IEnumerable<TSource>DistinctByWithComparer<TSource,TKey>(this IEnumerable<TSource>source,Func<TSource,TKey>keySelector,IEqualityComparer<TKey>comparer)
     {

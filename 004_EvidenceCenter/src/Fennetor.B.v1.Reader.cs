@@ -14,14 +14,14 @@ internal sealed class SubStream : Fennetor.IO.FileStream
 
     [NonSerialized] private string _fullName;
 
-    internal SubStream(CaseDatabase doc, long sec, string pathname, long size)
+    internal SubStream(CaseDatabase doc, long sec, string pathname, long size) : base(pathname)
     {
         _baseStream = doc.OpenFileStream(sec);
         _apparentLength = size;
         // The region starts wherever OpenFileStream leaves the base stream positioned, so that
         // position must be the file's first byte.
         _apparentStart = _baseStream.Position;
-        FullName = pathname;
+        _fullName = pathname;
     }
 
     public override void Flush()

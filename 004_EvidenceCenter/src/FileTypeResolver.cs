@@ -189,9 +189,9 @@ public static class FileTypeResolver
                 break;
         }
         // The size comes from the attachment's Flags value, cast to long.
-        item.FileSizeInBytes = (long)attachment.Flags ();
-        item.FileName = TrimWhitespace (attachment.Name ());
-        item.FilePath = attachment.Comment ();
+        item.FileSizeInBytes = (long)attachment.Flags;
+        item.FileName = TrimWhitespace (attachment.Name);
+        item.FilePath = attachment.Comment;
         item.ArtifactFileMode = ArtifactFileMode.Attachment;
         Picture picture = item as Picture;
         // The size is read with no file info, so it is worked out from data the picture itself
@@ -500,7 +500,7 @@ public static class FileTypeResolver
         if (profile == null)
             return string.Empty;
         using (Fennetor.IO.MemoryStream memoryStream = new Fennetor.IO.MemoryStream (data)) {
-            return CaseStorage.CreateCaseItemFromStream (profile, CaseDataItemType.Avatar, name, memoryStream).a.Value;
+            return CaseStorage.CreateCaseItemFromStream (profile, CaseDataItemType.Avatar, name, memoryStream).RelativeFilePath.Value;
         }
     }
 

@@ -433,10 +433,10 @@ public static class FileUtils
 
     private static string ReserveUniqueName(string directoryName, string filename, bool keepFilenameInside)
     {
-        var indx = TextUtil.IndexOf(filename, "", 0);
+        var indx = NameMatcher.IndexOf(filename, "", 0);
         if (indx < 0)
         {
-            indx = TextUtil.IndexOf(filename, "", 0);
+            indx = NameMatcher.IndexOf(filename, "", 0);
         }
         directoryName = Path.CleanupFilePath(directoryName);
         filename = Path.CleanupFileName(filename.Substring(0, indx)) + filename.Substring(indx);

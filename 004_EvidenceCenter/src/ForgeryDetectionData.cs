@@ -137,7 +137,7 @@ public class ForgeryDetectionData : EntityBase<ForgeryDetectionData>, IMediaMeta
       picture = (EvidenceCenter.DataModel.Images.View.IPicture)additionalArg;
       ParentId = DataReaderExtensions2.GetInt(reader, "ParentId");
       Title = DataReaderExtensions2.GetString(reader, "PossibleSourceName");
-      Duration = DataReaderExtensions2.GetDateTimeFromTicks(reader, "InterventionProb");
+      Duration = DataReaderExtensions2.GetDouble(reader, "InterventionProb");
       keywordsText = DataReaderExtensions2.GetString(reader, "SoftwareTags");
       Codec = DataReaderExtensions2.GetString(reader, "Answer");
       Format = DataReaderExtensions2.GetString(reader, "Details");

@@ -43,7 +43,17 @@ public static class ImageSizeReader2
 
         if (stream != null)
         {
-            reader = new Fennetor.IO.BinaryReader(stream);
+            // The toolkit's reader reads only the toolkit's streams; any other stream is read
+            // through a copy.
+            var toolkitStream = stream as Fennetor.IO.Stream;
+            if (toolkitStream == null)
+            {
+                var copy = new Fennetor.IO.MemoryStream();
+                stream.CopyTo(copy);
+                copy.Position = 0;
+                toolkitStream = copy;
+            }
+            reader = new Fennetor.IO.BinaryReader(toolkitStream);
         }
         else
         {

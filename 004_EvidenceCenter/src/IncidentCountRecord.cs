@@ -12,6 +12,7 @@ public sealed class IncidentCountRecord : AggregateCountRecord<IncidentCountReco
 {
 	private const string IncidentCountColumn = "IncidentCount";
 	private const string IncidentTypeIdColumn          = "IncidentTypeId";
+	private const string UpdatedTicksColumn = "UpdatedTicks";
 
 	private int              incidentTypeId;
 
@@ -25,7 +26,7 @@ public sealed class IncidentCountRecord : AggregateCountRecord<IncidentCountReco
 	protected override IEnumerable<string> GetSpecificFieldsToStore(DbEngine dbEngine)
 	{
 		return base.GetSpecificFieldsToStore(dbEngine)
-			.Concat(new String[] {IncidentTypeIdColumn,IncidentCountColumn,cjm});
+			.Concat(new String[] {IncidentTypeIdColumn,IncidentCountColumn,UpdatedTicksColumn});
 	}
 
 	/// <see cref="DatabaseObject.GetSpecificValuesToStore"/>

@@ -30,7 +30,7 @@ public class IncidentInvestigationCollector : StoreBase
 		ConcurrentDictionary<IncidentInvestigationType, int> typeCounts = null;
 		int osComponentTotal = 0;
 		int unknownComponentCount = 0;
-		StoreBase.VisitItemsCounted(items, delegate(IEvidenceOfExecutionItem item)
+		StoreBase.VisitItemsIndexed(items, delegate(IEvidenceOfExecutionItem item)
 		{
 			// Fresh dictionaries are made here for each subject so that counts from one subject do
 			// not carry into the next.

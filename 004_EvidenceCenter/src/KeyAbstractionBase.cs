@@ -1,3 +1,4 @@
+using EvidenceCenter.Base.Time;
 using System;
 using System.Collections.Generic;
 using ForensicCarver.KeyAbstractions.Data;

@@ -56,7 +56,7 @@ public sealed class MailCountRecord : AggregateCountRecord<MailCountRecord>
     }
 
     public static int SetCount(int id) {
-        return ExecuteCount(MailCountColumn,AggregateCountRecord<MailCountRecord>.GetParameterBinder().Equal(EntityBase.IdColumnName,id,null),AlvTabNames.f,null);
+        return ExecuteCount(MailCountColumn,AggregateCountRecord<MailCountRecord>.GetParameterBinder().Equal(EntityBase<MailCountRecord>.IdColumnName,id,null),AlvTabNames.f,null);
     }
 
     public static int SetDiskId(int mailFolderId)

@@ -4,6 +4,7 @@ using System.Collections.Concurrent;
 using System.Data;
 using System.Linq;
 using EvidenceCenter.Base;
+using EvidenceCenter.Base.Entities;
 
 public sealed class MailReport : StoreBase
 {

@@ -4,6 +4,7 @@ using Fennetor.Core.Logging;
 using Fennetor.IO;
 using EvidenceCenter.Analyzers.Images;
 using EvidenceCenter.Base;
+using EvidenceCenter.DataModel.Video.View;
 
 #nullable enable
 public static class MediaTypeDetector

@@ -17,7 +17,7 @@ internal sealed class NotificationArtifactProfileItems : IProfileItemProvider
 		}
 		// The notification time is wrapped in a nullable and passed through DateParser before it
 		// is yielded, unlike the other providers, which yield their time property as it stands.
-		yield return Tuple.Create<SearchProperty, Type, object>(SearchProperty.UtcTime, typeof(DateTime), DateParser.FromNullableSecondsUtc(new DateTime?(notification.DateUtc)));
+		yield return Tuple.Create<SearchProperty, Type, object>(SearchProperty.UtcTime, typeof(DateTime), DateParser.ClampToSqlDateTime(new DateTime?(notification.DateUtc)));
 		yield return Tuple.Create<SearchProperty, Type, object>(SearchProperty.LaunchArgument, typeof(string), notification.LaunchArgument);
 		yield return Tuple.Create<SearchProperty, Type, object>(SearchProperty.Text, typeof(string), notification.Text);
 		// Tagged as a single string value even though the property holds picture paths in the

@@ -50,6 +50,26 @@ internal class OpenCvNative
 	[DllImport("SimilarityCalculationLib.dll", EntryPoint = "GetArraySignature", CallingConvention = CallingConvention.Cdecl)]
 	private static extern unsafe int GetArraySignature([In] byte* data, [In] int length, out int signatureLength, double[] signature, int signatureCapacity);
 
+	/// <summary>
+	/// The similarity signature of the whole stream's bytes (an encoded frame), written into
+	/// signature; processedCount is the number of values the library wrote. False when the
+	/// library reports a failure (a non-zero result).
+	/// </summary>
+	public static unsafe bool TryCalculateSignature(System.IO.Stream stream, double[] signature, out int processedCount)
+	{
+		byte[] data;
+		using (var copy = new System.IO.MemoryStream())
+		{
+			stream.Position = 0;
+			stream.CopyTo(copy);
+			data = copy.ToArray();
+		}
+		fixed (byte* pointer = data)
+		{
+			return GetArraySignature(pointer, data.Length, out processedCount, signature, signature.Length) == 0;
+		}
+	}
+
 	static OpenCvNative()
 	{
 		RoiLock = new object();

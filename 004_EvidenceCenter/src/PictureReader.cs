@@ -29,7 +29,7 @@ class PictureReader : IBitmapFactory, IDisposable
         {
             picture.Load(AppServices.PrimaryStore, name);
         }
-        return codecLock.dcp(name, stream);
+        return codecLock.Open(name, stream);
     }
 
     public IBitmapSession CreateFromFile(FileInfo file)

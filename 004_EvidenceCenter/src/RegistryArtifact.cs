@@ -230,7 +230,7 @@ public class RegistryArtifact :
         objectToFill = new ModuleArtifact().InitializeByReader(dbEngine, reader, additionalArg);
         break;
       case ArtifactSubKind.Sub8:
-        objectToFill = new MiscArtifact().InitializeByReader(dbEngine, reader, additionalArg);
+        objectToFill = new ProcessHandlingRecord().InitializeByReader(dbEngine, reader, additionalArg);
         break;
       case ArtifactSubKind.Sub9:
         objectToFill = new ArtifactBase().InitializeByReader(dbEngine, reader, additionalArg);

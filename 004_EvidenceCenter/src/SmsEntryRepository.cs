@@ -56,7 +56,7 @@ internal sealed class SmsEntryRepository : ProfileRepository
 		entry.SetString(ArtifactKind3.Kind9, DataReaderExtensions.GetString(reader, "ContactId"));
 		entry.SetString(ArtifactKind3.Kind10, DataReaderExtensions.GetString(reader, "Text"));
 		entry.SetDate(ArtifactKind3.Kind11, DataReaderExtensions.GetUtcDateTime(reader, "TimeUtc"));
-		entry.AddBoolean(ArtifactKind3.Kind13, DataReaderExtensions.GetValue<bool>(reader, "IsSent"));
+		entry.AddBoolean(ArtifactKind3.Kind13, DataReaderExtensions.GetFieldOrDefault<bool>(reader, "IsSent"));
 		entry.SetString(ArtifactKind3.Kind71, DataReaderExtensions.GetString(reader, "Account"));
 		entry.SetString(ArtifactKind3.Kind7, DataReaderExtensions.GetString(reader, "FromUin"));
 		entry.SetString(ArtifactKind3.Kind8, DataReaderExtensions.GetString(reader, "ToUin"));

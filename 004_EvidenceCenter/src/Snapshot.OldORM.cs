@@ -267,7 +267,7 @@ public sealed class Snapshot : DiskBackedEntity<Snapshot>, IByteSourceKey, IKeyA
         
         // The snapshot is inserted first so that its Id exists before being given to the
         // file-system record.
-        _fileSystem.p(Id);
+        _fileSystem.SnapshotId = Id;
         ((DiskBackedEntity<FileSystemRecord>)_fileSystem).SetDiskId(base.Flags());
         // _fileSystem is null after a recursive save and after loading from the reader until
         // GetFsInfo runs. Calling Save in either state throws NullReferenceException.

@@ -71,12 +71,12 @@ public static class UrlClassifier
 			return UrlCategory.None;
 		}
 		EntryKey match = Matcher.ReadChunk(bytes, 0L, bytes.Length);
-		if (match.Owner == null) {
+		if (match.Owner() == null) {
 			return UrlCategory.None;
 		}
 		Tuple<UrlCategory, string> value;
 		// A hit whose owner is not in Patterns is treated as no match.
-		if (!Patterns.TryGetValue(match.Owner.Identifier, out value)) {
+		if (!Patterns.TryGetValue(match.Owner().Identifier, out value)) {
 			return UrlCategory.None;
 		}
 		// Patterns longer than ShortPatternLength match anywhere in the address.

@@ -9,7 +9,7 @@ public class UrlNormalizer : PredefinedSearchBase2
 	[SpecialName]
 	public override string Name()
 	{
-		return Terms.Urls;
+		return PropertiesTerms.Urls;
 	}
 
 	[SpecialName]

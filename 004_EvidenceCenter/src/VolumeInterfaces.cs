@@ -12,6 +12,12 @@ using Fennetor.Core.DataModel.Encryption;
 public interface IByteSourceKey : IKeyAbstraction, IEquatable<IByteSourceKey>
 {
 	IByteProvider GetByteProvider();
+
+	/// <summary>The identifier of the shadow copy the bytes come from.</summary>
+	string ShadowCopyIdentifier { get; }
+
+	/// <summary>The shadow copy's index in its store.</summary>
+	uint StoreIndex { get; }
 }
 
 /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using EvidenceCenter.Base;
+using EvidenceCenter.Base.SystemConfiguration;
 
 /// <summary>
 /// Each tuple pairs a search field with the declared type its value should be read as, so consumers

@@ -5,6 +5,7 @@ using System.Data;
 using System.Linq;
 
 using EvidenceCenter.Base;
+using EvidenceCenter.Base.SystemConfiguration;
 
 using IWirelessConfigurationItem = EvidenceCenter.Base.SystemConfiguration.IWirelessConfiguration;
 

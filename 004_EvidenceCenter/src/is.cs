@@ -273,7 +273,7 @@ public static class RecordCache
 
 	public static IEnumerable<CatalogItem> GroupRecordsByKey(IEnumerable<CatalogItem> items, ITaskLogger logger)
 	{
-		return items.GroupBy(item => item.p()).Select(PickGroupRecord).ToList();
+		return items.GroupBy(item => item.PropertyId()).Select(PickGroupRecord).ToList();
 	}
 
 	/// <summary>
@@ -289,7 +289,7 @@ public static class RecordCache
 		CatalogItem first = group.First();
 		if (first.Identity().Rank() == 5)
 		{
-			first.p(string.Join(",", group.Select(item => item.Comment())));
+			first.SetComment(string.Join(",", group.Select(item => item.Comment())));
 		}
 		return first;
 	}

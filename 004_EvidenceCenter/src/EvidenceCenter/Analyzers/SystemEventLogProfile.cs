@@ -51,7 +51,7 @@ namespace EvidenceCenter.Analyzers
 
             // History rows in SystemEventLog are removed by ProfileId before the base deletion
             // runs, with progress reported from 0 to 100.
-            DeleteData("SystemEventLog", new SystemEventLogProfile[] { this }, "ProfileId");
+            DeleteItemsByKey("SystemEventLog", new SystemEventLogProfile[] { this }, "ProfileId");
 
             if (taskProgressHolder != null)
             {
@@ -66,7 +66,7 @@ namespace EvidenceCenter.Analyzers
             base.BeforeDelete();
             // File rows linked to this profile are removed by ProfileId, and then the base data is
             // deleted without progress reporting.
-            DeleteData("DbFile", new SystemEventLogProfile[] { this }, "ProfileId");
+            DeleteItemsByKey("DbFile", new SystemEventLogProfile[] { this }, "ProfileId");
 
             base.DeleteAllData(null);
         }

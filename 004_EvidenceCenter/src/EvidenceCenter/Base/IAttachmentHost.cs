@@ -10,5 +10,8 @@ namespace EvidenceCenter.Base
         int ProfileId { get; }
 
         void AttachFile(DbFile file);
+
+        /// <summary>The holder of the files attached so far, saved with the host.</summary>
+        AttachmentHolder AttachsContainer { get; }
     }
 }

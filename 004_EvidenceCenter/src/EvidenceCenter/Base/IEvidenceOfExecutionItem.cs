@@ -4,7 +4,7 @@ namespace EvidenceCenter.Base;
 /// <summary>
 /// Evidence-of-execution record, tied back to its source artifact through DataSourceType.
 /// </summary>
-public interface IEvidenceOfExecutionItem : IKeyAbstractionWithReferenceItem, IDbRecord, IDatabaseItem2, IAttachmentHolder
+public interface IEvidenceOfExecutionItem : IKeyAbstractionWithReferenceItem, IDbRecord, IDatabaseItem2, IAttachmentHolder, IOrderedItem
 {
     /// <summary> Evidence of Execution type which indicates which artifact this EoE belongs to.</summary>
     ItemType DataSourceType { get; }

@@ -209,7 +209,7 @@ namespace EvidenceCenter.Helpers
 				Interlocked.Exchange(ref itemCounters, new ConcurrentDictionary<int, ConcurrentDictionary<CaseDataItemType, StrongBox<long>>>());
 				return;
 			}
-			DirectoryInfo directoryInfo = DirectoryInfoModel.Create((string)GetCaseDataRoot().Combine(SanitizeFileName(AppServices.CurrentSession.Profile)), 0ul, 0ul);
+			DirectoryInfo directoryInfo = DirectoryInfoModel.Create((string)GetCaseDataRoot().Combine(SanitizeFileName(AppServices.CurrentSession.Profile())), 0ul, 0ul);
 			try
 			{
 				ConcurrentDictionary<int, ConcurrentDictionary<CaseDataItemType, StrongBox<long>>> concurrentDictionary = new ConcurrentDictionary<int, ConcurrentDictionary<CaseDataItemType, StrongBox<long>>>();

@@ -5,15 +5,10 @@ namespace ForensicCarver.KeyAbstractions.Data
 {
     public sealed partial class DataAbstraction : ArtifactModelBase<DataAbstraction>, IDataAbstraction, IProfileItemKeyAbstraction, IOrderedItem, IArtifactRecord2, IRebuildable, IKeyAbstraction, ArtifactRecord, IAttachmentHolder
     {
-        /// <summary>
-        /// Unlike the other properties in this part, Participants reads and writes the field gps
-        /// rather than an ExtraDetail slot. Changing that target moves where the value is kept for
-        /// every caller.
-        /// </summary>
         public string Participants
         {
-            get { return gps; }
-            set { gps = value; }
+            get { return ExtraDetail19; }
+            set { ExtraDetail19 = value; }
         }
 
         /// <summary>
@@ -26,14 +21,10 @@ namespace ForensicCarver.KeyAbstractions.Data
             set { ExtraDetail20 = value; }
         }
 
-        /// <summary>
-        /// Account is backed by gpu, not by an ExtraDetail slot, so it does not take part in the
-        /// ExtraDetail numbering used below.
-        /// </summary>
         public string Account
         {
-            get { return gpu; }
-            set { gpu = value; }
+            get { return ExtraDetail21; }
+            set { ExtraDetail21 = value; }
         }
 
         public string Protocol

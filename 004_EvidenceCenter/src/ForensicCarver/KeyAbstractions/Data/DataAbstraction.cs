@@ -306,14 +306,14 @@ namespace ForensicCarver.KeyAbstractions.Data
         }
 
         /// <summary>
-        /// The setter passes the value through DateParser.FromNullableSecondsUtc. The getter
+        /// The setter passes the value through DateParser.ClampToSqlDateTime. The getter
         /// returns the stored result, so the value read back may differ from the value that was
         /// set.
         /// </summary>
         public DateTime LocalTimeSafe
         {
             get => localTimestamp;
-            set => localTimestamp = DateParser.FromNullableSecondsUtc(value);
+            set => localTimestamp = DateParser.ClampToSqlDateTime(value);
         }
 
         /// <summary>
@@ -323,7 +323,7 @@ namespace ForensicCarver.KeyAbstractions.Data
         public DateTime UtcTimeSafe
         {
             get { return SnapshotTime; }
-            set { SnapshotTime = DateParser.FromNullableSecondsUtc(value); }
+            set { SnapshotTime = DateParser.ClampToSqlDateTime(value); }
         }
 
         public string Message

@@ -27,6 +27,11 @@ namespace EvidenceCenter.Base.UI.Options.Acquisition.Mobile
 			}
 		}
 
+		/// <summary>
+		/// Fixed for this type and not stored, like the connection type.
+		/// </summary>
+		public MobileAcquisitionType KirinAcquisitionType => MobileAcquisitionType.KirinAcquisition;
+
 		[ProtoMember(1, Name = "ProcessorId")]
 		public string ProcessorId
 		{

@@ -31,6 +31,11 @@ namespace EvidenceCenter.Base.UI.Options.Acquisition.Mobile
 			}
 		}
 
+		/// <summary>
+		/// Fixed for this type and not stored, like the connection type.
+		/// </summary>
+		public MobileAcquisitionType MediatekAcquisitionType => MobileAcquisitionType.MTKAcquisition;
+
 		[ProtoMember(1, Name = "ChipVersion")]
 		public string ChipVersion
 		{

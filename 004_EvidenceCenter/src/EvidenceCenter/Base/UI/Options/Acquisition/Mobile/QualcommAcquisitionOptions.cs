@@ -26,6 +26,11 @@ namespace EvidenceCenter.Base.UI.Options.Acquisition.Mobile
 			}
 		}
 
+		/// <summary>
+		/// Fixed for this type and not stored, like the connection type.
+		/// </summary>
+		public MobileAcquisitionType QualcommAcquisitionType => MobileAcquisitionType.QualcommEDLAcquisition;
+
 		[ProtoMember(1, Name = "ProgrammerPath")]
 		public string ProgrammerPath
 		{

@@ -10,6 +10,11 @@ namespace EvidenceCenter.Base.UI.Options.Acquisition.Mobile
     {
         public override MobileConnectionType MobileConnectionType => MobileConnectionType.SpreadtrumConnection;
 
+        /// <summary>
+        /// Fixed for this type and not stored, like the connection type.
+        /// </summary>
+        public MobileAcquisitionType SpreadtrumAcquisitionType => MobileAcquisitionType.SpreadtrumAcquisition;
+
         [ProtoBuf.ProtoMember(1, Name = "ChipVersion")]
         public string? ChipVersion { get; set; }
 
