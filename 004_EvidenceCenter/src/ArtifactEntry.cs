@@ -44,8 +44,8 @@ public sealed class ArtifactEntry : IVolumeInfo
 
     private static string WriteArtifactPath<S>(S Artifact) where S : class, IArtifactRecord2, IDbRecord
     {
-        // A null artifact, or one whose NotStoredArtifactPath is null, gives an empty path and
-        // nothing is attached.
+        // A null artifact, or one with no catalog path, gives an empty path and nothing is
+        // attached.
         ISourceCatalog owner = Artifact?.NotStoredArtifactPath;
         if (owner == null)
         {

@@ -85,7 +85,7 @@ public static class BrowserGeolocationLinks
 			T item3 = item.Item1;
 			// The location is saved first so its Id exists before the item is pointed at it.
 			SaveGeolocation(A_0, A_1, A_2, item3, item2);
-			item3.ls(item2.Id);
+			item3.GeolocationDataId = item2.Id;
 			// Only the GeolocationDataId column of the item row is updated, inside the same
 			// transaction.
 			A_1.ModelHelper.InsertFieldValues(A_2, item3, new string[1] { "GeolocationDataId" }, new object[1] { item2.Id });

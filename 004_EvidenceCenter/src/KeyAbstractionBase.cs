@@ -1,7 +1,7 @@
-using EvidenceCenter.Base.Time;
 using System;
 using System.Collections.Generic;
 using ForensicCarver.KeyAbstractions.Data;
+using EvidenceCenter.Base.Time;
 
 public abstract class KeyAbstractionBase
 {

@@ -737,7 +737,7 @@ namespace EvidenceCenter.DataModel.Interfaces
 
     public IEnumerable<IArtifactMeta> GetStreams()
     {
-      return ModelHelper.EnumerateByCriteria<CatalogItem>(null, SqlExpression.Equal(CatalogItem.l(CurrentCaseDbEngine), Id, null), this, null);
+      return ModelHelper.EnumerateByCriteria<CatalogItem>(null, SqlExpression.Equal(CatalogItem.GetFileIdColumn(CurrentCaseDbEngine), Id, null), this, null);
     }
 
     private static ITaskLogger Logger
