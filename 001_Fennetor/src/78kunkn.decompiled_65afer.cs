@@ -26,9 +26,9 @@ internal abstract class CountryProfileAnalyzerBase : ProfileNameBase
 		}
 	}
 
-	private ArtifactDictionary ReadDictionary(Stream stream)
+	private PlistDictionary ReadDictionary(Stream stream)
 	{
-		return (PlistReader2.l(stream, AppServices.PrimaryStore, ProfileHelper.TransformText("", 17)) as ArtifactDictionary);
+		return (PlistReader2.l(stream, AppServices.PrimaryStore, ProfileHelper.TransformText("", 17)) as PlistDictionary);
 	}
 
 	public override AnalyzerVersion Version
@@ -51,7 +51,7 @@ internal abstract class CountryProfileAnalyzerBase : ProfileNameBase
 
 	private bool IsCountryFile(Stream stream)
 	{
-		ArtifactDictionary dictionary = ReadDictionary(stream);
+		PlistDictionary dictionary = ReadDictionary(stream);
 		if (dictionary != null)
 		{
 			return ShouldInvert() ^ dictionary.ContainsKey(ProfileHelper.TransformText("", 10));

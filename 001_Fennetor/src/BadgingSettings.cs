@@ -15,7 +15,7 @@ internal static class BadgingSettings
 	const string SoftwareUpdateOSVersion = "SBSoftwareUpdateOSVersion";
 	static internal bool HasBadgingData(FileInfo fi)
 	{
-		ArtifactDictionary plist = PlistReader2.ParseFile(fi) as ArtifactDictionary;
+		PlistDictionary plist = PlistReader2.ParseFile(fi) as PlistDictionary;
 		if (plist != null)
 		{
 			ArtifactRecord val;
@@ -24,7 +24,7 @@ internal static class BadgingSettings
 			{
 				plist.TryGetValue("SBDisplayIDsWithBadgingEnabled", out val);
 			}
-			ArtifactCollection plistArray = val as ArtifactCollection;
+			PlistArray plistArray = val as PlistArray;
 			if (plistArray != null)
 			{
 				return plistArray.Count > 0;
@@ -35,7 +35,7 @@ internal static class BadgingSettings
 	}
 	static public bool CollectProfiles(ApplicationProfile ios, FileInfo SBPlist, ContactSearchTask resultsConsumer, ITaskLogger info)
 	{
-		ArtifactDictionary plist = PlistReader2.ParseFile(SBPlist, info) as ArtifactDictionary;
+		PlistDictionary plist = PlistReader2.ParseFile(SBPlist, info) as PlistDictionary;
 		if (plist != null)
 		{
 			ArtifactRecord version;
@@ -45,7 +45,7 @@ internal static class BadgingSettings
 			{
 				plist.TryGetValue("SBDisplayIDsWithBadgingEnabled", out val);
 			}
-			ArtifactCollection list = val as ArtifactCollection;
+			PlistArray list = val as PlistArray;
 			if (list == null)
 			{
 				return false;

@@ -3,7 +3,7 @@ using EvidenceCenter.DataModel.Interfaces;
 
 public class ContactSearchTask : ProfileCache2
 {
-	public ContactSearchTask(EvidenceCenter.DataModel.Interfaces.ApplicationProfile profile, EvidenceCenter.Base.TaskStatusAccumulator statusAccumulator, Fennetor.Core.Logging.IBasicLogger logger, ParentTask parent = null, bool ownsProfile = true)
+	public ContactSearchTask(EvidenceCenter.DataModel.Interfaces.ApplicationProfile profile, EvidenceCenter.Base.TaskStatusAccumulator statusAccumulator, Fennetor.Core.Logging.IBasicLogger logger, IProgressSink parent = null, bool ownsProfile = true)
 		: base(profile, statusAccumulator, logger, parent, ownsProfile)
 	{
 	}

@@ -1,3 +1,4 @@
+using EvidenceCenter.Base.Helpers;
 using Fennetor.IO;
 using System;
 using System.Collections.Generic;
@@ -33,7 +34,7 @@ public class ExtensionListBase
 		SetExtensions(GetSourceExtensions().ToList());
 	}
 
-	protected ExtensionListBase(IReadOnlyDictionary<string, FileTypeHandler> handlers)
+	protected ExtensionListBase(IReadOnlyDictionary<string, MediaFileInfo> handlers)
 		: this(from e in handlers
 			select e.Key)
 	{

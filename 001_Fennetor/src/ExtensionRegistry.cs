@@ -1,19 +1,20 @@
+using EvidenceCenter.Base.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
 public static class ExtensionRegistry
 {
-	public static readonly IReadOnlyDictionary<string, FileTypeHandler> ExtensionLookup;
+	public static readonly IReadOnlyDictionary<string, MediaFileInfo> ExtensionLookup;
 
 	public static IReadOnlyList<string> GetAllExtensions()
 	{
-		return SupportedExtensions.l();
+		return AudioFileExtensions.SupportedExtensions;
 	}
 
 	static ExtensionRegistry()
 	{
-		ExtensionLookup = FileTypeRegistry.aw.SelectMany((FileTypeHandler handler) => from t in handler.e()
-			select new ExtensionPair<string, FileTypeHandler>(t, handler)).ToDictionary((ExtensionPair<string, FileTypeHandler> pair) => pair.Key.ToUpperInvariant(), (ExtensionPair<string, FileTypeHandler> pair) => pair.extensionData, StringComparer.InvariantCultureIgnoreCase);
+		ExtensionLookup = FormatRegistry.AudioFormats.SelectMany((MediaFileInfo handler) => from t in handler.Extensions()
+			select new ExtensionPair<string, MediaFileInfo>(t, handler)).ToDictionary((ExtensionPair<string, MediaFileInfo> pair) => pair.Key.ToUpperInvariant(), (ExtensionPair<string, MediaFileInfo> pair) => pair.extensionData, StringComparer.InvariantCultureIgnoreCase);
 	}
 }

@@ -7,7 +7,7 @@ using Fennetor.Core.Logging;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Acquisition.Ram;
 
-public class RamCapture : IRamCaptureTask, ILoggingHost
+public class RamCapture : IRamCapturer, ILoggingHost
 {
 	private ProgressCallback progressHandler;
 
@@ -21,7 +21,7 @@ public class RamCapture : IRamCaptureTask, ILoggingHost
 		status = new TaskStatusAccumulator();
 	}
 
-	public void SubscribeProgress(ProgressCallback handler)
+	public void OnProgressChanged(ProgressCallback handler)
 	{
 		ProgressCallback current = this.progressHandler;
 		ProgressCallback previous;

@@ -19,12 +19,12 @@ using Fennetor.A;
 /// Regions come from both lists, and every region is read at its own absolute offset, so the order
 /// within a list does not have to follow the file.
 /// </summary>
-public sealed class FileChunkReader : StreamSourceBase, IFileReader, System.IDisposable {
+public sealed class FileChunkReader : IItemSource, IItemObserver, System.IDisposable {
     private readonly System.Collections.Generic.IList<Extent> extents;
     private readonly System.Collections.Generic.IList<JournalSegment> segments;
     private readonly Fennetor.IO.FileInfo file;
     private readonly ITaskLogger logger;
-    private ProgressCallback2 progressCallback;
+    private ItemToken progressCallback;
     private System.EventHandler<DataChunkEventArgs> chunkRead;
     private long position;
     [NonSerialized]
@@ -33,27 +33,27 @@ public sealed class FileChunkReader : StreamSourceBase, IFileReader, System.IDis
     /// Lock-free subscribe: if another thread swapped the field between the read and the exchange,
     /// the loop retries with the newer delegate, so no subscription is lost.
     /// </summary>
-    public void AddProgressCallback(ProgressCallback2 A_0) {
-        ProgressCallback2 gzVar = progressCallback;
-        ProgressCallback2 gzVar2;
+    public void OnAdded(ItemToken A_0) {
+        ItemToken gzVar = progressCallback;
+        ItemToken gzVar2;
         do {
             gzVar2 = gzVar;
-            ProgressCallback2 value = (ProgressCallback2)Delegate.Combine(gzVar2, A_0);
+            ItemToken value = (ItemToken)Delegate.Combine(gzVar2, A_0);
             gzVar = Interlocked.CompareExchange(ref progressCallback, value, gzVar2);
         }
         while (gzVar != gzVar2);
     }
-    public void RemoveProgressCallback(ProgressCallback2 A_0) {
-        ProgressCallback2 gzVar = progressCallback;
-        ProgressCallback2 gzVar2;
+    public void OnRemoved(ItemToken A_0) {
+        ItemToken gzVar = progressCallback;
+        ItemToken gzVar2;
         do {
             gzVar2 = gzVar;
-            ProgressCallback2 value = (ProgressCallback2)Delegate.Remove(gzVar2, A_0);
+            ItemToken value = (ItemToken)Delegate.Remove(gzVar2, A_0);
             gzVar = Interlocked.CompareExchange(ref progressCallback, value, gzVar2);
         }
         while (gzVar != gzVar2);
     }
-    public void AddChunkRead(EventHandler<DataChunkEventArgs> A_0) {
+    public void SubscribeItemChanged(EventHandler<DataChunkEventArgs> A_0) {
         EventHandler<DataChunkEventArgs> eventHandler = this.chunkRead;
         EventHandler<DataChunkEventArgs> eventHandler2;
         do {
@@ -62,7 +62,7 @@ public sealed class FileChunkReader : StreamSourceBase, IFileReader, System.IDis
         }
         while (eventHandler != eventHandler2);
     }
-    public void RemoveChunkRead(EventHandler<DataChunkEventArgs> A_0) {
+    public void UnsubscribeItemChanged(EventHandler<DataChunkEventArgs> A_0) {
         EventHandler<DataChunkEventArgs> eventHandler = this.chunkRead;
         EventHandler<DataChunkEventArgs> eventHandler2;
         do {
@@ -101,7 +101,7 @@ public sealed class FileChunkReader : StreamSourceBase, IFileReader, System.IDis
         segments = A_2;
         file = A_3;
     }
-    public bool ReadAllSegments() {
+    public bool IsReady() {
         using (Fennetor.IO.FileStream fileStream = file.OpenRead()) {
             // Shared by both loops, so segment indices continue after the extents, running from
             // zero to TotalCount() minus one.

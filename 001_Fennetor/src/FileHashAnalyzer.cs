@@ -24,7 +24,7 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
     /// The same condition drives the file count and the paging, so the two agree.
     /// </summary>
     static readonly string NotFolderCondition = ValueFactory.t("IsFolder", false);
-    static readonly ColumnDescriptor NativeAddressColumn = new ColumnDescriptor(Guid.Empty, "NativeAddr", true);
+    static readonly SortKey NativeAddressColumn = new SortKey(Guid.Empty, "NativeAddr", true);
 
     readonly HashAlgorithmType _hashAlgorithm;
     long _totalFilesCount;

@@ -13,7 +13,7 @@ using StreamReader = Fennetor.IO.StreamReader;
 
 internal static class FileTypeDetector
 {
-    private static readonly Dictionary<string, FileSignature> Signatures;
+    private static readonly Dictionary<string, IChunkSource2> Signatures;
 
     private static readonly string[] KnownExtensions;
 
@@ -261,17 +261,17 @@ internal static class FileTypeDetector
 
     private static bool MatchesSignature(string key, byte[] header)
     {
-        FileSignature signature = null;
+        IChunkSource2 signature = null;
         if (!Signatures.TryGetValue(key, out signature))
         {
             return false;
         }
-        return signature.xu(header);
+        return signature.TryAppend(header);
     }
 
     static FileTypeDetector()
     {
-        Signatures = new Dictionary<string, FileSignature>
+        Signatures = new Dictionary<string, IChunkSource2>
         {
             {
                 ProfileHelper.TransformText("\u36c5\u130d\ue84c\ubd4b", 14),

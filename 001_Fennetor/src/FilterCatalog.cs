@@ -1,3 +1,4 @@
+using EvidenceCenter.Base.Helpers;
 using Fennetor.IO;
 using System;
 using System.Collections.Generic;
@@ -5,16 +6,16 @@ using System.Linq;
 
 public sealed class FilterCatalog : ExtensionListBase
 {
-	private readonly IReadOnlyDictionary<string, FileTypeHandler> handlers;
+	private readonly IReadOnlyDictionary<string, MediaFileInfo> handlers;
 
 	private IReadOnlyDictionary<string, Func<FileStream, bool>> filters;
 
-	private IReadOnlyDictionary<string, FileTypeHandler> GetHandlers()
+	private IReadOnlyDictionary<string, MediaFileInfo> GetHandlers()
 	{
 		return handlers;
 	}
 
-	public FilterCatalog(IReadOnlyDictionary<string, FileTypeHandler> handlers)
+	public FilterCatalog(IReadOnlyDictionary<string, MediaFileInfo> handlers)
 		: base(handlers)
 	{
 		this.handlers = handlers;
@@ -43,10 +44,10 @@ public sealed class FilterCatalog : ExtensionListBase
 		foreach (string extension in base.GetExtensions())
 		{
 			string text = StripDotPrefix(extension);
-			FileTypeHandler value;
+			MediaFileInfo value;
 			if (GetHandlers().TryGetValue(text, out value))
 			{
-				dictionary.Add(text, (Func<FileStream, bool>)value.l());
+				dictionary.Add(text, (Func<FileStream, bool>)value.Validator());
 			}
 		}
 		SetFilters(dictionary);

@@ -1,5 +1,6 @@
 using Fennetor.IO;
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 
 using EvidenceCenter.Base;
@@ -38,5 +39,27 @@ internal sealed class LightspeedProfileAnalyzer : TypedProfileBase<ApplicationPr
 			return text;
 		}
 		return fileName;
+	}
+
+	/// <summary>
+	/// One profile for each lightspeed-ACCOUNT.db in the user databases folder; the share
+	/// extension's and the sessionless databases are no accounts.
+	/// </summary>
+	protected override IEnumerable<ApplicationProfile> LoadProfiles(IVolume context, DirectoryInfo folder, FileInfo file, IList<string> paths, int depth, IList<IProfile> foundProfiles, ITaskLogger options)
+	{
+		string fileName = file.Name;
+		if (!fileName.StartsWith(FilePrefix, StringComparison.OrdinalIgnoreCase) || !fileName.EndsWith(FileExtension, StringComparison.OrdinalIgnoreCase))
+		{
+			yield break;
+		}
+		if (folder == null || !string.Equals(folder.Name, UserDatabasesFolder, StringComparison.OrdinalIgnoreCase))
+		{
+			yield break;
+		}
+		if (fileName.IndexOf(ShareExtensionName, StringComparison.OrdinalIgnoreCase) >= 0 || fileName.IndexOf(SessionlessName, StringComparison.OrdinalIgnoreCase) >= 0)
+		{
+			yield break;
+		}
+		yield return new ApplicationProfile(ApplicationType.IPhoneFacebookMessengerLS, this, file.FullName, GetAccountId(fileName));
 	}
 }

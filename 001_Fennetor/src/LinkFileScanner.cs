@@ -4,7 +4,7 @@ using EvidenceCenter.DataModel.SystemFiles;
 
 internal sealed class LinkFileScanner : ExtensionMatchedProfile<LinkFileProfile>
 {
-	public LinkFileScanner() : base(new FilterCatalog(FileTypeRegistry.av))
+	public LinkFileScanner() : base(new FilterCatalog(FormatRegistry.FormatsByExtension))
 	{
 	}
 

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 
-internal sealed class MailProfileSearcher : TypedProfileBase<MailProfile>, IMailProfile, IProfileEnumerable<MailProfile>, IProfileSearchStrategy, IProgressHolder, ITaskHolder, IProfileSearcher, IProfileTypeInfo
+internal sealed class MailProfileSearcher : TypedProfileBase<MailProfile>, IMailProfileSearch, IProfileEnumerable<MailProfile>, IProfileSearchStrategy, IProgressHolder, ITaskHolder, IProfileSearcher, IProfileTypeInfo
 {
     public MailClientType GetMailClientType()
     {

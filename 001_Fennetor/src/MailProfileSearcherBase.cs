@@ -5,7 +5,7 @@ using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers;
 
 
-internal abstract class MailProfileSearcherBase : FileSystemProfileSource<MailProfile>, IMailProfile, IProfileEnumerable<MailProfile>, IProfileSearchStrategy, IProgressHolder, ITaskHolder, IProfileSearcher, IProfileTypeInfo
+internal abstract class MailProfileSearcherBase : FileSystemProfileSource<MailProfile>, IMailProfileSearch, IProfileEnumerable<MailProfile>, IProfileSearchStrategy, IProgressHolder, ITaskHolder, IProfileSearcher, IProfileTypeInfo
 {
     public abstract MailClientType GetMailClientType();
 

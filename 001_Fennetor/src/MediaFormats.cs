@@ -1,3 +1,4 @@
+using EvidenceCenter.Base.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -46,6 +47,6 @@ internal static class MediaFormats {
         return false;
     }
 
-    public static readonly IReadOnlyDictionary<string, FileTypeHandler> ImageExtensionMap = ImageFormats.l9.SelectMany((handler) => handler.e().Select(extension => new { ext = extension, extensionData = handler })).ToDictionary(arg => arg.ext.ToUpperInvariant(), arg => arg.extensionData, StringComparer.InvariantCultureIgnoreCase);
-    public static readonly IReadOnlyDictionary<string, FileTypeHandler> VideoExtensionMap = FileTypeRegistry.ap.SelectMany((handler) => handler.e().Select(extension => new { ext = extension, extensionData = handler })).ToDictionary(arg => arg.ext.ToUpperInvariant(), arg => arg.extensionData, StringComparer.InvariantCultureIgnoreCase);
+    public static readonly IReadOnlyDictionary<string, MediaFileInfo> ImageExtensionMap = TaskRegistry.l9.SelectMany((handler) => handler.Extensions().Select(extension => new { ext = extension, extensionData = handler })).ToDictionary(arg => arg.ext.ToUpperInvariant(), arg => arg.extensionData, StringComparer.InvariantCultureIgnoreCase);
+    public static readonly IReadOnlyDictionary<string, MediaFileInfo> VideoExtensionMap = FormatRegistry.VideoFormats.SelectMany((handler) => handler.Extensions().Select(extension => new { ext = extension, extensionData = handler })).ToDictionary(arg => arg.ext.ToUpperInvariant(), arg => arg.extensionData, StringComparer.InvariantCultureIgnoreCase);
 }

@@ -6,6 +6,7 @@ using Fennetor.Core.Logging;
 using Fennetor.IO;
 using Fennetor.IO.Model;
 using EvidenceCenter.Base;
+using EvidenceCenter.Base.Analyzers;
 using EvidenceCenter.Base.DataModel.Options;
 
 internal abstract class ProfileAnalyzerBase : AnalysisTaskBase, IProfileOperation, IProfileHistory, ITaskHolder, ILoggingHost, IProgressHolder, IProfileFilter, IProfileTypeInfo, IProfileVersioned, IProgressSink
@@ -29,6 +30,22 @@ internal abstract class ProfileAnalyzerBase : AnalysisTaskBase, IProfileOperatio
     protected ProfileAnalyzerBase() { }
 
     public void FireUpdate(IProfile profile) { Updated?.Invoke(profile); }
+
+    public void AddUpdated(UpdateHandler handler) { Updated += handler; }
+
+    public void RemoveUpdated(UpdateHandler handler) { Updated -= handler; }
+
+    public string DisplayName => Name;
+
+    public abstract ProfileSearchHeuristic ProfileSearchHeuristic { get; }
+
+    public void Apply(IProfile profile) { FireUpdate(profile); }
+
+    public void SetEnabled(bool isEnabled) { CancelProcess = isEnabled; }
+
+    public void Execute(IProfile profile, ITaskLogger logger) { OnProfileStarted(profile, logger); }
+
+    public void Rollback(IProfile profile, ITaskLogger logger) { OnProfileFinished(profile, logger); }
 
     public int Progress
     {

@@ -246,7 +246,7 @@ public class ProfileCache2 : ProfileSession
 		return false;
 	}
 
-	public void RegisterArtifact(AnalysisInput input, ArtifactOrigin origin = null)
+	public void RegisterArtifact(ItemRecord input, ArtifactOrigin origin = null)
 	{
 		string oldId = Parent().t();
 		string newId = input.z();
@@ -264,7 +264,7 @@ public class ProfileCache2 : ProfileSession
 
 	public void AddRecord(string id, string name)
 	{
-		AnalysisInput input = new AnalysisInput();
+		ItemRecord input = new ItemRecord();
 		input.n(id);
 		input.b(name);
 		RegisterArtifact(input, null);

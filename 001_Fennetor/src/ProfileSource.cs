@@ -131,7 +131,7 @@ internal sealed class ProfileSource : NonFolderProfileBase
 
 		private ProfileHistoryStatus historyStatus;
 
-		private EncryptionStatus encryptedDataStatus;
+		private SortKind encryptedDataStatus;
 
 		public DataSourceProfile(FileInfo file, DeviceType deviceType)
 		{
@@ -485,7 +485,7 @@ internal sealed class ProfileSource : NonFolderProfileBase
 			}
 		}
 
-		public EncryptionStatus EncryptedDataStatus
+		public SortKind EncryptedDataStatus
 		{
 			get
 			{

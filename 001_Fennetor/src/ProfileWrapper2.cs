@@ -1,4 +1,5 @@
 using EvidenceCenter.Base;
+using EvidenceCenter.Base.Analyzers;
 using Fennetor.Core;
 
 internal abstract class ProfileWrapper2<TProfile> : ProfileAnalyzerBase, IProfileSearchable where TProfile : IProfileSearchStrategy
@@ -15,9 +16,20 @@ internal abstract class ProfileWrapper2<TProfile> : ProfileAnalyzerBase, IProfil
     /// These sealed members read Profile, so they throw until SetProfile has been called with a
     /// non-null profile.
     /// </summary>
-    public sealed override string GetName()
+    public sealed override string Name
     {
-        return this.Profile.DisplayName;
+        get
+        {
+            return this.Profile.DisplayName;
+        }
+    }
+
+    public sealed override ProfileSearchHeuristic ProfileSearchHeuristic
+    {
+        get
+        {
+            return this.Profile.ProfileSearchHeuristic;
+        }
     }
 
     public sealed override AnalyzerVersion Version

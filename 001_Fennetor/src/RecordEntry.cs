@@ -220,7 +220,7 @@ public partial class RecordEntry
     /// <param name="A_0">The BinaryReader instance used to read the stream.</param>
     /// <param name="A_1">The position of the stream to reset to after reading.</param>
     /// <returns>The entries found in the block.</returns>
-    public static System.Collections.Generic.IEnumerable<RecordEntry> ReadFromStream(BinaryReader A_0/* reader */, long A_1/* streamOffset */)
+    public static System.Collections.Generic.IEnumerable<RecordEntry> ReadFromStream(System.IO.BinaryReader A_0/* reader */, long A_1/* streamOffset */)
     {
         ushort c = A_0.ReadUInt16();
         byte[] n = A_0.ReadBytes(c);

@@ -56,16 +56,16 @@ sealed class SharedFileListProfileAnalyzer : TypedProfileBase<RegistryProfile>
 
   private bool HasMaxAmount(FileInfo file, ITaskLogger options)
   {
-    ArtifactDictionary cfBundle = PlistReader2.l(file, options) as ArtifactDictionary;
+    PlistDictionary cfBundle = PlistReader2.l(file, options) as PlistDictionary;
     if (cfBundle == null)
       return false;
-    ArtifactCollection settings = LoadSettings(cfBundle);
+    PlistArray settings = LoadSettings(cfBundle);
     return settings != null && settings.a("com.apple.LSSharedFileList.MaxAmount") >= 0;
   }
-  internal static ArtifactCollection LoadSettings(ArtifactDictionary dictionary)
+  internal static PlistArray LoadSettings(PlistDictionary dictionary)
   {
-    ArtifactCollection nsArray;
-    if (!PlistReader2.l<ArtifactCollection>(dictionary, "com.apple.LSSharedFileList.MaxAmount", out nsArray))
+    PlistArray nsArray;
+    if (!PlistReader2.l<PlistArray>(dictionary, "com.apple.LSSharedFileList.MaxAmount", out nsArray))
       return null;
     return nsArray;
   }

@@ -34,7 +34,7 @@ abstract class SharedDataProfileSourceBase : MessengerSearcherAltBase
         {
             return false;
         }
-        ArtifactDictionary plist = PlistReader2.l(metadataFile) as ArtifactDictionary;
+        PlistDictionary plist = PlistReader2.l(metadataFile) as PlistDictionary;
         if (plist == null)
         {
             return false;

@@ -24,7 +24,7 @@ internal sealed class UserAccountPolicyAnalyzer : RegistryProfileAnalyzer
 
 	private bool HasAccountPolicyData(Stream stream)
 	{
-		ArtifactDictionary plist = PlistReader2.l(stream, (IBasicLogger)AppServices.PrimaryStore, ProfileHelper.TransformText("", 13)) as ArtifactDictionary;
+		PlistDictionary plist = PlistReader2.l(stream, (IBasicLogger)AppServices.PrimaryStore, ProfileHelper.TransformText("", 13)) as PlistDictionary;
 		if (plist != null)
 		{
 			return plist.ContainsKey(ProfileHelper.TransformText("", 13));

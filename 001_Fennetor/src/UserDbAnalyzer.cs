@@ -14,7 +14,7 @@ internal sealed class UserDbAnalyzer : MessengerSearcherAltBase
 		yield break;
 	}
 
-	internal ProfileEntry CreateProfile(IVolume context, FileInfo file, AnalysisInput db)
+	internal ProfileEntry CreateProfile(IVolume context, FileInfo file, ItemRecord db)
 	{
 		return new ProfileWrapper(ImProfileFactory.CreateFromFile(this, file, context, db.z(), db.j(), "", ""));
 	}

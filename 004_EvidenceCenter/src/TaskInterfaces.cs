@@ -140,9 +140,9 @@ public interface IRecurringTask : IAnalysisTask
 
 public interface IChildTaskEvents
 {
-	void add_ChildChanged(CacheEntry value);
+	void SubscribeProgress(ProgressCallback handler);
 
-	void remove_ChildChanged(CacheEntry value);
+	void UnsubscribeProgress(ProgressCallback handler);
 }
 
 public interface IAnnotatable
@@ -158,9 +158,9 @@ public interface IAnnotatable
 
 public interface ILogSource2
 {
-	void add_EntryAdded(LogEntry value);
+	void AddUpdated(UpdateHandler handler);
 
-	void remove_EntryAdded(LogEntry value);
+	void RemoveUpdated(UpdateHandler handler);
 }
 
 public interface ITaskLogger : IBasicLogger

@@ -71,4 +71,27 @@ public class Part001Tests
         clean.SuccessItem();
         Assert.Equal(TaskStatus.Success, clean.Status);
     }
+
+    // Carved records: each field follows its tag; a count is a 7-bit varint, a name ends at zero.
+    [Fact]
+    public void CarvedHostRecordReadsItsTaggedFields()
+    {
+        byte[] data =
+        {
+            152, 7, (byte)'h', (byte)'o', (byte)'s', (byte)'t', 0,
+            165, 7, 0xAC, 0x02,
+            177, 7, 2,
+            184, 1, (byte)'u', (byte)'r', (byte)'l', 0
+        };
+
+        HostInfo host = new HostInfo(new SignatureScanner.EmbeddedRecord(data));
+
+        Assert.True(host.IsValid);
+        Assert.Equal("host", host.Name);
+        Assert.Equal(300u, host.Count);
+        Assert.Equal("url", host.Url);
+        Assert.Null(host.Description);
+        Assert.True(host.HasName());
+        Assert.False(new HostInfo(new SignatureScanner.EmbeddedRecord(new byte[] { 177, 7, 1 })).IsValid);
+    }
 }

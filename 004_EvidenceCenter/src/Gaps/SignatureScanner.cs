@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// of them occurs, reads the bytes around it from the sliding window and reports the ranges it
 /// carves to the handlers attached through <see cref="IChangeNotifier"/>.
 /// </summary>
-public abstract class SignatureScanner : IChangeNotifier
+public abstract partial class SignatureScanner : IChangeNotifier
 {
     private readonly IList<byte[]> signatures;
     private NotificationToken rangeFound;
