@@ -29,11 +29,11 @@ internal sealed class WirelessProfileScanner : ProfileSearcherBase<WirelessConfi
 					yield break;
 				}
 				WirelessConfigurationProfile wirelessConfigurationProfile = new WirelessConfigurationProfile(
-					ProfileKind2.ManualMobileConfigurationInstaller,
+					ConfigurationKind.ManualMobileConfigurationInstaller,
 					this,
 					directory.FullName,
 					DisplayName);
-				wirelessConfigurationProfile.EncryptedDataStatus = EncryptionStatus.DataIsEncryptedPayloadIsNot;
+				wirelessConfigurationProfile.EncryptedDataStatus = SortKind.DataIsEncryptedPayloadIsNot;
 				yield return wirelessConfigurationProfile;
 			}
 		}

@@ -31,6 +31,6 @@ internal sealed class BluetoothProfileAnalyzer : FileSystemProfileSource<Wireles
 
 	protected override WirelessConfigurationProfile LoadProfile(IVolume context, FileInfo file, DirectoryInfo directory)
 	{
-		return new WirelessConfigurationProfile(ProfileKind2.BluetoothPreferences, this, file.FullName, DisplayName);
+		return new WirelessConfigurationProfile(ConfigurationKind.BluetoothPreferences, this, file.FullName, DisplayName);
 	}
 }

@@ -54,7 +54,7 @@ internal abstract class CountryProfileAnalyzerBase : ProfileNameBase
 		PlistDictionary dictionary = ReadDictionary(stream);
 		if (dictionary != null)
 		{
-			return ShouldInvert() ^ dictionary.ContainsKey(ProfileHelper.TransformText("", 10));
+			return ShouldInvert() ^ dictionary.Get(ProfileHelper.TransformText("", 10)) != null;
 		}
 		return false;
 	}

@@ -20,7 +20,7 @@ internal sealed class AimLocalStorageAnalyzer : MessengerSearcherAltBase
             yield break;
         if (!NameMatcher.i(htmlFile.Name, ProfileHelper.TransformText("", 0)))
             yield break;
-        if (!DatabaseFileChecker.l(htmlFile))
+        if (!SqliteHeaderCheck.IsSqliteFile(htmlFile))
             yield break;
         yield return ImProfileFactory.CreateFromDirectory(this, basedir, job, "", "");
     }

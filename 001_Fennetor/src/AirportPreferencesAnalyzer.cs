@@ -35,6 +35,6 @@ sealed class AirportPreferencesAnalyzer : FileSystemProfileSource<WirelessConfig
 
   protected override WirelessConfigurationProfile LoadProfile(IVolume context, FileInfo file, DirectoryInfo directory)
   {
-    return new WirelessConfigurationProfile(ProfileKind2.WirelessConfiguration, this, file.FullName, this.DisplayName);
+    return new WirelessConfigurationProfile(ConfigurationKind.WirelessConfiguration, this, file.FullName, this.DisplayName);
   }
 }

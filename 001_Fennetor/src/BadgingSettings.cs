@@ -18,7 +18,7 @@ internal static class BadgingSettings
 		PlistDictionary plist = PlistReader2.ParseFile(fi) as PlistDictionary;
 		if (plist != null)
 		{
-			ArtifactRecord val;
+			PlistObject val;
 			plist.TryGetValue("SBDisplayIDsWithBadgingEnabled", out val);
 			if (val == null)
 			{
@@ -38,9 +38,9 @@ internal static class BadgingSettings
 		PlistDictionary plist = PlistReader2.ParseFile(SBPlist, info) as PlistDictionary;
 		if (plist != null)
 		{
-			ArtifactRecord version;
+			PlistObject version;
 			plist.TryGetValue(SoftwareUpdateOSVersion, out version);
-			ArtifactRecord val;
+			PlistObject val;
 			if (!plist.TryGetValue("SBDisplayIDsWithBadgingEnabled", out val) || val == null)
 			{
 				plist.TryGetValue("SBDisplayIDsWithBadgingEnabled", out val);
@@ -52,12 +52,12 @@ internal static class BadgingSettings
 			}
 			bool result = false;
 			FileOriginResolver originResolver = new FileOriginResolver(SBPlist, ios);
-			IEnumerator<ArtifactRecord> enumerator = list.GetEnumerator();
+			IEnumerator<PlistObject> enumerator = list.GetEnumerator();
 			try
 			{
 				while (enumerator.MoveNext())
 				{
-					ArtifactItem plistString = enumerator.Current as ArtifactItem;
+					PlistString plistString = enumerator.Current as PlistString;
 					if (plistString == null)
 					{
 						continue;
@@ -66,7 +66,7 @@ internal static class BadgingSettings
 					installedApplication.InitializeBaseProperties(ios.Id);
 					installedApplication.SetProfile(ios);
 					installedApplication.SetSourceType(ios.SourceType);
-					installedApplication.SetBundleIdentifier(plistString.GetValue());
+					installedApplication.SetBundleIdentifier(plistString.ToString());
 					InstalledApplication item = installedApplication;
 					item.SetSoftwareUpdateOSVersion(version != null ? version.ToString() : null);
 					ios.AddArtifact(item);

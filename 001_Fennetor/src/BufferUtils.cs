@@ -33,7 +33,7 @@ internal static class BufferUtils
         int offset) =>
         data?.Skip(offset).Take(count).ToArray() ?? new byte[0];
 
-    public static uint ReadUInt32(byte[] data, int offset) => data != null ? ByteReader.b(data, offset) : 0u;
+    public static uint ReadUInt32(byte[] data, int offset) => data != null ? EndianConverter.ReadUInt32LittleEndian(data, offset) : 0u;
 
     public static string ReadAsciiString(byte[] data,
         int count,
@@ -54,7 +54,7 @@ internal static class BufferUtils
         : string.Empty;
 
     public static ushort ReadUInt16(byte[] data,
-        int       offset) => data != null ? ByteReader.x(data, offset) : (ushort)0;
+        int       offset) => data != null ? EndianConverter.ReadUInt16LittleEndian(data, offset) : (ushort)0;
 }
 
 public static class RegistryValueParser

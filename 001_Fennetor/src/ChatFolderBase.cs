@@ -13,7 +13,7 @@ internal abstract class ChatFolderBase : MessengerSearcherBase
 
     protected bool IsChatFolder(DirectoryInfo profileDirectory)
     {
-        if (!profileDirectory.Name.EqualsEx(MessagesFolderName))
+        if (!NameMatcher.EqualsIgnoreCase(profileDirectory.Name, MessagesFolderName))
         {
             return false;
         }
@@ -26,7 +26,7 @@ internal abstract class ChatFolderBase : MessengerSearcherBase
         {
             return false;
         }
-        return profileDirectory.Name.EqualsEx(ArchiveFolderName);
+        return NameMatcher.EqualsIgnoreCase(profileDirectory.Name, ArchiveFolderName);
     }
 
     internal static IEnumerable<FileInfo> GetChatFiles(DirectoryInfo profileDirectory)

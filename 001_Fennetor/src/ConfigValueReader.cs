@@ -473,19 +473,19 @@ internal sealed class ConfigValueReader
 		case ExtendedValueKind.Unknown:
 			return null;
 		case ExtendedValueKind.Text:
-			return ConfigValueReader.SafeRead<sbyte>(bytes => (sbyte)ByteReader.a(bytes, 0L, (byte)bytes.Length), data);
+			return ConfigValueReader.SafeRead<sbyte>(bytes => (sbyte)EndianConverter.ReadBigEndianBytes(bytes, 0L, (byte)bytes.Length), data);
 		case ExtendedValueKind.Pointer:
-			return ConfigValueReader.SafeRead<short>(bytes => ByteReader.y(bytes, 0), data);
+			return ConfigValueReader.SafeRead<short>(bytes => EndianConverter.ReadInt16BigEndian(bytes, 0), data);
 		case ExtendedValueKind.Array:
-			return ConfigValueReader.SafeRead<int>(bytes => ByteReader.n(bytes, 0), data);
+			return ConfigValueReader.SafeRead<int>(bytes => EndianConverter.ReadInt24BigEndian(bytes, 0), data);
 		case ExtendedValueKind.Blob:
-			return ConfigValueReader.SafeRead<int>(bytes => ByteReader.r(bytes, 0), data);
+			return ConfigValueReader.SafeRead<int>(bytes => EndianConverter.ReadInt32BigEndian(bytes, 0), data);
 		case ExtendedValueKind.Integer:
-			return ConfigValueReader.SafeRead<long>(bytes => ByteReader.v(bytes, 0), data);
+			return ConfigValueReader.SafeRead<long>(bytes => EndianConverter.ReadInt48BigEndian(bytes, 0), data);
 		case ExtendedValueKind.Int64:
-			return ConfigValueReader.SafeRead<long>(bytes => ByteReader.k(bytes, 0), data);
+			return ConfigValueReader.SafeRead<long>(bytes => EndianConverter.ReadInt64BigEndian(bytes, 0), data);
 		case ExtendedValueKind.Float:
-			return ConfigValueReader.SafeRead<double>(bytes => ByteReader.p(bytes, 0), data);
+			return ConfigValueReader.SafeRead<double>(bytes => EndianConverter.ReadDoubleBigEndian(bytes, 0), data);
 		case ExtendedValueKind.Boolean:
 			return false;
 		case ExtendedValueKind.Date:

@@ -14,7 +14,7 @@ internal abstract class DatabaseProfileSource : MessengerSearcherAltBase
 
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo profileDirectory, FileInfo anchorFile, IList<string> anchorFileRelativeNames, int startProfileOrder, IList<IProfile> alreadyParsedProfiles, ITaskLogger exeVersion)
     {
-        if (!anchorFile.Name.EqualsEx(OwnerDbFileName))
+        if (!NameMatcher.EqualsIgnoreCase(anchorFile.Name, OwnerDbFileName))
             yield break;
         if (!profileDirectory.GetFileNames(HistoryDbFileName).Any())
             yield break;

@@ -18,7 +18,7 @@ internal sealed class DropboxProfile : CloudProfileBase
 		{
 			yield return new CloudFileProfile(CloudFileType.CloudFile, this, eventLocationDirectory.FullName, DisplayName)
 			{
-				EncryptedDataStatus = EncryptionStatus.Encrypted
+				EncryptedDataStatus = SortKind.Encrypted
 			};
 		}
 	}

@@ -49,7 +49,7 @@ internal sealed class Ed2kArtifactAnalyzer : TypedProfileBase<P2PArtifactProfile
 		}
 
 		string directoryPath = Path.GetDirectoryName(singleFile.FullName);
-		if (profiles.OfType<P2PArtifactProfile>().Any(p => p.k1() == ArtifactKind.Ed2k && NameMatcher.m(((Profile)p).Path, directoryPath))) {
+		if (profiles.OfType<P2PArtifactProfile>().Any(p => p.P2PArtifactType == ArtifactKind.Ed2k && NameMatcher.m(((Profile)p).Path, directoryPath))) {
 			yield break;
 		}
 

@@ -178,8 +178,8 @@ internal sealed class EntryFileCache : TableBase
 				loadedEntries[index + i] = null;
 				continue;
 			}
-			long offset = ByteReader.a(buffer, 0L, 8);
-			int pageNumber = (int)ByteReader.a(buffer, 8L, 4);
+			long offset = EndianConverter.ReadBigEndianBytes(buffer, 0L, 8);
+			int pageNumber = (int)EndianConverter.ReadBigEndianBytes(buffer, 8L, 4);
 			bool isDirty = Convert.ToBoolean(buffer[12]);
 			bool isPinned = Convert.ToBoolean(buffer[13]);
 			loadedEntries[index + i] = new PageRecord(pageNumber, offset, isDirty, isPinned);
@@ -235,8 +235,8 @@ internal sealed class EntryFileCache : TableBase
 						}
 					}
 					num = item.Item1;
-					byte[] array = ByteReader.l(item.Item2.Offset);
-					byte[] array2 = ByteReader.l(item.Item2.PageNumber);
+					byte[] array = EndianConverter.GetInt64BytesBigEndian(item.Item2.Offset);
+					byte[] array2 = EndianConverter.GetInt32BytesBigEndian(item.Item2.PageNumber);
 					byte value = Convert.ToByte(item.Item2.IsDirty);
 					byte value2 = Convert.ToByte(item.Item2.IsPinned);
 					fileStream.Write(array, 0, array.Length);
@@ -302,12 +302,12 @@ internal sealed class EntryFileCache : TableBase
 
 	private void CleanupTempFile()
 	{
-		FileMatcher.t(tempFilePath);
+		FileMatchHelper.t(tempFilePath);
 	}
 
 	private void ResetTempFile()
 	{
-		FileMatcher.t(tempFilePath);
+		FileMatchHelper.t(tempFilePath);
 	}
 
 	private void OnFlushRequested(object state)

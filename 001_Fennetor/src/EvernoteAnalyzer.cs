@@ -14,5 +14,5 @@ internal sealed class EvernoteAnalyzer : ProfileFinder<ApplicationProfile>
 	{
 	}
 
-	protected override ApplicationProfile CreateProfile(IVolume context, DirectoryInfo directory) => new ApplicationProfile(ApplicationType.Evernote, this, directory.FullName, get_DisplayName());
+	protected override ApplicationProfile CreateProfile(IVolume context, DirectoryInfo directory) => new ApplicationProfile(ApplicationType.Evernote, this, directory.FullName, DisplayName);
 }

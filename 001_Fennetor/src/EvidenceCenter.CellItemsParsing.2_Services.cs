@@ -112,22 +112,22 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 		options = scanOptions;
 		progress = progressSink;
 		fileName = name;
-		((JournalRecord)databaseHeader).Timestamp = (int)(databaseStream.Length / databaseHeader.Sequence);
+		((JournalRecord)databaseHeader).Timestamp = (int)(databaseStream.Length / ((JournalRecord)databaseHeader).Sequence);
 		int bufferSize = GetBufferSize(Header);
 		mainStream = new BufferedStream(databaseStream, bufferSize);
 		journalStream = NullSafeExtensions.IfNotNull<BufferedStream, Stream>(journalData, stream => new BufferedStream(stream, bufferSize));
 		pageReader = new PageReader(priorityLevel, scanOptions, progressSink, name);
-		int usableSize = GetUsableSize(databaseHeader.Sequence, databaseHeader.GetPageSize());
+		int usableSize = GetUsableSize(((JournalRecord)databaseHeader).Sequence, databaseHeader.GetPageSize());
 		int maxLocal = GetMaxLocal(usableSize);
 		int minLocal = GetMinLocal(databaseHeader.GetReadVersion(), usableSize);
-		payloadReader = new PayloadReader(databaseHeader.Sequence, usableSize, maxLocal, minLocal, scanOptions, progressSink, name);
+		payloadReader = new PayloadReader(((JournalRecord)databaseHeader).Sequence, usableSize, maxLocal, minLocal, scanOptions, progressSink, name);
 		if (type != JournalType.None)
 		{
 			journalHeader = SqliteFileParser.OpenJournalHeader(journalData, type);
 			if (journalHeader == null || !IsValidPageSize(journalHeader.Sequence))
 			{
 				journalHeader = CreateJournalHeader(type);
-				journalHeader.Sequence = databaseHeader.Sequence;
+				journalHeader.Sequence = ((JournalRecord)databaseHeader).Sequence;
 				journalHeader.Kind = 512;
 			}
 			int frameHeaderSize = GetFrameHeaderSize(type);
@@ -155,7 +155,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 		{
 			return null;
 		}
-		if (!IsValidPageSize(databaseHeader.Sequence))
+		if (!IsValidPageSize(((JournalRecord)databaseHeader).Sequence))
 		{
 			return null;
 		}
@@ -194,7 +194,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 			return true;
 		}
 		PageBase rootPage;
-		SQLiteErrorCode error = pageReader.ReadOverflowChain(mainStream, header, 1L, PageReadMode.Partial, out rootPage);
+		SQLiteErrorCode error = pageReader.ReadOverflowChain(mainStream, header, 1L, PageReader.PageReadMode.Partial, out rootPage);
 		if (error != SQLiteErrorCode.Success)
 		{
 			LogError(error);
@@ -210,7 +210,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 			if (!leafPage.IsFullRead)
 			{
 				PageBase fullPage;
-				pageReader.ReadOverflowChain(mainStream, header, leafPage.Number, PageReadMode.Full, out fullPage);
+				pageReader.ReadOverflowChain(mainStream, header, leafPage.Number, PageReader.PageReadMode.Full, out fullPage);
 				leafPage = (CellPage)fullPage;
 			}
 			IEnumerable<CellRecord> cells = payloadReader.ReadCells(mainStream, header, leafPage, frames);
@@ -237,7 +237,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 					}
 					else
 					{
-						pageReader.ReadOverflowChain(mainStream, header, page.Number, PageReadMode.Full, out fullPage);
+						pageReader.ReadOverflowChain(mainStream, header, page.Number, PageReader.PageReadMode.Full, out fullPage);
 					}
 					IEnumerable<CellRecord> cells = payloadReader.ReadCells(mainStream, header, (CellPage)fullPage, frames);
 					foundTables.AddRange(ParseTables(cells));
@@ -299,7 +299,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 				continue;
 			}
 			PageBase page;
-			if (pageReader.ReadFramePage(journalStream, journalHeader, frame, PageReadMode.Full, out page) != SQLiteErrorCode.Success)
+			if (pageReader.ReadFramePage(journalStream, journalHeader, frame, PageReader.PageReadMode.Full, out page) != SQLiteErrorCode.Success)
 			{
 				continue;
 			}
@@ -407,12 +407,12 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 		{
 			return true;
 		}
-		if (mainStream.Seek(extent.Offset(), System.IO.SeekOrigin.Begin) != extent.Offset())
+		if (mainStream.Seek(extent.Offset, System.IO.SeekOrigin.Begin) != extent.Offset)
 		{
 			return true;
 		}
-		byte[] data = new byte[extent.Length()];
-		if (mainStream.Read(data, 0, extent.Length()) != extent.Length())
+		byte[] data = new byte[extent.Length];
+		if (mainStream.Read(data, 0, extent.Length) != extent.Length)
 		{
 			return true;
 		}
@@ -473,11 +473,11 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 			SQLiteErrorCode error;
 			if (fromJournal)
 			{
-				error = pageReader.ReadOverflowChain(stream, pageHeader, frameNumber, PageReadMode.Full, out page);
+				error = pageReader.ReadOverflowChain(stream, pageHeader, frameNumber, PageReader.PageReadMode.Full, out page);
 			}
 			else
 			{
-				error = pageReader.ReadFramePage(stream, pageHeader, frame, PageReadMode.Full, out page);
+				error = pageReader.ReadFramePage(stream, pageHeader, frame, PageReader.PageReadMode.Full, out page);
 			}
 			if (error != SQLiteErrorCode.Success)
 			{
@@ -530,7 +530,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 	private void ReadTableRows(EntryFileCache table, IReadOnlyList<FrameRecordBase> frames)
 	{
 		PageBase rootPage;
-		SQLiteErrorCode error = pageReader.ReadOverflowChain(mainStream, header, (long)table.RootPageNumber, PageReadMode.Full, out rootPage);
+		SQLiteErrorCode error = pageReader.ReadOverflowChain(mainStream, header, (long)table.RootPageNumber, PageReader.PageReadMode.Full, out rootPage);
 		if (error == SQLiteErrorCode.Success)
 		{
 			error = ReadTablePage(table, rootPage);
@@ -592,7 +592,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 			if (!frame.Page.IsFullRead)
 			{
 				PageBase page;
-				if (pageReader.ReadFramePage(journalStream, journalHeader, frame, PageReadMode.Full, out page) != SQLiteErrorCode.Success)
+				if (pageReader.ReadFramePage(journalStream, journalHeader, frame, PageReader.PageReadMode.Full, out page) != SQLiteErrorCode.Success)
 				{
 					continue;
 				}
@@ -706,7 +706,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 			}
 			else
 			{
-				pageReader.ReadOverflowChain(mainStream, header, page.Number, PageReadMode.Full, out fullPage);
+				pageReader.ReadOverflowChain(mainStream, header, page.Number, PageReader.PageReadMode.Full, out fullPage);
 			}
 			HashSet<long> rowIds = new HashSet<long>();
 			int[] cellOffsets = ((CellPage)fullPage).l();
@@ -736,9 +736,9 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 
 	private static int GetBufferSize(SqliteHeader databaseHeader)
 	{
-		if (databaseHeader.Sequence <= 4096)
+		if (((JournalRecord)databaseHeader).Sequence <= 4096)
 		{
-			return databaseHeader.Sequence;
+			return ((JournalRecord)databaseHeader).Sequence;
 		}
 		return 4096;
 	}
@@ -763,7 +763,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 				continue;
 			}
 			byte[] rootPageData = cell.Value[3].Data;
-			table.RootPageNumber = (int)ByteReader.a(rootPageData, 0L, (byte)rootPageData.Length);
+			table.RootPageNumber = (int)EndianConverter.ReadBigEndianBytes(rootPageData, 0L, (byte)rootPageData.Length);
 			table.RelatedPages.Add(table.RootPageNumber);
 			result.Add(table);
 		}

@@ -46,10 +46,10 @@ internal abstract class ExtensionHeader
         }
         // Layout: two-byte size, two-byte version, four-byte signature, making up the eight bytes
         // checked above.
-        this.ExtensionSize = BinaryReaders.Current2().m(source, index);
+        this.ExtensionSize = EndianConverter.ReadUInt16LittleEndian(source, index);
         index += 2;
-        this.ExtensionVersion = BinaryReaders.Current2().m(source, index);
+        this.ExtensionVersion = EndianConverter.ReadUInt16LittleEndian(source, index);
         index += 2;
-        this.ExtensionSignature = BinaryReaders.Current2().x(source, index);
+        this.ExtensionSignature = EndianConverter.ReadUInt32LittleEndian(source, index);
     }
 }

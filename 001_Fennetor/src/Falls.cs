@@ -23,21 +23,21 @@ internal sealed class Falls : TypedProfileBase<RegistryProfile>
     {
         var name = file.Name;
 
-        if (name.EqualsIgnoreCase(data_ark))
+        if (NameMatcher.EqualsIgnoreCase(name, data_ark))
         {
-            if (dirInfo.Name.EqualsIgnoreCase(LockdownFolder))
+            if (NameMatcher.EqualsIgnoreCase(dirInfo.Name, LockdownFolder))
                 yield return new RegistryProfile(this, file, ProfileKind3.DataArk);
         }
-        else if (name.EqualsIgnoreCase(LastBuildPath))
+        else if (NameMatcher.EqualsIgnoreCase(name, LastBuildPath))
             yield return new RegistryProfile(this, file, ProfileKind3.LastBuildInfo);
-        else if (name.EqualsIgnoreCase(MedsUserPath))
+        else if (NameMatcher.EqualsIgnoreCase(name, MedsUserPath))
         {
-            if (dirInfo.Name.EqualsIgnoreCase(com_apple_locationd))
+            if (NameMatcher.EqualsIgnoreCase(dirInfo.Name, com_apple_locationd))
                 yield return new RegistryProfile(this, file, ProfileKind3.LocationdUser);
         }
-        else if (name.EqualsIgnoreCase(ConsolidatedDB2))
+        else if (NameMatcher.EqualsIgnoreCase(name, ConsolidatedDB2))
             yield return new RegistryProfile(this, file, ProfileKind3.ConsolidatedDatabase);
-        else if (name.EqualsIgnoreCase(CellularUsage))
+        else if (NameMatcher.EqualsIgnoreCase(name, CellularUsage))
             yield return new RegistryProfile(this, file, ProfileKind3.CellularUsageDatabase);
     }
     

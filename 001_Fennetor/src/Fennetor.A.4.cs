@@ -26,10 +26,10 @@ internal sealed class NameRecord : RecordEntry
             return;
         }
         int end = offset + base.Size;
-        uint kindValue = BinaryReaders.p().x(data, offset + 6);
-        ushort propertiesLength = BinaryReaders.p().m(data, offset + 10);
+        uint kindValue = EndianConverter.ReadUInt32LittleEndian(data, offset + 6);
+        ushort propertiesLength = EndianConverter.ReadUInt16LittleEndian(data, offset + 10);
         int position = offset + 12;
-        ushort nameLength = BinaryReaders.p().m(data, position);
+        ushort nameLength = EndianConverter.ReadUInt16LittleEndian(data, position);
         position += 2;
         if (nameLength <= 0)
         {
@@ -108,7 +108,7 @@ internal sealed class NameRecord : RecordEntry
             {
                 return;
             }
-            uint blockSize = BinaryReaders.p().x(data, position);
+            uint blockSize = EndianConverter.ReadUInt32LittleEndian(data, position);
             if (blockSize == 0)
             {
                 AppendMessage(ProfileHelper.TransformText("", 1) + NameMatcher.l(position));
@@ -133,7 +133,7 @@ internal sealed class NameRecord : RecordEntry
                 {
                     return;
                 }
-                uint entrySize = BinaryReaders.p().x(data, position);
+                uint entrySize = EndianConverter.ReadUInt32LittleEndian(data, position);
                 if (entrySize == 0)
                 {
                     AppendMessage(ProfileHelper.TransformText("", 1) + NameMatcher.l(position));
@@ -148,7 +148,7 @@ internal sealed class NameRecord : RecordEntry
                 {
                     return;
                 }
-                uint propertyId = BinaryReaders.p().x(data, position);
+                uint propertyId = EndianConverter.ReadUInt32LittleEndian(data, position);
                 position += 4;
                 if (propertyId != 10u && propertyId != 32u)
                 {
@@ -160,7 +160,7 @@ internal sealed class NameRecord : RecordEntry
                 {
                     return;
                 }
-                NameFlags flags = (NameFlags)BinaryReaders.p().m(data, position);
+                NameFlags flags = (NameFlags)EndianConverter.ReadUInt16LittleEndian(data, position);
                 position += 4;
                 string value = string.Empty;
                 if (flags == NameFlags.Compact)
@@ -221,7 +221,7 @@ internal sealed class NameRecord : RecordEntry
             {
                 return;
             }
-            if (BinaryReaders.p().x(data, signaturePosition) == 3203334148u)
+            if (EndianConverter.ReadUInt32LittleEndian(data, signaturePosition) == 3203334148u)
             {
                 recordStart = position;
             }
@@ -229,7 +229,7 @@ internal sealed class NameRecord : RecordEntry
             {
                 return;
             }
-            int size = BinaryReaders.p().m(data, position);
+            int size = EndianConverter.ReadUInt16LittleEndian(data, position);
             position += (size > 0) ? size : 4;
         }
         if (recordStart < 0)

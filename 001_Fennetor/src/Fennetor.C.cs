@@ -25,13 +25,13 @@ internal class StringPairRecord : RecordEntry
         int position = offset + 20;
         if (RecordEntry.MatchesTypeCodeFour(length, position))
         {
-            uint size = BinaryReaders.p().x(data, position);
+            uint size = EndianConverter.ReadUInt32LittleEndian(data, position);
             firstValue = ReadValue(data, position, size);
             base.Name = GetFirstValue();
             position = position + (int)size + 20;
             if (RecordEntry.MatchesTypeCodeFour(length, position))
             {
-                size = BinaryReaders.p().x(data, position);
+                size = EndianConverter.ReadUInt32LittleEndian(data, position);
                 secondValue = ReadValue(data, position, size);
             }
         }

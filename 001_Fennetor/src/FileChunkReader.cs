@@ -113,10 +113,10 @@ public sealed class FileChunkReader : IItemSource, IItemObserver, System.IDispos
                         // A new sender for each region keeps every Action bound to its own buffer.
                         ChunkSender ajtVar = new ChunkSender();
                         ajtVar.Owner = this;
-                        SetPosition(current.Offset());
-                        ajtVar.Data = new byte[current.Length()];
-                        fileStream.Seek(Position());
-                        fileStream.Read(ajtVar.Data, current.Length());
+                        SetPosition(current.Offset);
+                        ajtVar.Data = new byte[current.Length];
+                        fileStream.Seek(Position(), System.IO.SeekOrigin.Begin);
+                        fileStream.Read(ajtVar.Data, 0, current.Length);
                         ExceptionHelper.SafeLoggedHandler((Fennetor.Core.Logging.IBasicLogger)logger, new Action(ajtVar.Send), null, null, false);
                         ReportProgress(num, 0.0);
                         num++;
@@ -131,8 +131,8 @@ public sealed class FileChunkReader : IItemSource, IItemObserver, System.IDispos
                         ajuVar.Owner = this;
                         ajuVar.Data = new byte[current2.Length];
                         SetPosition(current2.Offset);
-                        fileStream.Seek(Position());
-                        fileStream.Read(ajuVar.Data, current2.Length);
+                        fileStream.Seek(Position(), System.IO.SeekOrigin.Begin);
+                        fileStream.Read(ajuVar.Data, 0, current2.Length);
                         ExceptionHelper.SafeLoggedHandler((Fennetor.Core.Logging.IBasicLogger)logger, new Action(ajuVar.Send), null, null, false);
                         ReportProgress(num, 0.0);
                         num++;

@@ -54,9 +54,9 @@ internal class FileEntry2 : RecordEntry
         if (ByteArrayHelper.IsOutOfRange(value, this.Offset + EmbAttributesIndex, 2)) return;
 
         TypeCode = value[this.Offset + EmbClassIndex];
-        Size = BinaryReaders.Current2.ReadUInt32(value, this.Offset + EmbFileSizeIndex);
-        ModificationTime = ToDateTime(BinaryReaders.Current2.ReadUInt32(value, this.Offset + EmbModificationIndex));
-        Attributes = BinaryReaders.Current2.ReadUInt16(value, this.Offset + EmbAttributesIndex);
+        Size = EndianConverter.ReadUInt32LittleEndian(value, this.Offset + EmbFileSizeIndex);
+        ModificationTime = ToDateTime(EndianConverter.ReadUInt32LittleEndian(value, this.Offset + EmbModificationIndex));
+        Attributes = EndianConverter.ReadUInt16LittleEndian(value, this.Offset + EmbAttributesIndex);
 
         if (Type != EntryType.Extra && Type != EntryType.Meta)
         {

@@ -69,13 +69,13 @@ internal sealed class FileRecord : ExtensionHeader
         }
         // The first timestamp after the header becomes AccessedAt and the second becomes
         // CreatedAt.
-        AccessedAt = new DateTime?(RecordEntry.l(BinaryReaders.Current2().x(source, index)));
+        AccessedAt = new DateTime?(RecordEntry.l(EndianConverter.ReadUInt32LittleEndian(source, index)));
         index += 4;
         if (ByteArrayHelper.IsOutOfRange(source, index, 4))
         {
             return;
         }
-        CreatedAt = new DateTime?(RecordEntry.l(BinaryReaders.Current2().x(source, index)));
+        CreatedAt = new DateTime?(RecordEntry.l(EndianConverter.ReadUInt32LittleEndian(source, index)));
         index += 4;
         // Two bytes are skipped without being read or range-checked.
         index += 2;
@@ -94,7 +94,7 @@ internal sealed class FileRecord : ExtensionHeader
             {
                 return;
             }
-            Code = new int?(BinaryReaders.Current2().m(source, index));
+            Code = new int?(EndianConverter.ReadUInt16LittleEndian(source, index));
             index += 2;
             // Eight bytes follow Code and are skipped unread.
             index += 8;
@@ -107,7 +107,7 @@ internal sealed class FileRecord : ExtensionHeader
                 return;
             }
             // A value of zero means no title is decoded, whatever the version.
-            titleMarker = BinaryReaders.Current2().m(source, index);
+            titleMarker = EndianConverter.ReadUInt16LittleEndian(source, index);
             index += 2;
         }
         // Versions 9 and above skip four more bytes, on top of the four skipped from version 8.
@@ -138,8 +138,8 @@ internal sealed class FileRecord : ExtensionHeader
     /// </summary>
     private static ulong GetRuns(byte[] data, int offset)
     {
-        uint num = BinaryReaders.Current2().x(data, offset);
-        ushort num2 = BinaryReaders.Current2().m(data, offset + 4);
+        uint num = EndianConverter.ReadUInt32LittleEndian(data, offset);
+        ushort num2 = EndianConverter.ReadUInt16LittleEndian(data, offset + 4);
         if (num2 == 0)
         {
             return num;

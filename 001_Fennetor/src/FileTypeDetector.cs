@@ -106,7 +106,7 @@ internal static class FileTypeDetector
                 return null;
             }
             byte[] header = new byte[19];
-            if (stream.Read(header, 19) != 19)
+            if (stream.Read(header, 0, 19) != 19)
             {
                 return null;
             }

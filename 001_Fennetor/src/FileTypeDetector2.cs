@@ -771,7 +771,7 @@ public static class FileTypeDetector2
             using (FileStream stream = File.OpenRead())
             {
                 byte[] buffer = new byte[ReadLength];
-                int read = stream.Read(buffer, ReadLength);
+                int read = stream.Read(buffer, 0, ReadLength);
                 found = read <= 0 ? false : NameMatcher.IndexOf(TextEncoding.GetString(buffer, 0, read), SearchText, 0) >= 0;
             }
 

@@ -221,8 +221,8 @@ public sealed class FolderSearchTask : ProfileSearcher
 
                 bool matched = false;
                 Picture picture = new Picture();
-                ((DbFile)picture).p(imageProfile.Path);
-                ((DbFile)picture).l(ArtifactFileMode.File);
+                ((DbFile)picture).FilePath = imageProfile.Path;
+                ((DbFile)picture).ArtifactFileMode = ArtifactFileMode.File;
                 using (IBitmapSession loader = analysisContext.Value.CreateFromPicture(picture))
                 {
                     // matched stays false when no loader is returned or it reports failure.

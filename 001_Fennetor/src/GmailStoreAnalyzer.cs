@@ -27,7 +27,7 @@ internal sealed class GmailStoreAnalyzer : MailProfileSearcherBase
 
 	internal static string GetFilePath(FileInfo file)
 	{
-		return lk.p(lk.a(file.Name, ProfileHelper.TransformText("", 19), StringComparison.InvariantCulture), ProfileHelper.TransformText("", 19), StringComparison.InvariantCulture);
+		return NameMatcher.p(NameMatcher.a(file.Name, ProfileHelper.TransformText("", 19), StringComparison.InvariantCulture), ProfileHelper.TransformText("", 19), StringComparison.InvariantCulture);
 	}
 
 	public override AnalyzerVersion Version

@@ -29,7 +29,7 @@ internal sealed class GraphServiceCacheAnalyzer : ProfileSearcherBase<Applicatio
 	{
 		if (NameMatcher.m("app_graph_service_cache", directory.Name))
 		{
-			yield return new ApplicationProfile(ApplicationType.FacebookMessenger, this, directory.FullName, get_DisplayName(), context.Id, get_DisplayName(), false);
+			yield return new ApplicationProfile(ApplicationType.FacebookMessenger, this, directory.FullName, DisplayName, context.Id, DisplayName, false);
 		}
 	}
 }

@@ -25,18 +25,18 @@ internal static class ImProfileFactory
       {
          string[] value2 = new string[]
          {
-            contact.xx(),
-            contact.xb(),
-            contact.xp(),
-            contact.xw(),
-            contact.xj(),
-            contact.x5(),
-            contact.xr(),
-            contact.xy()
+            contact.Uin,
+            contact.Phone1,
+            contact.Phone2,
+            contact.PhoneHome,
+            contact.PhoneOffice,
+            contact.Email,
+            contact.Email2,
+            contact.Nick
          };
          if (value2.Any((string s) => !string.IsNullOrEmpty(s)))
          {
-            value = contact.tt();
+            value = contact.DisplayName;
          }
       }
       else

@@ -26,7 +26,7 @@ internal sealed class MailProfileSearcher : TypedProfileBase<MailProfile>, IMail
         {
             yield break;
         }
-        if (processedRoots.Any(path => FileMatcher.l(path, directory)))
+        if (processedRoots.Any(path => FileMatchHelper.l(path, directory)))
         {
             yield break;
         }

@@ -11,7 +11,7 @@ internal sealed class MetadataCloudAnalyzer : CloudFileAnalyzerBase
 		get
 		{
 			ProfileSearchHeuristic profileSearchHeuristic = ProfileSearchHeuristic.CreateFilenameBased(ProfileHelper.TransformText(string.Empty, 7));
-			profileSearchHeuristic.Headers.Add(DatabaseFileChecker.SqliteHeader);
+			profileSearchHeuristic.Headers.Add(SqliteHeaderCheck.SqliteHeader);
 			return profileSearchHeuristic;
 		}
 	}

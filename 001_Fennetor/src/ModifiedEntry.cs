@@ -37,7 +37,7 @@ internal sealed class ModifiedEntry : RecordEntry
         int pos = offset;
         if (!ByteArrayHelper.IsOutOfRange(value, pos, 2))
         {
-            Size = BinaryReaders.Current2.ReadUInt16(value, pos);
+            Size = EndianConverter.ReadUInt16LittleEndian(value, pos);
             pos += 4;
         }
         else
@@ -45,7 +45,7 @@ internal sealed class ModifiedEntry : RecordEntry
 
         if (!ByteArrayHelper.IsOutOfRange(value, pos, 4))
         {
-            ModificationTime = ToDateTime(BinaryReaders.Current2.ReadUInt32(value, pos));
+            ModificationTime = ToDateTime(EndianConverter.ReadUInt32LittleEndian(value, pos));
             pos += 4;
         }
         else
@@ -53,7 +53,7 @@ internal sealed class ModifiedEntry : RecordEntry
 
         if (!ByteArrayHelper.IsOutOfRange(value, pos, 2))
         {
-            Attributes = BinaryReaders.Current2.ReadUInt16(value, pos);
+            Attributes = EndianConverter.ReadUInt16LittleEndian(value, pos);
             pos += 2;
         }
         else

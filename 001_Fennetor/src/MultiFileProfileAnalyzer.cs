@@ -24,7 +24,7 @@ internal sealed class MultiFileProfileAnalyzer : ProfileBase
 		ApplicationProfile profile = base.LoadProfile(context, file, directory);
 		if (profile != null)
 		{
-			profile.EncryptedDataStatus = EncryptionStatus.Encrypted;
+			profile.EncryptedDataStatus = SortKind.Encrypted;
 		}
 		return profile;
 	}

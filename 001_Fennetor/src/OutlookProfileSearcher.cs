@@ -79,7 +79,7 @@ internal sealed class OutlookProfileSearcher : MailProfileSearcherBase
 
     private bool IsAnOutlookFile(FileInfo file)
     {
-        if (OUTLOOK_EXTENSIONS.Contains(file.Extension) && FileMatcher.IsBinaryHeader(file, OUTLOOK_HEADERS))
+        if (OUTLOOK_EXTENSIONS.Contains(file.Extension) && FileMatchHelper.IsBinaryHeader(file, OUTLOOK_HEADERS))
             return true;
         return false;
     }

@@ -214,7 +214,7 @@ internal sealed class PageReader {
         if (pageNumber == 2L) {
             return true;
         }
-        int entriesPerPage = sqliteHeader.Sequence / 5;
+        int entriesPerPage = ((JournalRecord)sqliteHeader).Sequence / 5;
         if (pageNumber <= entriesPerPage) {
             return false;
         }

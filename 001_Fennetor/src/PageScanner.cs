@@ -9,6 +9,7 @@ using Fennetor.IO.Handles;
 using Fennetor.IO.Model;
 using EvidenceCenter;
 using EvidenceCenter.Base;
+using Sm;
 
 public class PageScanner : DirectoryWalker
 {
@@ -65,7 +66,7 @@ public class PageScanner : DirectoryWalker
             return false;
         if (!directory.Exists)
             return true;
-        return !this.VisitRecursive(directory, ProfileResolver.l(), ref counter, new Stack<ulong>()).Found;
+        return !this.VisitRecursive(directory, 0, ref counter, new Stack<ulong>()).Found;
     }
 
     private VisitResult VisitRecursive(DirectoryInfo directory, int depth, ref int counter, Stack<ulong> visited)

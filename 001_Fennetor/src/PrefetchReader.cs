@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Fennetor.A;
 
 public static class PrefetchReader
 {

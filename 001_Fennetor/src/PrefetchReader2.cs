@@ -254,12 +254,12 @@ public abstract class PrefetchReader2 : IRecordSource
 
             var referenceOffset = 8;
             var reference = new byte[8];
-            while (referenceOffset < references.Length && this.GetItems.Last().Volumes.Count < referencesCount)
+            while (referenceOffset < references.Length && this.GetItems.Last().Volumes().Count < referencesCount)
             {
                 if (referenceOffset + 8 > references.Length) break;
 
                 Buffer.BlockCopy(references, referenceOffset, reference, 0, 8);
-                this.GetItems.Last().Volumes.Add(new FileReference(reference));
+                this.GetItems.Last().Volumes().Add(new FileReference(reference));
                 referenceOffset += 8;
             }
 
@@ -286,7 +286,7 @@ public abstract class PrefetchReader2 : IRecordSource
                 if (directoryOffset + directoryLength > directories.Length) return false;
 
                 var directory = Encoding.Unicode.GetString(directories, directoryOffset, directoryLength).Trim('\0');
-                this.GetItems.Last().References.Add(directory);
+                this.GetItems.Last().References().Add(directory);
                 directoryOffset += directoryLength;
             }
         }

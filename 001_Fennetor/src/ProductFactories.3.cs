@@ -87,7 +87,7 @@ public static partial class ProductFactories
 
     internal IProfileSearchStrategy CreateVariant14()
     {
-      return new ShareFileProfileSearcher();
+      return new EvidenceCenter.Analyzers.P2P.ShareFileProfileSearcher();
     }
 
     internal IProfileSearchStrategy CreateVariant15()

@@ -64,7 +64,7 @@ internal abstract class ProfileAnalyzerBase : AnalysisTaskBase, IProfileOperatio
         if (profile == null)
             return;
 
-        if (profile.EncryptedDataStatus == EncryptionStatus.Encrypted)
+        if (profile.EncryptedDataStatus == SortKind.Encrypted)
             return;
 
         switch (profile.HistoryStatus)

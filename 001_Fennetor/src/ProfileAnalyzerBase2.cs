@@ -43,13 +43,13 @@ internal abstract class ProfileAnalyzerBase2<T0, T1, T2> : ProfileWrapper2<T0>, 
 	{
 		if (profile == null)
 		{
-			ErrorTracker.FailureOccurred();
+			StatusAccumulator.FailureOccurred();
 			((IBasicLogger)options).LogError(ProfileHelper.Format("\x6c86", 10), Array.Empty<object>());
 			return;
 		}
 		if (!(profile is T2))
 		{
-			ErrorTracker.FailureOccurred();
+			StatusAccumulator.FailureOccurred();
 			((IBasicLogger)options).LogError(ProfileHelper.Format("\x7081", 10), new object[]
 			{
 				typeof(T2).Name,
@@ -58,7 +58,7 @@ internal abstract class ProfileAnalyzerBase2<T0, T1, T2> : ProfileWrapper2<T0>, 
 			return;
 		}
 		this.Attach((T2)profile, options, default(T1));
-		ExceptionHelper.SafeLoggedHandler((IBasicLogger)options, () => handler(this.CancelProcess), ErrorTracker.FailureOccurred, null);
+		ExceptionHelper.SafeLoggedHandler((IBasicLogger)options, () => handler(this.CancelProcess), StatusAccumulator.FailureOccurred, null);
 	}
 
 	protected void Attach(T2 profile, ITaskLogger options, T1 store = null)
@@ -113,7 +113,7 @@ internal abstract class ProfileAnalyzerBase2<T0, T1, T2> : ProfileWrapper2<T0>, 
 		Action<T2> handler;
 		if (Profile.l(profile))
 		{
-			profile.EncryptedDataStatus = EncryptionStatus.Encrypted;
+			profile.EncryptedDataStatus = SortKind.Encrypted;
 			handler = new Action<T2>(this.CurrentTask);
 		}
 		else
@@ -163,7 +163,7 @@ internal abstract class ProfileAnalyzerBase2<T0, T1, T2> : ProfileWrapper2<T0>, 
 						analyzer.RemoveUpdated(new UpdateHandler(this.FireUpdate));
 					}
 				}
-			}, ErrorTracker.FailureOccurred, null);
+			}, StatusAccumulator.FailureOccurred, null);
 			analyzer.Status = analyzer.StatusAccumulator.Status;
 			ProfileCollector2.l(current, analyzer.Status);
 		}

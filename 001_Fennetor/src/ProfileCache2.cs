@@ -25,7 +25,7 @@ public class ProfileCache2 : ProfileSession
 
 	public new ProfileWithOwner Parent()
 	{
-		return (ProfileWithOwner)ActiveProfile();
+		return (ProfileWithOwner)ActiveProfile;
 	}
 
 	public new IReadOnlyDictionary<string, Contact> Logger()
@@ -46,9 +46,9 @@ public class ProfileCache2 : ProfileSession
 			origin = record.CreateOrigin(table, details);
 		}
 		RegisterArtifact(contact, origin);
-		if (IsOwnerId(contact.x9()))
+		if (IsOwnerId(contact.Uin))
 		{
-			Parent().l(contact, origin);
+			Parent().SaveContact(contact, origin);
 		}
 	}
 
@@ -75,7 +75,7 @@ public class ProfileCache2 : ProfileSession
 	private void RegisterContact(Contact contact)
 	{
 		ArtifactOrigin origin = null;
-		if (base.OwnsProfile())
+		if (base.OwnsProfile)
 		{
 			origin = DbFile.l(Parent());
 		}
@@ -96,9 +96,9 @@ public class ProfileCache2 : ProfileSession
 		{
 			RelatedFileSet.l(contact, origin);
 		}
-		if (!contacts.ContainsKey(contact.x9()))
+		if (!contacts.ContainsKey(contact.Uin))
 		{
-			contacts.Add(contact.x9(), contact);
+			contacts.Add(contact.Uin, contact);
 		}
 	}
 
@@ -108,9 +108,9 @@ public class ProfileCache2 : ProfileSession
 		{
 			conversationThreads.Add(threadId, thread);
 		}
-		if (!Parent().y())
+		if (!Parent().HasThreads)
 		{
-			Parent().a();
+			Parent().HasThreads = true;
 		}
 	}
 
@@ -206,7 +206,7 @@ public class ProfileCache2 : ProfileSession
 		}
 		if (IsOwnerId(id))
 		{
-			return Parent().e();
+			return Parent().ProfileOwner;
 		}
 		if (contacts.TryGetValue(id, out var value))
 		{
@@ -238,19 +238,19 @@ public class ProfileCache2 : ProfileSession
 
 	private bool IsOwnerId(string id)
 	{
-		Contact owner = Parent().e();
+		Contact owner = Parent().ProfileOwner;
 		if (owner != null)
 		{
-			return id.Equals(owner.x9());
+			return id.Equals(owner.Uin);
 		}
 		return false;
 	}
 
 	public void RegisterArtifact(ItemRecord input, ArtifactOrigin origin = null)
 	{
-		string oldId = Parent().t();
-		string newId = input.z();
-		Parent().l(input, origin);
+		string oldId = Parent().OwnerUin;
+		string newId = input.Title;
+		Parent().SaveFromRecord(input, origin);
 		if (NameMatcher.m(newId, oldId))
 		{
 			return;
@@ -259,22 +259,22 @@ public class ProfileCache2 : ProfileSession
 		{
 			contacts.Remove(oldId);
 		}
-		contacts[newId] = Parent().e();
+		contacts[newId] = Parent().ProfileOwner;
 	}
 
 	public void AddRecord(string id, string name)
 	{
 		ItemRecord input = new ItemRecord();
-		input.n(id);
-		input.b(name);
+		input.Title = id;
+		input.Code = name;
 		RegisterArtifact(input, null);
 	}
 
 	public IEnumerable<Contact> LoadContacts(IDbTransaction transaction, List<DbFile> files, List<Contact> loaded, EvidenceWriter store, bool saveFiles = true)
 	{
 		List<Contact> list = contacts.Values.ToList();
-		Contact owner = Parent().e();
-		if (owner != null && !contacts.ContainsKey(owner.x9()))
+		Contact owner = Parent().ProfileOwner;
+		if (owner != null && !contacts.ContainsKey(owner.Uin))
 		{
 			list.Add(owner);
 		}

@@ -17,7 +17,7 @@ public static class ProfileHelper
             return null;
         }
 
-        int code = ProfileTypeResolver.l(A_0);
+        int code = A_0.DataTypeInfoId;
         if (code <= 0)
         {
             return null;

@@ -57,7 +57,7 @@ internal sealed class ProfileScanner3 : MessengerSearcherAltBase
         /* USER CODE AVAILABLE */
          if (!NameMatcher.i(f.Name, LOG_EXTENSION))
              return false;
-         return FileMatcher.l(f, sqlitePrefixBytes);
+         return FileMatchHelper.l(f, sqlitePrefixBytes);
         /* USER CODE AVAILABLE */
     }
     

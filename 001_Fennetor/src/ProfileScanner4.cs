@@ -40,7 +40,7 @@ internal sealed class ProfileScanner4 : MessengerSearcherAltBase
 
     private bool IsMirandaDatabase(FileInfo file)
     {
-        return FileMatcher.l(file, Signature);
+        return FileMatchHelper.l(file, Signature);
     }
 
     private string GetInstallDirectory()

@@ -259,7 +259,7 @@ internal abstract class ProfileSearchBase2<TProfile> : TypedProfileBase<TProfile
 		// A file shorter than the header fails the short read and does not match.
 		if (((Stream)stream).Read(array, 0, array.Length) == array.Length)
 		{
-			return ByteReader.l(array, header);
+			return EndianConverter.ArraysEqual(array, header);
 		}
 		return false;
 	}

@@ -14,13 +14,13 @@ internal static class ReaderMapper
     {
         Guard.ThrowIfFalse<ArgumentNullException>(reader != null);
         var result = Activator.CreateInstance<T>();
-        GetColumnBindings<T>(reader.Columns(), reader.DatabaseFile().FullName).ForEach(delegate (ColumnBinding binding)
+        GetColumnBindings<T>(reader.Columns, reader.DatabaseFile.FullName).ForEach(delegate (ColumnBinding binding)
         {
             MemberInfoExtensions.SetMemberValue(binding.Member, result, ReadColumnValue(options, reader, binding.Column, binding.MemberType));
         });
-        SetMemberValue(result, nameof(lfz.l), reader.Origin());
-        SetMemberValue(result, nameof(lfz.p), reader.CurrentOffset());
-        SetMemberValue(result, nameof(lfz.ld), reader.CurrentRecordLength());
+        SetMemberValue(result, nameof(lfz.l), reader.Origin);
+        SetMemberValue(result, nameof(lfz.p), reader.CurrentOffset);
+        SetMemberValue(result, nameof(lfz.ld), reader.CurrentRecordLength);
         SetMemberValue(result, nameof(lfz.le), reader.CurrentRowId());
         SetMemberValue(result, nameof(lfz.lf), reader.CurrentIndexInTable());
         return result;
@@ -81,7 +81,7 @@ internal static class ReaderMapper
         Type targetType = type;
         try
         {
-            if (reader.IsDBNull(column.i()))
+            if (reader.IsDBNull(column.Ordinal))
             {
                 result = null;
             }
@@ -89,43 +89,43 @@ internal static class ReaderMapper
             {
                 if (typeof(bool) == targetType)
                 {
-                    result = reader.GetBoolean(column.i());
+                    result = reader.GetBoolean(column.Ordinal);
                 }
                 else if (typeof(short) == targetType)
                 {
-                    result = reader.GetInt16(column.i());
+                    result = reader.GetInt16(column.Ordinal);
                 }
                 else if (typeof(int) == targetType)
                 {
-                    result = reader.GetInt32(column.i());
+                    result = reader.GetInt32(column.Ordinal);
                 }
                 else if (typeof(long) == targetType)
                 {
-                    result = reader.GetInt64(column.i());
+                    result = reader.GetInt64(column.Ordinal);
                 }
                 else if (typeof(DateTime) == targetType)
                 {
-                    result = reader.GetDateTime(column.i());
+                    result = reader.GetDateTime(column.Ordinal);
                 }
                 else if (typeof(float) == targetType)
                 {
-                    result = reader.GetFloat(column.i());
+                    result = reader.GetFloat(column.Ordinal);
                 }
                 else if (typeof(double) == targetType)
                 {
-                    result = reader.GetDouble(column.i());
+                    result = reader.GetDouble(column.Ordinal);
                 }
                 else if (typeof(string) == targetType)
                 {
-                    result = reader.GetString(column.i());
+                    result = reader.GetString(column.Ordinal);
                 }
                 else if (typeof(byte[]) == targetType)
                 {
-                    result = ConvertValue<byte[]>(reader.GetValue(column.i()));
+                    result = ConvertValue<byte[]>(reader.GetValue(column.Ordinal));
                 }
                 else
                 {
-                    result = ConvertValue<object>(reader.GetValue(column.i()));
+                    result = ConvertValue<object>(reader.GetValue(column.Ordinal));
                 }
             }
         }
@@ -134,7 +134,7 @@ internal static class ReaderMapper
             result = null;
             if (options != null)
             {
-                ((IBasicLogger)options).Trace("red            Database metadata reading (XS_DB_SQLITE_001)", new object[] { ex, reader.DatabaseFile().FullName });
+                ((IBasicLogger)options).Trace("red            Database metadata reading (XS_DB_SQLITE_001)", new object[] { ex, reader.DatabaseFile.FullName });
             }
         }
         catch (Exception ex)
@@ -142,7 +142,7 @@ internal static class ReaderMapper
             result = null;
             if (options != null)
             {
-                ((IBasicLogger)options).Trace("red            Database metadata reading (XS_DB_SQLITE_001)", new object[] { ex, reader.DatabaseFile().FullName });
+                ((IBasicLogger)options).Trace("red            Database metadata reading (XS_DB_SQLITE_001)", new object[] { ex, reader.DatabaseFile.FullName });
             }
         }
 

@@ -5,7 +5,7 @@ internal sealed class RecentsAnalyzer : MailProfileSearcherBase {
         get {
             int stringKey = 0;
             EvidenceCenter.Base.Analyzers.ProfileSearchHeuristic profileSearchHeuristic = EvidenceCenter.Base.Analyzers.ProfileSearchHeuristic.CreateFilenameBased(ProfileHelper.TransformText("", stringKey));
-            ((System.Collections.Generic.ICollection<byte[]>)profileSearchHeuristic.Headers).Add(DatabaseFileChecker.l);
+            ((System.Collections.Generic.ICollection<byte[]>)profileSearchHeuristic.Headers).Add(SqliteHeaderCheck.SqliteHeader);
             return profileSearchHeuristic;
         }
     }

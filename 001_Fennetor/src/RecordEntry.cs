@@ -187,7 +187,7 @@ public partial class RecordEntry
         {
             return;
         }
-        Size = (int)BinaryReaders.Current2().m(A_0, Offset);
+        Size = (int)EndianConverter.ReadUInt16LittleEndian(A_0, Offset);
         Type = (RecordEntry.EntryType)A_0[Offset + 2];
         Children = new List<ExtensionHeader>();
     }
@@ -311,7 +311,7 @@ public partial class RecordEntry
         {
             return false;
         }
-        A_2 = BinaryReaders.Current2().m(A_0, A_1);
+        A_2 = EndianConverter.ReadUInt16LittleEndian(A_0, A_1);
         if (A_2 < 3)
         {
             return false;

@@ -39,7 +39,7 @@ internal sealed class SearchDataAnalyzer : TypedProfileBase<P2PArtifactProfile>
 		if (isHashFile)
 		{
 			string directoryName = Path.GetDirectoryName(file.FullName);
-			bool alreadyAdded = Enumerable.Any<P2PArtifactProfile>(Enumerable.OfType<P2PArtifactProfile>(profiles), (P2PArtifactProfile profile) => profile.k1() == ArtifactKind.Shareaza && NameMatcher.m(profile.Path, directoryName));
+			bool alreadyAdded = Enumerable.Any<P2PArtifactProfile>(Enumerable.OfType<P2PArtifactProfile>(profiles), (P2PArtifactProfile profile) => profile.P2PArtifactType == ArtifactKind.Shareaza && NameMatcher.m(profile.Path, directoryName));
 			if (alreadyAdded)
 			{
 				yield break;

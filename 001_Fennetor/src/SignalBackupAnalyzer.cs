@@ -26,7 +26,7 @@ internal sealed class SignalBackupAnalyzer : MessengerSearcherAltBase
             yield break;
 
         var profile = ImProfileFactory.CreateFromFile(this, keyFile, context, "", "", "", "");
-        profile.EncryptedDataStatus = EncryptionStatus.Present;
+        profile.EncryptedDataStatus = SortKind.Present;
         yield return profile;
     }
 

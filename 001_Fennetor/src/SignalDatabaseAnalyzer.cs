@@ -30,7 +30,7 @@ internal sealed class SignalDatabaseAnalyzer : MessengerSearcherAltBase
             yield break;
 
         var profile = ImProfileFactory.CreateFromFile(this, keyFile, context, "", "", "", "");
-        profile.EncryptedDataStatus = EncryptionStatus.Present;
+        profile.EncryptedDataStatus = SortKind.Present;
         yield return profile;
     }
 

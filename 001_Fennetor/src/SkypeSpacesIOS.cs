@@ -39,7 +39,7 @@ abstract class SharedDataProfileSourceBase : MessengerSearcherAltBase
         {
             return false;
         }
-        ArtifactRecord value;
+        PlistObject value;
         if (!plist.TryGetValue(ProfileHelper.TransformText("", 1), out value))
         {
             return false;

@@ -52,7 +52,7 @@ public static class SqliteConnectionHelper {
     public static SQLiteConnection OpenWithJulianDay(string path, string dateTimeFormat = "JulianDay") {
         return ExceptionHelper.SafeLoggedHandler<SQLiteConnection>(AppServices.PrimaryStore, (Func<SQLiteConnection>)(() => {
             using (FileInfo DbFile = FileInfoModel.Create(path, 0uL, 0uL)) {
-                if (!DatabaseFileChecker.l(DbFile))
+                if (!SqliteHeaderCheck.IsSqliteFile(DbFile))
                     return (SQLiteConnection)null;
                 return CreateConnection(DbFile, dateTimeFormat);
             }

@@ -1085,8 +1085,8 @@ public sealed class SqliteDataReader : DbDataReader
 		byte[] buffer = new byte[extent.Length];
 		lock (this._sync)
 		{
-			stream.Seek(extent.Offset);
-			stream.Read(buffer, extent.Length);
+			stream.Seek(extent.Offset, System.IO.SeekOrigin.Begin);
+			stream.Read(buffer, 0, extent.Length);
 			return new MemoryByteProvider(buffer);
 		}
 	}

@@ -152,11 +152,11 @@ public class SqliteDatabase2 : IDisposable
 		}
 		catch (SQLiteException e)
 		{
-			Trace(ProfileHelper.TransformText("", 16), e, reader.DatabaseFile().FullName);
+			Trace(ProfileHelper.TransformText("", 16), e, reader.DatabaseFile.FullName);
 		}
 		catch (System.Exception e)
 		{
-			Trace(ProfileHelper.TransformText("", 16), e, reader.DatabaseFile().FullName);
+			Trace(ProfileHelper.TransformText("", 16), e, reader.DatabaseFile.FullName);
 		}
 
 		return null;
@@ -377,7 +377,7 @@ public class SqliteDatabase2 : IDisposable
 
 		try
 		{
-			if (!DatabaseFileChecker.l(stream))
+			if (!SqliteHeaderCheck.IsSqliteFile(stream))
 			{
 				TraceTo(logger, ProfileHelper.TransformText("", 18), path);
 
@@ -429,7 +429,7 @@ public class SqliteDatabase2 : IDisposable
 	{
 		if (reader != null)
 		{
-			return reader.Tables()
+			return reader.Tables
 						 .Any(table => tableName.Equals(table.b()));
 		}
 
@@ -455,7 +455,7 @@ public class SqliteDatabase2 : IDisposable
 	{
 		if (reader != null)
 		{
-			TableBase table = reader.Tables()
+			TableBase table = reader.Tables
 										  .FirstOrDefault(candidate => tableName.Equals(candidate.b()));
 			if (table == null)
 			{
@@ -470,14 +470,14 @@ public class SqliteDatabase2 : IDisposable
 
 	public IList<TableBase> GetTables()
 	{
-		return reader.Tables();
+		return reader.Tables;
 	}
 
 	public IEnumerable<string> QueryAll()
 	{
 		if (reader != null)
 		{
-			return reader.Tables()
+			return reader.Tables
 						 .Select(table => table.b());
 		}
 
@@ -490,15 +490,15 @@ public class SqliteDatabase2 : IDisposable
 		var result = MapRecord<T>(source, members);
 
 		SetNamedValue<T, EvidenceCenter.Base.ArtifactPathes.SQLiteOrigin>(result,
-			source.Origin(),
+			source.Origin,
 			"SQLiteOrigin");
 
 		SetNamedValue<T, long>(result,
-			source.CurrentOffset(),
+			source.CurrentOffset,
 			"SQLiteStamp");
 
 		SetNamedValue<T, long>(result,
-			source.CurrentRecordLength(),
+			source.CurrentRecordLength,
 			"SQLiteReferenceStamp");
 
 		SetNamedValue<T, long>(result,
@@ -535,7 +535,7 @@ public class SqliteDatabase2 : IDisposable
 
 				while (tableReader.Read())
 				{
-					var origin = tableReader.Origin();
+					var origin = tableReader.Origin;
 					var rowId = tableReader.CurrentRowId();
 
 					if (resolveJournalRecords && tableReader.HasRowAt(rowId))
@@ -558,7 +558,7 @@ public class SqliteDatabase2 : IDisposable
 					yield return CreateRecord<T>(tableReader,
 						members,
 						isPlain
-						|| IsRollbackDatabaseRecord(isRollback, tableReader.Origin())
+						|| IsRollbackDatabaseRecord(isRollback, tableReader.Origin)
 						|| IsDeletedWalRecord(isWal, tableReader, rowId));
 				}
 
@@ -609,7 +609,7 @@ public class SqliteDatabase2 : IDisposable
 
 	private void TrackWalRecord(long rowId, SqliteDataReader source, Dictionary<long, List<long>> records)
 	{
-		long recordIndex = source.CurrentRowIndex();
+		long recordIndex = source.CurrentRowIndex;
 
 		if (records.TryGetValue(rowId, out List<long> value))
 		{
@@ -641,7 +641,7 @@ public class SqliteDatabase2 : IDisposable
 	private T CreateRollbackRecord<T>(long rowId, IList<MemberInfo> members, EvidenceCenter.Base.ArtifactPathes.SQLiteOrigin origin, SqliteDataReader source, Dictionary<long, long> rowIndexes)
 		where T : class, new()
 	{
-		long recordIndex = source.CurrentRowIndex();
+		long recordIndex = source.CurrentRowIndex;
 
 		if (origin == EvidenceCenter.Base.ArtifactPathes.SQLiteOrigin.DataBase)
 		{
@@ -660,7 +660,7 @@ public class SqliteDatabase2 : IDisposable
 			return default(T);
 		}
 
-		return CreateRecord<T>(source, members, source.Origin() == EvidenceCenter.Base.ArtifactPathes.SQLiteOrigin.DataBase);
+		return CreateRecord<T>(source, members, source.Origin == EvidenceCenter.Base.ArtifactPathes.SQLiteOrigin.DataBase);
 	}
 
 	public IEnumerable<T> QueryAll<T>()
@@ -691,8 +691,8 @@ public class SqliteDatabase2 : IDisposable
 		if (!reader.HasRecords())
 			yield break;
 
-		var sourceFile = file ?? reader.DatabaseFile();
-		var chunkReader = new FileChunkReader(options, reader.Records(), reader.Indexes(), sourceFile);
+		var sourceFile = file ?? reader.DatabaseFile;
+		var chunkReader = new FileChunkReader(options, reader.Records, reader.Indexes, sourceFile);
 
 		foreach (var record in resolver(chunkReader, provider))
 		{
@@ -706,7 +706,7 @@ public class SqliteDatabase2 : IDisposable
 
 	public FileInfo GetJournalFile()
 	{
-		return reader?.JournalFile();
+		return reader?.JournalFile;
 	}
 
 	#region IDisposable Support

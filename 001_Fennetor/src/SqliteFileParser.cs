@@ -17,7 +17,7 @@ public static class SqliteFileParser
         SqliteHeader header = new SqliteHeader();
         ((JournalRecord)header).Kind = 100;
         long position = offset;
-        if (!ByteReader.Matches(data, position, SqlSyntaxConstants.HeaderBytes, 0L, (long)SqlSyntaxConstants.HeaderBytes.Length))
+        if (!EndianConverter.RangesEqual(data, position, SqlSyntaxConstants.HeaderBytes, 0L, (long)SqlSyntaxConstants.HeaderBytes.Length))
         {
             return null;
         }
@@ -131,7 +131,7 @@ public static class SqliteFileParser
         byte[] walMagicAlternate = new byte[4] { 55, 127, 6, 131 };
         byte[] signature = new byte[4];
         stream.Read(signature, 0, 4);
-        if (!ByteReader.Matches(walMagic, signature) && !ByteReader.Matches(walMagicAlternate, signature))
+        if (!EndianConverter.ArraysEqual(walMagic, signature) && !EndianConverter.ArraysEqual(walMagicAlternate, signature))
         {
             return null;
         }
@@ -158,7 +158,7 @@ public static class SqliteFileParser
         byte[] journalMagic = new byte[8] { 217, 213, 5, 249, 32, 161, 99, 215 };
         byte[] signature = new byte[8];
         stream.Read(signature, 0, 8);
-        if (!ByteReader.Matches(journalMagic, signature))
+        if (!EndianConverter.ArraysEqual(journalMagic, signature))
         {
             return null;
         }
@@ -175,7 +175,7 @@ public static class SqliteFileParser
 
     private static int ReadNumber(byte[] data, ref long position, long length)
     {
-        int result = (int)ByteReader.ReadBigEndian(data, position, (byte)length);
+        int result = (int)EndianConverter.ReadBigEndianBytes(data, position, (byte)length);
         position = position + length;
         return result;
     }
@@ -231,7 +231,7 @@ public static class SqliteFileParser
     {
         byte[] buffer = new byte[length];
         stream.Read(buffer, 0, length);
-        return (int)ByteReader.ReadBigEndian(buffer, 0L, (byte)length);
+        return (int)EndianConverter.ReadBigEndianBytes(buffer, 0L, (byte)length);
     }
 
     internal static int ReadPrefixedInt(Stream stream, int firstByte, int length)
@@ -239,7 +239,7 @@ public static class SqliteFileParser
         byte[] buffer = new byte[length + 1];
         buffer[0] = (byte)firstByte;
         stream.Read(buffer, 1, length);
-        return (int)ByteReader.ReadBigEndian(buffer, 0L, (byte)buffer.Length);
+        return (int)EndianConverter.ReadBigEndianBytes(buffer, 0L, (byte)buffer.Length);
     }
 
     internal static long GetPageOffset(long page, JournalRecord record)

@@ -41,7 +41,7 @@ internal sealed class SqliteHashMetadataReader : HashListLoader
 		// connection is opened.
 		using (FileInfo fileInfo = FileInfoModel.Create(this.path, 0UL, 0UL))
 		{
-			if (fileInfo == null || !DatabaseFileChecker.l(fileInfo))
+			if (fileInfo == null || !SqliteHeaderCheck.IsSqliteFile(fileInfo))
 			{
 				return false;
 			}

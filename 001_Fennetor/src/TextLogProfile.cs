@@ -30,7 +30,7 @@ internal sealed class TextLogProfile : MessengerSearcherBase
 		{
 			using (fi)
 			{
-				return FileMatcher.l(fi, SignatureBytes);
+				return FileMatchHelper.l(fi, SignatureBytes);
 			}
 		});
 	}

@@ -20,14 +20,14 @@ internal sealed class TheBatProfileFinder : MailClientBase
 
 		internal bool MatchesPath(MailProfile profile)
 		{
-			return FileMatcher.l(((Profile)profile).Path, Directory);
+			return FileMatchHelper.l(((Profile)profile).Path, Directory);
 		}
 
 		internal bool HasMatchingParent(MailProfile profile)
 		{
 			using (DirectoryInfo directoryInfo = Fennetor.IO.Directory.GetParent(((Profile)profile).Path))
 			{
-				return FileMatcher.l(((System.IO.FileSystemInfo)directoryInfo).FullName, Directory);
+				return FileMatchHelper.l(((System.IO.FileSystemInfo)directoryInfo).FullName, Directory);
 			}
 		}
 	}

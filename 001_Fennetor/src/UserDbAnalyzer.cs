@@ -16,7 +16,7 @@ internal sealed class UserDbAnalyzer : MessengerSearcherAltBase
 
 	internal ProfileEntry CreateProfile(IVolume context, FileInfo file, ItemRecord db)
 	{
-		return new ProfileWrapper(ImProfileFactory.CreateFromFile(this, file, context, db.z(), db.j(), "", ""));
+		return new ProfileWrapper(ImProfileFactory.CreateFromFile(this, file, context, db.Title, db.Code, "", ""));
 	}
 
 	public override AnalyzerVersion Version

@@ -19,7 +19,7 @@ internal sealed class ChatMomentsFinder : MessengerSearcherAltBase
         {
             using (FileInfo chatMomentsDb = directory.GetFiles(ChatMomentsDbName).FirstOrDefault())
             {
-                if (chatMomentsDb != null && DatabaseFileChecker.l(rosterDb) && DatabaseFileChecker.l(chatMomentsDb))
+                if (chatMomentsDb != null && SqliteHeaderCheck.IsSqliteFile(rosterDb) && SqliteHeaderCheck.IsSqliteFile(chatMomentsDb))
                 {
                     yield return ImProfileFactory.CreateFromDirectory(this, directory, context, "", "");
                 }

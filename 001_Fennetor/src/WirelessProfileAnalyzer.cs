@@ -37,6 +37,6 @@ internal sealed class WirelessProfileAnalyzer : FileSystemProfileSource<Wireless
   protected override WirelessConfigurationProfile LoadProfile(
   IVolume Parent, Fennetor.IO.FileInfo File, Fennetor.IO.DirectoryInfo Folder)
   {
-    return new WirelessConfigurationProfile((ProfileKind2) 4, (IProfileSearchStrategy) this, ((System.IO.FileSystemInfo) File).FullName, this.DisplayName);
+    return new WirelessConfigurationProfile((ConfigurationKind) 4, (IProfileSearchStrategy) this, ((System.IO.FileSystemInfo) File).FullName, this.DisplayName);
   }
 }

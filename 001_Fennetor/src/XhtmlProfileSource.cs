@@ -34,7 +34,7 @@ internal sealed class XhtmlProfileSource : MessengerSearcherAltBase
         using (var stream = file.OpenRead())
         {
             byte[] contents = new byte[prefixBytes];
-            if (stream.Read(contents, contents.Length) != contents.Length) return false;
+            if (stream.Read(contents, 0, contents.Length) != contents.Length) return false;
             int? pos = Fennetor.IO.ByteArrayHelper.FindSubArrayStart(contents, JSONFIELD);
             return pos.HasValue;
         }

@@ -8,7 +8,7 @@ internal sealed class YscDataAnalyzer : MailProfileSearcherBase {
             int stringKey = 16;
             EvidenceCenter.Base.Analyzers.ProfileSearchHeuristic profileSearchHeuristic = new EvidenceCenter.Base.Analyzers.ProfileSearchHeuristic();
             ((System.Collections.Generic.ICollection<EvidenceCenter.Base.Analyzers.FilenameHeuristic>)profileSearchHeuristic.FilenameHeuristics).Add(new EvidenceCenter.Base.Analyzers.FilenameHeuristic(ProfileHelper.TransformText("", stringKey), ProfileHelper.TransformText("", stringKey)));
-            ((System.Collections.Generic.ICollection<byte[]>)profileSearchHeuristic.Headers).Add(DatabaseFileChecker.l);
+            ((System.Collections.Generic.ICollection<byte[]>)profileSearchHeuristic.Headers).Add(SqliteHeaderCheck.SqliteHeader);
             return profileSearchHeuristic;
         }
     }

@@ -12,7 +12,7 @@ namespace Fennetor
             if (NameMatcher.m(file.Name, ProfileHelper.TransformText("", 15)))
             {
                 var profile = ImProfileFactory.CreateFromStrings(this, file.FullName, file.Name, context);
-                profile.EncryptedDataStatus = EncryptionStatus.Encrypted;
+                profile.EncryptedDataStatus = SortKind.Encrypted;
                 yield return profile;
             }
         }

@@ -2,5 +2,11 @@
 public enum SortKind
 {
     Sort0,
-    Sort1
+    Sort1,
+    /// <summary>The analyzer found encrypted data in the profile (the same stored value as Sort1).</summary>
+    Encrypted = Sort1,
+    /// <summary>Encrypted data is present in the profile (the same stored value as Sort1).</summary>
+    Present = Sort1,
+    /// <summary>The data is encrypted but the payload it carries is not.</summary>
+    DataIsEncryptedPayloadIsNot
 }

@@ -13,15 +13,15 @@ namespace EvidenceCenter.Base
             get { return new AnalyzerVersion { Major = 1, Minor = 0, Build = 0, Revision = 0, Version = 1 }; }
         }
 
-        public int Major { get; set; }
+        public long Major { get; set; }
 
-        public int Minor { get; set; }
+        public long Minor { get; set; }
 
-        public int Build { get; set; }
+        public long Build { get; set; }
 
-        public int Revision { get; set; }
+        public long Revision { get; set; }
 
-        public int Version { get; set; }
+        public long Version { get; set; }
 
         public override string ToString()
         {

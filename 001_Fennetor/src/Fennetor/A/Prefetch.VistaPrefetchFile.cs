@@ -17,7 +17,7 @@ namespace Fennetor.A
 		protected override bool CanParseVersion()
 		{
 			byte[] header = new byte[156];
-			if (((Stream)this.OpenStream()).Read(header, 0, header.Length) != header.Length)
+			if (this.OpenStream.Read(header, 0, header.Length) != header.Length)
 			{
 				return false;
 			}
@@ -27,8 +27,8 @@ namespace Fennetor.A
 			}
 			// Vista keeps the entry count at offset 36 and the single last-run time at 44. A
 			// negative count rejects the file.
-			this.SetEntryCount(BitConverter.ToInt32(header, 36));
-			if (this.EntryCount() < 0)
+			this.EntryCount = BitConverter.ToInt32(header, 36);
+			if (this.EntryCount < 0)
 			{
 				return false;
 			}
@@ -43,10 +43,10 @@ namespace Fennetor.A
 				List<DateTimeOffset> list = new List<DateTimeOffset>();
 				lastRun = DateTimeOffset.FromFileTime(fileTime);
 				list.Add(lastRun.ToUniversalTime());
-				this.SetTimestamps(list);
+				this.GetTimestamps = list;
 				// Revision sits at offset 68 here, not 60 as in the XP layout.
-				this.SetRevision(BitConverter.ToInt32(header, 68));
-				return this.Revision() >= 0;
+				this.Revision = BitConverter.ToInt32(header, 68);
+				return this.Revision >= 0;
 			}
 			return false;
 		}

@@ -19,7 +19,7 @@ namespace Fennetor.A
 			// Same field offsets as Windows 8, but the header is 212 bytes instead of 220. A
 			// shorter file is rejected.
 			byte[] header = new byte[212];
-			if (((Stream)this.OpenStream()).Read(header, 0, header.Length) != header.Length)
+			if (this.OpenStream.Read(header, 0, header.Length) != header.Length)
 			{
 				return false;
 			}
@@ -27,14 +27,14 @@ namespace Fennetor.A
 			{
 				return false;
 			}
-			this.SetEntryCount(BitConverter.ToInt32(header, 36));
-			if (this.EntryCount() < 0)
+			this.EntryCount = BitConverter.ToInt32(header, 36);
+			if (this.EntryCount < 0)
 			{
 				return false;
 			}
 			byte[] timesBuffer = new byte[64];
 			Buffer.BlockCopy(header, 44, timesBuffer, 0, 64);
-			this.SetTimestamps(new List<DateTimeOffset>());
+			this.GetTimestamps = new List<DateTimeOffset>();
 			for (int index = 0; index < 8; index++)
 			{
 				long fileTime = BitConverter.ToInt64(timesBuffer, index * 8);
@@ -47,11 +47,11 @@ namespace Fennetor.A
 					return false;
 				}
 				DateTimeOffset dateTimeOffset = DateTimeOffset.FromFileTime(fileTime);
-				this.GetTimestamps().Add(dateTimeOffset.ToUniversalTime());
+				this.GetTimestamps.Add(dateTimeOffset.ToUniversalTime());
 			}
 			// Revision is read from offset 124, past the timestamp block that ends at 107.
-			this.SetRevision(BitConverter.ToInt32(header, 124));
-			return this.Revision() >= 0;
+			this.Revision = BitConverter.ToInt32(header, 124);
+			return this.Revision >= 0;
 		}
 	}
 }

@@ -17,7 +17,7 @@ namespace Fennetor.A
 		protected override bool CanParseVersion()
 		{
 			byte[] header = new byte[220];
-			if (((Stream)this.OpenStream()).Read(header, 0, header.Length) != header.Length)
+			if (this.OpenStream.Read(header, 0, header.Length) != header.Length)
 			{
 				return false;
 			}
@@ -25,8 +25,8 @@ namespace Fennetor.A
 			{
 				return false;
 			}
-			this.SetEntryCount(BitConverter.ToInt32(header, 36));
-			if (this.EntryCount() < 0)
+			this.EntryCount = BitConverter.ToInt32(header, 36);
+			if (this.EntryCount < 0)
 			{
 				return false;
 			}
@@ -34,7 +34,7 @@ namespace Fennetor.A
 			// Eight last-run times of 8 bytes each fill offsets 44 to 107. Index 0 is read from 44
 			// and index 7 from 100.
 			Buffer.BlockCopy(header, 44, timesBuffer, 0, 64);
-			this.SetTimestamps(new List<DateTimeOffset>());
+			this.GetTimestamps = new List<DateTimeOffset>();
 			// One out-of-range value rejects the whole header, and the list may then still hold
 			// the times read before it.
 			for (int index = 0; index < 8; index++)
@@ -49,10 +49,10 @@ namespace Fennetor.A
 					return false;
 				}
 				DateTimeOffset dateTimeOffset = DateTimeOffset.FromFileTime(fileTime);
-				this.GetTimestamps().Add(dateTimeOffset.ToUniversalTime());
+				this.GetTimestamps.Add(dateTimeOffset.ToUniversalTime());
 			}
-			this.SetRevision(BitConverter.ToInt32(header, 124));
-			return this.Revision() >= 0;
+			this.Revision = BitConverter.ToInt32(header, 124);
+			return this.Revision >= 0;
 		}
 	}
 }

@@ -19,7 +19,7 @@ namespace Fennetor.A
 			// The XP header is 68 bytes. A short read means the file is truncated, so it is
 			// rejected before any offset below is read.
 			byte[] header = new byte[68];
-			if (((Stream)this.OpenStream()).Read(header, 0, header.Length) != header.Length)
+			if (this.OpenStream.Read(header, 0, header.Length) != header.Length)
 			{
 				return false;
 			}
@@ -38,11 +38,11 @@ namespace Fennetor.A
 				List<DateTimeOffset> list = new List<DateTimeOffset>();
 				lastRun = DateTimeOffset.FromFileTime(fileTime);
 				list.Add(lastRun.ToUniversalTime());
-				this.SetTimestamps(list);
+				this.GetTimestamps = list;
 				// This header carries no entry count here, so -1 marks it as unknown.
-				this.SetEntryCount(-1);
-				this.SetRevision(BitConverter.ToInt32(header, 60));
-				return this.Revision() >= 0;
+				this.EntryCount = -1;
+				this.Revision = BitConverter.ToInt32(header, 60);
+				return this.Revision >= 0;
 			}
 			return false;
 		}

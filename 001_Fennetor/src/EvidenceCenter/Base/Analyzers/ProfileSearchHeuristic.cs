@@ -24,6 +24,29 @@ namespace EvidenceCenter.Base.Analyzers
             }
         }
 
+        /// <summary>
+        /// The file name must equal <paramref name="fileName"/>.
+        /// </summary>
+        public ProfileSearchHeuristic(string fileName)
+            : this(fileName, null)
+        {
+        }
+
+        /// <summary>
+        /// The file name must end with one of <paramref name="fileNameEnds"/> (extensions, say).
+        /// </summary>
+        public ProfileSearchHeuristic(IEnumerable<string> fileNameEnds, SQLiteFileHeuristic database)
+        {
+            foreach (string end in fileNameEnds)
+            {
+                FilenameHeuristics.Add(new FilenameHeuristic(null, end));
+            }
+            if (database != null)
+            {
+                DbHeuristics.Add(database);
+            }
+        }
+
         public IList<FilenameHeuristic> FilenameHeuristics { get; } = new List<FilenameHeuristic>();
 
         public IList<FilenameHeuristic> FolderNameHeuristics { get; } = new List<FilenameHeuristic>();
@@ -68,6 +91,21 @@ namespace EvidenceCenter.Base.Analyzers
         public static ProfileSearchHeuristic CreateSqliteFilenameBased(string fileName, SQLiteFileHeuristic database)
         {
             return new ProfileSearchHeuristic(fileName, database);
+        }
+
+        /// <summary>
+        /// A SQLite database whose name starts with <paramref name="prefix"/> and ends with
+        /// <paramref name="tail"/>.
+        /// </summary>
+        public static ProfileSearchHeuristic CreateSqliteFilenameBased(string prefix, string tail, SQLiteFileHeuristic database)
+        {
+            ProfileSearchHeuristic heuristic = new ProfileSearchHeuristic();
+            heuristic.FilenameHeuristics.Add(new FilenameHeuristic(prefix, tail));
+            if (database != null)
+            {
+                heuristic.DbHeuristics.Add(database);
+            }
+            return heuristic;
         }
     }
 

@@ -21,7 +21,7 @@ namespace EvidenceCenter.Analyzers.P2P
 		{
 		}
 
-		public P2PArtifactProfile(string caseAlias, IProfileSearchStrategy profileFileInfo, Severity p2PArtifactType,
+		public P2PArtifactProfile(string caseAlias, IProfileSearchStrategy profileFileInfo, ArtifactKind p2PArtifactType,
 		                          string profileName)
 			: base(profileFileInfo, caseAlias, profileName)
 		{
@@ -31,12 +31,12 @@ namespace EvidenceCenter.Analyzers.P2P
 		/// <summary>
 		/// Uses the case alias as the profile name.
 		/// </summary>
-		public P2PArtifactProfile(string caseAlias, IProfileSearchStrategy profileFileInfo, Severity p2PArtifactType)
+		public P2PArtifactProfile(string caseAlias, IProfileSearchStrategy profileFileInfo, ArtifactKind p2PArtifactType)
 			: this(caseAlias, profileFileInfo, p2PArtifactType, caseAlias)
 		{
 		}
 
-		public P2PArtifactProfile(int profileId, Severity NPTClientType, string profileName, bool isCarved = false)
+		public P2PArtifactProfile(int profileId, ArtifactKind NPTClientType, string profileName, bool isCarved = false)
 			: base(profileId, string.Empty, profileName)
 		{
 			P2PArtifactType = NPTClientType;
@@ -110,9 +110,9 @@ namespace EvidenceCenter.Analyzers.P2P
 		/// Stored through ClientTypeId, so the enum and the integer column always hold the same
 		/// value.
 		/// </summary>
-		public Severity P2PArtifactType
+		public ArtifactKind P2PArtifactType
 		{
-			get { return (Severity)ClientTypeId; }
+			get { return (ArtifactKind)ClientTypeId; }
 			set { ClientTypeId = (int)value; }
 		}
 
