@@ -94,4 +94,37 @@ public class Part001Tests
         Assert.True(host.HasName());
         Assert.False(new HostInfo(new SignatureScanner.EmbeddedRecord(new byte[] { 177, 7, 1 })).IsValid);
     }
+
+    // The folder walk counts the folders below a root, three levels deep at most.
+    [Fact]
+    public void FolderWalkCountsSubfoldersToItsDepthLimit()
+    {
+        string root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "p001walk-" + System.Guid.NewGuid().ToString("N"));
+        System.IO.Directory.CreateDirectory(System.IO.Path.Combine(root, "a", "b", "c", "d"));
+        System.IO.Directory.CreateDirectory(System.IO.Path.Combine(root, "x"));
+        var info = new Fennetor.IO.Interfaces.ConfigurationInfo { AppDataRootDir = root, PostgresFolderName = "postgres", PostgresBinFolderName = "bin", SqliteModelFolderName = "sqlite", PostgresModelFolderName = "model" };
+        var configuration = new Fennetor.IO.Interfaces.Configuration(new Fennetor.IO.Model.Common.CommonEwfImageModel(),
+            new Fennetor.IO.Model.Common.CommonIoEngineModel(info, false), new Fennetor.IO.Model.Common.CommonFileInfoModel(),
+            new Fennetor.IO.Model.Common.CommonFileStreamModel(), new PosixDirectoryInfoModel(),
+            new Fennetor.IO.Model.Common.CommonFileSystemCacheModel(), new Fennetor.IO.Model.Common.CommonDiskModel(), null);
+        Fennetor.IO.Configuration.InitializeAppDataRootFolder(configuration);
+        try
+        {
+            var walker = new DirectoryWalker(true, new ConsoleLogger(), false, new CancelController(new System.Threading.CancellationTokenSource()));
+            var progress = new System.Collections.Generic.List<int>();
+            int total = 0;
+            walker.CountDirectories(Fennetor.IO.Model.DirectoryInfoModel.Create(root), progress.Add, ref total);
+
+            // root holds a and x (2), a holds b (3), b holds c (4); c is at the depth limit, so d is not counted.
+            Assert.Equal(4, total);
+            // Progress is reported once per folder visited below the root (x, a, b, c).
+            Assert.Equal(4, progress.Count);
+            Assert.Equal(4, progress.Max());
+        }
+        finally
+        {
+            Fennetor.IO.Configuration.UninitializeAppLayer();
+            System.IO.Directory.Delete(root, true);
+        }
+    }
 }
