@@ -275,13 +275,13 @@ internal sealed class ConfigValueReader
 		{
 		case ExtendedValueKind.Integer:
 		case ExtendedValueKind.Int64:
-			if (DateConverter.ToDateTime((long)value, out dateTime))
+			if (DateParser.TryFromUtcLong((long)value, out dateTime))
 			{
 				return dateTime;
 			}
 			return default(DateTime);
 		case ExtendedValueKind.Float:
-			return DateConverter.p((double)value, false);
+			return DateParser.FromSecondsSinceOrigin((double)value, false);
 		case ExtendedValueKind.Unknown:
 		case ExtendedValueKind.Boolean:
 		case ExtendedValueKind.Date:
@@ -289,20 +289,20 @@ internal sealed class ConfigValueReader
 		case ExtendedValueKind.Nested:
 			return default(DateTime);
 		case ExtendedValueKind.Pointer:
-			if (DateConverter.ToDateTime((long)((short)value), out dateTime))
+			if (DateParser.TryFromUtcLong((long)((short)value), out dateTime))
 			{
 				return dateTime;
 			}
 			return default(DateTime);
 		case ExtendedValueKind.Text:
-			if (DateConverter.ToDateTime((long)((sbyte)value), out dateTime))
+			if (DateParser.TryFromUtcLong((long)((sbyte)value), out dateTime))
 			{
 				return dateTime;
 			}
 			return default(DateTime);
 		case ExtendedValueKind.Array:
 		case ExtendedValueKind.Blob:
-			if (DateConverter.ToDateTime((long)((int)value), out dateTime))
+			if (DateParser.TryFromUtcLong((long)((int)value), out dateTime))
 			{
 				return dateTime;
 			}

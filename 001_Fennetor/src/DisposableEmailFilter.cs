@@ -9,7 +9,7 @@ public static class DisposableEmailFilter
 
     static DisposableEmailFilter()
     {
-        var fileName = Path.Combine(AppDataLocator.GetExecutingAssemblyFolder(), DisposableEmailsFile);
+        var fileName = Path.Combine(Fennetor.IO.Path.ApplicationFolder, DisposableEmailsFile);
         disposableEmailDomains = File.Exists(fileName) ? File.ReadAllLines(fileName) : new string[] { };
     }
 

@@ -1,3 +1,4 @@
+using EvidenceCenter.DataModel.Cloud.Interface;
 using Fennetor.IO;
 using EvidenceCenter.DataModel.Cloud;
 using System.Collections.Generic;

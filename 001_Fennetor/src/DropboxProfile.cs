@@ -1,3 +1,4 @@
+using EvidenceCenter.DataModel.Cloud.Interface;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -61,7 +61,7 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
         // nothing to close
     }
 
-    IReadOnlyCollection<ChainTarget> GetMatchingHashSets(IReadOnlyList<ChainTarget> hashSets, FileHashInfo fileHash)
+    IReadOnlyCollection<IHashSetDescriptor> GetMatchingHashSets(IReadOnlyList<IHashSetDescriptor> hashSets, FileHashInfo fileHash)
     {
         var resultHashSets = hashSets.Where(hashSet => KnownHashChecker.IsKnownHash(hashSet, fileHash, _hashAlgorithm)).ToArray();
         return resultHashSets;
@@ -366,7 +366,7 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
         return ret;
     }
 
-    public static ChainTarget FindMatchingHashSet(IReadOnlyList<ChainTarget> databases, FileHashInfo fileHash, HashAlgorithmType hashAlgorithm)
+    public static IHashSetDescriptor FindMatchingHashSet(IReadOnlyList<IHashSetDescriptor> databases, FileHashInfo fileHash, HashAlgorithmType hashAlgorithm)
     {
         // Yields the first matching set, or the default when none match or the list is empty.
         return databases.FirstOrDefault(hashSet => KnownHashChecker.IsKnownHash(hashSet, fileHash, hashAlgorithm));

@@ -71,7 +71,7 @@ public sealed class FolderSearchTask : ProfileSearcher
         if (sink.IsHashMatchesSelected)
         {
             // Only the hash sets whose key is among the selected ones are matched.
-            List<ChainTarget> descriptors = HashSetDescriptor.GetAllDescriptors()
+            List<IHashSetDescriptor> descriptors = HashSetDescriptor.GetAllDescriptors()
                 .Where(descriptor => sink.SelectedHashSetIds.Contains(descriptor.Id))
                 .ToList();
             itemSearchers.Add(new HashingFileProvider(descriptors, HashAlgorithmType.All));

@@ -47,7 +47,7 @@ internal abstract class HashListLoader : IChainedResource, IDisposable
         if (next is null) next = resource; else next.SetNext(resource);
     }
 
-    public void Attach(ChainTarget target)
+    public void Attach(IHashSetDescriptor target)
     {
         if (IsAvailable())
         {
@@ -102,7 +102,7 @@ internal abstract class HashListLoader : IChainedResource, IDisposable
 
     public abstract void Dispose();
 
-    private void Load(ChainTarget target)
+    private void Load(IHashSetDescriptor target)
     {
         var basePath = target.Path;
         var prefixLength = target.PrefixLength;

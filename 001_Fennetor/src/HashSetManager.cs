@@ -42,7 +42,7 @@ public class HashSetManager : ScanServiceBase
 
 	#region Methods
 
-	public ChainTarget CreateHashSet( string _Path, string _Name, HashSetDescriptorType _Type,
+	public IHashSetDescriptor CreateHashSet( string _Path, string _Name, HashSetDescriptorType _Type,
 		bool _IsAutoDetection )
 	{
 		var d = new HashSetDescriptor
@@ -66,7 +66,7 @@ public class HashSetManager : ScanServiceBase
 		}
 	}
 
-	public void ProcessItem( ChainTarget _Item )
+	public void ProcessItem( IHashSetDescriptor _Item )
 	{
 		string path = _Item.GetPath();
 		// Only files are attached; folder paths are skipped.
@@ -79,12 +79,12 @@ public class HashSetManager : ScanServiceBase
 		}
 	}
 
-	public ChainTarget PrepareItem( ChainTarget _Item )
+	public IHashSetDescriptor PrepareItem( IHashSetDescriptor _Item )
 	{
 		if( _Item == null )
 			return null;
 
-		return ExceptionHelper.SafeLoggedHandler<ChainTarget>( Logger, () =>
+		return ExceptionHelper.SafeLoggedHandler<IHashSetDescriptor>( Logger, () =>
 		{
 			string label = _Item.GetLabel();
 			string folder = HashSetDescriptor.ResolveStoragePath( label );
@@ -99,7 +99,7 @@ public class HashSetManager : ScanServiceBase
 		}, null, null, null );
 	}
 
-	public void ProcessItems( IReadOnlyList<ChainTarget> _Items )
+	public void ProcessItems( IReadOnlyList<IHashSetDescriptor> _Items )
 	{
 		if( _Items == null || _Items.Count == 0 )
 			return;
@@ -112,9 +112,9 @@ public class HashSetManager : ScanServiceBase
 		HashSetDescriptor.RemoveDescriptors( _Items );
 	}
 
-	private void AddDescriptor( ChainTarget _Descriptor )
+	private void AddDescriptor( IHashSetDescriptor _Descriptor )
 	{
-		IReadOnlyList<ChainTarget> old = LoadItems();
+		IReadOnlyList<IHashSetDescriptor> old = LoadItems();
 		int i = 1;
 		var original = _Descriptor.GetLabel();
 		// Labels are compared ordinally and case-sensitively; a clash renames "Name" to "Name2",
@@ -225,12 +225,12 @@ public class HashSetManager : ScanServiceBase
 		_Descriptor.FoldersCount = maxPerDir;
 	}
 
-	public void UpdateItems( IReadOnlyList<ChainTarget> _Items )
+	public void UpdateItems( IReadOnlyList<IHashSetDescriptor> _Items )
 	{
 		HashSetDescriptor.AddDescriptors( _Items );
 	}
 
-	public IReadOnlyList<ChainTarget> LoadItems()
+	public IReadOnlyList<IHashSetDescriptor> LoadItems()
 	{
 		return HashSetDescriptor.GetAllDescriptors();
 	}

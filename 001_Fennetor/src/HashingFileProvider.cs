@@ -12,10 +12,10 @@ using Fennetor.IO;
 
 internal sealed class HashingFileProvider : NonFolderProfileBase
 {
-	readonly IReadOnlyList<ChainTarget> hashSets;
+	readonly IReadOnlyList<IHashSetDescriptor> hashSets;
 	readonly HashAlgorithmType algorithm;
 
-	public HashingFileProvider(IReadOnlyList<ChainTarget> knownHashSets, HashAlgorithmType hashAlgorithm)
+	public HashingFileProvider(IReadOnlyList<IHashSetDescriptor> knownHashSets, HashAlgorithmType hashAlgorithm)
 	{
 		hashSets = knownHashSets;
 		algorithm = hashAlgorithm;
@@ -26,13 +26,13 @@ internal sealed class HashingFileProvider : NonFolderProfileBase
 	{
 		FileHashInfo fileHash = FileHashAnalyzer.ComputeFileHash(curFile, algorithm, (IBasicLogger)options);
 		// The same algorithm is used to compute the hash and to match it against the sets.
-		ChainTarget hashSet = FileHashAnalyzer.FindMatchingHashSet(hashSets, fileHash, algorithm);
+		IHashSetDescriptor hashSet = FileHashAnalyzer.FindMatchingHashSet(hashSets, fileHash, algorithm);
 		// Files with no matching hash set produce no item, though every file is still hashed.
 		if (hashSet == null)
 			yield break;
 
 		Profile profile = new HashSetProfile(curFile.FullName);
-		yield return new ProfileResult(profile, fileHash, hashSet);
+		yield return new FileHashEntry(profile, fileHash, hashSet);
 	}
 
     private class HashSetProfile : FileProfileBase<DbFile>
@@ -61,16 +61,16 @@ internal sealed class HashingFileProvider : NonFolderProfileBase
         {
             base.BeforeDelete();
             // Rows keyed on ProfileId are deleted after the base cleanup has run.
-            Profile.Delete<DbFile>(nameof(ProfileId), this);
+            ModelHelper.Delete<DbFile>(ModelHelper.EqualsCriteria("ProfileId", Id));
         }
 
         public override void SaveHistory(IProgressSink taskProgressHolder)
         {
             // Status goes to 0 before the plain save and to 100 after it, then the progress-aware
             // save runs.
-            this.SetStatus(taskProgressHolder, "SavingData", 0);
-            base.SaveHistory();
-            this.SetStatus(taskProgressHolder, "SavingData", 100);
+            ReportProgress(taskProgressHolder, "SavingData", 0);
+            base.Save();
+            ReportProgress(taskProgressHolder, "SavingData", 100);
             base.SaveHistory(taskProgressHolder);
         }
     }

@@ -110,7 +110,7 @@ public static class MessageParser
 				Incoming = string.Equals(item.Result("${incoming}"), "yes", StringComparison.InvariantCultureIgnoreCase),
 				DisplayName = item.Result("${display_name}"),
 				Message = item.Result("${message}"),
-				Time = DateConverter.p(time)
+				Time = DateParser.FromSecondsSinceOrigin(time)
 			};
 		}
 	}

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 
-public class RecordKeyComparer : IEqualityComparer<ChainTarget>
+public class RecordKeyComparer : IEqualityComparer<IHashSetDescriptor>
 {
-	public bool Equals(ChainTarget x, ChainTarget y)
+	public bool Equals(IHashSetDescriptor x, IHashSetDescriptor y)
 	{
 		// Null counts as key -1, so it equals any record with that key.
 		int first = x != null ? x.Id : -1;
@@ -10,7 +10,7 @@ public class RecordKeyComparer : IEqualityComparer<ChainTarget>
 		return first.Equals(second);
 	}
 
-	public int GetHashCode(ChainTarget obj)
+	public int GetHashCode(IHashSetDescriptor obj)
 	{
 		return obj.Id;
 	}

@@ -1,3 +1,4 @@
+using EvidenceCenter.DataModel.Cloud.Interface;
 using System;
 using Fennetor.IO;
 using EvidenceCenter.Base;

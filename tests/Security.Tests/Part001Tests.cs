@@ -99,15 +99,9 @@ public class Part001Tests
     [Fact]
     public void FolderWalkCountsSubfoldersToItsDepthLimit()
     {
-        string root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "p001walk-" + System.Guid.NewGuid().ToString("N"));
+        string root = InitializeModels();
         System.IO.Directory.CreateDirectory(System.IO.Path.Combine(root, "a", "b", "c", "d"));
         System.IO.Directory.CreateDirectory(System.IO.Path.Combine(root, "x"));
-        var info = new Fennetor.IO.Interfaces.ConfigurationInfo { AppDataRootDir = root, PostgresFolderName = "postgres", PostgresBinFolderName = "bin", SqliteModelFolderName = "sqlite", PostgresModelFolderName = "model" };
-        var configuration = new Fennetor.IO.Interfaces.Configuration(new Fennetor.IO.Model.Common.CommonEwfImageModel(),
-            new Fennetor.IO.Model.Common.CommonIoEngineModel(info, false), new Fennetor.IO.Model.Common.CommonFileInfoModel(),
-            new Fennetor.IO.Model.Common.CommonFileStreamModel(), new PosixDirectoryInfoModel(),
-            new Fennetor.IO.Model.Common.CommonFileSystemCacheModel(), new Fennetor.IO.Model.Common.CommonDiskModel(), null);
-        Fennetor.IO.Configuration.InitializeAppDataRootFolder(configuration);
         try
         {
             var walker = new DirectoryWalker(true, new ConsoleLogger(), false, new CancelController(new System.Threading.CancellationTokenSource()));
@@ -123,8 +117,54 @@ public class Part001Tests
         }
         finally
         {
-            Fennetor.IO.Configuration.UninitializeAppLayer();
-            System.IO.Directory.Delete(root, true);
+            Release(root);
+        }
+    }
+
+    // Registers the program's IO models rooted in a new temp folder (folders listed through System.IO, see PosixDirectoryInfoModel).
+    private static string InitializeModels()
+    {
+        string root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "p001-" + System.Guid.NewGuid().ToString("N"));
+        System.IO.Directory.CreateDirectory(root);
+        var info = new Fennetor.IO.Interfaces.ConfigurationInfo { AppDataRootDir = root, PostgresFolderName = "postgres", PostgresBinFolderName = "bin", SqliteModelFolderName = "sqlite", PostgresModelFolderName = "model" };
+        var configuration = new Fennetor.IO.Interfaces.Configuration(new Fennetor.IO.Model.Common.CommonEwfImageModel(),
+            new Fennetor.IO.Model.Common.CommonIoEngineModel(info, false), new Fennetor.IO.Model.Common.CommonFileInfoModel(),
+            new Fennetor.IO.Model.Common.CommonFileStreamModel(), new PosixDirectoryInfoModel(),
+            new Fennetor.IO.Model.Common.CommonFileSystemCacheModel(), new Fennetor.IO.Model.Common.CommonDiskModel(), null);
+        Fennetor.IO.Configuration.InitializeAppDataRootFolder(configuration);
+        return root;
+    }
+
+    private static void Release(string root)
+    {
+        Fennetor.IO.Configuration.UninitializeAppLayer();
+        System.IO.Directory.Delete(root, true);
+    }
+
+    // Hash sets: new ones get the next stored id (never reused), removal keeps the others.
+    [Fact]
+    public void HashSetDescriptorsAreNumberedStoredAndRemoved()
+    {
+        string root = InitializeModels();
+        try
+        {
+            var first = new EvidenceCenter.DataModel.Hash.HashSetDescriptor { Label = "known files", Path = "/cases/known.txt" };
+            var second = new EvidenceCenter.DataModel.Hash.HashSetDescriptor { Label = "alerts", Path = "/cases/alerts.txt" };
+            EvidenceCenter.DataModel.Hash.HashSetDescriptor.AddDescriptors(new[] { first, second });
+
+            Assert.Equal(new[] { 1, 2 }, EvidenceCenter.DataModel.Hash.HashSetDescriptor.GetAllDescriptors().Select(d => d.Id).ToArray());
+            Assert.Equal("alerts", EvidenceCenter.DataModel.Hash.HashSetDescriptor.GetLabelById(2));
+
+            EvidenceCenter.DataModel.Hash.HashSetDescriptor.RemoveDescriptors(new[] { first });
+            Assert.Equal("[DELETED]", EvidenceCenter.DataModel.Hash.HashSetDescriptor.GetLabelById(1));
+
+            var third = new EvidenceCenter.DataModel.Hash.HashSetDescriptor { Label = "new" };
+            EvidenceCenter.DataModel.Hash.HashSetDescriptor.AddDescriptors(EvidenceCenter.DataModel.Hash.HashSetDescriptor.GetAllDescriptors().Concat(new[] { third }).ToList());
+            Assert.Equal(new[] { 2, 3 }, EvidenceCenter.DataModel.Hash.HashSetDescriptor.GetAllDescriptors().Select(d => d.Id).ToArray());
+        }
+        finally
+        {
+            Release(root);
         }
     }
 }

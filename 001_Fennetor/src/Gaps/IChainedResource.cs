@@ -6,7 +6,7 @@ internal interface IChainedResource : System.IDisposable
 {
     void SetNext(IChainedResource resource);
 
-    void Attach(ChainTarget target);
+    void Attach(IHashSetDescriptor target);
 
     bool IsAttached();
 }

@@ -6,17 +6,17 @@ using System.Collections.Generic;
 /// </summary>
 public interface ScanServiceBase
 {
-    ChainTarget CreateHashSet(string path, string name, HashSetDescriptorType type, bool isAutoDetection);
+    IHashSetDescriptor CreateHashSet(string path, string name, HashSetDescriptorType type, bool isAutoDetection);
 
     bool IsFolderEmpty(string path);
 
-    void ProcessItem(ChainTarget item);
+    void ProcessItem(IHashSetDescriptor item);
 
-    ChainTarget PrepareItem(ChainTarget item);
+    IHashSetDescriptor PrepareItem(IHashSetDescriptor item);
 
-    void ProcessItems(IReadOnlyList<ChainTarget> items);
+    void ProcessItems(IReadOnlyList<IHashSetDescriptor> items);
 
-    void UpdateItems(IReadOnlyList<ChainTarget> items);
+    void UpdateItems(IReadOnlyList<IHashSetDescriptor> items);
 
-    IReadOnlyList<ChainTarget> LoadItems();
+    IReadOnlyList<IHashSetDescriptor> LoadItems();
 }

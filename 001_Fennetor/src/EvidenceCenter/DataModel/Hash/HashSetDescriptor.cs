@@ -6,7 +6,7 @@ using ProtoBuf;
 namespace EvidenceCenter.DataModel.Hash
 {
     [ProtoContract]
-    public sealed class HashSetDescriptor : ChainTarget
+    public sealed class HashSetDescriptor : IHashSetDescriptor
     {
         const string DeletedHashSetText = "[DELETED]";
 
@@ -43,7 +43,7 @@ namespace EvidenceCenter.DataModel.Hash
 
         public static string ResolveStoragePath(string folderName)
         {
-            return Fennetor.IO.Path.Combine(AppDataLocator.n(), folderName);
+            return Fennetor.IO.Path.Combine(Fennetor.IO.Configuration.AppDataRootDir, folderName);
         }
 
         public static string GetLabelById(int hashSetDescriptorId)
@@ -68,7 +68,7 @@ namespace EvidenceCenter.DataModel.Hash
         {
             get
             {
-                return Fennetor.IO.Path.Combine(AppDataLocator.n(), WelrafenHashSetDbPath);
+                return Fennetor.IO.Path.Combine(Fennetor.IO.Configuration.AppDataRootDir, WelrafenHashSetDbPath);
             }
         }
 
@@ -127,10 +127,10 @@ namespace EvidenceCenter.DataModel.Hash
 
         private static string FormatId(int id)
         {
-            return "#" + IdFormatter.l(id);
+            return "#" + NameMatcher.l(id);
         }
 
-        public static IReadOnlyList<ChainTarget> GetAllDescriptors()
+        public static IReadOnlyList<IHashSetDescriptor> GetAllDescriptors()
         {
             return HashSetDescriptorStorage.Load().DescriptorList.ToList();
         }
@@ -139,7 +139,7 @@ namespace EvidenceCenter.DataModel.Hash
         /// A null or empty list returns before loading, so nothing is rewritten. Otherwise every
         /// stored descriptor whose Id matches one of the given ids is removed.
         /// </summary>
-        public static void RemoveDescriptors(IReadOnlyList<ChainTarget> descriptorsToHighlight)
+        public static void RemoveDescriptors(IReadOnlyList<IHashSetDescriptor> descriptorsToHighlight)
         {
             if (descriptorsToHighlight == null || descriptorsToHighlight.Count == 0)
             {
@@ -153,7 +153,7 @@ namespace EvidenceCenter.DataModel.Hash
             HashSetDescriptorStorage.Save(storageItem);
         }
 
-        public static void AddDescriptors(IReadOnlyList<ChainTarget> hashSetDescriptors)
+        public static void AddDescriptors(IReadOnlyList<IHashSetDescriptor> hashSetDescriptors)
         {
             HashSetDescriptorStorage storageItem = HashSetDescriptorStorage.Load();
 
