@@ -14,7 +14,7 @@ internal sealed class AppRecordReader : IDisposable
         apps = database?.QueryAll<tblApp>();
     }
 
-    public FileInfo SourceFile() => database?.l();
+    public FileInfo SourceFile() => database?.GetDatabaseFile();
 
     public IEnumerable<tblApp> GetApps() => CollectionHelper.OrEmpty(apps);
 

@@ -8,7 +8,7 @@ internal sealed class CallRecordReader : IDisposable
     readonly SqliteDatabase2 database;
     readonly IEnumerable<tblCall> calls;
 
-    public FileInfo SourceFile() => database?.l();
+    public FileInfo SourceFile() => database?.GetDatabaseFile();
 
     public CallRecordReader(FileInfo A_0)
     {

@@ -27,7 +27,7 @@ internal sealed class DbStructProvider : MessengerSearcherAltBase
                 yield break;
             }
             string directoryName = ((System.IO.FileSystemInfo)accountDirectory).Name;
-            if (profiles.OfType<ImProfile>().Any(existing => existing.na() == GetMessengerType() && NameMatcher.m(((Profile)existing).Path, ((System.IO.FileSystemInfo)accountDirectory).FullName)))
+            if (profiles.OfType<ImProfile>().Any(existing => existing.MessengerType == GetMessengerType() && NameMatcher.m(((Profile)existing).Path, ((System.IO.FileSystemInfo)accountDirectory).FullName)))
             {
                 yield break;
             }

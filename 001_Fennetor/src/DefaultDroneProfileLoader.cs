@@ -4,7 +4,7 @@ using EvidenceCenter.DataModel.Interfaces;
 
 sealed class DefaultDroneProfileLoader : DroneProfileLoader
 {
-	internal static readonly string SearchPattern = new string(new[] { 'd', 'y', 'n', 'a', 'm', 'i', 'c', '.', 'x', 'm', 'l', '.', 'z', 'i', 'p' }.Reverse().ToArray());
+	internal static readonly string SearchPattern = new string(new[] { 'd', 'y', 'n', 'a', 'm', 'i', 'c', '.', 'x', 'm', 'l', '.', 'z', 'i', 'p' }.AsEnumerable().Reverse().ToArray());
 
 	internal override string GetSearchPattern()
 	{

@@ -32,7 +32,7 @@ internal class DroneProfileScanner : TypedProfileBase<DroneProfile>
         {
             string folderPath = (parent == null) ? directory.FullName : parent.FullName;
             if ((from DroneProfile dp in profiles.OfType<DroneProfile>()
-                where dp.lfr() == ApplicationType.DJI && NameMatcher.m(dp.Path, folderPath)
+                where dp.ApplicationType == ApplicationType.DJI && NameMatcher.m(dp.Path, folderPath)
                 select dp).Any<DroneProfile>())
             {
                 yield break;

@@ -25,7 +25,7 @@ internal sealed class IcqProfileSearcher : MessengerSearcherAltBase, IMessengerP
     {
         if (NameMatcher.m(file.Name, ProfileHelper.TransformText("", 9)) && IsProfileBaseDirectory(directory))
         {
-            string text = string.Join(ProfileHelper.TransformText("", 9), SafeExecutor.l<IEnumerable<string>>((IBasicLogger)options, () => DatabaseProfileSearcher.ReadUniqueStrings(file), new List<string>(), (Exception ex) => false, null));
+            string text = string.Join(ProfileHelper.TransformText("", 9), Fennetor.Core.Logging.ExceptionHelper.SafeLoggedHandler<IEnumerable<string>>((IBasicLogger)options, () => DatabaseProfileSearcher.ReadUniqueStrings(file), new List<string>(), (Exception ex) => false, null));
             if (!string.IsNullOrEmpty(text))
             {
                 yield return ImProfileFactory.CreateFromFile(this, file, context, text, "", "", "");
@@ -35,6 +35,6 @@ internal sealed class IcqProfileSearcher : MessengerSearcherAltBase, IMessengerP
 
     private static bool IsProfileBaseDirectory(DirectoryInfo directory)
     {
-        return NameMatcher.i(ExplicitPath.BasePath.NormalizePath(directory.FullName), ProfileHelper.TransformText("叓貱Ꝁ᫤惦", 14));
+        return NameMatcher.i(Fennetor.IO.ExplicitPath.BasePath.NormalizePath(directory.FullName), ProfileHelper.TransformText("叓貱Ꝁ᫤惦", 14));
     }
 }

@@ -4,6 +4,10 @@ using EvidenceCenter.DataModel.SystemFiles;
 
 internal sealed class PrefetchFileScanner : ExtensionMatchedProfile<PrefetchFileProfile>
 {
+	public PrefetchFileScanner() : base(new ExtensionListBase(new[] { "pf" }))
+	{
+	}
+
 	protected override IProfile CreateProfile(string name)
 	{
 		return new PrefetchFileProfile(name);

@@ -61,7 +61,7 @@ internal sealed class RegistryFileScanner : TypedProfileBase<RegistryProfile>
 		int num = 17;
 		string name = ((System.IO.FileSystemInfo)file).Name;
 		string text;
-		if (RegistryFile.l(file, out text))
+		if (RegistryFile.TryGetProfileName(file, out text))
 		{
 			return text + ProfileHelper.TransformText("", num) + name + ProfileHelper.TransformText("", num);
 		}

@@ -704,6 +704,11 @@ public class SqliteDatabase2 : IDisposable
 		}
 	}
 
+	public FileInfo GetDatabaseFile()
+	{
+		return file;
+	}
+
 	public FileInfo GetJournalFile()
 	{
 		return reader?.JournalFile;

@@ -12,6 +12,9 @@ internal sealed class SystemEventLogAnalyzer : ExtensionMatchedProfile<SystemEve
 
     private const string EventLogName = "log";
 
+    public SystemEventLogAnalyzer() : base(new ExtensionListBase(new[] { EventLogExtension, LegacyEventLogExtension })) {
+    }
+
     /// <inheritdoc />
     protected override IProfile CreateProfile(string location) => new SystemEventLogProfile(location);
 
@@ -24,7 +27,7 @@ internal sealed class SystemEventLogAnalyzer : ExtensionMatchedProfile<SystemEve
             return 0;
         }
 
-        profile.l(fileInfo);
+        profile.ContainsItem(fileInfo);
         return 1;
     }
 

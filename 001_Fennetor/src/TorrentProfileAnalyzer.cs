@@ -20,7 +20,7 @@ internal sealed class TorrentProfileAnalyzer : TypedProfileBase<P2PArtifactProfi
 
         var dirPath = sourceDir.FullName;
 
-        if (profiles.OfType<P2PArtifactProfile>().Any(profile => profile.GetArtifactKind() == ArtifactKind.P2PFolder && NameMatcher.EqualsIgnoreCase(profile.Path, dirPath)))
+        if (profiles.OfType<P2PArtifactProfile>().Any(profile => profile.P2PArtifactType == ArtifactKind.P2PFolder && NameMatcher.EqualsIgnoreCase(profile.Path, dirPath)))
             yield break;
 
         var artifactProfile = new P2PArtifactProfile(dirPath, this, ArtifactKind.P2PFolder);

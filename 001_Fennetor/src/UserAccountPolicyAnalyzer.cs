@@ -27,7 +27,7 @@ internal sealed class UserAccountPolicyAnalyzer : RegistryProfileAnalyzer
 		PlistDictionary plist = PlistReader2.l(stream, (IBasicLogger)AppServices.PrimaryStore, ProfileHelper.TransformText("", 13)) as PlistDictionary;
 		if (plist != null)
 		{
-			return plist.ContainsKey(ProfileHelper.TransformText("", 13));
+			return plist.Get(ProfileHelper.TransformText("", 13)) != null;
 		}
 		return false;
 	}

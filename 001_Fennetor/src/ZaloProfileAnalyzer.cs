@@ -37,7 +37,7 @@ internal sealed class ZaloProfileAnalyzer : TypedProfileBase<ApplicationProfile>
 		{
 			yield break;
 		}
-		if (A_5.OfType<ApplicationProfile>().Any(profile => profile.lfr() == ZaloApplicationType && NameMatcher.m(((Profile)profile).Path, targetPath)))
+		if (A_5.OfType<ApplicationProfile>().Any(profile => profile.ApplicationType == ZaloApplicationType && NameMatcher.m(((Profile)profile).Path, targetPath)))
 		{
 			yield break;
 		}

@@ -61,5 +61,7 @@ namespace EvidenceCenter.Analyzers.P2P
 
 		[NonSerialized]
 		private string cachedPath;
+
+		private static readonly Regex i;
 	}
 }
