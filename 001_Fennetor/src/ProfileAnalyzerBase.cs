@@ -11,8 +11,7 @@ using EvidenceCenter.Base.DataModel.Options;
 
 internal abstract class ProfileAnalyzerBase : AnalysisTaskBase, IProfileOperation, IProfileHistory, ITaskHolder, ILoggingHost, IProgressHolder, IProfileFilter, IProfileTypeInfo, IProfileVersioned, IProgressSink
 {
-    private DiskAnalysisOptions _options;
-    public new DiskAnalysisOptions Logger { get => _options; set => _options = value; }
+    public new ITaskLogger Logger { get => base.Logger; set => base.Logger = value; }
 
     public event UpdateHandler Updated;
 

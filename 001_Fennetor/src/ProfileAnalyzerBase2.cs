@@ -137,7 +137,7 @@ internal abstract class ProfileAnalyzerBase2<T0, T1, T2> : ProfileWrapper2<T0>, 
 		profile.Update();
 		if (profile is ProfileWithOwner && first is ProfileWithOwner)
 		{
-			(profile as ProfileWithOwner).l(((ProfileWithOwner)first).e(), null);
+			(profile as ProfileWithOwner).SaveContact(((ProfileWithOwner)first).ProfileOwner, null);
 		}
 		else
 		{

@@ -12,6 +12,10 @@ internal sealed partial class YahooMessengerProfileFinder : MessengerSearcherBas
 
     public static readonly string SearchPattern;
 
+    private static readonly System.Text.RegularExpressions.Regex i;
+
+    private static readonly System.Text.RegularExpressions.Regex x;
+
     static YahooMessengerProfileFinder()
     {
         int key = 14;
