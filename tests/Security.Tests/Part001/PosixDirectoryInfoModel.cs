@@ -61,7 +61,7 @@ internal sealed class PosixDirectoryInfoModel : CommonDirectoryInfoModel
 
         public override IEnumerable<DirectoryInfo> GetDirectoriesImpl(string pattern, SearchOption searchOption)
         {
-            foreach (string path in System.IO.Directory.EnumerateDirectories(FullName, pattern ?? "*", Option(searchOption)))
+            foreach (string path in System.IO.Directory.EnumerateDirectories(FullName, string.IsNullOrEmpty(pattern) ? "*" : pattern, Option(searchOption)))
             {
                 yield return DirectoryInfoModel.Create(path);
             }
@@ -74,7 +74,7 @@ internal sealed class PosixDirectoryInfoModel : CommonDirectoryInfoModel
 
         public override IEnumerable<FileInfo> GetFilesImpl(string pattern, SearchOption searchOption)
         {
-            foreach (string path in System.IO.Directory.EnumerateFiles(FullName, pattern ?? "*", Option(searchOption)))
+            foreach (string path in System.IO.Directory.EnumerateFiles(FullName, string.IsNullOrEmpty(pattern) ? "*" : pattern, Option(searchOption)))
             {
                 yield return FileInfoModel.Create(path);
             }
