@@ -167,4 +167,20 @@ public class Part001Tests
             Release(root);
         }
     }
+
+    // A chat log record: the tagged fields, "yes" marks an incoming message, the time is Unix seconds.
+    [Fact]
+    public void ChatLogRecordIsReadFromItsTags()
+    {
+        string record = "<incoming>yes</incoming>\r\n\t<peer_id>42</peer_id>\r\n\t<display_name>Ann</display_name>\r\n\t<time>1600000000</time>\r\n\t<message>see you</message>";
+
+        MessageParser.ChatMessage message = MessageParser.Parse(System.Text.Encoding.UTF8.GetBytes(record)).Single();
+
+        Assert.True(message.Incoming);
+        Assert.Equal("42", message.PeerId);
+        Assert.Equal("Ann", message.DisplayName);
+        Assert.Equal("see you", message.Message);
+        Assert.Equal(new System.DateTime(2020, 9, 13, 12, 26, 40, System.DateTimeKind.Utc), message.Time);
+        Assert.False(MessageParser.Parse(System.Text.Encoding.UTF8.GetBytes(record.Replace(">yes<", ">no<"))).Single().Incoming);
+    }
 }
