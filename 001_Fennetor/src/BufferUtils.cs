@@ -92,7 +92,7 @@ public static class RegistryValueParser
                 return BitConverter.ToString(data);
 
             case KeyValueDataType.REG_BINARY:
-                return DataDecoder.p(data);
+                return BitConverter.ToString(data);
 
             case KeyValueDataType.REG_MULTI_SZ:
                 return string.Join(ProfileHelper.TransformText("",
