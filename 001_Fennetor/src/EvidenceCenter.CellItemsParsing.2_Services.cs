@@ -4,13 +4,13 @@ using Fennetor.IO;
 using EvidenceCenter.Base.ArtifactPathes;
 using EvidenceCenter.NativeSQLiteParsing.SQLiteParsing;
 using EvidenceCenter.NativeSQLiteParsing.SQLiteStructure;
+using EvidenceCenter.NativeSQLiteParsing.SQLiteStructure.Header;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using Fennetor.A;
 using System.Text;
-using Fennetor.A;
 
 internal sealed class SQLiteDatabaseReader : IDisposable
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using Fennetor.Core.Logging;
+using EvidenceCenter.Base.Time;
 
 /// <summary>
 /// Base for triage profile searches; each instance runs only one Search at a time.
