@@ -18,7 +18,7 @@ internal abstract class ExtensionMatchedProfile<TProfile> : FileProfileScanner<T
 
 	internal static bool IsExtensionListed(IDbFile file, IEnumerable<string> extensions)
 	{
-		string path = file.li();
+		string path = file.FileType;
 		if (!string.IsNullOrEmpty(path)) return ExtensionMatchedProfile<TProfile>.ContainsExtension(path.TrimStart('.'), extensions);
 		return false;
 	}

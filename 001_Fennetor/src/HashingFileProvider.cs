@@ -61,7 +61,7 @@ internal sealed class HashingFileProvider : NonFolderProfileBase
         {
             base.BeforeDelete();
             // Rows keyed on ProfileId are deleted after the base cleanup has run.
-            ModelHelper.Delete<DbFile>(ModelHelper.EqualsCriteria("ProfileId", Id));
+            ModelHelper.DeleteWhere("DbFile", SqlExpression.Equal("ProfileId", Id, null));
         }
 
         public override void SaveHistory(IProgressSink taskProgressHolder)

@@ -27,7 +27,7 @@ internal static class MediaFormats {
     }
 
     public static bool MatchesImageFormat(IPicture picture) {
-        return ExtensionMatchedProfile<ImageProfile>.IsExtensionListed(picture, ImageExtensionMap.Keys);
+        return ExtensionMatchedProfile<ImageProfile>.IsExtensionListed((EvidenceCenter.Base.IDbFile)picture, ImageExtensionMap.Keys);
     }
 
     public static bool CanScan(string path, FileInfo file, ITaskLogger options) {
