@@ -29,14 +29,14 @@ internal sealed class AudioProfileScanner : ExtensionMatchedProfile<AudioProfile
         }
         if (ProfileResolver.l(file))
         {
-            profile.l(file);
+            profile.ContainsItem(file);
             num++;
         }
         else
         {
             foreach (Audio item in ProfileResolver.l(ProfileKind.Audio, profile, file).OfType<Audio>())
             {
-                profile.l(item);
+                profile.ContainsItem(item);
                 num++;
             }
         }

@@ -23,7 +23,7 @@ internal sealed class DocumentProfileScanner : ExtensionMatchedProfile<DocumentP
     {
         if (IsDocumentFile(file, options))
         {
-            profile.l(file);
+            profile.ContainsItem(file);
             return 1;
         }
         return 0;

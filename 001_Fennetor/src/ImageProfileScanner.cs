@@ -74,13 +74,13 @@ internal sealed class ImageProfileScanner : ExtensionMatchedProfile<ImageProfile
         }
 
         if (!ProfileResolver.l(file)) {
-            profile.np(file);
+            profile.GetPicture(file);
             count++;
             return count;
         }
 
         foreach (Picture picture in ProfileResolver.l(ProfileKind.Image, profile, file).OfType<Picture>()) {
-            profile.l(picture);
+            profile.ContainsItem(picture);
             count++;
         }
 

@@ -22,7 +22,7 @@ internal sealed class LinkFileScanner : ExtensionMatchedProfile<LinkFileProfile>
 	{
 		if (TryValidateContent(file, options))
 		{
-			profile.l(new FileLink(profile, file));
+			profile.AddFile(new FileLink(profile, file));
 			return 1;
 		}
 		return 0;

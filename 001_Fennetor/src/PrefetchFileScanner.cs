@@ -22,7 +22,7 @@ internal sealed class PrefetchFileScanner : ExtensionMatchedProfile<PrefetchFile
 	{
 		if (this.IsPrefetchCandidate(file, options))
 		{
-			profile.l(new PrefetchFile(profile, file));
+			profile.AddFile(new PrefetchFile(profile, file));
 			return 1;
 		}
 		return 0;

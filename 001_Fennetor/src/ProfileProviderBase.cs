@@ -31,7 +31,7 @@ internal abstract class ProfileProviderBase : ExtensionMatchedProfile<MailProfil
     /// </summary>
     protected sealed override int ProcessFile(MailProfile profile, FileInfo file, ITaskLogger context) {
         if (base.IsMatchingFile(file)) {
-            profile.l(file);
+            profile.CreateMimeFile(file);
             return 1;
         }
 
@@ -43,6 +43,6 @@ internal abstract class ProfileProviderBase : ExtensionMatchedProfile<MailProfil
     }
 
     private bool IsOwnClientProfile(MailProfile profile) {
-        return profile.yl() == this.GetClientType();
+        return profile.MailClientType == this.GetClientType();
     }
 }

@@ -15,7 +15,7 @@ internal sealed class TheBatProfileFinder : MailClientBase
 
 		internal bool MatchesClient(MailProfile profile)
 		{
-			return profile.yl() == Owner.GetClientType();
+			return profile.MailClientType == Owner.GetClientType();
 		}
 
 		internal bool MatchesPath(MailProfile profile)

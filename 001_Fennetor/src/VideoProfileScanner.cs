@@ -20,7 +20,7 @@ internal sealed class VideoProfileScanner : ExtensionMatchedProfile<VideoProfile
 
         if (ProfileResolver.l(file)) {
             foreach (EvidenceCenter.DataModel.Video.Video video in ProfileResolver.l(ProfileKind.Video, profile, file).OfType<EvidenceCenter.DataModel.Video.Video>()) {
-                profile.l(video);
+                profile.ContainsItem(video);
                 count++;
             }
 
@@ -31,7 +31,7 @@ internal sealed class VideoProfileScanner : ExtensionMatchedProfile<VideoProfile
             return count;
         }
 
-        profile.l(file);
+        profile.ContainsItem(file);
         count++;
 
         return count;
