@@ -36,7 +36,7 @@ internal sealed class ImageProfileScanner : ExtensionMatchedProfile<ImageProfile
             return false;
         }
 
-        if (MediaFormats.CanScan(path, file, options) && !ImageFormats.l(path)) {
+        if (MediaFormats.CanScan(path, file, options) && !TaskRegistry.IsMatchingExtension(path)) {
             return false;
         }
 
