@@ -234,7 +234,7 @@ public static class HuffmanStreamDecoder
 
         while (true)
         {
-            if ((ulong)d.Checksum >= d.Flags)
+            if ((ulong)d.Checksum >= (ulong)d.Flags)
             {
                 break;
             }
