@@ -15,16 +15,16 @@ internal static class BadgingSettings
 	const string SoftwareUpdateOSVersion = "SBSoftwareUpdateOSVersion";
 	static internal bool HasBadgingData(FileInfo fi)
 	{
-		ArtifactDictionary plist = PlistReader2.ParseFile(fi) as ArtifactDictionary;
+		PlistDictionary plist = PlistReader2.ParseFile(fi) as PlistDictionary;
 		if (plist != null)
 		{
-			ArtifactRecord val;
+			PlistObject val;
 			plist.TryGetValue("SBDisplayIDsWithBadgingEnabled", out val);
 			if (val == null)
 			{
 				plist.TryGetValue("SBDisplayIDsWithBadgingEnabled", out val);
 			}
-			ArtifactCollection plistArray = val as ArtifactCollection;
+			PlistArray plistArray = val as PlistArray;
 			if (plistArray != null)
 			{
 				return plistArray.Count > 0;
@@ -35,29 +35,29 @@ internal static class BadgingSettings
 	}
 	static public bool CollectProfiles(ApplicationProfile ios, FileInfo SBPlist, ContactSearchTask resultsConsumer, ITaskLogger info)
 	{
-		ArtifactDictionary plist = PlistReader2.ParseFile(SBPlist, info) as ArtifactDictionary;
+		PlistDictionary plist = PlistReader2.ParseFile(SBPlist, info) as PlistDictionary;
 		if (plist != null)
 		{
-			ArtifactRecord version;
+			PlistObject version;
 			plist.TryGetValue(SoftwareUpdateOSVersion, out version);
-			ArtifactRecord val;
+			PlistObject val;
 			if (!plist.TryGetValue("SBDisplayIDsWithBadgingEnabled", out val) || val == null)
 			{
 				plist.TryGetValue("SBDisplayIDsWithBadgingEnabled", out val);
 			}
-			ArtifactCollection list = val as ArtifactCollection;
+			PlistArray list = val as PlistArray;
 			if (list == null)
 			{
 				return false;
 			}
 			bool result = false;
 			FileOriginResolver originResolver = new FileOriginResolver(SBPlist, ios);
-			IEnumerator<ArtifactRecord> enumerator = list.GetEnumerator();
+			IEnumerator<PlistObject> enumerator = list.GetEnumerator();
 			try
 			{
 				while (enumerator.MoveNext())
 				{
-					ArtifactItem plistString = enumerator.Current as ArtifactItem;
+					PlistString plistString = enumerator.Current as PlistString;
 					if (plistString == null)
 					{
 						continue;
@@ -66,7 +66,7 @@ internal static class BadgingSettings
 					installedApplication.InitializeBaseProperties(ios.Id);
 					installedApplication.SetProfile(ios);
 					installedApplication.SetSourceType(ios.SourceType);
-					installedApplication.SetBundleIdentifier(plistString.GetValue());
+					installedApplication.SetBundleIdentifier(plistString.ToString());
 					InstalledApplication item = installedApplication;
 					item.SetSoftwareUpdateOSVersion(version != null ? version.ToString() : null);
 					ios.AddArtifact(item);

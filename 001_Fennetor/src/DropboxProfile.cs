@@ -1,3 +1,4 @@
+using EvidenceCenter.DataModel.Cloud.Interface;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -18,7 +19,7 @@ internal sealed class DropboxProfile : CloudProfileBase
 		{
 			yield return new CloudFileProfile(CloudFileType.CloudFile, this, eventLocationDirectory.FullName, DisplayName)
 			{
-				EncryptedDataStatus = EncryptionStatus.Encrypted
+				EncryptedDataStatus = SortKind.Encrypted
 			};
 		}
 	}

@@ -24,7 +24,7 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
     /// The same condition drives the file count and the paging, so the two agree.
     /// </summary>
     static readonly string NotFolderCondition = ValueFactory.t("IsFolder", false);
-    static readonly ColumnDescriptor NativeAddressColumn = new ColumnDescriptor(Guid.Empty, "NativeAddr", true);
+    static readonly SortKey NativeAddressColumn = new SortKey(Guid.Empty, "NativeAddr", true);
 
     readonly HashAlgorithmType _hashAlgorithm;
     long _totalFilesCount;
@@ -61,7 +61,7 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
         // nothing to close
     }
 
-    IReadOnlyCollection<ChainTarget> GetMatchingHashSets(IReadOnlyList<ChainTarget> hashSets, FileHashInfo fileHash)
+    IReadOnlyCollection<IHashSetDescriptor> GetMatchingHashSets(IReadOnlyList<IHashSetDescriptor> hashSets, FileHashInfo fileHash)
     {
         var resultHashSets = hashSets.Where(hashSet => KnownHashChecker.IsKnownHash(hashSet, fileHash, _hashAlgorithm)).ToArray();
         return resultHashSets;
@@ -366,7 +366,7 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
         return ret;
     }
 
-    public static ChainTarget FindMatchingHashSet(IReadOnlyList<ChainTarget> databases, FileHashInfo fileHash, HashAlgorithmType hashAlgorithm)
+    public static IHashSetDescriptor FindMatchingHashSet(IReadOnlyList<IHashSetDescriptor> databases, FileHashInfo fileHash, HashAlgorithmType hashAlgorithm)
     {
         // Yields the first matching set, or the default when none match or the list is empty.
         return databases.FirstOrDefault(hashSet => KnownHashChecker.IsKnownHash(hashSet, fileHash, hashAlgorithm));

@@ -71,7 +71,7 @@ public sealed class FolderSearchTask : ProfileSearcher
         if (sink.IsHashMatchesSelected)
         {
             // Only the hash sets whose key is among the selected ones are matched.
-            List<ChainTarget> descriptors = HashSetDescriptor.GetAllDescriptors()
+            List<IHashSetDescriptor> descriptors = HashSetDescriptor.GetAllDescriptors()
                 .Where(descriptor => sink.SelectedHashSetIds.Contains(descriptor.Id))
                 .ToList();
             itemSearchers.Add(new HashingFileProvider(descriptors, HashAlgorithmType.All));
@@ -221,8 +221,8 @@ public sealed class FolderSearchTask : ProfileSearcher
 
                 bool matched = false;
                 Picture picture = new Picture();
-                ((DbFile)picture).p(imageProfile.Path);
-                ((DbFile)picture).l(ArtifactFileMode.File);
+                ((DbFile)picture).FilePath = imageProfile.Path;
+                ((DbFile)picture).ArtifactFileMode = ArtifactFileMode.File;
                 using (IBitmapSession loader = analysisContext.Value.CreateFromPicture(picture))
                 {
                     // matched stays false when no loader is returned or it reports failure.

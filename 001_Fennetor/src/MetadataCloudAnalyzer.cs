@@ -1,3 +1,4 @@
+using EvidenceCenter.DataModel.Cloud.Interface;
 using System;
 using Fennetor.IO;
 using EvidenceCenter.Base;
@@ -11,7 +12,7 @@ internal sealed class MetadataCloudAnalyzer : CloudFileAnalyzerBase
 		get
 		{
 			ProfileSearchHeuristic profileSearchHeuristic = ProfileSearchHeuristic.CreateFilenameBased(ProfileHelper.TransformText(string.Empty, 7));
-			profileSearchHeuristic.Headers.Add(DatabaseFileChecker.SqliteHeader);
+			profileSearchHeuristic.Headers.Add(SqliteHeaderCheck.SqliteHeader);
 			return profileSearchHeuristic;
 		}
 	}

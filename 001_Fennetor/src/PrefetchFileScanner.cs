@@ -4,6 +4,10 @@ using EvidenceCenter.DataModel.SystemFiles;
 
 internal sealed class PrefetchFileScanner : ExtensionMatchedProfile<PrefetchFileProfile>
 {
+	public PrefetchFileScanner() : base(new ExtensionListBase(new[] { "pf" }))
+	{
+	}
+
 	protected override IProfile CreateProfile(string name)
 	{
 		return new PrefetchFileProfile(name);
@@ -18,7 +22,7 @@ internal sealed class PrefetchFileScanner : ExtensionMatchedProfile<PrefetchFile
 	{
 		if (this.IsPrefetchCandidate(file, options))
 		{
-			profile.l(new PrefetchFile(profile, file));
+			profile.AddFile(new PrefetchFile(profile, file));
 			return 1;
 		}
 		return 0;

@@ -187,7 +187,7 @@ public partial class RecordEntry
         {
             return;
         }
-        Size = (int)BinaryReaders.Current2().m(A_0, Offset);
+        Size = (int)EndianConverter.ReadUInt16LittleEndian(A_0, Offset);
         Type = (RecordEntry.EntryType)A_0[Offset + 2];
         Children = new List<ExtensionHeader>();
     }
@@ -220,7 +220,7 @@ public partial class RecordEntry
     /// <param name="A_0">The BinaryReader instance used to read the stream.</param>
     /// <param name="A_1">The position of the stream to reset to after reading.</param>
     /// <returns>The entries found in the block.</returns>
-    public static System.Collections.Generic.IEnumerable<RecordEntry> ReadFromStream(BinaryReader A_0/* reader */, long A_1/* streamOffset */)
+    public static System.Collections.Generic.IEnumerable<RecordEntry> ReadFromStream(System.IO.BinaryReader A_0/* reader */, long A_1/* streamOffset */)
     {
         ushort c = A_0.ReadUInt16();
         byte[] n = A_0.ReadBytes(c);
@@ -311,7 +311,7 @@ public partial class RecordEntry
         {
             return false;
         }
-        A_2 = BinaryReaders.Current2().m(A_0, A_1);
+        A_2 = EndianConverter.ReadUInt16LittleEndian(A_0, A_1);
         if (A_2 < 3)
         {
             return false;

@@ -34,12 +34,12 @@ abstract class SharedDataProfileSourceBase : MessengerSearcherAltBase
         {
             return false;
         }
-        ArtifactDictionary plist = PlistReader2.l(metadataFile) as ArtifactDictionary;
+        PlistDictionary plist = PlistReader2.l(metadataFile) as PlistDictionary;
         if (plist == null)
         {
             return false;
         }
-        ArtifactRecord value;
+        PlistObject value;
         if (!plist.TryGetValue(ProfileHelper.TransformText("", 1), out value))
         {
             return false;

@@ -14,9 +14,9 @@ internal sealed class UserDbAnalyzer : MessengerSearcherAltBase
 		yield break;
 	}
 
-	internal ProfileEntry CreateProfile(IVolume context, FileInfo file, AnalysisInput db)
+	internal ProfileEntry CreateProfile(IVolume context, FileInfo file, ItemRecord db)
 	{
-		return new ProfileWrapper(ImProfileFactory.CreateFromFile(this, file, context, db.z(), db.j(), "", ""));
+		return new ProfileWrapper(ImProfileFactory.CreateFromFile(this, file, context, db.Title, db.Code, "", ""));
 	}
 
 	public override AnalyzerVersion Version
