@@ -82,7 +82,7 @@ internal class EntityExporter : ExporterBase
 			});
 		}, delegate
 		{
-			exporter.TaskStatus().FailureOccurred();
+			exporter.TaskStatus.FailureOccurred();
 		});
 	}
 
@@ -107,7 +107,7 @@ internal class EntityExporter : ExporterBase
 				}, delegate
 				{
 					list.Add(entity);
-					reportExporter.TaskStatus().FailureOccurred();
+					reportExporter.TaskStatus.FailureOccurred();
 				});
 				list.IsSelected = false;
 				list.IsVisible = false;
@@ -116,7 +116,7 @@ internal class EntityExporter : ExporterBase
 		}, delegate
 		{
 			list.Add(entity);
-			reportExporter.TaskStatus().FailureOccurred();
+			reportExporter.TaskStatus.FailureOccurred();
 		});
 	}
 

@@ -285,8 +285,8 @@ public static class ExportUtilities
 		{
 			return LoadImage(
 				picture,
-				((IDbFile)file).lk(),
-				file.y2(),
+				((IDbFile)file).GuiFriendlyFilePath,
+				file.Skin,
 				exportOptions,
 				logger);
 		}
@@ -427,16 +427,16 @@ public static class ExportUtilities
 		{
 			// When the grouped text flag is set, the grouped text writer is used and the format
 			// factory is never called.
-			using (ExportSessionBase session = exportOptions.j
+			using (ExportSessionBase session = exportOptions.IsTestMode
 				? new GroupedTextReportWriter()
-				: targetFormatExportFactory(exportOptions.p.Format))
+				: targetFormatExportFactory(exportOptions.TargetFormat.Format))
 			{
 				// The report is run only after the session has fed all data to the exporter. The
 				// returned paths are read while both the session and the exporter are still
 				// undisposed.
 				session.Export(new DataProviderSource(exportStarter), exporter);
 				exporter.RunReport();
-				return exporter.PathSegments();
+				return exporter.PathSegments;
 			}
 		}
 	}

@@ -42,7 +42,7 @@ class ExportWriter : IExportStorage, IDisposable
     public static string WriteDbFile(string directory, string fileName, IDbFile file)
     {
         string text = FileUtils.GetUniqueFilePath(directory, fileName);
-        Fennetor.IO.File.WriteAllBytes(text, file.af(), file.lp(), file.l3(), file.lw());
+        Fennetor.IO.File.WriteAllBytes(text, file.Data, file.FileCreationTime, file.FileAccessTime, file.FileModificationTime);
         return text;
     }
 

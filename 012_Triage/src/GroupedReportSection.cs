@@ -67,12 +67,12 @@ internal sealed class GroupedReportSection : HtmlReportExporter
 		}
 		Pair<string, string> pair = list.State as Pair<string, string>;
 		GetWriter().WriteLine("<tr>");
-		GetWriter().WriteLine("<td class='standardText'>" + FileNameSanitizer.Escape(pair.First) + "</td>");
+		GetWriter().WriteLine("<td class='standardText'>" + FileNameSanitizer.ExportFilterString(pair.First) + "</td>");
 		System.IO.StreamWriter streamWriter = GetWriter();
 		string obj = "<td class='standardText'>";
 		string text2 = exporter.CombineWithLastSegment(pair.Second);
 		// A null combined value reaches BuildLink unescaped, as null.
-		string obj2 = ((text2 != null) ? FileNameSanitizer.Escape(text2) : null);
+		string obj2 = ((text2 != null) ? FileNameSanitizer.ExportFilterString(text2) : null);
 		streamWriter.WriteLine(obj + HtmlReportExporter.BuildLink(obj2, ">>>") + "</td>");
 		GetWriter().WriteLine("</tr>");
 	}

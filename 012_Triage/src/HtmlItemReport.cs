@@ -80,7 +80,7 @@ public class HtmlItemReport : HtmlPropertiesSection
 		WriteTableStart();
 		// The header row passes column titles through the same cell writer as data rows, so it
 		// gets the same column count and spacer layout.
-		WriteRow(list, "standardBoldText", (section, column) => FileNameSanitizer.u(GetColumnTitle(column)));
+		WriteRow(list, "standardBoldText", (section, column) => FileNameSanitizer.ExportFilterString(GetColumnTitle(column)));
 	}
 
 	protected override void PrepareRows(ExportItemResult[] results)
@@ -96,7 +96,7 @@ public class HtmlItemReport : HtmlPropertiesSection
 		// A missing picture leaves the previous thumbnail path in place, so the picture formatters
 		// may reuse it rather than fall back to the file path.
 		if (picture != null)
-			thumbnailPath = PictureData.l(picture);
+			thumbnailPath = Context.SavePicture(picture);
 		fileItem = fileResult?.Item;
 	}
 
@@ -113,7 +113,7 @@ public class HtmlItemReport : HtmlPropertiesSection
 
         // The anchor spans every column so the entity heading fills the whole row; the key is made
         // unique so repeated entities keep distinct anchors.
-        builder.AppendLine(string.Format("<td colspan='{0}'><a name='{1}' class='{2}'>{3}</a></td>", list.Columns.Count(), MakeUniqueKey(key), "standardText", WebUtility.HtmlEncode(title)));
+        builder.AppendLine(string.Format("<td colspan='{0}'><a name='{1}' class='{2}'>{3}</a></td>", list.Columns.Count(), ((ExportSessionBase)this).MakeUniqueKey(key), "standardText", WebUtility.HtmlEncode(title)));
 
         builder.AppendLine("</tr>");
         GetWriter().Write(builder);
@@ -123,7 +123,7 @@ public class HtmlItemReport : HtmlPropertiesSection
 	{
 		StringBuilder builder;
         builder = new StringBuilder()
-        .AppendLine($"<tr><td colspan='2' cellpading='2' class='title'><a name='{MakeUniqueKey(key)}'>{WebUtility.HtmlEncode(list.Entity.HeaderText)}</a></td></tr>")
+        .AppendLine($"<tr><td colspan='2' cellpading='2' class='title'><a name='{((ExportSessionBase)this).MakeUniqueKey(key)}'>{WebUtility.HtmlEncode(list.Entity.HeaderText)}</a></td></tr>")
         .AppendLine("<tr><td height='5' colspan='2'></td></tr>");
         GetWriter().Write(builder);
 	}
@@ -158,7 +158,7 @@ public class HtmlItemReport : HtmlPropertiesSection
 	{
 		byte[] data = column.GetValueByKeyAbstraction(list.State) as byte[];
 		string fileName = GetColumnFileName(column, data);
-		return MakeImageTag(PictureData.l(data, fileName));
+		return MakeImageTag(Context.SaveThumbnailFromBytes(data, fileName));
 	}
 
 	private static string JoinLines(IEnumerable<Pair<string, string>> values, Func<Pair<string, string>, string> format)
@@ -214,7 +214,7 @@ public class HtmlItemReport : HtmlPropertiesSection
 		if (formatting != null)
 			GetWriter().Write(" bgcolor = '" + GetHtmlColor(formatting) + "'");
 		GetWriter().WriteLine(">");
-		SequenceHelper.l(list.Columns, (column, index) =>
+		SequenceHelper.ForEach(list.Columns, (column, index) =>
 		{
 			// The first cell gets no leading spacer; each later cell is prefixed with one space.
 			GetWriter().WriteLine("<td class='" + cssClass + "'>" +

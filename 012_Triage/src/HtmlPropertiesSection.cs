@@ -19,7 +19,7 @@ public abstract class HtmlPropertiesSection : HtmlReportExporter
 
     protected abstract void RenderCells( ExportItemList item, DataGridAsyncCellFormatting cellFormatting = null );
 
-    protected ExportMarker Formatter = new ExportMarker( AppendUniqueKey );
+    protected ExportMarker Formatter = new ExportMarker( GetColumnValue );
 
     protected HtmlPropertiesSection( IDevicePropertiesHelper propertiesHelper ) : base( propertiesHelper )
     {
@@ -71,7 +71,7 @@ public abstract class HtmlPropertiesSection : HtmlReportExporter
 
         document.Append( "<td class='standardText'>" );
 
-        var encodeString = FileNameSanitizer.u(textValue);
+        var encodeString = FileNameSanitizer.ExportFilterString(textValue);
         document.Append( hasHtmlContent
                              ? $"<a href='#{((ExportSessionBase)this).MakeUniqueKey( linkId )}'>{encodeString}</a>"
                              : encodeString );
@@ -129,7 +129,7 @@ public abstract class HtmlPropertiesSection : HtmlReportExporter
 
     protected static string GetColumnValue(ExportItemList p, ItemListColumnInfoBase column)
     {
-        return FileNameSanitizer.u(column.GetStringValueByKeyAbstraction(p.State));
+        return FileNameSanitizer.ExportFilterString(column.GetStringValueByKeyAbstraction(p.State));
     }
 
     protected sealed override void WriteItems( ReportExporter exporter, ExportItemList item, ExportItemResult[] rows )

@@ -61,7 +61,7 @@ public abstract class HtmlReportExporter : ExportSessionBase {
 	private static string linkTextFragmentPath => FileSystem.Path.Combine(ReportsFolder, "ReportLinkTextFragment.html");
 
 	/// <inheritdoc/>
-	protected override string GetFileTemplate { get { return "html"; } }
+	protected override string GetFileTemplate() { return "html"; }
 
 	protected virtual bool IsScreenWide { get { return true; } }
 
@@ -75,7 +75,7 @@ public abstract class HtmlReportExporter : ExportSessionBase {
 	protected override void OnFileCreated(ReportExporter reportExporter, string exportPath) {
 		// The order here is the order of the output: the styled page head, then the table header
 		// fragment, then the buffered body content.
-		WriteStyledBlock(exportPath, reportExporter.Options.Style, reportExporter.PathSegments().Last(), reportExporter.ReportFile());
+		WriteStyledBlock(exportPath, reportExporter.Options.Style, reportExporter.PathSegments.Last(), reportExporter.ReportFile);
 
 		ResetState();
 
@@ -94,7 +94,7 @@ public abstract class HtmlReportExporter : ExportSessionBase {
 
 		// Every placeholder occurrence is replaced, not just the first. With null parameters the
 		// template text is returned unchanged.
-		FileHelper.Read(htmlTemplatePath, (stream) => {
+		ReportFiles.Read(htmlTemplatePath, (stream) => {
 			using(FileSystem.StreamReader streamReader = new FileSystem.StreamReader(stream, Encoding.UTF8)) {
 				templateBuilder = new StringBuilder(streamReader.ReadToEnd());
 
@@ -187,7 +187,7 @@ public abstract class HtmlReportExporter : ExportSessionBase {
 		Size imageSize;
 
 		using(FileSystem.FileInfo fileInfo = FileSystem.Model.FileInfoModel.Create(LogoExporter.ResolveLogoPath(exportOptions), 0UL, 0UL)) {
-			imageSize = ImageSizeReader.ReadSize(fileInfo);
+			imageSize = ImageSizeReader.GetSize(fileInfo);
 		}
 
 		logoWidth = imageSize.Width;

@@ -13,6 +13,7 @@ using EvidenceCenter.Tasks.Export.Properties;
 using EvidenceCenter.Ui.WPF.Localization;
 using EvidenceCenter.ViewDataProvider.Interfaces.Export;
 using Fennetor.Core.Logging;
+using Fennetor.Ui.ViewDataProvider;
 using Path = Fennetor.IO.Path;
 
 public sealed class ReportExporter : IDisposable
@@ -223,41 +224,41 @@ public sealed class ReportExporter : IDisposable
 		this.taskStatusAccumulator = taskStatusAccumulator;
 		this.logger = logger;
 		this.propertiesHelperProvider = propertiesHelperProvider;
-		FinishPageOptions finishPageOptions = exportOptions.t;
-		if (finishPageOptions.a())
+		FinishPageOptions finishPageOptions = exportOptions.FinishOptions;
+		if (finishPageOptions.DoNotCreateReportSubfolder)
 		{
-			OutputFolder = finishPageOptions.l5k();
+			OutputFolder = finishPageOptions.TargetFolder;
 		}
 		else
 		{
-			string path = Path.Combine(finishPageOptions.l5k(), ReportDirectoryName);
+			string path = Path.Combine(finishPageOptions.TargetFolder, ReportDirectoryName);
 			OutputFolder = FileUtils.EnsureMaxPathLength(path);
 		}
 		Options = exportOptions;
-		if (finishPageOptions.l())
+		if (finishPageOptions.ZipResult)
 		{
 			// The zip is created beside the chosen folder, while OutputFolder becomes the root
 			// path inside the archive.
-			string zipPath = FileUtils.GetUniqueFilePath(finishPageOptions.l5k(), Path.GetFileNameWithoutExtension(ReportZipFileName) + ".zip");
+			string zipPath = FileUtils.GetUniqueFilePath(finishPageOptions.TargetFolder, Path.GetFileNameWithoutExtension(ReportZipFileName) + ".zip");
 			storage = new ZipArchiveWriter(zipPath, OutputFolder, null);
 		}
 		else
 		{
 			storage = new ExportWriter();
 		}
-		if (!Options.p.a())
+		if (!Options.TargetFormat.IsFixedColumnSetFormat)
 		{
-			columnsOptions = ParseColumnsOptions(exportOptions.m?.l());
+			columnsOptions = ParseColumnsOptions(exportOptions.SelectedColumns?.SerializedColumnsOptions);
 		}
-		copyImagesToLinkedLocation = Options.t.SubfoldersStructure == FinishPageOptions.SubfoldersStructureEnum.CopyImagesToLinkedLocation;
-		attachmentsFormat = Options.p.Format;
+		copyImagesToLinkedLocation = Options.FinishOptions.SubfoldersStructure == FinishPageOptions.SubfoldersStructureEnum.CopyImagesToLinkedLocation;
+		attachmentsFormat = Options.TargetFormat.Format;
 		pictureProvider = ImageDecoder.l();
 		onTempDirCreated?.Invoke();
 	}
 
 	private static MultiMdeColumnsOptions ParseColumnsOptions(string json)
 	{
-		return OptionsReader.l<MultiMdeColumnsOptions>(json, () => new MultiMdeColumnsOptions());
+		return SerializationHelper.LoadWithFallback<MultiMdeColumnsOptions>(json, () => new MultiMdeColumnsOptions());
 	}
 
 	public StreamWriter OpenReportWriter(IReadOnlyCollection<string> tableNamePath, string name, string description, string extension, ITable srcTable, string additionalInfo = null, Encoding encoding = null)
@@ -301,7 +302,7 @@ public sealed class ReportExporter : IDisposable
 		}
 		// Empty segments are dropped and duplicates removed, so a name equal to a path segment
 		// appears once; the name is then taken back off the end.
-		List<string> list = SequenceHelper.a<string>(tableNamePath)
+		List<string> list = SequenceHelper.OrEmpty(tableNamePath)
 			.Where(part => !string.IsNullOrEmpty(part))
 			.Append(name)
 			.Distinct()
@@ -503,7 +504,7 @@ public sealed class ReportExporter : IDisposable
 	{
 		foreach (IDbFile file in files)
 		{
-			string name = file.lx();
+			string name = file.FileName;
 			try
 			{
 				onCopy(file, name);
@@ -536,7 +537,7 @@ public sealed class ReportExporter : IDisposable
 	public Pair<string, string> CopyFile(IDbFile file)
 	{
 		Pair<string, string> result;
-		string name = file.lx();
+		string name = file.FileName;
 		try
 		{
 			result = new Pair<string, string>(name, CopyToFolder(file, name, GetFilesFolder("Files")));
@@ -544,7 +545,7 @@ public sealed class ReportExporter : IDisposable
 		}
 		catch (Exception)
 		{
-			string fileSystemPath = Path.Combine(file.lk(), name);
+			string fileSystemPath = Path.Combine(file.GuiFriendlyFilePath, name);
 			TaskStatus.FailureOccurred();
 			((IBasicLogger)Logger).LogMessage("Error while copying {0} to report folder", fileSystemPath);
 			result = new Pair<string, string>(name, null);
@@ -565,7 +566,7 @@ public sealed class ReportExporter : IDisposable
 	private static string SaveFile(IDbFile file, string name, string folder, Func<string, string, IDbFile, string> save, Func<string, string> adjustName = null)
 	{
 		// A file with no content is skipped and yields a null path.
-		if (file.af() == null)
+		if (file.Data == null)
 		{
 			return null;
 		}
@@ -588,7 +589,7 @@ public sealed class ReportExporter : IDisposable
 
 	public bool TryGetThumbnail(IPicture picture, out Image thumbnail)
 	{
-		PictureSourceKind kind = ((IDbFile)picture).au();
+		PictureSourceKind kind = PictureSourceKinds.Of((IDbFile)picture);
 		// Pictures from archives or with a source error get the placeholder without a decode
 		// attempt.
 		if (kind == PictureSourceKind.Zip || kind == PictureSourceKind.Error)
@@ -596,7 +597,7 @@ public sealed class ReportExporter : IDisposable
 			thumbnail = InvalidImage;
 			return false;
 		}
-		thumbnail = ExportUtilities.GetPreviewImage(picture, Options.i, pictureProvider, (IBasicLogger)Logger);
+		thumbnail = ExportUtilities.GetPreviewImage(picture, Options.FilesOptions, pictureProvider, (IBasicLogger)Logger);
 		return ThumbnailPreprocess(ref thumbnail);
 	}
 
@@ -612,7 +613,7 @@ public sealed class ReportExporter : IDisposable
 
 	public bool TryCreateThumbnail(byte[] imageBytes, string name, out Image thumbnail)
 	{
-		thumbnail = ExportUtilities.CreateImageFromBytes(imageBytes, name, Options.i, pictureProvider, (IBasicLogger)Logger);
+		thumbnail = ExportUtilities.CreateImageFromBytes(imageBytes, name, Options.FilesOptions, pictureProvider, (IBasicLogger)Logger);
 		return ThumbnailPreprocess(ref thumbnail);
 	}
 
@@ -623,7 +624,7 @@ public sealed class ReportExporter : IDisposable
 		TryGetThumbnail(picture, out Image thumbnail);
 		using (thumbnail)
 		{
-			return SaveThumbnail(thumbnail, ((IDbFile)picture).lx(), ((IDbFile)picture).lk());
+			return SaveThumbnail(thumbnail, ((IDbFile)picture).FileName, ((IDbFile)picture).GuiFriendlyFilePath);
 		}
 	}
 
@@ -664,7 +665,7 @@ public sealed class ReportExporter : IDisposable
 		{
 			if (invalidImage == null)
 			{
-				int thumbnailSize = Options.i.ThumbnailSize;
+				int thumbnailSize = Options.FilesOptions.ThumbnailSize;
 				invalidImage = ExportUtilities.CreateThumbnail((Image)Resources.invalid_img, thumbnailSize, thumbnailSize);
 			}
 			// A clone is returned each time because callers dispose the image they receive; the
@@ -679,7 +680,7 @@ public sealed class ReportExporter : IDisposable
 		// that same file.
 		if (string.IsNullOrWhiteSpace(invalidImagePath))
 		{
-			invalidImagePath = storage.SaveImage(folderCounters[currentFilesFolder].l, InvalidImageName, InvalidImage);
+			invalidImagePath = storage.SaveImage(folderCounters[currentFilesFolder].First, InvalidImageName, InvalidImage);
 			CountFile();
 			failedThumbnailCount = 0;
 			failedThumbnailPaths = new List<string>();
@@ -729,7 +730,7 @@ public sealed class ReportExporter : IDisposable
 	{
 		if (string.IsNullOrWhiteSpace(ReportFile))
 		{
-			ReportFile = storage.SaveStyles(Options.b, OutputFolder);
+			ReportFile = storage.SaveStyles(Options.Style, OutputFolder);
 		}
 		return ReportFile;
 	}

@@ -35,4 +35,11 @@ internal static class SequenceHelper
 	{
 		ForEach(source, action);
 	}
+	/// <summary>
+	/// The sequence itself, or an empty one for null.
+	/// </summary>
+	public static IEnumerable<T> OrEmpty<T>(IEnumerable<T> source)
+	{
+		return source ?? new T[0];
+	}
 }

@@ -41,7 +41,7 @@ internal sealed class TemplateRenderer
 
     private void Load(string path)
     {
-        FileHelper.l(path, Load);
+        ReportFiles.Read(path, Load);
     }
 
     private void Load(Stream stream)

@@ -93,10 +93,10 @@ public class ZipArchiveWriter
 	public string SaveDbFile(string directory, string name, IDbFile dbFile)
 	{
 		string path = Fennetor.IO.Path.CombineWithPossibleInvalidChars(directory, name);
-		using (Fennetor.IO.FileInfo fileInfo = dbFile.lr())
+		using (Fennetor.IO.FileInfo fileInfo = dbFile.FileInfo)
 		using (Fennetor.IO.FileStream stream = fileInfo.OpenRead())
 		{
-			WriteStream(stream, path, dbFile.lw());
+			WriteStream(stream, path, dbFile.FileModificationTime);
 		}
 		return path;
 	}

@@ -103,6 +103,7 @@ namespace EvidenceCenter.Base.UI.Options.Reports {
       None,
       ProfilePath,
       CaseTree,
+      CopyImagesToLinkedLocation,
     }
 
     #endregion
