@@ -16,7 +16,7 @@ public class CaseTimeHelper
     if (value.HasValue && !TimeFormatHelper.IsDefault(value))
     {
       TimeZoneInfo timeZone = GetCaseTimeZone(diskId);
-      return TimeZoneConverter.a(value.Value, timeZone);
+      return TimeZoneConverter.ToSpecifiedZone(value.Value, timeZone);
     }
 
     return default(DateTime);

@@ -8,6 +8,9 @@ public class DateColumnInfo<T> : ItemListColumnInfo<T> {
 			return true;
 		}
 	}
+	public DateColumnInfo(Guid columnId, string headerText, string orderProperty, Func<T, object> getterFunc) : base(columnId, headerText, orderProperty, getterFunc) {
+	}
+
 	public DateColumnInfo(Guid columnId, string cellType, bool valueIsCalculated, int columnSize, string alignment, Func<T, object> getterFunc, Func<T, object> tooltipGetterFunc = null) : base(columnId, cellType, valueIsCalculated, columnSize, alignment, getterFunc, tooltipGetterFunc) {
 	}
 
@@ -33,8 +36,8 @@ public class DateColumnInfo<T> : ItemListColumnInfo<T> {
 		// Falls back to the open case's zone; a null zone name still yields the date pair.
 		TimeZoneInfo timeZone = CaseTimeHelper.GetCaseTimeZone(info.DayOffset());
 		if (timeZone == null) {
-			CaseInfo caseInfo = AppState.o();
-			timeZone = caseInfo != null ? caseInfo.bt() : null;
+			IHistoryRecord caseInfo = AppServices.CurrentSession;
+			timeZone = caseInfo != null ? caseInfo.TimeZone() : null;
 		}
 		string timeZoneName = timeZone != null ? timeZone.DisplayName : null;
 		string endText = DateFormatter.l(endDate, "");

@@ -186,14 +186,14 @@ public abstract class ExportSessionBase : IReportPartWriter, IDisposable
 
 	/// <summary>
 	/// The document information of a report, grouped under their headings: who generated it and
-	/// the case's time zone. Lines without a value are left out.
+	/// the case session's time zone. Lines without a value are left out.
 	/// </summary>
-	protected static IEnumerable<IGrouping<string, LabeledValue>> EnumerateGroups(ExportOptions options, CaseInfo caseInfo)
+	protected static IEnumerable<IGrouping<string, LabeledValue>> EnumerateGroups(ExportOptions options, IHistoryRecord caseInfo)
 	{
 		List<LabeledValue> lines = new List<LabeledValue>
 		{
 			new LabeledValue(EvidenceCenter.Ui.WPF.Localization.Locale.AdvancedOptionsForm.ReportGeneratedByText, options?.FinishOptions?.ReportGeneratedBy),
-			new LabeledValue(Locale.PropertiesTerms.TimeZone, caseInfo?.bt()?.DisplayName)
+			new LabeledValue(Locale.PropertiesTerms.TimeZone, caseInfo?.TimeZone()?.DisplayName)
 		};
 		return lines.Where(line => !string.IsNullOrEmpty(line.Value)).GroupBy(line => Locale.PropertiesTerms.ReportInformation);
 	}

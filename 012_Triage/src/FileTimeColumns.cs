@@ -19,28 +19,27 @@ public static class FileTimeColumns
     public static IEnumerable<ItemListColumnInfo<T>> GetTimestampsColumns<T>() where T : IFileSystemCompleteDateTimeInfo
     {
         // Each column's Guid is its identity. Keep every Guid unchanged and unique across the
-        // whole list. The UTC variant hands the DateTimeOffset itself as the first value and its
-        // UtcDateTime as the second. An offset of +02:00 at 14:00 gives 12:00 in the second value.
+        // whole list. The UTC variant hands the UTC time as both its first and its second value.
         yield return new ItemListColumnInfo<T>(
             new Guid("{B46AB741-5412-4509-8F02-D099F7F1A81A}"),
             "Properties_Terms_ColumnHeaderFileCreationTimeUtc",
             nameof(IFileSystemCompleteDateTimeInfo.CreationTime),
-            m => m.CreationTime,
-            m => m.CreationTime.UtcDateTime
+            m => m.CreationTimeUtc,
+            m => m.CreationTimeUtc
         )
         {
             MinimumWidth = GetMinimumColumnWidth(),
             FilterType = AtomicCriterionType.DateCreatedUtc
         };
 
-        // The local variant wraps the same DateTimeOffset in a DateInfo instead of taking
-        // UtcDateTime, so it differs from the UTC column only in how the value is presented. Both
-        // columns of a pair must name the same property.
+        // The local variant wraps the disk, the local and the UTC time in a DateInfo, so it differs
+        // from the UTC column only in how the value is presented. Both columns of a pair must name
+        // the same property.
         yield return new DateColumnInfo<T>(
             new Guid("{61A47010-9273-49CB-9781-C10939B4917E}"),
             "Properties_Terms_ColumnHeaderFileCreationTimeLocal",
             nameof(IFileSystemCompleteDateTimeInfo.CreationTime),
-            m => new DateInfo(m.CreationTime)
+            m => new DateInfo(m.DiskId, m.CreationTime, m.CreationTimeUtc)
         )
         {
             MinimumWidth = GetMinimumColumnWidth(),
@@ -51,8 +50,8 @@ public static class FileTimeColumns
             new Guid("{FAE64223-A8DD-4A21-884B-1C405339322E}"),
             "Properties_Terms_ColumnHeaderFileModificationTimeUtc",
             nameof(IFileSystemCompleteDateTimeInfo.LastWriteTime),
-            m => m.LastWriteTime,
-            m => m.LastWriteTime.UtcDateTime
+            m => m.LastWriteTimeUtc,
+            m => m.LastWriteTimeUtc
         )
         {
             MinimumWidth = GetMinimumColumnWidth(),
@@ -63,7 +62,7 @@ public static class FileTimeColumns
             new Guid("{63D7805B-6DD0-4023-82AA-59D29037EF2C}"),
             "Properties_Terms_ColumnHeaderFileModificationTimeLocal",
             nameof(IFileSystemCompleteDateTimeInfo.LastWriteTime),
-            m => new DateInfo(m.LastWriteTime)
+            m => new DateInfo(m.DiskId, m.LastWriteTime, m.LastWriteTimeUtc)
         )
         {
             MinimumWidth = GetMinimumColumnWidth(),
@@ -76,8 +75,8 @@ public static class FileTimeColumns
             new Guid("{47EA9B7B-D5BC-4F6B-852B-AFCE4E942995}"),
             "Properties_Terms_AccessTimeUtc",
             nameof(IFileSystemCompleteDateTimeInfo.LastAccessTime),
-            m => m.LastAccessTime,
-            m => m.LastAccessTime.UtcDateTime
+            m => m.LastAccessTimeUtc,
+            m => m.LastAccessTimeUtc
         )
         {
             MinimumWidth = GetMinimumColumnWidth(),
@@ -88,21 +87,21 @@ public static class FileTimeColumns
             new Guid("{AEDE8420-F5F7-4B63-B1A9-92A3B124C230}"),
             "Properties_Terms_AccessTimeLocal",
             nameof(IFileSystemCompleteDateTimeInfo.LastAccessTime),
-            m => new DateInfo(m.LastAccessTime)
+            m => new DateInfo(m.DiskId, m.LastAccessTime, m.LastAccessTimeUtc)
         )
         {
             MinimumWidth = GetMinimumColumnWidth(),
             FilterType = AtomicCriterionType.FileLastAccessedLocal
         };
 
-        // Entry change reads LastMetaStatusChange, and its filter is the metadata-modified
+        // Entry change reads LastFileMetadataStatusChange, and its filter is the metadata-modified
         // criterion rather than a file-modified one.
         yield return new ItemListColumnInfo<T>(
             new Guid("{63C00E1A-AE2F-46DF-8FD1-93DF311CD513}"),
             "Properties_Terms_ColumnHeaderFileEntryChangeTimeUTC",
-            nameof(IFileSystemCompleteDateTimeInfo.LastMetaStatusChange),
-            m => m.LastMetaStatusChange,
-            m => m.LastMetaStatusChange.UtcDateTime
+            nameof(IFileSystemCompleteDateTimeInfo.LastFileMetadataStatusChange),
+            m => m.LastFileMetadataStatusChangeUtc,
+            m => m.LastFileMetadataStatusChangeUtc
         )
         {
             MinimumWidth = GetMinimumColumnWidth(),
@@ -112,8 +111,8 @@ public static class FileTimeColumns
         yield return new DateColumnInfo<T>(
             new Guid("{930CC681-A1A4-403B-894E-6BB8F68B45FE}"),
             "Properties_Terms_ColumnHeaderFileEntryChangeTimeLocal",
-            nameof(IFileSystemCompleteDateTimeInfo.LastMetaStatusChange),
-            m => new DateInfo(m.LastMetaStatusChange)
+            nameof(IFileSystemCompleteDateTimeInfo.LastFileMetadataStatusChange),
+            m => new DateInfo(m.DiskId, m.LastFileMetadataStatusChange, m.LastFileMetadataStatusChangeUtc)
         )
         {
             MinimumWidth = GetMinimumColumnWidth(),
@@ -126,8 +125,8 @@ public static class FileTimeColumns
             new Guid("{DBD9B61F-632F-410E-9CA4-CE000B80EACD}"),
             "Properties_Terms_ColumnHeaderFileBackupTimeUTC",
             nameof(IFileSystemCompleteDateTimeInfo.BackupTime),
-            m => m.BackupTime,
-            m => m.BackupTime.UtcDateTime
+            m => m.BackupTimeUtc,
+            m => m.BackupTimeUtc
         )
         {
             MinimumWidth = GetMinimumColumnWidth(),
@@ -138,7 +137,7 @@ public static class FileTimeColumns
             new Guid("{7AC363C8-259D-4116-9D65-EF5B48BA5B99}"),
             "Properties_Terms_ColumnHeaderFileBackupTimeLocal",
             nameof(IFileSystemCompleteDateTimeInfo.BackupTime),
-            m => new DateInfo(m.BackupTime)
+            m => new DateInfo(m.DiskId, m.BackupTime, m.BackupTimeUtc)
         )
         {
             MinimumWidth = GetMinimumColumnWidth(),
@@ -149,8 +148,8 @@ public static class FileTimeColumns
             new Guid("{061EE16F-7E6F-42B5-B7EB-124107CD8D66}"),
             "Properties_Terms_ColumnHeaderFileDeletionTimeUTC",
             nameof(IFileSystemCompleteDateTimeInfo.DeletionTime),
-            m => m.DeletionTime,
-            m => m.DeletionTime.UtcDateTime
+            m => m.DeletionTimeUtc,
+            m => m.DeletionTimeUtc
         )
         {
             MinimumWidth = GetMinimumColumnWidth(),
@@ -161,7 +160,7 @@ public static class FileTimeColumns
             new Guid("{F87F10F3-02FC-4A6A-B7EB-FA6C8DA7689A}"),
             "Properties_Terms_ColumnHeaderFileDeletionTimeLocal",
             nameof(IFileSystemCompleteDateTimeInfo.DeletionTime),
-            m => new DateInfo(m.DeletionTime)
+            m => new DateInfo(m.DiskId, m.DeletionTime, m.DeletionTimeUtc)
         )
         {
             MinimumWidth = GetMinimumColumnWidth(),
@@ -175,8 +174,8 @@ public static class FileTimeColumns
             new Guid("{558B7747-6446-4CB7-ADEB-F59E0A711728}"),
             "Properties_Terms_ColumnHeaderMftFileCreationTimeUtc",
             "MftCreationTime",
-            m => m.MftCreationTime,
-            m => m.MftCreationTime.UtcDateTime
+            m => m.MftCreationTimeUtc,
+            m => m.MftCreationTimeUtc
         )
         {
             MinimumWidth = GetMinimumColumnWidth(),
@@ -187,7 +186,7 @@ public static class FileTimeColumns
             new Guid("{F72C3424-EFF2-4E61-96E6-8490795389E0}"),
             "Properties_Terms_ColumnHeaderMftFileCreationTimeLocal",
             "MftCreationTime",
-            m => new DateInfo(m.MftCreationTime)
+            m => new DateInfo(m.DiskId, m.MftCreationTime, m.MftCreationTimeUtc)
         )
         {
             MinimumWidth = GetMinimumColumnWidth(),
@@ -200,8 +199,8 @@ public static class FileTimeColumns
             new Guid("{13958F52-27ED-4ACD-BA72-3C3414B170FE}"),
             "Properties_Terms_ColumnHeaderMftFileModificationTimeUtc",
             "MftLastWriteTime",
-            m => m.MftLastWriteTime,
-            m => m.MftLastWriteTime.UtcDateTime
+            m => m.MftLastWriteTimeUtc,
+            m => m.MftLastWriteTimeUtc
         )
         {
             MinimumWidth = GetMinimumColumnWidth(),
@@ -212,7 +211,7 @@ public static class FileTimeColumns
             new Guid("{5B004402-0910-436C-A228-CDC05B8EDCB8}"),
             "Properties_Terms_ColumnHeaderMftFileModificationTimeLocal",
             "MftLastWriteTime",
-            m => new DateInfo(m.MftLastWriteTime)
+            m => new DateInfo(m.DiskId, m.MftLastWriteTime, m.MftLastWriteTimeUtc)
         )
         {
             MinimumWidth = GetMinimumColumnWidth(),
@@ -223,8 +222,8 @@ public static class FileTimeColumns
             new Guid("{C55F4706-42D6-42E6-9127-3A6B0D54A483}"),
             "Properties_Terms_ColumnHeaderMftFileAccessTimeUTC",
             "MftLastAccessTime",
-            m => m.MftLastAccessTime,
-            m => m.MftLastAccessTime.UtcDateTime
+            m => m.MftLastAccessTimeUtc,
+            m => m.MftLastAccessTimeUtc
         )
         {
             MinimumWidth = GetMinimumColumnWidth(),
@@ -235,7 +234,7 @@ public static class FileTimeColumns
             new Guid("{B8341542-A034-43D3-8C6D-82A086498477}"),
             "Properties_Terms_ColumnHeaderMftFileAccessTimeLocal",
             "MftLastAccessTime",
-            m => new DateInfo(m.MftLastAccessTime)
+            m => new DateInfo(m.DiskId, m.MftLastAccessTime, m.MftLastAccessTimeUtc)
         )
         {
             MinimumWidth = GetMinimumColumnWidth(),
@@ -247,9 +246,9 @@ public static class FileTimeColumns
         yield return new ItemListColumnInfo<T>(
             new Guid("{378F0424-C44F-46F7-8AC1-A07E7C60DBDA}"),
             "Properties_Terms_ColumnHeaderMftFileEntryChangeTimeUTC",
-            "MftLastMetaStatusChange",
-            m => m.MftLastMetaStatusChange,
-            m => m.MftLastMetaStatusChange.UtcDateTime
+            "MftLastFileMetadataStatusChange",
+            m => m.MftLastFileMetadataStatusChangeUtc,
+            m => m.MftLastFileMetadataStatusChangeUtc
         )
         {
             MinimumWidth = GetMinimumColumnWidth(),
@@ -259,8 +258,8 @@ public static class FileTimeColumns
         yield return new DateColumnInfo<T>(
             new Guid("{E52EF06D-C993-4F23-BEE2-BCA8745F9A70}"),
             "Properties_Terms_ColumnHeaderMftFileEntryChangeTimeLocal",
-            "MftLastMetaStatusChange",
-            m => new DateInfo(m.MftLastMetaStatusChange)
+            "MftLastFileMetadataStatusChange",
+            m => new DateInfo(m.DiskId, m.MftLastFileMetadataStatusChange, m.MftLastFileMetadataStatusChangeUtc)
         )
         {
             MinimumWidth = GetMinimumColumnWidth(),

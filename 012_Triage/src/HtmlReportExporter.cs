@@ -238,7 +238,7 @@ public abstract class HtmlReportExporter : ExportSessionBase {
 		return ApplyTemplate(null, tableHeaderFragmentPath, null);
 	}
 
-	private StringBuilder DocumentInfoFragment(ExportOptions options, CaseInfo caseInfo) {
+	private StringBuilder DocumentInfoFragment(ExportOptions options, IHistoryRecord caseInfo) {
 		StringBuilder infoContent = new StringBuilder();
 
 		// Each group produces a paragraph heading, one category row per entry, and a blank spacer

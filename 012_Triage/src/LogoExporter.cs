@@ -46,7 +46,7 @@ public static class LogoExporter
 		if (string.IsNullOrWhiteSpace(logoPath))
 		{
 			// A blank or whitespace-only custom path falls back to the default logo.
-			logoPath = Path.Combine(AppLocations.q(), logoDefaultName);
+			logoPath = Path.Combine(Path.ApplicationExecutableFolder, logoDefaultName);
 		}
 		return logoPath;
 	}

@@ -106,7 +106,7 @@ public class TriageExporter : IExportSource, DevicePropertyContext, IExportOpera
 		string text3 = Path.Combine(exportDir, text2);
 		Backup backup = new Backup();
 		backup.Type = BackupType.ACQUISITION;
-		backup.TaskFile = text3;
+		backup.Path = text3;
 		context.backup = backup;
 		TaskStatus taskStatus = default(TaskStatus);
 		try
@@ -133,9 +133,9 @@ public class TriageExporter : IExportSource, DevicePropertyContext, IExportOpera
 							taskStatus = taskRunner.Execute(selectedProfiles);
 						}
 						(collector.Name, collector.Digest, collector.Summary) = streamHashCalculator.FinalizeAndGetResult();
-						context.backup.TaskFileHash = collector.Name;
-						context.backup.TaskFileSha512 = collector.Digest;
-						context.backup.BIN = collector.Summary;
+						context.backup.Md5 = collector.Name;
+						context.backup.Sha1 = collector.Digest;
+						context.backup.Sha256 = collector.Summary;
 						logger.LogMessage("Triage results export finished. Saving metadata");
 						BelkaImageHelper.SaveBelkaImage(context.backup.ToImage(), exportDir, baseName, TriageFile.CreateAttributeOverrides());
 						logger.LogMessage("Metadata has been saved");
@@ -208,10 +208,10 @@ public class TriageExporter : IExportSource, DevicePropertyContext, IExportOpera
 		{
 			(Name, Digest, Summary) = tuple;
 			List<WelrafenFile> filsList = context.backup.Files;
-			TriageFile item = new TriageFile(info, context.backup.TotalFilesSpace);
-			item.HashValue = Name;
-			item.Sha512Value = Digest;
-			item.BIN = Summary;
+			TriageFile item = new TriageFile(info, context.backup.Id);
+			item.Md5 = Name;
+			item.Sha1 = Digest;
+			item.Sha256 = Summary;
 			filsList.Add(item);
 		}
 	}

@@ -25,15 +25,15 @@ internal sealed partial class WelrafenFileExportProvider : IExportDataProvider
         /// </summary>
         protected override IEnumerable<ItemListColumnInfoBase> GetColumnInfos()
         {
-            yield return new ItemListColumnInfo<TriageFile>(new Guid("6F12B724-EC2A-4CE7-813F-C5178B2F5E1A"), "Properties_Terms_Path", true, 100, null, (TriageFile x) => x.m());
+            yield return new ItemListColumnInfo<TriageFile>(new Guid("6F12B724-EC2A-4CE7-813F-C5178B2F5E1A"), "Properties_Terms_Path", true, 100, null, (TriageFile x) => x.FilePath);
             foreach (ItemListColumnInfo<TriageFile> column in ColumnCatalog.GetHashColumns<TriageFile>(null, false))
             {
                 yield return column;
             }
             // Size is formatted with group separators in the UI language's culture, so 1234567
             // becomes "1,234,567" under an English culture and "1.234.567" under a German one.
-            yield return new ItemListColumnInfo<TriageFile>(new Guid("387813A6-9209-4C7B-98DC-CC7505772F12"), EvidenceCenter.Ui.WPF.Localization.Locale.PropertiesTerms.FileSize, true, 100, null, (TriageFile x) => x.Size.ToString("N0", LocalizationHelper.GetCurrentCultureFromLanguageName(AppState.n.Language).NumberFormat));
-            foreach (ItemListColumnInfo<TriageFile> column in FileTimeColumns.l<TriageFile>())
+            yield return new ItemListColumnInfo<TriageFile>(new Guid("387813A6-9209-4C7B-98DC-CC7505772F12"), EvidenceCenter.Ui.WPF.Localization.Locale.PropertiesTerms.FileSize, true, 100, null, (TriageFile x) => x.Size.ToString("N0", LocalizationHelper.GetCurrentCultureFromLanguageName(Base.Ui.WPF.Helpers.App.Settings.Language).NumberFormat));
+            foreach (ItemListColumnInfo<TriageFile> column in FileTimeColumns.GetTimestampsColumns<TriageFile>())
             {
                 yield return column;
             }

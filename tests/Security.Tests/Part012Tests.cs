@@ -133,4 +133,91 @@ namespace Security.Tests
             Assert.Empty(information.Properties);
         }
     }
+    /// <summary>
+    /// The export's pieces that run on the program's file layer: the report logo copied beside the
+    /// report, and the snapshot that the export takes of each archived file.
+    /// </summary>
+    public class ExportFileTests
+    {
+        // Registers the program's common IO models the way the start does, rooted in a temp folder.
+        private static string InitializeModels()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "p012io-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var info = new Fennetor.IO.Interfaces.ConfigurationInfo { AppDataRootDir = folder, PostgresFolderName = "postgres", PostgresBinFolderName = "bin", SqliteModelFolderName = "sqlite", PostgresModelFolderName = "model" };
+            var configuration = new Fennetor.IO.Interfaces.Configuration(new Fennetor.IO.Model.Common.CommonEwfImageModel(),
+                new Fennetor.IO.Model.Common.CommonIoEngineModel(info, false), new Fennetor.IO.Model.Common.CommonFileInfoModel(),
+                new Fennetor.IO.Model.Common.CommonFileStreamModel(), new Fennetor.IO.Model.Common.CommonDirectoryInfoModel(),
+                new Fennetor.IO.Model.Common.CommonFileSystemCacheModel(), new Fennetor.IO.Model.Common.CommonDiskModel(), null);
+            Fennetor.IO.Configuration.InitializeAppDataRootFolder(configuration);
+            return folder;
+        }
+
+        private static void Release(string folder)
+        {
+            Fennetor.IO.Configuration.UninitializeAppLayer();
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void ReportLogoIsCopiedIntoTheMediaFolderOnceAndNoLogoGivesNone()
+        {
+            string folder = InitializeModels();
+            try
+            {
+                string logo = Path.Combine(folder, "brand.png");
+                File.WriteAllBytes(logo, new byte[] { 1, 2, 3 });
+                string report = Path.Combine(folder, "report");
+                var style = new EvidenceCenter.PersistentOptions.Export.StyleOptions(false) { LogoPath = logo };
+
+                string copied = LogoExporter.CopyLogoTo(style, report, "media");
+                Assert.Equal(Path.Combine(report, "media", "brand.png"), copied);
+                Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(copied));
+
+                // A copy already there is kept, not overwritten.
+                File.WriteAllBytes(logo, new byte[] { 9 });
+                Assert.Equal(copied, LogoExporter.CopyLogoTo(style, report, "media"));
+                Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(copied));
+
+                // No logo wanted: nothing is resolved or copied; no custom path: the program's own.
+                Assert.Equal(string.Empty, LogoExporter.CopyLogoTo(new EvidenceCenter.PersistentOptions.Export.StyleOptions(false) { NoLogo = true, LogoPath = logo }, report, "other"));
+                Assert.False(Directory.Exists(Path.Combine(report, "other")));
+                Assert.Equal(Path.Combine(Fennetor.IO.Path.ApplicationExecutableFolder, "t_logo.png"), LogoExporter.ResolveLogoPath(new EvidenceCenter.PersistentOptions.Export.StyleOptions(false) { LogoPath = " " }));
+            }
+            finally
+            {
+                Release(folder);
+            }
+        }
+
+        [Fact]
+        public void ArchivedFileSnapshotKeepsPathSizeAndTimes()
+        {
+            string folder = InitializeModels();
+            try
+            {
+                string path = Path.Combine(folder, "evidence.bin");
+                File.WriteAllBytes(path, new byte[1234]);
+                DateTime written = new DateTime(2024, 3, 5, 10, 30, 0, DateTimeKind.Utc);
+                File.SetLastWriteTimeUtc(path, written);
+                Guid backupId = Guid.NewGuid();
+
+                Triage.DataExport.TriageFile snapshot;
+                using (Fennetor.IO.FileInfo info = Fennetor.IO.Model.FileInfoModel.Create(path, 0uL, 0uL))
+                {
+                    snapshot = new Triage.DataExport.TriageFile(info, backupId);
+                }
+
+                Assert.Equal(path, snapshot.FilePath);
+                Assert.Equal(backupId, snapshot.BackupId);
+                Assert.Equal(1234, snapshot.Size);
+                Assert.Equal(written, snapshot.LastWriteTimeUtc);
+                Assert.Equal(written.ToLocalTime(), snapshot.LastWriteTime);
+            }
+            finally
+            {
+                Release(folder);
+            }
+        }
+    }
 }

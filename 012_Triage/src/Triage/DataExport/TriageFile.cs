@@ -161,22 +161,22 @@ public sealed class TriageFile : WelrafenFile, IFileSystemCompleteDateTimeInfo, 
 		lastFileMetadataStatusChangeUtc = ((FileSystemInfo)fileInfo).LastFileMetadataStatusChangeUtc;
 		// Local forms missing from the source are produced by the converter from the UTC value
 		// just stored, so each UTC field must be assigned before its local counterpart.
-		lastFileMetadataStatusChange = TimeZoneConverter.a(LastFileMetadataStatusChangeUtc, (TimeZoneInfo)null);
+		lastFileMetadataStatusChange = TimeZoneConverter.ToSpecifiedZone(LastFileMetadataStatusChangeUtc, (TimeZoneInfo)null);
 		mftCreationTimeUtc = ((FileSystemInfo)fileInfo).MftCreationTimeUtc;
 		mftLastWriteTimeUtc = ((FileSystemInfo)fileInfo).MftLastWriteTimeUtc;
 		mftLastAccessTimeUtc = ((FileSystemInfo)fileInfo).MftLastAccessTimeUtc;
 		// The three MFT UTC values above must be set first, because these conversions read them
 		// through their properties.
-		mftCreationTime = TimeZoneConverter.a(MftCreationTimeUtc, (TimeZoneInfo)null);
-		mftLastWriteTime = TimeZoneConverter.a(MftLastWriteTimeUtc, (TimeZoneInfo)null);
-		mftLastAccessTime = TimeZoneConverter.a(MftLastAccessTimeUtc, (TimeZoneInfo)null);
+		mftCreationTime = TimeZoneConverter.ToSpecifiedZone(MftCreationTimeUtc, (TimeZoneInfo)null);
+		mftLastWriteTime = TimeZoneConverter.ToSpecifiedZone(MftLastWriteTimeUtc, (TimeZoneInfo)null);
+		mftLastAccessTime = TimeZoneConverter.ToSpecifiedZone(MftLastAccessTimeUtc, (TimeZoneInfo)null);
 		mftLastFileMetadataStatusChangeUtc = ((FileSystemInfo)fileInfo).MftLastFileMetadataStatusChangeUtc;
-		mftLastFileMetadataStatusChange = TimeZoneConverter.a(MftLastFileMetadataStatusChangeUtc, (TimeZoneInfo)null);
+		mftLastFileMetadataStatusChange = TimeZoneConverter.ToSpecifiedZone(MftLastFileMetadataStatusChangeUtc, (TimeZoneInfo)null);
 		deletionTimeUtc = ((FileSystemInfo)fileInfo).DeletionTimeUtc;
 		backupTimeUtc = ((FileSystemInfo)fileInfo).BackupTimeUtc;
 		// Deletion and backup local times depend on the UTC assignments immediately before them.
-		deletionTime = TimeZoneConverter.a(DeletionTimeUtc, (TimeZoneInfo)null);
-		backupTime = TimeZoneConverter.a(BackupTimeUtc, (TimeZoneInfo)null);
+		deletionTime = TimeZoneConverter.ToSpecifiedZone(DeletionTimeUtc, (TimeZoneInfo)null);
+		backupTime = TimeZoneConverter.ToSpecifiedZone(BackupTimeUtc, (TimeZoneInfo)null);
 		Size = fileInfo.Length;
 	}
 

@@ -28,6 +28,8 @@ namespace EvidenceCenter.PersistentOptions.Export
 		[ProtoMember(14, Name = "IsTestMode")]
 		public bool IsTestMode;
 
+		public bool IsGalleriesExportingForPicturesEnabled;
+
 		[ProtoMember(2, Name = "SplittingGrouping")]
 		public SplittingGroupingOptions SplittingGrouping;
 

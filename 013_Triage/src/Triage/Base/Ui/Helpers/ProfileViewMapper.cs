@@ -13,12 +13,12 @@ namespace Triage.Base.Ui.Helpers
         /// profiles group by their history group type.
         /// </summary>
         public static IEnumerable<IGrouping<HistoryType, IProfile>> GroupByHistoryType(this IEnumerable<IProfile> profiles) =>
-            profiles.GroupBy(profile => profile.KeyAbstractionType == KeyAbstractionType.UserProfile ? HistoryType.Undefined : HistoryTypeHelper.GetGroupType(profile.HistoryType));
+            profiles.GroupBy(profile => profile.KeyAbstractionType == KeyAbstractionType.UserProfile ? HistoryType.Undefined : HistoryTypeCatalog.FindCategory(profile.HistoryType));
 
         public static string DisplayName(this HistoryType historyType)
         {
             // Undefined is the group holding user profiles, so it is shown as data sources.
-            return historyType == HistoryType.Undefined ? Locale.PropertiesTerms.DataSources : HistoryTypeHelper.GetDisplayName(historyType);
+            return historyType == HistoryType.Undefined ? Locale.PropertiesTerms.DataSources : HistoryTypeCatalog.GetDisplayName(historyType);
         }
 
         public static string IconName(this HistoryType historyType)

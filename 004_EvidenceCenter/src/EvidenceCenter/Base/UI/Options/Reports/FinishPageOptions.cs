@@ -84,6 +84,8 @@ namespace EvidenceCenter.Base.UI.Options.Reports {
     [ProtoMember(5)]
     public string TargetFile;
 
+    public bool IsExportFolderStructureRequired;
+
     private bool zipResult;
 
     /// <summary>
