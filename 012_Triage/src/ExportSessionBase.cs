@@ -56,6 +56,11 @@ public abstract class ExportSessionBase : IReportPartWriter, IDisposable
 
 	private IExportableEntity currentEntity;
 
+	/// <summary>
+	/// True while the section of the current entity is open in the current file.
+	/// </summary>
+	private bool entityOpen;
+
 	private WrittenEntity currentWritten;
 
 	private ExportItemList lastList;
@@ -205,6 +210,8 @@ public abstract class ExportSessionBase : IReportPartWriter, IDisposable
 	public void Export(ExporterBase source, ReportExporter exporter)
 	{
 		Context = exporter;
+		// The callers fill only the sections they set; the rest get their defaults here.
+		exporter.Options.EnsureOptionsCreated();
 		((IBasicLogger)exporter.Logger)?.LogMessage(GetProgressMessage());
 		OnExportStarted(exporter);
 		exportItems = CreateExportItems(exporter.Options.FilesOptions).ToArray();
@@ -245,13 +252,13 @@ public abstract class ExportSessionBase : IReportPartWriter, IDisposable
 		{
 			CloseFile();
 			splitter.Write(list, this);
-			entityChanged = true;
 		}
-		if (entityChanged)
+		if (!entityOpen)
 		{
 			currentWritten = new WrittenEntity { Title = list.Entity?.HeaderText ?? list.Description };
 			writtenEntities.Add(currentWritten);
 			OnSkipStarted(list);
+			entityOpen = true;
 		}
 		if (list.IsSelected)
 		{
@@ -282,13 +289,13 @@ public abstract class ExportSessionBase : IReportPartWriter, IDisposable
 
 	private void EndEntity(ExportItemList list)
 	{
-		if (currentEntity == null || writer == null)
+		if (!entityOpen)
 		{
 			return;
 		}
 		ResetSkipState();
 		OnEntityProcessed(list);
-		currentEntity = null;
+		entityOpen = false;
 	}
 
 	private void CloseFile()
