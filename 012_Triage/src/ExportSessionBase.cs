@@ -78,11 +78,15 @@ public abstract class ExportSessionBase : IReportPartWriter, IDisposable
 	protected abstract string GetFileTemplate();
 
 	/// <summary>
-	/// Where new report files start: by default one file per entity, since the options offer no
-	/// splitting but <see cref="SplittingType.DoNotSplit"/>.
+	/// Where new report files start: by default each entity gets its own files, a page of
+	/// <see cref="SplittingGroupingOptions.ItemsPerPage"/> rows each; without a page size, one file.
 	/// </summary>
 	protected virtual ReportPart CreateSplitter(SplittingGroupingOptions options, ExportItemList list)
 	{
+		if (options != null && options.ItemsPerPage > 0)
+		{
+			return new PagedReport(options.ItemsPerPage);
+		}
 		return new HeaderedSection();
 	}
 
