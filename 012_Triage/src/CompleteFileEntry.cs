@@ -3,9 +3,6 @@
 /// subclasses implement <see cref="Fennetor.IO.IFileSystemCompleteDateTimeInfo"/>, through which
 /// the local-time columns read them; entries of other kinds only fill the UTC columns.
 /// </summary>
-public abstract class CompleteFileEntry : IKeyAbstraction
+public abstract class CompleteFileEntry : Fennetor.Core.FileEntry
 {
-	public abstract KeyAbstractionType KeyAbstractionType { get; }
-
-	public abstract int Id { get; }
 }
