@@ -253,5 +253,55 @@ namespace Security.Tests
                 new GridColumnOptions { ColumnKey = a }, new GridColumnOptions { ColumnKey = b },
             }, key => key == a).ColumnOptions.Select(col => col.ColumnKey));
         }
+
+        // Item list columns: the built-in checkbox and bookmark columns, ordering by initial
+        // position, and the copy that always has a checkbox column and never a bookmark column.
+        [Fact]
+        public void ItemListColumnsBase_AddsBuiltInColumnsAndOrdersByPosition()
+        {
+            var name = new EvidenceCenter.Forms.MainForm.ItemListColumnInfoBase(Guid.NewGuid(), "Name", "Name", o => o);
+            var icon = new EvidenceCenter.Forms.MainForm.ItemListColumnInfoBase(Guid.NewGuid(), "Icon", "Icon", o => o)
+            {
+                InitialPosition = EvidenceCenter.Forms.MainForm.ItemListColumnInfoBase.IconColumnInitialPosition
+            };
+
+            var columns = new EvidenceCenter.Forms.MainForm.ItemListColumnsBase(new[] { name, icon }, "Files", "Reading...");
+
+            Assert.Equal(4, columns.Columns.Count);
+            Assert.Same(icon, columns.Columns[0]);
+            Assert.True(columns.Columns[1].IsCheckBoxColumn && columns.Columns[1].IsExcludedFromReport);
+            Assert.True(columns.Columns[2].IsBookmarkColumn && columns.Columns[2].IsExcludedFromReport);
+            Assert.Same(name, columns.Columns[3]);
+            Assert.False(name.IsExcludedFromReport);
+            Assert.Equal(4, name.MinimumWidth);
+
+            var copy = new EvidenceCenter.Forms.MainForm.ItemListColumnsBase(columns);
+            Assert.True(copy.UseCheckBoxColumn);
+            Assert.False(copy.UseBookmarkColumn);
+            Assert.Equal(new[] { "Icon", "", "Name" }, copy.Columns.Select(c => c.HeaderText));
+            Assert.Equal("Files", copy.ItemListCaption);
+            Assert.NotEqual(columns.Id, copy.Id);
+        }
+
+        // Toolbar mask: a case-less toolbar only allows AddNew; flags are set and cleared one by one;
+        // NoMask lets every button through.
+        [Fact]
+        public void ToolbarState_MasksButtonsByCaseAndFlags()
+        {
+            var state = new EvidenceCenter.Forms.MainForm.ToolbarState(caseIsLoaded: false);
+            Assert.True(state.HasFlag(UsersAndRightsDataModel.ButtonsState.AddNew));
+            Assert.False(state.CalculateEnabledByMask(UsersAndRightsDataModel.ButtonsState.LoadCase, true));
+
+            state.SetFlag(UsersAndRightsDataModel.ButtonsState.LoadCase);
+            Assert.True(state.CalculateEnabledByMask(UsersAndRightsDataModel.ButtonsState.LoadCase, true));
+            Assert.False(state.CalculateEnabledByMask(UsersAndRightsDataModel.ButtonsState.LoadCase, false));
+
+            state.SetFlag(UsersAndRightsDataModel.ButtonsState.AddNew, false);
+            Assert.False(state.HasFlag(UsersAndRightsDataModel.ButtonsState.AddNew));
+            Assert.True(state.HasFlag(UsersAndRightsDataModel.ButtonsState.LoadCase));
+
+            Assert.True(EvidenceCenter.Forms.MainForm.ToolbarState.NoMask(false)
+                .CalculateEnabledByMask(UsersAndRightsDataModel.ButtonsState.CreateBookmark, true));
+        }
     }
 }

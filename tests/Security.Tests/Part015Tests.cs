@@ -1,4 +1,7 @@
+using System;
 using EvidenceCenter.Base;
+using EvidenceCenter.Forms.MainForm;
+using EvidenceCenter.Ui.Controller.Filters;
 using Fennetor.Ui.Icons;
 using Xunit;
 
@@ -26,6 +29,52 @@ namespace Security.Tests
         public void MailIcon_FollowsTheClient(MailClientType client, string expected)
         {
             Assert.Equal(expected, MailIcons.GetIconName(client));
+        }
+
+        private sealed class NoText
+        {
+        }
+
+        // Icon columns: fixed width 16, no fill, placed in reports only when a text getter is given;
+        // the typed getters see the row as its own type.
+        [Fact]
+        public void IconColumn_TypedGettersAndReportRule()
+        {
+            var column = ItemListColumnInfo<string>.CreateIconColumn(Guid.NewGuid(), "Icon", "Icon",
+                row => row.Length, row => -row.Length, filterType: AtomicCriterionType.None);
+
+            Assert.True(column.IsIconColumn);
+            Assert.Equal(16, column.MinimumWidth);
+            Assert.False(column.IsFillSizeMode);
+            Assert.True(column.IsExcludedFromReport);
+            Assert.Equal(AtomicCriterionType.None, column.FilterType);
+            Assert.Equal(3, column.GetValueByKeyAbstraction("abc"));
+            Assert.Equal(-3, column.GetValueForOrderByKeyAbstraction("abc"));
+
+            var withText = ItemListColumnInfo<string>.CreateIconColumn(Guid.NewGuid(), "Icon", "Icon",
+                row => row.Length, row => row.Length, value => "n=" + value);
+            Assert.False(withText.IsExcludedFromReport);
+            Assert.Equal("n=3", withText.GetStringValueByKeyAbstraction(3));
+            Assert.Equal("n=3", withText.GetToolTipByKeyAbstraction(3));
+        }
+
+        // Without a text getter a cell shows the value's text; bytes and null show nothing, and a
+        // value whose text is only its type name gets no tooltip. Without an order getter, sorting
+        // uses the value.
+        [Fact]
+        public void Column_GenericTextAndTooltip()
+        {
+            var column = new ItemListColumnInfo<object>(Guid.NewGuid(), "Value", "Value", row => row);
+
+            Assert.Equal("42", column.GetStringValueByKeyAbstraction(42));
+            Assert.Equal(string.Empty, column.GetStringValueByKeyAbstraction(new byte[] { 1 }));
+            Assert.Equal(string.Empty, column.GetStringValueByKeyAbstraction(null));
+            Assert.Null(column.GetToolTipByKeyAbstraction(null));
+            Assert.Null(column.GetToolTipByKeyAbstraction(new NoText()));
+            Assert.Equal("42", column.GetToolTipByKeyAbstraction(42));
+            Assert.Equal(42, column.GetValueForOrderByKeyAbstraction(42));
+            Assert.Equal("Properties_Terms_General", column.Category);
+            Assert.Null(new ItemListColumnInfo<object>(Guid.NewGuid(), "Empty", "Empty", null).GetValueByKeyAbstraction(1));
         }
     }
 }

@@ -10,7 +10,6 @@ using System.Windows.Interop;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Base.Ui.WPF.Helpers;
-using Fennetor.Base.ViewProvider.Ico;
 using Fennetor.Core.Logging;
 using Fennetor.IO;
 using Fennetor.Ui.Localization.Helpers;
@@ -31,7 +30,7 @@ namespace EvidenceCenter.Ui.Helpers
 
         private readonly ResourceDictionary _iconDictionary;
 
-        private static IBasicLogger Logger => BelkaLogger.Instance;
+        private static IBasicLogger Logger => LogProvider.GetLogger();
 
         /// <summary>
         /// The dictionary is fetched once here; a null result makes every lookup return Empty.
@@ -163,7 +162,7 @@ namespace EvidenceCenter.Ui.Helpers
 
             // Any exception from reading or converting the icon is logged and turned into Empty,
             // so callers always get an image.
-            return Logger.SafeLoggedHandler(getImageSource, Empty);
+            return Fennetor.Core.Logging.ExceptionHelper.SafeLoggedHandler(Logger, getImageSource, Empty);
         }
 
         public static string AddFileIcon(ResourceDictionary iconDictionary, string filePath)
@@ -173,7 +172,7 @@ namespace EvidenceCenter.Ui.Helpers
                 return null;
             }
 
-            var result = Logger.SafeLoggedHandler(() =>
+            var result = Fennetor.Core.Logging.ExceptionHelper.SafeLoggedHandler(Logger, () =>
             {
                 var extension = GetFileExtension(filePath);
 

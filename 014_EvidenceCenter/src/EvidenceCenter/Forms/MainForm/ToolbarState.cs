@@ -42,7 +42,7 @@ namespace EvidenceCenter.Forms.MainForm
 
 		public void SetFlag(ButtonsState bt, bool enabled = true)
 		{
-			this.ButtonStates = ButtonStates.SetFlag(bt, enabled);
+			this.ButtonStates = ButtonStates.ApplyFlag(bt, enabled);
 		}
 
 	}

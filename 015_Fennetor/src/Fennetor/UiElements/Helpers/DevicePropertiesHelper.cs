@@ -1,13 +1,8 @@
-using Fennetor.Base.Ui.ViewModel.Interfaces.Bindings;
 using Fennetor.Core.DataModel.Disk;
 using Fennetor.Core.DataModel.Encryption;
-using Fennetor.Core.DataModel.IntegrityCheckResults;
-using Fennetor.ExpertDB.MainModel.Interfaces;
 using Fennetor.IO.Handles;
 using Fennetor.IO.Model;
-using Fennetor.UiElements.Tables;
 using EvidenceCenter.Tasks.Export.DataProvider;
-using EvidenceCenter.ViewDataProvider.Implementations.Entities;
 using EvidenceCenter.ViewDataProvider.Interfaces.Data;
 using EvidenceCenter.ViewDataProvider.Interfaces.Export;
 using System;
