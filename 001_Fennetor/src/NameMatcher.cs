@@ -59,7 +59,7 @@ public static class NameMatcher
 
     public static bool AreEqual(string first, string second) => AreEqualCore(first, second);
 
-    public static bool EqualsIgnoreCase(string first, string second) => AreEqualCore(first, second);
+    public static bool EqualsIgnoreCase(this string first, string second) => AreEqualCore(first, second);
 
     public static bool EqualsNoCase(string first, string second) => AreEqualCore(first, second);
 

@@ -179,7 +179,7 @@ public class CaseTreeDiff
                     // reach the tree node from the item.
                     caseTreeItem.Tag = treeNode;
 
-                    if (caseExplorerItemFromTree.IsChanged(caseTreeItem) != CaseTreePresentation.NodeIsChangedResult.NotChanged)
+                    if (caseExplorerItemFromTree.IsChanged(caseTreeItem) != CaseExplorerItem.ChangingType.None)
                     {
                         diff.UpdatedNodes.Add(new TreeNodeUpdate() { NodeToUpdate = treeNode, NewCaseExplorerItem = caseTreeItem });
                         diff.TotalNodesCount++;

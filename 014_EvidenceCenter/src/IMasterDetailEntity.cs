@@ -83,4 +83,10 @@ public interface IMasterDetailEntity : IKeyAbstraction, IExportableEntity
   /// Sort order used when the user has chosen none.
   /// </summary>
   DataGridSortOrder NaturalSortOrder { get; }
+
+  /// <summary>
+  /// What the entity's rows were found in; the export reads the device from it. Null when the
+  /// entity belongs to no single source.
+  /// </summary>
+  IMasterDetailEntityParent Parent { get; }
 }

@@ -9,6 +9,8 @@ namespace EvidenceCenter.Options;
 [Serializable]
 public class DataSourceInfoOptions
 {
+	public Guid Guid { get; set; }
+
 	/// <summary>
 	///     Physical path or other device identification
 	/// </summary>

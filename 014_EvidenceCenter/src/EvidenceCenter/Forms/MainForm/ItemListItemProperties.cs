@@ -44,9 +44,9 @@ namespace EvidenceCenter.Forms.MainForm
 		{
 			if (masterDetailEntity == null) return null;
 
-			// Only the first item is used; an empty sequence passes null to
+			// Only the first item is used; an empty sequence passes an empty one to
 			// GetDetailItemProperties.
-			return masterDetailEntity.GetDetailItemProperties(items.FirstOrDefault());
+			return masterDetailEntity.GetDetailItemProperties(items.Take(1));
 		}
 		
 		private readonly string text;

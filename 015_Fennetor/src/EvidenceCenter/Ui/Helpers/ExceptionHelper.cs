@@ -15,7 +15,7 @@ namespace EvidenceCenter.Ui.Helpers
         private static IBasicLogger GuiLogger => Gui.Logger;
 
         public static void SafeLoggedHandler(IBasicLogger logger, Action unsafeHandler) =>
-            ExceptionHelperB.SafeLoggedHandler(logger, unsafeHandler, _ => false, showProgressIfNeeded: true);
+            ExceptionHelperB.SafeLoggedHandler(logger, unsafeHandler, _ => false, logBeforeErrorHandler: true);
 
         public static T SafeLoggedAndShowWindowHandler<T>(Func<T> unsafeHandler, T defaultValue)
         {
@@ -27,7 +27,7 @@ namespace EvidenceCenter.Ui.Helpers
 
         public static T SafeLoggedHandler<T>(Func<T> unsafeHandler, T valueInCaseOfError, Action errorHandler = null,
             Func<Exception, string> exceptionFormatter = null) =>
-            ExceptionHelperB.SafeLoggedHandler(unsafeHandler, valueInCaseOfError, errorHandler, exceptionFormatter);
+            ExceptionHelperB.SafeLoggedHandler(GuiLogger, unsafeHandler, valueInCaseOfError, errorHandler, exceptionFormatter);
 
         public static void SafeLoggedAndShowWindowHandler(Action unsafeHandler, Action errorHandler = null) =>
             SafeLoggedAndShowWindowHandler(GuiLogger, unsafeHandler, errorHandler);
@@ -155,7 +155,7 @@ namespace EvidenceCenter.Ui.Helpers
             Action errorHandler = null)
         {
             ExceptionHelperB.SafeLoggedHandler(logger, unsafeHandler, ex => ShowErrorHandler(logger, ex, errorHandler),
-                showProgressIfNeeded: true);
+                logBeforeErrorHandler: true);
         }
 
         public static bool SafeSave(this ApplicationSettingsBase settings)

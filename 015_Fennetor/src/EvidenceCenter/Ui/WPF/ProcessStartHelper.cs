@@ -373,7 +373,7 @@ namespace EvidenceCenter.Ui.WPF
 
 			// Only the last segment after '\', '/' or ':' is kept, so the copy always lands
 			// directly in the temp folder; for example "a\b:c.txt" becomes "c.txt".
-			var tempFileToOpen = TempFolder.GetTempFilePath(GetLeafFileName(fileName));
+			var tempFileToOpen = FileUtils.GetTempFilePath(GetLeafFileName(fileName));
 
 			// The copy overwrites an earlier copy of the same name, so reopening the same artifact
 			// replaces the previous temp file.
@@ -471,7 +471,7 @@ namespace EvidenceCenter.Ui.WPF
 				return false;
 			}
 
-			var tempFileToOpen = TempFolder.GetTempFilePath(GetLeafFileName(fileName));
+			var tempFileToOpen = FileUtils.GetTempFilePath(GetLeafFileName(fileName));
 
 			// The artifact's original timestamps are written onto the temp copy.
 			Fennetor.IO.File.WriteAllBytes(tempFileToOpen, bytes, attach.GetCreationTime(), attach.GetLastAccessTime(), attach.GetLastWriteTime());

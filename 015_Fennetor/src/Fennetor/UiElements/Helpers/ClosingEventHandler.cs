@@ -32,7 +32,7 @@ namespace Fennetor.UiElements.Helpers
                 string message = Locale.PropertiesTerms.WouldYouLikeToExit;
 
                 // The case note is prepended only while a main window exists.
-                if (MainWindow.Current != null)
+                if (System.Windows.Application.Current?.MainWindow != null)
                 {
                     message = Locale.PropertiesTerms.WouldYouLikeToExitWithCaseAddition + "\n\n" + Locale.PropertiesTerms.WouldYouLikeToExit;
                 }
@@ -65,7 +65,7 @@ namespace Fennetor.UiElements.Helpers
                 // carries on to OnViewClosing as if confirmed.
                 if (!exitConfirmed && args != null)
                 {
-                    LogHelper.GetDefaultLogger().LogMessage("User initiated application closing");
+                    EvidenceCenterGui.Instance.Logger.LogMessage("User initiated application closing");
                     result = false;
                 }
                 else

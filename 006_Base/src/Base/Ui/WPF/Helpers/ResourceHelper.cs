@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows;
 using EvidenceCenter.Ui.Helpers;
 using Fennetor.Core.Logging;
+using ExceptionHelper = Fennetor.Core.Logging.ExceptionHelper;
 using LocalizationHelperUi = Fennetor.Ui.Localization.Helpers.LocalizationHelper;
 using ResourceHelperUi = Fennetor.Ui.Localization.Helpers.ResourceDictionaryHelper;
 using Fennetor.IO;

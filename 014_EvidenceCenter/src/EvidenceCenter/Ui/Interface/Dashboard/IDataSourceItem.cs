@@ -1,3 +1,5 @@
+using System;
+
 namespace EvidenceCenter.Ui.Interface.Dashboard
 {
     /// <summary>
@@ -5,5 +7,16 @@ namespace EvidenceCenter.Ui.Interface.Dashboard
     /// </summary>
     public interface IDataSourceItem
     {
+        Guid Guid { get; }
+
+        /// <summary>
+        /// Physical path or other device identification, as the recent-case options keep it.
+        /// </summary>
+        string Path { get; }
+
+        /// <summary>
+        /// The zone the source's times are shown in; null when none was chosen.
+        /// </summary>
+        TimeZoneInfo TimeZone { get; }
     }
 }

@@ -27,12 +27,12 @@ namespace EvidenceCenter.ViewDataProvider.Interfaces.Data
         /// case".
         /// </summary>
         public int CaseId => CaseModelObject?.Id ?? 0;
-        public string CaseName => CaseModelObject?.Name ?? RecentCaseOptions.Name;
+        public string CaseName => CaseModelObject?.Name ?? RecentCaseOptions.DisplayName;
         public string CasePath => RecentCaseOptions.Path;
         public TimeZoneInfo TimeZone => CaseModelObject?.MainCaseTimeZone;
-        public string CreatedBy => CaseModelObject?.Author ?? RecentCaseOptions.Author;
+        public string CreatedBy => CaseModelObject?.Author ?? RecentCaseOptions.CreatedBy;
 
-        public DateTime CreatedDate => CaseModelObject?.CreatedDate ?? RecentCaseOptions.CreatedDate;
+        public DateTime CreatedDate => CaseModelObject?.CreatedDate ?? RecentCaseOptions.CreationTime;
 
         public DatabaseAdapter MainDbInstance => _databaseContext.MainDbAdapter;
         public DatabaseAdapter AggregateDbInstance => _databaseContext.AggregateDbAdapter;

@@ -180,9 +180,9 @@ namespace EvidenceCenter.ViewDataProvider.Interfaces.Data.Dashboard
             set => SetAndNotify(ref _isDiskReady, value);
         }
 
-        public Options.DataSourceInfoOptions ToOptions()
+        public EvidenceCenter.Options.DataSourceInfoOptions ToOptions()
         {
-            var options = new Options.DataSourceInfoOptions();
+            var options = new EvidenceCenter.Options.DataSourceInfoOptions();
             options.Guid = Disk.Guid;
             options.Path = Disk.Path;
             // Throws if ArtifactStatisticOfDisk is null.

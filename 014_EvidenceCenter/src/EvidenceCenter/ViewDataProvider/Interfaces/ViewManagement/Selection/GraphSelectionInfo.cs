@@ -38,11 +38,11 @@ namespace EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement.Selection
         {
             // A hash set makes each lookup constant time instead of scanning the graph once per
             // selected id.
-            var verticesIds = Graph.Vertices.Select(vertex => vertex.Id).ToHashSet();
+            var verticesIds = Graph.Nodes.Select(vertex => vertex.Id).ToHashSet();
             var actualVertices = VertexIds.Where(verticesIds.Contains).ToList();
             VertexIds = actualVertices;
 
-            var connectionEdgesIds = Graph.Connections.Select(edge => edge.Id).ToHashSet();
+            var connectionEdgesIds = Graph.Edges.Select(edge => edge.Id).ToHashSet();
             var actualEdges = ConnectionEdges.Where(connectionEdgesIds.Contains).ToList();
             ConnectionEdges = actualEdges;
         }

@@ -80,7 +80,7 @@ namespace EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement.ContentViews
         public uint Level
         {
             // Computed on every read by walking the hierarchy, not stored.
-            get { return HierarchyHelper.FindLevel(this); }
+            get { return HierarchyHelper.FindLevel(this, 0); }
         }
 
         public virtual bool IsEnabled
