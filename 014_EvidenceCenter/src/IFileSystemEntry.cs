@@ -3,4 +3,13 @@
 /// </summary>
 public interface IFileSystemEntry
 {
+  /// <summary>
+  /// The partition the entry lies on.
+  /// </summary>
+  IPartition Partition { get; }
+
+  /// <summary>
+  /// The file or folder itself; null for an entry that is neither (a disk or a cloud root).
+  /// </summary>
+  Fennetor.IO.FileSystemInfo FileSystemInfo { get; }
 }

@@ -1282,7 +1282,7 @@ namespace EvidenceCenter.Helpers
                 return (int)volumePartition.Flags;
             }
 
-            if (ka is IMailContainer mailContainer)
+            if (ka is IMailClientProvider mailContainer)
             {
                 return (int)mailContainer.MailClientType;
             }
@@ -1329,7 +1329,7 @@ namespace EvidenceCenter.Helpers
                 return IconName(profile);
             }
 
-            if (ka is IBrowserBookmark)
+            if (ka is IFavorite)
             {
                 return BookmarkIco;
             }
@@ -1383,7 +1383,7 @@ namespace EvidenceCenter.Helpers
                 return RegistryIconNameByType(registryArtifact.ArtifactType);
             }
 
-            Software software = ((IRegistrySoftwareArtifact)registryArtifact).Software;
+            Software software = ((ISoftwareInfo)registryArtifact).Software();
 
             switch (software)
             {

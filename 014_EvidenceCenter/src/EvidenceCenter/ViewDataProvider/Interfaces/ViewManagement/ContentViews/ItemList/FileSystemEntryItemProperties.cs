@@ -8,16 +8,16 @@ namespace EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement.ContentViews
     /// </summary>
     public sealed class FileSystemEntryItemProperties : ItemListItemProperties
     {
-        private readonly FileSystemEntry _fileSystemEntry;
+        private readonly IFileSystemEntry _fileSystemEntry;
 
         /// <summary>
         /// Throws if the entry passed to the constructor was null.
         /// </summary>
-        public Partition Partition => _fileSystemEntry.Partition;
+        public IPartition Partition => _fileSystemEntry.Partition;
 
         public FileSystemEntryItemProperties(
             IDataItemProperties props,
-            FileSystemEntry fileSystemEntry,
+            IFileSystemEntry fileSystemEntry,
             IStreamableData dataForHexView)
             : base(string.Empty, props, dataForHexView)
         {
