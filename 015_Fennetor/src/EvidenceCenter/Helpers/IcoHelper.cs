@@ -3,9 +3,7 @@ using EvidenceCenter.Base.Registry;
 using EvidenceCenter.Base.SystemConfiguration;
 using EvidenceCenter.DataModel.Cloud.Interface;
 using EvidenceCenter.DataModel.Interfaces;
-using EvidenceCenter.DataModel.PredefinedSearches;
 using EvidenceCenter.DataModel.SystemFiles;
-using Fennetor.B;
 using Fennetor.IO.Handles;
 using Fennetor.Ui.Icons;
 using System;
@@ -1284,7 +1282,7 @@ namespace EvidenceCenter.Helpers
                 return (int)volumePartition.Flags;
             }
 
-            if (ka is IMailContainer mailContainer)
+            if (ka is IMailClientProvider mailContainer)
             {
                 return (int)mailContainer.MailClientType;
             }
@@ -1331,7 +1329,7 @@ namespace EvidenceCenter.Helpers
                 return IconName(profile);
             }
 
-            if (ka is IBrowserBookmark)
+            if (ka is IFavorite)
             {
                 return BookmarkIco;
             }
@@ -1385,7 +1383,7 @@ namespace EvidenceCenter.Helpers
                 return RegistryIconNameByType(registryArtifact.ArtifactType);
             }
 
-            Software software = ((IRegistrySoftwareArtifact)registryArtifact).Software;
+            Software software = ((ISoftwareInfo)registryArtifact).Software();
 
             switch (software)
             {
