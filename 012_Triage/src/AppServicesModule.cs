@@ -8,19 +8,19 @@ using StyletIoC;
 using Triage.Ui.Controller;
 
 /// <summary>
-/// The constructor builds the logger adapter once, so every resolve of ViewDataCache gets that same
+/// The constructor builds the logger adapter once, so every resolve of ILogger gets that same
 /// object and the logger passed in.
 /// </summary>
 public class AppServicesModule : StyletIoCModule {
 	private readonly TaskLogger logger;
-	private readonly ViewDataCache viewDataCache;
+	private readonly Fennetor.Core.Logging.ILogger viewDataCache;
 
 	public AppServicesModule(TaskLogger logger) {
 		this.logger = logger;
 		viewDataCache = new BasicLoggerAdapter(logger);
 	}
 	protected override void Load() {
-		Bind<ViewDataCache>().ToInstance(viewDataCache);
+		Bind<Fennetor.Core.Logging.ILogger>().ToInstance(viewDataCache);
 		Bind<IOptionsSaver>().To<OptionsPersister>().InSingletonScope();
 		Bind<IPersistenceProvider>().And<IBasePersistenceProvider>().To<AppSettings>().InSingletonScope();
 		Bind<IUiApplicationController>().And<IBaseUiApplicationController>().To<MainUiController>().InSingletonScope();

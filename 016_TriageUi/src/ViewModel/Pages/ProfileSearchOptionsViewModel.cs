@@ -9,6 +9,7 @@ using Fennetor.Core.Analyzers;
 using Fennetor.Core.Logging;
 using DbRepackLib;
 using EvidenceCenter.Ui.Helpers;
+using EvidenceCenter.Ui.Interface;
 using EvidenceCenter.Ui.Interface.ItemList;
 using EvidenceCenter.Ui.WPF.Extensions;
 using EvidenceCenter.Ui.WPF.Localization;
@@ -27,7 +28,7 @@ namespace Triage.Ui.ViewModel.Pages {
     public class ProfileSearchOptionsViewModel : TriageNavigationMemberViewModelBase,
         IProfileSearchOptionsViewModel
     {
-        static HashAnalysisSettings HashAnalysisSettings => Env.HashAnalysisSettings;
+        static HashAnalysisSettings HashAnalysisSettings => AppServices.AnalysisSettings.HashAnalysisSettings;
 
         readonly INavigationMember _nextPage;
 
@@ -196,7 +197,7 @@ namespace Triage.Ui.ViewModel.Pages {
             var newDescriptors = _allDbs.Where(db => db.Id <= 0).ToList();
             try {
                 // Settings are copied before the hash-set changes are written.
-                _persistenceProvider.HashAnalysisSettings = CreateICopy.CreateCopyFrom(HashAnalysisSettings);
+                _persistenceProvider.HashAnalysisSettings = SerializationHelper.SerializeToXml(HashAnalysisSettings);
                 HashsetDatabasesViewModelHelper.SaveDbModel(_allDbs);
                 HashsetDatabasesViewModelHelper.DeleteHashSets(_descriptorsToDelete);
                 if (newDescriptors.Any()) {
@@ -206,7 +207,7 @@ namespace Triage.Ui.ViewModel.Pages {
             catch(Exception ex) {
                 // Every failure while saving or deleting is logged and swallowed, so OnNext still
                 // goes on and passes the options to the next step.
-                Env.Logger.LogError("Unexpected problem during Hashset DB saving", ex);
+                EvidenceCenterGui.Instance.Logger.LogError("Unexpected problem during Hashset DB saving", ex);
             }
         }
 

@@ -12,25 +12,19 @@ using Fennetor.Core.Tasks;
 using Fennetor.IO.Handles;
 using EvidenceCenter;
 using EvidenceCenter.Base;
-using EvidenceCenter.Base.DataModel.AnalysisObject;
 using EvidenceCenter.Base.DataModel.Options;
-using EvidenceCenter.Base.UI.Settings;
-using EvidenceCenter.Base.WPF.Localization;
 using EvidenceCenter.Options;
 using EvidenceCenter.PersistentOptions;
 using EvidenceCenter.PersistentOptions.Export;
-using EvidenceCenter.Tasks.Report;
 using EvidenceCenter.Ui.Controller;
 using EvidenceCenter.ViewDataProvider.Interfaces;
 using EvidenceCenter.ViewDataProvider.Interfaces.AbstractInput;
-using EvidenceCenter.ViewDataProvider.Interfaces.API;
 using EvidenceCenter.ViewDataProvider.Interfaces.Data;
 using EvidenceCenter.ViewDataProvider.Interfaces.DataProviders;
 using EvidenceCenter.ViewDataProvider.Interfaces.Decrypt;
 using EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement;
 using EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement.Windows;
 using EvidenceCenter.ViewDataProvider.Results;
-using EvidenceCenter.ViewDataProvider.Settings;
 using EvidenceCenter.Ui.Interface;
 
 namespace Fennetor.Triage.App
