@@ -134,7 +134,7 @@ namespace Triage.Ui.ViewModel.Pages
             _applicationViewFactory = applicationViewFactory;
             // Registration lets Receive pick up ApplicationClosingEvent so running work can be
             // cancelled when the window closes.
-            MessengerHelper.Register(this);
+            MessengerHelper.Register<ApplicationClosingEvent>(this);
         }
 
         /// <summary>

@@ -38,11 +38,7 @@ namespace Triage.Ui.ViewModel.Pages
 
 
             FolderBrowserControl = fileBrowserControlViewModelFactory.CreateFolderBrowserViewModel(string.Empty,
-                () => PropertiesTerms.SelectFolder,
-                isUseDirectorySelector: 
-                false, 
-                showNotEmptyFolderWarning: true, 
-                isSelectFolderOnCurrentViewAllowed: true);
+                () => PropertiesTerms.SelectFolder, null, false, true, true);
             FolderBrowserControl.ValidationType = FileBrowserType.StorageMediaSelector;
             // Starts at the drive with the most free space, as a RAM image can be large.
             FolderBrowserControl.SelectedPath = FileBrowseHelper.DeviceWithMaxFreeSpace();
