@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading;
 using Fennetor.Core.Logging;
 using Fennetor.IO.Hash;
+using EvidenceCenter.Ui.WPF;
 using Triage.Base.Ui.Results;
 using Xunit;
 
@@ -133,6 +134,17 @@ namespace Security.Tests
             }, logger);
             logger.Flush();
             Assert.Contains("Operation failed", File.ReadAllText(logFile));
+        }
+
+        [Fact]
+        public void ExportOptions_FreeSpaceCheck_ComparesTheTargetDriveWithTheSelectionSize()
+        {
+            // The export options page warns when the checked items do not fit on the target's drive.
+            Assert.True(CheckDiskSpaceHelper.DoExportArtifactsFitInSelectedDirectory(1024, _folder));
+            Assert.False(CheckDiskSpaceHelper.DoExportArtifactsFitInSelectedDirectory(ulong.MaxValue, _folder));
+            // A path naming no drive yet, as while it is typed, has no drive to be short of space.
+            Assert.True(CheckDiskSpaceHelper.DoExportArtifactsFitInSelectedDirectory(ulong.MaxValue, "exports"));
+            Assert.True(CheckDiskSpaceHelper.DoExportArtifactsFitInSelectedDirectory(ulong.MaxValue, string.Empty));
         }
     }
 }
