@@ -18,7 +18,7 @@ internal static class DiskViewMapper
                {
                    Description = disk.DiskName,
                    Measure = disk.DiskSize,
-                   FormattedMeasure = SizeFormatter.FormatSize(disk.DiskSize),
+                   FormattedMeasure = EvidenceCenter.Launcher.Helpers.DiskHelper.FormatSizeValue(disk.DiskSize),
                    Subtype = DiskTypeHelper.GetLocalizedDeviceTypeString(disk.DeviceType),
                    Physical = false
                });

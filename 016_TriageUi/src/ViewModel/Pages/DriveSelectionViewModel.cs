@@ -82,7 +82,7 @@ namespace Triage.Ui.ViewModel.Pages
         /// </summary>
         public async void RefreshListImpl(IReadOnlyCollection<string> selectedDrivesDescriptions = null)
         {
-            await TaskReporterViewModel.ExecuteWithNotificationStatusAsync(
+            await TaskReporterViewModel.ExecuteTaskAsync(
                 new OperationNotifier(GetDataSource(selectedDrivesDescriptions), AddDataSourcePage.LoadingData));
         }
 

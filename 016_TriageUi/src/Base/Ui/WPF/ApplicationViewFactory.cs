@@ -10,6 +10,7 @@ using EvidenceCenter.Options.Reports.Export;
 using EvidenceCenter.PersistentOptions;
 using EvidenceCenter.PersistentOptions.Export;
 using EvidenceCenter.Tasks.Export.DataProvider;
+using EvidenceCenter.Ui.Helpers;
 using EvidenceCenter.ViewDataProvider.AddDataSourceWizard;
 using EvidenceCenter.ViewDataProvider.Helpers;
 using EvidenceCenter.ViewDataProvider.Interfaces;
@@ -20,7 +21,6 @@ using EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement.ContentViews.Ite
 using EvidenceCenter.ViewDataProvider.Options;
 using EvidenceCenter.ViewDataProvider.Tasks.ViewModels;
 using Stylet;
-using IWindowManager = EvidenceCenter.ViewDataProvider.Interfaces.IWindowManager;
 using ITreeNodeEventRouter = Base.ViewDataProvider.Interfaces.ViewManagement.ITreeNodeEventRouter;
 using MessageBoxInputType = Base.ViewDataProvider.Interfaces.AbstractInput.MessageBoxInputType;
 
@@ -49,7 +49,7 @@ namespace Base.Ui.WPF
             MessageBoxButtons buttons, MessageBoxIcon icon = MessageBoxIcon.None, bool useCloseButton = false,
             bool doForceWait = false)
         {
-            return ShowMessageBox(parentWindow, message, title, (MessageBoxButton)buttons, (MessageBoxImage)icon,
+            return MessageBoxHelper.Show(parentWindow, message, title, (MessageBoxButton)buttons, (MessageBoxImage)icon,
                 MessageBoxInputType.None, useCloseButton, null, doForceWait)
                 .ContinueWith(shown => shown.Result.Item1, TaskContinuationOptions.ExecuteSynchronously);
         }
@@ -58,14 +58,14 @@ namespace Base.Ui.WPF
             MessageBoxButtons buttons = MessageBoxButtons.OK, MessageBoxIcon icon = MessageBoxIcon.None,
             Dictionary<MessageBoxResult, string> buttonLabels = null)
         {
-            return ShowMessageBox(null, message, title, (MessageBoxButton)buttons, (MessageBoxImage)icon,
+            return MessageBoxHelper.Show(null, message, title, (MessageBoxButton)buttons, (MessageBoxImage)icon,
                 MessageBoxInputType.None, false, buttonLabels, false)
                 .ContinueWith(shown => shown.Result.Item1, TaskContinuationOptions.ExecuteSynchronously);
         }
 
         public Task<DialogResult> ShowMessageBoxAsync(string message, string title, MessageBoxButton buttons)
         {
-            return ShowMessageBox(null, message, title, buttons, MessageBoxImage.None, MessageBoxInputType.None,
+            return MessageBoxHelper.Show(null, message, title, buttons, MessageBoxImage.None, MessageBoxInputType.None,
                 false, null, false)
                 .ContinueWith(shown => shown.Result.Item1, TaskContinuationOptions.ExecuteSynchronously);
         }
@@ -73,51 +73,13 @@ namespace Base.Ui.WPF
         public Task<Tuple<DialogResult, string>> InputBoxShow(IViewModelBase parentWindow, string message,
             string title, MessageBoxInputType inputType)
         {
-            return ShowMessageBox(parentWindow, message, title, MessageBoxButton.OKCancel, MessageBoxImage.None,
+            return MessageBoxHelper.Show(parentWindow, message, title, MessageBoxButton.OKCancel, MessageBoxImage.None,
                 inputType, false, null, false);
         }
 
         public Task<Tuple<DialogResult, string>> InputBoxShow(string message, string title, MessageBoxInputType inputType)
         {
             return InputBoxShow(null, message, title, inputType);
-        }
-
-        /// <summary>
-        /// Shows the box modally on the UI thread; the task ends with the button the user pressed
-        /// (its WPF result has the same number as the dialog result) and the text typed in. With
-        /// doForceWait the calling thread waits for the box to close.
-        /// </summary>
-        private Task<Tuple<DialogResult, string>> ShowMessageBox(IViewModelBase parentWindow, string message,
-            string title, MessageBoxButton buttons, MessageBoxImage icon, MessageBoxInputType inputType,
-            bool useCloseButton, Dictionary<MessageBoxResult, string> buttonLabels, bool doForceWait)
-        {
-            var completion = new TaskCompletionSource<Tuple<DialogResult, string>>();
-            void Show()
-            {
-                try
-                {
-                    ICustomMessageBoxViewModel messageBox = GetTypeInstance<ICustomMessageBoxViewModelFactory>().CreateViewModel();
-                    messageBox.SetUp(message, title, buttons, icon, parentWindow,
-                        messageBoxInputType: inputType, useCloseButton: useCloseButton, buttonLabels: buttonLabels);
-                    GetTypeInstance<IWindowManager>().ShowDialog(messageBox, parentWindow);
-                    completion.SetResult(Tuple.Create((DialogResult)(int)messageBox.ClickedButton, messageBox.GetEditedText()));
-                }
-                catch (Exception ex)
-                {
-                    completion.SetException(ex);
-                }
-            }
-
-            if (doForceWait)
-            {
-                Execute.OnUIThreadSync(Show);
-            }
-            else
-            {
-                Execute.OnUIThread(Show);
-            }
-
-            return completion.Task;
         }
 
         public void ApplicationExit()

@@ -59,7 +59,7 @@ namespace Triage.Ui.ViewModel.Pages.Export
         /// <inheritdoc />
         public override Lazy<INavigationMember> GetNextPage => new Lazy<INavigationMember>(() => _nextPage);
         /// <inheritdoc />
-        public override bool IsValid => ProfileTreeNode.HasCheckedItems(ProfileTreeNodes);
+        public override bool IsValid => ProfileTreeNode.HasCheckedItems(ProfileTreeNodes, true);
 
         public ICommand DoubleClickCommand => new RelayCommand<object>(OnDoubleClick);
 
@@ -369,7 +369,7 @@ namespace Triage.Ui.ViewModel.Pages.Export
             await ExceptionHelper.SafeLoggedHandlerAsync(() =>
                 AsyncNotificationHelper.ExecuteWithNotificationStatusAsync(
                            TaskReporterViewModel,
-                           new OperationNotifier(async () =>
+                           new OperationNotifier(async _ =>
                            {
                                // The top-level nodes are copied before the bound collection is
                                // cleared, so the same nodes can be put back once every node has

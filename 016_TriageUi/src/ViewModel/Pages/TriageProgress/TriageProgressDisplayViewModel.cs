@@ -9,6 +9,8 @@ using EvidenceCenter.Base.Time;
 using EvidenceCenter.Launcher.Helpers;
 using EvidenceCenter.Ui.Helpers;
 using ExceptionHelper = EvidenceCenter.Ui.Helpers.ExceptionHelper;
+using MessageBoxHelper = EvidenceCenter.Ui.Helpers.MessageBoxHelper;
+using OperationNotifier = EvidenceCenter.ViewDataProvider.Tasks.ViewModels.OperationNotifier;
 using EvidenceCenter.Ui.WPF;
 using EvidenceCenter.Ui.WPF.Extensions;
 using EvidenceCenter.Ui.WPF.Localization;

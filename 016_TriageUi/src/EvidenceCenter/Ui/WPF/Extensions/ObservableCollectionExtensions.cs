@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 
 namespace EvidenceCenter.Ui.WPF.Extensions
 {
@@ -28,6 +30,14 @@ namespace EvidenceCenter.Ui.WPF.Extensions
 
                 position++;
             }
+        }
+
+        /// <summary>
+        /// Puts the items in the order of their keys (a stable sort), moving them in place.
+        /// </summary>
+        public static void SortCollection<T, TKey>(this ObservableCollection<T> collection, Func<T, TKey> keySelector)
+        {
+            collection.UpdateCollection(collection.OrderBy(keySelector).ToList());
         }
     }
 }
