@@ -18,6 +18,7 @@ using EvidenceCenter.Base;
 using EvidenceCenter.Ui;
 using EvidenceCenter.Ui.Helpers;
 using ExceptionHelper = EvidenceCenter.Ui.Helpers.ExceptionHelper;
+using ProcessStartHelper = EvidenceCenter.Ui.WPF.ProcessStartHelper;
 using EvidenceCenter.Ui.Interface;
 using EvidenceCenter.ViewDataProvider.Interfaces;
 using Stylet;

@@ -12,7 +12,7 @@ using EvidenceCenter.ViewDataProvider.Tasks.ViewModels;
 /// <summary>
 /// Entry point for showing, activating and reloading the main views and viewers.
 /// </summary>
-public interface IViewManager : ICoreCommon
+public interface IViewManager : ICoreCommon, EvidenceCenter.ITasksProgressPresenter
 {
   IMapBrowser MapsView { get; }
   IMediaPlayerViewModel MediaPlayer { get; }

@@ -6,7 +6,7 @@ using Fennetor.Core.Logging;
 /// Starts and stops the console tools and servers the program runs as child processes
 /// (pg_ctl, Elasticsearch, the RAM capture tool).
 /// </summary>
-public static class ProcessHelper
+public static partial class ProcessHelper
 {
 	/// <summary>
 	/// The child runs without a console window of its own.

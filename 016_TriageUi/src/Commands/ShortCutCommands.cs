@@ -16,6 +16,6 @@ public class ShortCutCommands
 
     private void ShowHelp()
     {
-        HelpHelper.ShowHelp();
+        Fennetor.UiElements.HelpHelper.ShowHelp();
     }
 }

@@ -140,7 +140,7 @@ public class DetailedErrorViewModel : DialogControllableViewModelBase, IDetailed
 
     public void OnHelp()
     {
-        HelpHelper.ShowHelp();
+        Fennetor.UiElements.HelpHelper.ShowHelp();
     }
 
     public void OnSave()

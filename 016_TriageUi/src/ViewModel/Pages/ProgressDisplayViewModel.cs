@@ -30,6 +30,7 @@ using Triage.Ui.ViewModel.Pages.TriageProgress;
 using EvidenceCenter.Ui.Helpers;
 
 using TaskStatus = EvidenceCenter.Base.TaskStatus;
+using ProcessStartHelper = EvidenceCenter.Ui.WPF.ProcessStartHelper;
 
 
 namespace Triage.Ui.ViewModel.Pages

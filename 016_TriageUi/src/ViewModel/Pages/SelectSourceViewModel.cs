@@ -66,7 +66,7 @@ namespace Triage.Ui.ViewModel.Pages
         {
             // A cancelled dialog returns null or empty and leaves the page and earlier choices as
             // they were.
-            var selectedPath = FileDialogHelper.ShowFolderDialog(null, PropertiesTerms.OpenFolder);
+            var selectedPath = Fennetor.Ui.Localization.Helpers.FileDialogHelper.ShowFolderDialog(null, PropertiesTerms.OpenFolder, null);
             if (string.IsNullOrEmpty(selectedPath))
             {
                 return; // No folder selected

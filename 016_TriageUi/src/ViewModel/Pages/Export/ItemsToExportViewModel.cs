@@ -29,6 +29,7 @@ using System.Collections.ObjectModel;
 using System.Windows.Input;
 using Fennetor.UiElements.Helpers;
 using System.Windows;
+using ProcessStartHelper = EvidenceCenter.Ui.WPF.ProcessStartHelper;
 
 namespace Triage.Ui.ViewModel.Pages.Export
 {

@@ -10,6 +10,7 @@ using EvidenceCenter.Launcher.Helpers;
 using EvidenceCenter.Ui.Helpers;
 using ExceptionHelper = EvidenceCenter.Ui.Helpers.ExceptionHelper;
 using MessageBoxHelper = EvidenceCenter.Ui.Helpers.MessageBoxHelper;
+using ProcessStartHelper = EvidenceCenter.Launcher.Helpers.ProcessStartHelper;
 using OperationNotifier = EvidenceCenter.ViewDataProvider.Tasks.ViewModels.OperationNotifier;
 using EvidenceCenter.Ui.WPF;
 using EvidenceCenter.Ui.WPF.Extensions;
@@ -213,7 +214,7 @@ namespace Triage.Ui.ViewModel.Pages.TriageProgress
                             _profileSearcher.StartProfileSearch(configuration, cancelable);
                         }
                     },
-                    Logger.GetLogger());
+                    AppLogger.Get());
                 },
                 null,
                 "Searching profiles...",
