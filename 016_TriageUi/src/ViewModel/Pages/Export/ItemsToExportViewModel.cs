@@ -370,7 +370,7 @@ namespace Triage.Ui.ViewModel.Pages.Export
             await ExceptionHelper.SafeLoggedHandlerAsync(() =>
                 AsyncNotificationHelper.ExecuteWithNotificationStatusAsync(
                            TaskReporterViewModel,
-                           new OperationNotifier(async _ =>
+                           new OperationNotifier(async () =>
                            {
                                // The top-level nodes are copied before the bound collection is
                                // cleared, so the same nodes can be put back once every node has

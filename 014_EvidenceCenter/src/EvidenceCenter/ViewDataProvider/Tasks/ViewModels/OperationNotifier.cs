@@ -63,6 +63,17 @@ namespace EvidenceCenter.ViewDataProvider.Tasks.ViewModels
         }
 
         /// <remarks>
+        ///     Creates a <see cref="OperationNotifier" /> instance for an asynchronous operation: the run lasts until
+        ///     the task it returns ends.
+        /// </remarks>
+        public OperationNotifier(Func<Task> operation, Action<IOperationNotifier> errorHandler,
+            string status, bool showWaitCursor = true, OperationGroup group = default)
+            : this(errorHandler, status, showWaitCursor, group)
+        {
+            _operation = notifier => operation();
+        }
+
+        /// <remarks>
         ///     Creates a <see cref="OperationNotifier" /> instance for operation with specific <see cref="Action" />.
         /// </remarks>
         /// <param name="errorHandler">
