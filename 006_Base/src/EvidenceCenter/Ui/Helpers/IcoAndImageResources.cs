@@ -10,7 +10,6 @@ using System.Windows.Interop;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Base.Ui.WPF.Helpers;
-using Fennetor.Base.ViewProvider.Ico;
 using Fennetor.Core.Logging;
 using Fennetor.IO;
 using Fennetor.Ui.Localization.Helpers;

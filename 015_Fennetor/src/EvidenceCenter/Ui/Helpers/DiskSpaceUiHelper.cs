@@ -6,7 +6,6 @@ using Fennetor.Core.Logging;
 using Fennetor.Extensions;
 using Fennetor.IO.Model;
 using EvidenceCenter.Ui.Interface;
-using EvidenceCenter.Ui.UiElementsImplementation;
 using EvidenceCenter.Ui.WPF.Localization;
 using EvidenceCenter.ViewDataProvider;
 using EvidenceCenter.ViewDataProvider.AddDataSourceWizard;
