@@ -1,4 +1,5 @@
 using System.Text;
+using Fennetor.Extensions;
 using EvidenceCenter.Ui.Helpers;
 using EvidenceCenter.Ui.WPF.Localization;
 using EvidenceCenter.ViewDataProvider.AddDataSourceWizard;
