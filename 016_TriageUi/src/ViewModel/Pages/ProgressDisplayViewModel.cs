@@ -30,6 +30,7 @@ using Triage.Ui.ViewModel.Pages.TriageProgress;
 using EvidenceCenter.Ui.Helpers;
 
 using TaskStatus = EvidenceCenter.Base.TaskStatus;
+using ProcessStartHelper = EvidenceCenter.Ui.WPF.ProcessStartHelper;
 
 
 namespace Triage.Ui.ViewModel.Pages
@@ -134,7 +135,7 @@ namespace Triage.Ui.ViewModel.Pages
             _applicationViewFactory = applicationViewFactory;
             // Registration lets Receive pick up ApplicationClosingEvent so running work can be
             // cancelled when the window closes.
-            MessengerHelper.Register(this);
+            MessengerHelper.Register<ApplicationClosingEvent>(this);
         }
 
         /// <summary>

@@ -29,6 +29,7 @@ using System.Collections.ObjectModel;
 using System.Windows.Input;
 using Fennetor.UiElements.Helpers;
 using System.Windows;
+using ProcessStartHelper = EvidenceCenter.Ui.WPF.ProcessStartHelper;
 
 namespace Triage.Ui.ViewModel.Pages.Export
 {
@@ -59,7 +60,7 @@ namespace Triage.Ui.ViewModel.Pages.Export
         /// <inheritdoc />
         public override Lazy<INavigationMember> GetNextPage => new Lazy<INavigationMember>(() => _nextPage);
         /// <inheritdoc />
-        public override bool IsValid => ProfileTreeNode.HasCheckedItems(ProfileTreeNodes);
+        public override bool IsValid => ProfileTreeNode.HasCheckedItems(ProfileTreeNodes, true);
 
         public ICommand DoubleClickCommand => new RelayCommand<object>(OnDoubleClick);
 

@@ -9,6 +9,9 @@ using EvidenceCenter.Base.Time;
 using EvidenceCenter.Launcher.Helpers;
 using EvidenceCenter.Ui.Helpers;
 using ExceptionHelper = EvidenceCenter.Ui.Helpers.ExceptionHelper;
+using MessageBoxHelper = EvidenceCenter.Ui.Helpers.MessageBoxHelper;
+using ProcessStartHelper = EvidenceCenter.Launcher.Helpers.ProcessStartHelper;
+using OperationNotifier = EvidenceCenter.ViewDataProvider.Tasks.ViewModels.OperationNotifier;
 using EvidenceCenter.Ui.WPF;
 using EvidenceCenter.Ui.WPF.Extensions;
 using EvidenceCenter.Ui.WPF.Localization;
@@ -32,6 +35,9 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using Triage.Base.Ui.Helpers;
 using Triage.Base.Ui.Model;
+using Triage.Ui.Helpers;
+using Triage.Ui.Model.Pages.TriageProgress;
+using Base.Ui.UiModels.TriageProgress;
 using Triage.Ui.Controller;
 using Triage.Ui.ViewModel.Navigation;
 using DiskDescriptionDataModel = Triage.Ui.Model.DiskDescriptionDataModel;
@@ -211,7 +217,7 @@ namespace Triage.Ui.ViewModel.Pages.TriageProgress
                             _profileSearcher.StartProfileSearch(configuration, cancelable);
                         }
                     },
-                    Logger.GetLogger());
+                    AppLogger.Get());
                 },
                 null,
                 "Searching profiles...",
