@@ -46,7 +46,7 @@ namespace Security.Tests.Part003
         {
             public readonly BlockingCollection<Message> Received = new BlockingCollection<Message>();
             public readonly ManualResetEvent Connected = new ManualResetEvent(false);
-            public ProcessHost Host;
+            public EvidenceCenter.ApplicationClient.ProcessHost Host;
 
             public override void OnMessageReceived(Message message)
             {
@@ -86,7 +86,7 @@ namespace Security.Tests.Part003
                 var workerSystem = ActorSystem.Create(workerOptions.ToActorSystemName(), RemoteConfigBuilder.CreateConfig(workerOptions, workerLogger));
                 try
                 {
-                    var worker = new WorkerListener { Host = new ProcessHost("worker", null, workerLogger) };
+                    var worker = new WorkerListener { Host = new EvidenceCenter.ApplicationClient.ProcessHost("worker", null, workerLogger) };
                     var workerActor = workerSystem.ActorOf(Props.Create(() => new IpcChannelActor(null, worker, workerLogger)), AkkaChannel.ServerListenerName);
                     var clientActor = TaskHelper.GetResult(workerSystem
                         .ActorSelection($"akka.tcp://akkaClientP003@127.0.0.1:{port}/user/{AkkaChannel.ClientListenerName}")
@@ -230,7 +230,7 @@ namespace Security.Tests.Part003
             using (var reader = new StreamReader(stream))
                 Assert.Contains("[ERROR]", reader.ReadToEnd());
 
-            using (var host = new ProcessHost("worker", null, logger))
+            using (var host = new EvidenceCenter.ApplicationClient.ProcessHost("worker", null, logger))
             {
                 // Cancelling nothing is ignored; terminating nothing is an error.
                 host.HandleMessage(new Message(MessageType.RequestCancel));
