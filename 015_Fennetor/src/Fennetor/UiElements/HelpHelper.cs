@@ -1,3 +1,4 @@
+using EvidenceCenter.Ui.WPF;
 using EvidenceCenter.Ui.Interface;
 using Fennetor.Base;
 using Fennetor.Core;
