@@ -303,5 +303,44 @@ namespace Security.Tests
             Assert.True(EvidenceCenter.Forms.MainForm.ToolbarState.NoMask(false)
                 .CalculateEnabledByMask(UsersAndRightsDataModel.ButtonsState.CreateBookmark, true));
         }
+
+        private static CaseExplorerNode Node(int id, int parentId, string name)
+        {
+            // Items of type 5 under parents of type 5; parent 0 makes a root.
+            return new CaseExplorerNode { Item = new CaseExplorerItem(id, parentId, 5, 5, 0, name) };
+        }
+
+        // Case explorer tree: nodes hang under the node whose unique id their parent id names; a
+        // childless item the predicate rejects is dropped, and so is a parent left with no children.
+        [Fact]
+        public void TreeBuilder_BuildsTheCaseTreeAndDropsEmptyBranches()
+        {
+            var nodes = new[] { Node(1, 0, "Case"), Node(2, 1, "Disk"), Node(3, 2, "Empty folder"), Node(4, 1, "Profile"), Node(5, 4, "Chat") };
+
+            var tree = nodes.ToTree(item => item.DisplayName != "Chat");
+
+            var root = Assert.Single(tree);
+            Assert.Equal("Case", root.Item.DisplayName);
+            Assert.Equal(new[] { "Profile" }, root.Children.Select(child => child.Item.DisplayName));
+            Assert.Equal("Chat", Assert.Single(root.Children[0].Children).Item.DisplayName);
+
+            var all = nodes.ToTree(item => false);
+            Assert.Equal(new[] { "Disk", "Profile" }, Assert.Single(all).Children.Select(child => child.Item.DisplayName));
+        }
+
+        // Changes between two readings of one item: unchanged gives None, a new name is a change,
+        // and IsEquals matches items by type and id whatever their names.
+        [Fact]
+        public void CaseExplorerItem_ReportsChangesAndMatchesByIdentity()
+        {
+            var before = new CaseExplorerItem(7, 1, 5, 5, 0, "Chats");
+            var same = new CaseExplorerItem(7, 1, 5, 5, 0, "Chats");
+            var renamed = new CaseExplorerItem(7, 1, 5, 5, 0, "Chats (3)");
+
+            Assert.Equal(CaseExplorerItem.ChangingType.None, before.IsChanged(same));
+            Assert.NotEqual(CaseExplorerItem.ChangingType.None, before.IsChanged(renamed));
+            Assert.True(CaseExplorerItem.IsEquals(before, renamed));
+            Assert.False(CaseExplorerItem.IsEquals(before, new CaseExplorerItem(8, 1, 5, 5, 0, "Chats")));
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using EvidenceCenter.Base;
 using EvidenceCenter.Forms.MainForm;
 using EvidenceCenter.Ui.Controller.Filters;
@@ -75,6 +76,47 @@ namespace Security.Tests
             Assert.Equal(42, column.GetValueForOrderByKeyAbstraction(42));
             Assert.Equal("Properties_Terms_General", column.Category);
             Assert.Null(new ItemListColumnInfo<object>(Guid.NewGuid(), "Empty", "Empty", null).GetValueByKeyAbstraction(1));
+        }
+
+        private sealed class Device : Fennetor.Core.DataModel.Disk.IDevice
+        {
+            public int Id { get; set; }
+            public string Name { get; set; }
+            public string Path { get; set; }
+            public Fennetor.IO.Handles.DeviceType TypeOfDevice { get; set; }
+            public Fennetor.Core.DataModel.Encryption.IDecryptionParameters DecryptionParameters { get; set; }
+            public Fennetor.IO.Handles.EncryptionStatus EncryptionStatus { get; set; }
+            public Fennetor.Core.DataModel.Disk.IDiskInformation DiskInformation { get; set; }
+        }
+
+        private static System.Collections.Generic.KeyValuePair<string, string> Pair(string key, string value)
+            => new System.Collections.Generic.KeyValuePair<string, string>(key, value);
+
+        // Device properties for reports: a format counts only with enough of its own keys (EWF and
+        // AFF more than three, OFB more than two, keys in any casing); the report labels map source
+        // keys to resource names and pass unknown keys through; rows start with name and path.
+        [Fact]
+        public void DeviceProperties_FormatRulesAndLabels()
+        {
+            var helper = new Fennetor.UiElements.Helpers.DevicePropertiesHelper();
+            var ewfKeys = new[] { Pair("md5", "a"), Pair("SHA1", "b"), Pair("GUID", "c") };
+
+            Assert.False(helper.IsEwf(Fennetor.IO.Handles.DeviceType.EwfImageCd, ewfKeys));
+            Assert.True(helper.IsEwf(Fennetor.IO.Handles.DeviceType.EwfImageCd, ewfKeys.Concat(new[] { Pair("Notes", "n") })));
+            Assert.False(helper.IsEwf(Fennetor.IO.Handles.DeviceType.AffImage, ewfKeys.Concat(new[] { Pair("Notes", "n") })));
+            Assert.True(helper.IsOfb(Fennetor.IO.Handles.DeviceType.Ofb, new[] { Pair("Product Name", "x"), Pair("Product Type", "y"), Pair("Acquiry Date", "z") }));
+            Assert.False(helper.IsOfb(Fennetor.IO.Handles.DeviceType.Ofb, new[] { Pair("Product Name", "x"), Pair("Product Type", "y") }));
+            Assert.True(helper.IsCloudImage(new[] { Pair("AmazonBucket", "b") }));
+            Assert.False(helper.IsCloudImage(new[] { Pair("amazonbucket", "b") }));
+            Assert.True(helper.IsITunes(Fennetor.IO.Handles.DeviceType.ITunesIosMtp));
+
+            Assert.Equal("AcquisitionToolName", helper.ReplaceResourceKey("afflib_version"));
+            Assert.Equal("DeviceModel", helper.ReplaceResourceKey("Product Name"));
+            Assert.Equal("product name", helper.ReplaceResourceKey("product name"));
+
+            var device = new Device { Name = "Phone", Path = @"C:\backup", TypeOfDevice = Fennetor.IO.Handles.DeviceType.ITunesIosMtp };
+            Assert.Equal(new[] { Pair("Name", "Phone"), Pair("Path", @"C:\backup") }, helper.GetDiskProperties(device).Take(2));
+            Assert.Empty(helper.GetDeviceProperties(null));
         }
     }
 }
