@@ -50,4 +50,64 @@ public class Part004HubATests : IDisposable {
             Assert.Null(manager.GetSession(DbGroup.Main));
         }
     }
+
+    // The aggregate counts are read as the count column of the row the key selects, from the
+    // count table of the case's aggregate database; a key with no row counts 0.
+    [Fact]
+    public void AGeneralCountIsReadFromItsCountTableOfTheAggregateDatabase() {
+        // The count table as the schema script makes it, with two counts in it.
+        Directory.CreateDirectory(Path.Combine(folder, "case"));
+        using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(folder, "case", "aggregatedata.db"))) {
+            connection.Open();
+            using (var command = connection.CreateCommand()) {
+                command.CommandText = "CREATE TABLE MS_GENERAL_COUNTS (Id INTEGER, PrimaryId INTEGER, SecondaryId INTEGER, GeneralCount INTEGER);" +
+                                      "INSERT INTO MS_GENERAL_COUNTS VALUES (1, 3, 5, 42), (2, 3, 6, 7)";
+                command.ExecuteNonQuery();
+            }
+        }
+        var provider = new DatabaseInstanceProvider(new BasicLogger(Path.Combine(folder, "db.log"), false), Path.Combine(folder, "case"));
+        using (var manager = new DatabaseManager(DbEngine.Sqlite)) {
+            manager.Execute(provider, false);
+            AppServices.Services = manager;
+
+            Assert.Equal(42, GeneralCountRecord.CountByPair(3, 5));
+            Assert.Equal(7, GeneralCountRecord.CountByPair(3, 6));
+            Assert.Equal(0, GeneralCountRecord.CountByPair(4, 5));
+        }
+    }
+
+    // More than ten ids are not written into the condition: they go into a temporary table in the
+    // query's transaction, and the condition selects from it.
+    [Fact]
+    public void AManyIdConditionSelectsThroughATemporaryTableInTheQuerysTransaction() {
+        Directory.CreateDirectory(Path.Combine(folder, "case"));
+        using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(folder, "case", "aggregatedata.db"))) {
+            connection.Open();
+            using (var command = connection.CreateCommand()) {
+                command.CommandText = "CREATE TABLE TimeStamp (Id INTEGER PRIMARY KEY, DbGroup INTEGER, Timestamp INTEGER);" +
+                                      "CREATE TABLE fennetor_unique_key (TName TEXT PRIMARY KEY, MaxId INTEGER);" +
+                                      "CREATE TABLE Items (Id INTEGER);" +
+                                      "WITH RECURSIVE n(x) AS (SELECT 1 UNION ALL SELECT x + 1 FROM n WHERE x < 20) INSERT INTO Items SELECT x FROM n";
+                command.ExecuteNonQuery();
+            }
+        }
+        var provider = new DatabaseInstanceProvider(new BasicLogger(Path.Combine(folder, "db.log"), false), Path.Combine(folder, "case"));
+        using (var manager = new DatabaseManager(DbEngine.Sqlite)) {
+            manager.Execute(provider, false);
+            AppServices.Services = manager;
+            var ids = new[] { 2, 4, 6, 8, 10, 12, 14, 16, 18, 20, 22, 24 };
+            string condition = null;
+            long found = -1;
+            DbQuery.Execute(new[] { ids.ToCondition() }, AppServices.GetNetworkFilter(), (where, open) => {
+                condition = where;
+                using (var command = open.CreateCommand()) {
+                    command.CommandText = "SELECT count(*) FROM Items WHERE " + where;
+                    found = (long)command.ExecuteScalar();
+                }
+            });
+            Assert.Contains("FtsSearch", condition);
+            Assert.DoesNotContain("24", condition);
+            Assert.Equal(10L, found);
+        }
+    }
 }
