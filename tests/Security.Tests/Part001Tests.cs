@@ -183,4 +183,207 @@ public class Part001Tests
         Assert.Equal(new System.DateTime(2020, 9, 13, 12, 26, 40, System.DateTimeKind.Utc), message.Time);
         Assert.False(MessageParser.Parse(System.Text.Encoding.UTF8.GetBytes(record.Replace(">yes<", ">no<"))).Single().Incoming);
     }
+
+    // A test licence holding the listed modules; the product's licence classes are not touched.
+    private sealed class ModuleLicence : EvidenceCenter.Base.IFeaturesManager
+    {
+        private readonly string[] modules;
+
+        public ModuleLicence(params string[] modules)
+        {
+            this.modules = modules;
+        }
+
+        public bool HasModule(string moduleName) => modules.Contains(moduleName);
+        public bool HasFeature(string featureName) => false;
+        public System.DateTime GetFeatureDateTimeValue(string featureName) => default(System.DateTime);
+        public string GetFeatureStrValue(string featureName) => null;
+        public int GetFeatureIntValue(string featureName) => 0;
+        public System.Collections.Generic.IList<string> GetFeatureListValue(string featureName) => new string[0];
+        public bool IsTeamEdition => false;
+        public bool IsLicenseExpired => false;
+        public string FeatureFilePath => null;
+        public string FeatureFileText => null;
+        public string RegistrationKey => null;
+        public string CustomerName => null;
+        public Fennetor.Core.License.LicenseType LicenseType => default(Fennetor.Core.License.LicenseType);
+        public System.Collections.Generic.IReadOnlyList<string> EnabledModules => modules;
+        public System.Collections.Generic.IReadOnlyList<string> DisabledModules => new string[0];
+    }
+
+    // The licence filter: an analyzer runs only when the licence has its module (the kind of history it finds).
+    [Fact]
+    public void AnalyzersWithoutTheirLicenceModuleAreLeftOut()
+    {
+        var saved = AppServices.FeaturesManager;
+        try
+        {
+            AppServices.FeaturesManager = new ModuleLicence("InstantMessenger");
+            var messengers = AnalyzerFilter.GetFilteredAnalyzers(true).ToList();
+            Assert.NotEmpty(messengers);
+            Assert.All(messengers, entry => Assert.Equal(HistoryType.InstantMessenger, entry.HistoryType));
+
+            AppServices.FeaturesManager = new ModuleLicence();
+            Assert.Empty(AnalyzerFilter.GetFilteredAnalyzers(true));
+        }
+        finally
+        {
+            AppServices.FeaturesManager = saved;
+        }
+    }
+
+    // The folder search: the licensed analyzers of the registry (ItemLoader) walk a folder the test builds
+    // with the search's scanner (PageScanner), which hands what they find to its result sink.
+    [Fact]
+    public void FolderSearchFindsProfilesOfDifferentKinds()
+    {
+        string root = InitializeModels();
+        var saved = AppServices.FeaturesManager;
+        var savedLogger = AppServices.PrimaryStore;
+        try
+        {
+            var logger = new ConsoleLogger();
+            AppServices.PrimaryStore = logger;
+            AppServices.FeaturesManager = new ModuleLicence("InstantMessenger", "General", "Browser");
+            string folder = System.IO.Path.Combine(root, "case");
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(folder, "com.opengarden.firechat"));
+            System.IO.File.WriteAllBytes(System.IO.Path.Combine(folder, "grindr.db"), new byte[] { 1, 2, 3 });
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(folder, "lightspeed-userDatabases"));
+            System.IO.File.WriteAllBytes(System.IO.Path.Combine(folder, "lightspeed-userDatabases", "lightspeed-100042.db"), new byte[] { 1 });
+
+            new ItemLoader(logger).FindArtifacts(out var fileSources, out var folderSources);
+            var found = new System.Collections.Generic.List<ProfileEntry>();
+            var scanner = new PageScanner(true, fileSources, folderSources, true, new System.Collections.Generic.List<string>(), new System.Collections.Generic.List<IProfile>(),
+                new DiskSource(new CaseRecord(), null, Fennetor.IO.Handles.DeviceType.SingleFolder, folder, null), null, logger, false,
+                new CancelController(new System.Threading.CancellationTokenSource()), new EvidenceCenter.Base.TaskStatusAccumulator(),
+                (items, context, partition, folders, profiles) => found.AddRange(items), visited => { });
+            int counter = 0;
+            scanner.ScanPath(folder, ref counter);
+
+            var profiles = found.Select(entry => entry.Profile).ToList();
+            Assert.Contains(profiles, p => p is ImProfile && ((Fennetor.Core.DataModel.Profile.IProfile)p).Path.EndsWith("grindr.db"));
+            Assert.Contains(profiles, p => p is ImProfile && ((Fennetor.Core.DataModel.Profile.IProfile)p).Path.EndsWith("com.opengarden.firechat"));
+        }
+        finally
+        {
+            AppServices.FeaturesManager = saved;
+            AppServices.PrimaryStore = savedLogger;
+            Release(root);
+        }
+    }
+
+    // Builds a small registry hive: a root key "ROOT" with the value Name = "Ann" (REG_SZ) and one subkey "Software".
+    private static byte[] BuildHive()
+    {
+        var hive = new byte[4096 + 4096];
+        System.Text.Encoding.ASCII.GetBytes("regf").CopyTo(hive, 0);
+        System.BitConverter.GetBytes(0x20).CopyTo(hive, 0x24);
+        System.Text.Encoding.ASCII.GetBytes("hbin").CopyTo(hive, 4096);
+        System.Action<int, byte[]> put = (offset, bytes) => bytes.CopyTo(hive, 4096 + offset);
+        System.Func<string, int, int, int, int, byte[]> key = (name, subkeys, subkeyList, values, valueList) =>
+        {
+            var cell = new byte[80 + name.Length];
+            System.BitConverter.GetBytes(-cell.Length).CopyTo(cell, 0);
+            System.Text.Encoding.ASCII.GetBytes("nk").CopyTo(cell, 4);
+            System.BitConverter.GetBytes((ushort)0x20).CopyTo(cell, 6);
+            System.BitConverter.GetBytes(new System.DateTime(2020, 1, 2, 0, 0, 0, System.DateTimeKind.Utc).ToFileTimeUtc()).CopyTo(cell, 8);
+            System.BitConverter.GetBytes(subkeys).CopyTo(cell, 24);
+            System.BitConverter.GetBytes(subkeyList).CopyTo(cell, 32);
+            System.BitConverter.GetBytes(values).CopyTo(cell, 40);
+            System.BitConverter.GetBytes(valueList).CopyTo(cell, 44);
+            System.BitConverter.GetBytes(-1).CopyTo(cell, 52);
+            System.BitConverter.GetBytes((ushort)name.Length).CopyTo(cell, 76);
+            System.Text.Encoding.ASCII.GetBytes(name).CopyTo(cell, 80);
+            return cell;
+        };
+        put(0x20, key("ROOT", 1, 0x200, 1, 0x300));
+        put(0x100, key("Software", 0, -1, 0, -1));
+        var leaf = new byte[16];
+        System.BitConverter.GetBytes(-16).CopyTo(leaf, 0);
+        System.Text.Encoding.ASCII.GetBytes("lf").CopyTo(leaf, 4);
+        System.BitConverter.GetBytes((ushort)1).CopyTo(leaf, 6);
+        System.BitConverter.GetBytes(0x100).CopyTo(leaf, 8);
+        put(0x200, leaf);
+        var list = new byte[8];
+        System.BitConverter.GetBytes(-8).CopyTo(list, 0);
+        System.BitConverter.GetBytes(0x400).CopyTo(list, 4);
+        put(0x300, list);
+        var data = System.Text.Encoding.Unicode.GetBytes("Ann\0");
+        var vk = new byte[24 + 4];
+        System.BitConverter.GetBytes(-vk.Length).CopyTo(vk, 0);
+        System.Text.Encoding.ASCII.GetBytes("vk").CopyTo(vk, 4);
+        System.BitConverter.GetBytes((ushort)4).CopyTo(vk, 6);
+        System.BitConverter.GetBytes(data.Length).CopyTo(vk, 8);
+        System.BitConverter.GetBytes(0x500).CopyTo(vk, 12);
+        System.BitConverter.GetBytes(1).CopyTo(vk, 16);
+        System.BitConverter.GetBytes((ushort)1).CopyTo(vk, 20);
+        System.Text.Encoding.ASCII.GetBytes("Name").CopyTo(vk, 24);
+        put(0x400, vk);
+        var dataCell = new byte[4 + data.Length];
+        System.BitConverter.GetBytes(-dataCell.Length).CopyTo(dataCell, 0);
+        data.CopyTo(dataCell, 4);
+        put(0x500, dataCell);
+        return hive;
+    }
+
+    // The registry hive reader: a key's name, values, subkeys and last write time.
+    [Fact]
+    public void RegistryHiveKeysAndValuesAreRead()
+    {
+        string root = InitializeModels();
+        try
+        {
+            string path = System.IO.Path.Combine(root, "NTUSER.DAT");
+            System.IO.File.WriteAllBytes(path, BuildHive());
+            using (var reader = new RegistryHiveReader(Fennetor.IO.Model.FileInfoModel.Create(path)))
+            {
+                RegistryKeyNode2 rootKey = reader.OpenRoot();
+                Assert.Equal("ROOT", rootKey.DisplayName());
+                Assert.Equal(Microsoft.Win32.RegistryValueKind.String, rootKey.GetValueKind("Name"));
+                Assert.Equal("Ann", ((string)rootKey.GetValue("Name", null, Microsoft.Win32.RegistryValueOptions.None)).TrimEnd('\0'));
+                Assert.Equal("none", rootKey.GetValue("Missing", "none", Microsoft.Win32.RegistryValueOptions.None));
+                Assert.Equal(new[] { "Software" }, rootKey.SubKeyNames().ToArray());
+                Assert.Equal(new System.DateTime(2020, 1, 2, 0, 0, 0, System.DateTimeKind.Utc), rootKey.GetLastWriteTime());
+            }
+        }
+        finally
+        {
+            Release(root);
+        }
+    }
+
+    // SQLite probing: a finder's database check reads the file's tables and columns (names without case); a file that is no database has none.
+    [Fact]
+    public void SqliteProbeFindsTablesAndColumnsOnlyInDatabases()
+    {
+        string root = InitializeModels();
+        try
+        {
+            var logger = new ConsoleLogger();
+            string dbPath = System.IO.Path.Combine(root, "keep.db");
+            using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + dbPath))
+            {
+                connection.Open();
+                using (var command = new System.Data.SQLite.SQLiteCommand("CREATE TABLE list_item (id INTEGER, text TEXT)", connection))
+                {
+                    command.ExecuteNonQuery();
+                }
+            }
+            string textPath = System.IO.Path.Combine(root, "notes.db");
+            System.IO.File.WriteAllText(textPath, "not a database");
+
+            var db = Fennetor.IO.Model.FileInfoModel.Create(dbPath);
+            Assert.True(SqliteDatabase.FileContainsTable(db, "LIST_ITEM", logger));
+            Assert.False(SqliteDatabase.FileContainsTable(db, "message", logger));
+            Assert.True(SqliteDatabase.FileContainsTableMatching(db, "list_item", new[] { "id", "TEXT" }, logger));
+            Assert.False(SqliteDatabase.FileContainsTableMatching(db, "list_item", new[] { "id", "date" }, logger));
+            Assert.False(SqliteDatabase.FileContainsTable(Fennetor.IO.Model.FileInfoModel.Create(textPath), "list_item", logger));
+            Assert.True(SqliteHeaderCheck.IsSqliteFile(dbPath));
+        }
+        finally
+        {
+            System.Data.SQLite.SQLiteConnection.ClearAllPools();
+            Release(root);
+        }
+    }
 }
