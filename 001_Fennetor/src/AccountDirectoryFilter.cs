@@ -31,6 +31,6 @@ internal sealed class AccountDirectoryFilter : DirectoryAnalyzerBase
     {
         DirectoryInfo dirInfo = directory;
         string name = dirInfo.@Name;
-        return name.BcContainsCI(GetFolderSuffix()) && name.Contains("@");
+        return NameMatcher.Contains(name, GetFolderSuffix()) && name.Contains("@");
     }
 }

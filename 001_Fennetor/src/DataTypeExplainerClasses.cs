@@ -163,7 +163,7 @@ public static class ProfileModuleRegistry
 
     public static bool TryCreate(IProfile profile, out IProfileValidator plugin)
     {
-        if (Profile.IsMail(profile))
+        if (profile.HistoryType == HistoryType.Mail)
         {
             plugin = CreateModule(profile);
             return plugin != null;

@@ -31,7 +31,7 @@ internal sealed class ProfileScanner4 : MessengerSearcherAltBase
 
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
-        if (file.Name.BcContainsCI(ProfileHelper.TransformText("", 1)) && IsMirandaDatabase(file))
+        if (NameMatcher.Contains(file.Name, ProfileHelper.TransformText("", 1)) && IsMirandaDatabase(file))
         {
             string fullName = file.FullName;
             yield return ImProfileFactory.CreateFromFile(this, file, context, Path.GetFileNameWithoutExtension(fullName), "", "", "");

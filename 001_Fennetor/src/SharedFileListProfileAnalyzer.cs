@@ -1,3 +1,4 @@
+using System.Linq;
 using System;
 using System.Collections.Generic;
 using Fennetor.IO;
@@ -60,7 +61,7 @@ sealed class SharedFileListProfileAnalyzer : TypedProfileBase<RegistryProfile>
     if (cfBundle == null)
       return false;
     PlistArray settings = LoadSettings(cfBundle);
-    return settings != null && settings.a("com.apple.LSSharedFileList.MaxAmount") >= 0;
+    return settings != null && settings.Any(item => item.ToString() == "com.apple.LSSharedFileList.MaxAmount");
   }
   internal static PlistArray LoadSettings(PlistDictionary dictionary)
   {

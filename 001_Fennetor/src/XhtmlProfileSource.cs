@@ -17,7 +17,7 @@ internal sealed class XhtmlProfileSource : MessengerSearcherAltBase
 
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo profileDirectory, FileInfo anchorFile, IList<string> anchorFileRelativeNames, int startProfileOrder, IList<IProfile> alreadyParsedProfiles, ITaskLogger exeVersion)
     {
-        if (!anchorFile.Name.EndsWithEx(Extension) || !CheckTelegramXFileStructure(anchorFile))
+        if (!NameMatcher.EndsWith(anchorFile.Name, Extension) || !CheckTelegramXFileStructure(anchorFile))
             yield break;
 
         yield return ImProfileFactory.CreateFromDirectory(this, profileDirectory, context, "", "");
