@@ -41,7 +41,7 @@ internal abstract class DiskAnalysisJob : AnalysisTaskBase
     /// <summary>
     /// Fills repositories with the data from the files on the disk.
     /// </summary>
-    public new void Logger()
+    public void Run()
     {
         try
         {
@@ -63,7 +63,7 @@ internal abstract class DiskAnalysisJob : AnalysisTaskBase
                 CancelProcess();
 
                 if (!profiles.TryGetValue(((IKeyAbstraction) pair.Key).Id, out var profile) || profile == null)
-                    LogFailure(ProfileHelper.TransformText("", 1), new object[] { pair.Key.l7c() });
+                    LogFailure(ProfileHelper.TransformText("", 1), new object[] { pair.Key.GetLocation() });
                 else
                     ProcessVolume(pair.Key, pair.Value, profile);
 
@@ -105,13 +105,13 @@ internal abstract class DiskAnalysisJob : AnalysisTaskBase
         if(count == 0)
             return;
 
-        profile.y();
-        Storage.u1(transaction =>
+        profile.SaveNotStoredFiles();
+        Storage.RunWithTransaction(transaction =>
         {
-            Storage.fb().l(transaction, data);
-            CollectionHelper.ForEach(data, item => ItemStore.l(Storage, transaction, item));
+            Storage.ModelHelper.InsertEnumerableInTransaction(transaction, data);
+            CollectionHelper.ForEach(data, item => ArtifactEntry.SaveItem(Storage, transaction, item));
         });
-        LoggerProvider.q().u1(transaction => BatchWriter.l(transaction, index, ((EntityReference<Profile>) profile).Id, overviewType, count));
+        AppServices.GetPrimaryFilter().RunWithTransaction(transaction => OverviewRecord.StoreOverview(transaction, index, profile.Id, overviewType, count));
 
         StatusAccumulator.SuccessItem();
     }
@@ -131,12 +131,12 @@ internal abstract class DiskAnalysisJob : AnalysisTaskBase
 
         foreach (var filesOnDisk in options.SelectMany(tuple => tuple.AnalysisParts))
         {
-            var filesInPartition = filesOnDisk?.c();
+            var filesInPartition = filesOnDisk?.Partition;
             if(filesInPartition == null)
                 continue;
 
-            result[filesInPartition] = filesOnDisk.e();
-            foreach (var part in filesInPartition.l7l().Select(p => p.le1()).Where(p => p != null))
+            result[filesInPartition] = filesOnDisk.EntriesToAnalyze;
+            foreach (var part in filesInPartition.GetSnapshots().OfType<Snapshot>().Select(p => p.GetFsInfo()).Where(p => p != null))
                 result[part] = new List<FileEntryInfo>();
         }
         
@@ -154,7 +154,7 @@ internal abstract class DiskAnalysisJob : AnalysisTaskBase
 
             foreach (var part in d.AnalysisParts)
             {
-                var data = part?.c();
+                var data = part?.Partition;
                 if(data == null)
                     continue;
                 
@@ -163,28 +163,28 @@ internal abstract class DiskAnalysisJob : AnalysisTaskBase
                     PartitionId = ((IKeyAbstraction) data).Id
                 };
 
-                ((ProfileBuilder<Profile>) tempProfile).a(d.m());
-                ((Profile) tempProfile).t(LoggerProvider.x());
+                tempProfile.SetDiskId(d.DiskId);
+                tempProfile.CaseId = AppServices.CurrentSessionId;
 
                 result[((IKeyAbstraction) data).Id] = tempProfile;
 
-                foreach (var partition in data.l7l())
+                foreach (var partition in data.GetSnapshots().OfType<Snapshot>())
                 {
-                    var volume = partition.le1();
+                    var volume = partition.GetFsInfo();
                     var vprofile = new CommonFileProfile("Common Files in {0}")
                     {
                         PartitionId = ((IKeyAbstraction) volume).Id
                     };
 
-                    ((ProfileBuilder<Profile>) vprofile).a(d.m());
-                    ((Profile) vprofile).t(LoggerProvider.x());
+                    vprofile.SetDiskId(d.DiskId);
+                    vprofile.CaseId = AppServices.CurrentSessionId;
                     
                     result[((IKeyAbstraction) volume).Id] = vprofile;
                 }
             }
         }
         
-        LoggerProvider.c().fb().l(result.Values);
+        AppServices.GetPrimaryFilter().ModelHelper.InsertEnumerable(result.Values);
 
         return result;
     }

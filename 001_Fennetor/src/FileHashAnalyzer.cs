@@ -23,7 +23,7 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
     /// <summary>
     /// The same condition drives the file count and the paging, so the two agree.
     /// </summary>
-    static readonly string NotFolderCondition = ValueFactory.t("IsFolder", false);
+    static readonly string NotFolderCondition = ResourceLookup.Translate("IsFolder", false);
     static readonly SortKey NativeAddressColumn = new SortKey(Guid.Empty, "NativeAddr", true);
 
     readonly HashAlgorithmType _hashAlgorithm;
@@ -37,13 +37,13 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
     public FileHashAnalyzer(WhatToAnalyseOptions whatToAnalyzeOptions, ITaskLogger scanOptions, IReadOnlyList<HashSetDescriptor> hashSetsForReset, IReadOnlyList<HashSetDescriptor> hashSetsForCalc) :
         base(whatToAnalyzeOptions, whatToAnalyzeOptions.HashSizeLimitEnabled, whatToAnalyzeOptions.HashMaxFileSizeMB)
     {
-        ((AnalysisTaskBase)this).Logger = scanOptions;
+        base.Logger = scanOptions;
         this._hashSetsForReset = hashSetsForReset;
         this._hashSetsForCalc = hashSetsForCalc;
         _hashAlgorithm = whatToAnalyzeOptions.HashAlgorithm;
     }
 
-    protected override IDatabaseSession Storage => LoggerProvider.q();
+    protected override IDatabaseSession Storage => AppServices.GetPrimaryFilter();
 
     protected override string ProgressMessage => HASHTASK;
 
@@ -100,16 +100,16 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
     sealed class HashBatch
     {
         ConcurrentQueue<FileHashInfo> _fileHashQueue;
-        ConcurrentQueue<FileHashEntry> _fileEntryQueue;
+        ConcurrentQueue<EvidenceCenter.DataModel.Hash.FileHashEntry> _fileEntryQueue;
 
         public HashBatch()
         {
             _fileHashQueue = new ConcurrentQueue<FileHashInfo>();
-            _fileEntryQueue = new ConcurrentQueue<FileHashEntry>();
+            _fileEntryQueue = new ConcurrentQueue<EvidenceCenter.DataModel.Hash.FileHashEntry>();
         }
 
         public ConcurrentQueue<FileHashInfo> GetFileHashQueue() => _fileHashQueue;
-        public ConcurrentQueue<FileHashEntry> GetFileEntryQueue() => _fileEntryQueue;
+        public ConcurrentQueue<EvidenceCenter.DataModel.Hash.FileHashEntry> GetFileEntryQueue() => _fileEntryQueue;
         /// <summary>
         /// A batch counts as full only past BATCH_SIZE hashes, and it is checked only after a whole
         /// page, so one flush can carry up to about 2000 hashes (1000 queued plus a page of 1000).
@@ -117,14 +117,14 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
         public bool IsBatchFull() => GetFileHashQueue().Count > BATCH_SIZE;
 
         public void EnqueueFileHash(FileHashInfo fileHash) => GetFileHashQueue().Enqueue(fileHash);
-        public void EnqueueFileEntry(FileHashEntry hashSetEntry) => GetFileEntryQueue().Enqueue(hashSetEntry);
+        public void EnqueueFileEntry(EvidenceCenter.DataModel.Hash.FileHashEntry hashSetEntry) => GetFileEntryQueue().Enqueue(hashSetEntry);
 
         public void Clear()
         {
             // New queues replace the old ones rather than draining them; callers must fetch a
             // queue through the getters each time, never keep one.
             _fileHashQueue = new ConcurrentQueue<FileHashInfo>();
-            _fileEntryQueue = new ConcurrentQueue<FileHashEntry>();
+            _fileEntryQueue = new ConcurrentQueue<EvidenceCenter.DataModel.Hash.FileHashEntry>();
         }
     }
 
@@ -133,21 +133,21 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
         try
         {
             var total = batch.GetFileHashQueue().Count;
-            ((IBasicLogger)((AnalysisTaskBase)this).Logger).Trace("Total calculated hashes in batch: {0}", total);
+            ((IBasicLogger)base.Logger).Trace("Total calculated hashes in batch: {0}", total);
             if (total > 0)
             {
                 // Every queued hash row is written inside the one transaction callback.
-                db.u1(transaction =>
+                db.RunWithTransaction(transaction =>
                 {
                     var customFields = FileHashInfo.FieldsToUpdate;
                     foreach (var fileHash in batch.GetFileHashQueue())
                     {
-                        db.fb().l(transaction, fileHash, customFields, fileHash.GetValuesToStore(db.f4()));
+                        db.ModelHelper.InsertFieldValues(transaction, fileHash, customFields, fileHash.GetValuesToStore(db.DbEngine));
                     }
                 });
             }
             // Match entries are saved even when no hash rows were queued.
-            SaveProfileBatch<FileHashEntry>(container.l(), profile, batch.GetFileEntryQueue(), OverviewType.HashSetMatches);
+            SaveProfileBatch<EvidenceCenter.DataModel.Hash.FileHashEntry>(container.DiskId, profile, batch.GetFileEntryQueue(), OverviewType.HashSetMatches);
         }
         finally
         {
@@ -163,8 +163,8 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
         if (db == null)
             return;
         _processedFilesCount = 0;
-        _totalFilesCount = db.fb().a<FileHashInfo>(NotFolderCondition, (IDbConnection)null);
-        ((IBasicLogger)((AnalysisTaskBase)this).Logger).Trace("Hash calculation started for '{0}'. {1} files to process", container.l7c(), _totalFilesCount);
+        _totalFilesCount = db.ModelHelper.CountWithQuery<FileHashInfo>(NotFolderCondition, (IDbConnection)null);
+        ((IBasicLogger)base.Logger).Trace("Hash calculation started for '{0}'. {1} files to process", container.GetLocation(), _totalFilesCount);
         // An empty selection means the whole partition is read from the cache; otherwise only the
         // given entries are processed.
         if (items.Count != 0)
@@ -173,7 +173,7 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
             CalculateHashInDataBaseCacheBulk(db, container, profile);
         // Per-set match counts are written for this partition, then cleared so the next partition
         // starts from zero.
-        ResetHashSetCounters(container.l(), profile.Id);
+        ResetHashSetCounters(container.DiskId, profile.Id);
     }
 
     void CalculateHashInDataBaseCacheBulk(IDatabaseSession db, IDisk container, Profile profile)
@@ -202,18 +202,18 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
         {
             // This branch walks the entry as a directory tree; the other looks up a single cache
             // row by native and parent address.
-            if (fileEntry.l())
+            if (fileEntry.IsFolder)
             {
-                using (var directory = DirectoryInfoModel.Create(fileEntry.e(), fileEntry.p(), fileEntry.a()))
+                using (var directory = Fennetor.IO.Model.DirectoryInfoModel.Create(fileEntry.Path, fileEntry.Addr, fileEntry.ParentAddr))
                 {
                     RunSafely(() => CalculateHashInFileSystem(db, container, directory, profile, batch));
                 }
             }
             else
             {
-                var nativeAddress = ValueFactory.t("NativeAddr", fileEntry.p());
-                var nativeParentAddress = ValueFactory.t("NativeParentAddr", fileEntry.a());
-                RunSafely(() => ProcessDbBatch(db, container, batch, profile, 0, ValueFactory.a(nativeAddress, nativeParentAddress)));
+                var nativeAddress = ResourceLookup.Translate("NativeAddr", fileEntry.Addr);
+                var nativeParentAddress = ResourceLookup.Translate("NativeParentAddr", fileEntry.ParentAddr);
+                RunSafely(() => ProcessDbBatch(db, container, batch, profile, 0, ResourceLookup.ApplyDefault(nativeAddress, nativeParentAddress)));
             }
         }
         SaveHashesToDb(db, container, batch, profile);
@@ -225,13 +225,13 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
         // Subdirectories are walked before this directory's own files, so a parent's files count
         // toward progress only after all its children.
         directory.ForEachDirectory(subDirectory => RunSafely(() => CalculateHashInFileSystem(db, container, subDirectory, profile, batch)), "*");
-        var folderPath = ValueFactory.t("NativeParentAddr", directory.NativeAddress);
+        var folderPath = ResourceLookup.Translate("NativeParentAddr", directory.NativeAddress);
         for (int offset = 0; offset < directory.SubFilesCount; offset += BATCH_SIZE)
         {
             CancelProcess();
             // The for-loop variable is shared by every iteration, so the lambda reads the intended
             // offset only if it runs before the loop advances.
-            RunSafely(() => ProcessDbBatch(db, container, batch, profile, offset, ValueFactory.a(folderPath, NotFolderCondition)));
+            RunSafely(() => ProcessDbBatch(db, container, batch, profile, offset, ResourceLookup.ApplyDefault(folderPath, NotFolderCondition)));
         }
         _processedFilesCount += directory.SubFilesCount;
         IncrementProgress();
@@ -247,15 +247,15 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
 
     bool SelfCheckCacheStatus(IDisk container, out FileSystemCacheStatus status)
     {
-        ((IBasicLogger)((AnalysisTaskBase)this).Logger).Trace("Waiting for cache, current cache status: {0}", container.l7m());
-        bool isConfigured = container.l7k();
-        status = container.l7m();
+        ((IBasicLogger)base.Logger).Trace("Waiting for cache, current cache status: {0}", ((FileSystemRecord)container).CacheStatus);
+        bool isConfigured = container.IsRemovable();
+        status = ((FileSystemRecord)container).CacheStatus;
         return isConfigured;
     }
 
     void ProcessDbBatch(IDatabaseSession db, IDisk container, HashBatch batch, Profile profile, int offset, string condition)
     {
-        var fileHashInfos = db.fb().l<FileHashInfo>(offset, NativeAddressColumn, BATCH_SIZE, condition, (object)null, (IDbConnection)null);
+        var fileHashInfos = db.ModelHelper.SelectPageQuery<FileHashInfo>(offset, NativeAddressColumn, BATCH_SIZE, condition, (object)null, (IDbConnection)null);
         if (fileHashInfos != null)
         {
             ParallelExtensions.ParallelForEachCancellable(fileHashInfos, Task, fileHash => HandleFileHash(container, fileHash, batch, profile));
@@ -269,17 +269,17 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
     /// <summary>
     /// This is an iterator: nothing runs, and no flags are set, until the caller enumerates it.
     /// </summary>
-    IEnumerable<FileHashEntry> GetHashSetEntries(FileHashInfo fileHash, FileInfo file)
+    IEnumerable<EvidenceCenter.DataModel.Hash.FileHashEntry> GetHashSetEntries(FileHashInfo fileHash, FileInfo file)
     {
         if (file == null || !file.Exists)
         {
-            ((IBasicLogger)((AnalysisTaskBase)this).Logger).Trace("Hash could not be calculated for file: '{0}'",
+            ((IBasicLogger)base.Logger).Trace("Hash could not be calculated for file: '{0}'",
                 file?.FullName ?? fileHash.NativeAddress.ToString());
             yield break;
         }
         try
         {
-            CalculateHashIfNeeded(file, _hashAlgorithm, (IBasicLogger)((AnalysisTaskBase)this).Logger, fileHash);
+            CalculateHashIfNeeded(file, _hashAlgorithm, (IBasicLogger)base.Logger, fileHash);
         }
         catch (Exception e)
         {
@@ -292,7 +292,7 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
         {
             fileHash.NeedToStore = true;
             fileHash.HashDescriptorIds.Add(hashSet.Id);
-            yield return new FileHashEntry(file.NativeAddress, file.NativeParentAddress, fileHash)
+            yield return new EvidenceCenter.DataModel.Hash.FileHashEntry(file.NativeAddress, file.NativeParentAddress, fileHash)
             {
                 HashSetDescriptionId = hashSet.Id
             };
@@ -301,7 +301,7 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
         {
             fileHash.NeedToStore = true;
             fileHash.HashDescriptorIds.Add(hashSet.Id);
-            yield return new FileHashEntry(file.NativeAddress, file.NativeParentAddress, fileHash)
+            yield return new EvidenceCenter.DataModel.Hash.FileHashEntry(file.NativeAddress, file.NativeParentAddress, fileHash)
             {
                 HashSetDescriptionId = hashSet.Id
             };
@@ -310,10 +310,10 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
 
     void ResetHashSetCounters(int sessionId, int profileId)
     {
-        Storage.fb().l((IEnumerable<IDbRecord>)_hashSetCounters.Select(pair =>
+        Storage.ModelHelper.InsertEnumerable((IEnumerable<IDbRecord>)_hashSetCounters.Select(pair =>
         {
-            var record = new HashSetEntryRecord(sessionId, profileId, "HashSetDescriptionId", NameMatcher.l(pair.Key));
-            ((ValueSetter<HashSetEntryRecord>)record).p(pair.Value);
+            var record = new MetadataRecord(sessionId, profileId, "HashSetDescriptionId", NameMatcher.l(pair.Key));
+            record.SetCount(pair.Value);
             return record;
         }));
         _hashSetCounters.Clear();
@@ -379,11 +379,11 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
         if (ExceedsSizeLimit(fileHash.Size, fileHash.FullName))
             return;
         CancelProcess();
-        using (var file = FileInfoModel.CreateFromCache(((IKeyAbstraction)container).Id, fileHash.NativeAddress, fileHash.NativeParentAddress))
+        using (var file = Fennetor.IO.Model.FileInfoModel.CreateFromCache(((IKeyAbstraction)container).Id, fileHash.NativeAddress, fileHash.NativeParentAddress))
         {
             foreach (var hashSetEntry in GetHashSetEntries(fileHash, file))
             {
-                DiskAnalysisJob.l<FileHashEntry>(container, profile, hashSetEntry, file);
+                DiskAnalysisJob.l<EvidenceCenter.DataModel.Hash.FileHashEntry>(container, profile, hashSetEntry, file);
                 if (!_hashSetCounters.ContainsKey(hashSetEntry.HashSetDescriptionId))
                     _hashSetCounters[hashSetEntry.HashSetDescriptionId] = 0;
                 _hashSetCounters[hashSetEntry.HashSetDescriptionId]++;

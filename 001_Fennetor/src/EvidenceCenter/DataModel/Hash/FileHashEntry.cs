@@ -80,12 +80,12 @@ namespace EvidenceCenter.DataModel.Hash
 
 		protected override FileHashEntry InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader, object additionalArg)
 		{
-			NativeAddr = (ulong)DbReaderHelper.ReadLong(reader, "Addr");
-			ParentNativeAddr = (ulong)DbReaderHelper.ReadLong(reader, "NativeFolderAddress");
-			HashSetDescriptionId = DbReaderHelper.ReadInt(reader, "HashSetDescriptionId");
-			Md5 = DbReaderHelper.ReadString(reader, "Md5");
-			Sha1 = DbReaderHelper.ReadString(reader, "Sha1");
-			Sha256 = DbReaderHelper.ReadString(reader, "Sha256");
+			NativeAddr = (ulong)DataReaderExtensions2.GetLong(reader, "Addr");
+			ParentNativeAddr = (ulong)DataReaderExtensions2.GetLong(reader, "NativeFolderAddress");
+			HashSetDescriptionId = DataReaderExtensions2.GetInt(reader, "HashSetDescriptionId");
+			Md5 = DataReaderExtensions2.GetString(reader, "Md5");
+			Sha1 = DataReaderExtensions2.GetString(reader, "Sha1");
+			Sha256 = DataReaderExtensions2.GetString(reader, "Sha256");
 			return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
 		}
 
@@ -95,8 +95,8 @@ namespace EvidenceCenter.DataModel.Hash
 			{
 				return new List<FileHashEntry>();
 			}
-			string text = ValueFactory.And(ValueFactory.Equal("DiskId", ((IKeyAbstraction)context).Id), ValueFactory.Equal("NativeFolderAddress", parentNativeAddress));
-			return LoggerProvider.GetCurrent().GetMainDb().Obtain<FileHashEntry>(text, null, (IDbConnection)null).ToList();
+			string text = ResourceLookup.ApplyDefault(ResourceLookup.Translate("DiskId", ((IKeyAbstraction)context).Id), ResourceLookup.Translate("NativeFolderAddress", parentNativeAddress));
+			return AppServices.GetPrimaryFilter().ModelHelper.EnumerateByQuery<FileHashEntry>(text, null, (IDbConnection)null).ToList();
 		}
 	}
 }
