@@ -117,6 +117,21 @@ internal abstract class DiskAnalysisJob : AnalysisTaskBase
     }
 
     /// <summary>
+    /// Ties an entry found in a file to its profile and partition, and gives it the file's path, size and times.
+    /// </summary>
+    protected static void FillFileEntry<TData>(IDisk container, Profile profile, TData entry, Fennetor.IO.FileInfo file)
+        where TData : EvidenceCenter.DataModel.FileSystemEntryBasedItemBase<TData>, new()
+    {
+        entry.Profile = profile;
+        entry.PartitionId = ((IKeyAbstraction) container).Id;
+        entry.FullPath = file.FullName;
+        entry.Size = file.Length;
+        entry.CreationTimeUtc = file.CreationTimeUtc;
+        entry.ModificationTimeUtc = file.LastWriteTimeUtc;
+        entry.LastAccessTimeUtc = file.LastAccessTimeUtc;
+    }
+
+    /// <summary>
     /// Executes <paramref name="action"/> wrapping it with try-catch statement and logging.
     /// </summary>
     /// <param name="action"></param>

@@ -383,7 +383,7 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
         {
             foreach (var hashSetEntry in GetHashSetEntries(fileHash, file))
             {
-                DiskAnalysisJob.l<EvidenceCenter.DataModel.Hash.FileHashEntry>(container, profile, hashSetEntry, file);
+                FillFileEntry<EvidenceCenter.DataModel.Hash.FileHashEntry>(container, profile, hashSetEntry, file);
                 if (!_hashSetCounters.ContainsKey(hashSetEntry.HashSetDescriptionId))
                     _hashSetCounters[hashSetEntry.HashSetDescriptionId] = 0;
                 _hashSetCounters[hashSetEntry.HashSetDescriptionId]++;
