@@ -272,6 +272,44 @@ public class Part001Tests
         }
     }
 
+    // The triage search job: FolderSearchTask runs the analyzers of ItemLoader over a folder and reports what they find.
+    [Fact]
+    public void FolderSearchTaskReportsTheProfilesFoundInAFolder()
+    {
+        string root = InitializeModels();
+        var saved = AppServices.FeaturesManager;
+        var savedLogger = AppServices.PrimaryStore;
+        try
+        {
+            var logger = new ConsoleLogger();
+            AppServices.PrimaryStore = logger;
+            AppServices.FeaturesManager = new ModuleLicence("InstantMessenger", "General", "Browser");
+            string folder = System.IO.Path.Combine(root, "case");
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(folder, "com.opengarden.firechat"));
+            System.IO.File.WriteAllBytes(System.IO.Path.Combine(folder, "grindr.db"), new byte[] { 1, 2, 3 });
+
+            var task = new FolderSearchTask(logger, new ItemLoader(logger));
+            var found = new System.Collections.Generic.List<ProfileEntry>();
+            bool finished = false;
+            task.AddProfilesFoundHandler((sender, e) => { lock (found) found.AddRange(e.Profiles); });
+            task.AddSearchFinishedHandler((sender, e) => finished = true);
+            task.Search(new ProfileSearcherConfiguration(false, new[] { folder }, false, false, new System.Collections.Generic.List<long>()),
+                new CancelController(new System.Threading.CancellationTokenSource()));
+
+            Assert.True(finished);
+            Assert.False(task.IsRunning());
+            var profiles = found.Select(entry => entry.Profile).ToList();
+            Assert.Contains(profiles, p => p is ImProfile && ((Fennetor.Core.DataModel.Profile.IProfile)p).Path.EndsWith("grindr.db"));
+            Assert.Contains(profiles, p => p is ImProfile && ((Fennetor.Core.DataModel.Profile.IProfile)p).Path.EndsWith("com.opengarden.firechat"));
+        }
+        finally
+        {
+            AppServices.FeaturesManager = saved;
+            AppServices.PrimaryStore = savedLogger;
+            Release(root);
+        }
+    }
+
     // Builds a small registry hive: a root key "ROOT" with the value Name = "Ann" (REG_SZ) and one subkey "Software".
     private static byte[] BuildHive()
     {
