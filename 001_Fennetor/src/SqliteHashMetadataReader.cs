@@ -137,7 +137,7 @@ internal sealed class SqliteHashMetadataReader : HashListLoader
 	private static string BuildConnectionString(string path)
 	{
 		// immutable=1 tells SQLite the file will not change, so it reads it without locking.
-		return SqliteDatabaseInstance.l("Data Source=\"{0}\";Version=3;uri=immutable:1;BinaryGUID=False;Read Only=True", path);
+		return string.Format(System.Globalization.CultureInfo.InvariantCulture, "Data Source=\"{0}\";Version=3;uri=immutable:1;BinaryGUID=False;Read Only=True", path);
 	}
 
 	public override void Dispose()
