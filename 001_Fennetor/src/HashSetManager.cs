@@ -68,7 +68,7 @@ public class HashSetManager : ScanServiceBase
 
 	public void ProcessItem( IHashSetDescriptor _Item )
 	{
-		string path = _Item.GetPath();
+		string path = _Item.Path;
 		// Only files are attached; folder paths are skipped.
 		if( IsFolder( path ) )
 			return;
@@ -86,15 +86,15 @@ public class HashSetManager : ScanServiceBase
 
 		return ExceptionHelper.SafeLoggedHandler<IHashSetDescriptor>( Logger, () =>
 		{
-			string label = _Item.GetLabel();
+			string label = _Item.Label;
 			string folder = HashSetDescriptor.ResolveStoragePath( label );
 			// An existing storage folder is never rebuilt; the item is rejected with null, as on
 			// any logged exception.
 			if( Directory.Exists( folder ) )
 				return null;
 
-			AddHashData( folder, _Item.GetFilesInFolder(), _Item.GetFoldersCount() );
-			_Item.SetStorageName( label );
+			AddHashData( folder, _Item.FilesInFolder, _Item.FoldersCount );
+			_Item.WelrafenHashSetDbPath = label;
 			return _Item;
 		}, null, null, null );
 	}
@@ -107,7 +107,7 @@ public class HashSetManager : ScanServiceBase
 		// Each folder is cleared under its own guard, so one failure does not stop the rest before
 		// descriptors are removed.
 		foreach( var item in _Items )
-			Base.Ui.WPF.SafeExecutor.Execute( () => ClearFolder( item.GetStoragePath() ), null, null );
+			Base.Ui.WPF.SafeExecutor.Execute( () => ClearFolder( item.WelrafenHashSetDbFullPath ), null, null );
 
 		HashSetDescriptor.RemoveDescriptors( _Items );
 	}
@@ -116,13 +116,13 @@ public class HashSetManager : ScanServiceBase
 	{
 		IReadOnlyList<IHashSetDescriptor> old = LoadItems();
 		int i = 1;
-		var original = _Descriptor.GetLabel();
+		var original = _Descriptor.Label;
 		// Labels are compared ordinally and case-sensitively; a clash renames "Name" to "Name2",
 		// then "Name3", always suffixing the original label rather than the last candidate.
-		while (old.Any(_X => string.Equals(_X.GetLabel(), _Descriptor.GetLabel())))
+		while (old.Any(_X => string.Equals(_X.Label, _Descriptor.Label)))
 		{
 			i++;
-			_Descriptor.SetLabel( original+i );
+			_Descriptor.Label = original+i;
 		}
 	}
 
