@@ -1,0 +1,66 @@
+using System;
+using EvidenceCenter.Base.UI.Options.Acquisition;
+using Xunit;
+
+public class Part004SearchTests {
+    // Utilities: a DOS date/time pair (FAT, ZIP) decodes to UTC; the DOS epoch and impossible days
+    // give the default time.
+    [Fact]
+    public void DosDateTimeDecodesPackedFieldsAndRejectsEpochAndImpossibleDays() {
+        // 2019-07-15 13:45:30: date = (39 << 9) | (7 << 5) | 15, time = (13 << 11) | (45 << 5) | 15
+        var stamp = new DosDateTime((39 << 9) | (7 << 5) | 15, (13 << 11) | (45 << 5) | 15);
+        Assert.Equal(new DateTime(2019, 7, 15, 13, 45, 30, DateTimeKind.Utc), stamp.GetTimestamp());
+
+        Assert.Equal(DateParser.DefaultValue(), new DosDateTime((0 << 9) | (1 << 5) | 1, 0).GetTimestamp());
+        Assert.Equal(DateParser.DefaultValue(), new DosDateTime((40 << 9) | (2 << 5) | 30, 0).GetTimestamp());
+        Assert.Equal(stamp, new DosDateTime((39 << 9) | (7 << 5) | 15, (13 << 11) | (45 << 5) | 15));
+    }
+
+    // Utilities: a FILETIME in its two 32-bit halves or as hex text gives the same UTC instant,
+    // to the millisecond; times before 1970 fall back to the unix epoch.
+    [Fact]
+    public void FileTimeHalvesAndHexTextGiveTheSameUtcInstant() {
+        long ticks = new DateTime(2021, 3, 4, 5, 6, 7, 890, DateTimeKind.Utc).ToFileTimeUtc();
+        var fromHalves = new FileTime(ticks & 0xFFFFFFFFL, ticks >> 32);
+        Assert.Equal(new DateTime(2021, 3, 4, 5, 6, 7, 890, DateTimeKind.Utc), fromHalves.GetTimestamp());
+        Assert.Equal(890L, fromHalves.Milliseconds());
+        Assert.Equal(fromHalves, FileTime.ParseHex(ticks.ToString("X")));
+
+        long old = new DateTime(1960, 1, 1, 0, 0, 0, DateTimeKind.Utc).ToFileTimeUtc();
+        Assert.Equal(new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc), new FileTime(old & 0xFFFFFFFFL, old >> 32).GetTimestamp());
+    }
+
+    // Utilities: FILETIME bytes read little-endian from a buffer at an offset; short buffers
+    // give the default time.
+    [Fact]
+    public void DateParserReadsLittleEndianFileTimeBytesAtAnOffset() {
+        DateTime when = new DateTime(2018, 12, 31, 23, 59, 58, DateTimeKind.Utc);
+        byte[] buffer = new byte[11];
+        BitConverter.GetBytes(when.ToFileTimeUtc()).CopyTo(buffer, 3);
+
+        Assert.Equal(when, DateParser.FromByteArray(buffer, 3, true));
+        Assert.Equal(DateParser.DefaultValue(), DateParser.FromByteArray(buffer, 4, true));
+        Assert.Equal(DateParser.DefaultValue(), DateParser.FromByteArray(null));
+    }
+
+    // Options: the imager's options go to XML and come back the way the program stores them;
+    // text that is no options gives the fallback.
+    [Fact]
+    public void ImagerOptionsRoundTripThroughXmlAndUnreadableTextGivesTheFallback() {
+        var options = new DiskImagerProcessOptions(true) {
+            SourceDrive = @"\\.\PhysicalDrive1", IsPhysical = true, DestinationImageFilePath = @"D:\img\disk1.E01",
+            SplitOutput = true, SplitPartSizeBytes = 4096L
+        };
+        string xml = SerializationHelper.SerializeToXml(options);
+
+        var back = SerializationHelper.LoadWithFallback(xml, () => new DiskImagerProcessOptions());
+        Assert.Equal(@"\\.\PhysicalDrive1", back.SourceDrive);
+        Assert.True(back.IsPhysical && back.SplitOutput && back.IsDefault);
+        Assert.Equal(@"D:\img\disk1.E01", back.DestinationImageFilePath);
+        Assert.Equal(4096L, back.SplitPartSizeBytes);
+
+        var fallback = SerializationHelper.LoadWithFallback("<NotOptions/>", () => new DiskImagerProcessOptions());
+        Assert.Equal(2147483648L, fallback.SplitPartSizeBytes);
+        Assert.Null(fallback.SourceDrive);
+    }
+}
