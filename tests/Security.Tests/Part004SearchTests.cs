@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using Fennetor.Core.Logging;
 using EvidenceCenter.Base.UI.Options.Acquisition;
 using Xunit;
 
@@ -62,5 +64,36 @@ public class Part004SearchTests {
         var fallback = SerializationHelper.LoadWithFallback("<NotOptions/>", () => new DiskImagerProcessOptions());
         Assert.Equal(2147483648L, fallback.SplitPartSizeBytes);
         Assert.Null(fallback.SourceDrive);
+    }
+
+    sealed class Holder : IDataSourceHolder {
+        public SignatureScanner Source { get; set; }
+    }
+
+    sealed class Found : IItemVisitor {
+        public readonly List<ByteRange> Ranges = new List<ByteRange>();
+        public void Visit(ByteRange range) => Ranges.Add(range);
+    }
+
+    // Carving: the scan task reads the source once through the carve session; the carver pairs each
+    // header with the next footer and reports the ranges shorter than its limit.
+    [Fact]
+    public void ScanTaskCarvesHeaderToFooterRangesWithinTheLimit() {
+        byte[] data = new byte[100];
+        new byte[] { 0xFF, 0xD8, 0xFF }.CopyTo(data, 10);
+        new byte[] { 0xFF, 0xD9 }.CopyTo(data, 30);
+        new byte[] { 0xFF, 0xD8, 0xFF }.CopyTo(data, 50);   // its footer lies past the 40-byte limit
+        new byte[] { 0xFF, 0xD9 }.CopyTo(data, 95);
+        var carver = new PatternCarver(new[] { new byte[] { 0xFF, 0xD8, 0xFF } }, new byte[] { 0xFF, 0xD9 }, 40, PatternCarver.CarvingMode.Fixed);
+        var found = new Found();
+        var task = new ProfileScanTask(found, new Fennetor.IO.MemoryByteProvider(data));
+
+        task.ScanProfiles(new[] { new Holder { Source = carver } }, new ConsoleLogger2());
+
+        ByteRange range = Assert.Single(found.Ranges);
+        Assert.Same(carver, range.Parent);
+        Assert.Equal(10L, range.Offset);
+        Assert.Equal(22L, range.Length);
+        Assert.NotEqual(EvidenceCenter.Base.TaskStatus.Failure, task.Status);
     }
 }
