@@ -7,7 +7,7 @@ public class CreditCardSearch : PredefinedSearchBase2
   public override bool IsEnabled() => false;
   public override bool IsActive() => true;
 
-  public override PredefinedSearchEnum Preset() => PredefinedSearchEnum.CreditCardNumbers;
+  public override PredefinedSearchEnum Preset() => PredefinedSearchEnum.CreditCard;
 
   public override bool TryResolve(string trimmedLowercaseName, NameOrdinalPair context)
   {

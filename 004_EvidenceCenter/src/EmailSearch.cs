@@ -7,5 +7,5 @@ public class EmailSearch : PredefinedSearchBase2
   /// </summary>
   public override bool IsEnabled() => false;
   public override bool IsActive() => false;
-  public override PredefinedSearchEnum Preset() => PredefinedSearchEnum.EmailAddresses;
+  public override PredefinedSearchEnum Preset() => PredefinedSearchEnum.Email;
 }

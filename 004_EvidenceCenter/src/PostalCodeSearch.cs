@@ -90,7 +90,7 @@ public class PostalCodeSearch : PredefinedSearchBase2
     [System.Runtime.CompilerServices.SpecialName]
     public override PredefinedSearchEnum Preset()
     {
-        return PredefinedSearchEnum.PostalCodes;
+        return PredefinedSearchEnum.PostalCode;
     }
 
     public override void Apply(IOkatoLocation target)

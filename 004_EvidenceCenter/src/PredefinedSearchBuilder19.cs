@@ -22,7 +22,7 @@ public class PredefinedSearchBuilder19 : PredefinedSearchBase
 
     public override PredefinedSearchEnum Preset()
     {
-        return PredefinedSearchEnum.Countries;
+        return PredefinedSearchEnum.CountryNames;
     }
 
     /// <summary>

@@ -25,7 +25,7 @@ public class PredefinedSearchBuilder23 : PredefinedSearchBase
 
 	public override PredefinedSearchEnum Preset()
 	{
-		return PredefinedSearchEnum.ProfanityFinder;
+		return PredefinedSearchEnum.SuspiciousWords;
 	}
 
 	public override IEnumerable<SearchProperty> GetSearchTypes()

@@ -33,7 +33,7 @@ public class RussianPassportSearch : PredefinedSearchBase2
     [System.Runtime.CompilerServices.SpecialName]
     public override PredefinedSearchEnum Preset()
     {
-        return PredefinedSearchEnum.Russian_Passport;
+        return PredefinedSearchEnum.RuPassport;
     }
 
     public override void Apply(IOkatoLocation target)

@@ -33,7 +33,7 @@ public class RussianTaxpayerIdValidator : PredefinedSearchBase2
 	[SpecialName]
 	public override PredefinedSearchEnum Preset()
 	{
-		return PredefinedSearchEnum.RussianTaxpayerIds;
+		return PredefinedSearchEnum.RuTaxpayerId;
 	}
 
 	public override bool TryResolve(string text, NameOrdinalPair item)

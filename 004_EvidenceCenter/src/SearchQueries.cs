@@ -58,7 +58,7 @@ public static class SearchQueries
     public static readonly List<PredefinedSearchEnum> DefaultSearchTypes =
         new List<PredefinedSearchEnum>
         {
-            PredefinedSearchEnum.Keyword
+            PredefinedSearchEnum.BitcoinAddress
         };
 
     /// <summary>
@@ -72,19 +72,19 @@ public static class SearchQueries
                 {
                     "SSN", new List<PredefinedSearchEnum>
                     {
-                        PredefinedSearchEnum.SocialSecurityNumber
+                        PredefinedSearchEnum.USASocialSecurityNumber
                     }
                 },
                 {
                     "RUSSIAN_PASSPORT", new List<PredefinedSearchEnum>
                     {
-                        PredefinedSearchEnum.RussianPassport
+                        PredefinedSearchEnum.RuPassport
                     }
                 },
                 {
                     "RUSSIAN_SNILS", new List<PredefinedSearchEnum>
                     {
-                        PredefinedSearchEnum.RussianSnils
+                        PredefinedSearchEnum.RuSnils
                     }
                 },
                 {
@@ -96,19 +96,19 @@ public static class SearchQueries
                 {
                     "RUSSIAN_INN", new List<PredefinedSearchEnum>
                     {
-                        PredefinedSearchEnum.RussianPassport
+                        PredefinedSearchEnum.RuTaxpayerId
                     }
                 },
                 {
                     "FILEPATH", new List<PredefinedSearchEnum>
                     {
-                        PredefinedSearchEnum.Path
+                        PredefinedSearchEnum.Filepath
                     }
                 },
                 {
                     "CREDIT_CARD", new List<PredefinedSearchEnum>
                     {
-                        PredefinedSearchEnum.CreditCardNumber
+                        PredefinedSearchEnum.CreditCard
                     }
                 },
                 {
@@ -138,9 +138,9 @@ public static class SearchQueries
                 {
                     "URL", new List<PredefinedSearchEnum>
                     {
-                        PredefinedSearchEnum.Domain,
+                        PredefinedSearchEnum.VideoLink,
                         PredefinedSearchEnum.Url,
-                        PredefinedSearchEnum.BookmarkUrl
+                        PredefinedSearchEnum.SearchEnginesResults
                     }
                 }
             };

@@ -32,7 +32,7 @@ public class SnilsValidator : PredefinedSearchBase2
 	[SpecialName]
 	public override PredefinedSearchEnum Preset()
 	{
-		return PredefinedSearchEnum.SnilsNumbers;
+		return PredefinedSearchEnum.RuSnils;
 	}
 
 	public override bool TryResolve(string text, NameOrdinalPair item)

@@ -18,7 +18,7 @@ public class SteganographySearch : PredefinedSearchBase
 
 	public override PredefinedSearchEnum Preset()
 	{
-		return PredefinedSearchEnum.SteganographyKeywords;
+		return PredefinedSearchEnum.SteganographyApps;
 	}
 
 	public override IEnumerable<SearchProperty> GetSearchTypes()

@@ -25,7 +25,7 @@ public class TimeWordsSearch : PredefinedSearchBase
     {
         // This preset value identifies the search, so it should stay unique among the predefined
         // searches.
-        return PredefinedSearchEnum.TimeSearch;
+        return PredefinedSearchEnum.TimeWords;
     }
 
     /// <summary>

@@ -33,7 +33,7 @@ public class UrlNormalizer : PredefinedSearchBase2
 	[SpecialName]
 	public override PredefinedSearchEnum Preset()
 	{
-		return PredefinedSearchEnum.Urls;
+		return PredefinedSearchEnum.Url;
 	}
 
 	public override void Apply(IOkatoLocation location)

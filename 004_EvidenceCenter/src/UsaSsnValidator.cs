@@ -34,6 +34,6 @@ public class UsaSsnValidator : PredefinedSearchBase2
 	[SpecialName]
 	public override PredefinedSearchEnum Preset()
 	{
-		return PredefinedSearchEnum.Ssns;
+		return PredefinedSearchEnum.USASocialSecurityNumber;
 	}
 }

@@ -38,7 +38,7 @@ public class VideoLinksSearch : UrlNormalizer
 
     public override PredefinedSearchEnum Preset()
     {
-        return PredefinedSearchEnum.VideoLinkSearch;
+        return PredefinedSearchEnum.VideoLink;
     }
 
     public override bool TryResolve(string query, NameOrdinalPair item)

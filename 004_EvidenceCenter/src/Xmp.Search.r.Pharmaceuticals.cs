@@ -38,7 +38,7 @@ public class WindowsFullPathsSearch : PredefinedSearchBase2
   /// </summary>
   public override PredefinedSearchEnum Preset()
   {
-    return PredefinedSearchEnum.WindowsFullPaths;
+    return PredefinedSearchEnum.Filepath;
   }
 }
 
@@ -223,9 +223,9 @@ public abstract class PredefinedSearchBase : SearchRuleBase
           {
               { PredefinedSearchEnum.AdultSites, new string[] { "UrlCategories\\AdultSites.txt" } },
               { PredefinedSearchEnum.BadWords, new string[] { "Sexual\\BadWords.txt" } },
-              { PredefinedSearchEnum.ChildAbuse, new string[] { "Sexual\\ChildPorn.txt" } },
+              { PredefinedSearchEnum.ChildPorn, new string[] { "Sexual\\ChildPorn.txt" } },
               {
-                  PredefinedSearchEnum.Cities,
+                  PredefinedSearchEnum.CityNames,
                   new string[]
                   {
                       "Geographic\\EuroCitiesMultilang.txt",
@@ -236,7 +236,7 @@ public abstract class PredefinedSearchBase : SearchRuleBase
                   }
               },
               { PredefinedSearchEnum.CloudApplications, new string[] { "UrlCategories\\CloudApplications.txt" } },
-              { PredefinedSearchEnum.Countries, new string[] { "Geographic\\Countries.txt" } },
+              { PredefinedSearchEnum.CountryNames, new string[] { "Geographic\\Countries.txt" } },
               { PredefinedSearchEnum.DatingSites, new string[] { "UrlCategories\\DatingSites.txt" } },
               { PredefinedSearchEnum.DisposableEmails, new string[] { "DisposableEmails.txt" } },
               {
@@ -283,7 +283,7 @@ public class IpAddressesSearch : PredefinedSearchBase2
 
   public override PredefinedSearchEnum Preset()
   {
-    return PredefinedSearchEnum.IpAddresses;
+    return PredefinedSearchEnum.IpAddress;
   }
 }
 
@@ -361,7 +361,7 @@ public class MacAddressesSearch : PredefinedSearchBase2
 
   public override PredefinedSearchEnum Preset()
   {
-    return PredefinedSearchEnum.MacAddresses;
+    return PredefinedSearchEnum.MacAddress;
   }
 }
 
@@ -389,6 +389,6 @@ public class PhoneNumbersSearch : PredefinedSearchBase2
 
   public override PredefinedSearchEnum Preset()
   {
-    return PredefinedSearchEnum.PhoneNumbers;
+    return PredefinedSearchEnum.PhoneNumber;
   }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Fennetor.Core.Logging;
 using EvidenceCenter.Base.UI.Options.Acquisition;
 using Xunit;
@@ -95,5 +96,55 @@ public class Part004SearchTests {
         Assert.Equal(10L, range.Offset);
         Assert.Equal(22L, range.Length);
         Assert.NotEqual(EvidenceCenter.Base.TaskStatus.Failure, task.Status);
+    }
+
+    // Search: the registry's searches (word-list ones read from the Search folder) take the
+    // candidates the indexer's lexer cuts from a text: each token goes to the searches its type
+    // names, the first that takes it wins, active ones only when their check passes.
+    [Fact]
+    public void RegistrySearchesTakeTheLexersCandidatesWhenTheirChecksPass() {
+        // The program's IO layer, set up the way the start does: the word lists are read through it.
+        string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "p004srch-" + Guid.NewGuid().ToString("N"));
+        System.IO.Directory.CreateDirectory(folder);
+        var info = new Fennetor.IO.Interfaces.ConfigurationInfo { AppDataRootDir = folder, PostgresFolderName = "postgres", PostgresBinFolderName = "bin", SqliteModelFolderName = "sqlite", PostgresModelFolderName = "model" };
+        Fennetor.IO.Configuration.InitializeAppDataRootFolder(new Fennetor.IO.Interfaces.Configuration(new Fennetor.IO.Model.Common.CommonEwfImageModel(),
+            new Fennetor.IO.Model.Common.CommonIoEngineModel(info, false), new Fennetor.IO.Model.Common.CommonFileInfoModel(),
+            new Fennetor.IO.Model.Common.CommonFileStreamModel(), new Fennetor.IO.Model.Common.CommonDirectoryInfoModel(),
+            new Fennetor.IO.Model.Common.CommonFileSystemCacheModel(), new Fennetor.IO.Model.Common.CommonDiskModel(), null));
+        try {
+            SearchOverText();
+        } finally {
+            Fennetor.IO.Configuration.UninitializeAppLayer();
+            System.IO.Directory.Delete(folder, true);
+        }
+    }
+
+    static void SearchOverText() {
+        const string text = "card 4111 1111 1111 1111, not 4111 1111 1111 1112; mail john.doe@example.com; ssn 078-05-1120";
+        var lexer = new l38(null);
+        lexer.l(text);
+        var hits = new List<Tuple<PredefinedSearchEnum, string>>();
+        for (var token = lexer.NextToken(); token.Type != Antlr4.Runtime.TokenConstants.Eof; token = lexer.NextToken()) {
+            foreach (IPredefinedSearch search in PredefinedSearchBase2.GetSearchTypes(token.Type)) {
+                if (!SearchProperty.Text.IsSearchableBy(search.Preset()))
+                    continue;
+                if (search.IsActive() && !search.TryResolve(text, new NameOrdinalPair(token.Text, token.StartIndex)))
+                    continue;
+                hits.Add(Tuple.Create(search.Preset(), token.Text));
+                break;
+            }
+        }
+
+        Assert.Equal(new[] {
+            Tuple.Create(PredefinedSearchEnum.CreditCard, "4111 1111 1111 1111"),
+            Tuple.Create(PredefinedSearchEnum.Email, "john.doe@example.com"),
+            Tuple.Create(PredefinedSearchEnum.USASocialSecurityNumber, "078-05-1120") }, hits);
+
+        // The word lists are merged per search and lower-cased.
+        var names = (PredefinedSearchBase)SearchRegistry.GetProvider(PredefinedSearchEnum.HumanNames);
+        Assert.Contains("иван", names.GetWords());
+        Assert.Contains("john", names.GetWords());
+        Assert.Contains("new york", ((PredefinedSearchBase)SearchRegistry.GetProvider(PredefinedSearchEnum.CityNames)).GetWords());
+        Assert.Equal(30, SearchRegistry.GetAllProviders().Count());
     }
 }
