@@ -142,7 +142,7 @@ public static class KeyedArchiveReader
 	private static bool TryGetRoot(PlistDictionary archive, out PlistArray objects, out PlistDictionary root)
 	{
 		bool result;
-		if (archive == null || (objects = archive.Get("") as PlistArray) == null)
+		if (archive == null || (objects = archive.Get(ArchiveObjectsKey) as PlistArray) == null)
 		{
 			objects = null;
 			root = null;
@@ -216,7 +216,7 @@ public static class KeyedArchiveReader
 		date = DateParser.DefaultValue();
 		PlistObject item;
 		bool result;
-		if (dictionary == null || !dictionary.TryGetValue("", out item))
+		if (dictionary == null || !dictionary.TryGetValue(NsTimeKey, out item))
 		{
 			result = false;
 		}
@@ -264,8 +264,8 @@ public static class KeyedArchiveReader
 
 	public static bool TryGetStringPair(PlistDictionary dictionary, PlistArray objects, out string first, out string second, bool wideReference = false)
 	{
-		KeyedArchiveReader.TryGetString(dictionary, objects, "", out second, wideReference);
-		KeyedArchiveReader.TryGetString(dictionary, objects, "", out first, wideReference);
+		KeyedArchiveReader.TryGetString(dictionary, objects, NsRelativeKey, out second, wideReference);
+		KeyedArchiveReader.TryGetString(dictionary, objects, NsBaseKey, out first, wideReference);
 		return true;
 	}
 
@@ -351,14 +351,14 @@ public static class KeyedArchiveReader
 	{
 		PlistArray keys;
 		IDictionary<string, object> result;
-		if (!KeyedArchiveReader.TryGetObject<PlistArray>(dictionary, "", out keys))
+		if (!KeyedArchiveReader.TryGetObject<PlistArray>(dictionary, NsKeysKey, out keys))
 		{
 			result = null;
 		}
 		else
 		{
 			PlistArray values;
-			if (!KeyedArchiveReader.TryGetObject<PlistArray>(dictionary, "", out values))
+			if (!KeyedArchiveReader.TryGetObject<PlistArray>(dictionary, NsObjectsKey, out values))
 			{
 				result = null;
 			}
@@ -402,12 +402,12 @@ public static class KeyedArchiveReader
 	public static PlistDictionary ReadKeyedObject(PlistDictionary dictionary, PlistArray objects)
 	{
 		PlistArray keys;
-		if (!KeyedArchiveReader.TryGetObject<PlistArray>(dictionary, "", out keys))
+		if (!KeyedArchiveReader.TryGetObject<PlistArray>(dictionary, NsKeysKey, out keys))
 		{
 			return null;
 		}
 		PlistArray values;
-		if (!KeyedArchiveReader.TryGetObject<PlistArray>(dictionary, "", out values))
+		if (!KeyedArchiveReader.TryGetObject<PlistArray>(dictionary, NsObjectsKey, out values))
 		{
 			return null;
 		}

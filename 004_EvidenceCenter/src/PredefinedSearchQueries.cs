@@ -68,23 +68,23 @@ public class PredefinedSearchQueries : SearchQueryBuilder
 		switch (documentType)
 		{
 			case PredefinedSearchEnum.HumanNames: preDefinedSearch = new HumanNamesSearch(); break;
-			case PredefinedSearchEnum.AllDocumentsAndInstantMessages: preDefinedSearch = new PredefinedSearchBuilder16(); break;
-			// Encrypted files and containers are found by other means than words, so they add no
-			// text queries, and neither do types not listed here.
-			case PredefinedSearchEnum.EncryptedFilesAndContainers: return new string[0];
-			case PredefinedSearchEnum.CloudServicesContacts: preDefinedSearch = new PredefinedSearchBuilder18(); break;
-			case PredefinedSearchEnum.ContactCards: preDefinedSearch = new PredefinedSearchBuilder19(); break;
+			case PredefinedSearchEnum.BadWords: preDefinedSearch = new PredefinedSearchBuilder16(); break;
+			// Dates and times are found by other means than words, so they add no text queries,
+			// and neither do types not listed here.
+			case PredefinedSearchEnum.DateTime: return new string[0];
+			case PredefinedSearchEnum.CityNames: preDefinedSearch = new PredefinedSearchBuilder18(); break;
+			case PredefinedSearchEnum.CountryNames: preDefinedSearch = new PredefinedSearchBuilder19(); break;
 			case PredefinedSearchEnum.TimeWords: preDefinedSearch = new TimeWordsSearch(); break;
 			case PredefinedSearchEnum.LocationWords: preDefinedSearch = new LocationWordsSearch(); break;
-			case PredefinedSearchEnum.Contacts: preDefinedSearch = new PredefinedSearchBuilder22(); break;
-			case PredefinedSearchEnum.Credentials: preDefinedSearch = new PredefinedSearchBuilder23(); break;
-			case PredefinedSearchEnum.EmailMessages: preDefinedSearch = new PredefinedSearchBuilder24(); break;
-			case PredefinedSearchEnum.FilesWithMetadata: preDefinedSearch = new PredefinedSearchBuilder25(); break;
-			case PredefinedSearchEnum.PrintedDocuments: preDefinedSearch = new PredefinedSearchBuilder26(); break;
-			case PredefinedSearchEnum.Rtf: preDefinedSearch = new PredefinedSearchBuilder27(); break;
-			case PredefinedSearchEnum.Sensitive: preDefinedSearch = new PredefinedSearchBuilder28(); break;
-			case PredefinedSearchEnum.ShortMessages: preDefinedSearch = new PredefinedSearchBuilder29(); break;
-			case PredefinedSearchEnum.Steganography: preDefinedSearch = new SteganographySearch(); break;
+			case PredefinedSearchEnum.DisposableEmails: preDefinedSearch = new PredefinedSearchBuilder22(); break;
+			case PredefinedSearchEnum.SuspiciousWords: preDefinedSearch = new PredefinedSearchBuilder23(); break;
+			case PredefinedSearchEnum.AdultSites: preDefinedSearch = new PredefinedSearchBuilder24(); break;
+			case PredefinedSearchEnum.CloudApplications: preDefinedSearch = new PredefinedSearchBuilder25(); break;
+			case PredefinedSearchEnum.DatingSites: preDefinedSearch = new PredefinedSearchBuilder26(); break;
+			case PredefinedSearchEnum.P2PApplications: preDefinedSearch = new PredefinedSearchBuilder27(); break;
+			case PredefinedSearchEnum.SocialNetworks: preDefinedSearch = new PredefinedSearchBuilder28(); break;
+			case PredefinedSearchEnum.ChildPorn: preDefinedSearch = new PredefinedSearchBuilder29(); break;
+			case PredefinedSearchEnum.SteganographyApps: preDefinedSearch = new SteganographySearch(); break;
 			default: return new string[0];
 		}
 

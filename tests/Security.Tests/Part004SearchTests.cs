@@ -147,4 +147,82 @@ public class Part004SearchTests {
         Assert.Contains("new york", ((PredefinedSearchBase)SearchRegistry.GetProvider(PredefinedSearchEnum.CityNames)).GetWords());
         Assert.Equal(30, SearchRegistry.GetAllProviders().Count());
     }
+
+    // Utilities: an EXIF GPS value is three rationals (degrees, minutes, seconds) in the file's
+    // byte order; fractions carry down to the next unit.
+    [Fact]
+    public void GpsCoordinateReadsExifRationalsInEitherByteOrder() {
+        byte[] Rationals(bool little, params int[] values) {
+            var bytes = new List<byte>();
+            foreach (int value in values) {
+                byte[] one = BitConverter.GetBytes(value);
+                if (!little) Array.Reverse(one);
+                bytes.AddRange(one);
+            }
+            return bytes.ToArray();
+        }
+        var moscow = new GpsCoordinate(Rationals(true, 55, 1, 45, 1, 2130, 100), true, 90);
+        Assert.Equal("55° 45' 21.3\"", moscow.ToString());
+        Assert.Equal(55 + 45 / 60.0 + 21.3 / 3600, moscow.ToDecimalValue(), 6);
+
+        // 37.5 degrees carry 30 minutes; big-endian ("MM") data reads the same.
+        var carried = new GpsCoordinate(Rationals(false, 75, 2, 10, 1, 0, 1), false, 180);
+        Assert.Equal("37:40:0", carried.FormatWithSeparator(":"));
+    }
+
+    // Utilities: ISO 6709 locations (QuickTime/MP4 metadata) in degrees, degrees-minutes or
+    // degrees-minutes-seconds, with an optional altitude, and their display form.
+    [Fact]
+    public void CoordinateConverterParsesIso6709AndFormatsHemispheres() {
+        Assert.True(CoordinateConverter.TryParseDms("+55.7558+037.6173+150.5/", out double? lat, out double? lon, out double? alt));
+        Assert.Equal(55.7558, lat.Value, 6);
+        Assert.Equal(37.6173, lon.Value, 6);
+        Assert.Equal(150.5, alt.Value, 6);
+
+        Assert.True(CoordinateConverter.TryParseDms("-334530+0702015/", out lat, out lon, out alt));
+        Assert.Equal(-(33 + 45 / 60.0 + 30 / 3600.0), lat.Value, 6);
+        Assert.Equal(70 + 20 / 60.0 + 15 / 3600.0, lon.Value, 6);
+        Assert.Null(alt);
+
+        Assert.False(CoordinateConverter.TryParseDms("+55.7558+037.6173", out lat, out lon, out alt));
+        Assert.Equal("33°45'30.00\"S", CoordinateConverter.FormatValue(-(33 + 45 / 60.0 + 30 / 3600.0)));
+        Assert.Equal("37°37'2.28\"E", CoordinateConverter.FormatWithDefaults(37.6173));
+        Assert.Equal(string.Empty, CoordinateConverter.FormatValue(null));
+    }
+
+    // Utilities: a zone's local times go to UTC and back; the default time is left as it is.
+    [Fact]
+    public void TimeZoneConverterMovesUnspecifiedTimesThroughTheZone() {
+        var plusThree = TimeZoneInfo.CreateCustomTimeZone("UTC+3", TimeSpan.FromHours(3), "UTC+3", "UTC+3");
+        var converter = new TimeZoneConverter(plusThree);
+        var local = new DateTime(2020, 6, 1, 12, 0, 0, DateTimeKind.Unspecified);
+
+        DateTime utc = converter.ToUtcUnspecified(local);
+        Assert.Equal(new DateTime(2020, 6, 1, 9, 0, 0), utc);
+        Assert.Equal(DateTimeKind.Unspecified, utc.Kind);
+        Assert.Equal(local, converter.FromUtcUnspecified(utc));
+        Assert.Equal(DateParser.DefaultValue(), converter.ToUtcUnspecified(DateParser.DefaultValue()));
+        Assert.Equal(DateParser.DefaultValue(), new TimeZoneConverter(null).ToUtcUnspecified(local));
+    }
+
+    // Plist: an NSKeyedArchiver archive of a dictionary is read back through its object table.
+    [Fact]
+    public void KeyedArchiveReaderReadsAnArchivedDictionary() {
+        string Uid(int n) => "<dict><key>CF$UID</key><integer>" + n + "</integer></dict>";
+        byte[] archive = System.Text.Encoding.UTF8.GetBytes(
+            "<plist version=\"1.0\"><dict><key>$archiver</key><string>NSKeyedArchiver</string>" +
+            "<key>$top</key><dict><key>root</key>" + Uid(1) + "</dict><key>$objects</key><array><string>$null</string>" +
+            "<dict><key>NS.keys</key><array>" + Uid(2) + Uid(3) + "</array><key>NS.objects</key><array>" + Uid(4) + Uid(5) + "</array>" +
+            "<key>$class</key>" + Uid(6) + "</dict>" +
+            "<string>Name</string><string>Owner</string><string>iPhone</string><string>Anna</string>" +
+            "<dict><key>$classname</key><string>NSDictionary</string></dict></array></dict></plist>");
+
+        Assert.True(KeyedArchiveReader.TryReadBytes(archive, new ConsoleLogger2(), out PlistArray objects, out PlistDictionary root));
+        IDictionary<string, object> read = KeyedArchiveReader.ReadDictionary(root, objects);
+        Assert.Equal(2, read.Count);
+        Assert.Equal("iPhone", read["Name"]);
+        Assert.Equal("Anna", read["Owner"]);
+
+        Assert.False(KeyedArchiveReader.TryReadBytes(System.Text.Encoding.UTF8.GetBytes("<plist><dict/></plist>"), new ConsoleLogger2(), out objects, out root));
+    }
 }
