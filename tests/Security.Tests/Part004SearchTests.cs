@@ -225,4 +225,37 @@ public class Part004SearchTests {
 
         Assert.False(KeyedArchiveReader.TryReadBytes(System.Text.Encoding.UTF8.GetBytes("<plist><dict/></plist>"), new ConsoleLogger2(), out objects, out root));
     }
+
+    // Utilities: the media formats are known by their leading bytes; RIFF formats by the form
+    // type after the size field.
+    [Fact]
+    public void FormatRegistryKnowsMediaByLeadingBytes() {
+        byte[] Riff(string form) {
+            var bytes = new List<byte>(System.Text.Encoding.ASCII.GetBytes("RIFF"));
+            bytes.AddRange(BitConverter.GetBytes(1000));
+            bytes.AddRange(System.Text.Encoding.ASCII.GetBytes(form));
+            bytes.AddRange(new byte[8]);
+            return bytes.ToArray();
+        }
+        Assert.Same(FormatRegistry.VideoFormat05, FormatRegistry.GetFormatFromBytes(Riff("AVI LIST")));
+        Assert.Equal(EvidenceCenter.Base.Helpers.MediaFileType.Audio, FormatRegistry.GetFormatFromBytes(Riff("WAVEfmt ")).MediaFileType);
+        Assert.Equal(EvidenceCenter.Base.Helpers.MediaFileType.Audio, FormatRegistry.GetFormatFromBytes(System.Text.Encoding.ASCII.GetBytes("ID3\u0004\0\0\0\0\0\0")).MediaFileType);
+        Assert.Null(FormatRegistry.GetFormatFromBytes(Riff("XYZWabcd")));
+        Assert.Null(FormatRegistry.GetFormatFromBytes(System.Text.Encoding.ASCII.GetBytes("plain text file")));
+    }
+
+    // Utilities: the text codecs the byte views decode with: ANSI shows control bytes as dots,
+    // a code page codec decodes that code page.
+    [Fact]
+    public void TextCodecsDecodeBytesForTheByteViews() {
+        IStringCodec ansi = new AnsiEncoding();
+        Assert.Equal("A.b\u00e9.", ansi.DecodeString(new byte[] { 0x41, 0x07, 0x62, 0xE9, 0x85 }));
+        Assert.Equal((byte)0x41, ansi.EncodeChar('A'));
+
+        IStringCodec cyrillic = new CodePageTextCodec(1251);
+        Assert.Equal("\u041f\u0440\u0438\u0432\u0435\u0442", cyrillic.DecodeString(new byte[] { 0xCF, 0xF0, 0xE8, 0xE2, 0xE5, 0xF2 }));
+        Assert.Equal('.', cyrillic.DecodeChar(new byte[] { 0 }));
+        Assert.Equal(new byte[] { 0xCF, 0xF0 }, cyrillic.EncodeChars(new[] { '\u041f', '\u0440' }));
+        Assert.Equal(1, cyrillic.CodePage());
+    }
 }
