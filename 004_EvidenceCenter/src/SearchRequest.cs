@@ -363,33 +363,33 @@ public sealed class SearchRequest : EntityBase<SearchRequest>, ISearchCriteria, 
 	{
 		switch (searchEnum)
 		{
-			case PredefinedSearchEnum.BitcoinAddressField:
+			case PredefinedSearchEnum.BitcoinAddress:
 				return "Properties_Resources_BitcoinAddressField";
-			case PredefinedSearchEnum.CreditCards:
+			case PredefinedSearchEnum.CreditCard:
 				return "Properties_Terms_CreditCards";
-			case PredefinedSearchEnum.Countries:
+			case PredefinedSearchEnum.CountryNames:
 				return "Properties_Resources_Countries";
-			case PredefinedSearchEnum.EmailAddresses:
+			case PredefinedSearchEnum.Email:
 				return "Properties_Resources_EmailAddresses";
 			case PredefinedSearchEnum.HumanNames:
 				return "Properties_Resources_HumanNames";
-			case PredefinedSearchEnum.IpAddresses:
+			case PredefinedSearchEnum.IpAddress:
 				return "Properties_Resources_IpAddresses";
-			case PredefinedSearchEnum.MacAddresses:
+			case PredefinedSearchEnum.MacAddress:
 				return "Properties_Resources_MacAddresses";
 			case PredefinedSearchEnum.LocationWords:
 				return "Properties_Resources_LocationWords";
-			case PredefinedSearchEnum.PostalCodes:
+			case PredefinedSearchEnum.PostalCode:
 				return "Properties_Resources_PostalCodes";
-			case PredefinedSearchEnum.PhoneNumbers:
+			case PredefinedSearchEnum.PhoneNumber:
 				return "Properties_Resources_PhoneNumbers";
-			case PredefinedSearchEnum.RussianPassports:
+			case PredefinedSearchEnum.RuPassport:
 				return "Properties_Resources_RussianPassports";
-			case PredefinedSearchEnum.RussianTaxpayerIds:
+			case PredefinedSearchEnum.RuTaxpayerId:
 				return "Properties_Resources_RussianTaxpayerIds";
-			case PredefinedSearchEnum.SnilsNumbers:
+			case PredefinedSearchEnum.RuSnils:
 				return "Properties_Resources_SnilsNumbers";
-			case PredefinedSearchEnum.Ssns:
+			case PredefinedSearchEnum.USASocialSecurityNumber:
 				return "Properties_Resources_Ssns";
 			case PredefinedSearchEnum.SuspiciousWords:
 				return "Properties_Resources_SuspiciousWords";
@@ -397,19 +397,19 @@ public sealed class SearchRequest : EntityBase<SearchRequest>, ISearchCriteria, 
 				return "Properties_Resources_SearchEnginesResults";
 			case PredefinedSearchEnum.TimeWords:
 				return "Properties_Resources_TimeWords";
-			case PredefinedSearchEnum.VideoLinks:
+			case PredefinedSearchEnum.VideoLink:
 				return "Properties_Resources_VideoLinks";
-			case PredefinedSearchEnum.WindowsFullPaths:
+			case PredefinedSearchEnum.Filepath:
 				return "Properties_Resources_WindowsFullPaths";
 			case PredefinedSearchEnum.DisposableEmails:
 				return "Properties_Resources_DisposableEmails";
 			case PredefinedSearchEnum.CityNames:
 				return "Properties_Resources_CityNames";
-			case PredefinedSearchEnum.DatesAndTimes:
+			case PredefinedSearchEnum.DateTime:
 				return "Properties_Resources_DatesAndTimes";
 			case PredefinedSearchEnum.BadWords:
 				return "Properties_Resources_BadWords";
-			case PredefinedSearchEnum.Urls:
+			case PredefinedSearchEnum.Url:
 				return "Properties_Terms_Urls";
 			case PredefinedSearchEnum.DatingSites:
 				return "Properties_Terms_DatingSites";

@@ -103,7 +103,12 @@ public class Part004SearchTests {
     // names, the first that takes it wins, active ones only when their check passes.
     [Fact]
     public void RegistrySearchesTakeTheLexersCandidatesWhenTheirChecksPass() {
-        // The program's IO layer, set up the way the start does: the word lists are read through it.
+        WithIoLayer(folder => SearchOverText());
+    }
+
+    // The program's IO layer, set up the way the start does (the word lists are read through it),
+    // rooted in a temp folder.
+    static void WithIoLayer(Action<string> body) {
         string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "p004srch-" + Guid.NewGuid().ToString("N"));
         System.IO.Directory.CreateDirectory(folder);
         var info = new Fennetor.IO.Interfaces.ConfigurationInfo { AppDataRootDir = folder, PostgresFolderName = "postgres", PostgresBinFolderName = "bin", SqliteModelFolderName = "sqlite", PostgresModelFolderName = "model" };
@@ -112,10 +117,12 @@ public class Part004SearchTests {
             new Fennetor.IO.Model.Common.CommonFileStreamModel(), new Fennetor.IO.Model.Common.CommonDirectoryInfoModel(),
             new Fennetor.IO.Model.Common.CommonFileSystemCacheModel(), new Fennetor.IO.Model.Common.CommonDiskModel(), null));
         try {
-            SearchOverText();
+            body(folder);
         } finally {
+            AppServices.Services = null;
+            AppServices.CurrentSession = null;
             Fennetor.IO.Configuration.UninitializeAppLayer();
-            System.IO.Directory.Delete(folder, true);
+            try { System.IO.Directory.Delete(folder, true); } catch (System.IO.IOException) { }
         }
     }
 
@@ -257,5 +264,62 @@ public class Part004SearchTests {
         Assert.Equal('.', cyrillic.DecodeChar(new byte[] { 0 }));
         Assert.Equal(new byte[] { 0xCF, 0xF0 }, cyrillic.EncodeChars(new[] { '\u041f', '\u0440' }));
         Assert.Equal(1, cyrillic.CodePage());
+    }
+
+    // Search: an item's evidence goes to the indexer field by field; each hit is stored in the
+    // case's aggregate database under the one predefined request of its type.
+    [Fact]
+    public void IndexerStoresTheHitsOfAnItemsEvidenceUnderTheRequestOfTheirType() {
+        WithIoLayer(folder => {
+            var note = new EvidenceCenter.DataModel.ApplicationData.NoteEntry(new Profile(), "Payment", "pay with 4111 1111 1111 1111, write to john.doe@example.com", new DateTime(2021, 5, 6, 7, 8, 9, DateTimeKind.Utc));
+            string caseFolder = System.IO.Path.Combine(folder, "case");
+            System.IO.Directory.CreateDirectory(caseFolder);
+            string database = System.IO.Path.Combine(caseFolder, "aggregatedata.db");
+            // The tables as the schema script makes them, from the records' own column lists.
+            string Table(IDbRecord record) => "CREATE TABLE " + record.TableName + " (Id INTEGER PRIMARY KEY, " +
+                string.Join(", ", record.GetFieldsToStore(EvidenceCenter.Database.DbEngine.Sqlite).Where(name => name != "Id")) + ");";
+            Sql(database, "CREATE TABLE TimeStamp (Id INTEGER PRIMARY KEY, DbGroup INTEGER, Timestamp INTEGER);" +
+                          "CREATE TABLE fennetor_unique_key (TName TEXT PRIMARY KEY, MaxId INTEGER);" +
+                          Table(new SearchRequest()) + Table(new SearchItem2(note)));
+
+            var provider = new DatabaseInstanceProvider(new BasicLogger(System.IO.Path.Combine(folder, "db.log"), false), caseFolder);
+            using (var manager = new EvidenceCenter.Database.DatabaseManager(EvidenceCenter.Database.DbEngine.Sqlite)) {
+                manager.Execute(provider, false);
+                AppServices.Services = manager;
+                AppServices.CurrentSession = new CaseRecord("Case 1", "analyst", "", TimeZoneInfo.Utc) { Id = 7 };
+
+                var evidence = EvidenceProvider.GetEvidence(note).ToList();
+                var byName = evidence.ToDictionary(field => field.Item1.PropertyName());
+                var indexer = new SearchIndexer(new ConsoleLogger2(), null);
+                evidence.ForEach(field => indexer.AddItem(field, note, byName));
+                indexer.Finish();
+            }
+            Assert.Equal(new object[] { "__PREDEFINED_0", "__PREDEFINED_1" }, Query(database, "SELECT Text FROM SearchRequest ORDER BY Text"));
+            Assert.Equal(new object[] { "4111 1111 1111 1111", "john.doe@example.com" },
+                Query(database, "SELECT i.MatchedText FROM " + new SearchItem2(note).TableName + " i JOIN SearchRequest r ON r.Id = i.SearchRequestId ORDER BY r.Text"));
+        });
+    }
+
+    static void Sql(string database, string text) {
+        using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + database)) {
+            connection.Open();
+            using (var command = connection.CreateCommand()) {
+                command.CommandText = text;
+                command.ExecuteNonQuery();
+            }
+        }
+    }
+
+    static List<object> Query(string database, string text) {
+        var rows = new List<object>();
+        using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + database)) {
+            connection.Open();
+            using (var command = connection.CreateCommand()) {
+                command.CommandText = text;
+                using (var reader = command.ExecuteReader())
+                    while (reader.Read()) rows.Add(reader.GetValue(0));
+            }
+        }
+        return rows;
     }
 }
