@@ -126,7 +126,7 @@ public class CrossCaseAlertStore : IProfileSession, IDisposable
 		switch (detectedAlertType)
 		{
 		case PredefinedSearchEnum.Email:
-		case PredefinedSearchEnum.Phone:
+		case PredefinedSearchEnum.PhoneNumber:
 			if (getDetectedAlerts != null)
 			{
 				return getDetectedAlerts(detectedAlertType);
@@ -470,7 +470,7 @@ public class CrossCaseAlertStore : IProfileSession, IDisposable
 		{
 		case PredefinedSearchEnum.Email:
 			return AccessMode.Write;
-		case PredefinedSearchEnum.Phone:
+		case PredefinedSearchEnum.PhoneNumber:
 			return AccessMode.Read;
 		case PredefinedSearchEnum.IdentifierContacts:
 			return AccessMode.ReadWrite;
@@ -484,7 +484,7 @@ public class CrossCaseAlertStore : IProfileSession, IDisposable
 	{
 		if (alertType == AccessMode.Read)
 		{
-			return PredefinedSearchEnum.Phone;
+			return PredefinedSearchEnum.PhoneNumber;
 		}
 		if (alertType == AccessMode.Write)
 		{
@@ -517,7 +517,7 @@ public class CrossCaseAlertStore : IProfileSession, IDisposable
 		// compared in lower case, and identifiers kept as is apart from blanks and "0".
 		_predefinedSearchesForCrossCaseFeatures = new List<Tuple<PredefinedSearchEnum, Func<IContact, IEnumerable<string>>, Func<string, string>>>
 		{
-			new Tuple<PredefinedSearchEnum, Func<IContact, IEnumerable<string>>, Func<string, string>>(PredefinedSearchEnum.Phone, GetPhoneNumbers, (string x) => TextHelpers.SanitizeText(x, 1)),
+			new Tuple<PredefinedSearchEnum, Func<IContact, IEnumerable<string>>, Func<string, string>>(PredefinedSearchEnum.PhoneNumber, GetPhoneNumbers, (string x) => TextHelpers.SanitizeText(x, 1)),
 			new Tuple<PredefinedSearchEnum, Func<IContact, IEnumerable<string>>, Func<string, string>>(PredefinedSearchEnum.Email, GetEmails, (string x) => (x == null) ? null : x.ToLowerInvariant()),
 			new Tuple<PredefinedSearchEnum, Func<IContact, IEnumerable<string>>, Func<string, string>>(PredefinedSearchEnum.IdentifierContacts, GetIdentifiers, NormalizeIdentifier)
 		};

@@ -64,7 +64,7 @@ public sealed class SearchIndexWriter : IDisposable
                     postalCodes.AddOrUpdate(item.Code(), 1, (key, count) => count + 1);
                 }
 
-                if (item.GetPredefinedType() == PredefinedSearchEnum.Passport)
+                if (item.GetPredefinedType() == PredefinedSearchEnum.RuPassport)
                 {
                     passportRegions.AddOrUpdate(item.Okato(), 1, (key, count) => count + 1);
                 }
@@ -76,7 +76,7 @@ public sealed class SearchIndexWriter : IDisposable
                     urlSchemes.AddOrUpdate(item.Locality() ?? string.Empty, 1, (key, count) => count + 1);
                 }
 
-                if (item.GetPredefinedType() == PredefinedSearchEnum.SearchEngineQuery)
+                if (item.GetPredefinedType() == PredefinedSearchEnum.SearchEnginesResults)
                 {
                     searchTerms.AddOrUpdate(item.District() ?? string.Empty, 1, (key, count) => count + 1);
                 }

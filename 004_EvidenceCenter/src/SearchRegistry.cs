@@ -98,21 +98,21 @@ public sealed class SearchRegistry
         // do not depend on each provider's IsEnabled or IsActive flags.
         SupportedTypes = new HashSet<PredefinedSearchEnum>
         {
-          PredefinedSearchEnum.Mobile_Phone,
-          PredefinedSearchEnum.IP,
-          PredefinedSearchEnum.Credit_Card,
+          PredefinedSearchEnum.PhoneNumber,
+          PredefinedSearchEnum.IpAddress,
+          PredefinedSearchEnum.CreditCard,
           PredefinedSearchEnum.Email,
           PredefinedSearchEnum.Url,
-          PredefinedSearchEnum.Usa_Ssn,
-          PredefinedSearchEnum.PostalCodes,
-          PredefinedSearchEnum.MAC,
-          PredefinedSearchEnum.Video_Links,
-          PredefinedSearchEnum.Bitcoin_Address,
-          PredefinedSearchEnum.Windows_Paths,
-          PredefinedSearchEnum.Human_Names,
-          PredefinedSearchEnum.Russian_SNILS,
-          PredefinedSearchEnum.Russian_Passport,
-          PredefinedSearchEnum.Russian_INN
+          PredefinedSearchEnum.USASocialSecurityNumber,
+          PredefinedSearchEnum.PostalCode,
+          PredefinedSearchEnum.MacAddress,
+          PredefinedSearchEnum.VideoLink,
+          PredefinedSearchEnum.BitcoinAddress,
+          PredefinedSearchEnum.Filepath,
+          PredefinedSearchEnum.HumanNames,
+          PredefinedSearchEnum.RuSnils,
+          PredefinedSearchEnum.RuPassport,
+          PredefinedSearchEnum.RuTaxpayerId
         };
     }
 }
