@@ -98,6 +98,25 @@ public class Part004SearchTests {
         Assert.NotEqual(EvidenceCenter.Base.TaskStatus.Failure, task.Status);
     }
 
+    // Carving without a fixed footer signature: the carver waits in the sliding window until the
+    // bytes after a header have been read, in the next chunk too, then cuts at the first footer.
+    [Fact]
+    public void CustomCarvingFindsTheFooterInTheWindowAcrossReadChunks() {
+        byte[] data = new byte[ByteProviderReader.ChunkSize + 4096];
+        int header = ByteProviderReader.ChunkSize - 52;                 // the footer lies in the second chunk
+        System.Text.Encoding.ASCII.GetBytes("%PDF").CopyTo(data, header);
+        System.Text.Encoding.ASCII.GetBytes("%%EOF").CopyTo(data, header + 100);
+        System.Text.Encoding.ASCII.GetBytes("%PDF").CopyTo(data, data.Length - 40);   // no footer before the end
+        var carver = new PatternCarver(new[] { "%PDF" }, "%%EOF", 1000, PatternCarver.CarvingMode.Custom);
+        var found = new Found();
+
+        new ProfileScanTask(found, new Fennetor.IO.MemoryByteProvider(data)).ScanProfiles(new[] { new Holder { Source = carver } }, new ConsoleLogger2());
+
+        ByteRange range = Assert.Single(found.Ranges);
+        Assert.Equal((long)header, range.Offset);
+        Assert.Equal(105L, range.Length);
+    }
+
     // Search: the registry's searches (word-list ones read from the Search folder) take the
     // candidates the indexer's lexer cuts from a text: each token goes to the searches its type
     // names, the first that takes it wins, active ones only when their check passes.
