@@ -67,6 +67,26 @@ public class Part004SearchTests {
         Assert.Null(fallback.SourceDrive);
     }
 
+    // Options: the program's options saver keeps each set as an XML file named after its type in
+    // the Options folder of the application data root; a set stored by another version is not taken.
+    [Fact]
+    public void OptionsSaverStoresASetAsXmlAndRefusesAStaleVersion() {
+        WithIoLayer(folder => {
+            var saver = new Base.Ui.WPF.OptionsSaver();
+            saver.StoreContainerOptions(new DiskImagerProcessOptions { SourceDrive = "/dev/sdb", HashAndVerifyOutput = true, SplitPartSizeBytes = 650L * 1024 * 1024 });
+
+            var loaded = saver.LoadOptions<DiskImagerProcessOptions>(false);
+            Assert.Equal("/dev/sdb", loaded.SourceDrive);
+            Assert.True(loaded.HashAndVerifyOutput);
+            Assert.Equal(650L * 1024 * 1024, loaded.SplitPartSizeBytes);
+
+            string file = System.IO.Directory.GetFiles(System.IO.Path.Combine(folder, AppPaths.OptionsFolderName)).Single();
+            System.IO.File.WriteAllText(file, System.IO.File.ReadAllText(file).Replace("<Version>0</Version>", "<Version>3</Version>"));
+            Assert.Null(saver.LoadOptions<DiskImagerProcessOptions>(false));
+            Assert.Null(saver.LoadOptions<EvidenceCenter.Options.Acquisition.TableauImagerOptions>(false));
+        });
+    }
+
     sealed class Holder : IDataSourceHolder {
         public SignatureScanner Source { get; set; }
     }
