@@ -339,6 +339,23 @@ public class Part004SearchTests {
         });
     }
 
+    // Search on the engine: a word-list type becomes one query per word of its list, each limited
+    // to the chosen profiles; types found by other means add none.
+    [Fact]
+    public void PredefinedWordListTypesBecomeOneEngineQueryPerWord() {
+        WithIoLayer(folder => {
+            var builder = new PredefinedSearchQueries(new[] { 3 }, new List<PredefinedSearchEnum> { PredefinedSearchEnum.CountryNames, PredefinedSearchEnum.DateTime });
+
+            IList<FieldQuery> queries = builder.BuildQueries();
+
+            Assert.All(queries, query => Assert.Equal(SearchQueries.IndexPattern, query.Field));
+            var words = queries.Select(query => ((Nest.IQueryContainer)((Nest.BoolQuery)query.Query).Must.Single()).QueryString.Query).ToList();
+            Assert.Equal(new[] { "canada", "france", "germany", "russia", "spain", "united states" }, words.OrderBy(word => word));
+            var profileFilter = (Nest.IQueryContainer)((Nest.BoolQuery)queries[0].Query).Filter.Single();
+            Assert.Equal(SearchProperty.ProfileId.PropertyName(), ((Nest.IQueryContainer)((Nest.IBoolQuery)profileFilter.Bool).Should.Single()).Term.Field.Name);
+        });
+    }
+
     static void Sql(string database, string text) {
         using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + database)) {
             connection.Open();
