@@ -45,6 +45,24 @@ public static class UrlClassifier
 		}
 	}
 
+	static UrlClassifier()
+	{
+		// Every category's patterns go into one matcher; a match's payload id leads back to its
+		// category and pattern text.
+		Patterns = new Dictionary<Guid, Tuple<UrlCategory, string>>();
+		List<GuidPayload> payloads = new List<GuidPayload>();
+		foreach (UrlCategory category in new[] { UrlCategory.AdultSites, UrlCategory.CloudApplications, UrlCategory.DatingSites, UrlCategory.P2PApplications, UrlCategory.SocialNetworks })
+		{
+			foreach (string pattern in LoadCategoryLines(category).Select(line => line.Trim()).Where(line => line.Length > 0))
+			{
+				GuidPayload payload = CreatePayload(pattern);
+				Patterns[payload.Identifier] = Tuple.Create(category, pattern);
+				payloads.Add(payload);
+			}
+		}
+		Matcher = new PatternSearcher(payloads.ToArray());
+	}
+
 	private static GuidPayload CreatePayload(string text)
 	{
 		Guid id = Guid.NewGuid();

@@ -356,6 +356,18 @@ public class Part004SearchTests {
         });
     }
 
+    // Browser history: a visited address takes the category of the first listed site it names;
+    // a short site name counts only after a separator.
+    [Fact]
+    public void UrlClassifierCategorisesAddressesByTheShippedSiteLists() {
+        Assert.Equal(EvidenceCenter.Base.UrlCategory.SocialNetworks, UrlClassifier.Categorize("https://www.Facebook.com/profile.php?id=4"));
+        Assert.Equal(EvidenceCenter.Base.UrlCategory.CloudApplications, UrlClassifier.Categorize("https://www.dropbox.com/s/abc/file.zip"));
+        Assert.Equal(EvidenceCenter.Base.UrlCategory.SocialNetworks, UrlClassifier.Categorize("https://vk.com/id1"));
+        Assert.Equal(EvidenceCenter.Base.UrlCategory.None, UrlClassifier.Categorize("https://myvk.com/id1"));
+        Assert.Equal(EvidenceCenter.Base.UrlCategory.None, UrlClassifier.Categorize("https://example.org/"));
+        Assert.Equal(EvidenceCenter.Base.UrlCategory.None, UrlClassifier.Categorize(null));
+    }
+
     static void Sql(string database, string text) {
         using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + database)) {
             connection.Open();
