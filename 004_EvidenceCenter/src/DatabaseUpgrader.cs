@@ -74,9 +74,14 @@ internal sealed class DatabaseUpgrader
 			versionStore.p();
 			return DatabaseUpdateStatus.Default;
 		}
-		// The last creation script is taken as the newest version the application ships, so the
-		// array order must be ascending.
-		SchemaVersion applicationVersion = dbCreationScripts.Last().ParseVersion();
+		// A database without its version table is new: all its scripts are pending.
+		if (IsNew(A_0))
+		{
+			return new DatabaseUpdateStatus(DatabaseUpdateCodes.UpgradeNeeded, caseVersion);
+		}
+		// The last script with a version in its name is taken as the newest version the application
+		// ships, so the array order must be ascending; creation scripts alone give version 0.0.0.
+		SchemaVersion applicationVersion = dbCreationScripts.Select(script => script.ParseVersion()).Where(version => !version.IsUnknown()).DefaultIfEmpty(SchemaVersion.Zero).Last();
 		if (applicationVersion.IsUnknown())
 		{
 			return new DatabaseUpdateStatus(DatabaseUpdateCodes.CriticalFailure);
@@ -97,7 +102,7 @@ internal sealed class DatabaseUpgrader
 
 	public DatabaseUpdateStatus UpgradeSchema(IDbConnection A_0, string A_1)
 	{
-		DatabaseUpdateStatus status = ApplyUpdateScripts(A_0, ReadVersion(A_1));
+		DatabaseUpdateStatus status = ApplyUpdateScripts(A_0, ReadVersion(A_1), IsNew(A_1));
 		if (status.RequiresUpdate)
 		{
 			logger.LogError("Update of DB schema for '{0}' is failed", database.Name);
@@ -107,16 +112,16 @@ internal sealed class DatabaseUpgrader
 		return DatabaseUpdateStatus.Default;
 	}
 
-	private DatabaseUpdateStatus ApplyUpdateScripts(IDbConnection A_0, SchemaVersion A_1)
+	private DatabaseUpdateStatus ApplyUpdateScripts(IDbConnection A_0, SchemaVersion A_1, bool isNew)
 	{
-		IReadOnlyCollection<UpgradeScript> source = GetScriptsAfter(A_1);
+		IReadOnlyCollection<UpgradeScript> source = GetScriptsAfter(A_1, isNew);
 		if (source.Count == 0)
 		{
 			return DatabaseUpdateStatus.Default;
 		}
 		// A baseline script among the pending ones cannot be applied to an existing case, so the
 		// upgrade is refused before any transaction starts.
-		if (source.Any((UpgradeScript script) => script.IsBaseline()))
+		if (!isNew && source.Any((UpgradeScript script) => script.IsBaseline()))
 		{
 			return new DatabaseUpdateStatus(DatabaseUpdateCodes.NotPossibleToUpgrade, A_1);
 		}
@@ -149,15 +154,21 @@ internal sealed class DatabaseUpgrader
 		}
 	}
 
-	private IReadOnlyCollection<UpgradeScript> GetScriptsAfter(SchemaVersion A_0)
+	private bool IsNew(string A_0)
+	{
+		return ExceptionHelper.SafeLoggedHandler(logger, () => Convert.ToInt64(database.ExecuteScalar2(A_0, null)) != 1L, false);
+	}
+
+	private IReadOnlyCollection<UpgradeScript> GetScriptsAfter(SchemaVersion A_0, bool isNew)
 	{
 		List<UpgradeScript> list = new List<UpgradeScript>();
 		UpgradeScript[] dbCreationScripts = database.DbCreationScripts;
 		for (int i = 0; i < dbCreationScripts.Length; i++)
 		{
 			UpgradeScript script = dbCreationScripts[i];
-			// Keeps only scripts whose version is newer than the given one, in array order.
-			if (script.ParseVersion().Matches(A_0))
+			// Keeps only scripts whose version is newer than the given one, in array order; a new
+			// database takes them all, the creation scripts (no version in their names) first.
+			if (isNew || script.ParseVersion().Matches(A_0))
 			{
 				list.Add(script);
 			}

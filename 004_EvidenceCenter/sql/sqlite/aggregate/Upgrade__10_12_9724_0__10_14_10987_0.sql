@@ -1,0 +1,1 @@
+UPDATE DbVersion SET Major = 10, Minor = 14, Build = 10987;

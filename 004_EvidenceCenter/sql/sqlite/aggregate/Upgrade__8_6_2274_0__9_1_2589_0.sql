@@ -1,0 +1,1 @@
+UPDATE DbVersion SET Major = 9, Minor = 1, Build = 2589;

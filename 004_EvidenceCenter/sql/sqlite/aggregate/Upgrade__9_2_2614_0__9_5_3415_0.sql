@@ -1,0 +1,1 @@
+UPDATE DbVersion SET Major = 9, Minor = 5, Build = 3415;

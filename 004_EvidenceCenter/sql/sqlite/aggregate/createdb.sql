@@ -1,0 +1,10 @@
+CREATE TABLE DbVersion (Major INTEGER, Minor INTEGER, Build INTEGER);
+CREATE TABLE fennetor_unique_key (TName TEXT PRIMARY KEY, MaxId INTEGER);
+CREATE TABLE TimeStamp (Id INTEGER PRIMARY KEY, DbGroup INTEGER, Timestamp INTEGER);
+CREATE TABLE MS_ITEMS_BY_PROFILE (Id INTEGER PRIMARY KEY, DiskId INTEGER, ProfileId INTEGER, ItemsCount INTEGER, Counted INTEGER);
+CREATE TABLE MS_OVERVIEW_BY_PROFILE (Id INTEGER PRIMARY KEY, DiskId INTEGER, ProfileId INTEGER, ItemsCount INTEGER, OverviewType INTEGER, SubType INTEGER, ItemsCountRecursive INTEGER);
+CREATE TABLE MS_REGISTRIES_ITEMS_BY_ARTIFACT (Id INTEGER PRIMARY KEY, DiskId INTEGER, ProfileId INTEGER, MS_REGISTRIES_ITEMS_BY_ARTIFACT INTEGER, RegistryCount INTEGER, ItemsCount INTEGER);
+CREATE TABLE SearchItem (Id INTEGER PRIMARY KEY, DiskId INTEGER, ProfileId INTEGER, PrimaryId INTEGER, SecondaryId INTEGER, DataSourceId INTEGER, DataSourceName, HistoryType INTEGER, TimeLocal DATETIME, TimeUTC DATETIME, SearchRequestId INTEGER, TextSnippet, PredefinedType INTEGER, FieldName, KeyAbstractionType INTEGER, TextPositionInSnippet INTEGER, TextPositionInSourceField INTEGER, TextLength INTEGER, MatchedText, UrlScheme, PostalCodeCountryType INTEGER, PassportObtainingRegion INTEGER, SearchEngineSearchTerm, BookmarkId0 INTEGER, BookmarkId1 INTEGER, BookmarkId2 INTEGER, BookmarkId3 INTEGER, BookmarkId4 INTEGER, BookmarkId5 INTEGER, BookmarkId6 INTEGER, BookmarkId7 INTEGER, BookmarkId8 INTEGER, BookmarkId9 INTEGER);
+CREATE TABLE SearchRequest (Id INTEGER PRIMARY KEY, CaseId INTEGER, Guid TEXT, SearchType TEXT, PredefinedSearchTypes TEXT, Text, CreatedTime DATETIME, UpdatedTime DATETIME, FoundResultsCount INTEGER);
+CREATE TABLE ViewVertex (Id INTEGER PRIMARY KEY, VertexId INTEGER, X REAL, Y REAL, Centrality REAL);
+INSERT INTO DbVersion (Major, Minor, Build) VALUES (7, 5, 1542);

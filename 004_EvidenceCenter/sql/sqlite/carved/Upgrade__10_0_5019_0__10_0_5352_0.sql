@@ -1,0 +1,1 @@
+UPDATE DbVersion SET Major = 10, Minor = 0, Build = 5352;

@@ -1,0 +1,1 @@
+UPDATE DbVersion SET Major = 8, Minor = 3, Build = 1860;

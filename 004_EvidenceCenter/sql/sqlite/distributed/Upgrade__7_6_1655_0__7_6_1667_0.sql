@@ -1,0 +1,1 @@
+UPDATE DbVersion SET Major = 7, Minor = 6, Build = 1667;

@@ -1,0 +1,10 @@
+CREATE TABLE DbVersion (Major INTEGER, Minor INTEGER, Build INTEGER);
+CREATE TABLE fennetor_unique_key (TName TEXT PRIMARY KEY, MaxId INTEGER);
+CREATE TABLE TimeStamp (Id INTEGER PRIMARY KEY, DbGroup INTEGER, Timestamp INTEGER);
+CREATE TABLE DataRun (Id INTEGER PRIMARY KEY, Flags INTEGER, Length INTEGER, Address INTEGER, "Offset" INTEGER, ParentId INTEGER);
+CREATE TABLE FileAttribute (Id INTEGER PRIMARY KEY, NonResidentAttributeDataId INTEGER, FileId INTEGER, AttributeId INTEGER, Size INTEGER, AttrType INTEGER, Name TEXT, Flags INTEGER);
+CREATE TABLE FileSystemCacheInfo (Id INTEGER PRIMARY KEY, CacheId TEXT, FirstInum INTEGER, LastInum INTEGER);
+CREATE TABLE FileSystemEntry (Id INTEGER PRIMARY KEY, SubDirsCount INTEGER, SubFilesCount INTEGER, Name TEXT, FullName TEXT, NativeAddr, NativeParentAddr, DataOffset, Size, CreationTime DATETIME, LastWriteTime DATETIME, LastAccessTime DATETIME, LastMetaStatusChange, MftCreationTime, MftLastWriteTime, MftLastAccessTime, MftLastMetaStatusChange, DeletionTime, BackupTime, IsDeleted BOOLEAN, AllocationType INTEGER, IsFolder, Md5 TEXT, Sha1 TEXT, Sha256 TEXT, NumberOfAlternateDataStreams INTEGER, Type, Pid INTEGER, Ppid INTEGER, Handles INTEGER, Threads INTEGER, IsProcessNameSuspicious BOOLEAN, MalwareName TEXT, VirusTotalPermanentLink TEXT, IsDuplicate BOOLEAN, HashDescriptorIds);
+CREATE TABLE FileSystemEntryRelations (Id INTEGER PRIMARY KEY, AncestorId INTEGER, DescendantId INTEGER, PathLength INTEGER);
+CREATE TABLE NonResidentAttributeDataDescription (Id INTEGER PRIMARY KEY, CompressedSize INTEGER, InitializedSize INTEGER, AllocatedSize INTEGER, SkipLength INTEGER, AttrId INTEGER);
+INSERT INTO DbVersion (Major, Minor, Build) VALUES (9, 5, 3415);

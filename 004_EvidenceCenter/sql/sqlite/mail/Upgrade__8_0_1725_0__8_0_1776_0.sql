@@ -1,0 +1,1 @@
+UPDATE DbVersion SET Major = 8, Minor = 0, Build = 1776;

@@ -1,0 +1,1 @@
+UPDATE DbVersion SET Major = 9, Minor = 3, Build = 2705;

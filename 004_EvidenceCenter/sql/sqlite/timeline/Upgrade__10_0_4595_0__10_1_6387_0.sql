@@ -1,0 +1,1 @@
+UPDATE DbVersion SET Major = 10, Minor = 1, Build = 6387;

@@ -1,0 +1,4 @@
+CREATE TABLE DbVersion (Major INTEGER, Minor INTEGER, Build INTEGER);
+CREATE TABLE fennetor_unique_key (TName TEXT PRIMARY KEY, MaxId INTEGER);
+CREATE TABLE TimeStamp (Id INTEGER PRIMARY KEY, DbGroup INTEGER, Timestamp INTEGER);
+INSERT INTO DbVersion (Major, Minor, Build) VALUES (7, 6, 1641);
