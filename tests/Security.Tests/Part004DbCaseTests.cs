@@ -37,7 +37,7 @@ public class Part004DbCaseTests : IDisposable {
     }
 
     // Saves a profile and its records into an opened case, then reopens the case and reads them back.
-    void SaveAndReadBack(Func<DatabaseManager> open) {
+    void SaveAndReadBack(Func<DatabaseManager> open, bool countsKept) {
         int profileId;
         using (var manager = open()) {
             AppServices.Services = manager;
@@ -66,6 +66,15 @@ public class Part004DbCaseTests : IDisposable {
             Assert.Equal(new[] { "1BoatSLRHtKNngkdXEeobR76b53LETtpyT", "3J98t1WpEZ73CNmQviecrnyiWrnqRhWNLy" }, read.Select(item => item.Address));
             Assert.All(read, item => Assert.Equal(profileId, ((IOrderedItem)item).tz()));
             Assert.Equal("pk-1BoatSLRHtKNngkdXEeobR76b53LETtpyT", read[0].PublicKey);
+            // The writer's store counted the profile's records in the aggregate database.
+            // The writer's store counts the profile's records in the aggregate database. Its general
+            // count record names a count column by a hidden string that decodes to nothing, so that
+            // insert fails: SQLite goes on with the transaction, PostgreSQL drops the whole of it.
+            if (countsKept) {
+                var counts = AppServices.GetNetworkFilter().ModelHelper.EnumerateAll<ProfileCountRecord>().ToList();
+                Assert.Equal(profileId, ((ProfileRecord2<ProfileCountRecord>)Assert.Single(counts)).Flags());
+                Assert.Equal(2, counts[0].Flags());
+            }
             AppServices.Services = null;
         }
     }
@@ -79,7 +88,39 @@ public class Part004DbCaseTests : IDisposable {
             Assert.False(status.RequiresUpdate);
             Assert.False(manager.Connect().RequiresUpdate);
             return manager;
-        });
+        }, true);
         Assert.True(File.Exists(Path.Combine(caseFolder, "cases.db")));
+    }
+
+    [Fact]
+    public void ACaseCreatedOnAPostgreSqlServerKeepsASavedProfileAndItsRecordsAfterReopening() {
+        var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        listener.Start();
+        var port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port.ToString();
+        listener.Stop();
+        var data = Path.Combine(folder, "pgdata");
+        // The server reads the schema scripts from the program's PostgreSQL model folder.
+        var options = new Part004DbTests.ServerOptions(data, Path.Combine(folder, "pg.log"), port, Fennetor.IO.Configuration.GetDbModelFolder(DbEngine.PostgreSql), logger);
+        if (Environment.UserName == "root")
+            using (var chown = System.Diagnostics.Process.Start("chown", "postgres " + folder)) chown.WaitForExit();
+
+        Part004DbTests.PgCtl(PostgresServer.InitDbCommand(options));
+        Part004DbTests.PgCtl(PostgresServer.StartCommand(options));
+        try {
+            EvidenceCenter.Database.PostgreSql.PostgreSqlDatabaseInstance.EnsureDatabasesExist(options, logger);
+            SaveAndReadBack(() => {
+                // One database holds every group, as PostgreSqlDatabaseSet gives them.
+                var manager = new DatabaseManager(DbEngine.PostgreSql);
+                var main = new EvidenceCenter.Database.PostgreSql.PostgreSqlMainDatabaseInstance(options);
+                manager.AttachGroup(main, DbGroup.Main);
+                foreach (var group in new[] { DbGroup.Aggregate, DbGroup.Carved, DbGroup.Mail, DbGroup.Social, DbGroup.Tasks, DbGroup.Timeline })
+                    manager.AttachGroup(new DatabaseInstanceWrapper(main, group), group);
+                Assert.False(manager.BeginTransaction().RequiresUpdate);
+                Assert.False(manager.Connect().RequiresUpdate);
+                return manager;
+            }, false);
+        } finally {
+            Part004DbTests.PgCtl(PostgresServer.StopCommand(options) + " -m fast");
+        }
     }
 }

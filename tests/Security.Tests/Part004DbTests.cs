@@ -119,7 +119,7 @@ public class Part004DbTests : IDisposable {
     }
 
     // The server options as PostgresServer and the PostgreSQL instances read them.
-    sealed class ServerOptions : IExtractionOptions {
+    internal sealed class ServerOptions : IExtractionOptions {
         public ServerOptions(string dataDirectory, string logFile, string port, string scripts, IBasicLogger logger) {
             Name = dataDirectory; Password = logFile; OutputFolder = port; Description = scripts; Logger = logger;
         }
@@ -137,7 +137,7 @@ public class Part004DbTests : IDisposable {
         public IExtractionOptions WithRecursion(bool recursive) => this;
     }
 
-    static void PgCtl(string arguments) {
+    internal static void PgCtl(string arguments) {
         var binary = Directory.GetDirectories("/usr/lib/postgresql")[0] + "/bin/pg_ctl";
         // initdb refuses to run as root, so the server runs as the postgres account then.
         bool root = Environment.UserName == "root";
