@@ -92,6 +92,39 @@ public class Part004DbCaseTests : IDisposable {
         Assert.True(File.Exists(Path.Combine(caseFolder, "cases.db")));
     }
 
+    // A case written by an older program: the pending upgrade scripts that ship with the program
+    // bring it to the application's version; a case newer than the program is not touched.
+    [Fact]
+    public void AnOlderSqliteCaseIsUpgradedByTheShippedScriptsAndANewerOneIsRefused() {
+        var caseFolder = Path.Combine(folder, "case");
+        using (var manager = new DatabaseManager(DbEngine.Sqlite))
+            Assert.False(manager.Execute(new DatabaseInstanceProvider(logger, caseFolder), true).RequiresUpdate);
+        var timeline = "Data Source=" + Path.Combine(caseFolder, "timeline.db");
+        Func<string, object> sql = text => {
+            using (var connection = new System.Data.SQLite.SQLiteConnection(timeline)) {
+                connection.Open();
+                using (var command = connection.CreateCommand()) {
+                    command.CommandText = text;
+                    return command.ExecuteScalar();
+                }
+            }
+        };
+        Assert.Equal("10.15.12801", sql("SELECT Major || '.' || Minor || '.' || Build FROM DbVersion"));
+        sql("UPDATE DbVersion SET Major = 10, Minor = 0, Build = 4595");
+
+        using (var manager = new DatabaseManager(DbEngine.Sqlite)) {
+            var status = manager.Execute(new DatabaseInstanceProvider(logger, caseFolder), false);
+            Assert.Equal(EvidenceCenter.Base.Db.DatabaseUpdateCodes.UpgradeNeeded, status.UpdateCode);
+            Assert.False(manager.BeginTransaction().RequiresUpdate);
+        }
+        Assert.Equal("10.15.12801", sql("SELECT Major || '.' || Minor || '.' || Build FROM DbVersion"));
+
+        sql("UPDATE DbVersion SET Major = 11");
+        using (var manager = new DatabaseManager(DbEngine.Sqlite))
+            Assert.Equal(EvidenceCenter.Base.Db.DatabaseUpdateCodes.CaseNewerThanApplication, manager.Execute(new DatabaseInstanceProvider(logger, caseFolder), true).UpdateCode);
+        Assert.Equal(11L, sql("SELECT Major FROM DbVersion"));
+    }
+
     [Fact]
     public void ACaseCreatedOnAPostgreSqlServerKeepsASavedProfileAndItsRecordsAfterReopening() {
         var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
