@@ -220,4 +220,85 @@ namespace Security.Tests
             }
         }
     }
+    /// <summary>
+    /// Where the export starts its report files: the sections that a report session asks at each
+    /// row whether a new file begins, and what they name it.
+    /// </summary>
+    public class ReportSectionTests
+    {
+        private sealed class Entity : IExportableEntity
+        {
+            public Entity(string header) { HeaderText = header; }
+            public string HeaderText { get; }
+            public EvidenceCenter.Forms.MainForm.ItemListColumnsBase GridViewColumns => null;
+            public IEnumerable<object> AllDetailItems => new object[0];
+            public int GetDetailItemsCount() => 0;
+            public int GetMaxItemId() => 0;
+            public IReadOnlyList<object> GetNextItems(int fromIndex, DataGridSortOrder order, int rowsOnPage, int maxId = int.MaxValue) => new object[0];
+            public IComparer<object> CreateComparer(DataGridSortOrder order) => null;
+            public string SettingsContainerName => HeaderText;
+            public string ColumnsSetDisplayName => HeaderText;
+            public object SerializationInfo { get; set; }
+            public string DisplayName => HeaderText;
+        }
+
+        private sealed class Files : IReportPartWriter
+        {
+            public readonly List<string> Opened = new List<string>();
+            public readonly List<ITable> Tables = new List<ITable>();
+
+            public void WriteExport(IReadOnlyCollection<string> columns, string folder, string name, string title, ITable table, string description = null)
+            {
+                Opened.Add(folder + "|" + name + "|" + title + "|" + (columns == null ? "" : string.Join("/", columns)));
+                Tables.Add(table);
+            }
+        }
+
+        // Feeds the rows to the section as a session does: a file is opened whenever it advances.
+        private static void Feed(ReportPart section, IEnumerable<ExportItemList> rows, Files files)
+        {
+            foreach (ExportItemList row in rows)
+            {
+                if (section.Advance(row))
+                {
+                    section.Write(row, files);
+                }
+            }
+        }
+
+        [Fact]
+        public void EachEntityGetsItsOwnFileNamedAfterItAndTheGroupTableOnce()
+        {
+            var first = new Entity("Found files");
+            var second = new Entity("Browsers");
+            var groupTable = new Entity("Triage report");
+            var rows = new List<ExportItemList>
+            {
+                new ExportItemList { Entity = first, IsLocked = true, IsVisible = true, Table = groupTable, Aliases = new[] { "disk" } },
+                new ExportItemList { Entity = first, Table = groupTable },
+                new ExportItemList { Entity = second, IsLocked = true, Table = groupTable },
+            };
+            var files = new Files();
+            Feed(new HeaderedSection(), rows, files);
+
+            Assert.Equal(new[] { "Found files||Found files|disk", "Browsers||Browsers|" }, files.Opened);
+            // The group's table goes with the first file only, where the session shows it.
+            Assert.Same(groupTable, files.Tables[0]);
+            Assert.Null(files.Tables[1]);
+        }
+
+        [Fact]
+        public void TitledSectionOpensOneFileAndAWriteThatWasNotAskedForFails()
+        {
+            var titled = new TitledSection("Target", "Report info");
+            var files = new Files();
+            Feed(titled, new[] { new ExportItemList { IsLocked = true }, new ExportItemList { IsLocked = true } }, files);
+            Assert.Equal(new[] { "Target||Report info|" }, files.Opened);
+
+            Assert.Throws<InvalidOperationException>(() => titled.Write(new ExportItemList(), files));
+            titled.Prepare();
+            titled.Write(new ExportItemList(), files);
+            Assert.Equal(2, files.Opened.Count);
+        }
+    }
 }
