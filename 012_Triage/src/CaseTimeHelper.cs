@@ -24,8 +24,8 @@ public class CaseTimeHelper
 
   public static TimeZoneInfo GetCaseTimeZone(int diskId)
   {
-    // Returns null when the case cache or disk is missing.
-    return EvidenceCenterGui.Instance.CaseInfoCache?.GetDiskById(diskId)?.l0t();
+    // Returns null when the case cache or disk is missing, or the disk is no volume with a zone.
+    return (EvidenceCenterGui.Instance.CaseInfoCache?.GetDiskById(diskId) as IVolume)?.TimeZone();
   }
 
   public CaseTimeHelper()

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using ElsaTia;
 using Fennetor.Ui.Localization.Helpers;
+using Fennetor.UiElements.Helpers;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.UI.Options.Reports;
 using EvidenceCenter.Forms.MainForm;
