@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using EvidenceCenter.Base;
 using EvidenceCenter.Ui.Controller.TaskManager;
@@ -183,6 +184,45 @@ namespace Security.Tests
                 Assert.Equal(string.Empty, LogoExporter.CopyLogoTo(new EvidenceCenter.PersistentOptions.Export.StyleOptions(false) { NoLogo = true, LogoPath = logo }, report, "other"));
                 Assert.False(Directory.Exists(Path.Combine(report, "other")));
                 Assert.Equal(Path.Combine(Fennetor.IO.Path.ApplicationExecutableFolder, "t_logo.png"), LogoExporter.ResolveLogoPath(new EvidenceCenter.PersistentOptions.Export.StyleOptions(false) { LogoPath = " " }));
+            }
+            finally
+            {
+                Release(folder);
+            }
+        }
+
+        [Fact]
+        public void ReportFilesGetUniqueNamesAndTheIndexListsThemUnderTheirGroup()
+        {
+            string folder = InitializeModels();
+            try
+            {
+                var options = new EvidenceCenter.PersistentOptions.Export.ExportOptions(
+                    new EvidenceCenter.Base.UI.Options.Reports.TargetFormatOptions(EvidenceCenter.Base.UI.Options.Reports.TargetFormatEnum.Html),
+                    new EvidenceCenter.Base.UI.Options.Reports.TimePeriodOptions(true),
+                    new EvidenceCenter.Base.UI.Options.Reports.FinishPageOptions(folder));
+                var status = new TaskStatusAccumulator();
+                List<ReportExporter.ReportItem> items;
+                string first, second;
+                using (var exporter = new ReportExporter(null, null, status, null, options, () => null, null))
+                {
+                    exporter.OpenReportWriter(null, "Files", "", "html", null, "Report info").Write("one");
+                    first = exporter.PathSegments.Last();
+                    exporter.OpenReportWriter(null, "Files", "", "html", null, "Report info").Write("two");
+                    second = exporter.PathSegments.Last();
+                    items = exporter.GetItems().ToList();
+                }
+
+                // The report goes into a "report" folder; a second file of the same name is numbered.
+                Assert.Equal(Path.Combine(folder, "report", "Files.html"), first);
+                Assert.Equal(Path.Combine(folder, "report", "Files(1).html"), second);
+                Assert.Equal("one", File.ReadAllText(first));
+                Assert.Equal("two", File.ReadAllText(second));
+                // Both files are one index item: their title, their path, the group they are listed under.
+                var rows = Assert.Single(items).Rows;
+                Assert.Equal(Tuple.Create("Files", first, "Report info"), rows[0]);
+                Assert.Equal(Tuple.Create("Files", second, "Report info"), rows[1]);
+                Assert.Equal(EvidenceCenter.Base.TaskStatus.Successful, status.Status);
             }
             finally
             {
