@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using DbRepackLib;
-using EvidenceCenter.DataModel.Hash;
 using EvidenceCenter.Ui.Interface;
 using EvidenceCenter.ViewDataProvider.Results;
 
@@ -19,7 +18,7 @@ namespace EvidenceCenter.Ui.WPF.Model.Hash
 
         public static IEnumerable<HashsetDescriptor> LoadAllDescriptors()
         {
-            return CreateManager().LoadItems().Cast<HashSetDescriptor>().Select(stored => new HashsetDescriptor
+            return CreateManager().LoadItems().Select(stored => new HashsetDescriptor
             {
                 Id = stored.Id,
                 Label = stored.Label,
@@ -79,18 +78,18 @@ namespace EvidenceCenter.Ui.WPF.Model.Hash
         public static void SaveDbModel(List<HashsetDescriptor> allDbs)
         {
             HashSetManager manager = CreateManager();
-            List<HashSetDescriptor> stored = manager.LoadItems().Cast<HashSetDescriptor>().ToList();
-            var added = new List<KeyValuePair<HashsetDescriptor, HashSetDescriptor>>();
+            List<IHashSetDescriptor> stored = manager.LoadItems().ToList();
+            var added = new List<KeyValuePair<HashsetDescriptor, IHashSetDescriptor>>();
 
             foreach (HashsetDescriptor db in allDbs)
             {
-                HashSetDescriptor storedSet = db.Id > 0 ? stored.FirstOrDefault(s => s.Id == db.Id) : null;
+                IHashSetDescriptor storedSet = db.Id > 0 ? stored.FirstOrDefault(s => s.Id == db.Id) : null;
                 if (storedSet == null)
                 {
                     HashSetDescriptorType type = db.IsAlert ? HashSetDescriptorType.Alert : HashSetDescriptorType.Trusted;
-                    storedSet = (HashSetDescriptor)manager.CreateHashSet(db.Path, db.Label, type, false);
+                    storedSet = manager.CreateHashSet(db.Path, db.Label, type, false);
                     stored.Add(storedSet);
-                    added.Add(new KeyValuePair<HashsetDescriptor, HashSetDescriptor>(db, storedSet));
+                    added.Add(new KeyValuePair<HashsetDescriptor, IHashSetDescriptor>(db, storedSet));
                 }
                 else
                 {
@@ -102,7 +101,7 @@ namespace EvidenceCenter.Ui.WPF.Model.Hash
 
             manager.UpdateItems(stored);
 
-            foreach (KeyValuePair<HashsetDescriptor, HashSetDescriptor> pair in added)
+            foreach (KeyValuePair<HashsetDescriptor, IHashSetDescriptor> pair in added)
             {
                 pair.Key.Id = pair.Value.Id;
                 pair.Key.Label = pair.Value.Label;
@@ -126,7 +125,7 @@ namespace EvidenceCenter.Ui.WPF.Model.Hash
         public static void ProcessNewDescriptors(List<HashsetDescriptor> newDescriptors)
         {
             HashSetManager manager = CreateManager();
-            List<ChainTarget> stored = manager.LoadItems().ToList();
+            List<IHashSetDescriptor> stored = manager.LoadItems().ToList();
             foreach (HashsetDescriptor db in newDescriptors)
             {
                 int index = stored.FindIndex(storedSet => storedSet.Id == db.Id);
@@ -135,7 +134,7 @@ namespace EvidenceCenter.Ui.WPF.Model.Hash
                     continue;
                 }
 
-                ChainTarget prepared = manager.PrepareItem(stored[index]);
+                IHashSetDescriptor prepared = manager.PrepareItem(stored[index]);
                 if (prepared == null)
                 {
                     continue;
