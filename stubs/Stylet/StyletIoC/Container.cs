@@ -1,7 +1,7 @@
 // Stand-in for the Stylet package (not served here): StyletIoC's container. It builds the bound
 // graph: picks a constructor, resolves its parameters (by key where [Inject(Key)] says so), fills
 // [Inject] properties and fields, keeps singletons, closes open generic bindings, builds unbound
-// concrete classes on request, and makes abstract factories that resolve each method's return type.
+// concrete classes on request, gives an unbound Func<T> that resolves T, and makes abstract factories that resolve each method's return type.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -75,6 +75,9 @@ namespace StyletIoC
                 return ResolveOpenGeneric(open[0], type, key);
             }
 
+            if (IsFuncOfService(type))
+                return MakeFactoryDelegate(type, key);
+
             if (key == null && IsAutobindable(type))
                 return Construct(type);
 
@@ -88,7 +91,22 @@ namespace StyletIoC
             if (type.IsGenericType && !type.IsGenericTypeDefinition
                 && _registrations.TryGetValue((type.GetGenericTypeDefinition(), key), out List<Registration> open) && open.Count == 1)
                 return true;
-            return key == null && IsAutobindable(type);
+            return IsFuncOfService(type) || key == null && IsAutobindable(type);
+        }
+
+        // A Func<T> that nothing binds resolves T each time it is called.
+        private static bool IsFuncOfService(Type type) =>
+            type.IsGenericType && type.GetGenericTypeDefinition() == typeof(Func<>);
+
+        private object MakeFactoryDelegate(Type funcType, string key)
+        {
+            Type service = funcType.GetGenericArguments()[0];
+            var call = System.Linq.Expressions.Expression.Call(
+                System.Linq.Expressions.Expression.Constant(this, typeof(IContainer)),
+                typeof(IContainer).GetMethod(nameof(IContainer.Get), new[] { typeof(Type), typeof(string) }),
+                System.Linq.Expressions.Expression.Constant(service, typeof(Type)),
+                System.Linq.Expressions.Expression.Constant(key, typeof(string)));
+            return System.Linq.Expressions.Expression.Lambda(funcType, System.Linq.Expressions.Expression.Convert(call, service)).Compile();
         }
 
         private static bool IsAutobindable(Type type) =>
