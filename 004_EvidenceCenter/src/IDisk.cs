@@ -28,6 +28,9 @@ public interface IDisk : IKeyAbstraction, IEquatable<IDisk>
 	long Size { get; }
 	int VolumePartitionId { get; }
 	IPartition Volume { get; }
+	/// <summary>The data source the file system lies on.</summary>
+	IVolume Disk { get; }
+	EncryptionStatus EncryptionState { get; }
 	IByteSourceKey Snapshot { get; }
 	/// <summary>
 	/// True for a file system that was read from a volume snapshot.

@@ -27,6 +27,8 @@ public interface IVolume : IKeyAbstraction
 	void SetMounted(bool isMounted);
 	void SetLabel(string label);
 	DeviceType DeviceType();
+	bool IsEncrypted();
+	EncryptionStatus EncryptionStatus();
 	/// <summary>
 	/// The source path the volume was added from (a folder, an image file or a device path).
 	/// </summary>

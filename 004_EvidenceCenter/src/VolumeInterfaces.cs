@@ -85,6 +85,8 @@ public interface IPartition : IKeyAbstraction
 
 	EncryptionStatus EncryptionState();
 
+	bool IsEncrypted();
+
 	VolumePartitionFlag Flags();
 
 	IByteProvider ByteProvider();

@@ -126,6 +126,9 @@ public sealed class VolumePartition2 : EntityBase<VolumePartition2>, IPartition,
 		return encryptionStatus;
 	}
 
+	/// <summary>Encrypted unless its status is unset, none or unnecessary.</summary>
+	public bool IsEncrypted() => EncryptionState() != EncryptionStatus.Undefined && EncryptionState() != EncryptionStatus.None && EncryptionState() != EncryptionStatus.Unnecessary;
+
 	public void SetEncryptionStatus(EncryptionStatus A_0)
 	{
 		encryptionStatus = A_0;

@@ -32,6 +32,25 @@ namespace Security.Tests
             Assert.Equal(expected, MailIcons.GetIconName(client));
         }
 
+        // The export tree's group icons: categories share icon files (images and their links,
+        // mail and special accounts); a category with no entry gets no icon, never a default one.
+        // Encryption badges: only Ok, FailedDecrypt and DecryptionRequired have one.
+        [Fact]
+        public void ExportIcons_HistoryGroupsAndEncryptionBadges()
+        {
+            Assert.Equal("images.ico", EvidenceCenter.Helpers.IcoHelper.GetIconName(HistoryType.Images));
+            Assert.Equal("images.ico", EvidenceCenter.Helpers.IcoHelper.GetIconName(HistoryType.Images_link));
+            Assert.Equal("mail.ico", EvidenceCenter.Helpers.IcoHelper.GetIconName(HistoryType.SpecialAccounts));
+            Assert.Equal("chats.ico", EvidenceCenter.Helpers.IcoHelper.GetIconName(HistoryType.Messengers));
+            Assert.Equal(string.Empty, EvidenceCenter.Helpers.IcoHelper.GetIconName(HistoryType.Undefined));
+
+            Assert.Equal("decrypted.ico", EvidenceCenter.Helpers.IcoHelper.GetEncryptionStatusIco(Fennetor.IO.Handles.EncryptionStatus.Ok));
+            Assert.Equal("faileddecrypt.ico", EvidenceCenter.Helpers.IcoHelper.GetEncryptionStatusIco(Fennetor.IO.Handles.EncryptionStatus.FailedDecrypt));
+            Assert.Equal("encrypted_files.ico", EvidenceCenter.Helpers.IcoHelper.GetEncryptionStatusIco(Fennetor.IO.Handles.EncryptionStatus.DecryptionRequired));
+            Assert.Equal(string.Empty, EvidenceCenter.Helpers.IcoHelper.GetEncryptionStatusIco(Fennetor.IO.Handles.EncryptionStatus.Encrypted));
+            Assert.Equal(string.Empty, EvidenceCenter.Helpers.IcoHelper.EncryptionStatusIconName((IVolume)null));
+        }
+
         private sealed class NoText
         {
         }

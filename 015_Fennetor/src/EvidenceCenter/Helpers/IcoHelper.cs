@@ -1269,12 +1269,12 @@ namespace EvidenceCenter.Helpers
         {
             if (ka is IDataAbstraction dataAbstraction)
             {
-                return (int)dataAbstraction.DataSubType;
+                return (int)dataAbstraction.DataProfileType;
             }
 
             if (ka is IDisk disk)
             {
-                return (int)disk.DiskType;
+                return (int)disk.Disk.DeviceType();
             }
 
             if (ka is IVolumePartition volumePartition)
@@ -1294,7 +1294,7 @@ namespace EvidenceCenter.Helpers
 
             if (ka is IWirelessConfiguration wirelessConfiguration)
             {
-                return (int)wirelessConfiguration.ConnectionSource;
+                return (int)wirelessConfiguration.Type;
             }
 
             if (ka is INotificationArtifactBase notificationArtifact)
@@ -1343,7 +1343,7 @@ namespace EvidenceCenter.Helpers
             // mapping used for registry artifacts.
             if (ka is IItemBase registryItem)
             {
-                return RegistryIconName(registryItem.Artifact);
+                return RegistryIconNameByType((RegistryArtifactType)registryItem.ArtifactType);
             }
 
             int kaSubType = GetKaSubType(ka);
@@ -1745,7 +1745,7 @@ namespace EvidenceCenter.Helpers
 
         public static string IconName(this IDisk disk)
         {
-            return GetIconName(disk.DiskType);
+            return GetIconName(disk.Disk.DeviceType());
         }
 
         /// <summary>
@@ -1839,7 +1839,7 @@ namespace EvidenceCenter.Helpers
         /// no profile, are described by their disk; all others by their profile data type. The disk
         /// callback gets whatever the container holds, so it has to cope with a null disk itself.
         /// </summary>
-        private static string IconStringData(ConversationContainerInfo containerInfo, Func<IDisk, string> getDataSourceText, Func<ProfileDataTypeInfo, string> getProfileDataTypeText)
+        private static string IconStringData(ConversationContainerInfo containerInfo, Func<IVolume, string> getDataSourceText, Func<ProfileDataTypeInfo, string> getProfileDataTypeText)
         {
             IProfile profile = containerInfo.Profile;
 
@@ -1856,22 +1856,22 @@ namespace EvidenceCenter.Helpers
 
         public static string IconName(this IContact contact)
         {
-            return IconStringData(new ConversationContainerInfo(contact), (IDisk disk) => IconName(disk), (ProfileDataTypeInfo info) => info.IconName);
+            return IconStringData(new ConversationContainerInfo(contact), (IVolume disk) => GetIconName(disk.DeviceType()), (ProfileDataTypeInfo info) => info.IconName);
         }
 
         public static string IconToolTip(this IContact contact)
         {
-            return IconStringData(new ConversationContainerInfo(contact), (IDisk disk) => disk.DataSourceName(), (ProfileDataTypeInfo info) => info.FullTypeName);
+            return IconStringData(new ConversationContainerInfo(contact), (IVolume disk) => disk.GetDisplayName(), (ProfileDataTypeInfo info) => info.FullTypeName);
         }
 
         public static string IconName(this IConversationThread thread)
         {
-            return IconStringData(new ConversationContainerInfo(thread), (IDisk disk) => IconName(disk), (ProfileDataTypeInfo info) => info.IconName);
+            return IconStringData(new ConversationContainerInfo(thread), (IVolume disk) => GetIconName(disk.DeviceType()), (ProfileDataTypeInfo info) => info.IconName);
         }
 
         public static string IconToolTip(this IConversationThread thread)
         {
-            return IconStringData(new ConversationContainerInfo(thread), (IDisk disk) => disk.DataSourceName(), (ProfileDataTypeInfo info) => info.FullTypeName);
+            return IconStringData(new ConversationContainerInfo(thread), (IVolume disk) => disk.GetDisplayName(), (ProfileDataTypeInfo info) => info.FullTypeName);
         }
 
         /// <summary>
@@ -1935,8 +1935,8 @@ namespace EvidenceCenter.Helpers
 
         /// <summary>
         /// An encrypted disk shows its own status. An unencrypted physical disk shows the status of
-        /// its first partition, and any other unencrypted disk shows nothing. A disk with no
-        /// partitions ends with a null partition and an empty result.
+        /// its partition, and any other unencrypted disk shows nothing. A disk with no
+        /// partition ends with a null partition and an empty result.
         /// </summary>
         public static string EncryptionStatusIconName(IDisk disk)
         {
@@ -1945,17 +1945,17 @@ namespace EvidenceCenter.Helpers
                 return string.Empty;
             }
 
-            if (disk.IsEncrypted)
+            if (disk.IsEncrypted())
             {
-                return GetEncryptionStatusIco(disk.EncryptionStatus);
+                return GetEncryptionStatusIco(disk.EncryptionState);
             }
 
-            if (disk.DiskType != DeviceType.PhysicalDisk)
+            if (disk.Disk.DeviceType() != DeviceType.PhysicalDisk)
             {
                 return string.Empty;
             }
 
-            return EncryptionStatusIconName(disk.Partitions.FirstOrDefault());
+            return EncryptionStatusIconName(disk.Volume);
         }
 
         public static string EncryptionStatusIconName(IPartition partition)
@@ -1967,7 +1967,7 @@ namespace EvidenceCenter.Helpers
 
             if (partition.IsEncrypted())
             {
-                return GetEncryptionStatusIco(partition.GetEncryptionStatus());
+                return GetEncryptionStatusIco(partition.EncryptionState());
             }
 
             return string.Empty;
@@ -2002,9 +2002,9 @@ namespace EvidenceCenter.Helpers
                 return string.Empty;
             }
 
-            if (volume.IsEncrypted)
+            if (volume.IsEncrypted())
             {
-                return GetEncryptionStatusIco(volume.EncryptionStatus);
+                return GetEncryptionStatusIco(volume.EncryptionStatus());
             }
 
             return string.Empty;
@@ -2076,7 +2076,7 @@ namespace EvidenceCenter.Helpers
         {
             private readonly ConversationOrigin origin;
             private readonly IProfile profile;
-            private readonly IDisk disk;
+            private readonly IVolume disk;
 
             public ConversationOrigin Origin
             {
@@ -2088,7 +2088,7 @@ namespace EvidenceCenter.Helpers
                 get { return profile; }
             }
 
-            public IDisk Disk
+            public IVolume Disk
             {
                 get { return disk; }
             }
@@ -2097,7 +2097,7 @@ namespace EvidenceCenter.Helpers
             {
                 // A contact must implement both IConversationContainer and
                 // IProfileItemKeyAbstraction, or these casts throw InvalidCastException.
-                origin = ((IConversationContainer)contact).Origin;
+                origin = (ConversationOrigin)((IConversationContainer)contact).Origin;
                 profile = ((IProfileItemKeyAbstraction)contact).Profile;
                 disk = contact.Disk;
             }
