@@ -24,7 +24,7 @@ namespace EvidenceCenter.ViewDataProvider.Controller.DataProviders
         {
             SourceContact = contact;
 
-            _name = contact.Name;
+            _name = contact.DisplayName;
             // Null when the avatar is not an IPicture or is absent; the bytes are read once here,
             // not on each property access.
             _avatar = (contact.Avatar as IPicture)?.GetBitmapBytes();
@@ -47,10 +47,10 @@ namespace EvidenceCenter.ViewDataProvider.Controller.DataProviders
                 return GetFirstLetterInUpperCase(contact.FirstName);
             if (!string.IsNullOrEmpty(contact.LastName))
                 return GetFirstLetterInUpperCase(contact.LastName);
-            if (!string.IsNullOrEmpty(contact.ScreenName))
-                return GetFirstLetterInUpperCase(contact.ScreenName);
-            if (!string.IsNullOrEmpty(contact.Email1))
-                return GetFirstLetterInUpperCase(contact.Email1);
+            if (!string.IsNullOrEmpty(contact.Nick))
+                return GetFirstLetterInUpperCase(contact.Nick);
+            if (!string.IsNullOrEmpty(contact.Email))
+                return GetFirstLetterInUpperCase(contact.Email);
             return GetFirstLetterInUpperCase(contact.Phone1);
         }
 

@@ -5,5 +5,10 @@ namespace Fennetor.Core.Model.Interfaces
     /// </summary>
     public interface IFileEntry
     {
+        string Path { get; }
+
+        FileEntryType EntryType { get; }
+
+        string DisplayName { get; }
     }
 }

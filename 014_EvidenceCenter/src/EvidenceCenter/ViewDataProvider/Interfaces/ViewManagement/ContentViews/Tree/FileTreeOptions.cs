@@ -33,13 +33,13 @@ namespace EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement.ContentViews
         /// Captures the selection so the tree can be restored later; both arguments must be
         /// non-null.
         /// </summary>
-        public FileTreeOptions(IDisk selectedDisk, IFileEntry selectedFileSystemEntry)
+        public FileTreeOptions(IVolume selectedDisk, IFileEntry selectedFileSystemEntry)
         {
             // A disk with a parent disk is treated as second level.
-            IsSecondLevelDisk = selectedDisk.ParentDisk != null;
+            IsSecondLevelDisk = selectedDisk.GetParent() != null;
             SelectedDiskId = selectedDisk.Id;
-            SelectedDiskPath = selectedDisk.Path;
-            SelectedDiskType = selectedDisk.DiskType;
+            SelectedDiskPath = selectedDisk.DeviceName();
+            SelectedDiskType = selectedDisk.DeviceType();
             SelectedPath = selectedFileSystemEntry.Path;
             IsDiskNodeSelected = selectedFileSystemEntry.EntryType == FileEntryType.Disk;
             SelectedNodeDisplayName = selectedFileSystemEntry.DisplayName;
