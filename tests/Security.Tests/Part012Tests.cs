@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using EvidenceCenter.Base;
 using EvidenceCenter.Ui.Controller.TaskManager;
@@ -191,6 +192,45 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void ReportFilesGetUniqueNamesAndTheIndexListsThemUnderTheirGroup()
+        {
+            string folder = InitializeModels();
+            try
+            {
+                var options = new EvidenceCenter.PersistentOptions.Export.ExportOptions(
+                    new EvidenceCenter.Base.UI.Options.Reports.TargetFormatOptions(EvidenceCenter.Base.UI.Options.Reports.TargetFormatEnum.Html),
+                    new EvidenceCenter.Base.UI.Options.Reports.TimePeriodOptions(true),
+                    new EvidenceCenter.Base.UI.Options.Reports.FinishPageOptions(folder));
+                var status = new TaskStatusAccumulator();
+                List<ReportExporter.ReportItem> items;
+                string first, second;
+                using (var exporter = new ReportExporter(null, null, status, null, options, () => null, null))
+                {
+                    exporter.OpenReportWriter(null, "Files", "", "html", null, "Report info").Write("one");
+                    first = exporter.PathSegments.Last();
+                    exporter.OpenReportWriter(null, "Files", "", "html", null, "Report info").Write("two");
+                    second = exporter.PathSegments.Last();
+                    items = exporter.GetItems().ToList();
+                }
+
+                // The report goes into a "report" folder; a second file of the same name is numbered.
+                Assert.Equal(Path.Combine(folder, "report", "Files.html"), first);
+                Assert.Equal(Path.Combine(folder, "report", "Files(1).html"), second);
+                Assert.Equal("one", File.ReadAllText(first));
+                Assert.Equal("two", File.ReadAllText(second));
+                // Both files are one index item: their title, their path, the group they are listed under.
+                var rows = Assert.Single(items).Rows;
+                Assert.Equal(Tuple.Create("Files", first, "Report info"), rows[0]);
+                Assert.Equal(Tuple.Create("Files", second, "Report info"), rows[1]);
+                Assert.Equal(EvidenceCenter.Base.TaskStatus.Successful, status.Status);
+            }
+            finally
+            {
+                Release(folder);
+            }
+        }
+
+        [Fact]
         public void ArchivedFileSnapshotKeepsPathSizeAndTimes()
         {
             string folder = InitializeModels();
@@ -218,6 +258,87 @@ namespace Security.Tests
             {
                 Release(folder);
             }
+        }
+    }
+    /// <summary>
+    /// Where the export starts its report files: the sections that a report session asks at each
+    /// row whether a new file begins, and what they name it.
+    /// </summary>
+    public class ReportSectionTests
+    {
+        private sealed class Entity : IExportableEntity
+        {
+            public Entity(string header) { HeaderText = header; }
+            public string HeaderText { get; }
+            public EvidenceCenter.Forms.MainForm.ItemListColumnsBase GridViewColumns => null;
+            public IEnumerable<object> AllDetailItems => new object[0];
+            public int GetDetailItemsCount() => 0;
+            public int GetMaxItemId() => 0;
+            public IReadOnlyList<object> GetNextItems(int fromIndex, DataGridSortOrder order, int rowsOnPage, int maxId = int.MaxValue) => new object[0];
+            public IComparer<object> CreateComparer(DataGridSortOrder order) => null;
+            public string SettingsContainerName => HeaderText;
+            public string ColumnsSetDisplayName => HeaderText;
+            public object SerializationInfo { get; set; }
+            public string DisplayName => HeaderText;
+        }
+
+        private sealed class Files : IReportPartWriter
+        {
+            public readonly List<string> Opened = new List<string>();
+            public readonly List<ITable> Tables = new List<ITable>();
+
+            public void WriteExport(IReadOnlyCollection<string> columns, string folder, string name, string title, ITable table, string description = null)
+            {
+                Opened.Add(folder + "|" + name + "|" + title + "|" + (columns == null ? "" : string.Join("/", columns)));
+                Tables.Add(table);
+            }
+        }
+
+        // Feeds the rows to the section as a session does: a file is opened whenever it advances.
+        private static void Feed(ReportPart section, IEnumerable<ExportItemList> rows, Files files)
+        {
+            foreach (ExportItemList row in rows)
+            {
+                if (section.Advance(row))
+                {
+                    section.Write(row, files);
+                }
+            }
+        }
+
+        [Fact]
+        public void EachEntityGetsItsOwnFileNamedAfterItAndTheGroupTableOnce()
+        {
+            var first = new Entity("Found files");
+            var second = new Entity("Browsers");
+            var groupTable = new Entity("Triage report");
+            var rows = new List<ExportItemList>
+            {
+                new ExportItemList { Entity = first, IsLocked = true, IsVisible = true, Table = groupTable, Aliases = new[] { "disk" } },
+                new ExportItemList { Entity = first, Table = groupTable },
+                new ExportItemList { Entity = second, IsLocked = true, Table = groupTable },
+            };
+            var files = new Files();
+            Feed(new HeaderedSection(), rows, files);
+
+            Assert.Equal(new[] { "Found files||Found files|disk", "Browsers||Browsers|" }, files.Opened);
+            // The group's table goes with the first file only, where the session shows it.
+            Assert.Same(groupTable, files.Tables[0]);
+            Assert.Null(files.Tables[1]);
+        }
+
+        [Fact]
+        public void TitledSectionOpensOneFileAndAWriteThatWasNotAskedForFails()
+        {
+            var titled = new TitledSection("Target", "Report info");
+            var files = new Files();
+            Feed(titled, new[] { new ExportItemList { IsLocked = true }, new ExportItemList { IsLocked = true } }, files);
+            Assert.Equal(new[] { "Target||Report info|" }, files.Opened);
+
+            Assert.Throws<InvalidOperationException>(() => titled.Write(new ExportItemList(), files));
+            titled.Prepare();
+            titled.Write(new ExportItemList(), files);
+            Assert.Equal(2, files.Opened.Count);
         }
     }
 }

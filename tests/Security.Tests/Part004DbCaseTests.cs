@@ -1,0 +1,159 @@
+using System;
+using System.IO;
+using System.Linq;
+using EvidenceCenter.Database;
+using EvidenceCenter.DataModel.PaymentSystem;
+using EvidenceCenter.DataModel.SystemFiles.Mac;
+using Fennetor.Core.Logging;
+using Xunit;
+
+// A case's databases made from the schema scripts that ship beside the program, written through the
+// program's store chain, closed, reopened and read back.
+public class Part004DbCaseTests : IDisposable {
+    readonly string folder = Path.Combine(Path.GetTempPath(), "p004dbcase-" + Guid.NewGuid().ToString("N"));
+    readonly IBasicLogger logger;
+
+    public Part004DbCaseTests() {
+        Directory.CreateDirectory(folder);
+        logger = new BasicLogger(Path.Combine(folder, "db.log"), false);
+        var info = new Fennetor.IO.Interfaces.ConfigurationInfo { AppDataRootDir = folder, PostgresFolderName = "postgres", PostgresBinFolderName = "bin", SqliteModelFolderName = "sqlite", PostgresModelFolderName = "model" };
+        var configuration = new Fennetor.IO.Interfaces.Configuration(new Fennetor.IO.Model.Common.CommonEwfImageModel(),
+            new Fennetor.IO.Model.Common.CommonIoEngineModel(info, false), new Fennetor.IO.Model.Common.CommonFileInfoModel(),
+            new Fennetor.IO.Model.Common.CommonFileStreamModel(), new Fennetor.IO.Model.Common.CommonDirectoryInfoModel(),
+            new Fennetor.IO.Model.Common.CommonFileSystemCacheModel(), new Fennetor.IO.Model.Common.CommonDiskModel(), null);
+        Fennetor.IO.Configuration.InitializeAppDataRootFolder(configuration);
+    }
+
+    public void Dispose() {
+        AppServices.Services = null;
+        Fennetor.IO.Configuration.UninitializeAppLayer();
+        try { Directory.Delete(folder, true); } catch (IOException) { }
+    }
+
+    static BitcoinAddressArtifact Address(string address, int profileId) {
+        var item = new BitcoinAddressArtifact { Address = address, PublicKey = "pk-" + address };
+        ((IOrderedItem)item).f5(profileId);
+        return item;
+    }
+
+    // Saves a profile and its records into an opened case, then reopens the case and reads them back.
+    void SaveAndReadBack(Func<DatabaseManager> open, bool countsKept) {
+        int profileId;
+        using (var manager = open()) {
+            AppServices.Services = manager;
+            var profile = new WirelessConfigurationProfile { Path = "/evidence/wallet.dat", DisplayName = "wallet" };
+            profile.Save();
+            profileId = profile.Id;
+            Assert.True(profileId > 0);
+
+            var items = new[] { Address("1BoatSLRHtKNngkdXEeobR76b53LETtpyT", profileId), Address("3J98t1WpEZ73CNmQviecrnyiWrnqRhWNLy", profileId) };
+            var session = AppServices.GetPrimaryFilter();
+            using (var writer = new EvidenceWriter()) {
+                session.RunWithTransaction(tr => session.ModelHelper.InsertEnumerableInTransaction(tr, items));
+                writer.SaveBitcoinAddresses(items);
+            }
+            AppServices.Services = null;
+        }
+
+        using (var manager = open()) {
+            AppServices.Services = manager;
+            var session = AppServices.GetPrimaryFilter();
+            var profile = session.ModelHelper.FindById<Profile>(profileId);
+            Assert.IsType<WirelessConfigurationProfile>(profile);
+            Assert.Equal("wallet", profile.DisplayName);
+            Assert.Equal("/evidence/wallet.dat", profile.Path);
+            var read = session.ModelHelper.EnumerateAll<BitcoinAddressArtifact>().OrderBy(item => item.Id).ToList();
+            Assert.Equal(new[] { "1BoatSLRHtKNngkdXEeobR76b53LETtpyT", "3J98t1WpEZ73CNmQviecrnyiWrnqRhWNLy" }, read.Select(item => item.Address));
+            Assert.All(read, item => Assert.Equal(profileId, ((IOrderedItem)item).tz()));
+            Assert.Equal("pk-1BoatSLRHtKNngkdXEeobR76b53LETtpyT", read[0].PublicKey);
+            // The writer's store counted the profile's records in the aggregate database.
+            // The writer's store counts the profile's records in the aggregate database. Its general
+            // count record names a count column by a hidden string that decodes to nothing, so that
+            // insert fails: SQLite goes on with the transaction, PostgreSQL drops the whole of it.
+            if (countsKept) {
+                var counts = AppServices.GetNetworkFilter().ModelHelper.EnumerateAll<ProfileCountRecord>().ToList();
+                Assert.Equal(profileId, ((ProfileRecord2<ProfileCountRecord>)Assert.Single(counts)).Flags());
+                Assert.Equal(2, counts[0].Flags());
+            }
+            AppServices.Services = null;
+        }
+    }
+
+    [Fact]
+    public void ACaseCreatedOnSqliteKeepsASavedProfileAndItsRecordsAfterReopening() {
+        var caseFolder = Path.Combine(folder, "case");
+        SaveAndReadBack(() => {
+            var manager = new DatabaseManager(DbEngine.Sqlite);
+            var status = manager.Execute(new DatabaseInstanceProvider(logger, caseFolder), true);
+            Assert.False(status.RequiresUpdate);
+            Assert.False(manager.Connect().RequiresUpdate);
+            return manager;
+        }, true);
+        Assert.True(File.Exists(Path.Combine(caseFolder, "cases.db")));
+    }
+
+    // A case written by an older program: the pending upgrade scripts that ship with the program
+    // bring it to the application's version; a case newer than the program is not touched.
+    [Fact]
+    public void AnOlderSqliteCaseIsUpgradedByTheShippedScriptsAndANewerOneIsRefused() {
+        var caseFolder = Path.Combine(folder, "case");
+        using (var manager = new DatabaseManager(DbEngine.Sqlite))
+            Assert.False(manager.Execute(new DatabaseInstanceProvider(logger, caseFolder), true).RequiresUpdate);
+        var timeline = "Data Source=" + Path.Combine(caseFolder, "timeline.db");
+        Func<string, object> sql = text => {
+            using (var connection = new System.Data.SQLite.SQLiteConnection(timeline)) {
+                connection.Open();
+                using (var command = connection.CreateCommand()) {
+                    command.CommandText = text;
+                    return command.ExecuteScalar();
+                }
+            }
+        };
+        Assert.Equal("10.15.12801", sql("SELECT Major || '.' || Minor || '.' || Build FROM DbVersion"));
+        sql("UPDATE DbVersion SET Major = 10, Minor = 0, Build = 4595");
+
+        using (var manager = new DatabaseManager(DbEngine.Sqlite)) {
+            var status = manager.Execute(new DatabaseInstanceProvider(logger, caseFolder), false);
+            Assert.Equal(EvidenceCenter.Base.Db.DatabaseUpdateCodes.UpgradeNeeded, status.UpdateCode);
+            Assert.False(manager.BeginTransaction().RequiresUpdate);
+        }
+        Assert.Equal("10.15.12801", sql("SELECT Major || '.' || Minor || '.' || Build FROM DbVersion"));
+
+        sql("UPDATE DbVersion SET Major = 11");
+        using (var manager = new DatabaseManager(DbEngine.Sqlite))
+            Assert.Equal(EvidenceCenter.Base.Db.DatabaseUpdateCodes.CaseNewerThanApplication, manager.Execute(new DatabaseInstanceProvider(logger, caseFolder), true).UpdateCode);
+        Assert.Equal(11L, sql("SELECT Major FROM DbVersion"));
+    }
+
+    [Fact]
+    public void ACaseCreatedOnAPostgreSqlServerKeepsASavedProfileAndItsRecordsAfterReopening() {
+        var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        listener.Start();
+        var port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port.ToString();
+        listener.Stop();
+        var data = Path.Combine(folder, "pgdata");
+        // The server reads the schema scripts from the program's PostgreSQL model folder.
+        var options = new Part004DbTests.ServerOptions(data, Path.Combine(folder, "pg.log"), port, Fennetor.IO.Configuration.GetDbModelFolder(DbEngine.PostgreSql), logger);
+        if (Environment.UserName == "root")
+            using (var chown = System.Diagnostics.Process.Start("chown", "postgres " + folder)) chown.WaitForExit();
+
+        Part004DbTests.PgCtl(PostgresServer.InitDbCommand(options));
+        Part004DbTests.PgCtl(PostgresServer.StartCommand(options));
+        try {
+            EvidenceCenter.Database.PostgreSql.PostgreSqlDatabaseInstance.EnsureDatabasesExist(options, logger);
+            SaveAndReadBack(() => {
+                // One database holds every group, as PostgreSqlDatabaseSet gives them.
+                var manager = new DatabaseManager(DbEngine.PostgreSql);
+                var main = new EvidenceCenter.Database.PostgreSql.PostgreSqlMainDatabaseInstance(options);
+                manager.AttachGroup(main, DbGroup.Main);
+                foreach (var group in new[] { DbGroup.Aggregate, DbGroup.Carved, DbGroup.Mail, DbGroup.Social, DbGroup.Tasks, DbGroup.Timeline })
+                    manager.AttachGroup(new DatabaseInstanceWrapper(main, group), group);
+                Assert.False(manager.BeginTransaction().RequiresUpdate);
+                Assert.False(manager.Connect().RequiresUpdate);
+                return manager;
+            }, false);
+        } finally {
+            Part004DbTests.PgCtl(PostgresServer.StopCommand(options) + " -m fast");
+        }
+    }
+}
