@@ -339,7 +339,7 @@ namespace Triage.Ui.ViewModel.Pages
             }, NlogProvider.Instance.Logger);
 
             exportTargetPath = exportTargetPathLocal;
-            return status == TaskStatus.Completed;
+            return status == TaskStatus.Successful;
         }
 
         private static IReadOnlyCollection<IProfile> ValidateItemForNull(IEnumerable<IProfile> selectedProfiles)

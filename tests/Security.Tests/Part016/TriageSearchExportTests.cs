@@ -1,0 +1,320 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Fennetor.Core.Logging;
+using EvidenceCenter.Base;
+using EvidenceCenter.Base.Analyzers;
+using Triage.Base.Ui.Helpers;
+using Triage.Base.Ui.Model.Export;
+using Triage.Base.Ui.Results;
+using Xunit;
+
+namespace Security.Tests.Part016
+{
+    /// <summary>
+    /// The triage wizard's engine as its pages use it. The pages themselves are Stylet screens,
+    /// which keep their WPF view in a field, so Mono cannot load them: these tests go through the
+    /// classes the pages call (012's ContextFactory/ExecutionContextImpl searcher and LoggerProvider
+    /// searchers manager, 013's result and export-tree nodes, 012's TriageExporter and
+    /// ReportExporter), in the order the pages call them.
+    /// </summary>
+    public class TriageSearchExportTests : IDisposable
+    {
+        private readonly string _root;
+        private readonly EvidenceCenter.Base.IFeaturesManager _savedLicence = AppServices.FeaturesManager;
+        private readonly ITaskLogger _savedStore = AppServices.PrimaryStore;
+        private readonly TaskLogger _logger;
+
+        public TriageSearchExportTests()
+        {
+            _root = Path.Combine(Path.GetTempPath(), "p016-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(_root);
+            var info = new Fennetor.IO.Interfaces.ConfigurationInfo { AppDataRootDir = _root, PostgresFolderName = "postgres", PostgresBinFolderName = "bin", SqliteModelFolderName = "sqlite", PostgresModelFolderName = "model" };
+            var configuration = new Fennetor.IO.Interfaces.Configuration(new Fennetor.IO.Model.Common.CommonEwfImageModel(),
+                new Fennetor.IO.Model.Common.CommonIoEngineModel(info, false), new Fennetor.IO.Model.Common.CommonFileInfoModel(),
+                new Fennetor.IO.Model.Common.CommonFileStreamModel(), new PosixDirectoryInfoModel(),
+                new Fennetor.IO.Model.Common.CommonFileSystemCacheModel(), new Fennetor.IO.Model.Common.CommonDiskModel(), null);
+            Fennetor.IO.Configuration.InitializeAppDataRootFolder(configuration);
+            _logger = new TaskLogger(Path.Combine(_root, "app.log"), "test");
+            AppServices.PrimaryStore = _logger;
+            AppServices.FeaturesManager = new ModuleLicence("InstantMessenger", "General", "Browser");
+        }
+
+        public void Dispose()
+        {
+            AppServices.FeaturesManager = _savedLicence;
+            AppServices.PrimaryStore = _savedStore;
+            Fennetor.IO.Configuration.UninitializeAppLayer();
+            Directory.Delete(_root, true);
+        }
+
+        /// <summary>A test licence holding the listed modules.</summary>
+        private sealed class ModuleLicence : EvidenceCenter.Base.IFeaturesManager
+        {
+            private readonly string[] modules;
+            public ModuleLicence(params string[] modules) { this.modules = modules; }
+            public bool HasModule(string moduleName) => modules.Contains(moduleName);
+            public bool HasFeature(string featureName) => false;
+            public DateTime GetFeatureDateTimeValue(string featureName) => default(DateTime);
+            public string GetFeatureStrValue(string featureName) => null;
+            public int GetFeatureIntValue(string featureName) => 0;
+            public IList<string> GetFeatureListValue(string featureName) => new string[0];
+            public bool IsTeamEdition => false;
+            public bool IsLicenseExpired => false;
+            public string FeatureFilePath => null;
+            public string FeatureFileText => null;
+            public string RegistrationKey => null;
+            public string CustomerName => null;
+            public Fennetor.Core.License.LicenseType LicenseType => default(Fennetor.Core.License.LicenseType);
+            public IReadOnlyList<string> EnabledModules => modules;
+            public IReadOnlyList<string> DisabledModules => new string[0];
+        }
+
+        [Fact]
+        public void Flow_ProgramModuleBindsEveryPageFactory_AndOnlyAnAdministratorGetsTheRamPages()
+        {
+            // The factories module the program's bootstrapper adds: the pages make their next
+            // pages through these factories.
+            var builder = new StyletIoC.StyletIoCBuilder();
+            builder.AddModule(new Triage.Ui.Controller.DiModules.AbstractFactoriesModule());
+            StyletIoC.IContainer container = builder.BuildContainer();
+            foreach (Type factory in new[]
+            {
+                typeof(Triage.Ui.Controller.IHomeViewModelFactory), typeof(Triage.Ui.Controller.IRamOrNotRamViewModelFactory),
+                typeof(Triage.Ui.Controller.IRamOptionsViewModelFactory), typeof(Triage.Ui.Controller.ISelectSourceViewModelFactory),
+                typeof(Triage.Ui.Controller.IDriveSelectionViewModelFactory), typeof(Triage.Ui.Controller.IProfileSearchOptionsViewModelFactory),
+                typeof(Triage.Ui.Controller.IHashsetDbSelectionViewModelFactory), typeof(Triage.Ui.Controller.IReviewTriageOptionsViewModelFactory),
+                typeof(Triage.Ui.Controller.ITriageProgressDisplayViewModelFactory), typeof(Triage.Ui.Controller.IItemsToExportViewModelFactory),
+                typeof(Triage.Ui.Controller.IExportOptionsViewModelFactory), typeof(Triage.Ui.Controller.IProgressDisplayViewModelFactory),
+                typeof(EvidenceCenter.ViewDataProvider.Interfaces.IDetailedErrorViewModelFactory),
+                typeof(EvidenceCenter.ViewDataProvider.Interfaces.IProgressDisplayDialogHostViewModelFactory),
+            })
+            {
+                Assert.IsAssignableFrom(factory, container.Get(factory));
+            }
+
+            // Home leads to the RAM question only for an administrator, else to the source
+            // choice; every page's step panel shares the one check made when the module loaded.
+            var panels = container.Get<Triage.Ui.Controller.INavigationPanelViewModelFactory>();
+            Assert.Same(panels, container.Get<Triage.Ui.Controller.INavigationPanelViewModelFactory>());
+            Assert.Equal(EvidenceCenter.Launcher.Helpers.ProcessStartHelper.IsAdministrator(), panels.IsAdministrator);
+
+            // The progress page's RAM capture is made through its factory, each time a new capturer.
+            var capturers = container.Get<IRamCapturerFactory>();
+            Assert.IsType<RamCapturer>(capturers.Create());
+            Assert.NotSame(capturers.Create(), capturers.Create());
+        }
+
+        // A case folder with two things the messenger analyzers know: a database file and an app folder.
+        private string MakeCaseFolder()
+        {
+            string folder = Path.Combine(_root, "case");
+            Directory.CreateDirectory(Path.Combine(folder, "com.opengarden.firechat"));
+            File.WriteAllBytes(Path.Combine(folder, "com.opengarden.firechat", "messages.bin"), new byte[] { 7, 7, 7, 7, 7 });
+            File.WriteAllBytes(Path.Combine(folder, "grindr.db"), new byte[] { 1, 2, 3 });
+            return folder;
+        }
+
+        // What the progress page does: a searcher from the factory, its handlers, a run under the
+        // cancellation source, and the result stored on the wizard's options.
+        private TriageOptionsResult Search(string folder, List<IProfileSearchResult> batches)
+        {
+            var options = new TriageOptionsResult { SourcesPaths = new[] { folder } };
+            ITriageProfileSearcherFactory factory = new ContextFactory(new ConfigurationProvider(_logger));
+            ITriageProfileSearcher searcher = factory.CreateProfileSearcher(_logger);
+            searcher.AddNewProfileFoundHandler((sender, e) => { lock (batches) batches.AddRange(e.GetProfileSearchResults()); });
+            searcher.AddSearchCompletedHandler((sender, e) => options.ProfileSearchResult = e.GetProfileSearchResults());
+            ICancellationTokenSource cts = new CallbackCancellationTokenSource();
+            cts.Run(async cancelable => searcher.StartProfileSearch(options.GetConfigurationForProfileSearcher(false), cancelable), _logger).Wait();
+            Assert.False(searcher.IsWorking());
+            return options;
+        }
+
+        [Fact]
+        public void Search_FoundProfilesFillTheExportTree_AndAnEmptyFolderFindsNone()
+        {
+            string folder = MakeCaseFolder();
+            var batches = new List<IProfileSearchResult>();
+            TriageOptionsResult options = Search(folder, batches);
+
+            // The progress page goes on to the items-to-export page when the search found anything.
+            ProfileSearchResult result = options.ProfileSearchResult;
+            Assert.False(result.IsCanceled());
+            Assert.True(result.GetProfileSearchResults().Any());
+            Assert.True(result.GetStarted() <= result.GetCompleted());
+            // What was reported batch by batch while searching is what the result holds.
+            Assert.Equal(batches.Count, result.GetSnapshot().Count);
+            List<IProfile> profiles = result.GetSnapshot().Select(entry => entry.Profile).Cast<IProfile>().ToList();
+            IProfile grindr = profiles.First(p => p.Path.EndsWith("grindr.db"));
+            IProfile firechat = profiles.First(p => p.Path.EndsWith("com.opengarden.firechat"));
+
+            // The items-to-export page's tree: sizes from the exporter, names from the searchers manager.
+            IExportSource exporter = new TriageExporter();
+            IProfileSearchersManager searchers = ((IProfileSearchersManagerFactory)new LoggerProvider(_logger)).Create();
+            Assert.Equal(3, exporter.GetPathSize(grindr.Path));
+            Assert.Equal(5, exporter.GetPathSize(firechat.Path));
+            Assert.Equal(0, exporter.GetPathSize(Path.Combine(folder, "missing")));
+            // The searchers manager names the analyzer of a data type id; an unknown id has none.
+            int knownId = AnalyzerFilter.GetFilteredAnalyzers(true).First().Code;
+            Assert.False(string.IsNullOrEmpty(searchers.GetSearcherByDataTypeInfoId(knownId).DisplayName));
+            Assert.Null(searchers.GetSearcherByDataTypeInfoId(-12345));
+
+            // As the page fills it: a node per kind of history, in it a node per analyzer the
+            // searchers manager knows, else the profiles themselves.
+            Guid treeId = Guid.NewGuid();
+            var root = new ProfileTreeNodeParentWithSize("All", treeId);
+            var leaves = new List<ProfileTreeNodeChildWithSize>();
+            foreach (IGrouping<HistoryType, IProfile> byHistory in profiles.GroupByHistoryType())
+            {
+                var historyNode = new ProfileTreeNodeParentWithSize(byHistory.Key.ToString(), treeId);
+                foreach (IGrouping<int, IProfile> byType in byHistory.GroupBy(profile => profile.DataTypeInfoId))
+                {
+                    var children = byType.Select(profile => new ProfileTreeNodeChildWithSize(profile.Path, treeId, profile, exporter.GetPathSize(profile.Path))).ToList();
+                    leaves.AddRange(children);
+                    ProfileSearcherInfo searcher = searchers.GetSearcherByDataTypeInfoId(byType.Key);
+                    if (searcher == null)
+                    {
+                        historyNode.AddNodes(children);
+                        continue;
+                    }
+                    var typeNode = new ProfileTreeNodeParentWithSize(searcher.DisplayName, treeId);
+                    typeNode.AddNodes(children);
+                    historyNode.AddNodes(new[] { typeNode });
+                }
+                root.AddNodes(new[] { historyNode });
+            }
+            Assert.Equal(profiles.Count, leaves.Count);
+            // The root's size is the sum of what each found profile takes on disk (a folder: its files).
+            long expectedSize = profiles.Sum(p => File.Exists(p.Path) ? new FileInfo(p.Path).Length : new DirectoryInfo(p.Path).GetFiles("*", SearchOption.AllDirectories).Sum(f => f.Length));
+            Assert.Equal(expectedSize, root.SizeInBytes);
+            // Everything starts checked; unchecking the firechat profiles leaves the rest for export.
+            Assert.Equal(profiles.OrderBy(p => p.Path), EvidenceCenter.Ui.WPF.ViewModel.UserControls.Export.ProfileTreeNode.CheckedProfiles(new[] { root }).Cast<IProfile>().OrderBy(p => p.Path));
+            leaves.Where(leaf => leaf.LocalizedName.EndsWith("com.opengarden.firechat")).ToList().ForEach(leaf => leaf.IsChecked = false);
+            List<IProfile> selected = EvidenceCenter.Ui.WPF.ViewModel.UserControls.Export.ProfileTreeNode.CheckedProfiles(new[] { root }).Cast<IProfile>().ToList();
+            Assert.Contains(grindr, selected);
+            Assert.DoesNotContain(firechat, selected);
+
+            // An empty folder: nothing found, so the export progress page follows with no profiles.
+            string empty = Path.Combine(_root, "empty");
+            Directory.CreateDirectory(empty);
+            TriageOptionsResult none = Search(empty, new List<IProfileSearchResult>());
+            Assert.False(none.ProfileSearchResult.GetProfileSearchResults().Any());
+            Assert.False(none.ProfileSearchResult.IsCanceled());
+        }
+
+        [Fact]
+        public void Export_CheckedProfilesGoIntoATarWithTheirHashesAndAManifest()
+        {
+            TriageOptionsResult options = Search(MakeCaseFolder(), new List<IProfileSearchResult>());
+            List<IProfile> found = options.ProfileSearchResult.GetSnapshot().Select(entry => entry.Profile).Cast<IProfile>().ToList();
+            // What the export page hands the exporter: the checked profiles, each path once here.
+            List<IProfile> selected = found.GroupBy(p => p.Path).Select(g => g.First()).Where(p => !p.Path.EndsWith("messages.bin")).ToList();
+            string target = Path.Combine(_root, "out", "PC_24-05-17");
+
+            IExportSource exporter = new TriageExporter();
+            var progress = new List<int>();
+            exporter.SubscribeProgress((operation, percent) => progress.Add(percent));
+            DateTime before = DateTime.Now;
+            exporter.RunExport(target, selected, options.ProfileSearchResult.ParsedRam, options.ProfileSearchResult.ErrorsDuringParsing,
+                new CancelController(new CancellationTokenSource()), _logger);
+
+            // After the archive and its manifest the exporter writes the report (WelrafenFileExportProvider
+            // -> ExportUtilities -> FileExportList), whose texts come from WPF resources: under Mono
+            // that step fails, so the returned status is not checked here.
+            // The archive is named after the hour and minute the export started: T_<H-m>.tar.
+            string tar = Assert.Single(Directory.GetFiles(target, "T_*.tar"));
+            Assert.Matches(@"^T_\d{1,2}-\d{1,2}\.tar$", Path.GetFileName(tar));
+            Assert.Contains(Path.GetFileName(tar), new[] { "T_" + before.ToString("H-m") + ".tar", "T_" + DateTime.Now.ToString("H-m") + ".tar" });
+            Assert.Equal(new[] { 0, 50 }, progress);
+
+            // Read back: the database file and the app folder's file, with their bytes.
+            var entries = new Dictionary<string, byte[]>();
+            using (var input = new ICSharpCode.SharpZipLib.Tar.TarInputStream(File.OpenRead(tar), System.Text.Encoding.UTF8))
+            {
+                ICSharpCode.SharpZipLib.Tar.TarEntry entry;
+                while ((entry = input.GetNextEntry()) != null)
+                {
+                    if (entry.IsDirectory)
+                        continue;
+                    var bytes = new MemoryStream();
+                    input.CopyEntryContents(bytes);
+                    entries[entry.Name.Replace('\\', '/')] = bytes.ToArray();
+                }
+            }
+            Assert.Equal(new byte[] { 1, 2, 3 }, entries.Single(e => e.Key.EndsWith("grindr.db")).Value);
+            Assert.Equal(new byte[] { 7, 7, 7, 7, 7 }, entries.Single(e => e.Key.EndsWith("com.opengarden.firechat/messages.bin")).Value);
+
+            // The manifest beside it keeps the archive's path and its hashes over the written bytes.
+            string manifest = Assert.Single(Directory.GetFiles(target, "T_*.belkaml"));
+            string text = File.ReadAllText(manifest);
+            byte[] archive = File.ReadAllBytes(tar);
+            using (var md5 = System.Security.Cryptography.MD5.Create())
+            using (var sha1 = System.Security.Cryptography.SHA1.Create())
+            using (var sha256 = System.Security.Cryptography.SHA256.Create())
+            {
+                Assert.Contains(Hex(md5.ComputeHash(archive)), text, StringComparison.OrdinalIgnoreCase);
+                Assert.Contains(Hex(sha1.ComputeHash(archive)), text, StringComparison.OrdinalIgnoreCase);
+                Assert.Contains(Hex(sha256.ComputeHash(archive)), text, StringComparison.OrdinalIgnoreCase);
+                // Each archived file is listed with its own hashes.
+                Assert.Contains(Hex(sha256.ComputeHash(new byte[] { 1, 2, 3 })), text, StringComparison.OrdinalIgnoreCase);
+                Assert.Contains(Hex(md5.ComputeHash(new byte[] { 7, 7, 7, 7, 7 })), text, StringComparison.OrdinalIgnoreCase);
+            }
+        }
+
+        [Fact]
+        public void ZipExport_ReportGoesIntoTheZipBesideTheFolder_AndAPasswordEncryptsIt()
+        {
+            string target = Path.Combine(_root, "zipped");
+            Directory.CreateDirectory(target);
+            var options = new EvidenceCenter.PersistentOptions.Export.ExportOptions(
+                new EvidenceCenter.Base.UI.Options.Reports.TargetFormatOptions(EvidenceCenter.Base.UI.Options.Reports.TargetFormatEnum.Html),
+                new EvidenceCenter.Base.UI.Options.Reports.TimePeriodOptions(true),
+                new EvidenceCenter.Base.UI.Options.Reports.FinishPageOptions(target) { ZipResult = true });
+            var status = new TaskStatusAccumulator();
+            using (var exporter = new ReportExporter(null, null, status, _logger, options, () => null, null))
+            {
+                exporter.OpenReportWriter(null, "Files", "", "html", null, "Report info").Write("<html>files</html>");
+                exporter.RunReport();
+            }
+
+            // The zip is made beside the report folder, which becomes the root inside it.
+            string zip = Path.Combine(target, "report_file.zip");
+            Assert.False(Directory.Exists(Path.Combine(target, "report")));
+            using (var archive = new ICSharpCode.SharpZipLib.Zip.ZipFile(zip))
+            {
+                ICSharpCode.SharpZipLib.Zip.ZipEntry report = archive.GetEntry("Files.html");
+                Assert.False(report.IsCrypted);
+                using (var reader = new StreamReader(archive.GetInputStream(report)))
+                    Assert.Equal("<html>files</html>", reader.ReadToEnd());
+            }
+            Assert.Equal(EvidenceCenter.Base.TaskStatus.Successful, status.Status);
+
+            // The zip writer with a password: entries are encrypted and read back only with it.
+            string root = Path.Combine(_root, "secret-root");
+            string secretZip = Path.Combine(_root, "secret.zip");
+            File.WriteAllBytes(Path.Combine(_root, "evidence.bin"), new byte[] { 4, 2 });
+            using (var writer = new ZipArchiveWriter(secretZip, root, "s3cret"))
+            {
+                writer.WriteStream(new MemoryStream(System.Text.Encoding.UTF8.GetBytes("report")), Path.Combine(root, "report", "index.html"), DateTime.Now);
+                using (Fennetor.IO.FileInfo file = Fennetor.IO.Model.FileInfoModel.Create(Path.Combine(_root, "evidence.bin")))
+                    writer.WriteFile(Path.Combine(root, "Files"), "evidence.bin", file);
+            }
+            using (var archive = new ICSharpCode.SharpZipLib.Zip.ZipFile(secretZip))
+            {
+                ICSharpCode.SharpZipLib.Zip.ZipEntry index = archive.GetEntry("report/index.html");
+                Assert.True(index.IsCrypted);
+                Assert.ThrowsAny<Exception>(() => archive.GetInputStream(index).ReadByte());
+                archive.Password = "s3cret";
+                using (var reader = new StreamReader(archive.GetInputStream(index)))
+                    Assert.Equal("report", reader.ReadToEnd());
+                var copied = new MemoryStream();
+                archive.GetInputStream(archive.GetEntry("Files/evidence.bin")).CopyTo(copied);
+                Assert.Equal(new byte[] { 4, 2 }, copied.ToArray());
+            }
+        }
+
+        private static string Hex(byte[] bytes) => string.Concat(bytes.Select(b => b.ToString("x2")));
+    }
+}
