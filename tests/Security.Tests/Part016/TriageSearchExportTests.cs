@@ -205,6 +205,31 @@ namespace Security.Tests.Part016
         }
 
         [Fact]
+        public void Search_StoppedByTheUser_EndsCancelledKeepingWhatWasFound()
+        {
+            string folder = MakeCaseFolder();
+            for (int i = 0; i < 20; i++)
+                Directory.CreateDirectory(Path.Combine(folder, "more" + i, "com.opengarden.firechat"));
+            // The progress page's Stop: the user confirms and the page cancels its token source
+            // while the search runs (here as soon as something is found).
+            var options = new TriageOptionsResult { SourcesPaths = new[] { folder } };
+            ITriageProfileSearcher searcher = new ContextFactory(new ConfigurationProvider(_logger)).CreateProfileSearcher(_logger);
+            ICancellationTokenSource cts = new CallbackCancellationTokenSource();
+            bool stopped = false;
+            searcher.AddNewProfileFoundHandler((sender, e) => { if (!stopped) stopped = cts.Cancel(); });
+            searcher.AddSearchCompletedHandler((sender, e) => options.ProfileSearchResult = e.GetProfileSearchResults());
+            cts.Run(async cancelable => searcher.StartProfileSearch(options.GetConfigurationForProfileSearcher(false), cancelable), _logger).Wait();
+
+            Assert.True(stopped);
+            // A stopped search shows no completion message; what it found is kept for the export.
+            Assert.True(options.ProfileSearchResult.IsCanceled());
+            Assert.NotEmpty(options.ProfileSearchResult.GetSnapshot());
+            Assert.True(options.ProfileSearchResult.GetSnapshot().Count < 20);
+            // Nothing runs any more, so a later Stop has nothing to cancel.
+            Assert.False(cts.Cancel());
+        }
+
+        [Fact]
         public void Export_CheckedProfilesGoIntoATarWithTheirHashesAndAManifest()
         {
             TriageOptionsResult options = Search(MakeCaseFolder(), new List<IProfileSearchResult>());
@@ -261,6 +286,27 @@ namespace Security.Tests.Part016
                 Assert.Contains(Hex(sha256.ComputeHash(new byte[] { 1, 2, 3 })), text, StringComparison.OrdinalIgnoreCase);
                 Assert.Contains(Hex(md5.ComputeHash(new byte[] { 7, 7, 7, 7, 7 })), text, StringComparison.OrdinalIgnoreCase);
             }
+        }
+
+        [Fact]
+        public void Export_StoppedByTheUser_IsAbortedWithNoManifest()
+        {
+            string folder = MakeCaseFolder();
+            IProfile profile = Search(folder, new List<IProfileSearchResult>()).ProfileSearchResult.GetSnapshot()
+                .Select(entry => entry.Profile).Cast<IProfile>().First(p => p.Path.EndsWith("grindr.db"));
+            string target = Path.Combine(_root, "stopped");
+            // The export page's Stop (or the low-disk-space prompt answered Yes) cancels the run.
+            var cancelled = new CancellationTokenSource();
+            cancelled.Cancel();
+
+            EvidenceCenter.Base.TaskStatus status = new TriageExporter().RunExport(target, new[] { profile }, DateTime.Now, DateTime.Now,
+                new CancelController(cancelled), _logger);
+
+            Assert.Equal(EvidenceCenter.Base.TaskStatus.Aborted, status);
+            Assert.Single(Directory.GetFiles(target, "T_*.tar"));
+            Assert.Empty(Directory.GetFiles(target, "T_*.belkaml"));
+            _logger.Flush();
+            Assert.Contains("Export was cancelled by user", File.ReadAllText(Path.Combine(_root, "app.log")));
         }
 
         [Fact]
