@@ -473,7 +473,7 @@ public class Profile : DiskBackedEntity<Profile>, IEquatable<IProfile>, IProfile
     }
 
     protected Profile(IProfileSearchStrategy profileType, string path, string displayName)
-        : this(0, path, displayName) {
+        : this(profileType?.Progress ?? 0, path, displayName) {
         // The strategy that found the profile is kept as its analyzer options.
         fileSystemInspectorOptions = profileType;
     }

@@ -161,8 +161,8 @@ namespace Security.Tests.Part016
             Assert.False(string.IsNullOrEmpty(searchers.GetSearcherByDataTypeInfoId(knownId).DisplayName));
             Assert.Null(searchers.GetSearcherByDataTypeInfoId(-12345));
 
-            // As the page fills it: a node per kind of history, in it a node per analyzer the
-            // searchers manager knows, else the profiles themselves.
+            // As the page fills it: a node per kind of history, in it a node per analyzer (each
+            // found profile carries the code of the analyzer that found it), then the profiles.
             Guid treeId = Guid.NewGuid();
             var root = new ProfileTreeNodeParentWithSize("All", treeId);
             var leaves = new List<ProfileTreeNodeChildWithSize>();
@@ -171,20 +171,17 @@ namespace Security.Tests.Part016
                 var historyNode = new ProfileTreeNodeParentWithSize(byHistory.Key.ToString(), treeId);
                 foreach (IGrouping<int, IProfile> byType in byHistory.GroupBy(profile => profile.DataTypeInfoId))
                 {
+                    ProfileSearcherInfo searcher = searchers.GetSearcherByDataTypeInfoId(byType.Key);
+                    Assert.False(string.IsNullOrEmpty(searcher.DisplayName));
                     var children = byType.Select(profile => new ProfileTreeNodeChildWithSize(profile.Path, treeId, profile, exporter.GetPathSize(profile.Path))).ToList();
                     leaves.AddRange(children);
-                    ProfileSearcherInfo searcher = searchers.GetSearcherByDataTypeInfoId(byType.Key);
-                    if (searcher == null)
-                    {
-                        historyNode.AddNodes(children);
-                        continue;
-                    }
                     var typeNode = new ProfileTreeNodeParentWithSize(searcher.DisplayName, treeId);
                     typeNode.AddNodes(children);
                     historyNode.AddNodes(new[] { typeNode });
                 }
                 root.AddNodes(new[] { historyNode });
             }
+            Assert.Contains(profiles, p => p.DataTypeInfoId != firechat.DataTypeInfoId);
             Assert.Equal(profiles.Count, leaves.Count);
             // The root's size is the sum of what each found profile takes on disk (a folder: its files).
             long expectedSize = profiles.Sum(p => File.Exists(p.Path) ? new FileInfo(p.Path).Length : new DirectoryInfo(p.Path).GetFiles("*", SearchOption.AllDirectories).Sum(f => f.Length));
