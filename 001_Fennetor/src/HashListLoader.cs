@@ -104,7 +104,7 @@ internal abstract class HashListLoader : IChainedResource, IDisposable
 
     private void Load(IHashSetDescriptor target)
     {
-        var basePath = target.Path;
+        var basePath = target.WelrafenHashSetDbFullPath;
         var prefixLength = target.PrefixLength;
         var filesPerFolder = target.FilesInFolder;
 

@@ -28,7 +28,7 @@ internal static class KnownHashChecker
         int index = ArtifactPathHelper.ParseLeadingHex(hash, hashSet.PrefixLength);
         int folderIndex = index / hashSet.FilesInFolder + tablesCount / hashSet.FilesInFolder;
         int fileIndex = index % hashSet.FilesInFolder;
-        string filePath = ArtifactPathHelper.BuildHashFilePath(ArtifactPathHelper.BuildFolderPath(hashSet.Path, folderIndex), algorithm, fileIndex);
+        string filePath = ArtifactPathHelper.BuildHashFilePath(ArtifactPathHelper.BuildFolderPath(hashSet.WelrafenHashSetDbFullPath, folderIndex), algorithm, fileIndex);
         if (!File.Exists(filePath))
             return false;
         return File.ReadLines(filePath).Any(line => string.Equals(line.Trim(), hash, StringComparison.OrdinalIgnoreCase));

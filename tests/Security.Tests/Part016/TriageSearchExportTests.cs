@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using Fennetor.Core.Logging;
+using Fennetor.IO.Hash;
 using EvidenceCenter.Base;
 using EvidenceCenter.Base.Analyzers;
 using Triage.Base.Ui.Helpers;
@@ -199,6 +200,52 @@ namespace Security.Tests.Part016
             TriageOptionsResult none = Search(empty, new List<IProfileSearchResult>());
             Assert.False(none.ProfileSearchResult.GetProfileSearchResults().Any());
             Assert.False(none.ProfileSearchResult.IsCanceled());
+        }
+
+        [Fact]
+        public void HashSets_SavedOnTheOptionsPage_AreWhatTheSearchMatchesAgainst_AndDeletedWithTheirData()
+        {
+            byte[] known = System.Text.Encoding.ASCII.GetBytes("a known tool's bytes");
+            string list = Path.Combine(_root, "known-tools.txt");
+            string md5, otherMd5;
+            using (var hasher = System.Security.Cryptography.MD5.Create())
+            {
+                md5 = Hex(hasher.ComputeHash(known));
+                otherMd5 = Hex(hasher.ComputeHash(new byte[] { 1, 2, 3 }));
+            }
+            File.WriteAllText(list, md5 + Environment.NewLine);
+
+            // The options page: the dialog's database is added as a new row, and moving on stores
+            // the page's databases and builds the new one's data from its hash list.
+            var allDbs = EvidenceCenter.Ui.WPF.Model.Hash.HashsetDatabasesViewModelHelper.LoadAllDescriptors().ToList();
+            Assert.Empty(allDbs);
+            var rows = new System.Collections.ObjectModel.ObservableCollection<EvidenceCenter.Ui.WPF.Model.Hash.HashSetModel>();
+            EvidenceCenter.Ui.WPF.Model.Hash.HashsetDatabasesViewModelHelper.OnNewHashsetDbAdded(
+                new EvidenceCenter.ViewDataProvider.Results.HashSetResult(list, "known tools", "", true, HashSetDescriptorType.Alert), allDbs, rows);
+            var newDbs = allDbs.Where(db => db.Id <= 0).ToList();
+            EvidenceCenter.Ui.WPF.Model.Hash.HashsetDatabasesViewModelHelper.SaveDbModel(allDbs);
+            EvidenceCenter.Ui.WPF.Model.Hash.HashsetDatabasesViewModelHelper.ProcessNewDescriptors(newDbs);
+            long id = allDbs.Single().Id;
+            Assert.True(id > 0);
+
+            // The search takes the stored sets whose ids the page selected and looks each file's
+            // hashes up in their data.
+            IHashSetDescriptor stored = Assert.Single(EvidenceCenter.DataModel.Hash.HashSetDescriptor.GetAllDescriptors(), d => d.Id == id);
+            Assert.True(stored.IsSelected);
+            Assert.True(KnownHashChecker.IsKnownHash(stored, new FileHashInfo { Md5 = md5.ToUpperInvariant() }, Fennetor.Core.Analyzers.HashAlgorithmType.All));
+            Assert.False(KnownHashChecker.IsKnownHash(stored, new FileHashInfo { Md5 = otherMd5 }, Fennetor.Core.Analyzers.HashAlgorithmType.All));
+            string data = stored.WelrafenHashSetDbFullPath;
+            Assert.True(Directory.Exists(data));
+
+            // Deleting the checked row removes the stored set and clears its data.
+            rows.Single().Checked = true;
+            var toDelete = new List<DbRepackLib.HashsetDescriptor>();
+            EvidenceCenter.Ui.WPF.Model.Hash.HashsetDatabasesViewModelHelper.OnDeleteHashsetDatabase(rows, allDbs, toDelete);
+            Assert.Empty(rows);
+            Assert.Empty(allDbs);
+            EvidenceCenter.Ui.WPF.Model.Hash.HashsetDatabasesViewModelHelper.DeleteHashSets(toDelete);
+            Assert.Empty(EvidenceCenter.Ui.WPF.Model.Hash.HashsetDatabasesViewModelHelper.LoadAllDescriptors());
+            Assert.False(Directory.Exists(data));
         }
 
         [Fact]

@@ -87,7 +87,9 @@ namespace EvidenceCenter.Ui.WPF.Model.Hash
                 if (storedSet == null)
                 {
                     HashSetDescriptorType type = db.IsAlert ? HashSetDescriptorType.Alert : HashSetDescriptorType.Trusted;
-                    storedSet = manager.CreateHashSet(db.Path, db.Label, type, false);
+                    // The page's databases are hash list files (the dialog picks a file), so the
+                    // data layout follows the file's size rather than a folder's file count.
+                    storedSet = manager.CreateHashSet(db.Path, db.Label, type, true);
                     stored.Add(storedSet);
                     added.Add(new KeyValuePair<HashsetDescriptor, IHashSetDescriptor>(db, storedSet));
                 }
