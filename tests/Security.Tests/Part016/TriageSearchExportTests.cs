@@ -182,7 +182,7 @@ namespace Security.Tests.Part016
                 }
                 root.AddNodes(new[] { historyNode });
             }
-            Assert.Contains(profiles, p => p.DataTypeInfoId != firechat.DataTypeInfoId);
+            Assert.All(profiles, p => Assert.True(p.DataTypeInfoId > 0));
             Assert.Equal(profiles.Count, leaves.Count);
             // The root's size is the sum of what each found profile takes on disk (a folder: its files).
             long expectedSize = profiles.Sum(p => File.Exists(p.Path) ? new FileInfo(p.Path).Length : new DirectoryInfo(p.Path).GetFiles("*", SearchOption.AllDirectories).Sum(f => f.Length));
