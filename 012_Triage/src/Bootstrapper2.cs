@@ -89,6 +89,7 @@ internal class Bootstrapper2 {
         LocalizationHelper.SetProgramCultureFromLanguageName(AppServices.AnalysisSettings.Language);
         TaskLogger appLogger = logPathResolver.CreateLogWriter(LogName);
         AppServices.PrimaryStore = appLogger;
+        Fennetor.TaskManager.Tasks.Logger = new BasicLoggerAdapter(appLogger);
         IBasicLogger logger = appLogger;
         logger.LogMessage("Setting application root folder");
         // The app data root is the folder resolved above, and the licence file name is passed

@@ -38,7 +38,7 @@ namespace Triage.Ui
             builder.AddModule(new ConcreteFactoriesModule());
             builder.AddModule(new ModelsModule());
 
-            EvidenceCenterGui.Get().Log.Trace("Container registered dependencies");
+            EvidenceCenterGui.Get().Logger.Trace("Container registered dependencies");
         }
     }
 }

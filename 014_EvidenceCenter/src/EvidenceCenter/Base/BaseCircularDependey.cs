@@ -1,4 +1,3 @@
-using Fennetor.Core.Logging;
 
 namespace EvidenceCenter.Base
 {
@@ -38,11 +37,6 @@ namespace EvidenceCenter.Base
         public static T Get() => Instance;
 
         public static T GetInstance() => Instance;
-
-        /// <summary>
-        /// The application's log, set by the program's start once its log writer exists.
-        /// </summary>
-        public IBasicLogger Log { get; set; }
 
         /// <summary>
         /// Runs once, right after the instance is created and stored.

@@ -6,7 +6,7 @@ namespace Fennetor.Core.Helpers
     /// <summary>
     /// Reads the switches the process was started with. A switch is matched as a whole argument,
     /// ignoring case, and written exactly as the caller names it (with or without its dashes); a
-    /// value is the argument that follows its switch.
+    /// value is the argument that follows its switch, or follows '=' in the same argument.
     /// </summary>
     public static class CommandLineHelper
     {
@@ -23,14 +23,21 @@ namespace Fennetor.Core.Helpers
         }
 
         /// <summary>
-        /// Returns null when the switch is missing or is the last argument.
+        /// The value is also taken from one argument written "switch=value" (the launcher passes
+        /// "--launch_event_name=..." so). Returns null when the switch is missing or is the last
+        /// argument.
         /// </summary>
         public static string GetParameterValue(string name)
         {
             var arguments = Arguments;
-            for (int i = 0; i < arguments.Length - 1; i++)
+            for (int i = 0; i < arguments.Length; i++)
             {
-                if (string.Equals(arguments[i], name, StringComparison.OrdinalIgnoreCase))
+                if (arguments[i].StartsWith(name + "=", StringComparison.OrdinalIgnoreCase))
+                {
+                    return arguments[i].Substring(name.Length + 1);
+                }
+
+                if (i < arguments.Length - 1 && string.Equals(arguments[i], name, StringComparison.OrdinalIgnoreCase))
                 {
                     return arguments[i + 1];
                 }
