@@ -5,7 +5,7 @@ namespace Fennetor
 {
     /// <summary>
     /// The process's task services, which EvidenceCenterGui reads through on every access: the
-    /// application log and the background-task exception handler. The program's start sets them.
+    /// application log (set by the program's start) and the background-task exception handler.
     /// </summary>
     public sealed class TaskManager
     {
