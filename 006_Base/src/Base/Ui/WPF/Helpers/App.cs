@@ -1,11 +1,12 @@
-using EvidenceCenter.Ui.Interface.ItemList;
+using Fennetor.Core.Analyzers;
 using Fennetor.Core.Logging;
 
 namespace Base.Ui.WPF.Helpers
 {
     /// <summary>
     /// What the WPF base reads from the running application: its logger and its settings, the
-    /// persistence provider bound in the application's container.
+    /// analysis settings the program's start assigns (AppServices.AnalysisSettings) before the user
+    /// interface and its container exist.
     /// </summary>
     public static class App
     {
@@ -14,6 +15,6 @@ namespace Base.Ui.WPF.Helpers
             return LogProvider.GetLogger();
         }
 
-        public static IPersistenceProvider Settings => DependencyInjectionHelper.GetTypeInstance<IPersistenceProvider>();
+        public static IAnalysisSettings Settings => AppServices.AnalysisSettings;
     }
 }
