@@ -20,12 +20,12 @@ public static class ArtifactExtensions
     /// </summary>
     public static EvidenceCenter.Base.ArtifactPathes.ArtifactOrigin ResolveFileOrigin(this IProfileHolder fennetorProfile, Fennetor.IO.FileInfo sourceFile)
     {
-        return EvidenceCenter.DataModel.Interfaces.DbFile.l(fennetorProfile.Profile, sourceFile, -1, -1);
+        return EvidenceCenter.DataModel.Interfaces.DbFile.CreateArtifactOrigin(fennetorProfile.Profile, sourceFile, -1, -1);
     }
 
     public static EvidenceCenter.Base.ArtifactPathes.ArtifactOrigin ResolveSpanOrigin(this IProfileHolder fennetorProfile, Fennetor.IO.FileInfo sourceFile, long actualDeletedFileSize, long realPhysicalFileSize)
     {
-        return EvidenceCenter.DataModel.Interfaces.DbFile.l(fennetorProfile.Profile, sourceFile, actualDeletedFileSize, realPhysicalFileSize);
+        return EvidenceCenter.DataModel.Interfaces.DbFile.CreateArtifactOrigin(fennetorProfile.Profile, sourceFile, actualDeletedFileSize, realPhysicalFileSize);
     }
     /// <summary>
     /// This and GetOriginHandle make the same GetOrAddOriginFile call and differ only in the

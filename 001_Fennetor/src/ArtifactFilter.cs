@@ -27,7 +27,7 @@ public static class ArtifactFilter
             return false;
         }
 
-        found = items.FirstOrDefault(item => NameMatcher.m(filename, ((i3)item).pf()));
+        found = items.FirstOrDefault(item => NameMatcher.m(filename, ((FavoriteRecord)item).pf()));
         return found != null;
     }
 
@@ -113,7 +113,7 @@ public static class ArtifactFilter
                 extension = extension.ToLower()
                     .Trim()
                     .TrimStart(new char[] { '.' });
-                info.Extension = ag.l(extension);
+                info.Extension = FileExtensions.GetMimeType(extension);
 
                 if (IsIgnoredName(extension))
                 {

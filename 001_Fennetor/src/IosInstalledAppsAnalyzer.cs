@@ -32,7 +32,7 @@ internal sealed class IosInstalledAppsAnalyzer : FileProfileScanner<ApplicationP
         if (IsInstalledAppsFile(file, options))
         {
             IosInstalledAppsProfile results = (IosInstalledAppsProfile)profile;
-            results.l(ProfileItemFactory.l(profile, file));
+            results.AddFile(FileTypeResolver.CreateApplicationFile(profile, file));
             return 1;
         }
         return 0;

@@ -29,6 +29,11 @@ namespace EvidenceCenter.DataModel.Profiles
 		{
 		}
 
+		public WindowsTimelineProfile(IProfileSearchStrategy searchStrategy, Fennetor.IO.FileInfo fileInfo, string name)
+			: base(searchStrategy, fileInfo, name)
+		{
+		}
+
 		protected override Profile InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader, object additionalArg)
 		{
 			// No profile-specific columns are read, so the instance is returned unchanged.

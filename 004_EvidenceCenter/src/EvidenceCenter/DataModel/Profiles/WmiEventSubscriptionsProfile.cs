@@ -21,6 +21,11 @@ namespace EvidenceCenter.DataModel.Profiles
 		{
 		}
 
+		public WmiEventSubscriptionsProfile(IProfileSearchStrategy searchStrategy, Fennetor.IO.FileInfo fileInfo, string name)
+			: base(searchStrategy, fileInfo, name)
+		{
+		}
+
 		protected override Profile InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader, object additionalArg)
 		{
 			// No profile-specific columns are read, so the instance is returned unchanged.
