@@ -255,7 +255,7 @@ public static class AndroidFileLocator
 					bool flag2 = tryRead(fileInfo, out value);
 					if (flag2)
 					{
-						return new OriginTagged<T>(value, DbFile.l(profile, fileInfo, -1L, -1L));
+						return new OriginTagged<T>(value, DbFile.CreateArtifactOrigin(profile, fileInfo, -1L, -1L));
 					}
 				}
 			}

@@ -22,7 +22,7 @@ internal static class BadgingSettings
 			plist.TryGetValue("SBDisplayIDsWithBadgingEnabled", out val);
 			if (val == null)
 			{
-				plist.TryGetValue("SBDisplayIDsWithBadgingEnabled", out val);
+				plist.TryGetValue(DisplayIDsWithBadgingDisabled, out val);
 			}
 			PlistArray plistArray = val as PlistArray;
 			if (plistArray != null)
@@ -43,7 +43,7 @@ internal static class BadgingSettings
 			PlistObject val;
 			if (!plist.TryGetValue("SBDisplayIDsWithBadgingEnabled", out val) || val == null)
 			{
-				plist.TryGetValue("SBDisplayIDsWithBadgingEnabled", out val);
+				plist.TryGetValue(DisplayIDsWithBadgingDisabled, out val);
 			}
 			PlistArray list = val as PlistArray;
 			if (list == null)

@@ -1,0 +1,55 @@
+using System.Linq;
+using EvidenceCenter.Base;
+using Xunit;
+
+public class Part001RegistryTests
+{
+    // The registry: an analyzer is found by its code, and each call of the entry makes a new profile
+    // source that knows that code; the entry's kind of history follows what the analyzer finds.
+    [Fact]
+    public void RegistryFindsAnAnalyzerByItsCode()
+    {
+        ProductFactories.Entry entry = ProductFactories.FilterProfiles().First(e => e.Name == nameof(BrowserHistoryAnalyzer));
+
+        ProductFactories.Entry found = ProductFactories.FindProfile(entry.Code);
+        Assert.Same(entry, found);
+        IProfileSearchStrategy first = found.v();
+        IProfileSearchStrategy second = found.v();
+        Assert.IsType<BrowserHistoryAnalyzer>(first);
+        Assert.NotSame(first, second);
+        Assert.Equal(entry.Code, first.Progress);
+        Assert.Equal(nameof(BrowserHistoryAnalyzer), ProductFactories.GetProfileName(entry.Code));
+
+        ProductFactories.Entry messenger = ProductFactories.FilterProfiles().First(e => e.v() is IMessengerProfile);
+        Assert.Equal(HistoryType.InstantMessenger, messenger.HistoryType);
+        Assert.Equal("InstantMessenger", messenger.Module);
+        Assert.Equal(HistoryType.General, entry.HistoryType);
+    }
+
+    // Codes the registry does not hold find nothing: no entry, an empty name, and they are left out
+    // of a list of entries resolved from codes.
+    [Fact]
+    public void UnknownCodesFindNoAnalyzer()
+    {
+        int known = ProductFactories.FilterProfiles().First().Code;
+
+        Assert.Null(ProductFactories.FindProfile(-1));
+        Assert.Null(ProductFactories.FindProfile(ProductFactories.Code100000 + 1));
+        Assert.Equal(string.Empty, ProductFactories.GetProfileName(-1));
+        Assert.Equal(new[] { known }, ProductFactories.ResolveProfiles(new[] { -5, known, ProductFactories.Code100000 + 1 }).Select(e => e.Code));
+        Assert.Empty(ProductFactories.ResolveProfiles(null));
+    }
+
+    // Links: the extension of a link's path gives its MIME type; a path without one keeps the
+    // default kind (a document).
+    [Fact]
+    public void LinkKindAndTypeComeFromThePathExtension()
+    {
+        ArtifactFilter.LinkInfo audio = ArtifactFilter.ResolveLink(new System.Uri("http://example.org/img/a.AAC?x=1"));
+        Assert.Equal("audio/x-aac", audio.Extension);
+        Assert.Equal(ArtifactFilter.LinkKind.Unknown, audio.Kind);
+
+        ArtifactFilter.LinkInfo page = ArtifactFilter.ResolveLink(new System.Uri("http://example.org/page"));
+        Assert.Equal(ArtifactFilter.LinkKind.Document, page.Kind);
+    }
+}
