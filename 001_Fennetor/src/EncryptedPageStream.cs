@@ -21,6 +21,7 @@ internal abstract class EncryptedPageStream : Fennetor.IO.FileStream
 	protected abstract byte[] DecryptHeader(ICryptoProvider cipher, byte[] data);
 
 	protected EncryptedPageStream(HeaderType headerType, int headerLength, int pageOffset, int pageSize, Stream baseStream, ICryptoProvider cipher, Stream decryptedStream, bool leaveOpen)
+		: base((baseStream as Fennetor.IO.FileStream)?.Name)
 	{
 		Guard.ThrowIfFalse<ArgumentOutOfRangeException>(headerLength >= 0);
 		Guard.ThrowIfFalse<ArgumentOutOfRangeException>(pageOffset >= 0);

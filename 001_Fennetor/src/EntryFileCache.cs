@@ -45,6 +45,18 @@ internal sealed class EntryFileCache : TableBase
 
 	private bool tableStructureIsRead;
 
+	private readonly HashSet<long> n;
+
+	private readonly HashSet<long> c;
+
+	private readonly HashSet<long> r;
+
+	private readonly Dictionary<long, HashSet<long>> g;
+
+	private readonly HashSet<int> k;
+
+	private readonly HashSet<long> z;
+
 	public override long RowCount
 	{
 		get
@@ -267,7 +279,7 @@ internal sealed class EntryFileCache : TableBase
 
 	public int CountMatchingColumns(CellRecord record, ReadMode mode)
 	{
-		return record.Value.Where((ColumnValue value, int index) => SqliteFileParser.GetColumnTypes(value.Type, mode).Contains(base.l[index].e())).Count();
+		return record.Value.Where((ColumnValue value, int index) => SqliteFileParser.GetColumnTypes(value.Type, mode).Contains(base.columns[index].Type)).Count();
 	}
 
 	internal void MarkPageVisited(long pageNumber)

@@ -63,7 +63,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 
 	public Encoding Encoding
 	{
-		get { return EncodingHelper.a(header.GetOwner()); }
+		get { return EncodingHelper.ForTextEncoding(header.GetOwner()); }
 	}
 
 	public IEnumerable<TableBase> Tables
@@ -262,13 +262,13 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 			{
 				continue;
 			}
-			string name = table.b();
+			string name = table.TableName;
 			EntryFileCache existing;
 			if (!result.TryGetValue(name, out existing))
 			{
 				result[name] = table;
 			}
-			else if (existing.q().Count <= table.q().Count)
+			else if (existing.Columns.Count <= table.Columns.Count)
 			{
 				table.RootPageNumber = existing.RootPageNumber;
 				CollectionHelper.ForEach<long>(existing.RelatedPages, page => table.RelatedPages.Add(page));
@@ -537,7 +537,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 		}
 		if (error != SQLiteErrorCode.Success)
 		{
-			((IBasicLogger)options).Trace("", new object[] { table.b(), error });
+			((IBasicLogger)options).Trace("", new object[] { table.TableName, error });
 		}
 		ReadJournalRelatedPages(table, table.RelatedPages, frames);
 	}
@@ -571,7 +571,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 		{
 			return ReadTableTree((PageTreeNode)page, table);
 		}
-		((IBasicLogger)options).Trace("", new object[] { table.b(), page.Number });
+		((IBasicLogger)options).Trace("", new object[] { table.TableName, page.Number });
 		return SQLiteErrorCode.Success;
 	}
 
@@ -616,7 +616,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 		{
 			CellPage cellPage = (CellPage)frame.Page;
 			HashSet<long> rowIds = new HashSet<long>();
-			if (table.f() == GetFrameColumnCount(cellPage, frame.FrameNumber, frames))
+			if (table.ColumnCount == GetFrameColumnCount(cellPage, frame.FrameNumber, frames))
 			{
 				frame.HasRelatedTable = true;
 				int[] cellOffsets = cellPage.l();
@@ -772,7 +772,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 
 	private static IReadOnlyCollection<EntryFileCache> FindMatchingTables(CellRecord cell, IEnumerable<EntryFileCache> candidates)
 	{
-		List<EntryFileCache> matches = candidates.Where(table => table.f() == cell.Value.Count).ToList();
+		List<EntryFileCache> matches = candidates.Where(table => table.ColumnCount == cell.Value.Count).ToList();
 		if (matches.Count <= 1)
 		{
 			return matches;
@@ -805,7 +805,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 			{
 				return bestMatches;
 			}
-			if (bestMatches.Count >= 1 && bestScore == bestMatches[0].f())
+			if (bestMatches.Count >= 1 && bestScore == bestMatches[0].ColumnCount)
 			{
 				return bestMatches;
 			}
@@ -891,7 +891,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 
 	private IEnumerable<RecordEntry> EnumerateRecords(EntryFileCache table, Stream journalData, Stream databaseData, IReadOnlyList<FrameRecordBase> frames)
 	{
-		for (int index = 0; index < table.l58(); index++)
+		for (int index = 0; index < table.RowCount; index++)
 		{
 			PageRecord payloadInfo = table.LoadEntry((long)index);
 			CellRecord payload = ReadRecord(payloadInfo, journalData, databaseData, frames);

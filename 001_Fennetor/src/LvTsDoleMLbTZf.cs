@@ -41,6 +41,7 @@ internal sealed partial class VkCoffeeAnalyzer : MessengerSearcherAltBase
 {
     private const string ChatsTableName = "chats";
     private const string PackageName = "su.operator555.vkcoffee";
+    private static readonly Regex p;
 
     static VkCoffeeAnalyzer()
     {

@@ -18,11 +18,11 @@ internal static class ReaderMapper
         {
             MemberInfoExtensions.SetMemberValue(binding.Member, result, ReadColumnValue(options, reader, binding.Column, binding.MemberType));
         });
-        SetMemberValue(result, nameof(lfz.l), reader.Origin);
-        SetMemberValue(result, nameof(lfz.p), reader.CurrentOffset);
-        SetMemberValue(result, nameof(lfz.ld), reader.CurrentRecordLength);
-        SetMemberValue(result, nameof(lfz.le), reader.CurrentRowId());
-        SetMemberValue(result, nameof(lfz.lf), reader.CurrentIndexInTable());
+        SetMemberValue(result, nameof(EvidenceCenter.Base.ArtifactPathes.ArtifactSQLiteTable.SQLiteItemOrigin), reader.Origin);
+        SetMemberValue(result, nameof(EvidenceCenter.Base.ArtifactPathes.ArtifactSQLiteTable.Offset), reader.CurrentOffset);
+        SetMemberValue(result, nameof(EvidenceCenter.Base.ArtifactPathes.ArtifactSQLiteTable.Length), reader.CurrentRecordLength);
+        SetMemberValue(result, nameof(EvidenceCenter.Base.ArtifactPathes.ArtifactSQLiteTable.RowId), reader.CurrentRowId());
+        SetMemberValue(result, nameof(EvidenceCenter.Base.ArtifactPathes.ArtifactSQLiteTable.IndexInTable), reader.CurrentIndexInTable());
         return result;
     }
 
@@ -53,16 +53,16 @@ internal static class ReaderMapper
         Dictionary<Type, List<ColumnBinding>> bindingsByType = DictionaryExtensions.GetOrAdd(bindingCache, databasePath, () => new Dictionary<Type, List<ColumnBinding>>());
         return DictionaryExtensions.GetOrAdd(bindingsByType, typeof(T), () => ReflectionCache.GetPropertyAttributeMapOf<T, BackingFieldColumnAttribute>()
             .Concat(ReflectionCache.GetFieldAttributeMapOf<T, BackingFieldColumnAttribute>())
-            .Select(pair => new MemberColumnNamePair<MemberInfo, string>(pair.Key, pair.Value.Single().Name ?? pair.Key.Name))
+            .Select(pair => new Pair<MemberInfo, string>(pair.Key, pair.Value.Single().Name ?? pair.Key.Name))
             .Join(columns,
-                named => named.ColumnName.ToLowerInvariant(),
-                column => column.t().ToLowerInvariant(),
-                (named, column) => new MemberColumnPair<MemberInfo, ColumnInfo>(named.Member, column))
+                named => named.Second.ToLowerInvariant(),
+                column => column.ColumnName.ToLowerInvariant(),
+                (named, column) => new Pair<MemberInfo, ColumnInfo>(named.First, column))
             .Select(pair => new ColumnBinding
             {
-                Member = pair.Member,
-                Column = pair.Column,
-                MemberType = MemberInfoExtensions.GetMemberType(pair.Member)
+                Member = pair.First,
+                Column = pair.Second,
+                MemberType = MemberInfoExtensions.GetMemberType(pair.First)
             })
             .ToList());
     }

@@ -88,7 +88,7 @@ public static class ReflectionCache
         Guard.ThrowIfFalse<ArgumentNullException>(attributeType != null);
         return DictionaryExtensions.GetOrAdd(DictionaryExtensions.GetOrAdd(fieldAttributeCache, type, () => new Dictionary<Type, Dictionary<MemberInfo, List<Attribute>>>()), attributeType, () => ((from member in GetFieldAttributeMap(type)
                                                                                                                          select new Pair<MemberInfo, List
-                                                                                                                         <Attribute>>(member, member.GetCustomAttributes(attributeType, true).OfType<Attribute>().ToList())).Where(entry => entry.Attributes.Any()).ToDictionary(entry => entry.Field, entry => entry.Attributes)));
+                                                                                                                         <Attribute>>(member, member.GetCustomAttributes(attributeType, true).OfType<Attribute>().ToList())).Where(entry => entry.Second.Any()).ToDictionary(entry => entry.First, entry => entry.Second)));
     }
 
     public static Dictionary<MemberInfo, System.Collections.Generic.List<TAttribute>> GetFieldAttributeMapOf<T, TAttribute>() where T : class where TAttribute : Attribute {
@@ -104,7 +104,7 @@ public static class ReflectionCache
         Guard.ThrowIfFalse<ArgumentNullException>(attributeType != null);
         return DictionaryExtensions.GetOrAdd(DictionaryExtensions.GetOrAdd(propertyAttributeCache, type, () => new Dictionary<Type, Dictionary<MemberInfo, List<Attribute>>>()), attributeType, () => ((from member in GetPropertyAttributeMap(type)
                                                                                                                          select new Pair<MemberInfo, List
-                                                                                                                         <Attribute>>(member, member.GetCustomAttributes(attributeType, true).OfType<Attribute>().ToList())).Where(entry => entry.Attributes.Any()).ToDictionary(entry => entry.Field, entry => entry.Attributes)));
+                                                                                                                         <Attribute>>(member, member.GetCustomAttributes(attributeType, true).OfType<Attribute>().ToList())).Where(entry => entry.Second.Any()).ToDictionary(entry => entry.First, entry => entry.Second)));
     }
 
     /// <summary>

@@ -34,7 +34,7 @@ public sealed class SqliteDataReader : DbDataReader
 			bool buildByteProviders = isNormal & sqliteJournalsAssembling;
 			if (buildByteProviders)
 			{
-				this._encryptedHeader = StreamByteProviders.l((System.IO.Stream)this.sQliteDbFile.OpenRead());
+				this._encryptedHeader = StreamByteProvider.FromStream((System.IO.Stream)this.sQliteDbFile.OpenRead());
 			}
 			this.sQliteWalFile = Enumerable.FirstOrDefault<FileInfo>(CollectionHelper.Filter<FileInfo>(SqliteConnectionHelper.EnumerateRelatedFiles(sQliteDatabase), new Predicate<FileInfo>(candidate => this.TryOpenJournal(candidate, logger))));
 			if (this.sQliteWalFile != null)
@@ -46,7 +46,7 @@ public sealed class SqliteDataReader : DbDataReader
 				}
 				if (buildByteProviders)
 				{
-					this._encryptedWalHeader = StreamByteProviders.l((System.IO.Stream)this.sQliteWalFile.OpenRead());
+					this._encryptedWalHeader = StreamByteProvider.FromStream((System.IO.Stream)this.sQliteWalFile.OpenRead());
 				}
 			}
 		}
@@ -183,7 +183,7 @@ public sealed class SqliteDataReader : DbDataReader
 				return true;
 			}
 			CellRecord record;
-			if (this._dataDecoder.RecordReader.a((System.IO.Stream)stream, header, this._journalPages, out record) == 0)
+			if (this._dataDecoder.RecordReader.TryReadCell((System.IO.Stream)stream, header, this._journalPages, out record) == 0)
 			{
 				this.SetCurrentRow(record);
 				this._rowsInMemory[rowIndex] = record;
@@ -230,7 +230,7 @@ public sealed class SqliteDataReader : DbDataReader
 			{
 				return false;
 			}
-			return this._dataDecoder.RecordReader.a((System.IO.Stream)stream, header, this._journalPages, out record) == 0;
+			return this._dataDecoder.RecordReader.TryReadCell((System.IO.Stream)stream, header, this._journalPages, out record) == 0;
 		}
 		catch (Exception ex)
 		{
@@ -275,11 +275,11 @@ public sealed class SqliteDataReader : DbDataReader
 	{
 		if (entry.IsDirty)
 		{
-			return SQLiteOrigin.Unknown;
+			return SQLiteOrigin.Freelist;
 		}
 		if (!entry.IsPinned)
 		{
-			return SQLiteOrigin.Db;
+			return SQLiteOrigin.Database;
 		}
 		return SQLiteOriginFromJournal(this.Journal);
 	}
@@ -292,15 +292,15 @@ public sealed class SqliteDataReader : DbDataReader
 		}
 		if (journalType == JournalType.RollbackJournal)
 		{
-			return SQLiteOrigin.Roll;
+			return SQLiteOrigin.Journal;
 		}
-		return SQLiteOrigin.Db;
+		return SQLiteOrigin.Database;
 	}
 
 	private string MessageWithInfo(string file, TableBase table, Exception e)
 	{
 		int num = 18;
-		return ProfileHelper.Format("\u4e39\u0d4b\u7804\ub346\u6bd5\ue3b7\u703a", num) + e.Message + ProfileHelper.Format("\u4e39\u0d4b\u7804\ub346\u6bd5\ue3b7\u703a", num) + file + ProfileHelper.Format("\u4e39\u0d4b\u7804\ub346\u6bd5\ue3b7\u703a", num) + table.b() + ProfileHelper.Format("\u4e39\u0d4b\u7804\ub346\u6bd5\ue3b7\u703a", num) + e.StackTrace;
+		return ProfileHelper.Format("\u4e39\u0d4b\u7804\ub346\u6bd5\ue3b7\u703a", num) + e.Message + ProfileHelper.Format("\u4e39\u0d4b\u7804\ub346\u6bd5\ue3b7\u703a", num) + file + ProfileHelper.Format("\u4e39\u0d4b\u7804\ub346\u6bd5\ue3b7\u703a", num) + table.TableName + ProfileHelper.Format("\u4e39\u0d4b\u7804\ub346\u6bd5\ue3b7\u703a", num) + e.StackTrace;
 	}
 
 	public bool HasRecords()
@@ -629,7 +629,7 @@ public sealed class SqliteDataReader : DbDataReader
 
 	private static bool IsJournalOrigin(SQLiteOrigin origin)
 	{
-		return origin == SQLiteOrigin.Wal || origin == SQLiteOrigin.Roll;
+		return origin == SQLiteOrigin.Wal || origin == SQLiteOrigin.Journal;
 	}
 
 	private bool IsRowInRange(long rowIndex)
@@ -830,7 +830,7 @@ public sealed class SqliteDataReader : DbDataReader
 		}
 		foreach (ColumnInfo column in Enumerable.Where<ColumnInfo>(this.currentTable.Columns, c => NameMatcher.m(c.ColumnName, name)))
 		{
-			return column.i();
+			return column.Ordinal;
 		}
 		return -1;
 	}
@@ -967,7 +967,7 @@ public sealed class SqliteDataReader : DbDataReader
 		ColumnInfo column = Enumerable.FirstOrDefault<ColumnInfo>(this.currentTable.Columns, c => NameMatcher.m(c.ColumnName, orderBy));
 		if (column != null)
 		{
-			return this._dataDecoder.GetOrderedRecordIds(column.i(), this.currentTable, this._walFileStreeam, this.sqliteStream, this._journalPages);
+			return this._dataDecoder.GetOrderedRecordIds(column.Ordinal, this.currentTable, this._walFileStreeam, this.sqliteStream, this._journalPages);
 		}
 		if (NameMatcher.i(ProfileHelper.Format("", num), orderBy))
 		{
@@ -986,7 +986,7 @@ public sealed class SqliteDataReader : DbDataReader
 
 	public bool HasTable(string tableName)
 	{
-		return Enumerable.Any<TableBase>(this.Tables, table => table.b().Equals(tableName));
+		return Enumerable.Any<TableBase>(this.Tables, table => table.TableName.Equals(tableName));
 	}
 
 	public void SelectTable(string tableName)
@@ -1038,7 +1038,7 @@ public sealed class SqliteDataReader : DbDataReader
 	{
 		get
 		{
-			return this.currentRow?.Origin ?? SQLiteOrigin.Db;
+			return this.currentRow?.Origin ?? SQLiteOrigin.Database;
 		}
 	}
 

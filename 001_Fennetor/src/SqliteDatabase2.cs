@@ -8,7 +8,7 @@ using System.Reflection;
 using Fennetor.Core.Logging;
 using Fennetor.IO;
 using Fennetor.IO.Model;
-using EvidenceCenter.NativeSQLiteParsing;
+using SQLiteStructure = EvidenceCenter.NativeSQLiteParsing.SQLiteStructure;
 using FileInfo = Fennetor.IO.FileInfo;
 using FileStream = Fennetor.IO.FileStream;
 
@@ -373,7 +373,7 @@ public class SqliteDatabase2 : IDisposable
 		}
 
 		if (password != null)
-			stream = new LegacyPageReader(stream, new PageDecryptor(password), new MemoryStream(), false);
+			stream = new LegacyPageReader(stream, new PageDecryptor(password), new Fennetor.IO.MemoryStream(), false);
 
 		try
 		{
@@ -430,7 +430,7 @@ public class SqliteDatabase2 : IDisposable
 		if (reader != null)
 		{
 			return reader.Tables
-						 .Any(table => tableName.Equals(table.b()));
+						 .Any(table => tableName.Equals(table.TableName));
 		}
 
 		return false;
@@ -456,13 +456,13 @@ public class SqliteDatabase2 : IDisposable
 		if (reader != null)
 		{
 			TableBase table = reader.Tables
-										  .FirstOrDefault(candidate => tableName.Equals(candidate.b()));
+										  .FirstOrDefault(candidate => tableName.Equals(candidate.TableName));
 			if (table == null)
 			{
 				return false;
 			}
 
-			return table.p(columnName);
+			return table.HasColumn(columnName);
 		}
 
 		return false;
@@ -478,7 +478,7 @@ public class SqliteDatabase2 : IDisposable
 		if (reader != null)
 		{
 			return reader.Tables
-						 .Select(table => table.b());
+						 .Select(table => table.TableName);
 		}
 
 		return Array.Empty<string>();
@@ -491,27 +491,27 @@ public class SqliteDatabase2 : IDisposable
 
 		SetNamedValue<T, EvidenceCenter.Base.ArtifactPathes.SQLiteOrigin>(result,
 			source.Origin,
-			"SQLiteOrigin");
+			"SQLiteItemOrigin");
 
 		SetNamedValue<T, long>(result,
 			source.CurrentOffset,
-			"SQLiteStamp");
+			"Offset");
 
 		SetNamedValue<T, long>(result,
 			source.CurrentRecordLength,
-			"SQLiteReferenceStamp");
+			"Length");
 
 		SetNamedValue<T, long>(result,
 			source.CurrentRowId(),
-			"SQLiteBaseID");
+			"RowId");
 
 		SetNamedValue<T, long>(result,
 			source.CurrentIndexInTable(),
-			"SQLiteFrameIndex");
+			"IndexInTable");
 
 		SetNamedValue<T, bool>(result,
 			inMemoryCreatedRealtime,
-			"InMemoryCreatedRealtime");
+			"IsActual");
 
 		return result;
 	}
@@ -697,7 +697,7 @@ public class SqliteDatabase2 : IDisposable
 		foreach (var record in resolver(chunkReader, provider))
 		{
 			SetNamedValue<T, EvidenceCenter.Base.ArtifactPathes.SQLiteOrigin>(record,
-				EvidenceCenter.Base.ArtifactPathes.SQLiteOrigin.Unallocated,
+				EvidenceCenter.Base.ArtifactPathes.SQLiteOrigin.UnallocatedSpace,
 				ProfileHelper.TransformText("", 14));
 
 			yield return record;
