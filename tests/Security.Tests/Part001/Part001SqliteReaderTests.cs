@@ -1,0 +1,277 @@
+using System.Collections.Generic;
+using System.Linq;
+using EvidenceCenter.NativeSQLiteParsing.SQLiteStructure;
+using Xunit;
+
+/// <summary>
+/// The program's native SQLite reader (SQLiteDatabaseReader with its page, payload and entry
+/// classes) over databases the tests make with System.Data.SQLite (1024-byte pages).
+/// The schema's CREATE statements are parsed with keywords that are hidden strings (decoded to
+/// nothing here), so the tests take each table from its schema record the way the reader's
+/// ParseTables does (name, root page) and give it the declared columns.
+/// </summary>
+public class Part001SqliteReaderTests
+{
+    // The job: the schema records of page 1 name each table and its root page; the table's rows
+    // are found on its pages and read back with their row ids, in file order or by a column.
+    [Fact]
+    public void SchemaRecordsAndTableRowsAreReadFromThePages()
+    {
+        string root = InitializeModels();
+        try
+        {
+            string path = MakeDatabase(root, "keep.db", false,
+                "CREATE TABLE list_item (id INTEGER PRIMARY KEY, text TEXT)",
+                "INSERT INTO list_item(text) VALUES ('one')",
+                "INSERT INTO list_item(text) VALUES ('two')");
+            using (var stream = Fennetor.IO.Model.FileInfoModel.Create(path).OpenRead())
+            {
+                var decoder = Open(stream, null, JournalType.None);
+                Assert.Equal(1024, ((JournalRecord)decoder.Header).Sequence);
+
+                var schema = SchemaRecords(decoder, stream).Single();
+                Assert.Equal(new object[] { "table", "list_item", "list_item", (sbyte)2, "CREATE TABLE list_item (id INTEGER PRIMARY KEY, text TEXT)" },
+                    schema.Value.Select(value => Text(decoder, value)).ToArray());
+
+                var table = TableOf(decoder, schema, ("id", typeof(long)), ("text", typeof(string)));
+                decoder.ReadTableStructure(table, null);
+
+                Assert.Equal(2L, table.RowCount);
+                var rows = Enumerable.Range(0, 2).Select(index => ReadRow(decoder, table, index, stream, null)).ToList();
+                // An INTEGER PRIMARY KEY column is stored as NULL: its value is the row id.
+                Assert.All(rows, row => Assert.Equal(ExtendedValueKind.Unknown, row.Value[0].Type));
+                Assert.Equal(new[] { "1:one", "2:two" }, rows.Select(row => row.RowId + ":" + Text(decoder, row.Value[1])).OrderBy(text => text).ToArray());
+
+                // Ordered by the text column or by row id, the entries come as one, two.
+                int one = rows.FindIndex(row => Text(decoder, row.Value[1]).Equals("one"));
+                Assert.Equal(new[] { one, 1 - one }, decoder.GetOrderedRecordIds(1, table, null, stream, null).ToArray());
+                Assert.Equal(new[] { one, 1 - one }, decoder.GetRowIdsByRowId(table, null, stream, null).ToArray());
+            }
+        }
+        finally
+        {
+            Release(root);
+        }
+    }
+
+    // A table too big for one page is walked from its interior (root) page down to every leaf.
+    [Fact]
+    public void TableOverSeveralPagesIsReadThroughItsInteriorPage()
+    {
+        string root = InitializeModels();
+        try
+        {
+            var statements = new List<string> { "CREATE TABLE note (body TEXT)" };
+            statements.AddRange(Enumerable.Range(1, 300).Select(index => "INSERT INTO note VALUES ('note number " + index + "')"));
+            string path = MakeDatabase(root, "notes.db", false, statements.ToArray());
+            using (var stream = Fennetor.IO.Model.FileInfoModel.Create(path).OpenRead())
+            {
+                var decoder = Open(stream, null, JournalType.None);
+                var table = TableOf(decoder, SchemaRecords(decoder, stream).Single(), ("body", typeof(string)));
+                decoder.PageReader.ReadOverflowChain(stream, decoder.Header, table.RootPageNumber, PageReader.PageReadMode.Full, out var rootPage);
+                Assert.IsType<PageTreeNode>(rootPage);
+
+                decoder.ReadTableStructure(table, null);
+
+                Assert.Equal(300L, table.RowCount);
+                Assert.True(table.RelatedPages.Count > 2);
+                var rowIds = Enumerable.Range(0, 300).Select(index => ReadRow(decoder, table, index, stream, null).RowId).OrderBy(id => id);
+                Assert.Equal(Enumerable.Range(1, 300).Select(id => (long)id), rowIds);
+            }
+        }
+        finally
+        {
+            Release(root);
+        }
+    }
+
+    // A value longer than the page's local payload continues on overflow pages and is read whole.
+    [Fact]
+    public void LongValueIsReadAcrossItsOverflowPages()
+    {
+        string root = InitializeModels();
+        try
+        {
+            string longText = string.Concat(Enumerable.Range(0, 300).Select(index => index.ToString("D4") + "-"));
+            string path = MakeDatabase(root, "long.db", false,
+                "CREATE TABLE letter (title TEXT, body TEXT)",
+                "INSERT INTO letter VALUES ('long', '" + longText + "')");
+            using (var stream = Fennetor.IO.Model.FileInfoModel.Create(path).OpenRead())
+            {
+                var decoder = Open(stream, null, JournalType.None);
+                var table = TableOf(decoder, SchemaRecords(decoder, stream).Single(), ("title", typeof(string)), ("body", typeof(string)));
+                decoder.ReadTableStructure(table, null);
+
+                var row = ReadRow(decoder, table, 0, stream, null);
+
+                Assert.True(longText.Length > 1024);
+                Assert.Equal("long", Text(decoder, row.Value[0]));
+                Assert.Equal(longText, Text(decoder, row.Value[1]));
+            }
+        }
+        finally
+        {
+            Release(root);
+        }
+    }
+
+    // Rows still in the write-ahead log: the log's frames that hold a page of the table are read
+    // too, and their rows counted as journal rows, read from the log.
+    [Fact]
+    public void RowsInTheWriteAheadLogAreFoundBesideTheDatabaseRows()
+    {
+        string root = InitializeModels();
+        try
+        {
+            string path = MakeDatabase(root, "chat.db", true,
+                "CREATE TABLE message (text TEXT)",
+                "INSERT INTO message VALUES ('checkpointed')");
+            using (var stream = Fennetor.IO.Model.FileInfoModel.Create(path).OpenRead())
+            using (var wal = Fennetor.IO.Model.FileInfoModel.Create(path + "-wal").OpenRead())
+            {
+                Assert.Equal(JournalType.Wal, SqliteConnectionHelper.GetFileJournalType(Fennetor.IO.Model.FileInfoModel.Create(path + "-wal")));
+                var decoder = Open(stream, wal, JournalType.Wal);
+                var frames = decoder.ReadJournalPages();
+                Assert.NotEmpty(frames);
+                var table = TableOf(decoder, SchemaRecords(decoder, stream).Single(), ("text", typeof(string)));
+
+                decoder.ReadTableStructure(table, frames);
+
+                Assert.Equal(1L, table.RowCount - table.JournalRowCount);
+                Assert.True(table.JournalRowCount >= 2);
+                var texts = Enumerable.Range(0, (int)table.RowCount).Select(index => Text(decoder, ReadRow(decoder, table, index, stream, wal).Value[0])).ToList();
+                Assert.Equal("checkpointed", texts[0]);
+                Assert.Contains("only in the log", texts.Skip(1));
+            }
+        }
+        finally
+        {
+            Release(root);
+        }
+    }
+
+    // Opening: a database file opens; a file that is no database is refused.
+    [Fact]
+    public void OnlyDatabaseFilesOpen()
+    {
+        string root = InitializeModels();
+        try
+        {
+            string path = MakeDatabase(root, "keep.db", false, "CREATE TABLE t (a TEXT)");
+            string textPath = System.IO.Path.Combine(root, "notes.db");
+            System.IO.File.WriteAllText(textPath, "not a database, only some text that is long enough for a header");
+
+            using (var database = SqliteDatabase2.OpenPathWithContext(path, new ConsoleLogger()))
+            {
+                Assert.NotNull(database);
+            }
+            Assert.Null(SqliteDatabase2.OpenPathWithContext(textPath, new ConsoleLogger()));
+            using (var stream = Fennetor.IO.Model.FileInfoModel.Create(textPath).OpenRead())
+            {
+                Assert.Null(Open(stream, null, JournalType.None));
+            }
+        }
+        finally
+        {
+            Release(root);
+        }
+    }
+
+    private static SQLiteDatabaseReader Open(Fennetor.IO.Stream database, Fennetor.IO.Stream journal, JournalType journalType)
+    {
+        return SQLiteDatabaseReader.Create(database, journal, PriorityLevel.Normal, journalType, new ConsoleLogger(), null, "test", null, null);
+    }
+
+    // The records of the schema table on page 1, read as the reader's LoadTables reads them.
+    private static List<CellRecord> SchemaRecords(SQLiteDatabaseReader decoder, System.IO.Stream stream)
+    {
+        Assert.Equal(EvidenceCenter.NativeSQLiteParsing.SQLiteParsing.SQLiteErrorCode.Success,
+            decoder.PageReader.ReadOverflowChain(stream, decoder.Header, 1L, PageReader.PageReadMode.Full, out var page));
+        return decoder.RecordReader.ReadCells(stream, decoder.Header, (CellPage)page, null).ToList();
+    }
+
+    // The table of a schema record, as the reader's ParseTables makes it (root page from the record).
+    private static EntryFileCache TableOf(SQLiteDatabaseReader decoder, CellRecord schema, params (string Name, System.Type Type)[] columns)
+    {
+        var table = new EntryFileCache(new ConsoleLogger(), (string)Text(decoder, schema.Value[1]), "test");
+        foreach (var column in columns)
+        {
+            table.AddColumn(new ColumnInfo(column.Name) { Type = column.Type });
+        }
+        byte[] rootPage = schema.Value[3].Data;
+        table.RootPageNumber = (int)EndianConverter.ReadBigEndianBytes(rootPage, 0L, (byte)rootPage.Length);
+        table.RelatedPages.Add(table.RootPageNumber);
+        return table;
+    }
+
+    // A row by its entry, as SqliteDataReader reads it: from the log for a journal entry, else from the database.
+    private static CellRecord ReadRow(SQLiteDatabaseReader decoder, EntryFileCache table, long index, System.IO.Stream database, System.IO.Stream journal)
+    {
+        PageRecord entry = table.LoadEntry(index);
+        JournalRecord header = entry.IsPinned ? decoder.JournalHeader : decoder.Header;
+        System.IO.Stream stream = entry.IsPinned ? journal : database;
+        stream.Seek(SqliteFileParser.GetPageStartOffset(entry.Offset, header) + entry.PageNumber, System.IO.SeekOrigin.Begin);
+        Assert.Equal(EvidenceCenter.NativeSQLiteParsing.SQLiteParsing.SQLiteErrorCode.Success, decoder.RecordReader.TryReadCell(stream, header, null, out var record));
+        return record;
+    }
+
+    private static object Text(SQLiteDatabaseReader decoder, ColumnValue value)
+    {
+        return ConfigValueReader.ReadRawValue(value, decoder.Encoding);
+    }
+
+    // A database of 1024-byte pages; in WAL mode one more row is written while a copy is taken, so
+    // the copy's log still holds it.
+    private static string MakeDatabase(string folder, string name, bool wal, params string[] statements)
+    {
+        string path = System.IO.Path.Combine(folder, name);
+        string source = wal ? System.IO.Path.Combine(folder, "live-" + name) : path;
+        using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + source))
+        {
+            connection.Open();
+            Execute(connection, "PRAGMA page_size=1024");
+            foreach (string statement in statements)
+            {
+                Execute(connection, statement);
+            }
+            if (wal)
+            {
+                Execute(connection, "PRAGMA journal_mode=WAL");
+                Execute(connection, "PRAGMA wal_autocheckpoint=0");
+                Execute(connection, "INSERT INTO message VALUES ('only in the log')");
+                System.IO.File.Copy(source, path);
+                System.IO.File.Copy(source + "-wal", path + "-wal");
+            }
+        }
+        System.Data.SQLite.SQLiteConnection.ClearAllPools();
+        return path;
+    }
+
+    private static void Execute(System.Data.SQLite.SQLiteConnection connection, string sql)
+    {
+        using (var command = new System.Data.SQLite.SQLiteCommand(sql, connection))
+        {
+            command.ExecuteNonQuery();
+        }
+    }
+
+    private static string InitializeModels()
+    {
+        string root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "p001r-" + System.Guid.NewGuid().ToString("N"));
+        System.IO.Directory.CreateDirectory(root);
+        var info = new Fennetor.IO.Interfaces.ConfigurationInfo { AppDataRootDir = root, PostgresFolderName = "postgres", PostgresBinFolderName = "bin", SqliteModelFolderName = "sqlite", PostgresModelFolderName = "model" };
+        var configuration = new Fennetor.IO.Interfaces.Configuration(new Fennetor.IO.Model.Common.CommonEwfImageModel(),
+            new Fennetor.IO.Model.Common.CommonIoEngineModel(info, false), new Fennetor.IO.Model.Common.CommonFileInfoModel(),
+            new Fennetor.IO.Model.Common.CommonFileStreamModel(), new PosixDirectoryInfoModel(),
+            new Fennetor.IO.Model.Common.CommonFileSystemCacheModel(), new Fennetor.IO.Model.Common.CommonDiskModel(), null);
+        Fennetor.IO.Configuration.InitializeAppDataRootFolder(configuration);
+        return root;
+    }
+
+    private static void Release(string root)
+    {
+        System.Data.SQLite.SQLiteConnection.ClearAllPools();
+        Fennetor.IO.Configuration.UninitializeAppLayer();
+        System.IO.Directory.Delete(root, true);
+    }
+}
