@@ -217,7 +217,7 @@ internal abstract class EncryptedPageStream : Fennetor.IO.FileStream
 			return 0;
 		}
 		Guard.ThrowIfFalse<ArgumentOutOfRangeException>(count > 0 && buffer.Length - offset >= count);
-		long pageNumber = SqliteFileParser.ComputePageCountInt(this.decryptedStream.Position, this.headerType, this.pageSize, this.pageOffset);
+		long pageNumber = SqliteFileParser.ComputePageCountInt(this.decryptedStream.Position, this.headerType, this.pageSize, this.headerLength);
 		// Any position inside the header maps to page 0, whatever page number the computation
 		// above gave.
 		if ((this.headerLength != 0) && (this.decryptedStream.Position < this.headerLength))

@@ -33,7 +33,7 @@ public class Part001SqliteReaderTests
                 Assert.Equal(new object[] { "table", "list_item", "list_item", (sbyte)2, "CREATE TABLE list_item (id INTEGER PRIMARY KEY, text TEXT)" },
                     schema.Value.Select(value => Text(decoder, value)).ToArray());
 
-                var table = TableOf(decoder, schema, ("id", typeof(long)), ("text", typeof(string)));
+                using var table = TableOf(decoder, schema, ("id", typeof(long)), ("text", typeof(string)));
                 decoder.ReadTableStructure(table, null);
 
                 Assert.Equal(2L, table.RowCount);
@@ -67,7 +67,7 @@ public class Part001SqliteReaderTests
             using (var stream = Fennetor.IO.Model.FileInfoModel.Create(path).OpenRead())
             {
                 var decoder = Open(stream, null, JournalType.None);
-                var table = TableOf(decoder, SchemaRecords(decoder, stream).Single(), ("body", typeof(string)));
+                using var table = TableOf(decoder, SchemaRecords(decoder, stream).Single(), ("body", typeof(string)));
                 decoder.PageReader.ReadOverflowChain(stream, decoder.Header, table.RootPageNumber, PageReader.PageReadMode.Full, out var rootPage);
                 Assert.IsType<PageTreeNode>(rootPage);
 
@@ -99,7 +99,7 @@ public class Part001SqliteReaderTests
             using (var stream = Fennetor.IO.Model.FileInfoModel.Create(path).OpenRead())
             {
                 var decoder = Open(stream, null, JournalType.None);
-                var table = TableOf(decoder, SchemaRecords(decoder, stream).Single(), ("title", typeof(string)), ("body", typeof(string)));
+                using var table = TableOf(decoder, SchemaRecords(decoder, stream).Single(), ("title", typeof(string)), ("body", typeof(string)));
                 decoder.ReadTableStructure(table, null);
 
                 var row = ReadRow(decoder, table, 0, stream, null);
@@ -133,7 +133,7 @@ public class Part001SqliteReaderTests
                 var decoder = Open(stream, wal, JournalType.Wal);
                 var frames = decoder.ReadJournalPages();
                 Assert.NotEmpty(frames);
-                var table = TableOf(decoder, SchemaRecords(decoder, stream).Single(), ("text", typeof(string)));
+                using var table = TableOf(decoder, SchemaRecords(decoder, stream).Single(), ("text", typeof(string)));
 
                 decoder.ReadTableStructure(table, frames);
 
