@@ -22,8 +22,8 @@ public class Part001SqliteReaderTests
         {
             string path = MakeDatabase(root, "keep.db", false,
                 "CREATE TABLE list_item (id INTEGER PRIMARY KEY, text TEXT)",
-                "INSERT INTO list_item(text) VALUES ('one')",
-                "INSERT INTO list_item(text) VALUES ('two')");
+                "INSERT INTO list_item(text) VALUES ('two')",
+                "INSERT INTO list_item(text) VALUES ('one')");
             using (var stream = Fennetor.IO.Model.FileInfoModel.Create(path).OpenRead())
             {
                 var decoder = Open(stream, null, JournalType.None);
@@ -40,12 +40,12 @@ public class Part001SqliteReaderTests
                 var rows = Enumerable.Range(0, 2).Select(index => ReadRow(decoder, table, index, stream, null)).ToList();
                 // An INTEGER PRIMARY KEY column is stored as NULL: its value is the row id.
                 Assert.All(rows, row => Assert.Equal(ExtendedValueKind.Unknown, row.Value[0].Type));
-                Assert.Equal(new[] { "1:one", "2:two" }, rows.Select(row => row.RowId + ":" + Text(decoder, row.Value[1])).OrderBy(text => text).ToArray());
+                Assert.Equal(new[] { "1:two", "2:one" }, rows.Select(row => row.RowId + ":" + Text(decoder, row.Value[1])).OrderBy(text => text).ToArray());
 
-                // Ordered by the text column or by row id, the entries come as one, two.
+                // Ordered by the text column the entries come as one, two; by row id as two, one.
                 int one = rows.FindIndex(row => Text(decoder, row.Value[1]).Equals("one"));
                 Assert.Equal(new[] { one, 1 - one }, decoder.GetOrderedRecordIds(1, table, null, stream, null).ToArray());
-                Assert.Equal(new[] { one, 1 - one }, decoder.GetRowIdsByRowId(table, null, stream, null).ToArray());
+                Assert.Equal(new[] { 1 - one, one }, decoder.GetRowIdsByRowId(table, null, stream, null).ToArray());
             }
         }
         finally
