@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Fennetor.Core.DataModel.Profile;
 using Fennetor.Core.Logging;
+using EvidenceCenter.Base;
 
 /// <summary>
 /// Abstract base class for modules that write comments to a profile

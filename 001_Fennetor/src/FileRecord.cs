@@ -116,8 +116,9 @@ internal sealed class FileRecord : ExtensionHeader
         if (ExtensionVersion >= (uint)KnownVersion.Version3)
         {
             Name = NameDecoder.DecodeStringAt(source, index);
-            // Advances two bytes per character. With a version below 3, Name stays null.
-            index += Name.Length * 2;
+            // Advances past the name and its end-of-string character. With a version below 3,
+            // Name stays null.
+            index += (Name.Length + 1) * 2;
         }
         string title = string.Empty;
         if (ExtensionVersion >= (uint)KnownVersion.Version7 && titleMarker > 0)

@@ -2,6 +2,7 @@ using Fennetor.Core.Logging;
 using Fennetor.IO;
 using Fennetor.IO.Archive;
 using OpenMcdf;
+using CFStorage = OpenMcdf.Storage;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -167,7 +168,7 @@ internal static class FileTypeDetector
                 stream.Position = 0L;
                 using (CompoundFileReader compound = new CompoundFileReader(stream, false))
                 {
-                    CFStorage root = compound.p();
+                    CFStorage root = compound.RootStorage;
                     if (root == null)
                     {
                         if (options != null)

@@ -14,6 +14,8 @@ public class FolderSearch : CommentedProfileBase
 
 	private const int ArgumentCount = 3;
 
+	private static readonly string USDNew_Dic = ProfileHelper.TransformText("", 16);
+
 	private string reportFolder;
 
 	private bool isEnabled;
@@ -65,7 +67,7 @@ public class FolderSearch : CommentedProfileBase
 		int num = -1;
 		string text = string.Empty;
 
-		foreach (string path in RegistryFile.MobilePaths)
+		foreach (string path in RegistryFile.ProfileRootFolders)
 		{
 			text = path;
 			num = NameMatcher.IndexOf(iosPath, path, 0);
@@ -93,7 +95,7 @@ public class FolderSearch : CommentedProfileBase
 	{
 		string appPath = GetAppWayWithQueryDB(profile.Path);
 
-		SetDiskIds(new List<int>(new[] { profile.DiskId }));
+		base.ItemIds = new List<int>(new[] { profile.DiskId });
 		ReportFolder = NewUSDPath(appPath);
 		return RunScanAsync(profile, appPath);
 	}

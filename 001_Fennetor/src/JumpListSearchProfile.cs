@@ -68,7 +68,7 @@ internal sealed partial class JumpListSearchProfile : FileSystemProfileSource<Ju
 	/// <returns>Returns true if the file name matches, false otherwise.</returns>
 	public static bool GetFilePath(FileInfo file)
 		=> (NameMatcher.EqualsIgnoreCase(file.Name, G.File.AUTOMATIC_DESTINATION_LIST_PERCEIVED_NAME) ||
-		   file.Name.EndsWithAnyIgnoreCase(AutomaticDestinationsSuffix, CustomDestinationsSuffix));
+		   StringHelpers.EndsWithAny(file.Name, new[] { AutomaticDestinationsSuffix, CustomDestinationsSuffix }));
 
 	/// <inheritdoc />
 	public override ProfileSearchHeuristic ProfileSearchHeuristic {

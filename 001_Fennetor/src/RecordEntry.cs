@@ -15,7 +15,7 @@ public partial class RecordEntry
     #region Fields
 
     private int size; // 2 bytes
-    private System.Guid guid; // 16 bytes
+    private System.Guid? guid; // 16 bytes
     /**
      * The type of item.
      * @see EntryType
@@ -49,7 +49,7 @@ public partial class RecordEntry
         }
     }
 
-    public System.Guid Guid
+    public System.Guid? Guid
     {
         get
         {

@@ -140,12 +140,12 @@ public static class SimCardScanner
     {
         var par  = new List<IDisk>();
 
-        foreach (SimCardGroup nm in source.GetChildNodes())
+        foreach (IDisk nm in source.Disks())
         {
             par.Add(nm);
-            foreach (SimSlot item in nm.GetChildNodes())
+            foreach (Snapshot item in nm.Partitions())
             {
-                par.Add(item.GetPartitionInfo());
+                par.Add(item.GetFsInfo());
             }
         }
 
@@ -157,11 +157,11 @@ public static class SimCardScanner
         if(source is DiskSource directory)
         {
             IReadOnlyDictionary<string, string> properties = null;
-            var dirs = GetChildren(directory).Select<IDisk, DirectoryInfo>(fi => DirectoryInfoModel.Create(fi.GetPath(), 0UL, 0UL));
+            var dirs = GetChildren(directory).Select<IDisk, DirectoryInfo>(fi => DirectoryInfoModel.Create(fi.GetLocation(), 0UL, 0UL));
             if (TryReadFirstValid(dirs, out properties))
             {
-                directory.SetProperties(properties);
-                directory.Complete();
+                directory.LoadProperties(properties);
+                directory.Save();
                 return true;
             }
         }
