@@ -108,8 +108,14 @@ public class Part001RecordTests
         byte[] mtpVolume = Item(0x00, Zeros(1), U16(0), U32(0x10312005), Zeros(28),
             U32(6), U32(4), U32(6), U32(1), Utf16("Phone"), Utf16("SID"), Utf16("FAT32"), Utf16(handler), Zeros(4));
         byte[] unknown = Item(0x00, Zeros(1), U16(0), U32(0x0BADF00D), Zeros(4));
+        // MTP file entry: modification and creation FILETIMEs, the content type GUID, then the
+        // description, name and identifier strings.
+        DateTime modified = new DateTime(2021, 6, 1, 8, 0, 0, DateTimeKind.Utc);
+        byte[] mtpFile = Item(0x00, Zeros(1), U16(0), U32(0x07192006), Zeros(16),
+            BitConverter.GetBytes(modified.ToFileTimeUtc()), BitConverter.GetBytes(modified.AddDays(-1).ToFileTimeUtc()),
+            Guid.NewGuid().ToByteArray(), Zeros(4), U32(5), U32(7), U32(3), Utf16("Copy"), Utf16("DCIM.1"), Utf16("o1"));
 
-        RecordEntry[] items = RecordEntry.ParseValid(List(gameFolder, unknown, mtpVolume, Volume("D:\\")), 0).ToArray();
+        RecordEntry[] items = RecordEntry.ParseValid(List(gameFolder, unknown, mtpVolume, Volume("D:\\"), mtpFile), 0).ToArray();
 
         Assert.Equal(4, RecordEntry.ParseValid(List(gameFolder, unknown, mtpVolume, Volume("D:\\"), Volume("E:\\")), 0).Count());
         Assert.IsType<GuidEntry>(items[0]);
@@ -120,6 +126,10 @@ public class Part001RecordTests
         Assert.Equal("FAT32", ((NamedEntry)volume).Description());
         Assert.Equal(handler, volume.Description().Single());
         Assert.Equal("D:\\", items[2].Name);
+        var file = Assert.IsType<TimedEntry>(items[3]);
+        Assert.Equal("DCIM.1", file.Name);
+        Assert.Equal(modified, file.ModificationTime.Value.ToUniversalTime());
+        Assert.Equal(modified.AddDays(-1), file.CreationTime.Value.ToUniversalTime());
     }
 
     // Network locations are named by their location string, URIs by the URI after their data
