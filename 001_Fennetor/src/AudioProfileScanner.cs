@@ -27,14 +27,14 @@ internal sealed class AudioProfileScanner : ExtensionMatchedProfile<AudioProfile
         {
             return num;
         }
-        if (ProfileResolver.l(file))
+        if (!ProfileResolver.IsContainer(file))
         {
             profile.ContainsItem(file);
             num++;
         }
         else
         {
-            foreach (Audio item in ProfileResolver.l(ProfileKind.Audio, profile, file).OfType<Audio>())
+            foreach (Audio item in ProfileResolver.ReadItems(EvidenceCenter.Base.Helpers.MediaFileType.Audio, profile, file).OfType<Audio>())
             {
                 profile.ContainsItem(item);
                 num++;

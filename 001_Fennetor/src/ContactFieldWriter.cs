@@ -15,10 +15,10 @@ internal static class ContactFieldWriter
 		}
 		if (NameMatcher.m(ProfileHelper.TransformText("", format), label))
 		{
-			contact.v(value);
+			contact.PhoneHome = value;
 			if (applyDefault)
 			{
-				ContactFieldSetter.a(contact, value);
+				ContactFieldSetter.AddPhone(contact, value);
 			}
 			return true;
 		}
@@ -26,10 +26,10 @@ internal static class ContactFieldWriter
 		{
 			return false;
 		}
-		contact.g(value);
+		contact.PhoneOffice = value;
 		if (applyDefault)
 		{
-			ContactFieldSetter.a(contact, value);
+			ContactFieldSetter.AddPhone(contact, value);
 		}
 		return true;
 	}

@@ -5,7 +5,7 @@ using EvidenceCenter.Base;
 internal sealed class DocumentProfileScanner : ExtensionMatchedProfile<DocumentProfile>
 {
     public DocumentProfileScanner()
-        : base(new ExtensionListBase(ad.a))
+        : base(new ExtensionListBase(FileFormatCatalog.AllFormatCodes))
     {
     }
 

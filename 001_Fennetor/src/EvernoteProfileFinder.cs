@@ -30,14 +30,14 @@ internal sealed class EvernoteProfileFinder : TypedProfileBase<ApplicationProfil
 		string fullName = fileInfo.FullName;
 		if (NameMatcher.m(fileName, ProfileHelper.TransformText("", 14)))
 		{
-			string text = this.l((directoryInfo != null) ? directoryInfo.Name : null);
+			string text = this.GetAccountName((directoryInfo != null) ? directoryInfo.Name : null);
 			yield return new ApplicationProfile(this.ProfileType, this, fullName, text, id, text, false);
 		}
 		else if (NameMatcher.m(fileName, ProfileHelper.TransformText("", 14)))
 		{
 			using (DirectoryInfo parent = (directoryInfo != null) ? directoryInfo.Parent : null)
 			{
-				string text2 = this.l((parent != null) ? parent.Name : null);
+				string text2 = this.GetAccountName((parent != null) ? parent.Name : null);
 				yield return new ApplicationProfile(this.ProfileType, this, fullName, text2, id, text2, false);
 			}
 		}
@@ -51,7 +51,7 @@ internal sealed class EvernoteProfileFinder : TypedProfileBase<ApplicationProfil
 					{
 						if (database == null)
 						{
-							string text3 = this.l((parent2 != null) ? parent2.Name : null);
+							string text3 = this.GetAccountName((parent2 != null) ? parent2.Name : null);
 							yield return new ApplicationProfile(this.ProfileType, this, fullName, text3, id, text3, false);
 						}
 					}
@@ -79,4 +79,11 @@ internal sealed class EvernoteProfileFinder : TypedProfileBase<ApplicationProfil
 
 	[NonSerialized]
 	private string profileName;
+
+	/// <summary>The account's name is the name of the folder that holds its database.</summary>
+	private string GetAccountName(string folderName)
+	{
+		profileName = folderName ?? string.Empty;
+		return profileName;
+	}
 }

@@ -15,6 +15,6 @@ public static class ExtensionRegistry
 	static ExtensionRegistry()
 	{
 		ExtensionLookup = FormatRegistry.AudioFormats.SelectMany((MediaFileInfo handler) => from t in handler.Extensions()
-			select new ExtensionPair<string, MediaFileInfo>(t, handler)).ToDictionary((ExtensionPair<string, MediaFileInfo> pair) => pair.Key.ToUpperInvariant(), (ExtensionPair<string, MediaFileInfo> pair) => pair.extensionData, StringComparer.InvariantCultureIgnoreCase);
+			select new ExtensionPair<string, MediaFileInfo>(t, handler)).GroupBy((ExtensionPair<string, MediaFileInfo> pair) => pair.Key.ToUpperInvariant(), StringComparer.InvariantCultureIgnoreCase).ToDictionary(group => group.Key, group => group.First().extensionData, StringComparer.InvariantCultureIgnoreCase);
 	}
 }

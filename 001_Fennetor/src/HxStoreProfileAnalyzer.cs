@@ -19,7 +19,7 @@ internal sealed class HxStoreProfileAnalyzer : MailProfileSearcherBase
          ProfileSearchHeuristic c = ProfileSearchHeuristic.CreateFilenameBased(ProfileHelper.TransformText("", num));
          c.Validators.Add(delegate(System.IO.Stream stream)
          {
-            return SignatureChecker.CheckSignature(stream, false);
+            return CompoundFileDetector.MatchesSignature(stream, false);
          });
          ProfileSearchHeuristic c2 = ProfileSearchHeuristic.CreateFilenameBased(ProfileHelper.TransformText("", num));
          return MultiCriteriaProfileSearchHeuristic.Create(new ProfileSearchHeuristic[]

@@ -151,7 +151,7 @@ public class ImageMagickLoader : IDisposable
       this.SetStatus(ImageMagickLoader.LoadState.Failed);
       return Size.Empty;
     }
-    return new Size(this.image.Width, this.image.Height);
+    return new Size((int) this.image.Width, (int) this.image.Height);
   }
 
   /// <summary>
@@ -185,7 +185,9 @@ public class ImageMagickLoader : IDisposable
       return (Bitmap) null;
     try
     {
-      return this.image.ToBitmap();
+      using (System.IO.MemoryStream stream = new System.IO.MemoryStream(this.image.ToByteArray(MagickFormat.Bmp)))
+      using (Bitmap decoded = new Bitmap(stream))
+        return new Bitmap(decoded);
     }
     catch (MagickException ex)
     {

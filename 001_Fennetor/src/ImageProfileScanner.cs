@@ -44,7 +44,7 @@ internal sealed class ImageProfileScanner : ExtensionMatchedProfile<ImageProfile
             return true;
         }
 
-        if (ProfileResolver.l(file)) {
+        if (ProfileResolver.IsContainer(file)) {
             return true;
         }
 
@@ -73,13 +73,13 @@ internal sealed class ImageProfileScanner : ExtensionMatchedProfile<ImageProfile
             return 0;
         }
 
-        if (!ProfileResolver.l(file)) {
+        if (!ProfileResolver.IsContainer(file)) {
             profile.GetPicture(file);
             count++;
             return count;
         }
 
-        foreach (Picture picture in ProfileResolver.l(ProfileKind.Image, profile, file).OfType<Picture>()) {
+        foreach (Picture picture in ProfileResolver.ReadItems(EvidenceCenter.Base.Helpers.MediaFileType.Image, profile, file).OfType<Picture>()) {
             profile.ContainsItem(picture);
             count++;
         }

@@ -48,5 +48,5 @@ internal static class MediaFormats {
     }
 
     public static readonly IReadOnlyDictionary<string, MediaFileInfo> ImageExtensionMap = TaskRegistry.l9.SelectMany((handler) => handler.Extensions().Select(extension => new { ext = extension, extensionData = handler })).ToDictionary(arg => arg.ext.ToUpperInvariant(), arg => arg.extensionData, StringComparer.InvariantCultureIgnoreCase);
-    public static readonly IReadOnlyDictionary<string, MediaFileInfo> VideoExtensionMap = FormatRegistry.VideoFormats.SelectMany((handler) => handler.Extensions().Select(extension => new { ext = extension, extensionData = handler })).ToDictionary(arg => arg.ext.ToUpperInvariant(), arg => arg.extensionData, StringComparer.InvariantCultureIgnoreCase);
+    public static readonly IReadOnlyDictionary<string, MediaFileInfo> VideoExtensionMap = FormatRegistry.VideoFormats.SelectMany((handler) => handler.Extensions().Select(extension => new { ext = extension, extensionData = handler })).GroupBy(arg => arg.ext.ToUpperInvariant(), StringComparer.InvariantCultureIgnoreCase).ToDictionary(group => group.Key, group => group.First().extensionData, StringComparer.InvariantCultureIgnoreCase);
 }

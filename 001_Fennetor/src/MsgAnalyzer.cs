@@ -1,9 +1,12 @@
 internal sealed class MsgAnalyzer : ProfileProviderBase {
     private const string MsgExtension = "MSG";
+
+    public MsgAnalyzer() : base(new ExtensionListBase(new[] { MsgExtension })) {
+    }
     
     internal static bool IsMatchingFile(Fennetor.IO.FileInfo fileInfo) {
         if (NameMatcher.i(((System.IO.FileSystemInfo)fileInfo).Name, ProfileHelper.TransformText("", 1))) {
-            return MsgFileDetector.l(fileInfo);
+            return CompoundFileDetector.IsCompoundFile(fileInfo);
         }
         return false;
     }

@@ -9,19 +9,21 @@ using Microsoft.Win32;
 
 public sealed partial class PictureScanner : IDisposable
 {
+    private readonly ProfileCache.ICacheQueue<Picture> ekv;
+
     /// <summary>
-    /// Only the result of collector.l is kept; the collector itself is local and is not stored.
+    /// Only the queue the collector creates is kept; the collector itself is local and is not stored.
     /// </summary>
     public PictureScanner(IProfile profile)
     {
-        PictureCollector collector = new PictureCollector(profile);
+        ProfileCache collector = new ProfileCache(profile);
 
-        ekv = collector.l<Picture>(50, new Func<IVolume, Picture, ScanResult>(PictureFilter.l), null, false);
+        ekv = collector.CreateQueue<Picture>(50, new Func<IVolume, Picture, ISourceCatalog>(ArtifactFactory.CreateFromStream), null, false);
     }
 
     public bool Accepts(Picture picture)
     {
-        return ekv.zt(picture);
+        return ekv.TryEnqueue(picture);
     }
 
     /// <summary>
@@ -29,7 +31,7 @@ public sealed partial class PictureScanner : IDisposable
     /// </summary>
     private void Release()
     {
-        ekv.z0();
+        ekv.Flush();
     }
 
     public void Dispose()

@@ -111,7 +111,7 @@ internal abstract class ProfileAnalyzerBase2<T0, T1, T2> : ProfileWrapper2<T0>, 
 	public T1 CreateLegacy2(T2 profile, ITaskLogger options)
 	{
 		Action<T2> handler;
-		if (Profile.l(profile))
+		if (global::Profile.HasEncryptedData(profile))
 		{
 			profile.EncryptedDataStatus = SortKind.Encrypted;
 			handler = new Action<T2>(this.CurrentTask);
@@ -126,14 +126,14 @@ internal abstract class ProfileAnalyzerBase2<T0, T1, T2> : ProfileWrapper2<T0>, 
 
 	protected void ProcessItems(Func<IEnumerable<ProfileEntry>> getItems)
 	{
-		IReadOnlyList<ProfileEntry> items = ProfileCollector2.l(getItems(), this.CancelProcess.Disk, this.CancelProcess.Partition);
+		IReadOnlyList<ProfileEntry> items = ProfileSaver.SaveProfiles(getItems(), this.CancelProcess.Disk, this.CancelProcess.Partition);
 		if (items.Count == 0)
 		{
 			return;
 		}
 		IProfile first = items[0].Profile;
 		T2 profile = this.CancelProcess;
-		profile.t(((Fennetor.Core.DataModel.Profile.IProfile)first).Path);
+		profile.Path = ((Fennetor.Core.DataModel.Profile.IProfile)first).Path;
 		profile.Update();
 		if (profile is ProfileWithOwner && first is ProfileWithOwner)
 		{
@@ -141,9 +141,9 @@ internal abstract class ProfileAnalyzerBase2<T0, T1, T2> : ProfileWrapper2<T0>, 
 		}
 		else
 		{
-			profile.a(((Fennetor.Core.DataModel.Profile.IProfile)first).DisplayName);
+			profile.RenameProfile(((Fennetor.Core.DataModel.Profile.IProfile)first).DisplayName);
 		}
-		ProfileCollector2.a(items.Skip(1), base.Logger, null);
+		ProfileSaver.SaveProfilesAndWait(items.Skip(1), base.Logger, null);
 		foreach (Tuple<T2, ProfileAnalyzerBase2<T0, T1, T2>, bool> entry in this.EnumerateAnalyzers(items.Skip(1)))
 		{
 			T2 current = entry.Item1;
@@ -165,7 +165,7 @@ internal abstract class ProfileAnalyzerBase2<T0, T1, T2> : ProfileWrapper2<T0>, 
 				}
 			}, StatusAccumulator.FailureOccurred, null);
 			analyzer.Status = analyzer.StatusAccumulator.Status;
-			ProfileCollector2.l(current, analyzer.Status);
+			ProfileSaver.SetHistoryStatus(current, analyzer.Status);
 		}
 	}
 

@@ -77,7 +77,7 @@ public class ProfileCache2 : ProfileSession
 		ArtifactOrigin origin = null;
 		if (base.OwnsProfile)
 		{
-			origin = DbFile.l(Parent());
+			origin = DbFile.CreateProfileArtifactOrigin(Parent());
 		}
 		RegisterArtifact(contact, origin);
 	}
@@ -92,9 +92,9 @@ public class ProfileCache2 : ProfileSession
 				contacts.Remove(existing.Key);
 			}
 		}
-		if (contact.m() == null && contact.i() == null && origin != null)
+		if (contact.ArtifactPath == null && contact.NotStoredArtifactPath == null && origin != null)
 		{
-			RelatedFileSet.l(contact, origin);
+			CarvedArtifacts.ExtractArtifact(contact, origin);
 		}
 		if (!contacts.ContainsKey(contact.Uin))
 		{
@@ -116,7 +116,7 @@ public class ProfileCache2 : ProfileSession
 
 	public void RegisterArtifact(Conversation conversation, ArtifactOrigin origin)
 	{
-		RelatedFileSet.l(conversation, origin);
+		CarvedArtifacts.ExtractArtifact(conversation, origin);
 	}
 
 	public Contact CreateContact(SqliteOriginFactory record, ArtifactSQLiteTable table, string name, string displayName, ContactOrigin kind)
@@ -173,27 +173,27 @@ public class ProfileCache2 : ProfileSession
 		{
 			if (string.IsNullOrEmpty(name))
 			{
-				return Contact.a(Parent(), kind);
+				return Contact.CreateNotAvailable(Parent(), kind);
 			}
 			Contact created = new Contact(name, Parent(), field2, field3, field1, kind);
-			created.x4(field4);
+			created.Phone1 = field4;
 			return created;
 		}
-		if (string.IsNullOrEmpty(contact.x5()) && !string.IsNullOrEmpty(field1))
+		if (string.IsNullOrEmpty(contact.Nick) && !string.IsNullOrEmpty(field1))
 		{
-			contact.xc(field1);
+			contact.Nick = field1;
 		}
-		if (string.IsNullOrEmpty(contact.xr()) && !string.IsNullOrEmpty(field2))
+		if (string.IsNullOrEmpty(contact.FirstName) && !string.IsNullOrEmpty(field2))
 		{
-			contact.z(field2);
+			contact.FirstName = field2;
 		}
-		if (string.IsNullOrEmpty(contact.xy()) && !string.IsNullOrEmpty(field3))
+		if (string.IsNullOrEmpty(contact.LastName) && !string.IsNullOrEmpty(field3))
 		{
-			contact.k(field3);
+			contact.LastName = field3;
 		}
 		if (!string.IsNullOrEmpty(field4))
 		{
-			ContactFieldSetter.a(contact, field4);
+			ContactFieldSetter.AddPhone(contact, field4);
 		}
 		return contact;
 	}
@@ -227,12 +227,12 @@ public class ProfileCache2 : ProfileSession
 		{
 			return true;
 		}
-		contact = contacts.FirstOrDefault((KeyValuePair<string, Contact> pair) => NameMatcher.m(pair.Value.xx(), name) || NameMatcher.m(pair.Value.xb(), name)).Value;
+		contact = contacts.FirstOrDefault((KeyValuePair<string, Contact> pair) => NameMatcher.m(pair.Value.Nick, name) || NameMatcher.m(pair.Value.DisplayName, name)).Value;
 		if (contact != null)
 		{
 			return true;
 		}
-		contact = contacts.FirstOrDefault((KeyValuePair<string, Contact> pair) => NameMatcher.m(pair.Value.xj(), name) || NameMatcher.m(pair.Value.ky(), name)).Value;
+		contact = contacts.FirstOrDefault((KeyValuePair<string, Contact> pair) => NameMatcher.m(pair.Value.Email, name) || NameMatcher.m(pair.Value.Phone1, name)).Value;
 		return contact != null;
 	}
 
@@ -297,7 +297,7 @@ public class ProfileCache2 : ProfileSession
 	public static void SaveConversations(IDbTransaction transaction, IEnumerable<IConversationContainer> containers, List<IConversation> conversations, List<DbFile> files, EvidenceWriter store)
 	{
 		CollectConversations(transaction, containers, conversations);
-		files.AddRange(ConversationIo.l(transaction, conversations.OfType<ConversationItem>(), store));
+		files.AddRange(AttachmentHolder.SaveAll(transaction, conversations.OfType<IAttachmentHost>(), store));
 	}
 
 	public new virtual bool OwnsProfile()
@@ -306,7 +306,7 @@ public class ProfileCache2 : ProfileSession
 		{
 			return true;
 		}
-		if (((Profile)Parent()).d())
+		if (((Profile)Parent()).HasNotStoredOriginFiles())
 		{
 			return true;
 		}
@@ -322,45 +322,45 @@ public class ProfileCache2 : ProfileSession
 		List<DbFile> files = new List<DbFile>();
 		List<Contact> profileContacts = new List<Contact>();
 		List<ConversationThread> threads = new List<ConversationThread>();
-		IDatabaseSession session = LoggerProvider.c();
+		IDatabaseSession session = AppServices.GetPrimaryFilter();
 		using (EvidenceWriter store = new EvidenceWriter())
 		{
-			session.u1(ApplyTransaction);
+			session.RunWithTransaction(ApplyTransaction);
 			List<Contact> loadedContacts = new List<Contact>();
-			profileContacts.AddRange(session.u8((IDbTransaction transaction) => LoadContacts(transaction, files, loadedContacts, store, true)));
+			profileContacts.AddRange(session.QueryWithTransaction((IDbTransaction transaction) => LoadContacts(transaction, files, loadedContacts, store, true)));
 			List<ConversationThread> loadedThreads = new List<ConversationThread>();
-			threads.AddRange(session.u8((IDbTransaction transaction) => LoadContacts(transaction, files, loadedThreads, store, true)));
+			threads.AddRange(session.QueryWithTransaction((IDbTransaction transaction) => LoadContacts(transaction, files, loadedThreads, store, true)));
 			List<IConversation> conversations = new List<IConversation>();
 			if (threads.Any())
 			{
-				session.u1(delegate(IDbTransaction transaction)
+				session.RunWithTransaction(delegate(IDbTransaction transaction)
 				{
 					SaveConversations(transaction, threads, conversations, files, store);
 				});
 			}
 			else
 			{
-				session.u1(delegate(IDbTransaction transaction)
+				session.RunWithTransaction(delegate(IDbTransaction transaction)
 				{
 					SaveConversations(transaction, profileContacts, conversations, files, store);
 				});
 			}
-			store.l(loadedContacts);
-			store.a(conversations);
-			store.l(loadedThreads);
-			ProfileItemHelper.l(loadedContacts);
-			ProfileItemHelper.l(conversations);
-			ProfileItemHelper.l(loadedThreads);
+			store.SaveContacts(loadedContacts);
+			store.SaveConversations(conversations);
+			store.SaveConversationThreads(loadedThreads);
+			ProfileWorkQueue.EnqueueKeys((IEnumerable<IProfileItemKeyAbstraction>)loadedContacts);
+			ProfileWorkQueue.EnqueueKeys((IEnumerable<IProfileItemKeyAbstraction>)conversations);
+			ProfileWorkQueue.EnqueueKeys((IEnumerable<IProfileItemKeyAbstraction>)loadedThreads);
 		}
-		ContactCollectionOps.l(profileContacts);
-		DbFileWriter.l(files);
+		ConversationData.LoadConversations(profileContacts);
+		PostProcessing.EnqueueFiles(files);
 	}
 
 	private static void CollectConversations(IDbTransaction transaction, IEnumerable<IConversationContainer> containers, List<IConversation> conversations)
 	{
 		foreach (IConversationContainer container in containers)
 		{
-			conversations.AddRange(container.zf(transaction));
+			conversations.AddRange(container.GetConversations(transaction));
 		}
 	}
 }

@@ -55,7 +55,7 @@ public class ProfileSession : IProfileHolder, IDisposable
     {
         if (artifactToAdd != null && origin != null)
         {
-            RelatedFileSet.l(artifactToAdd, origin);
+            CarvedArtifacts.ExtractArtifact(artifactToAdd, origin);
         }
     }
 
@@ -67,14 +67,14 @@ public class ProfileSession : IProfileHolder, IDisposable
 
     public void ApplyTransaction(IDbTransaction transaction)
     {
-        ActiveProfile.a(transaction);
+        ActiveProfile.AttachNotStoredFiles(transaction);
     }
 
     public void GetProfile()
     {
-        if (ActiveProfile.d())
+        if (ActiveProfile.HasNotStoredOriginFiles())
         {
-            LoggerProvider.c().u1(ApplyTransaction);
+            AppServices.GetPrimaryFilter().RunWithTransaction(ApplyTransaction);
         }
     }
 

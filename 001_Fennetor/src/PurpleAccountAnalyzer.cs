@@ -5,6 +5,8 @@ using Fennetor.IO;
 
 internal sealed class PurpleAccountAnalyzer : MessengerSearcherAltBase
 {
+    private static readonly string li2 = ProfileHelper.TransformText("", 0);
+
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> paths, int level, IList<IProfile> existingProfiles, ITaskLogger options)
     {
         if (NameMatcher.m(li2, file.Name) && directory.GetDirectoryNames(li2).Any())

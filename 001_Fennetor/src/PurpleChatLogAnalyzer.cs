@@ -10,6 +10,7 @@ internal sealed class PurpleChatLogAnalyzer : MessengerSearcherBase
     private const string LogsFolderName = "logs";
     internal const string HtmlPattern = "*.html";
     internal const string TextPattern = "*.txt";
+    private static readonly string li2 = ProfileHelper.TransformText("", 0);
     public override EvidenceCenter.Base.AnalyzerVersion Version
     {
         get

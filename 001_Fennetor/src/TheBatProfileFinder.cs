@@ -59,7 +59,7 @@ internal sealed class TheBatProfileFinder : MailClientBase
 		MailProfile mailProfile = existing.Where(filter.HasMatchingParent).FirstOrDefault();
 		if (mailProfile == null)
 		{
-			MailProfile newProfile = l(fullName, NameResolver.l(fullName));
+			MailProfile newProfile = l(fullName, PathHelper.GetLastName(fullName));
 			paths.Add(fullName);
 			profiles.Add(newProfile);
 			yield return newProfile;
@@ -69,8 +69,8 @@ internal sealed class TheBatProfileFinder : MailClientBase
 		{
 			paths.Remove(((Profile)mailProfile).Path);
 			paths.Add(((System.IO.FileSystemInfo)parent).FullName);
-			((Profile)mailProfile).t(((System.IO.FileSystemInfo)parent).FullName);
-			((Profile)mailProfile).DisplayName = NameResolver.l(((System.IO.FileSystemInfo)parent).FullName);
+			((Profile)mailProfile).Path = ((System.IO.FileSystemInfo)parent).FullName;
+			((Profile)mailProfile).DisplayName = PathHelper.GetLastName(((System.IO.FileSystemInfo)parent).FullName);
 		}
 	}
 

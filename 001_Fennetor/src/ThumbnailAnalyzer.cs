@@ -23,12 +23,12 @@ internal sealed class ThumbnailAnalyzer : FileProfileScanner<ThumbnailProfile>
   {
     if (ThumbFileMatcher.IsThumbFile(File))
     {
-      ((ImageProfile) Profile).l(ProfileItemFactory.l(File, (IProfile) Profile));
+      ((ImageProfile) Profile).ContainsItem(FileTypeResolver.CreatePictureForFile(File, (IProfile) Profile));
       return 1;
     }
     if (ThumbnailFiles.IsThumbnailFile(File) || CacheFileMatcher.IsCacheFile(File))
     {
-      Profile.l(ProfileItemFactory.l(Profile, File));
+      Profile.ContainsItem(new EvidenceCenter.DataModel.Interfaces.DbFile(ArtifactCategory.Option11, Profile, File));
       return 1;
     }
     return 0;

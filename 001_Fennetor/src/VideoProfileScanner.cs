@@ -18,8 +18,8 @@ internal sealed class VideoProfileScanner : ExtensionMatchedProfile<VideoProfile
     protected override int ProcessFile(VideoProfile profile, FileInfo file, ITaskLogger options) {
         int count = 0;
 
-        if (ProfileResolver.l(file)) {
-            foreach (EvidenceCenter.DataModel.Video.Video video in ProfileResolver.l(ProfileKind.Video, profile, file).OfType<EvidenceCenter.DataModel.Video.Video>()) {
+        if (ProfileResolver.IsContainer(file)) {
+            foreach (EvidenceCenter.DataModel.Video.Video video in ProfileResolver.ReadItems(EvidenceCenter.Base.Helpers.MediaFileType.Video, profile, file).OfType<EvidenceCenter.DataModel.Video.Video>()) {
                 profile.ContainsItem(video);
                 count++;
             }

@@ -15,7 +15,7 @@ public static class CompoundFileDetector
 		return result;
 	}
 
-		public static bool MatchesSignature(Stream stream, bool restorePosition = true)
+		public static bool MatchesSignature(System.IO.Stream stream, bool restorePosition = true)
 	{
 		if (stream == null)
 		{

@@ -23,8 +23,9 @@ public static class TaskRegistry
 
     public static readonly MediaFileInfo ld = new MediaFileInfo(MediaFileType.Image, FileSignatures.Psd, "psd");
 
-    /// <summary>PNG as iOS writes it (CgBI chunk), which common decoders refuse.</summary>
-    private static readonly MediaFileInfo ApplePng = new MediaFileInfo(MediaFileType.Image, FileSignatures.ApplePng, "png");
+    /// <summary>PNG as iOS writes it (CgBI chunk), which common decoders refuse; known by its
+    /// signature only, the extension "png" being PNG's.</summary>
+    private static readonly MediaFileInfo ApplePng = new MediaFileInfo(MediaFileType.Image, FileSignatures.ApplePng);
 
     private static readonly MediaFileInfo WebP = new MediaFileInfo(MediaFileType.Image, FileSignatures.WebP, "webp");
 

@@ -1,0 +1,154 @@
+using System.Collections.Generic;
+using System.Linq;
+using EvidenceCenter.Base;
+using EvidenceCenter.DataModel;
+using EvidenceCenter.DataModel.Interfaces;
+using Xunit;
+
+public class Part001MediaTests
+{
+    // Registers the program's IO models rooted in a new temp folder (folders listed through System.IO).
+    private static string InitializeModels()
+    {
+        string root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "p001m-" + System.Guid.NewGuid().ToString("N"));
+        System.IO.Directory.CreateDirectory(root);
+        var info = new Fennetor.IO.Interfaces.ConfigurationInfo { AppDataRootDir = root, PostgresFolderName = "postgres", PostgresBinFolderName = "bin", SqliteModelFolderName = "sqlite", PostgresModelFolderName = "model" };
+        var configuration = new Fennetor.IO.Interfaces.Configuration(new Fennetor.IO.Model.Common.CommonEwfImageModel(),
+            new Fennetor.IO.Model.Common.CommonIoEngineModel(info, false), new Fennetor.IO.Model.Common.CommonFileInfoModel(),
+            new Fennetor.IO.Model.Common.CommonFileStreamModel(), new PosixDirectoryInfoModel(),
+            new Fennetor.IO.Model.Common.CommonFileSystemCacheModel(), new Fennetor.IO.Model.Common.CommonDiskModel(), null);
+        Fennetor.IO.Configuration.InitializeAppDataRootFolder(configuration);
+        return root;
+    }
+
+    private static void Release(string root)
+    {
+        Fennetor.IO.Configuration.UninitializeAppLayer();
+        System.IO.Directory.Delete(root, true);
+    }
+
+    // A PNG of the given size: its signature, then zeros.
+    private static byte[] Png(int size)
+    {
+        byte[] data = new byte[size];
+        new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A }.CopyTo(data, 0);
+        return data;
+    }
+
+    // Runs the search's scanner (PageScanner) over a folder with the given file sources; the profiles it reports.
+    private static List<IProfile> Scan(string folder, params IProfileSearchStrategy[] sources)
+    {
+        var logger = new ConsoleLogger();
+        var found = new List<ProfileEntry>();
+        var scanner = new PageScanner(true, sources, new IProfileSearchStrategy[0], true, new List<string>(), new List<IProfile>(),
+            new DiskSource(new CaseRecord(), null, Fennetor.IO.Handles.DeviceType.SingleFolder, folder, null), null, logger, false,
+            new CancelController(new System.Threading.CancellationTokenSource()), new TaskStatusAccumulator(),
+            (items, context, partition, folders, profiles) => found.AddRange(items), visited => { });
+        int counter = 0;
+        scanner.ScanPath(folder, ref counter);
+        return found.Select(entry => entry.Profile).ToList();
+    }
+
+    // The picture search: the image scanner, run by the search's scanner over a folder, gathers the
+    // pictures it finds into one profile.
+    [Fact]
+    public void PictureSearchGathersTheFolderPicturesIntoOneProfile()
+    {
+        string root = InitializeModels();
+        try
+        {
+            string folder = System.IO.Path.Combine(root, "case");
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(folder, "sub"));
+            System.IO.File.WriteAllBytes(System.IO.Path.Combine(folder, "a.png"), Png(2048));
+            System.IO.File.WriteAllBytes(System.IO.Path.Combine(folder, "sub", "b.png"), Png(4096));
+            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "notes.txt"), new string('x', 2048));
+
+            var profiles = Scan(folder, new ImageProfileScanner());
+
+            var pictures = Assert.Single(profiles.OfType<ImageProfile>());
+            Assert.Equal(2, pictures.TotalItemsCountInSession);
+        }
+        finally
+        {
+            Release(root);
+        }
+    }
+
+    // Opens a new SQLite case in the folder (the schema scripts beside the program) as the program's databases.
+    private static EvidenceCenter.Database.DatabaseManager OpenCase(string folder)
+    {
+        var manager = new EvidenceCenter.Database.DatabaseManager(EvidenceCenter.Database.DbEngine.Sqlite);
+        manager.Execute(new DatabaseInstanceProvider(new ConsoleLogger(), System.IO.Path.Combine(folder, "case")), true);
+        manager.Connect();
+        AppServices.Services = manager;
+        return manager;
+    }
+
+    // The contact store of an app profile's analysis (ContactSearchTask): contacts are kept by
+    // identifier, whatever its case, found again by identifier, nick or main phone, and written to
+    // the case with the profile when the store is closed.
+    [Fact]
+    public void ContactStoreKeepsFindsAndSavesTheProfileContacts()
+    {
+        string root = InitializeModels();
+        try
+        {
+            using (OpenCase(root))
+            {
+                var profile = new ApplicationProfile(ApplicationType.Evernote, 1, "user", "Notes");
+                profile.Save();
+                var store = new ContactSearchTask(profile, new TaskStatusAccumulator(), new ConsoleLogger(), null, true);
+
+                Contact ann = store.CreateContactFromOrigin(null, "ann@example.org", "annie", "Ann", "Lee", "5550100");
+                store.CreateContactFromOrigin(null, "bob@example.org", "bobby");
+
+                Assert.Same(ann, store.FindContact("ANN@example.org"));
+                Assert.True(store.TryGetContact("Annie", out Contact byNick));
+                Assert.Same(ann, byNick);
+                Assert.True(store.TryGetContact("5550100", out Contact byPhone));
+                Assert.Same(ann, byPhone);
+                Assert.False(store.TryGetContact("carol", out _));
+
+                store.Dispose();
+                var saved = AppServices.GetPrimaryFilter().ModelHelper.EnumerateAll<Contact>().Select(contact => contact.Uin).OrderBy(uin => uin);
+                Assert.Equal(new[] { "ann@example.org", "bob@example.org" }, saved);
+                AppServices.Services = null;
+            }
+        }
+        finally
+        {
+            AppServices.Services = null;
+            Release(root);
+        }
+    }
+
+    // A contact met again keeps the names it has, takes those it lacks, and gains a second phone;
+    // one without an identifier is the "not available" placeholder.
+    [Fact]
+    public void ContactMetAgainOnlyFillsWhatItLacks()
+    {
+        string root = InitializeModels();
+        try
+        {
+            using (OpenCase(root))
+            {
+                var store = new ContactSearchTask(new ApplicationProfile(ApplicationType.Evernote, 1, "user", "Notes"), new TaskStatusAccumulator(), new ConsoleLogger(), null, false);
+                store.CreateContactFromOrigin(null, "42", "", "Ann", "", "5550100");
+
+                Contact again = store.CreateContactFromOrigin(null, "42", "annie", "Anna", "Lee", "5550199");
+
+                Assert.Equal("Ann", again.FirstName);
+                Assert.Equal("Lee", again.LastName);
+                Assert.Equal("annie", again.Nick);
+                Assert.Equal("5550100", again.Phone1);
+                Assert.Equal("5550199", again.Phone2);
+                Assert.Equal("0", store.CreateContactFromOrigin(null, "").Uin);
+            }
+        }
+        finally
+        {
+            AppServices.Services = null;
+            Release(root);
+        }
+    }
+}
