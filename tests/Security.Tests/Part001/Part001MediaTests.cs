@@ -38,9 +38,14 @@ public class Part001MediaTests
     // Runs the search's scanner (PageScanner) over a folder with the given file sources; the profiles it reports.
     private static List<IProfile> Scan(string folder, params IProfileSearchStrategy[] sources)
     {
+        return Scan(folder, sources, new IProfileSearchStrategy[0]);
+    }
+
+    private static List<IProfile> Scan(string folder, IProfileSearchStrategy[] sources, IProfileSearchStrategy[] folderSources)
+    {
         var logger = new ConsoleLogger();
         var found = new List<ProfileEntry>();
-        var scanner = new PageScanner(true, sources, new IProfileSearchStrategy[0], true, new List<string>(), new List<IProfile>(),
+        var scanner = new PageScanner(true, sources, folderSources, true, new List<string>(), new List<IProfile>(),
             new DiskSource(new CaseRecord(), null, Fennetor.IO.Handles.DeviceType.SingleFolder, folder, null), null, logger, false,
             new CancelController(new System.Threading.CancellationTokenSource()), new TaskStatusAccumulator(),
             (items, context, partition, folders, profiles) => found.AddRange(items), visited => { });
@@ -148,6 +153,95 @@ public class Part001MediaTests
         finally
         {
             AppServices.Services = null;
+            Release(root);
+        }
+    }
+
+    // The picture scanner takes a file only when it is big enough and its content matches its
+    // extension: a small picture and a text file named as a picture are left out.
+    [Fact]
+    public void PicturesAreTakenOnlyWhenBigEnoughAndOfTheirFormat()
+    {
+        string root = InitializeModels();
+        try
+        {
+            string folder = System.IO.Path.Combine(root, "case");
+            System.IO.Directory.CreateDirectory(folder);
+            System.IO.File.WriteAllBytes(System.IO.Path.Combine(folder, "icon.png"), Png(512));
+            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "fake.png"), new string('x', 2048));
+            Assert.Empty(Scan(folder, new ImageProfileScanner()));
+
+            System.IO.File.WriteAllBytes(System.IO.Path.Combine(folder, "photo.png"), Png(2048));
+            Assert.Equal(1, Assert.Single(Scan(folder, new ImageProfileScanner()).OfType<ImageProfile>()).TotalItemsCountInSession);
+        }
+        finally
+        {
+            Release(root);
+        }
+    }
+
+    // A compound (OLE) file named as a picture is a container: the scanner takes the pictures its
+    // streams hold, each stored in the case, and not the file itself.
+    [Fact]
+    public void PicturesAreTakenFromTheStreamsOfAContainerFile()
+    {
+        string root = InitializeModels();
+        var repository = new CaseDatabase(root);
+        repository.Initialize(new ConsoleLogger());
+        AppServices.Repository = repository;
+        try
+        {
+            string folder = System.IO.Path.Combine(root, "case");
+            System.IO.Directory.CreateDirectory(folder);
+            using (var container = OpenMcdf.RootStorage.Create(System.IO.Path.Combine(folder, "album.jpg")))
+            {
+                using (var stream = container.CreateStream("photo"))
+                {
+                    byte[] png = Png(2048);
+                    stream.Write(png, 0, png.Length);
+                }
+                using (var stream = container.CreateStorage("notes").CreateStream("text"))
+                {
+                    byte[] text = System.Text.Encoding.ASCII.GetBytes("not a picture");
+                    stream.Write(text, 0, text.Length);
+                }
+            }
+
+            var pictures = Assert.Single(Scan(folder, new ImageProfileScanner()).OfType<ImageProfile>());
+            Assert.Equal(1, pictures.TotalItemsCountInSession);
+        }
+        finally
+        {
+            AppServices.Repository = null;
+            repository.Dispose();
+            Release(root);
+        }
+    }
+
+    // The mail searches: MSG files make one mail profile of the MSG client; a folder holding The Bat!
+    // message tables is a mail profile shown under the folder's name.
+    [Fact]
+    public void MailSearchFindsMsgFilesAndTheBatFolders()
+    {
+        string root = InitializeModels();
+        try
+        {
+            string folder = System.IO.Path.Combine(root, "case");
+            string account = System.IO.Path.Combine(folder, "Mail", "ann");
+            System.IO.Directory.CreateDirectory(account);
+            System.IO.File.WriteAllBytes(System.IO.Path.Combine(folder, "letter.msg"), new byte[] { 0xD0, 0xCF, 0x11, 0xE0, 0xA1, 0xB1, 0x1A, 0xE1 });
+            System.IO.File.WriteAllBytes(System.IO.Path.Combine(folder, "letter.txt"), new byte[] { 1 });
+            System.IO.File.WriteAllBytes(System.IO.Path.Combine(account, "messages.tbl"), new byte[] { 1 });
+
+            var mail = Scan(folder, new IProfileSearchStrategy[] { new MsgAnalyzer() }, new IProfileSearchStrategy[] { new TheBatProfileFinder() }).OfType<MailProfile>().ToList();
+
+            Assert.Contains(mail, profile => profile.MailClientType == MailClientType.Msg);
+            MailProfile bat = Assert.Single(mail, profile => profile.MailClientType == MailClientType.TheBat);
+            Assert.Equal(account, bat.Path.TrimEnd('/', '\\'));
+            Assert.Equal("ann", bat.DisplayName);
+        }
+        finally
+        {
             Release(root);
         }
     }
