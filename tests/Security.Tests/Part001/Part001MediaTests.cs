@@ -105,7 +105,10 @@ public class Part001MediaTests
                 var store = new ContactSearchTask(profile, new TaskStatusAccumulator(), new ConsoleLogger(), null, true);
 
                 Contact ann = store.CreateContactFromOrigin(null, "ann@example.org", "annie", "Ann", "Lee", "5550100");
-                store.CreateContactFromOrigin(null, "bob@example.org", "bobby");
+                // A contact named without a source record takes the profile as its origin.
+                Contact bob = store.CreateContactByName("bob@example.org", "bobby");
+                Assert.NotNull(bob.NotStoredArtifactPath);
+                Assert.Null(ann.NotStoredArtifactPath);
 
                 Assert.Same(ann, store.FindContact("ANN@example.org"));
                 Assert.True(store.TryGetContact("Annie", out Contact byNick));
