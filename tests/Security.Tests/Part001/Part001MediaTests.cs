@@ -248,4 +248,31 @@ public class Part001MediaTests
             Release(root);
         }
     }
+
+    // The Pidgin chat-log search: a folder two levels below ".purple/logs" that holds log files is a
+    // messenger profile; the same folder elsewhere is not.
+    [Fact]
+    public void ChatLogSearchFindsFoldersUnderPurpleLogs()
+    {
+        string root = InitializeModels();
+        try
+        {
+            string folder = System.IO.Path.Combine(root, "case");
+            string buddy = System.IO.Path.Combine(folder, ".purple", "logs", "jabber", "ann");
+            string stray = System.IO.Path.Combine(folder, "backup", "logs2", "jabber", "bob");
+            System.IO.Directory.CreateDirectory(buddy);
+            System.IO.Directory.CreateDirectory(stray);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(buddy, "2024-01-01.html"), "<p>hi</p>");
+            System.IO.File.WriteAllText(System.IO.Path.Combine(stray, "2024-01-01.html"), "<p>hi</p>");
+
+            var found = Scan(folder, new IProfileSearchStrategy[0], new IProfileSearchStrategy[] { new PurpleChatLogAnalyzer() });
+
+            var profile = Assert.Single(found.OfType<ImProfile>());
+            Assert.Equal(buddy, ((Fennetor.Core.DataModel.Profile.IProfile)profile).Path.TrimEnd('/', '\\'));
+        }
+        finally
+        {
+            Release(root);
+        }
+    }
 }
