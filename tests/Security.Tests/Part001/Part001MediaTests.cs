@@ -1,0 +1,278 @@
+using System.Collections.Generic;
+using System.Linq;
+using EvidenceCenter.Base;
+using EvidenceCenter.DataModel;
+using EvidenceCenter.DataModel.Interfaces;
+using Xunit;
+
+public class Part001MediaTests
+{
+    // Registers the program's IO models rooted in a new temp folder (folders listed through System.IO).
+    private static string InitializeModels()
+    {
+        string root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "p001m-" + System.Guid.NewGuid().ToString("N"));
+        System.IO.Directory.CreateDirectory(root);
+        var info = new Fennetor.IO.Interfaces.ConfigurationInfo { AppDataRootDir = root, PostgresFolderName = "postgres", PostgresBinFolderName = "bin", SqliteModelFolderName = "sqlite", PostgresModelFolderName = "model" };
+        var configuration = new Fennetor.IO.Interfaces.Configuration(new Fennetor.IO.Model.Common.CommonEwfImageModel(),
+            new Fennetor.IO.Model.Common.CommonIoEngineModel(info, false), new Fennetor.IO.Model.Common.CommonFileInfoModel(),
+            new Fennetor.IO.Model.Common.CommonFileStreamModel(), new PosixDirectoryInfoModel(),
+            new Fennetor.IO.Model.Common.CommonFileSystemCacheModel(), new Fennetor.IO.Model.Common.CommonDiskModel(), null);
+        Fennetor.IO.Configuration.InitializeAppDataRootFolder(configuration);
+        return root;
+    }
+
+    private static void Release(string root)
+    {
+        Fennetor.IO.Configuration.UninitializeAppLayer();
+        System.IO.Directory.Delete(root, true);
+    }
+
+    // A PNG of the given size: its signature, then zeros.
+    private static byte[] Png(int size)
+    {
+        byte[] data = new byte[size];
+        new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A }.CopyTo(data, 0);
+        return data;
+    }
+
+    // Runs the search's scanner (PageScanner) over a folder with the given file sources; the profiles it reports.
+    private static List<IProfile> Scan(string folder, params IProfileSearchStrategy[] sources)
+    {
+        return Scan(folder, sources, new IProfileSearchStrategy[0]);
+    }
+
+    private static List<IProfile> Scan(string folder, IProfileSearchStrategy[] sources, IProfileSearchStrategy[] folderSources)
+    {
+        var logger = new ConsoleLogger();
+        var found = new List<ProfileEntry>();
+        var scanner = new PageScanner(true, sources, folderSources, true, new List<string>(), new List<IProfile>(),
+            new DiskSource(new CaseRecord(), null, Fennetor.IO.Handles.DeviceType.SingleFolder, folder, null), null, logger, false,
+            new CancelController(new System.Threading.CancellationTokenSource()), new TaskStatusAccumulator(),
+            (items, context, partition, folders, profiles) => found.AddRange(items), visited => { });
+        int counter = 0;
+        scanner.ScanPath(folder, ref counter);
+        return found.Select(entry => entry.Profile).ToList();
+    }
+
+    // The picture search: the image scanner, run by the search's scanner over a folder, gathers the
+    // pictures it finds into one profile.
+    [Fact]
+    public void PictureSearchGathersTheFolderPicturesIntoOneProfile()
+    {
+        string root = InitializeModels();
+        try
+        {
+            string folder = System.IO.Path.Combine(root, "case");
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(folder, "sub"));
+            System.IO.File.WriteAllBytes(System.IO.Path.Combine(folder, "a.png"), Png(2048));
+            System.IO.File.WriteAllBytes(System.IO.Path.Combine(folder, "sub", "b.png"), Png(4096));
+            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "notes.txt"), new string('x', 2048));
+
+            var profiles = Scan(folder, new ImageProfileScanner());
+
+            var pictures = Assert.Single(profiles.OfType<ImageProfile>());
+            Assert.Equal(2, pictures.TotalItemsCountInSession);
+        }
+        finally
+        {
+            Release(root);
+        }
+    }
+
+    // Opens a new SQLite case in the folder (the schema scripts beside the program) as the program's databases.
+    private static EvidenceCenter.Database.DatabaseManager OpenCase(string folder)
+    {
+        var manager = new EvidenceCenter.Database.DatabaseManager(EvidenceCenter.Database.DbEngine.Sqlite);
+        manager.Execute(new DatabaseInstanceProvider(new ConsoleLogger(), System.IO.Path.Combine(folder, "case")), true);
+        manager.Connect();
+        AppServices.Services = manager;
+        return manager;
+    }
+
+    // The contact store of an app profile's analysis (ContactSearchTask): contacts are kept by
+    // identifier, whatever its case, found again by identifier, nick or main phone, and written to
+    // the case with the profile when the store is closed.
+    [Fact]
+    public void ContactStoreKeepsFindsAndSavesTheProfileContacts()
+    {
+        string root = InitializeModels();
+        try
+        {
+            using (OpenCase(root))
+            {
+                var profile = new ApplicationProfile(ApplicationType.Evernote, 1, "user", "Notes");
+                profile.Save();
+                var store = new ContactSearchTask(profile, new TaskStatusAccumulator(), new ConsoleLogger(), null, true);
+
+                Contact ann = store.CreateContactFromOrigin(null, "ann@example.org", "annie", "Ann", "Lee", "5550100");
+                // A contact named without a source record takes the profile as its origin.
+                Contact bob = store.CreateContactByName("bob@example.org", "bobby");
+                Assert.NotNull(bob.NotStoredArtifactPath);
+                Assert.Null(ann.NotStoredArtifactPath);
+
+                Assert.Same(ann, store.FindContact("ANN@example.org"));
+                Assert.True(store.TryGetContact("Annie", out Contact byNick));
+                Assert.Same(ann, byNick);
+                Assert.True(store.TryGetContact("5550100", out Contact byPhone));
+                Assert.Same(ann, byPhone);
+                Assert.False(store.TryGetContact("carol", out _));
+
+                store.Dispose();
+                var saved = AppServices.GetPrimaryFilter().ModelHelper.EnumerateAll<Contact>().Select(contact => contact.Uin).OrderBy(uin => uin);
+                Assert.Equal(new[] { "ann@example.org", "bob@example.org" }, saved);
+                AppServices.Services = null;
+            }
+        }
+        finally
+        {
+            AppServices.Services = null;
+            Release(root);
+        }
+    }
+
+    // A contact met again keeps the names it has, takes those it lacks, and gains a second phone;
+    // one without an identifier is the "not available" placeholder.
+    [Fact]
+    public void ContactMetAgainOnlyFillsWhatItLacks()
+    {
+        string root = InitializeModels();
+        try
+        {
+            using (OpenCase(root))
+            {
+                var store = new ContactSearchTask(new ApplicationProfile(ApplicationType.Evernote, 1, "user", "Notes"), new TaskStatusAccumulator(), new ConsoleLogger(), null, false);
+                store.CreateContactFromOrigin(null, "42", "", "Ann", "", "5550100");
+
+                Contact again = store.CreateContactFromOrigin(null, "42", "annie", "Anna", "Lee", "5550199");
+
+                Assert.Equal("Ann", again.FirstName);
+                Assert.Equal("Lee", again.LastName);
+                Assert.Equal("annie", again.Nick);
+                Assert.Equal("5550100", again.Phone1);
+                Assert.Equal("5550199", again.Phone2);
+                Assert.Equal("0", store.CreateContactFromOrigin(null, "").Uin);
+            }
+        }
+        finally
+        {
+            AppServices.Services = null;
+            Release(root);
+        }
+    }
+
+    // The picture scanner takes a file only when it is big enough and its content matches its
+    // extension: a small picture and a text file named as a picture are left out.
+    [Fact]
+    public void PicturesAreTakenOnlyWhenBigEnoughAndOfTheirFormat()
+    {
+        string root = InitializeModels();
+        try
+        {
+            string folder = System.IO.Path.Combine(root, "case");
+            System.IO.Directory.CreateDirectory(folder);
+            System.IO.File.WriteAllBytes(System.IO.Path.Combine(folder, "icon.png"), Png(512));
+            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "fake.png"), new string('x', 2048));
+            Assert.Empty(Scan(folder, new ImageProfileScanner()));
+
+            System.IO.File.WriteAllBytes(System.IO.Path.Combine(folder, "photo.png"), Png(2048));
+            Assert.Equal(1, Assert.Single(Scan(folder, new ImageProfileScanner()).OfType<ImageProfile>()).TotalItemsCountInSession);
+        }
+        finally
+        {
+            Release(root);
+        }
+    }
+
+    // A compound (OLE) file named as a picture is a container: the scanner takes the pictures its
+    // streams hold, each stored in the case, and not the file itself.
+    [Fact]
+    public void PicturesAreTakenFromTheStreamsOfAContainerFile()
+    {
+        string root = InitializeModels();
+        var repository = new CaseDatabase(root);
+        repository.Initialize(new ConsoleLogger());
+        AppServices.Repository = repository;
+        try
+        {
+            string folder = System.IO.Path.Combine(root, "case");
+            System.IO.Directory.CreateDirectory(folder);
+            using (var container = OpenMcdf.RootStorage.Create(System.IO.Path.Combine(folder, "album.jpg")))
+            {
+                using (var stream = container.CreateStream("photo"))
+                {
+                    byte[] png = Png(2048);
+                    stream.Write(png, 0, png.Length);
+                }
+                using (var stream = container.CreateStorage("notes").CreateStream("text"))
+                {
+                    byte[] text = System.Text.Encoding.ASCII.GetBytes("not a picture");
+                    stream.Write(text, 0, text.Length);
+                }
+            }
+
+            var pictures = Assert.Single(Scan(folder, new ImageProfileScanner()).OfType<ImageProfile>());
+            Assert.Equal(1, pictures.TotalItemsCountInSession);
+        }
+        finally
+        {
+            AppServices.Repository = null;
+            repository.Dispose();
+            Release(root);
+        }
+    }
+
+    // The mail searches: MSG files make one mail profile of the MSG client; a folder holding The Bat!
+    // message tables is a mail profile shown under the folder's name.
+    [Fact]
+    public void MailSearchFindsMsgFilesAndTheBatFolders()
+    {
+        string root = InitializeModels();
+        try
+        {
+            string folder = System.IO.Path.Combine(root, "case");
+            string account = System.IO.Path.Combine(folder, "Mail", "ann");
+            System.IO.Directory.CreateDirectory(account);
+            System.IO.File.WriteAllBytes(System.IO.Path.Combine(folder, "letter.msg"), new byte[] { 0xD0, 0xCF, 0x11, 0xE0, 0xA1, 0xB1, 0x1A, 0xE1 });
+            System.IO.File.WriteAllBytes(System.IO.Path.Combine(folder, "letter.txt"), new byte[] { 1 });
+            System.IO.File.WriteAllBytes(System.IO.Path.Combine(account, "messages.tbl"), new byte[] { 1 });
+
+            var mail = Scan(folder, new IProfileSearchStrategy[] { new MsgAnalyzer() }, new IProfileSearchStrategy[] { new TheBatProfileFinder() }).OfType<MailProfile>().ToList();
+
+            Assert.Contains(mail, profile => profile.MailClientType == MailClientType.Msg);
+            MailProfile bat = Assert.Single(mail, profile => profile.MailClientType == MailClientType.TheBat);
+            Assert.Equal(account, bat.Path.TrimEnd('/', '\\'));
+            Assert.Equal("ann", bat.DisplayName);
+        }
+        finally
+        {
+            Release(root);
+        }
+    }
+
+    // The Pidgin chat-log search: a folder two levels below ".purple/logs" that holds log files is a
+    // messenger profile; the same folder elsewhere is not.
+    [Fact]
+    public void ChatLogSearchFindsFoldersUnderPurpleLogs()
+    {
+        string root = InitializeModels();
+        try
+        {
+            string folder = System.IO.Path.Combine(root, "case");
+            string buddy = System.IO.Path.Combine(folder, ".purple", "logs", "jabber", "ann");
+            string stray = System.IO.Path.Combine(folder, "backup", "logs2", "jabber", "bob");
+            System.IO.Directory.CreateDirectory(buddy);
+            System.IO.Directory.CreateDirectory(stray);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(buddy, "2024-01-01.html"), "<p>hi</p>");
+            System.IO.File.WriteAllText(System.IO.Path.Combine(stray, "2024-01-01.html"), "<p>hi</p>");
+
+            var found = Scan(folder, new IProfileSearchStrategy[0], new IProfileSearchStrategy[] { new PurpleChatLogAnalyzer() });
+
+            var profile = Assert.Single(found.OfType<ImProfile>());
+            Assert.Equal(buddy, ((Fennetor.Core.DataModel.Profile.IProfile)profile).Path.TrimEnd('/', '\\'));
+        }
+        finally
+        {
+            Release(root);
+        }
+    }
+}
