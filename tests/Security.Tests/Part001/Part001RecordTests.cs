@@ -196,4 +196,57 @@ public class Part001RecordTests
             Assert.False(JumpListSearchProfile.HasTrailerSignature(tiny));
         }
     }
+
+    // A SIM card dump: a folder is one when data/data/data is a 15-byte file (here one level
+    // down); its serial files under pvt give the card's properties (the telephony database beside
+    // them is opened through the program's SQLite reader).
+    [Fact]
+    public void SimCardDumpGivesItsSerials()
+    {
+        string root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "p001c-" + Guid.NewGuid().ToString("N"));
+        System.IO.Directory.CreateDirectory(root);
+        var info = new Fennetor.IO.Interfaces.ConfigurationInfo { AppDataRootDir = root, PostgresFolderName = "postgres", PostgresBinFolderName = "bin", SqliteModelFolderName = "sqlite", PostgresModelFolderName = "model" };
+        Fennetor.IO.Configuration.InitializeAppDataRootFolder(new Fennetor.IO.Interfaces.Configuration(new Fennetor.IO.Model.Common.CommonEwfImageModel(),
+            new Fennetor.IO.Model.Common.CommonIoEngineModel(info, false), new Fennetor.IO.Model.Common.CommonFileInfoModel(),
+            new Fennetor.IO.Model.Common.CommonFileStreamModel(), new PosixDirectoryInfoModel(),
+            new Fennetor.IO.Model.Common.CommonFileSystemCacheModel(), new Fennetor.IO.Model.Common.CommonDiskModel(), null));
+        var savedLogger = AppServices.PrimaryStore;
+        AppServices.PrimaryStore = new ConsoleLogger();
+        try
+        {
+            string card = System.IO.Path.Combine(root, "card");
+            string image = System.IO.Path.Combine(card, "data");
+            string Make(params string[] parts) { string path = System.IO.Path.Combine(new[] { image }.Concat(parts).ToArray()); System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(path)); return path; }
+            System.IO.File.WriteAllBytes(Make("data", "data", "data"), new byte[15]);
+            System.IO.File.WriteAllText(Make("pvt", "pvtsrl", "pvtsrl"), "PS-7");
+            System.IO.File.WriteAllText(Make("pvt", "srlno", "srlno"), "SN-42");
+            using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + Make("pvt", "srlno", "ahrh", "ahrh")))
+            {
+                connection.Open();
+                using (var command = new System.Data.SQLite.SQLiteCommand("CREATE TABLE siminfo (_id INTEGER PRIMARY KEY, icc_id TEXT, number TEXT, imsi TEXT); INSERT INTO siminfo (icc_id, number, imsi) VALUES ('8970101', '+15550100', '310150123')", connection))
+                {
+                    command.ExecuteNonQuery();
+                }
+            }
+            System.Data.SQLite.SQLiteConnection.ClearAllPools();
+            string other = System.IO.Path.Combine(root, "other");
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(other, "data", "data"));
+            System.IO.File.WriteAllBytes(System.IO.Path.Combine(other, "data", "data", "data"), new byte[16]);
+
+            IReadOnlyDictionary<string, string> properties;
+            bool found = SimCardScanner.TryReadFirstValid(new[] { other, card }.Select(path => Fennetor.IO.Model.DirectoryInfoModel.Create(path, 0UL, 0UL)), out properties);
+
+            Assert.True(found);
+            Assert.Equal("PS-7", properties[SimCardScanner.PvtSrlKey]);
+            Assert.Equal("SN-42", properties[SimCardScanner.SrlNoKey]);
+            Assert.False(SimCardScanner.IsValidDirectory(Fennetor.IO.Model.DirectoryInfoModel.Create(other, 0UL, 0UL)));
+        }
+        finally
+        {
+            AppServices.PrimaryStore = savedLogger;
+            System.Data.SQLite.SQLiteConnection.ClearAllPools();
+            Fennetor.IO.Configuration.UninitializeAppLayer();
+            System.IO.Directory.Delete(root, true);
+        }
+    }
 }
