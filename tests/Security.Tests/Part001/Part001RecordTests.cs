@@ -249,4 +249,30 @@ public class Part001RecordTests
             System.IO.Directory.Delete(root, true);
         }
     }
+
+    private sealed class CommentedFolderSearch : FolderSearch
+    {
+        public string Comments() => GetComments();
+    }
+
+    // A folder search keeps its state in the profile's comment: title, source folder, the flag and
+    // the item ids, read back in the same order.
+    [Fact]
+    public void FolderSearchStateRoundTripsThroughTheComment()
+    {
+        const string comment = "[\"Documents\",\"/case/Users/alice\",\"True\",\"4\",\"7\"]";
+        var search = new CommentedFolderSearch();
+
+        search.Report(comment);
+
+        Assert.Equal("Documents", search.Title);
+        Assert.Equal("/case/Users/alice", search.GetSourcePath());
+        Assert.True(search.GetComment());
+        Assert.Equal(new[] { 4, 7 }, ((CommentedProfileBase)search).ItemIds);
+        Assert.Equal(comment, search.Comments());
+
+        search.Report("[\"too\",\"short\"]");
+        Assert.Equal(string.Empty, search.Title);
+        Assert.Equal(string.Empty, search.GetSourcePath());
+    }
 }
