@@ -52,4 +52,42 @@ public class Part001RegistryTests
         ArtifactFilter.LinkInfo page = ArtifactFilter.ResolveLink(new System.Uri("http://example.org/page"));
         Assert.Equal(ArtifactFilter.LinkKind.Document, page.Kind);
     }
+
+    // An app's settings file is looked up in the folders beside the app's data folder and read as
+    // XML, with the characters XML cannot hold read as spaces; a file found nowhere gives no value.
+    [Fact]
+    public void AppSettingsAreReadFromTheFolderBesideTheData()
+    {
+        string root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "p001r-" + System.Guid.NewGuid().ToString("N"));
+        System.IO.Directory.CreateDirectory(root);
+        var info = new Fennetor.IO.Interfaces.ConfigurationInfo { AppDataRootDir = root, PostgresFolderName = "postgres", PostgresBinFolderName = "bin", SqliteModelFolderName = "sqlite", PostgresModelFolderName = "model" };
+        Fennetor.IO.Configuration.InitializeAppDataRootFolder(new Fennetor.IO.Interfaces.Configuration(new Fennetor.IO.Model.Common.CommonEwfImageModel(),
+            new Fennetor.IO.Model.Common.CommonIoEngineModel(info, false), new Fennetor.IO.Model.Common.CommonFileInfoModel(),
+            new Fennetor.IO.Model.Common.CommonFileStreamModel(), new PosixDirectoryInfoModel(),
+            new Fennetor.IO.Model.Common.CommonFileSystemCacheModel(), new Fennetor.IO.Model.Common.CommonDiskModel(), null));
+        try
+        {
+            string app = System.IO.Path.Combine(root, "com.example.app");
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(app, "databases"));
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(app, AndroidFileLocator.SharedPrefsFolder));
+            System.IO.File.WriteAllText(System.IO.Path.Combine(app, AndroidFileLocator.SharedPrefsFolder, "prefs.xml"),
+                "<map><string name=\"user\">ann\u0001lee</string></map>");
+            var profile = new EvidenceCenter.DataModel.Profiles.WindowsTimelineProfile();
+            var data = Fennetor.IO.Model.DirectoryInfoModel.Create(System.IO.Path.Combine(app, "databases"));
+
+            var read = AndroidFileLocator.ReadFileInfoFromPaths(profile, data, new[] { AndroidFileLocator.SharedPrefsFolder }, "prefs.xml",
+                (System.Xml.XmlDocument document) => document.DocumentElement.InnerText);
+            Assert.Equal("ann lee", read.Value);
+            Assert.NotNull(read.Origin);
+
+            var missing = AndroidFileLocator.ReadFileInfo(profile, data, "prefs.xml", (System.Xml.XmlDocument document) => document.DocumentElement.InnerText);
+            Assert.Null(missing.Value);
+            Assert.Null(missing.Origin);
+        }
+        finally
+        {
+            Fennetor.IO.Configuration.UninitializeAppLayer();
+            System.IO.Directory.Delete(root, true);
+        }
+    }
 }
