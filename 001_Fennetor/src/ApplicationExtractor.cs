@@ -13,13 +13,13 @@ internal static class ApplicationExtractor
         {
             var h = g;
             var j = new InstalledApplication();
-            j.a(A_0.Id);
-            j.l(A_0);
-            j.a(A_0.a());
-            j.t(h.application_identifier);
-            A_0.l(j);
-            var k = f.l(h, "");
-            A_2.l<InstalledApplication>(j, k);
+            j.SetDiskId(A_0.Id);
+            j.Profile = A_0;
+            j.Account = A_0.OwnerUin;
+            j.Name = h.application_identifier;
+            A_0.AttachKeyAbstraction(j);
+            var k = f.CreateOrigin(h, "");
+            A_2.RegisterArtifact<InstalledApplication>(j, k);
             c = true;
         }
         return c;

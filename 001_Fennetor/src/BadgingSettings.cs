@@ -63,15 +63,15 @@ internal static class BadgingSettings
 						continue;
 					}
 					InstalledApplication installedApplication = new InstalledApplication();
-					installedApplication.InitializeBaseProperties(ios.Id);
-					installedApplication.SetProfile(ios);
-					installedApplication.SetSourceType(ios.SourceType);
-					installedApplication.SetBundleIdentifier(plistString.ToString());
+					installedApplication.SetDiskId(ios.Id);
+					installedApplication.Profile = ios;
+					installedApplication.Account = ios.OwnerUin;
+					installedApplication.Name = plistString.ToString();
 					InstalledApplication item = installedApplication;
-					item.SetSoftwareUpdateOSVersion(version != null ? version.ToString() : null);
-					ios.AddArtifact(item);
-					ArtifactOrigin origin = originResolver.GetOrigin(plistString);
-					resultsConsumer.Add<InstalledApplication>(item, origin);
+					item.Version = version != null ? version.ToString() : null;
+					ios.AttachKeyAbstraction(item);
+					ArtifactOrigin origin = originResolver.CreateOrigin(plistString);
+					resultsConsumer.RegisterArtifact<InstalledApplication>(item, origin);
 					result = true;
 				}
 				return result;

@@ -90,4 +90,49 @@ public class Part001RegistryTests
             System.IO.Directory.Delete(root, true);
         }
     }
+
+    // The installed-apps finder of device backups: a manifest that lists an application with its
+    // bundle version, a springboard list of apps with badging (on or off) and the installation log
+    // are taken; a manifest without bundle versions is not.
+    [Fact]
+    public void InstalledAppsAreFoundInManifestsSpringboardListsAndInstallationLogs()
+    {
+        string root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "p001a-" + System.Guid.NewGuid().ToString("N"));
+        System.IO.Directory.CreateDirectory(root);
+        var info = new Fennetor.IO.Interfaces.ConfigurationInfo { AppDataRootDir = root, PostgresFolderName = "postgres", PostgresBinFolderName = "bin", SqliteModelFolderName = "sqlite", PostgresModelFolderName = "model" };
+        Fennetor.IO.Configuration.InitializeAppDataRootFolder(new Fennetor.IO.Interfaces.Configuration(new Fennetor.IO.Model.Common.CommonEwfImageModel(),
+            new Fennetor.IO.Model.Common.CommonIoEngineModel(info, false), new Fennetor.IO.Model.Common.CommonFileInfoModel(),
+            new Fennetor.IO.Model.Common.CommonFileStreamModel(), new PosixDirectoryInfoModel(),
+            new Fennetor.IO.Model.Common.CommonFileSystemCacheModel(), new Fennetor.IO.Model.Common.CommonDiskModel(), null));
+        try
+        {
+            System.Func<string, string> plist = body => "<?xml version=\"1.0\"?><plist version=\"1.0\">" + body + "</plist>";
+            System.Func<string, string, bool> found = (name, text) =>
+            {
+                string folder = System.IO.Path.Combine(root, System.Guid.NewGuid().ToString("N"));
+                System.IO.Directory.CreateDirectory(folder);
+                System.IO.File.WriteAllText(System.IO.Path.Combine(folder, name), text);
+                var entries = new System.Collections.Generic.List<ProfileEntry>();
+                var scanner = new PageScanner(true, new IProfileSearchStrategy[] { new IosInstalledAppsAnalyzer() }, new IProfileSearchStrategy[0], true,
+                    new System.Collections.Generic.List<string>(), new System.Collections.Generic.List<IProfile>(),
+                    new DiskSource(new CaseRecord(), null, Fennetor.IO.Handles.DeviceType.SingleFolder, folder, null), null, new ConsoleLogger(), false,
+                    new CancelController(new System.Threading.CancellationTokenSource()), new TaskStatusAccumulator(),
+                    (items, context, partition, folders, profiles) => entries.AddRange(items), visited => { });
+                int counter = 0;
+                scanner.ScanPath(folder, ref counter);
+                return entries.Any(entry => entry.Profile is EvidenceCenter.DataModel.Profiles.IosInstalledAppsProfile);
+            };
+
+            Assert.True(found("Manifest.plist", plist("<dict><key>Applications</key><dict><key>com.example.app</key><dict><key>CFBundleVersion</key><string>2.1</string></dict></dict></dict>")));
+            Assert.False(found("Manifest.plist", plist("<dict><key>Applications</key><dict><key>com.example.app</key><dict><key>Path</key><string>/a</string></dict></dict></dict>")));
+            Assert.True(found("com.apple.springboard.plist", plist("<dict><key>SBDisplayIDsWithBadgingDisabled</key><array><string>com.example.app</string></array></dict>")));
+            Assert.False(found("com.apple.springboard.plist", plist("<dict><key>SBDisplayIDsWithBadgingEnabled</key><array/></dict>")));
+            Assert.True(found("mobile_installation.log.0", "Installing com.example.app"));
+        }
+        finally
+        {
+            Fennetor.IO.Configuration.UninitializeAppLayer();
+            System.IO.Directory.Delete(root, true);
+        }
+    }
 }
