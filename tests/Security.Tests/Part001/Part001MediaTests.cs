@@ -275,4 +275,27 @@ public class Part001MediaTests
             Release(root);
         }
     }
+
+    // The document search: files with a document extension whose type the file-type detector
+    // tells are gathered into one document profile; other files are not.
+    [Fact]
+    public void DocumentSearchGathersTheFolderDocuments()
+    {
+        string root = InitializeModels();
+        try
+        {
+            string folder = System.IO.Path.Combine(root, "case");
+            System.IO.Directory.CreateDirectory(folder);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "report.pdf"), "%PDF-1.4\n" + new string('x', 100));
+            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "readme.txt"), "plain text notes, long enough to read");
+            System.IO.File.WriteAllBytes(System.IO.Path.Combine(folder, "photo.png"), Png(2048));
+
+            var documents = Assert.Single(Scan(folder, new DocumentProfileScanner()).OfType<DocumentProfile>());
+            Assert.Equal(2, documents.TotalItemsCountInSession);
+        }
+        finally
+        {
+            Release(root);
+        }
+    }
 }
