@@ -32,7 +32,7 @@ internal sealed class DolphinBrowserAnalyzer : BrowserProfileFinder2
     /// <summary>
     /// Dolphin webview database file name
     /// </summary>
-    private const string DolphinWebviewDbName = @"dolphin_webview.db";
+    internal const string DolphinWebviewDbName = @"dolphin_webview.db";
 
     /// <summary>
     /// Dolphin webview cache database file name
@@ -42,7 +42,7 @@ internal sealed class DolphinBrowserAnalyzer : BrowserProfileFinder2
     /// <summary>
     /// Most visited sites database file name
     /// </summary>
-    private const string MostVisitedDbName = @"most_visited.db";
+    internal const string MostVisitedDbName = @"most_visited.db";
 
     /// <summary>
     /// Launcher data file name

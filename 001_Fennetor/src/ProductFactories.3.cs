@@ -117,7 +117,7 @@ public static partial class ProductFactories
 
     internal IProfileSearchStrategy CreateVariant20()
     {
-      return new Variant20();
+      return new AirportPreferencesAnalyzer();
     }
 
     internal IProfileSearchStrategy CreateVariant21()

@@ -135,4 +135,65 @@ public class Part001RegistryTests
             System.IO.Directory.Delete(root, true);
         }
     }
+    // Dolphin's browser: a browser.db with history and bookmarks tables is Dolphin's where its own
+    // webview, webview cache, most-visited and launcher databases lie beside it; a browser.db alone
+    // (the UCWeb Browser's) or one without the bookmarks table is not.
+    [Fact]
+    public void DolphinBrowserIsFoundByItsOwnDatabasesBesideBrowserDb()
+    {
+        string root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "p001d-" + System.Guid.NewGuid().ToString("N"));
+        System.IO.Directory.CreateDirectory(root);
+        var info = new Fennetor.IO.Interfaces.ConfigurationInfo { AppDataRootDir = root, PostgresFolderName = "postgres", PostgresBinFolderName = "bin", SqliteModelFolderName = "sqlite", PostgresModelFolderName = "model" };
+        Fennetor.IO.Configuration.InitializeAppDataRootFolder(new Fennetor.IO.Interfaces.Configuration(new Fennetor.IO.Model.Common.CommonEwfImageModel(),
+            new Fennetor.IO.Model.Common.CommonIoEngineModel(info, false), new Fennetor.IO.Model.Common.CommonFileInfoModel(),
+            new Fennetor.IO.Model.Common.CommonFileStreamModel(), new PosixDirectoryInfoModel(),
+            new Fennetor.IO.Model.Common.CommonFileSystemCacheModel(), new Fennetor.IO.Model.Common.CommonDiskModel(), null));
+        try
+        {
+            System.Func<bool, string[], bool> found = (dolphinFiles, tables) =>
+            {
+                string folder = System.IO.Path.Combine(root, System.Guid.NewGuid().ToString("N"));
+                System.IO.Directory.CreateDirectory(folder);
+                using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + System.IO.Path.Combine(folder, "browser.db")))
+                {
+                    connection.Open();
+                    foreach (string table in tables)
+                    {
+                        using (var command = new System.Data.SQLite.SQLiteCommand("CREATE TABLE " + table + " (url TEXT)", connection))
+                        {
+                            command.ExecuteNonQuery();
+                        }
+                    }
+                }
+                if (dolphinFiles)
+                {
+                    foreach (string name in new[] { "dolphin_webview.db", "dolphin_webviewCache.db", "most_visited.db", "launcher2.db" })
+                    {
+                        System.IO.File.WriteAllBytes(System.IO.Path.Combine(folder, name), new byte[] { 1 });
+                    }
+                }
+                var entries = new System.Collections.Generic.List<ProfileEntry>();
+                var scanner = new PageScanner(true, new IProfileSearchStrategy[] { new DolphinBrowserAnalyzer2() }, new IProfileSearchStrategy[0], true,
+                    new System.Collections.Generic.List<string>(), new System.Collections.Generic.List<IProfile>(),
+                    new DiskSource(new CaseRecord(), null, Fennetor.IO.Handles.DeviceType.SingleFolder, folder, null), null, new ConsoleLogger(), false,
+                    new CancelController(new System.Threading.CancellationTokenSource()), new TaskStatusAccumulator(),
+                    (items, context, partition, folders, profiles) => entries.AddRange(items), visited => { });
+                int counter = 0;
+                scanner.ScanPath(folder, ref counter);
+                System.Data.SQLite.SQLiteConnection.ClearAllPools();
+                return entries.Any(entry => entry.Profile is EvidenceCenter.DataModel.Browser.BrowserProfile profile
+                    && profile.BrowserType == BrowserType.DolphinAndroid);
+            };
+
+            Assert.True(found(true, new[] { "history", "bookmarks" }));
+            Assert.False(found(false, new[] { "history", "bookmarks" }));
+            Assert.False(found(true, new[] { "history" }));
+        }
+        finally
+        {
+            Fennetor.IO.Configuration.UninitializeAppLayer();
+            System.Data.SQLite.SQLiteConnection.ClearAllPools();
+            System.IO.Directory.Delete(root, true);
+        }
+    }
 }
