@@ -252,7 +252,7 @@ namespace Security.Tests.Part016
         public void Search_StoppedByTheUser_EndsCancelledKeepingWhatWasFound()
         {
             string folder = MakeCaseFolder();
-            for (int i = 0; i < 20; i++)
+            for (int i = 0; i < 200; i++)
                 Directory.CreateDirectory(Path.Combine(folder, "more" + i, "com.opengarden.firechat"));
             // The progress page's Stop: the user confirms and the page cancels its token source
             // while the search runs (here as soon as something is found).
@@ -268,7 +268,7 @@ namespace Security.Tests.Part016
             // A stopped search shows no completion message; what it found is kept for the export.
             Assert.True(options.ProfileSearchResult.IsCanceled());
             Assert.NotEmpty(options.ProfileSearchResult.GetSnapshot());
-            Assert.True(options.ProfileSearchResult.GetSnapshot().Count < 20);
+            Assert.True(options.ProfileSearchResult.GetSnapshot().Count < 200);
             // Nothing runs any more, so a later Stop has nothing to cancel.
             Assert.False(cts.Cancel());
         }
