@@ -21,9 +21,11 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
     const string HASHTASK = "CalculatingHashValues";
 
     /// <summary>
-    /// The same condition drives the file count and the paging, so the two agree.
+    /// The same condition drives the file count and the paging, so the two agree. It is built
+    /// from the case database's SQL builder when the case-side analysis uses it, so the static
+    /// hash helpers (used by the triage search, which opens no case) do not need a case.
     /// </summary>
-    static readonly string NotFolderCondition = ResourceLookup.Translate("IsFolder", false);
+    static string NotFolderCondition => ResourceLookup.Translate("IsFolder", false);
     static readonly SortKey NativeAddressColumn = new SortKey(Guid.Empty, "NativeAddr", true);
 
     readonly HashAlgorithmType _hashAlgorithm;

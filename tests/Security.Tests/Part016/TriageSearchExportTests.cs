@@ -120,9 +120,10 @@ namespace Security.Tests.Part016
 
         // What the progress page does: a searcher from the factory, its handlers, a run under the
         // cancellation source, and the result stored on the wizard's options.
-        private TriageOptionsResult Search(string folder, List<IProfileSearchResult> batches)
+        // Hash-set ids, when given, are those the options page selected.
+        private TriageOptionsResult Search(string folder, List<IProfileSearchResult> batches, List<long> hashSetIds = null)
         {
-            var options = new TriageOptionsResult { SourcesPaths = new[] { folder } };
+            var options = new TriageOptionsResult { SourcesPaths = new[] { folder }, IsHashMatchesSelected = hashSetIds != null, SelectedHashSetIds = hashSetIds };
             ITriageProfileSearcherFactory factory = new ContextFactory(new ConfigurationProvider(_logger));
             ITriageProfileSearcher searcher = factory.CreateProfileSearcher(_logger);
             searcher.AddNewProfileFoundHandler((sender, e) => { lock (batches) batches.AddRange(e.GetProfileSearchResults()); });
@@ -236,6 +237,17 @@ namespace Security.Tests.Part016
             Assert.False(KnownHashChecker.IsKnownHash(stored, new FileHashInfo { Md5 = otherMd5 }, Fennetor.Core.Analyzers.HashAlgorithmType.All));
             string data = stored.WelrafenHashSetDbFullPath;
             Assert.True(Directory.Exists(data));
+
+            // The progress page's search over a folder holding that file: it is reported as a
+            // hash-set match, named by the set's label, with the hashes the pop-up shows.
+            string folder = MakeCaseFolder();
+            File.WriteAllBytes(Path.Combine(folder, "tool.exe"), known);
+            var batches = new List<IProfileSearchResult>();
+            Search(folder, batches, new List<long> { id });
+            IFileHashPackIoAndInfoSearchResult match = Assert.Single(batches.OfType<IFileHashPackIoAndInfoSearchResult>());
+            Assert.EndsWith("tool.exe", match.GetMatchedProfile().Path);
+            Assert.Equal("known tools", match.GetFileHashPackIo().GetFileHashPackName());
+            Assert.Equal(md5, match.GetFileHash().Md5, StringComparer.OrdinalIgnoreCase);
 
             // Deleting the checked row removes the stored set and clears its data.
             rows.Single().Checked = true;
