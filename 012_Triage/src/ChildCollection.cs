@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using Document = Fennetor.Triage.Reports.Pdf.Document;
 
 internal class ChildCollection : IEnumerable<object>, IEnumerable
 {

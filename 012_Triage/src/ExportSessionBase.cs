@@ -194,6 +194,14 @@ public abstract class ExportSessionBase : IReportPartWriter, IDisposable
 	}
 
 	/// <summary>
+	/// Whether the report carries a licence line (see <see cref="BuildTitle"/>).
+	/// </summary>
+	protected bool IsLimitedLicense
+	{
+		get { return !string.IsNullOrEmpty(BuildTitle()); }
+	}
+
+	/// <summary>
 	/// The document information of a report, grouped under their headings: who generated it and
 	/// the case session's time zone. Lines without a value are left out.
 	/// </summary>
@@ -382,6 +390,20 @@ public abstract class ExportSessionBase : IReportPartWriter, IDisposable
 		GetWriter().Write(document);
 	}
 
+	/// <summary>
+	/// The contents of the current file as plain lines: the heading, one row per entity written
+	/// into it, then <paramref name="finish"/>.
+	/// </summary>
+	protected void ExportSection(ExportItemList list, Action<string> writeHeading, Action<string> writeRow, Action finish)
+	{
+		writeHeading(Locale.PropertiesTerms.TableOfContents);
+		foreach (WrittenEntity entity in writtenEntities)
+		{
+			writeRow(entity.Title);
+		}
+		finish();
+	}
+
 	protected string GetColumnTitle(ItemListColumnInfoBase column)
 	{
 		if (devicePropertiesHelper == null)
@@ -417,18 +439,29 @@ public abstract class ExportSessionBase : IReportPartWriter, IDisposable
 	}
 
 	/// <summary>
-	/// Runs <paramref name="action"/>, then <paramref name="cleanup"/> even when it fails.
+	/// Runs <paramref name="action"/>, then <paramref name="cleanup"/> even when it fails; a null
+	/// one is skipped.
 	/// </summary>
 	protected static void RunWithCleanup(Action action, Action cleanup)
 	{
 		try
 		{
-			action();
+			action?.Invoke();
 		}
 		finally
 		{
-			cleanup();
+			cleanup?.Invoke();
 		}
+	}
+
+	/// <summary>
+	/// Frees the memory that the rows written so far left behind (pictures, layout), so a long
+	/// report does not keep growing.
+	/// </summary>
+	protected static void Cleanup()
+	{
+		GC.Collect();
+		GC.WaitForPendingFinalizers();
 	}
 
 	public void Dispose()

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using QuestPDF.Fluent;
 using QuestPDF.Infrastructure;
+using Document = Fennetor.Triage.Reports.Pdf.Document;
 using Color = System.Drawing.Color;
 
 /// <summary>
@@ -114,7 +115,7 @@ internal static class FluentExtensions {
         if (A_1 != null) {
             var cap = A_1.Cap;
             if (cap != null) {
-                A_0 = A_0.FontFamily(cap.l());
+                A_0 = A_0.FontFamily(cap.Text);
             }
             // Size and colour are always set once a style is given; Thickness is the font size.
             A_0 = A_0.FontSize(A_1.Thickness).FontColor(A_1.Tint.ToHexString());

@@ -10,6 +10,9 @@ using EvidenceCenter.Forms.MainForm;
 using EvidenceCenter.Ui.View.Grid;
 using EvidenceCenter.Ui.WPF.Localization;
 using QuestPDF.Infrastructure;
+using Size = System.Drawing.Size;
+using Document = Fennetor.Triage.Reports.Pdf.Document;
+using Record = Fennetor.Triage.Reports.Pdf.Record;
 
 public sealed class PdfReportBuilder : ExportSessionBase
 {
@@ -100,13 +103,13 @@ public sealed class PdfReportBuilder : ExportSessionBase
 		SetEncoding(new UTF8Encoding());
 
 		CreateFonts();
-		var formatOptions = Context.Options.p;
+		var formatOptions = Context.Options.TargetFormat;
 		headerMessage = formatOptions.HeaderMessage;
 		footerMessage = formatOptions.FooterMessage;
-		isLandscape = formatOptions.i() == Orientation.Landscape;
+		isLandscape = formatOptions.PageOrientation == Orientation.Landscape;
 		SetupPage(isLandscape);
 		// 72 is twice PageMargin, one margin on each side. This must stay in step with SetupPage.
-		contentWidth = pageSetup.Width() - 72d;
+		contentWidth = pageSetup.Width - 72d;
 		LoadLogo();
 	}
 
@@ -115,54 +118,54 @@ public sealed class PdfReportBuilder : ExportSessionBase
 		bodyFont = CreateBaseFont();
 
 		textFont = CopyFont(bodyFont);
-		textFont.Tint(TextColor);
+		textFont.Tint = TextColor;
 
 		labelFont = CopyFont(bodyFont);
-		labelFont.Tint(LabelColor);
+		labelFont.Tint = LabelColor;
 
 		columnHeaderFont = CopyFont(bodyFont);
-		columnHeaderFont.Thickness(columnHeaderFont.Thickness() * 0.8f);
-		columnHeaderFont.Tint(TextColor);
+		columnHeaderFont.Thickness = columnHeaderFont.Thickness * 0.8f;
+		columnHeaderFont.Tint = TextColor;
 
 		linkFont = CopyFont(bodyFont);
-		linkFont.Tint(Color.Blue);
-		linkFont.Visible(true);
+		linkFont.Tint = Color.Blue;
+		linkFont.Visible = true;
 
 		boldFont = CopyFont(bodyFont);
-		boldFont.Pattern(boldFont.Pattern() | ExportFlags.Images);
+		boldFont.Pattern = boldFont.Pattern | ExportFlags.Images;
 
 		highlightFont = CopyFont(boldFont);
-		highlightFont.Tint(HighlightColor);
+		highlightFont.Tint = HighlightColor;
 
 		titleFont = CopyFont(boldFont);
-		titleFont.Thickness(titleFont.Thickness() * 1.5f);
-		titleFont.Tint(TextColor);
+		titleFont.Thickness = titleFont.Thickness * 1.5f;
+		titleFont.Tint = TextColor;
 
 		sectionFont = CopyFont(boldFont);
-		sectionFont.Thickness(sectionFont.Thickness() * 1.3f);
-		sectionFont.Tint(TextColor);
+		sectionFont.Thickness = sectionFont.Thickness * 1.3f;
+		sectionFont.Tint = TextColor;
 	}
 
 	private LineStyle CreateBaseFont()
 	{
-		var style = Context.Options.b;
+		var style = Context.Options.Style;
 		var label = LabelCache.GetLabel(style.FontName);
 
 		var font = new LineStyle();
-		font.Cap(label);
-		font.Thickness(style.FontSize);
-		font.Tint(ExportUtilities.ResolveKnownColor(style.Color));
-		font.Visible(style.Underline);
-		font.Enabled(style.Strikeout);
+		font.Cap = label;
+		font.Thickness = style.FontSize;
+		font.Tint = ExportUtilities.ResolveKnownColor(style.Color);
+		font.Visible = style.Underline;
+		font.Enabled = style.Strikeout;
 
 		if (style.Bold)
 		{
-			font.Pattern(font.Pattern() | ExportFlags.Images);
+			font.Pattern = font.Pattern | ExportFlags.Images;
 		}
 
 		if (style.Italic)
 		{
-			font.Pattern(font.Pattern() | ExportFlags.Pages);
+			font.Pattern = font.Pattern | ExportFlags.Pages;
 		}
 
 		return font;
@@ -180,19 +183,19 @@ public sealed class PdfReportBuilder : ExportSessionBase
 		pageSetup = new PageSetup();
 		if (landscape)
 		{
-			var width = pageSetup.Width();
-			var height = pageSetup.Height();
-			pageSetup.Width(height);
-			pageSetup.Height(width);
+			var width = pageSetup.Width;
+			var height = pageSetup.Height;
+			pageSetup.Width = height;
+			pageSetup.Height = width;
 		}
 
 		headerHeight = GetHeaderHeight();
-		var margins = pageSetup.Margins();
+		var margins = pageSetup.Margins;
 		// The top margin leaves room for the page header table plus one line. The left and right
 		// margins are both PageMargin.
-		margins.Y(headerHeight + HeaderLineHeight);
-		margins.X(PageMargin);
-		margins.Width(PageMargin);
+		margins.Y = headerHeight + HeaderLineHeight;
+		margins.X = PageMargin;
+		margins.Width = PageMargin;
 	}
 
 	/// <summary>
@@ -208,7 +211,7 @@ public sealed class PdfReportBuilder : ExportSessionBase
 		int lineCount = 0;
 		int spacingCount = 1;
 		var options = Context.Options;
-		if (!string.IsNullOrWhiteSpace(options.p.HeaderMessage))
+		if (!string.IsNullOrWhiteSpace(options.TargetFormat.HeaderMessage))
 		{
 			lineCount++;
 		}
@@ -220,7 +223,7 @@ public sealed class PdfReportBuilder : ExportSessionBase
 			lineCount += 2;
 		}
 
-		float fontSizeDelta = options.b.FontSize - DefaultFontSize;
+		float fontSizeDelta = options.Style.FontSize - DefaultFontSize;
 		if (fontSizeDelta > 0f)
 		{
 			spacingCount++;
@@ -240,11 +243,11 @@ public sealed class PdfReportBuilder : ExportSessionBase
 		if (string.IsNullOrWhiteSpace(footerMessage)) return null;
 
 		var footerText = CreateParagraph(footerMessage, boldFont);
-		footerText.get_Annotations().SetHorizontalAlignment(HorizontalAlignment.Center);
+		footerText.Annotations.SetHorizontalAlignment(HorizontalAlignment.Center);
 
 		var result = new SessionState();
-		result.get_Header().Add(footerText);
-		result.get_Options().Y(10);
+		result.Content.Add(footerText);
+		result.Margins.Y = 10;
 
 		return result;
 	}
@@ -252,7 +255,7 @@ public sealed class PdfReportBuilder : ExportSessionBase
 	private static Document CreateParagraph(string text, LineStyle paragraphFont)
 	{
 		var result = new Document(text ?? string.Empty);
-		result.get_Info().l(paragraphFont);
+		result.Info.CopyFrom(paragraphFont);
 
 		return result;
 	}
@@ -261,7 +264,7 @@ public sealed class PdfReportBuilder : ExportSessionBase
 	{
 		logoWidth = DefaultLogoWidth;
 		logoHeight = DefaultLogoHeight;
-		logoPath = LogoExporter.ResolveLogoPath(Context.Options.b);
+		logoPath = LogoExporter.ResolveLogoPath(Context.Options.Style);
 		if (string.IsNullOrWhiteSpace(logoPath))
 		{
 			return;
@@ -284,24 +287,24 @@ public sealed class PdfReportBuilder : ExportSessionBase
 
 	private void RunLogged(Action action)
 	{
-		SafeInvoker.RunFilteredWithLogger(Context.Logger(), action, new Func<Exception, bool>(OnException), (Func<Exception, string>)null, false);
+		SafeInvoker.RunFilteredWithLogger(Context.Logger, action, new Func<Exception, bool>(OnException), (Func<Exception, string>)null, false);
 	}
 
 	private void CreateDocument()
 	{
 		var result = new ReportDocument();
-		result.l(pageSetup);
-		result.l(new Action<Action>(RunLogged));
+		result.Layout = pageSetup;
+		result.Invoker = new Action<Action>(RunLogged);
 
 		var record = new Record();
-		record.set_Created(titleFont);
-		record.set_Modified(bodyFont);
-		record.set_Session(CreateHeader(Locale.PropertiesTerms.TableOfContents));
-		result.l(record);
+		record.Created = titleFont;
+		record.Modified = bodyFont;
+		record.Session = CreateHeader(Locale.PropertiesTerms.TableOfContents);
+		result.Contents = record;
 
 		document = result;
-		page = document.Sections().Add();
-		page.PageSetup(document.Layout());
+		page = document.Sections.Add();
+		page.PageSetup = document.Layout;
 	}
 
 	private void WriteReportInformation()
@@ -311,7 +314,7 @@ public sealed class PdfReportBuilder : ExportSessionBase
 		AddBookmark(sectionTitle, TextLevel.Body);
 
 		var table = CreateTwoColumnTable();
-		SequenceHelper.l(EnumerateGroups(Context.Options, AppState.o()), group =>
+		SequenceHelper.l(EnumerateGroups(Context.Options, AppServices.CurrentSession), group =>
 		{
 			AddSectionRow(table, group.Key);
 			SequenceHelper.l(group, pair => AddValueRow(table, pair));
@@ -326,7 +329,7 @@ public sealed class PdfReportBuilder : ExportSessionBase
 	{
 		ResetPageHeader();
 		ApplyPageFooter();
-		page.Items().l();
+		page.Items.AddPlaceholder();
 	}
 
 	private void ResetPageHeader()
@@ -334,14 +337,14 @@ public sealed class PdfReportBuilder : ExportSessionBase
 		CreateFonts();
 		// This slot is given the footer message built by BuildFooter, while ApplyPageFooter puts
 		// the logo and title table into the other slot.
-		page.Header(BuildFooter());
+		page.Header = BuildFooter();
 	}
 
 	private void ApplyPageFooter()
 	{
 		var header = CreateHeader(GetCurrentTitle());
-		page.Footer(header);
-		availableHeight = page.PageSetup().ContentHeight();
+		page.Footer = header;
+		availableHeight = page.PageSetup.ContentHeight;
 	}
 
 	/// <summary>
@@ -352,7 +355,7 @@ public sealed class PdfReportBuilder : ExportSessionBase
 	private SessionState CreateHeader(string title)
 	{
 		var result = new SessionState();
-		result.set_Options(new Bounds(0, 10, 0, 10));
+		result.Margins = new Bounds(0, 10, 0, 10);
 
 		var logoSize = Size.Empty;
 		if (!string.IsNullOrWhiteSpace(logoPath))
@@ -370,14 +373,14 @@ public sealed class PdfReportBuilder : ExportSessionBase
 		var padding = new Bounds(2, 0, 2, 0);
 
 		var table = new SampleRecord();
-		table.Anchor(border);
-		table.RawValues(columns);
-		table.Start(padding);
+		table.Anchor = border;
+		table.RawValues = columns;
+		table.Start = padding;
 
-		var row = table.Entries().Add();
-		row.Index(headerHeight);
+		var row = table.Entries.Add();
+		row.Index = headerHeight;
 
-		var logoCell = row.Tag().Add();
+		var logoCell = row.Tag.Add();
 		if (logoSize != Size.Empty)
 		{
 			var logo = new SheetCell();
@@ -385,12 +388,12 @@ public sealed class PdfReportBuilder : ExportSessionBase
 			logo.SetHeight(scaledLogoHeight);
 			logo.SetWidth(scaledLogoWidth);
 			logoCell.Paragraphs.Add(logo);
-			logoCell.Alignment.SetHorizontalAlignment(VerticalAlignment.Middle);
+			logoCell.Alignment.SetVerticalAlignment(VerticalAlignment.Middle);
 		}
 
-		var titleCell = row.Tag().Add();
+		var titleCell = row.Tag.Add();
 		titleCell.Alignment.SetHorizontalAlignment(HorizontalAlignment.Center);
-		titleCell.Alignment.SetHorizontalAlignment(VerticalAlignment.Middle);
+		titleCell.Alignment.SetVerticalAlignment(VerticalAlignment.Middle);
 		titleCell.Paragraphs.Add(CreateParagraph(title, titleFont));
 
 		if (!string.IsNullOrWhiteSpace(headerMessage))
@@ -404,14 +407,14 @@ public sealed class PdfReportBuilder : ExportSessionBase
 			titleCell.Paragraphs.Add(CreateParagraph(licenseText, highlightFont));
 		}
 
-		var pageNumberCell = row.Tag().Add();
+		var pageNumberCell = row.Tag.Add();
 		pageNumberCell.Alignment.SetHorizontalAlignment(HorizontalAlignment.Right);
-		pageNumberCell.Alignment.SetHorizontalAlignment(VerticalAlignment.Middle);
+		pageNumberCell.Alignment.SetVerticalAlignment(VerticalAlignment.Middle);
 		// PageNumberPlaceholder is written literally into the cell for the document to substitute
 		// per page.
 		pageNumberCell.Paragraphs.Add(CreateParagraph(PageNumberPlaceholder, bodyFont));
 
-		result.get_Header().Add(table);
+		result.Content.Add(table);
 		return result;
 	}
 
@@ -441,11 +444,11 @@ public sealed class PdfReportBuilder : ExportSessionBase
 		var tableMargin = new Bounds(0, 10, 0, 10);
 
 		var result = new SampleRecord();
-		result.RawValues(columns);
-		result.Start(cellPadding);
-		result.End(tableMargin);
+		result.RawValues = columns;
+		result.Start = cellPadding;
+		result.End = tableMargin;
 
-		page.Items().Add(result);
+		page.Items.Add(result);
 		return result;
 	}
 
@@ -459,24 +462,24 @@ public sealed class PdfReportBuilder : ExportSessionBase
 			return;
 		}
 
-		var cell = AddTextCell(table.Entries().Add(), text, sectionFont);
+		var cell = AddTextCell(table.Entries.Add(), text, sectionFont);
 		cell.ColSpan = 2;
 		cell.Margin = new Bounds(0, 8, 0, 8);
 	}
 
 	private static TableCell AddTextCell(Entry row, string text, LineStyle font)
 	{
-		var cell = row.Tag().Add();
+		var cell = row.Tag.Add();
 		cell.Paragraphs.Add(CreateParagraph(text, font));
 
 		return cell;
 	}
 
-	private void AddValueRow(SampleRecord table, Pair<string, string> pair)
+	private void AddValueRow(SampleRecord table, LabeledValue pair)
 	{
-		var row = table.Entries().Add();
-		AddTextCell(row, pair.First, labelFont);
-		AddTextCell(row, pair.Second, bodyFont);
+		var row = table.Entries.Add();
+		AddTextCell(row, pair.Label, labelFont);
+		AddTextCell(row, pair.Value, bodyFont);
 	}
 
 	protected override void OnItemStarted(ExportItemList list)
@@ -522,7 +525,7 @@ public sealed class PdfReportBuilder : ExportSessionBase
 		// The target is ImageBottomOffset less than the available height, so the bottom gap fits
 		// on the page.
 		var size = ExportUtilities.CalculateScaledSize(imageWidth, imageHeight, contentWidth, availableHeight - ImageBottomOffset);
-		double bottom = page.PageSetup().Height() - page.PageSetup().Margins().Y() - ImageBottomOffset;
+		double bottom = page.PageSetup.Height - page.PageSetup.Margins.Y - ImageBottomOffset;
 		double top = bottom - size.Height;
 		page.AddItem(imagePath, new GridRegion(PageMargin, top, PageMargin + size.Width, bottom));
 		PreparePage();
@@ -538,13 +541,13 @@ public sealed class PdfReportBuilder : ExportSessionBase
 		AddSectionRow(table, title);
 		SequenceHelper.l(columns, column =>
 		{
-			var row = table.Entries().Add();
+			var row = table.Entries.Add();
 			AddTextCell(row, GetColumnTitle(column), labelFont);
 			AddTextCell(row, column.GetStringValueByKeyAbstraction((object)null), bodyFont);
 		});
 
-		var margin = table.End();
-		double height = table.Score() + margin.Y() + margin.Height();
+		var margin = table.End;
+		double height = table.Score() + margin.Y + margin.Height;
 		availableHeight -= height;
 	}
 
@@ -556,16 +559,16 @@ public sealed class PdfReportBuilder : ExportSessionBase
 	private void WriteEntitySection(ExportItemList list)
 	{
 		var table = new SampleRecord();
-		table.RawValues(GetFullWidthColumn());
-		table.Start(new Bounds(0, 2, 0, 2));
+		table.RawValues = GetFullWidthColumn();
+		table.Start = new Bounds(0, 2, 0, 2);
 
 		AddSpacerRow(table);
 		ExportSection(list,
-			text => table.Entries().Add().Tag().Add(text, sectionFont),
-			text => table.Entries().Add().Tag().Add(text, bodyFont),
+			text => table.Entries.Add().Tag.Add(text, sectionFont),
+			text => table.Entries.Add().Tag.Add(text, bodyFont),
 			() =>
 			{
-				page.Items().Add(table);
+				page.Items.Add(table);
 				availableHeight = availableHeight - table.Score();
 			});
 	}
@@ -611,7 +614,7 @@ public sealed class PdfReportBuilder : ExportSessionBase
 		bool hasFilePictures = fileCopyItem != null ? (bool)fileCopyItem.GetExtraData() : false;
 		fileCopyTypeId = fileCopyItem != null ? fileCopyItem.GetTypeId() : Guid.Empty;
 
-		thumbnailSize = Context.Options.i.ThumbnailSize;
+		thumbnailSize = Context.Options.FilesOptions.ThumbnailSize;
 		int pictureColumnWidth = thumbnailSize + 4;
 		int totalWeight = 0;
 		double remainingWidth = contentWidth;
@@ -668,7 +671,7 @@ public sealed class PdfReportBuilder : ExportSessionBase
 	/// A weight already set on the column is kept. Because the weight is written back onto the
 	/// column object, it carries over to later lists that reuse the same column.
 	/// </summary>
-	private static void AssignColumnWeight(ItemListColumnInfoBase column)
+	private void AssignColumnWeight(ItemListColumnInfoBase column)
 	{
 		if (column.ReportColumnWeight != 0)
 		{
@@ -702,37 +705,37 @@ public sealed class PdfReportBuilder : ExportSessionBase
 
 	private void RunPendingActions()
 	{
-		RunGuarded((Action)null, (Action)null);
+		RunWithCleanup((Action)null, (Action)null);
 	}
 
 	private void AddTitleTable()
 	{
 		var table = new SampleRecord();
-		table.RawValues(GetFullWidthColumn());
+		table.RawValues = GetFullWidthColumn();
 
 		AddSpacerRow(table);
-		table.Entries().Add().Tag().Add(sectionTitle, sectionFont);
-		page.Items().Add(table);
+		table.Entries.Add().Tag.Add(sectionTitle, sectionFont);
+		page.Items.Add(table);
 		availableHeight -= table.Score();
 	}
 
 	private void AddSpacerRow(SampleRecord table)
 	{
-		table.Entries().Add().Tag().Add(" ", bodyFont);
+		table.Entries.Add().Tag.Add(" ", bodyFont);
 	}
 
 	private void StartItemsTable()
 	{
 		var table = new SampleRecord();
-		table.RawValues(columnWidthsText);
-		table.Alternate(new BorderSpec(ExportKind.AllItems, GridBorderWeight, GridBorderColor));
-		table.End(new Bounds(0, 0, 0, 10));
-		table.Count(1);
+		table.RawValues = columnWidthsText;
+		table.Alternate = new BorderSpec(ExportKind.AllItems, GridBorderWeight, GridBorderColor);
+		table.End = new Bounds(0, 0, 0, 10);
+		table.Count = 1;
 		currentTable = table;
 
 		AddColumnHeaders();
 		headerRowHeight = currentTable.Score();
-		page.Items().Add(currentTable);
+		page.Items.Add(currentTable);
 	}
 
 	private void AddColumnHeaders()
@@ -741,7 +744,7 @@ public sealed class PdfReportBuilder : ExportSessionBase
 		// that are not excluded. This keeps the header in line with the exportable columns used by
 		// WriteRow.
 		columnTitles = new Dictionary<Guid, string>(currentList.Columns.Count());
-		var row = currentTable.Entries().Add();
+		var row = currentTable.Entries.Add();
 
 		foreach (var column in currentList.Columns)
 		{
@@ -752,7 +755,7 @@ public sealed class PdfReportBuilder : ExportSessionBase
 				continue;
 			}
 
-			var cell = row.Tag().Add(title, columnHeaderFont);
+			var cell = row.Tag.Add(title, columnHeaderFont);
 			cell.Alignment.SetHorizontalAlignment(HorizontalAlignment.Center);
 			cell.BackgroundColor = ColumnHeaderBackground;
 		}
@@ -765,7 +768,7 @@ public sealed class PdfReportBuilder : ExportSessionBase
 	/// </summary>
 	private void AddBookmark(string title, TextLevel level)
 	{
-		var root = document.Items();
+		var root = document.Items;
 		EntryList parent;
 		switch (level)
 		{
@@ -785,7 +788,7 @@ public sealed class PdfReportBuilder : ExportSessionBase
 		// An anchor element is placed at the current position on the page, so the bookmark jumps
 		// to the spot where the content starts.
 		var anchor = new ElementKey(null);
-		page.Items().Add(anchor);
+		page.Items.Add(anchor);
 		var entry = new NavigationEntry(root) { Anchor = anchor.GetKey(), Title = title };
 		parent.Add(entry);
 
@@ -804,7 +807,7 @@ public sealed class PdfReportBuilder : ExportSessionBase
 		// Grouping type None ignores group names. Otherwise a null name keeps the previous pending
 		// group.
 		var groupName = list.Notes;
-		if (Context.Options.a.GroupingType == GroupingType.None)
+		if (Context.Options.SplittingGrouping.GroupingType == GroupingType.None)
 		{
 			return;
 		}
@@ -852,8 +855,8 @@ public sealed class PdfReportBuilder : ExportSessionBase
 				return;
 			}
 
-			var entries = currentTable.Entries();
-			int lastIndex = entries.Count() - 1;
+			var entries = currentTable.Entries;
+			int lastIndex = entries.Count - 1;
 			// These are the rows this call added: the data row, the extra row when overflow
 			// columns exist, and the group row if there is one. For example, with a group and an
 			// extra row, 3 rows are moved.
@@ -915,12 +918,12 @@ public sealed class PdfReportBuilder : ExportSessionBase
 
 	private void AddGroupRow()
 	{
-		var cell = currentTable.Entries().Add().Tag().Add();
+		var cell = currentTable.Entries.Add().Tag.Add();
 		cell.Alignment.SetHorizontalAlignment(HorizontalAlignment.Right);
-		cell.Alignment.SetHorizontalAlignment(VerticalAlignment.Middle);
+		cell.Alignment.SetVerticalAlignment(VerticalAlignment.Middle);
 		cell.BackgroundColor = GroupRowBackground;
 		// The group row spans as many columns as the header row has cells.
-		cell.ColSpan = currentTable.Entries()[0].Tag().l();
+		cell.ColSpan = currentTable.Entries[0].Tag.Count;
 		cell.Margin = GetCellMargin();
 		cell.Paragraphs.Add(CreateParagraph(currentGroupName, bodyFont));
 
@@ -944,7 +947,7 @@ public sealed class PdfReportBuilder : ExportSessionBase
 
 	private string GetCellText(ItemListColumnInfoBase column, object item)
 	{
-		return FieldQuoter.l(column.GetStringValueByKeyAbstraction(item), (char[])null, true);
+		return FieldQuoter.Quote(column.GetStringValueByKeyAbstraction(item), null, true);
 	}
 
 	private LayoutState WriteRow(ExportItemList list, ExportItemResult[] results)
@@ -960,7 +963,7 @@ public sealed class PdfReportBuilder : ExportSessionBase
 		var fileCopyResult = results[2] as FileCopyItem.FileCopyResult;
 		IPicture picture = fileCopyResult != null ? fileCopyResult.Picture : null;
 
-		var row = currentTable.Entries().Add();
+		var row = currentTable.Entries.Add();
 		layout.RowCount++;
 		var extraColumns = new List<ItemListColumnInfoBase>();
 		var item = list.State;
@@ -1014,11 +1017,11 @@ public sealed class PdfReportBuilder : ExportSessionBase
 				continue;
 			}
 
-			var text = FieldQuoter.l(column.GetStringValueByKeyAbstraction(item), (char[])null, true);
+			var text = FieldQuoter.Quote(column.GetStringValueByKeyAbstraction(item), null, true);
 			// Long text is estimated as characters times font size over the column width. Example:
 			// 300 characters at size 10 in a 150-wide column gives 20, which is over 15, so the
 			// cell is left empty and the value moves to a full-width row below.
-			if (text.Length * bodyFont.Thickness() / columnWidths[columnIndex] > MaxCellTextRatio)
+			if (text.Length * bodyFont.Thickness / columnWidths[columnIndex] > MaxCellTextRatio)
 			{
 				AddCell(row, string.Empty, formatting, 0);
 				extraColumns.Add(column);
@@ -1036,21 +1039,21 @@ public sealed class PdfReportBuilder : ExportSessionBase
 			return layout;
 		}
 
-		var extraRow = currentTable.Entries().Add();
+		var extraRow = currentTable.Entries.Add();
 		AddNestedTableCell(extraRow, columnCount, table =>
 		{
 			// The nested table has a fixed label column of NestedLabelWidth. A zero second width
 			// is passed for the value column.
-			table.RawValues(string.Format("{0} 0", NestedLabelWidth));
+			table.RawValues = string.Format("{0} 0", NestedLabelWidth);
 			extraColumns.ForEach(column =>
 			{
 				var text = GetCellText(column, item);
 				// This roughly estimates how much of a page the wrapped text needs: two lines of
 				// font height per line of text, where lines are text width over the available
 				// width. The result is added to the page share.
-				layout.ExtraHeight += 2f * bodyFont.Thickness() * (text.Length * bodyFont.Thickness() / (contentWidth - NestedLabelWidth)) / pageSetup.ContentHeight();
+				layout.ExtraHeight += 2f * bodyFont.Thickness * (text.Length * bodyFont.Thickness / (contentWidth - NestedLabelWidth)) / pageSetup.ContentHeight;
 
-				var nestedRow = table.Entries().Add();
+				var nestedRow = table.Entries.Add();
 				// columnTitles is filled in AddColumnHeaders, which includes excluded columns.
 				// That means every extra column has a title here.
 				AddCell(nestedRow, columnTitles[column.Key], formatting, 0);
@@ -1091,7 +1094,7 @@ public sealed class PdfReportBuilder : ExportSessionBase
 			return;
 		}
 
-		SafeInvoker.RunFiltered(() =>
+		SafeInvoker.Run(() =>
 		{
 			var horizontalAlignment = HorizontalAlignment.Center;
 			var margins = new Bounds(2, 2, 2, 2);
@@ -1111,7 +1114,7 @@ public sealed class PdfReportBuilder : ExportSessionBase
 			imageCell.SetData(imageStream);
 			imageCell.SetStyle(margins);
 
-			var targetCell = row.Tag().Add();
+			var targetCell = row.Tag.Add();
 			targetCell.BackgroundColor = GetBackgroundColor(formatting);
 			targetCell.Paragraphs.Add(imageCell);
 
@@ -1122,9 +1125,9 @@ public sealed class PdfReportBuilder : ExportSessionBase
 
 	private void AddEmbeddedCell(Entry row, IEnumerable<Pair<string, string>> stringPairs, DataGridAsyncCellFormatting formatting)
 	{
-		var cell = row.Tag().Add();
+		var cell = row.Tag.Add();
 		cell.BackgroundColor = GetBackgroundColor(formatting);
-		cell.Alignment.SetHorizontalAlignment(VerticalAlignment.Top);
+		cell.Alignment.SetVerticalAlignment(VerticalAlignment.Top);
 
 		foreach (var pair in stringPairs)
 		{
@@ -1134,7 +1137,7 @@ public sealed class PdfReportBuilder : ExportSessionBase
 			if (!string.IsNullOrWhiteSpace(link))
 			{
 				paragraph = CreateParagraph(caption, linkFont);
-				paragraph.set_Owner(new NamedValue(link));
+				paragraph.Owner = new NamedValue(link);
 			}
 			else
 			{
@@ -1165,16 +1168,16 @@ public sealed class PdfReportBuilder : ExportSessionBase
 
 	private void AddCell(Entry row, string value, DataGridAsyncCellFormatting formatting, int columnSpan = 0)
 	{
-		var cell = row.Tag().Add(value ?? string.Empty, bodyFont);
+		var cell = row.Tag.Add(value ?? string.Empty, bodyFont);
 		cell.BackgroundColor = GetBackgroundColor(formatting);
 		cell.Margin = GetCellMargin();
-		cell.Alignment.SetHorizontalAlignment(VerticalAlignment.Top);
+		cell.Alignment.SetVerticalAlignment(VerticalAlignment.Top);
 		cell.ColSpan = columnSpan;
 	}
 
 	private TableCell AddNestedTableCell(Entry row, int columnSpan, Action<SampleRecord> contentFilling)
 	{
-		var result = row.Tag().Add();
+		var result = row.Tag.Add();
 		result.ColSpan = columnSpan;
 
 		var table = new SampleRecord();
@@ -1230,7 +1233,7 @@ public sealed class PdfReportBuilder : ExportSessionBase
 	/// </summary>
 	private bool OnException(Exception exception)
 	{
-		Context.TaskStatus().FailureOccurred();
+		Context.TaskStatus.FailureOccurred();
 		return false;
 	}
 
@@ -1264,7 +1267,7 @@ public sealed class PdfReportBuilder : ExportSessionBase
 			double result = 0d;
 			if (HasImage)
 			{
-				result += (ColumnIndex + ImageRowReserve) / pageSetup.ContentHeight();
+				result += (ColumnIndex + ImageRowReserve) / pageSetup.ContentHeight;
 			}
 
 			result += 0.2 * RowCount + ExtraHeight;

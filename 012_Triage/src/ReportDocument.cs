@@ -7,6 +7,8 @@ using QuestPDF.Elements.Table;
 using QuestPDF.Fluent;
 using QuestPDF.Infrastructure;
 using SkiaSharp;
+using Document = Fennetor.Triage.Reports.Pdf.Document;
+using Record = Fennetor.Triage.Reports.Pdf.Record;
 
 internal class ReportDocument : IDocument
 {
@@ -266,7 +268,7 @@ internal class ReportDocument : IDocument
 			IContainer container = createItem();
 			if (document.Owner != null)
 			{
-				container = container.Hyperlink(document.Owner.GetUrl());
+				container = container.Hyperlink(document.Owner.GetName());
 			}
 			FluentExtensions.ApplyText(container, document);
 			return;

@@ -15,7 +15,7 @@ internal class SessionState
 
 	public Bounds Margins
 	{
-		get { return margins; }
+		get { return margins ?? (margins = new Bounds()); }
 		set { margins = value; }
 	}
 }
