@@ -15,7 +15,7 @@ internal class SessionState
 
 	public Bounds Margins
 	{
-		get { return margins ?? (margins = new Bounds()); }
+		get { return margins; }
 		set { margins = value; }
 	}
 }
