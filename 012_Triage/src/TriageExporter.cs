@@ -201,8 +201,10 @@ public class TriageExporter : IExportSource, DevicePropertyContext, IExportOpera
 		public ExportContext context;
 
 		/// <summary>
-		/// Called once per archived file; the tuple carries that file's three hash values, which
-		/// are stored on a new TriageFile added to the backup's file list.
+		/// Called for each file the archive holds; the tuple carries that file's three hash values,
+		/// which are stored on a new TriageFile added to the backup's file list. A file that two
+		/// profiles share is reported again with the hashes of nothing (the tar writer skips the
+		/// repeat), so a path already listed is not added again.
 		/// </summary>
 		internal void AddTriageFile(FileInfo info, Tuple<string, string, string> tuple)
 		{
@@ -212,7 +214,10 @@ public class TriageExporter : IExportSource, DevicePropertyContext, IExportOpera
 			item.Md5 = Name;
 			item.Sha1 = Digest;
 			item.Sha256 = Summary;
-			filsList.Add(item);
+			if (!filsList.Exists(listed => string.Equals(listed.FilePath, item.FilePath, StringComparison.OrdinalIgnoreCase)))
+			{
+				filsList.Add(item);
+			}
 		}
 	}
 

@@ -288,10 +288,16 @@ namespace Security.Tests.Part016
         [Fact]
         public void Export_CheckedProfilesGoIntoATarWithTheirHashesAndAManifest()
         {
-            TriageOptionsResult options = Search(MakeCaseFolder(), new List<IProfileSearchResult>());
+            string folder = MakeCaseFolder();
+            // A file two found profiles share: the Dropbox folder profile holds it and it is found as a file too.
+            Directory.CreateDirectory(Path.Combine(folder, "Dropbox", "alice", "Users"));
+            File.WriteAllText(Path.Combine(folder, "Dropbox", "alice", "Users", "notes.txt"), "twenty bytes of text");
+            TriageOptionsResult options = Search(folder, new List<IProfileSearchResult>());
             List<IProfile> found = options.ProfileSearchResult.GetSnapshot().Select(entry => entry.Profile).Cast<IProfile>().ToList();
             // What the export page hands the exporter: the checked profiles, each path once here.
             List<IProfile> selected = found.GroupBy(p => p.Path).Select(g => g.First()).Where(p => !p.Path.EndsWith("messages.bin")).ToList();
+            Assert.Contains(selected, p => p.Path.EndsWith(Path.Combine("Dropbox", "alice", "Users")));
+            Assert.Contains(selected, p => p.Path.EndsWith("notes.txt"));
             string target = Path.Combine(_root, "out", "PC_24-05-17");
 
             IExportSource exporter = new TriageExporter();
@@ -308,7 +314,7 @@ namespace Security.Tests.Part016
             string tar = Assert.Single(Directory.GetFiles(target, "T_*.tar"));
             Assert.Matches(@"^T_\d{1,2}-\d{1,2}\.tar$", Path.GetFileName(tar));
             Assert.Contains(Path.GetFileName(tar), new[] { "T_" + before.ToString("H-m") + ".tar", "T_" + DateTime.Now.ToString("H-m") + ".tar" });
-            Assert.Equal(new[] { 0, 50 }, progress);
+            Assert.Equal(new[] { 0, 25, 50, 75 }, progress);
 
             // Read back: the database file and the app folder's file, with their bytes.
             var entries = new Dictionary<string, byte[]>();
@@ -326,6 +332,7 @@ namespace Security.Tests.Part016
             }
             Assert.Equal(new byte[] { 1, 2, 3 }, entries.Single(e => e.Key.EndsWith("grindr.db")).Value);
             Assert.Equal(new byte[] { 7, 7, 7, 7, 7 }, entries.Single(e => e.Key.EndsWith("com.opengarden.firechat/messages.bin")).Value);
+            Assert.Equal(System.Text.Encoding.ASCII.GetBytes("twenty bytes of text"), entries.Single(e => e.Key.EndsWith("Dropbox/alice/Users/notes.txt")).Value);
 
             // The manifest beside it keeps the archive's path and its hashes over the written bytes.
             string manifest = Assert.Single(Directory.GetFiles(target, "T_*.belkaml"));
@@ -338,9 +345,17 @@ namespace Security.Tests.Part016
                 Assert.Contains(Hex(md5.ComputeHash(archive)), text, StringComparison.OrdinalIgnoreCase);
                 Assert.Contains(Hex(sha1.ComputeHash(archive)), text, StringComparison.OrdinalIgnoreCase);
                 Assert.Contains(Hex(sha256.ComputeHash(archive)), text, StringComparison.OrdinalIgnoreCase);
-                // Each archived file is listed with its own hashes.
-                Assert.Contains(Hex(sha256.ComputeHash(new byte[] { 1, 2, 3 })), text, StringComparison.OrdinalIgnoreCase);
-                Assert.Contains(Hex(md5.ComputeHash(new byte[] { 7, 7, 7, 7, 7 })), text, StringComparison.OrdinalIgnoreCase);
+                // Each archived file is listed once, with the hashes of its own bytes (the shared notes file too).
+                List<System.Xml.Linq.XElement> listed = System.Xml.Linq.XDocument.Load(manifest).Descendants("WelrafenFile").ToList();
+                Assert.Equal(entries.Count, listed.Count);
+                Assert.Equal(listed.Count, listed.Select(file => file.Value).Distinct().Count());
+                foreach (System.Xml.Linq.XElement file in listed)
+                {
+                    byte[] bytes = File.ReadAllBytes(file.Value);
+                    Assert.Equal(Hex(md5.ComputeHash(bytes)), (string)file.Attribute("Md5"), StringComparer.OrdinalIgnoreCase);
+                    Assert.Equal(Hex(sha1.ComputeHash(bytes)), (string)file.Attribute("Sha1"), StringComparer.OrdinalIgnoreCase);
+                    Assert.Equal(Hex(sha256.ComputeHash(bytes)), (string)file.Attribute("Sha256"), StringComparer.OrdinalIgnoreCase);
+                }
             }
         }
 
