@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using EvidenceCenter.Base;
 using Fennetor.Core;
+using Fennetor.Core.License;
 
 public static partial class ProductFactories
 {
@@ -103,12 +104,24 @@ public static partial class ProductFactories
         }
 
         /// <summary>
-        /// The licence module that must be present for the analyzer to run: the kind of history
-        /// it finds.
+        /// The licence module that must be present for the analyzer to run: the kind of evidence
+        /// it reads (a drone's or a cloud service's data, a phone app's chats, else the computer's own).
         /// </summary>
         public string Module
         {
-            get { return HistoryType.ToString(); }
+            get
+            {
+                IProfileSearchStrategy source = sample.Value;
+                if (source is IProfileEnumerable<EvidenceCenter.DataModel.Profiles.DroneProfile>)
+                {
+                    return Features.ModuleDroneForensics;
+                }
+                if (source is IProfileEnumerable<EvidenceCenter.DataModel.Cloud.CloudFileProfile>)
+                {
+                    return Features.ModuleCloudForensics;
+                }
+                return HistoryType == HistoryType.InstantMessenger ? Features.ModuleMobileForensics : Features.ModuleComputerForensics;
+            }
         }
 
         /// <summary>

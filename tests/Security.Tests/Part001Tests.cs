@@ -184,46 +184,34 @@ public class Part001Tests
         Assert.False(MessageParser.Parse(System.Text.Encoding.UTF8.GetBytes(record.Replace(">yes<", ">no<"))).Single().Incoming);
     }
 
-    // A test licence holding the listed modules; the product's licence classes are not touched.
-    private sealed class ModuleLicence : EvidenceCenter.Base.IFeaturesManager
+    // The program's licence manager over a licence file the test writes, with the listed modules on.
+    internal static EvidenceCenter.Base.IFeaturesManager ProgramLicence(params string[] modules)
     {
-        private readonly string[] modules;
-
-        public ModuleLicence(params string[] modules)
+        string path = System.IO.Path.GetTempFileName();
+        try
         {
-            this.modules = modules;
+            System.IO.File.WriteAllText(path, "<triage>" + string.Concat(modules.Select(module => $"<module><name>{module}</name><value>true</value></module>")) + "</triage>");
+            return new EvidenceCenter.Launcher.FeaturesManager.FeaturesManager(path);
         }
-
-        public bool HasModule(string moduleName) => modules.Contains(moduleName);
-        public bool HasFeature(string featureName) => false;
-        public System.DateTime GetFeatureDateTimeValue(string featureName) => default(System.DateTime);
-        public string GetFeatureStrValue(string featureName) => null;
-        public int GetFeatureIntValue(string featureName) => 0;
-        public System.Collections.Generic.IList<string> GetFeatureListValue(string featureName) => new string[0];
-        public bool IsTeamEdition => false;
-        public bool IsLicenseExpired => false;
-        public string FeatureFilePath => null;
-        public string FeatureFileText => null;
-        public string RegistrationKey => null;
-        public string CustomerName => null;
-        public Fennetor.Core.License.LicenseType LicenseType => default(Fennetor.Core.License.LicenseType);
-        public System.Collections.Generic.IReadOnlyList<string> EnabledModules => modules;
-        public System.Collections.Generic.IReadOnlyList<string> DisabledModules => new string[0];
+        finally
+        {
+            System.IO.File.Delete(path);
+        }
     }
 
-    // The licence filter: an analyzer runs only when the licence has its module (the kind of history it finds).
+    // The licence filter: an analyzer runs only when the licence has its module (the kind of evidence it reads).
     [Fact]
     public void AnalyzersWithoutTheirLicenceModuleAreLeftOut()
     {
         var saved = AppServices.FeaturesManager;
         try
         {
-            AppServices.FeaturesManager = new ModuleLicence("InstantMessenger");
+            AppServices.FeaturesManager = ProgramLicence(Fennetor.Core.License.Features.ModuleMobileForensics);
             var messengers = AnalyzerFilter.GetFilteredAnalyzers(true).ToList();
             Assert.NotEmpty(messengers);
             Assert.All(messengers, entry => Assert.Equal(HistoryType.InstantMessenger, entry.HistoryType));
 
-            AppServices.FeaturesManager = new ModuleLicence();
+            AppServices.FeaturesManager = ProgramLicence();
             Assert.Empty(AnalyzerFilter.GetFilteredAnalyzers(true));
         }
         finally
@@ -244,7 +232,7 @@ public class Part001Tests
         {
             var logger = new ConsoleLogger();
             AppServices.PrimaryStore = logger;
-            AppServices.FeaturesManager = new ModuleLicence("InstantMessenger", "General", "Browser");
+            AppServices.FeaturesManager = ProgramLicence(Fennetor.Core.License.Features.ModuleMobileForensics);
             string folder = System.IO.Path.Combine(root, "case");
             System.IO.Directory.CreateDirectory(System.IO.Path.Combine(folder, "com.opengarden.firechat"));
             System.IO.File.WriteAllBytes(System.IO.Path.Combine(folder, "grindr.db"), new byte[] { 1, 2, 3 });
@@ -283,7 +271,7 @@ public class Part001Tests
         {
             var logger = new ConsoleLogger();
             AppServices.PrimaryStore = logger;
-            AppServices.FeaturesManager = new ModuleLicence("InstantMessenger", "General", "Browser");
+            AppServices.FeaturesManager = ProgramLicence(Fennetor.Core.License.Features.ModuleMobileForensics);
             string folder = System.IO.Path.Combine(root, "case");
             System.IO.Directory.CreateDirectory(System.IO.Path.Combine(folder, "com.opengarden.firechat"));
             System.IO.File.WriteAllBytes(System.IO.Path.Combine(folder, "grindr.db"), new byte[] { 1, 2, 3 });

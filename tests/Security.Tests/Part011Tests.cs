@@ -13,8 +13,8 @@ using Xunit;
 namespace Security.Tests.Part011
 {
     /// <summary>
-    /// The launcher's licence file reading: a plain licence file (.xml or .lin) or the zipped
-    /// .layers holding triage.lin, its expiry and its fit to this build.
+    /// The launcher's licence file reading: a plain licence file (.xml or .lin) or a zipped one
+    /// (.zip, installed as triage.layers) holding triage.lin, its expiry and its fit to this build.
     /// </summary>
     [Collection(AppFolderCollection)]
     public class FeaturesManagerTests : IDisposable
@@ -90,6 +90,35 @@ namespace Security.Tests.Part011
         }
 
         [Fact]
+        public void ModulesAreReadFromTheirOwnEntries_FirstOneWins()
+        {
+            var manager = new FeaturesManager(Write("licence.xml", "<triage>" +
+                "<module><name>MobileForensics</name><value>true</value></module>" +
+                "<module><name>MobileForensics</name><value>false</value></module>" +
+                "<module><name>CloudForensics</name><value>false</value></module>" +
+                "<module><name>TeamEdition</name><value>True</value></module>" +
+                "<feature><name>DroneForensics</name><value>true</value></feature></triage>"));
+
+            Assert.True(manager.HasModule(Features.ModuleMobileForensics));
+            Assert.False(manager.HasModule(Features.ModuleCloudForensics));
+            Assert.False(manager.HasModule(Features.ModuleDroneForensics));
+            Assert.False(manager.HasFeature(Features.ModuleMobileForensics));
+            Assert.True(manager.IsTeamEdition);
+        }
+
+        // The file is closed once read, so the wizard can replace it at once.
+        [Fact]
+        public void LicenceFileIsClosedAfterReading()
+        {
+            var path = Write("triage.lin", Licence(("CustomerName", "Old")));
+            Assert.Equal("Old", new FeaturesManager(path).CustomerName);
+
+            File.WriteAllText(path, Licence(("CustomerName", "New")));
+
+            Assert.Equal("New", new FeaturesManager(path).CustomerName);
+        }
+
+        [Fact]
         public void UsbKeyLicenceShowsHardwareIdsAsKey()
         {
             var manager = new FeaturesManager(Write("triage.lin", Licence(("UsbKey", "true"), ("RegistrationKey", "KEY-1"))));
@@ -108,7 +137,7 @@ namespace Security.Tests.Part011
         [Fact]
         public void UnpacksZippedLicence()
         {
-            var path = Zip("licence.layers", "triage.lin", Licence(("CustomerName", "Zipped"), ("LicenseType", "Demo")));
+            var path = Zip("licence.zip", "triage.lin", Licence(("CustomerName", "Zipped"), ("LicenseType", "Demo")));
 
             var manager = new FeaturesManager(path);
 
@@ -123,7 +152,7 @@ namespace Security.Tests.Part011
         [Fact]
         public void ZipWithoutLicenceEntryFailsToUnpack()
         {
-            var manager = new FeaturesManager(Zip("licence.layers", "other.lin", Licence(("CustomerName", "ACME"))));
+            var manager = new FeaturesManager(Zip("licence.zip", "other.lin", Licence(("CustomerName", "ACME"))));
 
             Assert.True(manager.IsFailedToUnpackLicense);
             Assert.False(manager.IsConfigurationValid);
@@ -208,16 +237,33 @@ namespace Security.Tests.Part011
             Directory.Delete(_otherFolder, true);
         }
 
-        [Fact]
-        public void NewLicenceReplacesInstalledOne()
+        // The browse page's install step: the picked file, plain or zipped and under any name, is
+        // the licence that the next start reads from the application folder.
+        [Theory]
+        [InlineData("renewed-licence.xml")]
+        [InlineData("renewed-licence.zip")]
+        public void NewLicenceReplacesInstalledOne(string pickedName)
         {
-            var picked = Path.Combine(_otherFolder, "renewed.xml");
-            File.WriteAllText(picked, FeaturesManagerTests.Licence(("CustomerName", "New")));
+            var picked = Path.Combine(_otherFolder, pickedName);
+            var licence = FeaturesManagerTests.Licence(("CustomerName", "New"));
+            if (pickedName.EndsWith(".zip"))
+            {
+                using (var zip = new ZipOutputStream(File.Create(picked)))
+                {
+                    zip.PutNextEntry(new ZipEntry(Features.LicenseUncompressedFile));
+                    var bytes = Encoding.UTF8.GetBytes(licence);
+                    zip.Write(bytes, 0, bytes.Length);
+                }
+            }
+            else
+            {
+                File.WriteAllText(picked, licence);
+            }
 
             Assert.True(LicenseWizardHelper.SetNewLicenseFile(picked));
 
-            Assert.False(File.Exists(_installedLicence));
-            Assert.Equal("New", new FeaturesManager(Path.Combine(_appFolder, "renewed.xml")).CustomerName);
+            Assert.False(File.Exists(Path.Combine(_appFolder, pickedName)));
+            Assert.Equal("New", new FeaturesManager().CustomerName);
         }
 
         [Fact]

@@ -56,7 +56,10 @@ namespace EvidenceCenter.Launcher.FeaturesManager
                 return null;
             }
 
-            return ReadXmlToDoc(new StreamReader(featureFile, Encoding.UTF8));
+            using (var reader = new StreamReader(featureFile, Encoding.UTF8))
+            {
+                return ReadXmlToDoc(reader);
+            }
         }
 
         /// <summary>
@@ -103,6 +106,17 @@ namespace EvidenceCenter.Launcher.FeaturesManager
                             featuresMap.Add(name.InnerText, value.InnerText);
                         }
                     }
+                }
+            }
+
+            // Module entries are read as the features are: name and value children, first one wins.
+            foreach (XmlNode node in xmlDoc.SelectNodes(XPathCombine("triage", "module")))
+            {
+                var name = node["name"];
+                var value = node["value"];
+                if (name != null && value != null && !modulesMap.ContainsKey(name.InnerText))
+                {
+                    modulesMap.Add(name.InnerText, value.InnerText);
                 }
             }
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using Fennetor.Core.License;
 using static EvidenceCenter.Launcher.FeaturesManager.ApplicationEnvironment;
 
 namespace EvidenceCenter.Launcher.Helpers
@@ -32,7 +33,9 @@ namespace EvidenceCenter.Launcher.Helpers
 				}
                 
                 //в случае, если в современном лаунчере указать новый фичафайл, который является дублем уже существующего, он уже будет находиться по нужному пути
-                var destination = FileHelper.GetFileNameInAppFolder(Path.GetFileName(newFeaturesFile));
+                // The copy takes the licence file name of its kind, the one the next start reads.
+                var destination = FileHelper.GetFileNameInAppFolder(newFeaturesFile.EndsWith(Features.LicenseCompressedFileExt)
+                    ? Features.LicenseCompressedFile : Features.LicenseUncompressedFile);
                 // The new file already lies in the app folder, so copying it onto itself is
                 // skipped.
                 if (string.Equals(destination.Replace("/", "\\"), newFeaturesFile))

@@ -40,7 +40,7 @@ namespace Security.Tests.Part016
             Fennetor.IO.Configuration.InitializeAppDataRootFolder(configuration);
             _logger = new TaskLogger(Path.Combine(_root, "app.log"), "test");
             AppServices.PrimaryStore = _logger;
-            AppServices.FeaturesManager = new ModuleLicence("InstantMessenger", "General", "Browser");
+            AppServices.FeaturesManager = Part001Tests.ProgramLicence(Fennetor.Core.License.Features.ModuleMobileForensics);
         }
 
         public void Dispose()
@@ -51,26 +51,18 @@ namespace Security.Tests.Part016
             Directory.Delete(_root, true);
         }
 
-        /// <summary>A test licence holding the listed modules.</summary>
-        private sealed class ModuleLicence : EvidenceCenter.Base.IFeaturesManager
+        // The search runs only the analyzers whose module the licence lists: without the module of
+        // the messenger analyzers, the case folder's chats are not found.
+        [Fact]
+        public void Search_WithALicenceLackingTheModule_FindsNothing()
         {
-            private readonly string[] modules;
-            public ModuleLicence(params string[] modules) { this.modules = modules; }
-            public bool HasModule(string moduleName) => modules.Contains(moduleName);
-            public bool HasFeature(string featureName) => false;
-            public DateTime GetFeatureDateTimeValue(string featureName) => default(DateTime);
-            public string GetFeatureStrValue(string featureName) => null;
-            public int GetFeatureIntValue(string featureName) => 0;
-            public IList<string> GetFeatureListValue(string featureName) => new string[0];
-            public bool IsTeamEdition => false;
-            public bool IsLicenseExpired => false;
-            public string FeatureFilePath => null;
-            public string FeatureFileText => null;
-            public string RegistrationKey => null;
-            public string CustomerName => null;
-            public Fennetor.Core.License.LicenseType LicenseType => default(Fennetor.Core.License.LicenseType);
-            public IReadOnlyList<string> EnabledModules => modules;
-            public IReadOnlyList<string> DisabledModules => new string[0];
+            AppServices.FeaturesManager = Part001Tests.ProgramLicence(Fennetor.Core.License.Features.ModuleCloudForensics);
+            var batches = new List<IProfileSearchResult>();
+
+            TriageOptionsResult options = Search(MakeCaseFolder(), batches);
+
+            Assert.Empty(options.ProfileSearchResult.GetProfileSearchResults());
+            Assert.Empty(batches);
         }
 
         [Fact]

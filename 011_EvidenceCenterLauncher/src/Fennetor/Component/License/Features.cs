@@ -53,11 +53,12 @@ namespace Fennetor.Core.License
 		public const string ReaderTypeKey = "Reader";
 
 		/// <summary>
-		/// Licence file names: the plain file and its zipped form, which holds the plain file at its root.
+		/// Licence file names: the plain file and its zipped form, which holds the plain file at its root;
+		/// a zipped licence picked on the browse page ends in the extension below.
 		/// </summary>
 		public const string LicenseUncompressedFile = FeaturesConstants.LicenseFilename;
 		public const string LicenseCompressedFile = FeaturesConstants.PackedLicenseFilename;
-		public const string LicenseCompressedFileExt = ".layers";
+		public const string LicenseCompressedFileExt = ".zip";
 		/// <summary>
 		/// Empty as shown, so anything iterating it sees no modules.
 		/// </summary>
