@@ -22,8 +22,10 @@ public class Part001RegistryTests
 
         ProductFactories.Entry messenger = ProductFactories.FilterProfiles().First(e => e.v() is IMessengerProfile);
         Assert.Equal(HistoryType.InstantMessenger, messenger.HistoryType);
-        Assert.Equal("InstantMessenger", messenger.Module);
+        Assert.Equal(Fennetor.Core.License.Features.ModuleMobileForensics, messenger.Module);
         Assert.Equal(HistoryType.General, entry.HistoryType);
+        Assert.Equal(Fennetor.Core.License.Features.ModuleComputerForensics, entry.Module);
+        Assert.Equal(Fennetor.Core.License.Features.ModuleCloudForensics, ProductFactories.FilterProfiles().First(e => e.Name == nameof(DropboxAnalyzer)).Module);
     }
 
     // Codes the registry does not hold find nothing: no entry, an empty name, and they are left out
