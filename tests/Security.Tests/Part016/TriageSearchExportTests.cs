@@ -282,6 +282,8 @@ namespace Security.Tests.Part016
         {
             string folder = MakeCaseFolder();
             // A file two found profiles share: the Dropbox folder profile holds it and it is found as a file too.
+            AppServices.FeaturesManager = Part001Tests.ProgramLicence(Fennetor.Core.License.Features.ModuleMobileForensics,
+                Fennetor.Core.License.Features.ModuleCloudForensics, Fennetor.Core.License.Features.ModuleComputerForensics);
             Directory.CreateDirectory(Path.Combine(folder, "Dropbox", "alice", "Users"));
             File.WriteAllText(Path.Combine(folder, "Dropbox", "alice", "Users", "notes.txt"), "twenty bytes of text");
             TriageOptionsResult options = Search(folder, new List<IProfileSearchResult>());
