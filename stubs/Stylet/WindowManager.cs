@@ -1,7 +1,8 @@
 // Stand-in for the Stylet package (not served here): the window manager and the view locator.
 // ShowWindow/ShowDialog find the view of a view model by name (every "ViewModel" in its full name
 // becomes "View", looked up in ViewManagerConfig.ViewAssemblies), create it with the config's
-// ViewFactory, bind it (DataContext, AttachView, Title to DisplayName) and show it as a window.
+// ViewFactory, bind it (DataContext, action target, AttachView, Title to DisplayName) and show it
+// as a window.
 // While shown, the window drives the screen: shown -> activated, minimised -> deactivated,
 // restored -> activated, closing -> CanCloseAsync may cancel, closed -> screen closed; a screen's
 // RequestClose closes its window (setting the dialog result of a dialog).
@@ -81,6 +82,7 @@ namespace Stylet
         {
             if (view is FrameworkElement element)
                 element.DataContext = model;
+            Xaml.View.SetActionTarget(view, model);
             (model as IViewAware)?.AttachView(view);
         }
     }

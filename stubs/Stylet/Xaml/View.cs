@@ -2,6 +2,8 @@
 // View.Model. Setting it on a host (a ContentControl, or any element whose type names a content
 // property) finds the view of the model through the view manager the bootstrapper made, binds it
 // to the model and puts it as the host's content; setting it to null empties the host.
+// View.ActionTarget, inherited down the element tree (templates included), is the object whose
+// methods {s:Action} runs; the view manager sets it to the model on the view it binds.
 using System;
 using System.Reflection;
 using System.Windows;
@@ -17,6 +19,14 @@ namespace Stylet.Xaml
         public static readonly DependencyProperty ModelProperty =
             DependencyProperty.RegisterAttached("Model", typeof(object), typeof(View),
                 new PropertyMetadata(null, OnModelChanged));
+
+        public static readonly DependencyProperty ActionTargetProperty =
+            DependencyProperty.RegisterAttached("ActionTarget", typeof(object), typeof(View),
+                new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.Inherits));
+
+        public static object GetActionTarget(DependencyObject obj) => obj.GetValue(ActionTargetProperty);
+
+        public static void SetActionTarget(DependencyObject obj, object value) => obj.SetValue(ActionTargetProperty, value);
 
         public static object GetModel(DependencyObject obj) => obj.GetValue(ModelProperty);
 
