@@ -1,8 +1,9 @@
 // Stand-in for the Microsoft.Xaml.Behaviors.Wpf package (not served here): Interaction.Triggers,
 // the triggers attached to an element. An EventTrigger runs its actions each time the element
 // raises the named event; InvokeCommandAction executes its command (with its command parameter, or
-// the event's arguments when none is set) if the command can execute. Triggers and actions are
-// freezables held in the element's properties, so their bindings see its DataContext and names.
+// the event's arguments when PassEventArgsToCommand is set and no parameter is) if it can execute.
+// Triggers and actions are freezables held in the element's properties, so their bindings see its
+// DataContext and names.
 using System;
 using System.Collections.Specialized;
 using System.Reflection;
@@ -171,7 +172,7 @@ namespace Microsoft.Xaml.Behaviors
         protected override Freezable CreateInstanceCore() => new EventTrigger();
     }
 
-    /// <summary>Executes Command with CommandParameter (or the event's arguments when none is set).</summary>
+    /// <summary>Executes Command with CommandParameter (or, with PassEventArgsToCommand, the event's arguments).</summary>
     public sealed class InvokeCommandAction : TriggerAction
     {
         public static readonly DependencyProperty CommandProperty =
@@ -192,10 +193,12 @@ namespace Microsoft.Xaml.Behaviors
             set => SetValue(CommandParameterProperty, value);
         }
 
+        public bool PassEventArgsToCommand { get; set; }
+
         protected override void Invoke(object parameter)
         {
             ICommand command = Command;
-            object commandParameter = CommandParameter ?? parameter;
+            object commandParameter = CommandParameter ?? (PassEventArgsToCommand ? parameter : null);
             if (command != null && command.CanExecute(commandParameter))
                 command.Execute(commandParameter);
         }
