@@ -152,7 +152,7 @@ public static partial class ProductFactories
 
     internal IProfileSearchStrategy CreateVariant27()
     {
-      return new MessengerProfileScanner();
+      return new Fennetor.A.MessengerProfileAnalyzer();
     }
 
     internal IProfileSearchStrategy CreateVariant28()

@@ -15,7 +15,7 @@ public static partial class ProductFactories
 
 		internal IProfileSearchStrategy CreateBracket()
 		{
-			return new HistoryCollectionProfile();
+			return new ApplicationProfileScanner();
 		}
 
 		internal IProfileSearchStrategy CreateLantern()

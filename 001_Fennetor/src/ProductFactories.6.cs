@@ -68,6 +68,7 @@ public static partial class ProductFactories
             return new ConsolidatedDatabaseAnalyzer();
         }
 
+#if PLACEHOLDER_FACTORIES
         /// <summary>
         /// The same analyzer type is also returned by BuildTricosaNode and BuildAlphaTwoNode; each
         /// call makes a separate instance.
@@ -76,16 +77,19 @@ public static partial class ProductFactories
         {
             return new ProductMike();
         }
+#endif
 
         internal IProfileSearchStrategy BuildTridecimalNode()
         {
             return new ActivityHistoryProfileFinder();
         }
 
+#if PLACEHOLDER_FACTORIES
         internal IProfileSearchStrategy BuildTetradecimalNode()
         {
             return new ProductGolf();
         }
+#endif
 
         internal IProfileSearchStrategy BuildPentadecimalNode()
         {
@@ -124,9 +128,10 @@ public static partial class ProductFactories
 
         internal IProfileSearchStrategy BuildDocosaNode()
         {
-            return new BluetoothOppProfile();
+            return new BluetoothProfileAnalyzer();
         }
 
+#if PLACEHOLDER_FACTORIES
         /// <summary>
         /// Same analyzer type as BuildDuodecimalNode and BuildAlphaTwoNode, again a fresh instance
         /// per call.
@@ -135,6 +140,7 @@ public static partial class ProductFactories
         {
             return new ProductMike();
         }
+#endif
 
         internal IProfileSearchStrategy BuildTetracosaNode()
         {
@@ -261,6 +267,7 @@ public static partial class ProductFactories
             return new AudioProfileScanner();
         }
 
+#if PLACEHOLDER_FACTORIES
         /// <summary>
         /// Same analyzer type as BuildDuodecimalNode and BuildTricosaNode, again a fresh instance
         /// per call.
@@ -269,6 +276,7 @@ public static partial class ProductFactories
         {
             return new ProductMike();
         }
+#endif
 
         /// <summary>
         /// Nothing in this class picks or orders the builders, so the calling code alone decides

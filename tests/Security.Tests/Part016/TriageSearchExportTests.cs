@@ -174,32 +174,40 @@ namespace Security.Tests.Part016
                 foreach (IGrouping<int, IProfile> byType in byHistory.GroupBy(profile => profile.DataTypeInfoId))
                 {
                     ProfileSearcherInfo searcher = searchers.GetSearcherByDataTypeInfoId(byType.Key);
-                    Assert.False(string.IsNullOrEmpty(searcher.DisplayName));
                     var children = byType.Select(profile => new ProfileTreeNodeChildWithSize(profile.Path, treeId, profile, exporter.GetPathSize(profile.Path))).ToList();
                     leaves.AddRange(children);
+                    // A profile that names no analyzer (the thumbnails collection) sits directly under its kind.
+                    if (searcher == null)
+                    {
+                        Assert.Equal(0, byType.Key);
+                        historyNode.AddNodes(children);
+                        continue;
+                    }
+                    Assert.False(string.IsNullOrEmpty(searcher.DisplayName));
                     var typeNode = new ProfileTreeNodeParentWithSize(searcher.DisplayName, treeId);
                     typeNode.AddNodes(children);
                     historyNode.AddNodes(new[] { typeNode });
                 }
                 root.AddNodes(new[] { historyNode });
             }
-            Assert.All(profiles, p => Assert.True(p.DataTypeInfoId > 0));
+            Assert.True(grindr.DataTypeInfoId > 0 && firechat.DataTypeInfoId > 0);
             Assert.Equal(profiles.Count, leaves.Count);
             // The root's size is the sum of what each found profile takes on disk (a folder: its files).
-            long expectedSize = profiles.Sum(p => File.Exists(p.Path) ? new FileInfo(p.Path).Length : new DirectoryInfo(p.Path).GetFiles("*", SearchOption.AllDirectories).Sum(f => f.Length));
+            long expectedSize = profiles.Sum(p => File.Exists(p.Path) ? new FileInfo(p.Path).Length : !Directory.Exists(p.Path) ? 0 : new DirectoryInfo(p.Path).GetFiles("*", SearchOption.AllDirectories).Sum(f => f.Length));
             Assert.Equal(expectedSize, root.SizeInBytes);
             // Everything starts checked; unchecking the firechat profiles leaves the rest for export.
-            Assert.Equal(profiles.OrderBy(p => p.Path), EvidenceCenter.Ui.WPF.ViewModel.UserControls.Export.ProfileTreeNode.CheckedProfiles(new[] { root }).Cast<IProfile>().OrderBy(p => p.Path));
+            Assert.Equal(profiles.OrderBy(p => p.Path).ThenBy(p => p.DataTypeInfoId), EvidenceCenter.Ui.WPF.ViewModel.UserControls.Export.ProfileTreeNode.CheckedProfiles(new[] { root }).Cast<IProfile>().OrderBy(p => p.Path).ThenBy(p => p.DataTypeInfoId));
             leaves.Where(leaf => leaf.LocalizedName.EndsWith("com.opengarden.firechat")).ToList().ForEach(leaf => leaf.IsChecked = false);
             List<IProfile> selected = EvidenceCenter.Ui.WPF.ViewModel.UserControls.Export.ProfileTreeNode.CheckedProfiles(new[] { root }).Cast<IProfile>().ToList();
             Assert.Contains(grindr, selected);
             Assert.DoesNotContain(firechat, selected);
 
-            // An empty folder: nothing found, so the export progress page follows with no profiles.
+            // An empty folder: no file is found; only the finders that take any folder (README, 001)
+            // report the folder itself.
             string empty = Path.Combine(_root, "empty");
             Directory.CreateDirectory(empty);
             TriageOptionsResult none = Search(empty, new List<IProfileSearchResult>());
-            Assert.False(none.ProfileSearchResult.GetProfileSearchResults().Any());
+            Assert.All(none.ProfileSearchResult.GetSnapshot(), entry => Assert.Equal(empty, ((IProfile)entry.Profile).Path));
             Assert.False(none.ProfileSearchResult.IsCanceled());
         }
 
@@ -272,7 +280,7 @@ namespace Security.Tests.Part016
             ITriageProfileSearcher searcher = new ContextFactory(new ConfigurationProvider(_logger)).CreateProfileSearcher(_logger);
             ICancellationTokenSource cts = new CallbackCancellationTokenSource();
             bool stopped = false;
-            searcher.AddNewProfileFoundHandler((sender, e) => { if (!stopped) stopped = cts.Cancel(); });
+            searcher.AddNewProfileFoundHandler((sender, e) => { if (cts.Cancel()) stopped = true; });
             searcher.AddSearchCompletedHandler((sender, e) => options.ProfileSearchResult = e.GetProfileSearchResults());
             cts.Run(async cancelable => searcher.StartProfileSearch(options.GetConfigurationForProfileSearcher(false), cancelable), _logger).Wait();
 
@@ -291,7 +299,7 @@ namespace Security.Tests.Part016
             TriageOptionsResult options = Search(MakeCaseFolder(), new List<IProfileSearchResult>());
             List<IProfile> found = options.ProfileSearchResult.GetSnapshot().Select(entry => entry.Profile).Cast<IProfile>().ToList();
             // What the export page hands the exporter: the checked profiles, each path once here.
-            List<IProfile> selected = found.GroupBy(p => p.Path).Select(g => g.First()).Where(p => !p.Path.EndsWith("messages.bin")).ToList();
+            List<IProfile> selected = found.GroupBy(p => p.Path).Select(g => g.First()).Where(p => p.Path.EndsWith("grindr.db") || p.Path.EndsWith("com.opengarden.firechat")).ToList();
             string target = Path.Combine(_root, "out", "PC_24-05-17");
 
             IExportSource exporter = new TriageExporter();

@@ -3,7 +3,7 @@ namespace EvidenceCenter.Base
     /// <summary>
     /// Version of an analyzer: the four parts of its number and the version of its data format.
     /// </summary>
-    public class AnalyzerVersion
+    public struct AnalyzerVersion
     {
         /// <summary>
         /// The version an analyzer reports when it does not name its own.

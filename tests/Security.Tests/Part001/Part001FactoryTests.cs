@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Fennetor.Core.Logging;
+using EvidenceCenter.Analyzers.P2P;
+using EvidenceCenter.Base;
+using EvidenceCenter.DataModel.Interfaces;
+using EvidenceCenter.DataModel.SystemFiles;
+using Triage.Base.Ui.Helpers;
+using Triage.Base.Ui.Results;
+using Xunit;
+
+/// <summary>
+/// The registry's factory files (ProductFactories.cs, .3, .4 and .6) as the triage search runs
+/// them: the search that the triage page starts (012's ContextFactory) over a made folder.
+/// </summary>
+public class Part001FactoryTests : IDisposable
+{
+    private readonly string _root;
+    private readonly IFeaturesManager _savedLicence = AppServices.FeaturesManager;
+    private readonly ITaskLogger _savedStore = AppServices.PrimaryStore;
+    private readonly TaskLogger _logger;
+
+    public Part001FactoryTests()
+    {
+        _root = Path.Combine(Path.GetTempPath(), "p001f-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(_root);
+        var info = new Fennetor.IO.Interfaces.ConfigurationInfo { AppDataRootDir = _root, PostgresFolderName = "postgres", PostgresBinFolderName = "bin", SqliteModelFolderName = "sqlite", PostgresModelFolderName = "model" };
+        var configuration = new Fennetor.IO.Interfaces.Configuration(new Fennetor.IO.Model.Common.CommonEwfImageModel(),
+            new Fennetor.IO.Model.Common.CommonIoEngineModel(info, false), new Fennetor.IO.Model.Common.CommonFileInfoModel(),
+            new Fennetor.IO.Model.Common.CommonFileStreamModel(), new PosixDirectoryInfoModel(),
+            new Fennetor.IO.Model.Common.CommonFileSystemCacheModel(), new Fennetor.IO.Model.Common.CommonDiskModel(), null);
+        Fennetor.IO.Configuration.InitializeAppDataRootFolder(configuration);
+        _logger = new TaskLogger(Path.Combine(_root, "app.log"), "test");
+        AppServices.PrimaryStore = _logger;
+        AppServices.FeaturesManager = new ModuleLicence("InstantMessenger", "General", "Browser");
+    }
+
+    public void Dispose()
+    {
+        AppServices.FeaturesManager = _savedLicence;
+        AppServices.PrimaryStore = _savedStore;
+        Fennetor.IO.Configuration.UninitializeAppLayer();
+        Directory.Delete(_root, true);
+    }
+
+    /// <summary>A test licence holding the listed modules.</summary>
+    private sealed class ModuleLicence : IFeaturesManager
+    {
+        private readonly string[] modules;
+        public ModuleLicence(params string[] modules) { this.modules = modules; }
+        public bool HasModule(string moduleName) => modules.Contains(moduleName);
+        public bool HasFeature(string featureName) => false;
+        public DateTime GetFeatureDateTimeValue(string featureName) => default(DateTime);
+        public string GetFeatureStrValue(string featureName) => null;
+        public int GetFeatureIntValue(string featureName) => 0;
+        public IList<string> GetFeatureListValue(string featureName) => new string[0];
+        public bool IsTeamEdition => false;
+        public bool IsLicenseExpired => false;
+        public string FeatureFilePath => null;
+        public string FeatureFileText => null;
+        public string RegistrationKey => null;
+        public string CustomerName => null;
+        public Fennetor.Core.License.LicenseType LicenseType => default(Fennetor.Core.License.LicenseType);
+        public IReadOnlyList<string> EnabledModules => modules;
+        public IReadOnlyList<string> DisabledModules => new string[0];
+    }
+
+    // One finder of each factory file: TextMe's database (ProductFactories.cs, a messenger), a
+    // folder with a torrent (.3, P2P), the notifications library in its server folder (.4) and
+    // Threema's preferences (.6, an application). Each found profile names its finder through the
+    // searchers manager, as the items-to-export page shows it.
+    [Fact]
+    public void Search_FindsProfilesOfTheFindersOfEachFactoryFile()
+    {
+        string folder = Path.Combine(_root, "case");
+        Directory.CreateDirectory(Path.Combine(folder, "downloads"));
+        Directory.CreateDirectory(Path.Combine(folder, "UserNotificationsServer"));
+        File.WriteAllBytes(Path.Combine(folder, "TextMe2.sqlite"), new byte[] { 1 });
+        File.WriteAllBytes(Path.Combine(folder, "downloads", "image.torrent"), new byte[] { 2 });
+        File.WriteAllBytes(Path.Combine(folder, "UserNotificationsServer", "Library.plist"), new byte[] { 3 });
+        File.WriteAllBytes(Path.Combine(folder, "ch.threema.app_preferences.xml"), new byte[] { 4 });
+
+        var options = new TriageOptionsResult { SourcesPaths = new[] { folder } };
+        ITriageProfileSearcher searcher = new ContextFactory(new ConfigurationProvider(_logger)).CreateProfileSearcher(_logger);
+        searcher.AddSearchCompletedHandler((sender, e) => options.ProfileSearchResult = e.GetProfileSearchResults());
+        ICancellationTokenSource cts = new CallbackCancellationTokenSource();
+        cts.Run(async cancelable => searcher.StartProfileSearch(options.GetConfigurationForProfileSearcher(false), cancelable), _logger).Wait();
+
+        Assert.False(options.ProfileSearchResult.IsCanceled());
+        List<IProfile> found = options.ProfileSearchResult.GetSnapshot().Select(entry => entry.Profile).Cast<IProfile>().ToList();
+        IProfileSearchersManager searchers = ((IProfileSearchersManagerFactory)new LoggerProvider(_logger)).Create();
+        Func<string, string, IProfile> foundBy = (finder, path) => found.SingleOrDefault(p =>
+            p.Path == Path.Combine(folder, path) && searchers.GetSearcherByDataTypeInfoId(p.DataTypeInfoId)?.DisplayName == finder);
+
+        Assert.IsType<ImProfile>(foundBy("TextMeAnalyzer", "TextMe2.sqlite"));
+        Assert.Equal(ArtifactKind.P2PFolder, Assert.IsType<P2PArtifactProfile>(foundBy("TorrentProfileAnalyzer", "downloads")).P2PArtifactType);
+        Assert.IsType<NotificationProfile>(foundBy("Brook", Path.Combine("UserNotificationsServer", "Library.plist")));
+        Assert.Equal(ApplicationType.Threema, Assert.IsType<ApplicationProfile>(foundBy("PreferencesXmlAnalyzer", "ch.threema.app_preferences.xml")).ApplicationType);
+    }
+}
