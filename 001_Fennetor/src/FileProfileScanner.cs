@@ -5,7 +5,7 @@ using Fennetor.IO;
 
 /// <summary>
 /// A source that gathers matching files (pictures, videos, thumbnails, ...) into one profile of
-/// its kind: the first matching file makes the profile, later ones are added to it.
+/// its kind: the first matching file makes the profile at its folder, later ones are added to it.
 /// </summary>
 internal abstract class FileProfileScanner<TProfile> : NonFolderProfileBase where TProfile : class, IProfile
 {
@@ -38,7 +38,7 @@ internal abstract class FileProfileScanner<TProfile> : NonFolderProfileBase wher
             ProcessFile(profile, file, options);
             yield break;
         }
-        profile = (TProfile)CreateProfile(DisplayName);
+        profile = (TProfile)CreateProfile(directory.FullName);
         // The new profile is reported only when the file added something to it.
         if (ProcessFile(profile, file, options) > 0)
         {

@@ -5,6 +5,7 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using ElsaTia;
+using EvidenceCenter.Base.Acquisition;
 using OpenMcdf;
 using Xunit;
 
@@ -102,7 +103,7 @@ public class Part004ATests {
             var image = new WelrafenImage(backup) { Type = WelrafenImageType.AndroidAb };
             image.Images.Add(new WelrafenFile(Path.Combine(dir, "Images", "a.jpg")));
 
-            string manifest = ImageSerializer.SaveImage(image, dir, "phone.belkaml");
+            string manifest = ImageSerializer.SaveImage(image, dir, "phone" + BelkaImageHelper.belkamlExtension);
 
             string xml = File.ReadAllText(manifest);
             Assert.Contains(">phone.ab<", xml);
@@ -126,7 +127,7 @@ public class Part004ATests {
             // A file kept inside the backup is named by its path in the backup, not on disk.
             image.Documents.Add(new WelrafenFile("/data/media/0/doc.pdf", backup.Id));
 
-            WelrafenImage loaded = ImageSerializer.LoadImage(ImageSerializer.SaveImage(image, dir, "m.belkaml"));
+            WelrafenImage loaded = ImageSerializer.LoadImage(ImageSerializer.SaveImage(image, dir, "m" + BelkaImageHelper.belkamlExtension));
             Assert.Equal("/data/media/0/doc.pdf", loaded.Documents.Single().FilePath);
             Assert.Equal(backup.Id, loaded.Documents.Single().BackupId);
         } finally {

@@ -6,6 +6,7 @@ using System.Threading;
 using Fennetor.Core.Logging;
 using Fennetor.IO.Hash;
 using EvidenceCenter.Base;
+using EvidenceCenter.Base.Acquisition;
 using EvidenceCenter.Base.Analyzers;
 using Triage.Base.Ui.Helpers;
 using Triage.Base.Ui.Model.Export;
@@ -295,12 +296,13 @@ namespace Security.Tests.Part016
             Directory.CreateDirectory(Path.Combine(folder, "Dropbox", "alice", "Users"));
             File.WriteAllText(Path.Combine(folder, "Dropbox", "alice", "Users", "notes.txt"), "twenty bytes of text");
             TriageOptionsResult options = Search(folder, new List<IProfileSearchResult>());
-            List<IProfile> found = options.ProfileSearchResult.GetSnapshot().Select(entry => entry.Profile).Cast<IProfile>().ToList();
-            // What the export page hands the exporter: the checked profiles, each path once here.
-            List<IProfile> selected = found.GroupBy(p => p.Path).Select(g => g.First()).Where(p => p.Path.EndsWith("grindr.db") || p.Path.EndsWith("com.opengarden.firechat")
-                || p.Path.EndsWith(Path.Combine("Dropbox", "alice", "Users")) || p.Path.EndsWith("notes.txt")).ToList();
+            // What the export page hands the exporter: every found profile, as its tree starts all checked.
+            List<IProfile> selected = options.ProfileSearchResult.GetSnapshot().Select(entry => entry.Profile).Cast<IProfile>().ToList();
             Assert.Contains(selected, p => p.Path.EndsWith(Path.Combine("Dropbox", "alice", "Users")));
             Assert.Contains(selected, p => p.Path.EndsWith("notes.txt"));
+            // A collection (the thumbnails one, which any file joins) is made at the folder of its first file.
+            IProfile thumbnails = Assert.Single(selected.OfType<ThumbnailProfile>());
+            Assert.True(Directory.Exists(thumbnails.Path));
             string target = Path.Combine(_root, "out", "PC_24-05-17");
 
             IExportSource exporter = new TriageExporter();
@@ -317,7 +319,10 @@ namespace Security.Tests.Part016
             string tar = Assert.Single(Directory.GetFiles(target, "T_*.tar"));
             Assert.Matches(@"^T_\d{1,2}-\d{1,2}\.tar$", Path.GetFileName(tar));
             Assert.Contains(Path.GetFileName(tar), new[] { "T_" + before.ToString("H-m") + ".tar", "T_" + DateTime.Now.ToString("H-m") + ".tar" });
-            Assert.Equal(new[] { 0, 25, 50, 75 }, progress);
+            Assert.Equal(Enumerable.Range(0, selected.Count).Select(i => 100 * i / selected.Count), progress);
+            // Every profile's path was found on disk: the archive step logged no missing directory.
+            _logger.Flush();
+            Assert.DoesNotContain("Could't find directory", File.ReadAllText(Path.Combine(_root, "app.log")));
 
             // Read back: the database file and the app folder's file, with their bytes.
             var entries = new Dictionary<string, byte[]>();
@@ -338,7 +343,7 @@ namespace Security.Tests.Part016
             Assert.Equal(System.Text.Encoding.ASCII.GetBytes("twenty bytes of text"), entries.Single(e => e.Key.EndsWith("Dropbox/alice/Users/notes.txt")).Value);
 
             // The manifest beside it keeps the archive's path and its hashes over the written bytes.
-            string manifest = Assert.Single(Directory.GetFiles(target, "T_*.belkaml"));
+            string manifest = Assert.Single(Directory.GetFiles(target, "T_*" + BelkaImageHelper.belkamlExtension));
             string text = File.ReadAllText(manifest);
             byte[] archive = File.ReadAllBytes(tar);
             using (var md5 = System.Security.Cryptography.MD5.Create())
@@ -352,6 +357,8 @@ namespace Security.Tests.Part016
                 List<System.Xml.Linq.XElement> listed = System.Xml.Linq.XDocument.Load(manifest).Descendants("WelrafenFile").ToList();
                 Assert.Equal(entries.Count, listed.Count);
                 Assert.Equal(listed.Count, listed.Select(file => file.Value).Distinct().Count());
+                // The collection's files are among them (the ones other profiles hold too, once).
+                Assert.All(Directory.GetFiles(thumbnails.Path, "*", SearchOption.AllDirectories), path => Assert.Single(listed, file => Path.GetFullPath(file.Value) == path));
                 foreach (System.Xml.Linq.XElement file in listed)
                 {
                     byte[] bytes = File.ReadAllBytes(file.Value);
@@ -378,7 +385,7 @@ namespace Security.Tests.Part016
 
             Assert.Equal(EvidenceCenter.Base.TaskStatus.Aborted, status);
             Assert.Single(Directory.GetFiles(target, "T_*.tar"));
-            Assert.Empty(Directory.GetFiles(target, "T_*.belkaml"));
+            Assert.Empty(Directory.GetFiles(target, "T_*" + BelkaImageHelper.belkamlExtension));
             _logger.Flush();
             Assert.Contains("Export was cancelled by user", File.ReadAllText(Path.Combine(_root, "app.log")));
         }

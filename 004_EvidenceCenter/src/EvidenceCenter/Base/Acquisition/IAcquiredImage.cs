@@ -1,7 +1,7 @@
 namespace EvidenceCenter.Base.Acquisition
 {
     /// <summary>
-    /// A disk image written by an acquisition, for which a Belka manifest is saved beside it.
+    /// A disk image written by an acquisition, for which the image manifest is saved beside it.
     /// </summary>
     public interface IAcquiredImage
     {
