@@ -344,6 +344,11 @@ namespace Base.Ui.WPF.ViewModel.Dialogs
         {
             _optionsSaver = optionsSaver;
             _tutorialPanel = tutorialPanel;
+            MessengerHelper.Register<CloseDialogEvent>(this);
+            MessengerHelper.Register<HideDialogEvent>(this);
+            MessengerHelper.Register<DialogChangeActiveItemEvent>(this);
+            MessengerHelper.Register<BringWindowToTheFrontEvent>(this);
+            MessengerHelper.Register<WindowClosedEvent>(this);
         }
 
         public void SetSize(DialogSizesPack sizes)
