@@ -226,11 +226,27 @@ internal abstract class EncryptedPageStream : Fennetor.IO.FileStream
 		}
 		if (pageNumber > this.decryptedLength)
 		{
-			return -1;
+			return 0;
 		}
 		if (!this.LoadPage(pageNumber))
 		{
-			return -1;
+			return 0;
+		}
+		long lastPage = SqliteFileParser.ComputePageCountInt(this.decryptedStream.Position + count - 1, this.headerType, this.pageSize, this.headerLength);
+		for (long next = pageNumber + 1; next <= lastPage; next++)
+		{
+			long nextStart = SqliteFileParser.ComputePageStart(next, this.headerType, (long) this.pageSize, (long) this.headerLength) - this.pageOffset;
+			// A page that starts inside the header is the header page itself, already loaded as
+			// page 0.
+			if (nextStart < this.headerLength)
+			{
+				continue;
+			}
+			if (next > this.decryptedLength || !this.LoadPage(next))
+			{
+				count = (int) Math.Min((long) count, nextStart - this.decryptedStream.Position);
+				break;
+			}
 		}
 		return this.decryptedStream.Read(buffer, offset, count);
 	}

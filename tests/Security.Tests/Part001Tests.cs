@@ -412,4 +412,52 @@ public class Part001Tests
             Release(root);
         }
     }
+
+    // An encrypted database (1024-byte pages, each AES-encrypted with its own IV) reads back as the plain pages,
+    // also when a read crosses into a page not yet decrypted; at the end a read gives 0.
+    [Fact]
+    public void EncryptedDatabasePagesReadBackPlainAcrossPageBounds()
+    {
+        byte[] key = Enumerable.Range(1, 32).Select(i => (byte)i).ToArray();
+        byte[] plain = new byte[3 * 1024];
+        SqlSyntaxConstants.HeaderBytes.CopyTo(plain, 0);
+        for (int i = 16; i < plain.Length; i++)
+        {
+            plain[i] = (i % 1024) < 976 ? (byte)(i / 1024 + 1 + i % 7) : (byte)0;
+        }
+        byte[] file = new byte[plain.Length];
+        using (var aes = System.Security.Cryptography.Aes.Create())
+        {
+            aes.Key = key;
+            aes.Padding = System.Security.Cryptography.PaddingMode.None;
+            for (int page = 0; page < 3; page++)
+            {
+                // The first page keeps 16 salt bytes where the header string goes; the IV follows the encrypted part.
+                int start = page == 0 ? 16 : 0;
+                aes.IV = Enumerable.Range(page * 16, 16).Select(i => (byte)i).ToArray();
+                byte[] encrypted = aes.CreateEncryptor().TransformFinalBlock(plain, page * 1024 + start, 976 - start);
+                encrypted.CopyTo(file, page * 1024 + start);
+                aes.IV.CopyTo(file, page * 1024 + 976);
+            }
+        }
+
+        using (var stream = new LegacyPageReader(new System.IO.MemoryStream(file), new PageDecryptor(key), new System.IO.MemoryStream()))
+        {
+            byte[] buffer = new byte[100];
+            Assert.Equal(100, stream.Read(buffer, 0, 100));
+            Assert.Equal(plain.Take(100), buffer);
+
+            stream.Seek(2048, System.IO.SeekOrigin.Begin);
+            Assert.Equal(100, stream.Read(buffer, 0, 100));
+            Assert.Equal(plain.Skip(2048).Take(100), buffer);
+
+            stream.Seek(1000, System.IO.SeekOrigin.Begin);
+            Assert.Equal(100, stream.Read(buffer, 0, 100));
+            Assert.Equal(plain.Skip(1000).Take(100), buffer);
+
+            stream.Seek(3072, System.IO.SeekOrigin.Begin);
+            Assert.Equal(0, stream.Read(buffer, 0, 100));
+        }
+    }
+
 }
