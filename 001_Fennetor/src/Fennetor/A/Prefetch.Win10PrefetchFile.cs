@@ -42,7 +42,7 @@ namespace Fennetor.A
 				{
 					return false;
 				}
-				if (fileTime > DateTimeOffset.MaxValue.Ticks)
+				if (fileTime > DateTimeOffset.MaxValue.ToFileTime())
 				{
 					return false;
 				}
