@@ -44,7 +44,7 @@ namespace Fennetor.A
 				{
 					return false;
 				}
-				if (fileTime > DateTimeOffset.MaxValue.Ticks)
+				if (fileTime > DateTimeOffset.MaxValue.Ticks - new DateTime(1601, 1, 1).Ticks)
 				{
 					return false;
 				}
