@@ -38,7 +38,7 @@ namespace Fennetor.A
 				return false;
 			}
 			DateTimeOffset lastRun;
-			if (fileTime <= DateTimeOffset.MaxValue.Ticks)
+			if (fileTime <= DateTimeOffset.MaxValue.Ticks - new DateTime(1601, 1, 1, 0, 0, 0, DateTimeKind.Utc).Ticks)
 			{
 				List<DateTimeOffset> list = new List<DateTimeOffset>();
 				lastRun = DateTimeOffset.FromFileTime(fileTime);
