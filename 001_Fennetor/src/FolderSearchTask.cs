@@ -121,6 +121,17 @@ public sealed class FolderSearchTask : ProfileSearcher
             hashSetThreads = threadCount - itemThreads;
         }
 
+        // A list that has searchers always gets at least one thread.
+        if (itemSearchers.Count > 0)
+        {
+            itemThreads = Math.Max(1, itemThreads);
+        }
+
+        if (hashSetSearchers.Count > 0)
+        {
+            hashSetThreads = Math.Max(1, hashSetThreads);
+        }
+
         int itemGroupSize = 0;
         // Skips the division when no threads were assigned. The group size then stays 0.
         if (itemThreads != 0)
