@@ -107,8 +107,11 @@ internal sealed class SqliteHashMetadataReader : HashListLoader
 			// HashTypesByColumn.
 			HashAlgorithmType key = SqliteHashMetadataReader.HashTypesByColumn[name];
 			// Upper-casing makes stored hashes compare the same whatever their case.
-			string item = this.reader.GetString(num).ToUpperInvariant();
-			list.Add(Tuple.Create<HashAlgorithmType, string>(key, item));
+			if (!this.reader.IsDBNull(num))
+			{
+				string item = this.reader.GetString(num).ToUpperInvariant();
+				list.Add(Tuple.Create<HashAlgorithmType, string>(key, item));
+			}
 			num++;
 		}
 		return list;

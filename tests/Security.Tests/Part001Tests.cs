@@ -460,4 +460,50 @@ public class Part001Tests
         }
     }
 
+    // A hash database whose rows lack some hashes (NULL): the hashes that are there are all taken.
+    [Fact]
+    public void HashDatabaseRowsWithAMissingHashAreLoaded()
+    {
+        string root = InitializeModels();
+        try
+        {
+            string md5First = new string('A', 32), md5Second = new string('B', 32), sha1Second = new string('C', 40);
+            string dbPath = System.IO.Path.Combine(root, "known.db");
+            using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + dbPath))
+            {
+                connection.Open();
+                using (var command = new System.Data.SQLite.SQLiteCommand("CREATE TABLE METADATA (md5 TEXT, sha1 TEXT)", connection))
+                {
+                    command.ExecuteNonQuery();
+                }
+                foreach (var row in new[] { new object[] { md5First, null }, new object[] { md5Second, sha1Second } })
+                {
+                    using (var command = new System.Data.SQLite.SQLiteCommand("INSERT INTO METADATA (md5, sha1) VALUES (@md5, @sha1)", connection))
+                    {
+                        command.Parameters.AddWithValue("@md5", row[0]);
+                        command.Parameters.AddWithValue("@sha1", row[1]);
+                        command.ExecuteNonQuery();
+                    }
+                }
+            }
+            var descriptor = new EvidenceCenter.DataModel.Hash.HashSetDescriptor { Label = "known", Path = dbPath, WelrafenHashSetDbPath = "known", PrefixLength = 1, FilesInFolder = 16 };
+            string folder = System.IO.Path.Combine(root, "known", "Folder1");
+            System.IO.Directory.CreateDirectory(folder);
+
+            using (var provider = ArtifactPathHelper.CreateProvider(dbPath))
+            {
+                provider.Attach(descriptor);
+            }
+
+            // Stored hash files are named by algorithm: 2 is MD5, 1 is SHA-1.
+            System.Func<string, string[]> stored = pattern => System.IO.Directory.GetFiles(folder, pattern).SelectMany(System.IO.File.ReadAllLines).OrderBy(h => h).ToArray();
+            Assert.Equal(new[] { md5First, md5Second }, stored("2_*.txt"));
+            Assert.Equal(new[] { sha1Second }, stored("1_*.txt"));
+        }
+        finally
+        {
+            System.Data.SQLite.SQLiteConnection.ClearAllPools();
+            Release(root);
+        }
+    }
 }
