@@ -114,7 +114,14 @@ namespace Fennetor.Core.IPC.Transport
             }
             else if (mode == Mode.Client)
             {
-                ((NamedPipeClientStream)stream).Connect(10000);
+                try
+                {
+                    ((NamedPipeClientStream)stream).Connect(10000);
+                }
+                catch (Exception e)
+                {
+                    logger.LogError("Error during pipe connection", e);
+                }
             }
 
             if (!stream.IsConnected)
@@ -206,7 +213,9 @@ namespace Fennetor.Core.IPC.Transport
             if (!outputQueue.TryPeek(out message))
             {
                 Interlocked.Exchange(ref outputIsPending, 0);
-                return true;
+                if (outputQueue.IsEmpty)
+                    return true;
+                return ProcessOutgoingMessages(PendingOpType.None, 0);
             }
 
             logger.Trace("Going to send message: {0} type", message.Type);
@@ -303,7 +312,7 @@ namespace Fennetor.Core.IPC.Transport
                 }
 
             }
-            else
+            if (result_ok && context == PendingOpType.Read)
             {
                 logger.Trace("Going to process more incoming messages");
                 result_ok = ProcessIncomingMessages();
