@@ -147,12 +147,10 @@ internal sealed class BrowserArtifactOverview : StoreBase
             StoreBase.CountOccurrences<BrowserType>(this.BrowserCounts, artifact.BrowserType);
 
             var record = artifact as FavoriteRecord;
-            if (record == null)
+            if (record != null)
             {
-                return;
+                StoreBase.CountOccurrences<string>(this.MimeTypeCounts, record.pm() ?? string.Empty);
             }
-
-            StoreBase.CountOccurrences<string>(this.MimeTypeCounts, record.pm() ?? string.Empty);
 
             var cacheItem = artifact as ICacheItem;
             if (cacheItem != null)
