@@ -379,7 +379,18 @@ public sealed class CaseDatabase : IExportWriter, IDisposable
                     caseWriteStreamUsed = _thrCaseBinaryDb.Value;
                 }
 
-                caseWriteStreamUsed.OpenForAppend();
+                try
+                {
+                    caseWriteStreamUsed.OpenForAppend();
+                }
+                catch (Exception openEx)
+                {
+                    Logger.LogError("Cannot open database {0} for writing", openEx, ToString());
+                    TryToFreeMutex(caseWriteStreamUsed, mutexAcquired);
+                    caseWriteStreamUsed = null;
+                    mutexAcquired = false;
+                    return false;
+                }
             }
         }
         catch (NullReferenceException)
