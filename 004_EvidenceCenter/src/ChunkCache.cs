@@ -55,6 +55,7 @@ public class ChunkCache : IDisposable
             Source = token,
         };
         _registeredRanges.Add(record.Id, record);
+        _chunkSource = null;
     }
 
     /// <summary>
@@ -69,8 +70,8 @@ public class ChunkCache : IDisposable
             return null;
         }
 
-        // The searcher is built once from the patterns registered so far, so chunks added after
-        // the first search are never matched.
+        // The searcher is built from the patterns registered so far and is rebuilt on the next
+        // search after a chunk is added.
         var source = _chunkSource ?? (_chunkSource = new PatternSearcher(_registeredRanges.Values.Select(entry => new GuidPayload(entry.Data, entry.Id)).ToArray()));
 
         // A closed cache looks for a single match, an open one for all matches in the range.

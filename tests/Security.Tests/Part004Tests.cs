@@ -41,6 +41,18 @@ public class Part004Tests {
         Assert.False(matcher.IsValidChunk(new byte[] { 1, 2, 3 }));
     }
 
+    // A closed chunk cache rebuilds its matcher when a pattern is added after a search.
+    [Fact]
+    public void ChunkCacheFindsAPatternAddedAfterTheFirstRead() {
+        using (var cache = new ChunkCache(null, null)) {
+            byte[] data = Encoding.ASCII.GetBytes("..MZ..PK");
+            cache.AddChunk(Encoding.ASCII.GetBytes("PK"), null);
+            Assert.Equal(6, cache.Read(data, 0));
+            cache.AddChunk(Encoding.ASCII.GetBytes("MZ"), null);
+            Assert.Equal(2, cache.Read(data, 0));
+        }
+    }
+
     // Utilities: the exif tag table that metadata readers look tags up in by their numeric id.
     [Fact]
     public void ExifTagTableMapsTagIdsToNamedTypedEntries() {
