@@ -35,7 +35,7 @@ internal class ConnectionPool : IDisposable
 
     private void CreatePreemptiveConnections()
     {
-        Dictionary<Guid, PooledConnection> preemptiveCreatedConnections = Enumerable.Range(0, this.poolSize - 1).Select(index => this.CreateConnection(index)).ToDictionary(connection => connection.Id());
+        Dictionary<Guid, PooledConnection> preemptiveCreatedConnections = Enumerable.Range(0, this.poolSize).Select(index => this.CreateConnection(index)).ToDictionary(connection => connection.Id());
         this.connections = new ConcurrentDictionary<Guid, PooledConnection>(preemptiveCreatedConnections);
     }
 
