@@ -71,9 +71,12 @@ public class ContactIndex
 					this.groupsByContactId.Add(key, filteredGroup);
 				}
 				int volumeId = ((IOrderedItem)value).fc();
-				// Assumes the source holds a name for every matched contact's volume; a volume
-				// never named in the source throws KeyNotFoundException here.
-				this.volumeNames[volumeId] = source.volumeNames[volumeId];
+				// Copies the volume name only when the source holds one for this contact's volume.
+				string volumeName;
+				if (source.volumeNames.TryGetValue(volumeId, out volumeName))
+				{
+					this.volumeNames[volumeId] = volumeName;
+				}
 			}
 		}
 	}
