@@ -239,7 +239,7 @@ internal sealed class SqliteFunctionSet : SqlExpressionBuilder
 
     protected override string FormatDateTime(DateTime val)
     {
-        return val.ToString("yyyy-MM-dd HH:mm:ss.FFFFFFF");
+        return val.ToString("yyyy-MM-dd HH:mm:ss.FFFFFFF", System.Globalization.CultureInfo.InvariantCulture);
     }
 
     /// <summary>

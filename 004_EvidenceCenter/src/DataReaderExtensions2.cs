@@ -59,7 +59,7 @@ public static class DataReaderExtensions2
 			// FFFFFFF drops trailing zero fractions, so half a second prints as "12:00:00.5", and
 			// a whole second drops the dot too, giving "12:00:00". TryParseDateTime reads back
 			// both forms.
-			return value.ToString("yyyy-MM-dd HH:mm:ss.FFFFFFF");
+			return value.ToString("yyyy-MM-dd HH:mm:ss.FFFFFFF", CultureInfo.InvariantCulture);
 		}
 		return string.Empty;
 	}
@@ -73,7 +73,7 @@ public static class DataReaderExtensions2
 
 	public static string DefaultDateTimeText()
 	{
-		return TimeFormatHelper.DefaultDateTime.ToString("yyyy-MM-dd HH:mm:ss.FFFFFFF");
+		return TimeFormatHelper.DefaultDateTime.ToString("yyyy-MM-dd HH:mm:ss.FFFFFFF", CultureInfo.InvariantCulture);
 	}
 
 	/// <summary>
