@@ -70,7 +70,7 @@ public class DatabaseConnector : IDisposable
         {
             return new ProfileRepository[]
             {
-                CaseRecords, SummaryView, _urlStore, _cacheItemReader, _formValueCache, _voiceMailReader,
+                CaseRecords, SummaryView, _urlStore, _cacheItemReader, _voiceMailReader,
                 DeviceTable, _messageTable, _notificationRepository, _installedApplicationReader, _formValueCache,
                 _topSiteRepository, _typedUrlQuery, _webTable, _favoriteRepository, _downloadedFileStore,
                 _photoTable, _searchTable, UserTable, _callEntryStore, _calendarEventStore
@@ -258,8 +258,8 @@ public class DatabaseConnector : IDisposable
             }
         }
 
-        // This is reached when stopEvent is set, and it still registers the profile.
-        if (QueueProfile())
+        // This is reached when stopEvent is set, and it registers the profile only if the databases are open.
+        if (_casesConnection != null && _mailConnection != null && QueueProfile())
         {
             return true;
         }
