@@ -125,12 +125,23 @@ public class DiskAnalysisSettings : DiskBackedEntity<DiskAnalysisSettings>
     }
 
     /// <summary>
-    /// Each call inserts a new row with SettingKind.Disk; nothing here removes an earlier row for
-    /// the same disk.
+    /// Each call replaces any earlier SettingKind.Disk row for the same disk with a new row.
     /// </summary>
     private static void SaveOptions(IDbTransaction tran, int diskId, DiskAnalysisOptions settings)
     {
         var storage = Storage;
+        using (var command = Session.CreateCommand("DELETE FROM " + TableNameText + " WHERE DiskId = @diskId AND SettingId = @settingId", tran))
+        {
+            var diskParameter = command.CreateParameter();
+            diskParameter.ParameterName = "@diskId";
+            diskParameter.Value = diskId;
+            command.Parameters.Add(diskParameter);
+            var settingParameter = command.CreateParameter();
+            settingParameter.ParameterName = "@settingId";
+            settingParameter.Value = (int)SettingKind.Disk;
+            command.Parameters.Add(settingParameter);
+            command.ExecuteNonQuery();
+        }
         var setting = new DiskAnalysisSettings();
         ((DiskBackedEntity<DiskAnalysisSettings>)setting).SetDiskId(diskId);
         setting.SetId(SettingKind.Disk);

@@ -79,6 +79,23 @@ public class Part004DbCaseTests : IDisposable {
         }
     }
 
+    DatabaseManager OpenSqliteCase() {
+        var manager = new DatabaseManager(DbEngine.Sqlite);
+        Assert.False(manager.Execute(new DatabaseInstanceProvider(logger, Path.Combine(folder, "case")), true).RequiresUpdate);
+        Assert.False(manager.Connect().RequiresUpdate);
+        AppServices.Services = manager;
+        return manager;
+    }
+
+    [Fact]
+    public void SavingADisksAnalysisOptionsAgainReplacesTheEarlierOnes() {
+        using (OpenSqliteCase()) {
+            DiskAnalysisSettings.SaveOptions(7, new EvidenceCenter.Base.DataModel.Options.DiskAnalysisOptions { DiskId = 7, SourcePath = "first.E01" });
+            DiskAnalysisSettings.SaveOptions(7, new EvidenceCenter.Base.DataModel.Options.DiskAnalysisOptions { DiskId = 7, SourcePath = "second.E01" });
+            Assert.Equal("second.E01", DiskAnalysisSettings.SetDiskId(7).SourcePath);
+        }
+    }
+
     [Fact]
     public void ACaseCreatedOnSqliteKeepsASavedProfileAndItsRecordsAfterReopening() {
         var caseFolder = Path.Combine(folder, "case");
