@@ -372,7 +372,7 @@ public sealed class DiskSource : EntityBase<DiskSource>, IVolume, IKeyAbstractio
     {
         SetParentId(DataReaderExtensions2.GetInt(reader, "ParentId"));
         SetPath(DataReaderExtensions2.GetString(reader, "Path"));
-        SetSize(DataReaderExtensions2.GetInt(reader, "Size"));
+        SetSize(DataReaderExtensions2.GetLong(reader, "Size"));
         DeviceType((DiskDeviceKind) DataReaderExtensions2.GetInt(reader, "DiskType"));
         Location((DiskLocation) DataReaderExtensions2.GetInt(reader, "RootSourceLocation"));
         CaseId(DataReaderExtensions2.GetInt(reader, "CaseId"));
@@ -1109,7 +1109,10 @@ public sealed class DiskSource : EntityBase<DiskSource>, IVolume, IKeyAbstractio
     /// <param name="disk">A nested datasource.</param>
     public void RemoveChild(DiskSource disk)
     {
-        nestedDisks?.Remove(disk);
+        var index = nestedDisks?.FindIndex(x => ReferenceEquals(x, disk) || (x.Id > 0 && x.Equals(disk))) ?? -1;
+        if (index >= 0) {
+            nestedDisks.RemoveAt(index);
+        }
     }
 
     /// <summary>

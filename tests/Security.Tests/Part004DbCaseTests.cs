@@ -88,6 +88,18 @@ public class Part004DbCaseTests : IDisposable {
     }
 
     [Fact]
+    public void ADiskImageLargerThanTwoGigabytesReadsBackItsSize() {
+        using (OpenSqliteCase()) {
+            var session = AppServices.GetPrimaryFilter();
+            session.RunWithTransaction(tr => {
+                using (var command = session.CreateCommand("INSERT INTO Disk (Id, Path, Size) VALUES (1, 'disk.E01', 5000000000)", tr))
+                    command.ExecuteNonQuery();
+            });
+            Assert.Equal(5000000000L, session.ModelHelper.FindById<DiskSource>(1).Size());
+        }
+    }
+
+    [Fact]
     public void SavingADisksAnalysisOptionsAgainReplacesTheEarlierOnes() {
         using (OpenSqliteCase()) {
             DiskAnalysisSettings.SaveOptions(7, new EvidenceCenter.Base.DataModel.Options.DiskAnalysisOptions { DiskId = 7, SourcePath = "first.E01" });
