@@ -101,7 +101,7 @@ namespace ElsaTia
         }
 
         /// <summary>
-        /// Not serialized directly; XML goes through MetadataList, since XmlSerializer cannot
+        /// Not serialized directly; XML goes through MetadataPairs, since XmlSerializer cannot
         /// handle a dictionary.
         /// </summary>
         [XmlIgnore]
@@ -113,8 +113,23 @@ namespace ElsaTia
             set => MetadataList = value?.ToList();
         }
 
-        [XmlArray("Metadata"), XmlArrayItem("Pair")]
+        [XmlIgnore]
         public List<KeyValuePair<string, string>> MetadataList { get; set; }
+
+        [XmlArray("Metadata"), XmlArrayItem("Pair")]
+        [Browsable(false)]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public MetadataPair[] MetadataPairs
+        {
+            get => MetadataList?.Select(x => new MetadataPair { Key = x.Key, Value = x.Value }).ToArray();
+            set => MetadataList = value?.Select(x => new KeyValuePair<string, string>(x.Key, x.Value)).ToList();
+        }
+
+        public class MetadataPair
+        {
+            public string Key { get; set; }
+            public string Value { get; set; }
+        }
 
         /// <summary>
         /// True only for DD, E01 and Mem images; every other type counts as logical.
