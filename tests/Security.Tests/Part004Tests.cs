@@ -53,6 +53,15 @@ public class Part004Tests {
         }
     }
 
+    // A note made with a place keeps the given text as its body; its title stays empty.
+    [Fact]
+    public void ANoteMadeWithAPlaceKeepsItsTextAsTheBody() {
+        var time = new DateTime(2021, 5, 6, 7, 8, 9, DateTimeKind.Utc);
+        var note = new EvidenceCenter.DataModel.ApplicationData.NoteEntry(new Profile(), "buy milk", time, time, null, 0);
+        Assert.Equal("buy milk", note.Body);
+        Assert.Equal(string.Empty, note.Title);
+    }
+
     // Utilities: the exif tag table that metadata readers look tags up in by their numeric id.
     [Fact]
     public void ExifTagTableMapsTagIdsToNamedTypedEntries() {

@@ -284,7 +284,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
 						 DateTime modifiedDate, 
 						 IGeolocationData geolocation, 
 						 int diskId)
-			: this (profile, body, string.Empty, creationDate, modifiedDate, diskId)
+			: this (profile, string.Empty, body, creationDate, modifiedDate, diskId)
 		{
 			// This sets only the cached object. GeolocationDataId is not taken from it here.
 			_geolocationData = geolocation;
