@@ -175,7 +175,9 @@ namespace EvidenceCenter.DataModel.ApplicationData
             ConnectionUniqueID = DataReaderExtensions2.GetString(reader, ConnectionUniqueIdColumn);
             RemoteConnectionSourceType = (ResultKind)DataReaderExtensions2.GetInt(reader, RemoteConnectionSourceTypeColumn);
             // Base fields are read last, after the record-specific columns.
-            return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
+            var result = base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
+            ItemProfileId = ((IOrderedItem)this).tz();
+            return result;
         }
     }
 }
