@@ -39,7 +39,7 @@ namespace EvidenceCenter.DataModel
 
         public IDbFile GetAvatarFile()
         {
-            return _relatedObjects.LoadRingtoneFile();
+            return _relatedObjects.LoadAvatarFile();
         }
 
         public IDbFile GetDbFile()
