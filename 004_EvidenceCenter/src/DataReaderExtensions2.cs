@@ -149,6 +149,16 @@ public static class DataReaderExtensions2
 		return result;
 	}
 
+	public static DateTime? GetNullableDateTime(this IDataReader reader, string name)
+	{
+		object value = reader[name];
+		if (value == null || value is DBNull)
+		{
+			return null;
+		}
+		return GetDateTime(reader, name);
+	}
+
 	public static long? GetNullableLong(this IDataReader reader, string name)
 	{
 		object value = reader[name];

@@ -100,6 +100,20 @@ public class Part004DbCaseTests : IDisposable {
     }
 
     [Fact]
+    public void AFormValueWithoutTimesReadsBackWithoutTimes() {
+        using (OpenSqliteCase()) {
+            var session = AppServices.GetPrimaryFilter();
+            session.RunWithTransaction(tr => {
+                using (var command = session.CreateCommand("INSERT INTO FormValue (Id, FieldName, FieldValue, LastAccessTimeUtc) VALUES (1, 'q', 'shoes', '2021-05-06 07:08:09')", tr))
+                    command.ExecuteNonQuery();
+            });
+            var value = session.ModelHelper.FindById<EvidenceCenter.DataModel.Browser.FormValue>(1);
+            Assert.Null(value.CreationTimeUtc);
+            Assert.Equal(new DateTime(2021, 5, 6, 7, 8, 9), value.LastAccessTimeUtc);
+        }
+    }
+
+    [Fact]
     public void SavingADisksAnalysisOptionsAgainReplacesTheEarlierOnes() {
         using (OpenSqliteCase()) {
             DiskAnalysisSettings.SaveOptions(7, new EvidenceCenter.Base.DataModel.Options.DiskAnalysisOptions { DiskId = 7, SourcePath = "first.E01" });

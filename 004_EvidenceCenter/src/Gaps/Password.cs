@@ -57,9 +57,9 @@ namespace EvidenceCenter.DataModel.Browser
             PassPhrase = DataReaderExtensions2.GetString(reader, "PassPhrase");
             UserNameField = DataReaderExtensions2.GetString(reader, "UserNameField");
             Decrypted = DataReaderExtensions2.GetBool(reader, "Decrypted");
-            CreatedTimeUtc = DataReaderExtensions2.GetDateTime(reader, "CreatedTimeUtc");
-            LastUsedTimeUtc = DataReaderExtensions2.GetDateTime(reader, "LastUsedTimeUtc");
-            ChangedTimeUtc = DataReaderExtensions2.GetDateTime(reader, "ChangedTimeUtc");
+            CreatedTimeUtc = DataReaderExtensions2.GetNullableDateTime(reader, "CreatedTimeUtc");
+            LastUsedTimeUtc = DataReaderExtensions2.GetNullableDateTime(reader, "LastUsedTimeUtc");
+            ChangedTimeUtc = DataReaderExtensions2.GetNullableDateTime(reader, "ChangedTimeUtc");
             AccessCount = DataReaderExtensions2.GetInt(reader, "AccessCount");
             BrowserType = (BrowserType)DataReaderExtensions2.GetInt(reader, "BrowserType");
             return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);

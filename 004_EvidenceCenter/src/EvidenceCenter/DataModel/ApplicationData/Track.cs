@@ -396,8 +396,8 @@ namespace EvidenceCenter.DataModel.ApplicationData
 			ElevationLoss = DataReaderExtensions2.GetNullableInt(reader, ElevationLossKey);
 			StartTimeUtc = DataReaderExtensions2.GetDateTime(reader, StartTimeUtcKey);
 			EndTimeUtc = DataReaderExtensions2.GetDateTime(reader, EndTimeUtcKey);
-			CreationTimeUtc = DataReaderExtensions2.GetDateTime(reader, CreationTimeUtcKey);
-			ModificationTimeUtc = DataReaderExtensions2.GetDateTime(reader, ModificationTimeUtcKey);
+			CreationTimeUtc = DataReaderExtensions2.GetNullableDateTime(reader, CreationTimeUtcKey);
+			ModificationTimeUtc = DataReaderExtensions2.GetNullableDateTime(reader, ModificationTimeUtcKey);
 			Duration = DataReaderExtensions2.GetNullableInt(reader, DurationKey);
 			DroneInfoId = DataReaderExtensions2.GetInt(reader, DroneInfoIdKey);
 

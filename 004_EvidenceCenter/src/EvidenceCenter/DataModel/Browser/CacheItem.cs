@@ -519,16 +519,16 @@ namespace EvidenceCenter.DataModel.Browser
 			LocationData = DataReaderExtensions2.GetString(reader, "LocationData");
 			// Goes through the setter, which rebuilds the RelatedFiles list.
 			RelatedFilesString = DataReaderExtensions2.GetString(reader, "RelatedFilesString");
-			AccessedDateUtc = DataReaderExtensions2.GetDateTime(reader, "AccessedDateUtc");
-			CreationDateUtc = DataReaderExtensions2.GetDateTime(reader, "CreationDateUtc");
-			ModifiedDateUtc = DataReaderExtensions2.GetDateTime(reader, "ModifiedDateUtc");
-			ExpiredDateUtc = DataReaderExtensions2.GetDateTime(reader, "ExpiredDateUtc");
-			SyncDateUtc = DataReaderExtensions2.GetDateTime(reader, "SyncDateUtc");
-			AccessedDateLocal = DataReaderExtensions2.GetDateTime(reader, "AccessedDateLocal");
-			CreationDateLocal = DataReaderExtensions2.GetDateTime(reader, "CreationDateLocal");
-			ModifiedDateLocal = DataReaderExtensions2.GetDateTime(reader, "ModifiedDateLocal");
-			ExpiredDateLocal = DataReaderExtensions2.GetDateTime(reader, "ExpiredDateLocal");
-			SyncDateLocal = DataReaderExtensions2.GetDateTime(reader, "SyncDateLocal");
+			AccessedDateUtc = DataReaderExtensions2.GetNullableDateTime(reader, "AccessedDateUtc");
+			CreationDateUtc = DataReaderExtensions2.GetNullableDateTime(reader, "CreationDateUtc");
+			ModifiedDateUtc = DataReaderExtensions2.GetNullableDateTime(reader, "ModifiedDateUtc");
+			ExpiredDateUtc = DataReaderExtensions2.GetNullableDateTime(reader, "ExpiredDateUtc");
+			SyncDateUtc = DataReaderExtensions2.GetNullableDateTime(reader, "SyncDateUtc");
+			AccessedDateLocal = DataReaderExtensions2.GetNullableDateTime(reader, "AccessedDateLocal");
+			CreationDateLocal = DataReaderExtensions2.GetNullableDateTime(reader, "CreationDateLocal");
+			ModifiedDateLocal = DataReaderExtensions2.GetNullableDateTime(reader, "ModifiedDateLocal");
+			ExpiredDateLocal = DataReaderExtensions2.GetNullableDateTime(reader, "ExpiredDateLocal");
+			SyncDateLocal = DataReaderExtensions2.GetNullableDateTime(reader, "SyncDateLocal");
 			HttpHeaders = DataReaderExtensions2.GetString(reader, "HttpHeaders");
 			AccessCount = DataReaderExtensions2.GetInt(reader, "AccessCount");
 			// A NULL BrowserType column loads as the enum value 0.

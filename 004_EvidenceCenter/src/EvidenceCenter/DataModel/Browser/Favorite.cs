@@ -128,8 +128,8 @@ namespace EvidenceCenter.DataModel.Browser
 			Profile = additionalArg as IBrowserProfile;
 			Link = reader.GetString("Link");
 			Name = reader.GetString(nameof(Name));
-			CreateTime = reader.GetDateTime(nameof(CreateTime));
-			LastAccessedTime = reader.GetDateTime(nameof(LastAccessedTime));
+			CreateTime = reader.GetNullableDateTime(nameof(CreateTime));
+			LastAccessedTime = reader.GetNullableDateTime(nameof(LastAccessedTime));
 			Category = (UrlCategory)reader.GetInt("UrlCategory");
 			// A null BrowserType column is read as the enum's zero value instead of failing.
 			BrowserType = (BrowserType)(reader.GetNullableInt("BrowserType") ?? default(int));

@@ -104,8 +104,8 @@ namespace EvidenceCenter.DataModel.Browser
             Profile = additionalArg as IBrowserProfile;
             FieldName = reader.GetString("FieldName");
             FieldValue = reader.GetString("FieldValue");
-            CreationTimeUtc = reader.GetDateTime("CreationTimeUtc");
-            LastAccessTimeUtc = reader.GetDateTime("LastAccessTimeUtc");
+            CreationTimeUtc = reader.GetNullableDateTime("CreationTimeUtc");
+            LastAccessTimeUtc = reader.GetNullableDateTime("LastAccessTimeUtc");
             AccessCount = reader.GetInt("AccessCount");
             // A null BrowserType column falls back to the enum default rather than failing the
             // load.

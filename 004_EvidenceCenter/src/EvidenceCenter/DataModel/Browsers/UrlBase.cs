@@ -429,18 +429,18 @@ namespace EvidenceCenter.DataModel.Browsers {
 			// null, leaves Profile null.
 			base.Profile = additionalArg as IBrowserProfile;
 			Link = DataReaderExtensions2.GetString(reader, "Link");
-			FirstVisitTimeUtc = new DateTime?(DataReaderExtensions2.GetDateTime(reader, "FirstVisitTime"));
-			LastVisitTimeUtc = new DateTime?(DataReaderExtensions2.GetDateTime(reader, "LastVisitTime"));
+			FirstVisitTimeUtc = DataReaderExtensions2.GetNullableDateTime(reader, "FirstVisitTime");
+			LastVisitTimeUtc = DataReaderExtensions2.GetNullableDateTime(reader, "LastVisitTime");
 			HostName = DataReaderExtensions2.GetString(reader, "HostName");
 			PageName = DataReaderExtensions2.GetString(reader, "PageName");
 			UrlFile = DataReaderExtensions2.GetString(reader, "UrlFile");
 			Directory = DataReaderExtensions2.GetString(reader, "Directory");
 			HttpHeaders = DataReaderExtensions2.GetString(reader, "HttpHeaders");
 			PageContent = DataReaderExtensions2.GetString(reader, "PageContent");
-			LastVisitTimeLocal = new DateTime?(DataReaderExtensions2.GetDateTime(reader, "LastVisitTimeLocal"));
-			FirstVisitTimeLocal = new DateTime?(DataReaderExtensions2.GetDateTime(reader, "FirstVisitTimeLocal"));
-			ExpireTime = new DateTime?(DataReaderExtensions2.GetDateTime(reader, "ExpireTime"));
-			SyncTime = new DateTime?(DataReaderExtensions2.GetDateTime(reader, "SyncTime"));
+			LastVisitTimeLocal = DataReaderExtensions2.GetNullableDateTime(reader, "LastVisitTimeLocal");
+			FirstVisitTimeLocal = DataReaderExtensions2.GetNullableDateTime(reader, "FirstVisitTimeLocal");
+			ExpireTime = DataReaderExtensions2.GetNullableDateTime(reader, "ExpireTime");
+			SyncTime = DataReaderExtensions2.GetNullableDateTime(reader, "SyncTime");
 			UserName = DataReaderExtensions2.GetString(reader, "UserName");
 			AccessCount = DataReaderExtensions2.GetInt(reader, "AccessCount");
 			GeolocationDataId = DataReaderExtensions2.GetInt(reader, "GeolocationDataId");

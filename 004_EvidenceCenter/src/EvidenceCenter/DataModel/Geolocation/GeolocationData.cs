@@ -349,8 +349,8 @@ namespace EvidenceCenter.DataModel.Geolocation
             Longitude2 = DataReaderExtensions2.GetValue<double?>(reader, "Longitude2");
             Altitude = DataReaderExtensions2.GetValue<double?>(reader, "Altitude");
             Zoom = DataReaderExtensions2.GetInt(reader, "Zoom");
-            LastTimeUtc = DataReaderExtensions2.GetDateTime(reader, TimeUtcColumn);
-            LastTimeLocal = DataReaderExtensions2.GetDateTime(reader, TimeLocalColumn);
+            LastTimeUtc = DataReaderExtensions2.GetNullableDateTime(reader, TimeUtcColumn);
+            LastTimeLocal = DataReaderExtensions2.GetNullableDateTime(reader, TimeLocalColumn);
             Description = DataReaderExtensions2.GetString(reader, PlaceNameColumn);
             ForeignId = DataReaderExtensions2.GetInt(reader, "ForeignId");
             Address = DataReaderExtensions2.GetString(reader, AddressColumn);

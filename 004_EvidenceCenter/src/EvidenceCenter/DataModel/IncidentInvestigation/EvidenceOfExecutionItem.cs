@@ -467,7 +467,7 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
             this.ReturnCode = DataReaderExtensions2.GetNullableInt(reader, ReturnCodeColumn);
             // A null database value gives a null Date. Event-log rows store a UTC time here, and
             // prefetch rows store the file access time.
-            this.Date = DataReaderExtensions2.GetDateTime(reader, DateColumn);
+            this.Date = DataReaderExtensions2.GetNullableDateTime(reader, DateColumn);
             this.ProgramId = DataReaderExtensions2.GetString(reader, ProgramIdColumn);
             this.FileId = DataReaderExtensions2.GetString(reader, FileIdColumn);
             this.Version = DataReaderExtensions2.GetString(reader, VersionColumn);
@@ -485,7 +485,7 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
             // Any nonzero value reads back as true and zero as false. Because a null OSComponent
             // is saved as 0, it reloads as false rather than null.
             this.OSComponent = DataReaderExtensions2.GetInt(reader, OSComponentColumn) != 0;
-            this.LinkDate = DataReaderExtensions2.GetDateTime(reader, LinkDateColumn);
+            this.LinkDate = DataReaderExtensions2.GetNullableDateTime(reader, LinkDateColumn);
             // Size is read as an int column and widened to long. On save it is cast to int, so the
             // value round-trips only while it fits in 32 bits.
             this.Size = DataReaderExtensions2.GetInt(reader, SizeColumn);

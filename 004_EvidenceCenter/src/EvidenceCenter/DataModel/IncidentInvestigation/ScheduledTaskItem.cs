@@ -290,7 +290,7 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation {
 			Triggers = reader.GetString(TriggersColumn);
 			Actions = reader.GetString(ActionsColumn);
 			// DynamicInfo is nullable, so the stored date may be absent.
-			DynamicInfo = reader.GetDateTime(DynamicInfoDateColumn);
+			DynamicInfo = reader.GetNullableDateTime(DynamicInfoDateColumn);
 			Schema = reader.GetString(SchemaColumn);
 			Data = reader.GetString(DataColumn);
 			Date = reader.GetString(DateColumn);

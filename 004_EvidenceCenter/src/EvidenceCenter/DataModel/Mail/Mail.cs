@@ -396,7 +396,7 @@ namespace EvidenceCenter.DataModel.Mail
 			Sender = DataReaderExtensions2.GetString(reader, "Sender");
 			OutlookRecipientName = DataReaderExtensions2.GetString(reader, "OutlookRecipientName");
 			OutlookSenderAddress = DataReaderExtensions2.GetString(reader, "OutlookSenderAddress");
-			SenderDate = DataReaderExtensions2.GetDateTime(reader, "SenderDate");
+			SenderDate = DataReaderExtensions2.GetNullableDateTime(reader, "SenderDate");
 			Subject = DataReaderExtensions2.GetString(reader, "Subject");
 			ReadReceipt = DataReaderExtensions2.GetBool(reader, "ReadReceipt");
 			Priority = DataReaderExtensions2.GetInt(reader, "Priority");

@@ -267,8 +267,8 @@ namespace EvidenceCenter.DataModel.P2P
 		protected override P2PArtifact InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader, object additionalArg)
 		{
 			this.Title = DataReaderExtensions2.GetString(reader, "Title");
-			this.CreateTime = DataReaderExtensions2.GetDateTime(reader, "CreateTime");
-			this.LastModifierTime = DataReaderExtensions2.GetDateTime(reader, "LastModifierTime");
+			this.CreateTime = DataReaderExtensions2.GetNullableDateTime(reader, "CreateTime");
+			this.LastModifierTime = DataReaderExtensions2.GetNullableDateTime(reader, "LastModifierTime");
 			this.CreateBy = DataReaderExtensions2.GetString(reader, "CreateBy");
 			this.Tracker = DataReaderExtensions2.GetString(reader, "Tracker");
 			this.Type = DataReaderExtensions2.GetString(reader, "Type");

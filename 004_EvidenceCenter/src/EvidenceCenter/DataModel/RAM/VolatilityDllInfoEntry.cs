@@ -67,7 +67,7 @@ namespace EvidenceCenter.DataModel.RAM
             Base = reader.GetLong("Base");
             // Reads back into a nullable property, so a null LoadTime written by the store step
             // can round-trip.
-            LoadTime = reader.GetDateTime("LoadTime");
+            LoadTime = reader.GetNullableDateTime("LoadTime");
             Name = reader.GetString("Name");
             Pid = reader.GetLong("PID");
             Path = reader.GetString("DllPath");
