@@ -639,13 +639,13 @@ namespace EvidenceCenter.DataModel
         }
 
         /// <summary>
-        /// Collects the values used as identifiers: Uin, FirstName, Phone1, Phone2 and Email. Null,
+        /// Collects the values used as identifiers: Uin, Phone1, Phone2 and Email. Null,
         /// empty and whitespace-only values are skipped so that two blank fields never count as a
         /// match.
         /// </summary>
         private static IEnumerable<string> AllUins(IContact contact)
         {
-            return new [] { contact.Uin, contact.FirstName, contact.Phone1, contact.Phone2, contact.Email }
+            return new [] { contact.Uin, contact.Phone1, contact.Phone2, contact.Email }
                 .Where(it => !string.IsNullOrWhiteSpace(it));
         }
 
@@ -657,13 +657,12 @@ namespace EvidenceCenter.DataModel
         }
 
         /// <summary>
-        /// The hash uses only the Id, while Equals can also match unsaved contacts by their
-        /// identifiers. Unsaved contacts that are equal therefore share a hash only if their Ids
-        /// are the same.
+        /// The hash uses only the key kind, because Equals can also match contacts by any shared
+        /// identifier, so contacts that are equal always share a hash.
         /// </summary>
         public override int GetHashCode()
         {
-            return Id.GetHashCode();
+            return KeyAbstractionType.GetHashCode();
         }
 
         public virtual string GetTitle()
