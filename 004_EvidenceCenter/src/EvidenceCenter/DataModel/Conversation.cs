@@ -322,7 +322,7 @@ namespace EvidenceCenter.DataModel
             string contactUin = GetContactUin(contact);
             string contactNick = contact.Nick ?? string.Empty;
             Contact profileOwner = profile.ProfileOwner;
-            string ownerUin = GetContactUin(profileOwner);
+            string ownerUin = profileOwner != null ? GetContactUin(profileOwner) : profile.DisplayName;
             // Falls back to the profile's DisplayName when there is no owner or the owner has no
             // Nick.
             string ownerNick = profileOwner?.Nick ?? profile.DisplayName;
@@ -334,7 +334,7 @@ namespace EvidenceCenter.DataModel
                 // In a one-to-one thread the recipient is the single other party.
                 if (thread.IsOneToOne)
                 {
-                    ToUin = isIncome ? contact.Uin : ownerUin;
+                    ToUin = isIncome ? contactUin : ownerUin;
                     ToNick = isIncome ? contactNick : ownerNick;
                 }
                 else
