@@ -81,4 +81,19 @@ public class Part004Tests {
         Assert.Equal(ExifTagTable.OrientationTagId, orientation.GetOrdinal());
         Assert.Equal(AcquisitionMode.String, orientation.GetContext());
     }
+
+    // Metadata: a file given the same metadata property twice keeps the later value.
+    [Fact]
+    public void AFileGivenTheSameMetaPropertyTwiceKeepsTheLaterValue() {
+        var file = new EvidenceCenter.DataModel.Interfaces.DbFile();
+        var title = new PropertyFilter();
+        title.SetColumnName("Title");
+        title.SetPropertyType((int)AcquisitionMode.String);
+        var resource = new Resource("Title", "Title", AcquisitionMode.String);
+
+        file.AttachMetaProperty(new CatalogItem(file, resource, "first", null, key => title));
+        file.AttachMetaProperty(new CatalogItem(file, resource, "second", null, key => title));
+
+        Assert.Equal("second", file.GetMetaValue("Title"));
+    }
 }

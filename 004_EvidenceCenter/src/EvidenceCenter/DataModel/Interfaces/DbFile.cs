@@ -984,9 +984,9 @@ namespace EvidenceCenter.DataModel.Interfaces
       var filter = metaValue.Identity() as PropertyFilter;
       if (filter != null)
       {
-        // Dictionary.Add throws if a second item has the same column name. The processed list
+        // A later item with the same column name replaces the earlier value. The processed list
         // keeps every item.
-        metaVaues.Add(filter.GetColumnName(), metaValue.Payload());
+        metaVaues[filter.GetColumnName()] = metaValue.Payload();
       }
     }
 
