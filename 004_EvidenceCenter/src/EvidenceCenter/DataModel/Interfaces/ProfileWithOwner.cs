@@ -363,7 +363,7 @@ namespace EvidenceCenter.DataModel.Interfaces
 					SetDisplayName(transaction, ProfileOwner.DisplayName);
 				}
 			});
-			if (origin != null)
+			if (origin != null && ProfileOwner != null)
 			{
 				// Only the in-application deleted mark and the missing-related-data flag survive;
 				// every other deleted-status flag is cleared on the owner before it is carved.
