@@ -96,4 +96,22 @@ public class Part004Tests {
 
         Assert.Equal("second", file.GetMetaValue("Title"));
     }
+
+    // Registry: each date column of a registry item keeps its own value.
+    [Fact]
+    public void ARegistryItemKeepsLastSeenAndLastConnectionTimesApart() {
+        AppServices.Services = new EvidenceCenter.Database.DatabaseManager(EvidenceCenter.Database.DbEngine.Sqlite);
+        try {
+            var item = new EvidenceCenter.DataModel.Registry.ItemBase();
+            var seen = new DateTime(2021, 3, 4, 5, 6, 7, DateTimeKind.Utc);
+            var connected = new DateTime(2022, 8, 9, 10, 11, 12, DateTimeKind.Utc);
+            item.SetDateTimeValue(EvidenceCenter.Base.Registry.RegistryColumnId.LastSeenTime, seen);
+            item.SetDateTimeValue(EvidenceCenter.Base.Registry.RegistryColumnId.LastConnectionTime, connected);
+
+            Assert.Equal(seen, item.GetDateTime(EvidenceCenter.Base.Registry.RegistryColumnId.LastSeenTime));
+            Assert.Equal(connected, item.GetDateTime(EvidenceCenter.Base.Registry.RegistryColumnId.LastConnectionTime));
+        } finally {
+            AppServices.Services = null;
+        }
+    }
 }

@@ -171,7 +171,7 @@ namespace EvidenceCenter.DataModel.Registry
 					DateTimeItem18 = value;
 					break;
 				case RegistryColumnId.LastConnectionTime:
-					DateTimeItem18 = value;
+					DateTimeItem19 = value;
 					break;
 				case RegistryColumnId.StartTime:
 					DateTimeItem20 = value;
