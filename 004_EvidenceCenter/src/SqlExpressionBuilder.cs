@@ -116,10 +116,9 @@ public abstract class SqlExpressionBuilder {
       if(value == null)
          return NullLiteral;
 
-      // Out-of-range unsigned values make Convert throw OverflowException instead of wrapping,
-      // e.g. uint 4294967295 fails.
+      // Every uint value fits in a long, so all uint values convert.
       if(value is uint)
-         return Convert.ToInt32((uint)value).ToString(CultureInfo.InvariantCulture);
+         return Convert.ToInt64((uint)value).ToString(CultureInfo.InvariantCulture);
 
       if(value is ulong)
          return Convert.ToInt64((ulong)value).ToString(CultureInfo.InvariantCulture);

@@ -133,10 +133,9 @@ namespace EvidenceCenter.Database.PostgreSql
             string str = value as string;
             if (str != null)
                 return str.Replace('\0', '\n').TrimEnd(_translatedNullChars);
-            // Convert.ToInt32 throws OverflowException for values above int.MaxValue, so only uint
-            // values up to 2147483647 convert.
+            // Every uint value fits in a long, so all uint values convert.
             if (value is uint)
-                return Convert.ToInt32((uint)value);
+                return Convert.ToInt64((uint)value);
             if (value is System.Enum) // it's simpler to insert enum as number as it's supported by DB as is
                 return Convert.ToInt64(value);
             // Convert.ToInt64 throws OverflowException for ulong values above long.MaxValue.
