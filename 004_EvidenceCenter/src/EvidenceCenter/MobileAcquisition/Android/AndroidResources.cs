@@ -97,10 +97,10 @@ namespace EvidenceCenter.MobileAcquisition.Android
                 SafeInvoker.RunFiltered(delegate
                 {
                     ResourcesVersionInfo resourcesVersionInfo = (ResourcesVersionInfo)new XmlSerializer(typeof(ResourcesVersionInfo)).Deserialize(stream);
-                    // True only when the catalogue version is numerically greater than the one in
-                    // the archive. For example, catalogue "12" against archive "10" gives true,
-                    // and "10" against "10" gives false.
-                    result = Version.IsNewerThan(resourcesVersionInfo);
+                    // True unless the catalogue version is numerically greater than the one in
+                    // the archive. For example, catalogue "12" against archive "10" gives false,
+                    // and "10" against "10" gives true.
+                    result = !Version.IsNewerThan(resourcesVersionInfo);
                 }, null, null);
             }, false);
             return result;
