@@ -241,7 +241,7 @@ public static class EvidenceColumns
                      aab.LocalTimeSafe,
                      aab.UtcTimeSafe,
                      aab.Type,
-                     aab.DataProfileType == DataProfileType.BookmarkProfile && string.IsNullOrEmpty(aab.Message)
+                     aab.DataProfileType == DataProfileType.BookmarkProfile && string.IsNullOrEmpty(aab.Message) && aab.Data != null
                             ? System.Text.Encoding.UTF8.GetString(aab.Data)
                             : aab.Message,
                      aab.TalkId,

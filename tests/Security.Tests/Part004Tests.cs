@@ -114,4 +114,14 @@ public class Part004Tests {
             AppServices.Services = null;
         }
     }
+
+    // Carving: a carved bookmark with neither a message nor raw data still gives its row.
+    [Fact]
+    public void ACarvedBookmarkWithoutMessageOrDataGivesItsRow() {
+        var bookmark = new ForensicCarver.KeyAbstractions.Data.DataAbstraction { DataProfileType = EvidenceCenter.Base.DataProfileType.BookmarkProfile };
+
+        var row = EvidenceColumns.GetRowValues(bookmark).ToList();
+
+        Assert.Null(row[4]);
+    }
 }
