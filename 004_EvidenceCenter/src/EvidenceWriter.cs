@@ -156,6 +156,7 @@ public sealed class EvidenceWriter : IDisposable
 			this.networkConnections,
 			this.crossCaseAlerts,
 			this.contacts,
+			this.conversationThreads,
 			this.notifications,
 			this.wirelessConfigurations,
 			this.bitcoinAddresses,

@@ -135,6 +135,26 @@ public class Part004DbCaseTests : IDisposable {
         Assert.True(File.Exists(Path.Combine(caseFolder, "cases.db")));
     }
 
+    // Conversation threads saved through the writer are counted in the profile's overview.
+    [Fact]
+    public void ConversationThreadsSavedThroughTheWriterAreCountedForTheirProfile() {
+        using (var manager = new DatabaseManager(DbEngine.Sqlite)) {
+            Assert.False(manager.Execute(new DatabaseInstanceProvider(logger, Path.Combine(folder, "case")), true).RequiresUpdate);
+            Assert.False(manager.Connect().RequiresUpdate);
+            AppServices.Services = manager;
+            var profile = new WirelessConfigurationProfile { Path = "/evidence/chats.db", DisplayName = "chats" };
+            profile.Save();
+            var thread = new EvidenceCenter.DataModel.IM.ConversationThread(profile, "t1", "Ann, Bob", false);
+
+            using (var writer = new EvidenceWriter())
+                writer.SaveConversationThreads(new[] { thread });
+
+            var overview = AppServices.GetNetworkFilter().ModelHelper.EnumerateAll<OverviewRecord>().ToList();
+            Assert.Equal(1, Assert.Single(overview).Flags());
+            AppServices.Services = null;
+        }
+    }
+
     // A case written by an older program: the pending upgrade scripts that ship with the program
     // bring it to the application's version; a case newer than the program is not touched.
     [Fact]
