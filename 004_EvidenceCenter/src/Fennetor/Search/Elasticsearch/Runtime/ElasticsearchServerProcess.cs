@@ -27,10 +27,10 @@ namespace Fennetor.Search.Elasticsearch.Runtime
 		private readonly DocumentInfo settings;
 
 		[ProtoMember(1, Name = "Ip")]
-		private readonly string ip;
+		private string ip;
 
 		[ProtoMember(2, Name = "Port")]
-		private readonly string port;
+		private string port;
 
 		[ProtoMember(3, Name = "LogFilePath")]
 		private string logFilePath;
@@ -134,7 +134,13 @@ namespace Fennetor.Search.Elasticsearch.Runtime
 
 		protected override Process CreateProcess(ProcessJob job)
 		{
-			return LaunchProcess(settings, job, Logger);
+			Process process = LaunchProcess(settings, job, Logger);
+			if (process != null)
+			{
+				ip = settings.Host();
+				port = settings.ServerPort();
+			}
+			return process;
 		}
 
 		protected override void StopProcess(Process process)
@@ -185,7 +191,7 @@ namespace Fennetor.Search.Elasticsearch.Runtime
 
 		/// <summary>
 		/// Picks a fresh free port on every launch, so a restart through CreateProcess overwrites
-		/// the port in settings while ip and port stay readonly at their first values.
+		/// the port in settings and CreateProcess copies it into ip and port.
 		/// </summary>
 		private static Process LaunchProcess(DocumentInfo info, ProcessJob job, IBasicLogger logger)
 		{
