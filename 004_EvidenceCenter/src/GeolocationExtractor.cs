@@ -218,6 +218,9 @@ public static class GeolocationExtractor
 
         // ParseCoordinatePair leaves index on the character that ended the second number. A comma
         // is required there before the third value.
+        if (index >= str.Length)
+            return null;
+
         char delim = str[index];
         if (delim != ',')
             return null;
@@ -260,10 +263,10 @@ public static class GeolocationExtractor
     }
 
     /// <summary>
-    /// Scans with the NextState machine from ind. A number is returned only when the scan stops in
-    /// the Invalid state, which means a non-digit ended an accepted number such as "-12" or "12.5".
-    /// If the string ends mid-number, or the form is malformed (e.g. "1." followed by a non-digit),
-    /// the result is null.
+    /// Scans with the NextState machine from ind. A number is returned when the scan stops in
+    /// the Invalid state, which means a non-digit ended an accepted number such as "-12" or "12.5",
+    /// or when the string ends right after such a number. If the form is malformed (e.g. "1."
+    /// followed by a non-digit or by the end of the string), the result is null.
     /// </summary>
     private static double? ParseDouble(string str, ref int ind)
     {
@@ -278,7 +281,7 @@ public static class GeolocationExtractor
             ind++;
         }
 
-        if (latType != CoordinateState.Invalid)
+        if (latType != CoordinateState.Invalid && latType != CoordinateState.Digits && latType != CoordinateState.Text)
             return null;
 
         // Parsing uses '.' as the decimal separator whatever the current culture, matching URL

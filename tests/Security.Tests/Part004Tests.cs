@@ -124,4 +124,16 @@ public class Part004Tests {
 
         Assert.Null(row[4]);
     }
+
+    // Browsers: a map link that ends with its coordinates gives the place.
+    [Fact]
+    public void AMapLinkEndingWithItsCoordinatesGivesThePlace() {
+        var profile = new EvidenceCenter.DataModel.Browser.BrowserProfile(EvidenceCenter.Base.BrowserType.Firefox, 1, "default", false);
+        var site = new EvidenceCenter.DataModel.Browser.TopSite { Url = "https://www.google.com/maps?q=40.7,-74.01" };
+
+        var place = GeolocationExtractor.GetLocationFromTopSite(profile, site);
+
+        Assert.Equal(40.7, place.Latitude.Value, 6);
+        Assert.Equal(-74.01, place.Longitude.Value, 6);
+    }
 }
