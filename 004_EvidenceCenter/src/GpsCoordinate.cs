@@ -72,7 +72,7 @@ public class GpsCoordinate
       return false;
     // The last character of each space-separated part, the unit symbol, is dropped. For example,
     // 12° 30' 15" gives "12", "30" and "15".
-    string[] parts = text.Split(' ').Select(part => part.Substring(0, part.Length - 1)).ToArray();
+    string[] parts = text.Split(' ').Select(part => part.Length > 0 ? part.Substring(0, part.Length - 1) : part).ToArray();
     // Exactly three parts are required. Any other count fails without logging.
     if (parts.Length != 3)
       return false;
