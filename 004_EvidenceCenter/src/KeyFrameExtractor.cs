@@ -266,9 +266,12 @@ internal sealed class KeyFrameExtractor
         // Cancellation is checked once per frame, before the frame is read.
         terminationScope?.ProcessCancel();
 
+        var frameQueried = false;
+
         try
         {
             var capturedVideoFrame = OpenCvNative.QueryFrame(ref capture);
+            frameQueried = true;
             logger.Trace("Querying frame number #{0}", frameNumber + 1);
 
             // The frame count is checked as well as an empty frame, so the loop ends at the
@@ -377,7 +380,8 @@ internal sealed class KeyFrameExtractor
         {
             logger.LogError("Unexpected error occurred", ex);
             status?.FailureOccurred();
-            return ExtractionResult.Failed;
+            // A frame that cannot be read at all ends the run, since the frame number cannot advance.
+            return frameQueried ? ExtractionResult.Failed : ExtractionResult.EndOfVideo;
         }
     }
 
