@@ -72,7 +72,7 @@ internal class LogWriter : IDisposable
         }
         finally
         {
-            Monitor.Exit(_lock);
+            if (Monitor.IsEntered(_lock)) Monitor.Exit(_lock);
         }
     }
 
