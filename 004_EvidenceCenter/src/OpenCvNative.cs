@@ -119,21 +119,20 @@ internal class OpenCvNative
 		{
 			throw new Exception("Only 3 Channel and IPL_DEPTH_8U images are supported for conversion to Bitmap");
 		}
-		int width = image.Field10;
-		int height = image.Field11;
+		GetImageData(image, out var source, out var rows, out var rowElements, out var rowBytes, out var step);
+		int width = rowElements / image.Field2;
+		int height = rows;
 		PixelFormat pixelFormat = PixelFormat.Format24bppRgb;
 		bitmap = new Bitmap(width, height, pixelFormat);
 		bitmapData = bitmap.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, pixelFormat);
 		try
 		{
 			IntPtr destination = bitmapData.Scan0;
-			GetImageData(image, out var source, out var _, out var _, out var _, out var step);
 			for (int row = 0; row < bitmapData.Height; row++)
 			{
-				// Each row copies the bitmap's stride from the source, not the native row step;
-				// the stride is the 24bpp row width rounded up to four bytes, so a 10-pixel row
-				// copies 32 bytes for its 30 bytes of pixels.
-				CopyMemory(destination, source, bitmapData.Stride);
+				// Each row copies the smaller of the bitmap's stride and the source row's byte
+				// count, so neither the source row nor the destination row is overrun.
+				CopyMemory(destination, source, Math.Min(bitmapData.Stride, rowBytes));
 				// The source advances by the native row step and the destination by the bitmap
 				// stride, so padding that differs between the two layouts never shifts later rows.
 				source += step;
