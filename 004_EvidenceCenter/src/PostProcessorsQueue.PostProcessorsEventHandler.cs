@@ -10,6 +10,8 @@ internal sealed class PostProcessorQueue : IProfileWriter, IDisposable
 {
     private ConcurrentQueue<PostProcessingTask> queue = new ConcurrentQueue<PostProcessingTask>();
 
+    private readonly object queueLock = new object();
+
     private DiskAnalysisSettings.OptionsCache DiskOptionsDictionary = new DiskAnalysisSettings.OptionsCache();
 
     public void WriteDbFile(IDbFile Item)
@@ -38,7 +40,10 @@ internal sealed class PostProcessorQueue : IProfileWriter, IDisposable
 
     private void SettleForAbstraction(IKeyAbstraction KeyAbstraction)
     {
-        queue.Enqueue(new PostProcessingTask(KeyAbstraction, AppServices.InstanceId));
+        lock (queueLock)
+        {
+            queue.Enqueue(new PostProcessingTask(KeyAbstraction, AppServices.InstanceId));
+        }
 
         // Flushes to the database once more than 1000 tasks are waiting, so memory stays bounded
         // between flushes.
@@ -60,7 +65,11 @@ internal sealed class PostProcessorQueue : IProfileWriter, IDisposable
         Interlocked.Exchange(ref DiskOptionsDictionary, new DiskAnalysisSettings.OptionsCache());
         // Swapping in a new queue lets concurrent writers keep adding while the old queue is
         // saved.
-        var localQueue = Interlocked.Exchange(ref queue, new ConcurrentQueue<PostProcessingTask>());
+        ConcurrentQueue<PostProcessingTask> localQueue;
+        lock (queueLock)
+        {
+            localQueue = Interlocked.Exchange(ref queue, new ConcurrentQueue<PostProcessingTask>());
+        }
 
         if (!localQueue.Any())
             return;
