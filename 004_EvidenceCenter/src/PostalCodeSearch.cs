@@ -124,20 +124,20 @@ public class PostalCodeSearch : PredefinedSearchBase2
             return false;
         }
 
-        // A match at either edge of the text has no neighbour to check on that side, so it is
-        // accepted at once.
-        if (location.Ordinal == 0 || end == text.Length)
+        // A match at either edge of the text has no neighbour to check on that side, so only the
+        // other side is checked.
+        if (location.Ordinal == 0 && end == text.Length)
         {
             return true;
         }
 
         // Only Unicode separator characters count as boundaries here; punctuation, tabs and
         // newlines are not separators, so a match next to them is rejected.
-        if (!char.IsSeparator(text[location.Ordinal - 1]))
+        if (location.Ordinal > 0 && !char.IsSeparator(text[location.Ordinal - 1]))
         {
             return false;
         }
 
-        return char.IsSeparator(text[end]);
+        return end == text.Length || char.IsSeparator(text[end]);
     }
 }
