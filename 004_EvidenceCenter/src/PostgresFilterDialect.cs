@@ -30,6 +30,6 @@ internal sealed class PostgresFilterDialect : SqlExpressionBuilder
   }
   protected override string FormatDateTime(DateTime v)
   {
-    return v.ToString(CultureInfo.InvariantCulture);
+    return v.ToString(@"yyyy-MM-dd HH:mm:ss.ffffff", CultureInfo.InvariantCulture);
   }
 }
