@@ -112,6 +112,8 @@ public sealed class MailProfile : Profile, IMailProfile, IMailClientProvider, IK
     }
 
     private ConcurrentQueue<MimeFile> toBeSaved = new ConcurrentQueue<MimeFile>();
+
+    private readonly object toBeSavedLock = new object();
     /// <summary>
     /// Each new file is queued and not written yet. It reaches the database on the next SaveHistory
     /// or SaveInTransaction.
@@ -126,7 +128,10 @@ public sealed class MailProfile : Profile, IMailProfile, IMailClientProvider, IK
 
     private void AddFileToSave(MimeFile file)
     {
-        toBeSaved.Enqueue(file);
+        lock (toBeSavedLock)
+        {
+            toBeSaved.Enqueue(file);
+        }
     }
 
     public override void SaveInTransaction(IDbTransaction dbTransaction, EvidenceWriter evidenceWriter)
@@ -140,7 +145,12 @@ public sealed class MailProfile : Profile, IMailProfile, IMailClientProvider, IK
         // Swapping in a fresh queue takes every file queued so far in one atomic step, so files
         // that CreateMimeFile adds during the save go into the next batch instead of being lost or
         // saved twice. An empty queue gives an empty list.
-        var allItems = Interlocked.Exchange(ref toBeSaved, new ConcurrentQueue<MimeFile>()).ToList();
+        ConcurrentQueue<MimeFile> taken;
+        lock (toBeSavedLock)
+        {
+            taken = Interlocked.Exchange(ref toBeSaved, new ConcurrentQueue<MimeFile>());
+        }
+        var allItems = taken.ToList();
         foreach (var file in allItems)
         {
             ((ProfileRecord2<DbFile>)file).SetDiskId(Id);

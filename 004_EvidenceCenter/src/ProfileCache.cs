@@ -103,6 +103,8 @@ public class ProfileCache
         /// Для многопоточного режима
         /// </summary>
         private ConcurrentQueue<TDbFile> _packet = new ConcurrentQueue<TDbFile>();
+
+        private readonly object _packet_lock = new object();
         public CacheQueue(ProfileCache im, int chunk_size, Func<IVolume, TDbFile, ISourceCatalog> path_func, Func<TDbFile, bool> filter, bool raise_exception)
         {
             this.im = im;
@@ -119,7 +121,10 @@ public class ProfileCache
                 return false;
             }
 
-            _packet.Enqueue(analyze_result);
+            lock (_packet_lock)
+            {
+                _packet.Enqueue(analyze_result);
+            }
             // This read-then-write is not atomic, so under concurrent TryEnqueue calls the count
             // can come out lower than the number of items added.
             im.Count = im.Count + 1;
@@ -150,7 +155,12 @@ public class ProfileCache
         {
             // Swapping in a fresh queue lets producers keep enqueuing while the old batch is
             // stamped and saved, so no item lands in a batch that is already being written.
-            return im.UpdateProperties(Interlocked.Exchange(ref _packet, new ConcurrentQueue<TDbFile>()), path_func);
+            ConcurrentQueue<TDbFile> taken;
+            lock (_packet_lock)
+            {
+                taken = Interlocked.Exchange(ref _packet, new ConcurrentQueue<TDbFile>());
+            }
+            return im.UpdateProperties(taken, path_func);
         }
     }
 }

@@ -15,6 +15,8 @@ namespace EvidenceCenter.DataModel.Profiles
 		/// </summary>
 		private ConcurrentQueue<RemoteConnection> items = new ConcurrentQueue<RemoteConnection>();
 
+		private readonly object itemsLock = new object();
+
 		public override int ProfileTypeId
 		{
 			get
@@ -34,7 +36,10 @@ namespace EvidenceCenter.DataModel.Profiles
 
 		public void AddConnection(RemoteConnection item)
 		{
-			items.Enqueue(item);
+			lock (itemsLock)
+			{
+				items.Enqueue(item);
+			}
 		}
 
 		public override void SaveHistory(IProgressSink taskProgressHolder)
@@ -50,7 +55,12 @@ namespace EvidenceCenter.DataModel.Profiles
 		{
 			// The queue is swapped atomically, so connections added during the save go into the
 			// new queue and are saved next time instead of being lost or saved twice.
-			var localItems = Interlocked.Exchange(ref items, new ConcurrentQueue<RemoteConnection>()).ToList();
+			ConcurrentQueue<RemoteConnection> taken;
+			lock (itemsLock)
+			{
+				taken = Interlocked.Exchange(ref items, new ConcurrentQueue<RemoteConnection>());
+			}
+			var localItems = taken.ToList();
 			var session = AppServices.GetPrimaryFilter();
 			session.RunWithTransaction(delegate (IDbTransaction transaction)
 			{
