@@ -341,9 +341,9 @@ public sealed class ProfileLoader
     }
 
     /// <summary>
-    /// Keeps only the new profiles whose partition and volume ids pair matches no stored profile
-    /// selected by path. For example, with stored pairs (3, 0) and (0, 7), profiles for (3, 0) and
-    /// (0, 7) are dropped and one for (5, 0) is kept.
+    /// Keeps only the new profiles whose partition and volume ids pair, history type and client
+    /// type id match no stored profile selected by path. For example, with stored pairs (3, 0) and
+    /// (0, 7) of the same type, profiles for (3, 0) and (0, 7) are dropped and one for (5, 0) is kept.
     /// </summary>
     private static IReadOnlyCollection<Profile> GetProfiles(string path, IReadOnlyCollection<Profile> profiles)
     {
@@ -354,7 +354,9 @@ public sealed class ProfileLoader
         var result = new HashSet<Profile>(profiles, new ProfileReferenceComparer());
         foreach (var profile in profiles) {
             if (savedProfiles.Any(p => p.PartitionId == profile.PartitionId
-                                       && p.VolumePartitionId == profile.VolumePartitionId)) {
+                                       && p.VolumePartitionId == profile.VolumePartitionId
+                                       && p.HistoryType == profile.HistoryType
+                                       && p.ClientTypeId == profile.ClientTypeId)) {
                 result.Remove(profile);
             }
         }
