@@ -41,7 +41,7 @@ public static class PropertyNames
         AllPropertiesByName.Add(Comments,               new Resource(Comments,              "CommentsProperty",                AcquisitionMode.String));
         AllPropertiesByName.Add(Conductor,              new Resource(Conductor,             "ConductorProperty",               AcquisitionMode.String));
         AllPropertiesByName.Add(DateTagged,             new Resource(DateTagged,            "DateTaggedProperty",              AcquisitionMode.DateTime2));
-        AllPropertiesByName.Add(Description,            new Resource(Description,           "DescriptionProperty",             AcquisitionMode.DateTime2));
+        AllPropertiesByName.Add(Description,            new Resource(Description,           "DescriptionProperty",             AcquisitionMode.String));
         AllPropertiesByName.Add(FirstAlbumArtist,       new Resource(FirstAlbumArtist,      "FirstAlbumArtistProperty",        AcquisitionMode.String));
         AllPropertiesByName.Add(FirstComposer,          new Resource(FirstComposer,         "FirstComposerProperty",           AcquisitionMode.String));
         AllPropertiesByName.Add(FirstGenre,             new Resource(FirstGenre,            "FirstGenreProperty",              AcquisitionMode.String));
