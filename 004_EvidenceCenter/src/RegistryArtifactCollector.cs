@@ -572,8 +572,8 @@ public static partial class RegistryArtifactCollector
     private static IEnumerable<IKeyAbstractionWithReferenceItem> 
         ResolveSysCache(IRegistryKey key, IReadOnlyCollection<IItemBase> items)
     {
-        // The key's profile is dereferenced without a null check here.
-        var registryFile = key.Profile().Disk;
+        // A key without a profile gives no disk, and the long paths then stay empty.
+        var registryFile = key.Profile()?.Disk;
 
         return from item in items
                select CreateSysCache(item, registryFile);
