@@ -404,7 +404,7 @@ public class RemoteAcquisitionResult : ITaskSettings, IKeyAbstraction, IDbRecord
 		Description = DataReaderExtensions2.GetString(reader, "DestinationImageFilePath");
 		SourcePath = DataReaderExtensions2.GetString(reader, "LocalFolderPath");
 		HashAlgorithm = (Fennetor.Core.Analyzers.HashAlgorithmType)DataReaderExtensions2.GetInt(reader, "HashType");
-		Length = DataReaderExtensions2.GetInt(reader, "SplitPartSizeBytes");
+		Length = DataReaderExtensions2.GetLong(reader, "SplitPartSizeBytes");
 		IsCompressed = DataReaderExtensions2.GetBool(reader, "HashAndVerifyOutput");
 		ImageFormat = (DiskImageWriteFormat)DataReaderExtensions2.GetInt(reader, "ImageFormat");
 		VerifyHash = DataReaderExtensions2.GetBool(reader, "SplitOutput");

@@ -136,4 +136,23 @@ public class Part004Tests {
         Assert.Equal(40.7, place.Latitude.Value, 6);
         Assert.Equal(-74.01, place.Longitude.Value, 6);
     }
+
+    // Remote acquisition: a stored task row reads back with its split part size, which is a
+    // 64-bit value; the imager's default of 2 GiB does not fit an int.
+    [Fact]
+    public void RemoteAcquisitionRowReadsBackASplitSizeOfTwoGigabytes() {
+        var stored = new RemoteAcquisitionResult { Length = 2147483648L, Label = "/dev/sdb" };
+        var table = new System.Data.DataTable();
+        foreach (string field in stored.GetFieldsToLoad(EvidenceCenter.Database.DbEngine.Sqlite))
+            table.Columns.Add(field, typeof(object));
+        table.Rows.Add(stored.GetValuesToStore(EvidenceCenter.Database.DbEngine.Sqlite).Concat(new object[] { 7 }).ToArray());
+
+        using (var reader = table.CreateDataReader()) {
+            Assert.True(reader.Read());
+            var loaded = new RemoteAcquisitionResult().InitializeByReader(EvidenceCenter.Database.DbEngine.Sqlite, reader, null);
+            Assert.Equal(2147483648L, loaded.Length);
+            Assert.Equal("/dev/sdb", loaded.Label);
+            Assert.Equal(7, loaded.Id);
+        }
+    }
 }
