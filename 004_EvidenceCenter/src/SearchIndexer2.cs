@@ -146,7 +146,11 @@ public sealed class SearchIndexer2 : IProfileSession, IDisposable
 
 		// The first sight of a key waits up to 900000 ms (15 minutes) for the server. On timeout
 		// nothing is cached, so the next call tries again.
-		if (!IndexedKeys.TryGetValue(keyString, out index))
+		bool isKnownKey;
+		lock (IndexedKeys)
+			isKnownKey = IndexedKeys.TryGetValue(keyString, out index);
+
+		if (!isKnownKey)
 		{
 			if (!server.WaitForInitialization(900000))
 			{
@@ -167,13 +171,15 @@ public sealed class SearchIndexer2 : IProfileSession, IDisposable
 				indexModelGenericMethod.Invoke(this, new object[] { keyString });
 
 			index = new TypeHolder(indexModelType);
-			// IndexedKeys is read and written here outside IndexationLocker.
-			IndexedKeys.Add(keyString, index);
+			// IndexedKeys is read and written here under its own lock, outside IndexationLocker.
+			lock (IndexedKeys)
+				IndexedKeys[keyString] = index;
 		}
 
 		var queue = BulkPageWriter.Create(index.GetTargetType(), ElasticsearchChunkSymbolsLimit);
 		queue.LoadProperties(updatePartIndex, metadatumsByKey, Log());
-		Queue.Add(keyString, queue);
+		lock (IndexationLocker)
+			Queue.Add(keyString, queue);
 
 		this.Enqueue();
 	}
@@ -230,17 +236,19 @@ public sealed class SearchIndexer2 : IProfileSession, IDisposable
 	{
 		if (canUnset || Queue.MeetsThresholds())
 		{
-			// The full queue is swapped for an empty one before sending, so items added during the
-			// send go into the new queue.
-			var queue = Interlocked.Exchange(ref Queue, new ItemIndex(DefaultIndexingLimitInItems,
-				DefaultIndexingLimitInByes,
-				IndexingLimitInUpdateParts));
-
 			if (!server.WaitForInitialization(900000))
 			{
 				Log().LogError("Search index is not ready. Index is not stored");
 				return;
 			}
+
+			// The full queue is swapped for an empty one before sending, so items added during the
+			// send go into the new queue.
+			ItemIndex queue;
+			lock (IndexationLocker)
+				queue = Interlocked.Exchange(ref Queue, new ItemIndex(DefaultIndexingLimitInItems,
+					DefaultIndexingLimitInByes,
+					IndexingLimitInUpdateParts));
 
 			// Blocks until every group in the swapped queue has been sent, one Send per group.
 			Task.WaitAll(queue.SelectGroups<Task>(Send));
