@@ -564,6 +564,12 @@ public static class SearchQueries
         out IReadOnlyCollection<IHit<object>> hits)
     {
         var client = GetClient();
+        if (client == null)
+        {
+            hits = null;
+            return false;
+        }
+
         var body = new PagedQuery<QueryStringOptions<QueryClause<string>>, int, int>(
             new QueryStringOptions<QueryClause<string>>(new QueryClause<string>(query)), 0, 500);
         var response = client.LowLevel.Search<SearchResponse<object>>(IndexPattern,
@@ -582,7 +588,14 @@ public static class SearchQueries
     public static bool TrySearchQuery(QueryContainer query, IBasicLogger logger,
         out IReadOnlyCollection<IHit<object>> hits)
     {
-        var response = GetClient().Search<object>(search => search
+        var client = GetClient();
+        if (client == null)
+        {
+            hits = null;
+            return false;
+        }
+
+        var response = client.Search<object>(search => search
             .Index(IndexPattern)
             .From(0)
             .Size(500)
