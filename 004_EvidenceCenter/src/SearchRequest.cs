@@ -467,7 +467,7 @@ public sealed class SearchRequest : EntityBase<SearchRequest>, ISearchCriteria, 
 
 	internal static SearchRequest GetByKey(IDbTransaction transaction, string key)
 	{
-		return GetRepository().FindFirst<SearchRequest>(key, null);
+		return GetRepository().SelectPageQuery<SearchRequest>(0, null, 1, key, null, transaction?.Connection).FirstOrDefault();
 	}
 
 	public static IReadOnlyCollection<SearchRequest> GetByCaseId(int requestCaseId)
