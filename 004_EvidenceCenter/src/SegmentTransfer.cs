@@ -184,7 +184,7 @@ public class SegmentTransfer
     {
         StartOffset = Poi;
         EndOffset = Size;
-        readCount = Size;
+        readCount = 0;
     }
 
     #endregion
