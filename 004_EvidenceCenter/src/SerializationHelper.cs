@@ -5,6 +5,7 @@ using Fennetor.IO;
 using System.Xml.Serialization;
 using System.Xml;
 using System.Collections.Generic;
+using System.Collections.Concurrent;
 
 /// <summary>
 /// Converts objects to and from XML or data-contract text; readers of stored text return null or a
@@ -71,9 +72,9 @@ public static class SerializationHelper
             {
                 using (var writer = XmlWriter.Create(stringWriter, settings))
                 {
-                    // The overrides change the generated serializer, so this one is built fresh on
-                    // every call and not taken from the cache.
-                    var serializer = new XmlSerializer(typeof(T), SerializationHelper.BuildAttributeOverrides(A_1));
+                    // The overrides change the generated serializer, so it is kept per type and
+                    // override list rather than in the per-type cache.
+                    var serializer = SerializationHelper.GetOverrideSerializer(typeof(T), A_1);
                     serializer.Serialize(writer, A_0, namespaces);
 
                     // The text is read while the writer is still open, so anything the writer has
@@ -81,6 +82,17 @@ public static class SerializationHelper
                     return stringWriter.ToString();
                 }
             }
+        }
+
+        private static readonly ConcurrentDictionary<string, XmlSerializer> overrideSerializers = new ConcurrentDictionary<string, XmlSerializer>();
+
+        private static XmlSerializer GetOverrideSerializer(Type A_0, IReadOnlyList<Tuple<Type, string>> A_1)
+        {
+            var key = new StringBuilder(A_0.AssemblyQualifiedName);
+            if (A_1 != null)
+                foreach (var item in A_1)
+                    key.Append('\n').Append(item.Item1?.AssemblyQualifiedName).Append('\n').Append(item.Item2);
+            return overrideSerializers.GetOrAdd(key.ToString(), _ => new XmlSerializer(A_0, BuildAttributeOverrides(A_1)));
         }
 
         /// <summary>
