@@ -126,9 +126,8 @@ public sealed class SlidingWindowCache : IDataStream, IDisposable
             return -1;
         }
         var offsetInCache = offset - _cacheStart;
-        // The copy is bounded by the buffer end rather than the valid length, so bytes past the
-        // cached data may be returned.
-        var readFromCache = Math.Min(length, _cache.Length - offsetInCache);
+        // The copy is bounded by the valid length, so only cached data is copied.
+        var readFromCache = Math.Min(length, _cacheLength - offsetInCache);
         Array.Copy(_cache, offsetInCache, bytes, 0L, readFromCache);
         return readFromCache;
     }
