@@ -47,7 +47,7 @@ public class SnilsValidator : PredefinedSearchBase2
 		int num = 0;
 		for (int num2 = 0; num2 < 9; num2++)
 		{
-			if (array[num2] == array[num2 + 1] && array[num2] == array[num2 + 2])
+			if (num2 < 7 && array[num2] == array[num2 + 1] && array[num2] == array[num2 + 2])
 			{
 				return false;
 			}

@@ -390,4 +390,13 @@ public class Part004SearchTests {
         }
         return rows;
     }
+
+    // Search: a SNILS number is checked on its first nine digits (no digit three times running)
+    // and its two check digits; the check digits may repeat the last digits of the number.
+    [Fact]
+    public void SnilsCheckLooksForRepeatsInTheNumberOnlyNotInItsCheckDigits() {
+        var snils = new SnilsValidator();
+        Assert.True(snils.TryResolve("", new NameOrdinalPair("123-456-022 24", 0)));
+        Assert.False(snils.TryResolve("", new NameOrdinalPair("111-234-567 00", 0)));
+    }
 }
