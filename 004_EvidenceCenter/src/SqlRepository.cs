@@ -796,7 +796,7 @@ public sealed partial class SqlRepository
 		object result = _database.ExecuteScalarOn(query, connection);
 		if (result is DBNull)
 			return 0;
-		return Convert.ToInt32(result);
+		return Convert.ToInt64(result);
 	}
 
 	#endregion
