@@ -198,9 +198,9 @@ public abstract class SqlStatementBuilder
         }
 
         // The whole FROM ... WHERE text is embedded inside a quoted string literal passed to
-        // count_estimate, so the condition is spliced into it as it stands.
+        // count_estimate, so its single quotes are doubled first.
         string source = SqlStatementBuilder.BuildFromClause(session, tableName, suffix, where);
-        return string.Format(SqlStatementBuilder.CountEstimateFormat, source);
+        return string.Format(SqlStatementBuilder.CountEstimateFormat, EscapeLiteral(source));
     }
 
     /// <summary>Создание команды получения строк из БД.</summary>
