@@ -156,7 +156,9 @@ public static class AppSettingsManager
 		var directory = configurationInfo.Directory?.Parent?.Parent;
 
 		var configurations = EnumerateConfigurationPathsOrDefault(directory, settingsName)
-			.OrderBy(item => item.Item1.Build)
+			.OrderBy(item => item.Item1.Major)
+			.ThenBy(item => item.Item1.Minor)
+			.ThenBy(item => item.Item1.Build)
 			.ToList();
 		int count = configurations.Count;
 
