@@ -250,11 +250,12 @@ public static class RecordCache
 			}
 		}
 		// The next new string filter then gets index 6 and column name "S6". A filter whose
-		// category has no spec keeps its index and name as they were.
+		// category has no spec, or whose spec has no free column left, keeps its index and name as
+		// they were.
 		foreach (PropertyFilter filter in filters)
 		{
 			RecordSpec spec = FindSpec(specs, filter);
-			if (spec == null)
+			if (spec == null || spec.GetCount() > spec.GetSize())
 			{
 				continue;
 			}
