@@ -176,7 +176,7 @@ namespace Base.Ui.WPF.Extensions
                 if (nextPage == null)
                     return;
 
-                await member.OnBeforeNext().ConfigureAwait(false);
+                await member.OnBeforeNext();
 
                 var nextMember = nextPage.Value;
                 if (nextMember == null)
