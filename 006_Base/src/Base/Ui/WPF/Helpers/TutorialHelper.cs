@@ -113,7 +113,7 @@ namespace Base.Ui.WPF.Helpers
         public static StepType ActualStepType
         {
             // Without a runner this falls back to ElementClick.
-            get => runner?.ActualStep.Type ?? StepType.ElementClick;
+            get => runner?.ActualStep?.Type ?? StepType.ElementClick;
         }
 
         public static bool HasNextTutorial
