@@ -72,6 +72,7 @@ public class DispatcherSynchronizeInvoke : ISynchronizeInvoke {
                 finally {
                     // Set in finally so a throwing delegate still releases the waiter; the
                     // exception itself is not stored.
+                    _completed = true;
                     Set();
                 }
             });
@@ -102,8 +103,8 @@ public class DispatcherSynchronizeInvoke : ISynchronizeInvoke {
 
         public object? Result {
             get {
-                // For dispatched work this is checked against dispatcher status, which can lag the
-                // handle set inside the delegate.
+                // For dispatched work this also accepts the flag set inside the delegate, since
+                // dispatcher status can lag the handle.
                 if (IsCompleted is false)
                     throw new InvalidAsynchronousStateException("Not Completed");
                 return _result;
@@ -116,7 +117,7 @@ public class DispatcherSynchronizeInvoke : ISynchronizeInvoke {
         public bool IsCompleted {
             get {
                 if (_dop != null)
-                    return _dop.Status == DispatcherOperationStatus.Completed;
+                    return _completed || _dop.Status == DispatcherOperationStatus.Completed;
                 if (_completed)
                     return true;
                 return true;
