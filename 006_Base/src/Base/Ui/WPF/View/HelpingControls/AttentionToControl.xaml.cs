@@ -31,6 +31,8 @@ public partial class AttentionToControl
         // Handlers attached in OnLoaded are detached here so the window doesn't keep this control
         // alive.
         Unloaded -= OnUnloaded;
+        Loaded -= OnLoaded;
+        Loaded += OnLoaded;
         Popup.CustomPopupPlacementCallback -= TutorialPanelNavigator.CustomPopupPlacementCallback;
         Popup.Opened -= PopupOnOpened;
         if (_parentWindow is null)
@@ -44,6 +46,8 @@ public partial class AttentionToControl
     private void OnLoaded(object sender, RoutedEventArgs e)
     {
         Loaded -= OnLoaded;
+        Unloaded -= OnUnloaded;
+        Unloaded += OnUnloaded;
         // The window is looked up once per load; with no window only the popup handlers are
         // attached, and the update is not run here.
         _parentWindow = Window.GetWindow(this);
