@@ -337,7 +337,7 @@ namespace Base.Ui.WPF.View.TimePicker {
 				int historyValue;
 
 				string text = GetTextFromTextBox(tb, e, out newCaretIndex);
-				e.Handled = !IsTextAllowed(text, out historyValue, MaxMinutesValue);
+				e.Handled = !IsTextAllowed(text, out historyValue, MaxMinutesValue - 1);
 
 				if(!e.Handled) {
 					Minutes = historyValue;
