@@ -204,7 +204,7 @@ namespace Base.Ui.WPF.ViewModel.Dialogs
                 // Unregistering first keeps the handler from being registered twice under the same
                 // token.
                 MessengerHelper.Unregister<DialogResult, Guid>(this, oldActiveItem.ModelGuid);
-                MessengerHelper.Register<DialogResult, Guid>(this, oldActiveItem.ModelGuid);
+                MessengerHelper.Register<DialogResult, Guid>(this, ((IViewModelBase) _newActiveItem).ModelGuid);
             }
         }
 
