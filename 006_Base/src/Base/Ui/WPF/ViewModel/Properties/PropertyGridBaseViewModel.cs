@@ -109,6 +109,12 @@ namespace Base.Ui.WPF.ViewModel.Properties {
         private object _pendingObjectWithProperties;
 
         /// <summary>
+        /// Marks a finished refresh; unlike null it never equals a selection, so a later null
+        /// selection still clears the rows.
+        /// </summary>
+        private static readonly object NoPendingObject = new();
+
+        /// <summary>
         /// Runs the operation under the lock only while selectedObjectLocal is still the pending
         /// object. It returns true when a newer selection has replaced it, and the caller must then
         /// abandon its work.
@@ -269,6 +275,8 @@ namespace Base.Ui.WPF.ViewModel.Properties {
                     }
 
                     IsEnabled = true;
+
+                    _pendingObjectWithProperties = NoPendingObject;
                 });
             });
         }
