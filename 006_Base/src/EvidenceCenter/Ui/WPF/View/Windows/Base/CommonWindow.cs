@@ -56,6 +56,7 @@ public class CommonWindow : BaseCommonWindow, IRecipient<ScalesChangedEvent>, IM
         DataContextChanged += OnDataContextChanged;
 
         SystemEvents.DisplaySettingsChanged += SystemEventsDisplaySettingsChanged;
+        Closed += (_, _) => SystemEvents.DisplaySettingsChanged -= SystemEventsDisplaySettingsChanged;
 
         MessengerHelper.Register<ScalesChangedEvent>(this);
         _resourceManager = BaseBootstrapper.Instance.GetContainer.Get<global::Base.Ui.WPF.IResourceManager>();
