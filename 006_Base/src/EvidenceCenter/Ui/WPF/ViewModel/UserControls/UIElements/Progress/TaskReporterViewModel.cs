@@ -162,7 +162,7 @@ public class TaskReporterViewModel : DialogControllableViewModelBase, ITaskRepor
                     }
                     finally
                     {
-                        _ = state.IsSuccessful;
+                        IsValid = state.IsSuccessful;
                     }
                 },
                 TokenSource.Token);
