@@ -214,7 +214,7 @@ namespace EvidenceCenter.Ui.WPF.ViewModel
             // A null or empty property name tells WPF that every property changed, so all
             // bindings, including localized texts, are read again.
             OnPropertyChanged((string?)null);
-            OnPropertyChanged("");
+            NotifyOfPropertyChange("");
         }
     }
 }

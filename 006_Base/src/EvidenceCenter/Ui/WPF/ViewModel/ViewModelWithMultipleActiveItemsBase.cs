@@ -132,6 +132,6 @@ public abstract class ViewModelWithMultipleActiveItemsBase : Stylet.Conductor<Vi
         // A null or empty property name tells WPF bindings that every property changed, which
         // re-reads localized text after a culture switch.
         OnPropertyChanged(null!);
-        OnPropertyChanged("");
+        NotifyOfPropertyChange("");
     }
 }
