@@ -233,4 +233,20 @@ public class Part008Tests {
         Assert.True(Fennetor.IO.Driver.Interface.Utils.IsPathVirtual("IMAGE:/12/vol_0"));
         Assert.False(Fennetor.IO.Driver.Interface.Utils.IsPathVirtual("/tmp/image:/x"));
     }
+
+    [Fact]
+    public void IsoImageIsRecognisedByItsVolumeDescriptor() {
+        var folder = InitializeModels();
+        try {
+            // ISO 9660 keeps "CD001" after the type byte of the first volume descriptor at 0x8000.
+            var iso = System.IO.Path.Combine(folder, "evidence.iso");
+            var bytes = new byte[0x8800];
+            bytes[0x8000] = 1;
+            Encoding.ASCII.GetBytes("CD001").CopyTo(bytes, 0x8001);
+            System.IO.File.WriteAllBytes(iso, bytes);
+            Assert.True(ArchiveUtils.IsDataSourceArchive(iso));
+        } finally {
+            Release(folder);
+        }
+    }
 }

@@ -286,7 +286,7 @@ namespace Fennetor.IO.Archive
 
 				if (diskPath.EndsWith(d, StringComparison.InvariantCultureIgnoreCase))
 				{
-					return ReadHeader(stream, 0, buffer, q);
+					return ReadHeader(stream, 0x8001, buffer, q);
 				}
 
 				if (diskPath.EndsWith(s, StringComparison.InvariantCultureIgnoreCase))
