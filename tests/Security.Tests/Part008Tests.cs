@@ -249,4 +249,17 @@ public class Part008Tests {
             Release(folder);
         }
     }
+
+    [Fact]
+    public void ZipExtractionReplacesALongerFileOfTheSameName() {
+        var folder = InitializeModels();
+        try {
+            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "top.txt"), new string('x', 100));
+            using (var zip = new System.IO.MemoryStream(Zip("top.txt")))
+                ZipHelper.Extract(zip, folder, "", false);
+            Assert.Equal("content of top.txt", System.IO.File.ReadAllText(System.IO.Path.Combine(folder, "top.txt")));
+        } finally {
+            Release(folder);
+        }
+    }
 }

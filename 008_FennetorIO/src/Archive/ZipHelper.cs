@@ -25,7 +25,7 @@ namespace Fennetor.IO.Archive
 			try
 			{
 				zipStream = zipFile.GetInputStream(zipEntry);
-				outputFileStream = FileStreamModel.Create(outputFilePath, FileMode.OpenOrCreate, FileAccess.Write, FileShare.Read);
+				outputFileStream = FileStreamModel.Create(outputFilePath, FileMode.Create, FileAccess.Write, FileShare.Read);
 
 				var buffer = new byte[8192];
 				StreamUtils.Copy(zipStream, outputFileStream, buffer);
