@@ -56,7 +56,7 @@ namespace Fennetor.IO
 
 
         private readonly bool _ownsStream;
-        private BinaryReader(Stream input, Encoding encoding, Endian endian, bool ownsStream) : base(input, encoding)
+        private BinaryReader(Stream input, Encoding encoding, Endian endian, bool ownsStream) : base(input, encoding, !ownsStream)
         {
             Endian = endian;
             _ownsStream = ownsStream;

@@ -262,4 +262,14 @@ public class Part008Tests {
             Release(folder);
         }
     }
+
+    [Fact]
+    public void ReaderOverACallersStreamLeavesItOpen() {
+        using (var stream = new Fennetor.IO.MemoryStream(new byte[] { 1, 0, 0, 0 })) {
+            using (var reader = new BinaryReader(stream))
+                Assert.Equal(1, reader.ReadInt32());
+            stream.Position = 0;
+            Assert.Equal(1, stream.ReadByte());
+        }
+    }
 }
