@@ -63,7 +63,7 @@ namespace Fennetor.IO
         {
         }
 
-        private BinaryWriter(Stream output, Encoding encoding, Endian endian, bool ownsStream) : base(output, encoding)
+        private BinaryWriter(Stream output, Encoding encoding, Endian endian, bool ownsStream) : base(output, encoding, !ownsStream)
         {
             _ownsStream = ownsStream;
             Endian = endian;

@@ -272,4 +272,15 @@ public class Part008Tests {
             Assert.Equal(1, stream.ReadByte());
         }
     }
+
+    [Fact]
+    public void WriterOverACallersStreamLeavesItOpen() {
+        using (var stream = new Fennetor.IO.MemoryStream()) {
+            using (var writer = new BinaryWriter(stream, Endian.BigEndian))
+                writer.Write(1);
+            stream.Position = 0;
+            Assert.Equal(0, stream.ReadByte());
+            Assert.Equal(4, stream.Length);
+        }
+    }
 }
