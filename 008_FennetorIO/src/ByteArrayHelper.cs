@@ -192,7 +192,7 @@ namespace Fennetor.IO
             {
                 startPosition = FindFirstByteCandidate(array, subArray, startPosition, useSecondByte);
 
-                if (startPosition < 0)
+                if (startPosition < 0 || startPosition > endPosition)
                 {
                     return -1;
                 }
@@ -226,7 +226,7 @@ namespace Fennetor.IO
                 return -1;
             }
 
-            if (startPosition > array.Length || count < 0)
+            if (startPosition >= array.Length || count < 0)
             {
                 return -1;
             }
@@ -383,13 +383,13 @@ namespace Fennetor.IO
             }
 
             startPos = nullable.Value;
-            // endMarker.Length counts characters, so this equals the byte length only for
-            // single-byte encodings such as the ASCII used by the exclude helper.
-            endPos = markerStart.Value + endMarker.Length - 1;
+            // The end marker length is taken in encoded bytes, so endPos indexes the byte buffer
+            // for any encoding.
+            endPos = markerStart.Value + endMarkerArray.Length - 1;
 
             if (!excludeMarkers)
             {
-                return System.Text.Encoding.Default.GetString(GetSubArray(sourceToSearchIn, startPos, endPos));
+                return encoding.GetString(GetSubArray(sourceToSearchIn, startPos, endPos));
             }
 
             // With excludeMarkers, the start moves past the start marker and any bytes the caller
@@ -402,7 +402,7 @@ namespace Fennetor.IO
                 return string.Empty;
             }
 
-            return System.Text.Encoding.Default.GetString(GetSubArray(sourceToSearchIn, startPos, endPos - endMarker.Length));
+            return encoding.GetString(GetSubArray(sourceToSearchIn, startPos, endPos - endMarkerArray.Length));
         }
 
         public static String CutZeroes(String rawString)
