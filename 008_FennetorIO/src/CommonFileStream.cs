@@ -47,6 +47,8 @@ namespace Fennetor.IO
             }
             catch (System.IO.IOException ex)
             {
+                fileStream?.Dispose();
+                fileStream = null;
                 throw new Fennetor.IO.IOException(ex);
             }
         }
