@@ -283,4 +283,18 @@ public class Part008Tests {
             Assert.Equal(4, stream.Length);
         }
     }
+
+    [Fact]
+    public void EncaseImagePartsAreCollectedInAFolderWithBraces() {
+        var folder = InitializeModels();
+        try {
+            var caseFolder = System.IO.Path.Combine(folder, "case {1}");
+            System.IO.Directory.CreateDirectory(caseFolder);
+            var image = System.IO.Path.Combine(caseFolder, "disk.E01");
+            System.IO.File.WriteAllBytes(image, new byte[16]);
+            Assert.Equal(new[] { image }, Fennetor.IO.Driver.Interface.Utils.CollectEncaseImageParts(image));
+        } finally {
+            Release(folder);
+        }
+    }
 }

@@ -308,6 +308,8 @@ namespace Fennetor.IO.Driver.Interface
 			if (path.Length > 260)
 			{
 				path = path.Replace(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
+				if (path.StartsWith(@"\\", StringComparison.Ordinal))
+					return @"\\?\UNC\" + path.Substring(2);
 				return @"\\?\" + path;
 			}
 
@@ -403,7 +405,7 @@ namespace Fennetor.IO.Driver.Interface
 			{
 				// The "{0}" slot receives each extension prefix in turn, so "image.E01" yields
 				// candidates such as "image.E02" and, after 99, "image.EAA".
-				var filePathWithExt = CombineAndCheckVolumeFileExists(directoryName + extension + ".{0}" + suffix, extensionPrefixes);
+				var filePathWithExt = CombineAndCheckVolumeFileExists((directoryName + extension).Replace("{", "{{").Replace("}", "}}") + ".{0}" + suffix, extensionPrefixes);
 				if (string.IsNullOrEmpty(filePathWithExt))
 					break;
 				files.Add(filePathWithExt);
@@ -561,19 +563,17 @@ namespace Fennetor.IO.Driver.Interface
 		/// <returns>Date time or <see cref="EmptyAttrTime"/> if the value is out of range</returns>
 		public static DateTime UnixTimestampToDateTime(long unixTimestamp)
 		{
-			// Ticks are 100 ns, so one second is 10,000,000 ticks; this product can overflow
-			// silently for very large inputs. The range checks below compare ticks from zero, not
-			// from the epoch.
-			var ticks = 10000000L * unixTimestamp;
+			// Ticks are 100 ns, so one second is 10,000,000 ticks. The range checks below measure
+			// whole seconds from the epoch, so no tick product is formed.
+			var originTicks = EvidenceCenter.Base.Time.TimeFormatHelper.OriginUtc.Ticks;
 
-			if (ticks < DateTime.MinValue.Ticks)
+			if (unixTimestamp < (DateTime.MinValue.Ticks - originTicks) / 10000000L)
 				return EmptyAttrTime;
 
-			if (ticks > DateTime.MaxValue.Ticks)
+			if (unixTimestamp > (DateTime.MaxValue.Ticks - originTicks) / 10000000L)
 				return EmptyAttrTime;
 
-			// AddSeconds can still throw when the epoch plus the offset leaves the DateTime range,
-			// since the checks above measure ticks from year 1 rather than from the epoch.
+			// The checks above keep the epoch plus the offset inside the DateTime range.
 			return EvidenceCenter.Base.Time.TimeFormatHelper.OriginUtc.AddSeconds(unixTimestamp);
 		}
 	}
