@@ -82,11 +82,12 @@ namespace Fennetor.IO.ExplicitPath
             // Strict length check: equal paths are not sub-paths of each other, so the result is
             // false for them.
             if (Value.Length > other.Value.Length &&
-                Value.StartsWith(other.Value, StringComparison.InvariantCultureIgnoreCase))
+                Value.StartsWith(other.Value, StringComparison.InvariantCultureIgnoreCase) &&
+                (other.Value.Length == 0 || other.Value.EndsWith("/") || other.Value.EndsWith("\\") ||
+                 Value[other.Value.Length] == '/' || Value[other.Value.Length] == '\\'))
             {
-                // Only leading and trailing slashes are trimmed from the remainder. A prefix match
-                // alone does not check for a separator boundary, so "/home/username" over
-                // "/home/user" gives "name".
+                // Only leading and trailing slashes are trimmed from the remainder. The prefix must
+                // end at a separator boundary, so "/home/username" is not below "/home/user".
                 relativePath = TrimSlashes(Value.Substring(other.Value.Length));
                 // A remainder made only of slashes or white space is not a sub-path.
                 return !string.IsNullOrWhiteSpace(relativePath);

@@ -100,14 +100,16 @@ namespace Fennetor.IO.ExplicitPath
 		}
 
 		/// <summary>
-		/// True only when subPath is a strict, case-insensitive string prefix of this path and a
-		/// non-blank remainder is left after trimming slashes. The prefix test is per character,
-		/// not per segment, so "dir" also matches "dirx\a".
+		/// True only when subPath is a strict, case-insensitive string prefix of this path that
+		/// ends at a separator, and a non-blank remainder is left after trimming slashes, so "dir"
+		/// does not match "dirx\a".
 		/// </summary>
 		bool CanBePartOfime(PathInDisk subPath, out string outStr)
 		{
 			if (Value.Length > subPath.Value.Length
-				&& Value.StartsWith(subPath.Value, StringComparison.InvariantCultureIgnoreCase))
+				&& Value.StartsWith(subPath.Value, StringComparison.InvariantCultureIgnoreCase)
+				&& (subPath.Value.Length == 0 || subPath.Value.EndsWith("/") || subPath.Value.EndsWith("\\")
+					|| Value[subPath.Value.Length] == '/' || Value[subPath.Value.Length] == '\\'))
 			{
 				int subLen = subPath.Value.Length;
 				// Example: "a\b\c" over "a" gives "\b\c", trimmed to "b\c".

@@ -98,13 +98,15 @@ namespace Fennetor.IO.ExplicitPath
 		}
 
 		/// <summary>
-		/// Same prefix rule as in PathInDisk: a strict, case-insensitive character prefix with a
-		/// non-blank remainder. Equal paths are never sub-paths of each other.
+		/// Same prefix rule as in PathInDisk: a strict, case-insensitive prefix ending at a
+		/// separator, with a non-blank remainder. Equal paths are never sub-paths of each other.
 		/// </summary>
 		bool CanBePartOfime(RelativePath subPath, out string outStr)
 		{
 			if (Value.Length > subPath.Value.Length
-				&& Value.StartsWith(subPath.Value, StringComparison.InvariantCultureIgnoreCase))
+				&& Value.StartsWith(subPath.Value, StringComparison.InvariantCultureIgnoreCase)
+				&& (subPath.Value.Length == 0 || subPath.Value.EndsWith("/") || subPath.Value.EndsWith("\\")
+					|| Value[subPath.Value.Length] == '/' || Value[subPath.Value.Length] == '\\'))
 			{
 				int subLen = subPath.Value.Length;
 				outStr = BasePath.TrimSlashes(Value.Substring(subLen));
