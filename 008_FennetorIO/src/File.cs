@@ -124,7 +124,10 @@ namespace Fennetor.IO
                     return null;
 
                 var buffer = new byte[length];
-                stream.Read(buffer, 0, buffer.Length);
+                int offset = 0;
+                int read;
+                while (offset < buffer.Length && (read = stream.Read(buffer, offset, buffer.Length - offset)) > 0)
+                    offset += read;
 
                 result = buffer;
             }
@@ -240,7 +243,7 @@ namespace Fennetor.IO
 
             try
             {
-                using FileStream stream = OpenWrite(path);
+                using FileStream stream = FileStreamModel.Create(path, FileMode.Create, FileAccess.Write, FileShare.Read);
                 using var streamWriter = new StreamWriter(stream, encoding ?? Encoding.UTF8);
                 streamWriter.Write(contents);
             }

@@ -297,4 +297,17 @@ public class Part008Tests {
             Release(folder);
         }
     }
+
+    [Fact]
+    public void WriteAllTextReplacesALongerFile() {
+        var folder = InitializeModels();
+        try {
+            var path = System.IO.Path.Combine(folder, "note.txt");
+            File.WriteAllText(path, "a much longer first line of text");
+            File.WriteAllText(path, "short");
+            Assert.Equal("short", File.ReadAllText(path));
+        } finally {
+            Release(folder);
+        }
+    }
 }
