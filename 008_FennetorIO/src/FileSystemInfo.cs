@@ -17,13 +17,13 @@ namespace Fennetor.IO
 		#region "IFileSystemInfo"
 
 		/// <summary>
-		/// The local-time interface members forward to the inherited System.IO properties, so their
+		/// The local-time interface members convert the UTC properties of this class, so their
 		/// values follow the UTC values set by derived classes.
 		/// </summary>
-		DateTime IFileSystemLocalDateTimeInfo.CreationTime => CreationTime;
-		DateTime IFileSystemLocalDateTimeInfo.LastWriteTime => LastWriteTime;
+		DateTime IFileSystemLocalDateTimeInfo.CreationTime => CreationTimeUtc.ToLocalTime();
+		DateTime IFileSystemLocalDateTimeInfo.LastWriteTime => LastWriteTimeUtc.ToLocalTime();
 
-		DateTime IFileSystemLocalDateTimeInfo.LastAccessTime => LastAccessTime;
+		DateTime IFileSystemLocalDateTimeInfo.LastAccessTime => LastAccessTimeUtc.ToLocalTime();
 
 		public abstract DateTime CreationTimeUtc { get; protected set; }
 
