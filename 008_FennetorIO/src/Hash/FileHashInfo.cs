@@ -126,7 +126,7 @@ namespace Fennetor.IO.Hash
             return Size == other.Size;
         }
 
-        public IList<string> GetFieldsToStore(DbEngine dbEngine) => allFields;
+        public IList<string> GetFieldsToStore(DbEngine dbEngine) => fieldsToUpdate;
 
         /// <summary>
         /// Id is loaded but not stored, since SliceCriterion addresses rows by it.
