@@ -158,9 +158,25 @@ namespace Fennetor.IO.Model
 		/// </summary>
 		public void DropContentCache()
 		{
-			// Only the name mappings are removed; the temporary files they point to are left on
-			// disk.
-			contentCache.Clear();
+			// Each name mapping is removed and the temporary file it points to is deleted; a file
+			// that cannot be deleted right now is left on disk.
+			foreach (string key in contentCache.Keys)
+			{
+				string tempFile;
+				if (contentCache.TryRemove(key, out tempFile) && !string.IsNullOrEmpty(tempFile))
+				{
+					try
+					{
+						global::System.IO.File.Delete(tempFile);
+					}
+					catch (global::System.IO.IOException)
+					{
+					}
+					catch (global::System.UnauthorizedAccessException)
+					{
+					}
+				}
+			}
 		}
 
 		/// <summary>
