@@ -16,12 +16,19 @@ namespace Fennetor.IO.Network
             random = new Random(now.Millisecond);
         }
         /// <summary>
-        /// Checks only active TCP connections, not listeners, so a listening port can be reported
-        /// as free.
+        /// Checks active TCP connections and TCP listeners.
         /// </summary>
         public static bool IsPortUsed(int port)
         {
             var ipGlobalProperties = IPGlobalProperties.GetIPGlobalProperties();
+            var tcpListenerArray = ipGlobalProperties.GetActiveTcpListeners();
+            for (int i = 0; i < tcpListenerArray.Length; ++i)
+            {
+                if (tcpListenerArray[i].Port == port)
+                {
+                    return true;
+                }
+            }
             var tcpConnectionInformationArray = ipGlobalProperties.GetActiveTcpConnections();
             for (int i = 0; i < tcpConnectionInformationArray.Length; ++i)
             {
