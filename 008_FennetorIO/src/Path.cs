@@ -141,7 +141,7 @@ namespace Fennetor.IO
                     // added only when the text so far does not already end in one. For example,
                     // ("a", "\b", "c\") gives "a\b\c\" on Windows.
                     int skipLength = CountLeadingSeparators(part);
-                    char lastChar = result[result.Length - 1];
+                    char lastChar = result.Length > 0 ? result[result.Length - 1] : DirectorySeparatorChar;
                     if (lastChar != DirectorySeparatorChar  &&  lastChar != AltDirectorySeparatorChar)
                     {
                         result.Append(DirectorySeparatorChar);
@@ -603,7 +603,8 @@ namespace Fennetor.IO
             var trimmedPath = path.Replace(AltDirectorySeparatorChar, DirectorySeparatorChar).TrimEnd(DirectorySeparatorChar);
             rootDir = rootDir.Replace(AltDirectorySeparatorChar, DirectorySeparatorChar).TrimEnd(DirectorySeparatorChar);
 
-            if (trimmedPath.StartsWith(rootDir, culture))
+            if (trimmedPath.StartsWith(rootDir, culture) &&
+                (rootDir.Length == 0 || trimmedPath.Length <= rootDir.Length || trimmedPath[rootDir.Length] == DirectorySeparatorChar))
             {
                 result = path.Remove(0, rootDir.Length);
                 result = result.Trim(AltDirectorySeparatorChar, DirectorySeparatorChar);
