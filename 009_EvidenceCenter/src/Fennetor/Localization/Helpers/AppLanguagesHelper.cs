@@ -30,7 +30,7 @@ namespace Fennetor.Localization.Helpers
                 new LanguageDisplayModel { Id = "Spanish", DisplayName = "Español", Tag = "es-ES", LocaleIds = new[] { 1034 }, Available = true },
                 new LanguageDisplayModel { Id = "Japanese", DisplayName = "日本語", Tag = "ja-JP", LocaleIds = new[] { 1041 }, Available = true },
                 new LanguageDisplayModel { Id = "Polish", DisplayName = "Polskie", Tag = "pl-PL", LocaleIds = new[] { 1045 }, Available = true },
-                new LanguageDisplayModel { Id = "Hungarian", DisplayName = "Magyar", Tag = "hu-HU", LocaleIds = new[] { 1250 }, Available = true },
+                new LanguageDisplayModel { Id = "Hungarian", DisplayName = "Magyar", Tag = "hu-HU", LocaleIds = new[] { 1038 }, Available = true },
                 new LanguageDisplayModel { Id = "Greek", DisplayName = "Ελληνικά", Tag = "el-GR", LocaleIds = new[] { 1032 }, Available = true },
                 new LanguageDisplayModel { Id = "Russian", DisplayName = "Русский", Tag = "ru-RU", LocaleIds = new[] { 1049 }, Available = true },
             };
