@@ -29,7 +29,7 @@ namespace Fennetor.Ui.Localization.Converters
 		{
 			object parent = null;
 			var logicalParent = LogicalTreeHelper.GetParent(child);
-			var visualParent = VisualTreeHelper.GetParent(child);
+			var visualParent = (child is Visual || child is System.Windows.Media.Media3D.Visual3D) ? VisualTreeHelper.GetParent(child) : null;
 
 			if (logicalParent == null && visualParent == null)
 				return null;
