@@ -37,6 +37,7 @@ namespace Fennetor.Ui.Localization.Extensions
 			{
 				// A weak subscription, so the handler does not keep the grid alive. Setting the
 				// command to null does not detach it; the handler then finds no command.
+				WeakEventManager<DataGrid, MouseButtonEventArgs>.RemoveHandler(dataGrid, "PreviewMouseLeftButtonDown", OnMouseLeftButtonUp);
 				WeakEventManager<DataGrid, MouseButtonEventArgs>.AddHandler(dataGrid, "PreviewMouseLeftButtonDown", OnMouseLeftButtonUp);
 			}
 		}
@@ -52,7 +53,11 @@ namespace Fennetor.Ui.Localization.Extensions
 			// iteratively traverse the visual tree
 			while (!(dependencyObject is DataGridRow) && !(dependencyObject is Run))
 			{
-				dependencyObject = VisualTreeHelper.GetParent(dependencyObject);
+				dependencyObject = dependencyObject is System.Windows.Media.Visual || dependencyObject is System.Windows.Media.Media3D.Visual3D
+					? VisualTreeHelper.GetParent(dependencyObject)
+					: LogicalTreeHelper.GetParent(dependencyObject);
+				if (dependencyObject == null)
+					return;
 
 				// Reaching the grid itself means the press was outside any row, for example on a
 				// header.
