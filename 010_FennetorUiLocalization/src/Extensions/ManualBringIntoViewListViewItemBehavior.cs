@@ -11,7 +11,7 @@ namespace Fennetor.Ui.Localization.Extensions
     public class ManualBringIntoViewListViewItemBehavior : Behavior<ListViewItem>
     {
         /// <summary>
-        /// With the default of false, every RequestBringIntoView from the item is marked handled,
+        /// With the default of false, every native RequestBringIntoView from the item is marked handled,
         /// so no enclosing scroll viewer scrolls to it.
         /// </summary>
         public static readonly DependencyProperty IsBringIntoViewEnabledProperty = DependencyProperty.Register(
@@ -39,18 +39,29 @@ namespace Fennetor.Ui.Localization.Extensions
 
         /// <summary>
         /// BringIntoView raises RequestBringIntoView on this same item. That request therefore also
-        /// passes through OnRequestBringIntoView and is dropped when the flag is false.
+        /// passes through OnRequestBringIntoView, which lets it through.
         /// </summary>
         private static void OnSelected(object sender, RoutedEventArgs e)
         {
-            ((ListViewItem) sender).BringIntoView();
+            _isManualRequest = true;
+            try
+            {
+                ((ListViewItem) sender).BringIntoView();
+            }
+            finally
+            {
+                _isManualRequest = false;
+            }
         }
+
+        [System.ThreadStatic]
+        private static bool _isManualRequest;
 
         private void OnRequestBringIntoView(object sender, RequestBringIntoViewEventArgs e)
         {
             // Marking the request handled stops it from bubbling to the scroll viewer that would
             // perform the scroll.
-            if (!IsBringIntoViewEnabled)
+            if (!IsBringIntoViewEnabled && !_isManualRequest)
             {
                 e.Handled = true;
             }
