@@ -35,12 +35,12 @@ namespace Fennetor.Ui.Localization.Extensions
 
             var tickBarSize = new Size(ActualWidth, ActualHeight);
             // This assumes TickFrequency > 0. Example: range 0..100 with frequency 10 gives 11,
-            // and the zero remainder lowers it to 10, so the loop draws i = 0..10, eleven labels.
+            // and the tick past Maximum lowers it to 10, so the loop draws i = 0..10, eleven labels.
             var rangeOfTicks = (int) ((Maximum - Minimum) / TickFrequency) + 1;
             // One cursor width is kept out, so tick centres lie between half a cursor from each
             // edge.
             var redefinedWidth = tickBarSize.Width - sizeOfTick;
-            if ((Maximum - Minimum) % TickFrequency == 0)
+            if (Minimum + TickFrequency * rangeOfTicks > Maximum)
             {
                 rangeOfTicks--;
             }
