@@ -197,6 +197,9 @@ namespace Fennetor.Ui.Localization.View
             if (!IsPasswordBox)
                 return;
 
+            if (xButton != null && ReferenceEquals(e.OriginalSource, xButton))
+                return;
+
             passBox?.UpdateFocus();
         }
 
