@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using System.Windows;
 using EvidenceCenter.Launcher.FeaturesManager;
 using EvidenceCenter.Launcher.Helpers;
@@ -406,7 +407,7 @@ namespace EvidenceCenter.Launcher.ViewModel.LicenseWizard
                         SetActivePage(targetPage);
                         CurrentPage.PreviousPage = sourcePage;
                     }
-                });
+                }, TaskScheduler.FromCurrentSynchronizationContext());
         }
 
         /// <summary>
