@@ -71,11 +71,13 @@ public class SplashScreenWindowViewModel : SimpleViewModelBase, ISplashScreenWin
 
         if (obj is Window window)
         {
-            // Reacts to any mouse button, unlike the root window, which drags only with the left
-            // button.
-            window.MouseDown += (_, _) =>
+            // Drags only with the left button, like the root window.
+            window.MouseDown += (_, e) =>
             {
-                window.DragMove();
+                if (e.ChangedButton == MouseButton.Left && e.LeftButton == MouseButtonState.Pressed)
+                {
+                    window.DragMove();
+                }
             };
         }
     }
