@@ -3,9 +3,15 @@ using System.Collections.Generic;
 
 internal class EntryCollection : IEnumerable<Entry>, IEnumerable
 {
-	public int Count => count;
+	public int Count => items.Count;
 
-	public void Resize(int size) {}
+	public void Resize(int size)
+	{
+		if (size < items.Count)
+		{
+			items.RemoveRange(size, items.Count - size);
+		}
+	}
 
 	/// <summary>
 	/// Creates the entry itself so every stored item is non-null, and returns it for the caller to

@@ -121,6 +121,27 @@ namespace Security.Tests
     }
 
     /// <summary>
+    /// The PDF report's tables: the rows a table holds, which its page height estimate counts.
+    /// </summary>
+    public class ReportTableTests
+    {
+        [Fact]
+        public void TableCountsItsRowsAndDropsTheLastOnesWhenMovedToANewPage()
+        {
+            var table = new SampleRecord();
+            Entry first = table.Entries.Add();
+            table.Entries.Add();
+            table.Entries.Add();
+            Assert.Equal(3, table.Entries.Count);
+            Assert.Equal(30, table.Score());
+
+            // The rows that overflow the page are taken off the end before they are written again.
+            table.Entries.Resize(1);
+            Assert.Same(first, Assert.Single(table.Entries));
+        }
+    }
+
+    /// <summary>
     /// The triage disk model names a folder's device by the folder's root alone, with no properties.
     /// </summary>
     public class WindowsDiskModelTests
