@@ -699,6 +699,10 @@ public sealed class PdfReportBuilder : ExportSessionBase
 		{
 			AddBookmark(sectionTitle, TextLevel.Heading);
 		}
+		else
+		{
+			sectionEntry = null;
+		}
 
 		StartItemsTable();
 	}
@@ -779,7 +783,7 @@ public sealed class PdfReportBuilder : ExportSessionBase
 				parent = topEntry;
 				break;
 			case TextLevel.Subheading:
-				parent = sectionEntry;
+				parent = sectionEntry ?? topEntry;
 				break;
 			default:
 				throw new ArgumentOutOfRangeException("level", level, null);
