@@ -209,12 +209,12 @@ internal class ReportDocument : IDocument
 						this.Invoker(delegate
 						{
 							ITableCellContainer cell = tableDescriptor.Cell();
-							// Spanning cells get only a row, so the table places them in the next
-							// free column of that row. Table rows and columns are 1-based, so the
+							// Spanning cells get a row and a column like other cells, plus their
+							// column span. Table rows and columns are 1-based, so the
 							// indices are shifted by one.
 							if (tableCell.ColSpan > 0)
 							{
-								cell = cell.ColumnSpan((uint)tableCell.ColSpan).Row((uint)(rowIndex + 1));
+								cell = cell.ColumnSpan((uint)tableCell.ColSpan).Row((uint)(rowIndex + 1)).Column((uint)(cellIndex + 1));
 							}
 							else
 							{
