@@ -81,12 +81,13 @@ internal sealed class TemplateRenderer
             {
                 // "<!-- START_PART Body -->" yields the name "Body".
                 partName = FileNameSanitizer.p(FileNameSanitizer.a(line.Trim(), StartPartMarker, StringComparison.InvariantCulture), MarkerEnd, StringComparison.InvariantCulture).Trim();
+                content.Clear();
                 return;
             }
             if (line.StartsWith(EndPartMarker))
             {
-                // The content buffer is never cleared, so each part also holds every line read
-                // before it, including text between parts. A repeated name keeps the last one.
+                // The content buffer is cleared at each start marker, so a part holds only its own
+                // lines. A repeated name keeps the last one.
                 owner.parts[partName] = content.ToString();
                 return;
             }

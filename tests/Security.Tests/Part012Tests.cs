@@ -142,6 +142,30 @@ namespace Security.Tests
     }
 
     /// <summary>
+    /// The report template: each part holds its own lines only.
+    /// </summary>
+    public class TemplateRendererTests
+    {
+        [Fact]
+        public void PartHoldsOnlyItsOwnLines()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "p012tpl-" + Guid.NewGuid().ToString("N") + ".html");
+            File.WriteAllText(path, "<!-- START_PART Head -->\nhead\n<!-- END_PART Head -->\nbetween\n<!-- START_PART Body -->\nbody {x}\n<!-- END_PART Body -->\n");
+            try
+            {
+                string body = new TemplateRenderer(path).Render(null, "Body", new[] { Tuple.Create("{x}", "1") }).ToString();
+                Assert.Contains("body 1", body);
+                Assert.DoesNotContain("head", body);
+                Assert.DoesNotContain("between", body);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+    }
+
+    /// <summary>
     /// The triage disk model names a folder's device by the folder's root alone, with no properties.
     /// </summary>
     public class WindowsDiskModelTests
