@@ -54,9 +54,9 @@ public class RamCapture : IRamCapturer, ILoggingHost
 		AcquisitionWorker worker = new AcquisitionWorker();
 		worker.Logger = context;
 		worker.Owner = this;
-		// Local time with unpadded fields, e.g. 9:05:07 gives RAM_9-5-7.mem; captures at the same
-		// clock time share a name.
-		string text = $"RAM_{DateTime.Now:H-m-s}.mem";
+		// Full local date and time down to milliseconds, so captures to the same folder get
+		// distinct names and an earlier capture is not overwritten.
+		string text = $"RAM_{DateTime.Now:yyyy-MM-dd_HH-mm-ss-fff}.mem";
 		worker.OutputPath = Fennetor.IO.Path.Combine(Fennetor.IO.Directory.EnsureExistence(targetDirectory), text);
 		ExceptionHelper.SafeLoggedHandler(this.options, worker.RunAcquisition, null, null);
 		outputPath = worker.OutputPath;

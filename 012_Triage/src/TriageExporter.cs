@@ -95,10 +95,9 @@ public class TriageExporter : IExportSource, DevicePropertyContext, IExportOpera
 		context.owner = this;
 		logger.LogMessage("Export started");
 		DateTime now = DateTime.Now;
-		// Hour and minute only, without zero padding: 9:05 gives "9-5", and two exports started in
-		// the same minute to the same folder produce the same name, with FileMode.Create
-		// overwriting the earlier archive.
-		string arg = now.ToString("H-m");
+		// Full date and time down to milliseconds, so exports to the same folder get distinct
+		// names and FileMode.Create does not overwrite an earlier archive.
+		string arg = now.ToString("yyyy-MM-dd_HH-mm-ss-fff");
 		string text = Environment.MachineName + "_" + arg;
 		string baseName = "T_" + arg;
 		string text2 = baseName + ".tar";

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -315,10 +316,10 @@ namespace Security.Tests.Part016
             // After the archive and its manifest the exporter writes the report (WelrafenFileExportProvider
             // -> ExportUtilities -> FileExportList), whose texts come from WPF resources: under Mono
             // that step fails, so the returned status is not checked here.
-            // The archive is named after the hour and minute the export started: T_<H-m>.tar.
+            // The archive is named after the date and time, to the millisecond, that the export started.
             string tar = Assert.Single(Directory.GetFiles(target, "T_*.tar"));
-            Assert.Matches(@"^T_\d{1,2}-\d{1,2}\.tar$", Path.GetFileName(tar));
-            Assert.Contains(Path.GetFileName(tar), new[] { "T_" + before.ToString("H-m") + ".tar", "T_" + DateTime.Now.ToString("H-m") + ".tar" });
+            DateTime started = DateTime.ParseExact(Path.GetFileNameWithoutExtension(tar).Substring(2), "yyyy-MM-dd_HH-mm-ss-fff", CultureInfo.InvariantCulture);
+            Assert.InRange(started, before.AddMilliseconds(-1), DateTime.Now);
             Assert.Equal(Enumerable.Range(0, selected.Count).Select(i => 100 * i / selected.Count), progress);
             // Every profile's path was found on disk: the archive step logged no missing directory.
             _logger.Flush();
