@@ -48,6 +48,7 @@ namespace Triage.Base.Ui.Model.Export
         public ProfileTreeNodeParentWithSize(string displayName, Guid treeId, IKeyAbstraction keyAbstraction = null)
             : base(displayName, treeId, keyAbstraction)
         {
+            ((INotifyCollectionChanged)_children).CollectionChanged += (s, e) => _needUpdateSize = true;
         }
     }
 }
