@@ -238,12 +238,12 @@ public class CaseTreeDiff
                 });
         }
 
+        var deletedBefore = diff.DeletedNodes.Count;
         diff.DeletedNodes.AddRange(removedNodes);
 
-        // Adds the whole running DeletedNodes count, not just this level's removals, so every
-        // nested BuildDiff call counts earlier deletions again; the total therefore depends on
-        // recursion order.
-        diff.TotalNodesCount += diff.DeletedNodes.Count;
+        // Adds only this level's removals, so earlier deletions from nested BuildDiff calls are
+        // not counted again.
+        diff.TotalNodesCount += diff.DeletedNodes.Count - deletedBefore;
     }
 
     /// <summary>
