@@ -161,9 +161,9 @@ namespace EvidenceCenter.Forms.MainForm
 
         public Boolean Visible
         {
-            // Until Visible is assigned, the getter reports false, even though _visible starts out
-            // true. Only the first explicit assignment makes the stored value visible to callers.
-            get { return _visibleSet ? _visible : (Boolean)(false); }
+            // Until Visible is assigned, the getter reports InitialVisible. Once assigned, the
+            // stored value is returned to callers.
+            get { return _visibleSet ? _visible : InitialVisible; }
             set 
             { 
                 _visibleSet = true; 
