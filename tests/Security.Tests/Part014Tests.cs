@@ -143,8 +143,7 @@ namespace Security.Tests
             Assert.Equal(AcquisitionType.Tableau, EnumConverterHelper.ConvertAcquisitionType(BaseAcquisitionType.TableauImaging));
             Assert.Throws<ArgumentOutOfRangeException>(() => EnumConverterHelper.ConvertAcquisitionType(BaseAcquisitionType.SimReader));
             Assert.Throws<ArgumentOutOfRangeException>(() => EnumConverterHelper.ConvertMobileApplicationTypeToBase(MobileAcquisitionType.KirinAcquisition));
-            // Mtp devices are reached through the MTK connection.
-            Assert.Equal(BaseAcquisition.MobileConnectionType.MTK,
+            Assert.Equal(BaseAcquisition.MobileConnectionType.MtpConnection,
                 EnumConverterHelper.MobileConnectionTypeFromAndroidConnectionType(AndroidConnectionType.Mtp));
             Assert.Throws<ArgumentOutOfRangeException>(() => EnumConverterHelper.ConnectionTypeFromAcquisitionType(MobileAcquisitionType.AgentSdCardAcquisition));
             // Task states: an unknown view state becomes the engine's default.

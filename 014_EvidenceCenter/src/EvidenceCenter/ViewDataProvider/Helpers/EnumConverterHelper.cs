@@ -215,7 +215,7 @@ namespace EvidenceCenter.ViewDataProvider.Helpers
                 case EvidenceCenter.ViewDataProvider.AddDataSourceWizard.Enums.AndroidConnectionType.Mtk:
                     return EvidenceCenter.Base.Acquisition.Mobile.MobileConnectionType.MTK;
                 case EvidenceCenter.ViewDataProvider.AddDataSourceWizard.Enums.AndroidConnectionType.Mtp:
-                    return EvidenceCenter.Base.Acquisition.Mobile.MobileConnectionType.MTK;
+                    return EvidenceCenter.Base.Acquisition.Mobile.MobileConnectionType.MtpConnection;
                 case EvidenceCenter.ViewDataProvider.AddDataSourceWizard.Enums.AndroidConnectionType.None:
                     return EvidenceCenter.Base.Acquisition.Mobile.MobileConnectionType.None;
                 case EvidenceCenter.ViewDataProvider.AddDataSourceWizard.Enums.AndroidConnectionType.Spreadtrum:
