@@ -65,9 +65,9 @@ namespace EvidenceCenter.ViewDataProvider.Helpers
                 curItems.Remove(child);
                 child.Parent = x;
                 x.Children.Add(child);
-                // The group name uses the parent's own parent id, so siblings share one radio
-                // group; for example, children of a node whose UniqueParentId is 7 get "Group7".
-                child.RadioGroup = $"Group{x.UniqueParentId}";
+                // The group name uses the parent's own id, so siblings share one radio
+                // group; for example, children of a node whose UniqueId is 7 get "Group7".
+                child.RadioGroup = $"Group{x.UniqueId}";
                 PopulateChildren(curItems, child);
             }
         }
