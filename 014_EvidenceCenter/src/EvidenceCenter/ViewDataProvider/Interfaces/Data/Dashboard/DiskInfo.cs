@@ -59,8 +59,8 @@ namespace EvidenceCenter.ViewDataProvider.Interfaces.Data.Dashboard
                 {
                     return;
                 }
-                // Throws if CaseDisk.TimeZone is null.
-                if (CaseDisk.TimeZone.Equals(value))
+                // Either zone may be null here.
+                if (object.Equals(CaseDisk.TimeZone, value))
                 {
                     return;
                 }
