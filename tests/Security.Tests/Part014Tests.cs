@@ -200,6 +200,16 @@ namespace Security.Tests
             Assert.Equal(EvidenceCenter.Base.DataProfileType.ArtifactSignature + 3, signature.DataProfile);
         }
 
+        // A signature added after one was removed gets a data profile of its own.
+        [Fact]
+        public void SignatureStorage_AddAfterRemove_KeepsProfilesDistinct()
+        {
+            var storage = new SignatureDescriptorStorage(new[] { "a", "b", "c" }.Select(name => new SignatureDescriptor(name, new byte[] { 1 }, null)));
+            storage.Remove(new[] { storage.Descriptors[0] });
+            storage.Add(new SignatureDescriptor("d", new byte[] { 2 }, null));
+            Assert.Equal(3, storage.Descriptors.Select(d => d.DataProfile).Distinct().Count());
+        }
+
         // Dashboard: a disk's overview rows add up per artifact type and in total.
         [Fact]
         public void ArtifactStatisticOfDisk_SumsCountsPerType()

@@ -47,10 +47,10 @@ namespace EvidenceCenter.ViewDataProvider.Interfaces.Data
                 Descriptors = new ObservableCollection<SignatureDescriptor>();
             }
 
-            // Id equals the count before insertion, so ids are 0, 1, 2 and so on in order of
-            // addition. Remove does not renumber, so ids can have gaps or repeat after later
+            // Id is one more than the highest existing id, so ids are 0, 1, 2 and so on in order of
+            // addition. Remove does not renumber, so ids can have gaps but do not repeat after later
             // additions.
-            descriptor.Id = Descriptors.Count;
+            descriptor.Id = Descriptors.Where(d => d != null).Select(d => d.Id).DefaultIfEmpty(-1).Max() + 1;
             Descriptors.Add(descriptor);
         }
 
