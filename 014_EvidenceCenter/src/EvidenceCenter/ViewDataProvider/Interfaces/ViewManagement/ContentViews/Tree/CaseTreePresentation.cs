@@ -20,7 +20,7 @@ namespace EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement.ContentViews
         }
         
         /// <summary>
-        /// Inserts before the first node after the last one that sorts after the new item, so equal
+        /// Inserts before the first node that sorts after the new item, so equal
         /// items keep insertion order behind existing equals.
         /// </summary>
         private static void InsertSortedImpl(ITreeNodeCollection nodesCollection, IHierarchyProvider nodeToInsert,Action<int, IHierarchyProvider> insertAction,Func<CaseExplorerItem ,CaseExplorerItem,int> compareItems)
@@ -32,7 +32,7 @@ namespace EvidenceCenter.ViewDataProvider.Interfaces.ViewManagement.ContentViews
             {
                 // Untagged nodes in the collection are skipped by the predicate and never stop the
                 // search.
-                var i = CaseTools.FindLastIndex(nodesCollection.Select(treeNode => treeNode.Tag as CaseExplorerItem), item => item != null && compareItems(item, caseExplorerItem) > 0);
+                var i = nodesCollection.Select(treeNode => treeNode.Tag as CaseExplorerItem).ToList().FindIndex(item => item != null && compareItems(item, caseExplorerItem) > 0);
                 if (i < 0)
                 {
                     // no comparable items found
