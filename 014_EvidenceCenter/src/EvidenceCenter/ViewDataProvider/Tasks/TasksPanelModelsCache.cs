@@ -59,7 +59,7 @@ namespace EvidenceCenter.ViewDataProvider.Tasks
 
     /// <summary>
     /// Only tasks whose parent was found at creation are recorded as children. The shared list is
-    /// changed without a lock.
+    /// changed under a lock on the list.
     /// </summary>
     private void InsertTaskToChildMap(TaskInfoModel childTask)
     {
@@ -73,7 +73,10 @@ namespace EvidenceCenter.ViewDataProvider.Tasks
         parentTaskId => new List<TaskInfoModel> { childTask }, 
         (parentTaskId, oldChildTasks) =>
         {
-          oldChildTasks.Add(childTask);
+          lock (oldChildTasks)
+          {
+            oldChildTasks.Add(childTask);
+          }
           return oldChildTasks;
         });
     }
