@@ -140,7 +140,11 @@ namespace EvidenceCenter.Ui.Helpers
                 ShowErrorHandler(GuiLogger, ex, errorHandler));
 
         public static Task SafeLoggedHandlerAsync(Func<Task> unsafeHandler, Action errorHandler = null) =>
-            ExceptionHelperB.SafeLoggedHandlerAsync(GuiLogger, unsafeHandler);
+            ExceptionHelperB.SafeLoggedHandlerAsync(GuiLogger, unsafeHandler, ex =>
+            {
+                errorHandler?.Invoke();
+                return false;
+            });
 
         public static Task<T> SafeLoggedHandlerAsync<T>(Func<Task<T>> unsafeHandler, T valueInCaseOfError,
             Func<Exception, bool> errorHandler = null) =>
