@@ -19,6 +19,7 @@ namespace Triage.Ui.ViewModel
     internal class MainControlViewModel : ViewModelBase, IMainControlViewModel
     {
         private AsyncRelayCommand<CancelEventArgs> _windowClosingCommand;
+        private bool _closeConfirmed;
         /// <summary>
         /// Created on first access and then reused, so every binding shares one command instance.
         /// </summary>
@@ -45,16 +46,25 @@ namespace Triage.Ui.ViewModel
 
         private async Task OnWindowClosing(CancelEventArgs args)
         {
-            // ConfigureAwait(false) lets the rest of this method run off the UI thread.
-            var canCloseApp = await ClosingEventHandler.Handle(args).ConfigureAwait(false);
+            if (_closeConfirmed)
+            {
+                return;
+            }
+            var closingTask = ClosingEventHandler.Handle(args);
+            // The window reads Cancel as soon as this handler yields, so the close is held here and
+            // the window is closed again once the confirmation result arrives. A result that is
+            // there at once (no dialog) decides this close itself: a closing window refuses Close.
+            args.Cancel = !closingTask.IsCompleted || !closingTask.Result;
+            // The rest of this method stays on the UI thread so the window can be closed from it.
+            var canCloseApp = await closingTask;
             if (canCloseApp)
             {
                 // The closing event is sent only once closing has been confirmed.
                 MessengerHelper.Send(new ApplicationClosingEvent());
+                _closeConfirmed = true;
+                if (args.Cancel)
+                    System.Windows.Application.Current?.MainWindow?.Close();
             }
-            // Cancel is set only after the await; the window has already read it by then, so the
-            // close is decided before the confirmation result arrives.
-            args.Cancel = !canCloseApp;
         }
 
         protected override void OnFirstTimeViewLoaded()
