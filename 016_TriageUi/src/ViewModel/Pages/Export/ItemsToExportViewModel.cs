@@ -53,6 +53,7 @@ namespace Triage.Ui.ViewModel.Pages.Export
         private SafeTimer _treeCheckStateTimer;
         private bool _isCheckStateChanged;
         private readonly object _lock = new object();
+        private readonly SemaphoreSlim _nodesWalkLock = new SemaphoreSlim(1, 1);
 
         /// <inheritdoc />
         public override bool IsNextFocused => true;
@@ -320,7 +321,12 @@ namespace Triage.Ui.ViewModel.Pages.Export
                                 MainWindowHelper.Invoke(() =>
                                     {
                                         CheckedProfilesSizeInBytes = newCheckedProfilesSizeInBytes;
-                                        InvalidateIsValidState();
+                                        // IsValid reads the nodes, which a filter walk takes
+                                        // away for a while; then a later tick retries.
+                                        if (ProfileTreeNodes != null)
+                                            InvalidateIsValidState();
+                                        else
+                                            _isCheckStateChanged = true;
                                     });
                             }
                             finally
@@ -337,7 +343,13 @@ namespace Triage.Ui.ViewModel.Pages.Export
             long sum = 0;
             // Starts from the top-level nodes, so the skin-detected group is summed together with
             // the main tree.
-            var itemsStack = new Stack<ProfileTreeNodeWithSize>(ProfileTreeNodes);
+            var nodes = ProfileTreeNodes;
+            if (nodes == null)
+            {
+                _isCheckStateChanged = true;
+                return CheckedProfilesSizeInBytes;
+            }
+            var itemsStack = new Stack<ProfileTreeNodeWithSize>(nodes);
             while (itemsStack.Any())
             {
                 var item = itemsStack.Pop();
@@ -367,6 +379,9 @@ namespace Triage.Ui.ViewModel.Pages.Export
         /// </summary>
         private async void ProcessAllNodes(Action<ProfileTreeNode> action)
         {
+            await _nodesWalkLock.WaitAsync();
+            try
+            {
             await ExceptionHelper.SafeLoggedHandlerAsync(() =>
                 AsyncNotificationHelper.ExecuteWithNotificationStatusAsync(
                            TaskReporterViewModel,
@@ -395,6 +410,11 @@ namespace Triage.Ui.ViewModel.Pages.Export
                                }
                                await MainWindowHelper.InvokeAsync(() => { ProfileTreeNodes = new ObservableCollection<ProfileTreeNodeWithSize>(temp); }).ConfigureAwait(false);
                            }, null, PropertiesTerms.FilteringData)));
+            }
+            finally
+            {
+                _nodesWalkLock.Release();
+            }
         }
 
         public void OnDoubleClick(object item)
@@ -436,7 +456,7 @@ namespace Triage.Ui.ViewModel.Pages.Export
         {
             // The size is copied before base.OnNext so the next page sees it, while the checked
             // profile list is handed over after.
-            GetTransferredResult.CheckedArtifactsSizeInBytes = CheckedProfilesSizeInBytes;
+            GetTransferredResult.CheckedArtifactsSizeInBytes = GetSizeOfAllCheckedProfiles();
 
             base.OnNext();
             
