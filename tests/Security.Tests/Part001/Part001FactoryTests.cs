@@ -12,7 +12,7 @@ using Triage.Base.Ui.Results;
 using Xunit;
 
 /// <summary>
-/// The registry's factory files (ProductFactories.cs, .3, .4 and .6) as the triage search runs
+/// The registry's factory files (ProductFactories.cs, .Codes021To073, .Codes074To126 and .Codes180To225) as the triage search runs
 /// them: the search that the triage page starts (012's ContextFactory) over a made folder.
 /// </summary>
 public class Part001FactoryTests : IDisposable
@@ -46,8 +46,8 @@ public class Part001FactoryTests : IDisposable
     }
 
     // One finder of each factory file: TextMe's database (ProductFactories.cs, a messenger), a
-    // folder with a torrent (.3, P2P), the notifications library in its server folder (.4) and
-    // Threema's preferences (.6, an application). Each found profile names its finder through the
+    // folder with a torrent (.Codes021To073, P2P), the notifications library in its server folder
+    // (.Codes074To126) and Threema's preferences (.Codes180To225, an application). Each found profile names its finder through the
     // searchers manager, as the items-to-export page shows it.
     [Fact]
     public void Search_FindsProfilesOfTheFindersOfEachFactoryFile()
