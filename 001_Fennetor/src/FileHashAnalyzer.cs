@@ -25,7 +25,7 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
     /// from the case database's SQL builder when the case-side analysis uses it, so the static
     /// hash helpers (used by the triage search, which opens no case) do not need a case.
     /// </summary>
-    static string NotFolderCondition => ResourceLookup.Translate("IsFolder", false);
+    static string NotFolderCondition => ResourceLookup.Equal("IsFolder", false);
     static readonly SortKey NativeAddressColumn = new SortKey(Guid.Empty, "NativeAddr", true);
 
     readonly HashAlgorithmType _hashAlgorithm;
@@ -213,9 +213,9 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
             }
             else
             {
-                var nativeAddress = ResourceLookup.Translate("NativeAddr", fileEntry.Addr);
-                var nativeParentAddress = ResourceLookup.Translate("NativeParentAddr", fileEntry.ParentAddr);
-                RunSafely(() => ProcessDbBatch(db, container, batch, profile, 0, ResourceLookup.ApplyDefault(nativeAddress, nativeParentAddress)));
+                var nativeAddress = ResourceLookup.Equal("NativeAddr", fileEntry.Addr);
+                var nativeParentAddress = ResourceLookup.Equal("NativeParentAddr", fileEntry.ParentAddr);
+                RunSafely(() => ProcessDbBatch(db, container, batch, profile, 0, ResourceLookup.And(nativeAddress, nativeParentAddress)));
             }
         }
         SaveHashesToDb(db, container, batch, profile);
@@ -227,13 +227,13 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
         // Subdirectories are walked before this directory's own files, so a parent's files count
         // toward progress only after all its children.
         directory.ForEachDirectory(subDirectory => RunSafely(() => CalculateHashInFileSystem(db, container, subDirectory, profile, batch)), "*");
-        var folderPath = ResourceLookup.Translate("NativeParentAddr", directory.NativeAddress);
+        var folderPath = ResourceLookup.Equal("NativeParentAddr", directory.NativeAddress);
         for (int offset = 0; offset < directory.SubFilesCount; offset += BATCH_SIZE)
         {
             CancelProcess();
             // The for-loop variable is shared by every iteration, so the lambda reads the intended
             // offset only if it runs before the loop advances.
-            RunSafely(() => ProcessDbBatch(db, container, batch, profile, offset, ResourceLookup.ApplyDefault(folderPath, NotFolderCondition)));
+            RunSafely(() => ProcessDbBatch(db, container, batch, profile, offset, ResourceLookup.And(folderPath, NotFolderCondition)));
         }
         _processedFilesCount += directory.SubFilesCount;
         IncrementProgress();

@@ -172,7 +172,7 @@ public sealed class AlertItemRecord : IRecordInitializer<AlertItemRecord>, IDbRe
   }
   public static int CountRows(string value)
   {
-    return GetIntByFilter(EvidenceCenter.Properties.Resources.StatString, ResourceLookup.ParseKeyed(EvidenceCenter.Properties.Resources.StatString, value), EvidenceCenter.Properties.Resources.StatString, null);
+    return GetIntByFilter(EvidenceCenter.Properties.Resources.StatString, ResourceLookup.In(EvidenceCenter.Properties.Resources.StatString, value), EvidenceCenter.Properties.Resources.StatString, null);
   }
   public static void DeleteProfile(IDbTransaction transaction, IProfile profile)
   {
@@ -184,7 +184,7 @@ public sealed class AlertItemRecord : IRecordInitializer<AlertItemRecord>, IDbRe
   }
   public static void DeleteByKeyType(int id, KeyAbstractionType keyType)
   {
-    DeleteByFilter(ResourceLookup.ApplyDefault(ResourceLookup.Translate(EvidenceCenter.Properties.Resources.StatString, id), ResourceLookup.Translate(EvidenceCenter.Properties.Resources.StatString, (int)keyType)));
+    DeleteByFilter(ResourceLookup.And(ResourceLookup.Equal(EvidenceCenter.Properties.Resources.StatString, id), ResourceLookup.Equal(EvidenceCenter.Properties.Resources.StatString, (int)keyType)));
   }
   public static void DeleteByIdentifier(IDbTransaction transaction, int id)
   {
@@ -204,7 +204,7 @@ public sealed class AlertItemRecord : IRecordInitializer<AlertItemRecord>, IDbRe
     {
       return;
     }
-    DeleteByFilter(transaction, ResourceLookup.Translate(fieldName, fieldValue));
+    DeleteByFilter(transaction, ResourceLookup.Equal(fieldName, fieldValue));
   }
   private static void DeleteByFilter(string fieldName, int fieldValue)
   {
@@ -212,7 +212,7 @@ public sealed class AlertItemRecord : IRecordInitializer<AlertItemRecord>, IDbRe
     {
       return;
     }
-    DeleteByFilter(ResourceLookup.Translate(fieldName, fieldValue));
+    DeleteByFilter(ResourceLookup.Equal(fieldName, fieldValue));
   }
   private static void DeleteByFilter(IDbTransaction transaction, string whereClause)
   {

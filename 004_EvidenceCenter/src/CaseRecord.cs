@@ -155,13 +155,13 @@ public sealed class CaseRecord : EntityBase<CaseRecord>, IHistoryRecord, IKeyAbs
     /// Gets the top-level data sources of the case.
     /// </summary>
     /// <returns>Collection of data sources.</returns>
-    public IReadOnlyList<IVolume> Visits() => Repository.EnumerateByCriteria<DiskSource>(null, ResourceLookup.ApplyDefault(ResourceLookup.Translate("CaseId", Id), ResourceLookup.Translate("ParentId", 0)), this, null).ToList();
+    public IReadOnlyList<IVolume> Visits() => Repository.EnumerateByCriteria<DiskSource>(null, ResourceLookup.And(ResourceLookup.Equal("CaseId", Id), ResourceLookup.Equal("ParentId", 0)), this, null).ToList();
 
     /// <summary>
     /// Gets all the case profiles.
     /// </summary>
     /// <returns>Collection of case profiles.</returns>
-    public IReadOnlyList<IProfile> Profiles() => Repository.EnumerateByCriteria<Profile>(null, ResourceLookup.Translate("CaseId", Id), this, null).ToList();
+    public IReadOnlyList<IProfile> Profiles() => Repository.EnumerateByCriteria<Profile>(null, ResourceLookup.Equal("CaseId", Id), this, null).ToList();
 
     /// <summary>
     /// Gets timezone of the case.

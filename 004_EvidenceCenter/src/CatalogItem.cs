@@ -227,7 +227,7 @@ public class CatalogItem : ProfileRecord2<CatalogItem>, IArtifactMeta, IGroupDes
     /// <summary>
     /// Looks up the first property whose PropertyKey matches the given key.
     /// </summary>
-    private static PropertyFilter FindPropertyByKey(string key) => GetRepository().FindFirst<PropertyFilter>(ResourceLookup.Translate("PropertyKey",
+    private static PropertyFilter FindPropertyByKey(string key) => GetRepository().FindFirst<PropertyFilter>(ResourceLookup.Equal("PropertyKey",
                                                                                                                                     (object)key),
                                                                                                            (object)null);
 

@@ -121,7 +121,7 @@ public class DiskAnalysisSettings : DiskBackedEntity<DiskAnalysisSettings>
 
     public static void DeleteOptions(int diskId)
     {
-        Storage.DeleteWhere(TableNameText, ResourceLookup.Translate("DiskId", diskId));
+        Storage.DeleteWhere(TableNameText, ResourceLookup.Equal("DiskId", diskId));
     }
 
     /// <summary>
@@ -147,7 +147,7 @@ public class DiskAnalysisSettings : DiskBackedEntity<DiskAnalysisSettings>
             {
                 // Matches the row by both DiskId and SettingId, so only SettingKind.Disk rows are
                 // read.
-                var condition = ResourceLookup.ApplyDefault(ResourceLookup.Translate("DiskId", diskId), ResourceLookup.Translate("SettingId", (int)SettingKind.Disk));
+                var condition = ResourceLookup.And(ResourceLookup.Equal("DiskId", diskId), ResourceLookup.Equal("SettingId", (int)SettingKind.Disk));
                 var setting = Storage.FindFirst<DiskAnalysisSettings>(condition, null);
                 // A missing row gives null text, which turns into null options.
                 return Deserialize(diskId, setting?.Flags());

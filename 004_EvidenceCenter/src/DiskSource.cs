@@ -238,7 +238,7 @@ public sealed class DiskSource : EntityBase<DiskSource>, IVolume, IKeyAbstractio
     /// <returns>List of profile.</returns>
     public IEnumerable<IProfile> GetProfiles()
     {
-        return GetRepository().EnumerateAll<Profile>(ResourceLookup.Translate("DiskId", Id), null);
+        return GetRepository().EnumerateAll<Profile>(ResourceLookup.Equal("DiskId", Id), null);
     }
 
     /// <summary>
@@ -246,19 +246,19 @@ public sealed class DiskSource : EntityBase<DiskSource>, IVolume, IKeyAbstractio
     /// </summary>
     /// <returns>List of children.</returns>
     public IReadOnlyList<IVolume> GetChildDisks()
-        => GetRepository().EnumerateByCriteria<DiskSource>(null, ResourceLookup.Translate("ParentId", Id), this, null).ToList();
+        => GetRepository().EnumerateByCriteria<DiskSource>(null, ResourceLookup.Equal("ParentId", Id), this, null).ToList();
 
     /// <summary>
     /// Gets list of disk partition.
     /// </summary>
     /// <returns>Disk partition.</returns>
-    public IReadOnlyList<IVolumeInfo2> GetPartitions() => GetRepository().EnumerateByCriteria<VolumeRecord>(null, ResourceLookup.Translate("DiskId", Id), this, null).Cast<IVolumeInfo2>().ToList();
+    public IReadOnlyList<IVolumeInfo2> GetPartitions() => GetRepository().EnumerateByCriteria<VolumeRecord>(null, ResourceLookup.Equal("DiskId", Id), this, null).Cast<IVolumeInfo2>().ToList();
 
     /// <summary>
     /// Returns the file systems of this disk that are not snapshots.
     /// </summary>
     /// <returns>The file systems of this disk.</returns>
-    public IList<IDisk> GetSnapshots() => GetRepository().EnumerateByCriteria<FileSystemRecord>(null, ResourceLookup.ApplyDefault(ResourceLookup.Translate("DiskId", Id), ResourceLookup.Translate("SnapshotId", 0)), this, null).Cast<IDisk>().ToList();
+    public IList<IDisk> GetSnapshots() => GetRepository().EnumerateByCriteria<FileSystemRecord>(null, ResourceLookup.And(ResourceLookup.Equal("DiskId", Id), ResourceLookup.Equal("SnapshotId", 0)), this, null).Cast<IDisk>().ToList();
 
     /// <summary>
     /// Gets a table name.
@@ -815,14 +815,14 @@ public sealed class DiskSource : EntityBase<DiskSource>, IVolume, IKeyAbstractio
             profile.BeforeDelete();
         }
 
-        string diskCondition = ResourceLookup.Translate("DiskId", Id);
+        string diskCondition = ResourceLookup.Equal("DiskId", Id);
         string contactCondition = diskCondition;
         string overviewCondition = diskCondition;
         // When the datasource record itself is kept, the owner contact and some overview counters
         // are kept too, so these conditions add extra clauses to the plain disk condition.
         if (!deleteSource) {
-            contactCondition = ResourceLookup.ApplyDefault(contactCondition, ResourceLookup.GetPath(ResourceLookup.Translate("OriginId", 6)));
-            overviewCondition = ResourceLookup.ApplyDefault(overviewCondition, ResourceLookup.GetPath(ResourceLookup.ApplyDefault(ResourceLookup.Translate("OverviewTypeId", 4), ResourceLookup.Apply("ProfileId", 0))));
+            contactCondition = ResourceLookup.And(contactCondition, ResourceLookup.Not(ResourceLookup.Equal("OriginId", 6)));
+            overviewCondition = ResourceLookup.And(overviewCondition, ResourceLookup.Not(ResourceLookup.And(ResourceLookup.Equal("OverviewTypeId", 4), ResourceLookup.LessThanOrEqual("ProfileId", 0))));
         }
 
         GetRepository().DeleteByKeys("Profile", "DiskId", new DiskSource[] { this });
@@ -836,9 +836,9 @@ public sealed class DiskSource : EntityBase<DiskSource>, IVolume, IKeyAbstractio
             GetRepository().DeleteWhere("FileSystem", diskCondition);
             // Partitions are selected through their volumes, so this must run before the Volume
             // rows are deleted, or the subquery would find no volumes.
-            GetRepository().DeleteWhere("VolumePartition", ResourceLookup.ParseKeyed("VolumeId", string.Format("SELECT Id FROM Volume WHERE DiskId = {0}", Id)));
+            GetRepository().DeleteWhere("VolumePartition", ResourceLookup.In("VolumeId", string.Format("SELECT Id FROM Volume WHERE DiskId = {0}", Id)));
             GetRepository().DeleteWhere("Volume", diskCondition);
-            GetRepository().DeleteWhere("DiskInformation", ResourceLookup.Translate(IdColumnName, Index()));
+            GetRepository().DeleteWhere("DiskInformation", ResourceLookup.Equal(IdColumnName, Index()));
         }
 
         SearchRequest.DeleteByDiskId(Id);
@@ -873,7 +873,7 @@ public sealed class DiskSource : EntityBase<DiskSource>, IVolume, IKeyAbstractio
     /// <returns>A contact condition.</returns>
     private static string GetContactCondition(int diskId)
     {
-        return ResourceLookup.ApplyDefault(ResourceLookup.Translate("OriginId", 6), ResourceLookup.Translate("DiskId", diskId));
+        return ResourceLookup.And(ResourceLookup.Equal("OriginId", 6), ResourceLookup.Equal("DiskId", diskId));
     }
 
     /// <summary>

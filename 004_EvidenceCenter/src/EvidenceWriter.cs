@@ -619,8 +619,8 @@ public sealed class EvidenceWriter : IDisposable
 		}
 		// The filter expression is built completely before the transaction starts. Only the two
 		// writes run inside the transaction.
-		string text = ResourceLookup.Translate("MetadataValue", ArtifactBuilder.MapFeatureLabel(detection.Name));
-		string filterExpression = ResourceLookup.ApplyDefault(ResourceLookup.Translate("MetadataDbField", "DetectionResultCacheValue"), text);
+		string text = ResourceLookup.Equal("MetadataValue", ArtifactBuilder.MapFeatureLabel(detection.Name));
+		string filterExpression = ResourceLookup.And(ResourceLookup.Equal("MetadataDbField", "DetectionResultCacheValue"), text);
 		// A fresh Guid per call makes the key unique, so concurrent calls never share an id set.
 		// The "N" format gives 32 hex digits with no hyphens, for example
 		// [TMP_0123456789abcdef0123456789abcdef].
@@ -631,7 +631,7 @@ public sealed class EvidenceWriter : IDisposable
 		};
 		// The id filter reads from tempKey. The ids must therefore be written under that same key,
 		// in the transaction below, before the filter expression is used.
-		filterExpression = ResourceLookup.ApplyDefault(filterExpression, ResourceLookup.ParseKeyed("ArtifactTypeId", Session.QueryFormatter.BuildPagedSelect(tempKey, 0, new SortKey("Id"), -1, array, new ColumnNameSet(array))));
+		filterExpression = ResourceLookup.And(filterExpression, ResourceLookup.In("ArtifactTypeId", Session.QueryFormatter.BuildPagedSelect(tempKey, 0, new SortKey("Id"), -1, array, new ColumnNameSet(array))));
 		Session.RunWithTransaction(delegate(IDbTransaction transaction)
 		{
 			// Writes the picture ids under tempKey first, so the filter in the next call can

@@ -239,7 +239,7 @@ public sealed class FileSystemRecord : DiskBackedEntity<FileSystemRecord>, IDisk
     public bool HasSnapshots => _snapshot != null || SnapshotId > 0;
 
     public IReadOnlyList<IByteSourceKey> GetSnapshots() =>
-        Repository.EnumerateByCriteria<Snapshot>(null, ResourceLookup.Translate("PartitionId", Id), this, null).ToList();
+        Repository.EnumerateByCriteria<Snapshot>(null, ResourceLookup.Equal("PartitionId", Id), this, null).ToList();
 
     /// <summary>
     /// Parameters held in memory win over the stored id.
@@ -249,7 +249,7 @@ public sealed class FileSystemRecord : DiskBackedEntity<FileSystemRecord>, IDisk
 
     public IList<IProfile> GetProfiles() =>
         Repository.EnumerateByCriteria<Profile>(null,
-                ResourceLookup.ApplyDefault(ResourceLookup.Translate("DiskId", Flags()), ResourceLookup.Translate("PartitionId", Id)), null, null)
+                ResourceLookup.And(ResourceLookup.Equal("DiskId", Flags()), ResourceLookup.Equal("PartitionId", Id)), null, null)
             .Cast<IProfile>()
             .ToList();
 
@@ -335,7 +335,7 @@ public sealed class FileSystemRecord : DiskBackedEntity<FileSystemRecord>, IDisk
     /// yields null.
     /// </summary>
     public static bool CacheExists(IFileSystem fs) =>
-        fs.DbCacheInstance?.ModelHelper.FindFirst<FileSystemCacheInfo>(ResourceLookup.Translate("CacheId", fs.CacheId), null) != null;
+        fs.DbCacheInstance?.ModelHelper.FindFirst<FileSystemCacheInfo>(ResourceLookup.Equal("CacheId", fs.CacheId), null) != null;
 
     public override bool Equals(object obj)
     {

@@ -89,7 +89,7 @@ public class RegistryArtifact :
   /// <summary>
   /// Counts only the items stored for this key's Id, not those still held in memory.
   /// </summary>
-  public int SubkeyCount() => Repository().CountWithQuery<ItemBase>(ResourceLookup.Translate("RegistryArtifactId", Id), null);
+  public int SubkeyCount() => Repository().CountWithQuery<ItemBase>(ResourceLookup.Equal("RegistryArtifactId", Id), null);
 
   public IReadOnlyCollection<IItemBase> ReadOnlyItems() => _registryItems;
 
@@ -111,13 +111,13 @@ public class RegistryArtifact :
   /// Always reads from the database, unlike ReadOnlyItems(), which returns the unsaved in-memory
   /// list.
   /// </summary>
-  public IEnumerable<IItemBase> Items() => Repository().EnumerateByCriteria<ItemBase>(null, ResourceLookup.Translate("RegistryArtifactId", Id), this, null);
+  public IEnumerable<IItemBase> Items() => Repository().EnumerateByCriteria<ItemBase>(null, ResourceLookup.Equal("RegistryArtifactId", Id), this, null);
 
   /// <summary>
   /// Children are built with this key's File() as the extra argument. InitializeSpecificByReader
   /// casts that argument to IRegistryFile.
   /// </summary>
-  public IEnumerable<IRegistryKey> Children() => Repository().EnumerateByCriteria<RegistryArtifact>(null, ResourceLookup.Translate("RegistryArtifactId", Id), File(), null);
+  public IEnumerable<IRegistryKey> Children() => Repository().EnumerateByCriteria<RegistryArtifact>(null, ResourceLookup.Equal("RegistryArtifactId", Id), File(), null);
 
   public IRegistryKey Parent()
   {

@@ -13,73 +13,73 @@ public static class ResourceLookup
 	/// Each shortcut forwards its arguments unchanged to the builder method of the same role and
 	/// returns the SQL condition text it produces.
 	/// </summary>
-	public static string Translate(string key, object params_object)
+	public static string Equal(string column, object value)
 	{
 		// The third argument is always passed as null here and in the other comparison shortcuts,
 		// so callers cannot supply it through this class.
-		return global::ResourceLookup.GetBuilder().Equal(key, params_object, null);
+		return global::ResourceLookup.GetBuilder().Equal(column, value, null);
 	}
 
-	public static string GetPath(string key)
+	public static string Not(string condition)
 	{
-		return global::ResourceLookup.GetBuilder().Not(key);
+		return global::ResourceLookup.GetBuilder().Not(condition);
 	}
 
-	public static string Evaluate(string key, object params_object)
+	public static string GreaterThan(string column, object value)
 	{
-		return global::ResourceLookup.GetBuilder().GreaterThan(key, params_object, null);
+		return global::ResourceLookup.GetBuilder().GreaterThan(column, value, null);
 	}
 
-	public static string Parse(string key, object params_object)
+	public static string GreaterThanOrEqual(string column, object value)
 	{
-		return global::ResourceLookup.GetBuilder().GreaterThanOrEqual(key, params_object, null);
+		return global::ResourceLookup.GetBuilder().GreaterThanOrEqual(column, value, null);
 	}
 
-	public static string Apply(string key, object params_object)
+	public static string LessThanOrEqual(string column, object value)
 	{
-		return global::ResourceLookup.GetBuilder().LessThanOrEqual(key, params_object, null);
+		return global::ResourceLookup.GetBuilder().LessThanOrEqual(column, value, null);
 	}
 
 	/// <summary>
 	/// Builds a column reference rather than a condition; the load mode is passed through as given.
 	/// </summary>
-	public static string LookupWithOptions(string key, string prefix, global::LoadMode formatting)
+	public static string FormatColumnReference(string column, string paramName, global::LoadMode mode)
 	{
-		return global::ResourceLookup.GetBuilder().FormatColumnReference(key, prefix, formatting);
+		return global::ResourceLookup.GetBuilder().FormatColumnReference(column, paramName, mode);
 	}
 
-	public static string LookupIds(string key, System.Collections.Generic.IEnumerable<int> indexes)
+	public static string InList(string column, System.Collections.Generic.IEnumerable<int> values)
 	{
-		return global::ResourceLookup.GetBuilder().InList(key, indexes);
+		return global::ResourceLookup.GetBuilder().InList(column, values);
 	}
 
-	public static string ParseKeyed(string key, string prefix)
+	public static string In(string column, string list)
 	{
-		return global::ResourceLookup.GetBuilder().In(key, prefix);
+		return global::ResourceLookup.GetBuilder().In(column, list);
 	}
 
-	public static string GetValue(string key)
+	public static string IsNotNull(string column)
 	{
-		return global::ResourceLookup.GetBuilder().IsNotNull(key);
+		return global::ResourceLookup.GetBuilder().IsNotNull(column);
 	}
 
-	public static string Lookup(string key)
+	public static string IsNull(string column)
 	{
-		return global::ResourceLookup.GetBuilder().IsNull(key);
+		return global::ResourceLookup.GetBuilder().IsNull(column);
 	}
 
-	public static string LookupWithArg(string key, object params_object)
+	public static string LessThan(string column, object value)
 	{
-		return global::ResourceLookup.GetBuilder().LessThan(key, params_object, null);
+		return global::ResourceLookup.GetBuilder().LessThan(column, value, null);
 	}
 
-	public static string ApplyDefault(string key, string prefix)
+	public static string And(string left, string right)
 	{
-		return global::ResourceLookup.GetBuilder().And(key, prefix);
+		return global::ResourceLookup.GetBuilder().And(left, right);
 	}
 
-	public static string LookupPair(string key, string prefix)
+	public static string Or(string left, string right)
 	{
-		return global::ResourceLookup.GetBuilder().Or(key, prefix);
+		return global::ResourceLookup.GetBuilder().Or(left, right);
 	}
 }

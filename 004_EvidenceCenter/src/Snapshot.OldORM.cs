@@ -99,7 +99,7 @@ public sealed class Snapshot : DiskBackedEntity<Snapshot>, IByteSourceKey, IKeyA
     {
         // The lookup runs at most once per instance. After that the cached record is returned,
         // including one set by the constructor.
-        return _fileSystem ??= Repository.FindFirst<FileSystemRecord>(ResourceLookup.Translate("SnapshotId", Id), null);
+        return _fileSystem ??= Repository.FindFirst<FileSystemRecord>(ResourceLookup.Equal("SnapshotId", Id), null);
     }
 
     public override string TableName => SnapshotTypeName;

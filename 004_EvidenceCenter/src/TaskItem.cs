@@ -175,7 +175,7 @@ public class TaskItem : ProfileRecord2<TaskItem>, ITaskRecord
 
 	public static TaskItem FindByGuid(Guid guid)
 	{
-		return GetRepository().FindFirst<TaskItem>(ResourceLookup.Translate("Guid", guid.ToString()), null);
+		return GetRepository().FindFirst<TaskItem>(ResourceLookup.Equal("Guid", guid.ToString()), null);
 	}
 
 	/// <summary>
@@ -183,7 +183,7 @@ public class TaskItem : ProfileRecord2<TaskItem>, ITaskRecord
 	/// </summary>
 	public static void SetDiskId(Guid guid, int diskId)
 	{
-		TaskItem item = GetRepository().FindFirst<TaskItem>(ResourceLookup.Translate("Guid", guid.ToString()), null);
+		TaskItem item = GetRepository().FindFirst<TaskItem>(ResourceLookup.Equal("Guid", guid.ToString()), null);
 		GetRepository().QueueInsert(item, new string[1]
 		{
 			"DiskId"
@@ -205,7 +205,7 @@ public class TaskItem : ProfileRecord2<TaskItem>, ITaskRecord
 			foreach (TaskSnapshot snapshot in snapshots)
 			{
 				IAnalysisTask task = snapshot.Task;
-				TaskItem item = GetRepository().FindFirst<TaskItem>(ResourceLookup.Translate("Guid", task.Guid.ToString()), null);
+				TaskItem item = GetRepository().FindFirst<TaskItem>(ResourceLookup.Equal("Guid", task.Guid.ToString()), null);
 				if (item == null)
 				{
 					continue;
@@ -292,7 +292,7 @@ public class TaskItem : ProfileRecord2<TaskItem>, ITaskRecord
 	/// The row whose id this task keeps as its ParentTaskId (in Progress); null for a task with no
 	/// parent.
 	/// </summary>
-	ITaskRecord ITaskRecord.Parent => Progress > 0 ? GetRepository().FindFirst<TaskItem>(ResourceLookup.Translate("Id", Progress), null) : null;
+	ITaskRecord ITaskRecord.Parent => Progress > 0 ? GetRepository().FindFirst<TaskItem>(ResourceLookup.Equal("Id", Progress), null) : null;
 
 	int ITaskRecord.Flags
 	{

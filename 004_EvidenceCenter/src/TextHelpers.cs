@@ -29,7 +29,7 @@ public static class TextHelpers
 	public static string DisplayCode()
 	{
 		int index = 9;
-		return ResourceLookup.GetPath(ResourceLookup.LookupPair(ResourceLookup.Translate(ProfileHolder.DecodeString("", index), 6), ResourceLookup.Translate(ProfileHolder.DecodeString("", index), 7)));
+		return ResourceLookup.Not(ResourceLookup.Or(ResourceLookup.Equal(ProfileHolder.DecodeString("", index), 6), ResourceLookup.Equal(ProfileHolder.DecodeString("", index), 7)));
 	}
 
 	public static string SanitizeText(string text, int minLength = -1)

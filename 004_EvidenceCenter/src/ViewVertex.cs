@@ -109,7 +109,7 @@ public class ViewVertex : EntityBase<ViewVertex>
 	{
 		// The condition compares the id column with 0, so only rows matching that comparison are
 		// deleted, not the whole table.
-		string condition = ResourceLookup.GetPath(ResourceLookup.Apply(IdColumnName, 0));
+		string condition = ResourceLookup.Not(ResourceLookup.LessThanOrEqual(IdColumnName, 0));
 		Session.ModelHelper.DeleteWhere(transaction, VertexTableName, condition);
 	}
 
@@ -122,7 +122,7 @@ public class ViewVertex : EntityBase<ViewVertex>
 	{
 		// The lookup is by VertexId, which is the graph node's id and not the row id.
 		ViewVertex one = Session.ModelHelper.FindFirst<ViewVertex>(
-			ResourceLookup.Translate("VertexId", node.Id), null);
+			ResourceLookup.Equal("VertexId", node.Id), null);
 		// Only X and Y are rewritten here. Centrality keeps its stored value even when the node's
 		// centrality has changed.
 		Session.ModelHelper.InsertFieldValues(transaction, one,

@@ -273,7 +273,7 @@ public sealed class VolumePartition2 : EntityBase<VolumePartition2>, IPartition,
 			return Array.Empty<IProfile>();
 		}
 		return AppServices.GetPrimaryFilter().ModelHelper
-			.EnumerateByCriteria<Profile>(null, ResourceLookup.ApplyDefault(ResourceLookup.Translate("DiskId", container.Id), ResourceLookup.Translate("VolumePartitionId", Id)), null, null)
+			.EnumerateByCriteria<Profile>(null, ResourceLookup.And(ResourceLookup.Equal("DiskId", container.Id), ResourceLookup.Equal("VolumePartitionId", Id)), null, null)
 			.Cast<IProfile>()
 			.ToList();
 	}

@@ -135,7 +135,7 @@ public sealed class VolumeRecord : DiskBackedEntity<VolumeRecord>, IVolumeInfo2,
 	{
 		get
 		{
-			return Repository.EnumerateByCriteria<VolumePartition2>(null, ResourceLookup.Translate("VolumeId", Id), this, null)
+			return Repository.EnumerateByCriteria<VolumePartition2>(null, ResourceLookup.Equal("VolumeId", Id), this, null)
 				.Cast<IPartition>()
 				.ToList();
 		}

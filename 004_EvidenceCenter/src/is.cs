@@ -156,7 +156,7 @@ public static class RecordCache
 		bool result = AppServices.GetPrimaryFilter().Execute(() =>
 		{
 			string location = resource.Location;
-			PropertyFilter existing = Repository.FindFirst<PropertyFilter>(ResourceLookup.Translate("PropertyKey", location), null);
+			PropertyFilter existing = Repository.FindFirst<PropertyFilter>(ResourceLookup.Equal("PropertyKey", location), null);
 			MetadataField field = new MetadataField(resource);
 			DocumentFields.Add(field);
 			if (existing != null)

@@ -95,7 +95,7 @@ namespace EvidenceCenter.DataModel.Hash
 			{
 				return new List<FileHashEntry>();
 			}
-			string text = ResourceLookup.ApplyDefault(ResourceLookup.Translate("DiskId", ((IKeyAbstraction)context).Id), ResourceLookup.Translate("NativeFolderAddress", parentNativeAddress));
+			string text = ResourceLookup.And(ResourceLookup.Equal("DiskId", ((IKeyAbstraction)context).Id), ResourceLookup.Equal("NativeFolderAddress", parentNativeAddress));
 			return AppServices.GetPrimaryFilter().ModelHelper.EnumerateByQuery<FileHashEntry>(text, null, (IDbConnection)null).ToList();
 		}
 	}

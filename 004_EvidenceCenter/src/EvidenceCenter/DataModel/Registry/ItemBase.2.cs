@@ -230,7 +230,7 @@ namespace EvidenceCenter.DataModel.Registry
 
         public static IEnumerable<RegistryColumnId> GetColumnIdsForArtifactType(int artifactTypeId)
         {
-            string filter = ResourceLookup.Translate("ArtifactTypeId", artifactTypeId);
+            string filter = ResourceLookup.Equal("ArtifactTypeId", artifactTypeId);
             return GetColumnIds(ModelHelper.EnumerateByQuery<DeviceProfileRecord>(filter));
         }
 
