@@ -42,8 +42,8 @@ namespace EvidenceCenter.DataModel.Registry
 
         private DateTime? DateTimeItem20
         {
-            get { return ColumnQueries; }
-            set { ColumnQueries = value; }
+            get { return dateTimeValue20; }
+            set { dateTimeValue20 = value; }
         }
 
         private DateTime? DateTimeItem21

@@ -764,8 +764,7 @@ namespace EvidenceCenter.DataModel.Registry
         private const string TimeValue16Key = "TimeValue16";
 
         /// <summary>
-        /// From TimeValue16Key on, fields are named dateTimeValueN, with N matching the key number,
-        /// except for TimeValue20Key.
+        /// From TimeValue16Key on, fields are named dateTimeValueN, with N matching the key number.
         /// </summary>
         private DateTime? dateTimeValue16;
 
@@ -783,11 +782,7 @@ namespace EvidenceCenter.DataModel.Registry
 
         private const string TimeValue20Key = "TimeValue20";
 
-        /// <summary>
-        /// This is an instance DateTime? field despite its PascalCase name, and it holds the value
-        /// for TimeValue20Key.
-        /// </summary>
-        private DateTime? ColumnQueries;
+        private DateTime? dateTimeValue20;
 
         private const string TimeValue21Key = "TimeValue21";
 
