@@ -116,8 +116,8 @@ public sealed class ActivityBuilder<T> where T : IContactConnection
     private void NotPersistContactConnection(T aConnection)
     {
         DateTime dateTime = aConnection.TimeUtc;
-        int tZOffset = aConnection.tz();
-        int fcoffset = aConnection.fc();
+        int tZOffset = aConnection.GetProfileId();
+        int fcoffset = aConnection.GetDiskId();
         ProfileWithOwner profileWithOwner = aConnection.Profile as ProfileWithOwner;
         Conversation conversation;
         if ((conversation = (aConnection as Conversation)) != null)

@@ -65,14 +65,14 @@ public sealed class ArtifactBuilder : StoreBase
       return;
     }
 
-    // Every element in a group shares the same tz() key, so the first element stands for the whole
-    // group's parent; fc() is read through IOrderedItem, and a T that does not implement it throws
+    // Every element in a group shares the same GetProfileId() key, so the first element stands for the whole
+    // group's parent; GetDiskId() is read through IOrderedItem, and a T that does not implement it throws
     // an InvalidCastException here.
-    foreach (var group in result.GroupBy(element => element.tz()))
+    foreach (var group in result.GroupBy(element => element.GetProfileId()))
     {
       var itemId = group.Key;
       var commonInfo = group.First();
-      var parentId = ((IOrderedItem)commonInfo).fc();
+      var parentId = ((IOrderedItem)commonInfo).GetDiskId();
 
       // Case is ignored in the comparison, so "Canon" and "CANON" add up under whichever spelling
       // was seen first.
@@ -205,11 +205,11 @@ public sealed class ArtifactBuilder : StoreBase
       return;
     }
 
-    foreach (var group in result.GroupBy(element => element.tz()))
+    foreach (var group in result.GroupBy(element => element.GetProfileId()))
     {
       var itemId = group.Key;
       IDbFile first = group.First();
-      var parentId = ((IOrderedItem)first).fc();
+      var parentId = ((IOrderedItem)first).GetDiskId();
       var total = 0;
       var savedCount = 0;
       var keyType = first.KeyAbstractionType;
@@ -251,7 +251,7 @@ public sealed class ArtifactBuilder : StoreBase
   {
     EnumerableExtensions.AddRange(records, result
       .Where(e => e.IsSavedToDb)
-      .GroupBy(e => e.tz())
+      .GroupBy(e => e.GetProfileId())
       .Select(group =>
       {
         return CreateCaseDataRecord(group.First(), group.Count());
@@ -279,7 +279,7 @@ public sealed class ArtifactBuilder : StoreBase
 
   private static MetadataRecord CreateCaseDataRecord(IDbFile file, int count)
   {
-    var record = new MetadataRecord(((IOrderedItem)file).fc(), ((IOrderedItem)file).tz(), CaseDataIdKey, ArtifactLabels.Detail)
+    var record = new MetadataRecord(((IOrderedItem)file).GetDiskId(), ((IOrderedItem)file).GetProfileId(), CaseDataIdKey, ArtifactLabels.Detail)
     {
       FileTypeId = (int)file.DbFileType
     };
@@ -296,7 +296,7 @@ public sealed class ArtifactBuilder : StoreBase
   /// </summary>
   public void AddVideoArtifact(IVideo videoLoggerItem)
   {
-    var rslt = new MetadataRecord(((IOrderedItem)videoLoggerItem).fc(), ((IOrderedItem)videoLoggerItem).tz(), KeyFramesExtracted, ArtifactLabels.Detail)
+    var rslt = new MetadataRecord(((IOrderedItem)videoLoggerItem).GetDiskId(), ((IOrderedItem)videoLoggerItem).GetProfileId(), KeyFramesExtracted, ArtifactLabels.Detail)
                        {
                          FileTypeId = (int)((IDbFile)videoLoggerItem).DbFileType,
                          ArtifactTypeId = videoLoggerItem.Id
@@ -310,7 +310,7 @@ public sealed class ArtifactBuilder : StoreBase
   /// </summary>
   public void AddPictureArtifact(IPicture pictureLoggerItem, string classification)
   {
-    var rslt = new MetadataRecord(((IOrderedItem)pictureLoggerItem).fc(), ((IOrderedItem)pictureLoggerItem).tz(),
+    var rslt = new MetadataRecord(((IOrderedItem)pictureLoggerItem).GetDiskId(), ((IOrderedItem)pictureLoggerItem).GetProfileId(),
                                   DetectionResultCacheValue, MapFeatureLabel(classification))
                        {
                          FileTypeId = (int)((IDbFile)pictureLoggerItem).DbFileType,
@@ -329,7 +329,7 @@ public sealed class ArtifactBuilder : StoreBase
     // adds three records.
     foreach (ICounterPair pair in loggerPictureItem.PictureClusterPairs)
     {
-      var rslt = new MetadataRecord(((IOrderedItem)loggerPictureItem).fc(), ((IOrderedItem)loggerPictureItem).tz(), ClusteringResultCacheValue, pair.Total.ToString())
+      var rslt = new MetadataRecord(((IOrderedItem)loggerPictureItem).GetDiskId(), ((IOrderedItem)loggerPictureItem).GetProfileId(), ClusteringResultCacheValue, pair.Total.ToString())
       {
         FileTypeId = (int)((IDbFile)loggerPictureItem).DbFileType,
         ArtifactTypeId = loggerPictureItem.Id

@@ -978,10 +978,10 @@ public sealed class CaseDatabase : IExportWriter, IDisposable
             }
         }
 
-        int IOrderedItem.tz() => ProfileId;
-        void IOrderedItem.f5(int id) => ProfileId = id;
-        int IOrderedItem.fc() => DiskId;
-        void IOrderedItem.fj(int id) => DiskId = id;
+        int IOrderedItem.GetProfileId() => ProfileId;
+        void IOrderedItem.SetProfileId(int id) => ProfileId = id;
+        int IOrderedItem.GetDiskId() => DiskId;
+        void IOrderedItem.SetDiskId(int id) => DiskId = id;
 
         private ISourceCatalog _NotStoredArtifactPath;
         public ISourceCatalog NotStoredArtifactPath

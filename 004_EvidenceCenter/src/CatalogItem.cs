@@ -179,12 +179,12 @@ public class CatalogItem : ProfileRecord2<CatalogItem>, IArtifactMeta, IGroupDes
                         AcquisitionMode type,
                         string text,
                         object value)
-        : base(((IOrderedItem)file).fc(), ((IOrderedItem)file).tz())
+        : base(((IOrderedItem)file).GetDiskId(), ((IOrderedItem)file).GetProfileId())
     {
         this.file = file;
         this.fileId = file.Id;
         // The record's disk id comes from the same source as the second base constructor argument.
-        base.SetDiskId(((IOrderedItem)file).tz());
+        base.SetDiskId(((IOrderedItem)file).GetProfileId());
         this.property = property;
         SetPropertyId(property?.Id ?? 0);
         SetValue(type, text, value);

@@ -27,8 +27,8 @@ public class ConnectionSyncTask : StoreBase
             {
                 key = new ConnectionKey
                 {
-                    ConnectionId = ((IOrderedItem)connection).fc(),
-                    SourceId = ((IOrderedItem)connection).tz(),
+                    ConnectionId = ((IOrderedItem)connection).GetDiskId(),
+                    SourceId = ((IOrderedItem)connection).GetProfileId(),
                     IncludeDetails = includeDetails,
                 };
             },

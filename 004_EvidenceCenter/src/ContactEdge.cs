@@ -149,7 +149,7 @@ public class ContactEdge : EntityBase<ContactEdge>, IIndexCounters, IKeyAbstract
 		// The descriptor itself is kept only in memory; it is not among the stored columns, so an
 		// edge read back from the database has a null relation.
 		SetRelation(descriptor);
-		SetArtifactCount(((IOrderedItem)first).tz());
+		SetArtifactCount(((IOrderedItem)first).GetProfileId());
 	}
 
 	protected override ContactEdge InitializeSpecificByReader(DbEngine dbEngine,

@@ -245,7 +245,7 @@ public class ContactGroup : IContactOwner, IDbFileHolder
     }
     public string JoinedNames()
     {
-        return string.Join(ProfileHolder.DecodeString("", 7), Contacts().Select(contact => ((IOrderedItem)contact).fc()).Distinct().Select(ResolveName));
+        return string.Join(ProfileHolder.DecodeString("", 7), Contacts().Select(contact => ((IOrderedItem)contact).GetDiskId()).Distinct().Select(ResolveName));
     }
     public IDbFile GetDbFile()
     {

@@ -26,7 +26,7 @@ public class ContactIndex
 			this.positionsById.Add(contact.Id, i);
 			// Only the first contact seen for a volume sets its name; later contacts whose volume
 			// key is already present skip the lookup.
-			if (!this.volumeNames.ContainsKey(((IOrderedItem)contact).fc()))
+			if (!this.volumeNames.ContainsKey(((IOrderedItem)contact).GetDiskId()))
 			{
 				IVolume disk = contact.Disk;
 				if (disk != null)
@@ -70,7 +70,7 @@ public class ContactIndex
 					}
 					this.groupsByContactId.Add(key, filteredGroup);
 				}
-				int volumeId = ((IOrderedItem)value).fc();
+				int volumeId = ((IOrderedItem)value).GetDiskId();
 				// Assumes the source holds a name for every matched contact's volume; a volume
 				// never named in the source throws KeyNotFoundException here.
 				this.volumeNames[volumeId] = source.volumeNames[volumeId];

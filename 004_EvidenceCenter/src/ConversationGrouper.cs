@@ -10,7 +10,7 @@ using EvidenceCenter.Base.Geolocation;
 public sealed class ConversationGrouper : StoreBase
 {
     /// <summary>
-    /// Null input returns without recording anything. Each group from tz() is processed once, with
+    /// Null input returns without recording anything. Each group from GetProfileId() is processed once, with
     /// its own threads and contacts.
     /// </summary>
     public void GroupConversations(IEnumerable<IConversation> A_0)
@@ -20,7 +20,7 @@ public sealed class ConversationGrouper : StoreBase
         {
             return;
         }
-        foreach (IGrouping<int, IConversation> groupingByMessengerId in A_0.GroupBy((IConversation x) => ((IOrderedItem)x).tz()))
+        foreach (IGrouping<int, IConversation> groupingByMessengerId in A_0.GroupBy((IConversation x) => ((IOrderedItem)x).GetProfileId()))
         {
             ProcessGroup(groupingByMessengerId);
         }
@@ -30,7 +30,7 @@ public sealed class ConversationGrouper : StoreBase
     {
         // Taken from the first item only, so every item in a group is treated as sharing this
         // value. GroupBy never yields an empty group, so First() cannot throw here.
-        int num = ((IOrderedItem)A_0.First<IConversation>()).fc();
+        int num = ((IOrderedItem)A_0.First<IConversation>()).GetDiskId();
         int key = A_0.Key;
         // Only items whose CountGeolocationData() is positive contribute to the geolocation counts.
         geolocationCounts = GeolocationCounter.GroupGeolocationCounts(from x in A_0

@@ -29,13 +29,13 @@ public abstract class ConversationRecordBase : StoreBase
         if (containers == null)
             return;
 
-        // Groups by tz(); disk id, key id and history flag are read from the first item only, so
+        // Groups by GetProfileId(); disk id, key id and history flag are read from the first item only, so
         // every item in a group is assumed to share them.
-        foreach (IGrouping<Int32, IConversationContainer> keyGroup in containers.GroupBy(x => ((IOrderedItem)x).tz()))
+        foreach (IGrouping<Int32, IConversationContainer> keyGroup in containers.GroupBy(x => ((IOrderedItem)x).GetProfileId()))
         {
             IConversationContainer first = keyGroup.First();
-            Int32 diskId = ((IOrderedItem)first).fc();
-            Int32 keyId = ((IOrderedItem)first).tz();
+            Int32 diskId = ((IOrderedItem)first).GetDiskId();
+            Int32 keyId = ((IOrderedItem)first).GetProfileId();
             Boolean isHistory = ((IProfileItemKeyAbstraction)first).Profile is EvidenceCenter.Base.IImProfile;
             Int32 supportedCount = 0;
 

@@ -20,11 +20,11 @@ internal sealed class CrossCaseAlertExporter : StoreBase
 
         // Disk and profile ids are taken from the first item of each profile group, so all items
         // with one profile id are assumed to share one disk.
-        foreach (var countGroup in items.GroupBy(a => ((IOrderedItem)a).tz()))
+        foreach (var countGroup in items.GroupBy(a => ((IOrderedItem)a).GetProfileId()))
         {
             var item = countGroup.First();
-            var diskId = ((IOrderedItem)item).fc();
-            var profileId = ((IOrderedItem)item).tz();
+            var diskId = ((IOrderedItem)item).GetDiskId();
+            var profileId = ((IOrderedItem)item).GetProfileId();
 
             // One row per distinct alert index, key type and rank within a profile; three matching
             // items give ItemCount 3.

@@ -219,7 +219,7 @@ public class CrossCaseAlertStore : IProfileSession, IDisposable
 		int matchedPaths = 0;
 		foreach (Tuple<PredefinedSearchEnum, Func<IContact, IEnumerable<string>>, Func<string, string>> typeContactExtractorEditor in _predefinedSearchesForCrossCaseFeatures)
 		{
-			this.CollectAlerts(typeContactExtractorEditor, ((IOrderedItem)contact).fc(), ref matchedPaths, (Dictionary<string, ISet<CrossCaseAlertIndexItem>> detected, Dictionary<string, ISet<CrossCaseAlertIndexItem>> upload, Dictionary<string, ISet<CrossCaseAlertIndexItem>> crossCase) => this.AddContactAlerts(detected, upload, contact, typeContactExtractorEditor, crossCase, this._caseGuid));
+			this.CollectAlerts(typeContactExtractorEditor, ((IOrderedItem)contact).GetDiskId(), ref matchedPaths, (Dictionary<string, ISet<CrossCaseAlertIndexItem>> detected, Dictionary<string, ISet<CrossCaseAlertIndexItem>> upload, Dictionary<string, ISet<CrossCaseAlertIndexItem>> crossCase) => this.AddContactAlerts(detected, upload, contact, typeContactExtractorEditor, crossCase, this._caseGuid));
 		}
 		this.FlushIfNeeded(matchedPaths);
 	}
@@ -307,8 +307,8 @@ public class CrossCaseAlertStore : IProfileSession, IDisposable
 		// The artifact path is only kept for the case this store was built for; alerts for any
 		// other case guid carry null.
 		item.NotStoredArtifactPath = (caseGuid == this._globalCaseGuid) ? ((IArtifactRecord2)contact).NotStoredArtifactPath.Summary() : null;
-		item.ProfileId = ((IOrderedItem)contact).tz();
-		item.DiskId = ((IOrderedItem)contact).fc();
+		item.ProfileId = ((IOrderedItem)contact).GetProfileId();
+		item.DiskId = ((IOrderedItem)contact).GetDiskId();
 		item.CaseGuid = caseGuid;
 		item.IsDeleted = ((IArtifactRecord2)contact).IsDeleted;
 		item.TextSnippet = textCrossCaseKeyword;

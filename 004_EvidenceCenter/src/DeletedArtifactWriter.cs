@@ -44,8 +44,8 @@ internal sealed class DeletedArtifactWriter : StoreBase
 
     private static Tuple<int, int, DeletedStatus, int, int, int, int> GetDeletedStatus(IOrderedItem artifactPath, ContentFormat combinedDataType, int contactId, ArtifactCategory dbFileType, int mailFolderId, int conversationThreadId)
     {
-        return new Tuple<int, int, DeletedStatus, int, int, int, int>(artifactPath.fc(),
-            artifactPath.tz(), ((IArtifactRecord2)artifactPath).IsDeleted,
+        return new Tuple<int, int, DeletedStatus, int, int, int, int>(artifactPath.GetDiskId(),
+            artifactPath.GetProfileId(), ((IArtifactRecord2)artifactPath).IsDeleted,
             GetDeletedStatusTypeIdAndSubtypeId(combinedDataType, dbFileType, ((IKeyAbstraction)artifactPath).KeyAbstractionType), contactId, mailFolderId, conversationThreadId);
     }
 

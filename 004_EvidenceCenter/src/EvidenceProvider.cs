@@ -64,7 +64,7 @@ internal static class EvidenceProvider
 		yield return Tuple.Create(SearchProperty.Id, typeof(int), (object)key.Id);
 		// The cast throws InvalidCastException if the key does not implement IOrderedItem, and
 		// only once enumeration reaches this item.
-		yield return Tuple.Create(SearchProperty.ProfileId, typeof(int), (object)((IOrderedItem)key).tz());
+		yield return Tuple.Create(SearchProperty.ProfileId, typeof(int), (object)((IOrderedItem)key).GetProfileId());
 		yield return Tuple.Create(SearchProperty.KAT, typeof(int), (object)(int)key.KeyAbstractionType);
 	}
 

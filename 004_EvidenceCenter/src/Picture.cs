@@ -687,25 +687,25 @@ public sealed class Picture : DbFile, IPicture, IDbFile, IProfileItemKeyAbstract
 	void IPicture.y3(int height) => Height = height;
 
 	/// <summary>
-	/// The explicit interface members forward to the two base classes. tz and f5 go through
-	/// ProfileRecord2, and fc and fj go through DiskBackedEntity.
+	/// The explicit interface members forward to the two base classes. GetProfileId and SetProfileId go through
+	/// ProfileRecord2, and GetDiskId and SetDiskId go through DiskBackedEntity.
 	/// </summary>
-	int IOrderedItem.tz()
+	int IOrderedItem.GetProfileId()
 	{
 		return ((ProfileRecord2<DbFile>)this).Flags();
 	}
 
-	void IOrderedItem.f5(int id)
+	void IOrderedItem.SetProfileId(int id)
 	{
 		((ProfileRecord2<DbFile>)this).SetDiskId(id);
 	}
 
-	int IOrderedItem.fc()
+	int IOrderedItem.GetDiskId()
 	{
 		return ((DiskBackedEntity<DbFile>)this).Flags();
 	}
 
-	void IOrderedItem.fj(int id)
+	void IOrderedItem.SetDiskId(int id)
 	{
 		((DiskBackedEntity<DbFile>)this).SetDiskId(id);
 	}

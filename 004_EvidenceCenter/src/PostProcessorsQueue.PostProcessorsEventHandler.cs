@@ -14,7 +14,7 @@ internal sealed class PostProcessorQueue : IProfileWriter, IDisposable
 
     public void WriteDbFile(IDbFile Item)
     {
-        if (!GetPostProcessingOn(Item.fc()))
+        if (!GetPostProcessingOn(Item.GetDiskId()))
             return;
 
         SettleForAbstraction((IKeyAbstraction)Item);

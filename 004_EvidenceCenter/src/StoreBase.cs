@@ -60,10 +60,10 @@ public abstract class StoreBase : ITransactionWriter
             groups,
             first =>
             {
-                // fc and tz are read from the first item only; later items never change the values
+                // GetDiskId and GetProfileId are read from the first item only; later items never change the values
                 // passed to onGroupEnd and onDone.
-                index = first.fc();
-                offset = first.tz();
+                index = first.GetDiskId();
+                offset = first.GetProfileId();
                 onStart(first);
             },
             onGroupStart,
@@ -133,8 +133,8 @@ public abstract class StoreBase : ITransactionWriter
             items,
             first =>
             {
-                index = first.fc();
-                offset = first.tz();
+                index = first.GetDiskId();
+                offset = first.GetProfileId();
                 onFirst(first);
             },
             onItem,

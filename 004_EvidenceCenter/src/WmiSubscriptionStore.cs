@@ -53,5 +53,5 @@ internal sealed class WmiSubscriptionStore : StoreBase
 	/// <summary>
 	/// Every subscription adds exactly one to its case/item total.
 	/// </summary>
-	private void Add(IWmiEventSubscriptionItem item) => counter.Add(((IOrderedItem)item).fc(), ((IOrderedItem)item).tz(), 1);
+	private void Add(IWmiEventSubscriptionItem item) => counter.Add(((IOrderedItem)item).GetDiskId(), ((IOrderedItem)item).GetProfileId(), 1);
 }

@@ -6,15 +6,15 @@ using Xunit;
 
 // Part 004, files M-Z: the record stores, task manager, search and carving pieces of that range.
 public class Part004BTests {
-    // An artifact as the stores see it: fc() is its disk id, tz() its profile id.
+    // An artifact as the stores see it: GetDiskId() is its disk id, GetProfileId() its profile id.
     sealed class Item : IOrderedItem {
         public int Disk;
         public int ProfileId;
         public int Group;
-        public int tz() => ProfileId;
-        public void f5(int id) => ProfileId = id;
-        public int fc() => Disk;
-        public void fj(int id) => Disk = id;
+        public int GetProfileId() => ProfileId;
+        public void SetProfileId(int id) => ProfileId = id;
+        public int GetDiskId() => Disk;
+        public void SetDiskId(int id) => Disk = id;
     }
 
     // The grouping walk every StoreBase writer runs its buffered artifacts through.

@@ -32,7 +32,7 @@ public class Part004DbCaseTests : IDisposable {
 
     static BitcoinAddressArtifact Address(string address, int profileId) {
         var item = new BitcoinAddressArtifact { Address = address, PublicKey = "pk-" + address };
-        ((IOrderedItem)item).f5(profileId);
+        ((IOrderedItem)item).SetProfileId(profileId);
         return item;
     }
 
@@ -64,7 +64,7 @@ public class Part004DbCaseTests : IDisposable {
             Assert.Equal("/evidence/wallet.dat", profile.Path);
             var read = session.ModelHelper.EnumerateAll<BitcoinAddressArtifact>().OrderBy(item => item.Id).ToList();
             Assert.Equal(new[] { "1BoatSLRHtKNngkdXEeobR76b53LETtpyT", "3J98t1WpEZ73CNmQviecrnyiWrnqRhWNLy" }, read.Select(item => item.Address));
-            Assert.All(read, item => Assert.Equal(profileId, ((IOrderedItem)item).tz()));
+            Assert.All(read, item => Assert.Equal(profileId, ((IOrderedItem)item).GetProfileId()));
             Assert.Equal("pk-1BoatSLRHtKNngkdXEeobR76b53LETtpyT", read[0].PublicKey);
             // The writer's store counted the profile's records in the aggregate database.
             // The writer's store counts the profile's records in the aggregate database. Its general

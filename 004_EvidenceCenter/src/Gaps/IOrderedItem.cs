@@ -1,14 +1,14 @@
 /// <summary>
-/// The two ids that order an artifact in the case: tz/f5 read and write its profile id,
-/// fc/fj read and write the id of the disk it comes from.
+/// The two ids that order an artifact in the case: GetProfileId/SetProfileId read and write its profile id,
+/// GetDiskId/SetDiskId read and write the id of the disk it comes from.
 /// </summary>
 public interface IOrderedItem
 {
-    int tz();
+    int GetProfileId();
 
-    void f5(int id);
+    void SetProfileId(int id);
 
-    int fc();
+    int GetDiskId();
 
-    void fj(int id);
+    void SetDiskId(int id);
 }

@@ -82,10 +82,10 @@ namespace EvidenceCenter.DataModel
 
 		#region IOrderedItem implementation
 
-		int IOrderedItem.tz() => base.Flags();
-		void IOrderedItem.f5(int value) => base.SetDiskId(value);
-		int IOrderedItem.fc() => ((DiskBackedEntity<T>)this).Flags();
-		void IOrderedItem.fj(int value) => ((DiskBackedEntity<T>)this).SetDiskId(value);
+		int IOrderedItem.GetProfileId() => base.Flags();
+		void IOrderedItem.SetProfileId(int value) => base.SetDiskId(value);
+		int IOrderedItem.GetDiskId() => ((DiskBackedEntity<T>)this).Flags();
+		void IOrderedItem.SetDiskId(int value) => ((DiskBackedEntity<T>)this).SetDiskId(value);
 
 		#endregion IOrderedItem implementation
 	}

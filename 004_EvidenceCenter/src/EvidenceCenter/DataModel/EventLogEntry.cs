@@ -530,15 +530,15 @@ namespace EvidenceCenter.DataModel
         }
 
         /// <summary>
-        /// tz and f5 go through the ProfileRecord2 view of this object, while fc and fj go through
+        /// GetProfileId and SetProfileId go through the ProfileRecord2 view of this object, while GetDiskId and SetDiskId go through
         /// the DiskBackedEntity view. Each getter pairs with the setter on the same view.
         /// </summary>
-        int IOrderedItem.tz()
+        int IOrderedItem.GetProfileId()
         {
             return ((ProfileRecord2<EventLogEntry>)this).Flags();
         }
 
-        void IOrderedItem.f5(int value)
+        void IOrderedItem.SetProfileId(int value)
         {
             ((ProfileRecord2<EventLogEntry>)this).SetDiskId(value);
         }
@@ -546,12 +546,12 @@ namespace EvidenceCenter.DataModel
         /// <summary>
         /// Reads the same DiskBackedEntity value that the constructors set.
         /// </summary>
-        int IOrderedItem.fc()
+        int IOrderedItem.GetDiskId()
         {
             return ((DiskBackedEntity<EventLogEntry>)this).Flags();
         }
 
-        void IOrderedItem.fj(int value)
+        void IOrderedItem.SetDiskId(int value)
         {
             ((DiskBackedEntity<EventLogEntry>)this).SetDiskId(value);
         }

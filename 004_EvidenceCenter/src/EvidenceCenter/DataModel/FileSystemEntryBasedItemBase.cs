@@ -131,13 +131,13 @@ namespace EvidenceCenter.DataModel
         /// identity and parent-reference implementations, so the partition id they return may
         /// differ from the PartitionId property.
         /// </summary>
-        int IOrderedItem.tz() => ((ProfileRecord2<T>)this).Flags();
+        int IOrderedItem.GetProfileId() => ((ProfileRecord2<T>)this).Flags();
 
-        void IOrderedItem.f5(int profileId) => ((ProfileRecord2<T>)this).SetDiskId(profileId);
+        void IOrderedItem.SetProfileId(int profileId) => ((ProfileRecord2<T>)this).SetDiskId(profileId);
 
-        int IOrderedItem.fc() => ((DiskBackedEntity<T>)this).Flags();
+        int IOrderedItem.GetDiskId() => ((DiskBackedEntity<T>)this).Flags();
 
-        void IOrderedItem.fj(int partitionId)
+        void IOrderedItem.SetDiskId(int partitionId)
             => ((DiskBackedEntity<T>)this).SetDiskId(partitionId);
 
         #endregion

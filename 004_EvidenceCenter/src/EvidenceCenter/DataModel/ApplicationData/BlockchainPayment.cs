@@ -157,12 +157,12 @@ namespace EvidenceCenter.DataModel.ApplicationData
         /// The cast picks the ProfileRecord2 version of Flags, as opposed to the DiskBackedEntity
         /// version used in GetEntityFlags.
         /// </summary>
-        int IOrderedItem.tz()
+        int IOrderedItem.GetProfileId()
         {
             return ((ProfileRecord2<BlockchainPayment>)this).Flags();
         }
 
-        void IOrderedItem.f5(int diskId)
+        void IOrderedItem.SetProfileId(int diskId)
         {
             ((ProfileRecord2<BlockchainPayment>)this).SetDiskId(diskId);
         }
@@ -171,12 +171,12 @@ namespace EvidenceCenter.DataModel.ApplicationData
         /// The cast picks the DiskBackedEntity version, which is separate from the profile-record
         /// flags above.
         /// </summary>
-        int IOrderedItem.fc()
+        int IOrderedItem.GetDiskId()
         {
             return ((DiskBackedEntity<BlockchainPayment>)this).Flags();
         }
 
-        void IOrderedItem.fj(int diskId)
+        void IOrderedItem.SetDiskId(int diskId)
         {
             ((DiskBackedEntity<BlockchainPayment>)this).SetDiskId(diskId);
         }

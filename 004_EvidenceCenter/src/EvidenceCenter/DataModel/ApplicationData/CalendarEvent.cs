@@ -376,27 +376,27 @@ namespace EvidenceCenter.DataModel.ApplicationData
     }
 
     /// <summary>
-    /// Returns the flags held at the profile level, matching f5 which writes through the same cast.
+    /// Returns the flags held at the profile level, matching SetProfileId which writes through the same cast.
     /// </summary>
-    int IOrderedItem.tz()
+    int IOrderedItem.GetProfileId()
     {
       return ((ProfileRecord2<CalendarEvent>) this).Flags();
     }
 
-    void IOrderedItem.f5(int value)
+    void IOrderedItem.SetProfileId(int value)
     {
       ((ProfileRecord2<CalendarEvent>) this).SetDiskId(value);
     }
 
     /// <summary>
-    /// Returns the flags held at the disk level, matching fj which writes through the same cast.
+    /// Returns the flags held at the disk level, matching SetDiskId which writes through the same cast.
     /// </summary>
-    int IOrderedItem.fc()
+    int IOrderedItem.GetDiskId()
     {
       return ((DiskBackedEntity<CalendarEvent>) this).Flags();
     }
 
-    void IOrderedItem.fj(int value)
+    void IOrderedItem.SetDiskId(int value)
     {
       ((DiskBackedEntity<CalendarEvent>) this).SetDiskId(value);
     }

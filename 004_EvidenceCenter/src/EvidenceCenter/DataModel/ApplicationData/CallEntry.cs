@@ -90,7 +90,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
         }
 
         /// <inheritdoc/>
-        int IOrderedItem.tz()
+        int IOrderedItem.GetProfileId()
         {
             // Explicit interface methods cast to the base types so that the flags and disk id come
             // from the profile layer or the disk layer as requested.
@@ -98,19 +98,19 @@ namespace EvidenceCenter.DataModel.ApplicationData
         }
 
         /// <inheritdoc/>
-        void IOrderedItem.f5(int value)
+        void IOrderedItem.SetProfileId(int value)
         {
             ((ProfileRecord2<CallEntry>)this).SetDiskId(value);
         }
 
         /// <inheritdoc/>
-        int IOrderedItem.fc()
+        int IOrderedItem.GetDiskId()
         {
             return ((DiskBackedEntity<CallEntry>)this).Flags();
         }
 
         /// <inheritdoc/>
-        void IOrderedItem.fj(int value)
+        void IOrderedItem.SetDiskId(int value)
         {
             ((DiskBackedEntity<CallEntry>)this).SetDiskId(value);
         }

@@ -157,7 +157,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
         }
 
         /// <inheritdoc/>
-        int IOrderedItem.tz()
+        int IOrderedItem.GetProfileId()
         {
             // Explicit interface methods cast to the base types to reach the profile-level or
             // disk-level flags and ids.
@@ -165,19 +165,19 @@ namespace EvidenceCenter.DataModel.ApplicationData
         }
 
         /// <inheritdoc/>
-        void IOrderedItem.f5(int value)
+        void IOrderedItem.SetProfileId(int value)
         {
             ((ProfileRecord2<GeoFence>)this).SetDiskId(value);
         }
 
         /// <inheritdoc/>
-        int IOrderedItem.fc()
+        int IOrderedItem.GetDiskId()
         {
             return ((DiskBackedEntity<GeoFence>)this).Flags();
         }
 
         /// <inheritdoc/>
-        void IOrderedItem.fj(int value)
+        void IOrderedItem.SetDiskId(int value)
         {
             ((DiskBackedEntity<GeoFence>)this).SetDiskId(value);
         }

@@ -222,7 +222,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
 
         }
 
-        Int32 IOrderedItem.tz()
+        Int32 IOrderedItem.GetProfileId()
 
         {
 
@@ -230,7 +230,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
 
         }
 
-        void IOrderedItem.f5(Int32 value)
+        void IOrderedItem.SetProfileId(Int32 value)
 
         {
 
@@ -238,7 +238,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
 
         }
 
-        Int32 IOrderedItem.fc()
+        Int32 IOrderedItem.GetDiskId()
 
         {
 
@@ -246,7 +246,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
 
         }
 
-        void IOrderedItem.fj(Int32 value)
+        void IOrderedItem.SetDiskId(Int32 value)
 
         {
 

@@ -352,22 +352,22 @@ namespace EvidenceCenter.DataModel.ApplicationData
 			return SortKey.FromNames(sortKey, new[] {CreationDateUtcField, ModificationDateUtcField}, null);
 		}
 
-		int IOrderedItem.tz()
+		int IOrderedItem.GetProfileId()
 		{
 			return ((ProfileRecord2<NoteEntry>)this).Flags();
 		}
 
-		void IOrderedItem.f5(int value)
+		void IOrderedItem.SetProfileId(int value)
 		{
 			((ProfileRecord2<NoteEntry>)this).SetDiskId(value);
 		}
 
-		int IOrderedItem.fc()
+		int IOrderedItem.GetDiskId()
 		{
 			return ((DiskBackedEntity<NoteEntry>)this).Flags();
 		}
 
-		void IOrderedItem.fj(int value)
+		void IOrderedItem.SetDiskId(int value)
 		{
 			((DiskBackedEntity<NoteEntry>)this).SetDiskId(value);
 		}

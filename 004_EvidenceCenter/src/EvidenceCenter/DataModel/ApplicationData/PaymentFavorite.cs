@@ -73,22 +73,22 @@ public sealed class PaymentFavorite : PaymentBase<PaymentFavorite>, IPaymentFavo
 	{
 	}
 
-	int IOrderedItem.tz()
+	int IOrderedItem.GetProfileId()
 	{
 		return ((ProfileRecord2<PaymentFavorite>)this).Flags();
 	}
 
-	void IOrderedItem.f5(int profileId)
+	void IOrderedItem.SetProfileId(int profileId)
 	{
 		((ProfileRecord2<PaymentFavorite>)this).SetDiskId(profileId);
 	}
 
-	int IOrderedItem.fc()
+	int IOrderedItem.GetDiskId()
 	{
 		return ((DiskBackedEntity<PaymentFavorite>)this).Flags();
 	}
 
-	void IOrderedItem.fj(int diskId)
+	void IOrderedItem.SetDiskId(int diskId)
 	{
 		((DiskBackedEntity<PaymentFavorite>)this).SetDiskId(diskId);
 	}

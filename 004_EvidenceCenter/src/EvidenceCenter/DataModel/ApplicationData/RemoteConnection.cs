@@ -57,14 +57,14 @@ namespace EvidenceCenter.DataModel.ApplicationData
             _KeyAbstractionCache = profileItem;
             ItemId = profileItem.Id;
             ItemType = profileItem.KeyAbstractionType;
-            ((ProfileRecord2<RemoteConnection>)this).SetDiskId(ItemProfileId = ((IOrderedItem)profileItem).tz());
+            ((ProfileRecord2<RemoteConnection>)this).SetDiskId(ItemProfileId = ((IOrderedItem)profileItem).GetProfileId());
             IsDeleted = ((IArtifactRecord2)profileItem).IsDeleted;
         }
 
-        int IOrderedItem.tz() { return ((ProfileRecord2<RemoteConnection>)this).Flags(); }
-        void IOrderedItem.f5(int value) { ((ProfileRecord2<RemoteConnection>)this).SetDiskId(value); }
-        int IOrderedItem.fc() { return ((DiskBackedEntity<RemoteConnection>)this).Flags(); }
-        void IOrderedItem.fj(int value) { ((DiskBackedEntity<RemoteConnection>)this).SetDiskId(value); }
+        int IOrderedItem.GetProfileId() { return ((ProfileRecord2<RemoteConnection>)this).Flags(); }
+        void IOrderedItem.SetProfileId(int value) { ((ProfileRecord2<RemoteConnection>)this).SetDiskId(value); }
+        int IOrderedItem.GetDiskId() { return ((DiskBackedEntity<RemoteConnection>)this).Flags(); }
+        void IOrderedItem.SetDiskId(int value) { ((DiskBackedEntity<RemoteConnection>)this).SetDiskId(value); }
 
         public int ItemId { get => _Item_Id; set => _Item_Id = value; }
         public KeyAbstractionType ItemType { get => _Item_Type; private set => _Item_Type = value; }

@@ -74,22 +74,22 @@ namespace EvidenceCenter.DataModel.ApplicationData
             A_0.SmsEntryId = A_1;
         }
 
-        int IOrderedItem.tz()
+        int IOrderedItem.GetProfileId()
         {
             return ((ProfileRecord2<SmsEntry>)this).Flags();
         }
 
-        void IOrderedItem.f5(int A_0)
+        void IOrderedItem.SetProfileId(int A_0)
         {
             ((ProfileRecord2<SmsEntry>)this).SetDiskId(A_0);
         }
 
-        int IOrderedItem.fc()
+        int IOrderedItem.GetDiskId()
         {
             return ((DiskBackedEntity<SmsEntry>)this).Flags();
         }
 
-        void IOrderedItem.fj(int A_0)
+        void IOrderedItem.SetDiskId(int A_0)
         {
             ((DiskBackedEntity<SmsEntry>)this).SetDiskId(A_0);
         }

@@ -419,12 +419,12 @@ namespace EvidenceCenter.DataModel.ApplicationData
 		/// Profile flags come through the ProfileRecord2 view and disk flags through the
 		/// DiskBackedEntity view. They are separate values and must not be swapped.
 		/// </summary>
-		int IOrderedItem.tz()
+		int IOrderedItem.GetProfileId()
 		{
 			return ((ProfileRecord2<Track>)this).Flags();
 		}
 
-		void IOrderedItem.f5(int value)
+		void IOrderedItem.SetProfileId(int value)
 		{
 			((ProfileRecord2<Track>)this).SetDiskId(value);
 		}
@@ -432,12 +432,12 @@ namespace EvidenceCenter.DataModel.ApplicationData
 		/// <summary>
 		/// Disk flags and the disk Id go through DiskBackedEntity, not the profile record.
 		/// </summary>
-		int IOrderedItem.fc()
+		int IOrderedItem.GetDiskId()
 		{
 			return ((DiskBackedEntity<Track>)this).Flags();
 		}
 
-		void IOrderedItem.fj(int value)
+		void IOrderedItem.SetDiskId(int value)
 		{
 			((DiskBackedEntity<Track>)this).SetDiskId(value);
 		}

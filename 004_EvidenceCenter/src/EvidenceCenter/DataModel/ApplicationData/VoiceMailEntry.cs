@@ -35,22 +35,22 @@ namespace EvidenceCenter.DataModel.ApplicationData
             get { return MessageFormatter.GetVoiceMailKinds(); }
         }
 
-        int IOrderedItem.tz()
+        int IOrderedItem.GetProfileId()
         {
             return ((ProfileRecord2<VoiceMailEntry>)this).Flags();
         }
 
-        void IOrderedItem.f5(int value)
+        void IOrderedItem.SetProfileId(int value)
         {
             ((ProfileRecord2<VoiceMailEntry>)this).SetDiskId(value);
         }
 
-        int IOrderedItem.fc()
+        int IOrderedItem.GetDiskId()
         {
             return ((DiskBackedEntity<VoiceMailEntry>)this).Flags();
         }
 
-        void IOrderedItem.fj(int value)
+        void IOrderedItem.SetDiskId(int value)
         {
             ((DiskBackedEntity<VoiceMailEntry>)this).SetDiskId(value);
         }

@@ -43,24 +43,24 @@ namespace EvidenceCenter.DataModel.Audio
             return this;
         }
 
-        int IOrderedItem.tz()
+        int IOrderedItem.GetProfileId()
         {
             // The record id is read through the ProfileRecord2 view, while the disk id below goes
             // through the DiskBackedEntity view.
             return ((ProfileRecord2<Interfaces.DbFile>) this).Flags();
         }
 
-        void IOrderedItem.f5(int value)
+        void IOrderedItem.SetProfileId(int value)
         {
             ((ProfileRecord2<Interfaces.DbFile>) this).SetDiskId(value);
         }
 
-        int IOrderedItem.fc()
+        int IOrderedItem.GetDiskId()
         {
             return ((DiskBackedEntity<Interfaces.DbFile>) this).Flags();
         }
 
-        void IOrderedItem.fj(int value)
+        void IOrderedItem.SetDiskId(int value)
         {
             ((DiskBackedEntity<Interfaces.DbFile>) this).SetDiskId(value);
         }

@@ -241,22 +241,22 @@ namespace EvidenceCenter.DataModel.Autorun
 		/// The explicit interface members forward to the generic record interfaces so callers
 		/// holding only IOrderedItem reach the same profile and disk ids.
 		/// </summary>
-		int IOrderedItem.tz()
+		int IOrderedItem.GetProfileId()
 		{
 			return ((ProfileRecord2<AutorunApplication>)this).Flags();
 		}
 
-		void IOrderedItem.f5(int id)
+		void IOrderedItem.SetProfileId(int id)
 		{
 			((ProfileRecord2<AutorunApplication>)(object)this).SetDiskId(id);
 		}
 
-		int IOrderedItem.fc()
+		int IOrderedItem.GetDiskId()
 		{
 			return ((DiskBackedEntity<AutorunApplication>)this).Flags();
 		}
 
-		void IOrderedItem.fj(int id)
+		void IOrderedItem.SetDiskId(int id)
 		{
 			((DiskBackedEntity<AutorunApplication>)(object)this).SetDiskId(id);
 		}

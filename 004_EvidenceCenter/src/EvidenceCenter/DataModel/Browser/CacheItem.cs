@@ -579,17 +579,17 @@ namespace EvidenceCenter.DataModel.Browser
 		/// Record flags come from the ProfileRecord2 base. These are separate from the entity flags
 		/// that GetFlags returns, so the two must not be confused.
 		/// </summary>
-		int IOrderedItem.tz()
+		int IOrderedItem.GetProfileId()
 		{
 			return ((ProfileRecord2<CacheItem>)this).Flags();
 		}
 
-		void IOrderedItem.f5(int value)
+		void IOrderedItem.SetProfileId(int value)
 		{
 			((ProfileRecord2<CacheItem>)this).SetDiskId(value);
 		}
 
-		int IOrderedItem.fc()
+		int IOrderedItem.GetDiskId()
 		{
 			return ((DiskBackedEntity<CacheItem>)this).Flags();
 		}
@@ -598,7 +598,7 @@ namespace EvidenceCenter.DataModel.Browser
 		/// Sets the id on the DiskBackedEntity base, while SetRecordDiskId writes the
 		/// ProfileRecord2 one.
 		/// </summary>
-		void IOrderedItem.fj(int value)
+		void IOrderedItem.SetDiskId(int value)
 		{
 			((DiskBackedEntity<CacheItem>)this).SetDiskId(value);
 		}

@@ -162,9 +162,9 @@ namespace EvidenceCenter.DataModel.Browser
 		/// <summary>
 		/// Profile and disk ids are reached through different base views of the same object.
 		/// </summary>
-		int IOrderedItem.tz() => ((ProfileRecord2<Favorite>)this).Flags();
-		void IOrderedItem.f5(int value) => ((ProfileRecord2<Favorite>)this).SetDiskId(value);
-		int IOrderedItem.fc() => ((DiskBackedEntity<Favorite>)this).Flags();
-		void IOrderedItem.fj(int value) => ((DiskBackedEntity<Favorite>)this).SetDiskId(value);
+		int IOrderedItem.GetProfileId() => ((ProfileRecord2<Favorite>)this).Flags();
+		void IOrderedItem.SetProfileId(int value) => ((ProfileRecord2<Favorite>)this).SetDiskId(value);
+		int IOrderedItem.GetDiskId() => ((DiskBackedEntity<Favorite>)this).Flags();
+		void IOrderedItem.SetDiskId(int value) => ((DiskBackedEntity<Favorite>)this).SetDiskId(value);
 	}
 }

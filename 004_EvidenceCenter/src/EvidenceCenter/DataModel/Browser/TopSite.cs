@@ -287,22 +287,22 @@ namespace EvidenceCenter.DataModel.Browser
       return (this.Url ?? string.Empty).GetHashCode();
     }
 
-    int IOrderedItem.tz()
+    int IOrderedItem.GetProfileId()
     {
       return ((ProfileRecord2<TopSite>) this).Flags();
     }
 
-    void IOrderedItem.f5(int value)
+    void IOrderedItem.SetProfileId(int value)
     {
       ((ProfileRecord2<TopSite>) this).SetDiskId(value);
     }
 
-    int IOrderedItem.fc()
+    int IOrderedItem.GetDiskId()
     {
       return ((DiskBackedEntity<TopSite>) this).Flags();
     }
 
-    void IOrderedItem.fj(int value)
+    void IOrderedItem.SetDiskId(int value)
     {
       ((DiskBackedEntity<TopSite>) this).SetDiskId(value);
     }

@@ -203,22 +203,22 @@ namespace EvidenceCenter.DataModel.Browser
             return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
         }
 
-        int IOrderedItem.tz()
+        int IOrderedItem.GetProfileId()
         {
             return ((ProfileRecord2<TypedUrl>)this).Flags();
         }
 
-		void IOrderedItem.f5(int id)
+		void IOrderedItem.SetProfileId(int id)
 		{
 			((ProfileRecord2<TypedUrl>)this).SetDiskId(id);
 		}
 
-		int IOrderedItem.fc()
+		int IOrderedItem.GetDiskId()
 		{
 			return ((DiskBackedEntity<TypedUrl>)this).Flags();
 		}
 
-		void IOrderedItem.fj(int version)
+		void IOrderedItem.SetDiskId(int version)
 		{
 			((DiskBackedEntity<TypedUrl>)this).SetDiskId(version);
 		}

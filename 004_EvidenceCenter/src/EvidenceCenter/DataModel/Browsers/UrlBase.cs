@@ -461,19 +461,19 @@ namespace EvidenceCenter.DataModel.Browsers {
 			return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
 		}
 
-		int IOrderedItem.tz() {
+		int IOrderedItem.GetProfileId() {
 			return ((ProfileRecord2<T>)this).Flags();
 		}
 
-		void IOrderedItem.f5(int value) {
+		void IOrderedItem.SetProfileId(int value) {
 			((ProfileRecord2<T>)this).SetDiskId(value);
 		}
 
-		int IOrderedItem.fc() {
+		int IOrderedItem.GetDiskId() {
 			return ((DiskBackedEntity<T>)this).Flags();
 		}
 
-		void IOrderedItem.fj(int value) {
+		void IOrderedItem.SetDiskId(int value) {
 			((DiskBackedEntity<T>)this).SetDiskId(value);
 		}
 

@@ -231,24 +231,24 @@ public class DroneInfo : ArtifactModelBase<DroneInfo>, IDroneInfo, IProfileItemK
 		return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
 	}
 
-	int IOrderedItem.tz()
+	int IOrderedItem.GetProfileId()
 	{
 		// The explicit IOrderedItem members forward to the generic record interfaces so that
 		// callers without the DroneInfo type argument can still read and set the ids.
 		return ((ProfileRecord2<DroneInfo>)this).Flags();
 	}
 
-	void IOrderedItem.f5(int A_0)
+	void IOrderedItem.SetProfileId(int A_0)
 	{
 		((ProfileRecord2<DroneInfo>)this).SetDiskId(A_0);
 	}
 
-	int IOrderedItem.fc()
+	int IOrderedItem.GetDiskId()
 	{
 		return ((DiskBackedEntity<DroneInfo>)this).Flags();
 	}
 
-	void IOrderedItem.fj(int A_0)
+	void IOrderedItem.SetDiskId(int A_0)
 	{
 		((DiskBackedEntity<DroneInfo>)this).SetDiskId(A_0);
 	}

@@ -80,23 +80,23 @@ namespace EvidenceCenter.DataModel.FitnessBand
             return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
         }
 
-        int IOrderedItem.tz()
+        int IOrderedItem.GetProfileId()
         {
             // Forwards to the typed record interface, so both views share one id.
             return ((ProfileRecord2<HeartRate>)this).Flags();
         }
 
-        void IOrderedItem.f5(int id)
+        void IOrderedItem.SetProfileId(int id)
         {
             ((ProfileRecord2<HeartRate>)this).SetDiskId(id);
         }
 
-        int IOrderedItem.fc()
+        int IOrderedItem.GetDiskId()
         {
             return ((DiskBackedEntity<HeartRate>)this).Flags();
         }
 
-        void IOrderedItem.fj(int parentId)
+        void IOrderedItem.SetDiskId(int parentId)
         {
             ((DiskBackedEntity<HeartRate>)this).SetDiskId(parentId);
         }

@@ -85,22 +85,22 @@ namespace EvidenceCenter.DataModel.FitnessBand
         /// <summary>
         /// Forwards to the typed record interface, so both views share one id.
         /// </summary>
-        int IOrderedItem.tz()
+        int IOrderedItem.GetProfileId()
         {
             return ((ProfileRecord2<Sleep>)this).Flags();
         }
 
-        void IOrderedItem.f5(int id)
+        void IOrderedItem.SetProfileId(int id)
         {
             ((ProfileRecord2<Sleep>)this).SetDiskId(id);
         }
 
-        int IOrderedItem.fc()
+        int IOrderedItem.GetDiskId()
         {
             return ((DiskBackedEntity<Sleep>)this).Flags();
         }
 
-        void IOrderedItem.fj(int parentId)
+        void IOrderedItem.SetDiskId(int parentId)
         {
             ((DiskBackedEntity<Sleep>)this).SetDiskId(parentId);
         }

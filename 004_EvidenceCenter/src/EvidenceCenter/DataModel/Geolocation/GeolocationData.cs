@@ -748,12 +748,12 @@ namespace EvidenceCenter.DataModel.Geolocation
         /// The ordered-item primary column maps onto the ProfileRecord2 flags and disk id of this
         /// record.
         /// </summary>
-        int IOrderedItem.tz()
+        int IOrderedItem.GetProfileId()
         {
             return ((ProfileRecord2<GeolocationData>)this).Flags();
         }
 
-        void IOrderedItem.f5(int value)
+        void IOrderedItem.SetProfileId(int value)
         {
             ((ProfileRecord2<GeolocationData>)this).SetDiskId(value);
         }
@@ -762,12 +762,12 @@ namespace EvidenceCenter.DataModel.Geolocation
         /// The ordered-item foreign column maps onto the DiskBackedEntity flags and disk id of this
         /// record.
         /// </summary>
-        int IOrderedItem.fc()
+        int IOrderedItem.GetDiskId()
         {
             return ((DiskBackedEntity<GeolocationData>)this).Flags();
         }
 
-        void IOrderedItem.fj(int value)
+        void IOrderedItem.SetDiskId(int value)
         {
             ((DiskBackedEntity<GeolocationData>)this).SetDiskId(value);
         }

@@ -163,22 +163,22 @@ namespace EvidenceCenter.DataModel.IM
 
 		#region ORM hadling
 
-		int IOrderedItem.tz()
+		int IOrderedItem.GetProfileId()
 		{
 			return ((ProfileRecord2<ConversationThread>)this).Flags();
 		}
 
-		void IOrderedItem.f5(int id)
+		void IOrderedItem.SetProfileId(int id)
 		{
 			((ProfileRecord2<ConversationThread>)this).SetDiskId(id);
 		}
 
-		int IOrderedItem.fc()
+		int IOrderedItem.GetDiskId()
 		{
 			return ((DiskBackedEntity<ConversationThread>)this).Flags();
 		}
 
-		void IOrderedItem.fj(int id)
+		void IOrderedItem.SetDiskId(int id)
 		{
 			((DiskBackedEntity<ConversationThread>)this).SetDiskId(id);
 		}

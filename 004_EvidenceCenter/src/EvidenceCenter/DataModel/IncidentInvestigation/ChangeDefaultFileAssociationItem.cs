@@ -165,22 +165,22 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
 
 		#region Auto Generated Interfaces Implementations
 
-		int IOrderedItem.tz()
+		int IOrderedItem.GetProfileId()
 		{
 			return ((ProfileRecord2<ChangeDefaultFileAssociationItem>)this).Flags();
 		}
 
-		void IOrderedItem.f5(int value)
+		void IOrderedItem.SetProfileId(int value)
 		{
 			((ProfileRecord2<ChangeDefaultFileAssociationItem>)this).SetDiskId(value);
 		}
 
-		int IOrderedItem.fc()
+		int IOrderedItem.GetDiskId()
 		{
 			return ((DiskBackedEntity<ChangeDefaultFileAssociationItem>)this).Flags();
 		}
 
-		void IOrderedItem.fj(int value)
+		void IOrderedItem.SetDiskId(int value)
 		{
 			((DiskBackedEntity<ChangeDefaultFileAssociationItem>)this).SetDiskId(value);
 		}

@@ -86,7 +86,7 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation {
             ItemType = item.KeyAbstractionType;
             // The item must also implement IProfileItemKeyAbstraction and
             // IArtifactRecord2, or these casts throw InvalidCastException.
-            ItemProfileId = ((IProfileItemKeyAbstraction)item).tz();
+            ItemProfileId = ((IProfileItemKeyAbstraction)item).GetProfileId();
             IsDeleted = ((IArtifactRecord2)item).IsDeleted;
         }
 
@@ -99,19 +99,19 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation {
             return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
         }
 
-        int IOrderedItem.tz() {
+        int IOrderedItem.GetProfileId() {
             return ((ProfileRecord2<T>)this).Flags();
         }
 
-        void IOrderedItem.f5(int value) {
+        void IOrderedItem.SetProfileId(int value) {
             ((ProfileRecord2<T>)this).SetDiskId(value);
         }
 
-        int IOrderedItem.fc() {
+        int IOrderedItem.GetDiskId() {
             return ((DiskBackedEntity<T>)this).Flags();
         }
 
-        void IOrderedItem.fj(int value) {
+        void IOrderedItem.SetDiskId(int value) {
             ((DiskBackedEntity<T>)this).SetDiskId(value);
         }
     }

@@ -144,8 +144,8 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
 
             this.ItemId = parsed.Id;
             this.ItemType = parsed.KeyAbstractionType;
-            ((DiskBackedEntity<EvidenceOfExecutionItem>)this).SetDiskId(((IOrderedItem)parsed).fc());
-            this.ItemProfileId = ((IOrderedItem)parsed).tz();
+            ((DiskBackedEntity<EvidenceOfExecutionItem>)this).SetDiskId(((IOrderedItem)parsed).GetDiskId());
+            this.ItemProfileId = ((IOrderedItem)parsed).GetProfileId();
             // This constructor assignment replaces the field initializer, so the Execution default
             // applies only to the parameterless ORM constructor.
             this.subType = subType;
@@ -175,13 +175,13 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
         /// The disk id lives in the DiskBackedEntity base storage, so it is read through Flags and
         /// written through SetDiskId rather than a field here.
         /// </summary>
-        int IOrderedItem.fc() => ((DiskBackedEntity<EvidenceOfExecutionItem>)this).Flags();
+        int IOrderedItem.GetDiskId() => ((DiskBackedEntity<EvidenceOfExecutionItem>)this).Flags();
 
-        void IOrderedItem.fj(int value) => ((DiskBackedEntity<EvidenceOfExecutionItem>)this).SetDiskId(value);
+        void IOrderedItem.SetDiskId(int value) => ((DiskBackedEntity<EvidenceOfExecutionItem>)this).SetDiskId(value);
 
-        int IOrderedItem.tz() => this.ItemProfileId;
+        int IOrderedItem.GetProfileId() => this.ItemProfileId;
 
-        void IOrderedItem.f5(int value) => this.ItemProfileId = value;
+        void IOrderedItem.SetProfileId(int value) => this.ItemProfileId = value;
 
         public override string TableName => "EvidenceOfExecution";
 

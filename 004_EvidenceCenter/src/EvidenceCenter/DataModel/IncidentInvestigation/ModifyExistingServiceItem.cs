@@ -155,22 +155,22 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
 			return array[2];
 		}
 
-		int IOrderedItem.tz()
+		int IOrderedItem.GetProfileId()
 		{
 			return ((ProfileRecord2<ModifyExistingServiceItem>)this).Flags();
 		}
 
-		void IOrderedItem.f5(int value)
+		void IOrderedItem.SetProfileId(int value)
 		{
 			((ProfileRecord2<ModifyExistingServiceItem>)this).SetDiskId(value);
 		}
 
-		int IOrderedItem.fc()
+		int IOrderedItem.GetDiskId()
 		{
 			return ((DiskBackedEntity<ModifyExistingServiceItem>)this).Flags();
 		}
 
-		void IOrderedItem.fj(int value)
+		void IOrderedItem.SetDiskId(int value)
 		{
 			((DiskBackedEntity<ModifyExistingServiceItem>)this).SetDiskId(value);
 		}

@@ -199,22 +199,22 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
 			return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
 		}
 
-		int IOrderedItem.tz()
+		int IOrderedItem.GetProfileId()
 		{
 			return ((ProfileRecord2<WmiEventSubscriptionItem>)this).Flags();
 		}
 
-		void IOrderedItem.f5(int diskId)
+		void IOrderedItem.SetProfileId(int diskId)
 		{
 			((ProfileRecord2<WmiEventSubscriptionItem>)this).SetDiskId(diskId);
 		}
 
-		int IOrderedItem.fc()
+		int IOrderedItem.GetDiskId()
 		{
 			return ((DiskBackedEntity<WmiEventSubscriptionItem>)this).Flags();
 		}
 
-		void IOrderedItem.fj(int diskId)
+		void IOrderedItem.SetDiskId(int diskId)
 		{
 			((DiskBackedEntity<WmiEventSubscriptionItem>)this).SetDiskId(diskId);
 		}

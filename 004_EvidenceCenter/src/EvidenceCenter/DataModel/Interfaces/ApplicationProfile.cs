@@ -104,8 +104,8 @@ namespace EvidenceCenter.DataModel.Interfaces
         /// </summary>
         public void AttachKeyAbstraction(IProfileItemKeyAbstraction keyAbstraction)
         {
-            ((IOrderedItem)keyAbstraction).f5(Id);
-            ((IOrderedItem)keyAbstraction).fj(((DiskBackedEntity<Profile>)this).Flags());
+            ((IOrderedItem)keyAbstraction).SetProfileId(Id);
+            ((IOrderedItem)keyAbstraction).SetDiskId(((DiskBackedEntity<Profile>)this).Flags());
             notStoredKeyAbstractions.Add((IKeyAbstraction)keyAbstraction);
         }
 

@@ -1185,22 +1185,22 @@ namespace EvidenceCenter.DataModel.Interfaces
       return new[] { MetaPropertiesColumn };
     }
 
-    int IOrderedItem.tz()
+    int IOrderedItem.GetProfileId()
     {
       return ((ProfileRecord2<DbFile>)this).Flags();
     }
 
-    void IOrderedItem.f5(int value)
+    void IOrderedItem.SetProfileId(int value)
     {
       ((ProfileRecord2<DbFile>)this).SetDiskId(value);
     }
 
-    int IOrderedItem.fc()
+    int IOrderedItem.GetDiskId()
     {
       return ((DiskBackedEntity<DbFile>)this).Flags();
     }
 
-    void IOrderedItem.fj(int value)
+    void IOrderedItem.SetDiskId(int value)
     {
       ((DiskBackedEntity<DbFile>)this).SetDiskId(value);
     }

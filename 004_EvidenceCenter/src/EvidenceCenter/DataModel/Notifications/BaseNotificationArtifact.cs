@@ -199,29 +199,29 @@ namespace EvidenceCenter.DataModel.Notifications
         }
 
         /// <summary>
-        /// Together with fc, this reads flags through two different base views of the same record.
+        /// Together with GetDiskId, this reads flags through two different base views of the same record.
         /// Which one a caller uses depends on the IOrderedItem member it calls.
         /// </summary>
-        int IOrderedItem.tz()
+        int IOrderedItem.GetProfileId()
         {
             return ((ProfileRecord2<BaseNotificationArtifact>)this).Flags();
         }
 
         /// <summary>
-        /// This sets the disk id through the ProfileRecord2 view. fj does the same through
+        /// This sets the disk id through the ProfileRecord2 view. SetDiskId does the same through
         /// DiskBackedEntity.
         /// </summary>
-        void IOrderedItem.f5(int value)
+        void IOrderedItem.SetProfileId(int value)
         {
             ((ProfileRecord2<BaseNotificationArtifact>)this).SetDiskId(value);
         }
 
-        int IOrderedItem.fc()
+        int IOrderedItem.GetDiskId()
         {
             return ((DiskBackedEntity<BaseNotificationArtifact>)this).Flags();
         }
 
-        void IOrderedItem.fj(int value)
+        void IOrderedItem.SetDiskId(int value)
         {
             ((DiskBackedEntity<BaseNotificationArtifact>)this).SetDiskId(value);
         }

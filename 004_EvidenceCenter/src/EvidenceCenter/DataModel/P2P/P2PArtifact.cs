@@ -307,22 +307,22 @@ namespace EvidenceCenter.DataModel.P2P
 		/// Explicit IOrderedItem members forward to the generic identity and parent interfaces
 		/// so both views share one stored id.
 		/// </summary>
-		int IOrderedItem.tz()
+		int IOrderedItem.GetProfileId()
 		{
 			return ((ProfileRecord2<P2PArtifact>)this).Flags();
 		}
 
-		void IOrderedItem.f5(int id)
+		void IOrderedItem.SetProfileId(int id)
 		{
 			((ProfileRecord2<P2PArtifact>)this).SetDiskId(id);
 		}
 
-		int IOrderedItem.fc()
+		int IOrderedItem.GetDiskId()
 		{
 			return ((DiskBackedEntity<P2PArtifact>)this).Flags();
 		}
 
-		void IOrderedItem.fj(int id)
+		void IOrderedItem.SetDiskId(int id)
 		{
 			((DiskBackedEntity<P2PArtifact>)this).SetDiskId(id);
 		}

@@ -202,22 +202,22 @@ namespace EvidenceCenter.DataModel.PaymentSystem
 		}
 		#endregion
 
-		int IOrderedItem.tz()
+		int IOrderedItem.GetProfileId()
 		{
 			return ((ProfileRecord2<BitcoinAddressArtifact>)this).Flags();
 		}
 
-		void IOrderedItem.f5(int value)
+		void IOrderedItem.SetProfileId(int value)
 		{
 			((ProfileRecord2<BitcoinAddressArtifact>)this).SetDiskId(value);
 		}
 
-		int IOrderedItem.fc()
+		int IOrderedItem.GetDiskId()
 		{
 			return ((DiskBackedEntity<BitcoinAddressArtifact>)this).Flags();
 		}
 
-		void IOrderedItem.fj(int value)
+		void IOrderedItem.SetDiskId(int value)
 		{
 			((DiskBackedEntity<BitcoinAddressArtifact>)this).SetDiskId(value);
 		}

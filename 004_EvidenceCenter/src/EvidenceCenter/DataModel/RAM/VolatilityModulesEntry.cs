@@ -119,22 +119,22 @@ namespace EvidenceCenter.DataModel.RAM
         /// The IOrderedItem members route through two different base views of this entry, each
         /// reading or setting its own value.
         /// </summary>
-        int IOrderedItem.tz()
+        int IOrderedItem.GetProfileId()
         {
             return ((ProfileRecord2<VolatilityModulesEntry>)this).Flags();
         }
 
-        void IOrderedItem.f5(int value)
+        void IOrderedItem.SetProfileId(int value)
         {
             ((ProfileRecord2<VolatilityModulesEntry>)this).SetDiskId(value);
         }
 
-        int IOrderedItem.fc()
+        int IOrderedItem.GetDiskId()
         {
             return ((DiskBackedEntity<VolatilityModulesEntry>)this).Flags();
         }
 
-        void IOrderedItem.fj(int value)
+        void IOrderedItem.SetDiskId(int value)
         {
             ((DiskBackedEntity<VolatilityModulesEntry>)this).SetDiskId(value);
         }

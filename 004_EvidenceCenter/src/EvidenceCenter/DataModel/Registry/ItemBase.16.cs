@@ -278,10 +278,10 @@ namespace EvidenceCenter.DataModel.Registry
 		/// Both accessors are named Flags and SetDiskId, and each cast selects which base member is
 		/// used.
 		/// </summary>
-		int IOrderedItem.tz() { return ((ProfileRecord2<ItemBase>)this).Flags(); }
-		void IOrderedItem.f5(int value) { ((ProfileRecord2<ItemBase>)this).SetDiskId(value); }
-		int IOrderedItem.fc() { return ((DiskBackedEntity<ItemBase>)this).Flags(); }
-		void IOrderedItem.fj(int value) { ((DiskBackedEntity<ItemBase>)this).SetDiskId(value); }
+		int IOrderedItem.GetProfileId() { return ((ProfileRecord2<ItemBase>)this).Flags(); }
+		void IOrderedItem.SetProfileId(int value) { ((ProfileRecord2<ItemBase>)this).SetDiskId(value); }
+		int IOrderedItem.GetDiskId() { return ((DiskBackedEntity<ItemBase>)this).Flags(); }
+		void IOrderedItem.SetDiskId(int value) { ((DiskBackedEntity<ItemBase>)this).SetDiskId(value); }
 
 	}
 }

@@ -189,8 +189,8 @@ namespace EvidenceCenter.DataModel.Registry
                         }
 
                         ((IDatabaseItem2)item).ItemId = reference.Id;
-                        ((IOrderedItem)item).fj(((IOrderedItem)reference).fc());
-                        ((IOrderedItem)item).f5(((IOrderedItem)reference).tz());
+                        ((IOrderedItem)item).SetDiskId(((IOrderedItem)reference).GetDiskId());
+                        ((IOrderedItem)item).SetProfileId(((IOrderedItem)reference).GetProfileId());
                         CarvedArtifacts.ExtractArtifact(item, originFactory.CreateOrigin(reference as IItemBase));
                     }
 
@@ -316,7 +316,7 @@ namespace EvidenceCenter.DataModel.Registry
             UnsafeSaveToDb();
         }
 
-        int IOrderedItem.tz()
+        int IOrderedItem.GetProfileId()
         {
             return ((ProfileRecord2<DbFile>)this).Flags();
         }
@@ -325,17 +325,17 @@ namespace EvidenceCenter.DataModel.Registry
         /// The profile id is written through SetDiskId on the ProfileRecord2 view. The matching
         /// getter reads it back through Flags on that view.
         /// </summary>
-        void IOrderedItem.f5(int profileId)
+        void IOrderedItem.SetProfileId(int profileId)
         {
             ((ProfileRecord2<DbFile>)this).SetDiskId(profileId);
         }
 
-        int IOrderedItem.fc()
+        int IOrderedItem.GetDiskId()
         {
             return ((DiskBackedEntity<DbFile>)this).Flags();
         }
 
-        void IOrderedItem.fj(int diskId)
+        void IOrderedItem.SetDiskId(int diskId)
         {
             ((DiskBackedEntity<DbFile>)this).SetDiskId(diskId);
         }

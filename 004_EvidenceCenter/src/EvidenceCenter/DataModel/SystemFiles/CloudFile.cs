@@ -57,24 +57,24 @@ namespace EvidenceCenter.DataModel.SystemFiles
     
     public override KeyAbstractionType KeyAbstractionType => KeyAbstractionType.AppsCloudFileAbstraction;
 
-    int IOrderedItem.tz()
+    int IOrderedItem.GetProfileId()
     {
-      // Same split as in DbFile: tz and f5 use the ProfileRecord2 view, fc and fj the
+      // Same split as in DbFile: GetProfileId and SetProfileId use the ProfileRecord2 view, GetDiskId and SetDiskId the
       // DiskBackedEntity view.
       return ((ProfileRecord2<DbFile>)this).Flags();
     }
 
-    void IOrderedItem.f5(int value)
+    void IOrderedItem.SetProfileId(int value)
     {
       ((ProfileRecord2<DbFile>)this).SetDiskId(value);
     }
 
-    int IOrderedItem.fc()
+    int IOrderedItem.GetDiskId()
     {
       return ((DiskBackedEntity<DbFile>)this).Flags();
     }
 
-    void IOrderedItem.fj(int value)
+    void IOrderedItem.SetDiskId(int value)
     {
       ((DiskBackedEntity<DbFile>)this).SetDiskId(value);
     }

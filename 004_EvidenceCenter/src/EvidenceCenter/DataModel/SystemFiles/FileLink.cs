@@ -295,12 +295,12 @@ namespace EvidenceCenter.DataModel.SystemFiles
         /// accessors. Each getter and setter pair goes through the same interface cast, so both
         /// sides read and write the same value.
         /// </summary>
-        int IOrderedItem.tz()
+        int IOrderedItem.GetProfileId()
         {
             return ((ProfileRecord2<DbFile>)this).Flags();
         }
 
-        void IOrderedItem.f5(int value)
+        void IOrderedItem.SetProfileId(int value)
         {
             ((ProfileRecord2<DbFile>)this).SetDiskId(value);
         }
@@ -309,12 +309,12 @@ namespace EvidenceCenter.DataModel.SystemFiles
         /// The parent reference uses a different interface from the record id above, so the two
         /// values are kept apart.
         /// </summary>
-        int IOrderedItem.fc()
+        int IOrderedItem.GetDiskId()
         {
             return ((DiskBackedEntity<DbFile>)this).Flags();
         }
 
-        void IOrderedItem.fj(int value)
+        void IOrderedItem.SetDiskId(int value)
         {
             ((DiskBackedEntity<DbFile>)this).SetDiskId(value);
         }

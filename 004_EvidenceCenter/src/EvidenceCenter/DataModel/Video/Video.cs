@@ -190,19 +190,19 @@ namespace EvidenceCenter.DataModel.Video
 			// Column names saved for a video in addition to those of the base file.
 			StoreFieldNames = new string[4] { "Width", "Height", "NumberOfVideoStreams", "GeolocationDataId" };
 		}
-		int IOrderedItem.tz()
+		int IOrderedItem.GetProfileId()
 		{
 			return ((ProfileRecord2<DbFile>)this).Flags();
 		}
-		void IOrderedItem.f5(int value)
+		void IOrderedItem.SetProfileId(int value)
 		{
 			((ProfileRecord2<DbFile>)this).SetDiskId(value);
 		}
-		int IOrderedItem.fc()
+		int IOrderedItem.GetDiskId()
 		{
 			return ((DiskBackedEntity<DbFile>)this).Flags();
 		}
-		void IOrderedItem.fj(int value)
+		void IOrderedItem.SetDiskId(int value)
 		{
 			((DiskBackedEntity<DbFile>)this).SetDiskId(value);
 		}

@@ -876,14 +876,14 @@ namespace EvidenceCenter.DataModel.WindowsTimeline
 		/// Explicit implementation that forwards to the profile id kept through the
 		/// IIdentifiedRecord view of this record, so both interfaces see the same value.
 		/// </summary>
-		int IOrderedItem.tz()
+		int IOrderedItem.GetProfileId()
 		{
 
 			return ((ProfileRecord2<ActivityCache>)this).Flags();
 
 		}
 
-		void IOrderedItem.f5(int profileId)
+		void IOrderedItem.SetProfileId(int profileId)
 		{
 
 			((ProfileRecord2<ActivityCache>)this).SetDiskId(profileId);
@@ -894,14 +894,14 @@ namespace EvidenceCenter.DataModel.WindowsTimeline
 		/// Explicit implementation that forwards to the disk id kept through the IParentReference
 		/// view of this record, so both interfaces see the same value.
 		/// </summary>
-		int IOrderedItem.fc()
+		int IOrderedItem.GetDiskId()
 		{
 
 			return ((DiskBackedEntity<ActivityCache>)this).Flags();
 
 		}
 
-		void IOrderedItem.fj(int diskId)
+		void IOrderedItem.SetDiskId(int diskId)
 		{
 
 			((DiskBackedEntity<ActivityCache>)this).SetDiskId(diskId);

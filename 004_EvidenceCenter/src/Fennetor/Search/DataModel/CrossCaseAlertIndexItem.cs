@@ -59,13 +59,13 @@ namespace Fennetor.Search.DataModel
         /// <summary>Bookmarks are saved in the cross-case database, where the items are stored.</summary>
         public void Rebuild() => BookmarkExtensions.SaveArtifactToStore(this, AppServices.GetTimelineFilter());
 
-        int IOrderedItem.tz() => ProfileId;
+        int IOrderedItem.GetProfileId() => ProfileId;
 
-        void IOrderedItem.f5(int id) => ProfileId = id;
+        void IOrderedItem.SetProfileId(int id) => ProfileId = id;
 
-        int IOrderedItem.fc() => DiskId;
+        int IOrderedItem.GetDiskId() => DiskId;
 
-        void IOrderedItem.fj(int id) => DiskId = id;
+        void IOrderedItem.SetDiskId(int id) => DiskId = id;
 
         public string TableName => CrossCaseAlertIndexItemTable;
 

@@ -46,24 +46,24 @@ namespace ForensicCarver.KeyAbstractions.Data
     }
 
     /// <summary>
-    /// Routes through the ProfileRecord2 view, while fc and fj route through DiskBackedEntity.
+    /// Routes through the ProfileRecord2 view, while GetDiskId and SetDiskId route through DiskBackedEntity.
     /// </summary>
-    int IOrderedItem.tz()
+    int IOrderedItem.GetProfileId()
     {
       return ((ProfileRecord2<DataAbstraction>)this).Flags();
     }
 
-    void IOrderedItem.f5(int value)
+    void IOrderedItem.SetProfileId(int value)
     {
       ((ProfileRecord2<DataAbstraction>)this).SetDiskId(value);
     }
 
-    int IOrderedItem.fc()
+    int IOrderedItem.GetDiskId()
     {
       return ((DiskBackedEntity<DataAbstraction>)this).Flags();
     }
 
-    void IOrderedItem.fj(int value)
+    void IOrderedItem.SetDiskId(int value)
     {
       ((DiskBackedEntity<DataAbstraction>)this).SetDiskId(value);
     }

@@ -274,12 +274,12 @@ namespace EvidenceCenter.DataModel.SystemFiles.Mac
         /// These IOrderedItem members forward to the generic record and parent interfaces, so
         /// both ways of reaching the ids read and write the same values.
         /// </summary>
-        int IOrderedItem.tz() => ((ProfileRecord2<WirelessConfiguration>)this).Flags();
+        int IOrderedItem.GetProfileId() => ((ProfileRecord2<WirelessConfiguration>)this).Flags();
 
-        void IOrderedItem.f5(int podId) => ((ProfileRecord2<WirelessConfiguration>)this).SetDiskId(podId);
+        void IOrderedItem.SetProfileId(int podId) => ((ProfileRecord2<WirelessConfiguration>)this).SetDiskId(podId);
 
-        int IOrderedItem.fc() => ((DiskBackedEntity<WirelessConfiguration>)this).Flags();
+        int IOrderedItem.GetDiskId() => ((DiskBackedEntity<WirelessConfiguration>)this).Flags();
 
-        void IOrderedItem.fj(int artifactId) => ((DiskBackedEntity<WirelessConfiguration>)this).SetDiskId(artifactId);
+        void IOrderedItem.SetDiskId(int artifactId) => ((DiskBackedEntity<WirelessConfiguration>)this).SetDiskId(artifactId);
     }
 }
