@@ -13,7 +13,7 @@ internal static class ApplicationExtractor
         {
             var h = g;
             var j = new InstalledApplication();
-            j.SetDiskId(A_0.Id);
+            j.SetProfileId(A_0.Id);
             j.Profile = A_0;
             j.Account = A_0.OwnerUin;
             j.Name = h.application_identifier;

@@ -63,7 +63,7 @@ internal static class BadgingSettings
 						continue;
 					}
 					InstalledApplication installedApplication = new InstalledApplication();
-					installedApplication.SetDiskId(ios.Id);
+					installedApplication.SetProfileId(ios.Id);
 					installedApplication.Profile = ios;
 					installedApplication.Account = ios.OwnerUin;
 					installedApplication.Name = plistString.ToString();

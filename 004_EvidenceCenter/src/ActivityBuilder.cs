@@ -202,7 +202,7 @@ public sealed class ActivityBuilder<T> where T : IContactConnection
     {
         // A conversation's local time is used when set, otherwise its UTC time.
         DateTime dateTime = ((!TimeFormatHelper.IsDefault(aConversation.LocalTime)) ? aConversation.LocalTime : aConversation.TimeUtc);
-        LoadContactToContactRelation(aConversation, aContact1.Id, aContact2.Id, dateTime, ReportLevel.Code3, ((ProfileRecord2<Conversation>)aConversation).Flags(), ((DiskBackedEntity<Conversation>)aConversation).Flags());
+        LoadContactToContactRelation(aConversation, aContact1.Id, aContact2.Id, dateTime, ReportLevel.Code3, ((ProfileRecord2<Conversation>)aConversation).GetProfileId(), ((DiskBackedEntity<Conversation>)aConversation).GetDiskId());
     }
     /// <summary>
     /// The first call for a contact creates its entry. A sending contact starts with count 1 and

@@ -67,7 +67,7 @@ public static class BrowserGeolocationLinks
 	/// </summary>
 	private static GeolocationData SaveGeolocation<T>(IProfile A_0, IDatabaseSession A_1, System.Data.IDbTransaction A_2, T A_3, GeolocationData A_4) where T : class, IArtifactRecord2, IDbRecord
 	{
-		((ProfileRecord2<GeolocationData>)A_4).SetDiskId(A_0.Id);
+		((ProfileRecord2<GeolocationData>)A_4).SetProfileId(A_0.Id);
 		A_4.ForeignId = A_3.Id;
 		A_4.NotStoredArtifactPath = ArtifactFactory.CreateFromGeolocation(A_3.NotStoredArtifactPath, A_4);
 		A_1.ModelHelper.InsertEnumerableInTransaction(A_2, new GeolocationData[1] { A_4 });

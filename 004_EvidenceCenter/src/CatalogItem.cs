@@ -184,7 +184,7 @@ public class CatalogItem : ProfileRecord2<CatalogItem>, IArtifactMeta, IGroupDes
         this.file = file;
         this.fileId = file.Id;
         // The record's disk id comes from the same source as the second base constructor argument.
-        base.SetDiskId(((IOrderedItem)file).GetProfileId());
+        base.SetProfileId(((IOrderedItem)file).GetProfileId());
         this.property = property;
         SetPropertyId(property?.Id ?? 0);
         SetValue(type, text, value);

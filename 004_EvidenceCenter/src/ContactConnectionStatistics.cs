@@ -37,7 +37,7 @@ public sealed class ContactConnectionStatistics : ProfileRecord2<ContactConnecti
 		SetDiskId(attempts);
 		SetFirstSeen(firstSeen);
 		SetLastSeen(lastSeen);
-		base.SetDiskId(baseDiskId);
+		base.SetProfileId(baseDiskId);
 		((DiskBackedEntity<ContactConnectionStatistics>)this).SetDiskId(entityDiskId);
 	}
 

@@ -37,7 +37,7 @@ public abstract class ConversationCounter<TRecord> : AggregateCountRecord<TRecor
 		System.Data.IDbTransaction currentTransaction = transaction;
 		TRecord record = new TRecord();
 		((DiskBackedEntity<TRecord>)record).SetDiskId(diskId);
-		((ProfileRecord2<TRecord>)record).SetDiskId(profileId);
+		((ProfileRecord2<TRecord>)record).SetProfileId(profileId);
 		record.SetCount(count);
 		((ConversationCounter<TRecord>)record).keyValue = key;
 		AggregateCountRecord<TRecord>.SaveRecord(currentTransaction, record);

@@ -242,7 +242,7 @@ public class CrossCaseAlertStore : IProfileSession, IDisposable
 		int matchedPaths = 0;
 		// Search results are grouped by Flags, which is written as DiskId on each alert, so disk
 		// options are checked once per disk.
-		foreach (IGrouping<int, SearchItem2> diskSearchResult in searchItems.GroupBy((SearchItem2 x) => x.Flags()))
+		foreach (IGrouping<int, SearchItem2> diskSearchResult in searchItems.GroupBy((SearchItem2 x) => x.GetProfileId()))
 		{
 			this.CollectAlerts(typeContactExtractorEditor, diskSearchResult.Key, ref matchedPaths, (Dictionary<string, ISet<CrossCaseAlertIndexItem>> detected, Dictionary<string, ISet<CrossCaseAlertIndexItem>> upload, Dictionary<string, ISet<CrossCaseAlertIndexItem>> crossCase) => this.AddSearchAlerts(detected, upload, diskSearchResult, typeContactExtractorEditor, crossCase, this._caseGuid));
 		}
@@ -338,7 +338,7 @@ public class CrossCaseAlertStore : IProfileSession, IDisposable
 			ItemType = diskSearchItem.GetAbstractionType(),
 			ItemId = diskSearchItem.GetPrimaryId(),
 			ProfileId = diskSearchItem.GetBaseId(),
-			DiskId = diskSearchItem.Flags(),
+			DiskId = diskSearchItem.GetProfileId(),
 			SearchItemId = diskSearchItem.Id,
 			CaseGuid = caseGuid,
 			TextSnippet = diskSearchItem.GetTextSnippet(),

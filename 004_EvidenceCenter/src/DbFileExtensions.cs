@@ -13,7 +13,7 @@ public static class DbFileExtensions
         // The file is changed only after this call returns, so a throw here leaves it as it was.
         var destinationProfile = new ProfileLoader(disk, AppServices.SecondaryStore).CreateProfileFromExisting(file.DbFileType, originProfile);
 
-        file.SetDiskId(disk.Id);
+        file.SetProfileId(disk.Id);
         file.Profile = destinationProfile;
         file.OriginProfileId = originProfile.Id;
     }

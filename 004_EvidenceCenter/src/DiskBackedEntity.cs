@@ -21,7 +21,7 @@ public abstract class DiskBackedEntity<T> : EntityBase<T> where T : DiskBackedEn
   /// <summary>
   /// Gets the number of disk
   /// </summary>
-  public int Flags() {
+  public int GetDiskId() {
     return _diskId;
   }
 
@@ -40,7 +40,7 @@ public abstract class DiskBackedEntity<T> : EntityBase<T> where T : DiskBackedEn
   /// Yields the disk number, in step with the single DiskId name above.
   /// </summary>
   protected override IEnumerable<object> GetSpecificValuesToStore(DbEngine dbEngine) {
-    yield return Flags();
+    yield return GetDiskId();
   }
 
   /// <summary>

@@ -227,7 +227,7 @@ public sealed class FileSystemRecord : DiskBackedEntity<FileSystemRecord>, IDisk
         _cacheStatus = fs != null ? fs._cacheStatus : FileSystemCacheStatus.NotCreatedNoCache;
     }
 
-    public IVolume Disk => _disk ?? (_disk = Repository.FindById<DiskSource>(Flags(), null));
+    public IVolume Disk => _disk ?? (_disk = Repository.FindById<DiskSource>(GetDiskId(), null));
 
     public IPartition Volume => _volume ?? (_volume = Repository.FindById<VolumePartition2>(VolumePartitionId, null));
 
@@ -249,7 +249,7 @@ public sealed class FileSystemRecord : DiskBackedEntity<FileSystemRecord>, IDisk
 
     public IList<IProfile> GetProfiles() =>
         Repository.EnumerateByCriteria<Profile>(null,
-                ResourceLookup.And(ResourceLookup.Equal("DiskId", Flags()), ResourceLookup.Equal("PartitionId", Id)), null, null)
+                ResourceLookup.And(ResourceLookup.Equal("DiskId", GetDiskId()), ResourceLookup.Equal("PartitionId", Id)), null, null)
             .Cast<IProfile>()
             .ToList();
 
@@ -348,7 +348,7 @@ public sealed class FileSystemRecord : DiskBackedEntity<FileSystemRecord>, IDisk
         {
             if (Offset != partition.Capacity())
                 return false;
-            return Flags() == partition.Volume().Partition.Id;
+            return GetDiskId() == partition.Volume().Partition.Id;
         }
         return ReferenceEquals(this, obj);
     }
@@ -450,7 +450,7 @@ public sealed class FileSystemRecord : DiskBackedEntity<FileSystemRecord>, IDisk
             // Each snapshot gets this record's Id as its own link and, through the base type, the
             // disk id from Flags.
             snapshot.SetDiskId(Id);
-            ((DiskBackedEntity<Snapshot>)snapshot).SetDiskId(Flags());
+            ((DiskBackedEntity<Snapshot>)snapshot).SetDiskId(GetDiskId());
             snapshot.Save(transaction, importSnapshots);
         }
         // Once imported, the in-memory snapshots are dropped, so a later Save does not insert them
@@ -476,5 +476,5 @@ public sealed class FileSystemRecord : DiskBackedEntity<FileSystemRecord>, IDisk
 
     private static string OffsetColumn(DbEngine dbEngine) => ColumnNames.OffsetColumnName(dbEngine);
 
-    int IDisk.DiskId => Flags();
+    int IDisk.DiskId => GetDiskId();
 }

@@ -75,8 +75,8 @@ internal static class GeolocationCounter
     // Only records tagged "OriginType" are used; other metadata records are ignored.
     foreach (MetadataRecord record in records.Where(candidate => "OriginType".Equals(candidate.MetadataDbField)))
     {
-      int diskId = ((DiskBackedEntity<MetadataRecord>) record).Flags();
-      int profileId = ((ProfileRecord2<MetadataRecord>) record).Flags();
+      int diskId = ((DiskBackedEntity<MetadataRecord>) record).GetDiskId();
+      int profileId = ((ProfileRecord2<MetadataRecord>) record).GetProfileId();
       int count = ((AggregateCountRecord<MetadataRecord>) record).Flags();
       // Each origin-type record adds a profile total, stores a GeoData overview and passes its
       // count to the GeoData general-count removal.

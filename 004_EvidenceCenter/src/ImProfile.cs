@@ -115,10 +115,10 @@ public partial class ImProfile : ProfileWithOwner, IProfileRecord, IImProfile, I
 		IContact owner = Owner;
 		// The owner's identifiers are read through null-conditional calls, so a profile with no
 		// owner is copied with null user id, user name and account name.
-		return CopyPropertiesTo<ImProfile>(new ImProfile(MessengerType, GetAnalyzerOptions(), Path, DisplayName, Flags(), ((IContactIdentifiers)owner)?.GetUserOSId(), ((IContactIdentifiers)owner)?.GetUserName(), ((IContactIdentifiers)owner)?.GetAccountName()));
+		return CopyPropertiesTo<ImProfile>(new ImProfile(MessengerType, GetAnalyzerOptions(), Path, DisplayName, GetDiskId(), ((IContactIdentifiers)owner)?.GetUserOSId(), ((IContactIdentifiers)owner)?.GetUserName(), ((IContactIdentifiers)owner)?.GetAccountName()));
 	}
 
-	int IProfile.DiskId => Flags();
+	int IProfile.DiskId => GetDiskId();
 
 	private sealed class RelatedRecordWriter
 	{

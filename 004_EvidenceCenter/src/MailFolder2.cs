@@ -77,7 +77,7 @@ public class MailFolder2 : ProfileRecord2<MailFolder2>, IMailFolder, IMailClient
 	{
 		// Loaded once and cached; a profile passed to a constructor or by the reader is kept and
 		// the lookup is skipped.
-		return mailProfile ?? (mailProfile = (MailProfile)ProfileRepository().FindById<Profile>(base.Flags(), null));
+		return mailProfile ?? (mailProfile = (MailProfile)ProfileRepository().FindById<Profile>(base.GetProfileId(), null));
 	}
 
 	public IMailFolder Parent()
@@ -152,7 +152,7 @@ public class MailFolder2 : ProfileRecord2<MailFolder2>, IMailFolder, IMailClient
 	}
 
 	private MailFolder2(MailProfile profile)
-		: base(profile.Flags(), profile.Id)
+		: base(profile.GetDiskId(), profile.Id)
 	{
 		mailProfile = profile;
 	}
@@ -221,6 +221,6 @@ public class MailFolder2 : ProfileRecord2<MailFolder2>, IMailFolder, IMailClient
 
 	int IMailFolder.Index()
 	{
-		return base.Flags();
+		return base.GetProfileId();
 	}
 }

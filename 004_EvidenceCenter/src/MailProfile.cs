@@ -143,8 +143,8 @@ public sealed class MailProfile : Profile, IMailProfile, IMailClientProvider, IK
         var allItems = Interlocked.Exchange(ref toBeSaved, new ConcurrentQueue<MimeFile>()).ToList();
         foreach (var file in allItems)
         {
-            ((ProfileRecord2<DbFile>)file).SetDiskId(Id);
-            ((DiskBackedEntity<DbFile>)file).SetDiskId(((DiskBackedEntity<Profile>)this).Flags());
+            ((ProfileRecord2<DbFile>)file).SetProfileId(Id);
+            ((DiskBackedEntity<DbFile>)file).SetDiskId(((DiskBackedEntity<Profile>)this).GetDiskId());
             // This runs after both id assignments, so the artifact path is built once the file
             // holds its final profile and disk ids.
             file.NotStoredArtifactPath = ArtifactFactory.CreateFromStream(Disk, file);
@@ -210,7 +210,7 @@ public sealed class MailProfile : Profile, IMailProfile, IMailClientProvider, IK
     /// <summary>
     /// The disk id comes from Flags(), the same value SaveFiles gives each file.
     /// </summary>
-    int IProfile.DiskId => ((DiskBackedEntity<Profile>)this).Flags();
+    int IProfile.DiskId => ((DiskBackedEntity<Profile>)this).GetDiskId();
 
 
     private void DeleteFromMainDbTransaction(IDbTransaction dbTransaction)

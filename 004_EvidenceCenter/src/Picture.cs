@@ -692,17 +692,17 @@ public sealed class Picture : DbFile, IPicture, IDbFile, IProfileItemKeyAbstract
 	/// </summary>
 	int IOrderedItem.GetProfileId()
 	{
-		return ((ProfileRecord2<DbFile>)this).Flags();
+		return ((ProfileRecord2<DbFile>)this).GetProfileId();
 	}
 
 	void IOrderedItem.SetProfileId(int id)
 	{
-		((ProfileRecord2<DbFile>)this).SetDiskId(id);
+		((ProfileRecord2<DbFile>)this).SetProfileId(id);
 	}
 
 	int IOrderedItem.GetDiskId()
 	{
-		return ((DiskBackedEntity<DbFile>)this).Flags();
+		return ((DiskBackedEntity<DbFile>)this).GetDiskId();
 	}
 
 	void IOrderedItem.SetDiskId(int id)

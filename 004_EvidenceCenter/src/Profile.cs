@@ -312,7 +312,7 @@ public class Profile : DiskBackedEntity<Profile>, IEquatable<IProfile>, IProfile
 
     int IProfile.DiskId
     {
-        get { return Flags(); }
+        get { return GetDiskId(); }
     }
 
     public bool ShowContacts {
@@ -355,7 +355,7 @@ public class Profile : DiskBackedEntity<Profile>, IEquatable<IProfile>, IProfile
             if (disk == null) {
                 disk =
                     ModelHelper.FindById<DiskSource>(
-                        Flags(), null);
+                        GetDiskId(), null);
             }
             return disk;
         }
@@ -690,7 +690,7 @@ public class Profile : DiskBackedEntity<Profile>, IEquatable<IProfile>, IProfile
     protected T CopyPropertiesTo<T>(T result)
         where T : Profile {
         result.IsCarved = IsCarved;
-        result.SetDiskId(Flags());
+        result.SetDiskId(GetDiskId());
         result.PartitionId = PartitionId;
         result.VolumePartitionId = VolumePartitionId;
         result.CaseId = CaseId;

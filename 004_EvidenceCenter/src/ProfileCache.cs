@@ -36,7 +36,7 @@ public class ProfileCache
             var list = packet.ToList();
             foreach (var a in list)
             {
-                ((ProfileRecord2<DbFile>)a).SetDiskId(((IKeyAbstraction)_profile).Id);
+                ((ProfileRecord2<DbFile>)a).SetProfileId(((IKeyAbstraction)_profile).Id);
                 ((DiskBackedEntity<DbFile>)a).SetDiskId(_profile.DiskId);
                 if (path_func != null)
                 {

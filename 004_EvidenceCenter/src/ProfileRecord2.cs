@@ -17,12 +17,12 @@ public abstract class ProfileRecord2<T> : DiskBackedEntity<T>, IGroupDescriptor,
     /// <summary>
     /// Returns the profile id.
     /// </summary>
-    public int Flags()
+    public int GetProfileId()
     {
         return this.profileId;
     }
 
-    public void SetDiskId(int value)
+    public void SetProfileId(int value)
     {
         this.profileId = value;
     }
@@ -46,7 +46,7 @@ public abstract class ProfileRecord2<T> : DiskBackedEntity<T>, IGroupDescriptor,
 
     protected override IEnumerable<object> GetSpecificValuesToStore(DbEngine dbEngine)
     {
-        return base.GetSpecificValuesToStore(dbEngine).Append(this.Flags());
+        return base.GetSpecificValuesToStore(dbEngine).Append(this.GetProfileId());
     }
 
     protected ProfileRecord2()
@@ -58,13 +58,13 @@ public abstract class ProfileRecord2<T> : DiskBackedEntity<T>, IGroupDescriptor,
         base.SetDiskId(diskId);
         // This SetDiskId stores the profile id, while base.SetDiskId above sets the disk id, so
         // the two calls fill different fields.
-        this.SetDiskId(profileId);
+        this.SetProfileId(profileId);
     }
 
     protected override T InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader, object additionalArg)
     {
         // The profile id is read from its column before base initialization runs.
-        this.SetDiskId(DataReaderExtensions2.GetInt(reader, ProfileIdColumn));
+        this.SetProfileId(DataReaderExtensions2.GetInt(reader, ProfileIdColumn));
         return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
     }
 }

@@ -400,7 +400,7 @@ public class RegistryArtifact :
         // Each item records both the artifact object and its Id, read after the artifact batch
         // insert above.
         registryItem.RegistryArtifactId = registryArtifact.Id;
-        ((ProfileRecord2<ItemBase>) registryItem).SetDiskId(((IKeyAbstraction) profile).Id);
+        ((ProfileRecord2<ItemBase>) registryItem).SetProfileId(((IKeyAbstraction) profile).Id);
         ((DiskBackedEntity<ItemBase>) registryItem).SetDiskId(profile.DiskId);
         objects.Add(registryItem);
         // Extraction runs only for items whose NotStoredArtifactPath is still null.

@@ -345,7 +345,7 @@ public static partial class RegistryArtifactCollector
         if (registryKey.Profile() != null)
         {
             ((DiskBackedEntity<ScheduledTaskItem>)scheduledTaskItem).SetDiskId(registryKey.Profile().DiskId);
-            ((ProfileRecord2<ScheduledTaskItem>)scheduledTaskItem).SetDiskId(((IKeyAbstraction)registryKey.Profile()).Id);
+            ((ProfileRecord2<ScheduledTaskItem>)scheduledTaskItem).SetProfileId(((IKeyAbstraction)registryKey.Profile()).Id);
         }
 
         // XML enrichment needs both the task path and the Tasks folder. Without either, the

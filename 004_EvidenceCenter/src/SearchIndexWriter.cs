@@ -86,7 +86,7 @@ public sealed class SearchIndexWriter : IDisposable
             fieldNames.AddOrUpdate(item.GetFieldName(), 1, (key, count) => count + 1);
             // The cast throws InvalidCastException for any item that is not a
             // DiskBackedEntity<SearchItem2>.
-            diskIds.AddOrUpdate(((DiskBackedEntity<SearchItem2>)item).Flags(), 1, (key, count) => count + 1);
+            diskIds.AddOrUpdate(((DiskBackedEntity<SearchItem2>)item).GetDiskId(), 1, (key, count) => count + 1);
             profileIds.AddOrUpdate(item.GetBaseId(), 1, (key, count) => count + 1);
         }
 

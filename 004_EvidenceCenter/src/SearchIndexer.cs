@@ -218,7 +218,7 @@ public class SearchIndexer
 		IProfileItemKeyAbstraction itemKey = entry.ItemKey;
 		IProfile profile = itemKey.Profile;
 		SearchItem2 result = new SearchItem2((IKeyAbstraction)itemKey);
-		((ProfileRecord2<SearchItem2>)result).SetDiskId(((IKeyAbstraction)profile).Id);
+		((ProfileRecord2<SearchItem2>)result).SetProfileId(((IKeyAbstraction)profile).Id);
 		result.SetBaseId(((IKeyAbstraction)profile).Id);
 		result.SetHistoryType(profile.HistoryType);
 		((DiskBackedEntity<SearchItem2>)result).SetDiskId(profile.DiskId);

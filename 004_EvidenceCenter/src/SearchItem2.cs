@@ -252,12 +252,12 @@ public class SearchItem2 : ProfileRecord2<SearchItem2>, IOkatoLocation, IKeyAbst
 
 	public int GetBaseId()
 	{
-		return base.Flags();
+		return base.GetProfileId();
 	}
 
 	public void SetBaseId(int value)
 	{
-		base.SetDiskId(value);
+		base.SetProfileId(value);
 	}
 
 	public bool HasPrimaryId()
@@ -400,7 +400,7 @@ public class SearchItem2 : ProfileRecord2<SearchItem2>, IOkatoLocation, IKeyAbst
 				&& x.GetBaseId() == y.GetBaseId()
 				&& string.Equals(x.GetTextSnippet(), y.GetTextSnippet())
 				&& x.GetPredefinedType() == y.GetPredefinedType()
-				&& ((DiskBackedEntity<SearchItem2>)x).Flags() == ((DiskBackedEntity<SearchItem2>)y).Flags()
+				&& ((DiskBackedEntity<SearchItem2>)x).GetDiskId() == ((DiskBackedEntity<SearchItem2>)y).GetDiskId()
 				&& string.Equals(x.GetFieldName(), y.GetFieldName());
 		}
 
@@ -418,7 +418,7 @@ public class SearchItem2 : ProfileRecord2<SearchItem2>, IOkatoLocation, IKeyAbst
 				// two nulls as equal.
 				hashCode = (hashCode * 397) ^ (obj.GetTextSnippet() != null ? obj.GetTextSnippet().GetHashCode() : 0);
 				hashCode = (hashCode * 397) ^ (int)obj.GetPredefinedType();
-				hashCode = (hashCode * 397) ^ ((DiskBackedEntity<SearchItem2>)obj).Flags();
+				hashCode = (hashCode * 397) ^ ((DiskBackedEntity<SearchItem2>)obj).GetDiskId();
 				hashCode = (hashCode * 397) ^ (obj.GetFieldName() != null ? obj.GetFieldName().GetHashCode() : 0);
 
 				return hashCode;

@@ -92,7 +92,7 @@ public sealed class Snapshot : DiskBackedEntity<Snapshot>, IByteSourceKey, IKeyA
     /// This hides the base member of the same name. It resolves the base value as a DiskSource id
     /// through the repository on every access.
     /// </summary>
-    internal new IVolume Flags => Repository.FindById<DiskSource>(base.Flags(), null);
+    internal new IVolume Flags => Repository.FindById<DiskSource>(base.GetDiskId(), null);
 
     #region DB (de)serialization
     public IDisk GetFsInfo()
@@ -269,7 +269,7 @@ public sealed class Snapshot : DiskBackedEntity<Snapshot>, IByteSourceKey, IKeyA
         // The snapshot is inserted first so that its Id exists before being given to the
         // file-system record.
         _fileSystem.SnapshotId = Id;
-        ((DiskBackedEntity<FileSystemRecord>)_fileSystem).SetDiskId(base.Flags());
+        ((DiskBackedEntity<FileSystemRecord>)_fileSystem).SetDiskId(base.GetDiskId());
         // _fileSystem is null after a recursive save and after loading from the reader until
         // GetFsInfo runs. Calling Save in either state throws NullReferenceException.
         _fileSystem.Save(dbTransaction, isRecursive);

@@ -237,7 +237,7 @@ public class TaskItem : ProfileRecord2<TaskItem>, ITaskRecord
 				item.Reason = snapshot.StatusText;
 				item.Generation = snapshot.Percentage;
 				item.Weight = snapshot.TotalSteps;
-				((ProfileRecord2<TaskItem>)item).SetDiskId(snapshot.Elapsed);
+				((ProfileRecord2<TaskItem>)item).SetProfileId(snapshot.Elapsed);
 				if (snapshot.Retries > 0)
 				{
 					((DiskBackedEntity<TaskItem>)item).SetDiskId(snapshot.Retries);
@@ -276,7 +276,7 @@ public class TaskItem : ProfileRecord2<TaskItem>, ITaskRecord
 			UpdateTimestamp,
 			Reason,
 			Generation,
-			((DiskBackedEntity<TaskItem>)this).Flags
+			((DiskBackedEntity<TaskItem>)this).GetDiskId
 		});
 	}
 
@@ -284,7 +284,7 @@ public class TaskItem : ProfileRecord2<TaskItem>, ITaskRecord
 	{
 		get
 		{
-			return ((DiskBackedEntity<TaskItem>)this).Flags();
+			return ((DiskBackedEntity<TaskItem>)this).GetDiskId();
 		}
 	}
 
@@ -298,7 +298,7 @@ public class TaskItem : ProfileRecord2<TaskItem>, ITaskRecord
 	{
 		get
 		{
-			return base.Flags();
+			return base.GetProfileId();
 		}
 	}
 

@@ -54,7 +54,7 @@ public sealed class VolumeRecord : DiskBackedEntity<VolumeRecord>, IVolumeInfo2,
 	{
 		// Loaded once from the repository using the base Flags value as the id, then cached; a
 		// null result is not cached and is looked up again on the next read.
-		get { return partition ?? (partition = Repository.FindById<DiskSource>(base.Flags(), null)); }
+		get { return partition ?? (partition = Repository.FindById<DiskSource>(base.GetDiskId(), null)); }
 	}
 
 	public string Label

@@ -72,7 +72,7 @@ public class Part004DbCaseTests : IDisposable {
             // insert fails: SQLite goes on with the transaction, PostgreSQL drops the whole of it.
             if (countsKept) {
                 var counts = AppServices.GetNetworkFilter().ModelHelper.EnumerateAll<ProfileCountRecord>().ToList();
-                Assert.Equal(profileId, ((ProfileRecord2<ProfileCountRecord>)Assert.Single(counts)).Flags());
+                Assert.Equal(profileId, ((ProfileRecord2<ProfileCountRecord>)Assert.Single(counts)).GetProfileId());
                 Assert.Equal(2, counts[0].Flags());
             }
             AppServices.Services = null;

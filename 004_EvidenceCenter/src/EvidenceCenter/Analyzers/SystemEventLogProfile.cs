@@ -92,7 +92,7 @@ namespace EvidenceCenter.Analyzers
         /// The log kind is stored as an int in ClientTypeId, so the two always change together.
         /// </summary>
         public SystemEventLogKind SystemEventLogType { get => (SystemEventLogKind)ClientTypeId; set => ClientTypeId = (int)value; }
-        int IProfile.DiskId => Flags();
+        int IProfile.DiskId => GetDiskId();
         #endregion
     }
 }

@@ -35,19 +35,19 @@ namespace EvidenceCenter.DataModel
 		/// The disk is created once, on first access, from the Flags value of the DiskBackedEntity
 		/// view, and is then cached.
 		/// </summary>
-		public IVolume Disk => _disk ?? (_disk = DatabaseInstanceHelper.CreateInstance<DiskSource>(((DiskBackedEntity<T>)this).Flags(), null));
+		public IVolume Disk => _disk ?? (_disk = DatabaseInstanceHelper.CreateInstance<DiskSource>(((DiskBackedEntity<T>)this).GetDiskId(), null));
 
 		private IProfile _profile;
 		public IProfile Profile
 		{
 			// The profile is created lazily from base.Flags() unless one was assigned.
-			get { return _profile ?? (_profile = DatabaseInstanceHelper.CreateInstance<Profile>(base.Flags(), null)); }
+			get { return _profile ?? (_profile = DatabaseInstanceHelper.CreateInstance<Profile>(base.GetProfileId(), null)); }
 			set
 			{
 				_profile = value;
 				// Assigning null keeps the current Flags value. Otherwise the profile's Id is
 				// written back, so the next lazy load resolves to the same profile.
-				base.SetDiskId(value?.Id ?? base.Flags());
+				base.SetProfileId(value?.Id ?? base.GetProfileId());
 			}
 		}
 		#endregion Properties
@@ -82,9 +82,9 @@ namespace EvidenceCenter.DataModel
 
 		#region IOrderedItem implementation
 
-		int IOrderedItem.GetProfileId() => base.Flags();
-		void IOrderedItem.SetProfileId(int value) => base.SetDiskId(value);
-		int IOrderedItem.GetDiskId() => ((DiskBackedEntity<T>)this).Flags();
+		int IOrderedItem.GetProfileId() => base.GetProfileId();
+		void IOrderedItem.SetProfileId(int value) => base.SetProfileId(value);
+		int IOrderedItem.GetDiskId() => ((DiskBackedEntity<T>)this).GetDiskId();
 		void IOrderedItem.SetDiskId(int value) => ((DiskBackedEntity<T>)this).SetDiskId(value);
 
 		#endregion IOrderedItem implementation

@@ -298,17 +298,17 @@ namespace EvidenceCenter.DataModel
 
 		int IOrderedItem.GetProfileId()
 		{
-			return ((ProfileRecord2<T>)this).Flags();
+			return ((ProfileRecord2<T>)this).GetProfileId();
 		}
 
 		void IOrderedItem.SetProfileId(int value)
 		{
-			((ProfileRecord2<T>)this).SetDiskId(value);
+			((ProfileRecord2<T>)this).SetProfileId(value);
 		}
 
 		int IOrderedItem.GetDiskId()
 		{
-			return ((DiskBackedEntity<T>)this).Flags();
+			return ((DiskBackedEntity<T>)this).GetDiskId();
 		}
 
 		void IOrderedItem.SetDiskId(int value)

@@ -145,7 +145,7 @@ namespace EvidenceCenter.DataModel
 		{
 			get
 			{
-				return ((DiskBackedEntity<T>)this).Flags();
+				return ((DiskBackedEntity<T>)this).GetDiskId();
 			}
 		}
 
@@ -153,7 +153,7 @@ namespace EvidenceCenter.DataModel
 		{
 			get
 			{
-				return ((ProfileRecord2<T>)this).Flags();
+				return ((ProfileRecord2<T>)this).GetProfileId();
 			}
 		}
 	}

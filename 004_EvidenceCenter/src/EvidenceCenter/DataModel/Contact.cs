@@ -148,7 +148,7 @@ namespace EvidenceCenter.DataModel
             : this(uin, ContactOrigin.Code7)
         {
             SetParent(parent);
-            ((DiskBackedEntity<Contact>)this).SetDiskId(((DiskBackedEntity<Contact>)parent).Flags());
+            ((DiskBackedEntity<Contact>)this).SetDiskId(((DiskBackedEntity<Contact>)parent).GetDiskId());
             Profile = profile;
         }
 

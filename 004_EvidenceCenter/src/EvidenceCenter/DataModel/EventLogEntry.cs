@@ -359,7 +359,7 @@ namespace EvidenceCenter.DataModel
         public EventLogEntry(EventLogFile eventLogFile)
         {
             Profile = eventLogFile.Profile;
-            ((DiskBackedEntity<EventLogEntry>)this).SetDiskId(((DiskBackedEntity<DbFile>)eventLogFile).Flags());
+            ((DiskBackedEntity<EventLogEntry>)this).SetDiskId(((DiskBackedEntity<DbFile>)eventLogFile).GetDiskId());
         }
 
         /// <summary>
@@ -535,12 +535,12 @@ namespace EvidenceCenter.DataModel
         /// </summary>
         int IOrderedItem.GetProfileId()
         {
-            return ((ProfileRecord2<EventLogEntry>)this).Flags();
+            return ((ProfileRecord2<EventLogEntry>)this).GetProfileId();
         }
 
         void IOrderedItem.SetProfileId(int value)
         {
-            ((ProfileRecord2<EventLogEntry>)this).SetDiskId(value);
+            ((ProfileRecord2<EventLogEntry>)this).SetProfileId(value);
         }
 
         /// <summary>
@@ -548,7 +548,7 @@ namespace EvidenceCenter.DataModel
         /// </summary>
         int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<EventLogEntry>)this).Flags();
+            return ((DiskBackedEntity<EventLogEntry>)this).GetDiskId();
         }
 
         void IOrderedItem.SetDiskId(int value)

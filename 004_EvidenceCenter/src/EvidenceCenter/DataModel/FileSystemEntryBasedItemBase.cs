@@ -131,11 +131,11 @@ namespace EvidenceCenter.DataModel
         /// identity and parent-reference implementations, so the partition id they return may
         /// differ from the PartitionId property.
         /// </summary>
-        int IOrderedItem.GetProfileId() => ((ProfileRecord2<T>)this).Flags();
+        int IOrderedItem.GetProfileId() => ((ProfileRecord2<T>)this).GetProfileId();
 
-        void IOrderedItem.SetProfileId(int profileId) => ((ProfileRecord2<T>)this).SetDiskId(profileId);
+        void IOrderedItem.SetProfileId(int profileId) => ((ProfileRecord2<T>)this).SetProfileId(profileId);
 
-        int IOrderedItem.GetDiskId() => ((DiskBackedEntity<T>)this).Flags();
+        int IOrderedItem.GetDiskId() => ((DiskBackedEntity<T>)this).GetDiskId();
 
         void IOrderedItem.SetDiskId(int partitionId)
             => ((DiskBackedEntity<T>)this).SetDiskId(partitionId);

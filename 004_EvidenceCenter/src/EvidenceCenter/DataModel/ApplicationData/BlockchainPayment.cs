@@ -159,12 +159,12 @@ namespace EvidenceCenter.DataModel.ApplicationData
         /// </summary>
         int IOrderedItem.GetProfileId()
         {
-            return ((ProfileRecord2<BlockchainPayment>)this).Flags();
+            return ((ProfileRecord2<BlockchainPayment>)this).GetProfileId();
         }
 
         void IOrderedItem.SetProfileId(int diskId)
         {
-            ((ProfileRecord2<BlockchainPayment>)this).SetDiskId(diskId);
+            ((ProfileRecord2<BlockchainPayment>)this).SetProfileId(diskId);
         }
 
         /// <summary>
@@ -173,7 +173,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
         /// </summary>
         int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<BlockchainPayment>)this).Flags();
+            return ((DiskBackedEntity<BlockchainPayment>)this).GetDiskId();
         }
 
         void IOrderedItem.SetDiskId(int diskId)

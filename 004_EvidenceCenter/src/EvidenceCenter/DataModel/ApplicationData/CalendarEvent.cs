@@ -333,7 +333,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
       this.Notes = notes;
       this.StartTimeUtc = startTimeUtc;
       this.EndTimeUtc = endTimeUtc;
-      ((ProfileRecord2<CalendarEvent>) this).SetDiskId(profileId);
+      ((ProfileRecord2<CalendarEvent>) this).SetProfileId(profileId);
       ((DiskBackedEntity<CalendarEvent>) this).SetDiskId(diskId);
     }
 
@@ -380,12 +380,12 @@ namespace EvidenceCenter.DataModel.ApplicationData
     /// </summary>
     int IOrderedItem.GetProfileId()
     {
-      return ((ProfileRecord2<CalendarEvent>) this).Flags();
+      return ((ProfileRecord2<CalendarEvent>) this).GetProfileId();
     }
 
     void IOrderedItem.SetProfileId(int value)
     {
-      ((ProfileRecord2<CalendarEvent>) this).SetDiskId(value);
+      ((ProfileRecord2<CalendarEvent>) this).SetProfileId(value);
     }
 
     /// <summary>
@@ -393,7 +393,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
     /// </summary>
     int IOrderedItem.GetDiskId()
     {
-      return ((DiskBackedEntity<CalendarEvent>) this).Flags();
+      return ((DiskBackedEntity<CalendarEvent>) this).GetDiskId();
     }
 
     void IOrderedItem.SetDiskId(int value)

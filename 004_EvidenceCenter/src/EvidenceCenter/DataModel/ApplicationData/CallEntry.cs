@@ -94,19 +94,19 @@ namespace EvidenceCenter.DataModel.ApplicationData
         {
             // Explicit interface methods cast to the base types so that the flags and disk id come
             // from the profile layer or the disk layer as requested.
-            return ((ProfileRecord2<CallEntry>)this).Flags();
+            return ((ProfileRecord2<CallEntry>)this).GetProfileId();
         }
 
         /// <inheritdoc/>
         void IOrderedItem.SetProfileId(int value)
         {
-            ((ProfileRecord2<CallEntry>)this).SetDiskId(value);
+            ((ProfileRecord2<CallEntry>)this).SetProfileId(value);
         }
 
         /// <inheritdoc/>
         int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<CallEntry>)this).Flags();
+            return ((DiskBackedEntity<CallEntry>)this).GetDiskId();
         }
 
         /// <inheritdoc/>

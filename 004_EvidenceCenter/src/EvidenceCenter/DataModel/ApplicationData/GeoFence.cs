@@ -161,19 +161,19 @@ namespace EvidenceCenter.DataModel.ApplicationData
         {
             // Explicit interface methods cast to the base types to reach the profile-level or
             // disk-level flags and ids.
-            return ((ProfileRecord2<GeoFence>)this).Flags();
+            return ((ProfileRecord2<GeoFence>)this).GetProfileId();
         }
 
         /// <inheritdoc/>
         void IOrderedItem.SetProfileId(int value)
         {
-            ((ProfileRecord2<GeoFence>)this).SetDiskId(value);
+            ((ProfileRecord2<GeoFence>)this).SetProfileId(value);
         }
 
         /// <inheritdoc/>
         int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<GeoFence>)this).Flags();
+            return ((DiskBackedEntity<GeoFence>)this).GetDiskId();
         }
 
         /// <inheritdoc/>

@@ -226,7 +226,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
 
         {
 
-            return ((ProfileRecord2<InstalledApplication>)this).Flags();
+            return ((ProfileRecord2<InstalledApplication>)this).GetProfileId();
 
         }
 
@@ -234,7 +234,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
 
         {
 
-            ((ProfileRecord2<InstalledApplication>)this).SetDiskId(value);
+            ((ProfileRecord2<InstalledApplication>)this).SetProfileId(value);
 
         }
 
@@ -242,7 +242,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
 
         {
 
-            return ((DiskBackedEntity<InstalledApplication>)this).Flags();
+            return ((DiskBackedEntity<InstalledApplication>)this).GetDiskId();
 
         }
 

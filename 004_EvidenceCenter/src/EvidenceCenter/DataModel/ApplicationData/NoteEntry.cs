@@ -354,17 +354,17 @@ namespace EvidenceCenter.DataModel.ApplicationData
 
 		int IOrderedItem.GetProfileId()
 		{
-			return ((ProfileRecord2<NoteEntry>)this).Flags();
+			return ((ProfileRecord2<NoteEntry>)this).GetProfileId();
 		}
 
 		void IOrderedItem.SetProfileId(int value)
 		{
-			((ProfileRecord2<NoteEntry>)this).SetDiskId(value);
+			((ProfileRecord2<NoteEntry>)this).SetProfileId(value);
 		}
 
 		int IOrderedItem.GetDiskId()
 		{
-			return ((DiskBackedEntity<NoteEntry>)this).Flags();
+			return ((DiskBackedEntity<NoteEntry>)this).GetDiskId();
 		}
 
 		void IOrderedItem.SetDiskId(int value)
@@ -374,12 +374,12 @@ namespace EvidenceCenter.DataModel.ApplicationData
 
 		int IAttachmentHost.DiskId
 		{
-			get { return ((DiskBackedEntity<NoteEntry>)this).Flags(); }
+			get { return ((DiskBackedEntity<NoteEntry>)this).GetDiskId(); }
 		}
 
 		int IAttachmentHost.ProfileId
 		{
-			get { return ((ProfileRecord2<NoteEntry>)this).Flags(); }
+			get { return ((ProfileRecord2<NoteEntry>)this).GetProfileId(); }
 		}
 
 		#endregion

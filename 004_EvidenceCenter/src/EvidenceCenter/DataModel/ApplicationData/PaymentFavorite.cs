@@ -75,17 +75,17 @@ public sealed class PaymentFavorite : PaymentBase<PaymentFavorite>, IPaymentFavo
 
 	int IOrderedItem.GetProfileId()
 	{
-		return ((ProfileRecord2<PaymentFavorite>)this).Flags();
+		return ((ProfileRecord2<PaymentFavorite>)this).GetProfileId();
 	}
 
 	void IOrderedItem.SetProfileId(int profileId)
 	{
-		((ProfileRecord2<PaymentFavorite>)this).SetDiskId(profileId);
+		((ProfileRecord2<PaymentFavorite>)this).SetProfileId(profileId);
 	}
 
 	int IOrderedItem.GetDiskId()
 	{
-		return ((DiskBackedEntity<PaymentFavorite>)this).Flags();
+		return ((DiskBackedEntity<PaymentFavorite>)this).GetDiskId();
 	}
 
 	void IOrderedItem.SetDiskId(int diskId)

@@ -57,13 +57,13 @@ namespace EvidenceCenter.DataModel.ApplicationData
             _KeyAbstractionCache = profileItem;
             ItemId = profileItem.Id;
             ItemType = profileItem.KeyAbstractionType;
-            ((ProfileRecord2<RemoteConnection>)this).SetDiskId(ItemProfileId = ((IOrderedItem)profileItem).GetProfileId());
+            ((ProfileRecord2<RemoteConnection>)this).SetProfileId(ItemProfileId = ((IOrderedItem)profileItem).GetProfileId());
             IsDeleted = ((IArtifactRecord2)profileItem).IsDeleted;
         }
 
-        int IOrderedItem.GetProfileId() { return ((ProfileRecord2<RemoteConnection>)this).Flags(); }
-        void IOrderedItem.SetProfileId(int value) { ((ProfileRecord2<RemoteConnection>)this).SetDiskId(value); }
-        int IOrderedItem.GetDiskId() { return ((DiskBackedEntity<RemoteConnection>)this).Flags(); }
+        int IOrderedItem.GetProfileId() { return ((ProfileRecord2<RemoteConnection>)this).GetProfileId(); }
+        void IOrderedItem.SetProfileId(int value) { ((ProfileRecord2<RemoteConnection>)this).SetProfileId(value); }
+        int IOrderedItem.GetDiskId() { return ((DiskBackedEntity<RemoteConnection>)this).GetDiskId(); }
         void IOrderedItem.SetDiskId(int value) { ((DiskBackedEntity<RemoteConnection>)this).SetDiskId(value); }
 
         public int ItemId { get => _Item_Id; set => _Item_Id = value; }

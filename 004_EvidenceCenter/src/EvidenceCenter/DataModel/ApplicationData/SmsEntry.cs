@@ -76,17 +76,17 @@ namespace EvidenceCenter.DataModel.ApplicationData
 
         int IOrderedItem.GetProfileId()
         {
-            return ((ProfileRecord2<SmsEntry>)this).Flags();
+            return ((ProfileRecord2<SmsEntry>)this).GetProfileId();
         }
 
         void IOrderedItem.SetProfileId(int A_0)
         {
-            ((ProfileRecord2<SmsEntry>)this).SetDiskId(A_0);
+            ((ProfileRecord2<SmsEntry>)this).SetProfileId(A_0);
         }
 
         int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<SmsEntry>)this).Flags();
+            return ((DiskBackedEntity<SmsEntry>)this).GetDiskId();
         }
 
         void IOrderedItem.SetDiskId(int A_0)

@@ -421,12 +421,12 @@ namespace EvidenceCenter.DataModel.ApplicationData
 		/// </summary>
 		int IOrderedItem.GetProfileId()
 		{
-			return ((ProfileRecord2<Track>)this).Flags();
+			return ((ProfileRecord2<Track>)this).GetProfileId();
 		}
 
 		void IOrderedItem.SetProfileId(int value)
 		{
-			((ProfileRecord2<Track>)this).SetDiskId(value);
+			((ProfileRecord2<Track>)this).SetProfileId(value);
 		}
 
 		/// <summary>
@@ -434,7 +434,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
 		/// </summary>
 		int IOrderedItem.GetDiskId()
 		{
-			return ((DiskBackedEntity<Track>)this).Flags();
+			return ((DiskBackedEntity<Track>)this).GetDiskId();
 		}
 
 		void IOrderedItem.SetDiskId(int value)

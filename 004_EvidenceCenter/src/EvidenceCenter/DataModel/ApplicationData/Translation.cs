@@ -66,17 +66,17 @@ namespace EvidenceCenter.DataModel.ApplicationData
 
         int IOrderedItem.GetProfileId()
         {
-            return ((ProfileRecord2<Translation>)this).Flags();
+            return ((ProfileRecord2<Translation>)this).GetProfileId();
         }
 
         void IOrderedItem.SetProfileId(int value)
         {
-            ((ProfileRecord2<Translation>)this).SetDiskId(value);
+            ((ProfileRecord2<Translation>)this).SetProfileId(value);
         }
 
         int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<Translation>)this).Flags();
+            return ((DiskBackedEntity<Translation>)this).GetDiskId();
         }
 
         void IOrderedItem.SetDiskId(int value)

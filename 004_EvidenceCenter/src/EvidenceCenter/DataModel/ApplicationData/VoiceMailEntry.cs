@@ -37,17 +37,17 @@ namespace EvidenceCenter.DataModel.ApplicationData
 
         int IOrderedItem.GetProfileId()
         {
-            return ((ProfileRecord2<VoiceMailEntry>)this).Flags();
+            return ((ProfileRecord2<VoiceMailEntry>)this).GetProfileId();
         }
 
         void IOrderedItem.SetProfileId(int value)
         {
-            ((ProfileRecord2<VoiceMailEntry>)this).SetDiskId(value);
+            ((ProfileRecord2<VoiceMailEntry>)this).SetProfileId(value);
         }
 
         int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<VoiceMailEntry>)this).Flags();
+            return ((DiskBackedEntity<VoiceMailEntry>)this).GetDiskId();
         }
 
         void IOrderedItem.SetDiskId(int value)

@@ -155,17 +155,17 @@ namespace EvidenceCenter.DataModel.ApplicationData
 
         int IOrderedItem.GetProfileId()
         {
-            return ((ProfileRecord2<WebSession>)this).Flags();
+            return ((ProfileRecord2<WebSession>)this).GetProfileId();
         }
 
         void IOrderedItem.SetProfileId(int value)
         {
-            ((ProfileRecord2<WebSession>)this).SetDiskId(value);
+            ((ProfileRecord2<WebSession>)this).SetProfileId(value);
         }
 
         int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<WebSession>)this).Flags();
+            return ((DiskBackedEntity<WebSession>)this).GetDiskId();
         }
 
         void IOrderedItem.SetDiskId(int value)

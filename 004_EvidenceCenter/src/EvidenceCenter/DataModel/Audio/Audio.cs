@@ -47,17 +47,17 @@ namespace EvidenceCenter.DataModel.Audio
         {
             // The record id is read through the ProfileRecord2 view, while the disk id below goes
             // through the DiskBackedEntity view.
-            return ((ProfileRecord2<Interfaces.DbFile>) this).Flags();
+            return ((ProfileRecord2<Interfaces.DbFile>) this).GetProfileId();
         }
 
         void IOrderedItem.SetProfileId(int value)
         {
-            ((ProfileRecord2<Interfaces.DbFile>) this).SetDiskId(value);
+            ((ProfileRecord2<Interfaces.DbFile>) this).SetProfileId(value);
         }
 
         int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<Interfaces.DbFile>) this).Flags();
+            return ((DiskBackedEntity<Interfaces.DbFile>) this).GetDiskId();
         }
 
         void IOrderedItem.SetDiskId(int value)

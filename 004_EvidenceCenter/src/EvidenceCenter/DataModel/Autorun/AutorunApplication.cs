@@ -243,17 +243,17 @@ namespace EvidenceCenter.DataModel.Autorun
 		/// </summary>
 		int IOrderedItem.GetProfileId()
 		{
-			return ((ProfileRecord2<AutorunApplication>)this).Flags();
+			return ((ProfileRecord2<AutorunApplication>)this).GetProfileId();
 		}
 
 		void IOrderedItem.SetProfileId(int id)
 		{
-			((ProfileRecord2<AutorunApplication>)(object)this).SetDiskId(id);
+			((ProfileRecord2<AutorunApplication>)(object)this).SetProfileId(id);
 		}
 
 		int IOrderedItem.GetDiskId()
 		{
-			return ((DiskBackedEntity<AutorunApplication>)this).Flags();
+			return ((DiskBackedEntity<AutorunApplication>)this).GetDiskId();
 		}
 
 		void IOrderedItem.SetDiskId(int id)

@@ -231,7 +231,7 @@ namespace EvidenceCenter.DataModel.Browser
     {
       profile.Add(this);
       this.Profile = profile;
-      ((DiskBackedEntity<TopSite>) this).SetDiskId(((DiskBackedEntity<Profile>) profile).Flags());
+      ((DiskBackedEntity<TopSite>) this).SetDiskId(((DiskBackedEntity<Profile>) profile).GetDiskId());
       this.BrowserType = profile.BrowserType;
     }
 
@@ -289,17 +289,17 @@ namespace EvidenceCenter.DataModel.Browser
 
     int IOrderedItem.GetProfileId()
     {
-      return ((ProfileRecord2<TopSite>) this).Flags();
+      return ((ProfileRecord2<TopSite>) this).GetProfileId();
     }
 
     void IOrderedItem.SetProfileId(int value)
     {
-      ((ProfileRecord2<TopSite>) this).SetDiskId(value);
+      ((ProfileRecord2<TopSite>) this).SetProfileId(value);
     }
 
     int IOrderedItem.GetDiskId()
     {
-      return ((DiskBackedEntity<TopSite>) this).Flags();
+      return ((DiskBackedEntity<TopSite>) this).GetDiskId();
     }
 
     void IOrderedItem.SetDiskId(int value)

@@ -114,7 +114,7 @@ namespace EvidenceCenter.DataModel.Browser
         public TypedUrl(BrowserProfile profile, string url)
         {
             Profile = profile;
-			((DiskBackedEntity<TypedUrl>)this).SetDiskId(((DiskBackedEntity<Profile>)profile).Flags());
+			((DiskBackedEntity<TypedUrl>)this).SetDiskId(((DiskBackedEntity<Profile>)profile).GetDiskId());
             Link = url;
 
             // The browser type is copied from the profile once, at creation; changing the profile
@@ -205,17 +205,17 @@ namespace EvidenceCenter.DataModel.Browser
 
         int IOrderedItem.GetProfileId()
         {
-            return ((ProfileRecord2<TypedUrl>)this).Flags();
+            return ((ProfileRecord2<TypedUrl>)this).GetProfileId();
         }
 
 		void IOrderedItem.SetProfileId(int id)
 		{
-			((ProfileRecord2<TypedUrl>)this).SetDiskId(id);
+			((ProfileRecord2<TypedUrl>)this).SetProfileId(id);
 		}
 
 		int IOrderedItem.GetDiskId()
 		{
-			return ((DiskBackedEntity<TypedUrl>)this).Flags();
+			return ((DiskBackedEntity<TypedUrl>)this).GetDiskId();
 		}
 
 		void IOrderedItem.SetDiskId(int version)

@@ -116,7 +116,7 @@ namespace EvidenceCenter.DataModel.Browser
             PageContent = pageContent;
             SearchTerm = searchTerm;
             Profile = profile;
-            SetDiskId(profile.Flags());
+            SetProfileId(profile.GetDiskId());
             BrowserType = profile.BrowserType;
             // Registration with the profile comes last so the profile receives a fully initialised
             // record.

@@ -106,7 +106,7 @@ namespace EvidenceCenter.DataModel.Cloud
 
         int IProfile.DiskId
         {
-            get { return ((DiskBackedEntity<Profile>)this).Flags(); }
+            get { return ((DiskBackedEntity<Profile>)this).GetDiskId(); }
         }
     }
 }

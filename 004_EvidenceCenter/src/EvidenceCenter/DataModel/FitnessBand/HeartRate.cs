@@ -83,17 +83,17 @@ namespace EvidenceCenter.DataModel.FitnessBand
         int IOrderedItem.GetProfileId()
         {
             // Forwards to the typed record interface, so both views share one id.
-            return ((ProfileRecord2<HeartRate>)this).Flags();
+            return ((ProfileRecord2<HeartRate>)this).GetProfileId();
         }
 
         void IOrderedItem.SetProfileId(int id)
         {
-            ((ProfileRecord2<HeartRate>)this).SetDiskId(id);
+            ((ProfileRecord2<HeartRate>)this).SetProfileId(id);
         }
 
         int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<HeartRate>)this).Flags();
+            return ((DiskBackedEntity<HeartRate>)this).GetDiskId();
         }
 
         void IOrderedItem.SetDiskId(int parentId)

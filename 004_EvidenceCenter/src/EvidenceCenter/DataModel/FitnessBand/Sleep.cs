@@ -87,17 +87,17 @@ namespace EvidenceCenter.DataModel.FitnessBand
         /// </summary>
         int IOrderedItem.GetProfileId()
         {
-            return ((ProfileRecord2<Sleep>)this).Flags();
+            return ((ProfileRecord2<Sleep>)this).GetProfileId();
         }
 
         void IOrderedItem.SetProfileId(int id)
         {
-            ((ProfileRecord2<Sleep>)this).SetDiskId(id);
+            ((ProfileRecord2<Sleep>)this).SetProfileId(id);
         }
 
         int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<Sleep>)this).Flags();
+            return ((DiskBackedEntity<Sleep>)this).GetDiskId();
         }
 
         void IOrderedItem.SetDiskId(int parentId)

@@ -750,12 +750,12 @@ namespace EvidenceCenter.DataModel.Geolocation
         /// </summary>
         int IOrderedItem.GetProfileId()
         {
-            return ((ProfileRecord2<GeolocationData>)this).Flags();
+            return ((ProfileRecord2<GeolocationData>)this).GetProfileId();
         }
 
         void IOrderedItem.SetProfileId(int value)
         {
-            ((ProfileRecord2<GeolocationData>)this).SetDiskId(value);
+            ((ProfileRecord2<GeolocationData>)this).SetProfileId(value);
         }
 
         /// <summary>
@@ -764,7 +764,7 @@ namespace EvidenceCenter.DataModel.Geolocation
         /// </summary>
         int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<GeolocationData>)this).Flags();
+            return ((DiskBackedEntity<GeolocationData>)this).GetDiskId();
         }
 
         void IOrderedItem.SetDiskId(int value)

@@ -77,7 +77,7 @@ namespace EvidenceCenter.DataModel.IM
 		public ConversationThread(IProfile update, string nativeId, string displayName, bool isOneToOne)
 		{
 			((DiskBackedEntity<ConversationThread>)this).SetDiskId(update.DiskId);
-			((ProfileRecord2<ConversationThread>)this).SetDiskId(update.Id);
+			((ProfileRecord2<ConversationThread>)this).SetProfileId(update.Id);
 			DisplayName = displayName;
 			NativeId = nativeId;
 			IsOneToOne = isOneToOne;
@@ -165,17 +165,17 @@ namespace EvidenceCenter.DataModel.IM
 
 		int IOrderedItem.GetProfileId()
 		{
-			return ((ProfileRecord2<ConversationThread>)this).Flags();
+			return ((ProfileRecord2<ConversationThread>)this).GetProfileId();
 		}
 
 		void IOrderedItem.SetProfileId(int id)
 		{
-			((ProfileRecord2<ConversationThread>)this).SetDiskId(id);
+			((ProfileRecord2<ConversationThread>)this).SetProfileId(id);
 		}
 
 		int IOrderedItem.GetDiskId()
 		{
-			return ((DiskBackedEntity<ConversationThread>)this).Flags();
+			return ((DiskBackedEntity<ConversationThread>)this).GetDiskId();
 		}
 
 		void IOrderedItem.SetDiskId(int id)

@@ -167,17 +167,17 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
 
 		int IOrderedItem.GetProfileId()
 		{
-			return ((ProfileRecord2<ChangeDefaultFileAssociationItem>)this).Flags();
+			return ((ProfileRecord2<ChangeDefaultFileAssociationItem>)this).GetProfileId();
 		}
 
 		void IOrderedItem.SetProfileId(int value)
 		{
-			((ProfileRecord2<ChangeDefaultFileAssociationItem>)this).SetDiskId(value);
+			((ProfileRecord2<ChangeDefaultFileAssociationItem>)this).SetProfileId(value);
 		}
 
 		int IOrderedItem.GetDiskId()
 		{
-			return ((DiskBackedEntity<ChangeDefaultFileAssociationItem>)this).Flags();
+			return ((DiskBackedEntity<ChangeDefaultFileAssociationItem>)this).GetDiskId();
 		}
 
 		void IOrderedItem.SetDiskId(int value)

@@ -53,8 +53,8 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation {
             // The profile id is held in the inherited Flags slot of ProfileRecord2 and written
             // through its SetDiskId, so it shares storage with that base rather than having its
             // own field.
-            get { return ((ProfileRecord2<T>)this).Flags(); }
-            set { ((ProfileRecord2<T>)this).SetDiskId(value); }
+            get { return ((ProfileRecord2<T>)this).GetProfileId(); }
+            set { ((ProfileRecord2<T>)this).SetProfileId(value); }
         }
 
         protected override IEnumerable<string> GetSpecificFieldsToStore(DbEngine dbEngine) {
@@ -100,15 +100,15 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation {
         }
 
         int IOrderedItem.GetProfileId() {
-            return ((ProfileRecord2<T>)this).Flags();
+            return ((ProfileRecord2<T>)this).GetProfileId();
         }
 
         void IOrderedItem.SetProfileId(int value) {
-            ((ProfileRecord2<T>)this).SetDiskId(value);
+            ((ProfileRecord2<T>)this).SetProfileId(value);
         }
 
         int IOrderedItem.GetDiskId() {
-            return ((DiskBackedEntity<T>)this).Flags();
+            return ((DiskBackedEntity<T>)this).GetDiskId();
         }
 
         void IOrderedItem.SetDiskId(int value) {

@@ -175,7 +175,7 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
         /// The disk id lives in the DiskBackedEntity base storage, so it is read through Flags and
         /// written through SetDiskId rather than a field here.
         /// </summary>
-        int IOrderedItem.GetDiskId() => ((DiskBackedEntity<EvidenceOfExecutionItem>)this).Flags();
+        int IOrderedItem.GetDiskId() => ((DiskBackedEntity<EvidenceOfExecutionItem>)this).GetDiskId();
 
         void IOrderedItem.SetDiskId(int value) => ((DiskBackedEntity<EvidenceOfExecutionItem>)this).SetDiskId(value);
 
@@ -437,8 +437,8 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
         /// </summary>
         public int ItemProfileId
         {
-            get { return ((ProfileRecord2<EvidenceOfExecutionItem>)this).Flags(); }
-            set { ((ProfileRecord2<EvidenceOfExecutionItem>)this).SetDiskId(value); }
+            get { return ((ProfileRecord2<EvidenceOfExecutionItem>)this).GetProfileId(); }
+            set { ((ProfileRecord2<EvidenceOfExecutionItem>)this).SetProfileId(value); }
         }
 
         private IKeyAbstraction item;

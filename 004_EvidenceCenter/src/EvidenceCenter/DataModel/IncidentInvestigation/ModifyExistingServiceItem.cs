@@ -157,17 +157,17 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
 
 		int IOrderedItem.GetProfileId()
 		{
-			return ((ProfileRecord2<ModifyExistingServiceItem>)this).Flags();
+			return ((ProfileRecord2<ModifyExistingServiceItem>)this).GetProfileId();
 		}
 
 		void IOrderedItem.SetProfileId(int value)
 		{
-			((ProfileRecord2<ModifyExistingServiceItem>)this).SetDiskId(value);
+			((ProfileRecord2<ModifyExistingServiceItem>)this).SetProfileId(value);
 		}
 
 		int IOrderedItem.GetDiskId()
 		{
-			return ((DiskBackedEntity<ModifyExistingServiceItem>)this).Flags();
+			return ((DiskBackedEntity<ModifyExistingServiceItem>)this).GetDiskId();
 		}
 
 		void IOrderedItem.SetDiskId(int value)

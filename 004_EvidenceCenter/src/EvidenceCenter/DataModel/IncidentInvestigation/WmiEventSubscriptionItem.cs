@@ -201,17 +201,17 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
 
 		int IOrderedItem.GetProfileId()
 		{
-			return ((ProfileRecord2<WmiEventSubscriptionItem>)this).Flags();
+			return ((ProfileRecord2<WmiEventSubscriptionItem>)this).GetProfileId();
 		}
 
 		void IOrderedItem.SetProfileId(int diskId)
 		{
-			((ProfileRecord2<WmiEventSubscriptionItem>)this).SetDiskId(diskId);
+			((ProfileRecord2<WmiEventSubscriptionItem>)this).SetProfileId(diskId);
 		}
 
 		int IOrderedItem.GetDiskId()
 		{
-			return ((DiskBackedEntity<WmiEventSubscriptionItem>)this).Flags();
+			return ((DiskBackedEntity<WmiEventSubscriptionItem>)this).GetDiskId();
 		}
 
 		void IOrderedItem.SetDiskId(int diskId)

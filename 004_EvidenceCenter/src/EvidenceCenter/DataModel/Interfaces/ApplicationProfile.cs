@@ -105,7 +105,7 @@ namespace EvidenceCenter.DataModel.Interfaces
         public void AttachKeyAbstraction(IProfileItemKeyAbstraction keyAbstraction)
         {
             ((IOrderedItem)keyAbstraction).SetProfileId(Id);
-            ((IOrderedItem)keyAbstraction).SetDiskId(((DiskBackedEntity<Profile>)this).Flags());
+            ((IOrderedItem)keyAbstraction).SetDiskId(((DiskBackedEntity<Profile>)this).GetDiskId());
             notStoredKeyAbstractions.Add((IKeyAbstraction)keyAbstraction);
         }
 
@@ -783,7 +783,7 @@ namespace EvidenceCenter.DataModel.Interfaces
         {
             get
             {
-                return ((DiskBackedEntity<Profile>)this).Flags();
+                return ((DiskBackedEntity<Profile>)this).GetDiskId();
             }
         }
     }

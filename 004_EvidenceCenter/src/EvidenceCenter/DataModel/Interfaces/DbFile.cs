@@ -1187,17 +1187,17 @@ namespace EvidenceCenter.DataModel.Interfaces
 
     int IOrderedItem.GetProfileId()
     {
-      return ((ProfileRecord2<DbFile>)this).Flags();
+      return ((ProfileRecord2<DbFile>)this).GetProfileId();
     }
 
     void IOrderedItem.SetProfileId(int value)
     {
-      ((ProfileRecord2<DbFile>)this).SetDiskId(value);
+      ((ProfileRecord2<DbFile>)this).SetProfileId(value);
     }
 
     int IOrderedItem.GetDiskId()
     {
-      return ((DiskBackedEntity<DbFile>)this).Flags();
+      return ((DiskBackedEntity<DbFile>)this).GetDiskId();
     }
 
     void IOrderedItem.SetDiskId(int value)

@@ -397,7 +397,7 @@ namespace EvidenceCenter.DataModel.Interfaces
 			AttachNotStoredFiles(transaction);
 			((ArtifactModelBase<Contact>)m_Owner).NotStoredArtifactPath = CarvedArtifacts.ResolveProfile(this);
 			ArtifactEntry.SaveItem(MainDbInstance, transaction, m_Owner);
-			((ProfileRecord2<Contact>)m_Owner).SetDiskId(Id);
+			((ProfileRecord2<Contact>)m_Owner).SetProfileId(Id);
 			MainDbInstance.ModelHelper.InsertFieldValues(transaction, m_Owner, new string[1]
 			{
 				"ProfileId"

@@ -485,17 +485,17 @@ namespace EvidenceCenter.DataModel.Mail
 
 		int IOrderedItem.GetProfileId()
 		{
-			return ((ProfileRecord2<Mail>)this).Flags();
+			return ((ProfileRecord2<Mail>)this).GetProfileId();
 		}
 
 		void IOrderedItem.SetProfileId(int value)
 		{
-			((ProfileRecord2<Mail>)this).SetDiskId(value);
+			((ProfileRecord2<Mail>)this).SetProfileId(value);
 		}
 
 		int IOrderedItem.GetDiskId()
 		{
-			return ((DiskBackedEntity<Mail>)this).Flags();
+			return ((DiskBackedEntity<Mail>)this).GetDiskId();
 		}
 
 		void IOrderedItem.SetDiskId(int value)
@@ -503,9 +503,9 @@ namespace EvidenceCenter.DataModel.Mail
 			((DiskBackedEntity<Mail>)this).SetDiskId(value);
 		}
 
-		int IAttachmentHost.DiskId => ((DiskBackedEntity<Mail>)this).Flags();
+		int IAttachmentHost.DiskId => ((DiskBackedEntity<Mail>)this).GetDiskId();
 
-		int IAttachmentHost.ProfileId => ((ProfileRecord2<Mail>)this).Flags();
+		int IAttachmentHost.ProfileId => ((ProfileRecord2<Mail>)this).GetProfileId();
 
 		private class AttachmentStore : ArtifactAttachments<Mail>
 		{

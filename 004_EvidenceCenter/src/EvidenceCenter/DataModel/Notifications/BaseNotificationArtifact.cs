@@ -204,7 +204,7 @@ namespace EvidenceCenter.DataModel.Notifications
         /// </summary>
         int IOrderedItem.GetProfileId()
         {
-            return ((ProfileRecord2<BaseNotificationArtifact>)this).Flags();
+            return ((ProfileRecord2<BaseNotificationArtifact>)this).GetProfileId();
         }
 
         /// <summary>
@@ -213,12 +213,12 @@ namespace EvidenceCenter.DataModel.Notifications
         /// </summary>
         void IOrderedItem.SetProfileId(int value)
         {
-            ((ProfileRecord2<BaseNotificationArtifact>)this).SetDiskId(value);
+            ((ProfileRecord2<BaseNotificationArtifact>)this).SetProfileId(value);
         }
 
         int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<BaseNotificationArtifact>)this).Flags();
+            return ((DiskBackedEntity<BaseNotificationArtifact>)this).GetDiskId();
         }
 
         void IOrderedItem.SetDiskId(int value)

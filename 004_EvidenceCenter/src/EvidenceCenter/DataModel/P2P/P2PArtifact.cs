@@ -261,7 +261,7 @@ namespace EvidenceCenter.DataModel.P2P
 		public P2PArtifact(Profile profile)
 		{
 			base.Profile = profile;
-			((DiskBackedEntity<P2PArtifact>)this).SetDiskId(((DiskBackedEntity<Profile>)profile).Flags());
+			((DiskBackedEntity<P2PArtifact>)this).SetDiskId(((DiskBackedEntity<Profile>)profile).GetDiskId());
 		}
 
 		protected override P2PArtifact InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader, object additionalArg)
@@ -309,17 +309,17 @@ namespace EvidenceCenter.DataModel.P2P
 		/// </summary>
 		int IOrderedItem.GetProfileId()
 		{
-			return ((ProfileRecord2<P2PArtifact>)this).Flags();
+			return ((ProfileRecord2<P2PArtifact>)this).GetProfileId();
 		}
 
 		void IOrderedItem.SetProfileId(int id)
 		{
-			((ProfileRecord2<P2PArtifact>)this).SetDiskId(id);
+			((ProfileRecord2<P2PArtifact>)this).SetProfileId(id);
 		}
 
 		int IOrderedItem.GetDiskId()
 		{
-			return ((DiskBackedEntity<P2PArtifact>)this).Flags();
+			return ((DiskBackedEntity<P2PArtifact>)this).GetDiskId();
 		}
 
 		void IOrderedItem.SetDiskId(int id)

@@ -204,17 +204,17 @@ namespace EvidenceCenter.DataModel.PaymentSystem
 
 		int IOrderedItem.GetProfileId()
 		{
-			return ((ProfileRecord2<BitcoinAddressArtifact>)this).Flags();
+			return ((ProfileRecord2<BitcoinAddressArtifact>)this).GetProfileId();
 		}
 
 		void IOrderedItem.SetProfileId(int value)
 		{
-			((ProfileRecord2<BitcoinAddressArtifact>)this).SetDiskId(value);
+			((ProfileRecord2<BitcoinAddressArtifact>)this).SetProfileId(value);
 		}
 
 		int IOrderedItem.GetDiskId()
 		{
-			return ((DiskBackedEntity<BitcoinAddressArtifact>)this).Flags();
+			return ((DiskBackedEntity<BitcoinAddressArtifact>)this).GetDiskId();
 		}
 
 		void IOrderedItem.SetDiskId(int value)

@@ -41,8 +41,8 @@ public sealed class AutorunApplicationProfile : SystemFileProfile
     /// </summary>
     public void AddAutorunApplication(AutorunApplication app)
     {
-        ((ProfileRecord2<AutorunApplication>)app).SetDiskId(this.Id);
-        ((DiskBackedEntity<AutorunApplication>)app).SetDiskId(((DiskBackedEntity<Profile>)this).Flags());
+        ((ProfileRecord2<AutorunApplication>)app).SetProfileId(this.Id);
+        ((DiskBackedEntity<AutorunApplication>)app).SetDiskId(((DiskBackedEntity<Profile>)this).GetDiskId());
 
         this.apps.Add(app);
     }

@@ -121,17 +121,17 @@ namespace EvidenceCenter.DataModel.RAM
         /// </summary>
         int IOrderedItem.GetProfileId()
         {
-            return ((ProfileRecord2<VolatilityModulesEntry>)this).Flags();
+            return ((ProfileRecord2<VolatilityModulesEntry>)this).GetProfileId();
         }
 
         void IOrderedItem.SetProfileId(int value)
         {
-            ((ProfileRecord2<VolatilityModulesEntry>)this).SetDiskId(value);
+            ((ProfileRecord2<VolatilityModulesEntry>)this).SetProfileId(value);
         }
 
         int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<VolatilityModulesEntry>)this).Flags();
+            return ((DiskBackedEntity<VolatilityModulesEntry>)this).GetDiskId();
         }
 
         void IOrderedItem.SetDiskId(int value)

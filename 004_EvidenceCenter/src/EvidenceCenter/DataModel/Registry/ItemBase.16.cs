@@ -278,9 +278,9 @@ namespace EvidenceCenter.DataModel.Registry
 		/// Both accessors are named Flags and SetDiskId, and each cast selects which base member is
 		/// used.
 		/// </summary>
-		int IOrderedItem.GetProfileId() { return ((ProfileRecord2<ItemBase>)this).Flags(); }
-		void IOrderedItem.SetProfileId(int value) { ((ProfileRecord2<ItemBase>)this).SetDiskId(value); }
-		int IOrderedItem.GetDiskId() { return ((DiskBackedEntity<ItemBase>)this).Flags(); }
+		int IOrderedItem.GetProfileId() { return ((ProfileRecord2<ItemBase>)this).GetProfileId(); }
+		void IOrderedItem.SetProfileId(int value) { ((ProfileRecord2<ItemBase>)this).SetProfileId(value); }
+		int IOrderedItem.GetDiskId() { return ((DiskBackedEntity<ItemBase>)this).GetDiskId(); }
 		void IOrderedItem.SetDiskId(int value) { ((DiskBackedEntity<ItemBase>)this).SetDiskId(value); }
 
 	}

@@ -44,7 +44,7 @@ namespace EvidenceCenter.DataModel.Registry
 
         public IEnumerable<IRegistryKey> AllArtifacts => ModelHelper.EnumerateByCriteria<RegistryArtifact>((SortKey)null, SqlExpression.Equal("RegistryFileId", Id, null), this, (IDbConnection)null);
 
-        int IRegistryFile.ProfileId => ((ProfileRecord2<DbFile>)this).Flags();
+        int IRegistryFile.ProfileId => ((ProfileRecord2<DbFile>)this).GetProfileId();
 
         public RegistryFile()
         {
@@ -318,7 +318,7 @@ namespace EvidenceCenter.DataModel.Registry
 
         int IOrderedItem.GetProfileId()
         {
-            return ((ProfileRecord2<DbFile>)this).Flags();
+            return ((ProfileRecord2<DbFile>)this).GetProfileId();
         }
 
         /// <summary>
@@ -327,12 +327,12 @@ namespace EvidenceCenter.DataModel.Registry
         /// </summary>
         void IOrderedItem.SetProfileId(int profileId)
         {
-            ((ProfileRecord2<DbFile>)this).SetDiskId(profileId);
+            ((ProfileRecord2<DbFile>)this).SetProfileId(profileId);
         }
 
         int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<DbFile>)this).Flags();
+            return ((DiskBackedEntity<DbFile>)this).GetDiskId();
         }
 
         void IOrderedItem.SetDiskId(int diskId)

@@ -222,8 +222,8 @@ namespace EvidenceCenter.DataModel.Registry
             var items = Interlocked.Exchange(ref registryFiles, new List<RegistryFile>());
             foreach (RegistryFile item in items)
             {
-                ((ProfileRecord2<DbFile>) item).SetDiskId(Id);
-                ((DiskBackedEntity<DbFile>) item).SetDiskId(((DiskBackedEntity<Profile>) this).Flags());
+                ((ProfileRecord2<DbFile>) item).SetProfileId(Id);
+                ((DiskBackedEntity<DbFile>) item).SetDiskId(((DiskBackedEntity<Profile>) this).GetDiskId());
                 item.NotStoredArtifactPath = ArtifactFactory.CreateFromStream(Disk, item);
             }
 
@@ -232,8 +232,8 @@ namespace EvidenceCenter.DataModel.Registry
 
         public void AddGeolocation(ItemBase artifact, GeolocationData geolocation)
         {
-            ((ProfileRecord2<GeolocationData>) geolocation).SetDiskId(Id);
-            ((DiskBackedEntity<GeolocationData>) geolocation).SetDiskId(((DiskBackedEntity<Profile>) this).Flags());
+            ((ProfileRecord2<GeolocationData>) geolocation).SetProfileId(Id);
+            ((DiskBackedEntity<GeolocationData>) geolocation).SetDiskId(((DiskBackedEntity<Profile>) this).GetDiskId());
             // Dictionary.Add throws if the same geolocation instance is added twice before a save.
             geolocationSources.Add(geolocation, artifact);
         }
@@ -282,7 +282,7 @@ namespace EvidenceCenter.DataModel.Registry
 
         int IProfile.DiskId
         {
-            get { return ((DiskBackedEntity<Profile>) this).Flags(); }
+            get { return ((DiskBackedEntity<Profile>) this).GetDiskId(); }
         }
 
         private void AssignProfileId(RegistryArtifact artifact)

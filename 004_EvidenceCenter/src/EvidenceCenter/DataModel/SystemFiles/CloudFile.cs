@@ -61,17 +61,17 @@ namespace EvidenceCenter.DataModel.SystemFiles
     {
       // Same split as in DbFile: GetProfileId and SetProfileId use the ProfileRecord2 view, GetDiskId and SetDiskId the
       // DiskBackedEntity view.
-      return ((ProfileRecord2<DbFile>)this).Flags();
+      return ((ProfileRecord2<DbFile>)this).GetProfileId();
     }
 
     void IOrderedItem.SetProfileId(int value)
     {
-      ((ProfileRecord2<DbFile>)this).SetDiskId(value);
+      ((ProfileRecord2<DbFile>)this).SetProfileId(value);
     }
 
     int IOrderedItem.GetDiskId()
     {
-      return ((DiskBackedEntity<DbFile>)this).Flags();
+      return ((DiskBackedEntity<DbFile>)this).GetDiskId();
     }
 
     void IOrderedItem.SetDiskId(int value)

@@ -297,12 +297,12 @@ namespace EvidenceCenter.DataModel.SystemFiles
         /// </summary>
         int IOrderedItem.GetProfileId()
         {
-            return ((ProfileRecord2<DbFile>)this).Flags();
+            return ((ProfileRecord2<DbFile>)this).GetProfileId();
         }
 
         void IOrderedItem.SetProfileId(int value)
         {
-            ((ProfileRecord2<DbFile>)this).SetDiskId(value);
+            ((ProfileRecord2<DbFile>)this).SetProfileId(value);
         }
 
         /// <summary>
@@ -311,7 +311,7 @@ namespace EvidenceCenter.DataModel.SystemFiles
         /// </summary>
         int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<DbFile>)this).Flags();
+            return ((DiskBackedEntity<DbFile>)this).GetDiskId();
         }
 
         void IOrderedItem.SetDiskId(int value)

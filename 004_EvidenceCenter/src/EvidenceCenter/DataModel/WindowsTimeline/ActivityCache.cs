@@ -879,14 +879,14 @@ namespace EvidenceCenter.DataModel.WindowsTimeline
 		int IOrderedItem.GetProfileId()
 		{
 
-			return ((ProfileRecord2<ActivityCache>)this).Flags();
+			return ((ProfileRecord2<ActivityCache>)this).GetProfileId();
 
 		}
 
 		void IOrderedItem.SetProfileId(int profileId)
 		{
 
-			((ProfileRecord2<ActivityCache>)this).SetDiskId(profileId);
+			((ProfileRecord2<ActivityCache>)this).SetProfileId(profileId);
 
 		}
 
@@ -897,7 +897,7 @@ namespace EvidenceCenter.DataModel.WindowsTimeline
 		int IOrderedItem.GetDiskId()
 		{
 
-			return ((DiskBackedEntity<ActivityCache>)this).Flags();
+			return ((DiskBackedEntity<ActivityCache>)this).GetDiskId();
 
 		}
 

@@ -50,17 +50,17 @@ namespace ForensicCarver.KeyAbstractions.Data
     /// </summary>
     int IOrderedItem.GetProfileId()
     {
-      return ((ProfileRecord2<DataAbstraction>)this).Flags();
+      return ((ProfileRecord2<DataAbstraction>)this).GetProfileId();
     }
 
     void IOrderedItem.SetProfileId(int value)
     {
-      ((ProfileRecord2<DataAbstraction>)this).SetDiskId(value);
+      ((ProfileRecord2<DataAbstraction>)this).SetProfileId(value);
     }
 
     int IOrderedItem.GetDiskId()
     {
-      return ((DiskBackedEntity<DataAbstraction>)this).Flags();
+      return ((DiskBackedEntity<DataAbstraction>)this).GetDiskId();
     }
 
     void IOrderedItem.SetDiskId(int value)

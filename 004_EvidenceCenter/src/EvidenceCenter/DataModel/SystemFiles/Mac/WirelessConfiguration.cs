@@ -223,7 +223,7 @@ namespace EvidenceCenter.DataModel.SystemFiles.Mac
         /// </summary>
         public WirelessConfiguration(int podId, int artifactId, Severity2 type)
         {
-            ((ProfileRecord2<WirelessConfiguration>)this).SetDiskId(podId);
+            ((ProfileRecord2<WirelessConfiguration>)this).SetProfileId(podId);
             ((DiskBackedEntity<WirelessConfiguration>)this).SetDiskId(artifactId);
             Type = type;
         }
@@ -274,11 +274,11 @@ namespace EvidenceCenter.DataModel.SystemFiles.Mac
         /// These IOrderedItem members forward to the generic record and parent interfaces, so
         /// both ways of reaching the ids read and write the same values.
         /// </summary>
-        int IOrderedItem.GetProfileId() => ((ProfileRecord2<WirelessConfiguration>)this).Flags();
+        int IOrderedItem.GetProfileId() => ((ProfileRecord2<WirelessConfiguration>)this).GetProfileId();
 
-        void IOrderedItem.SetProfileId(int podId) => ((ProfileRecord2<WirelessConfiguration>)this).SetDiskId(podId);
+        void IOrderedItem.SetProfileId(int podId) => ((ProfileRecord2<WirelessConfiguration>)this).SetProfileId(podId);
 
-        int IOrderedItem.GetDiskId() => ((DiskBackedEntity<WirelessConfiguration>)this).Flags();
+        int IOrderedItem.GetDiskId() => ((DiskBackedEntity<WirelessConfiguration>)this).GetDiskId();
 
         void IOrderedItem.SetDiskId(int artifactId) => ((DiskBackedEntity<WirelessConfiguration>)this).SetDiskId(artifactId);
     }
