@@ -208,7 +208,7 @@ public sealed class MailProfile : Profile, IMailProfile, IMailClientProvider, IK
     }
 
     /// <summary>
-    /// The disk id comes from Flags(), the same value SaveFiles gives each file.
+    /// The disk id comes from GetDiskId(), the same value SaveFiles gives each file.
     /// </summary>
     int IProfile.DiskId => ((DiskBackedEntity<Profile>)this).GetDiskId();
 

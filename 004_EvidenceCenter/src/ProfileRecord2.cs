@@ -56,8 +56,6 @@ public abstract class ProfileRecord2<T> : DiskBackedEntity<T>, IGroupDescriptor,
     protected ProfileRecord2(int diskId, int profileId)
     {
         base.SetDiskId(diskId);
-        // This SetDiskId stores the profile id, while base.SetDiskId above sets the disk id, so
-        // the two calls fill different fields.
         this.SetProfileId(profileId);
     }
 

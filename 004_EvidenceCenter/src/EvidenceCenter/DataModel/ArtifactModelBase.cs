@@ -40,12 +40,12 @@ namespace EvidenceCenter.DataModel
 		private IProfile _profile;
 		public IProfile Profile
 		{
-			// The profile is created lazily from base.Flags() unless one was assigned.
+			// The profile is created lazily from base.GetProfileId() unless one was assigned.
 			get { return _profile ?? (_profile = DatabaseInstanceHelper.CreateInstance<Profile>(base.GetProfileId(), null)); }
 			set
 			{
 				_profile = value;
-				// Assigning null keeps the current Flags value. Otherwise the profile's Id is
+				// Assigning null keeps the current profile id. Otherwise the profile's Id is
 				// written back, so the next lazy load resolves to the same profile.
 				base.SetProfileId(value?.Id ?? base.GetProfileId());
 			}

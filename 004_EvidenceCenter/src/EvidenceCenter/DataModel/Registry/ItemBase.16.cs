@@ -275,8 +275,6 @@ namespace EvidenceCenter.DataModel.Registry
 
 		/// <summary>
 		/// The profile id is read through ProfileRecord2 and the disk id through DiskBackedEntity.
-		/// Both accessors are named Flags and SetDiskId, and each cast selects which base member is
-		/// used.
 		/// </summary>
 		int IOrderedItem.GetProfileId() { return ((ProfileRecord2<ItemBase>)this).GetProfileId(); }
 		void IOrderedItem.SetProfileId(int value) { ((ProfileRecord2<ItemBase>)this).SetProfileId(value); }

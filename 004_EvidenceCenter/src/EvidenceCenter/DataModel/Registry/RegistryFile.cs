@@ -322,8 +322,8 @@ namespace EvidenceCenter.DataModel.Registry
         }
 
         /// <summary>
-        /// The profile id is written through SetDiskId on the ProfileRecord2 view. The matching
-        /// getter reads it back through Flags on that view.
+        /// The profile id is written through SetProfileId on the ProfileRecord2 view. The matching
+        /// getter reads it back through GetProfileId on that view.
         /// </summary>
         void IOrderedItem.SetProfileId(int profileId)
         {
