@@ -232,14 +232,14 @@ public sealed class ActivityBuilder<T> where T : IContactConnection
         {
             return;
         }
-        statistics.SetDiskId(statistics.ClickCount() + 1);
-        if (statistics.FirstSeen() > aTimeUtc)
+        statistics.SetCallCount(statistics.GetCallCount() + 1);
+        if (statistics.GetFirstSeen() > aTimeUtc)
         {
-            statistics.FirstSeen(aTimeUtc);
+            statistics.SetFirstSeen(aTimeUtc);
         }
-        if (statistics.Flags() < aTimeUtc)
+        if (statistics.GetLastSeen() < aTimeUtc)
         {
-            directs[aContactId].LastSeen(aTimeUtc);
+            directs[aContactId].SetLastSeen(aTimeUtc);
         }
     }
     private void LoadAssociationOfContacts(IContactConnection aContactConnection, int aContact1Id, int aContact2Id, DateTime aTimeUtc, ReportLevel aKey, int aTzOffset, int aFcOffset)

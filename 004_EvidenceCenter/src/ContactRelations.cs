@@ -84,7 +84,7 @@ public sealed class ContactRelations<T>
 
 	private ContactStatistics FindStatistics(Int32 id)
 	{
-		return _connectionController.ConversationList.FirstOrDefault(item => item.ViewCount() == id);
+		return _connectionController.ConversationList.FirstOrDefault(item => item.GetMessageCount() == id);
 	}
 
 	/// <summary>

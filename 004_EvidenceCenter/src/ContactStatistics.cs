@@ -16,42 +16,42 @@ public sealed class ContactStatistics : ProfileRecord2<ContactStatistics>
     [NonSerialized]
     internal string Label;
 
-    public int ViewCount()
+    public int GetMessageCount()
     {
         return messageCount;
     }
 
-    public void ViewCount(int value)
+    public void SetMessageCount(int value)
     {
         messageCount = value;
     }
 
-    public int ClickCount()
+    public int GetCallCount()
     {
         return callCount;
     }
 
-    public void SetDiskId(int value)
+    public void SetCallCount(int value)
     {
         callCount = value;
     }
 
-    public DateTime FirstSeen()
+    public DateTime GetFirstSeen()
     {
         return earliestContact;
     }
 
-    public void FirstSeen(DateTime value)
+    public void SetFirstSeen(DateTime value)
     {
         earliestContact = value;
     }
 
-    public DateTime Flags()
+    public DateTime GetLastSeen()
     {
         return lastContact;
     }
 
-    public void LastSeen(DateTime value)
+    public void SetLastSeen(DateTime value)
     {
         lastContact = value;
     }
@@ -75,10 +75,10 @@ public sealed class ContactStatistics : ProfileRecord2<ContactStatistics>
     {
         return base.GetSpecificValuesToStore(dbEngine).Concat(new object[4]
         {
-            ViewCount(),
-            ClickCount(),
-            FirstSeen(),
-            Flags()
+            GetMessageCount(),
+            GetCallCount(),
+            GetFirstSeen(),
+            GetLastSeen()
         });
     }
 
@@ -90,18 +90,18 @@ public sealed class ContactStatistics : ProfileRecord2<ContactStatistics>
     public ContactStatistics(int messageCount, int callCount, DateTime earliestContact, DateTime lastContact, int fkDID, int fkDTID)
         : base(fkDTID, fkDID)
     {
-        ViewCount(messageCount);
-        SetDiskId(callCount);
-        FirstSeen(earliestContact);
-        LastSeen(lastContact);
+        SetMessageCount(messageCount);
+        SetCallCount(callCount);
+        SetFirstSeen(earliestContact);
+        SetLastSeen(lastContact);
     }
 
     protected override ContactStatistics InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader, object additionalArg)
     {
-        ViewCount(DataReaderExtensions2.GetInt(reader, ProfileHolder.DecodeString("", 6)));
-        SetDiskId(DataReaderExtensions2.GetInt(reader, ProfileHolder.DecodeString("", 6)));
-        FirstSeen(DataReaderExtensions2.GetDateTime(reader, ProfileHolder.DecodeString("", 6)));
-        LastSeen(DataReaderExtensions2.GetDateTime(reader, ProfileHolder.DecodeString("", 6)));
+        SetMessageCount(DataReaderExtensions2.GetInt(reader, ProfileHolder.DecodeString("", 6)));
+        SetCallCount(DataReaderExtensions2.GetInt(reader, ProfileHolder.DecodeString("", 6)));
+        SetFirstSeen(DataReaderExtensions2.GetDateTime(reader, ProfileHolder.DecodeString("", 6)));
+        SetLastSeen(DataReaderExtensions2.GetDateTime(reader, ProfileHolder.DecodeString("", 6)));
         return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
     }
 

@@ -27,8 +27,8 @@ public static class ScoreCalculator
 		// Throws if the level is missing from the map.
 		Double weight = SourcesMap[connection.GetStatistics()];
 		Int32 sum = 1;
-		Int32 clicks = statistics.ClickCount();
-		var contactDuration = (statistics.Flags() - statistics.FirstSeen()).TotalSeconds;
+		Int32 clicks = statistics.GetCallCount();
+		var contactDuration = (statistics.GetLastSeen() - statistics.GetFirstSeen()).TotalSeconds;
 		Int32 attempts = connection.GetAttempts();
 		var connDuration = (connection.GetLastSeen() - connection.GetFirstSeen()).TotalSeconds;
 
