@@ -257,7 +257,7 @@ public sealed class ActivityBuilder<T> where T : IContactConnection
             dirts.Add(tuple, association);
         }
         association.AddContactConnection(aContactConnection);
-        association.SetDiskId(association.GetAttempts() + 1);
+        association.SetAttempts(association.GetAttempts() + 1);
         if (association.GetFirstSeen() > aTimeUtc)
         {
             association.SetFirstSeen(aTimeUtc);

@@ -34,7 +34,7 @@ public sealed class ContactConnectionStatistics : ProfileRecord2<ContactConnecti
 		SetContactCount(contactCount);
 		SetConnectedCount(connectedCount);
 		SetStatistics(statistics);
-		SetDiskId(attempts);
+		SetAttempts(attempts);
 		SetFirstSeen(firstSeen);
 		SetLastSeen(lastSeen);
 		base.SetProfileId(baseDiskId);
@@ -69,7 +69,7 @@ public sealed class ContactConnectionStatistics : ProfileRecord2<ContactConnecti
 		return attempts;
 	}
 
-	public void SetDiskId(int value) {
+	public void SetAttempts(int value) {
 		attempts = value;
 	}
 
@@ -89,7 +89,7 @@ public sealed class ContactConnectionStatistics : ProfileRecord2<ContactConnecti
 		lastSeen = value;
 	}
 
-	public KeyAbstractionType Flags() {
+	public KeyAbstractionType GetKeyType() {
 		return keyType;
 	}
 
@@ -132,7 +132,7 @@ public sealed class ContactConnectionStatistics : ProfileRecord2<ContactConnecti
 		SetContactCount(DataReaderExtensions2.GetInt(reader, ProfileHolder.DecodeString("Rt\u0003L#|eE\t0y='l\u0002_!\u007f(~\u0013Q!q='\u001cT'{+y\u0011R+", num)));
 		SetConnectedCount(DataReaderExtensions2.GetInt(reader, ProfileHolder.DecodeString("Rt\u0003L#|eE\u00110'?:\u001cT'{+y\u0011R+", num)));
 		SetStatistics((ReportLevel)DataReaderExtensions2.GetInt(reader, ProfileHolder.DecodeString("Rt\u0003L#|eE\r'|?~\u0006^#q?{", num)));
-		SetDiskId(DataReaderExtensions2.GetInt(reader, ProfileHolder.DecodeString("Rt\u0003L#|eE\u001b0y>l\u0010", num)));
+		SetAttempts(DataReaderExtensions2.GetInt(reader, ProfileHolder.DecodeString("Rt\u0003L#|eE\u001b0y>l\u0010", num)));
 		SetFirstSeen(DataReaderExtensions2.GetDateTime(reader, ProfileHolder.DecodeString("Rt\u0003L#|eE\u001b0y%x\u0010F+|~", num)));
 		SetLastSeen(DataReaderExtensions2.GetDateTime(reader, ProfileHolder.DecodeString("Rt\u0003L#|eD\u00181{?~:D'u}u&M!q+~\u007f^!~?~c^h'~?l{Y\u0002&?~8^+", num)));
 		return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);

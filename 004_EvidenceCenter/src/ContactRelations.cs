@@ -112,7 +112,7 @@ public sealed class ContactRelations<T>
 			int score = ScoreCalculator.Calculate(statistics, connection);
 			var pair = new KeyDescriptor(fromId, toId, score);
 			pair.Data = connection;
-			pair.Abstraction = connection.Flags();
+			pair.Abstraction = connection.GetKeyType();
 			pairs.Add(pair);
 		}
 		// Scores are computed per direction, then averaged so A→B and B→A carry the same value.
