@@ -71,7 +71,7 @@ public class CatalogItem : ProfileRecord2<CatalogItem>, IArtifactMeta, IGroupDes
     /// Lazily loads the file by its stored id on first access and caches it. Rows read from the
     /// database get the file from the reader's extra argument.
     /// </summary>
-    public IDbFile Flags() => this.file ?? (this.file = GetRepository().FindById<DbFile>(this.fileId, (object)null));
+    public IDbFile GetFile() => this.file ?? (this.file = GetRepository().FindById<DbFile>(this.fileId, (object)null));
 
     /// <summary>
     /// Lazily loads the property by PropertyId on first access and caches the result.
@@ -222,7 +222,7 @@ public class CatalogItem : ProfileRecord2<CatalogItem>, IArtifactMeta, IGroupDes
     /// In spite of the name, this sets the file id stored with the row and not the base record's
     /// disk id.
     /// </summary>
-    internal void SetDiskId(int value) => this.fileId = value;
+    internal void SetFileId(int value) => this.fileId = value;
 
     /// <summary>
     /// Looks up the first property whose PropertyKey matches the given key.

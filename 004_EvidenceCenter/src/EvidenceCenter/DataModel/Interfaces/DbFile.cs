@@ -1208,7 +1208,7 @@ namespace EvidenceCenter.DataModel.Interfaces
     private void AssignOwner(CatalogItem metaValue)
     {
       // The owner is this file's Id, so this must run after the file has its Id.
-      metaValue.SetDiskId(Id);
+      metaValue.SetFileId(Id);
     }
   }
 }
