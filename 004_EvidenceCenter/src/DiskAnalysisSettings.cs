@@ -41,7 +41,7 @@ public class DiskAnalysisSettings : DiskBackedEntity<DiskAnalysisSettings>
         /// </summary>
         public DiskAnalysisOptions GetCachedOptions(int diskId)
         {
-            return cache.GetOrAdd(diskId, SetDiskId);
+            return cache.GetOrAdd(diskId, LoadOptions);
         }
 
         private readonly ConcurrentDictionary<int, DiskAnalysisOptions> cache = new ConcurrentDictionary<int, DiskAnalysisOptions>();
@@ -138,7 +138,7 @@ public class DiskAnalysisSettings : DiskBackedEntity<DiskAnalysisSettings>
         storage.InsertEnumerableInTransaction(tran, new[] { setting });
     }
 
-    public static DiskAnalysisOptions SetDiskId(int diskId)
+    public static DiskAnalysisOptions LoadOptions(int diskId)
     {
         // Any exception, including a rethrown deserialize failure, is logged and handled here
         // instead of reaching the cache.
@@ -150,7 +150,7 @@ public class DiskAnalysisSettings : DiskBackedEntity<DiskAnalysisSettings>
                 var condition = ResourceLookup.And(ResourceLookup.Equal("DiskId", diskId), ResourceLookup.Equal("SettingId", (int)SettingKind.Disk));
                 var setting = Storage.FindFirst<DiskAnalysisSettings>(condition, null);
                 // A missing row gives null text, which turns into null options.
-                return Deserialize(diskId, setting?.Flags());
+                return Deserialize(diskId, setting?.GetValue());
             }, null);
     }
 
@@ -167,7 +167,7 @@ public class DiskAnalysisSettings : DiskBackedEntity<DiskAnalysisSettings>
         settingId = value;
     }
 
-    public string Flags()
+    public string GetValue()
     {
         return settingValue;
     }
@@ -185,7 +185,7 @@ public class DiskAnalysisSettings : DiskBackedEntity<DiskAnalysisSettings>
 
     protected override IEnumerable<object> GetSpecificValuesToStore(DbEngine dbEngine)
     {
-        return base.GetSpecificValuesToStore(dbEngine).Concat(new object[] { GetId(), Flags() });
+        return base.GetSpecificValuesToStore(dbEngine).Concat(new object[] { GetId(), GetValue() });
     }
 
     protected override DiskAnalysisSettings InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader, object additionalArg)

@@ -224,7 +224,7 @@ public sealed class DiskSource : EntityBase<DiskSource>, IVolume, IKeyAbstractio
     /// Gets diskAnalysis options.
     /// </summary>
     /// <returns>Disk analysis options.</returns>
-    public DiskAnalysisOptions AnalysisOptions() => DiskAnalysisSettings.SetDiskId(Id);
+    public DiskAnalysisOptions AnalysisOptions() => DiskAnalysisSettings.LoadOptions(Id);
 
     /// <summary>
     /// Gets decryption parameters: the assigned ones or the stored ones.
