@@ -38,7 +38,7 @@ public abstract class AggregateCountRecord<TRecord> : ProfileRecord2<TRecord> wh
 		return AppServices.CurrentSessionId;
 	}
 
-	public int Flags()
+	public int GetCount()
 	{
 		return count;
 	}
@@ -68,7 +68,7 @@ public abstract class AggregateCountRecord<TRecord> : ProfileRecord2<TRecord> wh
 
 	protected override IEnumerable<object> GetSpecificValuesToStore(EvidenceCenter.Database.DbEngine dbEngine)
 	{
-		return Enumerable.Append<object>(base.GetSpecificValuesToStore(dbEngine), this.Flags());
+		return Enumerable.Append<object>(base.GetSpecificValuesToStore(dbEngine), this.GetCount());
 	}
 
 	[Obsolete("Used only by ORM")]
@@ -110,10 +110,10 @@ public abstract class AggregateCountRecord<TRecord> : ProfileRecord2<TRecord> wh
 
 	protected static string GetProfileKey(IProfile profile)
 	{
-		return SetDiskId(profile.Id);
+		return GetProfileKey(profile.Id);
 	}
 
-	protected static string SetDiskId(int id)
+	protected static string GetProfileKey(int id)
 	{
 		return AggregateCountRecord<TRecord>.GetParameterBinder().Equal(ProfileHolder.DecodeString("", 6), id, null);
 	}

@@ -63,12 +63,12 @@ public sealed class BrowserArtifact : AggregateCountRecord<BrowserArtifact>
 
 	public static IEnumerable<BrowserArtifact> SetDiskId(int diskId)
 	{
-		return AggregateCountRecord<BrowserArtifact>.GetCommandBuilder().EnumerateByQuery<BrowserArtifact>(AggregateCountRecord<BrowserArtifact>.SetDiskId(diskId), null, null);
+		return AggregateCountRecord<BrowserArtifact>.GetCommandBuilder().EnumerateByQuery<BrowserArtifact>(AggregateCountRecord<BrowserArtifact>.GetProfileKey(diskId), null, null);
 	}
 
 	public static string BuildWhereClause(int diskId, BrowserArtifactType type)
 	{
-		return AggregateCountRecord<BrowserArtifact>.GetParameterBinder().And(AggregateCountRecord<BrowserArtifact>.SetDiskId(diskId), AggregateCountRecord<BrowserArtifact>.GetParameterBinder().Equal(ProfileHolder.DecodeString(",", 12), type, null));
+		return AggregateCountRecord<BrowserArtifact>.GetParameterBinder().And(AggregateCountRecord<BrowserArtifact>.GetProfileKey(diskId), AggregateCountRecord<BrowserArtifact>.GetParameterBinder().Equal(ProfileHolder.DecodeString(",", 12), type, null));
 	}
 
 	public static void Insert(IDbTransaction transaction, int diskId, int profileId, BrowserArtifactType type, int count)

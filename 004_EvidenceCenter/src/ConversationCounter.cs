@@ -29,7 +29,7 @@ public abstract class ConversationCounter<TRecord> : AggregateCountRecord<TRecor
 
 	public static IReadOnlyDictionary<int, int> CountMapByKey(IEnumerable<int> keys)
 	{
-		return AggregateCountRecord<TRecord>.BuildCountMap(keys, record => ((ConversationCounter<TRecord>)record).keyValue, record => ((AggregateCountRecord<TRecord>)record).Flags());
+		return AggregateCountRecord<TRecord>.BuildCountMap(keys, record => ((ConversationCounter<TRecord>)record).keyValue, record => ((AggregateCountRecord<TRecord>)record).GetCount());
 	}
 
 	public static void InsertCount(System.Data.IDbTransaction transaction, int diskId, int profileId, int key, int count)

@@ -103,14 +103,14 @@ public abstract class ConversationRecordBase : StoreBase
         // Each origin row also feeds a Contacts overview entry with its count.
         foreach (MetadataRecord record in this.originRecords)
         {
-            OverviewRecord.StoreOverview(transaction, ((DiskBackedEntity<MetadataRecord>)record).GetDiskId(), ((ProfileRecord2<MetadataRecord>)record).GetProfileId(), OverviewType.Contacts, ((AggregateCountRecord<MetadataRecord>)record).Flags());
+            OverviewRecord.StoreOverview(transaction, ((DiskBackedEntity<MetadataRecord>)record).GetDiskId(), ((ProfileRecord2<MetadataRecord>)record).GetProfileId(), OverviewType.Contacts, ((AggregateCountRecord<MetadataRecord>)record).GetCount());
         }
         // History rows are written both as a general count under the contact key type and as a
         // per-profile count.
         foreach (MetadataRecord record in this.historyRecords)
         {
-            GeneralCountRecord.Insert(transaction, ((ProfileRecord2<MetadataRecord>)record).GetProfileId(), ((DiskBackedEntity<MetadataRecord>)record).GetDiskId(), ((ProfileRecord2<MetadataRecord>)record).GetProfileId(), ContactKeyType, ((AggregateCountRecord<MetadataRecord>)record).Flags());
-            ProfileCountRecord.AddRecord(transaction, ((DiskBackedEntity<MetadataRecord>)record).GetDiskId(), ((ProfileRecord2<MetadataRecord>)record).GetProfileId(), ((AggregateCountRecord<MetadataRecord>)record).Flags());
+            GeneralCountRecord.Insert(transaction, ((ProfileRecord2<MetadataRecord>)record).GetProfileId(), ((DiskBackedEntity<MetadataRecord>)record).GetDiskId(), ((ProfileRecord2<MetadataRecord>)record).GetProfileId(), ContactKeyType, ((AggregateCountRecord<MetadataRecord>)record).GetCount());
+            ProfileCountRecord.AddRecord(transaction, ((DiskBackedEntity<MetadataRecord>)record).GetDiskId(), ((ProfileRecord2<MetadataRecord>)record).GetProfileId(), ((AggregateCountRecord<MetadataRecord>)record).GetCount());
         }
     }
 }

@@ -77,7 +77,7 @@ internal static class GeolocationCounter
     {
       int diskId = ((DiskBackedEntity<MetadataRecord>) record).GetDiskId();
       int profileId = ((ProfileRecord2<MetadataRecord>) record).GetProfileId();
-      int count = ((AggregateCountRecord<MetadataRecord>) record).Flags();
+      int count = ((AggregateCountRecord<MetadataRecord>) record).GetCount();
       // Each origin-type record adds a profile total, stores a GeoData overview and passes its
       // count to the GeoData general-count removal.
       ProfileCountRecord.AddRecord(transaction, diskId, profileId, count);

@@ -66,7 +66,7 @@ public sealed class ItemCountRecord : AggregateCountRecord<ItemCountRecord>
 
     public static IReadOnlyDictionary<int, int> ToDictionaryWhere(IEnumerable<int> ids, Func<int, bool> isRegistry)
     {
-        return BuildCountMap(ids, x => x._registryCount, x => isRegistry(x.Id) ? x._itemsCount : x.Flags());
+        return BuildCountMap(ids, x => x._registryCount, x => isRegistry(x.Id) ? x._itemsCount : x.GetCount());
     }
 
     public static void SaveRecord(IDbTransaction dbTransaction, IProfile profile)

@@ -66,7 +66,7 @@ public sealed class MailCountRecord : AggregateCountRecord<MailCountRecord>
 
     public static IReadOnlyDictionary<int, int> GetCountsWhere(IEnumerable<int> codes, Func<int, bool> consider)
     {
-        return AggregateCountRecord<MailCountRecord>.BuildCountMap(codes,record => record.mailCount,record => consider(record.Id) ? record.mailFolderId : record.Flags());
+        return AggregateCountRecord<MailCountRecord>.BuildCountMap(codes,record => record.mailCount,record => consider(record.Id) ? record.mailFolderId : record.GetCount());
     }
 
     public static void SaveRecord(IDbTransaction transaction,IProfile profile) {

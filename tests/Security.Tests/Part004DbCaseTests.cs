@@ -73,7 +73,7 @@ public class Part004DbCaseTests : IDisposable {
             if (countsKept) {
                 var counts = AppServices.GetNetworkFilter().ModelHelper.EnumerateAll<ProfileCountRecord>().ToList();
                 Assert.Equal(profileId, ((ProfileRecord2<ProfileCountRecord>)Assert.Single(counts)).GetProfileId());
-                Assert.Equal(2, counts[0].Flags());
+                Assert.Equal(2, counts[0].GetCount());
             }
             AppServices.Services = null;
         }

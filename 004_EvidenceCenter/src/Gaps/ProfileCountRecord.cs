@@ -59,14 +59,14 @@ public sealed class ProfileCountRecord : AggregateCountRecord<ProfileCountRecord
     public static int SetCount(int profileId)
     {
         return ExecuteCount(ItemsCountColumn,
-            GetParameterBinder().And(AggregateCountRecord<ProfileCountRecord>.SetDiskId(profileId), GetParameterBinder().Equal(CountedColumn, 1, null)),
+            GetParameterBinder().And(AggregateCountRecord<ProfileCountRecord>.GetProfileKey(profileId), GetParameterBinder().Equal(CountedColumn, 1, null)),
             TableNameText, null);
     }
 
     /// <summary>Whether any item is stored for the profile.</summary>
     public static new bool SetDiskId(int profileId)
     {
-        return ExecuteCount(ItemsCountColumn, AggregateCountRecord<ProfileCountRecord>.SetDiskId(profileId),
+        return ExecuteCount(ItemsCountColumn, AggregateCountRecord<ProfileCountRecord>.GetProfileKey(profileId),
             TableNameText, null) > 0;
     }
 
