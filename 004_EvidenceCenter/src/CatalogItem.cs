@@ -219,8 +219,7 @@ public class CatalogItem : ProfileRecord2<CatalogItem>, IArtifactMeta, IGroupDes
     }
 
     /// <summary>
-    /// In spite of the name, this sets the file id stored with the row and not the base record's
-    /// disk id.
+    /// Sets the file id stored with the row, not the base record's disk id.
     /// </summary>
     internal void SetFileId(int value) => this.fileId = value;
 
