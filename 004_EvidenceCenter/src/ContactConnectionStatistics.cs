@@ -38,7 +38,7 @@ public sealed class ContactConnectionStatistics : ProfileRecord2<ContactConnecti
 		SetFirstSeen(firstSeen);
 		SetLastSeen(lastSeen);
 		base.SetProfileId(baseDiskId);
-		((DiskBackedEntity<ContactConnectionStatistics>)this).SetDiskId(entityDiskId);
+		this.SetDiskId(entityDiskId);
 	}
 
 	public int GetContactCount() {

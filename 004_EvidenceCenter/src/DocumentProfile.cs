@@ -86,7 +86,7 @@ public class DocumentProfile : FileProfileBase<Document>, IDocumentProfile, IPro
         base.ContainsItem(document);
     }
 
-    int IProfile.DiskId => ((DiskBackedEntity<Profile>) this).GetDiskId();
+    int IProfile.DiskId => this.GetDiskId();
 
     private void SaveMeta_docs()
     {

@@ -144,7 +144,7 @@ public sealed class MailProfile : Profile, IMailProfile, IMailClientProvider, IK
         foreach (var file in allItems)
         {
             ((ProfileRecord2<DbFile>)file).SetProfileId(Id);
-            ((DiskBackedEntity<DbFile>)file).SetDiskId(((DiskBackedEntity<Profile>)this).GetDiskId());
+            ((DiskBackedEntity<DbFile>)file).SetDiskId(this.GetDiskId());
             // This runs after both id assignments, so the artifact path is built once the file
             // holds its final profile and disk ids.
             file.NotStoredArtifactPath = ArtifactFactory.CreateFromStream(Disk, file);
@@ -210,7 +210,7 @@ public sealed class MailProfile : Profile, IMailProfile, IMailClientProvider, IK
     /// <summary>
     /// The disk id comes from GetDiskId(), the same value SaveFiles gives each file.
     /// </summary>
-    int IProfile.DiskId => ((DiskBackedEntity<Profile>)this).GetDiskId();
+    int IProfile.DiskId => this.GetDiskId();
 
 
     private void DeleteFromMainDbTransaction(IDbTransaction dbTransaction)

@@ -692,21 +692,21 @@ public sealed class Picture : DbFile, IPicture, IDbFile, IProfileItemKeyAbstract
 	/// </summary>
 	int IOrderedItem.GetProfileId()
 	{
-		return ((ProfileRecord2<DbFile>)this).GetProfileId();
+		return this.GetProfileId();
 	}
 
 	void IOrderedItem.SetProfileId(int id)
 	{
-		((ProfileRecord2<DbFile>)this).SetProfileId(id);
+		this.SetProfileId(id);
 	}
 
 	int IOrderedItem.GetDiskId()
 	{
-		return ((DiskBackedEntity<DbFile>)this).GetDiskId();
+		return this.GetDiskId();
 	}
 
 	void IOrderedItem.SetDiskId(int id)
 	{
-		((DiskBackedEntity<DbFile>)this).SetDiskId(id);
+		this.SetDiskId(id);
 	}
 }

@@ -276,7 +276,7 @@ public class TaskItem : ProfileRecord2<TaskItem>, ITaskRecord
 			UpdateTimestamp,
 			Reason,
 			Generation,
-			((DiskBackedEntity<TaskItem>)this).GetDiskId
+			this.GetDiskId
 		});
 	}
 
@@ -284,7 +284,7 @@ public class TaskItem : ProfileRecord2<TaskItem>, ITaskRecord
 	{
 		get
 		{
-			return ((DiskBackedEntity<TaskItem>)this).GetDiskId();
+			return this.GetDiskId();
 		}
 	}
 

@@ -152,7 +152,7 @@ public class VideoProfile : FileProfileBase<global::EvidenceCenter.DataModel.Vid
 	{
 		get
 		{
-			return ((DiskBackedEntity<Profile>)this).GetDiskId();
+			return this.GetDiskId();
 		}
 	}
 }

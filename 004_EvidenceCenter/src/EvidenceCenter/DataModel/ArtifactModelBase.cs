@@ -35,7 +35,7 @@ namespace EvidenceCenter.DataModel
 		/// The disk is created once, on first access, from the Flags value of the DiskBackedEntity
 		/// view, and is then cached.
 		/// </summary>
-		public IVolume Disk => _disk ?? (_disk = DatabaseInstanceHelper.CreateInstance<DiskSource>(((DiskBackedEntity<T>)this).GetDiskId(), null));
+		public IVolume Disk => _disk ?? (_disk = DatabaseInstanceHelper.CreateInstance<DiskSource>(this.GetDiskId(), null));
 
 		private IProfile _profile;
 		public IProfile Profile
@@ -84,8 +84,8 @@ namespace EvidenceCenter.DataModel
 
 		int IOrderedItem.GetProfileId() => base.GetProfileId();
 		void IOrderedItem.SetProfileId(int value) => base.SetProfileId(value);
-		int IOrderedItem.GetDiskId() => ((DiskBackedEntity<T>)this).GetDiskId();
-		void IOrderedItem.SetDiskId(int value) => ((DiskBackedEntity<T>)this).SetDiskId(value);
+		int IOrderedItem.GetDiskId() => this.GetDiskId();
+		void IOrderedItem.SetDiskId(int value) => this.SetDiskId(value);
 
 		#endregion IOrderedItem implementation
 	}

@@ -257,7 +257,7 @@ namespace EvidenceCenter.DataModel
 		protected CommunicationsExchangeBase(IProfile profile, ContentFormat type)
 		{
 			base.Profile = profile;
-			((DiskBackedEntity<T>)this).SetDiskId(profile.DiskId);
+			this.SetDiskId(profile.DiskId);
 			ArtifactType = type;
 		}
 
@@ -298,22 +298,22 @@ namespace EvidenceCenter.DataModel
 
 		int IOrderedItem.GetProfileId()
 		{
-			return ((ProfileRecord2<T>)this).GetProfileId();
+			return this.GetProfileId();
 		}
 
 		void IOrderedItem.SetProfileId(int value)
 		{
-			((ProfileRecord2<T>)this).SetProfileId(value);
+			this.SetProfileId(value);
 		}
 
 		int IOrderedItem.GetDiskId()
 		{
-			return ((DiskBackedEntity<T>)this).GetDiskId();
+			return this.GetDiskId();
 		}
 
 		void IOrderedItem.SetDiskId(int value)
 		{
-			((DiskBackedEntity<T>)this).SetDiskId(value);
+			this.SetDiskId(value);
 		}
 	}
 }

@@ -145,7 +145,7 @@ namespace EvidenceCenter.DataModel
 		{
 			get
 			{
-				return ((DiskBackedEntity<T>)this).GetDiskId();
+				return this.GetDiskId();
 			}
 		}
 
@@ -153,7 +153,7 @@ namespace EvidenceCenter.DataModel
 		{
 			get
 			{
-				return ((ProfileRecord2<T>)this).GetProfileId();
+				return this.GetProfileId();
 			}
 		}
 	}

@@ -135,7 +135,7 @@ namespace EvidenceCenter.DataModel
         /// </summary>
         public Contact(string uin, int diskId, Contact parent) : this(uin, ContactOrigin.Code6)
         {
-            ((DiskBackedEntity<Contact>)this).SetDiskId(diskId);
+            this.SetDiskId(diskId);
             IsOwner = true;
             SetParent(parent);
         }
@@ -148,7 +148,7 @@ namespace EvidenceCenter.DataModel
             : this(uin, ContactOrigin.Code7)
         {
             SetParent(parent);
-            ((DiskBackedEntity<Contact>)this).SetDiskId(((DiskBackedEntity<Contact>)parent).GetDiskId());
+            this.SetDiskId(((DiskBackedEntity<Contact>)parent).GetDiskId());
             Profile = profile;
         }
 
@@ -159,7 +159,7 @@ namespace EvidenceCenter.DataModel
             : this(uin, origin)
         {
             Profile = profile;
-            ((DiskBackedEntity<Contact>)this).SetDiskId(profile.DiskId);
+            this.SetDiskId(profile.DiskId);
         }
 
         /// <summary>

@@ -359,7 +359,7 @@ namespace EvidenceCenter.DataModel
         public EventLogEntry(EventLogFile eventLogFile)
         {
             Profile = eventLogFile.Profile;
-            ((DiskBackedEntity<EventLogEntry>)this).SetDiskId(((DiskBackedEntity<DbFile>)eventLogFile).GetDiskId());
+            this.SetDiskId(((DiskBackedEntity<DbFile>)eventLogFile).GetDiskId());
         }
 
         /// <summary>
@@ -369,7 +369,7 @@ namespace EvidenceCenter.DataModel
         public EventLogEntry(Profile profile, int id)
         {
             Profile = profile;
-            ((DiskBackedEntity<EventLogEntry>)this).SetDiskId(id);
+            this.SetDiskId(id);
         }
 
         /// <summary>
@@ -535,12 +535,12 @@ namespace EvidenceCenter.DataModel
         /// </summary>
         int IOrderedItem.GetProfileId()
         {
-            return ((ProfileRecord2<EventLogEntry>)this).GetProfileId();
+            return this.GetProfileId();
         }
 
         void IOrderedItem.SetProfileId(int value)
         {
-            ((ProfileRecord2<EventLogEntry>)this).SetProfileId(value);
+            this.SetProfileId(value);
         }
 
         /// <summary>
@@ -548,12 +548,12 @@ namespace EvidenceCenter.DataModel
         /// </summary>
         int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<EventLogEntry>)this).GetDiskId();
+            return this.GetDiskId();
         }
 
         void IOrderedItem.SetDiskId(int value)
         {
-            ((DiskBackedEntity<EventLogEntry>)this).SetDiskId(value);
+            this.SetDiskId(value);
         }
 
         #endregion

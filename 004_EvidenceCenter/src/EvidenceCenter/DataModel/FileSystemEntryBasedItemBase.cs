@@ -131,14 +131,14 @@ namespace EvidenceCenter.DataModel
         /// identity and parent-reference implementations, so the partition id they return may
         /// differ from the PartitionId property.
         /// </summary>
-        int IOrderedItem.GetProfileId() => ((ProfileRecord2<T>)this).GetProfileId();
+        int IOrderedItem.GetProfileId() => this.GetProfileId();
 
-        void IOrderedItem.SetProfileId(int profileId) => ((ProfileRecord2<T>)this).SetProfileId(profileId);
+        void IOrderedItem.SetProfileId(int profileId) => this.SetProfileId(profileId);
 
-        int IOrderedItem.GetDiskId() => ((DiskBackedEntity<T>)this).GetDiskId();
+        int IOrderedItem.GetDiskId() => this.GetDiskId();
 
         void IOrderedItem.SetDiskId(int partitionId)
-            => ((DiskBackedEntity<T>)this).SetDiskId(partitionId);
+            => this.SetDiskId(partitionId);
 
         #endregion
     }

@@ -159,12 +159,12 @@ namespace EvidenceCenter.DataModel.ApplicationData
         /// </summary>
         int IOrderedItem.GetProfileId()
         {
-            return ((ProfileRecord2<BlockchainPayment>)this).GetProfileId();
+            return this.GetProfileId();
         }
 
         void IOrderedItem.SetProfileId(int diskId)
         {
-            ((ProfileRecord2<BlockchainPayment>)this).SetProfileId(diskId);
+            this.SetProfileId(diskId);
         }
 
         /// <summary>
@@ -173,12 +173,12 @@ namespace EvidenceCenter.DataModel.ApplicationData
         /// </summary>
         int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<BlockchainPayment>)this).GetDiskId();
+            return this.GetDiskId();
         }
 
         void IOrderedItem.SetDiskId(int diskId)
         {
-            ((DiskBackedEntity<BlockchainPayment>)this).SetDiskId(diskId);
+            this.SetDiskId(diskId);
         }
 
         #endregion

@@ -333,8 +333,8 @@ namespace EvidenceCenter.DataModel.ApplicationData
       this.Notes = notes;
       this.StartTimeUtc = startTimeUtc;
       this.EndTimeUtc = endTimeUtc;
-      ((ProfileRecord2<CalendarEvent>) this).SetProfileId(profileId);
-      ((DiskBackedEntity<CalendarEvent>) this).SetDiskId(diskId);
+      this.SetProfileId(profileId);
+      this.SetDiskId(diskId);
     }
 
     /// <summary>
@@ -347,7 +347,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
       this.Description = description;
       this.Notes = notes;
       this.StartTimeUtc = startTimeUtc;
-      ((DiskBackedEntity<CalendarEvent>) this).SetDiskId(diskId);
+      this.SetDiskId(diskId);
     }
 
     protected override CalendarEvent InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader, object additionalArg)
@@ -380,12 +380,12 @@ namespace EvidenceCenter.DataModel.ApplicationData
     /// </summary>
     int IOrderedItem.GetProfileId()
     {
-      return ((ProfileRecord2<CalendarEvent>) this).GetProfileId();
+      return this.GetProfileId();
     }
 
     void IOrderedItem.SetProfileId(int value)
     {
-      ((ProfileRecord2<CalendarEvent>) this).SetProfileId(value);
+      this.SetProfileId(value);
     }
 
     /// <summary>
@@ -393,12 +393,12 @@ namespace EvidenceCenter.DataModel.ApplicationData
     /// </summary>
     int IOrderedItem.GetDiskId()
     {
-      return ((DiskBackedEntity<CalendarEvent>) this).GetDiskId();
+      return this.GetDiskId();
     }
 
     void IOrderedItem.SetDiskId(int value)
     {
-      ((DiskBackedEntity<CalendarEvent>) this).SetDiskId(value);
+      this.SetDiskId(value);
     }
   }
 }

@@ -94,25 +94,25 @@ namespace EvidenceCenter.DataModel.ApplicationData
         {
             // Explicit interface methods cast to the base types so that the flags and disk id come
             // from the profile layer or the disk layer as requested.
-            return ((ProfileRecord2<CallEntry>)this).GetProfileId();
+            return this.GetProfileId();
         }
 
         /// <inheritdoc/>
         void IOrderedItem.SetProfileId(int value)
         {
-            ((ProfileRecord2<CallEntry>)this).SetProfileId(value);
+            this.SetProfileId(value);
         }
 
         /// <inheritdoc/>
         int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<CallEntry>)this).GetDiskId();
+            return this.GetDiskId();
         }
 
         /// <inheritdoc/>
         void IOrderedItem.SetDiskId(int value)
         {
-            ((DiskBackedEntity<CallEntry>)this).SetDiskId(value);
+            this.SetDiskId(value);
         }
     }
 }

@@ -201,7 +201,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
     {
       Profile = profile;
       // The profile must not be null, as its DiskId is read immediately.
-      ((DiskBackedEntity<T>)this).SetDiskId(profile.DiskId);
+      this.SetDiskId(profile.DiskId);
       Link = link;
       Name = name;
       Target = target;

@@ -161,25 +161,25 @@ namespace EvidenceCenter.DataModel.ApplicationData
         {
             // Explicit interface methods cast to the base types to reach the profile-level or
             // disk-level flags and ids.
-            return ((ProfileRecord2<GeoFence>)this).GetProfileId();
+            return this.GetProfileId();
         }
 
         /// <inheritdoc/>
         void IOrderedItem.SetProfileId(int value)
         {
-            ((ProfileRecord2<GeoFence>)this).SetProfileId(value);
+            this.SetProfileId(value);
         }
 
         /// <inheritdoc/>
         int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<GeoFence>)this).GetDiskId();
+            return this.GetDiskId();
         }
 
         /// <inheritdoc/>
         void IOrderedItem.SetDiskId(int value)
         {
-            ((DiskBackedEntity<GeoFence>)this).SetDiskId(value);
+            this.SetDiskId(value);
         }
     }
 }

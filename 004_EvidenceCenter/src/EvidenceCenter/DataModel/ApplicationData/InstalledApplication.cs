@@ -226,7 +226,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
 
         {
 
-            return ((ProfileRecord2<InstalledApplication>)this).GetProfileId();
+            return this.GetProfileId();
 
         }
 
@@ -234,7 +234,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
 
         {
 
-            ((ProfileRecord2<InstalledApplication>)this).SetProfileId(value);
+            this.SetProfileId(value);
 
         }
 
@@ -242,7 +242,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
 
         {
 
-            return ((DiskBackedEntity<InstalledApplication>)this).GetDiskId();
+            return this.GetDiskId();
 
         }
 
@@ -250,7 +250,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
 
         {
 
-            ((DiskBackedEntity<InstalledApplication>)this).SetDiskId(value);
+            this.SetDiskId(value);
 
         }
 

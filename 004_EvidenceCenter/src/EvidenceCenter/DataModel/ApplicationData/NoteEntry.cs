@@ -252,7 +252,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
 			Profile = profile;
 			Body = body;
 			CreationDateUtc = creationDate;
-			((DiskBackedEntity<NoteEntry>)this).SetDiskId(diskId);
+			this.SetDiskId(diskId);
 
 			// This runs after the disk id is set, so the container is built on a fully set-up
 			// entity.
@@ -354,32 +354,32 @@ namespace EvidenceCenter.DataModel.ApplicationData
 
 		int IOrderedItem.GetProfileId()
 		{
-			return ((ProfileRecord2<NoteEntry>)this).GetProfileId();
+			return this.GetProfileId();
 		}
 
 		void IOrderedItem.SetProfileId(int value)
 		{
-			((ProfileRecord2<NoteEntry>)this).SetProfileId(value);
+			this.SetProfileId(value);
 		}
 
 		int IOrderedItem.GetDiskId()
 		{
-			return ((DiskBackedEntity<NoteEntry>)this).GetDiskId();
+			return this.GetDiskId();
 		}
 
 		void IOrderedItem.SetDiskId(int value)
 		{
-			((DiskBackedEntity<NoteEntry>)this).SetDiskId(value);
+			this.SetDiskId(value);
 		}
 
 		int IAttachmentHost.DiskId
 		{
-			get { return ((DiskBackedEntity<NoteEntry>)this).GetDiskId(); }
+			get { return this.GetDiskId(); }
 		}
 
 		int IAttachmentHost.ProfileId
 		{
-			get { return ((ProfileRecord2<NoteEntry>)this).GetProfileId(); }
+			get { return this.GetProfileId(); }
 		}
 
 		#endregion

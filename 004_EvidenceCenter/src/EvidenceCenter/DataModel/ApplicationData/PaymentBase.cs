@@ -156,7 +156,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
         protected PaymentBase(IProfile profile, string account, string name, string provider, string amount)
         {
             Profile = profile;
-            ((DiskBackedEntity<T>)this).SetDiskId(profile.DiskId);
+            this.SetDiskId(profile.DiskId);
             this.Account = account;
             this.Name = name;
             this.Provider = provider;

@@ -75,21 +75,21 @@ public sealed class PaymentFavorite : PaymentBase<PaymentFavorite>, IPaymentFavo
 
 	int IOrderedItem.GetProfileId()
 	{
-		return ((ProfileRecord2<PaymentFavorite>)this).GetProfileId();
+		return this.GetProfileId();
 	}
 
 	void IOrderedItem.SetProfileId(int profileId)
 	{
-		((ProfileRecord2<PaymentFavorite>)this).SetProfileId(profileId);
+		this.SetProfileId(profileId);
 	}
 
 	int IOrderedItem.GetDiskId()
 	{
-		return ((DiskBackedEntity<PaymentFavorite>)this).GetDiskId();
+		return this.GetDiskId();
 	}
 
 	void IOrderedItem.SetDiskId(int diskId)
 	{
-		((DiskBackedEntity<PaymentFavorite>)this).SetDiskId(diskId);
+		this.SetDiskId(diskId);
 	}
 }

@@ -57,14 +57,14 @@ namespace EvidenceCenter.DataModel.ApplicationData
             _KeyAbstractionCache = profileItem;
             ItemId = profileItem.Id;
             ItemType = profileItem.KeyAbstractionType;
-            ((ProfileRecord2<RemoteConnection>)this).SetProfileId(ItemProfileId = ((IOrderedItem)profileItem).GetProfileId());
+            this.SetProfileId(ItemProfileId = ((IOrderedItem)profileItem).GetProfileId());
             IsDeleted = ((IArtifactRecord2)profileItem).IsDeleted;
         }
 
-        int IOrderedItem.GetProfileId() { return ((ProfileRecord2<RemoteConnection>)this).GetProfileId(); }
-        void IOrderedItem.SetProfileId(int value) { ((ProfileRecord2<RemoteConnection>)this).SetProfileId(value); }
-        int IOrderedItem.GetDiskId() { return ((DiskBackedEntity<RemoteConnection>)this).GetDiskId(); }
-        void IOrderedItem.SetDiskId(int value) { ((DiskBackedEntity<RemoteConnection>)this).SetDiskId(value); }
+        int IOrderedItem.GetProfileId() { return this.GetProfileId(); }
+        void IOrderedItem.SetProfileId(int value) { this.SetProfileId(value); }
+        int IOrderedItem.GetDiskId() { return this.GetDiskId(); }
+        void IOrderedItem.SetDiskId(int value) { this.SetDiskId(value); }
 
         public int ItemId { get => _Item_Id; set => _Item_Id = value; }
         public KeyAbstractionType ItemType { get => _Item_Type; private set => _Item_Type = value; }

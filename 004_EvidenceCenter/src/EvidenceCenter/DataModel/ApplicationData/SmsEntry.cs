@@ -76,22 +76,22 @@ namespace EvidenceCenter.DataModel.ApplicationData
 
         int IOrderedItem.GetProfileId()
         {
-            return ((ProfileRecord2<SmsEntry>)this).GetProfileId();
+            return this.GetProfileId();
         }
 
         void IOrderedItem.SetProfileId(int A_0)
         {
-            ((ProfileRecord2<SmsEntry>)this).SetProfileId(A_0);
+            this.SetProfileId(A_0);
         }
 
         int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<SmsEntry>)this).GetDiskId();
+            return this.GetDiskId();
         }
 
         void IOrderedItem.SetDiskId(int A_0)
         {
-            ((DiskBackedEntity<SmsEntry>)this).SetDiskId(A_0);
+            this.SetDiskId(A_0);
         }
 
         // One message carries at most one point: counted 1 when it is set, and it is both the best

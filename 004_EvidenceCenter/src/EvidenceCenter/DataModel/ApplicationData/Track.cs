@@ -421,12 +421,12 @@ namespace EvidenceCenter.DataModel.ApplicationData
 		/// </summary>
 		int IOrderedItem.GetProfileId()
 		{
-			return ((ProfileRecord2<Track>)this).GetProfileId();
+			return this.GetProfileId();
 		}
 
 		void IOrderedItem.SetProfileId(int value)
 		{
-			((ProfileRecord2<Track>)this).SetProfileId(value);
+			this.SetProfileId(value);
 		}
 
 		/// <summary>
@@ -434,12 +434,12 @@ namespace EvidenceCenter.DataModel.ApplicationData
 		/// </summary>
 		int IOrderedItem.GetDiskId()
 		{
-			return ((DiskBackedEntity<Track>)this).GetDiskId();
+			return this.GetDiskId();
 		}
 
 		void IOrderedItem.SetDiskId(int value)
 		{
-			((DiskBackedEntity<Track>)this).SetDiskId(value);
+			this.SetDiskId(value);
 		}
 	}
 }

@@ -66,22 +66,22 @@ namespace EvidenceCenter.DataModel.ApplicationData
 
         int IOrderedItem.GetProfileId()
         {
-            return ((ProfileRecord2<Translation>)this).GetProfileId();
+            return this.GetProfileId();
         }
 
         void IOrderedItem.SetProfileId(int value)
         {
-            ((ProfileRecord2<Translation>)this).SetProfileId(value);
+            this.SetProfileId(value);
         }
 
         int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<Translation>)this).GetDiskId();
+            return this.GetDiskId();
         }
 
         void IOrderedItem.SetDiskId(int value)
         {
-            ((DiskBackedEntity<Translation>)this).SetDiskId(value);
+            this.SetDiskId(value);
         }
     }
 }

@@ -37,22 +37,22 @@ namespace EvidenceCenter.DataModel.ApplicationData
 
         int IOrderedItem.GetProfileId()
         {
-            return ((ProfileRecord2<VoiceMailEntry>)this).GetProfileId();
+            return this.GetProfileId();
         }
 
         void IOrderedItem.SetProfileId(int value)
         {
-            ((ProfileRecord2<VoiceMailEntry>)this).SetProfileId(value);
+            this.SetProfileId(value);
         }
 
         int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<VoiceMailEntry>)this).GetDiskId();
+            return this.GetDiskId();
         }
 
         void IOrderedItem.SetDiskId(int value)
         {
-            ((DiskBackedEntity<VoiceMailEntry>)this).SetDiskId(value);
+            this.SetDiskId(value);
         }
     }
 }

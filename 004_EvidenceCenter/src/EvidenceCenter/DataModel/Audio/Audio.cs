@@ -47,22 +47,22 @@ namespace EvidenceCenter.DataModel.Audio
         {
             // The record id is read through the ProfileRecord2 view, while the disk id below goes
             // through the DiskBackedEntity view.
-            return ((ProfileRecord2<Interfaces.DbFile>) this).GetProfileId();
+            return this.GetProfileId();
         }
 
         void IOrderedItem.SetProfileId(int value)
         {
-            ((ProfileRecord2<Interfaces.DbFile>) this).SetProfileId(value);
+            this.SetProfileId(value);
         }
 
         int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<Interfaces.DbFile>) this).GetDiskId();
+            return this.GetDiskId();
         }
 
         void IOrderedItem.SetDiskId(int value)
         {
-            ((DiskBackedEntity<Interfaces.DbFile>) this).SetDiskId(value);
+            this.SetDiskId(value);
         }
     }
 }

@@ -243,7 +243,7 @@ namespace EvidenceCenter.DataModel.Autorun
 		/// </summary>
 		int IOrderedItem.GetProfileId()
 		{
-			return ((ProfileRecord2<AutorunApplication>)this).GetProfileId();
+			return this.GetProfileId();
 		}
 
 		void IOrderedItem.SetProfileId(int id)
@@ -253,7 +253,7 @@ namespace EvidenceCenter.DataModel.Autorun
 
 		int IOrderedItem.GetDiskId()
 		{
-			return ((DiskBackedEntity<AutorunApplication>)this).GetDiskId();
+			return this.GetDiskId();
 		}
 
 		void IOrderedItem.SetDiskId(int id)

@@ -497,7 +497,7 @@ namespace EvidenceCenter.DataModel.Browser
 		public CacheItem(BrowserProfile profile)
 		{
 			base.Profile = profile;
-			((DiskBackedEntity<CacheItem>)this).SetDiskId(((DiskBackedEntity<Profile>)profile).GetDiskId());
+			this.SetDiskId(((DiskBackedEntity<Profile>)profile).GetDiskId());
 			BrowserType = profile.BrowserType;
 			// This is the last step, so the item is fully initialised when the profile gets it.
 			profile.Add(this);
@@ -581,17 +581,17 @@ namespace EvidenceCenter.DataModel.Browser
 		/// </summary>
 		int IOrderedItem.GetProfileId()
 		{
-			return ((ProfileRecord2<CacheItem>)this).GetProfileId();
+			return this.GetProfileId();
 		}
 
 		void IOrderedItem.SetProfileId(int value)
 		{
-			((ProfileRecord2<CacheItem>)this).SetProfileId(value);
+			this.SetProfileId(value);
 		}
 
 		int IOrderedItem.GetDiskId()
 		{
-			return ((DiskBackedEntity<CacheItem>)this).GetDiskId();
+			return this.GetDiskId();
 		}
 
 		/// <summary>
@@ -600,7 +600,7 @@ namespace EvidenceCenter.DataModel.Browser
 		/// </summary>
 		void IOrderedItem.SetDiskId(int value)
 		{
-			((DiskBackedEntity<CacheItem>)this).SetDiskId(value);
+			this.SetDiskId(value);
 		}
 	}
 }

@@ -109,7 +109,7 @@ namespace EvidenceCenter.DataModel.Browser
 			// copied onto it.
 			profile.Add(this);
 			Profile = profile;
-			((DiskBackedEntity<Favorite>)this).SetDiskId(((DiskBackedEntity<Profile>)profile).GetDiskId());
+			this.SetDiskId(((DiskBackedEntity<Profile>)profile).GetDiskId());
 			this.BrowserType = profile.BrowserType;
 		}
 
@@ -162,9 +162,9 @@ namespace EvidenceCenter.DataModel.Browser
 		/// <summary>
 		/// Profile and disk ids are reached through different base views of the same object.
 		/// </summary>
-		int IOrderedItem.GetProfileId() => ((ProfileRecord2<Favorite>)this).GetProfileId();
-		void IOrderedItem.SetProfileId(int value) => ((ProfileRecord2<Favorite>)this).SetProfileId(value);
-		int IOrderedItem.GetDiskId() => ((DiskBackedEntity<Favorite>)this).GetDiskId();
-		void IOrderedItem.SetDiskId(int value) => ((DiskBackedEntity<Favorite>)this).SetDiskId(value);
+		int IOrderedItem.GetProfileId() => this.GetProfileId();
+		void IOrderedItem.SetProfileId(int value) => this.SetProfileId(value);
+		int IOrderedItem.GetDiskId() => this.GetDiskId();
+		void IOrderedItem.SetDiskId(int value) => this.SetDiskId(value);
 	}
 }

@@ -89,7 +89,7 @@ namespace EvidenceCenter.DataModel.Browser
         public FormValue(BrowserProfile profile)
         {
             Profile = profile;
-            ((DiskBackedEntity<FormValue>)this).SetDiskId(((DiskBackedEntity<Profile>)profile).GetDiskId());
+            this.SetDiskId(((DiskBackedEntity<Profile>)profile).GetDiskId());
             BrowserType = profile.BrowserType;
             profile.Add(this);
         }

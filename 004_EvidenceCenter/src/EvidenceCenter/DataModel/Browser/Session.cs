@@ -64,8 +64,8 @@ namespace EvidenceCenter.DataModel.Browser
             PageName = pageName;
             LastVisitTimeUtc = lastVisitTimeUtc;
             Profile = profile;
-            ((ProfileRecord2<Session>)this).SetProfileId(profile.Id);
-            ((DiskBackedEntity<Session>)this).SetDiskId(((DiskBackedEntity<Profile>)profile).GetDiskId());
+            this.SetProfileId(profile.Id);
+            this.SetDiskId(((DiskBackedEntity<Profile>)profile).GetDiskId());
             BrowserType = profile.BrowserType;
             profile.Add(this);
         }

@@ -231,7 +231,7 @@ namespace EvidenceCenter.DataModel.Browser
     {
       profile.Add(this);
       this.Profile = profile;
-      ((DiskBackedEntity<TopSite>) this).SetDiskId(((DiskBackedEntity<Profile>) profile).GetDiskId());
+      this.SetDiskId(((DiskBackedEntity<Profile>) profile).GetDiskId());
       this.BrowserType = profile.BrowserType;
     }
 
@@ -289,22 +289,22 @@ namespace EvidenceCenter.DataModel.Browser
 
     int IOrderedItem.GetProfileId()
     {
-      return ((ProfileRecord2<TopSite>) this).GetProfileId();
+      return this.GetProfileId();
     }
 
     void IOrderedItem.SetProfileId(int value)
     {
-      ((ProfileRecord2<TopSite>) this).SetProfileId(value);
+      this.SetProfileId(value);
     }
 
     int IOrderedItem.GetDiskId()
     {
-      return ((DiskBackedEntity<TopSite>) this).GetDiskId();
+      return this.GetDiskId();
     }
 
     void IOrderedItem.SetDiskId(int value)
     {
-      ((DiskBackedEntity<TopSite>) this).SetDiskId(value);
+      this.SetDiskId(value);
     }
   }
 }

@@ -114,7 +114,7 @@ namespace EvidenceCenter.DataModel.Browser
         public TypedUrl(BrowserProfile profile, string url)
         {
             Profile = profile;
-			((DiskBackedEntity<TypedUrl>)this).SetDiskId(((DiskBackedEntity<Profile>)profile).GetDiskId());
+			this.SetDiskId(((DiskBackedEntity<Profile>)profile).GetDiskId());
             Link = url;
 
             // The browser type is copied from the profile once, at creation; changing the profile
@@ -205,22 +205,22 @@ namespace EvidenceCenter.DataModel.Browser
 
         int IOrderedItem.GetProfileId()
         {
-            return ((ProfileRecord2<TypedUrl>)this).GetProfileId();
+            return this.GetProfileId();
         }
 
 		void IOrderedItem.SetProfileId(int id)
 		{
-			((ProfileRecord2<TypedUrl>)this).SetProfileId(id);
+			this.SetProfileId(id);
 		}
 
 		int IOrderedItem.GetDiskId()
 		{
-			return ((DiskBackedEntity<TypedUrl>)this).GetDiskId();
+			return this.GetDiskId();
 		}
 
 		void IOrderedItem.SetDiskId(int version)
 		{
-			((DiskBackedEntity<TypedUrl>)this).SetDiskId(version);
+			this.SetDiskId(version);
 		}
 		#endregion
 	}

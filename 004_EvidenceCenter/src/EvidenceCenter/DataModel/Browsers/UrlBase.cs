@@ -462,19 +462,19 @@ namespace EvidenceCenter.DataModel.Browsers {
 		}
 
 		int IOrderedItem.GetProfileId() {
-			return ((ProfileRecord2<T>)this).GetProfileId();
+			return this.GetProfileId();
 		}
 
 		void IOrderedItem.SetProfileId(int value) {
-			((ProfileRecord2<T>)this).SetProfileId(value);
+			this.SetProfileId(value);
 		}
 
 		int IOrderedItem.GetDiskId() {
-			return ((DiskBackedEntity<T>)this).GetDiskId();
+			return this.GetDiskId();
 		}
 
 		void IOrderedItem.SetDiskId(int value) {
-			((DiskBackedEntity<T>)this).SetDiskId(value);
+			this.SetDiskId(value);
 		}
 
 

@@ -106,7 +106,7 @@ namespace EvidenceCenter.DataModel.Cloud
 
         int IProfile.DiskId
         {
-            get { return ((DiskBackedEntity<Profile>)this).GetDiskId(); }
+            get { return this.GetDiskId(); }
         }
     }
 }

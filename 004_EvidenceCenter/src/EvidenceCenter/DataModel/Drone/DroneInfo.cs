@@ -235,21 +235,21 @@ public class DroneInfo : ArtifactModelBase<DroneInfo>, IDroneInfo, IProfileItemK
 	{
 		// The explicit IOrderedItem members forward to the generic record interfaces so that
 		// callers without the DroneInfo type argument can still read and set the ids.
-		return ((ProfileRecord2<DroneInfo>)this).GetProfileId();
+		return this.GetProfileId();
 	}
 
 	void IOrderedItem.SetProfileId(int A_0)
 	{
-		((ProfileRecord2<DroneInfo>)this).SetProfileId(A_0);
+		this.SetProfileId(A_0);
 	}
 
 	int IOrderedItem.GetDiskId()
 	{
-		return ((DiskBackedEntity<DroneInfo>)this).GetDiskId();
+		return this.GetDiskId();
 	}
 
 	void IOrderedItem.SetDiskId(int A_0)
 	{
-		((DiskBackedEntity<DroneInfo>)this).SetDiskId(A_0);
+		this.SetDiskId(A_0);
 	}
 }

@@ -83,22 +83,22 @@ namespace EvidenceCenter.DataModel.FitnessBand
         int IOrderedItem.GetProfileId()
         {
             // Forwards to the typed record interface, so both views share one id.
-            return ((ProfileRecord2<HeartRate>)this).GetProfileId();
+            return this.GetProfileId();
         }
 
         void IOrderedItem.SetProfileId(int id)
         {
-            ((ProfileRecord2<HeartRate>)this).SetProfileId(id);
+            this.SetProfileId(id);
         }
 
         int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<HeartRate>)this).GetDiskId();
+            return this.GetDiskId();
         }
 
         void IOrderedItem.SetDiskId(int parentId)
         {
-            ((DiskBackedEntity<HeartRate>)this).SetDiskId(parentId);
+            this.SetDiskId(parentId);
         }
     }
 }

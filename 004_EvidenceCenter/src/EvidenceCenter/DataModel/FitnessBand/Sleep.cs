@@ -87,22 +87,22 @@ namespace EvidenceCenter.DataModel.FitnessBand
         /// </summary>
         int IOrderedItem.GetProfileId()
         {
-            return ((ProfileRecord2<Sleep>)this).GetProfileId();
+            return this.GetProfileId();
         }
 
         void IOrderedItem.SetProfileId(int id)
         {
-            ((ProfileRecord2<Sleep>)this).SetProfileId(id);
+            this.SetProfileId(id);
         }
 
         int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<Sleep>)this).GetDiskId();
+            return this.GetDiskId();
         }
 
         void IOrderedItem.SetDiskId(int parentId)
         {
-            ((DiskBackedEntity<Sleep>)this).SetDiskId(parentId);
+            this.SetDiskId(parentId);
         }
     }
 }

@@ -301,7 +301,7 @@ namespace EvidenceCenter.DataModel.Geolocation
             OriginType = originType;
             Profile = profile;
 
-            ((DiskBackedEntity<GeolocationData>)this).SetDiskId(profile.DiskId);
+            this.SetDiskId(profile.DiskId);
         }
 
         /// <summary>
@@ -750,12 +750,12 @@ namespace EvidenceCenter.DataModel.Geolocation
         /// </summary>
         int IOrderedItem.GetProfileId()
         {
-            return ((ProfileRecord2<GeolocationData>)this).GetProfileId();
+            return this.GetProfileId();
         }
 
         void IOrderedItem.SetProfileId(int value)
         {
-            ((ProfileRecord2<GeolocationData>)this).SetProfileId(value);
+            this.SetProfileId(value);
         }
 
         /// <summary>
@@ -764,12 +764,12 @@ namespace EvidenceCenter.DataModel.Geolocation
         /// </summary>
         int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<GeolocationData>)this).GetDiskId();
+            return this.GetDiskId();
         }
 
         void IOrderedItem.SetDiskId(int value)
         {
-            ((DiskBackedEntity<GeolocationData>)this).SetDiskId(value);
+            this.SetDiskId(value);
         }
 
         #endregion // Static Database Methods

@@ -76,8 +76,8 @@ namespace EvidenceCenter.DataModel.IM
 		/// </summary>
 		public ConversationThread(IProfile update, string nativeId, string displayName, bool isOneToOne)
 		{
-			((DiskBackedEntity<ConversationThread>)this).SetDiskId(update.DiskId);
-			((ProfileRecord2<ConversationThread>)this).SetProfileId(update.Id);
+			this.SetDiskId(update.DiskId);
+			this.SetProfileId(update.Id);
 			DisplayName = displayName;
 			NativeId = nativeId;
 			IsOneToOne = isOneToOne;
@@ -165,22 +165,22 @@ namespace EvidenceCenter.DataModel.IM
 
 		int IOrderedItem.GetProfileId()
 		{
-			return ((ProfileRecord2<ConversationThread>)this).GetProfileId();
+			return this.GetProfileId();
 		}
 
 		void IOrderedItem.SetProfileId(int id)
 		{
-			((ProfileRecord2<ConversationThread>)this).SetProfileId(id);
+			this.SetProfileId(id);
 		}
 
 		int IOrderedItem.GetDiskId()
 		{
-			return ((DiskBackedEntity<ConversationThread>)this).GetDiskId();
+			return this.GetDiskId();
 		}
 
 		void IOrderedItem.SetDiskId(int id)
 		{
-			((DiskBackedEntity<ConversationThread>)this).SetDiskId(id);
+			this.SetDiskId(id);
 		}
 
 		#endregion  // ORM handling

@@ -167,22 +167,22 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
 
 		int IOrderedItem.GetProfileId()
 		{
-			return ((ProfileRecord2<ChangeDefaultFileAssociationItem>)this).GetProfileId();
+			return this.GetProfileId();
 		}
 
 		void IOrderedItem.SetProfileId(int value)
 		{
-			((ProfileRecord2<ChangeDefaultFileAssociationItem>)this).SetProfileId(value);
+			this.SetProfileId(value);
 		}
 
 		int IOrderedItem.GetDiskId()
 		{
-			return ((DiskBackedEntity<ChangeDefaultFileAssociationItem>)this).GetDiskId();
+			return this.GetDiskId();
 		}
 
 		void IOrderedItem.SetDiskId(int value)
 		{
-			((DiskBackedEntity<ChangeDefaultFileAssociationItem>)this).SetDiskId(value);
+			this.SetDiskId(value);
 		}
 		#endregion
 	}

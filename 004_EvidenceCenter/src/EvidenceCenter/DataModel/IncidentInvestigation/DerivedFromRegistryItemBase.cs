@@ -53,8 +53,8 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation {
             // The profile id is held in the inherited Flags slot of ProfileRecord2 and written
             // through its SetDiskId, so it shares storage with that base rather than having its
             // own field.
-            get { return ((ProfileRecord2<T>)this).GetProfileId(); }
-            set { ((ProfileRecord2<T>)this).SetProfileId(value); }
+            get { return this.GetProfileId(); }
+            set { this.SetProfileId(value); }
         }
 
         protected override IEnumerable<string> GetSpecificFieldsToStore(DbEngine dbEngine) {
@@ -100,19 +100,19 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation {
         }
 
         int IOrderedItem.GetProfileId() {
-            return ((ProfileRecord2<T>)this).GetProfileId();
+            return this.GetProfileId();
         }
 
         void IOrderedItem.SetProfileId(int value) {
-            ((ProfileRecord2<T>)this).SetProfileId(value);
+            this.SetProfileId(value);
         }
 
         int IOrderedItem.GetDiskId() {
-            return ((DiskBackedEntity<T>)this).GetDiskId();
+            return this.GetDiskId();
         }
 
         void IOrderedItem.SetDiskId(int value) {
-            ((DiskBackedEntity<T>)this).SetDiskId(value);
+            this.SetDiskId(value);
         }
     }
 }

@@ -144,7 +144,7 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
 
             this.ItemId = parsed.Id;
             this.ItemType = parsed.KeyAbstractionType;
-            ((DiskBackedEntity<EvidenceOfExecutionItem>)this).SetDiskId(((IOrderedItem)parsed).GetDiskId());
+            this.SetDiskId(((IOrderedItem)parsed).GetDiskId());
             this.ItemProfileId = ((IOrderedItem)parsed).GetProfileId();
             // This constructor assignment replaces the field initializer, so the Execution default
             // applies only to the parameterless ORM constructor.
@@ -175,9 +175,9 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
         /// The disk id lives in the DiskBackedEntity base storage, so it is read through Flags and
         /// written through SetDiskId rather than a field here.
         /// </summary>
-        int IOrderedItem.GetDiskId() => ((DiskBackedEntity<EvidenceOfExecutionItem>)this).GetDiskId();
+        int IOrderedItem.GetDiskId() => this.GetDiskId();
 
-        void IOrderedItem.SetDiskId(int value) => ((DiskBackedEntity<EvidenceOfExecutionItem>)this).SetDiskId(value);
+        void IOrderedItem.SetDiskId(int value) => this.SetDiskId(value);
 
         int IOrderedItem.GetProfileId() => this.ItemProfileId;
 
@@ -437,8 +437,8 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
         /// </summary>
         public int ItemProfileId
         {
-            get { return ((ProfileRecord2<EvidenceOfExecutionItem>)this).GetProfileId(); }
-            set { ((ProfileRecord2<EvidenceOfExecutionItem>)this).SetProfileId(value); }
+            get { return this.GetProfileId(); }
+            set { this.SetProfileId(value); }
         }
 
         private IKeyAbstraction item;

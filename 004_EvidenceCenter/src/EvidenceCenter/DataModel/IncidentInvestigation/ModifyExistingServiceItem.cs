@@ -157,22 +157,22 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
 
 		int IOrderedItem.GetProfileId()
 		{
-			return ((ProfileRecord2<ModifyExistingServiceItem>)this).GetProfileId();
+			return this.GetProfileId();
 		}
 
 		void IOrderedItem.SetProfileId(int value)
 		{
-			((ProfileRecord2<ModifyExistingServiceItem>)this).SetProfileId(value);
+			this.SetProfileId(value);
 		}
 
 		int IOrderedItem.GetDiskId()
 		{
-			return ((DiskBackedEntity<ModifyExistingServiceItem>)this).GetDiskId();
+			return this.GetDiskId();
 		}
 
 		void IOrderedItem.SetDiskId(int value)
 		{
-			((DiskBackedEntity<ModifyExistingServiceItem>)this).SetDiskId(value);
+			this.SetDiskId(value);
 		}
 	}
 }

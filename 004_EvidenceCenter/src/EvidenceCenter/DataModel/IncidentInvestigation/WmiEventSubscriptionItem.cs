@@ -201,22 +201,22 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
 
 		int IOrderedItem.GetProfileId()
 		{
-			return ((ProfileRecord2<WmiEventSubscriptionItem>)this).GetProfileId();
+			return this.GetProfileId();
 		}
 
 		void IOrderedItem.SetProfileId(int diskId)
 		{
-			((ProfileRecord2<WmiEventSubscriptionItem>)this).SetProfileId(diskId);
+			this.SetProfileId(diskId);
 		}
 
 		int IOrderedItem.GetDiskId()
 		{
-			return ((DiskBackedEntity<WmiEventSubscriptionItem>)this).GetDiskId();
+			return this.GetDiskId();
 		}
 
 		void IOrderedItem.SetDiskId(int diskId)
 		{
-			((DiskBackedEntity<WmiEventSubscriptionItem>)this).SetDiskId(diskId);
+			this.SetDiskId(diskId);
 		}
 	}
 }

@@ -105,7 +105,7 @@ namespace EvidenceCenter.DataModel.Interfaces
         public void AttachKeyAbstraction(IProfileItemKeyAbstraction keyAbstraction)
         {
             ((IOrderedItem)keyAbstraction).SetProfileId(Id);
-            ((IOrderedItem)keyAbstraction).SetDiskId(((DiskBackedEntity<Profile>)this).GetDiskId());
+            ((IOrderedItem)keyAbstraction).SetDiskId(this.GetDiskId());
             notStoredKeyAbstractions.Add((IKeyAbstraction)keyAbstraction);
         }
 
@@ -783,7 +783,7 @@ namespace EvidenceCenter.DataModel.Interfaces
         {
             get
             {
-                return ((DiskBackedEntity<Profile>)this).GetDiskId();
+                return this.GetDiskId();
             }
         }
     }

@@ -374,7 +374,7 @@ namespace EvidenceCenter.DataModel.Interfaces
         : this(abstractObjectType)
     {
       this.Profile = profile;
-      ((DiskBackedEntity<DbFile>)this).SetDiskId(profile.DiskId);
+      this.SetDiskId(profile.DiskId);
     }
 
     /// <summary>
@@ -456,7 +456,7 @@ namespace EvidenceCenter.DataModel.Interfaces
       FileName = FileTypeResolver.TrimWhitespace(PathHelper.GetFileNameFromPath(filePath));
       DocumentStatus = SyncState.State3;
       DbFileType = abstractObjectType;
-      ((DiskBackedEntity<DbFile>)this).SetDiskId(profileId.DiskId);
+      this.SetDiskId(profileId.DiskId);
       Profile = profileId;
       TextPreview = string.Empty;
     }
@@ -1187,22 +1187,22 @@ namespace EvidenceCenter.DataModel.Interfaces
 
     int IOrderedItem.GetProfileId()
     {
-      return ((ProfileRecord2<DbFile>)this).GetProfileId();
+      return this.GetProfileId();
     }
 
     void IOrderedItem.SetProfileId(int value)
     {
-      ((ProfileRecord2<DbFile>)this).SetProfileId(value);
+      this.SetProfileId(value);
     }
 
     int IOrderedItem.GetDiskId()
     {
-      return ((DiskBackedEntity<DbFile>)this).GetDiskId();
+      return this.GetDiskId();
     }
 
     void IOrderedItem.SetDiskId(int value)
     {
-      ((DiskBackedEntity<DbFile>)this).SetDiskId(value);
+      this.SetDiskId(value);
     }
 
     private void AssignOwner(CatalogItem metaValue)

@@ -356,7 +356,7 @@ namespace EvidenceCenter.DataModel.Mail
 		public Mail(IMailProfile profile, DateTime? utcDateTime, string subject, string sender, string sendToAddress, string receiver = "", string ccAddress = "", string bccAddress = "", DateTime? localDate = null)
 		{
 			base.Profile = profile;
-			((DiskBackedEntity<Mail>)this).SetDiskId(profile.DiskId);
+			this.SetDiskId(profile.DiskId);
 			Subject = RemoveControlChars(subject);
 			Sender = sender;
 			UtcDateTime = utcDateTime;
@@ -485,27 +485,27 @@ namespace EvidenceCenter.DataModel.Mail
 
 		int IOrderedItem.GetProfileId()
 		{
-			return ((ProfileRecord2<Mail>)this).GetProfileId();
+			return this.GetProfileId();
 		}
 
 		void IOrderedItem.SetProfileId(int value)
 		{
-			((ProfileRecord2<Mail>)this).SetProfileId(value);
+			this.SetProfileId(value);
 		}
 
 		int IOrderedItem.GetDiskId()
 		{
-			return ((DiskBackedEntity<Mail>)this).GetDiskId();
+			return this.GetDiskId();
 		}
 
 		void IOrderedItem.SetDiskId(int value)
 		{
-			((DiskBackedEntity<Mail>)this).SetDiskId(value);
+			this.SetDiskId(value);
 		}
 
-		int IAttachmentHost.DiskId => ((DiskBackedEntity<Mail>)this).GetDiskId();
+		int IAttachmentHost.DiskId => this.GetDiskId();
 
-		int IAttachmentHost.ProfileId => ((ProfileRecord2<Mail>)this).GetProfileId();
+		int IAttachmentHost.ProfileId => this.GetProfileId();
 
 		private class AttachmentStore : ArtifactAttachments<Mail>
 		{

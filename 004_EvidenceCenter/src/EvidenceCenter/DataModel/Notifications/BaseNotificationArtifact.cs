@@ -136,7 +136,7 @@ namespace EvidenceCenter.DataModel.Notifications
         public BaseNotificationArtifact(IProfile profile)
         {
             Profile = profile;
-            ((DiskBackedEntity<BaseNotificationArtifact>)this).SetDiskId(profile.DiskId);
+            this.SetDiskId(profile.DiskId);
         }
 
         protected override BaseNotificationArtifact InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader,
@@ -204,7 +204,7 @@ namespace EvidenceCenter.DataModel.Notifications
         /// </summary>
         int IOrderedItem.GetProfileId()
         {
-            return ((ProfileRecord2<BaseNotificationArtifact>)this).GetProfileId();
+            return this.GetProfileId();
         }
 
         /// <summary>
@@ -213,17 +213,17 @@ namespace EvidenceCenter.DataModel.Notifications
         /// </summary>
         void IOrderedItem.SetProfileId(int value)
         {
-            ((ProfileRecord2<BaseNotificationArtifact>)this).SetProfileId(value);
+            this.SetProfileId(value);
         }
 
         int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<BaseNotificationArtifact>)this).GetDiskId();
+            return this.GetDiskId();
         }
 
         void IOrderedItem.SetDiskId(int value)
         {
-            ((DiskBackedEntity<BaseNotificationArtifact>)this).SetDiskId(value);
+            this.SetDiskId(value);
         }
     }
 

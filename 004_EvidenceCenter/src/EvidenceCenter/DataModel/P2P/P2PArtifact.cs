@@ -261,7 +261,7 @@ namespace EvidenceCenter.DataModel.P2P
 		public P2PArtifact(Profile profile)
 		{
 			base.Profile = profile;
-			((DiskBackedEntity<P2PArtifact>)this).SetDiskId(((DiskBackedEntity<Profile>)profile).GetDiskId());
+			this.SetDiskId(((DiskBackedEntity<Profile>)profile).GetDiskId());
 		}
 
 		protected override P2PArtifact InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader, object additionalArg)
@@ -309,22 +309,22 @@ namespace EvidenceCenter.DataModel.P2P
 		/// </summary>
 		int IOrderedItem.GetProfileId()
 		{
-			return ((ProfileRecord2<P2PArtifact>)this).GetProfileId();
+			return this.GetProfileId();
 		}
 
 		void IOrderedItem.SetProfileId(int id)
 		{
-			((ProfileRecord2<P2PArtifact>)this).SetProfileId(id);
+			this.SetProfileId(id);
 		}
 
 		int IOrderedItem.GetDiskId()
 		{
-			return ((DiskBackedEntity<P2PArtifact>)this).GetDiskId();
+			return this.GetDiskId();
 		}
 
 		void IOrderedItem.SetDiskId(int id)
 		{
-			((DiskBackedEntity<P2PArtifact>)this).SetDiskId(id);
+			this.SetDiskId(id);
 		}
 	}
 }

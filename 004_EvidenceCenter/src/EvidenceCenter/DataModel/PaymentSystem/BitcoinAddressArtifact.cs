@@ -204,22 +204,22 @@ namespace EvidenceCenter.DataModel.PaymentSystem
 
 		int IOrderedItem.GetProfileId()
 		{
-			return ((ProfileRecord2<BitcoinAddressArtifact>)this).GetProfileId();
+			return this.GetProfileId();
 		}
 
 		void IOrderedItem.SetProfileId(int value)
 		{
-			((ProfileRecord2<BitcoinAddressArtifact>)this).SetProfileId(value);
+			this.SetProfileId(value);
 		}
 
 		int IOrderedItem.GetDiskId()
 		{
-			return ((DiskBackedEntity<BitcoinAddressArtifact>)this).GetDiskId();
+			return this.GetDiskId();
 		}
 
 		void IOrderedItem.SetDiskId(int value)
 		{
-			((DiskBackedEntity<BitcoinAddressArtifact>)this).SetDiskId(value);
+			this.SetDiskId(value);
 		}
 	}
 }

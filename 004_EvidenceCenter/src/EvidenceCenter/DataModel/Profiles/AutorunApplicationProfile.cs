@@ -42,7 +42,7 @@ public sealed class AutorunApplicationProfile : SystemFileProfile
     public void AddAutorunApplication(AutorunApplication app)
     {
         ((ProfileRecord2<AutorunApplication>)app).SetProfileId(this.Id);
-        ((DiskBackedEntity<AutorunApplication>)app).SetDiskId(((DiskBackedEntity<Profile>)this).GetDiskId());
+        ((DiskBackedEntity<AutorunApplication>)app).SetDiskId(this.GetDiskId());
 
         this.apps.Add(app);
     }

@@ -84,6 +84,6 @@ namespace EvidenceCenter.DataModel.Profiles
 
     protected void ResetPager() => this.dbFiles.Flush();
 
-    int IProfile.DiskId => ((DiskBackedEntity<Profile>) this).GetDiskId();
+    int IProfile.DiskId => this.GetDiskId();
   }
 }

@@ -146,6 +146,6 @@ namespace EvidenceCenter.DataModel.Profiles
             return result;
         }
 
-        int IProfile.DiskId => ((DiskBackedEntity<Profile>)this).GetDiskId();
+        int IProfile.DiskId => this.GetDiskId();
     }
 }

@@ -121,22 +121,22 @@ namespace EvidenceCenter.DataModel.RAM
         /// </summary>
         int IOrderedItem.GetProfileId()
         {
-            return ((ProfileRecord2<VolatilityModulesEntry>)this).GetProfileId();
+            return this.GetProfileId();
         }
 
         void IOrderedItem.SetProfileId(int value)
         {
-            ((ProfileRecord2<VolatilityModulesEntry>)this).SetProfileId(value);
+            this.SetProfileId(value);
         }
 
         int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<VolatilityModulesEntry>)this).GetDiskId();
+            return this.GetDiskId();
         }
 
         void IOrderedItem.SetDiskId(int value)
         {
-            ((DiskBackedEntity<VolatilityModulesEntry>)this).SetDiskId(value);
+            this.SetDiskId(value);
         }
 
         #endregion Explicit interface members

@@ -276,10 +276,10 @@ namespace EvidenceCenter.DataModel.Registry
 		/// <summary>
 		/// The profile id is read through ProfileRecord2 and the disk id through DiskBackedEntity.
 		/// </summary>
-		int IOrderedItem.GetProfileId() { return ((ProfileRecord2<ItemBase>)this).GetProfileId(); }
-		void IOrderedItem.SetProfileId(int value) { ((ProfileRecord2<ItemBase>)this).SetProfileId(value); }
-		int IOrderedItem.GetDiskId() { return ((DiskBackedEntity<ItemBase>)this).GetDiskId(); }
-		void IOrderedItem.SetDiskId(int value) { ((DiskBackedEntity<ItemBase>)this).SetDiskId(value); }
+		int IOrderedItem.GetProfileId() { return this.GetProfileId(); }
+		void IOrderedItem.SetProfileId(int value) { this.SetProfileId(value); }
+		int IOrderedItem.GetDiskId() { return this.GetDiskId(); }
+		void IOrderedItem.SetDiskId(int value) { this.SetDiskId(value); }
 
 	}
 }

@@ -44,7 +44,7 @@ namespace EvidenceCenter.DataModel.Registry
 
         public IEnumerable<IRegistryKey> AllArtifacts => ModelHelper.EnumerateByCriteria<RegistryArtifact>((SortKey)null, SqlExpression.Equal("RegistryFileId", Id, null), this, (IDbConnection)null);
 
-        int IRegistryFile.ProfileId => ((ProfileRecord2<DbFile>)this).GetProfileId();
+        int IRegistryFile.ProfileId => this.GetProfileId();
 
         public RegistryFile()
         {
@@ -318,7 +318,7 @@ namespace EvidenceCenter.DataModel.Registry
 
         int IOrderedItem.GetProfileId()
         {
-            return ((ProfileRecord2<DbFile>)this).GetProfileId();
+            return this.GetProfileId();
         }
 
         /// <summary>
@@ -327,17 +327,17 @@ namespace EvidenceCenter.DataModel.Registry
         /// </summary>
         void IOrderedItem.SetProfileId(int profileId)
         {
-            ((ProfileRecord2<DbFile>)this).SetProfileId(profileId);
+            this.SetProfileId(profileId);
         }
 
         int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<DbFile>)this).GetDiskId();
+            return this.GetDiskId();
         }
 
         void IOrderedItem.SetDiskId(int diskId)
         {
-            ((DiskBackedEntity<DbFile>)this).SetDiskId(diskId);
+            this.SetDiskId(diskId);
         }
     }
 }

@@ -223,7 +223,7 @@ namespace EvidenceCenter.DataModel.Registry
             foreach (RegistryFile item in items)
             {
                 ((ProfileRecord2<DbFile>) item).SetProfileId(Id);
-                ((DiskBackedEntity<DbFile>) item).SetDiskId(((DiskBackedEntity<Profile>) this).GetDiskId());
+                ((DiskBackedEntity<DbFile>) item).SetDiskId(this.GetDiskId());
                 item.NotStoredArtifactPath = ArtifactFactory.CreateFromStream(Disk, item);
             }
 
@@ -233,7 +233,7 @@ namespace EvidenceCenter.DataModel.Registry
         public void AddGeolocation(ItemBase artifact, GeolocationData geolocation)
         {
             ((ProfileRecord2<GeolocationData>) geolocation).SetProfileId(Id);
-            ((DiskBackedEntity<GeolocationData>) geolocation).SetDiskId(((DiskBackedEntity<Profile>) this).GetDiskId());
+            ((DiskBackedEntity<GeolocationData>) geolocation).SetDiskId(this.GetDiskId());
             // Dictionary.Add throws if the same geolocation instance is added twice before a save.
             geolocationSources.Add(geolocation, artifact);
         }
@@ -282,7 +282,7 @@ namespace EvidenceCenter.DataModel.Registry
 
         int IProfile.DiskId
         {
-            get { return ((DiskBackedEntity<Profile>) this).GetDiskId(); }
+            get { return this.GetDiskId(); }
         }
 
         private void AssignProfileId(RegistryArtifact artifact)

@@ -61,22 +61,22 @@ namespace EvidenceCenter.DataModel.SystemFiles
     {
       // Same split as in DbFile: GetProfileId and SetProfileId use the ProfileRecord2 view, GetDiskId and SetDiskId the
       // DiskBackedEntity view.
-      return ((ProfileRecord2<DbFile>)this).GetProfileId();
+      return this.GetProfileId();
     }
 
     void IOrderedItem.SetProfileId(int value)
     {
-      ((ProfileRecord2<DbFile>)this).SetProfileId(value);
+      this.SetProfileId(value);
     }
 
     int IOrderedItem.GetDiskId()
     {
-      return ((DiskBackedEntity<DbFile>)this).GetDiskId();
+      return this.GetDiskId();
     }
 
     void IOrderedItem.SetDiskId(int value)
     {
-      ((DiskBackedEntity<DbFile>)this).SetDiskId(value);
+      this.SetDiskId(value);
     }
   }
 }

@@ -174,8 +174,8 @@ namespace EvidenceCenter.DataModel.SystemFiles
             this.Product = Product;
             this.Category = Category;
 
-            ((ProfileRecord2<SigmaResult>)this).SetProfileId(((ProfileRecord2<EventLogEntry>)elr).GetProfileId());
-            ((DiskBackedEntity<SigmaResult>)this).SetDiskId(((DiskBackedEntity<EventLogEntry>)elr).GetDiskId());
+            this.SetProfileId(((ProfileRecord2<EventLogEntry>)elr).GetProfileId());
+            this.SetDiskId(((DiskBackedEntity<EventLogEntry>)elr).GetDiskId());
             // The hit takes the entry's ArtifactPath, so it is tied to the same artifact location
             // as the matched event.
             ArtifactPath = elr.ArtifactPath;

@@ -69,7 +69,7 @@ namespace EvidenceCenter.DataModel.SystemFiles
         {
             get
             {
-                return ((DiskBackedEntity<Profile>) this).GetDiskId();
+                return this.GetDiskId();
             }
         }
 

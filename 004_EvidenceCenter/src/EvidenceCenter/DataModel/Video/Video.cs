@@ -192,19 +192,19 @@ namespace EvidenceCenter.DataModel.Video
 		}
 		int IOrderedItem.GetProfileId()
 		{
-			return ((ProfileRecord2<DbFile>)this).GetProfileId();
+			return this.GetProfileId();
 		}
 		void IOrderedItem.SetProfileId(int value)
 		{
-			((ProfileRecord2<DbFile>)this).SetProfileId(value);
+			this.SetProfileId(value);
 		}
 		int IOrderedItem.GetDiskId()
 		{
-			return ((DiskBackedEntity<DbFile>)this).GetDiskId();
+			return this.GetDiskId();
 		}
 		void IOrderedItem.SetDiskId(int value)
 		{
-			((DiskBackedEntity<DbFile>)this).SetDiskId(value);
+			this.SetDiskId(value);
 		}
 	}
 }

@@ -879,14 +879,14 @@ namespace EvidenceCenter.DataModel.WindowsTimeline
 		int IOrderedItem.GetProfileId()
 		{
 
-			return ((ProfileRecord2<ActivityCache>)this).GetProfileId();
+			return this.GetProfileId();
 
 		}
 
 		void IOrderedItem.SetProfileId(int profileId)
 		{
 
-			((ProfileRecord2<ActivityCache>)this).SetProfileId(profileId);
+			this.SetProfileId(profileId);
 
 		}
 
@@ -897,14 +897,14 @@ namespace EvidenceCenter.DataModel.WindowsTimeline
 		int IOrderedItem.GetDiskId()
 		{
 
-			return ((DiskBackedEntity<ActivityCache>)this).GetDiskId();
+			return this.GetDiskId();
 
 		}
 
 		void IOrderedItem.SetDiskId(int diskId)
 		{
 
-			((DiskBackedEntity<ActivityCache>)this).SetDiskId(diskId);
+			this.SetDiskId(diskId);
 
 		}
 	}

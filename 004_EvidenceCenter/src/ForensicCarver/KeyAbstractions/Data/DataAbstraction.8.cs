@@ -50,22 +50,22 @@ namespace ForensicCarver.KeyAbstractions.Data
     /// </summary>
     int IOrderedItem.GetProfileId()
     {
-      return ((ProfileRecord2<DataAbstraction>)this).GetProfileId();
+      return this.GetProfileId();
     }
 
     void IOrderedItem.SetProfileId(int value)
     {
-      ((ProfileRecord2<DataAbstraction>)this).SetProfileId(value);
+      this.SetProfileId(value);
     }
 
     int IOrderedItem.GetDiskId()
     {
-      return ((DiskBackedEntity<DataAbstraction>)this).GetDiskId();
+      return this.GetDiskId();
     }
 
     void IOrderedItem.SetDiskId(int value)
     {
-      ((DiskBackedEntity<DataAbstraction>)this).SetDiskId(value);
+      this.SetDiskId(value);
     }
 
     private string ResolveText(Func<IDataAbstraction, string> selector)

@@ -223,8 +223,8 @@ namespace EvidenceCenter.DataModel.SystemFiles.Mac
         /// </summary>
         public WirelessConfiguration(int podId, int artifactId, Severity2 type)
         {
-            ((ProfileRecord2<WirelessConfiguration>)this).SetProfileId(podId);
-            ((DiskBackedEntity<WirelessConfiguration>)this).SetDiskId(artifactId);
+            this.SetProfileId(podId);
+            this.SetDiskId(artifactId);
             Type = type;
         }
 
@@ -274,12 +274,12 @@ namespace EvidenceCenter.DataModel.SystemFiles.Mac
         /// These IOrderedItem members forward to the generic record and parent interfaces, so
         /// both ways of reaching the ids read and write the same values.
         /// </summary>
-        int IOrderedItem.GetProfileId() => ((ProfileRecord2<WirelessConfiguration>)this).GetProfileId();
+        int IOrderedItem.GetProfileId() => this.GetProfileId();
 
-        void IOrderedItem.SetProfileId(int podId) => ((ProfileRecord2<WirelessConfiguration>)this).SetProfileId(podId);
+        void IOrderedItem.SetProfileId(int podId) => this.SetProfileId(podId);
 
-        int IOrderedItem.GetDiskId() => ((DiskBackedEntity<WirelessConfiguration>)this).GetDiskId();
+        int IOrderedItem.GetDiskId() => this.GetDiskId();
 
-        void IOrderedItem.SetDiskId(int artifactId) => ((DiskBackedEntity<WirelessConfiguration>)this).SetDiskId(artifactId);
+        void IOrderedItem.SetDiskId(int artifactId) => this.SetDiskId(artifactId);
     }
 }
