@@ -32,8 +32,8 @@ namespace EvidenceCenter.DataModel
 		
 		private IVolume _disk;
 		/// <summary>
-		/// The disk is created once, on first access, from the Flags value of the DiskBackedEntity
-		/// view, and is then cached.
+		/// The disk is created once, on first access, from the disk id held by DiskBackedEntity,
+		/// and is then cached.
 		/// </summary>
 		public IVolume Disk => _disk ?? (_disk = DatabaseInstanceHelper.CreateInstance<DiskSource>(this.GetDiskId(), null));
 

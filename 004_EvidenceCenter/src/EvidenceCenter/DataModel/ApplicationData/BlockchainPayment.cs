@@ -153,10 +153,6 @@ namespace EvidenceCenter.DataModel.ApplicationData
             return SortKey.FromNames(baseKey, new[] { TimeUtcColumn, TimeLocalColumn }, null);
         }
 
-        /// <summary>
-        /// The cast picks the ProfileRecord2 version of Flags, as opposed to the DiskBackedEntity
-        /// version used in GetEntityFlags.
-        /// </summary>
         int IOrderedItem.GetProfileId()
         {
             return this.GetProfileId();
@@ -167,10 +163,6 @@ namespace EvidenceCenter.DataModel.ApplicationData
             this.SetProfileId(diskId);
         }
 
-        /// <summary>
-        /// The cast picks the DiskBackedEntity version, which is separate from the profile-record
-        /// flags above.
-        /// </summary>
         int IOrderedItem.GetDiskId()
         {
             return this.GetDiskId();

@@ -320,9 +320,8 @@ namespace EvidenceCenter.DataModel.ApplicationData
     }
 
     /// <summary>
-    /// Both SetDiskId calls go through different base-class casts; the first stores profileId at
-    /// the profile level and the second stores diskId at the disk level, so swapping the casts
-    /// swaps the two ids.
+    /// SetProfileId stores profileId at the profile level and SetDiskId stores diskId at the disk
+    /// level.
     /// </summary>
     public CalendarEvent(string recurrence, string organizer, string location, string description, string notes, DateTime startTimeUtc, DateTime endTimeUtc, int profileId, int diskId)
     {
@@ -376,7 +375,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
     }
 
     /// <summary>
-    /// Returns the flags held at the profile level, matching SetProfileId which writes through the same cast.
+    /// Returns the profile id, which SetProfileId writes.
     /// </summary>
     int IOrderedItem.GetProfileId()
     {
@@ -389,7 +388,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
     }
 
     /// <summary>
-    /// Returns the flags held at the disk level, matching SetDiskId which writes through the same cast.
+    /// Returns the disk id, which SetDiskId writes.
     /// </summary>
     int IOrderedItem.GetDiskId()
     {

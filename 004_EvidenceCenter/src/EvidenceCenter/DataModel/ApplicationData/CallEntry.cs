@@ -92,8 +92,6 @@ namespace EvidenceCenter.DataModel.ApplicationData
         /// <inheritdoc/>
         int IOrderedItem.GetProfileId()
         {
-            // Explicit interface methods cast to the base types so that the flags and disk id come
-            // from the profile layer or the disk layer as requested.
             return this.GetProfileId();
         }
 

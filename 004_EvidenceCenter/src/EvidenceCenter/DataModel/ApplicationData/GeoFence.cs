@@ -159,8 +159,6 @@ namespace EvidenceCenter.DataModel.ApplicationData
         /// <inheritdoc/>
         int IOrderedItem.GetProfileId()
         {
-            // Explicit interface methods cast to the base types to reach the profile-level or
-            // disk-level flags and ids.
             return this.GetProfileId();
         }
 

@@ -416,8 +416,8 @@ namespace EvidenceCenter.DataModel.ApplicationData
 		}
 
 		/// <summary>
-		/// Profile flags come through the ProfileRecord2 view and disk flags through the
-		/// DiskBackedEntity view. They are separate values and must not be swapped.
+		/// The profile id comes from ProfileRecord2 and the disk id from DiskBackedEntity. They are
+		/// separate values and must not be swapped.
 		/// </summary>
 		int IOrderedItem.GetProfileId()
 		{
@@ -430,7 +430,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
 		}
 
 		/// <summary>
-		/// Disk flags and the disk Id go through DiskBackedEntity, not the profile record.
+		/// The disk id comes from DiskBackedEntity, not the profile record.
 		/// </summary>
 		int IOrderedItem.GetDiskId()
 		{

@@ -576,7 +576,7 @@ namespace EvidenceCenter.DataModel.Browser
 		}
 
 		/// <summary>
-		/// Record flags come from the ProfileRecord2 base. These are separate from the entity flags
+		/// The profile id comes from the ProfileRecord2 base. It is separate from the entity flags
 		/// that GetFlags returns, so the two must not be confused.
 		/// </summary>
 		int IOrderedItem.GetProfileId()

@@ -50,9 +50,8 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation {
         }
 
         public int ItemProfileId {
-            // The profile id is held in the inherited Flags slot of ProfileRecord2 and written
-            // through its SetDiskId, so it shares storage with that base rather than having its
-            // own field.
+            // The profile id is held by the inherited ProfileRecord2, so it shares storage with that
+            // base rather than having its own field.
             get { return this.GetProfileId(); }
             set { this.SetProfileId(value); }
         }
@@ -92,7 +91,7 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation {
 
         protected override T InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader, object additionalArg) {
             // Only id and type are read here; the profile id is expected to be restored by the
-            // base reader through the Flags slot.
+            // base reader through SetProfileId.
             ItemId = DataReaderExtensions2.GetInt(reader, DB_FIELD_ItemId);
             ItemType = (KeyAbstractionType)DataReaderExtensions2.GetInt(reader, DB_FIELD_ItemType);
 

@@ -172,7 +172,7 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
         }
 
         /// <summary>
-        /// The disk id lives in the DiskBackedEntity base storage, so it is read through Flags and
+        /// The disk id lives in the DiskBackedEntity base storage, so it is read through GetDiskId and
         /// written through SetDiskId rather than a field here.
         /// </summary>
         int IOrderedItem.GetDiskId() => this.GetDiskId();

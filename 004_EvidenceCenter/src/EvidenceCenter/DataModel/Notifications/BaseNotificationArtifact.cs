@@ -199,8 +199,7 @@ namespace EvidenceCenter.DataModel.Notifications
         }
 
         /// <summary>
-        /// Together with GetDiskId, this reads flags through two different base views of the same record.
-        /// Which one a caller uses depends on the IOrderedItem member it calls.
+        /// Reads the profile id; GetDiskId reads the disk id.
         /// </summary>
         int IOrderedItem.GetProfileId()
         {
@@ -208,8 +207,7 @@ namespace EvidenceCenter.DataModel.Notifications
         }
 
         /// <summary>
-        /// This sets the disk id through the ProfileRecord2 view. SetDiskId does the same through
-        /// DiskBackedEntity.
+        /// Sets the profile id; SetDiskId sets the disk id.
         /// </summary>
         void IOrderedItem.SetProfileId(int value)
         {
