@@ -12,19 +12,19 @@ internal sealed class WirelessProfileScanner : ProfileSearcherBase<WirelessConfi
 
 	protected override IEnumerable<WirelessConfigurationProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
-		if (!NameMatcher.m(ProfileHelper.TransformText("", 9), directory.Name))
+		if (!NameMatcher.AreEqual(ProfileHelper.TransformText("", 9), directory.Name))
 		{
 			yield break;
 		}
 		using (DirectoryInfo parent = directory.Parent)
 		{
-			if (parent == null || !NameMatcher.m(ProfileHelper.TransformText("", 9), parent.Name))
+			if (parent == null || !NameMatcher.AreEqual(ProfileHelper.TransformText("", 9), parent.Name))
 			{
 				yield break;
 			}
 			using (DirectoryInfo grandParent = parent.Parent)
 			{
-				if (grandParent == null || !NameMatcher.m(ProfileHelper.TransformText("", 9), grandParent.Name))
+				if (grandParent == null || !NameMatcher.AreEqual(ProfileHelper.TransformText("", 9), grandParent.Name))
 				{
 					yield break;
 				}

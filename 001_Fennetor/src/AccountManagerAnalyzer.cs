@@ -23,7 +23,7 @@ internal sealed class AccountManagerAnalyzer : MessengerSearcherAltBase
 	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> fileMasks, int depth, IList<IProfile> existingProfiles, ITaskLogger options)
 	{
 		int num = 16;
-		if (!NameMatcher.m(file.Name, ProfileHelper.TransformText("", num)))
+		if (!NameMatcher.AreEqual(file.Name, ProfileHelper.TransformText("", num)))
 		{
 			yield break;
 		}

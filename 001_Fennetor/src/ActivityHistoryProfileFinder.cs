@@ -17,7 +17,7 @@ internal sealed class ActivityHistoryProfileFinder : TypedProfileBase<Applicatio
       IList<IProfile> kbProfiles,
       ITaskLogger options)
     {
-        if (!NameMatcher.m(file.Name, DatabaseFileName))
+        if (!NameMatcher.AreEqual(file.Name, DatabaseFileName))
             yield break;
         if (!SqliteDatabase.FileContainsTable(file, ActivityHistoryTable, options))
             yield break;

@@ -32,15 +32,15 @@ internal sealed class ActivityProfileAnalyzer : TypedProfileBase<ApplicationProf
 	{
 		string name = file.Name;
 		string fullName = file.FullName;
-		if (NameMatcher.m(name, ProfileHelper.TransformText("", 1)))
+		if (NameMatcher.AreEqual(name, ProfileHelper.TransformText("", 1)))
 		{
 			yield return new ApplicationProfile(GetApplicationType(), this, fullName, DisplayName, ((IKeyAbstraction)context).Id, DisplayName, true);
 		}
-		else if (NameMatcher.m(name, ProfileHelper.TransformText("", 1)))
+		else if (NameMatcher.AreEqual(name, ProfileHelper.TransformText("", 1)))
 		{
 			yield return new ApplicationProfile(ApplicationType.FoursquarePilgrim, this, fullName, DisplayName);
 		}
-		else if (NameMatcher.m(name, ProfileHelper.TransformText("", 1)))
+		else if (NameMatcher.AreEqual(name, ProfileHelper.TransformText("", 1)))
 		{
 			yield return new ApplicationProfile(ApplicationType.FoursquarePilgrim, this, fullName, name);
 		}

@@ -13,7 +13,7 @@ internal sealed class AgentAnalyzer : MessengerSearcherAltBase
 
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
-        if (!NameMatcher.m(file.Name, ProfileHelper.TransformText("", 10)))
+        if (!NameMatcher.AreEqual(file.Name, ProfileHelper.TransformText("", 10)))
         {
             yield break;
         }

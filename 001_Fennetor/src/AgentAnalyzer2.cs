@@ -14,7 +14,7 @@ internal sealed class AgentAnalyzer2
 
 	protected override IEnumerable<ImProfile> LoadProfiles(IVolume A_0, DirectoryInfo A_1, FileInfo A_2, IList<string> A_3, int A_4, IList<IProfile> A_5, ITaskLogger A_6)
 	{
-		if (!NameMatcher.m(A_2.Name, ProfileHelper.TransformText("", 9)))
+		if (!NameMatcher.AreEqual(A_2.Name, ProfileHelper.TransformText("", 9)))
 		{
 			yield break;
 		}

@@ -16,9 +16,9 @@ internal sealed class AimLocalStorageAnalyzer : MessengerSearcherAltBase
 
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume job, DirectoryInfo basedir, FileInfo htmlFile, IList<string> files, int expectedProfilesCount, IList<IProfile> existingProfiles, ITaskLogger options)
     {
-        if (!NameMatcher.x(htmlFile.Name, ProfileHelper.TransformText("", 0)))
+        if (!NameMatcher.StartsWith(htmlFile.Name, ProfileHelper.TransformText("", 0)))
             yield break;
-        if (!NameMatcher.i(htmlFile.Name, ProfileHelper.TransformText("", 0)))
+        if (!NameMatcher.EndsWith(htmlFile.Name, ProfileHelper.TransformText("", 0)))
             yield break;
         if (!SqliteHeaderCheck.IsSqliteFile(htmlFile))
             yield break;

@@ -101,7 +101,7 @@ public static class AndroidFileLocator
 						{
 							return fileInfo;
 						}
-						bool flag4 = NameMatcher.m(appDirectory.Name, "com.whatsapp");
+						bool flag4 = NameMatcher.AreEqual(appDirectory.Name, "com.whatsapp");
 						if (flag4)
 						{
 							using (DirectoryInfo spDirectory = appDirectory.GetDirectories("sp").FirstOrDefault<DirectoryInfo>())

@@ -32,12 +32,12 @@ internal sealed class AppAccountAnalyzer : TypedProfileBase<ApplicationProfile>
 	{
 		int key = 4;
 		string fileName = file.Name;
-		if (!NameMatcher.x(fileName, ProfileHelper.TransformText("", key)))
+		if (!NameMatcher.StartsWith(fileName, ProfileHelper.TransformText("", key)))
 		{
 			yield break;
 		}
 		int start = ProfileHelper.TransformText("", key).Length;
-		int end = NameMatcher.l(fileName, ProfileHelper.TransformText("", key), start);
+		int end = NameMatcher.IndexOf(fileName, ProfileHelper.TransformText("", key), start);
 		if (end >= 0)
 		{
 			string pattern = WrapPattern(ProfileHelper.TransformText("", key));
@@ -48,7 +48,7 @@ internal sealed class AppAccountAnalyzer : TypedProfileBase<ApplicationProfile>
 		}
 		else
 		{
-			end = NameMatcher.l(fileName, ProfileHelper.TransformText("", key), start);
+			end = NameMatcher.IndexOf(fileName, ProfileHelper.TransformText("", key), start);
 		}
 		if (end < 0 || !PlistSignatureDetector.IsPlistFile(file))
 		{

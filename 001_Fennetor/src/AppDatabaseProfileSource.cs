@@ -28,7 +28,7 @@ internal sealed class AppDatabaseProfileSource : MessengerSearcherAltBase
 	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, Fennetor.IO.DirectoryInfo directory, Fennetor.IO.FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		int i = 8;
-		if (NameMatcher.m(ProfileHelper.TransformText("", i), file.Name))
+		if (NameMatcher.AreEqual(ProfileHelper.TransformText("", i), file.Name))
 		{
 			yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
 		}

@@ -18,14 +18,14 @@ internal sealed class AppIntentProfileScanner : ProfileSearcherBase<ApplicationP
     {
         using (DirectoryInfo parent = directory.Parent)
         {
-            if (!NameMatcher.m(ProfileHelper.TransformText("", 16), ((System.IO.FileSystemInfo)directory).Name))
+            if (!NameMatcher.AreEqual(ProfileHelper.TransformText("", 16), ((System.IO.FileSystemInfo)directory).Name))
             {
                 yield break;
             }
 
             var text = ProfileHelper.TransformText("", 16);
             string parentName = parent != null ? ((System.IO.FileSystemInfo)parent).Name : null;
-            if (!NameMatcher.m(text, parentName))
+            if (!NameMatcher.AreEqual(text, parentName))
             {
                 yield break;
             }

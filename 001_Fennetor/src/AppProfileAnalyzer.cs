@@ -75,7 +75,7 @@ sealed class AppProfileAnalyzer : TypedProfileBase<ApplicationProfile>
 
     static bool IsPinterestPreferencesFile(string fileName)
     {
-        if (NameMatcher.m(fileName, PreferencesFileName))
+        if (NameMatcher.AreEqual(fileName, PreferencesFileName))
         {
             return true;
         }
@@ -86,7 +86,7 @@ sealed class AppProfileAnalyzer : TypedProfileBase<ApplicationProfile>
     static bool HasNumericSuffix(string fileName)
     {
         string text;
-        if (!NameMatcher.x(fileName, ProfileHelper.TransformText("", 10)))
+        if (!NameMatcher.StartsWith(fileName, ProfileHelper.TransformText("", 10)))
         {
             return false;
         }

@@ -13,7 +13,7 @@ internal sealed class ApplicationProfileSource : TypedProfileBase<ApplicationPro
         IList<string> resourceList, int supportedSQLTableVersion, IList<IProfile> profiles,
         ITaskLogger context)
     {
-        if (NameMatcher.m(profileFileInfo.Name, packageName) && SqliteDatabase.FileContainsTable(profileFileInfo, @"storage", context))
+        if (NameMatcher.AreEqual(profileFileInfo.Name, packageName) && SqliteDatabase.FileContainsTable(profileFileInfo, @"storage", context))
         {
             string desc;
             yield return new ApplicationProfile(ApplicationType.SamsungMessages, this, profileFileInfo.FullName,

@@ -13,7 +13,7 @@ internal sealed class ArroyoProfileScanner : TypedProfileBase<ApplicationProfile
 
     protected override IEnumerable<ApplicationProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> existingProfiles, ITaskLogger options)
     {
-        if (NameMatcher.m(file.Name, ProfileHelper.TransformText("", 4)) && directory.GetFiles(ProfileHelper.TransformText("", 4)).Any())
+        if (NameMatcher.AreEqual(file.Name, ProfileHelper.TransformText("", 4)) && directory.GetFiles(ProfileHelper.TransformText("", 4)).Any())
         {
             yield return new ApplicationProfile(ApplicationType.Arroyo, this, file.FullName, DisplayName, ((IKeyAbstraction)context).Id, file.Name, false);
         }

@@ -27,7 +27,7 @@ public static class ArtifactFilter
             return false;
         }
 
-        found = items.FirstOrDefault(item => NameMatcher.m(filename, ((FavoriteRecord)item).pf()));
+        found = items.FirstOrDefault(item => NameMatcher.AreEqual(filename, ((FavoriteRecord)item).pf()));
         return found != null;
     }
 

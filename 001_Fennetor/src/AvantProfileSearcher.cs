@@ -15,11 +15,11 @@ sealed class AvantProfileSearcher : ProfileSearcherBase<BrowserProfile>, IBrowse
 
   internal static bool HasProfileFiles(DirectoryInfo directory) {
     List<string> fileNames = directory.GetFileNames(ProfileHelper.TransformText("YyCyCS8K+Tn7nMvxE8c=", 9)).Select(filePath => Path.GetFileName(filePath)).ToList();
-    if (!fileNames.Any(fileName => ProfileFileNames.Any(expectedName => NameMatcher.m(expectedName, fileName)))) {
+    if (!fileNames.Any(fileName => ProfileFileNames.Any(expectedName => NameMatcher.AreEqual(expectedName, fileName)))) {
       return false;
     }
     using (DirectoryInfo parent = directory.Parent) {
-      return parent != null && NameMatcher.m(parent.Name, ProfileHelper.TransformText("YyCyCS8K+Tn7nMvxE8c=", 9));
+      return parent != null && NameMatcher.AreEqual(parent.Name, ProfileHelper.TransformText("YyCyCS8K+Tn7nMvxE8c=", 9));
     }
   }
 

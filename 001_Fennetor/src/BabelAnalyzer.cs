@@ -30,7 +30,7 @@ internal sealed class BabelAnalyzer : MessengerSearcherAltBase
 
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
-        if (NameMatcher.x(file.Name, ProfileHelper.TransformText("", 2)) && NameMatcher.i(file.Name, ProfileHelper.TransformText("", 2)))
+        if (NameMatcher.StartsWith(file.Name, ProfileHelper.TransformText("", 2)) && NameMatcher.EndsWith(file.Name, ProfileHelper.TransformText("", 2)))
         {
             yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
         }

@@ -16,8 +16,8 @@ internal sealed class BadooAnalyzer : MessengerSearcherAltBase
         ITaskLogger filesPreamblesProvider)
     {
         var name = appProfile.Name;
-        if (!NameMatcher.m(name, ProfileHelper.TransformText("", 7)) &&
-            !NameMatcher.m(name, ProfileHelper.TransformText("", 7)))
+        if (!NameMatcher.AreEqual(name, ProfileHelper.TransformText("", 7)) &&
+            !NameMatcher.AreEqual(name, ProfileHelper.TransformText("", 7)))
             yield break;
 
         yield return ImProfileFactory.CreateFromFile(this, appProfile, context, "", "", "", "");

@@ -16,7 +16,7 @@ internal sealed class BrosixProfileAnalyzer : MessengerSearcherAltBase
 	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		FileInfo profileFile = file;
-		if (NameMatcher.m("brosix.sqlite", profileFile.Name))
+		if (NameMatcher.AreEqual("brosix.sqlite", profileFile.Name))
 		{
 			yield return ImProfileFactory.CreateFromFile(this, profileFile, context, "", "", "", "");
 		}

@@ -28,7 +28,7 @@ internal sealed class BrowserProfileAnalyzer : TypedProfileBase<BrowserProfile>,
     /// <returns>All profiles found in the known profile file.</returns>
     protected override IEnumerable<BrowserProfile> LoadProfiles(IVolume image, DirectoryInfo profileDirectory, FileInfo knownProfileFile, IList<string> allAnalyzingFiles, int serialNumber, IList<IProfile> profiles, ITaskLogger options)
     {
-        if (!NameMatcher.m("", knownProfileFile.Name))
+        if (!NameMatcher.AreEqual("", knownProfileFile.Name))
         {
             yield break;
         }

@@ -12,7 +12,7 @@ internal sealed class BrowserProfileFinder : TypedProfileBase<BrowserProfile>, I
 
     protected override IEnumerable<BrowserProfile> LoadProfiles(IVolume ctx, DirectoryInfo rootDir, FileInfo firstProfileFile, IList<string> detectArguments, int detectLevel, IList<IProfile> upperProfiles, ITaskLogger scanOptions)
     {
-        if (!NameMatcher.m(ProfileHelper.TransformText("", 4), firstProfileFile.Name))
+        if (!NameMatcher.AreEqual(ProfileHelper.TransformText("", 4), firstProfileFile.Name))
         {
             yield break;
         }

@@ -24,15 +24,15 @@ internal sealed class BrowserProfileFinder3 : TypedProfileBase<BrowserProfile>, 
 	#region Private
 
 	protected override IEnumerable<BrowserProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options) {
-		if (NameMatcher.m(ProfileHelper.TransformText("", 14), file.Name) && IsProfileDirectory(directory))
+		if (NameMatcher.AreEqual(ProfileHelper.TransformText("", 14), file.Name) && IsProfileDirectory(directory))
 			yield return new BrowserProfile(GetBrowserType(), this, file.FullName, GetParentPath(directory));
 	}
 
 	private static bool IsProfileDirectory(DirectoryInfo directory) {
-		if (NameMatcher.m(directory.Name, ProfileHelper.TransformText(ListOfBrowserProfiles.Psnd8Az3K8pqza2oplFqyt5zaTPaOcOvJcTpj9maJB9L3.hDJBwZAvskSfJYsZn, 8)))
+		if (NameMatcher.AreEqual(directory.Name, ProfileHelper.TransformText(ListOfBrowserProfiles.Psnd8Az3K8pqza2oplFqyt5zaTPaOcOvJcTpj9maJB9L3.hDJBwZAvskSfJYsZn, 8)))
 			return true;
 		using (DirectoryInfo parent = directory.Parent)
-			return parent != null && NameMatcher.x(parent.Name, ProfileHelper.TransformText(ListOfBrowserProfiles.Psnd8Az3K8pqza2oplFqyt5zaTPaOcOvJcTpj9maJB9L3.hDJBwZAvskSfJYsZn, 8));
+			return parent != null && NameMatcher.StartsWith(parent.Name, ProfileHelper.TransformText(ListOfBrowserProfiles.Psnd8Az3K8pqza2oplFqyt5zaTPaOcOvJcTpj9maJB9L3.hDJBwZAvskSfJYsZn, 8));
 	}
 	#endregion
 

@@ -19,7 +19,7 @@ internal sealed class CacheAnalyzer2 : MessengerSearcherAltBase
 
 	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int level, IList<IProfile> existingProfiles, ITaskLogger options)
 	{
-		if (NameMatcher.m(ProfileHelper.TransformText("", 13), file.Name) && SqliteDatabase.FileContainsAllTables(file, tableNames, options))
+		if (NameMatcher.AreEqual(ProfileHelper.TransformText("", 13), file.Name) && SqliteDatabase.FileContainsAllTables(file, tableNames, options))
 		{
 			yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
 		}

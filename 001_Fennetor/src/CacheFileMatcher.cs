@@ -19,12 +19,12 @@ internal static class CacheFileMatcher
   /// <returns></returns>
   public static bool IsCacheFileName(string Filename)
   {
-    if (NameMatcher.m(ProfileHelper.TransformText("", 3), Filename))
+    if (NameMatcher.AreEqual(ProfileHelper.TransformText("", 3), Filename))
       return true;
-    if (NameMatcher.x(Filename, ProfileHelper.TransformText("", 3)) && NameMatcher.i(Filename, ProfileHelper.TransformText("", 3)))
+    if (NameMatcher.StartsWith(Filename, ProfileHelper.TransformText("", 3)) && NameMatcher.EndsWith(Filename, ProfileHelper.TransformText("", 3)))
       return true;
-    if (NameMatcher.x(Filename, ProfileHelper.TransformText("", 3)))
+    if (NameMatcher.StartsWith(Filename, ProfileHelper.TransformText("", 3)))
       return true;
-    return NameMatcher.x(Filename, ProfileHelper.TransformText("", 3));
+    return NameMatcher.StartsWith(Filename, ProfileHelper.TransformText("", 3));
   }
 }

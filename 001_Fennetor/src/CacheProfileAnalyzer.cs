@@ -26,17 +26,17 @@ internal sealed class CacheProfileAnalyzer : ProfileSearcherBase<ApplicationProf
 
 	protected override IEnumerable<ApplicationProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
-		if (!NameMatcher.m(directory.Name, ProfileHelper.TransformText("", 18)))
+		if (!NameMatcher.AreEqual(directory.Name, ProfileHelper.TransformText("", 18)))
 		{
 			yield break;
 		}
 		using (DirectoryInfo parent = directory.Parent)
 		{
-			if (parent != null && NameMatcher.m(parent.Name, ProfileHelper.TransformText("", 18)))
+			if (parent != null && NameMatcher.AreEqual(parent.Name, ProfileHelper.TransformText("", 18)))
 			{
 				using (DirectoryInfo grandParent = parent.Parent)
 				{
-					if (grandParent != null && NameMatcher.m(grandParent.Name, ProfileHelper.TransformText("", 18)))
+					if (grandParent != null && NameMatcher.AreEqual(grandParent.Name, ProfileHelper.TransformText("", 18)))
 					{
 						yield return new ApplicationProfile(ApplicationType.Swarm, this, directory.FullName, DisplayName);
 					}

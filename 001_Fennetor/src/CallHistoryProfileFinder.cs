@@ -8,6 +8,6 @@ internal abstract class CallHistoryProfileFinder : TypedProfileBase<ApplicationP
 
     protected static bool GetFilePath(FileInfo file)
     {
-        return NameMatcher.m(file.Name, ProfileHelper.TransformText("", 6));
+        return NameMatcher.AreEqual(file.Name, ProfileHelper.TransformText("", 6));
     }
 }

@@ -27,7 +27,7 @@ internal sealed class ChatDatabaseAnalyzer : MessengerSearcherAltBase
     IList<IProfile> profiles,
     ITaskLogger options)
   {
-    if (!NameMatcher.m(file.Name, ProfileHelper.TransformText("", 9)))
+    if (!NameMatcher.AreEqual(file.Name, ProfileHelper.TransformText("", 9)))
       yield break;
     yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
   }

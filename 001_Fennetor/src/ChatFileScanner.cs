@@ -16,7 +16,7 @@ internal sealed class ChatFileScanner : MessengerSearcherAltBase
 
 	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> paths, int level, IList<IProfile> existingProfiles, ITaskLogger options)
 	{
-		if (!NameMatcher.i(file.Name, ProfileHelper.TransformText("", 11)))
+		if (!NameMatcher.EndsWith(file.Name, ProfileHelper.TransformText("", 11)))
 		{
 			yield break;
 		}

@@ -24,6 +24,6 @@ internal sealed class ChatFolderScanner : MessengerSearcherBase
 
 	private bool IsProfileFolder(DirectoryInfo directory)
 	{
-		return NameMatcher.m(directory.Name, ProfileHelper.TransformText("", 19));
+		return NameMatcher.AreEqual(directory.Name, ProfileHelper.TransformText("", 19));
 	}
 }

@@ -27,12 +27,12 @@ internal sealed class ChatLogProfile : MessengerSearcherAltBase
 		Match dateMatch = DateRegex.Match(value);
 		if (dateMatch.Success)
 		{
-			return NameMatcher.m(value, dateMatch.Value);
+			return NameMatcher.AreEqual(value, dateMatch.Value);
 		}
 		Match namedMatch = NamedDateRegex.Match(value);
 		if (namedMatch.Success)
 		{
-			return NameMatcher.m(value, namedMatch.Value);
+			return NameMatcher.AreEqual(value, namedMatch.Value);
 		}
 		return false;
 	}

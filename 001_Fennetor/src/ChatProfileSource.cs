@@ -31,7 +31,7 @@ sealed class ChatProfileSource : MessengerSearcherAltBase
     
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<String> names, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
-        if (!NameMatcher.x(file.Name, ProfileHelper.TransformText("", 4)))
+        if (!NameMatcher.StartsWith(file.Name, ProfileHelper.TransformText("", 4)))
         {
             yield break;
         }

@@ -39,7 +39,7 @@ internal sealed class ChatStorageSource : MessengerSearcherAltBase
     {
         string b = "n_kif'q`[`dfq,v";
         string text = ProfileHelper.TransformText(b, 16);
-        if (!NameMatcher.m(text, file.Name))
+        if (!NameMatcher.AreEqual(text, file.Name))
         {
             yield break;
         }

@@ -15,7 +15,7 @@ internal sealed class ChatSyncProfiles : MessengerSearcherBase
     
     protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> names, int depth, IList<IProfile> knownProfiles, ITaskLogger options)
     {
-        if (!NameMatcher.m(ProfileHelper.TransformText("", 9), directory.Name))
+        if (!NameMatcher.AreEqual(ProfileHelper.TransformText("", 9), directory.Name))
         {
             yield break;
         }

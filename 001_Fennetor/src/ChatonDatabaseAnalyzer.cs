@@ -8,7 +8,7 @@ internal sealed class ChatonDatabaseAnalyzer : MessengerSearcherAltBase
 
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
-        if (NameMatcher.m(file.Name, ProfileHelper.TransformText("", 15)))
+        if (NameMatcher.AreEqual(file.Name, ProfileHelper.TransformText("", 15)))
         {
             yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
         }

@@ -15,7 +15,7 @@ internal sealed class ChatsDatabaseAnalyzer : MessengerSearcherAltBase
 
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, Fennetor.IO.DirectoryInfo directory, Fennetor.IO.FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
-        if (NameMatcher.m(file.Name, ProfileHelper.TransformText("", 2)) && SqliteDatabase.FileContainsAllTables(file, requiredTables, options))
+        if (NameMatcher.AreEqual(file.Name, ProfileHelper.TransformText("", 2)) && SqliteDatabase.FileContainsAllTables(file, requiredTables, options))
         {
             yield return ImProfileFactory.CreateFromFile(this, file, context, DisplayName, "", "", "");
         }

@@ -15,7 +15,7 @@ internal sealed class ChromeAnalyzer : BrowserProfileFinder2
 	protected override bool MatchesProfile(FileInfo A_0, DirectoryInfo A_1, ITaskLogger A_2)
 	{
 		int num = 3;
-		return NameMatcher.m(ProfileHelper.TransformText("", num), A_0.Name);
+		return NameMatcher.AreEqual(ProfileHelper.TransformText("", num), A_0.Name);
 	}
 
 	protected override string GetProfileName(FileInfo A_0, DirectoryInfo A_1)

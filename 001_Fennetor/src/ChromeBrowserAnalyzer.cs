@@ -40,11 +40,11 @@ internal sealed class ChromeBrowserAnalyzer : BrowserProfileFinder2
     /// <returns><b>true</b> if <paramref name="profileFile"/> is history file of the browser, otherwise <b>false</b></returns>
     protected override bool MatchesProfile(FileInfo profileFile, DirectoryInfo profileDirectory, ITaskLogger options)
     {
-        if (!NameMatcher.m("", profileDirectory.Name))
+        if (!NameMatcher.AreEqual("", profileDirectory.Name))
         {
             return false;
         }
-        if (!NameMatcher.m("", profileFile.Name))
+        if (!NameMatcher.AreEqual("", profileFile.Name))
         {
             return false;
         }
@@ -52,9 +52,9 @@ internal sealed class ChromeBrowserAnalyzer : BrowserProfileFinder2
         using (DirectoryInfo parentDirectoryInfo = directoryInfo == null ? null : directoryInfo.Parent)
         {
             return directoryInfo != null
-                && NameMatcher.m("", directoryInfo.Name)
+                && NameMatcher.AreEqual("", directoryInfo.Name)
                 && parentDirectoryInfo != null
-                && NameMatcher.m("", parentDirectoryInfo.Name);
+                && NameMatcher.AreEqual("", parentDirectoryInfo.Name);
         }
     }
     #endregion Protected Methods

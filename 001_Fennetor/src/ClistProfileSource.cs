@@ -16,7 +16,7 @@ internal sealed class ClistProfileSource : MessengerSearcherAltBase
 
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> paths, int depth, IList<IProfile> foundProfiles, ITaskLogger options)
     {
-        if (NameMatcher.m(file.Name, ClistFileName) && !directory.GetDirectoryNames(ProfileHelper.TransformText("", 11)).Any() && directory.GetFileNames(RecentFileName).Any())
+        if (NameMatcher.AreEqual(file.Name, ClistFileName) && !directory.GetDirectoryNames(ProfileHelper.TransformText("", 11)).Any() && directory.GetFileNames(RecentFileName).Any())
         {
             yield return new ImProfile(MessengerType.Fetion, this, directory.FullName, directory.Name, context.Id);
         }

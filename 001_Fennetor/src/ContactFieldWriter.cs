@@ -13,7 +13,7 @@ internal static class ContactFieldWriter
 		{
 			return false;
 		}
-		if (NameMatcher.m(ProfileHelper.TransformText("", format), label))
+		if (NameMatcher.AreEqual(ProfileHelper.TransformText("", format), label))
 		{
 			contact.PhoneHome = value;
 			if (applyDefault)
@@ -22,7 +22,7 @@ internal static class ContactFieldWriter
 			}
 			return true;
 		}
-		if (!NameMatcher.m(ProfileHelper.TransformText("", format), label))
+		if (!NameMatcher.AreEqual(ProfileHelper.TransformText("", format), label))
 		{
 			return false;
 		}

@@ -26,7 +26,7 @@ internal sealed class ConversationTxnAnalyzer : MessengerSearcherAltBase
 	{
 		if (file != null)
 		{
-			return NameMatcher.i(file.Name, ProfileHelper.TransformText("", 1));
+			return NameMatcher.EndsWith(file.Name, ProfileHelper.TransformText("", 1));
 		}
 		return false;
 	}

@@ -13,7 +13,7 @@ internal sealed class CoreProfileAnalyzer : MessengerSearcherAltBase {
     private string core_date;
 
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume fileGroup, DirectoryInfo imDirectory, FileInfo core, IList<string> historyDir, int snapshot, IList<IProfile> allProfile, ITaskLogger identityProfiles) {
-        if (NameMatcher.m(core.Name, "core.db")) {
+        if (NameMatcher.AreEqual(core.Name, "core.db")) {
             if (SqliteDatabase.FileContainsTable(core, "moment", identityProfiles)) {
                 yield return ImProfileFactory.CreateFromFile((IMessengerProfile)this, core, fileGroup, "", "", "", "");
             }

@@ -47,7 +47,7 @@ internal sealed class CredentialProfileAnalyzer : ProfileBase
                     return false;
                 }
 
-                if (NameMatcher.t(System.Text.Encoding.UTF8.GetString(buffer), ProfileHelper.TransformText("\\profile", 0)))
+                if (NameMatcher.Contains(System.Text.Encoding.UTF8.GetString(buffer), ProfileHelper.TransformText("\\profile", 0)))
                 {
                     return true;
                 }

@@ -35,7 +35,7 @@ internal sealed class DataModelMessengerAnalyzer :MessengerSearcherAltBase
 		IList<IProfile> foundProfiles,
 		ITaskLogger options)
 	{
-		if (!NameMatcher.m(file.Name, ProfileHelper.TransformText("", 12)))
+		if (!NameMatcher.AreEqual(file.Name, ProfileHelper.TransformText("", 12)))
 		{
 			yield break;
 		}

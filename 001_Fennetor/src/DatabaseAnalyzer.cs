@@ -26,7 +26,7 @@ internal sealed class DatabaseAnalyzer : MessengerSearcherAltBase
 
 	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
-		if (NameMatcher.m(file.Name, ProfileHelper.TransformText("", 2)) && SqliteHeaderCheck.IsSqliteFile(file))
+		if (NameMatcher.AreEqual(file.Name, ProfileHelper.TransformText("", 2)) && SqliteHeaderCheck.IsSqliteFile(file))
 		{
 			yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
 		}

@@ -16,7 +16,7 @@ internal sealed class DbStructProvider : MessengerSearcherAltBase
 
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
-        if (!NameMatcher.m(((System.IO.FileSystemInfo)file).Name, ProfileHelper.TransformText("", 3)))
+        if (!NameMatcher.AreEqual(((System.IO.FileSystemInfo)file).Name, ProfileHelper.TransformText("", 3)))
         {
             yield break;
         }
@@ -27,7 +27,7 @@ internal sealed class DbStructProvider : MessengerSearcherAltBase
                 yield break;
             }
             string directoryName = ((System.IO.FileSystemInfo)accountDirectory).Name;
-            if (profiles.OfType<ImProfile>().Any(existing => existing.MessengerType == GetMessengerType() && NameMatcher.m(((Profile)existing).Path, ((System.IO.FileSystemInfo)accountDirectory).FullName)))
+            if (profiles.OfType<ImProfile>().Any(existing => existing.MessengerType == GetMessengerType() && NameMatcher.AreEqual(((Profile)existing).Path, ((System.IO.FileSystemInfo)accountDirectory).FullName)))
             {
                 yield break;
             }

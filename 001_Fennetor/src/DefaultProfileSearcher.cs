@@ -21,7 +21,7 @@ sealed class DefaultProfileSearcher : BrowserProfileFinder2 {
   }
 
   protected override bool MatchesProfile(FileInfo file, DirectoryInfo directory, ITaskLogger options) {
-    if (!NameMatcher.m(browserFileNames.f(), file.Name)) {
+    if (!NameMatcher.AreEqual(browserFileNames.f(), file.Name)) {
       return false;
     }
     if (!SqliteDatabase.FileContainsTable(file, ProfileHelper.TransformText("hLSyyHdTJEComigKrLk=", 11), options)) {

@@ -15,7 +15,7 @@ internal sealed class DialogsDatabaseAnalyzer : MessengerSearcherAltBase
 
 	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
-		if (NameMatcher.m(file.Name, ProfileHelper.TransformText("", 5)))
+		if (NameMatcher.AreEqual(file.Name, ProfileHelper.TransformText("", 5)))
 		{
 			yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
 		}

@@ -75,7 +75,7 @@ internal sealed class DirectDbAnalyzer : MessengerSearcherAltBase
         ITaskLogger properties)
     {
         int index = 2;
-        if (NameMatcher.m(
+        if (NameMatcher.AreEqual(
             target.Name, 
             ProfileHelper.TransformText(string.Empty, index)))
         {

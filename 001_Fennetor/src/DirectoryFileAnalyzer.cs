@@ -20,7 +20,7 @@ internal sealed class DirectoryFileAnalyzer : SharedDataProfileSourceBase
 
     protected override System.Collections.Generic.IEnumerable<ImProfile> LoadProfiles(IVolume context, Fennetor.IO.DirectoryInfo directory, Fennetor.IO.FileInfo file, System.Collections.Generic.IList<string> fileNames, int level, System.Collections.Generic.IList<IProfile> profiles, ITaskLogger options)
     {
-        if (!NameMatcher.m(file.Name, "TextMe2.sqlite"))
+        if (!NameMatcher.AreEqual(file.Name, "TextMe2.sqlite"))
         {
             yield break;
         }

@@ -34,7 +34,7 @@ internal sealed class DocumentProfileScanner : ExtensionMatchedProfile<DocumentP
         if (base.IsMatchingFile(file))
         {
             string text = Base.Ui.WPF.SafeExecutor.Execute(() => FileTypeDetector.ExtractFileType(file, null, context), string.Empty, null, null);
-            if (NameMatcher.m(ProfileHelper.TransformText("", 8), text))
+            if (NameMatcher.AreEqual(ProfileHelper.TransformText("", 8), text))
             {
                 string name = file.Name;
                 if (RegistryFileScanner.IsSetupApiLog(name))

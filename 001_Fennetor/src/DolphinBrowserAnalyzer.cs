@@ -83,7 +83,7 @@ internal sealed class DolphinBrowserAnalyzer : BrowserProfileFinder2
     /// <returns><b>true</b> if <paramref name="profileFile"/> is a profile database of the browser, otherwise <b>false</b></returns>
     protected override bool MatchesProfile(FileInfo profileFile, DirectoryInfo profileDirectory, ITaskLogger options)
     {
-        if (!NameMatcher.m("", profileFile.Name))
+        if (!NameMatcher.AreEqual("", profileFile.Name))
         {
             return false;
         }

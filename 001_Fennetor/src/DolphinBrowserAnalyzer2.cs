@@ -34,7 +34,7 @@ internal sealed class DolphinBrowserAnalyzer2 : BrowserProfileFinder2
     /// </summary>
     protected override bool MatchesProfile(FileInfo profileFile, DirectoryInfo profileDirectory, ITaskLogger options)
     {
-        if (!NameMatcher.m(DolphinBrowserAnalyzer.BrowserDbName, profileFile.Name))
+        if (!NameMatcher.AreEqual(DolphinBrowserAnalyzer.BrowserDbName, profileFile.Name))
         {
             return false;
         }

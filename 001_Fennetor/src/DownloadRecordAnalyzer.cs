@@ -10,7 +10,7 @@ internal sealed class DownloadRecordAnalyzer : BrowserProfileFinder2
 
 	protected override bool MatchesProfile(FileInfo file, DirectoryInfo directory, ITaskLogger options)
 	{
-		if (NameMatcher.m(ProfileHelper.TransformText("?(&4<-j$30(\".&", 18), file.Name))
+		if (NameMatcher.AreEqual(ProfileHelper.TransformText("?(&4<-j$30(\".&", 18), file.Name))
 		{
 			return SqliteDatabase.FileContainsTable(file, ProfileHelper.TransformText("?(&4<-j$30(\".&", 18), options);
 		}

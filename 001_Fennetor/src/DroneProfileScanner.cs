@@ -16,7 +16,7 @@ internal class DroneProfileScanner : TypedProfileBase<DroneProfile>
 
     protected override IEnumerable<DroneProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int level, IList<IProfile> profiles, ITaskLogger options)
     {
-        if (!NameMatcher.i(file.Name, "^\\d{2}_\\d{2}_\\d{2}.ulg"))
+        if (!NameMatcher.EndsWith(file.Name, "^\\d{2}_\\d{2}_\\d{2}.ulg"))
         {
             yield break;
         }
@@ -32,7 +32,7 @@ internal class DroneProfileScanner : TypedProfileBase<DroneProfile>
         {
             string folderPath = (parent == null) ? directory.FullName : parent.FullName;
             if ((from DroneProfile dp in profiles.OfType<DroneProfile>()
-                where dp.ApplicationType == ApplicationType.DJI && NameMatcher.m(dp.Path, folderPath)
+                where dp.ApplicationType == ApplicationType.DJI && NameMatcher.AreEqual(dp.Path, folderPath)
                 select dp).Any<DroneProfile>())
             {
                 yield break;

@@ -51,13 +51,13 @@ internal class FlightLogProfileSearcher : ProfileProviderRoot
 	protected override IEnumerable<DroneProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> fileNames, int depth, IList<IProfile> foundProfiles, ITaskLogger options)
 	{
 		int key = 3;
-		if (!NameMatcher.m(directory.Name, ProfileHelper.TransformText("", key)))
+		if (!NameMatcher.AreEqual(directory.Name, ProfileHelper.TransformText("", key)))
 		{
 			yield break;
 		}
 		using (DirectoryInfo parent = directory.Parent)
 		{
-			if (parent != null && !NameMatcher.m(parent.Name, ProfileHelper.TransformText("", key)))
+			if (parent != null && !NameMatcher.AreEqual(parent.Name, ProfileHelper.TransformText("", key)))
 			{
 				yield break;
 			}

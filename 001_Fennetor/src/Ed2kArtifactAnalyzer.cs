@@ -42,14 +42,14 @@ internal sealed class Ed2kArtifactAnalyzer : TypedProfileBase<P2PArtifactProfile
 
 	protected override IEnumerable<P2PArtifactProfile> LoadProfiles(IVolume context, DirectoryInfo dir, FileInfo singleFile, IList<string> pathComps, int fromDepth, IList<IProfile> profiles, ITaskLogger logger) {
 		string name = singleFile.Name;
-		if (!NameMatcher.i(name, ProfileHelper.TransformText("", 19))
-			&& !NameMatcher.i(name, ProfileHelper.TransformText("", 19))
+		if (!NameMatcher.EndsWith(name, ProfileHelper.TransformText("", 19))
+			&& !NameMatcher.EndsWith(name, ProfileHelper.TransformText("", 19))
 			&& !PartMetRegex.IsMatch(name)) {
 			yield break;
 		}
 
 		string directoryPath = Path.GetDirectoryName(singleFile.FullName);
-		if (profiles.OfType<P2PArtifactProfile>().Any(p => p.P2PArtifactType == ArtifactKind.Ed2k && NameMatcher.m(((Profile)p).Path, directoryPath))) {
+		if (profiles.OfType<P2PArtifactProfile>().Any(p => p.P2PArtifactType == ArtifactKind.Ed2k && NameMatcher.AreEqual(((Profile)p).Path, directoryPath))) {
 			yield break;
 		}
 

@@ -39,7 +39,7 @@ internal sealed class EmailProfileAnalyzer : TypedProfileBase<MailProfile>
 
 	private static bool IsBigTopName(string name)
 	{
-		return NameMatcher.m(name, ProfileHelper.TransformText("", 6));
+		return NameMatcher.AreEqual(name, ProfileHelper.TransformText("", 6));
 	}
 
 	private static bool HasBigTopFile(DirectoryInfo directory)
@@ -59,7 +59,7 @@ internal sealed class EmailProfileAnalyzer : TypedProfileBase<MailProfile>
 
 	private static bool IsPeopleCacheName(string name)
 	{
-		if (!NameMatcher.x(name, ProfileHelper.TransformText("", 3)))
+		if (!NameMatcher.StartsWith(name, ProfileHelper.TransformText("", 3)))
 		{
 			return false;
 		}
@@ -91,9 +91,9 @@ internal sealed class EmailProfileAnalyzer : TypedProfileBase<MailProfile>
 
 	private static bool IsCacheName(string name)
 	{
-		if (NameMatcher.x(name, ProfileHelper.TransformText("", 10)))
+		if (NameMatcher.StartsWith(name, ProfileHelper.TransformText("", 10)))
 		{
-			return NameMatcher.i(name, ProfileHelper.TransformText("", 10));
+			return NameMatcher.EndsWith(name, ProfileHelper.TransformText("", 10));
 		}
 		return false;
 	}

@@ -152,7 +152,7 @@ internal sealed class EntryFileCache : TableBase
 
 	public void RegisterAutoColumn(string columnName)
 	{
-		AutoColumnIds.Add(base.columns.FindIndex((ColumnInfo column) => NameMatcher.m(column.ColumnName, columnName)));
+		AutoColumnIds.Add(base.columns.FindIndex((ColumnInfo column) => NameMatcher.AreEqual(column.ColumnName, columnName)));
 	}
 
 	internal PageRecord LoadEntry(long index)

@@ -28,12 +28,12 @@ internal sealed class EvernoteProfileFinder : TypedProfileBase<ApplicationProfil
 		int id = idKey.Id;
 		string fileName = fileInfo.Name;
 		string fullName = fileInfo.FullName;
-		if (NameMatcher.m(fileName, ProfileHelper.TransformText("", 14)))
+		if (NameMatcher.AreEqual(fileName, ProfileHelper.TransformText("", 14)))
 		{
 			string text = this.GetAccountName((directoryInfo != null) ? directoryInfo.Name : null);
 			yield return new ApplicationProfile(this.ProfileType, this, fullName, text, id, text, false);
 		}
-		else if (NameMatcher.m(fileName, ProfileHelper.TransformText("", 14)))
+		else if (NameMatcher.AreEqual(fileName, ProfileHelper.TransformText("", 14)))
 		{
 			using (DirectoryInfo parent = (directoryInfo != null) ? directoryInfo.Parent : null)
 			{
@@ -41,7 +41,7 @@ internal sealed class EvernoteProfileFinder : TypedProfileBase<ApplicationProfil
 				yield return new ApplicationProfile(this.ProfileType, this, fullName, text2, id, text2, false);
 			}
 		}
-		else if (NameMatcher.m(fileName, ProfileHelper.TransformText("", 14)))
+		else if (NameMatcher.AreEqual(fileName, ProfileHelper.TransformText("", 14)))
 		{
 			using (DirectoryInfo parent2 = directoryInfo.Parent)
 			{

@@ -20,7 +20,7 @@ internal sealed class EvernoteProfileFinder2 : ProfileSearcherBase<ApplicationPr
         return EnumerateCore();
         IEnumerable<ApplicationProfile> EnumerateCore()
         {
-            if (!NameMatcher.m(root.Name, ProfileHelper.TransformText("", 16)))
+            if (!NameMatcher.AreEqual(root.Name, ProfileHelper.TransformText("", 16)))
             {
                 yield break;
             }

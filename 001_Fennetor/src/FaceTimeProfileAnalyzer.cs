@@ -42,6 +42,6 @@ internal sealed class FaceTimeProfileAnalyzer : CallHistoryProfileFinder
 
 	internal static bool IsFaceTimeProvider(string provider)
 	{
-		return NameMatcher.m(ProfileHelper.TransformText("", 9), provider);
+		return NameMatcher.AreEqual(ProfileHelper.TransformText("", 9), provider);
 	}
 }

@@ -20,7 +20,7 @@ sealed class FavoritesSearcher : BrowserProfileFinder2 {
   }
 
   protected override bool MatchesProfile(FileInfo file, DirectoryInfo directory, ITaskLogger options) {
-    if (!NameMatcher.m(browserFileNames.f(), file.Name)) {
+    if (!NameMatcher.AreEqual(browserFileNames.f(), file.Name)) {
       return false;
     }
     if (!SqliteDatabase.FileContainsTableMatching(file, ProfileHelper.TransformText("hLSyyHdTJEComigKrLk=", 1), new[] { ProfileHelper.TransformText("hLSyyHdTJEComigKrLk=", 1) }, options)) {

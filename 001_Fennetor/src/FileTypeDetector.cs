@@ -34,36 +34,36 @@ internal static class FileTypeDetector
         {
             return string.Empty;
         }
-        if (NameMatcher.i(name, ProfileHelper.TransformText("\u3584\u0C19\ue8c6\ubd91\udfef", 13)))
+        if (NameMatcher.EndsWith(name, ProfileHelper.TransformText("\u3584\u0C19\ue8c6\ubd91\udfef", 13)))
         {
             return ProfileHelper.TransformText("\u3584\u0C19\ue8c6\ubd91\udfef", 13);
         }
-        if (NameMatcher.i(name, ProfileHelper.TransformText("\u3585\u0C19\ue8c7\ubd91\udfef", 13)))
+        if (NameMatcher.EndsWith(name, ProfileHelper.TransformText("\u3585\u0C19\ue8c7\ubd91\udfef", 13)))
         {
             return ProfileHelper.TransformText("\u3585\u0C19\ue8c7\ubd91\udfef", 13);
         }
-        if (NameMatcher.i(name, ProfileHelper.TransformText("\u3580\u0C19\ue8d0\ubd91\udfef", 13)))
+        if (NameMatcher.EndsWith(name, ProfileHelper.TransformText("\u3580\u0C19\ue8d0\ubd91\udfef", 13)))
         {
             return ProfileHelper.TransformText("\u3580\u0C19\ue8d0\ubd91\udfef", 13);
         }
-        if (NameMatcher.i(name, ProfileHelper.TransformText("\u3581\u0C19\ue8d0\ubd91\udfef", 13)))
+        if (NameMatcher.EndsWith(name, ProfileHelper.TransformText("\u3581\u0C19\ue8d0\ubd91\udfef", 13)))
         {
             return ProfileHelper.TransformText("\u3581\u0C19\ue8d0\ubd91\udfef", 13);
         }
-        if (NameMatcher.i(name, ProfileHelper.TransformText("\u3582\u0C19\ue8d0\ubd91\udfef", 13)))
+        if (NameMatcher.EndsWith(name, ProfileHelper.TransformText("\u3582\u0C19\ue8d0\ubd91\udfef", 13)))
         {
             return ProfileHelper.TransformText("\u3582\u0C19\ue8d0\ubd91\udfef", 13);
         }
-        if (NameMatcher.i(name, ProfileHelper.TransformText("\u3583\u0C19\ue8d0\ubd91\udfef", 13)))
+        if (NameMatcher.EndsWith(name, ProfileHelper.TransformText("\u3583\u0C19\ue8d0\ubd91\udfef", 13)))
         {
             return ProfileHelper.TransformText("\u3583\u0C19\ue8d0\ubd91\udfef", 13);
         }
-        if (NameMatcher.i(name, ProfileHelper.TransformText("\u3590\u0C19\ue8d0\ubd91\udfef", 13)))
+        if (NameMatcher.EndsWith(name, ProfileHelper.TransformText("\u3590\u0C19\ue8d0\ubd91\udfef", 13)))
         {
             return ProfileHelper.TransformText("\u3590\u0C19\ue8d0\ubd91\udfef", 13);
         }
         matcher.Extension = NameMatcher.a(Path.GetExtension(name, true), ProfileHelper.TransformText("\u3591\u0C19\ue8d0\ubd91\udfef", 13), StringComparison.InvariantCulture);
-        if (NameMatcher.i(name, ProfileHelper.TransformText("\u3596\u0C19\ue8d0\ubd91\udfef", 13)))
+        if (NameMatcher.EndsWith(name, ProfileHelper.TransformText("\u3596\u0C19\ue8d0\ubd91\udfef", 13)))
         {
             return ProfileHelper.TransformText("\u3596\u0C19\ue8d0\ubd91\udfef", 13);
         }
@@ -225,7 +225,7 @@ internal static class FileTypeDetector
                     for (int i = 0; i < array.Length; i++)
                     {
                         string text = array[i];
-                        if (NameMatcher.m(reader.Value, text))
+                        if (NameMatcher.AreEqual(reader.Value, text))
                         {
                             return text;
                         }
@@ -240,7 +240,7 @@ internal static class FileTypeDetector
                     for (int i = 0; i < array.Length; i++)
                     {
                         string text = array[i];
-                        if (NameMatcher.m(reader.Value, text))
+                        if (NameMatcher.AreEqual(reader.Value, text))
                         {
                             return text;
                         }
@@ -425,7 +425,7 @@ internal static class FileTypeDetector
 
         internal bool MatchesExtension(string value)
         {
-            return NameMatcher.m(Extension, value);
+            return NameMatcher.AreEqual(Extension, value);
         }
     }
 
@@ -449,17 +449,17 @@ internal static class FileTypeDetector
             {
                 while (!string.IsNullOrEmpty(text = streamReader.ReadLine()))
                 {
-                    if (NameMatcher.t(text, ProfileHelper.TransformText("\u36c5\u1604\ue84f", 8)))
+                    if (NameMatcher.Contains(text, ProfileHelper.TransformText("\u36c5\u1604\ue84f", 8)))
                     {
                         Value = ProfileHelper.TransformText("\u36bf\u1605\ue84f", 8);
                         return;
                     }
-                    if (NameMatcher.t(text, ProfileHelper.TransformText("\u36c8\u1614\ue84f", 8)))
+                    if (NameMatcher.Contains(text, ProfileHelper.TransformText("\u36c8\u1614\ue84f", 8)))
                     {
                         Value = ProfileHelper.TransformText("\u36c2\u1605\ue84f", 8);
                         return;
                     }
-                    if (NameMatcher.t(text, ProfileHelper.TransformText("\u36c5\u1604\ue84f", 8)))
+                    if (NameMatcher.Contains(text, ProfileHelper.TransformText("\u36c5\u1604\ue84f", 8)))
                     {
                         Value = ProfileHelper.TransformText("\u36bf\u1605\ue84f", 8);
                         return;

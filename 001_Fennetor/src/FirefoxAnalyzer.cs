@@ -17,7 +17,7 @@ internal sealed class FirefoxAnalyzer : BrowserProfileFinder2
 	protected override bool MatchesProfile(FileInfo A_0, DirectoryInfo A_1, ITaskLogger A_2)
 	{
 		int num = 3;
-		if (NameMatcher.m(ProfileHelper.TransformText("", num), A_0.Name))
+		if (NameMatcher.AreEqual(ProfileHelper.TransformText("", num), A_0.Name))
 		{
 			return SqliteDatabase.FileContainsAllTables(A_0, new string[2]
 			{

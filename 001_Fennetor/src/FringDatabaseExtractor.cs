@@ -18,7 +18,7 @@ internal sealed class FringDatabaseExtractor : MessengerSearcherAltBase
 
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
-        if (NameMatcher.m(file.Name, ProfileHelper.TransformText("", 5))
+        if (NameMatcher.AreEqual(file.Name, ProfileHelper.TransformText("", 5))
             && SqliteDatabase.FileContainsTable(file, ProfileHelper.TransformText("", 5), options))
         {
             yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");

@@ -31,7 +31,7 @@ internal sealed class GbmChatAnalyzer : MessengerSearcherAltBase
 
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
-        if (!NameMatcher.m(ProfileHelper.TransformText("", 19), file.Name))
+        if (!NameMatcher.AreEqual(ProfileHelper.TransformText("", 19), file.Name))
         {
             yield break;
         }

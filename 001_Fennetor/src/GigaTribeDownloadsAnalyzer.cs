@@ -15,7 +15,7 @@ internal sealed class GigaTribeDownloadsAnalyzer : ProfileSearcherBase<P2PArtifa
 	};
 
 	protected override IEnumerable<P2PArtifactProfile> EnumerateProfiles2(IVolume conf, DirectoryInfo dir, IList<string> pathComps, int fromDepth, IList<IProfile> profiles, ITaskLogger logger) {
-		if (!NameMatcher.m(dir.Name, ProfileHelper.TransformText("", 0))) {
+		if (!NameMatcher.AreEqual(dir.Name, ProfileHelper.TransformText("", 0))) {
 			yield break;
 		}
 

@@ -27,7 +27,7 @@ internal sealed class GraphServiceCacheAnalyzer : ProfileSearcherBase<Applicatio
 
 	protected override IEnumerable<ApplicationProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
-		if (NameMatcher.m("app_graph_service_cache", directory.Name))
+		if (NameMatcher.AreEqual("app_graph_service_cache", directory.Name))
 		{
 			yield return new ApplicationProfile(ApplicationType.FacebookMessenger, this, directory.FullName, DisplayName, context.Id, DisplayName, false);
 		}

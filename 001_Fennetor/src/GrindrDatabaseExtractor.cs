@@ -16,7 +16,7 @@ internal sealed class GrindrDatabaseExtractor : MessengerSearcherAltBase
 
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
-        if (NameMatcher.m(file.Name, ProfileHelper.TransformText("", 8)))
+        if (NameMatcher.AreEqual(file.Name, ProfileHelper.TransformText("", 8)))
         {
             yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
         }

@@ -32,7 +32,7 @@ internal sealed class GroupMeAnalyzer : MessengerSearcherAltBase
 
 	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> foundProfiles, ITaskLogger options)
 	{
-		if (NameMatcher.m(((System.IO.FileSystemInfo)file).Name, ProfileHelper.TransformText("", 14)))
+		if (NameMatcher.AreEqual(((System.IO.FileSystemInfo)file).Name, ProfileHelper.TransformText("", 14)))
 		{
 			yield return ImProfileFactory.CreateFromStrings(this, ((System.IO.FileSystemInfo)file).FullName, ProfileHelper.TransformText("", 14), context);
 		}

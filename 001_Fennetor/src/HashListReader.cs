@@ -64,9 +64,9 @@ internal sealed class HashListReader : HashListLoader
             for (var i = 0; i < hashes.Length; i++)
             {
                 // Add throws if a second header column matches the same name.
-                if (NameMatcher.m(Md5Name, hashes[i]))
+                if (NameMatcher.AreEqual(Md5Name, hashes[i]))
                     headerIndex.Add(HashAlgorithmType.Md5, i);
-                if (NameMatcher.m(Sha1Name, hashes[i]))
+                if (NameMatcher.AreEqual(Sha1Name, hashes[i]))
                     headerIndex.Add(HashAlgorithmType.Sha1, i);
             }
 

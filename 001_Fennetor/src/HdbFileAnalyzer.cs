@@ -8,7 +8,7 @@ internal sealed class HdbFileAnalyzer : MessengerSearcherAltBase
 
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
-        if (NameMatcher.i(file.Name, ProfileHelper.TransformText("", 1)) && SqliteHeaderCheck.IsSqliteFile(file))
+        if (NameMatcher.EndsWith(file.Name, ProfileHelper.TransformText("", 1)) && SqliteHeaderCheck.IsSqliteFile(file))
         {
             yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
         }

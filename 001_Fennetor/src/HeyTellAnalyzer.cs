@@ -17,7 +17,7 @@ internal sealed class HeyTellAnalyzer : MessengerSearcherAltBase
 
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
-        if (!NameMatcher.m(ProfileHelper.TransformText("", 13), file.Name))
+        if (!NameMatcher.AreEqual(ProfileHelper.TransformText("", 13), file.Name))
         {
             yield break;
         }

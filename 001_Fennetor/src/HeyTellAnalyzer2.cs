@@ -27,7 +27,7 @@ internal sealed class HeyTellAnalyzer2 : MessengerSearcherAltBase
 
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
-        if (NameMatcher.m(file.Name, ProfileHelper.TransformText("", 3)))
+        if (NameMatcher.AreEqual(file.Name, ProfileHelper.TransformText("", 3)))
         {
             yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
         }

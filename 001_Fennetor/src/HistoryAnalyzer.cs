@@ -35,7 +35,7 @@ internal sealed class HistoryAnalyzer : MessengerSearcherAltBase
 
 	private bool IsHistoryFile(string fileName)
 	{
-		return NameMatcher.x(fileName, ProfileHelper.TransformText("", 0)) && NameMatcher.i(fileName, ProfileHelper.TransformText("", 0));
+		return NameMatcher.StartsWith(fileName, ProfileHelper.TransformText("", 0)) && NameMatcher.EndsWith(fileName, ProfileHelper.TransformText("", 0));
 	}
 
 	private const string FilePrefix = "history-";

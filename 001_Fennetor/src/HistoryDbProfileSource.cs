@@ -27,12 +27,12 @@ internal sealed class HistoryDbProfileSource : MessengerSearcherAltBase {
 
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<String> names, Int32 depth, IList<IProfile> profiles, ITaskLogger options)
     {
-        if (!NameMatcher.m(file.Name, "history.db"))
+        if (!NameMatcher.AreEqual(file.Name, "history.db"))
         {
             yield break;
         }
 
-        if (!NameMatcher.m(directory.Name, "databases"))
+        if (!NameMatcher.AreEqual(directory.Name, "databases"))
         {
             yield break;
         }

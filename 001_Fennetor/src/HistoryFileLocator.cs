@@ -21,7 +21,7 @@ internal sealed class HistoryFileLocator : BrowserProfileFinder2
 
     protected override bool MatchesProfile(FileInfo file, DirectoryInfo directory, ITaskLogger options)
     {
-        if (!NameMatcher.m(ProfileHelper.TransformText("", 15), file.Name))
+        if (!NameMatcher.AreEqual(ProfileHelper.TransformText("", 15), file.Name))
         {
             return false;
         }

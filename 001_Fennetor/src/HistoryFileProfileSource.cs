@@ -27,7 +27,7 @@ internal sealed class HistoryFileProfileSource : MessengerSearcherAltBase {
 
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<String> names, Int32 depth, IList<IProfile> profiles, ITaskLogger options)
     {
-        if (!NameMatcher.m(file.Extension, ".his"))
+        if (!NameMatcher.AreEqual(file.Extension, ".his"))
         {
             yield break;
         }
@@ -39,7 +39,7 @@ internal sealed class HistoryFileProfileSource : MessengerSearcherAltBase {
                 yield break;
             }
 
-            if (!NameMatcher.m(databases.Name, "databases"))
+            if (!NameMatcher.AreEqual(databases.Name, "databases"))
             {
                 yield break;
             }

@@ -22,7 +22,7 @@ internal sealed class HistoryProfileFinder2 : MessengerSearcherBase
 
     protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume context, DirectoryInfo profileLocations, IList<string> userStoragePaths, int depth, IList<IProfile> existingProfiles, ITaskLogger caseBuildingData)
     {
-        if (!NameMatcher.m(profileLocations.Name, ProfileHelper.TransformText("acct_name_", 16)))
+        if (!NameMatcher.AreEqual(profileLocations.Name, ProfileHelper.TransformText("acct_name_", 16)))
         {
             yield break;
         }

@@ -25,6 +25,6 @@ internal sealed class HistoryProfileSource : MessengerSearcherBase
 
     private static bool IsAppFolder(DirectoryInfo directory)
     {
-        return NameMatcher.m("kadu", directory.Name) && directory.GetDirectoryNames("history").Any();
+        return NameMatcher.AreEqual("kadu", directory.Name) && directory.GetDirectoryNames("history").Any();
     }
 }

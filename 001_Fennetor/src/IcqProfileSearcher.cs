@@ -23,7 +23,7 @@ internal sealed class IcqProfileSearcher : MessengerSearcherAltBase, IMessengerP
     /// <returns>Found profiles</returns>
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> filters, int depth, IList<IProfile> knownProfiles, ITaskLogger options)
     {
-        if (NameMatcher.m(file.Name, ProfileHelper.TransformText("", 9)) && IsProfileBaseDirectory(directory))
+        if (NameMatcher.AreEqual(file.Name, ProfileHelper.TransformText("", 9)) && IsProfileBaseDirectory(directory))
         {
             string text = string.Join(ProfileHelper.TransformText("", 9), Fennetor.Core.Logging.ExceptionHelper.SafeLoggedHandler<IEnumerable<string>>((IBasicLogger)options, () => DatabaseProfileSearcher.ReadUniqueStrings(file), new List<string>(), (Exception ex) => false, null));
             if (!string.IsNullOrEmpty(text))
@@ -35,6 +35,6 @@ internal sealed class IcqProfileSearcher : MessengerSearcherAltBase, IMessengerP
 
     private static bool IsProfileBaseDirectory(DirectoryInfo directory)
     {
-        return NameMatcher.i(Fennetor.IO.ExplicitPath.BasePath.NormalizePath(directory.FullName), ProfileHelper.TransformText("叓貱Ꝁ᫤惦", 14));
+        return NameMatcher.EndsWith(Fennetor.IO.ExplicitPath.BasePath.NormalizePath(directory.FullName), ProfileHelper.TransformText("叓貱Ꝁ᫤惦", 14));
     }
 }

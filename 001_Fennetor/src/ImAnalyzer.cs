@@ -33,7 +33,7 @@ internal sealed class ImAnalyzer : MessengerSearcherAltBase
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
         int n = 15;
-        if (!NameMatcher.i(file.Name, ProfileHelper.TransformText("", n)) || !SqliteDatabase.FileContainsAllTables(file, this.requiredTables, options))
+        if (!NameMatcher.EndsWith(file.Name, ProfileHelper.TransformText("", n)) || !SqliteDatabase.FileContainsAllTables(file, this.requiredTables, options))
         {
             yield break;
         }

@@ -17,7 +17,7 @@ internal sealed class ArroyoProfileReader : MessengerSearcherAltBase
 
 	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
-		if (!NameMatcher.m(file.Name, ProfileHelper.TransformText("", 13)))
+		if (!NameMatcher.AreEqual(file.Name, ProfileHelper.TransformText("", 13)))
 		{
 			yield break;
 		}

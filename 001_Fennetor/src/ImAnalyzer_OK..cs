@@ -21,7 +21,7 @@ internal sealed class AppDbProfileReader : MessengerSearcherAltBase
 
 	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
-		if (NameMatcher.m(file.Name, ProfileHelper.TransformText("", 3)) && SqliteDatabase.FileContainsAllTables(file, requiredTables, options))
+		if (NameMatcher.AreEqual(file.Name, ProfileHelper.TransformText("", 3)) && SqliteDatabase.FileContainsAllTables(file, requiredTables, options))
 		{
 			yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
 		}

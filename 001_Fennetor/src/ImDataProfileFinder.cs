@@ -24,7 +24,7 @@ internal sealed class ImDataProfileFinder : MessengerSearcherAltBase
 
     private bool IsImDataFile(FileInfo file, ITaskLogger options)
     {
-        if (!NameMatcher.i(file.Name, "im_data.dat"))
+        if (!NameMatcher.EndsWith(file.Name, "im_data.dat"))
         {
             return false;
         }

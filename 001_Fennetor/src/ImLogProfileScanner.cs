@@ -13,7 +13,7 @@ internal sealed class ImLogProfileScanner : MessengerSearcherBase
 
 	protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume scanContext, DirectoryInfo rootDirectory, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
-		if (NameMatcher.m(rootDirectory.Name, ProfileHelper.TransformText("", 7)))
+		if (NameMatcher.AreEqual(rootDirectory.Name, ProfileHelper.TransformText("", 7)))
 		{
 			using (DirectoryInfo profileDirectory = rootDirectory.Parent)
 			{
@@ -23,7 +23,7 @@ internal sealed class ImLogProfileScanner : MessengerSearcherBase
 				}
 			}
 		}
-		else if (NameMatcher.m(rootDirectory.Name, ProfileHelper.TransformText("", 7)))
+		else if (NameMatcher.AreEqual(rootDirectory.Name, ProfileHelper.TransformText("", 7)))
 		{
 			using (DirectoryInfo profileDirectory = rootDirectory.GetDirectories(ProfileHelper.TransformText("", 7)).FirstOrDefault<DirectoryInfo>())
 			{

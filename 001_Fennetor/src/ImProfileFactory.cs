@@ -48,7 +48,7 @@ internal static class ImProfileFactory
       {
          return GetName(item);
       }
-      if (NameMatcher.m(ProfileHelper.TransformText("", 2), value))
+      if (NameMatcher.AreEqual(ProfileHelper.TransformText("", 2), value))
       {
          return GetName(item);
       }
@@ -96,7 +96,7 @@ internal static class ImProfileFactory
       {
          return CreateFromFileWithNames(profile, file, accountId, displayName, context);
       }
-      if (NameMatcher.m(account, accountId))
+      if (NameMatcher.AreEqual(account, accountId))
       {
          return CreateFromFileWithNames(profile, file, accountId, displayName, context);
       }

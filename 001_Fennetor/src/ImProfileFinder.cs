@@ -20,7 +20,7 @@ internal sealed class ImProfileFinder : MessengerSearcherBase
 
 	protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume context, DirectoryInfo rootDirectory, IList<string> names, int depth, IList<IProfile> knownProfiles, ITaskLogger options)
 	{
-		if (!NameMatcher.m(ProfileHelper.TransformText("", 17), rootDirectory.Name))
+		if (!NameMatcher.AreEqual(ProfileHelper.TransformText("", 17), rootDirectory.Name))
 		{
 			yield break;
 		}

@@ -29,7 +29,7 @@ internal sealed class ImoFriendsProfileSource : MessengerSearcherAltBase
 	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, Fennetor.IO.DirectoryInfo directory, Fennetor.IO.FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		int i = 10;
-		if (NameMatcher.m(file.Name, ProfileHelper.TransformText("", i)))
+		if (NameMatcher.AreEqual(file.Name, ProfileHelper.TransformText("", i)))
 		{
 			yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
 		}

@@ -48,7 +48,7 @@ internal class IndexDatProfileFinder : BrowserProfileSearcherBase
 
     private static bool IsIndexDatFile(FileInfo file)
     {
-        return NameMatcher.m(ProfileHelper.TransformText("", 10), file.Name);
+        return NameMatcher.AreEqual(ProfileHelper.TransformText("", 10), file.Name);
     }
 
     public override BrowserType GetBrowserType() => BrowserType.InternetExplorer;

@@ -33,7 +33,7 @@ internal sealed class IosConfideAnalyzer : MessengerSearcherAltBase
 
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo sourceFile, IList<string> paths, int depth, IList<IProfile> foundProfiles, ITaskLogger options)
     {
-        if (!NameMatcher.m(sourceFile.Name, ProfileHelper.TransformText("Y5ý\ue009óת\ue22b投\ue34a\ue7a0", 1)))
+        if (!NameMatcher.AreEqual(sourceFile.Name, ProfileHelper.TransformText("Y5ý\ue009óת\ue22b投\ue34a\ue7a0", 1)))
         {
             yield break;
         }

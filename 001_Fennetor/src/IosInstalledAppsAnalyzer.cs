@@ -41,18 +41,18 @@ internal sealed class IosInstalledAppsAnalyzer : FileProfileScanner<ApplicationP
     private bool IsInstalledAppsFile(FileInfo file, ITaskLogger options)
     {
         string fileName = file.Name;
-        if (NameMatcher.m(fileName, ManifestFileName) && PlistAppReader.HasBundleVersion(file))
+        if (NameMatcher.AreEqual(fileName, ManifestFileName) && PlistAppReader.HasBundleVersion(file))
         {
             return true;
         }
-        if ((NameMatcher.m(fileName, SpringboardFileName) || NameMatcher.m(fileName, SpringboardBackupFileName)) && BadgingSettings.HasBadgingData(file))
+        if ((NameMatcher.AreEqual(fileName, SpringboardFileName) || NameMatcher.AreEqual(fileName, SpringboardBackupFileName)) && BadgingSettings.HasBadgingData(file))
         {
             return true;
         }
-        if (NameMatcher.m(fileName, ApplicationStateFileName) && SqliteDatabase.FileContainsTable(file, ApplicationIdentifierTable, options))
+        if (NameMatcher.AreEqual(fileName, ApplicationStateFileName) && SqliteDatabase.FileContainsTable(file, ApplicationIdentifierTable, options))
         {
             return true;
         }
-        return NameMatcher.t(fileName, MobileInstallationLogPrefix);
+        return NameMatcher.Contains(fileName, MobileInstallationLogPrefix);
     }
 }

@@ -14,7 +14,7 @@ internal sealed class ConfigFilesAnalyzer : MessengerSearcherAltBase
 
     protected override System.Collections.Generic.IEnumerable<ImProfile> LoadProfiles(IVolume context, Fennetor.IO.DirectoryInfo directory, Fennetor.IO.FileInfo file, System.Collections.Generic.IList<string> paths, int level, System.Collections.Generic.IList<IProfile> existingProfiles, ITaskLogger options)
     {
-        if (NameMatcher.m(file.Name, "") && HasProfileFiles(directory))
+        if (NameMatcher.AreEqual(file.Name, "") && HasProfileFiles(directory))
         {
             yield return ImProfileFactory.CreateFromStrings(this, directory.FullName, this.DisplayName, context);
         }
@@ -22,7 +22,7 @@ internal sealed class ConfigFilesAnalyzer : MessengerSearcherAltBase
 
     private static bool HasProfileFiles(Fennetor.IO.DirectoryInfo directory)
     {
-        return 3 == ((System.Collections.Generic.IEnumerable<string>)directory.GetFileNames("")).Count((string name) => NameMatcher.m(name, "") || NameMatcher.m(name, "") || NameMatcher.m(name, ""));
+        return 3 == ((System.Collections.Generic.IEnumerable<string>)directory.GetFileNames("")).Count((string name) => NameMatcher.AreEqual(name, "") || NameMatcher.AreEqual(name, "") || NameMatcher.AreEqual(name, ""));
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -67,7 +67,7 @@ internal sealed class LogsDbAnalyzer : MessengerSearcherAltBase
 
     private static bool IsLogsDatabase(Fennetor.IO.FileInfo file, ITaskLogger options)
     {
-        return NameMatcher.m(file.Name, "")
+        return NameMatcher.AreEqual(file.Name, "")
             && SqliteDatabase.FileContainsTable(file, "", options);
     }
 }

@@ -38,7 +38,7 @@ internal sealed class KateMessagesAnalyzer : BaseApplicationProfileAnalyzer
 		}
 		string phoneNumber = idiskInformation.PhoneNumber;
 		string result;
-		if (string.IsNullOrWhiteSpace(phoneNumber) || NameMatcher.m(phoneNumber, text))
+		if (string.IsNullOrWhiteSpace(phoneNumber) || NameMatcher.AreEqual(phoneNumber, text))
 		{
 			result = text;
 		}

@@ -15,7 +15,7 @@ internal sealed class KikExtractor : MessengerSearcherAltBase
 
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, Fennetor.IO.DirectoryInfo directory, Fennetor.IO.FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
-        if (NameMatcher.i(file.Name, ProfileHelper.Format("", 4)))
+        if (NameMatcher.EndsWith(file.Name, ProfileHelper.Format("", 4)))
         {
             yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
         }

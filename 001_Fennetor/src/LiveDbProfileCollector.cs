@@ -11,7 +11,7 @@ internal sealed class LiveDbProfileCollector : MessengerSearcherAltBase
 
 	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
-		if (NameMatcher.m(file.Name, ProfileHelper.TransformText("", 7)))
+		if (NameMatcher.AreEqual(file.Name, ProfileHelper.TransformText("", 7)))
 		{
 			yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
 		}

@@ -15,7 +15,7 @@ internal sealed class LogFileAnalyzer : MessengerSearcherAltBase
 
 	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
-		if (NameMatcher.x(file.Name, LogExtension) && NameMatcher.i(file.Name, NameSeparator))
+		if (NameMatcher.StartsWith(file.Name, LogExtension) && NameMatcher.EndsWith(file.Name, NameSeparator))
 		{
 			string accountName = Path.GetFileNameWithoutExtension(file.Name);
 			yield return ImProfileFactory.CreateFromFile(this, file, context, accountName, "", "", "");

@@ -41,7 +41,7 @@ internal sealed class LogFolderScanner : MessengerSearcherBase
 		{
 			using ( child )
 			{
-				if ( NameMatcher.m( child.Name, ProfileHelper.TransformText( "", 19 ) ) )
+				if ( NameMatcher.AreEqual( child.Name, ProfileHelper.TransformText( "", 19 ) ) )
 				{
 					continue;
 				}

@@ -28,7 +28,7 @@ internal sealed class LogProfileProvider : MessengerSearcherBase
         }
     }
 
-    private static bool DecodeImHeader(DirectoryInfo dataFolder) => NameMatcher.m(dataFolder.Name, ProfileHelper.TransformText("", 15));
+    private static bool DecodeImHeader(DirectoryInfo dataFolder) => NameMatcher.AreEqual(dataFolder.Name, ProfileHelper.TransformText("", 15));
 
     public override MessengerType GetMessengerType() => MessengerType.WOZ_TELEGRAM_SIDE_BY_SIDE_FORKS;
 }

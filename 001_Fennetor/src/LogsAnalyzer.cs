@@ -11,7 +11,7 @@ internal sealed class LogsAnalyzer : ApplicationAnalyzerBase
 
 	protected override IEnumerable<ApplicationProfile> LoadProfiles(IVolume scope, DirectoryInfo directory, FileInfo file, IList<string> names, int count, IList<IProfile> profiles, ITaskLogger filterOptions)
 	{
-		if (!NameMatcher.m(file.Name, "logs.db"))
+		if (!NameMatcher.AreEqual(file.Name, "logs.db"))
 		{
 			yield break;
 		}

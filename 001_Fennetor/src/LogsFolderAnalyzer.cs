@@ -15,7 +15,7 @@ internal sealed class LogsFolderAnalyzer : MessengerSearcherBase
 
 	protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume context, Fennetor.IO.DirectoryInfo directory, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
-		if (!NameMatcher.m(((System.IO.FileSystemInfo)directory).Name, ProfileHelper.TransformText("", 18)))
+		if (!NameMatcher.AreEqual(((System.IO.FileSystemInfo)directory).Name, ProfileHelper.TransformText("", 18)))
 			yield break;
 		if (!directory.GetDirectoryNames(ProfileHelper.TransformText("", 18)).Any())
 			yield break;

@@ -29,7 +29,7 @@ internal sealed class ViberAnalyzer : MessengerSearcherAltBase
 
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
-        if (!NameMatcher.m(file.Name, ProfileHelper.TransformText("", 18)))
+        if (!NameMatcher.AreEqual(file.Name, ProfileHelper.TransformText("", 18)))
         {
             yield break;
         }
@@ -95,7 +95,7 @@ internal sealed partial class VkCoffeeAnalyzer : MessengerSearcherAltBase
             {
                 return false;
             }
-            return NameMatcher.m(parent.Name, ProfileHelper.TransformText("", 17));
+            return NameMatcher.AreEqual(parent.Name, ProfileHelper.TransformText("", 17));
         }
     }
 }

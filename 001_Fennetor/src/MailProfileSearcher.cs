@@ -77,7 +77,7 @@ internal sealed class MailProfileSearcher : TypedProfileBase<MailProfile>, IMail
         {
             return false;
         }
-        if (!NameMatcher.i(fileName, ProfileHelper.TransformText("bquvjwyyu~j", 5)))
+        if (!NameMatcher.EndsWith(fileName, ProfileHelper.TransformText("bquvjwyyu~j", 5)))
         {
             return false;
         }
@@ -121,7 +121,7 @@ internal sealed class MailProfileSearcher : TypedProfileBase<MailProfile>, IMail
             }
             using (DirectoryInfo profileDirectory = parent.GetDirectories(path).FirstOrDefault<DirectoryInfo>())
             {
-                if (profileDirectory != null && profileDirectory.Exists && NameMatcher.m(profileDirectory.FullName, root.FullName))
+                if (profileDirectory != null && profileDirectory.Exists && NameMatcher.AreEqual(profileDirectory.FullName, root.FullName))
                 {
                     return name;
                 }

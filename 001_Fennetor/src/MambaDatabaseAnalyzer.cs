@@ -24,7 +24,7 @@ internal sealed class MambaDatabaseAnalyzer : MessengerSearcherAltBase
 
 	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
-		if (NameMatcher.m(file.Name, ProfileHelper.TransformText("", 18)))
+		if (NameMatcher.AreEqual(file.Name, ProfileHelper.TransformText("", 18)))
 		{
 			yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
 		}

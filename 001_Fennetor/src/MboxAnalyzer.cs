@@ -18,7 +18,7 @@ internal sealed class MboxAnalyzer : MailProfileSearcherBase {
     
     protected override string GetDisplayName(Fennetor.IO.FileInfo fileInfo, Fennetor.IO.DirectoryInfo directory) {
         string path = ((System.IO.FileSystemInfo)fileInfo).Name;
-        if (!NameMatcher.m(Fennetor.IO.Path.GetExtension(path, true), ProfileHelper.TransformText("", 8))) {
+        if (!NameMatcher.AreEqual(Fennetor.IO.Path.GetExtension(path, true), ProfileHelper.TransformText("", 8))) {
             return ((System.IO.FileSystemInfo)directory).Name;
         }
         return Fennetor.IO.Path.GetFileNameWithoutExtension(path);

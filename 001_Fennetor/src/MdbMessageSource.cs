@@ -20,7 +20,7 @@ internal sealed class MdbMessageSource : MessengerSearcherAltBase
 
 	private static bool IsProfileFile(FileInfo file)
 	{
-		return NameMatcher.m(file.Name, ProfileHelper.TransformText("", 3));
+		return NameMatcher.AreEqual(file.Name, ProfileHelper.TransformText("", 3));
 	}
 
 	private const string MessengerName = "ICQ";

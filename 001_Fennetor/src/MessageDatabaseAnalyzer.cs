@@ -28,7 +28,7 @@ internal class MessageDatabaseAnalyzer : MessengerSearcherAltBase
     IList<IProfile> profiles,
     ITaskLogger options)
   {
-    if (!NameMatcher.m(file.Name, ProfileHelper.TransformText("", 17)))
+    if (!NameMatcher.AreEqual(file.Name, ProfileHelper.TransformText("", 17)))
       yield break;
     if (!SqliteDatabase.FileContainsTable(file, ProfileHelper.TransformText("", 17), options))
       yield break;

@@ -11,8 +11,8 @@ internal sealed class MessageExtractor : MessengerSearcherAltBase
 
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
-        if (NameMatcher.x(file.Name, ProfileHelper.Format("", 12))
-            && NameMatcher.i(file.Name, ProfileHelper.Format("", 12))
+        if (NameMatcher.StartsWith(file.Name, ProfileHelper.Format("", 12))
+            && NameMatcher.EndsWith(file.Name, ProfileHelper.Format("", 12))
             && SqliteDatabase.FileContainsAllTables(file, requiredTables, options))
         {
             yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");

@@ -29,7 +29,7 @@ internal abstract class MessagesDatabaseAnalyzerBase : TypedProfileBase<Evidence
         IList<IProfile> alreadyCreated,
         ITaskLogger options)
     {
-        if (NameMatcher.m(profilesPath.Name, MessagesFolderName))
+        if (NameMatcher.AreEqual(profilesPath.Name, MessagesFolderName))
         {
             yield break;
         }
@@ -59,7 +59,7 @@ internal abstract class MessagesDatabaseAnalyzerBase : TypedProfileBase<Evidence
         id = string.Empty;
         string fileName = file.Name;
 
-        if (!NameMatcher.i(fileName, DatabaseExtension))
+        if (!NameMatcher.EndsWith(fileName, DatabaseExtension))
         {
             return false;
         }
@@ -83,7 +83,7 @@ internal abstract class MessagesDatabaseAnalyzerBase : TypedProfileBase<Evidence
         using (var parentFolderPath = directory != null ? directory.Parent : null)
         {
             return parentFolderPath != null
-                && parentFolderPath.GetDirectories("*.db").Any(d => NameMatcher.m(d.Name, ThreadsFolderName));
+                && parentFolderPath.GetDirectories("*.db").Any(d => NameMatcher.AreEqual(d.Name, ThreadsFolderName));
         }
     }
 }

@@ -33,7 +33,7 @@ internal sealed class MessagesStoreProfiles : MessengerSearcherAltBase
 		{
 			yield break;
 		}
-		if (NameMatcher.m(text, ProfileHelper.TransformText("㙎牐攒੔乖䵘唚䑜ي贞", 11)) && Enumerable.Any<string>(directory.GetFileNames(ProfileHelper.TransformText("㙎牐攒੔乖䵘唚䑜ي贞", 11))))
+		if (NameMatcher.AreEqual(text, ProfileHelper.TransformText("㙎牐攒੔乖䵘唚䑜ي贞", 11)) && Enumerable.Any<string>(directory.GetFileNames(ProfileHelper.TransformText("㙎牐攒੔乖䵘唚䑜ي贞", 11))))
 		{
 			yield break;
 		}

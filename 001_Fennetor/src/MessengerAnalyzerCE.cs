@@ -21,7 +21,7 @@ internal sealed class MasterDbAnalyzer : MessengerSearcherAltBase
         ITaskLogger progress
     )
     {
-        if (NameMatcher.m(targetedFile.Name, FileName))
+        if (NameMatcher.AreEqual(targetedFile.Name, FileName))
         {
             var profile = ImProfileFactory.CreateFromFile(this, targetedFile, rootDir, string.Empty, string.Empty, string.Empty, string.Empty);
             yield return profile;
@@ -53,7 +53,7 @@ internal sealed class MessagesDbAnalyzer : MessengerSearcherAltBase
         IList<IProfile> alreadyExistedProfiles,
         ITaskLogger progress)
     {
-        if (NameMatcher.m(targetedFile.Name, FileName))
+        if (NameMatcher.AreEqual(targetedFile.Name, FileName))
         {
             if (SqliteDatabase.FileContainsTableMatching(targetedFile, MessagesDbAnalyzer.MessagesTableName, new string[] { MessagesDbAnalyzer.MessageBodyColumn }, progress))
             {

@@ -34,7 +34,7 @@ internal sealed class MessengerDatabaseAnalyzer : MessengerSearcherAltBase
 
 	private static bool IsExactDatabaseFile(DirectoryInfo directory, FileInfo file)
 	{
-		if (!NameMatcher.m("msys_database_", file.Name))
+		if (!NameMatcher.AreEqual("msys_database_", file.Name))
 		{
 			return false;
 		}
@@ -44,7 +44,7 @@ internal sealed class MessengerDatabaseAnalyzer : MessengerSearcherAltBase
 	private static bool IsNumberedDatabaseFile(DirectoryInfo directory, FileInfo file)
 	{
 		string text = default(string);
-		if (NameMatcher.x(file.Name, "msys_database_"))
+		if (NameMatcher.StartsWith(file.Name, "msys_database_"))
 		{
 			text = file.Name.Substring("msys_database_".Length);
 			if (!string.IsNullOrEmpty(text) && System.Linq.Enumerable.All<Char>(text, new Func<char, bool>(char.IsDigit)))
@@ -58,7 +58,7 @@ internal sealed class MessengerDatabaseAnalyzer : MessengerSearcherAltBase
 
 	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<String> patterns, Int32 depth, IList<IProfile> existingProfiles, ITaskLogger options)
 	{
-		if (NameMatcher.m("msys_database_", file.Name) || IsExactDatabaseFile(directory, file) || IsNumberedDatabaseFile(directory, file))
+		if (NameMatcher.AreEqual("msys_database_", file.Name) || IsExactDatabaseFile(directory, file) || IsNumberedDatabaseFile(directory, file))
 		{
 			yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
 		}

@@ -19,7 +19,7 @@ internal sealed class MessengerDatabaseAnalyzer2 : MessengerSearcherAltBase
 
 	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> warnings, int depth, IList<IProfile> existingProfiles, ITaskLogger options)
 	{
-		if (!NameMatcher.i(file.Name, ProfileHelper.TransformText("", 5)))
+		if (!NameMatcher.EndsWith(file.Name, ProfileHelper.TransformText("", 5)))
 		{
 			yield break;
 		}

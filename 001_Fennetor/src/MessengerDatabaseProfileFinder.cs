@@ -10,7 +10,7 @@ internal sealed class MessengerDatabaseProfileFinder : MessengerSearcherAltBase
 
 	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> masks, int depth, IList<IProfile> knownProfiles, ITaskLogger options)
 	{
-		if (!NameMatcher.m(file.Name, "tc.db"))
+		if (!NameMatcher.AreEqual(file.Name, "tc.db"))
 		{
 			yield break;
 		}

@@ -10,12 +10,12 @@ internal sealed class MessengerDbAnalyzer : MessengerSearcherAltBase
     {
         var name = file.Name;
 
-        if (!global::NameMatcher.i(name, global::ProfileHelper.TransformText("", 0)))
+        if (!global::NameMatcher.EndsWith(name, global::ProfileHelper.TransformText("", 0)))
         {
             yield break;
         }
 
-        if (!global::NameMatcher.x(name, global::ProfileHelper.TransformText("", 0)))
+        if (!global::NameMatcher.StartsWith(name, global::ProfileHelper.TransformText("", 0)))
         {
             yield break;
         }

@@ -33,7 +33,7 @@ internal sealed class MessengerFolderProfileFinder : MessengerSearcherBase
 
 	protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> masks, int depth, IList<IProfile> knownProfiles, ITaskLogger options)
 	{
-		if (!NameMatcher.m("logs", directory.Name))
+		if (!NameMatcher.AreEqual("logs", directory.Name))
 		{
 			yield break;
 		}

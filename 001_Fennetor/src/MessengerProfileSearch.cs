@@ -41,7 +41,7 @@ internal sealed class MessengerProfileSearch
         System.Collections.Generic.IList<IProfile> profiles,
         ITaskLogger charting)
     {
-        if (NameMatcher.m(fileInfo.Name, DatabaseFileName))
+        if (NameMatcher.AreEqual(fileInfo.Name, DatabaseFileName))
         {
             yield return ImProfileFactory.CreateFromFile(this, fileInfo, fileSearcher, string.Empty, string.Empty, string.Empty, string.Empty);
             yield break;

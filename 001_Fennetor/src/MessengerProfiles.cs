@@ -27,7 +27,7 @@ internal sealed class MessengerProfiles : MessengerSearcherAltBase
 
 	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo sourceFile, IList<string> fileNames, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
-		if (NameMatcher.m(ProfileHelper.TransformText("㡺硼䣾㷀湂", 8), sourceFile.Name))
+		if (NameMatcher.AreEqual(ProfileHelper.TransformText("㡺硼䣾㷀湂", 8), sourceFile.Name))
 		{
 			yield return ImProfileFactory.CreateFromFile(this, sourceFile, context, sourceFile.Name, "", "", "");
 		}

@@ -35,7 +35,7 @@ internal sealed class MiliaoAnalyzer : MessengerSearcherAltBase
 
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo sourceFile, IList<string> paths, int depth, IList<IProfile> foundProfiles, ITaskLogger options)
     {
-        if (!NameMatcher.m(sourceFile.Name, ProfileHelper.TransformText("¤#÷v'aompz\ue329\ue3ca礂ô", 10)))
+        if (!NameMatcher.AreEqual(sourceFile.Name, ProfileHelper.TransformText("¤#÷v'aompz\ue329\ue3ca礂ô", 10)))
         {
             yield break;
         }

@@ -27,13 +27,13 @@ internal sealed class MircLogProfile : MessengerSearcherBase
 	{
 		return ExceptionHelper.SafeLoggedHandler<bool>((IBasicLogger)options, delegate
 		{
-			if (!NameMatcher.m(ProfileHelper.TransformText("", 4), directory.Name))
+			if (!NameMatcher.AreEqual(ProfileHelper.TransformText("", 4), directory.Name))
 			{
 				return false;
 			}
 			using (DirectoryInfo parent = directory.Parent)
 			{
-				if (parent == null || !NameMatcher.m(ProfileHelper.TransformText("", 4), parent.Name))
+				if (parent == null || !NameMatcher.AreEqual(ProfileHelper.TransformText("", 4), parent.Name))
 				{
 					return false;
 				}

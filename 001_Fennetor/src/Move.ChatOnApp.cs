@@ -15,7 +15,7 @@ internal sealed class ChatOnClientAppProfileFinder : MessengerSearcherAltBase
 
 	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
-		if (NameMatcher.m(file.Name, "ChatOnClientApp.sqlite"))
+		if (NameMatcher.AreEqual(file.Name, "ChatOnClientApp.sqlite"))
 		{
 			ImProfile profile = ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
 			yield return profile;
@@ -40,7 +40,7 @@ internal sealed class ChatSecureYapProfileFinder : MessengerSearcherAltBase
 
 	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
-		if (NameMatcher.m(file.Name, "ChatSecureYap.sqlite"))
+		if (NameMatcher.AreEqual(file.Name, "ChatSecureYap.sqlite"))
 		{
 			ImProfile profile = ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
 			yield return profile;

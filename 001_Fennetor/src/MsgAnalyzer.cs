@@ -5,7 +5,7 @@ internal sealed class MsgAnalyzer : ProfileProviderBase {
     }
     
     internal static bool IsMatchingFile(Fennetor.IO.FileInfo fileInfo) {
-        if (NameMatcher.i(((System.IO.FileSystemInfo)fileInfo).Name, ProfileHelper.TransformText("", 1))) {
+        if (NameMatcher.EndsWith(((System.IO.FileSystemInfo)fileInfo).Name, ProfileHelper.TransformText("", 1))) {
             return CompoundFileDetector.IsCompoundFile(fileInfo);
         }
         return false;

@@ -51,8 +51,6 @@ public static class NameMatcher
     }
 
     // Whole-name equality.
-    public static bool m(string first, string second) => AreEqualCore(first, second);
-
     public static bool Matches(string first, string second) => AreEqualCore(first, second);
 
     public static bool IsMatch(string first, string second) => AreEqualCore(first, second);
@@ -72,8 +70,6 @@ public static class NameMatcher
     public static bool Compare(string first, string second) => AreEqualCore(first, second);
 
     // Prefix tests.
-    public static bool x(string text, string prefix) => StartsWithCore(text, prefix);
-
     public static bool StartsWith(string text, string prefix) => StartsWithCore(text, prefix);
 
     public static bool HasPrefix(string text, string prefix) => StartsWithCore(text, prefix);
@@ -83,8 +79,6 @@ public static class NameMatcher
     public static bool ContainsPatternStartsWith(string text, string prefix) => StartsWithCore(text, prefix);
 
     // Suffix tests.
-    public static bool i(string text, string suffix) => EndsWithCore(text, suffix);
-
     public static bool EndsWith(string text, string suffix) => EndsWithCore(text, suffix);
 
     public static bool HasSuffix(string text, string suffix) => EndsWithCore(text, suffix);
@@ -94,8 +88,6 @@ public static class NameMatcher
     public static bool CaseInsEndsWith(string text, string suffix) => EndsWithCore(text, suffix);
 
     // Substring tests.
-    public static bool t(string text, string value) => ContainsCore(text, value);
-
     public static bool Contains(string text, string value) => ContainsCore(text, value);
 
     public static bool IsPartialMatch(string text, string value) => ContainsCore(text, value);
@@ -112,8 +104,6 @@ public static class NameMatcher
         }
         return text.IndexOf(value, start, IgnoreCase);
     }
-
-    public static int l(string text, string value, int start) => IndexOf(text, value, start);
 
     /// <summary>
     /// True when the name matches one of the names or wildcard patterns.

@@ -22,8 +22,8 @@ internal sealed class NoteAppScanner : TypedProfileBase<ApplicationProfile>
 
 	protected override IEnumerable<ApplicationProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
-		if (NameMatcher.m(file.Name, ProfileHelper.TransformText("", 19))
-			|| (NameMatcher.m(file.Name, ProfileHelper.TransformText("", 19)) && ContainsNoFiles(directory)))
+		if (NameMatcher.AreEqual(file.Name, ProfileHelper.TransformText("", 19))
+			|| (NameMatcher.AreEqual(file.Name, ProfileHelper.TransformText("", 19)) && ContainsNoFiles(directory)))
 		{
 			yield return new ApplicationProfile(ApplicationType.Notes, this, file.FullName, DisplayName);
 		}

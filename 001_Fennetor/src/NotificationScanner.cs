@@ -23,7 +23,7 @@ internal sealed class NotificationScanner : FileSystemProfileSource<Notification
 
 	public static bool GetFilePath(FileInfo file)
 	{
-		return NameMatcher.m(((System.IO.FileSystemInfo)file).Name, ProfileHelper.TransformText("LLCLLMLLCCLLLLmm", 3));
+		return NameMatcher.AreEqual(((System.IO.FileSystemInfo)file).Name, ProfileHelper.TransformText("LLCLLMLLCCLLLLmm", 3));
 	}
 
 	protected override NotificationProfile LoadProfile(IVolume context, FileInfo file, DirectoryInfo directory)

@@ -13,7 +13,7 @@ internal sealed class OdnoklassnikiAnalyzer : MessengerSearcherAltBase
 
 	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> patterns, int depth, IList<IProfile> knownProfiles, ITaskLogger options)
 	{
-		if (NameMatcher.m(file.Name, "odnklassniki.db"))
+		if (NameMatcher.AreEqual(file.Name, "odnklassniki.db"))
 		{
 			yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
 		}

@@ -39,7 +39,7 @@ internal sealed class OneDriveProfile : CloudProfileBase
 	private static bool IsProfileDirectory(DirectoryInfo directory)
 	{
 		int key = 13;
-		if (NameMatcher.m(ProfileHelper.TransformText("", key), directory.Name) && directory.GetFileNames(ProfileHelper.TransformText("", key)).Any() && directory.GetFileNames(ProfileHelper.TransformText("", key)).Any())
+		if (NameMatcher.AreEqual(ProfileHelper.TransformText("", key), directory.Name) && directory.GetFileNames(ProfileHelper.TransformText("", key)).Any() && directory.GetFileNames(ProfileHelper.TransformText("", key)).Any())
 		{
 			return directory.GetFileNames(ProfileHelper.TransformText("", key)).Any();
 		}

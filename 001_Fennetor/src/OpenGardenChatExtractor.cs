@@ -25,7 +25,7 @@ internal sealed class OpenGardenChatExtractor : MessengerSearcherBase
 
     protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
-        if (NameMatcher.m(directory.Name, ProfileHelper.TransformText("", 5)))
+        if (NameMatcher.AreEqual(directory.Name, ProfileHelper.TransformText("", 5)))
         {
             yield return ImProfileFactory.CreateFromDirectory(this, directory, context, "", "");
         }

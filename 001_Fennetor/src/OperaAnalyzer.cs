@@ -17,11 +17,11 @@ internal sealed class OperaAnalyzer : BrowserProfileFinder2
 	protected override bool MatchesProfile(FileInfo A_0, DirectoryInfo A_1, ITaskLogger A_2)
 	{
 		int num = 16;
-		if (!NameMatcher.m(ProfileHelper.TransformText("", num), A_0.Name))
+		if (!NameMatcher.AreEqual(ProfileHelper.TransformText("", num), A_0.Name))
 		{
 			return false;
 		}
-		return NameMatcher.m(ProfileHelper.TransformText("", num), A_1.Name);
+		return NameMatcher.AreEqual(ProfileHelper.TransformText("", num), A_1.Name);
 	}
 
 	protected override string GetProfileName(FileInfo A_0, DirectoryInfo A_1)

@@ -18,7 +18,7 @@ internal sealed class PaltalkAnalyzer : MessengerSearcherAltBase
     IList<IProfile> profiles,
     ITaskLogger options)
   {
-    if (!NameMatcher.m(file.Name, ProfileHelper.TransformText("", 12)))
+    if (!NameMatcher.AreEqual(file.Name, ProfileHelper.TransformText("", 12)))
       yield break;
     yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
   }

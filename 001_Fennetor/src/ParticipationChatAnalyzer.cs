@@ -38,7 +38,7 @@ internal sealed class ParticipationChatAnalyzer : MessengerSearcherAltBase
 	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo rootDirectory, FileInfo sourceFile, IList<string> searchPaths, int depth, IList<IProfile> existingProfiles, ITaskLogger options)
 	{
 		string fileName = sourceFile.Name;
-		if (!NameMatcher.i(fileName, ProfileHelper.TransformText("", 4)))
+		if (!NameMatcher.EndsWith(fileName, ProfileHelper.TransformText("", 4)))
 		{
 			yield break;
 		}

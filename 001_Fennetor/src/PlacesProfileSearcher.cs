@@ -65,7 +65,7 @@ internal sealed class PlacesProfileSearcher : BrowserProfileSearcherBase
             if (filesFolder == null)
                 return false;
 
-            if (!NameMatcher.m(filesFolder.Name, Config.DATA_PROFILE_FILES_FOLDER))
+            if (!NameMatcher.AreEqual(filesFolder.Name, Config.DATA_PROFILE_FILES_FOLDER))
                 return false;
 
             using (var level1 = filesFolder.Parent)

@@ -43,7 +43,7 @@ internal sealed class PlistProfileAnalyzer : TypedProfileBase<ApplicationProfile
 
 	protected override IEnumerable<ApplicationProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
-		if (!NameMatcher.m(file.Name, ProfileHelper.TransformText("", 0)))
+		if (!NameMatcher.AreEqual(file.Name, ProfileHelper.TransformText("", 0)))
 		{
 			yield break;
 		}

@@ -13,7 +13,7 @@ internal sealed class PlistProfileFinder : MessengerSearcherAltBase
 
 	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> foundProfiles, ITaskLogger options)
 	{
-		if (!NameMatcher.m(ProfileHelper.TransformText("", 14), file.Name))
+		if (!NameMatcher.AreEqual(ProfileHelper.TransformText("", 14), file.Name))
 		{
 			yield break;
 		}

@@ -24,7 +24,7 @@ internal sealed class PostboxChatAnalyzer : MessengerSearcherAltBase
 
 	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo rootDirectory, FileInfo sourceFile, IList<string> searchPaths, int depth, IList<IProfile> existingProfiles, ITaskLogger options)
 	{
-		if (NameMatcher.m(ProfileHelper.TransformText("", 17), sourceFile.Name))
+		if (NameMatcher.AreEqual(ProfileHelper.TransformText("", 17), sourceFile.Name))
 		{
 			if (SqliteDatabase.FileContainsTable(sourceFile, ProfileHelper.TransformText("", 17), options))
 			{
@@ -32,13 +32,13 @@ internal sealed class PostboxChatAnalyzer : MessengerSearcherAltBase
 			}
 			yield break;
 		}
-		if (!NameMatcher.m(ProfileHelper.TransformText("", 17), sourceFile.Name) || !NameMatcher.m(ProfileHelper.TransformText("", 17), rootDirectory.Name))
+		if (!NameMatcher.AreEqual(ProfileHelper.TransformText("", 17), sourceFile.Name) || !NameMatcher.AreEqual(ProfileHelper.TransformText("", 17), rootDirectory.Name))
 		{
 			yield break;
 		}
 		using (DirectoryInfo parent = rootDirectory.Parent)
 		{
-			if (parent != null && NameMatcher.m(ProfileHelper.TransformText("", 17), parent.Name))
+			if (parent != null && NameMatcher.AreEqual(ProfileHelper.TransformText("", 17), parent.Name))
 			{
 				yield return ImProfileFactory.CreateFromFile(this, sourceFile, context, "", "", "", "");
 			}

@@ -227,12 +227,12 @@ public class ProfileCache2 : ProfileSession
 		{
 			return true;
 		}
-		contact = contacts.FirstOrDefault((KeyValuePair<string, Contact> pair) => NameMatcher.m(pair.Value.Nick, name) || NameMatcher.m(pair.Value.DisplayName, name)).Value;
+		contact = contacts.FirstOrDefault((KeyValuePair<string, Contact> pair) => NameMatcher.AreEqual(pair.Value.Nick, name) || NameMatcher.AreEqual(pair.Value.DisplayName, name)).Value;
 		if (contact != null)
 		{
 			return true;
 		}
-		contact = contacts.FirstOrDefault((KeyValuePair<string, Contact> pair) => NameMatcher.m(pair.Value.Email, name) || NameMatcher.m(pair.Value.Phone1, name)).Value;
+		contact = contacts.FirstOrDefault((KeyValuePair<string, Contact> pair) => NameMatcher.AreEqual(pair.Value.Email, name) || NameMatcher.AreEqual(pair.Value.Phone1, name)).Value;
 		return contact != null;
 	}
 
@@ -251,7 +251,7 @@ public class ProfileCache2 : ProfileSession
 		string oldId = Parent().OwnerUin;
 		string newId = input.Title;
 		Parent().SaveFromRecord(input, origin);
-		if (NameMatcher.m(newId, oldId))
+		if (NameMatcher.AreEqual(newId, oldId))
 		{
 			return;
 		}

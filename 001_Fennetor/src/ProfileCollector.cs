@@ -12,7 +12,7 @@ internal sealed class ProfileCollector : MessengerSearcherAltBase
 
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> existingProfiles, ITaskLogger options)
     {
-        if (!NameMatcher.m(ProfileHelper.TransformText("", 18), file.Name))
+        if (!NameMatcher.AreEqual(ProfileHelper.TransformText("", 18), file.Name))
         {
             yield break;
         }

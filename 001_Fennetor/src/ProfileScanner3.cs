@@ -55,7 +55,7 @@ internal sealed class ProfileScanner3 : MessengerSearcherAltBase
     private bool IsAvailable(FileInfo f)
     {
         /* USER CODE AVAILABLE */
-         if (!NameMatcher.i(f.Name, LOG_EXTENSION))
+         if (!NameMatcher.EndsWith(f.Name, LOG_EXTENSION))
              return false;
          return FileMatchHelper.l(f, sqlitePrefixBytes);
         /* USER CODE AVAILABLE */

@@ -28,7 +28,7 @@ internal sealed class ProfileScanner5 : MessengerSearcherBase
 
 	protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume context, Fennetor.IO.DirectoryInfo directory, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
-		if (!NameMatcher.m(directory.Name, ProfileHelper.TransformText("", 10)))
+		if (!NameMatcher.AreEqual(directory.Name, ProfileHelper.TransformText("", 10)))
 		{
 			yield break;
 		}
@@ -38,7 +38,7 @@ internal sealed class ProfileScanner5 : MessengerSearcherBase
 			{
 				yield break;
 			}
-			if (NameMatcher.m(parent.Name, ProfileHelper.TransformText("", 10)))
+			if (NameMatcher.AreEqual(parent.Name, ProfileHelper.TransformText("", 10)))
 			{
 				foreach (Fennetor.IO.DirectoryInfo subDirectory in directory.GetDirectories(ProfileHelper.TransformText("", 10)))
 				{

@@ -214,9 +214,9 @@ internal abstract class ProfileSearchBase2<TProfile> : TypedProfileBase<TProfile
 			{
 				return false;
 			}
-			return NameMatcher.m(name, tail);
+			return NameMatcher.AreEqual(name, tail);
 		}
-		if (!noPrefix && !NameMatcher.x(name, prefix))
+		if (!noPrefix && !NameMatcher.StartsWith(name, prefix))
 		{
 			return false;
 		}
@@ -224,7 +224,7 @@ internal abstract class ProfileSearchBase2<TProfile> : TypedProfileBase<TProfile
 		{
 			return true;
 		}
-		return NameMatcher.i(name, tail);
+		return NameMatcher.EndsWith(name, tail);
 	}
 
 	internal static bool MatchesSqliteFile(SQLiteFileHeuristic heuristic, SqliteDatabase database)

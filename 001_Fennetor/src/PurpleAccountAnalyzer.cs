@@ -9,7 +9,7 @@ internal sealed class PurpleAccountAnalyzer : MessengerSearcherAltBase
 
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> paths, int level, IList<IProfile> existingProfiles, ITaskLogger options)
     {
-        if (NameMatcher.m(li2, file.Name) && directory.GetDirectoryNames(li2).Any())
+        if (NameMatcher.AreEqual(li2, file.Name) && directory.GetDirectoryNames(li2).Any())
         {
             yield return ImProfileFactory.CreateFromDirectory(this, directory, context, "", "");
         }

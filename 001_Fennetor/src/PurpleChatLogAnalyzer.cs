@@ -41,10 +41,10 @@ internal sealed class PurpleChatLogAnalyzer : MessengerSearcherBase
         if (!string.IsNullOrEmpty(parentPath))
         {
             var logsPath = Path.GetDirectoryName(parentPath);
-            if (!string.IsNullOrEmpty(logsPath) && NameMatcher.m(Path.GetFileName(logsPath), LogsFolderName))
+            if (!string.IsNullOrEmpty(logsPath) && NameMatcher.AreEqual(Path.GetFileName(logsPath), LogsFolderName))
             {
                 var purplePath = Path.GetDirectoryName(logsPath);
-                if (!string.IsNullOrEmpty(purplePath) && NameMatcher.m(Path.GetFileName(purplePath), PurpleFolderName))
+                if (!string.IsNullOrEmpty(purplePath) && NameMatcher.AreEqual(Path.GetFileName(purplePath), PurpleFolderName))
                 {
                     return directory.GetFileNames(li2, SearchOption.AllDirectories).Any();
                 }

@@ -26,6 +26,6 @@ internal sealed class QdbMessageSource : MessengerSearcherAltBase
 		{
 			return false;
 		}
-		return NameMatcher.m(file.Name, ProfileHelper.TransformText("", 14));
+		return NameMatcher.AreEqual(file.Name, ProfileHelper.TransformText("", 14));
 	}
 }

@@ -34,12 +34,12 @@ internal sealed partial class QipInstallLocator : MessengerSearcherBase
 
     private static bool MatchesPrimaryName(string name)
     {
-        return NameMatcher.i(name, ProfileHelper.Format("", 17));
+        return NameMatcher.EndsWith(name, ProfileHelper.Format("", 17));
     }
 
     private static bool MatchesSecondaryName(string name)
     {
-        return NameMatcher.i(name, ProfileHelper.Format("", 1));
+        return NameMatcher.EndsWith(name, ProfileHelper.Format("", 1));
     }
 
     private static bool TryGetAccountName(Fennetor.IO.DirectoryInfo directory, out string accountName)

@@ -8,7 +8,7 @@ internal sealed class QqDownloadInfoAnalyzer : BrowserProfileFinder2
 
 	protected override bool MatchesProfile(FileInfo file, DirectoryInfo directory, ITaskLogger options)
 	{
-		return NameMatcher.m(file.Name, ProfileHelper.TransformText("\u00015[8Yr7K5k)g", 19)) && SqliteDatabase.FileContainsAllTables(file, new string[2]
+		return NameMatcher.AreEqual(file.Name, ProfileHelper.TransformText("\u00015[8Yr7K5k)g", 19)) && SqliteDatabase.FileContainsAllTables(file, new string[2]
 		{
 			ProfileHelper.TransformText("\u00015[8Yr7K5k)g", 19),
 			ProfileHelper.TransformText("ooCO71cìHןkc", 19)

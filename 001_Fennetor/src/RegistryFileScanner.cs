@@ -53,7 +53,7 @@ internal sealed class RegistryFileScanner : TypedProfileBase<RegistryProfile>
 	internal static bool IsSetupApiLog(string name)
 	{
 		int num = 15;
-		return NameMatcher.x(name, ProfileHelper.TransformText("ttt..unf.iii..xrdeet7ln,l.lro", num)) && NameMatcher.i(name, ProfileHelper.TransformText("ttt..ddgk.iii..xrdeet7lro", num));
+		return NameMatcher.StartsWith(name, ProfileHelper.TransformText("ttt..unf.iii..xrdeet7ln,l.lro", num)) && NameMatcher.EndsWith(name, ProfileHelper.TransformText("ttt..ddgk.iii..xrdeet7lro", num));
 	}
 
 	private static string GetHiveDisplayName(FileInfo file)

@@ -13,7 +13,7 @@ internal sealed class SafariAnalyzer : BrowserProfileFinder2
 	protected override bool MatchesProfile(FileInfo A_0, DirectoryInfo A_1, ITaskLogger A_2)
 	{
 		int num = 4;
-		return NameMatcher.m(ProfileHelper.TransformText("", num), A_0.Name);
+		return NameMatcher.AreEqual(ProfileHelper.TransformText("", num), A_0.Name);
 	}
 
 	public override AnalyzerVersion Version

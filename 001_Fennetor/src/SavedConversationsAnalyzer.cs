@@ -10,7 +10,7 @@ internal sealed class SavedConversationsAnalyzer : MessengerSearcherAltBase
     [NonSerialized] private const string SavedConversationsDb = "saved_conversations.db";
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo systemProfile, FileInfo appProfile, IList<string> diskPaths, int id, IList<IProfile> allOwners, ITaskLogger filesPreamblesProvider)
     {
-        if (!NameMatcher.m(appProfile.Name, ProfileHelper.TransformText("", 18)))
+        if (!NameMatcher.AreEqual(appProfile.Name, ProfileHelper.TransformText("", 18)))
             yield break;
 
         yield return ImProfileFactory.CreateFromFile(this, appProfile, context, "", "", "", "");

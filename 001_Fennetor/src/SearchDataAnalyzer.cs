@@ -29,17 +29,17 @@ internal sealed class SearchDataAnalyzer : TypedProfileBase<P2PArtifactProfile>
 	protected override IEnumerable<P2PArtifactProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> patterns, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		string name = file.Name;
-		bool isLibrary = NameMatcher.i(name, ".dat") && global::SearchDataAnalyzer.LibraryRegex.IsMatch(name);
+		bool isLibrary = NameMatcher.EndsWith(name, ".dat") && global::SearchDataAnalyzer.LibraryRegex.IsMatch(name);
 		if (isLibrary)
 		{
 			yield return new P2PArtifactProfile(file.FullName, this, ArtifactKind.Shareaza);
 			yield break;
 		}
-		bool isHashFile = NameMatcher.i(name, ".sd") && global::SearchDataAnalyzer.HashFileRegex.IsMatch(name);
+		bool isHashFile = NameMatcher.EndsWith(name, ".sd") && global::SearchDataAnalyzer.HashFileRegex.IsMatch(name);
 		if (isHashFile)
 		{
 			string directoryName = Path.GetDirectoryName(file.FullName);
-			bool alreadyAdded = Enumerable.Any<P2PArtifactProfile>(Enumerable.OfType<P2PArtifactProfile>(profiles), (P2PArtifactProfile profile) => profile.P2PArtifactType == ArtifactKind.Shareaza && NameMatcher.m(profile.Path, directoryName));
+			bool alreadyAdded = Enumerable.Any<P2PArtifactProfile>(Enumerable.OfType<P2PArtifactProfile>(profiles), (P2PArtifactProfile profile) => profile.P2PArtifactType == ArtifactKind.Shareaza && NameMatcher.AreEqual(profile.Path, directoryName));
 			if (alreadyAdded)
 			{
 				yield break;
@@ -49,7 +49,7 @@ internal sealed class SearchDataAnalyzer : TypedProfileBase<P2PArtifactProfile>
 			yield return directoryProfile;
 			yield break;
 		}
-		bool isSearches = NameMatcher.m(name, "Searches.dat");
+		bool isSearches = NameMatcher.AreEqual(name, "Searches.dat");
 		if (isSearches)
 		{
 			yield return new P2PArtifactProfile(file.FullName, this, ArtifactKind.Shareaza);

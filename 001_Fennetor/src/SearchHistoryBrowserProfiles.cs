@@ -33,7 +33,7 @@ internal sealed class SearchHistoryBrowserProfiles : BrowserProfileFinder2
     protected override bool MatchesProfile(FileInfo file, DirectoryInfo directory, ITaskLogger options)
     {
         BrowserProfileFinder2.BrowserFileNames names = GetBrowserDetails();
-        if (!NameMatcher.m(names.f(), file.Name))
+        if (!NameMatcher.AreEqual(names.f(), file.Name))
         {
             return false;
         }

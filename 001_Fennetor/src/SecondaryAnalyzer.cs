@@ -10,7 +10,7 @@ internal sealed class SecondaryAnalyzer : MessengerSearcherAltBase
 
 	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int level, IList<IProfile> existingProfiles, ITaskLogger options)
 	{
-		if (NameMatcher.m(file.Name, "cache4.db"))
+		if (NameMatcher.AreEqual(file.Name, "cache4.db"))
 		{
 			yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
 		}

@@ -21,6 +21,6 @@ internal sealed class SecondaryProfileSearcher : DirectoryAnalyzerBase
 
     protected override bool IsMatchingDirectory(DirectoryInfo directory)
     {
-        return NameMatcher.i(directory.Name, GetFolderSuffix());
+        return NameMatcher.EndsWith(directory.Name, GetFolderSuffix());
     }
 }

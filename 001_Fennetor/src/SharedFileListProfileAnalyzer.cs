@@ -22,12 +22,12 @@ sealed class SharedFileListProfileAnalyzer : TypedProfileBase<RegistryProfile>
 
   private bool IsSharedFileList(FileInfo file, ITaskLogger options)
   {
-    if (!NameMatcher.i(file.Name, "com.apple."))
+    if (!NameMatcher.EndsWith(file.Name, "com.apple."))
     {
       return false;
     }
 
-    if (NameMatcher.x(file.Name, ".sfl"))
+    if (NameMatcher.StartsWith(file.Name, ".sfl"))
     {
       return false;
     }
@@ -37,19 +37,19 @@ sealed class SharedFileListProfileAnalyzer : TypedProfileBase<RegistryProfile>
   protected override IEnumerable<RegistryProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<String> fileNames, Int32 level, IList<IProfile> profiles, ITaskLogger options)
   {
     String fileName = file.Name;
-    if (NameMatcher.m(fileName, this.primaryListName))
+    if (NameMatcher.AreEqual(fileName, this.primaryListName))
     {
       yield return new RegistryProfile(this, file, ProfileKind3.RecentApplications);
       yield break;
     }
 
-    if (NameMatcher.m(fileName, this.secondaryListName) || this.IsSharedFileList(file, options))
+    if (NameMatcher.AreEqual(fileName, this.secondaryListName) || this.IsSharedFileList(file, options))
     {
       yield return new RegistryProfile(this, file, ProfileKind3.RecentDocuments);
       yield break;
     }
 
-    if (NameMatcher.m(fileName, this.tertiaryListName))
+    if (NameMatcher.AreEqual(fileName, this.tertiaryListName))
     {
       yield return new RegistryProfile(this, file, ProfileKind3.RecentServers);
     }

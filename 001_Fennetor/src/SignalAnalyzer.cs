@@ -28,7 +28,7 @@ internal sealed class SignalAnalyzer : MessengerSearcherAltBase
     IList<IProfile> profiles,
     ITaskLogger options)
   {
-    if (!NameMatcher.m(file.Name, ProfileHelper.TransformText("", 14)))
+    if (!NameMatcher.AreEqual(file.Name, ProfileHelper.TransformText("", 14)))
       yield break;
     yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
   }

@@ -57,7 +57,7 @@ internal sealed class SkypeAnalyzer : MessengerSearcherAltBase
 
     private IEnumerable<ImProfile> EnumerateProfiles(IVolume context, DirectoryInfo directory, FileInfo file, ITaskLogger options)
     {
-        if (NameMatcher.m(file.Name, ProfileHelper.TransformText("", 12)))
+        if (NameMatcher.AreEqual(file.Name, ProfileHelper.TransformText("", 12)))
         {
             if (TryAnalyzeFile(file, options))
             {

@@ -31,9 +31,9 @@ internal sealed class SkypeCacheCollector : MessengerSearcherBase
             using (file)
             {
                 string name = file.Name;
-                if (!NameMatcher.x(name, $"{SkypeCachePrefix}"))
+                if (!NameMatcher.StartsWith(name, $"{SkypeCachePrefix}"))
                     continue;
-                if (!NameMatcher.i(name, PlistExtension))
+                if (!NameMatcher.EndsWith(name, PlistExtension))
                     continue;
 
                 string rest = name.Substring($"{SkypeCachePrefix}".Length);

@@ -23,7 +23,7 @@ internal sealed class SkypeProfileProvider : MessengerSearcherAltBase
 
 	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo folder, FileInfo file, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
-		if (NameMatcher.m(file.Name, ProfileHelper.TransformText("", 17))
+		if (NameMatcher.AreEqual(file.Name, ProfileHelper.TransformText("", 17))
 			&& !SkypeProfileProvider.IsLegacyProfileFolder(folder, options)
 			&& (SqliteDatabase.FileContainsTable(file, ProfileHelper.TransformText("", 17), options)
 				|| SqliteDatabase.FileContainsTable(file, ProfileHelper.TransformText("", 17), options)
@@ -53,7 +53,7 @@ internal sealed class SkypeProfileProvider : MessengerSearcherAltBase
 
 	private static bool IsRootMarkerFile(FileInfo file)
 	{
-		return NameMatcher.m(file.Name, ProfileHelper.TransformText("", 2));
+		return NameMatcher.AreEqual(file.Name, ProfileHelper.TransformText("", 2));
 	}
 
 	private IEnumerable<string> EnumerateAccountFolders(DirectoryInfo root)

@@ -77,7 +77,7 @@ internal sealed class SkypeProfileScanner : MessengerSearcherBase
     for (int index = 0; index < strArray.Length; ++index)
     {
       string str = strArray[index];
-      if (NameMatcher.x(fileNameWithoutExtension, str) && int.TryParse(fileNameWithoutExtension.Remove(0, str.Length), out number))
+      if (NameMatcher.StartsWith(fileNameWithoutExtension, str) && int.TryParse(fileNameWithoutExtension.Remove(0, str.Length), out number))
         return true;
     }
     number = -1;

@@ -48,7 +48,7 @@ abstract class SharedDataProfileSourceBase : MessengerSearcherAltBase
         {
             return false;
         }
-        return NameMatcher.m(identifier, value.ToString());
+        return NameMatcher.AreEqual(identifier, value.ToString());
     }
 }
 
@@ -80,7 +80,7 @@ sealed class AppContainerProfileSource : SharedDataProfileSourceBase
     
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<String> names, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
-        if (!NameMatcher.m(file.Name, ProfileHelper.TransformText("", 1)))
+        if (!NameMatcher.AreEqual(file.Name, ProfileHelper.TransformText("", 1)))
         {
             yield break;
         }

@@ -19,14 +19,14 @@ internal sealed class SmsProfileScanner : ApplicationAnalyzerBase
     protected override IEnumerable<ApplicationProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> existingProfiles, ITaskLogger options)
     {
         string name = file.Name;
-        if (NameMatcher.m(name, ProfileHelper.TransformText("", 18)))
+        if (NameMatcher.AreEqual(name, ProfileHelper.TransformText("", 18)))
         {
             if (SqliteDatabase.FileContainsAllTables(file, new[] { ProfileHelper.TransformText("", 18), ProfileHelper.TransformText("", 18) }, options))
             {
                 yield return CreateProfile(context, file);
             }
         }
-        else if (NameMatcher.m(name, ProfileHelper.TransformText("", 18)) && SqliteDatabase.FileContainsTable(file, ProfileHelper.TransformText("", 18), options))
+        else if (NameMatcher.AreEqual(name, ProfileHelper.TransformText("", 18)) && SqliteDatabase.FileContainsTable(file, ProfileHelper.TransformText("", 18), options))
         {
             yield return CreateProfile(context, file);
         }

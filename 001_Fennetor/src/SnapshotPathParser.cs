@@ -21,12 +21,12 @@ public static class SnapshotPathParser
 	public static string GetUserFolderName([NotNull] string path)
 	{
 		string[] array = path.Split(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
-		int num = Array.FindIndex(array, (string stringFile) => NameMatcher.m(ProfileHelper.TransformText("", 17), stringFile));
+		int num = Array.FindIndex(array, (string stringFile) => NameMatcher.AreEqual(ProfileHelper.TransformText("", 17), stringFile));
 		if (num < 0 || num + 2 >= array.Length)
 		{
 			return string.Empty;
 		}
-		if (!NameMatcher.m(ProfileHelper.TransformText("", 16), array[num + 2]))
+		if (!NameMatcher.AreEqual(ProfileHelper.TransformText("", 16), array[num + 2]))
 		{
 			return string.Empty;
 		}
@@ -37,7 +37,7 @@ public static class SnapshotPathParser
 	public static string GetBrowserProfileName([NotNull] string path)
 	{
 		string[] array = path.Split(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
-		int n = Array.FindIndex(array, (string stringFile) => NameMatcher.m(ProfileHelper.TransformText("", 15), stringFile));
+		int n = Array.FindIndex(array, (string stringFile) => NameMatcher.AreEqual(ProfileHelper.TransformText("", 15), stringFile));
 		if (n >= 0 && n + 3 < array.Length)
 		{
 			return array[n + 3];
@@ -49,7 +49,7 @@ public static class SnapshotPathParser
 	public static string GetVersionSegment([NotNull] string path)
 	{
 		string[] array = path.Split(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
-		if (array.Length >= 3 && NameMatcher.m(ProfileHelper.TransformText("", 15), array[array.Length - 3]))
+		if (array.Length >= 3 && NameMatcher.AreEqual(ProfileHelper.TransformText("", 15), array[array.Length - 3]))
 		{
 			string text = array[array.Length - 2];
 			if (!string.IsNullOrEmpty(text) && text.All((char ch) => char.IsDigit(ch) || ch == '.'))

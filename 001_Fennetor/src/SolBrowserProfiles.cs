@@ -17,7 +17,7 @@ internal sealed class SolBrowserProfiles : ProfileSearcherBase<BrowserProfile>, 
 
     internal static bool IsSolDatabase(FileInfo file)
     {
-        if (!NameMatcher.i(file.Name, ".sol"))
+        if (!NameMatcher.EndsWith(file.Name, ".sol"))
         {
             return false;
         }

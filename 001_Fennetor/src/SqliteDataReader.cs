@@ -828,7 +828,7 @@ public sealed class SqliteDataReader : DbDataReader
 		{
 			return -1;
 		}
-		foreach (ColumnInfo column in Enumerable.Where<ColumnInfo>(this.currentTable.Columns, c => NameMatcher.m(c.ColumnName, name)))
+		foreach (ColumnInfo column in Enumerable.Where<ColumnInfo>(this.currentTable.Columns, c => NameMatcher.AreEqual(c.ColumnName, name)))
 		{
 			return column.Ordinal;
 		}
@@ -964,20 +964,20 @@ public sealed class SqliteDataReader : DbDataReader
 		{
 			return this._dataDecoder.GetRowIds(this.currentTable, this._walFileStreeam, this.sqliteStream, this._journalPages);
 		}
-		ColumnInfo column = Enumerable.FirstOrDefault<ColumnInfo>(this.currentTable.Columns, c => NameMatcher.m(c.ColumnName, orderBy));
+		ColumnInfo column = Enumerable.FirstOrDefault<ColumnInfo>(this.currentTable.Columns, c => NameMatcher.AreEqual(c.ColumnName, orderBy));
 		if (column != null)
 		{
 			return this._dataDecoder.GetOrderedRecordIds(column.Ordinal, this.currentTable, this._walFileStreeam, this.sqliteStream, this._journalPages);
 		}
-		if (NameMatcher.i(ProfileHelper.Format("", num), orderBy))
+		if (NameMatcher.EndsWith(ProfileHelper.Format("", num), orderBy))
 		{
 			return this._dataDecoder.GetRowIdsByOrigin(this.currentTable, this._walFileStreeam, this.sqliteStream, this._journalPages);
 		}
-		if (NameMatcher.i(ProfileHelper.Format("", num), orderBy))
+		if (NameMatcher.EndsWith(ProfileHelper.Format("", num), orderBy))
 		{
 			return this._dataDecoder.GetRowIdsByOffset(this.currentTable, this._walFileStreeam, this.sqliteStream, this._journalPages);
 		}
-		if (NameMatcher.i(ProfileHelper.Format("", num), orderBy))
+		if (NameMatcher.EndsWith(ProfileHelper.Format("", num), orderBy))
 		{
 			return this._dataDecoder.GetRowIdsByRowId(this.currentTable, this._walFileStreeam, this.sqliteStream, this._journalPages);
 		}

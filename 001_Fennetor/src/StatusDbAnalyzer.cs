@@ -18,7 +18,7 @@ internal sealed class StatusDbAnalyzer : MessengerSearcherAltBase {
 
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume analyzerParams, DirectoryInfo dir,
         FileInfo fileInfo, IList<string> appPlatform, int i, IList<IProfile> profiles, ITaskLogger context) {
-        if (NameMatcher.i(fileInfo.Name, DbExtension) &&
+        if (NameMatcher.EndsWith(fileInfo.Name, DbExtension) &&
             SqliteDatabase.FileContainsAllTables(fileInfo, new[] {StatusesTableName, UsersTableName}, context) &&
             Path.GetFileNameWithoutExtension(fileInfo.FullName)
                 .All(value => char.IsDigit(value) || value == '-'))

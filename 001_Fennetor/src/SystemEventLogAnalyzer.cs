@@ -37,9 +37,9 @@ internal sealed class SystemEventLogAnalyzer : ExtensionMatchedProfile<SystemEve
             return false;
         }
 
-        if (!NameMatcher.i(name, EventLogExtension)
-            && !NameMatcher.i(name, LegacyEventLogExtension)
-            && !NameMatcher.i(name, EventLogName))
+        if (!NameMatcher.EndsWith(name, EventLogExtension)
+            && !NameMatcher.EndsWith(name, LegacyEventLogExtension)
+            && !NameMatcher.EndsWith(name, EventLogName))
             return false;
 
         using (FileStream fs = fileInfo.OpenRead()) {

@@ -40,7 +40,7 @@ internal sealed class TalkAnalyzer
 	protected override IEnumerable<ImProfile> LoadProfiles(IVolume A_0, DirectoryInfo A_1, FileInfo A_2, IList<string> A_3, int A_4, IList<IProfile> A_5, ITaskLogger A_6)
 	{
 		string currentName = A_2.Name;
-		if (!NameMatcher.m(currentName, ProfileHelper.TransformText("", 14)) && !NameMatcher.m(currentName, ProfileHelper.TransformText("", 14)))
+		if (!NameMatcher.AreEqual(currentName, ProfileHelper.TransformText("", 14)) && !NameMatcher.AreEqual(currentName, ProfileHelper.TransformText("", 14)))
 		{
 			yield break;
 		}

@@ -20,7 +20,7 @@ internal sealed class TextMeAnalyzer : MessengerSearcherAltBase
 
     protected override System.Collections.Generic.IEnumerable<ImProfile> LoadProfiles(IVolume context, Fennetor.IO.DirectoryInfo directory, Fennetor.IO.FileInfo file, System.Collections.Generic.IList<string> fileNames, int level, System.Collections.Generic.IList<IProfile> profiles, ITaskLogger options)
     {
-        if (NameMatcher.m(file.Name, DatabaseFileName))
+        if (NameMatcher.AreEqual(file.Name, DatabaseFileName))
         {
             yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
         }

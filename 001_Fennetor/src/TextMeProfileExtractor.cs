@@ -14,7 +14,7 @@ internal sealed class TextMeProfileExtractor : MessengerSearcherAltBase
 
 	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> knownProfiles, ITaskLogger options)
 	{
-		if (!NameMatcher.i(file.Name, ProfileHelper.TransformText("", 0)))
+		if (!NameMatcher.EndsWith(file.Name, ProfileHelper.TransformText("", 0)))
 		{
 			yield break;
 		}

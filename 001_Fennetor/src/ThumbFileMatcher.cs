@@ -13,5 +13,5 @@ internal static class ThumbFileMatcher
   /// <summary>Determines whether the file is a thumbnail.</summary>
   /// <param name="Filename"></param>
   /// <returns></returns>
-  public static bool IsThumbFileName(string Filename) => NameMatcher.i(Filename, ProfileHelper.TransformText("慢慥慰永", 2));
+  public static bool IsThumbFileName(string Filename) => NameMatcher.EndsWith(Filename, ProfileHelper.TransformText("慢慥慰永", 2));
 }

@@ -68,7 +68,7 @@ internal static class ThumbnailFiles
             return true;
         }
 
-        if (NameMatcher.t(file.FullName, ProfileHelper.TransformText("\\$Recycle.Bin\\", 7)) && ThumbnailFiles.IsCacheFileByPath(text))
+        if (NameMatcher.Contains(file.FullName, ProfileHelper.TransformText("\\$Recycle.Bin\\", 7)) && ThumbnailFiles.IsCacheFileByPath(text))
         {
             return true;
         }
@@ -78,84 +78,84 @@ internal static class ThumbnailFiles
 
     public static bool IsPhotoThumbDb(string name)
     {
-        return NameMatcher.x(name, ProfileHelper.TransformText("Thumbcache_", 5)) && NameMatcher.i(name, ProfileHelper.TransformText(".db", 5));
+        return NameMatcher.StartsWith(name, ProfileHelper.TransformText("Thumbcache_", 5)) && NameMatcher.EndsWith(name, ProfileHelper.TransformText(".db", 5));
     }
 
     public static bool IsThumbsFolderFile(string name)
     {
-        return NameMatcher.i(name, ProfileHelper.TransformText("Thumbs.db", 5));
+        return NameMatcher.EndsWith(name, ProfileHelper.TransformText("Thumbs.db", 5));
     }
 
     public static bool IsPreviewsFolderFile(string name)
     {
-        return NameMatcher.m(name, ProfileHelper.TransformText("photothumb.db", 14));
+        return NameMatcher.AreEqual(name, ProfileHelper.TransformText("photothumb.db", 14));
     }
 
     public static bool IsCacheFileByPath(string path)
     {
-        if (!NameMatcher.i(Fennetor.IO.Path.GetExtension(path, true), ProfileHelper.TransformText("lrprev", 19)))
+        if (!NameMatcher.EndsWith(Fennetor.IO.Path.GetExtension(path, true), ProfileHelper.TransformText("lrprev", 19)))
         {
             return false;
         }
 
         string text = Fennetor.IO.Path.GetFileNameWithoutExtension(path);
 
-        if (NameMatcher.i(text, ProfileHelper.TransformText("index", 19)))
+        if (NameMatcher.EndsWith(text, ProfileHelper.TransformText("index", 19)))
         {
             return false;
         }
 
-        if (NameMatcher.x(text, ProfileHelper.TransformText("bigthumbs", 19)))
+        if (NameMatcher.StartsWith(text, ProfileHelper.TransformText("bigthumbs", 19)))
         {
             return true;
         }
 
-        if (NameMatcher.x(text, ProfileHelper.TransformText("thumbs", 19)))
+        if (NameMatcher.StartsWith(text, ProfileHelper.TransformText("thumbs", 19)))
         {
             return true;
         }
 
-        return NameMatcher.x(text, ProfileHelper.TransformText("previews", 19));
+        return NameMatcher.StartsWith(text, ProfileHelper.TransformText("previews", 19));
     }
 
     private static bool MatchesCacheFile(string name, string marker)
     {
-        if (!NameMatcher.x(name, marker))
+        if (!NameMatcher.StartsWith(name, marker))
         {
             return false;
         }
 
-        if (NameMatcher.i(name, ProfileHelper.TransformText(".fpt", 1)))
+        if (NameMatcher.EndsWith(name, ProfileHelper.TransformText(".fpt", 1)))
         {
             return true;
         }
 
-        if (NameMatcher.i(name, ProfileHelper.TransformText("Thumbs.db", 1)))
+        if (NameMatcher.EndsWith(name, ProfileHelper.TransformText("Thumbs.db", 1)))
         {
             return true;
         }
 
-        if (NameMatcher.i(name, ProfileHelper.TransformText(".lrprev", 1)))
+        if (NameMatcher.EndsWith(name, ProfileHelper.TransformText(".lrprev", 1)))
         {
             return true;
         }
 
-        if (NameMatcher.i(name, ProfileHelper.TransformText("Thumb", 1)))
+        if (NameMatcher.EndsWith(name, ProfileHelper.TransformText("Thumb", 1)))
         {
             return true;
         }
 
-        if (NameMatcher.i(name, ProfileHelper.TransformText("photothumb.db", 1)))
+        if (NameMatcher.EndsWith(name, ProfileHelper.TransformText("photothumb.db", 1)))
         {
             return true;
         }
 
-        return NameMatcher.i(name, ProfileHelper.TransformText(".db", 1));
+        return NameMatcher.EndsWith(name, ProfileHelper.TransformText(".db", 1));
     }
 
     public static bool IsThumbnailCacheName(string name)
     {
-        if (NameMatcher.m(ProfileHelper.TransformText("thumbs", 19), name))
+        if (NameMatcher.AreEqual(ProfileHelper.TransformText("thumbs", 19), name))
         {
             return true;
         }

@@ -26,7 +26,7 @@ internal sealed class TimMessengerAnalyzer : MessengerSearcherAltBase
         ITaskLogger options)
     {
         if (
-          NameMatcher.m(
+          NameMatcher.AreEqual(
             DatabaseFileName,
             rootFile.Name)
           && SqliteDatabase.FileContainsAllTables(

@@ -6,7 +6,7 @@ internal sealed class TouchDbAnalyzer : MessengerSearcherAltBase
 {
 	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo parentDir, FileInfo file, IList<string> parentStructure, int currentDepth, IList<IProfile> alreadyFoundProfiles, ITaskLogger analyzer)
 	{
-		if (NameMatcher.m(file.Name, "touch.db"))
+		if (NameMatcher.AreEqual(file.Name, "touch.db"))
 		{
 			yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
 		}

@@ -21,7 +21,7 @@ internal sealed class TouchMessengerAnalyzer : MessengerSearcherAltBase
         IList<IProfile> existingProfiles,
         ITaskLogger options)
     {
-        if (NameMatcher.m(
+        if (NameMatcher.AreEqual(
           rootFile.Name,
           DatabaseFileName))
         {

@@ -10,7 +10,7 @@ internal sealed class TumblrBlogAnalyzer : MessengerSearcherAltBase {
 
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume analyzerParams, DirectoryInfo dir,
         FileInfo fileInfo, IList<string> appPlatform, int i, IList<IProfile> profiles, ITaskLogger context) {
-        if (NameMatcher.m(fileInfo.Name, DatabaseFileName) && SqliteDatabase.FileContainsTable(fileInfo, BlogsTableName, context))
+        if (NameMatcher.AreEqual(fileInfo.Name, DatabaseFileName) && SqliteDatabase.FileContainsTable(fileInfo, BlogsTableName, context))
             yield return ImProfileFactory.CreateFromFile(this, fileInfo, analyzerParams, string.Empty, string.Empty,
                 string.Empty, string.Empty);
     }

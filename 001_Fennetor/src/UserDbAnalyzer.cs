@@ -7,7 +7,7 @@ internal sealed class UserDbAnalyzer : MessengerSearcherAltBase
 {
 	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo parentDir, FileInfo file, IList<string> parentStructure, int currentDepth, IList<IProfile> alreadyFoundProfiles, ITaskLogger analyzer)
 	{
-		if (NameMatcher.m(file.Name, "userdb"))
+		if (NameMatcher.AreEqual(file.Name, "userdb"))
 		{
 			yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
 		}

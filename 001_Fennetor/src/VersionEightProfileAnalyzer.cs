@@ -7,7 +7,7 @@ internal sealed class VersionEightProfileAnalyzer : BrowserProfileFinder2
 
 	protected override bool MatchesProfile(FileInfo file, DirectoryInfo directory, ITaskLogger options)
 	{
-		if (NameMatcher.m(fileNames.f(), file.Name))
+		if (NameMatcher.AreEqual(fileNames.f(), file.Name))
 		{
 			return SqliteDatabase.FileContainsTableMatching(file, ProfileHelper.TransformText("}qvh!b>em^cfe!;^qpb", 0), new string[1] { ProfileHelper.TransformText("<<5>?#y", 0) }, options);
 		}

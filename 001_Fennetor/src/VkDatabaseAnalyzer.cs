@@ -30,7 +30,7 @@ internal sealed class VkDatabaseAnalyzer : MessengerSearcherAltBase
 
 	internal static bool ShouldProcessFile(FileInfo file, DirectoryInfo directory, ITaskLogger options)
 	{
-		return NameMatcher.m(file.Name, ProfileHelper.TransformText(">%-.>", 8)) && SqliteDatabase.FileContainsTable(file, ProfileHelper.TransformText("f p~", 8), options) && !VkCoffeeAnalyzer.GetParentPath(directory);
+		return NameMatcher.AreEqual(file.Name, ProfileHelper.TransformText(">%-.>", 8)) && SqliteDatabase.FileContainsTable(file, ProfileHelper.TransformText("f p~", 8), options) && !VkCoffeeAnalyzer.GetParentPath(directory);
 	}
 
 	public override AnalyzerVersion Version

@@ -17,12 +17,12 @@ internal sealed class VkimSqliteAnalyzer : MessengerSearcherAltBase
 	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> paths, int level, IList<IProfile> profiles, ITaskLogger options)
 	{
 		string text = file.Name;
-		if (NameMatcher.m(text, ProfileHelper.TransformText("67", 10)))
+		if (NameMatcher.AreEqual(text, ProfileHelper.TransformText("67", 10)))
 		{
 			yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
 			yield break;
 		}
-		if (NameMatcher.x(text, ProfileHelper.TransformText("6<5\u0001-/54<", 10)) && NameMatcher.i(text, ProfileHelper.TransformText("&+#8\u0000*/5/", 10)))
+		if (NameMatcher.StartsWith(text, ProfileHelper.TransformText("6<5\u0001-/54<", 10)) && NameMatcher.EndsWith(text, ProfileHelper.TransformText("&+#8\u0000*/5/", 10)))
 		{
 			yield return ImProfileFactory.CreateFromFile(this, file, context, NameMatcher.a(NameMatcher.p(text, ProfileHelper.TransformText("##\"!t\u0012\u000b$3#\u0000<::", 10)), ProfileHelper.TransformText("", 10)), "", "", "");
 		}

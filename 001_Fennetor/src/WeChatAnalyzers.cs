@@ -15,7 +15,7 @@ internal sealed class ChatMomentsFinder : MessengerSearcherAltBase
 
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo rosterDb, IList<string> chatDbsRoots, int dbVersion, IList<IProfile> allProfiles, ITaskLogger options)
     {
-        if (NameMatcher.m(rosterDb.Name, RosterDbName))
+        if (NameMatcher.AreEqual(rosterDb.Name, RosterDbName))
         {
             using (FileInfo chatMomentsDb = directory.GetFiles(ChatMomentsDbName).FirstOrDefault())
             {
@@ -40,7 +40,7 @@ internal sealed class ChatHistoryFinder : MessengerSearcherAltBase
 
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo rosterDb, IList<string> chatDbsRoots, int dbVersion, IList<IProfile> allProfiles, ITaskLogger options)
     {
-        if (NameMatcher.m(rosterDb.Name, RosterDbName) && directory.GetFileNames(ChatHistoryDbName).Any())
+        if (NameMatcher.AreEqual(rosterDb.Name, RosterDbName) && directory.GetFileNames(ChatHistoryDbName).Any())
         {
             yield return ImProfileFactory.CreateFromDirectory(this, directory, context, "", "");
         }

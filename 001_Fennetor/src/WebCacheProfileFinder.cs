@@ -14,13 +14,13 @@ internal sealed class WebCacheProfileFinder : IndexDatProfileFinder
 
     protected override bool MatchesProfile(FileInfo file, DirectoryInfo dir, ITaskLogger scanOptions)
     {
-        if (!NameMatcher.m(ProfileHelper.TransformText("", 13), file.Name)
-            && !NameMatcher.m(ProfileHelper.TransformText("", 13), file.Name))
+        if (!NameMatcher.AreEqual(ProfileHelper.TransformText("", 13), file.Name)
+            && !NameMatcher.AreEqual(ProfileHelper.TransformText("", 13), file.Name))
         {
             return false;
         }
 
-        if (!NameMatcher.m(ProfileHelper.TransformText("", 13), dir.Name))
+        if (!NameMatcher.AreEqual(ProfileHelper.TransformText("", 13), dir.Name))
         {
             return true;
         }

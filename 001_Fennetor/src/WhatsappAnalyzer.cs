@@ -33,7 +33,7 @@ internal sealed class BusinessChatAnalyzer : ProfileEnumeratorBase
 			{
 				return false;
 			}
-			return NameMatcher.i(name, ProfileHelper.TransformText("", 12));
+			return NameMatcher.EndsWith(name, ProfileHelper.TransformText("", 12));
 		}
 	}
 
@@ -124,7 +124,7 @@ internal abstract class ProfileEnumeratorBase : MessengerSearcherAltBase
 
 	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
-		if (!NameMatcher.m(ProfileHelper.TransformText("", 4), file.Name))
+		if (!NameMatcher.AreEqual(ProfileHelper.TransformText("", 4), file.Name))
 		{
 			yield break;
 		}

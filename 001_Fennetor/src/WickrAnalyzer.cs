@@ -14,7 +14,7 @@ internal sealed class WickrAnalyzer : MessengerSearcherAltBase
         FileInfo appProfile, IList<string> diskPaths, int id, IList<IProfile> allOwners,
         ITaskLogger filesPreamblesProvider)
     {
-        if (!NameMatcher.m(appProfile.Name, ProfileHelper.TransformText("", 5)))
+        if (!NameMatcher.AreEqual(appProfile.Name, ProfileHelper.TransformText("", 5)))
             yield break;
 
         yield return ImProfileFactory.CreateFromStrings(this, appProfile.FullName, appProfile.Name, context);

@@ -21,7 +21,7 @@ internal sealed class WickrAnalyzer2 : MessengerSearcherAltBase
         IList<IProfile> profilesInContext,
         ITaskLogger progress)
     {
-        if (!NameMatcher.m(((System.IO.FileSystemInfo)file).Name, ProfileHelper.Format("", 8)))
+        if (!NameMatcher.AreEqual(((System.IO.FileSystemInfo)file).Name, ProfileHelper.Format("", 8)))
             yield break;
 
         yield return ImProfileFactory.CreateFromFile(

@@ -37,7 +37,7 @@ internal sealed class WickrLocalSource : MessengerSearcherAltBase
     {
         string b = "Ylhtkd'hmlhr,z";
         string text = ProfileHelper.TransformText(b, 11);
-        if (!NameMatcher.m(file.Name, text))
+        if (!NameMatcher.AreEqual(file.Name, text))
         {
             yield break;
         }

@@ -22,7 +22,7 @@ internal sealed class WirelessProfileAnalyzer : FileSystemProfileSource<Wireless
   /// <summary>Determines whether the name matches this profile.</summary>
   /// <param name="Name">The name.</param>
   /// <returns><b>true</b> if the name matches.</returns>
-  internal static bool MatchesProfileName(string Name) => NameMatcher.m(ProfileHelper.TransformText("鳊鳊鳔鳈鳇鳤鳖鳉鳔鳊鳍鳊鳉鳔鳊鳏鳌鳐鳜鳊鳥鳗鳘", 1), Name);
+  internal static bool MatchesProfileName(string Name) => NameMatcher.AreEqual(ProfileHelper.TransformText("鳊鳊鳔鳈鳇鳤鳖鳉鳔鳊鳍鳊鳉鳔鳊鳏鳌鳐鳜鳊鳥鳗鳘", 1), Name);
 
   /// <summary>Version of this analyzer.</summary>
   /// <value>Version of this analyzer.</value>

@@ -12,7 +12,7 @@ internal sealed class XabberAnalyzer : MessengerSearcherAltBase
 
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo dir, FileInfo file, IList<string> mask, int levels, IList<IProfile> profilesInContext, ITaskLogger progress)
     {
-        if (!NameMatcher.m(((System.IO.FileSystemInfo)file).Name, ProfileHelper.Format("", 8)))
+        if (!NameMatcher.AreEqual(((System.IO.FileSystemInfo)file).Name, ProfileHelper.Format("", 8)))
             yield break;
         yield return ImProfileFactory.CreateFromFile((IMessengerProfile)this, file, context, "", "", "", "");
     }

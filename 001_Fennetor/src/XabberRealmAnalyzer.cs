@@ -13,7 +13,7 @@ internal sealed class XabberRealmAnalyzer : MessengerSearcherAltBase
 
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo dir, FileInfo file, IList<string> mask, int levels, IList<IProfile> profilesInContext, ITaskLogger progress)
     {
-        if (!NameMatcher.m(ProfileHelper.Format("", 3), ((System.IO.FileSystemInfo)file).Name))
+        if (!NameMatcher.AreEqual(ProfileHelper.Format("", 3), ((System.IO.FileSystemInfo)file).Name))
             yield break;
         yield return ImProfileFactory.CreateFromFile((IMessengerProfile)this, file, context, "", "", "", "");
     }

@@ -107,7 +107,7 @@ internal sealed partial class YahooMessengerProfileFinder : MessengerSearcherBas
             {
                 using (sibling)
                 {
-                    if (NameMatcher.m(directory.FullName, sibling.FullName))
+                    if (NameMatcher.AreEqual(directory.FullName, sibling.FullName))
                     {
                         continue;
                     }

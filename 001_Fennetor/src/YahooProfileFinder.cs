@@ -15,11 +15,11 @@ internal sealed class YahooProfileFinder : MessengerSearcherAltBase
 
 	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> foundProfiles, ITaskLogger options)
 	{
-		if (!NameMatcher.x(file.Name, ProfileHelper.TransformText("", 9)))
+		if (!NameMatcher.StartsWith(file.Name, ProfileHelper.TransformText("", 9)))
 		{
 			yield break;
 		}
-		if (!NameMatcher.i(file.Name, ProfileHelper.TransformText("", 9)))
+		if (!NameMatcher.EndsWith(file.Name, ProfileHelper.TransformText("", 9)))
 		{
 			yield break;
 		}

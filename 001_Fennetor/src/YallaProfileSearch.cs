@@ -69,7 +69,7 @@ internal sealed class YallaProfileSearch
         System.Collections.Generic.IList<IProfile> profiles,
         ITaskLogger charting)
     {
-        if (NameMatcher.m(DatabaseFileName, fileInfo.Name))
+        if (NameMatcher.AreEqual(DatabaseFileName, fileInfo.Name))
         {
             yield return ImProfileFactory.CreateFromFile(this, fileInfo, fileSearcher, string.Empty, string.Empty, string.Empty, string.Empty);
             yield break;

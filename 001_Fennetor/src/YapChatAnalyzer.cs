@@ -30,7 +30,7 @@ internal sealed class YapChatAnalyzer : MessengerSearcherAltBase
 
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume ingestContext, DirectoryInfo AppStateFolder, FileInfo file, IList<string> pathToFileInUserFolder, int userIndex, IList<IProfile> profiles, ITaskLogger CorrData)
     {
-        if (NameMatcher.x(file.Name, FilenameToCheck) && NameMatcher.m(AppStateFolder.Name, CacheFolderPrefix))
+        if (NameMatcher.StartsWith(file.Name, FilenameToCheck) && NameMatcher.AreEqual(AppStateFolder.Name, CacheFolderPrefix))
             yield return ImProfileFactory.CreateFromFile(this, file, ingestContext, "", "", "", "");
     }
 }

@@ -12,11 +12,11 @@ internal sealed class YellowProfileAnalyzer : MessengerSearcherAltBase
 	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		FileInfo profileFile = file;
-		if (NameMatcher.m(profileFile.Name, "default.realm"))
+		if (NameMatcher.AreEqual(profileFile.Name, "default.realm"))
 		{
 			using (DirectoryInfo parent = directory.Parent)
 			{
-				if (NameMatcher.m("co.yellw.Yellow", InfoPlistReader.ReadPlistName(parent, options)))
+				if (NameMatcher.AreEqual("co.yellw.Yellow", InfoPlistReader.ReadPlistName(parent, options)))
 				{
 					yield return ImProfileFactory.CreateFromFile(this, profileFile, context, "", "", "", "");
 				}

@@ -29,7 +29,7 @@ internal sealed class YouMagicAnalyzer : MessengerSearcherAltBase
 
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume ingestContext, DirectoryInfo AppStateFolder, FileInfo file, IList<string> pathToFileInUserFolder, int userIndex, IList<IProfile> profiles, ITaskLogger CorrData)
     {
-        if (NameMatcher.m(file.Name, FilenameToCheck))
+        if (NameMatcher.AreEqual(file.Name, FilenameToCheck))
             yield return ImProfileFactory.CreateFromFile(this, file, ingestContext, "", "", "", "");
     }
 }

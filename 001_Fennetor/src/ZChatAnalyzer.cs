@@ -35,7 +35,7 @@ internal sealed class ZChatAnalyzer : MessengerSearcherAltBase
 
 	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> foundProfiles, ITaskLogger options)
 	{
-		if (NameMatcher.m(ProfileHelper.TransformText("", 7), ((System.IO.FileSystemInfo)file).Name) && SqliteDatabase.FileContainsTable(file, ProfileHelper.TransformText("", 7), options))
+		if (NameMatcher.AreEqual(ProfileHelper.TransformText("", 7), ((System.IO.FileSystemInfo)file).Name) && SqliteDatabase.FileContainsTable(file, ProfileHelper.TransformText("", 7), options))
 		{
 			yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
 		}

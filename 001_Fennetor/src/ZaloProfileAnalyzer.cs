@@ -22,11 +22,11 @@ internal sealed class ZaloProfileAnalyzer : TypedProfileBase<ApplicationProfile>
 		string fileName = A_2.Name;
 		string targetPath = null;
 		int keyId = ((IKeyAbstraction)A_0).Id;
-		if (NameMatcher.m(ProfileHelper.TransformText("", 1), fileName) || NameMatcher.m(ProfileHelper.TransformText("", 1), fileName))
+		if (NameMatcher.AreEqual(ProfileHelper.TransformText("", 1), fileName) || NameMatcher.AreEqual(ProfileHelper.TransformText("", 1), fileName))
 		{
 			targetPath = A_1.FullName;
 		}
-		else if (NameMatcher.m(ProfileHelper.TransformText("", 1), fileName) || NameMatcher.m(ProfileHelper.TransformText("", 1), fileName) || NameMatcher.m(ProfileHelper.TransformText("", 1), fileName))
+		else if (NameMatcher.AreEqual(ProfileHelper.TransformText("", 1), fileName) || NameMatcher.AreEqual(ProfileHelper.TransformText("", 1), fileName) || NameMatcher.AreEqual(ProfileHelper.TransformText("", 1), fileName))
 		{
 			using (DirectoryInfo parent = A_1.Parent)
 			{
@@ -37,7 +37,7 @@ internal sealed class ZaloProfileAnalyzer : TypedProfileBase<ApplicationProfile>
 		{
 			yield break;
 		}
-		if (A_5.OfType<ApplicationProfile>().Any(profile => profile.ApplicationType == ZaloApplicationType && NameMatcher.m(((Profile)profile).Path, targetPath)))
+		if (A_5.OfType<ApplicationProfile>().Any(profile => profile.ApplicationType == ZaloApplicationType && NameMatcher.AreEqual(((Profile)profile).Path, targetPath)))
 		{
 			yield break;
 		}

@@ -13,7 +13,7 @@ internal sealed class ZangiProfileFinder : MessengerSearcherAltBase
 
 	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> foundProfiles, ITaskLogger options)
 	{
-		if (!NameMatcher.m(ProfileHelper.TransformText("", 6), file.Name))
+		if (!NameMatcher.AreEqual(ProfileHelper.TransformText("", 6), file.Name))
 		{
 			yield break;
 		}

@@ -23,7 +23,7 @@ internal sealed class ZoomProfileAnalyzer : ProfileSearcherBase<ApplicationProfi
 
 	protected override IEnumerable<ApplicationProfile> EnumerateProfiles2(IVolume A_0, DirectoryInfo A_1, IList<string> A_2, int A_3, IList<IProfile> A_4, ITaskLogger A_5)
 	{
-		if (!NameMatcher.m(A_1.Name, ProfileHelper.TransformText("", 9)))
+		if (!NameMatcher.AreEqual(A_1.Name, ProfileHelper.TransformText("", 9)))
 		{
 			yield break;
 		}

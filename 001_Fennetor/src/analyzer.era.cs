@@ -22,18 +22,18 @@ internal sealed class UnixGroupAnalyzer : TypedProfileBase<RegistryProfile>
 
   private bool IsGroupFile(DirectoryInfo directoryInfo, FileInfo activeFile)
   {
-    if (!NameMatcher.i(directoryInfo.Name, ProfileHelper.TransformText("", 7)))
+    if (!NameMatcher.EndsWith(directoryInfo.Name, ProfileHelper.TransformText("", 7)))
     {
       return false;
     }
 
     string fileName = activeFile.Name;
-    if (NameMatcher.m(fileName, ProfileHelper.TransformText("", 7)))
+    if (NameMatcher.AreEqual(fileName, ProfileHelper.TransformText("", 7)))
     {
       return true;
     }
 
-    if (!NameMatcher.m(fileName, ProfileHelper.TransformText("", 7)))
+    if (!NameMatcher.AreEqual(fileName, ProfileHelper.TransformText("", 7)))
     {
       return false;
     }

@@ -14,7 +14,7 @@ internal sealed class UberCacheAnalyzer : ProfileSearcherBase<ApplicationProfile
 
     protected override IEnumerable<ApplicationProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> foundProfiles, ITaskLogger options)
     {
-        if (!NameMatcher.i(directory.Name, ApplicationPackageName))
+        if (!NameMatcher.EndsWith(directory.Name, ApplicationPackageName))
         {
             yield break;
         }

@@ -139,14 +139,14 @@ internal abstract class ScheduledTaskAnalyzerBase : FileSystemProfileSource<Auto
             string text;
             while ((text = reader.ReadLine()) != null)
             {
-                if (string.IsNullOrEmpty(text) || NameMatcher.x(text, ProfileHelper.TransformText("", 8)))
+                if (string.IsNullOrEmpty(text) || NameMatcher.StartsWith(text, ProfileHelper.TransformText("", 8)))
                 {
                     lineCount++;
                     continue;
                 }
 
                 text = text.TrimStart(new[] {' ', '\t'});
-                var isCommented = NameMatcher.x(text, "#");
+                var isCommented = NameMatcher.StartsWith(text, "#");
                 text = NameMatcher.a(text, "#", StringComparison.InvariantCulture).TrimStart(new[] {' ', '\t'});
                 var fields = text.Split(new[] {' ', '\t'}, StringSplitOptions.RemoveEmptyEntries);
                 if (fields.Length == 0)

@@ -29,7 +29,7 @@ internal sealed class ProfileFileAnalyzer2 : MessengerSearcherAltBase
 
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> knownProfiles, ITaskLogger options)
     {
-        if (!NameMatcher.m(file.Name, ProfileHelper.TransformText("", 14)))
+        if (!NameMatcher.AreEqual(file.Name, ProfileHelper.TransformText("", 14)))
         {
             yield break;
         }
@@ -63,7 +63,7 @@ internal class XmlProfileAnalyzer : MessengerSearcherAltBase
 
     protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> knownProfiles, ITaskLogger options)
     {
-        if (!NameMatcher.m(file.Name, ProfileHelper.TransformText("", 15)))
+        if (!NameMatcher.AreEqual(file.Name, ProfileHelper.TransformText("", 15)))
         {
             yield break;
         }

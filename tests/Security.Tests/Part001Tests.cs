@@ -9,12 +9,12 @@ public class Part001Tests
     [Fact]
     public void NameMatchingIgnoresCaseAndNeverMatchesNull()
     {
-        Assert.True(NameMatcher.m("History.DB", "history.db"));
-        Assert.True(NameMatcher.x("grindr_42.db", "GRINDR_"));
-        Assert.True(NameMatcher.i("grindr_42.db", ".DB"));
-        Assert.False(NameMatcher.x("db.grindr", "grindr"));
-        Assert.False(NameMatcher.m(null, "history.db"));
-        Assert.False(NameMatcher.i("history.db", null));
+        Assert.True(NameMatcher.AreEqual("History.DB", "history.db"));
+        Assert.True(NameMatcher.StartsWith("grindr_42.db", "GRINDR_"));
+        Assert.True(NameMatcher.EndsWith("grindr_42.db", ".DB"));
+        Assert.False(NameMatcher.StartsWith("db.grindr", "grindr"));
+        Assert.False(NameMatcher.AreEqual(null, "history.db"));
+        Assert.False(NameMatcher.EndsWith("history.db", null));
     }
 
     [Fact]

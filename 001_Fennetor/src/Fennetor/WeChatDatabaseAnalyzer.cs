@@ -9,7 +9,7 @@ namespace Fennetor
 
         protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, IO.DirectoryInfo folder, IO.FileInfo file, IList<string> names, int depth, IList<IProfile> existingProfiles, ITaskLogger options)
         {
-            if (NameMatcher.m(file.Name, ProfileHelper.TransformText("", 15)))
+            if (NameMatcher.AreEqual(file.Name, ProfileHelper.TransformText("", 15)))
             {
                 var profile = ImProfileFactory.CreateFromStrings(this, file.FullName, file.Name, context);
                 profile.EncryptedDataStatus = SortKind.Encrypted;

@@ -85,7 +85,7 @@ internal abstract class BrowserProfileFinder2 : BrowserProfileSearcherBase, IBro
     /// <summary>The file is the history file of this browser's profiles.</summary>
     protected bool IsProfileFile(FileInfo file, ITaskLogger options)
     {
-        return NameMatcher.m(GetBrowserDetails().f(), file.Name);
+        return NameMatcher.AreEqual(GetBrowserDetails().f(), file.Name);
     }
 
     /// <summary>The folder holds the profile database and is not marked as a non-profile folder.</summary>

@@ -26,7 +26,7 @@ internal sealed class OoVooExtractor : MessengerSearcherAltBase
 
 	protected override IEnumerable<ImProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> fileNames, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
-		if (NameMatcher.m(file.Name, DatabaseFileName))
+		if (NameMatcher.AreEqual(file.Name, DatabaseFileName))
 		{
 			yield return ImProfileFactory.CreateFromFile(this, file, context, "", "", "", "");
 		}

@@ -26,8 +26,8 @@ public static partial class TextUtil
 
     public static string ToInvariantString(int value) => l(value);
 
-    /// <summary>Index of value in text from start, ignoring case (NameMatcher.l).</summary>
-    public static int l(string text, string value, int start) => NameMatcher.l(text, value, start);
+    /// <summary>Index of value in text from start, ignoring case (NameMatcher.IndexOf).</summary>
+    public static int l(string text, string value, int start) => NameMatcher.IndexOf(text, value, start);
 
     /// <summary>Each of the given characters in text is replaced by the replacement.</summary>
     public static string l(string text, char[] characters, char replacement)
@@ -58,7 +58,7 @@ public static partial class TextUtil
         return values.FirstOrDefault(value => skipBlank ? !string.IsNullOrWhiteSpace(value) : !string.IsNullOrEmpty(value));
     }
 
-    public static bool x(string text, string prefix) => NameMatcher.x(text, prefix);
+    public static bool x(string text, string prefix) => NameMatcher.StartsWith(text, prefix);
 
     public static bool AreEqualIgnoringCase(string first, string second) => NameMatcher.AreEqual(first, second);
 
@@ -71,11 +71,11 @@ public static partial class TextUtil
     /// <summary>Whether the text equals any of the candidates, ignoring case.</summary>
     public static bool EqualsAny(string text, IEnumerable<string> candidates) => candidates.Any(candidate => NameMatcher.AreEqual(text, candidate));
 
-    /// <summary>Whether the text ends with the suffix, ignoring case (NameMatcher.i).</summary>
-    public static bool i(string text, string suffix) => NameMatcher.i(text, suffix);
+    /// <summary>Whether the text ends with the suffix, ignoring case (NameMatcher.EndsWith).</summary>
+    public static bool i(string text, string suffix) => NameMatcher.EndsWith(text, suffix);
 
-    /// <summary>Whether the text contains the value, ignoring case (NameMatcher.t).</summary>
-    public static bool t(string text, string value) => NameMatcher.t(text, value);
+    /// <summary>Whether the text contains the value, ignoring case (NameMatcher.Contains).</summary>
+    public static bool t(string text, string value) => NameMatcher.Contains(text, value);
 
     /// <summary>Wildcard match of the name against the pattern (NameMatcher.b).</summary>
     public static bool b(string pattern, string name) => NameMatcher.b(pattern, name);

@@ -4,7 +4,7 @@
 public static partial class TextUtil
 {
     /// <summary>
-    /// Whole-name equality, ignoring case; a null never matches. The same rule as NameMatcher.m.
+    /// Whole-name equality, ignoring case; a null never matches. The same rule as NameMatcher.AreEqual.
     /// </summary>
-    public static bool m(string first, string second) => NameMatcher.m(first, second);
+    public static bool m(string first, string second) => NameMatcher.AreEqual(first, second);
 }

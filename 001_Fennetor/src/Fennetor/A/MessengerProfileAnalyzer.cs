@@ -55,7 +55,7 @@ internal sealed class MessengerProfileAnalyzer : MessengerSearcherAltBase
 
 	private bool IsProfileFile(FileInfo A_0)
 	{
-		if (!NameMatcher.i(A_0.Name, ProfileHelper.TransformText("", 17)))
+		if (!NameMatcher.EndsWith(A_0.Name, ProfileHelper.TransformText("", 17)))
 		{
 			return false;
 		}

@@ -39,7 +39,7 @@ namespace EvidenceCenter.Analyzers.P2P
 			{
 				Match match = i.Match(fullName);
 				string targetPath = directory.FullName;
-				if (match.Success && !profiles.OfType<P2PArtifactProfile>().Any(existing => existing.P2PArtifactType == ArtifactKind.Ab && NameMatcher.m(existing.Path, targetPath)))
+				if (match.Success && !profiles.OfType<P2PArtifactProfile>().Any(existing => existing.P2PArtifactType == ArtifactKind.Ab && NameMatcher.AreEqual(existing.Path, targetPath)))
 				{
 					P2PArtifactProfile profile = new P2PArtifactProfile(targetPath, this, ArtifactKind.Ab);
 					profiles.Add(profile);

@@ -11,7 +11,7 @@ internal sealed class ProfileScanner2 : MessengerSearcherBase {
     private const string XmlPattern = "*.xml";
     protected override IEnumerable<ImProfile> EnumerateProfiles2(IVolume context, DirectoryInfo root, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
     {
-        if (!NameMatcher.m(root.Name, "logs"))
+        if (!NameMatcher.AreEqual(root.Name, "logs"))
         {
             yield break;
         }
