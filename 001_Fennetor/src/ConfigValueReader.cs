@@ -324,9 +324,9 @@ internal sealed class ConfigValueReader
 		{
 		case ExtendedValueKind.Integer:
 		case ExtendedValueKind.Int64:
-			return NameMatcher.a((long)value);
+			return NameMatcher.ToInvariantString((long)value);
 		case ExtendedValueKind.Pointer:
-			return NameMatcher.l((short)value);
+			return NameMatcher.ToInvariantString((short)value);
 		case ExtendedValueKind.Unknown:
 			return string.Empty;
 		case ExtendedValueKind.Guid:
@@ -341,7 +341,7 @@ internal sealed class ConfigValueReader
 			return ProfileHelper.TransformText("", length);
 		case ExtendedValueKind.Array:
 		case ExtendedValueKind.Blob:
-			return NameMatcher.l((int)value);
+			return NameMatcher.ToInvariantString((int)value);
 		case ExtendedValueKind.Date:
 			return ProfileHelper.TransformText("", length);
 		default:

@@ -43,7 +43,7 @@ internal sealed class DigsbyProfileFinder : MessengerSearcherBase
                 {
                     return;
                 }
-                if (!NameMatcher.l(new List<string> { "*_*", "*-*-*.html", "*_*", "*-*-*.html", "*_*", "*-*-*.html", "*-*-*.html" }, parent.Name))
+                if (!NameMatcher.MatchesAny(new List<string> { "*_*", "*-*-*.html", "*_*", "*-*-*.html", "*_*", "*-*-*.html", "*-*-*.html" }, parent.Name))
                 {
                     return;
                 }

@@ -23,7 +23,7 @@ internal sealed class DroneProfileSearcher : ProfileProviderRoot
 
 	protected override IEnumerable<DroneProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> fileNames, int depth, IList<IProfile> foundProfiles, ITaskLogger options)
 	{
-		if (!NameMatcher.l(ExpectedFileNames, directory.Name))
+		if (!NameMatcher.MatchesAny(ExpectedFileNames, directory.Name))
 		{
 			yield break;
 		}

@@ -22,6 +22,6 @@ internal sealed class DropboxAnalyzer2 : BaseApplicationProfileAnalyzer
 
     protected override string GetProfileLabel(FileInfo f)
     {
-        return NameMatcher.a(f.Name, SourceName);
+        return NameMatcher.TrimMarker(f.Name, SourceName);
     }
 }

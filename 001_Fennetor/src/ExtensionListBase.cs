@@ -60,6 +60,6 @@ public class ExtensionListBase
 
 	private bool IsKnownExtension(string extension)
 	{
-		return NameMatcher.l(GetSourceExtensions(), extension);
+		return NameMatcher.MatchesAny(GetSourceExtensions(), extension);
 	}
 }

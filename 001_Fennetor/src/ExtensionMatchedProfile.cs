@@ -27,7 +27,7 @@ internal abstract class ExtensionMatchedProfile<TProfile> : FileProfileScanner<T
 
 	private static bool ContainsExtension(string extension, IEnumerable<string> extensions)
 	{
-		if (!string.IsNullOrWhiteSpace(extension)) return NameMatcher.l(extensions, extension);
+		if (!string.IsNullOrWhiteSpace(extension)) return NameMatcher.MatchesAny(extensions, extension);
 		return false;
 	}
 

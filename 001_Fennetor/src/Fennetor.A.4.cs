@@ -111,7 +111,7 @@ internal sealed class NameRecord : RecordEntry
             uint blockSize = EndianConverter.ReadUInt32LittleEndian(data, position);
             if (blockSize == 0)
             {
-                AppendMessage(ProfileHelper.TransformText("", 1) + NameMatcher.l(position));
+                AppendMessage(ProfileHelper.TransformText("", 1) + NameMatcher.ToInvariantString(position));
                 return;
             }
             if (blockSize < 4 || blockSize > (uint)(data.Length - position))
@@ -136,7 +136,7 @@ internal sealed class NameRecord : RecordEntry
                 uint entrySize = EndianConverter.ReadUInt32LittleEndian(data, position);
                 if (entrySize == 0)
                 {
-                    AppendMessage(ProfileHelper.TransformText("", 1) + NameMatcher.l(position));
+                    AppendMessage(ProfileHelper.TransformText("", 1) + NameMatcher.ToInvariantString(position));
                     break;
                 }
                 if (entrySize < 8 || entrySize > (uint)(data.Length - entryStart))

@@ -314,7 +314,7 @@ internal sealed class FileHashAnalyzer : DiskAnalysisJob
     {
         Storage.ModelHelper.InsertEnumerable((IEnumerable<IDbRecord>)_hashSetCounters.Select(pair =>
         {
-            var record = new MetadataRecord(sessionId, profileId, "HashSetDescriptionId", NameMatcher.l(pair.Key));
+            var record = new MetadataRecord(sessionId, profileId, "HashSetDescriptionId", NameMatcher.ToInvariantString(pair.Key));
             record.SetCount(pair.Value);
             return record;
         }));

@@ -62,7 +62,7 @@ internal static class FileTypeDetector
         {
             return ProfileHelper.TransformText("\u3590\u0C19\ue8d0\ubd91\udfef", 13);
         }
-        matcher.Extension = NameMatcher.a(Path.GetExtension(name, true), ProfileHelper.TransformText("\u3591\u0C19\ue8d0\ubd91\udfef", 13), StringComparison.InvariantCulture);
+        matcher.Extension = NameMatcher.TrimMarker(Path.GetExtension(name, true), ProfileHelper.TransformText("\u3591\u0C19\ue8d0\ubd91\udfef", 13), StringComparison.InvariantCulture);
         if (NameMatcher.EndsWith(name, ProfileHelper.TransformText("\u3596\u0C19\ue8d0\ubd91\udfef", 13)))
         {
             return ProfileHelper.TransformText("\u3596\u0C19\ue8d0\ubd91\udfef", 13);

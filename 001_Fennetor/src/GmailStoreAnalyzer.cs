@@ -27,7 +27,7 @@ internal sealed class GmailStoreAnalyzer : MailProfileSearcherBase
 
 	internal static string GetFilePath(FileInfo file)
 	{
-		return NameMatcher.p(NameMatcher.a(file.Name, ProfileHelper.TransformText("", 19), StringComparison.InvariantCulture), ProfileHelper.TransformText("", 19), StringComparison.InvariantCulture);
+		return NameMatcher.TextBeforeLast(NameMatcher.TrimMarker(file.Name, ProfileHelper.TransformText("", 19), StringComparison.InvariantCulture), ProfileHelper.TransformText("", 19), StringComparison.InvariantCulture);
 	}
 
 	public override AnalyzerVersion Version

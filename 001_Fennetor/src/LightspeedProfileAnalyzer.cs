@@ -33,7 +33,7 @@ internal sealed class LightspeedProfileAnalyzer : TypedProfileBase<ApplicationPr
 
 	private static string GetAccountId(string fileName)
 	{
-		string text = NameMatcher.p(NameMatcher.a(fileName, ProfileHelper.TransformText("", 3), StringComparison.InvariantCulture), ProfileHelper.TransformText("", 3), StringComparison.InvariantCulture);
+		string text = NameMatcher.TextBeforeLast(NameMatcher.TrimMarker(fileName, ProfileHelper.TransformText("", 3), StringComparison.InvariantCulture), ProfileHelper.TransformText("", 3), StringComparison.InvariantCulture);
 		if (long.TryParse(text, NumberStyles.None, CultureInfo.InvariantCulture, out _))
 		{
 			return text;

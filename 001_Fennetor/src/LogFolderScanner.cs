@@ -49,7 +49,7 @@ internal sealed class LogFolderScanner : MessengerSearcherBase
 				{
 					using ( subFolder )
 					{
-						return NameMatcher.l( ROOT_FOLDER_NAMES, subFolder.Name );
+						return NameMatcher.MatchesAny( ROOT_FOLDER_NAMES, subFolder.Name );
 					}
 				}
 			}

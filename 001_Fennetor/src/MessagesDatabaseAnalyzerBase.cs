@@ -64,7 +64,7 @@ internal abstract class MessagesDatabaseAnalyzerBase : TypedProfileBase<Evidence
             return false;
         }
 
-        id = NameMatcher.a(fileName, DatabaseExtension);
+        id = NameMatcher.TrimMarker(fileName, DatabaseExtension);
 
         if (id.Length < LengthOfPhoneNumber || !id.All(char.IsDigit))
         {

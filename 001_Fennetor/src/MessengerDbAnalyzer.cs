@@ -25,7 +25,7 @@ internal sealed class MessengerDbAnalyzer : MessengerSearcherAltBase
             yield break;
         }
 
-        var accountName = global::NameMatcher.p(global::NameMatcher.p(global::NameMatcher.a(global::NameMatcher.p(name, global::ProfileHelper.TransformText("", 0)), global::ProfileHelper.TransformText("", 0)), global::ProfileHelper.TransformText("", 0)), global::ProfileHelper.TransformText("", 0));
+        var accountName = global::NameMatcher.TextBeforeLast(global::NameMatcher.TextBeforeLast(global::NameMatcher.TrimMarker(global::NameMatcher.TextBeforeLast(name, global::ProfileHelper.TransformText("", 0)), global::ProfileHelper.TransformText("", 0)), global::ProfileHelper.TransformText("", 0)), global::ProfileHelper.TransformText("", 0));
 
         yield return global::ImProfileFactory.CreateFromFile(this, file, context, accountName, "", "", "");
     }

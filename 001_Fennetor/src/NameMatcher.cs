@@ -108,18 +108,18 @@ public static class NameMatcher
     /// <summary>
     /// True when the name matches one of the names or wildcard patterns.
     /// </summary>
-    public static bool l(IEnumerable<string> patterns, string name)
+    public static bool MatchesAny(IEnumerable<string> patterns, string name)
     {
         return patterns != null && patterns.Any(pattern => WildcardMatch(pattern, name));
     }
 
-    public static bool b(string pattern, string name) => WildcardMatch(pattern, name);
+    public static bool MatchesWildcard(string pattern, string name) => WildcardMatch(pattern, name);
 
     /// <summary>
     /// The text without <paramref name="marker"/> at its start and at its end (a comment mark,
     /// an extension); unchanged where it does not stand there.
     /// </summary>
-    public static string a(string text, string marker, StringComparison comparison = IgnoreCase)
+    public static string TrimMarker(string text, string marker, StringComparison comparison = IgnoreCase)
     {
         if (text == null || string.IsNullOrEmpty(marker))
         {
@@ -139,7 +139,7 @@ public static class NameMatcher
     /// <summary>
     /// The text before the last <paramref name="marker"/>; unchanged when it holds none.
     /// </summary>
-    public static string p(string text, string marker, StringComparison comparison = IgnoreCase)
+    public static string TextBeforeLast(string text, string marker, StringComparison comparison = IgnoreCase)
     {
         if (text == null || string.IsNullOrEmpty(marker))
         {
@@ -167,9 +167,9 @@ public static class NameMatcher
     }
 
     // Numbers as invariant text.
-    public static string l(int value) => value.ToString(CultureInfo.InvariantCulture);
+    public static string ToInvariantString(int value) => value.ToString(CultureInfo.InvariantCulture);
 
-    public static string l(short value) => value.ToString(CultureInfo.InvariantCulture);
+    public static string ToInvariantString(short value) => value.ToString(CultureInfo.InvariantCulture);
 
-    public static string a(long value) => value.ToString(CultureInfo.InvariantCulture);
+    public static string ToInvariantString(long value) => value.ToString(CultureInfo.InvariantCulture);
 }

@@ -37,7 +37,7 @@ internal sealed class RegistryFileScanner : TypedProfileBase<RegistryProfile>
 	protected override IEnumerable<RegistryProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		string name = ((System.IO.FileSystemInfo)file).Name;
-		if (NameMatcher.l(this.hiveFileNames, name) || NameMatcher.l(this.userHiveFileNames, name) || NameMatcher.l(this.extraHiveFileNames, name))
+		if (NameMatcher.MatchesAny(this.hiveFileNames, name) || NameMatcher.MatchesAny(this.userHiveFileNames, name) || NameMatcher.MatchesAny(this.extraHiveFileNames, name))
 		{
 			if (RegistryHive.IsHiveFileInfo(file))
 			{

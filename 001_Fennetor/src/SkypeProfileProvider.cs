@@ -67,7 +67,7 @@ internal sealed class SkypeProfileProvider : MessengerSearcherAltBase
 			using (directory)
 			{
 				string name = directory.Name;
-				if (NameMatcher.l(this.ignoredFolderNames, name)
+				if (NameMatcher.MatchesAny(this.ignoredFolderNames, name)
 					|| !SkypeProfileProvider.IsAccountName(name)
 					|| directory.GetFileNames(ProfileHelper.TransformText("", 12)).Any<string>())
 				{

@@ -68,7 +68,7 @@ public static class SqliteConnectionHelper {
             return file;
         string name = file.Name;
         using (DirectoryInfo directory = file.Directory) {
-            string searchPattern = NameMatcher.p(name, "-journal", StringComparison.InvariantCulture);
+            string searchPattern = NameMatcher.TextBeforeLast(name, "-journal", StringComparison.InvariantCulture);
             return ((IEnumerable<FileInfo>)directory.GetFiles(searchPattern)).FirstOrDefault();
         }
     }
@@ -109,9 +109,9 @@ public static class SqliteConnectionHelper {
         using (DirectoryInfo directory = file.Directory) {
             if (directory == null)
                 yield break;
-            IEnumerable<FileInfo> existingJournalFiles = CollectionHelper.Filter<FileInfo>(directory.GetFiles(availableJournalSearchPattern), x => NameMatcher.b(availableJournalSearchPattern, x.Name));
+            IEnumerable<FileInfo> existingJournalFiles = CollectionHelper.Filter<FileInfo>(directory.GetFiles(availableJournalSearchPattern), x => NameMatcher.MatchesWildcard(availableJournalSearchPattern, x.Name));
             IEnumerable<FileInfo> possibleJournalFiles = from x in directory.GetFiles(extraJournalSearchPattern)
-             where NameMatcher.b(extraJournalSearchPattern, x.Name)
+             where NameMatcher.MatchesWildcard(extraJournalSearchPattern, x.Name)
              select x;
             foreach (FileInfo item in existingJournalFiles.Concat<FileInfo>((IEnumerable<FileInfo>)possibleJournalFiles)) {
                 yield return item;

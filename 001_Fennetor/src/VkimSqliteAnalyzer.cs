@@ -24,7 +24,7 @@ internal sealed class VkimSqliteAnalyzer : MessengerSearcherAltBase
 		}
 		if (NameMatcher.StartsWith(text, ProfileHelper.TransformText("6<5\u0001-/54<", 10)) && NameMatcher.EndsWith(text, ProfileHelper.TransformText("&+#8\u0000*/5/", 10)))
 		{
-			yield return ImProfileFactory.CreateFromFile(this, file, context, NameMatcher.a(NameMatcher.p(text, ProfileHelper.TransformText("##\"!t\u0012\u000b$3#\u0000<::", 10)), ProfileHelper.TransformText("", 10)), "", "", "");
+			yield return ImProfileFactory.CreateFromFile(this, file, context, NameMatcher.TrimMarker(NameMatcher.TextBeforeLast(text, ProfileHelper.TransformText("##\"!t\u0012\u000b$3#\u0000<::", 10)), ProfileHelper.TransformText("", 10)), "", "", "");
 		}
 	}
 

@@ -147,7 +147,7 @@ internal abstract class ScheduledTaskAnalyzerBase : FileSystemProfileSource<Auto
 
                 text = text.TrimStart(new[] {' ', '\t'});
                 var isCommented = NameMatcher.StartsWith(text, "#");
-                text = NameMatcher.a(text, "#", StringComparison.InvariantCulture).TrimStart(new[] {' ', '\t'});
+                text = NameMatcher.TrimMarker(text, "#", StringComparison.InvariantCulture).TrimStart(new[] {' ', '\t'});
                 var fields = text.Split(new[] {' ', '\t'}, StringSplitOptions.RemoveEmptyEntries);
                 if (fields.Length == 0)
                 {
@@ -197,7 +197,7 @@ internal abstract class ScheduledTaskAnalyzerBase : FileSystemProfileSource<Auto
             return parts.All(validator.Matches);
         }
 
-        if (NameMatcher.b(value, "#"))
+        if (NameMatcher.MatchesWildcard(value, "#"))
         {
             return true;
         }

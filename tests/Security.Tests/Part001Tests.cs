@@ -21,21 +21,21 @@ public class Part001Tests
     public void NameListsMatchWholeNamesAndWildcardPatterns()
     {
         string[] logNames = { "*_*", "*-*-*.html" };
-        Assert.True(NameMatcher.l(logNames, "2021-03-04.html"));
-        Assert.True(NameMatcher.l(logNames, "buddy_name"));
-        Assert.False(NameMatcher.l(logNames, "2021.html"));
-        Assert.True(NameMatcher.l(new[] { "NTUSER.DAT", "SAM" }, "ntuser.dat"));
-        Assert.False(NameMatcher.l(new[] { "NTUSER.DAT" }, "ntuser.dat.log"));
+        Assert.True(NameMatcher.MatchesAny(logNames, "2021-03-04.html"));
+        Assert.True(NameMatcher.MatchesAny(logNames, "buddy_name"));
+        Assert.False(NameMatcher.MatchesAny(logNames, "2021.html"));
+        Assert.True(NameMatcher.MatchesAny(new[] { "NTUSER.DAT", "SAM" }, "ntuser.dat"));
+        Assert.False(NameMatcher.MatchesAny(new[] { "NTUSER.DAT" }, "ntuser.dat.log"));
     }
 
     // Ids are cut out of names: an extension or comment mark is taken off, a journal name gives its database.
     [Fact]
     public void NamesLoseTheirSuffixOrTheTextFromTheLastMarker()
     {
-        Assert.Equal("79161234567", NameMatcher.a("79161234567.db", ".db"));
-        Assert.Equal("notes.txt", NameMatcher.a("notes.txt", ".db"));
-        Assert.Equal("0 4 * * * backup", NameMatcher.a("#0 4 * * * backup", "#", System.StringComparison.InvariantCulture));
-        Assert.Equal("main.db", NameMatcher.p("main.db-journal", "-journal", System.StringComparison.InvariantCulture));
+        Assert.Equal("79161234567", NameMatcher.TrimMarker("79161234567.db", ".db"));
+        Assert.Equal("notes.txt", NameMatcher.TrimMarker("notes.txt", ".db"));
+        Assert.Equal("0 4 * * * backup", NameMatcher.TrimMarker("#0 4 * * * backup", "#", System.StringComparison.InvariantCulture));
+        Assert.Equal("main.db", NameMatcher.TextBeforeLast("main.db-journal", "-journal", System.StringComparison.InvariantCulture));
         Assert.Equal("12", NameMatcher.Strip("a12a", "a", System.StringComparison.Ordinal));
     }
 

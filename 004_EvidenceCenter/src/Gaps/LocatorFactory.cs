@@ -17,7 +17,7 @@ public static class LocatorFactory
     /// True when the link's text matches the pattern ('*' any run of characters, '?' one), case
     /// ignored; no link matches nothing.
     /// </summary>
-    public static bool l(Uri uri, string pattern) => uri != null && NameMatcher.b(pattern, uri.OriginalString);
+    public static bool l(Uri uri, string pattern) => uri != null && NameMatcher.MatchesWildcard(pattern, uri.OriginalString);
 
     /// <summary>
     /// A frame of the video in the stream, taken by VLC at the given second (kept inside the

@@ -10,9 +10,9 @@ using System.Linq;
 /// </summary>
 public static partial class TextUtil
 {
-    public static string l(int value) => NameMatcher.l(value);
+    public static string l(int value) => NameMatcher.ToInvariantString(value);
 
-    public static string l(short value) => NameMatcher.l(value);
+    public static string l(short value) => NameMatcher.ToInvariantString(value);
 
     public static string l(long value) => value.ToString(CultureInfo.InvariantCulture);
 
@@ -78,7 +78,7 @@ public static partial class TextUtil
     public static bool t(string text, string value) => NameMatcher.Contains(text, value);
 
     /// <summary>Wildcard match of the name against the pattern (NameMatcher.b).</summary>
-    public static bool b(string pattern, string name) => NameMatcher.b(pattern, name);
+    public static bool b(string pattern, string name) => NameMatcher.MatchesWildcard(pattern, name);
 
-    public static string a(long value) => NameMatcher.a(value);
+    public static string a(long value) => NameMatcher.ToInvariantString(value);
 }

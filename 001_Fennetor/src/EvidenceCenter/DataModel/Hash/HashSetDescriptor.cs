@@ -127,7 +127,7 @@ namespace EvidenceCenter.DataModel.Hash
 
         private static string FormatId(int id)
         {
-            return "#" + NameMatcher.l(id);
+            return "#" + NameMatcher.ToInvariantString(id);
         }
 
         public static IReadOnlyList<IHashSetDescriptor> GetAllDescriptors()
