@@ -166,25 +166,25 @@ public sealed class ArtifactBuilder : StoreBase
       {
         // The FileTypeId here comes from the element's own DbFileType, so the same status can
         // appear once per file type; the other record kinds use a fixed id.
-        var record = new MetadataRecord(parentId, itemId, StatusKey, TextUtil.l((int)pair.Key.Item1)) { FileTypeId = pair.Key.Item2 };
+        var record = new MetadataRecord(parentId, itemId, StatusKey, TextUtil.ToInvariantString((int)pair.Key.Item1)) { FileTypeId = pair.Key.Item2 };
         record.SetCount(pair.Value);
         return record;
       }));
       EnumerableExtensions.AddRange(records, statusPerArtifactType.Select(pair =>
       {
-        var record = new MetadataRecord(parentId, itemId, ArtifactFileModeKey, TextUtil.l((int)pair.Key)) { FileTypeId = 1 };
+        var record = new MetadataRecord(parentId, itemId, ArtifactFileModeKey, TextUtil.ToInvariantString((int)pair.Key)) { FileTypeId = 1 };
         record.SetCount(pair.Value);
         return record;
       }));
       EnumerableExtensions.AddRange(records, statusPerFaces.Select(pair =>
       {
-        var record = new MetadataRecord(parentId, itemId, GeolocationDataId, TextUtil.l((int)pair.Key)) { FileTypeId = 1 };
+        var record = new MetadataRecord(parentId, itemId, GeolocationDataId, TextUtil.ToInvariantString((int)pair.Key)) { FileTypeId = 1 };
         record.SetCount(pair.Value);
         return record;
       }));
       EnumerableExtensions.AddRange(records, statusPerOs.Select(pair =>
       {
-        var record = new MetadataRecord(parentId, itemId, OsVersion, TextUtil.l((int)pair.Key)) { FileTypeId = 12 };
+        var record = new MetadataRecord(parentId, itemId, OsVersion, TextUtil.ToInvariantString((int)pair.Key)) { FileTypeId = 12 };
         record.SetCount(pair.Value);
         return record;
       }));
@@ -271,7 +271,7 @@ public sealed class ArtifactBuilder : StoreBase
 
     EnumerableExtensions.AddRange(records, parentTypes.Select(pair =>
     {
-      var record = new MetadataRecord(parentTypeId, batchLen, "Id", TextUtil.l(pair.Key)) { FileTypeId = 2 };
+      var record = new MetadataRecord(parentTypeId, batchLen, "Id", TextUtil.ToInvariantString(pair.Key)) { FileTypeId = 2 };
       record.SetCount(pair.Value);
       return record;
     }));

@@ -19,16 +19,16 @@ public static class ArtifactLabels
 
     static ArtifactLabels()
     {
-        Label = TextUtil.l(0);
-        Category = TextUtil.l(1);
-        Title = TextUtil.l(0);
-        Description = TextUtil.l(1);
-        Subtitle = TextUtil.l(2);
-        Value = TextUtil.l(1);
-        Extra = TextUtil.l(2);
-        Status = TextUtil.l(1);
-        Source = TextUtil.l(0);
-        Detail = TextUtil.l(1);
+        Label = TextUtil.ToInvariantString(0);
+        Category = TextUtil.ToInvariantString(1);
+        Title = TextUtil.ToInvariantString(0);
+        Description = TextUtil.ToInvariantString(1);
+        Subtitle = TextUtil.ToInvariantString(2);
+        Value = TextUtil.ToInvariantString(1);
+        Extra = TextUtil.ToInvariantString(2);
+        Status = TextUtil.ToInvariantString(1);
+        Source = TextUtil.ToInvariantString(0);
+        Detail = TextUtil.ToInvariantString(1);
         // Primary and Secondary copy Source and Detail and must stay after them, or they would
         // read null.
         Primary = Source;

@@ -16,7 +16,7 @@ public static class BookmarkExtensions
 
 	public const string BookmarkIdPrefix = "BookmarkId";
 
-	private readonly static string[] FieldNames = Enumerable.Range(0, DefaultFieldCount).Select((int index) => BookmarkIdPrefix + TextUtil.l(index)).ToArray();
+	private readonly static string[] FieldNames = Enumerable.Range(0, DefaultFieldCount).Select((int index) => BookmarkIdPrefix + TextUtil.ToInvariantString(index)).ToArray();
 
 	public static readonly ValueNode CompositeBookmarkKey = GetFieldNames().Select<string, ValueNode>((string name) => new SequenceExpression(new BracketedTerm(name), new PlainTerm(name, 0))).Aggregate((ValueNode left, ValueNode right) => new ChoiceExpression(left, right));
 

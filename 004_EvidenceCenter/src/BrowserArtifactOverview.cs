@@ -216,12 +216,12 @@ internal sealed class BrowserArtifactOverview : StoreBase
 
             // Enum keys are cast to int before conversion, so the stored value is the numeric
             // code, not the enum name.
-            EnumerableExtensions.AddRange(this.Owner.metadataRecords, this.UrlCategoryCounts.Select(pair => this.CreateRow(groupId, ownerId, "UrlCategory", TextUtil.l((int)pair.Key), pair.Value)));
-            EnumerableExtensions.AddRange(this.Owner.metadataRecords, this.SearchEngineCounts.Select(pair => this.CreateRow(groupId, ownerId, "SearchEngineType", TextUtil.l((int)pair.Key), pair.Value)));
+            EnumerableExtensions.AddRange(this.Owner.metadataRecords, this.UrlCategoryCounts.Select(pair => this.CreateRow(groupId, ownerId, "UrlCategory", TextUtil.ToInvariantString((int)pair.Key), pair.Value)));
+            EnumerableExtensions.AddRange(this.Owner.metadataRecords, this.SearchEngineCounts.Select(pair => this.CreateRow(groupId, ownerId, "SearchEngineType", TextUtil.ToInvariantString((int)pair.Key), pair.Value)));
             EnumerableExtensions.AddRange(this.Owner.metadataRecords, this.UrlSchemeCounts.Select(pair => this.CreateRow(groupId, ownerId, "MimeType", pair.Key, pair.Value)));
-            EnumerableExtensions.AddRange(this.Owner.metadataRecords, this.BrowserCounts.Select(pair => this.CreateRow(groupId, ownerId, "BrowserType", TextUtil.l((int)pair.Key), pair.Value)));
+            EnumerableExtensions.AddRange(this.Owner.metadataRecords, this.BrowserCounts.Select(pair => this.CreateRow(groupId, ownerId, "BrowserType", TextUtil.ToInvariantString((int)pair.Key), pair.Value)));
             EnumerableExtensions.AddRange(this.Owner.metadataRecords, this.MimeTypeCounts.Select(pair => this.CreateRow(groupId, ownerId, "UrlScheme", pair.Key, pair.Value)));
-            EnumerableExtensions.AddRange(this.Owner.metadataRecords, this.RankCounts.Select(pair => this.CreateRow(groupId, ownerId, "Rank", TextUtil.l(pair.Key), pair.Value)));
+            EnumerableExtensions.AddRange(this.Owner.metadataRecords, this.RankCounts.Select(pair => this.CreateRow(groupId, ownerId, "Rank", TextUtil.ToInvariantString(pair.Key), pair.Value)));
         }
 
         private MetadataRecord CreateRow(int groupId, int ownerId, string key, string value, int count)

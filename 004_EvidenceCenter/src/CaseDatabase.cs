@@ -35,7 +35,7 @@ public sealed class CaseDatabase : IExportWriter, IDisposable
 
     public bool Exists(string caseFolderPath)
     {
-        return TextUtil.m(this.ToString(), Fennetor.IO.Path.Combine(caseFolderPath, DbFileName));
+        return TextUtil.AreEqual(this.ToString(), Fennetor.IO.Path.Combine(caseFolderPath, DbFileName));
     }
 
     public static bool IsSpecialOffset(long byteOffset)

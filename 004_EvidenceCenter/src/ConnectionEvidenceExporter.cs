@@ -123,7 +123,7 @@ public sealed class ConnectionEvidenceExporter : StoreBase
                                var record = new MetadataRecord(ownerId,
                                                                peerId,
                                                                "IsSent",
-                                                               TextUtil.l((int)pair.Key));
+                                                               TextUtil.ToInvariantString((int)pair.Key));
 
                                record.SetCount(pair.Value);
                                record.ArtifactTypeId = 2;
@@ -137,7 +137,7 @@ public sealed class ConnectionEvidenceExporter : StoreBase
                                var record = new MetadataRecord(ownerId,
                                                                peerId,
                                                                "DeliveryStatus",
-                                                               TextUtil.l((int)pair.Key));
+                                                               TextUtil.ToInvariantString((int)pair.Key));
 
                                record.SetCount(pair.Value);
                                record.ArtifactTypeId = 2;

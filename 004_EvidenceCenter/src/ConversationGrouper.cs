@@ -105,11 +105,11 @@ public sealed class ConversationGrouper : StoreBase
                                                                            select CreateMetadataRecord(A_0, A_1, A_2, A_3, artifactTypeId, "ToUin", x.Key, x.Value));
             EnumerableExtensions.AddRange<MetadataRecord>(metadataRecords, from x in concurrentDictionary2
                                                                            select CreateMetadataRecord(A_0, A_1, A_2, A_3, artifactTypeId, "FromUin", x.Key, x.Value));
-            // Enum keys are turned into text through TextUtil.l on their int value.
+            // Enum keys are turned into text through TextUtil.ToInvariantString on their int value.
             EnumerableExtensions.AddRange<MetadataRecord>(metadataRecords, from x in concurrentDictionary3
-                                                                           select CreateMetadataRecord(A_0, A_1, A_2, A_3, artifactTypeId, "MessengerType", TextUtil.l((int)x.Key), x.Value));
+                                                                           select CreateMetadataRecord(A_0, A_1, A_2, A_3, artifactTypeId, "MessengerType", TextUtil.ToInvariantString((int)x.Key), x.Value));
             EnumerableExtensions.AddRange<MetadataRecord>(metadataRecords, from x in concurrentDictionary4
-                                                                           select CreateMetadataRecord(A_0, A_1, A_2, A_3, artifactTypeId, "IsSent", TextUtil.l((int)x.Key), x.Value));
+                                                                           select CreateMetadataRecord(A_0, A_1, A_2, A_3, artifactTypeId, "IsSent", TextUtil.ToInvariantString((int)x.Key), x.Value));
             IList<MetadataRecord> list = metadataRecords;
             // Written even when the count is zero, so both AttachmentCount records exist for every
             // artifact type present.

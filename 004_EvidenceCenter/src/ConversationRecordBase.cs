@@ -45,7 +45,7 @@ public abstract class ConversationRecordBase : StoreBase
             {
                 ReportLevel origin = originGroup.Key;
                 Int32 count = originGroup.Count();
-                MetadataRecord originRecord = new MetadataRecord(diskId, keyId, "OriginId", TextUtil.l((Int32)origin));
+                MetadataRecord originRecord = new MetadataRecord(diskId, keyId, "OriginId", TextUtil.ToInvariantString((Int32)origin));
                 originRecord.SetCount(count);
                 this.originRecords.Add(originRecord);
                 // Only origins that pass IsSupportedKind count toward the history total, and only

@@ -148,6 +148,6 @@ public sealed class CrossCaseAlertIndexRecord : IRecordInitializer<CrossCaseAler
 	public static string GetSelectIdsByTypeQuery(int typeId)
 	{
 		// The type id is concatenated into the SQL text rather than bound as a parameter.
-		return "SELECT Id FROM CrossCaseAlertIndex WHERE TypeId=" + TextUtil.l(typeId);
+		return "SELECT Id FROM CrossCaseAlertIndex WHERE TypeId=" + TextUtil.ToInvariantString(typeId);
 	}
 }

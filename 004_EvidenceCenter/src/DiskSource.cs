@@ -346,7 +346,7 @@ public sealed class DiskSource : EntityBase<DiskSource>, IVolume, IKeyAbstractio
         DeviceType(type);
         // A dynamic disk descriptor's XML child is treated as a raw image rather than another
         // descriptor.
-        if (parentSource != null && parentSource.DeviceType() == DiskDeviceKind.VMWareDynamicDiskDescriptor && TextUtil.i(sourcePath, ".xml")) {
+        if (parentSource != null && parentSource.DeviceType() == DiskDeviceKind.VMWareDynamicDiskDescriptor && TextUtil.EndsWith(sourcePath, ".xml")) {
             DeviceType(DiskDeviceKind.VMWareDynamicDiskDescriptorAsRawImage);
         }
 

@@ -48,13 +48,13 @@ internal sealed class EventLogEntryMap : GeolocationStore<IEventLogEntry, EventL
 		{
 			EnumerableExtensions.AddRange(records, clusterCounts.Select((KeyValuePair<ImportKind, int> pair) =>
 			{
-				MetadataRecord record = new MetadataRecord(sessionId, pageNumber, "EventCluster", TextUtil.l((int)pair.Key));
+				MetadataRecord record = new MetadataRecord(sessionId, pageNumber, "EventCluster", TextUtil.ToInvariantString((int)pair.Key));
 				record.SetCount(pair.Value);
 				return record;
 			}));
 			EnumerableExtensions.AddRange(records, typeCounts.Select((KeyValuePair<FilterMode, int> pair) =>
 			{
-				MetadataRecord record = new MetadataRecord(sessionId, pageNumber, "EventType", TextUtil.l((int)pair.Key));
+				MetadataRecord record = new MetadataRecord(sessionId, pageNumber, "EventType", TextUtil.ToInvariantString((int)pair.Key));
 				record.SetCount(pair.Value);
 				return record;
 			}));
@@ -62,7 +62,7 @@ internal sealed class EventLogEntryMap : GeolocationStore<IEventLogEntry, EventL
 			{
 				// The id is cast to int before formatting, so an id beyond the int range is
 				// truncated in the label.
-				MetadataRecord record = new MetadataRecord(sessionId, pageNumber, "EventId", TextUtil.l((int)pair.Key));
+				MetadataRecord record = new MetadataRecord(sessionId, pageNumber, "EventId", TextUtil.ToInvariantString((int)pair.Key));
 				record.SetCount(pair.Value);
 				return record;
 			}));

@@ -89,7 +89,7 @@ public class EvidenceSource
         {
             return true;
         }
-        return TextUtil.m(name, "Carved");
+        return TextUtil.AreEqual(name, "Carved");
     }
 
     private int FindHandleIndex()
@@ -241,7 +241,7 @@ public class EvidenceSource
                 else if (itemKind == KeyAbstractionType.Folder)
                 {
                     // A Carved folder name becomes empty, and so adds no segment.
-                    if (TextUtil.m("Carved", text))
+                    if (TextUtil.AreEqual("Carved", text))
                     {
                         text = string.Empty;
                     }

@@ -322,7 +322,7 @@ using Fennetor.IO;
 
         public static IEnumerable<string> FindNamesByValue(string extension)
         {
-            return Mappings.Where(x => TextUtil.m(x.Item2, extension)).Select(x => x.Item1);
+            return Mappings.Where(x => TextUtil.AreEqual(x.Item2, extension)).Select(x => x.Item1);
         }
 
         public static string GetMimeTypeForFile(FileInfo fileInfo)
@@ -336,7 +336,7 @@ using Fennetor.IO;
                 throw new ArgumentNullException(); }
             if (!extension.StartsWith(".")) {
                 extension = "." + extension; }
-            var mimeType = Mappings.FirstOrDefault(x => TextUtil.m(x.Item1, extension));
+            var mimeType = Mappings.FirstOrDefault(x => TextUtil.AreEqual(x.Item1, extension));
             if (mimeType == null) {
                 return MimeOctetStream; }
             return mimeType.Item2;

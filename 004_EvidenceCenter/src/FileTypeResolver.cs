@@ -37,19 +37,19 @@ public static class FileTypeResolver
         public string Value;
 
         internal bool MatchesPrimary (string other) {
-            return TextUtil.m (Value, other);
+            return TextUtil.AreEqual (Value, other);
         }
 
         internal bool MatchesSecondary (string other) {
-            return TextUtil.m (Value, other);
+            return TextUtil.AreEqual (Value, other);
         }
 
         internal bool MatchesTertiary (string other) {
-            return TextUtil.m (Value, other);
+            return TextUtil.AreEqual (Value, other);
         }
 
         internal bool MatchesAlias (string other) {
-            return TextUtil.m (Value, other);
+            return TextUtil.AreEqual (Value, other);
         }
     }
 
@@ -68,7 +68,7 @@ public static class FileTypeResolver
         // can therefore never change their result.
         if (IsOggFile (matcher.Value))
             return ArtifactCategory.Option5;
-        if (TextUtil.m (matcher.Value, VPTT))
+        if (TextUtil.AreEqual (matcher.Value, VPTT))
             return ArtifactCategory.Option5;
         // The tables are checked in a fixed order: archive, document, link, executable. An
         // extension listed in more than one table takes the category of the first match.
@@ -92,7 +92,7 @@ public static class FileTypeResolver
             return false;
         if (extension.StartsWith ("."))
             extension = extension.Substring (1);
-        return TextUtil.m (extension, OGG);
+        return TextUtil.AreEqual (extension, OGG);
     }
 
     private static ArtifactCategory GetFileTypeByMimeType(string mimeType) {
@@ -102,11 +102,11 @@ public static class FileTypeResolver
         // Only the part before the first slash is compared. For example, "audio/ogg" gives "audio"
         // and maps to Option15. A value without a slash is compared whole.
         string mediaType = mimeType.Split ('/') [0];
-        if (TextUtil.m (AUDIO, mediaType))
+        if (TextUtil.AreEqual (AUDIO, mediaType))
             return ArtifactCategory.Option15;
-        if (TextUtil.m (TEXT, mediaType))
+        if (TextUtil.AreEqual (TEXT, mediaType))
             return ArtifactCategory.Option2;
-        if (TextUtil.m (VIDEO, mediaType))
+        if (TextUtil.AreEqual (VIDEO, mediaType))
             return ArtifactCategory.Option5;
         // Unknown media types fall back to Option5, not Option255. An Ogg input therefore always
         // gets a concrete category.

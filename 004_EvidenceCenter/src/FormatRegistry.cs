@@ -263,7 +263,7 @@ private static bool IsMediaFile(FileInfo file, IEnumerable<string> extensions, M
 {MediaFileInfo format;
 string fileExtension = Path.GetExtension(file.Name, true);
 extension = fileExtension;
-if (extensions.Any((string candidate) => TextUtil.m(candidate, fileExtension)))
+if (extensions.Any((string candidate) => TextUtil.AreEqual(candidate, fileExtension)))
 {return true;
 }
 format = FindFormatForFile(formats, file);

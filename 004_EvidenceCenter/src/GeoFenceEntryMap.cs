@@ -45,6 +45,6 @@ internal sealed class GeoFenceEntryMap : GeolocationStore<IGeoFence, GeoFenceEnt
 
 	static GeoFenceEntryMap()
 	{
-		originLabel = TextUtil.l(16);
+		originLabel = TextUtil.ToInvariantString(16);
 	}
 }

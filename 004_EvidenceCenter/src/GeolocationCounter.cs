@@ -53,7 +53,7 @@ internal static class GeolocationCounter
     session.ModelHelper.InsertEnumerableInTransaction(transaction, (IEnumerable<IDbRecord>) counts.Select(count => CreateOriginTypeRecord(
       count.Item1.DiskId,
       ((IKeyAbstraction) count.Item1).Id,
-      TextUtil.l((int) count.Item2),
+      TextUtil.ToInvariantString((int) count.Item2),
       count.Item3)));
   }
 

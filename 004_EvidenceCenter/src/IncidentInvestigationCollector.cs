@@ -70,7 +70,7 @@ public class IncidentInvestigationCollector : StoreBase
 			}
 			EnumerableExtensions.AddRange(metadataRecords, clusterCounts.Select((KeyValuePair<ItemType, int> pair) =>
 			{
-				MetadataRecord record = new MetadataRecord(sessionId, subjectId, "DataSourceType", TextUtil.l((int)pair.Key));
+				MetadataRecord record = new MetadataRecord(sessionId, subjectId, "DataSourceType", TextUtil.ToInvariantString((int)pair.Key));
 				record.SetCount(pair.Value);
 				return record;
 			}));

@@ -135,7 +135,7 @@ public static class LocationLinks
             return ProfileHolder.DecodeString("", 1);
         }
 
-        return TextUtil.l(value);
+        return TextUtil.ToInvariantString(value);
     }
 
     private static string GeolocationToString(IGeolocationData geolocation, Func<double?, string> latitudeFormatter, Func<double?, string> longitudeFormatter)
@@ -151,14 +151,14 @@ public static class LocationLinks
                 longitudeFormatter(geolocation.Longitude)
             };
 
-        return TextUtil.l(prefix, parts);
+        return TextUtil.Join(prefix, parts);
     }
 
     public static bool TryParsePrefixedLocation(string exifGeoLink, out GeolocationSource geoLocation)
     {
         geoLocation = null;
 
-        string exifText = TextUtil.a(exifGeoLink, (Encoding)null);
+        string exifText = TextUtil.UrlDecode(exifGeoLink, (Encoding)null);
 
         if (string.IsNullOrWhiteSpace(exifText))
         {
@@ -167,7 +167,7 @@ public static class LocationLinks
 
         string linkPrefix = ProfileHolder.DecodeString("", 17);
 
-        if (!TextUtil.x(exifText, linkPrefix))
+        if (!TextUtil.StartsWith(exifText, linkPrefix))
         {
             return false;
         }
@@ -192,7 +192,7 @@ public static class LocationLinks
         {
             var line = lines[i];
 
-            if (TextUtil.x(line, RecordMapLinkPrefix2))
+            if (TextUtil.StartsWith(line, RecordMapLinkPrefix2))
             {
                 geoLink = line.Substring(RecordMapLinkPrefix2.Length);
                 break;
@@ -209,7 +209,7 @@ public static class LocationLinks
             return false;
         }
 
-        int index = TextUtil.l(geoLink, RecordMapLinkCoordinatesPrefix, 0);
+        int index = TextUtil.IndexOf(geoLink, RecordMapLinkCoordinatesPrefix, 0);
 
         if (index < 0)
         {
@@ -218,7 +218,7 @@ public static class LocationLinks
 
         geoLink = geoLink.Substring(index + RecordMapLinkCoordinatesPrefix.Length);
 
-        index = TextUtil.l(geoLink, RecordMapLinkCoordinatesPostfix, 0);
+        index = TextUtil.IndexOf(geoLink, RecordMapLinkCoordinatesPostfix, 0);
 
         if (index <= 0)
         {

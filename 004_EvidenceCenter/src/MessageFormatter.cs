@@ -407,7 +407,7 @@ public static class MessageFormatter
 	public static string FormatContactDuration(IContactConnection connection)
 	{
 		int? duration = connection.Duration;
-		return (duration.HasValue ? TextUtil.l(duration.GetValueOrDefault()) : null) ?? string.Empty;
+		return (duration.HasValue ? TextUtil.ToInvariantString(duration.GetValueOrDefault()) : null) ?? string.Empty;
 	}
 
 	public static string FormatByKind(ContentFormat kind, string value, string text = "", string details = "", bool marked = false, string footer = "")
@@ -583,7 +583,7 @@ public static class MessageFormatter
 
 	public static string FormatMessageType(int value)
 	{
-		return FormatNotice(TextUtil.l(value));
+		return FormatNotice(TextUtil.ToInvariantString(value));
 	}
 
 	public static string FormatNotice(string text)
@@ -734,7 +734,7 @@ public static class MessageFormatter
 	public static string FormatParagraphs(string header, string text)
 	{
 		StringBuilder stringBuilder = new StringBuilder();
-		if (header == null || !TextUtil.t(header, ProfileHolder.DecodeString("", '\t')))
+		if (header == null || !TextUtil.Contains(header, ProfileHolder.DecodeString("", '\t')))
 		{
 			AppendPrefixLine(stringBuilder, header);
 			stringBuilder.AppendLine(ProfileHolder.DecodeString("", '\t'));
@@ -861,7 +861,7 @@ public static class MessageFormatter
 			}
 			if (priority.HasValue)
 			{
-				AppendField(stringBuilder, ProfileHolder.DecodeString("ё", '\u0001'), TextUtil.l(priority));
+				AppendField(stringBuilder, ProfileHolder.DecodeString("ё", '\u0001'), TextUtil.ToInvariantString(priority));
 			}
 			if (entries.Count > 0)
 			{
@@ -876,7 +876,7 @@ public static class MessageFormatter
 					}
 					else
 					{
-						AppendField(stringBuilder, item2, TextUtil.l(item3));
+						AppendField(stringBuilder, item2, TextUtil.ToInvariantString(item3));
 					}
 				}
 				return stringBuilder.ToString();
@@ -940,7 +940,7 @@ public static class MessageFormatter
 		stringBuilder.AppendLine(ProfileHolder.DecodeString("", '\f'));
 		if (date != default(DateTime))
 		{
-			stringBuilder.AppendLine(ProfileHolder.DecodeString("", '\f') + TextUtil.l(date) + ProfileHolder.DecodeString("", '\f'));
+			stringBuilder.AppendLine(ProfileHolder.DecodeString("", '\f') + TextUtil.ToInvariantString(date) + ProfileHolder.DecodeString("", '\f'));
 		}
 		if (!string.IsNullOrWhiteSpace(text))
 		{
@@ -1145,15 +1145,15 @@ public static class MessageFormatter
 
 	public static ContentFormat ParseFileKind(string mimeType)
 	{
-		if (TextUtil.x(mimeType, ProfileHolder.DecodeString("MAD}q{", '\u000e')))
+		if (TextUtil.StartsWith(mimeType, ProfileHolder.DecodeString("MAD}q{", '\u000e')))
 		{
 			return ContentFormat.Code3;
 		}
-		if (TextUtil.x(mimeType, ProfileHolder.DecodeString("IGx`{", '\u000e')))
+		if (TextUtil.StartsWith(mimeType, ProfileHolder.DecodeString("IGx`{", '\u000e')))
 		{
 			return ContentFormat.Code17;
 		}
-		if (TextUtil.x(mimeType, ProfileHolder.DecodeString("Iyd}\u007f", '\u000e')))
+		if (TextUtil.StartsWith(mimeType, ProfileHolder.DecodeString("Iyd}\u007f", '\u000e')))
 		{
 			return ContentFormat.Code4;
 		}

@@ -130,7 +130,7 @@ public sealed class MetadataRecord : AggregateCountRecord<MetadataRecord> {
     }
 
     public static void AddMetadataEntry(IDbTransaction dbTransaction, int artifactTypeId, int modeId, int caseId, int metadataFilterCount) {
-        MetadataRecord record = new MetadataRecord(modeId, caseId, ProfileHolder.DecodeString("", 11), TextUtil.l(artifactTypeId));
+        MetadataRecord record = new MetadataRecord(modeId, caseId, ProfileHolder.DecodeString("", 11), TextUtil.ToInvariantString(artifactTypeId));
         record.SetCount(metadataFilterCount);
         AggregateCountRecord<MetadataRecord>.SaveRecord(dbTransaction, record);
     }

@@ -122,15 +122,15 @@ sealed class NoteArtifactProvider : StoreBase
                 secondaryAttachments.ArtifactTypeId = -1;
                 m_metadataRecords.Add(secondaryAttachments);
 
-                var typeZero = new MetadataRecord(caseId, source, "NoteType", TextUtil.l(0));
+                var typeZero = new MetadataRecord(caseId, source, "NoteType", TextUtil.ToInvariantString(0));
                 ((AggregateCountRecord<MetadataRecord>)typeZero).SetCount(typeZeroNotes);
                 m_metadataRecords.Add(typeZero);
 
-                var typeOne = new MetadataRecord(caseId, source, "NoteType", TextUtil.l(1));
+                var typeOne = new MetadataRecord(caseId, source, "NoteType", TextUtil.ToInvariantString(1));
                 ((AggregateCountRecord<MetadataRecord>)typeOne).SetCount(typeOneNotes);
                 m_metadataRecords.Add(typeOne);
 
-                var typeTwo = new MetadataRecord(caseId, source, "NoteType", TextUtil.l(2));
+                var typeTwo = new MetadataRecord(caseId, source, "NoteType", TextUtil.ToInvariantString(2));
                 ((AggregateCountRecord<MetadataRecord>)typeTwo).SetCount(typeTwoNotes);
                 m_metadataRecords.Add(typeTwo);
             });

@@ -31,7 +31,7 @@ sealed class NotificationArtifactSource : GeolocationStore<INotificationArtifact
             // Adds one row per type actually seen, so a type with zero entries gets no row.
             EnumerableExtensions.AddRange(records, m_matchings.Select(pair =>
             {
-                var record = new MetadataRecord(caseId, source, "NotificationType", TextUtil.l((int)pair.Key));
+                var record = new MetadataRecord(caseId, source, "NotificationType", TextUtil.ToInvariantString((int)pair.Key));
                 ((AggregateCountRecord<MetadataRecord>)record).SetCount(pair.Value);
                 return record;
             }));

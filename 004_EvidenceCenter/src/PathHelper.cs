@@ -52,12 +52,12 @@ public static class PathHelper
             return path;
         }
 
-        if (TextUtil.i(path, Path.DirectorySeparatorChar.ToString()))
+        if (TextUtil.EndsWith(path, Path.DirectorySeparatorChar.ToString()))
         {
             return path;
         }
 
-        if (TextUtil.i(path, Path.AltDirectorySeparatorChar.ToString()))
+        if (TextUtil.EndsWith(path, Path.AltDirectorySeparatorChar.ToString()))
         {
             return path;
         }

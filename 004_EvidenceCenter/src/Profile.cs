@@ -259,7 +259,7 @@ public class Profile : DiskBackedEntity<Profile>, IEquatable<IProfile>, IProfile
             name = ATTACHMENT;
             fileName = name;
         }
-        string contentType = TextUtil.l(true, new string[] { attachment.Signature, extraType });
+        string contentType = TextUtil.FirstWithText(true, new string[] { attachment.Signature, extraType });
         // With no content type, the category is guessed from the attachment name instead.
         ArtifactCategory category = string.IsNullOrWhiteSpace(contentType)
             ? FileTypeResolver.GetFileTypeByPath(name)
@@ -1043,7 +1043,7 @@ public class Profile : DiskBackedEntity<Profile>, IEquatable<IProfile>, IProfile
         if (self.Id > 0 && other.Id > 0) {
             return self.Id == other.Id;
         }
-        if (!TextUtil.m(self.Path, other.Path)) {
+        if (!TextUtil.AreEqual(self.Path, other.Path)) {
             return false;
         }
         if (!object.Equals(self.Disk, other.Disk)) {
@@ -1083,7 +1083,7 @@ public class Profile : DiskBackedEntity<Profile>, IEquatable<IProfile>, IProfile
                 if (mailProfile.MailClientType != MailClientType.IPhoneMailru) {
                     return true;
                 }
-                return TextUtil.m(mailProfile.DisplayName, mailOther.DisplayName);
+                return TextUtil.AreEqual(mailProfile.DisplayName, mailOther.DisplayName);
             case HistoryType.SystemFile:
                 return other.ClientTypeId == self.ClientTypeId;
             case HistoryType.CloudStorage:

@@ -46,7 +46,7 @@ public sealed class SearchIndexWriter : IDisposable
                 {
                     // Every search value that matches the snippet gains one, so one item can raise
                     // several counts.
-                    foreach (string value in request.BuildSearchValues().Where(v => TextUtil.t(snippet, v)))
+                    foreach (string value in request.BuildSearchValues().Where(v => TextUtil.Contains(snippet, v)))
                     {
                         textSnippets.AddOrUpdate(value, 1, (key, count) => count + 1);
                     }

@@ -574,12 +574,12 @@ public class SearchProperty
 
 	/// <summary>
 	/// Builds a new list on every call from ExtendedProperties, keeping their order. Any entry that
-	/// TextUtil.m matches against Id's key is replaced by OriginalId, so callers see OriginalId in
+	/// TextUtil.AreEqual matches against Id's key is replaced by OriginalId, so callers see OriginalId in
 	/// that position instead of Id.
 	/// </summary>
 	public static IReadOnlyCollection<SearchProperty> GetAll()
 	{
-		return Enumerable.ToList(Enumerable.Select(ExtendedProperties, property => TextUtil.m(Id.PropertyName(), property.PropertyName()) ? OriginalId : property));
+		return Enumerable.ToList(Enumerable.Select(ExtendedProperties, property => TextUtil.AreEqual(Id.PropertyName(), property.PropertyName()) ? OriginalId : property));
 	}
 
 	/// <summary>

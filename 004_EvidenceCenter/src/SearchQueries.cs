@@ -252,7 +252,7 @@ public static class SearchQueries
     {
         // Angle brackets are replaced with spaces, not escaped, so they never reach the query
         // string parser as operators.
-        query = TextUtil.l(query, AngleBrackets, ' ');
+        query = TextUtil.ReplaceChars(query, AngleBrackets, ' ');
         // When no reserved character is present, the string is returned after only the bracket
         // replacement.
         if (query.IndexOfAny(ReservedChars) < 0)
@@ -616,11 +616,11 @@ public static class SearchQueries
         }
 
         var error = response.ServerError?.Error;
-        if (TextUtil.m("all shards failed", error?.Reason))
+        if (TextUtil.AreEqual("all shards failed", error?.Reason))
         {
             var reason = error.FailedShards?.FirstOrDefault()
                 ?.Reason?.Reason;
-            if (!string.IsNullOrEmpty(reason) && TextUtil.x(reason, "Failed to parse query "))
+            if (!string.IsNullOrEmpty(reason) && TextUtil.StartsWith(reason, "Failed to parse query "))
             {
                 // Strips the fixed prefix so that only the offending query text is shown to the
                 // user.

@@ -52,9 +52,9 @@ public class SearchTerms
 			case SearchTerms.TermsKind.Plain:
 				return bstrTermQuote(this.name);
 			case SearchTerms.TermsKind.Tagged:
-				return TextUtil.l(bstrTermQuote(this.name), new object[] { this.template });
+				return TextUtil.Format(bstrTermQuote(this.name), new object[] { this.template });
 			case SearchTerms.TermsKind.Joined:
-				return TextUtil.l(bstrTermQuote(this.name), new object[] { string.Join(" ", this.terms) });
+				return TextUtil.Format(bstrTermQuote(this.name), new object[] { string.Join(" ", this.terms) });
 			case SearchTerms.TermsKind.Selected:
 				// Only the Selected kind guards against null terms; Joined passes them straight to
 				// string.Join.

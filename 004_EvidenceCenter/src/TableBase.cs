@@ -49,7 +49,7 @@ public abstract class TableBase : IDisposable
 
     public virtual ColumnInfo this[string name]
     {
-        get { return columns.FirstOrDefault(column => TextUtil.m(column.ColumnName, name)); }
+        get { return columns.FirstOrDefault(column => TextUtil.AreEqual(column.ColumnName, name)); }
     }
 
     public virtual ColumnInfo this[int index]
@@ -70,7 +70,7 @@ public abstract class TableBase : IDisposable
 
     public virtual bool HasColumn(string name)
     {
-        return columns.FirstOrDefault(column => TextUtil.m(column.ColumnName, name)) != null;
+        return columns.FirstOrDefault(column => TextUtil.AreEqual(column.ColumnName, name)) != null;
     }
 
     private static IEnumerable<Pair<ColumnInfo, SupportedConverterTypes>> WithDefaultTypes(IEnumerable<ColumnInfo> source)

@@ -8,7 +8,7 @@ using EvidenceCenter.Base;
 /// </summary>
 sealed class TaxiRideGeolocationSource : GeolocationStore<ITaxiRideEntry, TaxiRideGeolocationSource.GeolocationWalker>
 {
-    private static readonly string originTypeName = TextUtil.l(11);
+    private static readonly string originTypeName = TextUtil.ToInvariantString(11);
 
     protected override KeyAbstractionType GetKeyAbstractionType()
     {

@@ -102,7 +102,7 @@ public static class TextHelpers
 			contact.Phone1 = value;
 			return;
 		}
-		if (!TextUtil.m(text, value))
+		if (!TextUtil.AreEqual(text, value))
 		{
 			contact.Phone2 = value;
 		}
@@ -116,7 +116,7 @@ public static class TextHelpers
 			contact.Email = value;
 			return;
 		}
-		if (!TextUtil.m(email, value))
+		if (!TextUtil.AreEqual(email, value))
 		{
 			contact.Email2 = value;
 		}
@@ -198,7 +198,7 @@ public static class TextHelpers
 	private static string PadNumber(int value)
 	{
 		int index = 4;
-		string text = TextUtil.l(value);
+		string text = TextUtil.ToInvariantString(value);
 		if (text.Length == 1)
 		{
 			return ProfileHolder.DecodeString("", index) + text;
@@ -209,7 +209,7 @@ public static class TextHelpers
 	public static string JoinPair(string first, string second)
 	{
 		int index = 10;
-		return TextUtil.l(ProfileHolder.DecodeString("", index), new string[2]
+		return TextUtil.Join(ProfileHolder.DecodeString("", index), new string[2]
 		{
 			first,
 			second

@@ -55,7 +55,7 @@ internal class TrackOverviewBuilder : StoreBase
         {
             // Each distinct key gives its own record, so tracks of two types give two "TrackType"
             // records.
-            var record = new MetadataRecord(diskId, profileId, name, TextUtil.l(entry.Key));
+            var record = new MetadataRecord(diskId, profileId, name, TextUtil.ToInvariantString(entry.Key));
             record.SetCount(entry.Value);
             metadataRecords.Add(record);
         }
@@ -88,7 +88,7 @@ internal class TrackOverviewBuilder : StoreBase
             ProfileCountRecord.AddRecord(transaction, diskId, profileId, count);
             // This record is added before the batch write below so it is stored along with the
             // type and activity records.
-            metadataRecords.Add(GeolocationCounter.CreateOriginTypeRecord(diskId, profileId, TextUtil.l(13), count));
+            metadataRecords.Add(GeolocationCounter.CreateOriginTypeRecord(diskId, profileId, TextUtil.ToInvariantString(13), count));
         }
         session.ModelHelper.InsertEnumerableInTransaction(transaction, (IEnumerable<IDbRecord>)metadataRecords);
     }

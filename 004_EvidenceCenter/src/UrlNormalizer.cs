@@ -51,7 +51,7 @@ public class UrlNormalizer : PredefinedSearchBase2
 		// will not stop at "http".
 		foreach (string scheme in Schemes)
 		{
-			if (TextUtil.x(url, scheme))
+			if (TextUtil.StartsWith(url, scheme))
 			{
 				// This returns the matched scheme name, not the address without it. Unknown
 				// schemes and blank input give an empty string.

@@ -8,7 +8,7 @@ using EvidenceCenter.Base;
 /// </summary>
 internal sealed class WebSessionSource : GeolocationStore<IWebSession, WebSessionSource.WebSessionWalker>
 {
-    private static readonly string originTypeName = TextUtil.l(15);
+    private static readonly string originTypeName = TextUtil.ToInvariantString(15);
 
     protected override KeyAbstractionType GetKeyAbstractionType()
     {

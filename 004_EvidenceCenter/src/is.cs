@@ -206,9 +206,9 @@ public static class RecordCache
 	private static bool Register(IEnumerable<MetadataField> fields, out IEnumerable<PropertyFilter> created)
 	{
 		ICollection<PropertyFilter> existing = filtersByName.Values;
-		// A field counts as existing when TextUtil.b matches its display name against any cached
+		// A field counts as existing when TextUtil.MatchesWildcard matches its display name against any cached
 		// filter's display name.
-		List<MetadataField> newFields = fields.Where(field => !existing.Any(filter => TextUtil.b(filter.DisplayName(), field.DisplayName()))).ToList();
+		List<MetadataField> newFields = fields.Where(field => !existing.Any(filter => TextUtil.MatchesWildcard(filter.DisplayName(), field.DisplayName()))).ToList();
 		IList<PropertyFilter> filters = newFields.Select(field => new PropertyFilter((IUserAccount)field)).ToList();
 		AssignColumns(filters);
 		// A negative insert count means failure. The cache is then left untouched and created is

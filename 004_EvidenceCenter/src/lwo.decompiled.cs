@@ -107,7 +107,7 @@ internal class DynamicIndexTypeFactory
 				string propertyName = property.PropertyName();
 				// A property that matches "Id" is renamed, for example "Id" to "Original_Id", so
 				// it does not clash with the document id.
-				if (TextUtil.m("Id", propertyName))
+				if (TextUtil.AreEqual("Id", propertyName))
 				{
 					propertyName = "Original_" + propertyName;
 				}

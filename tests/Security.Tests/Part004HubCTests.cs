@@ -30,9 +30,9 @@ public class Part004HubCTests {
     // A link's escapes are undone with the given encoding (UTF-8 when none is given).
     [Fact]
     public void LinkTextIsUnescaped() {
-        Assert.Equal("geo:55.75,37.62 (Москва)", TextUtil.a("geo:55.75,37.62+(%D0%9C%D0%BE%D1%81%D0%BA%D0%B2%D0%B0)", null));
-        Assert.Equal("100%", TextUtil.a("100%", null));
-        Assert.Null(TextUtil.a(null, null));
+        Assert.Equal("geo:55.75,37.62 (Москва)", TextUtil.UrlDecode("geo:55.75,37.62+(%D0%9C%D0%BE%D1%81%D0%BA%D0%B2%D0%B0)", null));
+        Assert.Equal("100%", TextUtil.UrlDecode("100%", null));
+        Assert.Null(TextUtil.UrlDecode(null, null));
     }
 
     // The highlighted request is looked for at or before the tag position, case ignored.

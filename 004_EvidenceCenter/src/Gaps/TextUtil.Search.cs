@@ -23,7 +23,7 @@ public static partial class TextUtil
     /// A link's text with its escapes undone: "%XX" runs are read as bytes of the given encoding
     /// (UTF-8 when none is given) and '+' as a space. A null text gives null.
     /// </summary>
-    public static string a(string text, Encoding encoding)
+    public static string UrlDecode(string text, Encoding encoding)
     {
         if (text == null)
         {

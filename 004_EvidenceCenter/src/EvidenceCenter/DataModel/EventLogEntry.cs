@@ -518,7 +518,7 @@ namespace EvidenceCenter.DataModel
         /// </summary>
         public static string StringItemKey(int idx)
         {
-            return String.Format(StringItemPrefix, TextUtil.l(idx));
+            return String.Format(StringItemPrefix, TextUtil.ToInvariantString(idx));
         }
 
         /// <summary>
@@ -526,7 +526,7 @@ namespace EvidenceCenter.DataModel
         /// </summary>
         public static string IntItemKey(int idx)
         {
-            return String.Format(IntItemPrefix, TextUtil.l(idx));
+            return String.Format(IntItemPrefix, TextUtil.ToInvariantString(idx));
         }
 
         /// <summary>

@@ -191,7 +191,7 @@ namespace EvidenceCenter.Helpers
 		{
 			if (!string.IsNullOrEmpty(name))
 			{
-				return TextUtil.l(name, Path.GetInvalidFileNameChars(), ' ');
+				return TextUtil.ReplaceChars(name, Path.GetInvalidFileNameChars(), ' ');
 			}
 			return string.Empty;
 		}
@@ -369,7 +369,7 @@ namespace EvidenceCenter.Helpers
 				// record.
 				throw new ArgumentNullException("case");
 			}
-			return RelativePath.CreateFromRelativePath(Path.Combine(SanitizeFileName(record.Profile()), TextUtil.l(profileId)));
+			return RelativePath.CreateFromRelativePath(Path.Combine(SanitizeFileName(record.Profile()), TextUtil.ToInvariantString(profileId)));
 		}
 
 		public static string GetCaseItemPath(IHistoryRecord record, int profileId)
@@ -395,8 +395,8 @@ namespace EvidenceCenter.Helpers
 			long num = NextItemIndex(item.SortOrder, item.ItemType);
 			// The subfolder is the index divided by FilesPerFolder. For example, index 4100 goes
 			// to subfolder 2 (4100 / 2048), and indexes 0 to 2047 all share subfolder 0.
-			string path = TextUtil.a(num / FilesPerFolder);
-			string text = TextUtil.a(num);
+			string path = TextUtil.ToInvariantString(num / FilesPerFolder);
+			string text = TextUtil.ToInvariantString(num);
 			FullPath fullPath2 = fullPath.Combine(path);
 			Directory.EnsureExistence((string)fullPath2);
 			string path2 = (string)fullPath2;

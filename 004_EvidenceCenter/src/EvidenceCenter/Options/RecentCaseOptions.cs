@@ -175,7 +175,7 @@ namespace EvidenceCenter.Options
                 return false;
             }
 
-            return TextUtil.m(Path, other.Path);
+            return TextUtil.AreEqual(Path, other.Path);
         }
     }
 }

@@ -393,7 +393,7 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation {
 				return;
 			}
 			// Values that the vendor name begins with are left as they are.
-			if (TextUtil.x("Microsoft Corporation", value)) {
+			if (TextUtil.StartsWith("Microsoft Corporation", value)) {
 				return;
 			}
 			// Only values starting with "$" can be replaced. Other values return here without

@@ -127,7 +127,7 @@ namespace EvidenceCenter.DataModel.Registry
             {
                 var items = ModelHelper.EnumerateAll<RegistryArtifact>(
                     SqlExpression.In("RegistryFileId",
-                        "select Id from DbFile where ProfileId=" + TextUtil.l(Id)), null).ToList();
+                        "select Id from DbFile where ProfileId=" + TextUtil.ToInvariantString(Id)), null).ToList();
                 // Artifacts loaded by file id carry the owning profile id so callers can trace
                 // them back to this profile.
                 items.ForEach(AssignProfileId);
@@ -194,12 +194,12 @@ namespace EvidenceCenter.DataModel.Registry
                 // Both deletes below select artifacts through this subquery, so they must run
                 // before the RegistryArtifact rows themselves are removed.
                 var registryFileIdArtifactIdExpression = "SELECT Id FROM RegistryArtifact WHERE RegistryFileId IN (SELECT Id FROM DbFile WHERE ProfileId = " +
-                                                         TextUtil.l(Id) + ")";
+                                                         TextUtil.ToInvariantString(Id) + ")";
                 repository.DeleteWhere(dbT, "RegistryItemBase", expressions.In("RegistryArtifactId", registryFileIdArtifactIdExpression));
                 repository.DeleteWhere(dbT, "CarvedDataColumns", expressions.In("ArtifactTypeId", registryFileIdArtifactIdExpression));
                 
                 // delete all artifacts & geolocation
-                repository.DeleteWhere(dbT, "RegistryArtifact", expressions.In("RegistryFileId", "SELECT Id FROM DbFile WHERE ProfileId = " + TextUtil.l(Id)));
+                repository.DeleteWhere(dbT, "RegistryArtifact", expressions.In("RegistryFileId", "SELECT Id FROM DbFile WHERE ProfileId = " + TextUtil.ToInvariantString(Id)));
                 repository.DeleteByKeysInTransaction(dbT, "GeolocationData", "ProfileId", new[] { this });
             });
             ReportProgress(progressSink, "DeletingProfileHistory", 100);
