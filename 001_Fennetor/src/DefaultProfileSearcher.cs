@@ -6,22 +6,22 @@ sealed class DefaultProfileSearcher : BrowserProfileFinder2 {
 
   static DefaultProfileSearcher() {
     var names = default(BrowserProfileFinder2.BrowserFileNames);
-    names.u(ProfileHelper.TransformText("lqQQ6Lu6FA/9YFBWTh4KEtQF4KlX1p0j9cMoMyo1jFs=", 13));
-    names.f(ProfileHelper.TransformText("lqQQ6Lu6FA/9YFBWTh4KEtQF4KlX1p0j9cMoMyo1jFs=", 13));
-    names.q(ProfileHelper.TransformText("lqQQ6Lu6FA/9YFBWTh4KEtQF4KlX1p0j9cMoMyo1jFs=", 13));
-    names.b(ProfileHelper.TransformText("lqQQ6Lu6FA/9YFBWTh4KEtQF4KlX1p0j9cMoMyo1jFs=", 13));
-    names.m(ProfileHelper.TransformText("lqQQ6Lu6FA/9YFBWTh4KEtQF4KlX1p0j9cMoMyo1jFs=", 13));
-    names.x(ProfileHelper.TransformText("lqQQ6Lu6FA/9YFBWTh4KEtQF4KlX1p0j9cMoMyo1jFs=", 13));
-    names.i(ProfileHelper.TransformText("lqQQ6Lu6FA/9YFBWTh4KEtQF4KlX1p0j9cMoMyo1jFs=", 13));
-    names.t(ProfileHelper.TransformText("lqQQ6Lu6FA/9YFBWTh4KEtQF4KlX1p0j9cMoMyo1jFs=", 13));
-    names.e(ProfileHelper.TransformText("lqQQ6Lu6FA/9YFBWTh4KEtQF4KlX1p0j9cMoMyo1jFs=", 13));
-    names.p(ProfileHelper.TransformText("lqQQ6Lu6FA/9YFBWTh4KEtQF4KlX1p0j9cMoMyo1jFs=", 13));
-    names.a(ProfileHelper.TransformText("lqQQ6Lu6FA/9YFBWTh4KEtQF4KlX1p0j9cMoMyo1jFs=", 13));
+    names.SetBrowserName(ProfileHelper.TransformText("lqQQ6Lu6FA/9YFBWTh4KEtQF4KlX1p0j9cMoMyo1jFs=", 13));
+    names.SetProfileFile(ProfileHelper.TransformText("lqQQ6Lu6FA/9YFBWTh4KEtQF4KlX1p0j9cMoMyo1jFs=", 13));
+    names.SetDatabaseFile(ProfileHelper.TransformText("lqQQ6Lu6FA/9YFBWTh4KEtQF4KlX1p0j9cMoMyo1jFs=", 13));
+    names.SetDataFolder(ProfileHelper.TransformText("lqQQ6Lu6FA/9YFBWTh4KEtQF4KlX1p0j9cMoMyo1jFs=", 13));
+    names.SetExcludedFile(ProfileHelper.TransformText("lqQQ6Lu6FA/9YFBWTh4KEtQF4KlX1p0j9cMoMyo1jFs=", 13));
+    names.SetDatabaseFolder(ProfileHelper.TransformText("lqQQ6Lu6FA/9YFBWTh4KEtQF4KlX1p0j9cMoMyo1jFs=", 13));
+    names.SetWebDataFile(ProfileHelper.TransformText("lqQQ6Lu6FA/9YFBWTh4KEtQF4KlX1p0j9cMoMyo1jFs=", 13));
+    names.SetLoginDataFile(ProfileHelper.TransformText("lqQQ6Lu6FA/9YFBWTh4KEtQF4KlX1p0j9cMoMyo1jFs=", 13));
+    names.SetBookmarksFile(ProfileHelper.TransformText("lqQQ6Lu6FA/9YFBWTh4KEtQF4KlX1p0j9cMoMyo1jFs=", 13));
+    names.SetPreferencesFile(ProfileHelper.TransformText("lqQQ6Lu6FA/9YFBWTh4KEtQF4KlX1p0j9cMoMyo1jFs=", 13));
+    names.SetFaviconsFile(ProfileHelper.TransformText("lqQQ6Lu6FA/9YFBWTh4KEtQF4KlX1p0j9cMoMyo1jFs=", 13));
     browserFileNames = names;
   }
 
   protected override bool MatchesProfile(FileInfo file, DirectoryInfo directory, ITaskLogger options) {
-    if (!NameMatcher.AreEqual(browserFileNames.f(), file.Name)) {
+    if (!NameMatcher.AreEqual(browserFileNames.GetProfileFile(), file.Name)) {
       return false;
     }
     if (!SqliteDatabase.FileContainsTable(file, ProfileHelper.TransformText("hLSyyHdTJEComigKrLk=", 11), options)) {

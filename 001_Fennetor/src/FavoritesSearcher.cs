@@ -5,22 +5,22 @@ sealed class FavoritesSearcher : BrowserProfileFinder2 {
 
   static FavoritesSearcher() {
     var names = default(BrowserProfileFinder2.BrowserFileNames);
-    names.u(ProfileHelper.TransformText("D+w9Pc2pJAAYHTBiRju8s6uSF68RPBa2ZSRbThNE09U=", 14));
-    names.f(ProfileHelper.TransformText("D+w9Pc2pJAAYHTBiRju8s6uSF68RPBa2ZSRbThNE09U=", 14));
-    names.q(ProfileHelper.TransformText("D+w9Pc2pJAAYHTBiRju8s6uSF68RPBa2ZSRbThNE09U=", 14));
-    names.b(ProfileHelper.TransformText("D+w9Pc2pJAAYHTBiRju8s6uSF68RPBa2ZSRbThNE09U=", 14));
-    names.m(BrowserProfileFinder2.DefaultFileNames.m());
-    names.x(BrowserProfileFinder2.DefaultFileNames.x());
-    names.i(ProfileHelper.TransformText("D+w9Pc2pJAAYHTBiRju8s6uSF68RPBa2ZSRbThNE09U=", 14));
-    names.t(ProfileHelper.TransformText("D+w9Pc2pJAAYHTBiRju8s6uSF68RPBa2ZSRbThNE09U=", 14));
-    names.e(BrowserProfileFinder2.DefaultFileNames.e());
-    names.p(BrowserProfileFinder2.DefaultFileNames.p());
-    names.a(BrowserProfileFinder2.DefaultFileNames.a());
+    names.SetBrowserName(ProfileHelper.TransformText("D+w9Pc2pJAAYHTBiRju8s6uSF68RPBa2ZSRbThNE09U=", 14));
+    names.SetProfileFile(ProfileHelper.TransformText("D+w9Pc2pJAAYHTBiRju8s6uSF68RPBa2ZSRbThNE09U=", 14));
+    names.SetDatabaseFile(ProfileHelper.TransformText("D+w9Pc2pJAAYHTBiRju8s6uSF68RPBa2ZSRbThNE09U=", 14));
+    names.SetDataFolder(ProfileHelper.TransformText("D+w9Pc2pJAAYHTBiRju8s6uSF68RPBa2ZSRbThNE09U=", 14));
+    names.SetExcludedFile(BrowserProfileFinder2.DefaultFileNames.GetExcludedFile());
+    names.SetDatabaseFolder(BrowserProfileFinder2.DefaultFileNames.GetDatabaseFolder());
+    names.SetWebDataFile(ProfileHelper.TransformText("D+w9Pc2pJAAYHTBiRju8s6uSF68RPBa2ZSRbThNE09U=", 14));
+    names.SetLoginDataFile(ProfileHelper.TransformText("D+w9Pc2pJAAYHTBiRju8s6uSF68RPBa2ZSRbThNE09U=", 14));
+    names.SetBookmarksFile(BrowserProfileFinder2.DefaultFileNames.GetBookmarksFile());
+    names.SetPreferencesFile(BrowserProfileFinder2.DefaultFileNames.GetPreferencesFile());
+    names.SetFaviconsFile(BrowserProfileFinder2.DefaultFileNames.GetFaviconsFile());
     browserFileNames = names;
   }
 
   protected override bool MatchesProfile(FileInfo file, DirectoryInfo directory, ITaskLogger options) {
-    if (!NameMatcher.AreEqual(browserFileNames.f(), file.Name)) {
+    if (!NameMatcher.AreEqual(browserFileNames.GetProfileFile(), file.Name)) {
       return false;
     }
     if (!SqliteDatabase.FileContainsTableMatching(file, ProfileHelper.TransformText("hLSyyHdTJEComigKrLk=", 1), new[] { ProfileHelper.TransformText("hLSyyHdTJEComigKrLk=", 1) }, options)) {

@@ -16,17 +16,17 @@ internal sealed class ProfileDirectoryAnalyzer : BrowserProfileFinder2
 	static ProfileDirectoryAnalyzer()
 	{
 		BrowserFileNames names = default(BrowserFileNames);
-		names.u(ProfileHelper.TransformText("07-Ggj", 12));
-		names.f(BrowserProfileFinder2.DefaultFileNames.f());
-		names.q(BrowserProfileFinder2.DefaultFileNames.q());
-		names.b(ProfileHelper.TransformText("(=\"g4.!-x*8#<", 12));
-		names.m(BrowserProfileFinder2.DefaultFileNames.m());
-		names.x(BrowserProfileFinder2.DefaultFileNames.x());
-		names.i(BrowserProfileFinder2.DefaultFileNames.i());
-		names.t(BrowserProfileFinder2.DefaultFileNames.t());
-		names.e(BrowserProfileFinder2.DefaultFileNames.e());
-		names.p(BrowserProfileFinder2.DefaultFileNames.p());
-		names.a(BrowserProfileFinder2.DefaultFileNames.a());
+		names.SetBrowserName(ProfileHelper.TransformText("07-Ggj", 12));
+		names.SetProfileFile(BrowserProfileFinder2.DefaultFileNames.GetProfileFile());
+		names.SetDatabaseFile(BrowserProfileFinder2.DefaultFileNames.GetDatabaseFile());
+		names.SetDataFolder(ProfileHelper.TransformText("(=\"g4.!-x*8#<", 12));
+		names.SetExcludedFile(BrowserProfileFinder2.DefaultFileNames.GetExcludedFile());
+		names.SetDatabaseFolder(BrowserProfileFinder2.DefaultFileNames.GetDatabaseFolder());
+		names.SetWebDataFile(BrowserProfileFinder2.DefaultFileNames.GetWebDataFile());
+		names.SetLoginDataFile(BrowserProfileFinder2.DefaultFileNames.GetLoginDataFile());
+		names.SetBookmarksFile(BrowserProfileFinder2.DefaultFileNames.GetBookmarksFile());
+		names.SetPreferencesFile(BrowserProfileFinder2.DefaultFileNames.GetPreferencesFile());
+		names.SetFaviconsFile(BrowserProfileFinder2.DefaultFileNames.GetFaviconsFile());
 		fileNames = names;
 	}
 

@@ -16,17 +16,17 @@ internal sealed class ProfileFileAnalyzer : BrowserProfileFinder2
 	static ProfileFileAnalyzer()
 	{
 		BrowserFileNames names = default(BrowserFileNames);
-		names.u(ProfileHelper.TransformText("8CDYpp", 7));
-		names.f(BrowserProfileFinder2.DefaultFileNames.f());
-		names.q(BrowserProfileFinder2.DefaultFileNames.q());
-		names.b(ProfileHelper.TransformText("`Gb^ee", 7));
-		names.m(BrowserProfileFinder2.DefaultFileNames.m());
-		names.x(BrowserProfileFinder2.DefaultFileNames.x());
-		names.i(BrowserProfileFinder2.DefaultFileNames.i());
-		names.t(BrowserProfileFinder2.DefaultFileNames.t());
-		names.e(BrowserProfileFinder2.DefaultFileNames.e());
-		names.p(BrowserProfileFinder2.DefaultFileNames.p());
-		names.a(BrowserProfileFinder2.DefaultFileNames.a());
+		names.SetBrowserName(ProfileHelper.TransformText("8CDYpp", 7));
+		names.SetProfileFile(BrowserProfileFinder2.DefaultFileNames.GetProfileFile());
+		names.SetDatabaseFile(BrowserProfileFinder2.DefaultFileNames.GetDatabaseFile());
+		names.SetDataFolder(ProfileHelper.TransformText("`Gb^ee", 7));
+		names.SetExcludedFile(BrowserProfileFinder2.DefaultFileNames.GetExcludedFile());
+		names.SetDatabaseFolder(BrowserProfileFinder2.DefaultFileNames.GetDatabaseFolder());
+		names.SetWebDataFile(BrowserProfileFinder2.DefaultFileNames.GetWebDataFile());
+		names.SetLoginDataFile(BrowserProfileFinder2.DefaultFileNames.GetLoginDataFile());
+		names.SetBookmarksFile(BrowserProfileFinder2.DefaultFileNames.GetBookmarksFile());
+		names.SetPreferencesFile(BrowserProfileFinder2.DefaultFileNames.GetPreferencesFile());
+		names.SetFaviconsFile(BrowserProfileFinder2.DefaultFileNames.GetFaviconsFile());
 		fileNames = names;
 	}
 

@@ -18,7 +18,7 @@ internal sealed class SearchHistoryBrowserProfiles : BrowserProfileFinder2
         get
         {
             BrowserProfileFinder2.BrowserFileNames names = GetBrowserDetails();
-            return new ProfileSearchHeuristic(names.f(), new SQLiteFileHeuristic((IEnumerable<string>)new string[1]
+            return new ProfileSearchHeuristic(names.GetProfileFile(), new SQLiteFileHeuristic((IEnumerable<string>)new string[1]
             {
                 "search_db"
             }));
@@ -33,7 +33,7 @@ internal sealed class SearchHistoryBrowserProfiles : BrowserProfileFinder2
     protected override bool MatchesProfile(FileInfo file, DirectoryInfo directory, ITaskLogger options)
     {
         BrowserProfileFinder2.BrowserFileNames names = GetBrowserDetails();
-        if (!NameMatcher.AreEqual(names.f(), file.Name))
+        if (!NameMatcher.AreEqual(names.GetProfileFile(), file.Name))
         {
             return false;
         }

@@ -7,7 +7,7 @@ internal sealed class VersionEightProfileAnalyzer : BrowserProfileFinder2
 
 	protected override bool MatchesProfile(FileInfo file, DirectoryInfo directory, ITaskLogger options)
 	{
-		if (NameMatcher.AreEqual(fileNames.f(), file.Name))
+		if (NameMatcher.AreEqual(fileNames.GetProfileFile(), file.Name))
 		{
 			return SqliteDatabase.FileContainsTableMatching(file, ProfileHelper.TransformText("}qvh!b>em^cfe!;^qpb", 0), new string[1] { ProfileHelper.TransformText("<<5>?#y", 0) }, options);
 		}
@@ -30,17 +30,17 @@ internal sealed class VersionEightProfileAnalyzer : BrowserProfileFinder2
 	static VersionEightProfileAnalyzer()
 	{
 		BrowserFileNames names = default(BrowserFileNames);
-		names.u(ProfileHelper.TransformText("Baidu", 13));
-		names.f(ProfileHelper.TransformText("\"', ks}xx{!k8qoz{i||\"", 13));
-		names.q(BrowserProfileFinder2.DefaultFileNames.q());
-		names.b(ProfileHelper.TransformText("#4<='1!m!<&k1):c+82-;", 13));
-		names.m(BrowserProfileFinder2.DefaultFileNames.m());
-		names.x(BrowserProfileFinder2.DefaultFileNames.x());
-		names.i(ProfileHelper.TransformText("883!1>2o3'!)=)9!5o#082);", 13));
-		names.t(ProfileHelper.TransformText("<$;.8;).o7=&5", 13));
-		names.e(BrowserProfileFinder2.DefaultFileNames.e());
-		names.p(ProfileHelper.TransformText("396$<#1>", 13));
-		names.a(BrowserProfileFinder2.DefaultFileNames.a());
+		names.SetBrowserName(ProfileHelper.TransformText("Baidu", 13));
+		names.SetProfileFile(ProfileHelper.TransformText("\"', ks}xx{!k8qoz{i||\"", 13));
+		names.SetDatabaseFile(BrowserProfileFinder2.DefaultFileNames.GetDatabaseFile());
+		names.SetDataFolder(ProfileHelper.TransformText("#4<='1!m!<&k1):c+82-;", 13));
+		names.SetExcludedFile(BrowserProfileFinder2.DefaultFileNames.GetExcludedFile());
+		names.SetDatabaseFolder(BrowserProfileFinder2.DefaultFileNames.GetDatabaseFolder());
+		names.SetWebDataFile(ProfileHelper.TransformText("883!1>2o3'!)=)9!5o#082);", 13));
+		names.SetLoginDataFile(ProfileHelper.TransformText("<$;.8;).o7=&5", 13));
+		names.SetBookmarksFile(BrowserProfileFinder2.DefaultFileNames.GetBookmarksFile());
+		names.SetPreferencesFile(ProfileHelper.TransformText("396$<#1>", 13));
+		names.SetFaviconsFile(BrowserProfileFinder2.DefaultFileNames.GetFaviconsFile());
 		fileNames = names;
 	}
 }

@@ -29,28 +29,28 @@ internal abstract class BrowserProfileFinder2 : BrowserProfileSearcherBase, IBro
         private string preferencesFile;
         private string faviconsFile;
 
-        public string u() => browserName;
-        public void u(string value) => browserName = value;
-        public string f() => profileFile;
-        public void f(string value) => profileFile = value;
-        public string q() => databaseFile;
-        public void q(string value) => databaseFile = value;
-        public string b() => dataFolder;
-        public void b(string value) => dataFolder = value;
-        public string m() => excludedFile;
-        public void m(string value) => excludedFile = value;
-        public string x() => databaseFolder;
-        public void x(string value) => databaseFolder = value;
-        public string i() => webDataFile;
-        public void i(string value) => webDataFile = value;
-        public string t() => loginDataFile;
-        public void t(string value) => loginDataFile = value;
-        public string e() => bookmarksFile;
-        public void e(string value) => bookmarksFile = value;
-        public string p() => preferencesFile;
-        public void p(string value) => preferencesFile = value;
-        public string a() => faviconsFile;
-        public void a(string value) => faviconsFile = value;
+        public string GetBrowserName() => browserName;
+        public void SetBrowserName(string value) => browserName = value;
+        public string GetProfileFile() => profileFile;
+        public void SetProfileFile(string value) => profileFile = value;
+        public string GetDatabaseFile() => databaseFile;
+        public void SetDatabaseFile(string value) => databaseFile = value;
+        public string GetDataFolder() => dataFolder;
+        public void SetDataFolder(string value) => dataFolder = value;
+        public string GetExcludedFile() => excludedFile;
+        public void SetExcludedFile(string value) => excludedFile = value;
+        public string GetDatabaseFolder() => databaseFolder;
+        public void SetDatabaseFolder(string value) => databaseFolder = value;
+        public string GetWebDataFile() => webDataFile;
+        public void SetWebDataFile(string value) => webDataFile = value;
+        public string GetLoginDataFile() => loginDataFile;
+        public void SetLoginDataFile(string value) => loginDataFile = value;
+        public string GetBookmarksFile() => bookmarksFile;
+        public void SetBookmarksFile(string value) => bookmarksFile = value;
+        public string GetPreferencesFile() => preferencesFile;
+        public void SetPreferencesFile(string value) => preferencesFile = value;
+        public string GetFaviconsFile() => faviconsFile;
+        public void SetFaviconsFile(string value) => faviconsFile = value;
     }
 
     internal static readonly BrowserFileNames DefaultFileNames;
@@ -58,17 +58,17 @@ internal abstract class BrowserProfileFinder2 : BrowserProfileSearcherBase, IBro
     static BrowserProfileFinder2()
     {
         BrowserFileNames names = default(BrowserFileNames);
-        names.u("Chrome");
-        names.f("History");
-        names.q("Cookies");
-        names.b("User Data");
-        names.m("Local State");
-        names.x("databases");
-        names.i("Web Data");
-        names.t("Login Data");
-        names.e("Bookmarks");
-        names.p("Preferences");
-        names.a("Favicons");
+        names.SetBrowserName("Chrome");
+        names.SetProfileFile("History");
+        names.SetDatabaseFile("Cookies");
+        names.SetDataFolder("User Data");
+        names.SetExcludedFile("Local State");
+        names.SetDatabaseFolder("databases");
+        names.SetWebDataFile("Web Data");
+        names.SetLoginDataFile("Login Data");
+        names.SetBookmarksFile("Bookmarks");
+        names.SetPreferencesFile("Preferences");
+        names.SetFaviconsFile("Favicons");
         DefaultFileNames = names;
     }
 
@@ -85,18 +85,18 @@ internal abstract class BrowserProfileFinder2 : BrowserProfileSearcherBase, IBro
     /// <summary>The file is the history file of this browser's profiles.</summary>
     protected bool IsProfileFile(FileInfo file, ITaskLogger options)
     {
-        return NameMatcher.AreEqual(GetBrowserDetails().f(), file.Name);
+        return NameMatcher.AreEqual(GetBrowserDetails().GetProfileFile(), file.Name);
     }
 
     /// <summary>The folder holds the profile database and is not marked as a non-profile folder.</summary>
     internal static bool HasValidDatabase(DirectoryInfo directory)
     {
-        return directory.GetFileNames(DefaultFileNames.q()).Any() && !directory.GetFileNames(DefaultFileNames.m()).Any();
+        return directory.GetFileNames(DefaultFileNames.GetDatabaseFile()).Any() && !directory.GetFileNames(DefaultFileNames.GetExcludedFile()).Any();
     }
 
     /// <summary>The folder holds the profile database file or the database folder.</summary>
     internal static bool HasAnyFile(DirectoryInfo directory)
     {
-        return directory.GetFileNames(DefaultFileNames.q()).Any() || directory.GetDirectoryNames(DefaultFileNames.x()).Any();
+        return directory.GetFileNames(DefaultFileNames.GetDatabaseFile()).Any() || directory.GetDirectoryNames(DefaultFileNames.GetDatabaseFolder()).Any();
     }
 }
