@@ -201,9 +201,9 @@ public class IntegerLiteral : PlistObject
         return name;
     }
 
-    override internal void l5p(StringBuilder builder, Int32 indent)
+    override internal void ToXml(StringBuilder builder, Int32 indent)
     {
-        PlistObject.l(builder, indent);
+        PlistObject.Indent(builder, indent);
         builder.Append("<string>");
         // Each byte is written as two lowercase hex digits, so the text length is always twice the
         // byte count, e.g. { 0x01, 0x2C } gives "012c".
@@ -216,7 +216,7 @@ public class IntegerLiteral : PlistObject
         builder.Append("</string>");
     }
 
-    internal override void l53(ltb writer)
+    internal override void WriteBinary(ltb writer)
     {
         // The marker byte carries the width minus one in its low bits: 0x80 for one byte up to
         // 0x87 for eight, followed by the raw bytes.
@@ -224,9 +224,9 @@ public class IntegerLiteral : PlistObject
         writer.l(bytes);
     }
 
-    internal override void l5a(StringBuilder builder, Int32 indent)
+    internal override void ToAscii(StringBuilder builder, Int32 indent)
     {
-        PlistObject.l(builder, indent);
+        PlistObject.Indent(builder, indent);
         builder.Append("\"");
         byte[] data = bytes;
         for (int index = 0; index < data.Length; index++)
@@ -237,17 +237,17 @@ public class IntegerLiteral : PlistObject
         builder.Append("\"");
     }
 
-    internal override void l5h(StringBuilder builder, Int32 indent)
+    internal override void ToGnuStepAscii(StringBuilder builder, Int32 indent)
     {
         // This form reuses the quoted hex output unchanged.
-        l5a(builder, indent);
+        ToAscii(builder, indent);
     }
 
     /// <summary>
     /// Equal only when the other node is also an IntegerLiteral with the same name and the same
     /// bytes, so equal values stored at different widths do not match.
     /// </summary>
-    public override bool l5o(PlistObject other)
+    public override bool ValueEquals(PlistObject other)
     {
         if (!(other is IntegerLiteral))
         {
@@ -257,6 +257,6 @@ public class IntegerLiteral : PlistObject
         {
             return false;
         }
-        return PlistObject.l(((IntegerLiteral)other).a(), bytes);
+        return PlistObject.BytesEqual(((IntegerLiteral)other).a(), bytes);
     }
 }

@@ -75,13 +75,13 @@ public class Part004UtilTests
         var top = (PlistDictionary)archive.Get("$top");
         var root = (IntegerLiteral)top.Get("root");
         Assert.Equal(new byte[] { 1 }, root.a());
-        Assert.Equal("$top/root", ((PlistObject)root).l());
+        Assert.Equal("$top/root", ((PlistObject)root).GetKeyPath());
         Assert.Equal("first", ((PlistArray)archive.Get("$objects"))[1].ToString());
 
         var binary = (PlistDictionary)PlistParser.Parse(BinaryPlist());
         PlistObject count = binary.Get("Count");
-        Assert.Equal(31L, count.e.l52());
-        Assert.Equal(2L, count.e.l59());
+        Assert.Equal(31L, count.Source.l52());
+        Assert.Equal(2L, count.Source.l59());
 
         // A trailer pointing past the data is refused.
         byte[] broken = BinaryPlist();

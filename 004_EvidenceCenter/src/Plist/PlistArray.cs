@@ -50,47 +50,47 @@ public class PlistArray : PlistObject, IList<PlistObject>
         return result;
     }
 
-    internal override void l5p(StringBuilder builder, int indent)
+    internal override void ToXml(StringBuilder builder, int indent)
     {
-        l(builder, indent);
+        Indent(builder, indent);
         builder.Append("<array>\n");
         foreach (PlistObject item in items)
         {
-            item.l5p(builder, indent + 1);
+            item.ToXml(builder, indent + 1);
             builder.Append('\n');
         }
-        l(builder, indent);
+        Indent(builder, indent);
         builder.Append("</array>");
     }
 
-    internal override void l53(ltb writer)
+    internal override void WriteBinary(ltb writer)
     {
         writer.WriteMarker(0xA, items.Count);
         foreach (PlistObject item in items)
             writer.WriteReference(item);
     }
 
-    internal override void l5a(StringBuilder builder, int indent)
+    internal override void ToAscii(StringBuilder builder, int indent)
     {
-        l(builder, indent);
+        Indent(builder, indent);
         builder.Append("(\n");
         for (int i = 0; i < items.Count; i++)
         {
-            items[i].l5a(builder, indent + 1);
+            items[i].ToAscii(builder, indent + 1);
             builder.Append(i + 1 < items.Count ? ",\n" : "\n");
         }
-        l(builder, indent);
+        Indent(builder, indent);
         builder.Append(')');
     }
 
-    public override bool l5o(PlistObject other)
+    public override bool ValueEquals(PlistObject other)
     {
         PlistArray array = other as PlistArray;
         if (array == null || array.Count != Count)
             return false;
         for (int i = 0; i < items.Count; i++)
         {
-            if (!items[i].l5o(array[i]))
+            if (!items[i].ValueEquals(array[i]))
                 return false;
         }
         return true;

@@ -15,30 +15,30 @@ public class PlistData : PlistObject
 
     public override object GetValue() { return bytes; }
 
-    internal override void l5p(StringBuilder builder, int indent)
+    internal override void ToXml(StringBuilder builder, int indent)
     {
-        l(builder, indent);
+        Indent(builder, indent);
         builder.Append("<data>").Append(Convert.ToBase64String(bytes)).Append("</data>");
     }
 
-    internal override void l53(ltb writer)
+    internal override void WriteBinary(ltb writer)
     {
         writer.WriteMarker(0x4, bytes.Length);
         writer.l(bytes);
     }
 
-    internal override void l5a(StringBuilder builder, int indent)
+    internal override void ToAscii(StringBuilder builder, int indent)
     {
-        l(builder, indent);
+        Indent(builder, indent);
         builder.Append('<');
         foreach (byte b in bytes)
             builder.Append(b.ToString("X2"));
         builder.Append('>');
     }
 
-    public override bool l5o(PlistObject other)
+    public override bool ValueEquals(PlistObject other)
     {
         PlistData value = other as PlistData;
-        return value != null && l(value.bytes, bytes);
+        return value != null && BytesEqual(value.bytes, bytes);
     }
 }

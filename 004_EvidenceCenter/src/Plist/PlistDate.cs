@@ -21,13 +21,13 @@ public class PlistDate : PlistObject
         return date.ToString("yyyy-MM-dd'T'HH:mm:ss'Z'", CultureInfo.InvariantCulture);
     }
 
-    internal override void l5p(StringBuilder builder, int indent)
+    internal override void ToXml(StringBuilder builder, int indent)
     {
-        l(builder, indent);
+        Indent(builder, indent);
         builder.Append("<date>").Append(Format()).Append("</date>");
     }
 
-    internal override void l53(ltb writer)
+    internal override void WriteBinary(ltb writer)
     {
         writer.a(0x33);
         byte[] bytes = BitConverter.GetBytes((date - Epoch).TotalSeconds);
@@ -36,13 +36,13 @@ public class PlistDate : PlistObject
         writer.l(bytes);
     }
 
-    internal override void l5a(StringBuilder builder, int indent)
+    internal override void ToAscii(StringBuilder builder, int indent)
     {
-        l(builder, indent);
+        Indent(builder, indent);
         AppendQuoted(builder, Format());
     }
 
-    public override bool l5o(PlistObject other)
+    public override bool ValueEquals(PlistObject other)
     {
         PlistDate value = other as PlistDate;
         return value != null && value.date == date;

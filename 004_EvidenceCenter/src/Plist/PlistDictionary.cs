@@ -74,24 +74,24 @@ public class PlistDictionary : PlistObject, IEnumerable<KeyValuePair<string, Pli
         return result;
     }
 
-    internal override void l5p(StringBuilder builder, int indent)
+    internal override void ToXml(StringBuilder builder, int indent)
     {
-        l(builder, indent);
+        Indent(builder, indent);
         builder.Append("<dict>\n");
         foreach (KeyValuePair<string, PlistObject> entry in this)
         {
-            l(builder, indent + 1);
+            Indent(builder, indent + 1);
             builder.Append("<key>");
             AppendEscaped(builder, entry.Key);
             builder.Append("</key>\n");
-            entry.Value.l5p(builder, indent + 1);
+            entry.Value.ToXml(builder, indent + 1);
             builder.Append('\n');
         }
-        l(builder, indent);
+        Indent(builder, indent);
         builder.Append("</dict>");
     }
 
-    internal override void l53(ltb writer)
+    internal override void WriteBinary(ltb writer)
     {
         writer.WriteMarker(0xD, Count);
         foreach (string key in order)
@@ -100,23 +100,23 @@ public class PlistDictionary : PlistObject, IEnumerable<KeyValuePair<string, Pli
             writer.WriteReference(entries[key]);
     }
 
-    internal override void l5a(StringBuilder builder, int indent)
+    internal override void ToAscii(StringBuilder builder, int indent)
     {
-        l(builder, indent);
+        Indent(builder, indent);
         builder.Append("{\n");
         foreach (KeyValuePair<string, PlistObject> entry in this)
         {
-            l(builder, indent + 1);
+            Indent(builder, indent + 1);
             AppendQuoted(builder, entry.Key);
             builder.Append(" =\n");
-            entry.Value.l5a(builder, indent + 2);
+            entry.Value.ToAscii(builder, indent + 2);
             builder.Append(";\n");
         }
-        l(builder, indent);
+        Indent(builder, indent);
         builder.Append('}');
     }
 
-    public override bool l5o(PlistObject other)
+    public override bool ValueEquals(PlistObject other)
     {
         PlistDictionary dictionary = other as PlistDictionary;
         if (dictionary == null || dictionary.Count != Count)
@@ -124,7 +124,7 @@ public class PlistDictionary : PlistObject, IEnumerable<KeyValuePair<string, Pli
         foreach (KeyValuePair<string, PlistObject> entry in this)
         {
             PlistObject value;
-            if (!dictionary.TryGetValue(entry.Key, out value) || !entry.Value.l5o(value))
+            if (!dictionary.TryGetValue(entry.Key, out value) || !entry.Value.ValueEquals(value))
                 return false;
         }
         return true;

@@ -60,9 +60,9 @@ public class PlistNumber : PlistObject
         }
     }
 
-    internal override void l5p(StringBuilder builder, int indent)
+    internal override void ToXml(StringBuilder builder, int indent)
     {
-        l(builder, indent);
+        Indent(builder, indent);
         switch (kind)
         {
             case Kind.Boolean: builder.Append(integer != 0 ? "<true/>" : "<false/>"); break;
@@ -71,7 +71,7 @@ public class PlistNumber : PlistObject
         }
     }
 
-    internal override void l53(ltb writer)
+    internal override void WriteBinary(ltb writer)
     {
         byte[] bytes;
         switch (kind)
@@ -93,13 +93,13 @@ public class PlistNumber : PlistObject
         writer.l(bytes);
     }
 
-    internal override void l5a(StringBuilder builder, int indent)
+    internal override void ToAscii(StringBuilder builder, int indent)
     {
-        l(builder, indent);
+        Indent(builder, indent);
         builder.Append(kind == Kind.Boolean ? (integer != 0 ? "YES" : "NO") : Text());
     }
 
-    public override bool l5o(PlistObject other)
+    public override bool ValueEquals(PlistObject other)
     {
         PlistNumber value = other as PlistNumber;
         return value != null && value.kind == kind && value.integer == integer && value.real.Equals(real);

@@ -13,20 +13,20 @@ public abstract class PlistObject
 
     protected PlistObject(IStatusSource source, PlistObject parent, string key)
     {
-        e = source;
+        Source = source;
         this.parent = parent;
         this.key = key;
     }
 
     /// <summary>Where the node was read from; null for nodes made in code.</summary>
-    public IStatusSource e { get; }
+    public IStatusSource Source { get; }
 
     /// <summary>The key path of the node from the root, e.g. "$objects/3/NS.keys".</summary>
-    public string l()
+    public string GetKeyPath()
     {
         if (parent == null)
             return key ?? String.Empty;
-        string parentPath = parent.l();
+        string parentPath = parent.GetKeyPath();
         return parentPath.Length == 0 ? key ?? String.Empty : parentPath + "/" + key;
     }
 
@@ -40,22 +40,22 @@ public abstract class PlistObject
     }
 
     /// <summary>Writes the node as XML property-list text.</summary>
-    internal abstract void l5p(StringBuilder builder, int indent);
+    internal abstract void ToXml(StringBuilder builder, int indent);
 
     /// <summary>Writes the node's object record in binary property-list form.</summary>
-    internal abstract void l53(ltb writer);
+    internal abstract void WriteBinary(ltb writer);
 
     /// <summary>Writes the node as ASCII (OpenStep) property-list text.</summary>
-    internal abstract void l5a(StringBuilder builder, int indent);
+    internal abstract void ToAscii(StringBuilder builder, int indent);
 
     /// <summary>Writes the node as GnuStep ASCII property-list text; the OpenStep form by default.</summary>
-    internal virtual void l5h(StringBuilder builder, int indent)
+    internal virtual void ToGnuStepAscii(StringBuilder builder, int indent)
     {
-        l5a(builder, indent);
+        ToAscii(builder, indent);
     }
 
     /// <summary>True when the other node holds the same value.</summary>
-    public abstract bool l5o(PlistObject other);
+    public abstract bool ValueEquals(PlistObject other);
 
     public override string ToString()
     {
@@ -65,12 +65,12 @@ public abstract class PlistObject
         return value == null ? String.Empty : value.ToString();
     }
 
-    internal static void l(StringBuilder builder, int indent)
+    internal static void Indent(StringBuilder builder, int indent)
     {
         builder.Append('\t', indent);
     }
 
-    internal static bool l(byte[] first, byte[] second)
+    internal static bool BytesEqual(byte[] first, byte[] second)
     {
         if (first == null || second == null)
             return first == second;

@@ -14,15 +14,15 @@ public class PlistString : PlistObject
 
     public override string ToString() { return text; }
 
-    internal override void l5p(StringBuilder builder, int indent)
+    internal override void ToXml(StringBuilder builder, int indent)
     {
-        l(builder, indent);
+        Indent(builder, indent);
         builder.Append("<string>");
         AppendEscaped(builder, text);
         builder.Append("</string>");
     }
 
-    internal override void l53(ltb writer)
+    internal override void WriteBinary(ltb writer)
     {
         bool ascii = true;
         foreach (char c in text)
@@ -37,13 +37,13 @@ public class PlistString : PlistObject
         writer.l(ascii ? Encoding.ASCII.GetBytes(text) : Encoding.BigEndianUnicode.GetBytes(text));
     }
 
-    internal override void l5a(StringBuilder builder, int indent)
+    internal override void ToAscii(StringBuilder builder, int indent)
     {
-        l(builder, indent);
+        Indent(builder, indent);
         AppendQuoted(builder, text);
     }
 
-    public override bool l5o(PlistObject other)
+    public override bool ValueEquals(PlistObject other)
     {
         PlistString value = other as PlistString;
         return value != null && value.text == text;

@@ -23,7 +23,7 @@ internal sealed class ltb
         for (int i = 0; i < writer.objects.Count; i++)
         {
             offsets[i] = writer.output.Position;
-            writer.objects[i].l53(writer);
+            writer.objects[i].WriteBinary(writer);
         }
         long tableOffset = writer.output.Position;
         int offsetSize = objects_size(tableOffset);
