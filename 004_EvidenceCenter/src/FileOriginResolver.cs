@@ -26,6 +26,6 @@ public class FileOriginResolver
             return null;
         if (item == null)
             return null;
-        return ArtifactOrigin.CreatePlistOrigin(originFile, item.GetKeyPath(), item.Source?.l52(), item.Source?.l59());
+        return ArtifactOrigin.CreatePlistOrigin(originFile, item.GetKeyPath(), item.Source?.GetOffset(), item.Source?.GetLength());
     }
 }

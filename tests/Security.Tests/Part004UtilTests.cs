@@ -80,8 +80,8 @@ public class Part004UtilTests
 
         var binary = (PlistDictionary)PlistParser.Parse(BinaryPlist());
         PlistObject count = binary.Get("Count");
-        Assert.Equal(31L, count.Source.l52());
-        Assert.Equal(2L, count.Source.l59());
+        Assert.Equal(31L, count.Source.GetOffset());
+        Assert.Equal(2L, count.Source.GetLength());
 
         // A trailer pointing past the data is refused.
         byte[] broken = BinaryPlist();

@@ -3,7 +3,7 @@
 /// </summary>
 public interface IStatusSource
 {
-    long l52();
+    long GetOffset();
 
-    long l59();
+    long GetLength();
 }

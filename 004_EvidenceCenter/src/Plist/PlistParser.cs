@@ -135,9 +135,9 @@ public static class PlistParser
             this.length = length;
         }
 
-        public long l52() { return offset; }
+        public long GetOffset() { return offset; }
 
-        public long l59() { return length; }
+        public long GetLength() { return length; }
     }
 
     private sealed class BinaryReader2
