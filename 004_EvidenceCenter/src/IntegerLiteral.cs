@@ -220,8 +220,8 @@ public class IntegerLiteral : PlistObject
     {
         // The marker byte carries the width minus one in its low bits: 0x80 for one byte up to
         // 0x87 for eight, followed by the raw bytes.
-        writer.a(0x80 + bytes.Length - 1);
-        writer.l(bytes);
+        writer.WriteByte(0x80 + bytes.Length - 1);
+        writer.WriteBytes(bytes);
     }
 
     internal override void ToAscii(StringBuilder builder, Int32 indent)

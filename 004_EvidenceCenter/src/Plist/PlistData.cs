@@ -24,7 +24,7 @@ public class PlistData : PlistObject
     internal override void WriteBinary(ltb writer)
     {
         writer.WriteMarker(0x4, bytes.Length);
-        writer.l(bytes);
+        writer.WriteBytes(bytes);
     }
 
     internal override void ToAscii(StringBuilder builder, int indent)

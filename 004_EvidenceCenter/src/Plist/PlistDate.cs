@@ -29,11 +29,11 @@ public class PlistDate : PlistObject
 
     internal override void WriteBinary(ltb writer)
     {
-        writer.a(0x33);
+        writer.WriteByte(0x33);
         byte[] bytes = BitConverter.GetBytes((date - Epoch).TotalSeconds);
         if (BitConverter.IsLittleEndian)
             Array.Reverse(bytes);
-        writer.l(bytes);
+        writer.WriteBytes(bytes);
     }
 
     internal override void ToAscii(StringBuilder builder, int indent)

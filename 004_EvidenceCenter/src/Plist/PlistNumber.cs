@@ -77,20 +77,20 @@ public class PlistNumber : PlistObject
         switch (kind)
         {
             case Kind.Boolean:
-                writer.a(integer != 0 ? 0x09 : 0x08);
+                writer.WriteByte(integer != 0 ? 0x09 : 0x08);
                 return;
             case Kind.Real:
-                writer.a(0x23);
+                writer.WriteByte(0x23);
                 bytes = BitConverter.GetBytes(real);
                 break;
             default:
-                writer.a(0x13);
+                writer.WriteByte(0x13);
                 bytes = BitConverter.GetBytes(integer);
                 break;
         }
         if (BitConverter.IsLittleEndian)
             Array.Reverse(bytes);
-        writer.l(bytes);
+        writer.WriteBytes(bytes);
     }
 
     internal override void ToAscii(StringBuilder builder, int indent)

@@ -34,7 +34,7 @@ public class PlistString : PlistObject
             }
         }
         writer.WriteMarker(ascii ? 0x5 : 0x6, text.Length);
-        writer.l(ascii ? Encoding.ASCII.GetBytes(text) : Encoding.BigEndianUnicode.GetBytes(text));
+        writer.WriteBytes(ascii ? Encoding.ASCII.GetBytes(text) : Encoding.BigEndianUnicode.GetBytes(text));
     }
 
     internal override void ToAscii(StringBuilder builder, int indent)

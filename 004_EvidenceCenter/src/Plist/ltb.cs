@@ -18,7 +18,7 @@ internal sealed class ltb
         ltb writer = new ltb();
         writer.Collect(root);
         writer.referenceSize = objects_size(writer.objects.Count);
-        writer.l(new byte[] { (byte)'b', (byte)'p', (byte)'l', (byte)'i', (byte)'s', (byte)'t', (byte)'0', (byte)'0' });
+        writer.WriteBytes(new byte[] { (byte)'b', (byte)'p', (byte)'l', (byte)'i', (byte)'s', (byte)'t', (byte)'0', (byte)'0' });
         long[] offsets = new long[writer.objects.Count];
         for (int i = 0; i < writer.objects.Count; i++)
         {
@@ -29,9 +29,9 @@ internal sealed class ltb
         int offsetSize = objects_size(tableOffset);
         foreach (long offset in offsets)
             writer.WriteSized(offset, offsetSize);
-        writer.l(new byte[6]);
-        writer.a(offsetSize);
-        writer.a(writer.referenceSize);
+        writer.WriteBytes(new byte[6]);
+        writer.WriteByte(offsetSize);
+        writer.WriteByte(writer.referenceSize);
         writer.WriteSized(writer.objects.Count, 8);
         writer.WriteSized(0, 8);
         writer.WriteSized(tableOffset, 8);
@@ -67,13 +67,13 @@ internal sealed class ltb
     }
 
     /// <summary>Writes one byte.</summary>
-    public void a(int value)
+    public void WriteByte(int value)
     {
         output.WriteByte((byte)value);
     }
 
     /// <summary>Writes the bytes as they are.</summary>
-    public void l(byte[] bytes)
+    public void WriteBytes(byte[] bytes)
     {
         output.Write(bytes, 0, bytes.Length);
     }
@@ -83,12 +83,12 @@ internal sealed class ltb
     {
         if (count < 15)
         {
-            a(kind << 4 | count);
+            WriteByte(kind << 4 | count);
             return;
         }
-        a(kind << 4 | 0xF);
+        WriteByte(kind << 4 | 0xF);
         int size = objects_size(count);
-        a(0x10 | (size == 1 ? 0 : size == 2 ? 1 : 2));
+        WriteByte(0x10 | (size == 1 ? 0 : size == 2 ? 1 : 2));
         WriteSized(count, size);
     }
 
@@ -101,7 +101,7 @@ internal sealed class ltb
     private void WriteSized(long value, int size)
     {
         for (int i = size - 1; i >= 0; i--)
-            a((int)(value >> (8 * i)));
+            WriteByte((int)(value >> (8 * i)));
     }
 
     private sealed class ReferenceComparer : IEqualityComparer<PlistObject>
