@@ -10,9 +10,9 @@ using Fennetor.IO;
 internal abstract class BrowserProfileFinder2 : BrowserProfileSearcherBase, IBrowserProfileArtifacts
 {
     /// <summary>
-    /// The names of one browser's profile files. u: the browser's name; f: the history (profile) file;
-    /// q: the database file beside it; b: the browser's data folder; m: the file whose presence marks a
-    /// folder as not a profile; x: the database folder; i, t, e, p, a: the other files of a profile
+    /// The names of one browser's profile files: the browser's name; the history (profile) file;
+    /// the database file beside it; the browser's data folder; the excluded file, whose presence marks a
+    /// folder as not a profile; the database folder; and the other files of a profile
     /// (web data, login data, bookmarks, preferences, favicons).
     /// </summary>
     public struct BrowserFileNames
