@@ -281,7 +281,7 @@ public static class ExportUtilities
 			return null;
 		}
 
-		using (var picture = pictureProvider.l5i(file))
+		using (var picture = pictureProvider.LoadFile(file))
 		{
 			return LoadImage(
 				picture,
@@ -316,21 +316,21 @@ public static class ExportUtilities
 
 		// The failure is logged only when a logger is given. The null-image branch below calls the
 		// same method even when the logger is null.
-		if (!picture.l55())
+		if (!picture.IsLoaded())
 		{
 			if (logger != null)
 			{
-				picture.l5x(logger, pathInOutput);
+				picture.LogReadError(logger, pathInOutput);
 			}
 
 			return null;
 		}
 
-		Image image = picture.l5r();
+		Image image = picture.CreateImage();
 
 		if (image == null)
 		{
-			picture.l5x(logger, pathInOutput);
+			picture.LogReadError(logger, pathInOutput);
 			return null;
 		}
 
@@ -380,7 +380,7 @@ public static class ExportUtilities
 		}
 
 		using (var stream = new MemoryStream(dbFileData))
-		using (var streamFile = pictureProvider.l54(pathInOutput, stream))
+		using (var streamFile = pictureProvider.LoadStream(pathInOutput, stream))
 		{
 			return LoadImage(
 				streamFile,

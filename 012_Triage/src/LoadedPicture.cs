@@ -45,7 +45,7 @@ public sealed class LoadedPicture : IDisposable
 	/// <summary>
 	/// True when the picture was read.
 	/// </summary>
-	public bool l55()
+	public bool IsLoaded()
 	{
 		return data != null;
 	}
@@ -54,7 +54,7 @@ public sealed class LoadedPicture : IDisposable
 	/// Logs that the picture at <paramref name="path"/> could not be read (nothing without a
 	/// logger).
 	/// </summary>
-	public void l5x(IBasicLogger logger, string path)
+	public void LogReadError(IBasicLogger logger, string path)
 	{
 		if (logger == null)
 		{
@@ -73,7 +73,7 @@ public sealed class LoadedPicture : IDisposable
 	/// <summary>
 	/// A new image of the picture, owned by the caller; null when it was not read.
 	/// </summary>
-	public Image l5r()
+	public Image CreateImage()
 	{
 		if (data == null)
 		{

@@ -12,7 +12,7 @@ public sealed class PictureProvider : IDisposable
 	/// <summary>
 	/// Loads the picture of a case file.
 	/// </summary>
-	public LoadedPicture l5i(IPicture file)
+	public LoadedPicture LoadFile(IPicture file)
 	{
 		try
 		{
@@ -30,7 +30,7 @@ public sealed class PictureProvider : IDisposable
 	/// <summary>
 	/// Loads a picture from <paramref name="stream"/>; <paramref name="path"/> names it in the log.
 	/// </summary>
-	public LoadedPicture l54(string path, Stream stream)
+	public LoadedPicture LoadStream(string path, Stream stream)
 	{
 		return LoadedPicture.Load(stream);
 	}
