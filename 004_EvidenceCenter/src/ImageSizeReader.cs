@@ -57,8 +57,8 @@ public static class ImageSizeReader
         using (var fileInfo = picture.FileInfo)
         {
             var gdiSize = GetSizeFromStream(fileInfo, stream);
-            picture.yp(gdiSize.Width);
-            picture.y3(gdiSize.Height);
+            picture.SetWidth(gdiSize.Width);
+            picture.SetHeight(gdiSize.Height);
         }
     }
 
@@ -69,8 +69,8 @@ public static class ImageSizeReader
     static void FillSize(IPicture picture, FileInfo file)
     {
         var gdiSize = GetSize(file);
-        picture.yp(gdiSize.Width);
-        picture.y3(gdiSize.Height);
+        picture.SetWidth(gdiSize.Width);
+        picture.SetHeight(gdiSize.Height);
     }
 
     public static void UpdatePictureSize(IPicture picture, FileInfo file = null)

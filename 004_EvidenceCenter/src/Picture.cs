@@ -682,9 +682,9 @@ public sealed class Picture : DbFile, IPicture, IDbFile, IProfileItemKeyAbstract
 
 	bool IPicture.Skin { get => IsPorn; set => IsPorn = value; }
 
-	void IPicture.yp(int width) => Width = width;
+	void IPicture.SetWidth(int width) => Width = width;
 
-	void IPicture.y3(int height) => Height = height;
+	void IPicture.SetHeight(int height) => Height = height;
 
 	/// <summary>
 	/// The explicit interface members forward to the two base classes. GetProfileId and SetProfileId go through

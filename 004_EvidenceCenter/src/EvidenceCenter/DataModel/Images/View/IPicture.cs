@@ -21,9 +21,9 @@ namespace EvidenceCenter.DataModel.Images.View
         string SoftwareUsed { get; }
 
         /// <summary>Sets the width in pixels.</summary>
-        void yp(int width);
+        void SetWidth(int width);
 
         /// <summary>Sets the height in pixels.</summary>
-        void y3(int height);
+        void SetHeight(int height);
     }
 }
