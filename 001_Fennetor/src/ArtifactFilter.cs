@@ -27,7 +27,7 @@ public static class ArtifactFilter
             return false;
         }
 
-        found = items.FirstOrDefault(item => NameMatcher.AreEqual(filename, ((FavoriteRecord)item).pf()));
+        found = items.FirstOrDefault(item => NameMatcher.AreEqual(filename, ((FavoriteRecord)item).GetLink()));
         return found != null;
     }
 

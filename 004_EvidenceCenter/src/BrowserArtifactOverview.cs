@@ -152,7 +152,7 @@ internal sealed class BrowserArtifactOverview : StoreBase
                 return;
             }
 
-            StoreBase.CountOccurrences<string>(this.MimeTypeCounts, record.pm() ?? string.Empty);
+            StoreBase.CountOccurrences<string>(this.MimeTypeCounts, record.GetUrlScheme() ?? string.Empty);
 
             var cacheItem = artifact as ICacheItem;
             if (cacheItem != null)

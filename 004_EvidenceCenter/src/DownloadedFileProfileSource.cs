@@ -21,7 +21,7 @@ internal sealed class DownloadedFileProfileSource : IProfileItemProvider
         yield return Tuple.Create<SearchProperty, Type, object>(SearchProperty.UtcTime, typeof(DateTime), DateParser.ClampToSqlDateTime(new DateTime?(file.StartTimeUtc)));
         // Casts to FavoriteRecord, so a downloaded file that is not one throws here, after the
         // time triple was already yielded.
-        yield return Tuple.Create<SearchProperty, Type, object>(SearchProperty.Link, typeof(string), ((FavoriteRecord)file).pf());
+        yield return Tuple.Create<SearchProperty, Type, object>(SearchProperty.Link, typeof(string), ((FavoriteRecord)file).GetLink());
         yield return Tuple.Create<SearchProperty, Type, object>(SearchProperty.GeneralFileName, typeof(string), file.Name);
         yield return Tuple.Create<SearchProperty, Type, object>(SearchProperty.TargetPath, typeof(string), file.Target);
     }

@@ -569,7 +569,7 @@ public static class FileTypeResolver
 
         IExtractable extractable = file as IExtractable;
         if (extractable != null)
-            record.Count (extractable.yi () * extractable.yw ());
+            record.Count (extractable.GetWidth () * extractable.GetHeight ());
 
         Picture picture = file as Picture;
         // Non-pictures are marked Available, and pictures Unavailable with their detector result

@@ -86,7 +86,7 @@ public static class GeolocationExtractor
         GeolocationData ret = null;
         // ParseLocation stamps DateParser.DefaultValue. Only history links overwrite it with the
         // visit time, and only when that time is present.
-        if ((ret = ParseLocation(profile, ((FavoriteRecord)url).pf())) != null)
+        if ((ret = ParseLocation(profile, ((FavoriteRecord)url).GetLink())) != null)
         {
             ret.LastTimeUtc = url.LastVisitTimeUtc ?? DateParser.DefaultValue();
             ret.ParentType = KeyAbstractionType.Link;
@@ -99,7 +99,7 @@ public static class GeolocationExtractor
     private static GeolocationData ParseTypedUrl(IBrowserProfile profile, ITypedUrl url)
     {
         // Typed URLs keep the DefaultValue time set by ParseLocation.
-        GeolocationData ret = ParseLocation(profile, ((FavoriteRecord)url).pf());
+        GeolocationData ret = ParseLocation(profile, ((FavoriteRecord)url).GetLink());
         if (ret != null)
         {
             ret.ParentType = KeyAbstractionType.TypedUrl;

@@ -60,7 +60,7 @@ public static class LocationLinks
 
     private static IEnumerable<IGeolocationData> GetItemLocations(IDatabaseItem item)
     {
-        IEnumerable<IGeolocationData> locations = item != null ? item.ldo() : null;
+        IEnumerable<IGeolocationData> locations = item != null ? item.GetGeolocationData() : null;
 
         return (locations ?? Enumerable.Empty<IGeolocationData>()).Where(loc => loc != null);
     }

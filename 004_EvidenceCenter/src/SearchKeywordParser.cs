@@ -100,12 +100,12 @@ public static class SearchKeywordParser
 
     public static string GetKeyword(IUrl url)
     {
-        return SearchKeywordParser.ExtractSearchKeyword(((FavoriteRecord)url).pf(), url.SearchEngineType);
+        return SearchKeywordParser.ExtractSearchKeyword(((FavoriteRecord)url).GetLink(), url.SearchEngineType);
     }
 
     public static string GetTypedKeyword(ITypedUrl url)
     {
-        return SearchKeywordParser.ExtractSearchKeyword(((FavoriteRecord)url).pf(), url.SearchEngineType);
+        return SearchKeywordParser.ExtractSearchKeyword(((FavoriteRecord)url).GetLink(), url.SearchEngineType);
     }
 
     public static string GetAbstractionKeyword(IDataAbstraction data)

@@ -27,7 +27,7 @@ internal class TrackOverviewBuilder : StoreBase
         {
             // Point count sums every track's items, so three tracks with 10, 0 and 5 points give
             // 15.
-            pointCount += ((IDatabaseItem)track).ldo().Count;
+            pointCount += ((IDatabaseItem)track).GetGeolocationData().Count;
             TrackOverviewBuilder.Increment(typeCounts, (int)track.Type);
             TrackOverviewBuilder.Increment(activityCounts, (int)track.Activity);
         }, delegate(int diskId, int profileId, int total)

@@ -12,7 +12,7 @@ internal sealed class TypedUrlItemSource : IProfileItemProvider
         ITypedUrl typedUrl = itemKey as ITypedUrl;
         if (typedUrl != null)
         {
-            yield return Tuple.Create(SearchProperty.Link, typeof(string), (object)((FavoriteRecord)typedUrl).pf());
+            yield return Tuple.Create(SearchProperty.Link, typeof(string), (object)((FavoriteRecord)typedUrl).GetLink());
         }
     }
 }

@@ -16,7 +16,7 @@ internal sealed class UrlItemSource : IProfileItemProvider
             yield return Tuple.Create(SearchProperty.UtcTime, typeof(DateTime?), (object)url.FirstVisitTimeUtc);
             // The link is read through the FavoriteRecord cast, so the key must also be a
             // FavoriteRecord or the cast throws.
-            yield return Tuple.Create(SearchProperty.Link, typeof(string), (object)((FavoriteRecord)url).pf());
+            yield return Tuple.Create(SearchProperty.Link, typeof(string), (object)((FavoriteRecord)url).GetLink());
             yield return Tuple.Create(SearchProperty.Host, typeof(string), (object)url.HostName);
             yield return Tuple.Create(SearchProperty.PageName, typeof(string), (object)url.PageName);
             yield return Tuple.Create(SearchProperty.PageContent, typeof(string), (object)url.PageContent);

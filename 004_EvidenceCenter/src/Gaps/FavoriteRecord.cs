@@ -1,6 +1,6 @@
 /// <summary>
 /// A browser record that holds a link: favourites, typed URLs, top sites, cache items and
-/// downloads. pf and GetLink give its link, pm its URL scheme.
+/// downloads. GetLink gives its link, GetUrlScheme its URL scheme.
 /// </summary>
 public interface FavoriteRecord
 {
@@ -11,9 +11,7 @@ public interface FavoriteRecord
 
 public static class FavoriteRecordExtensions
 {
-    public static string pf(this FavoriteRecord record) => record.Link;
-
     public static string GetLink(this FavoriteRecord record) => record.Link;
 
-    public static string pm(this FavoriteRecord record) => record.UrlScheme;
+    public static string GetUrlScheme(this FavoriteRecord record) => record.UrlScheme;
 }

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using EvidenceCenter.Base.Geolocation;
 
-/// <summary>A stored item with geolocation points of its own; ldo gives those points.</summary>
+/// <summary>A stored item with geolocation points of its own; GetGeolocationData gives those points.</summary>
 public interface IDatabaseItem
 {
     IList<IGeolocationData> GeolocationData { get; }
@@ -9,5 +9,5 @@ public interface IDatabaseItem
 
 public static class DatabaseItemExtensions
 {
-    public static IList<IGeolocationData> ldo(this IDatabaseItem item) => item.GeolocationData;
+    public static IList<IGeolocationData> GetGeolocationData(this IDatabaseItem item) => item.GeolocationData;
 }

@@ -1,4 +1,4 @@
-/// <summary>A picture or video with a frame size; yi and yw give its width and height.</summary>
+/// <summary>A picture or video with a frame size: GetWidth and GetHeight give its width and height.</summary>
 public interface IExtractable
 {
     int Width { get; }
@@ -8,7 +8,7 @@ public interface IExtractable
 
 public static class ExtractableExtensions
 {
-    public static int yi(this IExtractable item) => item.Width;
+    public static int GetWidth(this IExtractable item) => item.Width;
 
-    public static int yw(this IExtractable item) => item.Height;
+    public static int GetHeight(this IExtractable item) => item.Height;
 }
