@@ -314,12 +314,12 @@ internal sealed class EntryFileCache : TableBase
 
 	private void CleanupTempFile()
 	{
-		FileMatchHelper.t(tempFilePath);
+		FileMatchHelper.DeleteIfExists(tempFilePath);
 	}
 
 	private void ResetTempFile()
 	{
-		FileMatchHelper.t(tempFilePath);
+		FileMatchHelper.DeleteIfExists(tempFilePath);
 	}
 
 	private void OnFlushRequested(object state)

@@ -202,7 +202,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 			return true;
 		}
 		List<EntryFileCache> foundTables = new List<EntryFileCache>();
-		ProgressHelper.a(progress, "", 0);
+		ProgressHelper.Report(progress, "", 0);
 		ValueKind pageType = rootPage.PageType;
 		if (pageType == default(ValueKind))
 		{
@@ -215,7 +215,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 			}
 			IEnumerable<CellRecord> cells = payloadReader.ReadCells(mainStream, header, leafPage, frames);
 			foundTables.AddRange(ParseTables(cells));
-			ProgressHelper.a(progress, "", 100);
+			ProgressHelper.Report(progress, "", 100);
 		}
 		else if (pageType == ValueKind.Text)
 		{
@@ -242,9 +242,9 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 					IEnumerable<CellRecord> cells = payloadReader.ReadCells(mainStream, header, (CellPage)fullPage, frames);
 					foundTables.AddRange(ParseTables(cells));
 					double ratio = (double)index / (double)count;
-					ProgressHelper.a(progress, "", (int)Math.Floor(100d * ratio));
+					ProgressHelper.Report(progress, "", (int)Math.Floor(100d * ratio));
 				}
-				ProgressHelper.a(progress, "", 100);
+				ProgressHelper.Report(progress, "", 100);
 			}
 		}
 		ReadJournalTables(frames, foundTables);
@@ -325,9 +325,9 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 				ReadTableStructure(table, frames);
 			}
 		}
-		ProgressHelper.a(progress, "", 0);
+		ProgressHelper.Report(progress, "", 0);
 		ReadDeletedRecords(frames);
-		ProgressHelper.a(progress, "", 100);
+		ProgressHelper.Report(progress, "", 100);
 		foreach (EntryFileCache table in tables.Values)
 		{
 			table.FlushEntries(0);
@@ -340,9 +340,9 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 		{
 			return;
 		}
-		ProgressHelper.a(progress, "", 0);
+		ProgressHelper.Report(progress, "", 0);
 		ReadTableRows(table, frames);
-		ProgressHelper.a(progress, "", 100);
+		ProgressHelper.Report(progress, "", 100);
 		table.TableStructureIsRead = true;
 		table.FlushEntries(0);
 	}
@@ -359,7 +359,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 		}
 		unallocatedSpaces = new List<Extent>();
 		freeBlocks = new List<JournalSegment>();
-		ProgressHelper.a(progress, "", 0);
+		ProgressHelper.Report(progress, "", 0);
 		IEnumerable<PageBase> pages;
 		SQLiteErrorCode error = PageReader.ReadAllPages(mainStream, header, out pages);
 		if (error != SQLiteErrorCode.Success)
@@ -381,7 +381,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 				CollectFreeSpace(page, unallocatedSpaces, freeBlocks);
 			}
 		}
-		ProgressHelper.a(progress, "", 100);
+		ProgressHelper.Report(progress, "", 100);
 		rowsRead = true;
 		return true;
 	}
@@ -464,7 +464,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 		{
 			long frameNumber = frame.FrameNumber;
 			double ratio = (double)processed++ / (double)total;
-			ProgressHelper.a(progress, "", (int)Math.Floor(100d * ratio));
+			ProgressHelper.Report(progress, "", (int)Math.Floor(100d * ratio));
 			if (!SqliteFileParser.IsPositive(frameNumber))
 			{
 				continue;
@@ -691,7 +691,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 		{
 			return error;
 		}
-		ProgressHelper.a(progress, "", 75);
+		ProgressHelper.Report(progress, "", 75);
 		foreach (PageBase page in pages)
 		{
 			table.RelatedPages.Add(page.Number);

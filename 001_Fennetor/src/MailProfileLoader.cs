@@ -9,7 +9,7 @@ internal sealed class MailProfileLoader : MailClientBase
 	{
 		return ExceptionHelper.SafeLoggedHandler<bool>((Fennetor.Core.Logging.IBasicLogger)options, () =>
 		{
-			using (Fennetor.IO.FileInfo fileInfo = CollectionHelper.Filter<Fennetor.IO.FileInfo>(directory.GetFiles(ProfileHelper.TransformText("a}zL", 15)), file => FileMatchHelper.l(file, this.signature)).FirstOrDefault())
+			using (Fennetor.IO.FileInfo fileInfo = CollectionHelper.Filter<Fennetor.IO.FileInfo>(directory.GetFiles(ProfileHelper.TransformText("a}zL", 15)), file => FileMatchHelper.HasHeader(file, this.signature)).FirstOrDefault())
 			{
 				return fileInfo != null;
 			}

@@ -26,7 +26,7 @@ internal sealed class MailProfileSearcher : TypedProfileBase<MailProfile>, IMail
         {
             yield break;
         }
-        if (processedRoots.Any(path => FileMatchHelper.l(path, directory)))
+        if (processedRoots.Any(path => FileMatchHelper.IsAtOrBelow(path, directory)))
         {
             yield break;
         }

@@ -136,12 +136,12 @@ internal sealed class PageReader {
     }
 
     public IReadOnlyList<FrameRecordBase> ReadJournalFrames(Stream stream, JournalType journalType, JournalRecord header) {
-        ProgressHelper.a(progress, ProfileHelper.TransformText("", 0), 0);
+        ProgressHelper.Report(progress, ProfileHelper.TransformText("", 0), 0);
         List<FrameRecordBase> list = new List<FrameRecordBase>();
         long num = header.Timestamp;
         for (long num2 = 1L; num2 <= num; num2++) {
             double num3 = (double)num2 / (double)num;
-            ProgressHelper.a(progress, ProfileHelper.TransformText("", 0), (int)Math.Floor(100.0 * num3));
+            ProgressHelper.Report(progress, ProfileHelper.TransformText("", 0), (int)Math.Floor(100.0 * num3));
             long num4 = SqliteFileParser.GetPageOffset(num2, header);
             if (stream.Seek(num4, SeekOrigin.Begin) != num4) {
                 continue;

@@ -57,7 +57,7 @@ internal sealed class ProfileScanner3 : MessengerSearcherAltBase
         /* USER CODE AVAILABLE */
          if (!NameMatcher.EndsWith(f.Name, LOG_EXTENSION))
              return false;
-         return FileMatchHelper.l(f, sqlitePrefixBytes);
+         return FileMatchHelper.HasHeader(f, sqlitePrefixBytes);
         /* USER CODE AVAILABLE */
     }
     

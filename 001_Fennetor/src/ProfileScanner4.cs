@@ -40,7 +40,7 @@ internal sealed class ProfileScanner4 : MessengerSearcherAltBase
 
     private bool IsMirandaDatabase(FileInfo file)
     {
-        return FileMatchHelper.l(file, Signature);
+        return FileMatchHelper.HasHeader(file, Signature);
     }
 
     private string GetInstallDirectory()

@@ -30,7 +30,7 @@ internal sealed class TextLogProfile : MessengerSearcherBase
 		{
 			using (fi)
 			{
-				return FileMatchHelper.l(fi, SignatureBytes);
+				return FileMatchHelper.HasHeader(fi, SignatureBytes);
 			}
 		});
 	}

@@ -20,14 +20,14 @@ internal sealed class TheBatProfileFinder : MailClientBase
 
 		internal bool MatchesPath(MailProfile profile)
 		{
-			return FileMatchHelper.l(((Profile)profile).Path, Directory);
+			return FileMatchHelper.IsAtOrBelow(((Profile)profile).Path, Directory);
 		}
 
 		internal bool HasMatchingParent(MailProfile profile)
 		{
 			using (DirectoryInfo directoryInfo = Fennetor.IO.Directory.GetParent(((Profile)profile).Path))
 			{
-				return FileMatchHelper.l(((System.IO.FileSystemInfo)directoryInfo).FullName, Directory);
+				return FileMatchHelper.IsAtOrBelow(((System.IO.FileSystemInfo)directoryInfo).FullName, Directory);
 			}
 		}
 	}

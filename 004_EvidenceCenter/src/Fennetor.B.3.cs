@@ -264,7 +264,7 @@ public class ProcessHost : IDisposable
 		lines.Enqueue(line);
 		// Receives the overflow count, e.g. 101 lines with a limit of 100 gives 1; with the
 		// default limit this is zero or negative until the queue fills.
-		QueueTrimmer.l(lines, lines.Count - limit);
+		QueueTrimmer.DropOldest(lines, lines.Count - limit);
 		handler?.Invoke(null, new Tuple<CompressionMode2, string>(kind, line));
 	}
 

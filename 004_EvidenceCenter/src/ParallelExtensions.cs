@@ -8,7 +8,7 @@ public static class ParallelExtensions
 {
     public static void ParallelForEachCancellable<T>(this IEnumerable<T> ie, ICancellable cancellable, Action<T> action)
     {
-        ParallelForEachCancellable(ie, cancellable, ArchitectureDetector.t(), action);
+        ParallelForEachCancellable(ie, cancellable, ArchitectureDetector.GetProcessorCount(), action);
     }
 
     public static void ParallelForEachCancellable<T>(this IEnumerable<T> source, ICancellable cancellable, int maxDegreeOfParallelism, Action<T> action)

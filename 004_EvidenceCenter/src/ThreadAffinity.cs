@@ -19,7 +19,7 @@ public static class ThreadAffinity
     public static void BeginPin()
     {
         Thread.BeginThreadAffinity();
-        SetThreadAffinityMask(GetCurrentThread(), ArchitectureDetector.i());
+        SetThreadAffinityMask(GetCurrentThread(), ArchitectureDetector.GetCurrentProcessorMask());
     }
 
     /// <summary>
@@ -27,7 +27,7 @@ public static class ThreadAffinity
     /// </summary>
     public static void EndPin()
     {
-        SetThreadAffinityMask(GetCurrentThread(), ArchitectureDetector.e());
+        SetThreadAffinityMask(GetCurrentThread(), ArchitectureDetector.GetProcessAffinity());
         Thread.EndThreadAffinity();
     }
 

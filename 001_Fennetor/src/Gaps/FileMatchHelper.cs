@@ -8,7 +8,7 @@ using Fennetor.IO;
 internal static class FileMatchHelper
 {
     /// <summary>True when the file's first bytes are <paramref name="header"/>.</summary>
-    public static bool l(FileInfo file, byte[] header)
+    public static bool HasHeader(FileInfo file, byte[] header)
     {
         if (file == null || header == null || !file.Exists || file.Length < header.Length)
         {
@@ -31,14 +31,14 @@ internal static class FileMatchHelper
 
     public static bool IsBinaryHeader(FileInfo file, byte[] header)
     {
-        return l(file, header);
+        return HasHeader(file, header);
     }
 
     /// <summary>
     /// True when the folder is the one at <paramref name="path"/> or lies below it (names compared
     /// without case).
     /// </summary>
-    public static bool l(string path, DirectoryInfo directory)
+    public static bool IsAtOrBelow(string path, DirectoryInfo directory)
     {
         if (string.IsNullOrEmpty(path) || directory == null)
         {
@@ -56,7 +56,7 @@ internal static class FileMatchHelper
     }
 
     /// <summary>Deletes the file at the path when there is one.</summary>
-    public static void t(string path)
+    public static void DeleteIfExists(string path)
     {
         if (!string.IsNullOrEmpty(path) && System.IO.File.Exists(path))
         {

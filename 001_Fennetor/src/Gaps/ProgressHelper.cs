@@ -2,7 +2,7 @@
 internal static class ProgressHelper
 {
     /// <summary>Tells <paramref name="sink"/> the operation and its percentage done; nothing when there is no sink.</summary>
-    internal static void a(IProgressSink sink, string operation, int percents)
+    internal static void Report(IProgressSink sink, string operation, int percents)
     {
         sink?.FireProgress(operation, percents);
     }

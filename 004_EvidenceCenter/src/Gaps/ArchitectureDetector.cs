@@ -13,19 +13,19 @@ public static class ArchitectureDetector
     private static extern uint GetCurrentProcessorNumber();
 
     /// <summary>The number of processors, the default degree of parallelism.</summary>
-    public static int t()
+    public static int GetProcessorCount()
     {
         return Environment.ProcessorCount;
     }
 
     /// <summary>The affinity mask with only the processor the calling thread now runs on.</summary>
-    public static IntPtr i()
+    public static IntPtr GetCurrentProcessorMask()
     {
         return new IntPtr(1L << (int)GetCurrentProcessorNumber());
     }
 
     /// <summary>The process's affinity mask, which lifts a thread's pinning.</summary>
-    public static IntPtr e()
+    public static IntPtr GetProcessAffinity()
     {
         return Process.GetCurrentProcess().ProcessorAffinity;
     }

@@ -9,7 +9,7 @@ public static class QueueTrimmer
     /// Drops the given number of oldest items from the queue; zero or a negative count (the queue
     /// is still within its limit) drops nothing.
     /// </summary>
-    public static void l<T>(Queue<T> queue, int count)
+    public static void DropOldest<T>(Queue<T> queue, int count)
     {
         for (int i = 0; i < count && queue.Count > 0; i++)
         {
