@@ -25,7 +25,7 @@ internal sealed class DatabaseUpgrader
 
 	public bool IsReady()
 	{
-		return versionStore.t();
+		return versionStore.IsSaved();
 	}
 
 	public DatabaseUpgrader(DatabaseInstance A_0, IBasicLogger A_1)
@@ -55,7 +55,7 @@ internal sealed class DatabaseUpgrader
 	{
 		// A stored status that already requires an update is returned before the case file is read
 		// at all.
-		DatabaseUpdateStatus storedStatus = versionStore.e();
+		DatabaseUpdateStatus storedStatus = versionStore.GetStatus();
 		if (storedStatus.RequiresUpdate)
 		{
 			return storedStatus;
@@ -71,7 +71,7 @@ internal sealed class DatabaseUpgrader
 		// the default status returned.
 		if (dbCreationScripts.Length == 0)
 		{
-			versionStore.p();
+			versionStore.Save();
 			return DatabaseUpdateStatus.Default;
 		}
 		// A database without its version table is new: all its scripts are pending.
@@ -108,7 +108,7 @@ internal sealed class DatabaseUpgrader
 			logger.LogError("Update of DB schema for '{0}' is failed", database.Name);
 			return status;
 		}
-		versionStore.p();
+		versionStore.Save();
 		return DatabaseUpdateStatus.Default;
 	}
 

@@ -24,12 +24,12 @@ internal sealed class DbTaskScheduler : IDisposable
 
 	public bool IsOpen()
 	{
-		return this.sessionHost.a();
+		return this.sessionHost.IsOpen();
 	}
 
 	public string ConnectionString()
 	{
-		return this.sessionHost.l();
+		return this.sessionHost.GetConnectionString();
 	}
 
 	public DbTaskScheduler(IBasicLogger logger)
@@ -46,7 +46,7 @@ internal sealed class DbTaskScheduler : IDisposable
 	{
 		this.stopSignal = new ManualResetEvent(false);
 		this.finishedSignal = new ManualResetEvent(false);
-		this.sessionHost.l(connectionString);
+		this.sessionHost.Open(connectionString);
 		Thread thread = new Thread(new ThreadStart(this.WorkerThread));
 		thread.Name = this.threadName;
 		thread.IsBackground = true;
@@ -55,7 +55,7 @@ internal sealed class DbTaskScheduler : IDisposable
 
 	public void Enqueue2(Action action, DbGroup group)
 	{
-		this.sessionHost.l(action, group);
+		this.sessionHost.Run(action, group);
 	}
 
 	public void ExecuteAndWait(Action action, DbGroup group)

@@ -22,19 +22,19 @@ internal sealed class DbSessionHost : IDisposable
 		this.logger = logger;
 	}
 
-	public bool a()
+	public bool IsOpen()
 	{
 		lock (sync)
 			return isOpen;
 	}
 
-	public string l()
+	public string GetConnectionString()
 	{
 		lock (sync)
 			return connectionString;
 	}
 
-	public void l(string connectionString)
+	public void Open(string connectionString)
 	{
 		lock (sync)
 		{
@@ -43,7 +43,7 @@ internal sealed class DbSessionHost : IDisposable
 		}
 	}
 
-	public void l(Action action, DbGroup group)
+	public void Run(Action action, DbGroup group)
 	{
 		// One action at a time, whichever thread hands it in.
 		lock (sync)

@@ -22,20 +22,20 @@ internal sealed class VersionStore
 	}
 
 	/// <summary>True once the schema was found current and the state saved.</summary>
-	public bool t()
+	public bool IsSaved()
 	{
 		lock (sync)
 			return isSaved;
 	}
 
 	/// <summary>The status stored for the database: OK until a check has saved a state.</summary>
-	public DatabaseUpdateStatus e()
+	public DatabaseUpdateStatus GetStatus()
 	{
 		return DatabaseUpdateStatus.Default;
 	}
 
 	/// <summary>Saves the state: the schema of the database is current.</summary>
-	public void p()
+	public void Save()
 	{
 		lock (sync)
 		{
