@@ -7,7 +7,7 @@ public static class RecordQueries
 	{
 		List<ProfileGroup> list = new List<ProfileGroup>();
 		// One group per distinct DataType, in first-seen order.
-		foreach (var item in RecordSource.l(false).GroupBy((DataTypeInfo x) => x.DataType))
+		foreach (var item in RecordSource.GetDataTypes(false).GroupBy((DataTypeInfo x) => x.DataType))
 		{
 			list.Add(new ProfileGroup(item.Key, item));
 		}
@@ -16,12 +16,12 @@ public static class RecordQueries
 
 	public static IReadOnlyCollection<DataTypeInfo> GetAllRecords()
 	{
-		return RecordSource.l(false).ToList();
+		return RecordSource.GetDataTypes(false).ToList();
 	}
 
 	public static DataTypeInfo GetRecord(int id)
 	{
-		return RecordSource.p(id);
+		return RecordSource.FindById(id);
 	}
 
 	public static bool IsHighVolume(EvidenceCenter.Base.DataProfileType profileType)

@@ -16,13 +16,13 @@ public static class RecordSource
     private static readonly Lazy<IReadOnlyList<DataTypeInfo>> Records = new Lazy<IReadOnlyList<DataTypeInfo>>(Load);
 
     /// <summary>The data types in file order; hidden ones only when includeHidden is set.</summary>
-    public static IEnumerable<DataTypeInfo> l(bool includeHidden)
+    public static IEnumerable<DataTypeInfo> GetDataTypes(bool includeHidden)
     {
         return Records.Value.Where(record => includeHidden || !record.IsHidden);
     }
 
     /// <summary>The data type with that id, or null.</summary>
-    public static DataTypeInfo p(int id)
+    public static DataTypeInfo FindById(int id)
     {
         return Records.Value.FirstOrDefault(record => record.Id == id);
     }

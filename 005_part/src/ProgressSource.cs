@@ -29,8 +29,8 @@ public class TimeWindow : ProgressSource
     }
 
     /// <summary>The start time.</summary>
-    public DateTime t() => start;
+    public DateTime GetStart() => start;
 
     /// <summary>The delay after the start time.</summary>
-    public TimeSpan i() => delay;
+    public TimeSpan GetDelay() => delay;
 }
