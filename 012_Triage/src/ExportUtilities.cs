@@ -351,7 +351,7 @@ public static class ExportUtilities
 			// The unblurred thumbnail is disposed after the blurred copy replaces it.
 			using (var thumb = image)
 			{
-				image = ImageDecoder.l(thumb);
+				image = ImageDecoder.Blur(thumb);
 			}
 		}
 

@@ -12,7 +12,7 @@ internal static class ImageDecoder
 	/// </summary>
 	private const int BlurFactor = 12;
 
-	public static PictureProvider l()
+	public static PictureProvider CreatePictureProvider()
 	{
 		return new PictureProvider();
 	}
@@ -20,7 +20,7 @@ internal static class ImageDecoder
 	/// <summary>
 	/// A blurred copy of <paramref name="image"/>: drawn at a twelfth of its size and scaled back.
 	/// </summary>
-	public static Image l(Image image)
+	public static Image Blur(Image image)
 	{
 		int smallWidth = System.Math.Max(image.Width / BlurFactor, 1);
 		int smallHeight = System.Math.Max(image.Height / BlurFactor, 1);

@@ -132,7 +132,7 @@ public sealed class ReportExporter : IDisposable
 
 	private const int MaxLoggedPaths = 100;
 
-	private static readonly string ThumbnailExtension = ResourceLocator.l.t();
+	private static readonly string ThumbnailExtension = ResourceLocator.Png.GetExtension();
 
 	public static readonly ImageFormat PngFormat = ImageFormat.Png;
 
@@ -252,7 +252,7 @@ public sealed class ReportExporter : IDisposable
 		}
 		copyImagesToLinkedLocation = Options.FinishOptions.SubfoldersStructure == FinishPageOptions.SubfoldersStructureEnum.CopyImagesToLinkedLocation;
 		attachmentsFormat = Options.TargetFormat.Format;
-		pictureProvider = ImageDecoder.l();
+		pictureProvider = ImageDecoder.CreatePictureProvider();
 		onTempDirCreated?.Invoke();
 	}
 

@@ -4,7 +4,7 @@
 /// </summary>
 internal sealed class ResourceLocator
 {
-	public static readonly ResourceLocator l = new ResourceLocator(".png");
+	public static readonly ResourceLocator Png = new ResourceLocator(".png");
 
 	private readonly string extension;
 
@@ -13,7 +13,7 @@ internal sealed class ResourceLocator
 		this.extension = extension;
 	}
 
-	public string t()
+	public string GetExtension()
 	{
 		return extension;
 	}

@@ -8,7 +8,7 @@ internal static class SystemInfo
 	/// <summary>
 	/// The computer's name.
 	/// </summary>
-	public static string j()
+	public static string GetMachineName()
 	{
 		return Environment.MachineName;
 	}
@@ -16,7 +16,7 @@ internal static class SystemInfo
 	/// <summary>
 	/// The name of the user the program runs as.
 	/// </summary>
-	public static string u()
+	public static string GetUserName()
 	{
 		return Environment.UserName;
 	}
