@@ -390,7 +390,7 @@ internal sealed class ConfigValueReader
 		case ExtendedValueKind.Nested:
 		{
 			double parsed;
-			if (DoubleParser.l((string)value, out parsed))
+			if (DoubleParser.TryParse((string)value, out parsed))
 			{
 				return parsed;
 			}

@@ -38,7 +38,7 @@ internal sealed class MessagesStoreProfiles : MessengerSearcherAltBase
 			yield break;
 		}
 		string text2 = directory.Name.Substring(ProfileHelper.TransformText("㙎牐攒੔乖䵘唚䑜ي贞", 11).Length);
-		if (DoubleParser.l(text2))
+		if (DoubleParser.IsNumber(text2))
 		{
 			yield return ImProfileFactory.CreateFromDirectory(this, directory, context, text2, "");
 		}

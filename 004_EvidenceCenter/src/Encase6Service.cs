@@ -212,6 +212,6 @@ public class CacheEntry3 : SessionBase
     {
         // The locator is built from the value stored by SetDescription, so it is null until that
         // setter has run.
-        return LocatorFactory.p(GetDuration());
+        return LocatorFactory.CreateUri(GetDuration());
     }
 }

@@ -7,7 +7,7 @@ public static class UriExtensions
 {
 	public static bool UriMatchesPattern(this Uri uri, string pattern)
 	{
-		return LocatorFactory.l(uri, pattern);
+		return LocatorFactory.Matches(uri, pattern);
 	}
 }
 

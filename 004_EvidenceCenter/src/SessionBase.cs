@@ -90,6 +90,6 @@ public class SessionBase
     /// </summary>
     public Uri ToLocator()
     {
-        return LocatorFactory.a(this.GetTitle());
+        return LocatorFactory.CreateUri(this.GetTitle());
     }
 }

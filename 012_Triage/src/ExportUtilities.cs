@@ -515,8 +515,8 @@ public static class ExportUtilities
 
 		// Each side is at least one pixel, so a very thin image such as 1000x1 in a 100x100 box
 		// still yields 100x1 instead of a zero height that Bitmap would reject.
-		int newWidth = Math.Max(MathHelper.p(imgWidth * scale), 1);
-		int newHeight = Math.Max(MathHelper.p(imgHeight * scale), 1);
+		int newWidth = Math.Max(MathHelper.RoundToInt(imgWidth * scale), 1);
+		int newHeight = Math.Max(MathHelper.RoundToInt(imgHeight * scale), 1);
 
 		return new Size(newWidth, newHeight);
 	}

@@ -9,14 +9,4 @@ internal static class MathHelper
 	{
 		return (int)Math.Round(value, MidpointRounding.AwayFromZero);
 	}
-
-	public static int l(double value)
-	{
-		return RoundToInt(value);
-	}
-
-	public static int p(double value)
-	{
-		return RoundToInt(value);
-	}
 }

@@ -202,7 +202,7 @@ public sealed class PdfReportBuilder : ExportSessionBase
 	/// The header is never shorter than the default logo height. Each message line adds
 	/// HeaderLineHeight, and fonts larger than the default add more per row. Example: font size 20
 	/// with a header message gives delta 7, 2 spacing rows and padding 2. That is 20 plus
-	/// MathHelper.l(7*2*3 = 42), so 44 + 62 = 106.
+	/// MathHelper.RoundToInt(7*2*3 = 42), so 44 + 62 = 106.
 	/// </summary>
 	private int GetHeaderHeight()
 	{
@@ -234,7 +234,7 @@ public sealed class PdfReportBuilder : ExportSessionBase
 
 		int extraHeight = lineCount * HeaderLineHeight;
 		int rowCount = spacingCount + lineCount;
-		extraHeight += MathHelper.l((double)(fontSizeDelta * padding * rowCount));
+		extraHeight += MathHelper.RoundToInt((double)(fontSizeDelta * padding * rowCount));
 		return Math.Max(minHeaderHeight, minHeaderHeight + extraHeight);
 	}
 
@@ -366,7 +366,7 @@ public sealed class PdfReportBuilder : ExportSessionBase
 		int scaledLogoWidth = logoSize.Width;
 		int scaledLogoHeight = logoSize.Height;
 		string logoColumn = FileNameSanitizer.l(scaledLogoWidth);
-		string titleColumn = FileNameSanitizer.l(MathHelper.p(contentWidth - scaledLogoWidth - PageNumberColumnWidth));
+		string titleColumn = FileNameSanitizer.l(MathHelper.RoundToInt(contentWidth - scaledLogoWidth - PageNumberColumnWidth));
 		string pageNumberColumn = FileNameSanitizer.l(PageNumberColumnWidth);
 		string columns = logoColumn + " " + titleColumn + " " + pageNumberColumn;
 		var border = new BorderSpec(ExportKind.Tags, 1f, HeaderBorderColor);
@@ -437,8 +437,8 @@ public sealed class PdfReportBuilder : ExportSessionBase
 	/// </summary>
 	private SampleRecord CreateTwoColumnTable()
 	{
-		int labelWidth = MathHelper.p(contentWidth * LabelColumnShare);
-		int valueWidth = MathHelper.p(contentWidth - labelWidth);
+		int labelWidth = MathHelper.RoundToInt(contentWidth * LabelColumnShare);
+		int valueWidth = MathHelper.RoundToInt(contentWidth - labelWidth);
 		string columns = FileNameSanitizer.l(labelWidth) + " " + FileNameSanitizer.l(valueWidth);
 		var cellPadding = new Bounds(0, 2, 0, 2);
 		var tableMargin = new Bounds(0, 10, 0, 10);
@@ -575,7 +575,7 @@ public sealed class PdfReportBuilder : ExportSessionBase
 
 	private string GetFullWidthColumn()
 	{
-		return FileNameSanitizer.l(MathHelper.p(contentWidth)) ?? "";
+		return FileNameSanitizer.l(MathHelper.RoundToInt(contentWidth)) ?? "";
 	}
 
 	/// <summary>
@@ -645,7 +645,7 @@ public sealed class PdfReportBuilder : ExportSessionBase
 			// Example: contentWidth 500, thumbnail 60 and weights 1, 2 and 3. The remaining width
 			// is 436, giving about 72.7, 145.3 and 218 before rounding by MathHelper.p. If every
 			// column is a picture column, totalWeight stays 0, but this loop never runs.
-			widths[index] = MathHelper.p(column.ReportColumnWeight * remainingWidth / totalWeight);
+			widths[index] = MathHelper.RoundToInt(column.ReportColumnWeight * remainingWidth / totalWeight);
 		}
 
 		columnWidthsText = string.Join(" ", widths.Select(width => FileNameSanitizer.l(width)));

@@ -11,13 +11,8 @@ internal static class DoubleParser
         return double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value);
     }
 
-    public static bool l(string text, out double value)
-    {
-        return TryParse(text, out value);
-    }
-
     /// <summary>True when the whole text is a number.</summary>
-    public static bool l(string text)
+    public static bool IsNumber(string text)
     {
         double value;
         return TryParse(text, out value);

@@ -4,8 +4,8 @@ using Fennetor.Core.Logging;
 
 /// <summary>
 /// The worker side of <see cref="DbTaskScheduler"/>: holds the connection string it was opened
-/// with (l(string), l()), tells whether it is open (a) and runs the drained work of one
-/// <see cref="DbGroup"/> at a time (l(Action, DbGroup)).
+/// with (Open, GetConnectionString), tells whether it is open (IsOpen) and runs the drained work of one
+/// <see cref="DbGroup"/> at a time (Run).
 /// </summary>
 internal sealed class DbSessionHost : IDisposable
 {

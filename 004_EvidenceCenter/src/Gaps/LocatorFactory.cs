@@ -9,15 +9,13 @@ using LibVLCSharp.Shared;
 /// </summary>
 public static class LocatorFactory
 {
-    public static Uri p(string text) => text == null ? null : new Uri(text, UriKind.RelativeOrAbsolute);
-
-    public static Uri a(string title) => title == null ? null : new Uri(title, UriKind.RelativeOrAbsolute);
+    public static Uri CreateUri(string text) => text == null ? null : new Uri(text, UriKind.RelativeOrAbsolute);
 
     /// <summary>
     /// True when the link's text matches the pattern ('*' any run of characters, '?' one), case
     /// ignored; no link matches nothing.
     /// </summary>
-    public static bool l(Uri uri, string pattern) => uri != null && NameMatcher.MatchesWildcard(pattern, uri.OriginalString);
+    public static bool Matches(Uri uri, string pattern) => uri != null && NameMatcher.MatchesWildcard(pattern, uri.OriginalString);
 
     /// <summary>
     /// A frame of the video in the stream, taken by VLC at the given second (kept inside the

@@ -3,7 +3,7 @@ using Fennetor.Core.Logging;
 
 /// <summary>
 /// Remembers, for one database, whether its schema version has been checked and found current
-/// (p), whether that has happened yet (t) and the status to give without reading the file again (e).
+/// (Save), whether that has happened yet (IsSaved) and the status to give without reading the file again (GetStatus).
 /// </summary>
 internal sealed class VersionStore
 {
