@@ -490,9 +490,9 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 			CellPage cellPage = (CellPage)page;
 			cellPage.IsFreelistPage = true;
 			IReadOnlyCollection<EntryFileCache> matchingTables = null;
-			for (int index = 0; index < cellPage.l().Length; index++)
+			for (int index = 0; index < cellPage.GetCellOffsets().Length; index++)
 			{
-				int cellOffset = cellPage.l()[index];
+				int cellOffset = cellPage.GetCellOffsets()[index];
 				if (index == 0)
 				{
 					long position = SqliteFileParser.GetPageStartOffset(cellPage.Number, pageHeader) + cellOffset;
@@ -549,7 +549,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 		{
 			CellPage cellPage = (CellPage)page;
 			HashSet<long> rowIds = new HashSet<long>();
-			int[] cellOffsets = cellPage.l();
+			int[] cellOffsets = cellPage.GetCellOffsets();
 			for (int index = 0; index < cellOffsets.Length; index++)
 			{
 				int cellOffset = cellOffsets[index];
@@ -619,7 +619,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 			if (table.ColumnCount == GetFrameColumnCount(cellPage, frame.FrameNumber, frames))
 			{
 				frame.HasRelatedTable = true;
-				int[] cellOffsets = cellPage.l();
+				int[] cellOffsets = cellPage.GetCellOffsets();
 				for (int index = 0; index < cellOffsets.Length; index++)
 				{
 					int cellOffset = cellOffsets[index];
@@ -659,7 +659,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 
 	private int GetFrameColumnCount(CellPage page, long frameNumber, IReadOnlyList<FrameRecordBase> frames)
 	{
-		if (!page.l().Any())
+		if (!page.GetCellOffsets().Any())
 		{
 			return 0;
 		}
@@ -667,7 +667,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 		{
 			return 0;
 		}
-		long position = SqliteFileParser.GetPageStartOffset(frameNumber, journalHeader) + page.l()[0];
+		long position = SqliteFileParser.GetPageStartOffset(frameNumber, journalHeader) + page.GetCellOffsets()[0];
 		if (position != journalStream.Seek(position, System.IO.SeekOrigin.Begin))
 		{
 			return 0;
@@ -709,7 +709,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 				pageReader.ReadOverflowChain(mainStream, header, page.Number, PageReader.PageReadMode.Full, out fullPage);
 			}
 			HashSet<long> rowIds = new HashSet<long>();
-			int[] cellOffsets = ((CellPage)fullPage).l();
+			int[] cellOffsets = ((CellPage)fullPage).GetCellOffsets();
 			for (int index = 0; index < cellOffsets.Length; index++)
 			{
 				int cellOffset = cellOffsets[index];

@@ -117,12 +117,12 @@ internal sealed class PageReader {
         if (trunk == null) {
             return new List<long>();
         }
-        List<long> list = new List<long>(trunk.GetOffsets());
+        List<long> list = new List<long>(trunk.GetLeaves());
         HashSet<long> hashSet = new HashSet<long>
         {
             pageNumber
         };
-        for (pageNumber = trunk.GetOffset(); pageNumber != 0L; pageNumber = trunk.GetOffset()) {
+        for (pageNumber = trunk.GetNextTrunk(); pageNumber != 0L; pageNumber = trunk.GetNextTrunk()) {
             if (!SqliteFileParser.IsPositive(pageNumber) || !hashSet.Add(pageNumber)) {
                 break;
             }
@@ -130,7 +130,7 @@ internal sealed class PageReader {
             if (trunk == null) {
                 break;
             }
-            list.AddRange(trunk.GetOffsets());
+            list.AddRange(trunk.GetLeaves());
         }
         return list;
     }
@@ -169,8 +169,8 @@ internal sealed class PageReader {
 
     public SQLiteErrorCode CollectTreePages(Stream stream, JournalRecord header, PageTreeNode root, out List<PageBase> pages) {
         pages = new List<PageBase>();
-        if (root.l() == null) {
-            root.l(new List<PageBase>());
+        if (root.GetLeafPages() == null) {
+            root.SetLeafPages(new List<PageBase>());
         }
         Stack<PageTreeNode> stack = new Stack<PageTreeNode>();
         stack.Push(root);
@@ -199,7 +199,7 @@ internal sealed class PageReader {
                 if (child.PageType == ValueKind.Text) {
                     stack.Push((PageTreeNode)child);
                 } else if (child.PageType == ValueKind.Unknown) {
-                    root.l().Add((CellPage)child);
+                    root.GetLeafPages().Add((CellPage)child);
                 }
             }
         }
@@ -231,18 +231,18 @@ internal sealed class PageReader {
 
     public IReadOnlyCollection<long> CollectPageNumbers(PageTreeNode page) {
         List<long> list = new List<long>();
-        if (page.a() == null) {
+        if (page.GetChildren() == null) {
             return list;
         }
-        RecordCursor[] array = page.a();
+        RecordCursor[] array = page.GetChildren();
         for (int i = 0; i < array.Length; i++) {
             RecordCursor cursor = array[i];
             if (cursor != null) {
                 list.Add((long)cursor.PageIndex);
             }
         }
-        if (page.p() != -1L) {
-            list.Add(page.p());
+        if (page.GetRightMostPointer() != -1L) {
+            list.Add(page.GetRightMostPointer());
         }
         return list;
     }
@@ -277,7 +277,7 @@ internal sealed class PageReader {
             return SQLiteErrorCode.Success;
         }
         SqliteFileParser.ReadUnsignedInt(stream, 1);
-        page2.l(ReadCellPointers(stream, cellCount));
+        page2.SetCellOffsets(ReadCellPointers(stream, cellCount));
         int unallocatedSpaceStart = 8 + cellCount * 2;
         int unallocatedSpaceSize = contentStart - unallocatedSpaceStart;
         if (unallocatedSpaceSize > 0) {
@@ -312,14 +312,14 @@ internal sealed class PageReader {
         remaining -= 2;
         stream.Seek(3L, SeekOrigin.Current);
         remaining -= 3;
-        page2.l((long)SqliteFileParser.ReadUnsignedInt(stream, 4));
+        page2.SetRightMostPointer((long)SqliteFileParser.ReadUnsignedInt(stream, 4));
         remaining -= 4;
-        if (SqliteFileParser.ValidatePageNumber(header, page2.p()) != SQLiteErrorCode.Success) {
-            page2.l(-1L);
+        if (SqliteFileParser.ValidatePageNumber(header, page2.GetRightMostPointer()) != SQLiteErrorCode.Success) {
+            page2.SetRightMostPointer(-1L);
             ReadUnallocatedSpace(stream, remaining, page2, header);
             return SQLiteErrorCode.Success;
         }
-        page2.l(ReadCellPointers(stream, cellCount));
+        page2.SetCellOffsets(ReadCellPointers(stream, cellCount));
         remaining -= cellCount * 2;
         ReadUnallocatedSpace(stream, remaining, page2, header);
         ReadChildPointers(stream, header, frameNumber, page2);
@@ -352,7 +352,7 @@ internal sealed class PageReader {
             }
         }
         Int64ArrayValue trunk = new Int64ArrayValue(pageNumber);
-        trunk.SetOffset(nextTrunk);
+        trunk.SetNextTrunk(nextTrunk);
         int leafCount = SqliteFileParser.ReadUnsignedInt(stream, 4);
         int maxLeafCount = header.Sequence / 4 - 4;
         if (leafCount > maxLeafCount) {
@@ -362,12 +362,12 @@ internal sealed class PageReader {
             page = trunk;
             return SQLiteErrorCode.Success;
         }
-        trunk.SetOffsets(new long[leafCount]);
-        int index = trunk.GetOffsets().Length;
+        trunk.SetLeaves(new long[leafCount]);
+        int index = trunk.GetLeaves().Length;
         while (index > 0) {
             long leaf = SqliteFileParser.ReadUnsignedInt(stream, 4);
             if (SqliteFileParser.ValidatePageNumber(header, leaf) == SQLiteErrorCode.Success) {
-                trunk.GetOffsets()[--index] = leaf;
+                trunk.GetLeaves()[--index] = leaf;
             } else {
                 index--;
             }
@@ -379,7 +379,7 @@ internal sealed class PageReader {
     private SQLiteErrorCode ReadOverflowPage(Stream stream, JournalRecord header, int firstByte, long pageNumber, out PageBase page) {
         long nextPage = SqliteFileParser.ReadPrefixedInt(stream, firstByte, 3);
         Int64Value value = new Int64Value(pageNumber);
-        value.SetTimestamp(nextPage);
+        value.SetNextPage(nextPage);
         int dataSize = header.Sequence - 4;
         ReadUnallocatedSpace(stream, dataSize, value, header);
         page = value;
@@ -455,10 +455,10 @@ internal sealed class PageReader {
     }
 
     private static void ReadChildPointers(Stream stream, JournalRecord header, long frameNumber, PageTreeNode page) {
-        RecordCursor[] array = new RecordCursor[page.e().Length];
+        RecordCursor[] array = new RecordCursor[page.GetCellOffsets().Length];
         long b = SqliteFileParser.GetPageStartOffset(frameNumber, header);
-        for (int i = 0; i < page.e().Length; i++) {
-            long address = page.e()[i] + b;
+        for (int i = 0; i < page.GetCellOffsets().Length; i++) {
+            long address = page.GetCellOffsets()[i] + b;
             if (stream.Seek(address, SeekOrigin.Begin) != address) {
                 continue;
             }
@@ -470,7 +470,7 @@ internal sealed class PageReader {
             }
             array[i] = cursor;
         }
-        page.l(array);
+        page.SetChildren(array);
     }
 
     private void ReadUnallocatedSpace(Stream stream, int length, PageBase page, JournalRecord header) {

@@ -47,9 +47,7 @@ internal sealed class CellPage : Fennetor.A.PageBase
 
     public int[] GetCellOffsets() => cellOffsets;
 
-    public int[] l() => cellOffsets;
-
-    public void l(int[] offsets) => cellOffsets = offsets;
+    public void SetCellOffsets(int[] offsets) => cellOffsets = offsets;
 }
 
 /// <summary>
@@ -73,21 +71,21 @@ internal sealed class PageTreeNode : Fennetor.A.PageBase
 
     public override Fennetor.A.ValueKind PageType => Fennetor.A.ValueKind.Text;
 
-    public int[] e() => cellOffsets;
+    public int[] GetCellOffsets() => cellOffsets;
 
-    public void l(int[] offsets) => cellOffsets = offsets;
+    public void SetCellOffsets(int[] offsets) => cellOffsets = offsets;
 
-    public RecordCursor[] a() => children;
+    public RecordCursor[] GetChildren() => children;
 
-    public void l(RecordCursor[] pointers) => children = pointers;
+    public void SetChildren(RecordCursor[] pointers) => children = pointers;
 
-    public long p() => rightMostPointer;
+    public long GetRightMostPointer() => rightMostPointer;
 
-    public void l(long pageNumber) => rightMostPointer = pageNumber;
+    public void SetRightMostPointer(long pageNumber) => rightMostPointer = pageNumber;
 
-    public List<Fennetor.A.PageBase> l() => leafPages;
+    public List<Fennetor.A.PageBase> GetLeafPages() => leafPages;
 
-    public void l(List<Fennetor.A.PageBase> pages) => leafPages = pages;
+    public void SetLeafPages(List<Fennetor.A.PageBase> pages) => leafPages = pages;
 }
 
 /// <summary>An index page (type 2 or 10); only its unallocated space is kept.</summary>
@@ -115,13 +113,13 @@ internal sealed class Int64ArrayValue : Fennetor.A.PageBase
 
     public override Fennetor.A.ValueKind PageType => Fennetor.A.ValueKind.FreelistTrunk;
 
-    public long GetOffset() => nextTrunk;
+    public long GetNextTrunk() => nextTrunk;
 
-    public void SetOffset(long value) => nextTrunk = value;
+    public void SetNextTrunk(long value) => nextTrunk = value;
 
-    public long[] GetOffsets() => leaves;
+    public long[] GetLeaves() => leaves;
 
-    public void SetOffsets(long[] value) => leaves = value;
+    public void SetLeaves(long[] value) => leaves = value;
 }
 
 /// <summary>An overflow page: the number of the next overflow page (0 at the end).</summary>
@@ -136,9 +134,9 @@ internal sealed class Int64Value : Fennetor.A.PageBase
 
     public override Fennetor.A.ValueKind PageType => Fennetor.A.ValueKind.Overflow;
 
-    public long GetTimestamp() => nextPage;
+    public long GetNextPage() => nextPage;
 
-    public void SetTimestamp(long value) => nextPage = value;
+    public void SetNextPage(long value) => nextPage = value;
 }
 
 /// <summary>A pointer-map page of an auto-vacuum database; its content is not read.</summary>
