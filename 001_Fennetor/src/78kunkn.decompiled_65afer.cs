@@ -28,7 +28,7 @@ internal abstract class CountryProfileAnalyzerBase : ProfileNameBase
 
 	private PlistDictionary ReadDictionary(Stream stream)
 	{
-		return (PlistReader2.l(stream, AppServices.PrimaryStore, ProfileHelper.TransformText("", 17)) as PlistDictionary);
+		return (PlistReader2.ParseStream(stream, AppServices.PrimaryStore, ProfileHelper.TransformText("", 17)) as PlistDictionary);
 	}
 
 	public override AnalyzerVersion Version

@@ -57,7 +57,7 @@ sealed class SharedFileListProfileAnalyzer : TypedProfileBase<RegistryProfile>
 
   private bool HasMaxAmount(FileInfo file, ITaskLogger options)
   {
-    PlistDictionary cfBundle = PlistReader2.l(file, options) as PlistDictionary;
+    PlistDictionary cfBundle = PlistReader2.ParseFile(file, options) as PlistDictionary;
     if (cfBundle == null)
       return false;
     PlistArray settings = LoadSettings(cfBundle);
@@ -66,7 +66,7 @@ sealed class SharedFileListProfileAnalyzer : TypedProfileBase<RegistryProfile>
   internal static PlistArray LoadSettings(PlistDictionary dictionary)
   {
     PlistArray nsArray;
-    if (!PlistReader2.l<PlistArray>(dictionary, "com.apple.LSSharedFileList.MaxAmount", out nsArray))
+    if (!PlistReader2.TryGetNode<PlistArray>(dictionary, "com.apple.LSSharedFileList.MaxAmount", out nsArray))
       return null;
     return nsArray;
   }

@@ -34,7 +34,7 @@ abstract class SharedDataProfileSourceBase : MessengerSearcherAltBase
         {
             return false;
         }
-        PlistDictionary plist = PlistReader2.l(metadataFile) as PlistDictionary;
+        PlistDictionary plist = PlistReader2.ParseFile(metadataFile) as PlistDictionary;
         if (plist == null)
         {
             return false;

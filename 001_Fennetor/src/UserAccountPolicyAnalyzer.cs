@@ -24,7 +24,7 @@ internal sealed class UserAccountPolicyAnalyzer : RegistryProfileAnalyzer
 
 	private bool HasAccountPolicyData(Stream stream)
 	{
-		PlistDictionary plist = PlistReader2.l(stream, (IBasicLogger)AppServices.PrimaryStore, ProfileHelper.TransformText("", 13)) as PlistDictionary;
+		PlistDictionary plist = PlistReader2.ParseStream(stream, (IBasicLogger)AppServices.PrimaryStore, ProfileHelper.TransformText("", 13)) as PlistDictionary;
 		if (plist != null)
 		{
 			return plist.Get(ProfileHelper.TransformText("", 13)) != null;

@@ -154,7 +154,7 @@ public sealed class ProcessHost : IDisposable
 		m_worker.CustomDataReady += scope.SendPayload;
 		m_worker.ProgressInfo += scope.SendStringValue;
 		m_worker.Update += scope.SendProfileValue;
-		m_worker.TaskLogger = TaskLoggerFactory.h();
+		m_worker.TaskLogger = TaskLoggerFactory.GetTaskLogger();
 
 		m_worker.ProcessContext = m_processContext;
 

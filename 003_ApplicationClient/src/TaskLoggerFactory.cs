@@ -21,7 +21,7 @@ public sealed partial class TaskLoggerFactory
 	/// <summary>
 	/// Made on first use: a file in the application's log folder named after this process.
 	/// </summary>
-	public static ILogWriter h()
+	public static ILogWriter GetTaskLogger()
 	{
 		return LazyInitializer.EnsureInitialized(ref taskLogger, () =>
 		{

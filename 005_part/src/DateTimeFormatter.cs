@@ -9,5 +9,5 @@ public static class DateTimeFormatter
     public static string Format(DateTime date, string formatIfNotInited) => date.FormatDateTime(formatIfNotInited);
 
     /// <summary>The date that stands for "not set".</summary>
-    public static DateTime p() => TimeFormatHelper.DefaultDateTime;
+    public static DateTime GetDefaultDateTime() => TimeFormatHelper.DefaultDateTime;
 }

@@ -21,7 +21,7 @@ public static class TaskTextFormatter
 
     public static string FormatTaskInfo(ProgressSource source, ref int progress)
     {
-        DateTime dateTime = DateTimeFormatter.p();
+        DateTime dateTime = DateTimeFormatter.GetDefaultDateTime();
         TimeSpan timeSpan = TimeSpan.Zero;
         TimeWindow timeWindow;
         if ((timeWindow = (source as TimeWindow)) != null)

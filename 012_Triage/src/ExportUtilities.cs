@@ -190,7 +190,7 @@ public static class ExportUtilities
 
 	internal static string SanitizeFileName(string fileName)
 	{
-		return FileNameSanitizer.l(fileName, Path.GetInvalidFileNameChars(), '_');
+		return FileNameSanitizer.ReplaceChars(fileName, Path.GetInvalidFileNameChars(), '_');
 	}
 
 	/// <summary>

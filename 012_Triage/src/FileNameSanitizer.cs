@@ -18,11 +18,6 @@ internal static class FileNameSanitizer
 		return value.ToString(CultureInfo.InvariantCulture);
 	}
 
-	public static string l(int value)
-	{
-		return ToInvString(value);
-	}
-
 	public static string ExportFilterString(string value)
 	{
 		return WebUtility.HtmlEncode(value ?? string.Empty);
@@ -31,7 +26,7 @@ internal static class FileNameSanitizer
 	/// Replaces each of <paramref name="invalidChars"/> in <paramref name="value"/> by
 	/// <paramref name="replacement"/>.
 	/// </summary>
-	public static string l(string value, char[] invalidChars, char replacement)
+	public static string ReplaceChars(string value, char[] invalidChars, char replacement)
 	{
 		if (string.IsNullOrEmpty(value))
 		{
@@ -52,7 +47,7 @@ internal static class FileNameSanitizer
 	/// <paramref name="value"/> without <paramref name="prefix"/> at its start (unchanged when it
 	/// does not start with it).
 	/// </summary>
-	public static string a(string value, string prefix, StringComparison comparison)
+	public static string RemovePrefix(string value, string prefix, StringComparison comparison)
 	{
 		if (value != null && value.StartsWith(prefix, comparison))
 		{
@@ -65,7 +60,7 @@ internal static class FileNameSanitizer
 	/// <paramref name="value"/> without <paramref name="suffix"/> at its end (unchanged when it
 	/// does not end with it).
 	/// </summary>
-	public static string p(string value, string suffix, StringComparison comparison)
+	public static string RemoveSuffix(string value, string suffix, StringComparison comparison)
 	{
 		if (value != null && value.EndsWith(suffix, comparison))
 		{

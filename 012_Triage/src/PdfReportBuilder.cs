@@ -365,9 +365,9 @@ public sealed class PdfReportBuilder : ExportSessionBase
 
 		int scaledLogoWidth = logoSize.Width;
 		int scaledLogoHeight = logoSize.Height;
-		string logoColumn = FileNameSanitizer.l(scaledLogoWidth);
-		string titleColumn = FileNameSanitizer.l(MathHelper.RoundToInt(contentWidth - scaledLogoWidth - PageNumberColumnWidth));
-		string pageNumberColumn = FileNameSanitizer.l(PageNumberColumnWidth);
+		string logoColumn = FileNameSanitizer.ToInvString(scaledLogoWidth);
+		string titleColumn = FileNameSanitizer.ToInvString(MathHelper.RoundToInt(contentWidth - scaledLogoWidth - PageNumberColumnWidth));
+		string pageNumberColumn = FileNameSanitizer.ToInvString(PageNumberColumnWidth);
 		string columns = logoColumn + " " + titleColumn + " " + pageNumberColumn;
 		var border = new BorderSpec(ExportKind.Tags, 1f, HeaderBorderColor);
 		var padding = new Bounds(2, 0, 2, 0);
@@ -439,7 +439,7 @@ public sealed class PdfReportBuilder : ExportSessionBase
 	{
 		int labelWidth = MathHelper.RoundToInt(contentWidth * LabelColumnShare);
 		int valueWidth = MathHelper.RoundToInt(contentWidth - labelWidth);
-		string columns = FileNameSanitizer.l(labelWidth) + " " + FileNameSanitizer.l(valueWidth);
+		string columns = FileNameSanitizer.ToInvString(labelWidth) + " " + FileNameSanitizer.ToInvString(valueWidth);
 		var cellPadding = new Bounds(0, 2, 0, 2);
 		var tableMargin = new Bounds(0, 10, 0, 10);
 
@@ -575,7 +575,7 @@ public sealed class PdfReportBuilder : ExportSessionBase
 
 	private string GetFullWidthColumn()
 	{
-		return FileNameSanitizer.l(MathHelper.RoundToInt(contentWidth)) ?? "";
+		return FileNameSanitizer.ToInvString(MathHelper.RoundToInt(contentWidth)) ?? "";
 	}
 
 	/// <summary>
@@ -648,7 +648,7 @@ public sealed class PdfReportBuilder : ExportSessionBase
 			widths[index] = MathHelper.RoundToInt(column.ReportColumnWeight * remainingWidth / totalWeight);
 		}
 
-		columnWidthsText = string.Join(" ", widths.Select(width => FileNameSanitizer.l(width)));
+		columnWidthsText = string.Join(" ", widths.Select(width => FileNameSanitizer.ToInvString(width)));
 		columnWidths = widths;
 	}
 
@@ -1158,12 +1158,12 @@ public sealed class PdfReportBuilder : ExportSessionBase
 
 	private static string Shorten(string value)
 	{
-		return FileNameSanitizer.p(value.Substring(0, LargeValueLength), Ellipsis, StringComparison.InvariantCulture) + Ellipsis;
+		return FileNameSanitizer.RemoveSuffix(value.Substring(0, LargeValueLength), Ellipsis, StringComparison.InvariantCulture) + Ellipsis;
 	}
 
 	private static string ShortenToSuffix(string value)
 	{
-		return Ellipsis + FileNameSanitizer.a(value, Ellipsis, StringComparison.InvariantCulture);
+		return Ellipsis + FileNameSanitizer.RemovePrefix(value, Ellipsis, StringComparison.InvariantCulture);
 	}
 
 	private void AddCell(Entry row, string value, DataGridAsyncCellFormatting formatting, int columnSpan = 0)

@@ -80,7 +80,7 @@ internal sealed class TemplateRenderer
             if (line.StartsWith(StartPartMarker))
             {
                 // "<!-- START_PART Body -->" yields the name "Body".
-                partName = FileNameSanitizer.p(FileNameSanitizer.a(line.Trim(), StartPartMarker, StringComparison.InvariantCulture), MarkerEnd, StringComparison.InvariantCulture).Trim();
+                partName = FileNameSanitizer.RemoveSuffix(FileNameSanitizer.RemovePrefix(line.Trim(), StartPartMarker, StringComparison.InvariantCulture), MarkerEnd, StringComparison.InvariantCulture).Trim();
                 return;
             }
             if (line.StartsWith(EndPartMarker))

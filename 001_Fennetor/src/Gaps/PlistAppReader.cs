@@ -17,7 +17,7 @@ internal static class PlistAppReader
     public static bool HasBundleVersion(FileInfo file)
     {
         PlistDictionary applications;
-        if (!PlistReader2.l(PlistReader2.ParseFile(file) as PlistDictionary, ApplicationsKey, out applications))
+        if (!PlistReader2.TryGetNode(PlistReader2.ParseFile(file) as PlistDictionary, ApplicationsKey, out applications))
         {
             return false;
         }

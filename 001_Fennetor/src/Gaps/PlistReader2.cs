@@ -16,16 +16,6 @@ internal static class PlistReader2
 
     public static PlistObject ParseFile(FileInfo file, ITaskLogger logger)
     {
-        return l(file, logger);
-    }
-
-    public static PlistObject l(FileInfo file)
-    {
-        return l(file, null);
-    }
-
-    public static PlistObject l(FileInfo file, ITaskLogger logger)
-    {
         if (file == null || !file.Exists)
         {
             return null;
@@ -41,7 +31,7 @@ internal static class PlistReader2
         }
     }
 
-    public static PlistObject l(Stream stream, IBasicLogger logger, string name)
+    public static PlistObject ParseStream(Stream stream, IBasicLogger logger, string name)
     {
         if (stream == null)
         {
@@ -59,7 +49,7 @@ internal static class PlistReader2
     }
 
     /// <summary>The node under the key when it is of type T.</summary>
-    public static bool l<T>(PlistDictionary dictionary, string key, out T value) where T : PlistObject
+    public static bool TryGetNode<T>(PlistDictionary dictionary, string key, out T value) where T : PlistObject
     {
         value = dictionary?.Get(key) as T;
         return value != null;
