@@ -6,7 +6,7 @@ internal static class NumberText
     /// <summary>
     /// The registry's name for the code; empty for a code the registry does not know.
     /// </summary>
-    public static string l(int code)
+    public static string GetProfileName(int code)
     {
         return ProductFactories.GetProfileName(code);
     }

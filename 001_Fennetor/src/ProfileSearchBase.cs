@@ -63,7 +63,7 @@ internal abstract class ProfileSearchBase : IProfileSearchStrategy, IProgressHol
             {
                 return string.Empty;
             }
-            return NumberText.l(Progress);
+            return NumberText.GetProfileName(Progress);
         }
     }
 

@@ -20,10 +20,10 @@ public sealed class PictureData : IEnumerable<SymbolEntry>
     IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 
     /// <summary>Signed 32-bit value at offset.</summary>
-    public static int l(byte[] data, int offset, bool byteOrder) => (int)a(data, offset, byteOrder);
+    public static int ReadInt32(byte[] data, int offset, bool byteOrder) => (int)ReadUInt32(data, offset, byteOrder);
 
     /// <summary>Unsigned 32-bit value at offset.</summary>
-    public static uint a(byte[] data, int offset, bool byteOrder)
+    public static uint ReadUInt32(byte[] data, int offset, bool byteOrder)
     {
         if (byteOrder)
         {

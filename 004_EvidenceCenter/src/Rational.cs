@@ -15,8 +15,8 @@ public sealed class Rational
     byte[] denominatorBytes = new byte[4];
     Array.Copy((Array) data, 0, (Array) numeratorBytes, 0, 4);
     Array.Copy((Array) data, 4, (Array) denominatorBytes, 0, 4);
-    this.numerator = PictureData.l(numeratorBytes, 0, byteOrder);
-    this.denominator = PictureData.l(denominatorBytes, 0, byteOrder);
+    this.numerator = PictureData.ReadInt32(numeratorBytes, 0, byteOrder);
+    this.denominator = PictureData.ReadInt32(denominatorBytes, 0, byteOrder);
   }
 
   /// <summary>

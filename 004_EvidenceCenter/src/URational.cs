@@ -19,8 +19,8 @@ internal sealed class URational
     byte[] denominatorBytes = new byte[BytesPerPart];
     Array.Copy((Array) data, 0, (Array) numeratorBytes, 0, BytesPerPart);
     Array.Copy((Array) data, BytesPerPart, (Array) denominatorBytes, 0, BytesPerPart);
-    this.numerator = PictureData.a(numeratorBytes, 0, byteOrder);
-    this.denominator = PictureData.a(denominatorBytes, 0, byteOrder);
+    this.numerator = PictureData.ReadUInt32(numeratorBytes, 0, byteOrder);
+    this.denominator = PictureData.ReadUInt32(denominatorBytes, 0, byteOrder);
   }
 
   public double ToDouble()

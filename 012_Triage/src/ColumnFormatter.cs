@@ -7,7 +7,7 @@ internal static class ColumnFormatter
 	/// "first (second zone)"; without a zone name "first (second)", without a second date the
 	/// first alone.
 	/// </summary>
-	public static string a(string first, string second, string zoneName)
+	public static string FormatCell(string first, string second, string zoneName)
 	{
 		if (string.IsNullOrEmpty(second))
 		{

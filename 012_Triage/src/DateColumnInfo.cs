@@ -25,12 +25,12 @@ public class DateColumnInfo<T> : ItemListColumnInfo<T> {
 		DateTime? endDate = info.EndDate();
 		DateTime? startDate = info.StartDate();
 		if (!endDate.HasValue || TimeFormatHelper.IsDefault(endDate)) {
-			return DateFormatter.l(startDate, info.Text());
+			return DateFormatter.FormatDate(startDate, info.Text());
 		}
 		if (!startDate.HasValue || TimeFormatHelper.IsDefault(startDate)) {
 			startDate = CaseTimeHelper.ToZonedDateTime(info.DayOffset(), endDate);
 			if (TimeFormatHelper.IsDefault(startDate)) {
-				return DateFormatter.l(startDate, info.Text());
+				return DateFormatter.FormatDate(startDate, info.Text());
 			}
 		}
 		// Falls back to the open case's zone; a null zone name still yields the date pair.
@@ -40,8 +40,8 @@ public class DateColumnInfo<T> : ItemListColumnInfo<T> {
 			timeZone = caseInfo != null ? caseInfo.TimeZone() : null;
 		}
 		string timeZoneName = timeZone != null ? timeZone.DisplayName : null;
-		string endText = DateFormatter.l(endDate, "");
-		return ColumnFormatter.a(DateFormatter.l(startDate, ""), endText, timeZoneName);
+		string endText = DateFormatter.FormatDate(endDate, "");
+		return ColumnFormatter.FormatCell(DateFormatter.FormatDate(startDate, ""), endText, timeZoneName);
 	}
 
 	/// <summary>

@@ -6,7 +6,7 @@ using System.Globalization;
 /// </summary>
 internal static class DateFormatter
 {
-	public static string l(DateTime? date, string padString)
+	public static string FormatDate(DateTime? date, string padString)
 	{
 		if (!date.HasValue || date.Value == default(DateTime))
 		{

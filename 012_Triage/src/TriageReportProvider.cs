@@ -27,12 +27,12 @@ internal sealed class TriageReportProvider : ObjectGroup {
             // existing exporters and layouts match these columns.
             GridViewColumns = new ItemListColumnsBase((IEnumerable<ItemListColumnInfoBase>)new ItemListColumnInfoBase[7]
             {
-        new ItemListColumnInfoBase(new Guid("{A309BEA2-310E-4EFC-93FE-F744A3358C19}"), "Properties_Terms_ReportGenerationTime", "", "Properties_Terms_Time", acs => DateFormatter.l(DateTime.Now, "")),
+        new ItemListColumnInfoBase(new Guid("{A309BEA2-310E-4EFC-93FE-F744A3358C19}"), "Properties_Terms_ReportGenerationTime", "", "Properties_Terms_Time", acs => DateFormatter.FormatDate(DateTime.Now, "")),
         new ItemListColumnInfoBase(new Guid("{C06B305A-30F8-4D1A-8F19-85D84C15D4C3}"), "Properties_Terms_Version", "", "Properties_Terms_Version", acs => EvidenceCenterGui.Instance.BrandManager.ProductVersionWithBuild),
         new ItemListColumnInfoBase(new Guid("{6838295C-EBC8-4B61-9C51-512C3EE05212}"), "Properties_Terms_ComputerName", "", EvidenceCenter.Ui.WPF.Localization.Locale.PropertiesTerms.Computer, acs => SystemInfo.GetMachineName()),
         new ItemListColumnInfoBase(new Guid("{05352D36-A31B-44E6-9B78-81BAD3B82A39}"), "Properties_Terms_UserName", "", EvidenceCenter.Ui.WPF.Localization.Locale.PropertiesTerms.Computer, acs => SystemInfo.GetUserName()),
-        new ItemListColumnInfoBase(new Guid("{3399B6AB-4AC8-4539-BDA2-EBFF0C06B3B1}"), "Properties_Terms_TriageStartedAt", "", "Properties_Terms_Time", acs => DateFormatter.l(startPeriod, "")),
-        new ItemListColumnInfoBase(new Guid("{56813171-F749-46ED-B6BC-0DDB828EE412}"), "Properties_Terms_TriageCompletedAt", "", "Properties_Terms_Time", acs => DateFormatter.l(endPeriod, "")),
+        new ItemListColumnInfoBase(new Guid("{3399B6AB-4AC8-4539-BDA2-EBFF0C06B3B1}"), "Properties_Terms_TriageStartedAt", "", "Properties_Terms_Time", acs => DateFormatter.FormatDate(startPeriod, "")),
+        new ItemListColumnInfoBase(new Guid("{56813171-F749-46ED-B6BC-0DDB828EE412}"), "Properties_Terms_TriageCompletedAt", "", "Properties_Terms_Time", acs => DateFormatter.FormatDate(endPeriod, "")),
         new ItemListColumnInfoBase(new Guid("{849CBC84-C658-41D9-8E44-5BAB7FAC76E3}"), "Properties_Terms_DongleID", "", "Properties_Terms_DongleID", acs => hardwareId)}, HeaderText, EvidenceCenter.Ui.WPF.Localization.Locale.PropertiesTerms.ReadingItems, false, false);
         }
 
