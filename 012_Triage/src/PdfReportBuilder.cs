@@ -314,10 +314,10 @@ public sealed class PdfReportBuilder : ExportSessionBase
 		AddBookmark(sectionTitle, TextLevel.Body);
 
 		var table = CreateTwoColumnTable();
-		SequenceHelper.l(EnumerateGroups(Context.Options, AppServices.CurrentSession), group =>
+		SequenceHelper.ForEach(EnumerateGroups(Context.Options, AppServices.CurrentSession), group =>
 		{
 			AddSectionRow(table, group.Key);
-			SequenceHelper.l(group, pair => AddValueRow(table, pair));
+			SequenceHelper.ForEach(group, pair => AddValueRow(table, pair));
 		});
 	}
 
@@ -539,7 +539,7 @@ public sealed class PdfReportBuilder : ExportSessionBase
 	{
 		var table = CreateTwoColumnTable();
 		AddSectionRow(table, title);
-		SequenceHelper.l(columns, column =>
+		SequenceHelper.ForEach(columns, column =>
 		{
 			var row = table.Entries.Add();
 			AddTextCell(row, GetColumnTitle(column), labelFont);

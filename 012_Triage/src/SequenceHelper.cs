@@ -31,10 +31,6 @@ internal static class SequenceHelper
 		}
 	}
 
-	public static void l<T>(IEnumerable<T> source, Action<T> action)
-	{
-		ForEach(source, action);
-	}
 	/// <summary>
 	/// Visits the tree under <paramref name="roots"/> depth first, each node before its children,
 	/// with its depth (0 for the roots); stops as soon as <paramref name="visit"/> returns true.

@@ -33,7 +33,7 @@ internal sealed class TemplateRenderer
         replacer.builder = new StringBuilder(parts[partName]);
         if (replacements != null)
         {
-            SequenceHelper.l(replacements, replacer.ApplyReplacement);
+            SequenceHelper.ForEach(replacements, replacer.ApplyReplacement);
         }
         target?.Append(replacer.builder);
         return replacer.builder;
@@ -52,7 +52,7 @@ internal sealed class TemplateRenderer
             parser.owner = this;
             parser.partName = null;
             parser.content = new StringBuilder();
-            SequenceHelper.l(streamReader.ReadFullLines(), parser.ParseLine);
+            SequenceHelper.ForEach(streamReader.ReadFullLines(), parser.ParseLine);
         }
     }
 
