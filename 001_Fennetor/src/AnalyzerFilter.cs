@@ -22,7 +22,7 @@ public static class AnalyzerFilter
 		{
 			return false;
 		}
-		return entry.v() != null;
+		return entry.CreateSource() != null;
 	}
 
 	private static bool IsSpecialHistory(ProductFactories.Entry entry)
@@ -109,7 +109,7 @@ public static class AnalyzerFilter
 			{
 				continue;
 			}
-			IProfileSearchStrategy profile = entry.v();
+			IProfileSearchStrategy profile = entry.CreateSource();
 			if (profile == null)
 			{
 				logger.Trace(ProfileHelper.TransformText("", 9), entry.Name, entry.Code);

@@ -22,7 +22,7 @@ internal sealed class MailProfileLoader : MailClientBase
 		{
 			yield break;
 		}
-		yield return base.l(directory.FullName, directory.Name);
+		yield return base.CreateProfile(directory.FullName, directory.Name);
 	}
 
 	public override MailClientType GetClientType()

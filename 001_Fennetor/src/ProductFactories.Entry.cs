@@ -149,7 +149,7 @@ public static partial class ProductFactories
         /// <summary>
         /// A new profile source of this analyzer, which knows its code.
         /// </summary>
-        public IProfileSearchStrategy v()
+        public IProfileSearchStrategy CreateSource()
         {
             IProfileSearchStrategy source = factory();
             if (source != null)
@@ -163,7 +163,7 @@ public static partial class ProductFactories
         /// The analyzer that reads what <paramref name="source"/> found; null when the entry
         /// names none.
         /// </summary>
-        public IProfileOperation v(IProfileSearchStrategy source)
+        public IProfileOperation CreateAnalyzer(IProfileSearchStrategy source)
         {
             return analyzerFactory?.Invoke(source);
         }

@@ -24,7 +24,7 @@ public static class ProfileHelper
         }
 
         LogTrace(TransformText("Wm>13", 12), new object[] { code, A_0.Path });
-        return ProductFactories.FindProfile(code).v();
+        return ProductFactories.FindProfile(code).CreateSource();
     }
 
     public static IProfileOperation ResolveProfileHandler(IProfileSearchStrategy A_0)
@@ -41,7 +41,7 @@ public static class ProfileHelper
         }
 
         LogTrace(TransformText("1xDJP,HBFS", 18), new object[] { code, ((IProfileTypeInfo)A_0).Version });
-        return ProductFactories.FindProfile(code).v(A_0);
+        return ProductFactories.FindProfile(code).CreateAnalyzer(A_0);
     }
 
     /// <summary>

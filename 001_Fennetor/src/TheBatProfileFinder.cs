@@ -59,7 +59,7 @@ internal sealed class TheBatProfileFinder : MailClientBase
 		MailProfile mailProfile = existing.Where(filter.HasMatchingParent).FirstOrDefault();
 		if (mailProfile == null)
 		{
-			MailProfile newProfile = l(fullName, PathHelper.GetLastName(fullName));
+			MailProfile newProfile = CreateProfile(fullName, PathHelper.GetLastName(fullName));
 			paths.Add(fullName);
 			profiles.Add(newProfile);
 			yield return newProfile;
@@ -74,7 +74,7 @@ internal sealed class TheBatProfileFinder : MailClientBase
 		}
 	}
 
-	private static string p()
+	private static string GetDataFolder()
 	{
 		return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "The Bat!");
 	}

@@ -9,7 +9,7 @@ internal abstract class MailClientBase : ProfileSearcherBase<MailProfile>
     public abstract MailClientType GetClientType();
 
     /// <summary>A profile of this client at <paramref name="path"/>, shown as <paramref name="displayName"/>.</summary>
-    protected MailProfile l(string path, string displayName)
+    protected MailProfile CreateProfile(string path, string displayName)
     {
         return new MailProfile(GetClientType(), this, path, displayName);
     }

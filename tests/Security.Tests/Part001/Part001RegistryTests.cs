@@ -13,14 +13,14 @@ public class Part001RegistryTests
 
         ProductFactories.Entry found = ProductFactories.FindProfile(entry.Code);
         Assert.Same(entry, found);
-        IProfileSearchStrategy first = found.v();
-        IProfileSearchStrategy second = found.v();
+        IProfileSearchStrategy first = found.CreateSource();
+        IProfileSearchStrategy second = found.CreateSource();
         Assert.IsType<BrowserHistoryAnalyzer>(first);
         Assert.NotSame(first, second);
         Assert.Equal(entry.Code, first.Progress);
         Assert.Equal(nameof(BrowserHistoryAnalyzer), ProductFactories.GetProfileName(entry.Code));
 
-        ProductFactories.Entry messenger = ProductFactories.FilterProfiles().First(e => e.v() is IMessengerProfile);
+        ProductFactories.Entry messenger = ProductFactories.FilterProfiles().First(e => e.CreateSource() is IMessengerProfile);
         Assert.Equal(HistoryType.InstantMessenger, messenger.HistoryType);
         Assert.Equal(Fennetor.Core.License.Features.ModuleMobileForensics, messenger.Module);
         Assert.Equal(HistoryType.General, entry.HistoryType);
