@@ -41,7 +41,7 @@ internal sealed class LogFolderScanner : MessengerSearcherBase
 		{
 			using ( child )
 			{
-				if ( NameMatcher.m( child.Name, ProfileHelper.TransformText( "", 19 ) ) )
+				if ( NameMatcher.AreEqual( child.Name, ProfileHelper.TransformText( "", 19 ) ) )
 				{
 					continue;
 				}
@@ -49,7 +49,7 @@ internal sealed class LogFolderScanner : MessengerSearcherBase
 				{
 					using ( subFolder )
 					{
-						return NameMatcher.l( ROOT_FOLDER_NAMES, subFolder.Name );
+						return NameMatcher.MatchesAny( ROOT_FOLDER_NAMES, subFolder.Name );
 					}
 				}
 			}

@@ -9,7 +9,7 @@ internal sealed class MailProfileLoader : MailClientBase
 	{
 		return ExceptionHelper.SafeLoggedHandler<bool>((Fennetor.Core.Logging.IBasicLogger)options, () =>
 		{
-			using (Fennetor.IO.FileInfo fileInfo = CollectionHelper.Filter<Fennetor.IO.FileInfo>(directory.GetFiles(ProfileHelper.TransformText("a}zL", 15)), file => FileMatchHelper.l(file, this.signature)).FirstOrDefault())
+			using (Fennetor.IO.FileInfo fileInfo = CollectionHelper.Filter<Fennetor.IO.FileInfo>(directory.GetFiles(ProfileHelper.TransformText("a}zL", 15)), file => FileMatchHelper.HasHeader(file, this.signature)).FirstOrDefault())
 			{
 				return fileInfo != null;
 			}
@@ -22,7 +22,7 @@ internal sealed class MailProfileLoader : MailClientBase
 		{
 			yield break;
 		}
-		yield return base.l(directory.FullName, directory.Name);
+		yield return base.CreateProfile(directory.FullName, directory.Name);
 	}
 
 	public override MailClientType GetClientType()

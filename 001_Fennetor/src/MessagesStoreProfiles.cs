@@ -33,12 +33,12 @@ internal sealed class MessagesStoreProfiles : MessengerSearcherAltBase
 		{
 			yield break;
 		}
-		if (NameMatcher.m(text, ProfileHelper.TransformText("㙎牐攒੔乖䵘唚䑜ي贞", 11)) && Enumerable.Any<string>(directory.GetFileNames(ProfileHelper.TransformText("㙎牐攒੔乖䵘唚䑜ي贞", 11))))
+		if (NameMatcher.AreEqual(text, ProfileHelper.TransformText("㙎牐攒੔乖䵘唚䑜ي贞", 11)) && Enumerable.Any<string>(directory.GetFileNames(ProfileHelper.TransformText("㙎牐攒੔乖䵘唚䑜ي贞", 11))))
 		{
 			yield break;
 		}
 		string text2 = directory.Name.Substring(ProfileHelper.TransformText("㙎牐攒੔乖䵘唚䑜ي贞", 11).Length);
-		if (DoubleParser.l(text2))
+		if (DoubleParser.IsNumber(text2))
 		{
 			yield return ImProfileFactory.CreateFromDirectory(this, directory, context, text2, "");
 		}

@@ -10,12 +10,12 @@ internal sealed class MessengerDbAnalyzer : MessengerSearcherAltBase
     {
         var name = file.Name;
 
-        if (!global::NameMatcher.i(name, global::ProfileHelper.TransformText("", 0)))
+        if (!global::NameMatcher.EndsWith(name, global::ProfileHelper.TransformText("", 0)))
         {
             yield break;
         }
 
-        if (!global::NameMatcher.x(name, global::ProfileHelper.TransformText("", 0)))
+        if (!global::NameMatcher.StartsWith(name, global::ProfileHelper.TransformText("", 0)))
         {
             yield break;
         }
@@ -25,7 +25,7 @@ internal sealed class MessengerDbAnalyzer : MessengerSearcherAltBase
             yield break;
         }
 
-        var accountName = global::NameMatcher.p(global::NameMatcher.p(global::NameMatcher.a(global::NameMatcher.p(name, global::ProfileHelper.TransformText("", 0)), global::ProfileHelper.TransformText("", 0)), global::ProfileHelper.TransformText("", 0)), global::ProfileHelper.TransformText("", 0));
+        var accountName = global::NameMatcher.TextBeforeLast(global::NameMatcher.TextBeforeLast(global::NameMatcher.TrimMarker(global::NameMatcher.TextBeforeLast(name, global::ProfileHelper.TransformText("", 0)), global::ProfileHelper.TransformText("", 0)), global::ProfileHelper.TransformText("", 0)), global::ProfileHelper.TransformText("", 0));
 
         yield return global::ImProfileFactory.CreateFromFile(this, file, context, accountName, "", "", "");
     }

@@ -51,8 +51,6 @@ public static class NameMatcher
     }
 
     // Whole-name equality.
-    public static bool m(string first, string second) => AreEqualCore(first, second);
-
     public static bool Matches(string first, string second) => AreEqualCore(first, second);
 
     public static bool IsMatch(string first, string second) => AreEqualCore(first, second);
@@ -72,8 +70,6 @@ public static class NameMatcher
     public static bool Compare(string first, string second) => AreEqualCore(first, second);
 
     // Prefix tests.
-    public static bool x(string text, string prefix) => StartsWithCore(text, prefix);
-
     public static bool StartsWith(string text, string prefix) => StartsWithCore(text, prefix);
 
     public static bool HasPrefix(string text, string prefix) => StartsWithCore(text, prefix);
@@ -83,8 +79,6 @@ public static class NameMatcher
     public static bool ContainsPatternStartsWith(string text, string prefix) => StartsWithCore(text, prefix);
 
     // Suffix tests.
-    public static bool i(string text, string suffix) => EndsWithCore(text, suffix);
-
     public static bool EndsWith(string text, string suffix) => EndsWithCore(text, suffix);
 
     public static bool HasSuffix(string text, string suffix) => EndsWithCore(text, suffix);
@@ -94,8 +88,6 @@ public static class NameMatcher
     public static bool CaseInsEndsWith(string text, string suffix) => EndsWithCore(text, suffix);
 
     // Substring tests.
-    public static bool t(string text, string value) => ContainsCore(text, value);
-
     public static bool Contains(string text, string value) => ContainsCore(text, value);
 
     public static bool IsPartialMatch(string text, string value) => ContainsCore(text, value);
@@ -113,23 +105,21 @@ public static class NameMatcher
         return text.IndexOf(value, start, IgnoreCase);
     }
 
-    public static int l(string text, string value, int start) => IndexOf(text, value, start);
-
     /// <summary>
     /// True when the name matches one of the names or wildcard patterns.
     /// </summary>
-    public static bool l(IEnumerable<string> patterns, string name)
+    public static bool MatchesAny(IEnumerable<string> patterns, string name)
     {
         return patterns != null && patterns.Any(pattern => WildcardMatch(pattern, name));
     }
 
-    public static bool b(string pattern, string name) => WildcardMatch(pattern, name);
+    public static bool MatchesWildcard(string pattern, string name) => WildcardMatch(pattern, name);
 
     /// <summary>
     /// The text without <paramref name="marker"/> at its start and at its end (a comment mark,
     /// an extension); unchanged where it does not stand there.
     /// </summary>
-    public static string a(string text, string marker, StringComparison comparison = IgnoreCase)
+    public static string TrimMarker(string text, string marker, StringComparison comparison = IgnoreCase)
     {
         if (text == null || string.IsNullOrEmpty(marker))
         {
@@ -149,7 +139,7 @@ public static class NameMatcher
     /// <summary>
     /// The text before the last <paramref name="marker"/>; unchanged when it holds none.
     /// </summary>
-    public static string p(string text, string marker, StringComparison comparison = IgnoreCase)
+    public static string TextBeforeLast(string text, string marker, StringComparison comparison = IgnoreCase)
     {
         if (text == null || string.IsNullOrEmpty(marker))
         {
@@ -177,9 +167,9 @@ public static class NameMatcher
     }
 
     // Numbers as invariant text.
-    public static string l(int value) => value.ToString(CultureInfo.InvariantCulture);
+    public static string ToInvariantString(int value) => value.ToString(CultureInfo.InvariantCulture);
 
-    public static string l(short value) => value.ToString(CultureInfo.InvariantCulture);
+    public static string ToInvariantString(short value) => value.ToString(CultureInfo.InvariantCulture);
 
-    public static string a(long value) => value.ToString(CultureInfo.InvariantCulture);
+    public static string ToInvariantString(long value) => value.ToString(CultureInfo.InvariantCulture);
 }

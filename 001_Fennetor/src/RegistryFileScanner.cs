@@ -37,7 +37,7 @@ internal sealed class RegistryFileScanner : TypedProfileBase<RegistryProfile>
 	protected override IEnumerable<RegistryProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<string> names, int depth, IList<IProfile> profiles, ITaskLogger options)
 	{
 		string name = ((System.IO.FileSystemInfo)file).Name;
-		if (NameMatcher.l(this.hiveFileNames, name) || NameMatcher.l(this.userHiveFileNames, name) || NameMatcher.l(this.extraHiveFileNames, name))
+		if (NameMatcher.MatchesAny(this.hiveFileNames, name) || NameMatcher.MatchesAny(this.userHiveFileNames, name) || NameMatcher.MatchesAny(this.extraHiveFileNames, name))
 		{
 			if (RegistryHive.IsHiveFileInfo(file))
 			{
@@ -53,7 +53,7 @@ internal sealed class RegistryFileScanner : TypedProfileBase<RegistryProfile>
 	internal static bool IsSetupApiLog(string name)
 	{
 		int num = 15;
-		return NameMatcher.x(name, ProfileHelper.TransformText("ttt..unf.iii..xrdeet7ln,l.lro", num)) && NameMatcher.i(name, ProfileHelper.TransformText("ttt..ddgk.iii..xrdeet7lro", num));
+		return NameMatcher.StartsWith(name, ProfileHelper.TransformText("ttt..unf.iii..xrdeet7ln,l.lro", num)) && NameMatcher.EndsWith(name, ProfileHelper.TransformText("ttt..ddgk.iii..xrdeet7lro", num));
 	}
 
 	private static string GetHiveDisplayName(FileInfo file)

@@ -202,7 +202,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 			return true;
 		}
 		List<EntryFileCache> foundTables = new List<EntryFileCache>();
-		ProgressHelper.a(progress, "", 0);
+		ProgressHelper.Report(progress, "", 0);
 		ValueKind pageType = rootPage.PageType;
 		if (pageType == default(ValueKind))
 		{
@@ -215,7 +215,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 			}
 			IEnumerable<CellRecord> cells = payloadReader.ReadCells(mainStream, header, leafPage, frames);
 			foundTables.AddRange(ParseTables(cells));
-			ProgressHelper.a(progress, "", 100);
+			ProgressHelper.Report(progress, "", 100);
 		}
 		else if (pageType == ValueKind.Text)
 		{
@@ -242,9 +242,9 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 					IEnumerable<CellRecord> cells = payloadReader.ReadCells(mainStream, header, (CellPage)fullPage, frames);
 					foundTables.AddRange(ParseTables(cells));
 					double ratio = (double)index / (double)count;
-					ProgressHelper.a(progress, "", (int)Math.Floor(100d * ratio));
+					ProgressHelper.Report(progress, "", (int)Math.Floor(100d * ratio));
 				}
-				ProgressHelper.a(progress, "", 100);
+				ProgressHelper.Report(progress, "", 100);
 			}
 		}
 		ReadJournalTables(frames, foundTables);
@@ -325,9 +325,9 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 				ReadTableStructure(table, frames);
 			}
 		}
-		ProgressHelper.a(progress, "", 0);
+		ProgressHelper.Report(progress, "", 0);
 		ReadDeletedRecords(frames);
-		ProgressHelper.a(progress, "", 100);
+		ProgressHelper.Report(progress, "", 100);
 		foreach (EntryFileCache table in tables.Values)
 		{
 			table.FlushEntries(0);
@@ -340,9 +340,9 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 		{
 			return;
 		}
-		ProgressHelper.a(progress, "", 0);
+		ProgressHelper.Report(progress, "", 0);
 		ReadTableRows(table, frames);
-		ProgressHelper.a(progress, "", 100);
+		ProgressHelper.Report(progress, "", 100);
 		table.TableStructureIsRead = true;
 		table.FlushEntries(0);
 	}
@@ -359,7 +359,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 		}
 		unallocatedSpaces = new List<Extent>();
 		freeBlocks = new List<JournalSegment>();
-		ProgressHelper.a(progress, "", 0);
+		ProgressHelper.Report(progress, "", 0);
 		IEnumerable<PageBase> pages;
 		SQLiteErrorCode error = PageReader.ReadAllPages(mainStream, header, out pages);
 		if (error != SQLiteErrorCode.Success)
@@ -381,7 +381,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 				CollectFreeSpace(page, unallocatedSpaces, freeBlocks);
 			}
 		}
-		ProgressHelper.a(progress, "", 100);
+		ProgressHelper.Report(progress, "", 100);
 		rowsRead = true;
 		return true;
 	}
@@ -464,7 +464,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 		{
 			long frameNumber = frame.FrameNumber;
 			double ratio = (double)processed++ / (double)total;
-			ProgressHelper.a(progress, "", (int)Math.Floor(100d * ratio));
+			ProgressHelper.Report(progress, "", (int)Math.Floor(100d * ratio));
 			if (!SqliteFileParser.IsPositive(frameNumber))
 			{
 				continue;
@@ -490,9 +490,9 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 			CellPage cellPage = (CellPage)page;
 			cellPage.IsFreelistPage = true;
 			IReadOnlyCollection<EntryFileCache> matchingTables = null;
-			for (int index = 0; index < cellPage.l().Length; index++)
+			for (int index = 0; index < cellPage.GetCellOffsets().Length; index++)
 			{
-				int cellOffset = cellPage.l()[index];
+				int cellOffset = cellPage.GetCellOffsets()[index];
 				if (index == 0)
 				{
 					long position = SqliteFileParser.GetPageStartOffset(cellPage.Number, pageHeader) + cellOffset;
@@ -549,7 +549,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 		{
 			CellPage cellPage = (CellPage)page;
 			HashSet<long> rowIds = new HashSet<long>();
-			int[] cellOffsets = cellPage.l();
+			int[] cellOffsets = cellPage.GetCellOffsets();
 			for (int index = 0; index < cellOffsets.Length; index++)
 			{
 				int cellOffset = cellOffsets[index];
@@ -619,7 +619,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 			if (table.ColumnCount == GetFrameColumnCount(cellPage, frame.FrameNumber, frames))
 			{
 				frame.HasRelatedTable = true;
-				int[] cellOffsets = cellPage.l();
+				int[] cellOffsets = cellPage.GetCellOffsets();
 				for (int index = 0; index < cellOffsets.Length; index++)
 				{
 					int cellOffset = cellOffsets[index];
@@ -659,7 +659,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 
 	private int GetFrameColumnCount(CellPage page, long frameNumber, IReadOnlyList<FrameRecordBase> frames)
 	{
-		if (!page.l().Any())
+		if (!page.GetCellOffsets().Any())
 		{
 			return 0;
 		}
@@ -667,7 +667,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 		{
 			return 0;
 		}
-		long position = SqliteFileParser.GetPageStartOffset(frameNumber, journalHeader) + page.l()[0];
+		long position = SqliteFileParser.GetPageStartOffset(frameNumber, journalHeader) + page.GetCellOffsets()[0];
 		if (position != journalStream.Seek(position, System.IO.SeekOrigin.Begin))
 		{
 			return 0;
@@ -691,7 +691,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 		{
 			return error;
 		}
-		ProgressHelper.a(progress, "", 75);
+		ProgressHelper.Report(progress, "", 75);
 		foreach (PageBase page in pages)
 		{
 			table.RelatedPages.Add(page.Number);
@@ -709,7 +709,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 				pageReader.ReadOverflowChain(mainStream, header, page.Number, PageReader.PageReadMode.Full, out fullPage);
 			}
 			HashSet<long> rowIds = new HashSet<long>();
-			int[] cellOffsets = ((CellPage)fullPage).l();
+			int[] cellOffsets = ((CellPage)fullPage).GetCellOffsets();
 			for (int index = 0; index < cellOffsets.Length; index++)
 			{
 				int cellOffset = cellOffsets[index];

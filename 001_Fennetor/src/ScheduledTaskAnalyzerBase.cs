@@ -139,15 +139,15 @@ internal abstract class ScheduledTaskAnalyzerBase : FileSystemProfileSource<Auto
             string text;
             while ((text = reader.ReadLine()) != null)
             {
-                if (string.IsNullOrEmpty(text) || NameMatcher.x(text, ProfileHelper.TransformText("", 8)))
+                if (string.IsNullOrEmpty(text) || NameMatcher.StartsWith(text, ProfileHelper.TransformText("", 8)))
                 {
                     lineCount++;
                     continue;
                 }
 
                 text = text.TrimStart(new[] {' ', '\t'});
-                var isCommented = NameMatcher.x(text, "#");
-                text = NameMatcher.a(text, "#", StringComparison.InvariantCulture).TrimStart(new[] {' ', '\t'});
+                var isCommented = NameMatcher.StartsWith(text, "#");
+                text = NameMatcher.TrimMarker(text, "#", StringComparison.InvariantCulture).TrimStart(new[] {' ', '\t'});
                 var fields = text.Split(new[] {' ', '\t'}, StringSplitOptions.RemoveEmptyEntries);
                 if (fields.Length == 0)
                 {
@@ -197,7 +197,7 @@ internal abstract class ScheduledTaskAnalyzerBase : FileSystemProfileSource<Auto
             return parts.All(validator.Matches);
         }
 
-        if (NameMatcher.b(value, "#"))
+        if (NameMatcher.MatchesWildcard(value, "#"))
         {
             return true;
         }

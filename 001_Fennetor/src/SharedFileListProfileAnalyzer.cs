@@ -22,12 +22,12 @@ sealed class SharedFileListProfileAnalyzer : TypedProfileBase<RegistryProfile>
 
   private bool IsSharedFileList(FileInfo file, ITaskLogger options)
   {
-    if (!NameMatcher.i(file.Name, "com.apple."))
+    if (!NameMatcher.EndsWith(file.Name, "com.apple."))
     {
       return false;
     }
 
-    if (NameMatcher.x(file.Name, ".sfl"))
+    if (NameMatcher.StartsWith(file.Name, ".sfl"))
     {
       return false;
     }
@@ -37,19 +37,19 @@ sealed class SharedFileListProfileAnalyzer : TypedProfileBase<RegistryProfile>
   protected override IEnumerable<RegistryProfile> LoadProfiles(IVolume context, DirectoryInfo directory, FileInfo file, IList<String> fileNames, Int32 level, IList<IProfile> profiles, ITaskLogger options)
   {
     String fileName = file.Name;
-    if (NameMatcher.m(fileName, this.primaryListName))
+    if (NameMatcher.AreEqual(fileName, this.primaryListName))
     {
       yield return new RegistryProfile(this, file, ProfileKind3.RecentApplications);
       yield break;
     }
 
-    if (NameMatcher.m(fileName, this.secondaryListName) || this.IsSharedFileList(file, options))
+    if (NameMatcher.AreEqual(fileName, this.secondaryListName) || this.IsSharedFileList(file, options))
     {
       yield return new RegistryProfile(this, file, ProfileKind3.RecentDocuments);
       yield break;
     }
 
-    if (NameMatcher.m(fileName, this.tertiaryListName))
+    if (NameMatcher.AreEqual(fileName, this.tertiaryListName))
     {
       yield return new RegistryProfile(this, file, ProfileKind3.RecentServers);
     }
@@ -57,7 +57,7 @@ sealed class SharedFileListProfileAnalyzer : TypedProfileBase<RegistryProfile>
 
   private bool HasMaxAmount(FileInfo file, ITaskLogger options)
   {
-    PlistDictionary cfBundle = PlistReader2.l(file, options) as PlistDictionary;
+    PlistDictionary cfBundle = PlistReader2.ParseFile(file, options) as PlistDictionary;
     if (cfBundle == null)
       return false;
     PlistArray settings = LoadSettings(cfBundle);
@@ -66,7 +66,7 @@ sealed class SharedFileListProfileAnalyzer : TypedProfileBase<RegistryProfile>
   internal static PlistArray LoadSettings(PlistDictionary dictionary)
   {
     PlistArray nsArray;
-    if (!PlistReader2.l<PlistArray>(dictionary, "com.apple.LSSharedFileList.MaxAmount", out nsArray))
+    if (!PlistReader2.TryGetNode<PlistArray>(dictionary, "com.apple.LSSharedFileList.MaxAmount", out nsArray))
       return null;
     return nsArray;
   }

@@ -116,8 +116,8 @@ public sealed class ActivityBuilder<T> where T : IContactConnection
     private void NotPersistContactConnection(T aConnection)
     {
         DateTime dateTime = aConnection.TimeUtc;
-        int tZOffset = aConnection.tz();
-        int fcoffset = aConnection.fc();
+        int tZOffset = aConnection.GetProfileId();
+        int fcoffset = aConnection.GetDiskId();
         ProfileWithOwner profileWithOwner = aConnection.Profile as ProfileWithOwner;
         Conversation conversation;
         if ((conversation = (aConnection as Conversation)) != null)
@@ -202,7 +202,7 @@ public sealed class ActivityBuilder<T> where T : IContactConnection
     {
         // A conversation's local time is used when set, otherwise its UTC time.
         DateTime dateTime = ((!TimeFormatHelper.IsDefault(aConversation.LocalTime)) ? aConversation.LocalTime : aConversation.TimeUtc);
-        LoadContactToContactRelation(aConversation, aContact1.Id, aContact2.Id, dateTime, ReportLevel.Code3, ((ProfileRecord2<Conversation>)aConversation).Flags(), ((DiskBackedEntity<Conversation>)aConversation).Flags());
+        LoadContactToContactRelation(aConversation, aContact1.Id, aContact2.Id, dateTime, ReportLevel.Code3, ((ProfileRecord2<Conversation>)aConversation).GetProfileId(), ((DiskBackedEntity<Conversation>)aConversation).GetDiskId());
     }
     /// <summary>
     /// The first call for a contact creates its entry. A sending contact starts with count 1 and
@@ -232,14 +232,14 @@ public sealed class ActivityBuilder<T> where T : IContactConnection
         {
             return;
         }
-        statistics.SetDiskId(statistics.ClickCount() + 1);
-        if (statistics.FirstSeen() > aTimeUtc)
+        statistics.SetCallCount(statistics.GetCallCount() + 1);
+        if (statistics.GetFirstSeen() > aTimeUtc)
         {
-            statistics.FirstSeen(aTimeUtc);
+            statistics.SetFirstSeen(aTimeUtc);
         }
-        if (statistics.Flags() < aTimeUtc)
+        if (statistics.GetLastSeen() < aTimeUtc)
         {
-            directs[aContactId].LastSeen(aTimeUtc);
+            directs[aContactId].SetLastSeen(aTimeUtc);
         }
     }
     private void LoadAssociationOfContacts(IContactConnection aContactConnection, int aContact1Id, int aContact2Id, DateTime aTimeUtc, ReportLevel aKey, int aTzOffset, int aFcOffset)
@@ -257,7 +257,7 @@ public sealed class ActivityBuilder<T> where T : IContactConnection
             dirts.Add(tuple, association);
         }
         association.AddContactConnection(aContactConnection);
-        association.SetDiskId(association.GetAttempts() + 1);
+        association.SetAttempts(association.GetAttempts() + 1);
         if (association.GetFirstSeen() > aTimeUtc)
         {
             association.SetFirstSeen(aTimeUtc);

@@ -35,7 +35,7 @@ public sealed class CaseDatabase : IExportWriter, IDisposable
 
     public bool Exists(string caseFolderPath)
     {
-        return TextUtil.m(this.ToString(), Fennetor.IO.Path.Combine(caseFolderPath, DbFileName));
+        return TextUtil.AreEqual(this.ToString(), Fennetor.IO.Path.Combine(caseFolderPath, DbFileName));
     }
 
     public static bool IsSpecialOffset(long byteOffset)
@@ -989,10 +989,10 @@ public sealed class CaseDatabase : IExportWriter, IDisposable
             }
         }
 
-        int IOrderedItem.tz() => ProfileId;
-        void IOrderedItem.f5(int id) => ProfileId = id;
-        int IOrderedItem.fc() => DiskId;
-        void IOrderedItem.fj(int id) => DiskId = id;
+        int IOrderedItem.GetProfileId() => ProfileId;
+        void IOrderedItem.SetProfileId(int id) => ProfileId = id;
+        int IOrderedItem.GetDiskId() => DiskId;
+        void IOrderedItem.SetDiskId(int id) => DiskId = id;
 
         private ISourceCatalog _NotStoredArtifactPath;
         public ISourceCatalog NotStoredArtifactPath

@@ -71,7 +71,7 @@ public class CatalogItem : ProfileRecord2<CatalogItem>, IArtifactMeta, IGroupDes
     /// Lazily loads the file by its stored id on first access and caches it. Rows read from the
     /// database get the file from the reader's extra argument.
     /// </summary>
-    public IDbFile Flags() => this.file ?? (this.file = GetRepository().FindById<DbFile>(this.fileId, (object)null));
+    public IDbFile GetFile() => this.file ?? (this.file = GetRepository().FindById<DbFile>(this.fileId, (object)null));
 
     /// <summary>
     /// Lazily loads the property by PropertyId on first access and caches the result.
@@ -179,12 +179,12 @@ public class CatalogItem : ProfileRecord2<CatalogItem>, IArtifactMeta, IGroupDes
                         AcquisitionMode type,
                         string text,
                         object value)
-        : base(((IOrderedItem)file).fc(), ((IOrderedItem)file).tz())
+        : base(((IOrderedItem)file).GetDiskId(), ((IOrderedItem)file).GetProfileId())
     {
         this.file = file;
         this.fileId = file.Id;
         // The record's disk id comes from the same source as the second base constructor argument.
-        base.SetDiskId(((IOrderedItem)file).tz());
+        base.SetProfileId(((IOrderedItem)file).GetProfileId());
         this.property = property;
         SetPropertyId(property?.Id ?? 0);
         SetValue(type, text, value);
@@ -219,15 +219,14 @@ public class CatalogItem : ProfileRecord2<CatalogItem>, IArtifactMeta, IGroupDes
     }
 
     /// <summary>
-    /// In spite of the name, this sets the file id stored with the row and not the base record's
-    /// disk id.
+    /// Sets the file id stored with the row, not the base record's disk id.
     /// </summary>
-    internal void SetDiskId(int value) => this.fileId = value;
+    internal void SetFileId(int value) => this.fileId = value;
 
     /// <summary>
     /// Looks up the first property whose PropertyKey matches the given key.
     /// </summary>
-    private static PropertyFilter FindPropertyByKey(string key) => GetRepository().FindFirst<PropertyFilter>(ResourceLookup.Translate("PropertyKey",
+    private static PropertyFilter FindPropertyByKey(string key) => GetRepository().FindFirst<PropertyFilter>(ResourceLookup.Equal("PropertyKey",
                                                                                                                                     (object)key),
                                                                                                            (object)null);
 

@@ -29,7 +29,7 @@ public abstract class ConversationCounter<TRecord> : AggregateCountRecord<TRecor
 
 	public static IReadOnlyDictionary<int, int> CountMapByKey(IEnumerable<int> keys)
 	{
-		return AggregateCountRecord<TRecord>.BuildCountMap(keys, record => ((ConversationCounter<TRecord>)record).keyValue, record => ((AggregateCountRecord<TRecord>)record).Flags());
+		return AggregateCountRecord<TRecord>.BuildCountMap(keys, record => ((ConversationCounter<TRecord>)record).keyValue, record => ((AggregateCountRecord<TRecord>)record).GetCount());
 	}
 
 	public static void InsertCount(System.Data.IDbTransaction transaction, int diskId, int profileId, int key, int count)
@@ -37,7 +37,7 @@ public abstract class ConversationCounter<TRecord> : AggregateCountRecord<TRecor
 		System.Data.IDbTransaction currentTransaction = transaction;
 		TRecord record = new TRecord();
 		((DiskBackedEntity<TRecord>)record).SetDiskId(diskId);
-		((ProfileRecord2<TRecord>)record).SetDiskId(profileId);
+		((ProfileRecord2<TRecord>)record).SetProfileId(profileId);
 		record.SetCount(count);
 		((ConversationCounter<TRecord>)record).keyValue = key;
 		AggregateCountRecord<TRecord>.SaveRecord(currentTransaction, record);

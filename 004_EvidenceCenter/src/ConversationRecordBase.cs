@@ -29,13 +29,13 @@ public abstract class ConversationRecordBase : StoreBase
         if (containers == null)
             return;
 
-        // Groups by tz(); disk id, key id and history flag are read from the first item only, so
+        // Groups by GetProfileId(); disk id, key id and history flag are read from the first item only, so
         // every item in a group is assumed to share them.
-        foreach (IGrouping<Int32, IConversationContainer> keyGroup in containers.GroupBy(x => ((IOrderedItem)x).tz()))
+        foreach (IGrouping<Int32, IConversationContainer> keyGroup in containers.GroupBy(x => ((IOrderedItem)x).GetProfileId()))
         {
             IConversationContainer first = keyGroup.First();
-            Int32 diskId = ((IOrderedItem)first).fc();
-            Int32 keyId = ((IOrderedItem)first).tz();
+            Int32 diskId = ((IOrderedItem)first).GetDiskId();
+            Int32 keyId = ((IOrderedItem)first).GetProfileId();
             Boolean isHistory = ((IProfileItemKeyAbstraction)first).Profile is EvidenceCenter.Base.IImProfile;
             Int32 supportedCount = 0;
 
@@ -45,7 +45,7 @@ public abstract class ConversationRecordBase : StoreBase
             {
                 ReportLevel origin = originGroup.Key;
                 Int32 count = originGroup.Count();
-                MetadataRecord originRecord = new MetadataRecord(diskId, keyId, "OriginId", TextUtil.l((Int32)origin));
+                MetadataRecord originRecord = new MetadataRecord(diskId, keyId, "OriginId", TextUtil.ToInvariantString((Int32)origin));
                 originRecord.SetCount(count);
                 this.originRecords.Add(originRecord);
                 // Only origins that pass IsSupportedKind count toward the history total, and only
@@ -103,14 +103,14 @@ public abstract class ConversationRecordBase : StoreBase
         // Each origin row also feeds a Contacts overview entry with its count.
         foreach (MetadataRecord record in this.originRecords)
         {
-            OverviewRecord.StoreOverview(transaction, ((DiskBackedEntity<MetadataRecord>)record).Flags(), ((ProfileRecord2<MetadataRecord>)record).Flags(), OverviewType.Contacts, ((AggregateCountRecord<MetadataRecord>)record).Flags());
+            OverviewRecord.StoreOverview(transaction, ((DiskBackedEntity<MetadataRecord>)record).GetDiskId(), ((ProfileRecord2<MetadataRecord>)record).GetProfileId(), OverviewType.Contacts, ((AggregateCountRecord<MetadataRecord>)record).GetCount());
         }
         // History rows are written both as a general count under the contact key type and as a
         // per-profile count.
         foreach (MetadataRecord record in this.historyRecords)
         {
-            GeneralCountRecord.Insert(transaction, ((ProfileRecord2<MetadataRecord>)record).Flags(), ((DiskBackedEntity<MetadataRecord>)record).Flags(), ((ProfileRecord2<MetadataRecord>)record).Flags(), ContactKeyType, ((AggregateCountRecord<MetadataRecord>)record).Flags());
-            ProfileCountRecord.AddRecord(transaction, ((DiskBackedEntity<MetadataRecord>)record).Flags(), ((ProfileRecord2<MetadataRecord>)record).Flags(), ((AggregateCountRecord<MetadataRecord>)record).Flags());
+            GeneralCountRecord.Insert(transaction, ((ProfileRecord2<MetadataRecord>)record).GetProfileId(), ((DiskBackedEntity<MetadataRecord>)record).GetDiskId(), ((ProfileRecord2<MetadataRecord>)record).GetProfileId(), ContactKeyType, ((AggregateCountRecord<MetadataRecord>)record).GetCount());
+            ProfileCountRecord.AddRecord(transaction, ((DiskBackedEntity<MetadataRecord>)record).GetDiskId(), ((ProfileRecord2<MetadataRecord>)record).GetProfileId(), ((AggregateCountRecord<MetadataRecord>)record).GetCount());
         }
     }
 }

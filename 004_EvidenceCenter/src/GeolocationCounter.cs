@@ -53,7 +53,7 @@ internal static class GeolocationCounter
     session.ModelHelper.InsertEnumerableInTransaction(transaction, (IEnumerable<IDbRecord>) counts.Select(count => CreateOriginTypeRecord(
       count.Item1.DiskId,
       ((IKeyAbstraction) count.Item1).Id,
-      TextUtil.l((int) count.Item2),
+      TextUtil.ToInvariantString((int) count.Item2),
       count.Item3)));
   }
 
@@ -75,9 +75,9 @@ internal static class GeolocationCounter
     // Only records tagged "OriginType" are used; other metadata records are ignored.
     foreach (MetadataRecord record in records.Where(candidate => "OriginType".Equals(candidate.MetadataDbField)))
     {
-      int diskId = ((DiskBackedEntity<MetadataRecord>) record).Flags();
-      int profileId = ((ProfileRecord2<MetadataRecord>) record).Flags();
-      int count = ((AggregateCountRecord<MetadataRecord>) record).Flags();
+      int diskId = ((DiskBackedEntity<MetadataRecord>) record).GetDiskId();
+      int profileId = ((ProfileRecord2<MetadataRecord>) record).GetProfileId();
+      int count = ((AggregateCountRecord<MetadataRecord>) record).GetCount();
       // Each origin-type record adds a profile total, stores a GeoData overview and passes its
       // count to the GeoData general-count removal.
       ProfileCountRecord.AddRecord(transaction, diskId, profileId, count);

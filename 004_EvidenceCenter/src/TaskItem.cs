@@ -175,7 +175,7 @@ public class TaskItem : ProfileRecord2<TaskItem>, ITaskRecord
 
 	public static TaskItem FindByGuid(Guid guid)
 	{
-		return GetRepository().FindFirst<TaskItem>(ResourceLookup.Translate("Guid", guid.ToString()), null);
+		return GetRepository().FindFirst<TaskItem>(ResourceLookup.Equal("Guid", guid.ToString()), null);
 	}
 
 	/// <summary>
@@ -183,7 +183,7 @@ public class TaskItem : ProfileRecord2<TaskItem>, ITaskRecord
 	/// </summary>
 	public static void SetDiskId(Guid guid, int diskId)
 	{
-		TaskItem item = GetRepository().FindFirst<TaskItem>(ResourceLookup.Translate("Guid", guid.ToString()), null);
+		TaskItem item = GetRepository().FindFirst<TaskItem>(ResourceLookup.Equal("Guid", guid.ToString()), null);
 		GetRepository().QueueInsert(item, new string[1]
 		{
 			"DiskId"
@@ -205,7 +205,7 @@ public class TaskItem : ProfileRecord2<TaskItem>, ITaskRecord
 			foreach (TaskSnapshot snapshot in snapshots)
 			{
 				IAnalysisTask task = snapshot.Task;
-				TaskItem item = GetRepository().FindFirst<TaskItem>(ResourceLookup.Translate("Guid", task.Guid.ToString()), null);
+				TaskItem item = GetRepository().FindFirst<TaskItem>(ResourceLookup.Equal("Guid", task.Guid.ToString()), null);
 				if (item == null)
 				{
 					continue;
@@ -237,7 +237,7 @@ public class TaskItem : ProfileRecord2<TaskItem>, ITaskRecord
 				item.Reason = snapshot.StatusText;
 				item.Generation = snapshot.Percentage;
 				item.Weight = snapshot.TotalSteps;
-				((ProfileRecord2<TaskItem>)item).SetDiskId(snapshot.Elapsed);
+				((ProfileRecord2<TaskItem>)item).SetProfileId(snapshot.Elapsed);
 				if (snapshot.Retries > 0)
 				{
 					((DiskBackedEntity<TaskItem>)item).SetDiskId(snapshot.Retries);
@@ -276,7 +276,7 @@ public class TaskItem : ProfileRecord2<TaskItem>, ITaskRecord
 			UpdateTimestamp,
 			Reason,
 			Generation,
-			((DiskBackedEntity<TaskItem>)this).Flags
+			this.GetDiskId
 		});
 	}
 
@@ -284,7 +284,7 @@ public class TaskItem : ProfileRecord2<TaskItem>, ITaskRecord
 	{
 		get
 		{
-			return ((DiskBackedEntity<TaskItem>)this).Flags();
+			return this.GetDiskId();
 		}
 	}
 
@@ -292,13 +292,13 @@ public class TaskItem : ProfileRecord2<TaskItem>, ITaskRecord
 	/// The row whose id this task keeps as its ParentTaskId (in Progress); null for a task with no
 	/// parent.
 	/// </summary>
-	ITaskRecord ITaskRecord.Parent => Progress > 0 ? GetRepository().FindFirst<TaskItem>(ResourceLookup.Translate("Id", Progress), null) : null;
+	ITaskRecord ITaskRecord.Parent => Progress > 0 ? GetRepository().FindFirst<TaskItem>(ResourceLookup.Equal("Id", Progress), null) : null;
 
 	int ITaskRecord.Flags
 	{
 		get
 		{
-			return base.Flags();
+			return base.GetProfileId();
 		}
 	}
 

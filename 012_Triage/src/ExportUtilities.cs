@@ -190,7 +190,7 @@ public static class ExportUtilities
 
 	internal static string SanitizeFileName(string fileName)
 	{
-		return FileNameSanitizer.l(fileName, Path.GetInvalidFileNameChars(), '_');
+		return FileNameSanitizer.ReplaceChars(fileName, Path.GetInvalidFileNameChars(), '_');
 	}
 
 	/// <summary>
@@ -281,7 +281,7 @@ public static class ExportUtilities
 			return null;
 		}
 
-		using (var picture = pictureProvider.l5i(file))
+		using (var picture = pictureProvider.LoadFile(file))
 		{
 			return LoadImage(
 				picture,
@@ -316,21 +316,21 @@ public static class ExportUtilities
 
 		// The failure is logged only when a logger is given. The null-image branch below calls the
 		// same method even when the logger is null.
-		if (!picture.l55())
+		if (!picture.IsLoaded())
 		{
 			if (logger != null)
 			{
-				picture.l5x(logger, pathInOutput);
+				picture.LogReadError(logger, pathInOutput);
 			}
 
 			return null;
 		}
 
-		Image image = picture.l5r();
+		Image image = picture.CreateImage();
 
 		if (image == null)
 		{
-			picture.l5x(logger, pathInOutput);
+			picture.LogReadError(logger, pathInOutput);
 			return null;
 		}
 
@@ -351,7 +351,7 @@ public static class ExportUtilities
 			// The unblurred thumbnail is disposed after the blurred copy replaces it.
 			using (var thumb = image)
 			{
-				image = ImageDecoder.l(thumb);
+				image = ImageDecoder.Blur(thumb);
 			}
 		}
 
@@ -380,7 +380,7 @@ public static class ExportUtilities
 		}
 
 		using (var stream = new MemoryStream(dbFileData))
-		using (var streamFile = pictureProvider.l54(pathInOutput, stream))
+		using (var streamFile = pictureProvider.LoadStream(pathInOutput, stream))
 		{
 			return LoadImage(
 				streamFile,
@@ -515,8 +515,8 @@ public static class ExportUtilities
 
 		// Each side is at least one pixel, so a very thin image such as 1000x1 in a 100x100 box
 		// still yields 100x1 instead of a zero height that Bitmap would reject.
-		int newWidth = Math.Max(MathHelper.p(imgWidth * scale), 1);
-		int newHeight = Math.Max(MathHelper.p(imgHeight * scale), 1);
+		int newWidth = Math.Max(MathHelper.RoundToInt(imgWidth * scale), 1);
+		int newHeight = Math.Max(MathHelper.RoundToInt(imgHeight * scale), 1);
 
 		return new Size(newWidth, newHeight);
 	}

@@ -32,7 +32,7 @@ public class Part004DbCaseTests : IDisposable {
 
     static BitcoinAddressArtifact Address(string address, int profileId) {
         var item = new BitcoinAddressArtifact { Address = address, PublicKey = "pk-" + address };
-        ((IOrderedItem)item).f5(profileId);
+        ((IOrderedItem)item).SetProfileId(profileId);
         return item;
     }
 
@@ -64,7 +64,7 @@ public class Part004DbCaseTests : IDisposable {
             Assert.Equal("/evidence/wallet.dat", profile.Path);
             var read = session.ModelHelper.EnumerateAll<BitcoinAddressArtifact>().OrderBy(item => item.Id).ToList();
             Assert.Equal(new[] { "1BoatSLRHtKNngkdXEeobR76b53LETtpyT", "3J98t1WpEZ73CNmQviecrnyiWrnqRhWNLy" }, read.Select(item => item.Address));
-            Assert.All(read, item => Assert.Equal(profileId, ((IOrderedItem)item).tz()));
+            Assert.All(read, item => Assert.Equal(profileId, ((IOrderedItem)item).GetProfileId()));
             Assert.Equal("pk-1BoatSLRHtKNngkdXEeobR76b53LETtpyT", read[0].PublicKey);
             // The writer's store counted the profile's records in the aggregate database.
             // The writer's store counts the profile's records in the aggregate database. Its general
@@ -72,8 +72,8 @@ public class Part004DbCaseTests : IDisposable {
             // insert fails: SQLite goes on with the transaction, PostgreSQL drops the whole of it.
             if (countsKept) {
                 var counts = AppServices.GetNetworkFilter().ModelHelper.EnumerateAll<ProfileCountRecord>().ToList();
-                Assert.Equal(profileId, ((ProfileRecord2<ProfileCountRecord>)Assert.Single(counts)).Flags());
-                Assert.Equal(2, counts[0].Flags());
+                Assert.Equal(profileId, ((ProfileRecord2<ProfileCountRecord>)Assert.Single(counts)).GetProfileId());
+                Assert.Equal(2, counts[0].GetCount());
             }
             AppServices.Services = null;
         }
@@ -118,7 +118,7 @@ public class Part004DbCaseTests : IDisposable {
         using (OpenSqliteCase()) {
             DiskAnalysisSettings.SaveOptions(7, new EvidenceCenter.Base.DataModel.Options.DiskAnalysisOptions { DiskId = 7, SourcePath = "first.E01" });
             DiskAnalysisSettings.SaveOptions(7, new EvidenceCenter.Base.DataModel.Options.DiskAnalysisOptions { DiskId = 7, SourcePath = "second.E01" });
-            Assert.Equal("second.E01", DiskAnalysisSettings.SetDiskId(7).SourcePath);
+            Assert.Equal("second.E01", DiskAnalysisSettings.LoadOptions(7).SourcePath);
         }
     }
 
@@ -150,7 +150,7 @@ public class Part004DbCaseTests : IDisposable {
                 writer.SaveConversationThreads(new[] { thread });
 
             var overview = AppServices.GetNetworkFilter().ModelHelper.EnumerateAll<OverviewRecord>().ToList();
-            Assert.Equal(1, Assert.Single(overview).Flags());
+            Assert.Equal(1, Assert.Single(overview).GetCount());
             AppServices.Services = null;
         }
     }

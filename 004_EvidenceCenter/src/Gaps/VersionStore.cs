@@ -3,7 +3,7 @@ using Fennetor.Core.Logging;
 
 /// <summary>
 /// Remembers, for one database, whether its schema version has been checked and found current
-/// (p), whether that has happened yet (t) and the status to give without reading the file again (e).
+/// (Save), whether that has happened yet (IsSaved) and the status to give without reading the file again (GetStatus).
 /// </summary>
 internal sealed class VersionStore
 {
@@ -22,20 +22,20 @@ internal sealed class VersionStore
 	}
 
 	/// <summary>True once the schema was found current and the state saved.</summary>
-	public bool t()
+	public bool IsSaved()
 	{
 		lock (sync)
 			return isSaved;
 	}
 
 	/// <summary>The status stored for the database: OK until a check has saved a state.</summary>
-	public DatabaseUpdateStatus e()
+	public DatabaseUpdateStatus GetStatus()
 	{
 		return DatabaseUpdateStatus.Default;
 	}
 
 	/// <summary>Saves the state: the schema of the database is current.</summary>
-	public void p()
+	public void Save()
 	{
 		lock (sync)
 		{

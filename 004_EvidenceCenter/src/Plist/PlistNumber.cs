@@ -60,9 +60,9 @@ public class PlistNumber : PlistObject
         }
     }
 
-    internal override void l5p(StringBuilder builder, int indent)
+    internal override void ToXml(StringBuilder builder, int indent)
     {
-        l(builder, indent);
+        Indent(builder, indent);
         switch (kind)
         {
             case Kind.Boolean: builder.Append(integer != 0 ? "<true/>" : "<false/>"); break;
@@ -71,35 +71,35 @@ public class PlistNumber : PlistObject
         }
     }
 
-    internal override void l53(ltb writer)
+    internal override void WriteBinary(ltb writer)
     {
         byte[] bytes;
         switch (kind)
         {
             case Kind.Boolean:
-                writer.a(integer != 0 ? 0x09 : 0x08);
+                writer.WriteByte(integer != 0 ? 0x09 : 0x08);
                 return;
             case Kind.Real:
-                writer.a(0x23);
+                writer.WriteByte(0x23);
                 bytes = BitConverter.GetBytes(real);
                 break;
             default:
-                writer.a(0x13);
+                writer.WriteByte(0x13);
                 bytes = BitConverter.GetBytes(integer);
                 break;
         }
         if (BitConverter.IsLittleEndian)
             Array.Reverse(bytes);
-        writer.l(bytes);
+        writer.WriteBytes(bytes);
     }
 
-    internal override void l5a(StringBuilder builder, int indent)
+    internal override void ToAscii(StringBuilder builder, int indent)
     {
-        l(builder, indent);
+        Indent(builder, indent);
         builder.Append(kind == Kind.Boolean ? (integer != 0 ? "YES" : "NO") : Text());
     }
 
-    public override bool l5o(PlistObject other)
+    public override bool ValueEquals(PlistObject other)
     {
         PlistNumber value = other as PlistNumber;
         return value != null && value.kind == kind && value.integer == integer && value.real.Equals(real);

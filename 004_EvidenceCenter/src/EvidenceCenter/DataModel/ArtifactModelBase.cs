@@ -32,22 +32,22 @@ namespace EvidenceCenter.DataModel
 		
 		private IVolume _disk;
 		/// <summary>
-		/// The disk is created once, on first access, from the Flags value of the DiskBackedEntity
-		/// view, and is then cached.
+		/// The disk is created once, on first access, from the disk id held by DiskBackedEntity,
+		/// and is then cached.
 		/// </summary>
-		public IVolume Disk => _disk ?? (_disk = DatabaseInstanceHelper.CreateInstance<DiskSource>(((DiskBackedEntity<T>)this).Flags(), null));
+		public IVolume Disk => _disk ?? (_disk = DatabaseInstanceHelper.CreateInstance<DiskSource>(this.GetDiskId(), null));
 
 		private IProfile _profile;
 		public IProfile Profile
 		{
-			// The profile is created lazily from base.Flags() unless one was assigned.
-			get { return _profile ?? (_profile = DatabaseInstanceHelper.CreateInstance<Profile>(base.Flags(), null)); }
+			// The profile is created lazily from base.GetProfileId() unless one was assigned.
+			get { return _profile ?? (_profile = DatabaseInstanceHelper.CreateInstance<Profile>(base.GetProfileId(), null)); }
 			set
 			{
 				_profile = value;
-				// Assigning null keeps the current Flags value. Otherwise the profile's Id is
+				// Assigning null keeps the current profile id. Otherwise the profile's Id is
 				// written back, so the next lazy load resolves to the same profile.
-				base.SetDiskId(value?.Id ?? base.Flags());
+				base.SetProfileId(value?.Id ?? base.GetProfileId());
 			}
 		}
 		#endregion Properties
@@ -82,10 +82,10 @@ namespace EvidenceCenter.DataModel
 
 		#region IOrderedItem implementation
 
-		int IOrderedItem.tz() => base.Flags();
-		void IOrderedItem.f5(int value) => base.SetDiskId(value);
-		int IOrderedItem.fc() => ((DiskBackedEntity<T>)this).Flags();
-		void IOrderedItem.fj(int value) => ((DiskBackedEntity<T>)this).SetDiskId(value);
+		int IOrderedItem.GetProfileId() => base.GetProfileId();
+		void IOrderedItem.SetProfileId(int value) => base.SetProfileId(value);
+		int IOrderedItem.GetDiskId() => this.GetDiskId();
+		void IOrderedItem.SetDiskId(int value) => this.SetDiskId(value);
 
 		#endregion IOrderedItem implementation
 	}

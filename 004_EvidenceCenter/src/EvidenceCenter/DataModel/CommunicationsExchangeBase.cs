@@ -257,7 +257,7 @@ namespace EvidenceCenter.DataModel
 		protected CommunicationsExchangeBase(IProfile profile, ContentFormat type)
 		{
 			base.Profile = profile;
-			((DiskBackedEntity<T>)this).SetDiskId(profile.DiskId);
+			this.SetDiskId(profile.DiskId);
 			ArtifactType = type;
 		}
 
@@ -296,24 +296,24 @@ namespace EvidenceCenter.DataModel
 			}, null);
 		}
 
-		int IOrderedItem.tz()
+		int IOrderedItem.GetProfileId()
 		{
-			return ((ProfileRecord2<T>)this).Flags();
+			return this.GetProfileId();
 		}
 
-		void IOrderedItem.f5(int value)
+		void IOrderedItem.SetProfileId(int value)
 		{
-			((ProfileRecord2<T>)this).SetDiskId(value);
+			this.SetProfileId(value);
 		}
 
-		int IOrderedItem.fc()
+		int IOrderedItem.GetDiskId()
 		{
-			return ((DiskBackedEntity<T>)this).Flags();
+			return this.GetDiskId();
 		}
 
-		void IOrderedItem.fj(int value)
+		void IOrderedItem.SetDiskId(int value)
 		{
-			((DiskBackedEntity<T>)this).SetDiskId(value);
+			this.SetDiskId(value);
 		}
 	}
 }

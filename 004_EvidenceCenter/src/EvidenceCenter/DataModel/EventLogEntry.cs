@@ -359,7 +359,7 @@ namespace EvidenceCenter.DataModel
         public EventLogEntry(EventLogFile eventLogFile)
         {
             Profile = eventLogFile.Profile;
-            ((DiskBackedEntity<EventLogEntry>)this).SetDiskId(((DiskBackedEntity<DbFile>)eventLogFile).Flags());
+            this.SetDiskId(((DiskBackedEntity<DbFile>)eventLogFile).GetDiskId());
         }
 
         /// <summary>
@@ -369,7 +369,7 @@ namespace EvidenceCenter.DataModel
         public EventLogEntry(Profile profile, int id)
         {
             Profile = profile;
-            ((DiskBackedEntity<EventLogEntry>)this).SetDiskId(id);
+            this.SetDiskId(id);
         }
 
         /// <summary>
@@ -518,7 +518,7 @@ namespace EvidenceCenter.DataModel
         /// </summary>
         public static string StringItemKey(int idx)
         {
-            return String.Format(StringItemPrefix, TextUtil.l(idx));
+            return String.Format(StringItemPrefix, TextUtil.ToInvariantString(idx));
         }
 
         /// <summary>
@@ -526,34 +526,34 @@ namespace EvidenceCenter.DataModel
         /// </summary>
         public static string IntItemKey(int idx)
         {
-            return String.Format(IntItemPrefix, TextUtil.l(idx));
+            return String.Format(IntItemPrefix, TextUtil.ToInvariantString(idx));
         }
 
         /// <summary>
-        /// tz and f5 go through the ProfileRecord2 view of this object, while fc and fj go through
+        /// GetProfileId and SetProfileId go through the ProfileRecord2 view of this object, while GetDiskId and SetDiskId go through
         /// the DiskBackedEntity view. Each getter pairs with the setter on the same view.
         /// </summary>
-        int IOrderedItem.tz()
+        int IOrderedItem.GetProfileId()
         {
-            return ((ProfileRecord2<EventLogEntry>)this).Flags();
+            return this.GetProfileId();
         }
 
-        void IOrderedItem.f5(int value)
+        void IOrderedItem.SetProfileId(int value)
         {
-            ((ProfileRecord2<EventLogEntry>)this).SetDiskId(value);
+            this.SetProfileId(value);
         }
 
         /// <summary>
         /// Reads the same DiskBackedEntity value that the constructors set.
         /// </summary>
-        int IOrderedItem.fc()
+        int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<EventLogEntry>)this).Flags();
+            return this.GetDiskId();
         }
 
-        void IOrderedItem.fj(int value)
+        void IOrderedItem.SetDiskId(int value)
         {
-            ((DiskBackedEntity<EventLogEntry>)this).SetDiskId(value);
+            this.SetDiskId(value);
         }
 
         #endregion

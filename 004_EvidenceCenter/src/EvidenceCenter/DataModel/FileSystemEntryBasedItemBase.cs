@@ -131,14 +131,14 @@ namespace EvidenceCenter.DataModel
         /// identity and parent-reference implementations, so the partition id they return may
         /// differ from the PartitionId property.
         /// </summary>
-        int IOrderedItem.tz() => ((ProfileRecord2<T>)this).Flags();
+        int IOrderedItem.GetProfileId() => this.GetProfileId();
 
-        void IOrderedItem.f5(int profileId) => ((ProfileRecord2<T>)this).SetDiskId(profileId);
+        void IOrderedItem.SetProfileId(int profileId) => this.SetProfileId(profileId);
 
-        int IOrderedItem.fc() => ((DiskBackedEntity<T>)this).Flags();
+        int IOrderedItem.GetDiskId() => this.GetDiskId();
 
-        void IOrderedItem.fj(int partitionId)
-            => ((DiskBackedEntity<T>)this).SetDiskId(partitionId);
+        void IOrderedItem.SetDiskId(int partitionId)
+            => this.SetDiskId(partitionId);
 
         #endregion
     }

@@ -153,32 +153,24 @@ namespace EvidenceCenter.DataModel.ApplicationData
             return SortKey.FromNames(baseKey, new[] { TimeUtcColumn, TimeLocalColumn }, null);
         }
 
-        /// <summary>
-        /// The cast picks the ProfileRecord2 version of Flags, as opposed to the DiskBackedEntity
-        /// version used in GetEntityFlags.
-        /// </summary>
-        int IOrderedItem.tz()
+        int IOrderedItem.GetProfileId()
         {
-            return ((ProfileRecord2<BlockchainPayment>)this).Flags();
+            return this.GetProfileId();
         }
 
-        void IOrderedItem.f5(int diskId)
+        void IOrderedItem.SetProfileId(int diskId)
         {
-            ((ProfileRecord2<BlockchainPayment>)this).SetDiskId(diskId);
+            this.SetProfileId(diskId);
         }
 
-        /// <summary>
-        /// The cast picks the DiskBackedEntity version, which is separate from the profile-record
-        /// flags above.
-        /// </summary>
-        int IOrderedItem.fc()
+        int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<BlockchainPayment>)this).Flags();
+            return this.GetDiskId();
         }
 
-        void IOrderedItem.fj(int diskId)
+        void IOrderedItem.SetDiskId(int diskId)
         {
-            ((DiskBackedEntity<BlockchainPayment>)this).SetDiskId(diskId);
+            this.SetDiskId(diskId);
         }
 
         #endregion

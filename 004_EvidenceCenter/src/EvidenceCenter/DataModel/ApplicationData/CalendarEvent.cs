@@ -320,9 +320,8 @@ namespace EvidenceCenter.DataModel.ApplicationData
     }
 
     /// <summary>
-    /// Both SetDiskId calls go through different base-class casts; the first stores profileId at
-    /// the profile level and the second stores diskId at the disk level, so swapping the casts
-    /// swaps the two ids.
+    /// SetProfileId stores profileId at the profile level and SetDiskId stores diskId at the disk
+    /// level.
     /// </summary>
     public CalendarEvent(string recurrence, string organizer, string location, string description, string notes, DateTime startTimeUtc, DateTime endTimeUtc, int profileId, int diskId)
     {
@@ -333,8 +332,8 @@ namespace EvidenceCenter.DataModel.ApplicationData
       this.Notes = notes;
       this.StartTimeUtc = startTimeUtc;
       this.EndTimeUtc = endTimeUtc;
-      ((ProfileRecord2<CalendarEvent>) this).SetDiskId(profileId);
-      ((DiskBackedEntity<CalendarEvent>) this).SetDiskId(diskId);
+      this.SetProfileId(profileId);
+      this.SetDiskId(diskId);
     }
 
     /// <summary>
@@ -347,7 +346,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
       this.Description = description;
       this.Notes = notes;
       this.StartTimeUtc = startTimeUtc;
-      ((DiskBackedEntity<CalendarEvent>) this).SetDiskId(diskId);
+      this.SetDiskId(diskId);
     }
 
     protected override CalendarEvent InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader, object additionalArg)
@@ -376,29 +375,29 @@ namespace EvidenceCenter.DataModel.ApplicationData
     }
 
     /// <summary>
-    /// Returns the flags held at the profile level, matching f5 which writes through the same cast.
+    /// Returns the profile id, which SetProfileId writes.
     /// </summary>
-    int IOrderedItem.tz()
+    int IOrderedItem.GetProfileId()
     {
-      return ((ProfileRecord2<CalendarEvent>) this).Flags();
+      return this.GetProfileId();
     }
 
-    void IOrderedItem.f5(int value)
+    void IOrderedItem.SetProfileId(int value)
     {
-      ((ProfileRecord2<CalendarEvent>) this).SetDiskId(value);
+      this.SetProfileId(value);
     }
 
     /// <summary>
-    /// Returns the flags held at the disk level, matching fj which writes through the same cast.
+    /// Returns the disk id, which SetDiskId writes.
     /// </summary>
-    int IOrderedItem.fc()
+    int IOrderedItem.GetDiskId()
     {
-      return ((DiskBackedEntity<CalendarEvent>) this).Flags();
+      return this.GetDiskId();
     }
 
-    void IOrderedItem.fj(int value)
+    void IOrderedItem.SetDiskId(int value)
     {
-      ((DiskBackedEntity<CalendarEvent>) this).SetDiskId(value);
+      this.SetDiskId(value);
     }
   }
 }

@@ -157,29 +157,27 @@ namespace EvidenceCenter.DataModel.ApplicationData
         }
 
         /// <inheritdoc/>
-        int IOrderedItem.tz()
+        int IOrderedItem.GetProfileId()
         {
-            // Explicit interface methods cast to the base types to reach the profile-level or
-            // disk-level flags and ids.
-            return ((ProfileRecord2<GeoFence>)this).Flags();
+            return this.GetProfileId();
         }
 
         /// <inheritdoc/>
-        void IOrderedItem.f5(int value)
+        void IOrderedItem.SetProfileId(int value)
         {
-            ((ProfileRecord2<GeoFence>)this).SetDiskId(value);
+            this.SetProfileId(value);
         }
 
         /// <inheritdoc/>
-        int IOrderedItem.fc()
+        int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<GeoFence>)this).Flags();
+            return this.GetDiskId();
         }
 
         /// <inheritdoc/>
-        void IOrderedItem.fj(int value)
+        void IOrderedItem.SetDiskId(int value)
         {
-            ((DiskBackedEntity<GeoFence>)this).SetDiskId(value);
+            this.SetDiskId(value);
         }
     }
 }

@@ -222,35 +222,35 @@ namespace EvidenceCenter.DataModel.ApplicationData
 
         }
 
-        Int32 IOrderedItem.tz()
+        Int32 IOrderedItem.GetProfileId()
 
         {
 
-            return ((ProfileRecord2<InstalledApplication>)this).Flags();
+            return this.GetProfileId();
 
         }
 
-        void IOrderedItem.f5(Int32 value)
+        void IOrderedItem.SetProfileId(Int32 value)
 
         {
 
-            ((ProfileRecord2<InstalledApplication>)this).SetDiskId(value);
+            this.SetProfileId(value);
 
         }
 
-        Int32 IOrderedItem.fc()
+        Int32 IOrderedItem.GetDiskId()
 
         {
 
-            return ((DiskBackedEntity<InstalledApplication>)this).Flags();
+            return this.GetDiskId();
 
         }
 
-        void IOrderedItem.fj(Int32 value)
+        void IOrderedItem.SetDiskId(Int32 value)
 
         {
 
-            ((DiskBackedEntity<InstalledApplication>)this).SetDiskId(value);
+            this.SetDiskId(value);
 
         }
 

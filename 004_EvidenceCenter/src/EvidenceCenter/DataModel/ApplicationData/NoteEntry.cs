@@ -252,7 +252,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
 			Profile = profile;
 			Body = body;
 			CreationDateUtc = creationDate;
-			((DiskBackedEntity<NoteEntry>)this).SetDiskId(diskId);
+			this.SetDiskId(diskId);
 
 			// This runs after the disk id is set, so the container is built on a fully set-up
 			// entity.
@@ -352,34 +352,34 @@ namespace EvidenceCenter.DataModel.ApplicationData
 			return SortKey.FromNames(sortKey, new[] {CreationDateUtcField, ModificationDateUtcField}, null);
 		}
 
-		int IOrderedItem.tz()
+		int IOrderedItem.GetProfileId()
 		{
-			return ((ProfileRecord2<NoteEntry>)this).Flags();
+			return this.GetProfileId();
 		}
 
-		void IOrderedItem.f5(int value)
+		void IOrderedItem.SetProfileId(int value)
 		{
-			((ProfileRecord2<NoteEntry>)this).SetDiskId(value);
+			this.SetProfileId(value);
 		}
 
-		int IOrderedItem.fc()
+		int IOrderedItem.GetDiskId()
 		{
-			return ((DiskBackedEntity<NoteEntry>)this).Flags();
+			return this.GetDiskId();
 		}
 
-		void IOrderedItem.fj(int value)
+		void IOrderedItem.SetDiskId(int value)
 		{
-			((DiskBackedEntity<NoteEntry>)this).SetDiskId(value);
+			this.SetDiskId(value);
 		}
 
 		int IAttachmentHost.DiskId
 		{
-			get { return ((DiskBackedEntity<NoteEntry>)this).Flags(); }
+			get { return this.GetDiskId(); }
 		}
 
 		int IAttachmentHost.ProfileId
 		{
-			get { return ((ProfileRecord2<NoteEntry>)this).Flags(); }
+			get { return this.GetProfileId(); }
 		}
 
 		#endregion

@@ -73,23 +73,23 @@ public sealed class PaymentFavorite : PaymentBase<PaymentFavorite>, IPaymentFavo
 	{
 	}
 
-	int IOrderedItem.tz()
+	int IOrderedItem.GetProfileId()
 	{
-		return ((ProfileRecord2<PaymentFavorite>)this).Flags();
+		return this.GetProfileId();
 	}
 
-	void IOrderedItem.f5(int profileId)
+	void IOrderedItem.SetProfileId(int profileId)
 	{
-		((ProfileRecord2<PaymentFavorite>)this).SetDiskId(profileId);
+		this.SetProfileId(profileId);
 	}
 
-	int IOrderedItem.fc()
+	int IOrderedItem.GetDiskId()
 	{
-		return ((DiskBackedEntity<PaymentFavorite>)this).Flags();
+		return this.GetDiskId();
 	}
 
-	void IOrderedItem.fj(int diskId)
+	void IOrderedItem.SetDiskId(int diskId)
 	{
-		((DiskBackedEntity<PaymentFavorite>)this).SetDiskId(diskId);
+		this.SetDiskId(diskId);
 	}
 }

@@ -57,14 +57,14 @@ namespace EvidenceCenter.DataModel.ApplicationData
             _KeyAbstractionCache = profileItem;
             ItemId = profileItem.Id;
             ItemType = profileItem.KeyAbstractionType;
-            ((ProfileRecord2<RemoteConnection>)this).SetDiskId(ItemProfileId = ((IOrderedItem)profileItem).tz());
+            this.SetProfileId(ItemProfileId = ((IOrderedItem)profileItem).GetProfileId());
             IsDeleted = ((IArtifactRecord2)profileItem).IsDeleted;
         }
 
-        int IOrderedItem.tz() { return ((ProfileRecord2<RemoteConnection>)this).Flags(); }
-        void IOrderedItem.f5(int value) { ((ProfileRecord2<RemoteConnection>)this).SetDiskId(value); }
-        int IOrderedItem.fc() { return ((DiskBackedEntity<RemoteConnection>)this).Flags(); }
-        void IOrderedItem.fj(int value) { ((DiskBackedEntity<RemoteConnection>)this).SetDiskId(value); }
+        int IOrderedItem.GetProfileId() { return this.GetProfileId(); }
+        void IOrderedItem.SetProfileId(int value) { this.SetProfileId(value); }
+        int IOrderedItem.GetDiskId() { return this.GetDiskId(); }
+        void IOrderedItem.SetDiskId(int value) { this.SetDiskId(value); }
 
         public int ItemId { get => _Item_Id; set => _Item_Id = value; }
         public KeyAbstractionType ItemType { get => _Item_Type; private set => _Item_Type = value; }
@@ -176,7 +176,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
             RemoteConnectionSourceType = (ResultKind)DataReaderExtensions2.GetInt(reader, RemoteConnectionSourceTypeColumn);
             // Base fields are read last, after the record-specific columns.
             var result = base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
-            ItemProfileId = ((IOrderedItem)this).tz();
+            ItemProfileId = GetProfileId();
             return result;
         }
     }

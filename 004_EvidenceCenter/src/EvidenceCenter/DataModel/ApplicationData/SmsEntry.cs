@@ -74,24 +74,24 @@ namespace EvidenceCenter.DataModel.ApplicationData
             A_0.SmsEntryId = A_1;
         }
 
-        int IOrderedItem.tz()
+        int IOrderedItem.GetProfileId()
         {
-            return ((ProfileRecord2<SmsEntry>)this).Flags();
+            return this.GetProfileId();
         }
 
-        void IOrderedItem.f5(int A_0)
+        void IOrderedItem.SetProfileId(int A_0)
         {
-            ((ProfileRecord2<SmsEntry>)this).SetDiskId(A_0);
+            this.SetProfileId(A_0);
         }
 
-        int IOrderedItem.fc()
+        int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<SmsEntry>)this).Flags();
+            return this.GetDiskId();
         }
 
-        void IOrderedItem.fj(int A_0)
+        void IOrderedItem.SetDiskId(int A_0)
         {
-            ((DiskBackedEntity<SmsEntry>)this).SetDiskId(A_0);
+            this.SetDiskId(A_0);
         }
 
         // One message carries at most one point: counted 1 when it is set, and it is both the best

@@ -416,30 +416,30 @@ namespace EvidenceCenter.DataModel.ApplicationData
 		}
 
 		/// <summary>
-		/// Profile flags come through the ProfileRecord2 view and disk flags through the
-		/// DiskBackedEntity view. They are separate values and must not be swapped.
+		/// The profile id comes from ProfileRecord2 and the disk id from DiskBackedEntity. They are
+		/// separate values and must not be swapped.
 		/// </summary>
-		int IOrderedItem.tz()
+		int IOrderedItem.GetProfileId()
 		{
-			return ((ProfileRecord2<Track>)this).Flags();
+			return this.GetProfileId();
 		}
 
-		void IOrderedItem.f5(int value)
+		void IOrderedItem.SetProfileId(int value)
 		{
-			((ProfileRecord2<Track>)this).SetDiskId(value);
+			this.SetProfileId(value);
 		}
 
 		/// <summary>
-		/// Disk flags and the disk Id go through DiskBackedEntity, not the profile record.
+		/// The disk id comes from DiskBackedEntity, not the profile record.
 		/// </summary>
-		int IOrderedItem.fc()
+		int IOrderedItem.GetDiskId()
 		{
-			return ((DiskBackedEntity<Track>)this).Flags();
+			return this.GetDiskId();
 		}
 
-		void IOrderedItem.fj(int value)
+		void IOrderedItem.SetDiskId(int value)
 		{
-			((DiskBackedEntity<Track>)this).SetDiskId(value);
+			this.SetDiskId(value);
 		}
 	}
 }

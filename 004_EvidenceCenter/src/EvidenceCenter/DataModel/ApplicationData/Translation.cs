@@ -64,24 +64,24 @@ namespace EvidenceCenter.DataModel.ApplicationData
         {
         }
 
-        int IOrderedItem.tz()
+        int IOrderedItem.GetProfileId()
         {
-            return ((ProfileRecord2<Translation>)this).Flags();
+            return this.GetProfileId();
         }
 
-        void IOrderedItem.f5(int value)
+        void IOrderedItem.SetProfileId(int value)
         {
-            ((ProfileRecord2<Translation>)this).SetDiskId(value);
+            this.SetProfileId(value);
         }
 
-        int IOrderedItem.fc()
+        int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<Translation>)this).Flags();
+            return this.GetDiskId();
         }
 
-        void IOrderedItem.fj(int value)
+        void IOrderedItem.SetDiskId(int value)
         {
-            ((DiskBackedEntity<Translation>)this).SetDiskId(value);
+            this.SetDiskId(value);
         }
     }
 }

@@ -35,24 +35,24 @@ namespace EvidenceCenter.DataModel.ApplicationData
             get { return MessageFormatter.GetVoiceMailKinds(); }
         }
 
-        int IOrderedItem.tz()
+        int IOrderedItem.GetProfileId()
         {
-            return ((ProfileRecord2<VoiceMailEntry>)this).Flags();
+            return this.GetProfileId();
         }
 
-        void IOrderedItem.f5(int value)
+        void IOrderedItem.SetProfileId(int value)
         {
-            ((ProfileRecord2<VoiceMailEntry>)this).SetDiskId(value);
+            this.SetProfileId(value);
         }
 
-        int IOrderedItem.fc()
+        int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<VoiceMailEntry>)this).Flags();
+            return this.GetDiskId();
         }
 
-        void IOrderedItem.fj(int value)
+        void IOrderedItem.SetDiskId(int value)
         {
-            ((DiskBackedEntity<VoiceMailEntry>)this).SetDiskId(value);
+            this.SetDiskId(value);
         }
     }
 }

@@ -153,24 +153,24 @@ namespace EvidenceCenter.DataModel.ApplicationData
         }
         #endregion
 
-        int IOrderedItem.tz()
+        int IOrderedItem.GetProfileId()
         {
-            return ((ProfileRecord2<WebSession>)this).Flags();
+            return this.GetProfileId();
         }
 
-        void IOrderedItem.f5(int value)
+        void IOrderedItem.SetProfileId(int value)
         {
-            ((ProfileRecord2<WebSession>)this).SetDiskId(value);
+            this.SetProfileId(value);
         }
 
-        int IOrderedItem.fc()
+        int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<WebSession>)this).Flags();
+            return this.GetDiskId();
         }
 
-        void IOrderedItem.fj(int value)
+        void IOrderedItem.SetDiskId(int value)
         {
-            ((DiskBackedEntity<WebSession>)this).SetDiskId(value);
+            this.SetDiskId(value);
         }
     }
 }

@@ -497,7 +497,7 @@ namespace EvidenceCenter.DataModel.Browser
 		public CacheItem(BrowserProfile profile)
 		{
 			base.Profile = profile;
-			((DiskBackedEntity<CacheItem>)this).SetDiskId(((DiskBackedEntity<Profile>)profile).Flags());
+			this.SetDiskId(((DiskBackedEntity<Profile>)profile).GetDiskId());
 			BrowserType = profile.BrowserType;
 			// This is the last step, so the item is fully initialised when the profile gets it.
 			profile.Add(this);
@@ -576,31 +576,31 @@ namespace EvidenceCenter.DataModel.Browser
 		}
 
 		/// <summary>
-		/// Record flags come from the ProfileRecord2 base. These are separate from the entity flags
+		/// The profile id comes from the ProfileRecord2 base. It is separate from the entity flags
 		/// that GetFlags returns, so the two must not be confused.
 		/// </summary>
-		int IOrderedItem.tz()
+		int IOrderedItem.GetProfileId()
 		{
-			return ((ProfileRecord2<CacheItem>)this).Flags();
+			return this.GetProfileId();
 		}
 
-		void IOrderedItem.f5(int value)
+		void IOrderedItem.SetProfileId(int value)
 		{
-			((ProfileRecord2<CacheItem>)this).SetDiskId(value);
+			this.SetProfileId(value);
 		}
 
-		int IOrderedItem.fc()
+		int IOrderedItem.GetDiskId()
 		{
-			return ((DiskBackedEntity<CacheItem>)this).Flags();
+			return this.GetDiskId();
 		}
 
 		/// <summary>
 		/// Sets the id on the DiskBackedEntity base, while SetRecordDiskId writes the
 		/// ProfileRecord2 one.
 		/// </summary>
-		void IOrderedItem.fj(int value)
+		void IOrderedItem.SetDiskId(int value)
 		{
-			((DiskBackedEntity<CacheItem>)this).SetDiskId(value);
+			this.SetDiskId(value);
 		}
 	}
 }

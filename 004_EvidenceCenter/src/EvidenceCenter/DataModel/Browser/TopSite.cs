@@ -231,7 +231,7 @@ namespace EvidenceCenter.DataModel.Browser
     {
       profile.Add(this);
       this.Profile = profile;
-      ((DiskBackedEntity<TopSite>) this).SetDiskId(((DiskBackedEntity<Profile>) profile).Flags());
+      this.SetDiskId(((DiskBackedEntity<Profile>) profile).GetDiskId());
       this.BrowserType = profile.BrowserType;
     }
 
@@ -287,24 +287,24 @@ namespace EvidenceCenter.DataModel.Browser
       return (this.Url ?? string.Empty).GetHashCode();
     }
 
-    int IOrderedItem.tz()
+    int IOrderedItem.GetProfileId()
     {
-      return ((ProfileRecord2<TopSite>) this).Flags();
+      return this.GetProfileId();
     }
 
-    void IOrderedItem.f5(int value)
+    void IOrderedItem.SetProfileId(int value)
     {
-      ((ProfileRecord2<TopSite>) this).SetDiskId(value);
+      this.SetProfileId(value);
     }
 
-    int IOrderedItem.fc()
+    int IOrderedItem.GetDiskId()
     {
-      return ((DiskBackedEntity<TopSite>) this).Flags();
+      return this.GetDiskId();
     }
 
-    void IOrderedItem.fj(int value)
+    void IOrderedItem.SetDiskId(int value)
     {
-      ((DiskBackedEntity<TopSite>) this).SetDiskId(value);
+      this.SetDiskId(value);
     }
   }
 }

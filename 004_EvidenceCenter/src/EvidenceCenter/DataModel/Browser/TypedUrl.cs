@@ -114,7 +114,7 @@ namespace EvidenceCenter.DataModel.Browser
         public TypedUrl(BrowserProfile profile, string url)
         {
             Profile = profile;
-			((DiskBackedEntity<TypedUrl>)this).SetDiskId(((DiskBackedEntity<Profile>)profile).Flags());
+			this.SetDiskId(((DiskBackedEntity<Profile>)profile).GetDiskId());
             Link = url;
 
             // The browser type is copied from the profile once, at creation; changing the profile
@@ -203,24 +203,24 @@ namespace EvidenceCenter.DataModel.Browser
             return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
         }
 
-        int IOrderedItem.tz()
+        int IOrderedItem.GetProfileId()
         {
-            return ((ProfileRecord2<TypedUrl>)this).Flags();
+            return this.GetProfileId();
         }
 
-		void IOrderedItem.f5(int id)
+		void IOrderedItem.SetProfileId(int id)
 		{
-			((ProfileRecord2<TypedUrl>)this).SetDiskId(id);
+			this.SetProfileId(id);
 		}
 
-		int IOrderedItem.fc()
+		int IOrderedItem.GetDiskId()
 		{
-			return ((DiskBackedEntity<TypedUrl>)this).Flags();
+			return this.GetDiskId();
 		}
 
-		void IOrderedItem.fj(int version)
+		void IOrderedItem.SetDiskId(int version)
 		{
-			((DiskBackedEntity<TypedUrl>)this).SetDiskId(version);
+			this.SetDiskId(version);
 		}
 		#endregion
 	}

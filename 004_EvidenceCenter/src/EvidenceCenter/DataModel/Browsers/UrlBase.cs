@@ -461,20 +461,20 @@ namespace EvidenceCenter.DataModel.Browsers {
 			return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
 		}
 
-		int IOrderedItem.tz() {
-			return ((ProfileRecord2<T>)this).Flags();
+		int IOrderedItem.GetProfileId() {
+			return this.GetProfileId();
 		}
 
-		void IOrderedItem.f5(int value) {
-			((ProfileRecord2<T>)this).SetDiskId(value);
+		void IOrderedItem.SetProfileId(int value) {
+			this.SetProfileId(value);
 		}
 
-		int IOrderedItem.fc() {
-			return ((DiskBackedEntity<T>)this).Flags();
+		int IOrderedItem.GetDiskId() {
+			return this.GetDiskId();
 		}
 
-		void IOrderedItem.fj(int value) {
-			((DiskBackedEntity<T>)this).SetDiskId(value);
+		void IOrderedItem.SetDiskId(int value) {
+			this.SetDiskId(value);
 		}
 
 

@@ -80,25 +80,25 @@ namespace EvidenceCenter.DataModel.FitnessBand
             return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
         }
 
-        int IOrderedItem.tz()
+        int IOrderedItem.GetProfileId()
         {
             // Forwards to the typed record interface, so both views share one id.
-            return ((ProfileRecord2<HeartRate>)this).Flags();
+            return this.GetProfileId();
         }
 
-        void IOrderedItem.f5(int id)
+        void IOrderedItem.SetProfileId(int id)
         {
-            ((ProfileRecord2<HeartRate>)this).SetDiskId(id);
+            this.SetProfileId(id);
         }
 
-        int IOrderedItem.fc()
+        int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<HeartRate>)this).Flags();
+            return this.GetDiskId();
         }
 
-        void IOrderedItem.fj(int parentId)
+        void IOrderedItem.SetDiskId(int parentId)
         {
-            ((DiskBackedEntity<HeartRate>)this).SetDiskId(parentId);
+            this.SetDiskId(parentId);
         }
     }
 }

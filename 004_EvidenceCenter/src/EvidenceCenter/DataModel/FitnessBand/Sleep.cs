@@ -85,24 +85,24 @@ namespace EvidenceCenter.DataModel.FitnessBand
         /// <summary>
         /// Forwards to the typed record interface, so both views share one id.
         /// </summary>
-        int IOrderedItem.tz()
+        int IOrderedItem.GetProfileId()
         {
-            return ((ProfileRecord2<Sleep>)this).Flags();
+            return this.GetProfileId();
         }
 
-        void IOrderedItem.f5(int id)
+        void IOrderedItem.SetProfileId(int id)
         {
-            ((ProfileRecord2<Sleep>)this).SetDiskId(id);
+            this.SetProfileId(id);
         }
 
-        int IOrderedItem.fc()
+        int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<Sleep>)this).Flags();
+            return this.GetDiskId();
         }
 
-        void IOrderedItem.fj(int parentId)
+        void IOrderedItem.SetDiskId(int parentId)
         {
-            ((DiskBackedEntity<Sleep>)this).SetDiskId(parentId);
+            this.SetDiskId(parentId);
         }
     }
 }

@@ -301,7 +301,7 @@ namespace EvidenceCenter.DataModel.Geolocation
             OriginType = originType;
             Profile = profile;
 
-            ((DiskBackedEntity<GeolocationData>)this).SetDiskId(profile.DiskId);
+            this.SetDiskId(profile.DiskId);
         }
 
         /// <summary>
@@ -748,28 +748,28 @@ namespace EvidenceCenter.DataModel.Geolocation
         /// The ordered-item primary column maps onto the ProfileRecord2 flags and disk id of this
         /// record.
         /// </summary>
-        int IOrderedItem.tz()
+        int IOrderedItem.GetProfileId()
         {
-            return ((ProfileRecord2<GeolocationData>)this).Flags();
+            return this.GetProfileId();
         }
 
-        void IOrderedItem.f5(int value)
+        void IOrderedItem.SetProfileId(int value)
         {
-            ((ProfileRecord2<GeolocationData>)this).SetDiskId(value);
+            this.SetProfileId(value);
         }
 
         /// <summary>
         /// The ordered-item foreign column maps onto the DiskBackedEntity flags and disk id of this
         /// record.
         /// </summary>
-        int IOrderedItem.fc()
+        int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<GeolocationData>)this).Flags();
+            return this.GetDiskId();
         }
 
-        void IOrderedItem.fj(int value)
+        void IOrderedItem.SetDiskId(int value)
         {
-            ((DiskBackedEntity<GeolocationData>)this).SetDiskId(value);
+            this.SetDiskId(value);
         }
 
         #endregion // Static Database Methods

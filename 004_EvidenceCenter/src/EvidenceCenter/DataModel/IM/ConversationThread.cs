@@ -76,8 +76,8 @@ namespace EvidenceCenter.DataModel.IM
 		/// </summary>
 		public ConversationThread(IProfile update, string nativeId, string displayName, bool isOneToOne)
 		{
-			((DiskBackedEntity<ConversationThread>)this).SetDiskId(update.DiskId);
-			((ProfileRecord2<ConversationThread>)this).SetDiskId(update.Id);
+			this.SetDiskId(update.DiskId);
+			this.SetProfileId(update.Id);
 			DisplayName = displayName;
 			NativeId = nativeId;
 			IsOneToOne = isOneToOne;
@@ -163,24 +163,24 @@ namespace EvidenceCenter.DataModel.IM
 
 		#region ORM hadling
 
-		int IOrderedItem.tz()
+		int IOrderedItem.GetProfileId()
 		{
-			return ((ProfileRecord2<ConversationThread>)this).Flags();
+			return this.GetProfileId();
 		}
 
-		void IOrderedItem.f5(int id)
+		void IOrderedItem.SetProfileId(int id)
 		{
-			((ProfileRecord2<ConversationThread>)this).SetDiskId(id);
+			this.SetProfileId(id);
 		}
 
-		int IOrderedItem.fc()
+		int IOrderedItem.GetDiskId()
 		{
-			return ((DiskBackedEntity<ConversationThread>)this).Flags();
+			return this.GetDiskId();
 		}
 
-		void IOrderedItem.fj(int id)
+		void IOrderedItem.SetDiskId(int id)
 		{
-			((DiskBackedEntity<ConversationThread>)this).SetDiskId(id);
+			this.SetDiskId(id);
 		}
 
 		#endregion  // ORM handling

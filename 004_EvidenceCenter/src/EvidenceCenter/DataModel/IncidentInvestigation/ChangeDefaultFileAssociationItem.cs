@@ -165,24 +165,24 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
 
 		#region Auto Generated Interfaces Implementations
 
-		int IOrderedItem.tz()
+		int IOrderedItem.GetProfileId()
 		{
-			return ((ProfileRecord2<ChangeDefaultFileAssociationItem>)this).Flags();
+			return this.GetProfileId();
 		}
 
-		void IOrderedItem.f5(int value)
+		void IOrderedItem.SetProfileId(int value)
 		{
-			((ProfileRecord2<ChangeDefaultFileAssociationItem>)this).SetDiskId(value);
+			this.SetProfileId(value);
 		}
 
-		int IOrderedItem.fc()
+		int IOrderedItem.GetDiskId()
 		{
-			return ((DiskBackedEntity<ChangeDefaultFileAssociationItem>)this).Flags();
+			return this.GetDiskId();
 		}
 
-		void IOrderedItem.fj(int value)
+		void IOrderedItem.SetDiskId(int value)
 		{
-			((DiskBackedEntity<ChangeDefaultFileAssociationItem>)this).SetDiskId(value);
+			this.SetDiskId(value);
 		}
 		#endregion
 	}

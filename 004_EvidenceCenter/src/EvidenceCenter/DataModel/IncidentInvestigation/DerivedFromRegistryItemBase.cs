@@ -50,11 +50,10 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation {
         }
 
         public int ItemProfileId {
-            // The profile id is held in the inherited Flags slot of ProfileRecord2 and written
-            // through its SetDiskId, so it shares storage with that base rather than having its
-            // own field.
-            get { return ((ProfileRecord2<T>)this).Flags(); }
-            set { ((ProfileRecord2<T>)this).SetDiskId(value); }
+            // The profile id is held by the inherited ProfileRecord2, so it shares storage with that
+            // base rather than having its own field.
+            get { return this.GetProfileId(); }
+            set { this.SetProfileId(value); }
         }
 
         protected override IEnumerable<string> GetSpecificFieldsToStore(DbEngine dbEngine) {
@@ -86,33 +85,33 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation {
             ItemType = item.KeyAbstractionType;
             // The item must also implement IProfileItemKeyAbstraction and
             // IArtifactRecord2, or these casts throw InvalidCastException.
-            ItemProfileId = ((IProfileItemKeyAbstraction)item).tz();
+            ItemProfileId = ((IProfileItemKeyAbstraction)item).GetProfileId();
             IsDeleted = ((IArtifactRecord2)item).IsDeleted;
         }
 
         protected override T InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader, object additionalArg) {
             // Only id and type are read here; the profile id is expected to be restored by the
-            // base reader through the Flags slot.
+            // base reader through SetProfileId.
             ItemId = DataReaderExtensions2.GetInt(reader, DB_FIELD_ItemId);
             ItemType = (KeyAbstractionType)DataReaderExtensions2.GetInt(reader, DB_FIELD_ItemType);
 
             return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
         }
 
-        int IOrderedItem.tz() {
-            return ((ProfileRecord2<T>)this).Flags();
+        int IOrderedItem.GetProfileId() {
+            return this.GetProfileId();
         }
 
-        void IOrderedItem.f5(int value) {
-            ((ProfileRecord2<T>)this).SetDiskId(value);
+        void IOrderedItem.SetProfileId(int value) {
+            this.SetProfileId(value);
         }
 
-        int IOrderedItem.fc() {
-            return ((DiskBackedEntity<T>)this).Flags();
+        int IOrderedItem.GetDiskId() {
+            return this.GetDiskId();
         }
 
-        void IOrderedItem.fj(int value) {
-            ((DiskBackedEntity<T>)this).SetDiskId(value);
+        void IOrderedItem.SetDiskId(int value) {
+            this.SetDiskId(value);
         }
     }
 }

@@ -144,8 +144,8 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
 
             this.ItemId = parsed.Id;
             this.ItemType = parsed.KeyAbstractionType;
-            ((DiskBackedEntity<EvidenceOfExecutionItem>)this).SetDiskId(((IOrderedItem)parsed).fc());
-            this.ItemProfileId = ((IOrderedItem)parsed).tz();
+            this.SetDiskId(((IOrderedItem)parsed).GetDiskId());
+            this.ItemProfileId = ((IOrderedItem)parsed).GetProfileId();
             // This constructor assignment replaces the field initializer, so the Execution default
             // applies only to the parameterless ORM constructor.
             this.subType = subType;
@@ -172,16 +172,16 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
         }
 
         /// <summary>
-        /// The disk id lives in the DiskBackedEntity base storage, so it is read through Flags and
+        /// The disk id lives in the DiskBackedEntity base storage, so it is read through GetDiskId and
         /// written through SetDiskId rather than a field here.
         /// </summary>
-        int IOrderedItem.fc() => ((DiskBackedEntity<EvidenceOfExecutionItem>)this).Flags();
+        int IOrderedItem.GetDiskId() => this.GetDiskId();
 
-        void IOrderedItem.fj(int value) => ((DiskBackedEntity<EvidenceOfExecutionItem>)this).SetDiskId(value);
+        void IOrderedItem.SetDiskId(int value) => this.SetDiskId(value);
 
-        int IOrderedItem.tz() => this.ItemProfileId;
+        int IOrderedItem.GetProfileId() => this.ItemProfileId;
 
-        void IOrderedItem.f5(int value) => this.ItemProfileId = value;
+        void IOrderedItem.SetProfileId(int value) => this.ItemProfileId = value;
 
         public override string TableName => "EvidenceOfExecution";
 
@@ -437,8 +437,8 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
         /// </summary>
         public int ItemProfileId
         {
-            get { return ((ProfileRecord2<EvidenceOfExecutionItem>)this).Flags(); }
-            set { ((ProfileRecord2<EvidenceOfExecutionItem>)this).SetDiskId(value); }
+            get { return this.GetProfileId(); }
+            set { this.SetProfileId(value); }
         }
 
         private IKeyAbstraction item;

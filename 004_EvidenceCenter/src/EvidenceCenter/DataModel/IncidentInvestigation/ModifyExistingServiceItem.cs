@@ -155,24 +155,24 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
 			return array[2];
 		}
 
-		int IOrderedItem.tz()
+		int IOrderedItem.GetProfileId()
 		{
-			return ((ProfileRecord2<ModifyExistingServiceItem>)this).Flags();
+			return this.GetProfileId();
 		}
 
-		void IOrderedItem.f5(int value)
+		void IOrderedItem.SetProfileId(int value)
 		{
-			((ProfileRecord2<ModifyExistingServiceItem>)this).SetDiskId(value);
+			this.SetProfileId(value);
 		}
 
-		int IOrderedItem.fc()
+		int IOrderedItem.GetDiskId()
 		{
-			return ((DiskBackedEntity<ModifyExistingServiceItem>)this).Flags();
+			return this.GetDiskId();
 		}
 
-		void IOrderedItem.fj(int value)
+		void IOrderedItem.SetDiskId(int value)
 		{
-			((DiskBackedEntity<ModifyExistingServiceItem>)this).SetDiskId(value);
+			this.SetDiskId(value);
 		}
 	}
 }

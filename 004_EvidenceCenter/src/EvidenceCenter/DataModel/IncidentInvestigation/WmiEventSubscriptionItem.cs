@@ -199,24 +199,24 @@ namespace EvidenceCenter.DataModel.IncidentInvestigation
 			return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
 		}
 
-		int IOrderedItem.tz()
+		int IOrderedItem.GetProfileId()
 		{
-			return ((ProfileRecord2<WmiEventSubscriptionItem>)this).Flags();
+			return this.GetProfileId();
 		}
 
-		void IOrderedItem.f5(int diskId)
+		void IOrderedItem.SetProfileId(int diskId)
 		{
-			((ProfileRecord2<WmiEventSubscriptionItem>)this).SetDiskId(diskId);
+			this.SetProfileId(diskId);
 		}
 
-		int IOrderedItem.fc()
+		int IOrderedItem.GetDiskId()
 		{
-			return ((DiskBackedEntity<WmiEventSubscriptionItem>)this).Flags();
+			return this.GetDiskId();
 		}
 
-		void IOrderedItem.fj(int diskId)
+		void IOrderedItem.SetDiskId(int diskId)
 		{
-			((DiskBackedEntity<WmiEventSubscriptionItem>)this).SetDiskId(diskId);
+			this.SetDiskId(diskId);
 		}
 	}
 }

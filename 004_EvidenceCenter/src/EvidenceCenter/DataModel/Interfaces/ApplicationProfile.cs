@@ -104,8 +104,8 @@ namespace EvidenceCenter.DataModel.Interfaces
         /// </summary>
         public void AttachKeyAbstraction(IProfileItemKeyAbstraction keyAbstraction)
         {
-            ((IOrderedItem)keyAbstraction).f5(Id);
-            ((IOrderedItem)keyAbstraction).fj(((DiskBackedEntity<Profile>)this).Flags());
+            ((IOrderedItem)keyAbstraction).SetProfileId(Id);
+            ((IOrderedItem)keyAbstraction).SetDiskId(this.GetDiskId());
             notStoredKeyAbstractions.Add((IKeyAbstraction)keyAbstraction);
         }
 
@@ -783,7 +783,7 @@ namespace EvidenceCenter.DataModel.Interfaces
         {
             get
             {
-                return ((DiskBackedEntity<Profile>)this).Flags();
+                return this.GetDiskId();
             }
         }
     }

@@ -374,7 +374,7 @@ namespace EvidenceCenter.DataModel.Interfaces
         : this(abstractObjectType)
     {
       this.Profile = profile;
-      ((DiskBackedEntity<DbFile>)this).SetDiskId(profile.DiskId);
+      this.SetDiskId(profile.DiskId);
     }
 
     /// <summary>
@@ -456,7 +456,7 @@ namespace EvidenceCenter.DataModel.Interfaces
       FileName = FileTypeResolver.TrimWhitespace(PathHelper.GetFileNameFromPath(filePath));
       DocumentStatus = SyncState.State3;
       DbFileType = abstractObjectType;
-      ((DiskBackedEntity<DbFile>)this).SetDiskId(profileId.DiskId);
+      this.SetDiskId(profileId.DiskId);
       Profile = profileId;
       TextPreview = string.Empty;
     }
@@ -1185,30 +1185,30 @@ namespace EvidenceCenter.DataModel.Interfaces
       return new[] { MetaPropertiesColumn };
     }
 
-    int IOrderedItem.tz()
+    int IOrderedItem.GetProfileId()
     {
-      return ((ProfileRecord2<DbFile>)this).Flags();
+      return this.GetProfileId();
     }
 
-    void IOrderedItem.f5(int value)
+    void IOrderedItem.SetProfileId(int value)
     {
-      ((ProfileRecord2<DbFile>)this).SetDiskId(value);
+      this.SetProfileId(value);
     }
 
-    int IOrderedItem.fc()
+    int IOrderedItem.GetDiskId()
     {
-      return ((DiskBackedEntity<DbFile>)this).Flags();
+      return this.GetDiskId();
     }
 
-    void IOrderedItem.fj(int value)
+    void IOrderedItem.SetDiskId(int value)
     {
-      ((DiskBackedEntity<DbFile>)this).SetDiskId(value);
+      this.SetDiskId(value);
     }
 
     private void AssignOwner(CatalogItem metaValue)
     {
       // The owner is this file's Id, so this must run after the file has its Id.
-      metaValue.SetDiskId(Id);
+      metaValue.SetFileId(Id);
     }
   }
 }

@@ -356,7 +356,7 @@ namespace EvidenceCenter.DataModel.Mail
 		public Mail(IMailProfile profile, DateTime? utcDateTime, string subject, string sender, string sendToAddress, string receiver = "", string ccAddress = "", string bccAddress = "", DateTime? localDate = null)
 		{
 			base.Profile = profile;
-			((DiskBackedEntity<Mail>)this).SetDiskId(profile.DiskId);
+			this.SetDiskId(profile.DiskId);
 			Subject = RemoveControlChars(subject);
 			Sender = sender;
 			UtcDateTime = utcDateTime;
@@ -483,29 +483,29 @@ namespace EvidenceCenter.DataModel.Mail
 			return text;
 		}
 
-		int IOrderedItem.tz()
+		int IOrderedItem.GetProfileId()
 		{
-			return ((ProfileRecord2<Mail>)this).Flags();
+			return this.GetProfileId();
 		}
 
-		void IOrderedItem.f5(int value)
+		void IOrderedItem.SetProfileId(int value)
 		{
-			((ProfileRecord2<Mail>)this).SetDiskId(value);
+			this.SetProfileId(value);
 		}
 
-		int IOrderedItem.fc()
+		int IOrderedItem.GetDiskId()
 		{
-			return ((DiskBackedEntity<Mail>)this).Flags();
+			return this.GetDiskId();
 		}
 
-		void IOrderedItem.fj(int value)
+		void IOrderedItem.SetDiskId(int value)
 		{
-			((DiskBackedEntity<Mail>)this).SetDiskId(value);
+			this.SetDiskId(value);
 		}
 
-		int IAttachmentHost.DiskId => ((DiskBackedEntity<Mail>)this).Flags();
+		int IAttachmentHost.DiskId => this.GetDiskId();
 
-		int IAttachmentHost.ProfileId => ((ProfileRecord2<Mail>)this).Flags();
+		int IAttachmentHost.ProfileId => this.GetProfileId();
 
 		private class AttachmentStore : ArtifactAttachments<Mail>
 		{

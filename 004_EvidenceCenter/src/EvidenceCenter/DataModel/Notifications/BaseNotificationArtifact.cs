@@ -136,7 +136,7 @@ namespace EvidenceCenter.DataModel.Notifications
         public BaseNotificationArtifact(IProfile profile)
         {
             Profile = profile;
-            ((DiskBackedEntity<BaseNotificationArtifact>)this).SetDiskId(profile.DiskId);
+            this.SetDiskId(profile.DiskId);
         }
 
         protected override BaseNotificationArtifact InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader,
@@ -199,31 +199,29 @@ namespace EvidenceCenter.DataModel.Notifications
         }
 
         /// <summary>
-        /// Together with fc, this reads flags through two different base views of the same record.
-        /// Which one a caller uses depends on the IOrderedItem member it calls.
+        /// Reads the profile id; GetDiskId reads the disk id.
         /// </summary>
-        int IOrderedItem.tz()
+        int IOrderedItem.GetProfileId()
         {
-            return ((ProfileRecord2<BaseNotificationArtifact>)this).Flags();
+            return this.GetProfileId();
         }
 
         /// <summary>
-        /// This sets the disk id through the ProfileRecord2 view. fj does the same through
-        /// DiskBackedEntity.
+        /// Sets the profile id; SetDiskId sets the disk id.
         /// </summary>
-        void IOrderedItem.f5(int value)
+        void IOrderedItem.SetProfileId(int value)
         {
-            ((ProfileRecord2<BaseNotificationArtifact>)this).SetDiskId(value);
+            this.SetProfileId(value);
         }
 
-        int IOrderedItem.fc()
+        int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<BaseNotificationArtifact>)this).Flags();
+            return this.GetDiskId();
         }
 
-        void IOrderedItem.fj(int value)
+        void IOrderedItem.SetDiskId(int value)
         {
-            ((DiskBackedEntity<BaseNotificationArtifact>)this).SetDiskId(value);
+            this.SetDiskId(value);
         }
     }
 

@@ -261,7 +261,7 @@ namespace EvidenceCenter.DataModel.P2P
 		public P2PArtifact(Profile profile)
 		{
 			base.Profile = profile;
-			((DiskBackedEntity<P2PArtifact>)this).SetDiskId(((DiskBackedEntity<Profile>)profile).Flags());
+			this.SetDiskId(((DiskBackedEntity<Profile>)profile).GetDiskId());
 		}
 
 		protected override P2PArtifact InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader, object additionalArg)
@@ -307,24 +307,24 @@ namespace EvidenceCenter.DataModel.P2P
 		/// Explicit IOrderedItem members forward to the generic identity and parent interfaces
 		/// so both views share one stored id.
 		/// </summary>
-		int IOrderedItem.tz()
+		int IOrderedItem.GetProfileId()
 		{
-			return ((ProfileRecord2<P2PArtifact>)this).Flags();
+			return this.GetProfileId();
 		}
 
-		void IOrderedItem.f5(int id)
+		void IOrderedItem.SetProfileId(int id)
 		{
-			((ProfileRecord2<P2PArtifact>)this).SetDiskId(id);
+			this.SetProfileId(id);
 		}
 
-		int IOrderedItem.fc()
+		int IOrderedItem.GetDiskId()
 		{
-			return ((DiskBackedEntity<P2PArtifact>)this).Flags();
+			return this.GetDiskId();
 		}
 
-		void IOrderedItem.fj(int id)
+		void IOrderedItem.SetDiskId(int id)
 		{
-			((DiskBackedEntity<P2PArtifact>)this).SetDiskId(id);
+			this.SetDiskId(id);
 		}
 	}
 }

@@ -202,24 +202,24 @@ namespace EvidenceCenter.DataModel.PaymentSystem
 		}
 		#endregion
 
-		int IOrderedItem.tz()
+		int IOrderedItem.GetProfileId()
 		{
-			return ((ProfileRecord2<BitcoinAddressArtifact>)this).Flags();
+			return this.GetProfileId();
 		}
 
-		void IOrderedItem.f5(int value)
+		void IOrderedItem.SetProfileId(int value)
 		{
-			((ProfileRecord2<BitcoinAddressArtifact>)this).SetDiskId(value);
+			this.SetProfileId(value);
 		}
 
-		int IOrderedItem.fc()
+		int IOrderedItem.GetDiskId()
 		{
-			return ((DiskBackedEntity<BitcoinAddressArtifact>)this).Flags();
+			return this.GetDiskId();
 		}
 
-		void IOrderedItem.fj(int value)
+		void IOrderedItem.SetDiskId(int value)
 		{
-			((DiskBackedEntity<BitcoinAddressArtifact>)this).SetDiskId(value);
+			this.SetDiskId(value);
 		}
 	}
 }

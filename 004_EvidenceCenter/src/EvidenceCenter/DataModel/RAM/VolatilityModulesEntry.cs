@@ -119,24 +119,24 @@ namespace EvidenceCenter.DataModel.RAM
         /// The IOrderedItem members route through two different base views of this entry, each
         /// reading or setting its own value.
         /// </summary>
-        int IOrderedItem.tz()
+        int IOrderedItem.GetProfileId()
         {
-            return ((ProfileRecord2<VolatilityModulesEntry>)this).Flags();
+            return this.GetProfileId();
         }
 
-        void IOrderedItem.f5(int value)
+        void IOrderedItem.SetProfileId(int value)
         {
-            ((ProfileRecord2<VolatilityModulesEntry>)this).SetDiskId(value);
+            this.SetProfileId(value);
         }
 
-        int IOrderedItem.fc()
+        int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<VolatilityModulesEntry>)this).Flags();
+            return this.GetDiskId();
         }
 
-        void IOrderedItem.fj(int value)
+        void IOrderedItem.SetDiskId(int value)
         {
-            ((DiskBackedEntity<VolatilityModulesEntry>)this).SetDiskId(value);
+            this.SetDiskId(value);
         }
 
         #endregion Explicit interface members

@@ -275,13 +275,11 @@ namespace EvidenceCenter.DataModel.Registry
 
 		/// <summary>
 		/// The profile id is read through ProfileRecord2 and the disk id through DiskBackedEntity.
-		/// Both accessors are named Flags and SetDiskId, and each cast selects which base member is
-		/// used.
 		/// </summary>
-		int IOrderedItem.tz() { return ((ProfileRecord2<ItemBase>)this).Flags(); }
-		void IOrderedItem.f5(int value) { ((ProfileRecord2<ItemBase>)this).SetDiskId(value); }
-		int IOrderedItem.fc() { return ((DiskBackedEntity<ItemBase>)this).Flags(); }
-		void IOrderedItem.fj(int value) { ((DiskBackedEntity<ItemBase>)this).SetDiskId(value); }
+		int IOrderedItem.GetProfileId() { return this.GetProfileId(); }
+		void IOrderedItem.SetProfileId(int value) { this.SetProfileId(value); }
+		int IOrderedItem.GetDiskId() { return this.GetDiskId(); }
+		void IOrderedItem.SetDiskId(int value) { this.SetDiskId(value); }
 
 	}
 }

@@ -127,7 +127,7 @@ namespace EvidenceCenter.DataModel.Registry
             {
                 var items = ModelHelper.EnumerateAll<RegistryArtifact>(
                     SqlExpression.In("RegistryFileId",
-                        "select Id from DbFile where ProfileId=" + TextUtil.l(Id)), null).ToList();
+                        "select Id from DbFile where ProfileId=" + TextUtil.ToInvariantString(Id)), null).ToList();
                 // Artifacts loaded by file id carry the owning profile id so callers can trace
                 // them back to this profile.
                 items.ForEach(AssignProfileId);
@@ -194,12 +194,12 @@ namespace EvidenceCenter.DataModel.Registry
                 // Both deletes below select artifacts through this subquery, so they must run
                 // before the RegistryArtifact rows themselves are removed.
                 var registryFileIdArtifactIdExpression = "SELECT Id FROM RegistryArtifact WHERE RegistryFileId IN (SELECT Id FROM DbFile WHERE ProfileId = " +
-                                                         TextUtil.l(Id) + ")";
+                                                         TextUtil.ToInvariantString(Id) + ")";
                 repository.DeleteWhere(dbT, "RegistryItemBase", expressions.In("RegistryArtifactId", registryFileIdArtifactIdExpression));
                 repository.DeleteWhere(dbT, "CarvedDataColumns", expressions.In("ArtifactTypeId", registryFileIdArtifactIdExpression));
                 
                 // delete all artifacts & geolocation
-                repository.DeleteWhere(dbT, "RegistryArtifact", expressions.In("RegistryFileId", "SELECT Id FROM DbFile WHERE ProfileId = " + TextUtil.l(Id)));
+                repository.DeleteWhere(dbT, "RegistryArtifact", expressions.In("RegistryFileId", "SELECT Id FROM DbFile WHERE ProfileId = " + TextUtil.ToInvariantString(Id)));
                 repository.DeleteByKeysInTransaction(dbT, "GeolocationData", "ProfileId", new[] { this });
             });
             ReportProgress(progressSink, "DeletingProfileHistory", 100);
@@ -222,8 +222,8 @@ namespace EvidenceCenter.DataModel.Registry
             var items = Interlocked.Exchange(ref registryFiles, new List<RegistryFile>());
             foreach (RegistryFile item in items)
             {
-                ((ProfileRecord2<DbFile>) item).SetDiskId(Id);
-                ((DiskBackedEntity<DbFile>) item).SetDiskId(((DiskBackedEntity<Profile>) this).Flags());
+                ((ProfileRecord2<DbFile>) item).SetProfileId(Id);
+                ((DiskBackedEntity<DbFile>) item).SetDiskId(this.GetDiskId());
                 item.NotStoredArtifactPath = ArtifactFactory.CreateFromStream(Disk, item);
             }
 
@@ -232,8 +232,8 @@ namespace EvidenceCenter.DataModel.Registry
 
         public void AddGeolocation(ItemBase artifact, GeolocationData geolocation)
         {
-            ((ProfileRecord2<GeolocationData>) geolocation).SetDiskId(Id);
-            ((DiskBackedEntity<GeolocationData>) geolocation).SetDiskId(((DiskBackedEntity<Profile>) this).Flags());
+            ((ProfileRecord2<GeolocationData>) geolocation).SetProfileId(Id);
+            ((DiskBackedEntity<GeolocationData>) geolocation).SetDiskId(this.GetDiskId());
             // Dictionary.Add throws if the same geolocation instance is added twice before a save.
             geolocationSources.Add(geolocation, artifact);
         }
@@ -282,7 +282,7 @@ namespace EvidenceCenter.DataModel.Registry
 
         int IProfile.DiskId
         {
-            get { return ((DiskBackedEntity<Profile>) this).Flags(); }
+            get { return this.GetDiskId(); }
         }
 
         private void AssignProfileId(RegistryArtifact artifact)

@@ -295,28 +295,28 @@ namespace EvidenceCenter.DataModel.SystemFiles
         /// accessors. Each getter and setter pair goes through the same interface cast, so both
         /// sides read and write the same value.
         /// </summary>
-        int IOrderedItem.tz()
+        int IOrderedItem.GetProfileId()
         {
-            return ((ProfileRecord2<DbFile>)this).Flags();
+            return this.GetProfileId();
         }
 
-        void IOrderedItem.f5(int value)
+        void IOrderedItem.SetProfileId(int value)
         {
-            ((ProfileRecord2<DbFile>)this).SetDiskId(value);
+            this.SetProfileId(value);
         }
 
         /// <summary>
         /// The parent reference uses a different interface from the record id above, so the two
         /// values are kept apart.
         /// </summary>
-        int IOrderedItem.fc()
+        int IOrderedItem.GetDiskId()
         {
-            return ((DiskBackedEntity<DbFile>)this).Flags();
+            return this.GetDiskId();
         }
 
-        void IOrderedItem.fj(int value)
+        void IOrderedItem.SetDiskId(int value)
         {
-            ((DiskBackedEntity<DbFile>)this).SetDiskId(value);
+            this.SetDiskId(value);
         }
     }
 }

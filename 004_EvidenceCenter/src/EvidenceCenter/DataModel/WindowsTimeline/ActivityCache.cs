@@ -876,17 +876,17 @@ namespace EvidenceCenter.DataModel.WindowsTimeline
 		/// Explicit implementation that forwards to the profile id kept through the
 		/// IIdentifiedRecord view of this record, so both interfaces see the same value.
 		/// </summary>
-		int IOrderedItem.tz()
+		int IOrderedItem.GetProfileId()
 		{
 
-			return ((ProfileRecord2<ActivityCache>)this).Flags();
+			return this.GetProfileId();
 
 		}
 
-		void IOrderedItem.f5(int profileId)
+		void IOrderedItem.SetProfileId(int profileId)
 		{
 
-			((ProfileRecord2<ActivityCache>)this).SetDiskId(profileId);
+			this.SetProfileId(profileId);
 
 		}
 
@@ -894,17 +894,17 @@ namespace EvidenceCenter.DataModel.WindowsTimeline
 		/// Explicit implementation that forwards to the disk id kept through the IParentReference
 		/// view of this record, so both interfaces see the same value.
 		/// </summary>
-		int IOrderedItem.fc()
+		int IOrderedItem.GetDiskId()
 		{
 
-			return ((DiskBackedEntity<ActivityCache>)this).Flags();
+			return this.GetDiskId();
 
 		}
 
-		void IOrderedItem.fj(int diskId)
+		void IOrderedItem.SetDiskId(int diskId)
 		{
 
-			((DiskBackedEntity<ActivityCache>)this).SetDiskId(diskId);
+			this.SetDiskId(diskId);
 
 		}
 	}

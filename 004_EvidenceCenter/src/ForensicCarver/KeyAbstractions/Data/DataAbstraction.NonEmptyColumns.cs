@@ -46,26 +46,26 @@ namespace ForensicCarver.KeyAbstractions.Data
     }
 
     /// <summary>
-    /// Routes through the ProfileRecord2 view, while fc and fj route through DiskBackedEntity.
+    /// Routes through the ProfileRecord2 view, while GetDiskId and SetDiskId route through DiskBackedEntity.
     /// </summary>
-    int IOrderedItem.tz()
+    int IOrderedItem.GetProfileId()
     {
-      return ((ProfileRecord2<DataAbstraction>)this).Flags();
+      return this.GetProfileId();
     }
 
-    void IOrderedItem.f5(int value)
+    void IOrderedItem.SetProfileId(int value)
     {
-      ((ProfileRecord2<DataAbstraction>)this).SetDiskId(value);
+      this.SetProfileId(value);
     }
 
-    int IOrderedItem.fc()
+    int IOrderedItem.GetDiskId()
     {
-      return ((DiskBackedEntity<DataAbstraction>)this).Flags();
+      return this.GetDiskId();
     }
 
-    void IOrderedItem.fj(int value)
+    void IOrderedItem.SetDiskId(int value)
     {
-      ((DiskBackedEntity<DataAbstraction>)this).SetDiskId(value);
+      this.SetDiskId(value);
     }
 
     private string ResolveText(Func<IDataAbstraction, string> selector)
