@@ -38,10 +38,10 @@ public class UrlNormalizer : PredefinedSearchBase2
 
 	public override void Apply(IOkatoLocation location)
 	{
-		location.SetLocality(RemoveSchemePrefix(location.Region()));
+		location.SetLocality(GetScheme(location.Region()));
 	}
 
-	public static string RemoveSchemePrefix(string url)
+	public static string GetScheme(string url)
 	{
 		if (string.IsNullOrWhiteSpace(url))
 		{
@@ -53,8 +53,7 @@ public class UrlNormalizer : PredefinedSearchBase2
 		{
 			if (TextUtil.StartsWith(url, scheme))
 			{
-				// This returns the matched scheme name, not the address without it. Unknown
-				// schemes and blank input give an empty string.
+				// Unknown schemes and blank input give an empty string.
 				return scheme;
 			}
 		}

@@ -123,7 +123,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
       // Computed lazily from Link on first read and then cached, so a later change to Link does
       // not refresh it. If Link is null, the result is recomputed on every read until a non-null
       // value comes back.
-      get { return mPreciseUrlScheme ?? (mPreciseUrlScheme = UrlNormalizer.RemoveSchemePrefix(Link)); }
+      get { return mPreciseUrlScheme ?? (mPreciseUrlScheme = UrlNormalizer.GetScheme(Link)); }
       private set { mPreciseUrlScheme = value; }
     }
 

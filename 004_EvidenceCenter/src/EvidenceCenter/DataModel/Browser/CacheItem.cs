@@ -380,7 +380,7 @@ namespace EvidenceCenter.DataModel.Browser
 				string text = mUrlScheme;
 				if (text == null)
 				{
-					text = (mUrlScheme = UrlNormalizer.RemoveSchemePrefix(Link));
+					text = (mUrlScheme = UrlNormalizer.GetScheme(Link));
 				}
 				return text;
 			}

@@ -66,7 +66,7 @@ namespace EvidenceCenter.DataModel.Browser
 		{
 			// Computed from Link on first read and cached; a stored value loaded from the database
 			// takes precedence, and a later change to Link does not refresh it.
-			get => _urlScheme ?? (_urlScheme = UrlNormalizer.RemoveSchemePrefix(Link));
+			get => _urlScheme ?? (_urlScheme = UrlNormalizer.GetScheme(Link));
 			private set => _urlScheme = value;
 		}
 

@@ -147,7 +147,7 @@ namespace EvidenceCenter.DataModel.Browser
         // Lazily derived from Link, which is Url, and cached on first read. Because the cache is
         // never cleared, setting Url afterwards leaves a stale scheme value.
         if ((scheme = this.urlScheme) == null)
-          this.urlScheme = scheme = UrlNormalizer.RemoveSchemePrefix(this.Link);
+          this.urlScheme = scheme = UrlNormalizer.GetScheme(this.Link);
         return scheme;
       }
       private set

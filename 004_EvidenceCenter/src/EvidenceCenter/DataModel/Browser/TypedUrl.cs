@@ -80,7 +80,7 @@ namespace EvidenceCenter.DataModel.Browser
             // Computed from Link on first read when nothing was stored or loaded; the result is
             // cached in the field. A null result is not cached, so the lookup runs again on every
             // read until a non-null value is produced.
-            get => _urlScheme ?? (_urlScheme = UrlNormalizer.RemoveSchemePrefix(Link));
+            get => _urlScheme ?? (_urlScheme = UrlNormalizer.GetScheme(Link));
             private set => _urlScheme = value;
         }
 

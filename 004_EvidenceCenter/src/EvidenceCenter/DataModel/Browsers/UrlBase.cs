@@ -292,7 +292,7 @@ namespace EvidenceCenter.DataModel.Browsers {
 				// Computed from Link on first read and cached. It is stored with the other fields,
 				// and the reader sets it from the UrlScheme column, so the cached value is
 				// whatever was loaded, not a fresh computation.
-				return urlScheme ?? (urlScheme = UrlNormalizer.RemoveSchemePrefix(Link));
+				return urlScheme ?? (urlScheme = UrlNormalizer.GetScheme(Link));
 			}
 			private set {
 				urlScheme = value;
