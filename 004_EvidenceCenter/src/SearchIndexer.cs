@@ -80,7 +80,7 @@ public class SearchIndexer
 
 	private readonly IBasicLogger logger;
 
-	private readonly l38 lexer = new l38((ICharStream)null);
+	private readonly PredefinedSearchLexer lexer = new PredefinedSearchLexer((ICharStream)null);
 
 	private readonly List<SearchItem2> items = new List<SearchItem2>();
 
@@ -155,7 +155,7 @@ public class SearchIndexer
 		}
 		try
 		{
-			lexer.l(entry.SearchText);
+			lexer.SetText(entry.SearchText);
 			IToken token = lexer.NextToken();
 			// The timestamp is read once per entry and stamped on every hit. If UtcTime is absent
 			// or not a DateTime, the default time is used.

@@ -150,9 +150,9 @@ public static class SearchQueries
     /// PredefinedTypesByName makes it reachable by id without other changes.
     /// </summary>
     private static readonly Dictionary<int, List<PredefinedSearchEnum>> PredefinedTypesById =
-        PredefinedTypesByName.ToDictionary(pair => l38.a(pair.Key), pair => pair.Value);
+        PredefinedTypesByName.ToDictionary(pair => PredefinedSearchLexer.GetTokenType(pair.Key), pair => pair.Value);
 
-    private static readonly int OtherWordId = l38.a("OTHER_WORD");
+    private static readonly int OtherWordId = PredefinedSearchLexer.GetTokenType("OTHER_WORD");
 
     public static bool IsNotOtherWord(int typeId)
     {

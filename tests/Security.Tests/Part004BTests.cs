@@ -59,8 +59,8 @@ public class Part004BTests {
     // predefined searches that then validate the candidate.
     [Fact]
     public void SearchLexerCutsCandidatesLongestMatchFirst() {
-        var lexer = new l38(null);
-        lexer.l("mail john.doe@example.com, SNILS 112-233-445 95; ssn 078-05-1120 at 10.0.0.1");
+        var lexer = new PredefinedSearchLexer(null);
+        lexer.SetText("mail john.doe@example.com, SNILS 112-233-445 95; ssn 078-05-1120 at 10.0.0.1");
         var tokens = new List<Antlr4.Runtime.IToken>();
         for (var token = lexer.NextToken(); token.Type != Antlr4.Runtime.TokenConstants.Eof; token = lexer.NextToken())
             tokens.Add(token);
@@ -68,10 +68,10 @@ public class Part004BTests {
         Assert.Equal(new[] { "mail", "john.doe@example.com", "SNILS", "112-233-445 95", "ssn", "078-05-1120", "at", "10.0.0.1" },
             tokens.Select(t => t.Text));
         Assert.Equal(new[] { "OTHER_WORD", "EMAIL_ADDRESS", "OTHER_WORD", "RUSSIAN_SNILS", "OTHER_WORD", "SSN", "OTHER_WORD", "IP_ADDRESS" },
-            tokens.Select(t => new[] { "OTHER_WORD", "EMAIL_ADDRESS", "RUSSIAN_SNILS", "SSN", "IP_ADDRESS" }.First(name => l38.a(name) == t.Type)));
+            tokens.Select(t => new[] { "OTHER_WORD", "EMAIL_ADDRESS", "RUSSIAN_SNILS", "SSN", "IP_ADDRESS" }.First(name => PredefinedSearchLexer.GetTokenType(name) == t.Type)));
         // Start offsets point into the text, as the highlight fragments cut around them.
         Assert.Equal(5, tokens[1].StartIndex);
-        Assert.Equal(0, l38.a("NO_SUCH_TOKEN"));
+        Assert.Equal(0, PredefinedSearchLexer.GetTokenType("NO_SUCH_TOKEN"));
 
         // Reset leaves nothing to read.
         lexer.Reset();

@@ -167,8 +167,8 @@ public class Part004SearchTests {
 
     static void SearchOverText() {
         const string text = "card 4111 1111 1111 1111, not 4111 1111 1111 1112; mail john.doe@example.com; ssn 078-05-1120";
-        var lexer = new l38(null);
-        lexer.l(text);
+        var lexer = new PredefinedSearchLexer(null);
+        lexer.SetText(text);
         var hits = new List<Tuple<PredefinedSearchEnum, string>>();
         for (var token = lexer.NextToken(); token.Type != Antlr4.Runtime.TokenConstants.Eof; token = lexer.NextToken()) {
             foreach (IPredefinedSearch search in PredefinedSearchBase2.GetSearchTypes(token.Type)) {

@@ -9,7 +9,7 @@ using Antlr4.Runtime;
 /// length, the rule listed first; white space and other single characters between tokens are
 /// skipped. The searches validate the candidates themselves (check digits and the like).
 /// </summary>
-internal sealed class l38
+internal sealed class PredefinedSearchLexer
 {
     private static readonly string[] TokenNames =
     {
@@ -38,10 +38,10 @@ internal sealed class l38
     private string text = string.Empty;
     private int position;
 
-    public l38(ICharStream input)
+    public PredefinedSearchLexer(ICharStream input)
     {
         if (input != null)
-            l(input.GetText(new Antlr4.Runtime.Misc.Interval(0, input.Size - 1)));
+            SetText(input.GetText(new Antlr4.Runtime.Misc.Interval(0, input.Size - 1)));
     }
 
     private static Regex Rule(string pattern) => new Regex(@"\G(" + pattern + ")", RegexOptions.CultureInvariant | RegexOptions.Compiled);
@@ -49,7 +49,7 @@ internal sealed class l38
     /// <summary>
     /// Token type of a token name: its place in the rule list, counted from 1; 0 for an unknown name.
     /// </summary>
-    public static int a(string tokenName)
+    public static int GetTokenType(string tokenName)
     {
         for (int i = 0; i < TokenNames.Length; i++)
         {
@@ -62,7 +62,7 @@ internal sealed class l38
     /// <summary>
     /// Sets the text to cut, starting from its beginning.
     /// </summary>
-    public void l(string input)
+    public void SetText(string input)
     {
         text = input ?? string.Empty;
         position = 0;
@@ -107,6 +107,6 @@ internal sealed class l38
     /// </summary>
     public void Reset()
     {
-        l(string.Empty);
+        SetText(string.Empty);
     }
 }
