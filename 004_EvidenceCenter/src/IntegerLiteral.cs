@@ -216,7 +216,7 @@ public class IntegerLiteral : PlistObject
         builder.Append("</string>");
     }
 
-    internal override void WriteBinary(ltb writer)
+    internal override void WriteBinary(BinaryPlistWriter writer)
     {
         // The marker byte carries the width minus one in its low bits: 0x80 for one byte up to
         // 0x87 for eight, followed by the raw bytes.

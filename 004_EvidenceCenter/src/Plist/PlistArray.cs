@@ -63,7 +63,7 @@ public class PlistArray : PlistObject, IList<PlistObject>
         builder.Append("</array>");
     }
 
-    internal override void WriteBinary(ltb writer)
+    internal override void WriteBinary(BinaryPlistWriter writer)
     {
         writer.WriteMarker(0xA, items.Count);
         foreach (PlistObject item in items)

@@ -21,7 +21,7 @@ public class PlistData : PlistObject
         builder.Append("<data>").Append(Convert.ToBase64String(bytes)).Append("</data>");
     }
 
-    internal override void WriteBinary(ltb writer)
+    internal override void WriteBinary(BinaryPlistWriter writer)
     {
         writer.WriteMarker(0x4, bytes.Length);
         writer.WriteBytes(bytes);

@@ -27,7 +27,7 @@ public class PlistDate : PlistObject
         builder.Append("<date>").Append(Format()).Append("</date>");
     }
 
-    internal override void WriteBinary(ltb writer)
+    internal override void WriteBinary(BinaryPlistWriter writer)
     {
         writer.WriteByte(0x33);
         byte[] bytes = BitConverter.GetBytes((date - Epoch).TotalSeconds);

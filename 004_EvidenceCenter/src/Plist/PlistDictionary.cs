@@ -91,7 +91,7 @@ public class PlistDictionary : PlistObject, IEnumerable<KeyValuePair<string, Pli
         builder.Append("</dict>");
     }
 
-    internal override void WriteBinary(ltb writer)
+    internal override void WriteBinary(BinaryPlistWriter writer)
     {
         writer.WriteMarker(0xD, Count);
         foreach (string key in order)

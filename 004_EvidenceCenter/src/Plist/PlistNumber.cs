@@ -71,7 +71,7 @@ public class PlistNumber : PlistObject
         }
     }
 
-    internal override void WriteBinary(ltb writer)
+    internal override void WriteBinary(BinaryPlistWriter writer)
     {
         byte[] bytes;
         switch (kind)

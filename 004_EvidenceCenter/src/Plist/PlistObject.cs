@@ -43,7 +43,7 @@ public abstract class PlistObject
     internal abstract void ToXml(StringBuilder builder, int indent);
 
     /// <summary>Writes the node's object record in binary property-list form.</summary>
-    internal abstract void WriteBinary(ltb writer);
+    internal abstract void WriteBinary(BinaryPlistWriter writer);
 
     /// <summary>Writes the node as ASCII (OpenStep) property-list text.</summary>
     internal abstract void ToAscii(StringBuilder builder, int indent);

@@ -22,7 +22,7 @@ public class PlistString : PlistObject
         builder.Append("</string>");
     }
 
-    internal override void WriteBinary(ltb writer)
+    internal override void WriteBinary(BinaryPlistWriter writer)
     {
         bool ascii = true;
         foreach (char c in text)

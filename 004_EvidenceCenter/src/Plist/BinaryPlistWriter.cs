@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 /// Writes a property list in binary form ("bplist00"): every node is given an object number,
 /// containers refer to their children by number, and an offset table and trailer close the file.
 /// </summary>
-internal sealed class ltb
+internal sealed class BinaryPlistWriter
 {
     private readonly MemoryStream output = new MemoryStream();
     private readonly List<PlistObject> objects = new List<PlistObject>();
@@ -15,7 +15,7 @@ internal sealed class ltb
 
     public static byte[] Write(PlistObject root)
     {
-        ltb writer = new ltb();
+        BinaryPlistWriter writer = new BinaryPlistWriter();
         writer.Collect(root);
         writer.referenceSize = objects_size(writer.objects.Count);
         writer.WriteBytes(new byte[] { (byte)'b', (byte)'p', (byte)'l', (byte)'i', (byte)'s', (byte)'t', (byte)'0', (byte)'0' });
