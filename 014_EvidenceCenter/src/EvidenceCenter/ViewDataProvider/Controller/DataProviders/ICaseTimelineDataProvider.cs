@@ -3,7 +3,7 @@ using EvidenceCenter.DataModel.SimpleFilters.Base;
 
 namespace EvidenceCenter.ViewDataProvider.Controller.DataProviders
 {
-    public interface ICaseTimelineDataProvider : jc
+    public interface ICaseTimelineDataProvider : ITimelineDataProvider
     {
         CaseExplorerItem TimelineNode { get; }
 

@@ -1,6 +1,6 @@
 namespace EvidenceCenter.ViewDataProvider.Controller.DataProviders
 {
-    public interface IFileSystemTimelineDataProvider : jc
+    public interface IFileSystemTimelineDataProvider : ITimelineDataProvider
     {
         void SubscribeToEvents();
     }
