@@ -390,10 +390,10 @@ namespace EvidenceCenter.Forms.MainForm
             Object val;
 
             // Calculated values skip the date, byte array and null handling below and go straight
-            // to the jj conversion.
+            // to the ColumnValueText conversion.
             if (IsCalculatedValue)
             {
-                return jj.l(GetValueByKeyAbstraction(keyAbstraction));
+                return ColumnValueText.Format(GetValueByKeyAbstraction(keyAbstraction));
             }
 
             val = GetValueByKeyAbstraction(keyAbstraction);

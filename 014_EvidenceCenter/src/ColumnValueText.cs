@@ -5,9 +5,9 @@ using System.Globalization;
 /// Text of a calculated column value, as ItemListColumnInfoBase shows it: the value's own string
 /// form in the current culture, and an empty string for null.
 /// </summary>
-internal static class jj
+internal static class ColumnValueText
 {
-    internal static string l(object value)
+    internal static string Format(object value)
     {
         return Convert.ToString(value, CultureInfo.CurrentCulture) ?? string.Empty;
     }
