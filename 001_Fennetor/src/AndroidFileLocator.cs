@@ -170,7 +170,7 @@ public static class AndroidFileLocator
 		{
 			XmlDocument document = new XmlDocument();
 			document.XmlResolver = null;
-			document.LoadXml(qn.l(stream, null, ' '));
+			document.LoadXml(XmlSafeText.Read(stream, null, ' '));
 			return parse(document);
 		});
 	}

@@ -6,9 +6,9 @@ using System.Xml;
 /// Text of a stream made fit for an XML parser: the given characters (with none given, every
 /// character that XML does not allow) are replaced by the replacement.
 /// </summary>
-internal static class qn
+internal static class XmlSafeText
 {
-    public static string l(Stream stream, char[] characters, char replacement)
+    public static string Read(Stream stream, char[] characters, char replacement)
     {
         string text;
         using (StreamReader reader = new StreamReader(stream, Encoding.UTF8, true, 4096, true))
