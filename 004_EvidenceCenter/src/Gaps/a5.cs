@@ -1,8 +1,0 @@
-/// <summary>
-/// Signatures the format table reads by field: w is the MPEG program stream's pack header
-/// (00 00 01 BA), the first bytes of an MPEG-1/MPEG-2 video file.
-/// </summary>
-internal static class a5
-{
-    public static readonly IChunkSource2 w = new ByteSignature(0x00, 0x00, 0x01, 0xBA);
-}
