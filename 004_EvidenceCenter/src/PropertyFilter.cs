@@ -184,6 +184,6 @@ public class PropertyFilter : EntityBase<PropertyFilter>, IUserAccount
 
     public static PropertyFilter LoadByKey(string id)
     {
-        return Dc.DatabaseObjectById<PropertyFilter>(id);
+        return CaseDatabaseObjects.DatabaseObjectById<PropertyFilter>(id);
     }
 }

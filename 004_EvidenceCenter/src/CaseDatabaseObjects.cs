@@ -3,7 +3,7 @@ using System.Globalization;
 /// <summary>
 /// Loads the current case's database objects by their id written as text.
 /// </summary>
-public static class Dc
+public static class CaseDatabaseObjects
 {
     /// <summary>
     /// The object with that id from the case's main database; the default (null) when the text
