@@ -67,7 +67,7 @@ internal sealed partial class JumpListSearchProfile : FileSystemProfileSource<Ju
 	/// <param name="file">The file information.</param>
 	/// <returns>Returns true if the file name matches, false otherwise.</returns>
 	public static bool GetFilePath(FileInfo file)
-		=> (NameMatcher.EqualsIgnoreCase(file.Name, G.File.AUTOMATIC_DESTINATION_LIST_PERCEIVED_NAME) ||
+		=> (NameMatcher.EqualsIgnoreCase(file.Name, KnownNames.File.AUTOMATIC_DESTINATION_LIST_PERCEIVED_NAME) ||
 		   StringHelpers.EndsWithAny(file.Name, new[] { AutomaticDestinationsSuffix, CustomDestinationsSuffix }));
 
 	/// <inheritdoc />

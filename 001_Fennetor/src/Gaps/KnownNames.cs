@@ -1,7 +1,7 @@
 /// <summary>
 /// Names the analyzers give files they look for.
 /// </summary>
-internal static class G
+internal static class KnownNames
 {
 	internal static class File
 	{
