@@ -70,7 +70,7 @@ public static class ByteConversions
 			return false;
 		}
 
-		return TryReadInt32(source.a(), out value);
+		return TryReadInt32(source.GetBytes(), out value);
 	}
 
 	public static bool TryReadInt64FromSource(IntegerLiteral source, out long value)
@@ -82,6 +82,6 @@ public static class ByteConversions
 			return false;
 		}
 
-		return TryReadInt64(source.a(), out value);
+		return TryReadInt64(source.GetBytes(), out value);
 	}
 }

@@ -191,12 +191,12 @@ public class IntegerLiteral : PlistObject
         }
     }
 
-    public byte[] a()
+    public byte[] GetBytes()
     {
         return bytes;
     }
 
-    public string l()
+    public string GetName()
     {
         return name;
     }
@@ -253,10 +253,10 @@ public class IntegerLiteral : PlistObject
         {
             return false;
         }
-        if (((IntegerLiteral)other).l() != name)
+        if (((IntegerLiteral)other).GetName() != name)
         {
             return false;
         }
-        return PlistObject.BytesEqual(((IntegerLiteral)other).a(), bytes);
+        return PlistObject.BytesEqual(((IntegerLiteral)other).GetBytes(), bytes);
     }
 }

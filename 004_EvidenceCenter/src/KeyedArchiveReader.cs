@@ -248,7 +248,7 @@ public static class KeyedArchiveReader
 		}
 		else
 		{
-			byte[] array = reference.a();
+			byte[] array = reference.GetBytes();
 			if (array == null || array.Length == 0 || array[0] >= objects.Count)
 			{
 				result = false;
@@ -297,12 +297,12 @@ public static class KeyedArchiveReader
 	public static int GetCount(PlistObject value, bool wideValue = false)
 	{
 		IntegerLiteral literal = value as IntegerLiteral;
-		if (literal == null || literal.a() == null || literal.a().Length < 1)
+		if (literal == null || literal.GetBytes() == null || literal.GetBytes().Length < 1)
 		{
 			return -1;
 		}
 		int maxLength = wideValue ? 8 : 4;
-		if (literal.a().Length > maxLength)
+		if (literal.GetBytes().Length > maxLength)
 		{
 			return -1;
 		}

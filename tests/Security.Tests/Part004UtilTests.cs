@@ -74,7 +74,7 @@ public class Part004UtilTests
             "<key>$objects</key><array><string>$null</string><string>first</string></array></dict></plist>"));
         var top = (PlistDictionary)archive.Get("$top");
         var root = (IntegerLiteral)top.Get("root");
-        Assert.Equal(new byte[] { 1 }, root.a());
+        Assert.Equal(new byte[] { 1 }, root.GetBytes());
         Assert.Equal("$top/root", ((PlistObject)root).GetKeyPath());
         Assert.Equal("first", ((PlistArray)archive.Get("$objects"))[1].ToString());
 
