@@ -69,13 +69,13 @@ internal sealed class FileRecord : ExtensionHeader
         }
         // The first timestamp after the header becomes AccessedAt and the second becomes
         // CreatedAt.
-        AccessedAt = new DateTime?(RecordEntry.l(EndianConverter.ReadUInt32LittleEndian(source, index)));
+        AccessedAt = new DateTime?(RecordEntry.FromFatDateTime(EndianConverter.ReadUInt32LittleEndian(source, index)));
         index += 4;
         if (ByteArrayHelper.IsOutOfRange(source, index, 4))
         {
             return;
         }
-        CreatedAt = new DateTime?(RecordEntry.l(EndianConverter.ReadUInt32LittleEndian(source, index)));
+        CreatedAt = new DateTime?(RecordEntry.FromFatDateTime(EndianConverter.ReadUInt32LittleEndian(source, index)));
         index += 4;
         // Two bytes are skipped without being read or range-checked.
         index += 2;

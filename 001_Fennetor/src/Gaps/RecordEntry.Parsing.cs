@@ -41,7 +41,7 @@ public partial class RecordEntry
     /// Converts a FAT date and time (date in the low 16 bits, time in the high 16 bits, as shell
     /// items store them) to a UTC date; zero or an impossible value gives DateTime.MinValue.
     /// </summary>
-    internal static DateTime l(uint A_0/* fatDateTime */)
+    internal static DateTime FromFatDateTime(uint A_0/* fatDateTime */)
     {
         int date = (int)(A_0 & 0xFFFF);
         int time = (int)(A_0 >> 16);
@@ -63,7 +63,7 @@ public partial class RecordEntry
     /// </summary>
     protected static DateTime ToDateTime(uint A_0/* fatDateTime */)
     {
-        return l(A_0);
+        return FromFatDateTime(A_0);
     }
 
     /// <summary>
