@@ -17,7 +17,7 @@ internal sealed class BinaryPlistWriter
     {
         BinaryPlistWriter writer = new BinaryPlistWriter();
         writer.Collect(root);
-        writer.referenceSize = objects_size(writer.objects.Count);
+        writer.referenceSize = BytesNeeded(writer.objects.Count);
         writer.WriteBytes(new byte[] { (byte)'b', (byte)'p', (byte)'l', (byte)'i', (byte)'s', (byte)'t', (byte)'0', (byte)'0' });
         long[] offsets = new long[writer.objects.Count];
         for (int i = 0; i < writer.objects.Count; i++)
@@ -26,7 +26,7 @@ internal sealed class BinaryPlistWriter
             writer.objects[i].WriteBinary(writer);
         }
         long tableOffset = writer.output.Position;
-        int offsetSize = objects_size(tableOffset);
+        int offsetSize = BytesNeeded(tableOffset);
         foreach (long offset in offsets)
             writer.WriteSized(offset, offsetSize);
         writer.WriteBytes(new byte[6]);
@@ -38,7 +38,7 @@ internal sealed class BinaryPlistWriter
         return writer.output.ToArray();
     }
 
-    private static int objects_size(long count)
+    private static int BytesNeeded(long count)
     {
         return count < 256 ? 1 : count < 65536 ? 2 : 4;
     }
@@ -87,7 +87,7 @@ internal sealed class BinaryPlistWriter
             return;
         }
         WriteByte(kind << 4 | 0xF);
-        int size = objects_size(count);
+        int size = BytesNeeded(count);
         WriteByte(0x10 | (size == 1 ? 0 : size == 2 ? 1 : 2));
         WriteSized(count, size);
     }
