@@ -17,133 +17,133 @@ internal static class FluentExtensions {
     /// Bounds are read as insets: X is left, Y is top, Width is right and Height is bottom padding.
     /// A zero side adds no padding call.
     /// </summary>
-    public static IContainer ApplyPadding(this IContainer A_0, Bounds A_1) {
-        if (A_1 != null) {
-            if (A_1.X != 0) {
-                A_0 = A_0.PaddingLeft((float)A_1.X);
+    public static IContainer ApplyPadding(this IContainer container, Bounds padding) {
+        if (padding != null) {
+            if (padding.X != 0) {
+                container = container.PaddingLeft((float)padding.X);
             }
-            if (A_1.Y != 0) {
-                A_0 = A_0.PaddingTop((float)A_1.Y);
+            if (padding.Y != 0) {
+                container = container.PaddingTop((float)padding.Y);
             }
-            if (A_1.Width != 0) {
-                A_0 = A_0.PaddingRight((float)A_1.Width);
+            if (padding.Width != 0) {
+                container = container.PaddingRight((float)padding.Width);
             }
-            if (A_1.Height != 0) {
-                A_0 = A_0.PaddingBottom((float)A_1.Height);
+            if (padding.Height != 0) {
+                container = container.PaddingBottom((float)padding.Height);
             }
         }
-        return A_0;
+        return container;
     }
     
-    public static IContainer ApplyBorder(this IContainer A_0, BorderSpec A_1) {
-        if (A_1 == null) {
-            return A_0;
+    public static IContainer ApplyBorder(this IContainer container, BorderSpec border) {
+        if (border == null) {
+            return container;
         }
         // AllItems is tested by equality first, so it gives one uniform border; any other mix of
         // flags is applied side by side.
-        ExportKind b = A_1.Sides;
+        ExportKind b = border.Sides;
         if (b != ExportKind.None) {
             if (b == ExportKind.AllItems) {
-                A_0 = A_0.Border(A_1.Width);
+                container = container.Border(border.Width);
             } else {
                 // The flags map to sides as Images to left, Pages to top, Events to right and Tags
                 // to bottom.
                 if (b.HasFlag(ExportKind.Images)) {
-                    A_0 = A_0.BorderLeft(A_1.Width);
+                    container = container.BorderLeft(border.Width);
                 }
                 if (b.HasFlag(ExportKind.Pages)) {
-                    A_0 = A_0.BorderTop(A_1.Width);
+                    container = container.BorderTop(border.Width);
                 }
                 if (b.HasFlag(ExportKind.Events)) {
-                    A_0 = A_0.BorderRight(A_1.Width);
+                    container = container.BorderRight(border.Width);
                 }
                 if (b.HasFlag(ExportKind.Tags)) {
-                    A_0 = A_0.BorderBottom(A_1.Width);
+                    container = container.BorderBottom(border.Width);
                 }
             }
         }
         // The colour is applied even when Sides is None, so only the colour call is made.
-        return A_0.BorderColor(A_1.Color.ToHexString());
+        return container.BorderColor(border.Color.ToHexString());
     }
     
-    public static IContainer ApplyAlignment(this IContainer A_0, TableCell A_1) {
-        var element = A_1.Alignment;
+    public static IContainer ApplyAlignment(this IContainer container, TableCell cell) {
+        var element = cell.Alignment;
         
         if (element == null)
-            return A_0;
+            return container;
         
         // A null result from the alignment falls back to the unchanged container.
-        return element.ApplyAlignment(A_0) ?? A_0;
+        return element.ApplyAlignment(container) ?? container;
     }
     
-    public static IContainer ApplyPlacement(this IContainer A_0, Document A_1) {
-        IContainer result = A_1.Annotations?.ApplyAlignment(A_0);
+    public static IContainer ApplyPlacement(this IContainer container, Document document) {
+        IContainer result = document.Annotations?.ApplyAlignment(container);
         if (result == null) {
-            result = A_0;
+            result = container;
         }
         return result;
     }
     
-    public static TextSpanDescriptor ResolveSpan(this TextDescriptor A_0, string A_1, LineStyle A_2) {
+    public static TextSpanDescriptor ResolveSpan(this TextDescriptor descriptor, string text, LineStyle style) {
         TextSpanDescriptor result;
         // The exact token "$p" becomes the current page number, styled the same way as ordinary
         // text.
-        if (A_1 == "$p") {
-            result = A_0.CurrentPageNumber().ApplySpanStyle(A_2);
+        if (text == "$p") {
+            result = descriptor.CurrentPageNumber().ApplySpanStyle(style);
         } else {
-            result = A_0.Span(A_1).ApplySpanStyle(A_2);
+            result = descriptor.Span(text).ApplySpanStyle(style);
         }
         return result;
     }
     
-    public static TextSpanDescriptor ApplyText(this IContainer A_0, Document A_1) { 
-        return A_0.ApplyPlacement(A_1).AddText(A_1.Title, A_1.Info);
+    public static TextSpanDescriptor ApplyText(this IContainer container, Document document) { 
+        return container.ApplyPlacement(document).AddText(document.Title, document.Info);
     }
     
-    public static TextSpanDescriptor AddText(this IContainer A_0, string A_1, LineStyle A_2) {
+    public static TextSpanDescriptor AddText(this IContainer container, string text, LineStyle style) {
         TextSpanBuilder textSpanBuilder = new TextSpanBuilder();
-        textSpanBuilder.Content = A_1;
-        textSpanBuilder.Style = A_2;
+        textSpanBuilder.Content = text;
+        textSpanBuilder.Style = style;
         // Result is filled in only when QuestPDF invokes the Text callback, so the return value
         // depends on that callback having run.
         textSpanBuilder.Result = null;
-        A_0.Text(new Action<TextDescriptor>(textSpanBuilder.Apply));
+        container.Text(new Action<TextDescriptor>(textSpanBuilder.Apply));
         return textSpanBuilder.Result;
     }
     
-    public static TextSpanDescriptor ApplySpanStyle(this TextSpanDescriptor A_0, LineStyle A_1) {
-        if (A_1 != null) {
-            var cap = A_1.Cap;
+    public static TextSpanDescriptor ApplySpanStyle(this TextSpanDescriptor span, LineStyle style) {
+        if (style != null) {
+            var cap = style.Cap;
             if (cap != null) {
-                A_0 = A_0.FontFamily(cap.Text);
+                span = span.FontFamily(cap.Text);
             }
             // Size and colour are always set once a style is given; Thickness is the font size.
-            A_0 = A_0.FontSize(A_1.Thickness).FontColor(A_1.Tint.ToHexString());
-            if (A_1.Pattern.HasFlag(ExportFlags.Images)) {
-                A_0 = A_0.Bold();
+            span = span.FontSize(style.Thickness).FontColor(style.Tint.ToHexString());
+            if (style.Pattern.HasFlag(ExportFlags.Images)) {
+                span = span.Bold();
             }
-            if (A_1.Pattern.HasFlag(ExportFlags.Pages)) {
-                A_0 = A_0.Italic(true);
+            if (style.Pattern.HasFlag(ExportFlags.Pages)) {
+                span = span.Italic(true);
             }
             // Underline is on if either the Events flag or Visible is set; strike-through likewise
             // follows Tags or Enabled.
-            if (A_1.Pattern.HasFlag(ExportFlags.Events) || A_1.Visible) {
-                A_0 = A_0.Underline(true);
+            if (style.Pattern.HasFlag(ExportFlags.Events) || style.Visible) {
+                span = span.Underline(true);
             }
-            if (A_1.Pattern.HasFlag(ExportFlags.Tags) || A_1.Enabled) {
-                A_0 = A_0.Strikethrough(true);
+            if (style.Pattern.HasFlag(ExportFlags.Tags) || style.Enabled) {
+                span = span.Strikethrough(true);
             }
         }
-        return A_0;
+        return span;
     }
     
-    public static string ToHexString(this Color A_0) {
+    public static string ToHexString(this Color color) {
         // Alpha is dropped; for example R=255, G=128, B=0 gives "#FF8000".
-        return $"#{A_0.R:X2}{A_0.G:X2}{A_0.B:X2}";
+        return $"#{color.R:X2}{color.G:X2}{color.B:X2}";
     }
     
-    public static IContainer ApplyLayoutDefaults(this IContainer A_0, SheetCell A_1) {
-        return A_0;
+    public static IContainer ApplyLayoutDefaults(this IContainer container, SheetCell cell) {
+        return container;
     }
 
     /// <summary>
@@ -154,8 +154,8 @@ internal static class FluentExtensions {
         public string Content;
         public LineStyle Style;
 
-        internal void Apply(TextDescriptor A_0) {
-            Result = FluentExtensions.ResolveSpan(A_0, Content, Style);
+        internal void Apply(TextDescriptor descriptor) {
+            Result = FluentExtensions.ResolveSpan(descriptor, Content, Style);
         }
     }
 }
@@ -192,13 +192,13 @@ internal class BorderSpec {
     /// <summary>
     /// Initializes a new instance of the <see cref="BorderSpec"/> class.
     /// </summary>
-    /// <param name="A_0">Border side.</param>
-    /// <param name="A_1">Border width.</param>
-    /// <param name="A_2">Border color.</param>
-    public BorderSpec(ExportKind A_0, float A_1, Color A_2) {
-        Sides = A_0;
-        Width = A_1;
-        Color = A_2;
+    /// <param name="sides">Border side.</param>
+    /// <param name="width">Border width.</param>
+    /// <param name="color">Border color.</param>
+    public BorderSpec(ExportKind sides, float width, Color color) {
+        Sides = sides;
+        Width = width;
+        Color = color;
     }
 }
 
@@ -212,10 +212,10 @@ internal class TextCollection : IEnumerable<TableCell> {
     /// <summary>
     /// Adds a new cell to the collection, then sets its text and style on it.
     /// </summary>
-    public TableCell Add(string A_0, LineStyle A_1) {
+    public TableCell Add(string text, LineStyle style) {
         TableCell tableCell = Add();
-        tableCell.Text = A_0;
-        tableCell.Style = A_1;
+        tableCell.Text = text;
+        tableCell.Style = style;
         return tableCell;
     }
 
