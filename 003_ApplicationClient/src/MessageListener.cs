@@ -26,14 +26,14 @@ public class MessageListener : Listener
     public delegate void CodeHandler(int code);
     public CodeHandler OnCodeReceived;
 
-    public MessageListener(IBasicLogger A_0)
+    public MessageListener(IBasicLogger logger)
     {
-        SetLogger(A_0);
+        SetLogger(logger);
     }
 
-    public void SetLogger(IBasicLogger A_0)
+    public void SetLogger(IBasicLogger newLogger)
     {
-        IBasicLogger are = Interlocked.Exchange<IBasicLogger>(ref logger, A_0);
+        IBasicLogger are = Interlocked.Exchange<IBasicLogger>(ref logger, newLogger);
         are?.Flush();
     }
 
@@ -105,19 +105,19 @@ public class MessageListener : Listener
         this.OnReset?.Invoke();
     }
 
-    private void RaiseObjectReceived(object A_0)
+    private void RaiseObjectReceived(object value)
     {
-        this.OnObjectReceived?.Invoke(A_0);
+        this.OnObjectReceived?.Invoke(value);
     }
 
-    private void RaiseTextReceived(string A_0, int A_1)
+    private void RaiseTextReceived(string text, int code)
     {
-        this.OnTextReceived?.Invoke(A_0, A_1);
+        this.OnTextReceived?.Invoke(text, code);
     }
 
-    private void RaiseCodeReceived(int A_0)
+    private void RaiseCodeReceived(int code)
     {
-        this.OnCodeReceived?.Invoke(A_0);
+        this.OnCodeReceived?.Invoke(code);
     }
 
     public void ClearHandlers()
@@ -145,9 +145,9 @@ public class MessageListener : Listener
         logger.LogError(l.b("occbicdgbgbhbciniccbcbcgbgcdciccbhhgcgibcicgbdibigh", 0));
     }
 
-    public void SubscribeShutdown(ShutdownHandler A_0)
+    public void SubscribeShutdown(ShutdownHandler handler)
     {
         this.OnShutdown = null;
-        OnShutdown += A_0;
+        OnShutdown += handler;
     }
 }
