@@ -33,41 +33,41 @@ public sealed class FileChunkReader : IItemSource, IItemObserver, System.IDispos
     /// Lock-free subscribe: if another thread swapped the field between the read and the exchange,
     /// the loop retries with the newer delegate, so no subscription is lost.
     /// </summary>
-    public void OnAdded(ItemToken A_0) {
+    public void OnAdded(ItemToken token) {
         ItemToken gzVar = progressCallback;
         ItemToken gzVar2;
         do {
             gzVar2 = gzVar;
-            ItemToken value = (ItemToken)Delegate.Combine(gzVar2, A_0);
+            ItemToken value = (ItemToken)Delegate.Combine(gzVar2, token);
             gzVar = Interlocked.CompareExchange(ref progressCallback, value, gzVar2);
         }
         while (gzVar != gzVar2);
     }
-    public void OnRemoved(ItemToken A_0) {
+    public void OnRemoved(ItemToken token) {
         ItemToken gzVar = progressCallback;
         ItemToken gzVar2;
         do {
             gzVar2 = gzVar;
-            ItemToken value = (ItemToken)Delegate.Remove(gzVar2, A_0);
+            ItemToken value = (ItemToken)Delegate.Remove(gzVar2, token);
             gzVar = Interlocked.CompareExchange(ref progressCallback, value, gzVar2);
         }
         while (gzVar != gzVar2);
     }
-    public void SubscribeItemChanged(EventHandler<DataChunkEventArgs> A_0) {
+    public void SubscribeItemChanged(EventHandler<DataChunkEventArgs> handler) {
         EventHandler<DataChunkEventArgs> eventHandler = this.chunkRead;
         EventHandler<DataChunkEventArgs> eventHandler2;
         do {
             eventHandler2 = eventHandler;
-            eventHandler = Interlocked.CompareExchange(ref this.chunkRead, (EventHandler<DataChunkEventArgs>)Delegate.Combine(eventHandler2, A_0), eventHandler);
+            eventHandler = Interlocked.CompareExchange(ref this.chunkRead, (EventHandler<DataChunkEventArgs>)Delegate.Combine(eventHandler2, handler), eventHandler);
         }
         while (eventHandler != eventHandler2);
     }
-    public void UnsubscribeItemChanged(EventHandler<DataChunkEventArgs> A_0) {
+    public void UnsubscribeItemChanged(EventHandler<DataChunkEventArgs> handler) {
         EventHandler<DataChunkEventArgs> eventHandler = this.chunkRead;
         EventHandler<DataChunkEventArgs> eventHandler2;
         do {
             eventHandler2 = eventHandler;
-            eventHandler = Interlocked.CompareExchange(ref this.chunkRead, (EventHandler<DataChunkEventArgs>)Delegate.Remove(eventHandler2, A_0), eventHandler);
+            eventHandler = Interlocked.CompareExchange(ref this.chunkRead, (EventHandler<DataChunkEventArgs>)Delegate.Remove(eventHandler2, handler), eventHandler);
         }
         while (eventHandler != eventHandler2);
     }
@@ -92,14 +92,14 @@ public sealed class FileChunkReader : IItemSource, IItemObserver, System.IDispos
     public long Position() {
         return position;
     }
-    private void SetPosition(long A_0) {
-        position = A_0;
+    private void SetPosition(long value) {
+        position = value;
     }
-    public FileChunkReader(ITaskLogger A_0, System.Collections.Generic.IList<Extent> A_1, System.Collections.Generic.IList<JournalSegment> A_2, Fennetor.IO.FileInfo A_3) {
-        logger = A_0;
-        extents = A_1;
-        segments = A_2;
-        file = A_3;
+    public FileChunkReader(ITaskLogger logger, System.Collections.Generic.IList<Extent> extents, System.Collections.Generic.IList<JournalSegment> segments, Fennetor.IO.FileInfo file) {
+        this.logger = logger;
+        this.extents = extents;
+        this.segments = segments;
+        this.file = file;
     }
     public bool IsReady() {
         using (Fennetor.IO.FileStream fileStream = file.OpenRead()) {
@@ -142,9 +142,9 @@ public sealed class FileChunkReader : IItemSource, IItemObserver, System.IDispos
         }
         return true;
     }
-    private void ReportProgress(long A_0, double A_1) {
+    private void ReportProgress(long position, double speed) {
         if (progressCallback != null) {
-            progressCallback(A_0, A_1);
+            progressCallback(position, speed);
         }
     }
     public void Dispose() {
@@ -152,12 +152,12 @@ public sealed class FileChunkReader : IItemSource, IItemObserver, System.IDispos
         // Only subscribers are dropped; the stream is owned and closed by ReadAllSegments.
         chunkRead = null;
     }
-    private void OnChunkRead(byte[] A_0) {
+    private void OnChunkRead(byte[] data) {
         // Reading the field once into a local means a concurrent removal between the null check
         // and the call cannot leave a null delegate to invoke.
         EventHandler<DataChunkEventArgs> eventHandler = chunkRead;
         if (eventHandler != null) {
-            eventHandler(this, new DataChunkEventArgs(A_0, A_0.Length, 0L, false));
+            eventHandler(this, new DataChunkEventArgs(data, data.Length, 0L, false));
         }
     }
     /// <summary>

@@ -1,45 +1,45 @@
 public partial class RecordEntry
 {
-	protected static bool CanFitWithHeader(int A_0, int A_1)
+	protected static bool CanFitWithHeader(int length, int offset)
 	{
-		return IsRangeWithin(A_0, A_1, 8);
+		return IsRangeWithin(length, offset, 8);
 	}
 
 	/// <summary>
-	/// True when A_2 bytes at offset A_1 end within length A_0; negative sizes fail.
+	/// True when size bytes at offset end within length; negative sizes fail.
 	/// </summary>
-	protected static bool IsRangeWithin(int A_0, int A_1, int A_2)
+	protected static bool IsRangeWithin(int length, int offset, int size)
 	{
-		if (A_2 < 0)
+		if (size < 0)
 		{
 			return false;
 		}
-		return A_1 + A_2 <= A_0;
+		return offset + size <= length;
 	}
 
-	protected static int AddTwo(int A_0)
+	protected static int AddTwo(int value)
 	{
-		return A_0 + 2;
+		return value + 2;
 	}
 
-	protected static int AddFour(int A_0)
+	protected static int AddFour(int value)
 	{
-		return A_0 + 4;
+		return value + 4;
 	}
 
-	protected static int AddEight(int A_0)
+	protected static int AddEight(int value)
 	{
-		return A_0 + 8;
+		return value + 8;
 	}
 
-	protected static int AddWithTwoOverhead(int A_0, int A_1)
+	protected static int AddWithTwoOverhead(int offset, int size)
 	{
-		return A_0 + A_1 + 2;
+		return offset + size + 2;
 	}
 
-	protected static int DoubleMinusTwo(int A_0)
+	protected static int DoubleMinusTwo(int value)
 	{
 		// 5 gives 8.
-		return A_0 * 2 - 2;
+		return value * 2 - 2;
 	}
 }

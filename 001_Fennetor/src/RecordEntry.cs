@@ -167,28 +167,28 @@ public partial class RecordEntry
 
     #region Private/protected Methods
 
-    public void AppendMessage(string A_0/* msg */)
+    public void AppendMessage(string message)
     {
         // If there already is an error, this will start a new line.
         if (this.HasErrors)
         {
             errorBuilder.AppendLine();
         }
-        errorBuilder.Append(A_0);
+        errorBuilder.Append(message);
     }
 
     private readonly System.Text.StringBuilder errorBuilder = new System.Text.StringBuilder();
     #endregion // Private/protected Methods
 
-    protected RecordEntry(byte[] A_0/* bytes */, int A_1/* offset */)
+    protected RecordEntry(byte[] bytes, int offset)
     {
-        Offset = A_1;
-        if (ByteArrayHelper.IsOutOfRange(A_0, A_1 + 2, 1))
+        Offset = offset;
+        if (ByteArrayHelper.IsOutOfRange(bytes, offset + 2, 1))
         {
             return;
         }
-        Size = (int)EndianConverter.ReadUInt16LittleEndian(A_0, Offset);
-        Type = (RecordEntry.EntryType)A_0[Offset + 2];
+        Size = (int)EndianConverter.ReadUInt16LittleEndian(bytes, Offset);
+        Type = (RecordEntry.EntryType)bytes[Offset + 2];
         Children = new List<ExtensionHeader>();
     }
 
@@ -201,13 +201,13 @@ public partial class RecordEntry
         }
     }
 
-    internal static bool TryGetGuidName(System.Guid A_0/* guid */, out string A_1/* result */)
+    internal static bool TryGetGuidName(System.Guid guid, out string result)
     {
-        if (Guids.TryGetValue(A_0.ToString(), out A_1))
+        if (Guids.TryGetValue(guid.ToString(), out result))
         {
             return true;
         }
-        A_1 = A_0.ToString(ProfileHelper.TransformText("", 17));
+        result = guid.ToString(ProfileHelper.TransformText("", 17));
         return false;
     }
 
@@ -217,14 +217,14 @@ public partial class RecordEntry
     /// <summary>
     /// Reads a length-prefixed block from the reader and parses its entries.
     /// </summary>
-    /// <param name="A_0">The BinaryReader instance used to read the stream.</param>
-    /// <param name="A_1">The position of the stream to reset to after reading.</param>
+    /// <param name="reader">The BinaryReader instance used to read the stream.</param>
+    /// <param name="streamOffset">The position of the stream to reset to after reading.</param>
     /// <returns>The entries found in the block.</returns>
-    public static System.Collections.Generic.IEnumerable<RecordEntry> ReadFromStream(System.IO.BinaryReader A_0/* reader */, long A_1/* streamOffset */)
+    public static System.Collections.Generic.IEnumerable<RecordEntry> ReadFromStream(System.IO.BinaryReader reader, long streamOffset)
     {
-        ushort c = A_0.ReadUInt16();
-        byte[] n = A_0.ReadBytes(c);
-        A_0.BaseStream.Position = A_1;
+        ushort c = reader.ReadUInt16();
+        byte[] n = reader.ReadBytes(c);
+        reader.BaseStream.Position = streamOffset;
         return RecordEntry.ParseValid(n, 0);
     }
 
@@ -235,13 +235,13 @@ public partial class RecordEntry
     /// <summary>
     /// Allows inheritors to read a guid from a byte array.
     /// </summary>
-    /// <param name="A_0">The array that stores the guid.</param>
-    /// <param name="A_1">The offset of the guid.</param>
-    /// <param name="A_2">The guid that was read.</param>
+    /// <param name="bytes">The array that stores the guid.</param>
+    /// <param name="offset">The offset of the guid.</param>
+    /// <param name="result">The guid that was read.</param>
     /// <returns>'True' when the guid has been read, otherwise 'False'.</returns>
-    protected bool TryReadGuid(byte[] A_0/* bytes */, int A_1/* offset */, out System.Guid A_2/* result */)
+    protected bool TryReadGuid(byte[] bytes, int offset, out System.Guid result)
     {
-        return NameDecoder.TryReadGuid(A_0, A_1, Offset + Size, out A_2/* result */);
+        return NameDecoder.TryReadGuid(bytes, offset, Offset + Size, out result);
     }
     #endregion // Guid
 
@@ -249,120 +249,120 @@ public partial class RecordEntry
     /// <summary>
     /// Allows inheritors to read a string from a byte array.
     /// </summary>
-    /// <param name="A_0">The array that stores the string.</param>
-    /// <param name="A_1">The offset of the string.</param>
-    /// <param name="A_2">The string that was read.</param>
-    protected void ReadString(byte[] A_0/* bytes */, int A_1/* offset */, out string A_2/* result */)
+    /// <param name="bytes">The array that stores the string.</param>
+    /// <param name="offset">The offset of the string.</param>
+    /// <param name="result">The string that was read.</param>
+    protected void ReadString(byte[] bytes, int offset, out string result)
     {
-        A_2 = NameDecoder.DecodeStringRange(A_0, A_1, Offset + Size);
+        result = NameDecoder.DecodeStringRange(bytes, offset, Offset + Size);
     }
 
 
     /// <summary>
     /// Allows inheritors to read an ASCII encoded string from a byte array.
     /// </summary>
-    /// <param name="A_0">The array that stores the string.</param>
-    /// <param name="A_1">The offset of the string.</param>
-    /// <param name="A_2">The string that was read.</param>
-    protected void ReadAsciiString(byte[] A_0/* bytes */, int A_1/* offset */, out string A_2/* result */)
+    /// <param name="bytes">The array that stores the string.</param>
+    /// <param name="offset">The offset of the string.</param>
+    /// <param name="result">The string that was read.</param>
+    protected void ReadAsciiString(byte[] bytes, int offset, out string result)
     {
-        A_2 = NameDecoder.DecodeWithEncodingRange(A_0, A_1, Offset + Size, System.Text.Encoding.ASCII);
+        result = NameDecoder.DecodeWithEncodingRange(bytes, offset, Offset + Size, System.Text.Encoding.ASCII);
     }
 
     #region AlignUp
     /// <summary>
     /// Aligns the value up to the next multiple of the given alignment.
     /// </summary>
-    /// <param name="A_0">Source integer, usually current offset.</param>
-    /// <param name="A_1">The alignment.</param>
+    /// <param name="value">Source integer, usually current offset.</param>
+    /// <param name="alignment">The alignment.</param>
     /// <returns>A new integer aligned to a multiple of the alignment.</returns>
-    protected static int AlignUp(int A_0, int A_1)
+    protected static int AlignUp(int value, int alignment)
     {
-        return A_0 % A_1 == 0 ? A_0 : A_0 + (A_1 - (A_0 % A_1));
+        return value % alignment == 0 ? value : value + (alignment - (value % alignment));
     }
     #endregion // AlignUp
 
-    public static RecordEntry ParseFirst(byte[] A_0/* bytes */, int A_1/* offset */)
+    public static RecordEntry ParseFirst(byte[] bytes, int offset)
     {
-        return RecordEntry.ParseEntries(A_0, A_1).FirstOrDefault();
+        return RecordEntry.ParseEntries(bytes, offset).FirstOrDefault();
     }
 
     /// <summary>
     /// Reads an array of bytes and returns the entries that were recognised.
     /// </summary>
-    /// <param name="A_0">The data to parse.</param>
-    /// <param name="A_1">The offset to start at.</param>
+    /// <param name="bytes">The data to parse.</param>
+    /// <param name="offset">The offset to start at.</param>
     /// <returns>The parsed entries.</returns>
-    public static System.Collections.Generic.IEnumerable<RecordEntry> ParseValid(byte[] A_0/* bytes */, int A_1/* offset */)
+    public static System.Collections.Generic.IEnumerable<RecordEntry> ParseValid(byte[] bytes, int offset)
     {
-        return RecordEntry.ParseEntries(A_0, A_1).Where(RecordEntry.NullGuard.IsPresentPredicate ?? (RecordEntry.NullGuard.IsPresentPredicate = new System.Func<RecordEntry, bool>(RecordEntry.NullGuard.Instance.IsPresent)));
+        return RecordEntry.ParseEntries(bytes, offset).Where(RecordEntry.NullGuard.IsPresentPredicate ?? (RecordEntry.NullGuard.IsPresentPredicate = new System.Func<RecordEntry, bool>(RecordEntry.NullGuard.Instance.IsPresent)));
     }
 
-    private static System.Collections.Generic.IEnumerable<RecordEntry> ParseEntries(byte[] A_0/* bytes */, int A_1/* offset */)
+    private static System.Collections.Generic.IEnumerable<RecordEntry> ParseEntries(byte[] bytes, int offset)
     {
-        return new RecordEntry.EntryIterator(-2) { Data = A_0, StartOffset = A_1 };
+        return new RecordEntry.EntryIterator(-2) { Data = bytes, StartOffset = offset };
     }
 
-    private static bool TryParseEntry(byte[] A_0/* bytes */, int A_1/* offset */, out ushort A_2/* size */, out RecordEntry A_3/* item */)
+    private static bool TryParseEntry(byte[] bytes, int offset, out ushort size, out RecordEntry item)
     {
-        A_2 = 0;
-        A_3 = null;
-        if (ByteArrayHelper.IsOutOfRange(A_0, A_1, 3))
+        size = 0;
+        item = null;
+        if (ByteArrayHelper.IsOutOfRange(bytes, offset, 3))
         {
             return false;
         }
-        A_2 = EndianConverter.ReadUInt16LittleEndian(A_0, A_1);
-        if (A_2 < 3)
+        size = EndianConverter.ReadUInt16LittleEndian(bytes, offset);
+        if (size < 3)
         {
             return false;
         }
-        RecordEntry.EntryType entryType = (RecordEntry.EntryType)A_0[A_1 + 2/* type */];
+        RecordEntry.EntryType entryType = (RecordEntry.EntryType)bytes[offset + 2/* type */];
         switch (entryType)
         {
             case 0:
-                A_3 = RecordFactory.Create(A_0, A_1);
+                item = RecordFactory.Create(bytes, offset);
                 break;
             case RecordEntry.EntryType.Binary:
-                A_3 = new GuidNameEntry(A_0, A_1);
+                item = new GuidNameEntry(bytes, offset);
                 break;
             case RecordEntry.EntryType.Pair:
-                A_3 = new GuidNameEntry2(A_0, A_1);
+                item = new GuidNameEntry2(bytes, offset);
                 break;
             case RecordEntry.EntryType.Quad:
-                A_3 = new LabeledRecord(A_0, A_1);
+                item = new LabeledRecord(bytes, offset);
                 break;
             case RecordEntry.EntryType.Extended:
             case RecordEntry.EntryType.Text:
             case RecordEntry.EntryType.Extra:
             case RecordEntry.EntryType.Meta:
             case RecordEntry.EntryType.Index:
-                A_3 = new FileEntry2(A_0, A_1);
+                item = new FileEntry2(bytes, offset);
                 break;
             case (RecordEntry.EntryType)65:
             case (RecordEntry.EntryType)66:
             case (RecordEntry.EntryType)70:
             case (RecordEntry.EntryType)71:
-                A_3 = new KindNameEntry(A_0, A_1);
+                item = new KindNameEntry(bytes, offset);
                 break;
             case RecordEntry.EntryType.Custom:
-                A_3 = new KindedEntry(A_0, A_1);
+                item = new KindedEntry(bytes, offset);
                 break;
             case RecordEntry.EntryType.Record:
-                A_3 = new TypeGuidRecord(A_0, A_1);
+                item = new TypeGuidRecord(bytes, offset);
                 break;
             case RecordEntry.EntryType.Group:
-                A_3 = new LabelledEntry(A_0, A_1);
+                item = new LabelledEntry(bytes, offset);
                 break;
             case RecordEntry.EntryType.Number:
-                A_3 = new KindTextEntry(A_0, A_1);
+                item = new KindTextEntry(bytes, offset);
                 break;
         }
         return true;
     }
 
-    public static System.Collections.Generic.IEnumerable<RecordEntry> EnumerateEntries(byte[] A_0/* bytes */, int A_1/* offset */)
+    public static System.Collections.Generic.IEnumerable<RecordEntry> EnumerateEntries(byte[] bytes, int offset)
     {
-        return new RecordEntry.EntryEnumerator(-2) { Data = A_0, StartOffset = A_1 };
+        return new RecordEntry.EntryEnumerator(-2) { Data = bytes, StartOffset = offset };
     }
     #endregion // Static Methods
     #endregion
@@ -370,14 +370,14 @@ public partial class RecordEntry
 
     #region Validation Helpers
 
-    protected static bool MatchesTypeCodeTwo(int A_0/* top */, int A_1/* aligned */)
+    protected static bool MatchesTypeCodeTwo(int top, int aligned)
     {
-        return IsRangeWithin(A_0, A_1, 2);
+        return IsRangeWithin(top, aligned, 2);
     }
 
-    protected static bool MatchesTypeCodeFour(int A_0/* top */, int A_1/* aligned */)
+    protected static bool MatchesTypeCodeFour(int top, int aligned)
     {
-        return IsRangeWithin(A_0, A_1, 4);
+        return IsRangeWithin(top, aligned, 4);
     }
 
 

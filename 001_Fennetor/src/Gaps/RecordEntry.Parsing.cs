@@ -41,10 +41,10 @@ public partial class RecordEntry
     /// Converts a FAT date and time (date in the low 16 bits, time in the high 16 bits, as shell
     /// items store them) to a UTC date; zero or an impossible value gives DateTime.MinValue.
     /// </summary>
-    internal static DateTime l(uint A_0/* fatDateTime */)
+    internal static DateTime l(uint fatDateTime)
     {
-        int date = (int)(A_0 & 0xFFFF);
-        int time = (int)(A_0 >> 16);
+        int date = (int)(fatDateTime & 0xFFFF);
+        int time = (int)(fatDateTime >> 16);
         int day = date & 0x1F;
         int month = (date >> 5) & 0x0F;
         int year = 1980 + (date >> 9);
@@ -61,9 +61,9 @@ public partial class RecordEntry
     /// <summary>
     /// The last-modification time of a file entry, a FAT date and time.
     /// </summary>
-    protected static DateTime ToDateTime(uint A_0/* fatDateTime */)
+    protected static DateTime ToDateTime(uint fatDateTime)
     {
-        return l(A_0);
+        return l(fatDateTime);
     }
 
     /// <summary>
@@ -75,9 +75,9 @@ public partial class RecordEntry
 
         public static Func<RecordEntry, bool> IsPresentPredicate;
 
-        internal bool IsPresent(RecordEntry A_0/* entry */)
+        internal bool IsPresent(RecordEntry entry)
         {
-            return A_0 != null;
+            return entry != null;
         }
     }
 
@@ -95,9 +95,9 @@ public partial class RecordEntry
 
         public int StartOffset { get; set; }
 
-        public EntryIterator(int A_0/* state */)
+        public EntryIterator(int state)
         {
-            initialState = A_0;
+            initialState = state;
         }
 
         public IEnumerator<RecordEntry> GetEnumerator()
@@ -131,9 +131,9 @@ public partial class RecordEntry
 
         public int StartOffset { get; set; }
 
-        public EntryEnumerator(int A_0/* state */)
+        public EntryEnumerator(int state)
         {
-            initialState = A_0;
+            initialState = state;
         }
 
         public IEnumerator<RecordEntry> GetEnumerator()
