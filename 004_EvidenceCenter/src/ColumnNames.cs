@@ -6,27 +6,27 @@ public static class ColumnNames
 	/// <summary>
 	/// Column names differ by engine; every engine other than PostgreSQL uses the second name.
 	/// </summary>
-	public static string OffsetColumnName(DbEngine A_0)
+	public static string OffsetColumnName(DbEngine engine)
 	{
-		if (A_0 == DbEngine.PostgreSql)
+		if (engine == DbEngine.PostgreSql)
 		{
 			return "DataOffset";
 		}
 		return "Offset";
 	}
 
-	public static string PictureIdColumnName(DbEngine A_0)
+	public static string PictureIdColumnName(DbEngine engine)
 	{
-		if (A_0 == DbEngine.PostgreSql)
+		if (engine == DbEngine.PostgreSql)
 		{
 			return "DbFileId";
 		}
 		return "PictureId";
 	}
 
-	public static string PreviousVisitTimeColumnName(DbEngine A_0)
+	public static string PreviousVisitTimeColumnName(DbEngine engine)
 	{
-		if (A_0 == DbEngine.PostgreSql)
+		if (engine == DbEngine.PostgreSql)
 		{
 			return "PreviousVisitTimeUtc";
 		}
@@ -34,9 +34,9 @@ public static class ColumnNames
 		return "PrevivousVisitTimeUtc";
 	}
 
-	public static string CarvedColumnsName(DbEngine A_0)
+	public static string CarvedColumnsName(DbEngine engine)
 	{
-		if (A_0 == DbEngine.PostgreSql)
+		if (engine == DbEngine.PostgreSql)
 		{
 			return "RegistryDataColumns";
 		}

@@ -4,9 +4,9 @@ using System.Linq;
 internal class CompositeComponent : IChunkSource2
 {
 	protected readonly IChunkSource2[] children;
-	public CompositeComponent(params IChunkSource2[] A_0)
+	public CompositeComponent(params IChunkSource2[] sources)
 	{
-		children = A_0;
+		children = sources;
 	}
 	public int ChunkCount()
 	{
@@ -16,9 +16,9 @@ internal class CompositeComponent : IChunkSource2
 	{
 		return this.children.SelectMany((IChunkSource2 child) => child.Chunks()).ToList();
 	}
-	public bool TryAppend(byte[] A_0)
+	public bool TryAppend(byte[] data)
 	{
-		return children.Any((IChunkSource2 child) => child.TryAppend(A_0));
+		return children.Any((IChunkSource2 child) => child.TryAppend(data));
 	}
 	public override string ToString()
 	{

@@ -20,9 +20,9 @@ public static class MethodLabels
     /// <summary>
     /// This must stay the inverse of ParseMethod: each label is returned for exactly one kind.
     /// </summary>
-    public static string GetLabel(OptionKind A_0)
+    public static string GetLabel(OptionKind kind)
     {
-        switch (A_0)
+        switch (kind)
         {
             case OptionKind.Custom:
                 return WindowsPcLabel;
@@ -39,19 +39,19 @@ public static class MethodLabels
         }
     }
 
-    public static OptionKind ParseMethod(string A_0)
+    public static OptionKind ParseMethod(string label)
     {
         // The == operator compares ordinally and case-sensitively, so only the exact labels above
         // parse back to their kinds.
-        if (A_0 == EmailLabel)
+        if (label == EmailLabel)
             return OptionKind.Basic;
-        if (A_0 == SmsLabel)
+        if (label == SmsLabel)
             return OptionKind.Standard;
-        if (A_0 == SpecialApplicationLabel)
+        if (label == SpecialApplicationLabel)
             return OptionKind.Full;
-        if (A_0 == WindowsPcLabel)
+        if (label == WindowsPcLabel)
             return OptionKind.Custom;
-        if (A_0 == SecurityKeyLabel)
+        if (label == SecurityKeyLabel)
             return OptionKind.Legacy;
         // Any other text, including null, an empty string, a differently cased label and
         // UnknownMethodLabel itself, falls back to Experimental.

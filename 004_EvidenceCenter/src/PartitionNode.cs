@@ -9,13 +9,13 @@ public class PartitionNode
         public readonly IReadOnlyList<IDisk> Partitions;
         public readonly IReadOnlyList<Tuple<IVolume, PartitionNode>> Children;
 
-        public PartitionNode(IVolume A_0)
+        public PartitionNode(IVolume volume)
         {
             // Both lists are copied when the node is built, so later changes to the volume do not
             // show up in the tree.
-            Partitions = new List<IDisk>(A_0.Disks());
+            Partitions = new List<IDisk>(volume.Disks());
             var c = new List<Tuple<IVolume, PartitionNode>>();
-            foreach (var child in A_0.Parents())
+            foreach (var child in volume.Parents())
             {
                 c.Add(Tuple.Create(child, new PartitionNode(child)));
             }
