@@ -8,9 +8,9 @@ using EvidenceCenter.Base;
 /// </summary>
 internal sealed class NoteEntryProfileItems : IProfileItemProvider
 {
-	public IEnumerable<Tuple<SearchProperty, Type, object>> GetItems(IProfileItemKeyAbstraction A_0)
+	public IEnumerable<Tuple<SearchProperty, Type, object>> GetItems(IProfileItemKeyAbstraction key)
 	{
-		INoteEntry note = A_0 as INoteEntry;
+		INoteEntry note = key as INoteEntry;
 		if (note == null)
 		{
 			// Items that are not notes end the iterator here, so callers get no entries rather

@@ -8,9 +8,9 @@ using EvidenceCenter.Base;
 /// </summary>
 internal sealed class NotificationArtifactProfileItems : IProfileItemProvider
 {
-	public IEnumerable<Tuple<SearchProperty, Type, object>> GetItems(IProfileItemKeyAbstraction A_0)
+	public IEnumerable<Tuple<SearchProperty, Type, object>> GetItems(IProfileItemKeyAbstraction key)
 	{
-		INotificationArtifactBase notification = A_0 as INotificationArtifactBase;
+		INotificationArtifactBase notification = key as INotificationArtifactBase;
 		if (notification == null)
 		{
 			yield break;

@@ -21,18 +21,18 @@ namespace EvidenceCenter.DataModel.ApplicationData
         /// The last parameter defaults to ContentFormat.Code6 and is passed to the base
         /// constructor.
         /// </summary>
-        public SmsEntry(ProfileWithOwner A_0, IContact A_1, string A_2, DateTime A_3, IsSentType A_4, ContentFormat A_5 = ContentFormat.Code6) : base(A_0, A_5)
+        public SmsEntry(ProfileWithOwner profile, IContact contact, string text, DateTime timeUtc, IsSentType isSent, ContentFormat contentFormat = ContentFormat.Code6) : base(profile, contentFormat)
         {
-            NotPersistentContact = A_1;
-            Text = A_2;
-            TimeUtc = A_3;
-            this.IsSent = A_4;
+            NotPersistentContact = contact;
+            Text = text;
+            TimeUtc = timeUtc;
+            this.IsSent = isSent;
             // Sender and recipient are derived from the direction flag: a sent message goes from
             // the profile owner to the contact's display name, anything else goes from the contact
             // to the owner. Assign NotPersistentContact first, since this reads it back through
             // base.
-            this.FromUin = ((A_4 == IsSentType.Outgoing) ? A_0.OwnerUin : base.NotPersistentContact.DisplayName);
-            this.ToUin = ((A_4 == IsSentType.Outgoing) ? base.NotPersistentContact.DisplayName : A_0.OwnerUin);
+            this.FromUin = ((isSent == IsSentType.Outgoing) ? profile.OwnerUin : base.NotPersistentContact.DisplayName);
+            this.ToUin = ((isSent == IsSentType.Outgoing) ? base.NotPersistentContact.DisplayName : profile.OwnerUin);
         }
 
         /// <summary>
@@ -69,9 +69,9 @@ namespace EvidenceCenter.DataModel.ApplicationData
         /// Links an attachment file to this message by writing the message id into the file's
         /// SmsEntryId, matching AttachmentParentIdField.
         /// </summary>
-        protected override void ApplyAttachment(DbFile A_0, int A_1)
+        protected override void ApplyAttachment(DbFile file, int index)
         {
-            A_0.SmsEntryId = A_1;
+            file.SmsEntryId = index;
         }
 
         int IOrderedItem.GetProfileId()
@@ -79,9 +79,9 @@ namespace EvidenceCenter.DataModel.ApplicationData
             return this.GetProfileId();
         }
 
-        void IOrderedItem.SetProfileId(int A_0)
+        void IOrderedItem.SetProfileId(int id)
         {
-            this.SetProfileId(A_0);
+            this.SetProfileId(id);
         }
 
         int IOrderedItem.GetDiskId()
@@ -89,9 +89,9 @@ namespace EvidenceCenter.DataModel.ApplicationData
             return this.GetDiskId();
         }
 
-        void IOrderedItem.SetDiskId(int A_0)
+        void IOrderedItem.SetDiskId(int id)
         {
-            this.SetDiskId(A_0);
+            this.SetDiskId(id);
         }
 
         // One message carries at most one point: counted 1 when it is set, and it is both the best

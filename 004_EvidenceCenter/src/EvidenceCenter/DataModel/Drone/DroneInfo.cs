@@ -238,9 +238,9 @@ public class DroneInfo : ArtifactModelBase<DroneInfo>, IDroneInfo, IProfileItemK
 		return this.GetProfileId();
 	}
 
-	void IOrderedItem.SetProfileId(int A_0)
+	void IOrderedItem.SetProfileId(int id)
 	{
-		this.SetProfileId(A_0);
+		this.SetProfileId(id);
 	}
 
 	int IOrderedItem.GetDiskId()
@@ -248,8 +248,8 @@ public class DroneInfo : ArtifactModelBase<DroneInfo>, IDroneInfo, IProfileItemK
 		return this.GetDiskId();
 	}
 
-	void IOrderedItem.SetDiskId(int A_0)
+	void IOrderedItem.SetDiskId(int id)
 	{
-		this.SetDiskId(A_0);
+		this.SetDiskId(id);
 	}
 }

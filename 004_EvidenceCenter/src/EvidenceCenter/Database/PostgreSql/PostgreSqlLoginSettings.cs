@@ -31,7 +31,7 @@ namespace EvidenceCenter.Database.PostgreSql
         /// Builds an unpooled connection string for the given database using the admin credentials;
         /// the password is kept in the string because PersistSecurityInfo is true.
         /// </summary>
-        public string BuildConnectionString(string A_0)
+        public string BuildConnectionString(string databaseName)
         {
             return new NpgsqlConnectionStringBuilder
             {
@@ -40,7 +40,7 @@ namespace EvidenceCenter.Database.PostgreSql
                 IntegratedSecurity = false,
                 Host = Server,
                 PersistSecurityInfo = true,
-                Database = A_0,
+                Database = databaseName,
                 Pooling = false
             }.ConnectionString;
         }

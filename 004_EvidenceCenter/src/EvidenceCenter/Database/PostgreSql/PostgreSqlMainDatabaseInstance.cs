@@ -46,8 +46,8 @@ namespace EvidenceCenter.Database.PostgreSql
         {
         }
 
-        public PostgreSqlMainDatabaseInstance(IExtractionOptions A_0)
-            : base(A_0)
+        public PostgreSqlMainDatabaseInstance(IExtractionOptions options)
+            : base(options)
         {
         }
     }
