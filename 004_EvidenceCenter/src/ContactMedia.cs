@@ -45,9 +45,9 @@ internal class ContactMedia
 		return avatarUpdatedAt;
 	}
 
-	public void AvatarUpdatedAt(DateTime A_0)
+	public void AvatarUpdatedAt(DateTime value)
 	{
-		avatarUpdatedAt = A_0;
+		avatarUpdatedAt = value;
 	}
 
 	public bool HasAvatar()
@@ -81,11 +81,11 @@ internal class ContactMedia
 		return avatarFileId;
 	}
 
-	public void AvatarFileId(int A_0)
+	public void AvatarFileId(int value)
 	{
 		// The cache is dropped so a changed id is never served the old file.
 		avatarFile = null;
-		avatarFileId = A_0;
+		avatarFileId = value;
 	}
 
 	public int RingtoneFileId()
@@ -93,10 +93,10 @@ internal class ContactMedia
 		return ringtoneFileId;
 	}
 
-	public void RingtoneFileId(int A_0)
+	public void RingtoneFileId(int value)
 	{
 		ringtoneFile = null;
-		ringtoneFileId = A_0;
+		ringtoneFileId = value;
 	}
 
 	public IReadOnlyList<DbFile> GetPendingFiles()
@@ -133,49 +133,49 @@ internal class ContactMedia
 		return avatarFile;
 	}
 
-	public void SetPendingAvatar(DbFile A_0)
+	public void SetPendingAvatar(DbFile file)
 	{
-		pendingAvatar = A_0;
+		pendingAvatar = file;
 	}
 
-	private void SavePendingAvatar(IDbTransaction A_0, EvidenceWriter A_1, IKeyAbstraction A_2)
+	private void SavePendingAvatar(IDbTransaction transaction, EvidenceWriter writer, IKeyAbstraction contact)
 	{
 		if (pendingAvatar != null)
 		{
 			// Taking the pending file and clearing it before the save means that if the save
 			// throws, the file is dropped rather than retried on a later Save.
 			DbFile dbFile = pendingAvatar;
-			dbFile.Parent = A_2;
-			dbFile.ContactId = A_2.Id;
+			dbFile.Parent = contact;
+			dbFile.ContactId = contact.Id;
 			pendingAvatar = null;
 			// The file must be saved first, because the Id read on the next lines is the one it
 			// gets from this save.
-			DbFile.SaveGroupedByFileType(A_0, new DbFile[1] { dbFile }, A_1);
+			DbFile.SaveGroupedByFileType(transaction, new DbFile[1] { dbFile }, writer);
 			// Setting the id through the setter also clears the cached avatar, so the next load
 			// fetches the saved row.
 			AvatarFileId(dbFile.Id);
 			// This records the new id in the contact's own row inside the same transaction as the
 			// file.
-			GetRepository().InsertFieldValues(A_0, (IDbRecord)A_2, new string[1] { "AvatarId" }, new object[1] { AvatarFileId() });
+			GetRepository().InsertFieldValues(transaction, (IDbRecord)contact, new string[1] { "AvatarId" }, new object[1] { AvatarFileId() });
 		}
 	}
 
-	public void SetPendingRingtone(DbFile A_0)
+	public void SetPendingRingtone(DbFile file)
 	{
-		pendingRingtone = A_0;
+		pendingRingtone = file;
 	}
 
-	private void SavePendingRingtone(IDbTransaction A_0, EvidenceWriter A_1, IKeyAbstraction A_2)
+	private void SavePendingRingtone(IDbTransaction transaction, EvidenceWriter writer, IKeyAbstraction contact)
 	{
 		if (pendingRingtone != null)
 		{
 			DbFile dbFile = pendingRingtone;
-			dbFile.Parent = A_2;
-			dbFile.ContactId = A_2.Id;
+			dbFile.Parent = contact;
+			dbFile.ContactId = contact.Id;
 			pendingRingtone = null;
-			DbFile.SaveGroupedByFileType(A_0, new DbFile[1] { dbFile }, A_1);
+			DbFile.SaveGroupedByFileType(transaction, new DbFile[1] { dbFile }, writer);
 			RingtoneFileId(dbFile.Id);
-			GetRepository().InsertFieldValues(A_0, (IDbRecord)A_2, new string[1] { "RingtoneId" }, new object[1] { RingtoneFileId() });
+			GetRepository().InsertFieldValues(transaction, (IDbRecord)contact, new string[1] { "RingtoneId" }, new object[1] { RingtoneFileId() });
 		}
 	}
 
@@ -195,17 +195,17 @@ internal class ContactMedia
 		};
 	}
 
-	public void LoadFromReader(IDataReader A_0)
+	public void LoadFromReader(IDataReader reader)
 	{
-		AvatarUpdatedAt(DataReaderExtensions2.GetDateTime(A_0, "AvatarTimestamp"));
-		AvatarFileId(DataReaderExtensions2.GetInt(A_0, "AvatarId"));
-		RingtoneFileId(DataReaderExtensions2.GetInt(A_0, "RingtoneId"));
+		AvatarUpdatedAt(DataReaderExtensions2.GetDateTime(reader, "AvatarTimestamp"));
+		AvatarFileId(DataReaderExtensions2.GetInt(reader, "AvatarId"));
+		RingtoneFileId(DataReaderExtensions2.GetInt(reader, "RingtoneId"));
 	}
 
-	public void Save(IDbTransaction A_0, EvidenceWriter A_1, IKeyAbstraction A_2)
+	public void Save(IDbTransaction transaction, EvidenceWriter writer, IKeyAbstraction contact)
 	{
 		// The avatar is saved before the ringtone, and each is skipped when nothing is pending.
-		SavePendingAvatar(A_0, A_1, A_2);
-		SavePendingRingtone(A_0, A_1, A_2);
+		SavePendingAvatar(transaction, writer, contact);
+		SavePendingRingtone(transaction, writer, contact);
 	}
 }

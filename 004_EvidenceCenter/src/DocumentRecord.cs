@@ -38,9 +38,9 @@ public class DocumentRecord : IFileAttributes
 	/// <summary>
 	/// Writes the attempt count, which is returned by Attempts().
 	/// </summary>
-	public void set_Priority(int A_0)
+	public void set_Priority(int value)
 	{
-		attempts = A_0;
+		attempts = value;
 	}
 
 	public long Size()
@@ -48,9 +48,9 @@ public class DocumentRecord : IFileAttributes
 		return size;
 	}
 
-	public void set_Size(long A_0)
+	public void set_Size(long value)
 	{
-		size = A_0;
+		size = value;
 	}
 
 	public string Hash()
@@ -61,9 +61,9 @@ public class DocumentRecord : IFileAttributes
 	/// <summary>
 	/// Writes the hash, which is returned by Hash().
 	/// </summary>
-	public void set_Title(string A_0)
+	public void set_Title(string value)
 	{
-		hash = A_0;
+		hash = value;
 	}
 
 	public string Source()
@@ -74,9 +74,9 @@ public class DocumentRecord : IFileAttributes
 	/// <summary>
 	/// Writes the source, which is returned by Source().
 	/// </summary>
-	public void set_Description(string A_0)
+	public void set_Description(string value)
 	{
-		source = A_0;
+		source = value;
 	}
 
 	public string Destination()
@@ -84,9 +84,9 @@ public class DocumentRecord : IFileAttributes
 		return destination;
 	}
 
-	public void SetLabel(string A_0)
+	public void SetLabel(string value)
 	{
-		destination = A_0;
+		destination = value;
 	}
 
 	public string Owner()
@@ -97,9 +97,9 @@ public class DocumentRecord : IFileAttributes
 	/// <summary>
 	/// Writes the owner; set_Note writes the category instead.
 	/// </summary>
-	public void set_Summary(string A_0)
+	public void set_Summary(string value)
 	{
-		owner = A_0;
+		owner = value;
 	}
 
 	public string Category()
@@ -107,9 +107,9 @@ public class DocumentRecord : IFileAttributes
 		return category;
 	}
 
-	public void set_Note(string A_0)
+	public void set_Note(string value)
 	{
-		category = A_0;
+		category = value;
 	}
 
 	public System.DateTime CreatedAt()
@@ -117,9 +117,9 @@ public class DocumentRecord : IFileAttributes
 		return createdAt;
 	}
 
-	public void set_CreatedAt(System.DateTime A_0)
+	public void set_CreatedAt(System.DateTime value)
 	{
-		createdAt = A_0;
+		createdAt = value;
 	}
 
 	public System.DateTime ModifiedAt()
@@ -127,9 +127,9 @@ public class DocumentRecord : IFileAttributes
 		return modifiedAt;
 	}
 
-	public void set_UpdatedAt(System.DateTime A_0)
+	public void set_UpdatedAt(System.DateTime value)
 	{
-		modifiedAt = A_0;
+		modifiedAt = value;
 	}
 
 	public System.DateTime AccessedAt()
@@ -140,9 +140,9 @@ public class DocumentRecord : IFileAttributes
 	/// <summary>
 	/// Writes the access time returned by AccessedAt(), not a separate expiry.
 	/// </summary>
-	public void set_ExpiresAt(System.DateTime A_0)
+	public void set_ExpiresAt(System.DateTime value)
 	{
-		accessedAt = A_0;
+		accessedAt = value;
 	}
 
 	public string Comment()
@@ -153,9 +153,9 @@ public class DocumentRecord : IFileAttributes
 	/// <summary>
 	/// Writes the comment; set_Code writes the notes.
 	/// </summary>
-	public void set_Label(string A_0)
+	public void set_Label(string value)
 	{
-		comment = A_0;
+		comment = value;
 	}
 
 	public string Notes()
@@ -163,9 +163,9 @@ public class DocumentRecord : IFileAttributes
 		return notes;
 	}
 
-	public void set_Code(string A_0)
+	public void set_Code(string value)
 	{
-		notes = A_0;
+		notes = value;
 	}
 
 	int IFileAttributes.Attempts => Attempts();

@@ -29,9 +29,9 @@ public class SessionBase
         return this.level;
     }
 
-    internal void SetLevel(int A_0)
+    internal void SetLevel(int value)
     {
-        this.level = A_0;
+        this.level = value;
     }
 
     public string GetTitle()
@@ -39,9 +39,9 @@ public class SessionBase
         return this.title;
     }
 
-    internal void SetTitle(string A_0)
+    internal void SetTitle(string value)
     {
-        this.title = A_0;
+        this.title = value;
     }
 
     public string GetAuthor()
@@ -49,9 +49,9 @@ public class SessionBase
         return this.author;
     }
 
-    internal void SetAuthor(string A_0)
+    internal void SetAuthor(string value)
     {
-        this.author = A_0;
+        this.author = value;
     }
 
     public int GetCount()
@@ -59,9 +59,9 @@ public class SessionBase
         return this.count;
     }
 
-    internal void SetCount(int A_0)
+    internal void SetCount(int value)
     {
-        this.count = A_0;
+        this.count = value;
     }
 
     public TimeSpan GetDuration()
@@ -69,9 +69,9 @@ public class SessionBase
         return this.duration;
     }
 
-    internal void SetDuration(TimeSpan A_0)
+    internal void SetDuration(TimeSpan value)
     {
-        this.duration = A_0;
+        this.duration = value;
     }
 
     public string GetDescription()
@@ -79,9 +79,9 @@ public class SessionBase
         return this.description;
     }
 
-    internal void SetDescription(string A_0)
+    internal void SetDescription(string value)
     {
-        this.description = A_0;
+        this.description = value;
     }
 
     /// <summary>

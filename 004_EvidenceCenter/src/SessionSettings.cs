@@ -25,9 +25,9 @@ public class SessionSettings : SessionBase
     /// <summary>
     /// Writes this class's count field; the base level field stays unchanged.
     /// </summary>
-    internal new void SetLevel(int A_0)
+    internal new void SetLevel(int value)
     {
-        this.count = A_0;
+        this.count = value;
     }
 
     public new string GetDuration()
@@ -35,9 +35,9 @@ public class SessionSettings : SessionBase
         return this.duration;
     }
 
-    internal new void SetAuthor(string A_0)
+    internal new void SetAuthor(string value)
     {
-        this.duration = A_0;
+        this.duration = value;
     }
 
     public new int GetDescription()
@@ -45,9 +45,9 @@ public class SessionSettings : SessionBase
         return this.description;
     }
 
-    internal new void SetCount(int A_0)
+    internal new void SetCount(int value)
     {
-        this.description = A_0;
+        this.description = value;
     }
 
     public new string ToLocator()
@@ -55,8 +55,8 @@ public class SessionSettings : SessionBase
         return this.locator;
     }
 
-    internal new void SetDescription(string A_0)
+    internal new void SetDescription(string value)
     {
-        this.locator = A_0;
+        this.locator = value;
     }
 }

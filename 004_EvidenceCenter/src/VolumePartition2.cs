@@ -56,9 +56,9 @@ public sealed class VolumePartition2 : EntityBase<VolumePartition2>, IPartition,
 		return startOffset;
 	}
 
-	public void SetStart(long A_0)
+	public void SetStart(long value)
 	{
-		startOffset = A_0;
+		startOffset = value;
 	}
 
 	public long EndOffset()
@@ -66,9 +66,9 @@ public sealed class VolumePartition2 : EntityBase<VolumePartition2>, IPartition,
 		return length;
 	}
 
-	public void SetLength(long A_0)
+	public void SetLength(long value)
 	{
-		length = A_0;
+		length = value;
 	}
 
 	public int Sequence()
@@ -76,9 +76,9 @@ public sealed class VolumePartition2 : EntityBase<VolumePartition2>, IPartition,
 		return address;
 	}
 
-	public void SetAddress(int A_0)
+	public void SetAddress(int value)
 	{
-		address = A_0;
+		address = value;
 	}
 
 	public int GetVolumeId()
@@ -86,9 +86,9 @@ public sealed class VolumePartition2 : EntityBase<VolumePartition2>, IPartition,
 		return volumeId;
 	}
 
-	public void SetVolumeId(int A_0)
+	public void SetVolumeId(int value)
 	{
-		volumeId = A_0;
+		volumeId = value;
 	}
 
 	public int Index()
@@ -96,9 +96,9 @@ public sealed class VolumePartition2 : EntityBase<VolumePartition2>, IPartition,
 		return partitionId;
 	}
 
-	public void SetPartitionId(int A_0)
+	public void SetPartitionId(int value)
 	{
-		partitionId = A_0;
+		partitionId = value;
 	}
 
 	public string Name()
@@ -106,9 +106,9 @@ public sealed class VolumePartition2 : EntityBase<VolumePartition2>, IPartition,
 		return description;
 	}
 
-	public void SetDescription(string A_0)
+	public void SetDescription(string value)
 	{
-		description = A_0;
+		description = value;
 	}
 
 	public VolumePartitionFlag Flags()
@@ -116,9 +116,9 @@ public sealed class VolumePartition2 : EntityBase<VolumePartition2>, IPartition,
 		return flags;
 	}
 
-	public void SetFlags(VolumePartitionFlag A_0)
+	public void SetFlags(VolumePartitionFlag value)
 	{
-		flags = A_0;
+		flags = value;
 	}
 
 	public EncryptionStatus EncryptionState()
@@ -129,9 +129,9 @@ public sealed class VolumePartition2 : EntityBase<VolumePartition2>, IPartition,
 	/// <summary>Encrypted unless its status is unset, none or unnecessary.</summary>
 	public bool IsEncrypted() => EncryptionState() != EncryptionStatus.Undefined && EncryptionState() != EncryptionStatus.None && EncryptionState() != EncryptionStatus.Unnecessary;
 
-	public void SetEncryptionStatus(EncryptionStatus A_0)
+	public void SetEncryptionStatus(EncryptionStatus value)
 	{
-		encryptionStatus = A_0;
+		encryptionStatus = value;
 	}
 
 	public IDecryptionParameters GetDecryptionParameters()
@@ -139,9 +139,9 @@ public sealed class VolumePartition2 : EntityBase<VolumePartition2>, IPartition,
 		return decryptionParameters;
 	}
 
-	public void SetDecryptionParameters(IDecryptionParameters A_0)
+	public void SetDecryptionParameters(IDecryptionParameters value)
 	{
-		decryptionParameters = A_0;
+		decryptionParameters = value;
 	}
 
 	/// <summary>
