@@ -28,18 +28,18 @@ internal sealed class DatabaseUpgrader
 		return versionStore.IsSaved();
 	}
 
-	public DatabaseUpgrader(DatabaseInstance A_0, IBasicLogger A_1)
+	public DatabaseUpgrader(DatabaseInstance database, IBasicLogger logger)
 	{
-		logger = A_1;
-		database = A_0;
-		versionStore = new VersionStore(A_0, A_1);
+		this.logger = logger;
+		this.database = database;
+		versionStore = new VersionStore(database, logger);
 	}
 
-	public SchemaVersion ReadVersion(string A_0)
+	public SchemaVersion ReadVersion(string hasVersionQuery)
 	{
 		// The scalar query must return exactly 1 to read the table; any other count yields
 		// SchemaVersion.Zero, and any exception yields SchemaVersion.Unknown.
-		return ExceptionHelper.SafeLoggedHandler(logger, () => (Convert.ToInt64(database.ExecuteScalar2(A_0, null)) == 1L) ? database.ReadAll(database.QueryFormatter.BuildPagedSelect("DbVersion", 0, new SortKey(Guid.Empty, BuildColumn, false), 1, new string[3] { MajorColumn, MinorColumn, BuildColumn }), (Func<IDataReader, SchemaVersion>)((IDataReader reader) =>
+		return ExceptionHelper.SafeLoggedHandler(logger, () => (Convert.ToInt64(database.ExecuteScalar2(hasVersionQuery, null)) == 1L) ? database.ReadAll(database.QueryFormatter.BuildPagedSelect("DbVersion", 0, new SortKey(Guid.Empty, BuildColumn, false), 1, new string[3] { MajorColumn, MinorColumn, BuildColumn }), (Func<IDataReader, SchemaVersion>)((IDataReader reader) =>
 		{
 			reader.Read();
 			return new SchemaVersion
@@ -51,7 +51,7 @@ internal sealed class DatabaseUpgrader
 		}), null) : SchemaVersion.Zero, SchemaVersion.Unknown);
 	}
 
-	public DatabaseUpdateStatus CheckVersion(string A_0)
+	public DatabaseUpdateStatus CheckVersion(string hasVersionQuery)
 	{
 		// A stored status that already requires an update is returned before the case file is read
 		// at all.
@@ -60,7 +60,7 @@ internal sealed class DatabaseUpgrader
 		{
 			return storedStatus;
 		}
-		SchemaVersion caseVersion = ReadVersion(A_0);
+		SchemaVersion caseVersion = ReadVersion(hasVersionQuery);
 		if (caseVersion.IsUnknown())
 		{
 			logger.LogError("DB version is missed in database file '{0}'", database.Name);
@@ -75,7 +75,7 @@ internal sealed class DatabaseUpgrader
 			return DatabaseUpdateStatus.Default;
 		}
 		// A database without its version table is new: all its scripts are pending.
-		if (IsNew(A_0))
+		if (IsNew(hasVersionQuery))
 		{
 			return new DatabaseUpdateStatus(DatabaseUpdateCodes.UpgradeNeeded, caseVersion);
 		}
@@ -100,9 +100,9 @@ internal sealed class DatabaseUpgrader
 		return new DatabaseUpdateStatus(DatabaseUpdateCodes.OK);
 	}
 
-	public DatabaseUpdateStatus UpgradeSchema(IDbConnection A_0, string A_1)
+	public DatabaseUpdateStatus UpgradeSchema(IDbConnection connection, string hasVersionQuery)
 	{
-		DatabaseUpdateStatus status = ApplyUpdateScripts(A_0, ReadVersion(A_1), IsNew(A_1));
+		DatabaseUpdateStatus status = ApplyUpdateScripts(connection, ReadVersion(hasVersionQuery), IsNew(hasVersionQuery));
 		if (status.RequiresUpdate)
 		{
 			logger.LogError("Update of DB schema for '{0}' is failed", database.Name);
@@ -112,9 +112,9 @@ internal sealed class DatabaseUpgrader
 		return DatabaseUpdateStatus.Default;
 	}
 
-	private DatabaseUpdateStatus ApplyUpdateScripts(IDbConnection A_0, SchemaVersion A_1, bool isNew)
+	private DatabaseUpdateStatus ApplyUpdateScripts(IDbConnection connection, SchemaVersion caseVersion, bool isNew)
 	{
-		IReadOnlyCollection<UpgradeScript> source = GetScriptsAfter(A_1, isNew);
+		IReadOnlyCollection<UpgradeScript> source = GetScriptsAfter(caseVersion, isNew);
 		if (source.Count == 0)
 		{
 			return DatabaseUpdateStatus.Default;
@@ -123,11 +123,11 @@ internal sealed class DatabaseUpgrader
 		// upgrade is refused before any transaction starts.
 		if (!isNew && source.Any((UpgradeScript script) => script.IsBaseline()))
 		{
-			return new DatabaseUpdateStatus(DatabaseUpdateCodes.NotPossibleToUpgrade, A_1);
+			return new DatabaseUpdateStatus(DatabaseUpdateCodes.NotPossibleToUpgrade, caseVersion);
 		}
-		using (IDbTransaction dbTransaction = A_0.BeginTransaction())
+		using (IDbTransaction dbTransaction = connection.BeginTransaction())
 		{
-			using (IDbCommand cmd = database.CreateCommandFor("", A_0, dbTransaction))
+			using (IDbCommand cmd = database.CreateCommandFor("", connection, dbTransaction))
 			{
 				foreach (UpgradeScript item in source)
 				{
@@ -137,7 +137,7 @@ internal sealed class DatabaseUpgrader
 						logger.LogError("Update script '{0}' does not exist. DB file '{1}'", item.FileName, database.Name);
 						// Returning here disposes the transaction without Commit, so scripts
 						// already run in this loop are not kept.
-						return new DatabaseUpdateStatus(DatabaseUpdateCodes.NotPossibleToUpgrade, A_1);
+						return new DatabaseUpdateStatus(DatabaseUpdateCodes.NotPossibleToUpgrade, caseVersion);
 					}
 					string text2 = IoHelper.ReadAllFileText(text);
 					// Empty script files are skipped rather than sent as an empty command.
@@ -154,12 +154,12 @@ internal sealed class DatabaseUpgrader
 		}
 	}
 
-	private bool IsNew(string A_0)
+	private bool IsNew(string hasVersionQuery)
 	{
-		return ExceptionHelper.SafeLoggedHandler(logger, () => Convert.ToInt64(database.ExecuteScalar2(A_0, null)) != 1L, false);
+		return ExceptionHelper.SafeLoggedHandler(logger, () => Convert.ToInt64(database.ExecuteScalar2(hasVersionQuery, null)) != 1L, false);
 	}
 
-	private IReadOnlyCollection<UpgradeScript> GetScriptsAfter(SchemaVersion A_0, bool isNew)
+	private IReadOnlyCollection<UpgradeScript> GetScriptsAfter(SchemaVersion version, bool isNew)
 	{
 		List<UpgradeScript> list = new List<UpgradeScript>();
 		UpgradeScript[] dbCreationScripts = database.DbCreationScripts;
@@ -168,7 +168,7 @@ internal sealed class DatabaseUpgrader
 			UpgradeScript script = dbCreationScripts[i];
 			// Keeps only scripts whose version is newer than the given one, in array order; a new
 			// database takes them all, the creation scripts (no version in their names) first.
-			if (isNew || script.ParseVersion().Matches(A_0))
+			if (isNew || script.ParseVersion().Matches(version))
 			{
 				list.Add(script);
 			}

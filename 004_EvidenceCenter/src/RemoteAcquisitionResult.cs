@@ -330,26 +330,26 @@ public class RemoteAcquisitionResult : ITaskSettings, IKeyAbstraction, IDbRecord
 	/// Copies every ITaskSettings value, routing Priority and Status into the client id and
 	/// acquisition status. The argument must not be null.
 	/// </summary>
-	public RemoteAcquisitionResult(ITaskSettings A_0)
+	public RemoteAcquisitionResult(ITaskSettings settings)
 	{
-		Id = A_0.Id;
-		RemoteConnectedClientId = A_0.Priority;
-		AcquisitionStatus = A_0.Status;
-		Progress = A_0.Progress;
-		RetryCount = A_0.RetryCount;
-		Label = A_0.Label;
-		IsEnabled = A_0.IsEnabled;
-		Description = A_0.Description;
-		SourcePath = A_0.SourcePath;
-		HashAlgorithm = A_0.HashAlgorithm;
-		Length = A_0.Length;
-		IsCompressed = A_0.IsCompressed;
-		ImageFormat = A_0.ImageFormat;
-		VerifyHash = A_0.VerifyHash;
-		IsSplit = A_0.IsSplit;
-		StartTime = A_0.StartTime;
-		IsPaused = A_0.IsPaused;
-		EndTime = A_0.EndTime;
+		Id = settings.Id;
+		RemoteConnectedClientId = settings.Priority;
+		AcquisitionStatus = settings.Status;
+		Progress = settings.Progress;
+		RetryCount = settings.RetryCount;
+		Label = settings.Label;
+		IsEnabled = settings.IsEnabled;
+		Description = settings.Description;
+		SourcePath = settings.SourcePath;
+		HashAlgorithm = settings.HashAlgorithm;
+		Length = settings.Length;
+		IsCompressed = settings.IsCompressed;
+		ImageFormat = settings.ImageFormat;
+		VerifyHash = settings.VerifyHash;
+		IsSplit = settings.IsSplit;
+		StartTime = settings.StartTime;
+		IsPaused = settings.IsPaused;
+		EndTime = settings.EndTime;
 	}
 
 	public string SliceCriterion => "Id = @Id";

@@ -20,8 +20,8 @@ sealed class TypedUrlQuery : ProfileRepository
             WHERE Profile.Hash = '{0}'
             ORDER BY TypedUrl.Id ASC LIMIT 1 OFFSET {1}";
 
-    public TypedUrlQuery(DbConnection A_0, string A_1)
-        : base(A_0, A_1)
+    public TypedUrlQuery(DbConnection connection, string sourceName)
+        : base(connection, sourceName)
     {
     }
 
@@ -33,35 +33,35 @@ sealed class TypedUrlQuery : ProfileRepository
     /// </summary>
     static string Quote(string value) => value?.Replace("'", "''");
 
-    static EvidenceStore CreateEntry(int A_0, IDataReader  A_1, ProfileRepository A_2)
+    static EvidenceStore CreateEntry(int index, IDataReader  reader, ProfileRepository repository)
     {
-        var hash = DataReaderExtensions.GetString(A_1, "Hash");
-        var profile = A_2.LoadProfile(hash);
+        var hash = DataReaderExtensions.GetString(reader, "Hash");
+        var profile = repository.LoadProfile(hash);
 
         var entry = new EvidenceStore
         {
             Record = RecordQueries.GetRecord(profile.GetDataTypeId()),
         };
 
-        entry.AddInteger(ArtifactKind3.Kind0, A_0);
+        entry.AddInteger(ArtifactKind3.Kind0, index);
         entry.AddEnum(ArtifactKind3.Kind3, KeyAbstractionType.TransitionCandidateInfo);
         entry.SetString(ArtifactKind3.Kind2, hash);
-        entry.SetString(ArtifactKind3.Kind4, DataReaderExtensions.GetString(A_1, "ArtifactPath"));
-        entry.SetString(ArtifactKind3.Kind34, DataReaderExtensions.GetString(A_1, "Link"));
-        entry.SetString(ArtifactKind3.Kind154, DataReaderExtensions.GetString(A_1, "Typed"));
-        entry.SetString(ArtifactKind3.Kind47, DataReaderExtensions.GetString(A_1, "SearchTerm"));
+        entry.SetString(ArtifactKind3.Kind4, DataReaderExtensions.GetString(reader, "ArtifactPath"));
+        entry.SetString(ArtifactKind3.Kind34, DataReaderExtensions.GetString(reader, "Link"));
+        entry.SetString(ArtifactKind3.Kind154, DataReaderExtensions.GetString(reader, "Typed"));
+        entry.SetString(ArtifactKind3.Kind47, DataReaderExtensions.GetString(reader, "SearchTerm"));
 
         return entry;
     }
 
-    public override EvidenceStore FindEntry(int A_0, KeyAbstractionType A_1, string A_2)
+    public override EvidenceStore FindEntry(int id, KeyAbstractionType keyType, string key)
     {
         // Only this kind is served here; any other kind returns null.
-        if (A_1 == KeyAbstractionType.TransitionCandidateInfo)
+        if (keyType == KeyAbstractionType.TransitionCandidateInfo)
         {
-            // A_0 is both the zero-based OFFSET and the stored position, so a fetched entry
+            // id is both the zero-based OFFSET and the stored position, so a fetched entry
             // carries the same number it would get when listed.
-            return ReadEntries(string.Format(SelectOneByProfileQuery, Quote(A_2), A_0), reader => CreateEntry(A_0, reader, this)).FirstOrDefault();
+            return ReadEntries(string.Format(SelectOneByProfileQuery, Quote(key), id), reader => CreateEntry(id, reader, this)).FirstOrDefault();
         }
         return null;
     }
