@@ -14,27 +14,27 @@ internal sealed class FirefoxAnalyzer : BrowserProfileFinder2
 	[NonSerialized]
 	private string profileCache;
 
-	protected override bool MatchesProfile(FileInfo A_0, DirectoryInfo A_1, ITaskLogger A_2)
+	protected override bool MatchesProfile(FileInfo fileToScan, DirectoryInfo dir, ITaskLogger options)
 	{
 		int num = 3;
-		if (NameMatcher.AreEqual(ProfileHelper.TransformText("", num), A_0.Name))
+		if (NameMatcher.AreEqual(ProfileHelper.TransformText("", num), fileToScan.Name))
 		{
-			return SqliteDatabase.FileContainsAllTables(A_0, new string[2]
+			return SqliteDatabase.FileContainsAllTables(fileToScan, new string[2]
 			{
 				ProfileHelper.TransformText("", num),
 				ProfileHelper.TransformText("", num)
-			}, A_2);
+			}, options);
 		}
 		return false;
 	}
 
-	protected override string GetProfileName(FileInfo A_0, DirectoryInfo A_1)
+	protected override string GetProfileName(FileInfo rootFile, DirectoryInfo directory)
 	{
-		return TypedProfileBase<BrowserProfile>.GetParentPath(A_1);
+		return TypedProfileBase<BrowserProfile>.GetParentPath(directory);
 	}
 
-	public override IEnumerable<ProfileEntry> EnumerateFolderProfiles(IVolume A_0, DirectoryInfo A_1, int A_2)
+	public override IEnumerable<ProfileEntry> EnumerateFolderProfiles(IVolume scanContext, DirectoryInfo folder, int depth)
 	{
-		return ProfileSearchBase.CreateProfileIterator(A_0, A_1, A_2);
+		return ProfileSearchBase.CreateProfileIterator(scanContext, folder, depth);
 	}
 }

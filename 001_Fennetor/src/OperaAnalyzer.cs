@@ -14,24 +14,24 @@ internal sealed class OperaAnalyzer : BrowserProfileFinder2
 	[System.NonSerialized]
 	private string profileCache;
 
-	protected override bool MatchesProfile(FileInfo A_0, DirectoryInfo A_1, ITaskLogger A_2)
+	protected override bool MatchesProfile(FileInfo fileToScan, DirectoryInfo dir, ITaskLogger options)
 	{
 		int num = 16;
-		if (!NameMatcher.AreEqual(ProfileHelper.TransformText("", num), A_0.Name))
+		if (!NameMatcher.AreEqual(ProfileHelper.TransformText("", num), fileToScan.Name))
 		{
 			return false;
 		}
-		return NameMatcher.AreEqual(ProfileHelper.TransformText("", num), A_1.Name);
+		return NameMatcher.AreEqual(ProfileHelper.TransformText("", num), dir.Name);
 	}
 
-	protected override string GetProfileName(FileInfo A_0, DirectoryInfo A_1)
+	protected override string GetProfileName(FileInfo rootFile, DirectoryInfo directory)
 	{
-		return TypedProfileBase<BrowserProfile>.GetFilePath(A_0);
+		return TypedProfileBase<BrowserProfile>.GetFilePath(rootFile);
 	}
 
-	public override IEnumerable<ProfileEntry> EnumerateFolderProfiles(IVolume A_0, DirectoryInfo A_1, int A_2)
+	public override IEnumerable<ProfileEntry> EnumerateFolderProfiles(IVolume scanContext, DirectoryInfo folder, int depth)
 	{
-		return ProfileSearchBase.CreateProfileIterator(A_0, A_1, A_2);
+		return ProfileSearchBase.CreateProfileIterator(scanContext, folder, depth);
 	}
 
 	[SpecialName]

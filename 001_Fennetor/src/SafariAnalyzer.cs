@@ -10,10 +10,10 @@ internal sealed class SafariAnalyzer : BrowserProfileFinder2
 	[NonSerialized]
 	private string profileCache;
 
-	protected override bool MatchesProfile(FileInfo A_0, DirectoryInfo A_1, ITaskLogger A_2)
+	protected override bool MatchesProfile(FileInfo fileToScan, DirectoryInfo dir, ITaskLogger options)
 	{
 		int num = 4;
-		return NameMatcher.AreEqual(ProfileHelper.TransformText("", num), A_0.Name);
+		return NameMatcher.AreEqual(ProfileHelper.TransformText("", num), fileToScan.Name);
 	}
 
 	public override AnalyzerVersion Version
