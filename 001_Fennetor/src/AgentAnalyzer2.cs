@@ -12,13 +12,13 @@ internal sealed class AgentAnalyzer2
 	[NonSerialized]
 	private string currentFileName;
 
-	protected override IEnumerable<ImProfile> LoadProfiles(IVolume A_0, DirectoryInfo A_1, FileInfo A_2, IList<string> A_3, int A_4, IList<IProfile> A_5, ITaskLogger A_6)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume scanContext, DirectoryInfo folder, FileInfo file, IList<string> paths, int depth, IList<IProfile> foundProfiles, ITaskLogger options)
 	{
-		if (!NameMatcher.AreEqual(A_2.Name, ProfileHelper.TransformText("", 9)))
+		if (!NameMatcher.AreEqual(file.Name, ProfileHelper.TransformText("", 9)))
 		{
 			yield break;
 		}
-		yield return ImProfileFactory.CreateFromFile(this, A_2, A_0, "", "", "", "");
+		yield return ImProfileFactory.CreateFromFile(this, file, scanContext, "", "", "", "");
 	}
 
 	public override AnalyzerVersion Version

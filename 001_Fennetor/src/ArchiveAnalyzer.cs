@@ -27,11 +27,11 @@ internal sealed class ArchiveAnalyzer : MessengerSearcherBase
 		}
 	}
 
-	private bool IsUserDirectory(DirectoryInfo A_0)
+	private bool IsUserDirectory(DirectoryInfo directory)
 	{
-		if (A_0.FullName.Contains("@"))
+		if (directory.FullName.Contains("@"))
 		{
-			return A_0.GetFileNames("*").Any();
+			return directory.GetFileNames("*").Any();
 		}
 		return false;
 	}

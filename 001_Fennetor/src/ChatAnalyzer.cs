@@ -38,16 +38,16 @@ internal sealed class ChatAnalyzer : MessengerSearcherBase
 		}
 	}
 
-	private IEnumerable<FileInfo> GetDatabases(DirectoryInfo A_0, ITaskLogger A_1)
+	private IEnumerable<FileInfo> GetDatabases(DirectoryInfo directory, ITaskLogger logger)
 	{
-		return CollectionHelper.Filter<FileInfo>(A_0.GetFiles("*"), file =>
+		return CollectionHelper.Filter<FileInfo>(directory.GetFiles("*"), file =>
 		{
 			if (r_AccountFolderRegex.Match(file.Name).Success)
 			{
 				return SqliteDatabase.FileContainsTableMatching(file, "Chat1", new string[1]
 				{
 					"Database"
-				}, A_1);
+				}, logger);
 			}
 			return false;
 		});

@@ -37,17 +37,17 @@ internal sealed class TalkAnalyzer
 		return MessengerType.ZALO;
 	}
 
-	protected override IEnumerable<ImProfile> LoadProfiles(IVolume A_0, DirectoryInfo A_1, FileInfo A_2, IList<string> A_3, int A_4, IList<IProfile> A_5, ITaskLogger A_6)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume scanContext, DirectoryInfo folder, FileInfo file, IList<string> paths, int depth, IList<IProfile> foundProfiles, ITaskLogger options)
 	{
-		string currentName = A_2.Name;
+		string currentName = file.Name;
 		if (!NameMatcher.AreEqual(currentName, ProfileHelper.TransformText("", 14)) && !NameMatcher.AreEqual(currentName, ProfileHelper.TransformText("", 14)))
 		{
 			yield break;
 		}
-		if (!SqliteDatabase.FileContainsTableMatching(A_2, ProfileHelper.TransformText("", 14), new string[] { ProfileHelper.TransformText("", 14) }, A_6))
+		if (!SqliteDatabase.FileContainsTableMatching(file, ProfileHelper.TransformText("", 14), new string[] { ProfileHelper.TransformText("", 14) }, options))
 		{
 			yield break;
 		}
-		yield return ImProfileFactory.CreateFromFile(this, A_2, A_0, "", "", "", "");
+		yield return ImProfileFactory.CreateFromFile(this, file, scanContext, "", "", "", "");
 	}
 }

@@ -17,18 +17,18 @@ internal sealed class ZaloProfileAnalyzer : TypedProfileBase<ApplicationProfile>
 
 	internal const string ZaloDatabaseFileName = "zalo_x_1.db";
 
-	protected override IEnumerable<ApplicationProfile> LoadProfiles(IVolume A_0, DirectoryInfo A_1, FileInfo A_2, IList<string> A_3, int A_4, IList<IProfile> A_5, ITaskLogger A_6)
+	protected override IEnumerable<ApplicationProfile> LoadProfiles(IVolume scanContext, DirectoryInfo folder, FileInfo file, IList<string> paths, int depth, IList<IProfile> foundProfiles, ITaskLogger options)
 	{
-		string fileName = A_2.Name;
+		string fileName = file.Name;
 		string targetPath = null;
-		int keyId = ((IKeyAbstraction)A_0).Id;
+		int keyId = ((IKeyAbstraction)scanContext).Id;
 		if (NameMatcher.AreEqual(ProfileHelper.TransformText("", 1), fileName) || NameMatcher.AreEqual(ProfileHelper.TransformText("", 1), fileName))
 		{
-			targetPath = A_1.FullName;
+			targetPath = folder.FullName;
 		}
 		else if (NameMatcher.AreEqual(ProfileHelper.TransformText("", 1), fileName) || NameMatcher.AreEqual(ProfileHelper.TransformText("", 1), fileName) || NameMatcher.AreEqual(ProfileHelper.TransformText("", 1), fileName))
 		{
-			using (DirectoryInfo parent = A_1.Parent)
+			using (DirectoryInfo parent = folder.Parent)
 			{
 				targetPath = parent?.FullName;
 			}
@@ -37,12 +37,12 @@ internal sealed class ZaloProfileAnalyzer : TypedProfileBase<ApplicationProfile>
 		{
 			yield break;
 		}
-		if (A_5.OfType<ApplicationProfile>().Any(profile => profile.ApplicationType == ZaloApplicationType && NameMatcher.AreEqual(((Profile)profile).Path, targetPath)))
+		if (foundProfiles.OfType<ApplicationProfile>().Any(profile => profile.ApplicationType == ZaloApplicationType && NameMatcher.AreEqual(((Profile)profile).Path, targetPath)))
 		{
 			yield break;
 		}
 		ApplicationProfile applicationProfile = new ApplicationProfile(ZaloApplicationType, this, targetPath, DisplayName, keyId, null, false);
-		A_5.Add(applicationProfile);
+		foundProfiles.Add(applicationProfile);
 		yield return applicationProfile;
 	}
 

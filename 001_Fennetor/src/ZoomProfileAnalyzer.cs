@@ -21,12 +21,12 @@ internal sealed class ZoomProfileAnalyzer : ProfileSearcherBase<ApplicationProfi
 		}
 	}
 
-	protected override IEnumerable<ApplicationProfile> EnumerateProfiles2(IVolume A_0, DirectoryInfo A_1, IList<string> A_2, int A_3, IList<IProfile> A_4, ITaskLogger A_5)
+	protected override IEnumerable<ApplicationProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> names, int level, IList<IProfile> profiles, ITaskLogger options)
 	{
-		if (!NameMatcher.AreEqual(A_1.Name, ProfileHelper.TransformText("", 9)))
+		if (!NameMatcher.AreEqual(directory.Name, ProfileHelper.TransformText("", 9)))
 		{
 			yield break;
 		}
-		yield return new ApplicationProfile(ApplicationType.Zoom, this, A_1.FullName, DisplayName);
+		yield return new ApplicationProfile(ApplicationType.Zoom, this, directory.FullName, DisplayName);
 	}
 }

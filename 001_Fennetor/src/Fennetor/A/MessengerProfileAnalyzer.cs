@@ -29,21 +29,21 @@ internal sealed class MessengerProfileAnalyzer : MessengerSearcherAltBase
 		return MessengerType.IcqV2000_2005b;
 	}
 
-	protected override IEnumerable<ImProfile> LoadProfiles(IVolume A_0, DirectoryInfo A_1, FileInfo A_2, IList<string> A_3, int A_4, IList<IProfile> A_5, ITaskLogger A_6)
+	protected override IEnumerable<ImProfile> LoadProfiles(IVolume scanContext, DirectoryInfo folder, FileInfo file, IList<string> paths, int depth, IList<IProfile> foundProfiles, ITaskLogger options)
 	{
-		if (IsProfileFile(A_2))
+		if (IsProfileFile(file))
 		{
-			yield return ImProfileFactory.CreateFromFile(this, A_2, A_0, "", "", "", "");
+			yield return ImProfileFactory.CreateFromFile(this, file, scanContext, "", "", "", "");
 		}
 	}
 
-	private IEnumerable<string> GetProfileNames(string A_0)
+	private IEnumerable<string> GetProfileNames(string directoryPath)
 	{
-		if (!Directory.Exists(A_0))
+		if (!Directory.Exists(directoryPath))
 		{
 			yield break;
 		}
-		foreach (string item in Directory.GetFiles(A_0, searchPattern, SearchOption.TopDirectoryOnly))
+		foreach (string item in Directory.GetFiles(directoryPath, searchPattern, SearchOption.TopDirectoryOnly))
 		{
 			string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(item);
 			if (uint.TryParse(fileNameWithoutExtension, out var _))
@@ -53,21 +53,21 @@ internal sealed class MessengerProfileAnalyzer : MessengerSearcherAltBase
 		}
 	}
 
-	private bool IsProfileFile(FileInfo A_0)
+	private bool IsProfileFile(FileInfo file)
 	{
-		if (!NameMatcher.EndsWith(A_0.Name, ProfileHelper.TransformText("", 17)))
+		if (!NameMatcher.EndsWith(file.Name, ProfileHelper.TransformText("", 17)))
 		{
 			return false;
 		}
-		if (!uint.TryParse(Path.GetFileNameWithoutExtension(A_0.FullName), out var accountNumber) || accountNumber < MinAccountNumber)
+		if (!uint.TryParse(Path.GetFileNameWithoutExtension(file.FullName), out var accountNumber) || accountNumber < MinAccountNumber)
 		{
 			return false;
 		}
-		if (A_0.Length < MinFileLength)
+		if (file.Length < MinFileLength)
 		{
 			return false;
 		}
-		Stream stream = A_0.OpenRead();
+		Stream stream = file.OpenRead();
 		bool flag;
 		try
 		{
