@@ -8,9 +8,9 @@ internal sealed class AppRecordReader : IDisposable
     readonly SqliteDatabase2 database;
     readonly IEnumerable<tblApp> apps;
 
-    public AppRecordReader(FileInfo A_0)
+    public AppRecordReader(FileInfo file)
     {
-        database = SqliteDatabase2.OpenFile(A_0, null);
+        database = SqliteDatabase2.OpenFile(file, null);
         apps = database?.QueryAll<tblApp>();
     }
 

@@ -4,22 +4,22 @@ using EvidenceCenter.DataModel.Interfaces;
 
 internal static class ApplicationExtractor
 {
-    public static bool ExtractInstalledApps(ApplicationProfile A_0, FileInfo A_1, ContactSearchTask A_2)
+    public static bool ExtractInstalledApps(ApplicationProfile profile, FileInfo file, ContactSearchTask task)
     {
         var c = false;
-        using var d = new AppRecordReader(A_1);
-        var f = ArtifactExtensions.ResolveOriginPair(A_2, A_1, d.SourceFile());
+        using var d = new AppRecordReader(file);
+        var f = ArtifactExtensions.ResolveOriginPair(task, file, d.SourceFile());
         foreach (var g in d.GetApps())
         {
             var h = g;
             var j = new InstalledApplication();
-            j.SetProfileId(A_0.Id);
-            j.Profile = A_0;
-            j.Account = A_0.OwnerUin;
+            j.SetProfileId(profile.Id);
+            j.Profile = profile;
+            j.Account = profile.OwnerUin;
             j.Name = h.application_identifier;
-            A_0.AttachKeyAbstraction(j);
+            profile.AttachKeyAbstraction(j);
             var k = f.CreateOrigin(h, "");
-            A_2.RegisterArtifact<InstalledApplication>(j, k);
+            task.RegisterArtifact<InstalledApplication>(j, k);
             c = true;
         }
         return c;

@@ -10,9 +10,9 @@ internal sealed class CallRecordReader : IDisposable
 
     public FileInfo SourceFile() => database?.GetDatabaseFile();
 
-    public CallRecordReader(FileInfo A_0)
+    public CallRecordReader(FileInfo file)
     {
-        database = SqliteDatabase2.OpenFile(A_0, null);
+        database = SqliteDatabase2.OpenFile(file, null);
         calls = database?.QueryAll<tblCall>();
     }
 

@@ -91,14 +91,14 @@ public static class MessageParser
 
 	private const string IncomingValue = "yes";
 
-	public static IEnumerable<ChatMessage> ParseFile(Fennetor.IO.FileInfo A_0)
+	public static IEnumerable<ChatMessage> ParseFile(Fennetor.IO.FileInfo file)
 	{
-		return Parse(Fennetor.IO.File.ReadAllBytes(A_0));
+		return Parse(Fennetor.IO.File.ReadAllBytes(file));
 	}
 
-	public static IEnumerable<ChatMessage> Parse(byte[] A_0)
+	public static IEnumerable<ChatMessage> Parse(byte[] bytes)
 	{
-		string input = System.Text.Encoding.UTF8.GetString(A_0);
+		string input = System.Text.Encoding.UTF8.GetString(bytes);
 		Regex regex = new Regex("<incoming>(?<incoming>.+)</incoming>\\r\\n\\t<peer_id>(?<peer_id>.+)</peer_id>\\r\\n\\t<display_name>(?<display_name>.+)</display_name>\\r\\n\\t<time>(?<time>\\w+)</time>\\r\\n\\t<message>(?<message>.+)</message>", RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.Singleline | RegexOptions.CultureInvariant);
 		foreach (Match item in regex.Matches(input))
 		{
