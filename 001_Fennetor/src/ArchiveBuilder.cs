@@ -21,11 +21,11 @@ public abstract class ArchiveBuilder : ILoggingHost, IDisposable
 	private ProgressCallback progressHandler;
 	private Action<FileInfo, Tuple<string, string, string>> fileHashedHandler;
 
-	private ArchiveBuilder(CancellationToken A_0, IBasicLogger A_1, TaskStatusAccumulator A_2)
+	private ArchiveBuilder(CancellationToken cancellationToken, IBasicLogger logger, TaskStatusAccumulator statusAccumulator)
 	{
-		this.cancellationToken = A_0;
-		this.logger = A_1;
-		this.statusAccumulator = A_2;
+		this.cancellationToken = cancellationToken;
+		this.logger = logger;
+		this.statusAccumulator = statusAccumulator;
 	}
 
 	public void AddProgressHandler(ProgressCallback handler)
@@ -141,14 +141,14 @@ public abstract class ArchiveBuilder : ILoggingHost, IDisposable
 
 	protected abstract bool ProcessDirectory(DirectoryInfo directory);
 
-	public static ArchiveBuilder Create(Stream A_0, IBasicLogger A_1, CancellationToken A_2, TaskStatusAccumulator A_3, int A_4 = 81920, bool A_5 = true)
+	public static ArchiveBuilder Create(Stream stream, IBasicLogger logger, CancellationToken cancellationToken, TaskStatusAccumulator statusAccumulator, int bufferSize = 81920, bool ignorePathCase = true)
 	{
-		return new ArchiveBuilder.TarArchiveBuilder(A_0, A_1, A_2, A_3, HashAlgorithmType.None, A_4, A_5);
+		return new ArchiveBuilder.TarArchiveBuilder(stream, logger, cancellationToken, statusAccumulator, HashAlgorithmType.None, bufferSize, ignorePathCase);
 	}
 
-	public static ArchiveBuilder Create(Stream A_0, ITaskLogger A_1, ICancellableTask A_2, TaskStatusAccumulator A_3, HashAlgorithmType A_4, int A_5 = 81920, bool A_6 = true)
+	public static ArchiveBuilder Create(Stream stream, ITaskLogger logger, ICancellableTask task, TaskStatusAccumulator statusAccumulator, HashAlgorithmType hashAlgorithm, int bufferSize = 81920, bool ignorePathCase = true)
 	{
-		return new ArchiveBuilder.DirectoryTreeArchiveBuilder(A_0, A_1, A_2, A_3, A_4, A_5, A_6);
+		return new ArchiveBuilder.DirectoryTreeArchiveBuilder(stream, logger, task, statusAccumulator, hashAlgorithm, bufferSize, ignorePathCase);
 	}
 
 	public abstract void Dispose();
@@ -159,11 +159,11 @@ public abstract class ArchiveBuilder : ILoggingHost, IDisposable
 		private readonly int bufferSize;
 		private readonly HashAlgorithmType hashAlgorithm;
 
-		public TarArchiveBuilder(Stream A_0, IBasicLogger A_1, CancellationToken A_2, TaskStatusAccumulator A_3, HashAlgorithmType A_4, int A_5, bool A_6) : base(A_2, A_1, A_3)
+		public TarArchiveBuilder(Stream stream, IBasicLogger logger, CancellationToken cancellationToken, TaskStatusAccumulator statusAccumulator, HashAlgorithmType hashAlgorithm, int bufferSize, bool ignorePathCase) : base(cancellationToken, logger, statusAccumulator)
 		{
-			this.tarCreator = new TarCreator(A_0, A_1, A_6);
-			this.bufferSize = A_5;
-			this.hashAlgorithm = A_4;
+			this.tarCreator = new TarCreator(stream, logger, ignorePathCase);
+			this.bufferSize = bufferSize;
+			this.hashAlgorithm = hashAlgorithm;
 		}
 
 		protected sealed override bool ProcessFile(FileInfo file)
@@ -210,9 +210,9 @@ public abstract class ArchiveBuilder : ILoggingHost, IDisposable
 	{
 		private readonly DirectoryWalker directoryWalker;
 
-		public DirectoryTreeArchiveBuilder(Stream A_0, ITaskLogger A_1, ICancellableTask A_2, TaskStatusAccumulator A_3, HashAlgorithmType A_4, int A_5, bool A_6) : base(A_0, A_1, A_2.Token, A_3, A_4, A_5, A_6)
+		public DirectoryTreeArchiveBuilder(Stream stream, ITaskLogger logger, ICancellableTask task, TaskStatusAccumulator statusAccumulator, HashAlgorithmType hashAlgorithm, int bufferSize, bool ignorePathCase) : base(stream, logger, task.Token, statusAccumulator, hashAlgorithm, bufferSize, ignorePathCase)
 		{
-			this.directoryWalker = new DirectoryWalker(true, A_1, false, A_2, true);
+			this.directoryWalker = new DirectoryWalker(true, logger, false, task, true);
 		}
 
 		protected override bool ProcessDirectory(DirectoryInfo directory)

@@ -5,43 +5,43 @@ using System;
 
 public static class ProfileHelper
 {
-    private static void LogTrace(string A_0, params object[] A_1)
+    private static void LogTrace(string format, params object[] args)
     {
-        ((IBasicLogger)AppServices.PrimaryStore)?.Trace(A_0, A_1);
+        ((IBasicLogger)AppServices.PrimaryStore)?.Trace(format, args);
     }
 
-    public static IProfileSearchStrategy GetProfileInfo(IProfile A_0)
+    public static IProfileSearchStrategy GetProfileInfo(IProfile profile)
     {
-        if (A_0 == null)
+        if (profile == null)
         {
             return null;
         }
 
-        int code = A_0.DataTypeInfoId;
+        int code = profile.DataTypeInfoId;
         if (code <= 0)
         {
             return null;
         }
 
-        LogTrace(TransformText("Wm>13", 12), new object[] { code, A_0.Path });
+        LogTrace(TransformText("Wm>13", 12), new object[] { code, profile.Path });
         return ProductFactories.FindProfile(code).CreateSource();
     }
 
-    public static IProfileOperation ResolveProfileHandler(IProfileSearchStrategy A_0)
+    public static IProfileOperation ResolveProfileHandler(IProfileSearchStrategy source)
     {
-        if (A_0 == null)
+        if (source == null)
         {
             return null;
         }
 
-        int code = ((IProgressHolder)A_0).Progress;
+        int code = ((IProgressHolder)source).Progress;
         if (code <= 0)
         {
             return null;
         }
 
-        LogTrace(TransformText("1xDJP,HBFS", 18), new object[] { code, ((IProfileTypeInfo)A_0).Version });
-        return ProductFactories.FindProfile(code).CreateAnalyzer(A_0);
+        LogTrace(TransformText("1xDJP,HBFS", 18), new object[] { code, ((IProfileTypeInfo)source).Version });
+        return ProductFactories.FindProfile(code).CreateAnalyzer(source);
     }
 
     /// <summary>
