@@ -43,9 +43,9 @@ public class CacheEntry2 : IRecordMetadata
     /// <summary>
     /// Writes kind, read back through Kind().
     /// </summary>
-    public void Parent(Availability2 A_0)
+    public void Parent(Availability2 value)
     {
-        kind = A_0;
+        kind = value;
     }
 
     public int Size()
@@ -56,9 +56,9 @@ public class CacheEntry2 : IRecordMetadata
     /// <summary>
     /// Writes size, read back through Size(). The version field is set only by Priority.
     /// </summary>
-    public void Version(int A_0)
+    public void Version(int value)
     {
-        size = A_0;
+        size = value;
     }
 
     public string Name()
@@ -69,9 +69,9 @@ public class CacheEntry2 : IRecordMetadata
     /// <summary>
     /// Writes name. The one-argument Title overload writes title instead.
     /// </summary>
-    public void Title(string A_0)
+    public void Title(string value)
     {
-        name = A_0;
+        name = value;
     }
 
     public string Path()
@@ -82,9 +82,9 @@ public class CacheEntry2 : IRecordMetadata
     /// <summary>
     /// Writes path. The one-argument Path overload writes title.
     /// </summary>
-    public void Author(string A_0)
+    public void Author(string value)
     {
-        path = A_0;
+        path = value;
     }
 
     public string Hash()
@@ -95,9 +95,9 @@ public class CacheEntry2 : IRecordMetadata
     /// <summary>
     /// Writes hash. The one-argument Hash overload writes category.
     /// </summary>
-    public void Description(string A_0)
+    public void Description(string value)
     {
-        hash = A_0;
+        hash = value;
     }
 
     public string Owner()
@@ -105,9 +105,9 @@ public class CacheEntry2 : IRecordMetadata
         return owner;
     }
 
-    public void Tag(string A_0)
+    public void Tag(string value)
     {
-        owner = A_0;
+        owner = value;
     }
 
     public IReadOnlyCollection<string> Tags()
@@ -118,9 +118,9 @@ public class CacheEntry2 : IRecordMetadata
     /// <summary>
     /// Stores the caller's collection reference, so Tags() returns that same instance.
     /// </summary>
-    public void Labels(IReadOnlyCollection<string> A_0)
+    public void Labels(IReadOnlyCollection<string> value)
     {
-        tags = A_0;
+        tags = value;
     }
 
     public string Title()
@@ -128,9 +128,9 @@ public class CacheEntry2 : IRecordMetadata
         return title;
     }
 
-    public void Path(string A_0)
+    public void Path(string value)
     {
-        title = A_0;
+        title = value;
     }
 
     public string Description()
@@ -138,9 +138,9 @@ public class CacheEntry2 : IRecordMetadata
         return description;
     }
 
-    public void Key(string A_0)
+    public void Key(string value)
     {
-        description = A_0;
+        description = value;
     }
 
     public DateTime CreatedUtc()
@@ -148,9 +148,9 @@ public class CacheEntry2 : IRecordMetadata
         return createdUtc;
     }
 
-    public void Created(DateTime A_0)
+    public void Created(DateTime value)
     {
-        createdUtc = A_0;
+        createdUtc = value;
     }
 
     public DateTime ModifiedUtc()
@@ -161,9 +161,9 @@ public class CacheEntry2 : IRecordMetadata
     /// <summary>
     /// Writes modifiedUtc. Modified writes accessedUtc, and LastAccessed writes lastWriteUtc.
     /// </summary>
-    public void Expires(DateTime A_0)
+    public void Expires(DateTime value)
     {
-        modifiedUtc = A_0;
+        modifiedUtc = value;
     }
 
     public DateTime AccessedUtc()
@@ -171,9 +171,9 @@ public class CacheEntry2 : IRecordMetadata
         return accessedUtc;
     }
 
-    public void Modified(DateTime A_0)
+    public void Modified(DateTime value)
     {
-        accessedUtc = A_0;
+        accessedUtc = value;
     }
 
     public DateTime LastWriteUtc()
@@ -181,9 +181,9 @@ public class CacheEntry2 : IRecordMetadata
         return lastWriteUtc;
     }
 
-    public void LastAccessed(DateTime A_0)
+    public void LastAccessed(DateTime value)
     {
-        lastWriteUtc = A_0;
+        lastWriteUtc = value;
     }
 
     public bool IsDeleted()
@@ -194,9 +194,9 @@ public class CacheEntry2 : IRecordMetadata
     /// <summary>
     /// Sets isDeleted, read back through IsDeleted().
     /// </summary>
-    public void IsLocked(bool A_0)
+    public void IsLocked(bool value)
     {
-        isDeleted = A_0;
+        isDeleted = value;
     }
 
     public long Length()
@@ -207,9 +207,9 @@ public class CacheEntry2 : IRecordMetadata
     /// <summary>
     /// The long overload writes length. The int Size() getter reads size, a separate field.
     /// </summary>
-    public void Size(long A_0)
+    public void Size(long value)
     {
-        length = A_0;
+        length = value;
     }
 
     public int Index()
@@ -217,9 +217,9 @@ public class CacheEntry2 : IRecordMetadata
         return index;
     }
 
-    public void Count(int A_0)
+    public void Count(int value)
     {
-        index = A_0;
+        index = value;
     }
 
     public string Author()
@@ -230,9 +230,9 @@ public class CacheEntry2 : IRecordMetadata
     /// <summary>
     /// Writes author. The one-argument Author overload writes path.
     /// </summary>
-    public void Name(string A_0)
+    public void Name(string value)
     {
-        author = A_0;
+        author = value;
     }
 
     public string Source()
@@ -240,9 +240,9 @@ public class CacheEntry2 : IRecordMetadata
         return source;
     }
 
-    public void Location(string A_0)
+    public void Location(string value)
     {
-        source = A_0;
+        source = value;
     }
 
     public string Category()
@@ -250,9 +250,9 @@ public class CacheEntry2 : IRecordMetadata
         return category;
     }
 
-    public void Hash(string A_0)
+    public void Hash(string value)
     {
-        category = A_0;
+        category = value;
     }
 
     public string Label()
@@ -263,9 +263,9 @@ public class CacheEntry2 : IRecordMetadata
     /// <summary>
     /// Writes label. The one-argument Hash overload writes category.
     /// </summary>
-    public void Category(string A_0)
+    public void Category(string value)
     {
-        label = A_0;
+        label = value;
     }
 
     public int Version()
@@ -273,9 +273,9 @@ public class CacheEntry2 : IRecordMetadata
         return version;
     }
 
-    public void Priority(int A_0)
+    public void Priority(int value)
     {
-        version = A_0;
+        version = value;
     }
 
     public long Identifier()
@@ -286,8 +286,8 @@ public class CacheEntry2 : IRecordMetadata
     /// <summary>
     /// Writes identifier, read back through Identifier().
     /// </summary>
-    public void Offset(long A_0)
+    public void Offset(long value)
     {
-        identifier = A_0;
+        identifier = value;
     }
 }
