@@ -22,54 +22,54 @@ public static class BookmarkExtensions
 
 	private static ITaskLogger Logger => AppServices.SecondaryStore;
 
-	public static IEnumerable<int> GetPositiveValues(this IRebuildable A_0)
+	public static IEnumerable<int> GetPositiveValues(this IRebuildable artifact)
 	{
-		return A_0.BookmarkIds.Where((int value) => value > 0);
+		return artifact.BookmarkIds.Where((int value) => value > 0);
 	}
 
-	public static bool IsArtifactWithValues(this IDbRecord A_0)
+	public static bool IsArtifactWithValues(this IDbRecord record)
 	{
-		return A_0 is IRebuildable artifact && HasPositiveValue(artifact);
+		return record is IRebuildable artifact && HasPositiveValue(artifact);
 	}
 
-	public static bool HasPositiveValue(this IRebuildable A_0)
+	public static bool HasPositiveValue(this IRebuildable artifact)
 	{
-		return GetPositiveValues(A_0).Any();
+		return GetPositiveValues(artifact).Any();
 	}
 
-	public static bool AllContainValue(this IEnumerable<IRebuildable> A_0, int A_1)
+	public static bool AllContainValue(this IEnumerable<IRebuildable> artifacts, int bookmarkId)
 	{
-		return A_0.All((IRebuildable artifact) => artifact.GetPositiveValues().Any((int value) => value == A_1));
+		return artifacts.All((IRebuildable artifact) => artifact.GetPositiveValues().Any((int value) => value == bookmarkId));
 	}
 
-	public static IRebuildable AsArtifact(object A_0)
+	public static IRebuildable AsArtifact(object item)
 	{
-		return A_0 as IRebuildable;
+		return item as IRebuildable;
 	}
 
-	public static IReadOnlyCollection<IKeyAbstraction> ToArtifacts(this IEnumerable<IKeyAbstraction> A_0)
+	public static IReadOnlyCollection<IKeyAbstraction> ToArtifacts(this IEnumerable<IKeyAbstraction> items)
 	{
-		return A_0.Select<IKeyAbstraction, IRebuildable>(AsArtifact).ToList();
+		return items.Select<IKeyAbstraction, IRebuildable>(AsArtifact).ToList();
 	}
 
 	/// <summary>
 	/// Returns true if the id is already present or was written; ids of zero or less are refused.
 	/// Nothing changes when no slot is free, and the miss is only logged.
 	/// </summary>
-	public static bool TryStoreBookmarkId(this IRebuildable A_0, int A_1)
+	public static bool TryStoreBookmarkId(this IRebuildable artifact, int bookmarkId)
 	{
-		if (A_1 <= 0)
+		if (bookmarkId <= 0)
 		{
 			return false;
 		}
-		int length = A_0.BookmarkIds.Length;
+		int length = artifact.BookmarkIds.Length;
 		int freeIndex = length;
 		// The whole array is scanned before writing so an id already present in a later slot is
 		// not stored twice.
 		for (int i = 0; i < length; i++)
 		{
-			int value = A_0.BookmarkIds[i];
-			if (value == A_1)
+			int value = artifact.BookmarkIds[i];
+			if (value == bookmarkId)
 			{
 				return true;
 			}
@@ -81,52 +81,52 @@ public static class BookmarkExtensions
 		}
 		if (freeIndex < length)
 		{
-			A_0.BookmarkIds[freeIndex] = A_1;
+			artifact.BookmarkIds[freeIndex] = bookmarkId;
 			// Rebuild runs only after a write, so an unchanged artifact is not rebuilt.
-			A_0.Rebuild();
+			artifact.Rebuild();
 			return true;
 		}
-		((IBasicLogger)Logger).LogMessage($"No empty field to store Bookmark Id={A_1} in artifact id={A_0.Id} type={(ushort)A_0.KeyAbstractionType}");
+		((IBasicLogger)Logger).LogMessage($"No empty field to store Bookmark Id={bookmarkId} in artifact id={artifact.Id} type={(ushort)artifact.KeyAbstractionType}");
 		return false;
 	}
 
-	public static bool RemoveBookmarkId(this IRebuildable A_0, int A_1)
+	public static bool RemoveBookmarkId(this IRebuildable artifact, int bookmarkId)
 	{
-		if (A_1 <= 0)
+		if (bookmarkId <= 0)
 		{
 			return false;
 		}
 		int removed = 0;
-		int length = A_0.BookmarkIds.Length;
+		int length = artifact.BookmarkIds.Length;
 		// Every matching slot is zeroed, not just the first, so duplicate entries are all cleared.
 		for (int i = 0; i < length; i++)
 		{
-			if (A_0.BookmarkIds[i] == A_1)
+			if (artifact.BookmarkIds[i] == bookmarkId)
 			{
-				A_0.BookmarkIds[i] = 0;
+				artifact.BookmarkIds[i] = 0;
 				removed++;
 			}
 		}
 		if (removed != 0)
 		{
-			A_0.Rebuild();
+			artifact.Rebuild();
 			return true;
 		}
 		return false;
 	}
 
-	public static void ClearValues(this IRebuildable A_0)
+	public static void ClearValues(this IRebuildable artifact)
 	{
-		int num = A_0.BookmarkIds.Length;
+		int num = artifact.BookmarkIds.Length;
 		int num2 = 0;
 		while (true)
 		{
 			if (num2 >= num)
 			{
-				A_0.Rebuild();
+				artifact.Rebuild();
 				break;
 			}
-			A_0.BookmarkIds[num2] = 0;
+			artifact.BookmarkIds[num2] = 0;
 			num2++;
 		}
 	}
@@ -136,17 +136,17 @@ public static class BookmarkExtensions
 		return FieldNames;
 	}
 
-	public static void SaveArtifactToStore<T>(this T A_0, IDatabaseSession A_1) where T : IDbRecord
+	public static void SaveArtifactToStore<T>(this T record, IDatabaseSession session) where T : IDbRecord
 	{
-		A_1.ModelHelper.QueueInsert(A_0, GetFieldNames(), ((IRebuildable)(object)A_0).BookmarkIds.Cast<object>());
+		session.ModelHelper.QueueInsert(record, GetFieldNames(), ((IRebuildable)(object)record).BookmarkIds.Cast<object>());
 	}
 
-	public static void SaveDefaultArtifact<T>(this T A_0) where T : class, IRebuildable, IDbRecord
+	public static void SaveDefaultArtifact<T>(this T artifact) where T : class, IRebuildable, IDbRecord
 	{
-		A_0.SaveArtifactToStore(AppServices.GetPrimaryFilter());
+		artifact.SaveArtifactToStore(AppServices.GetPrimaryFilter());
 	}
 
-	public static void ReadBookmarkIds<T>(this T A_0, IDataReader A_1) where T : IRebuildable
+	public static void ReadBookmarkIds<T>(this T artifact, IDataReader reader) where T : IRebuildable
 	{
 		// Always reads StorageSlotCount columns; the names come from FieldNames, built from
 		// DefaultFieldCount, so the two counts must stay equal or the lookup goes out of range.
@@ -156,10 +156,10 @@ public static class BookmarkExtensions
 		{
 			if (i >= StorageSlotCount)
 			{
-				A_0.BookmarkIds = array;
+				artifact.BookmarkIds = array;
 				break;
 			}
-			array[i] = DataReaderExtensions2.GetInt(A_1, GetFieldNames()[i]);
+			array[i] = DataReaderExtensions2.GetInt(reader, GetFieldNames()[i]);
 			i++;
 		}
 	}
