@@ -7,13 +7,13 @@ public class ProgressReporter : ILogSource, IDisposable
 {
 	public event EventHandler<ItemEventArgs> ProgressChanged;
 
-	public void AttachSource(BackgroundJob A_0)
+	public void AttachSource(BackgroundJob task)
 	{
-		this.Tasks = A_0;
+		this.Tasks = task;
 		this.Tasks.AddProgressHandler(new EventHandler<JobEventArgs>(this.OnJobEvent));
 	}
 
-	private void OnJobEvent(object A_0, JobEventArgs A_1)
+	private void OnJobEvent(object sender, JobEventArgs e)
 	{
 		this.doneEvent.Set();
 	}
@@ -38,23 +38,23 @@ public class ProgressReporter : ILogSource, IDisposable
 		}
 	}
 
-	public void LogInfo(string A_0)
+	public void LogInfo(string message)
 	{
-		this.RaiseMessage(A_0);
+		this.RaiseMessage(message);
 	}
 
-	public void LogCount(int A_0)
+	public void LogCount(int seconds)
 	{
 		if (this.timer != null)
 		{
 			return;
 		}
-		this.durationMs = A_0 * 1000;
+		this.durationMs = seconds * 1000;
 		this.startTime = DateTime.Now;
 		this.timer = new Timer(new TimerCallback(this.OnTimer), null, 500, 500);
 	}
 
-	private void OnTimer(object A_0)
+	private void OnTimer(object state)
 	{
 		SafeInvoker.RunFiltered(new Action(this.UpdateEstimate), ex => true, null);
 	}
@@ -70,54 +70,54 @@ public class ProgressReporter : ILogSource, IDisposable
 		}
 	}
 
-	public void LogProgress(int A_0, int A_1, int A_2)
+	public void LogProgress(int offset, int range, int total)
 	{
 		bool flag = this.timer != null;
 		if (flag)
 		{
 			this.StopTimer();
 		}
-		this.total = A_2;
-		this.offset = A_0;
-		this.range = A_1;
+		this.total = total;
+		this.offset = offset;
+		this.range = range;
 	}
 
-	public void LogWarning(int A_0)
+	public void LogWarning(int total)
 	{
-		this.LogProgress(0, 100, A_0);
+		this.LogProgress(0, 100, total);
 	}
 
-	public void LogStep(int A_0)
+	public void LogStep(int completed)
 	{
 		this.statusAccumulator.SuccessItem();
 		if (this.total == 0)
 		{
 			return;
 		}
-		int num = this.offset + (int)((double)A_0 * (double)this.range / (double)this.total);
+		int num = this.offset + (int)((double)completed * (double)this.range / (double)this.total);
 		if (num == this.lastPercent)
 		{
 			return;
 		}
 		this.lastPercent = num;
 		this.RaiseProgress(num);
-		this.LogEvent(ProfileHolder.DecodeString("", 9), A_0);
+		this.LogEvent(ProfileHolder.DecodeString("", 9), completed);
 	}
 
-	public void LogAttempt(int A_0)
+	public void LogAttempt(int percent)
 	{
 		this.StopTimer();
-		this.RaiseProgress(A_0);
+		this.RaiseProgress(percent);
 	}
 
-	public void LogEvent(string A_0, object A_1)
+	public void LogEvent(string message, object data)
 	{
-		this.RaiseRecord(RecordKind.Option4, A_0, A_1);
+		this.RaiseRecord(RecordKind.Option4, message, data);
 	}
 
-	public void LogObject(string A_0, object A_1)
+	public void LogObject(string message, object data)
 	{
-		this.RaiseRecord(RecordKind.Option3, A_0, A_1);
+		this.RaiseRecord(RecordKind.Option3, message, data);
 	}
 
 	private void StopTimer()
@@ -130,30 +130,30 @@ public class ProgressReporter : ILogSource, IDisposable
 		}
 	}
 
-	private void RaiseProgress(int A_0)
+	private void RaiseProgress(int percent)
 	{
 		EventHandler<ItemEventArgs> handler = this.ProgressChanged;
 		if (handler != null)
 		{
-			handler(this, new ItemEventArgs(RecordKind.Option1, A_0, this.Tasks.GetLabel(), null, null));
+			handler(this, new ItemEventArgs(RecordKind.Option1, percent, this.Tasks.GetLabel(), null, null));
 		}
 	}
 
-	private void RaiseMessage(string A_0)
+	private void RaiseMessage(string message)
 	{
 		EventHandler<ItemEventArgs> handler = this.ProgressChanged;
 		if (handler != null)
 		{
-			handler(this, new ItemEventArgs(RecordKind.Option5, 0, A_0, null, null));
+			handler(this, new ItemEventArgs(RecordKind.Option5, 0, message, null, null));
 		}
 	}
 
-	private void RaiseRecord(RecordKind A_0, string A_1, object A_2)
+	private void RaiseRecord(RecordKind kind, string message, object data)
 	{
 		EventHandler<ItemEventArgs> handler = this.ProgressChanged;
 		if (handler != null)
 		{
-			handler(this, new ItemEventArgs(A_0, A_1, A_2));
+			handler(this, new ItemEventArgs(kind, message, data));
 		}
 	}
 
@@ -173,20 +173,20 @@ public class ProgressReporter : ILogSource, IDisposable
 		}
 	}
 
-	public bool IsDone(int A_0)
+	public bool IsDone(int millisecondsTimeout)
 	{
-		return (A_0 > 0) ? this.doneEvent.WaitOne(A_0) : this.IsRunning;
+		return (millisecondsTimeout > 0) ? this.doneEvent.WaitOne(millisecondsTimeout) : this.IsRunning;
 	}
 
-	public void LogException(Exception A_0)
+	public void LogException(Exception exception)
 	{
-		this.Logger.LogError(this.JobLabel, A_0, Array.Empty<object>());
+		this.Logger.LogError(this.JobLabel, exception, Array.Empty<object>());
 		this.statusAccumulator.FailureOccurred();
 	}
 
-	public void LogError2(string A_0, Exception A_1)
+	public void LogError2(string message, Exception exception)
 	{
-		this.Logger.LogError(A_0, A_1, Array.Empty<object>());
+		this.Logger.LogError(message, exception, Array.Empty<object>());
 		this.statusAccumulator.FailureOccurred();
 	}
 
@@ -198,13 +198,13 @@ public class ProgressReporter : ILogSource, IDisposable
 		}
 	}
 
-	public void LogInfo2(string A_0)
+	public void LogInfo2(string message)
 	{
 		int num = 5;
 		this.Logger.LogMessage(ProfileHolder.DecodeString("", num), new object[]
 		{
 			this.JobLabel,
-			A_0
+			message
 		});
 	}
 
