@@ -13,32 +13,32 @@ public sealed class ConversationGrouper : StoreBase
     /// Null input returns without recording anything. Each group from GetProfileId() is processed once, with
     /// its own threads and contacts.
     /// </summary>
-    public void GroupConversations(IEnumerable<IConversation> A_0)
+    public void GroupConversations(IEnumerable<IConversation> conversations)
     {
-        bool flag = A_0 == null;
+        bool flag = conversations == null;
         if (flag)
         {
             return;
         }
-        foreach (IGrouping<int, IConversation> groupingByMessengerId in A_0.GroupBy((IConversation x) => ((IOrderedItem)x).GetProfileId()))
+        foreach (IGrouping<int, IConversation> groupingByMessengerId in conversations.GroupBy((IConversation x) => ((IOrderedItem)x).GetProfileId()))
         {
             ProcessGroup(groupingByMessengerId);
         }
     }
 
-    private void ProcessGroup(IGrouping<int, IConversation> A_0)
+    private void ProcessGroup(IGrouping<int, IConversation> profileGroup)
     {
         // Taken from the first item only, so every item in a group is treated as sharing this
         // value. GroupBy never yields an empty group, so First() cannot throw here.
-        int num = ((IOrderedItem)A_0.First<IConversation>()).GetDiskId();
-        int key = A_0.Key;
+        int num = ((IOrderedItem)profileGroup.First<IConversation>()).GetDiskId();
+        int key = profileGroup.Key;
         // Only items whose CountGeolocationData() is positive contribute to the geolocation counts.
-        geolocationCounts = GeolocationCounter.GroupGeolocationCounts(from x in A_0
+        geolocationCounts = GeolocationCounter.GroupGeolocationCounts(from x in profileGroup
                                                                       where ((GeoFenceRecord)x).CountGeolocationData() > 0
                                                                       select ((GeoFenceRecord)x).BestGeolocationData());
         // Counts are nested: each conversation is counted once for its thread and once for its
         // contact within that thread.
-        foreach (IGrouping<int, IConversation> groupingByThread in A_0.GroupBy((IConversation x) => ((CallRecord)x).ConversationThreadId))
+        foreach (IGrouping<int, IConversation> groupingByThread in profileGroup.GroupBy((IConversation x) => ((CallRecord)x).ConversationThreadId))
         {
             threadCounts.Add(new Tuple<int, int, int, int>(num, key, groupingByThread.Key, groupingByThread.Count<IConversation>()));
             foreach (IGrouping<int, IConversation> groupingByContact in groupingByThread.GroupBy((IConversation x) => ((CallRecord)x).ContainerId))
@@ -50,15 +50,15 @@ public sealed class ConversationGrouper : StoreBase
     }
 
     /// <summary>
-    /// Called once per contact group. A_0..A_3 carry the first-item value, group key, thread key
+    /// Called once per contact group. diskId..contactId carry the first-item value, group key, thread key
     /// and contact key into every record written below.
     /// </summary>
-    private void ProcessConversations(int A_0, int A_1, int A_2, int A_3, IEnumerable<IConversation> A_4)
+    private void ProcessConversations(int diskId, int profileId, int threadId, int contactId, IEnumerable<IConversation> conversations)
     {
         int num = 0;
         // Per artifact type, the counts of ToUin, FromUin, MessengerType and IsSent are kept
         // separately, so records never mix types.
-        foreach (IGrouping<ContentFormat, IConversation> groupingByArtifactType in A_4.GroupBy((IConversation x) => x.ArtifactType))
+        foreach (IGrouping<ContentFormat, IConversation> groupingByArtifactType in conversations.GroupBy((IConversation x) => x.ArtifactType))
         {
             // The ArtifactType is stored as its byte value.
             int artifactTypeId = (byte)groupingByArtifactType.Key;
@@ -102,30 +102,30 @@ public sealed class ConversationGrouper : StoreBase
             }
             // One metadata record per distinct value, carrying how often it occurred.
             EnumerableExtensions.AddRange<MetadataRecord>(metadataRecords, from x in concurrentDictionary
-                                                                           select CreateMetadataRecord(A_0, A_1, A_2, A_3, artifactTypeId, "ToUin", x.Key, x.Value));
+                                                                           select CreateMetadataRecord(diskId, profileId, threadId, contactId, artifactTypeId, "ToUin", x.Key, x.Value));
             EnumerableExtensions.AddRange<MetadataRecord>(metadataRecords, from x in concurrentDictionary2
-                                                                           select CreateMetadataRecord(A_0, A_1, A_2, A_3, artifactTypeId, "FromUin", x.Key, x.Value));
+                                                                           select CreateMetadataRecord(diskId, profileId, threadId, contactId, artifactTypeId, "FromUin", x.Key, x.Value));
             // Enum keys are turned into text through TextUtil.ToInvariantString on their int value.
             EnumerableExtensions.AddRange<MetadataRecord>(metadataRecords, from x in concurrentDictionary3
-                                                                           select CreateMetadataRecord(A_0, A_1, A_2, A_3, artifactTypeId, "MessengerType", TextUtil.ToInvariantString((int)x.Key), x.Value));
+                                                                           select CreateMetadataRecord(diskId, profileId, threadId, contactId, artifactTypeId, "MessengerType", TextUtil.ToInvariantString((int)x.Key), x.Value));
             EnumerableExtensions.AddRange<MetadataRecord>(metadataRecords, from x in concurrentDictionary4
-                                                                           select CreateMetadataRecord(A_0, A_1, A_2, A_3, artifactTypeId, "IsSent", TextUtil.ToInvariantString((int)x.Key), x.Value));
+                                                                           select CreateMetadataRecord(diskId, profileId, threadId, contactId, artifactTypeId, "IsSent", TextUtil.ToInvariantString((int)x.Key), x.Value));
             IList<MetadataRecord> list = metadataRecords;
             // Written even when the count is zero, so both AttachmentCount records exist for every
             // artifact type present.
-            MetadataRecord metadataRecord = new MetadataRecord(A_0, A_1, "AttachmentCount", ArtifactLabels.Label)
+            MetadataRecord metadataRecord = new MetadataRecord(diskId, profileId, "AttachmentCount", ArtifactLabels.Label)
             {
-                ContactId = A_3,
-                ConversationThreadId = A_2
+                ContactId = contactId,
+                ConversationThreadId = threadId
             };
             metadataRecord.SetCount(num3);
             metadataRecord.ArtifactTypeId = artifactTypeId;
             list.Add(metadataRecord);
             IList<MetadataRecord> list2 = metadataRecords;
-            MetadataRecord metadataRecord2 = new MetadataRecord(A_0, A_1, "AttachmentCount", ArtifactLabels.Category)
+            MetadataRecord metadataRecord2 = new MetadataRecord(diskId, profileId, "AttachmentCount", ArtifactLabels.Category)
             {
-                ContactId = A_3,
-                ConversationThreadId = A_2
+                ContactId = contactId,
+                ConversationThreadId = threadId
             };
             metadataRecord2.SetCount(num4);
             metadataRecord2.ArtifactTypeId = artifactTypeId;
@@ -133,11 +133,11 @@ public sealed class ConversationGrouper : StoreBase
             // Example: 2 conversations of one type and 1 of another give artifactTypeCounts
             // entries of 2 and 1, and num ends at 3.
             num += num2;
-            artifactTypeCounts.Add(new Tuple<int, int, int, int>(A_0, A_1, artifactTypeId, num2));
+            artifactTypeCounts.Add(new Tuple<int, int, int, int>(diskId, profileId, artifactTypeId, num2));
         }
-        // num equals the number of conversations in A_4, because every one falls into exactly one
+        // num equals the number of items in conversations, because every one falls into exactly one
         // artifact-type group.
-        groupCounts.Add(new Tuple<int, int, int>(A_0, A_1, num));
+        groupCounts.Add(new Tuple<int, int, int>(diskId, profileId, num));
     }
 
     private static MetadataRecord CreateMetadataRecord(int ownerId, int accountId, int threadId, int contactId, int artifactTypeId, string name, string value, int count)
@@ -159,16 +159,16 @@ public sealed class ConversationGrouper : StoreBase
         return metadataRecords.Any<MetadataRecord>() || groupCounts.Any<Tuple<int, int, int>>() || artifactTypeCounts.Any<Tuple<int, int, int, int>>() || contactCounts.Any<Tuple<int, int, int, int>>() || threadCounts.Any<Tuple<int, int, int, int>>() || geolocationCounts.Any<Tuple<IProfile, ReportSection, int>>();
     }
 
-    public override void Persist(IDatabaseSession A_0, IDbTransaction A_1)
+    public override void Persist(IDatabaseSession session, IDbTransaction transaction)
     {
-        // Metadata is written before any count records, all within the transaction A_1.
-        A_0.ModelHelper.InsertEnumerableInTransaction(A_1, metadataRecords);
+        // Metadata is written before any count records, all within the transaction.
+        session.ModelHelper.InsertEnumerableInTransaction(transaction, metadataRecords);
         foreach (Tuple<int, int, int> tuple in groupCounts)
         {
-            ProfileCountRecord.AddRecord(A_1, tuple.Item1, tuple.Item2, tuple.Item3);
+            ProfileCountRecord.AddRecord(transaction, tuple.Item1, tuple.Item2, tuple.Item3);
             // For each group, the profile count is added and then the matching ExtractionGroup
             // entry is removed.
-            GeneralCountRecord.Remove(A_1, tuple.Item1, tuple.Item2, KeyAbstractionType.ExtractionGroup, tuple.Item3);
+            GeneralCountRecord.Remove(transaction, tuple.Item1, tuple.Item2, KeyAbstractionType.ExtractionGroup, tuple.Item3);
         }
         foreach (Tuple<int, int, int, int> tuple4 in artifactTypeCounts)
         {
@@ -177,30 +177,30 @@ public sealed class ConversationGrouper : StoreBase
             bool hasValue = overviewType.HasValue;
             if (hasValue)
             {
-                OverviewRecord.StoreOverview(A_1, tuple4.Item1, tuple4.Item2, overviewType.Value, tuple4.Item4);
+                OverviewRecord.StoreOverview(transaction, tuple4.Item1, tuple4.Item2, overviewType.Value, tuple4.Item4);
             }
         }
         foreach (Tuple<int, int, int, int> tuple2 in contactCounts)
         {
             // Item3 is the contact key. For threadCounts below, it is the thread key.
             int item = tuple2.Item3;
-            ConversationCounter<ContactConversationCounter>.InsertCount(A_1, tuple2.Item1, tuple2.Item2, tuple2.Item3, tuple2.Item4);
-            GeneralCountRecord.Insert(A_1, item, tuple2.Item1, tuple2.Item2, KeyAbstractionType.ArtifactTypeWithCount, tuple2.Item4);
+            ConversationCounter<ContactConversationCounter>.InsertCount(transaction, tuple2.Item1, tuple2.Item2, tuple2.Item3, tuple2.Item4);
+            GeneralCountRecord.Insert(transaction, item, tuple2.Item1, tuple2.Item2, KeyAbstractionType.ArtifactTypeWithCount, tuple2.Item4);
         }
         foreach (Tuple<int, int, int, int> tuple3 in threadCounts)
         {
             int item2 = tuple3.Item3;
-            ConversationCounter<ConversationThreadCounter>.InsertCount(A_1, tuple3.Item1, tuple3.Item2, tuple3.Item3, tuple3.Item4);
-            GeneralCountRecord.Insert(A_1, item2, tuple3.Item1, tuple3.Item2, KeyAbstractionType.ArtifactTypeWithCount, tuple3.Item4);
+            ConversationCounter<ConversationThreadCounter>.InsertCount(transaction, tuple3.Item1, tuple3.Item2, tuple3.Item3, tuple3.Item4);
+            GeneralCountRecord.Insert(transaction, item2, tuple3.Item1, tuple3.Item2, KeyAbstractionType.ArtifactTypeWithCount, tuple3.Item4);
         }
         foreach (Tuple<IProfile, ReportSection, int> tuple5 in geolocationCounts)
         {
             IProfile item3 = tuple5.Item1;
             // The disk and profile come from the IProfile itself, not from the grouping keys.
-            OverviewRecord.StoreOverview(A_1, item3.DiskId, item3.Id, OverviewType.GeoData, tuple5.Item3);
+            OverviewRecord.StoreOverview(transaction, item3.DiskId, item3.Id, OverviewType.GeoData, tuple5.Item3);
         }
         // Written after the per-profile GeoData overviews above, using the same counts.
-        GeolocationCounter.WriteGeolocationCounts(A_0, A_1, geolocationCounts);
+        GeolocationCounter.WriteGeolocationCounts(session, transaction, geolocationCounts);
     }
 
     private readonly IList<MetadataRecord> metadataRecords = new List<MetadataRecord>();
