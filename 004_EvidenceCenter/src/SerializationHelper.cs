@@ -21,25 +21,25 @@ public static class SerializationHelper
         {
             private readonly IDictionary<Type, XmlSerializer> serializers = new Dictionary<Type, XmlSerializer>();
 
-            public T DeserializeXml<T>(string A_0)
+            public T DeserializeXml<T>(string xml)
             {
                 XmlSerializer serializer;
                 // On a cache miss, the serializer is stored and assigned in the same statement, so
                 // the cache is filled before the first read.
                 if (!serializers.TryGetValue(typeof(T), out serializer))
                     serializers.Add(typeof(T), serializer = new XmlSerializer(typeof(T)));
-                using (var reader = new StringReader(A_0))
+                using (var reader = new StringReader(xml))
                     return (T)serializer.Deserialize(reader);
             }
         }
 
-        public static string SerializeToXml<T>(T A_0)
+        public static string SerializeToXml<T>(T value)
         {
             string result;
             using (var stringWriter = new StringWriter())
             {
                 var serializer = new XmlSerializer(typeof(T));
-                serializer.Serialize(stringWriter, A_0);
+                serializer.Serialize(stringWriter, value);
 
                 result = stringWriter.ToString();
             }
@@ -47,21 +47,21 @@ public static class SerializationHelper
             return result;
         }
 
-        private static object DeserializeXmlObject(string A_0, Type A_1)
+        private static object DeserializeXmlObject(string xml, Type type)
         {
             // Null or empty text yields null instead of an XmlSerializer exception, so
             // LoadWithFallback can substitute its default.
-            if (string.IsNullOrEmpty(A_0))
+            if (string.IsNullOrEmpty(xml))
                 return null;
 
-            using (var textReader = new StringReader(A_0))
+            using (var textReader = new StringReader(xml))
             {
-                var xmlSerializer = new XmlSerializer(A_1);
+                var xmlSerializer = new XmlSerializer(type);
                 return xmlSerializer.Deserialize(textReader);
             }
         }
 
-        public static string SerializeToXmlWithTypes<T>(T A_0, IReadOnlyList<Tuple<Type, string>> A_1 = null)
+        public static string SerializeToXmlWithTypes<T>(T value, IReadOnlyList<Tuple<Type, string>> ignoredMembers = null)
         {
             // The output has no XML declaration, and the empty prefix mapping removes the usual
             // xsi and xsd namespace attributes.
@@ -74,8 +74,8 @@ public static class SerializationHelper
                 {
                     // The overrides change the generated serializer, so it is kept per type and
                     // override list rather than in the per-type cache.
-                    var serializer = SerializationHelper.GetOverrideSerializer(typeof(T), A_1);
-                    serializer.Serialize(writer, A_0, namespaces);
+                    var serializer = SerializationHelper.GetOverrideSerializer(typeof(T), ignoredMembers);
+                    serializer.Serialize(writer, value, namespaces);
 
                     // The text is read while the writer is still open, so anything the writer has
                     // not yet flushed may be missing from the result.
@@ -86,22 +86,22 @@ public static class SerializationHelper
 
         private static readonly ConcurrentDictionary<string, XmlSerializer> overrideSerializers = new ConcurrentDictionary<string, XmlSerializer>();
 
-        private static XmlSerializer GetOverrideSerializer(Type A_0, IReadOnlyList<Tuple<Type, string>> A_1)
+        private static XmlSerializer GetOverrideSerializer(Type type, IReadOnlyList<Tuple<Type, string>> ignoredMembers)
         {
-            var key = new StringBuilder(A_0.AssemblyQualifiedName);
-            if (A_1 != null)
-                foreach (var item in A_1)
+            var key = new StringBuilder(type.AssemblyQualifiedName);
+            if (ignoredMembers != null)
+                foreach (var item in ignoredMembers)
                     key.Append('\n').Append(item.Item1?.AssemblyQualifiedName).Append('\n').Append(item.Item2);
-            return overrideSerializers.GetOrAdd(key.ToString(), _ => new XmlSerializer(A_0, BuildAttributeOverrides(A_1)));
+            return overrideSerializers.GetOrAdd(key.ToString(), _ => new XmlSerializer(type, BuildAttributeOverrides(ignoredMembers)));
         }
 
         /// <summary>
         /// Each pair is a declaring type and a member name to skip. A null list gives null, which
         /// the serializer treats as no overrides.
         /// </summary>
-        public static XmlAttributeOverrides BuildAttributeOverrides(IEnumerable<Tuple<Type, string>> A_0)
+        public static XmlAttributeOverrides BuildAttributeOverrides(IEnumerable<Tuple<Type, string>> ignoredMembers)
         {
-            if (A_0 == null)
+            if (ignoredMembers == null)
             {
                 return null;
             }
@@ -114,29 +114,29 @@ public static class SerializationHelper
                 XmlIgnore = true
             };
 
-            foreach (var current in A_0)
+            foreach (var current in ignoredMembers)
             {
                 result.Add(current.Item1, current.Item2, xmlAttributes);
             }
             return result;
         }
 
-        public static T LoadWithFallback<T>(string A_0, Func<T> A_1) where T : class
+        public static T LoadWithFallback<T>(string xml, Func<T> fallback) where T : class
             => SafeInvoker.Get<T>(
-                () => (T)DeserializeXmlObject(A_0, typeof(T)) ?? A_1(),
-                A_1(),
+                () => (T)DeserializeXmlObject(xml, typeof(T)) ?? fallback(),
+                fallback(),
                 null,
                 null);
 
-        public static string SerializeDataContract(object A_0)
+        public static string SerializeDataContract(object value)
         {
             string text;
             using (var memoryStream = new MemoryStream())
             {
                 using (var streamReader = new StreamReader(memoryStream))
                 {
-                    var dataContractSerializer = new DataContractSerializer(A_0.GetType());
-                    dataContractSerializer.WriteObject(memoryStream, A_0);
+                    var dataContractSerializer = new DataContractSerializer(value.GetType());
+                    dataContractSerializer.WriteObject(memoryStream, value);
                     // The stream must be rewound before reading, or ReadToEnd starts at the end
                     // and returns empty text.
                     memoryStream.Position = 0L;
@@ -146,16 +146,16 @@ public static class SerializationHelper
             return text;
         }
 
-        public static object DeserializeDataContract(string A_0, Type A_1)
+        public static object DeserializeDataContract(string text, Type type)
         {
             object result;
             using (var stream = new MemoryStream())
             {
                 // The text is encoded as UTF-8 before the data-contract serializer reads it.
-                var bytes = Encoding.UTF8.GetBytes(A_0);
+                var bytes = Encoding.UTF8.GetBytes(text);
                 stream.Write(bytes, 0, bytes.Length);
                 stream.Position = 0L;
-                var dataContractSerializer = new DataContractSerializer(A_1);
+                var dataContractSerializer = new DataContractSerializer(type);
                 result = dataContractSerializer.ReadObject(stream);
             }
             return result;
