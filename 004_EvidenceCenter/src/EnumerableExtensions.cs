@@ -10,22 +10,22 @@ public static partial class EnumerableExtensions {
 	public static U SelectIfNotNull<T, U>(this T q, Func<T, U> makeResult, U defaultValue = default(U)) where T : class {
 		return q==null ? defaultValue : makeResult(q);
 	}
-	public static IEnumerable<T> WrapList<T>(this IList<T> A_0) {
-	    return new ReadOnlyListIterator<T>(-2) { Source = A_0 };
+	public static IEnumerable<T> WrapList<T>(this IList<T> list) {
+	    return new ReadOnlyListIterator<T>(-2) { Source = list };
 	}
-	public static IEnumerable<T> ConcatAll<T>(params IEnumerable<T>[] A_0) {
-	    return new ArrayConcatIterator<T>(-2) { Sources = A_0 };
+	public static IEnumerable<T> ConcatAll<T>(params IEnumerable<T>[] sources) {
+	    return new ArrayConcatIterator<T>(-2) { Sources = sources };
 	}
-	public static IEnumerable<T> Batch<T>(this IEnumerable<T> A_0, int A_1) {
-	    if (A_1 <= 0)
+	public static IEnumerable<T> Batch<T>(this IEnumerable<T> source, int batchSize) {
+	    if (batchSize <= 0)
 	        throw new ArgumentOutOfRangeException();
-	    if (A_1 == 1)
-	        return A_0;
+	    if (batchSize == 1)
+	        return source;
 	
 	    var ads = new {
-	        parts = A_0.ToList()
+	        parts = source.ToList()
 	    };
-	    var adt = (ads.parts.Count - 1) / A_1 + 1;
+	    var adt = (ads.parts.Count - 1) / batchSize + 1;
 	    return ConcatAll(ads.parts
 	        .Select((a, s) => new {
 	            index = s,
@@ -36,20 +36,20 @@ public static partial class EnumerableExtensions {
 	            a.Select(e => e.item))
 	        .ToArray());
 	}
-	public static IEnumerable<IEnumerable<T>> SplitIntoGroups<T>(this IEnumerable<T> A_0, int A_1) {
+	public static IEnumerable<IEnumerable<T>> SplitIntoGroups<T>(this IEnumerable<T> source, int groupSize) {
 	    var ads = new {
-	        l = A_1
+	        l = groupSize
 	    };
 	
-	    return A_0
+	    return source
 	        .Select((a, s) => Tuple.Create(s, a))
 	        .GroupBy(e => e.Item1 / ads.l)
 	        .Select(e => e.Select(a => a.Item2).ToList())
 	        .ToList();
 	}
-	public static void ForEach<T>(this IEnumerable<T> A_0, Action<T, T, int> action) {
+	public static void ForEach<T>(this IEnumerable<T> source, Action<T, T, int> action) {
 		var ads = new {
-			parts = A_0,
+			parts = source,
 			action = action
 		};
 		
@@ -62,25 +62,25 @@ public static partial class EnumerableExtensions {
 				.Select(a => Tuple.Create(pair.item, a)))
 			.ForEach((a, i) => ads.action(a.Item1, a.Item2, i));
 	}
-	public static Pair<T, IEnumerable<T>> CloneAll<T>(this IEnumerable<T> A_0, T A_1_source) where T: ICloneable {
+	public static Pair<T, IEnumerable<T>> CloneAll<T>(this IEnumerable<T> items, T source) where T: ICloneable {
 		var current = default(T);
-		var b = A_0.Select(a => {
+		var b = items.Select(a => {
 			var clone = (T)a.Clone();
-			if (ReferenceEquals(a, A_1_source))
+			if (ReferenceEquals(a, source))
 				current = clone;
 			return clone;
 		}).ToList();
 		return new Pair<T, IEnumerable<T>>(current, b);
 	}
-	public static Dictionary<TKey, TElement> DistinctByWithComparer<TKey, TElement>(this IEnumerable<TElement> A_0, Func<TElement, TKey> A_1_getter, IEqualityComparer<TKey> A_2_comparer = default(IEqualityComparer<TKey>)) {
-		return A_0.ToDictionaryWithValues(A_1_getter, a => a, A_2_comparer);
+	public static Dictionary<TKey, TElement> DistinctByWithComparer<TKey, TElement>(this IEnumerable<TElement> source, Func<TElement, TKey> getter, IEqualityComparer<TKey> comparer = default(IEqualityComparer<TKey>)) {
+		return source.ToDictionaryWithValues(getter, a => a, comparer);
 	}
-	public static Dictionary<TKey, TValue> ToDictionaryWithValues<TSource, TKey, TValue>(this IEnumerable<TSource> A_0, Func<TSource, TKey> A_1_keySelector, Func<TSource, TValue> A_2_valueSelector, IEqualityComparer<TKey> A_3_comparer = default(IEqualityComparer<TKey>)) {
+	public static Dictionary<TKey, TValue> ToDictionaryWithValues<TSource, TKey, TValue>(this IEnumerable<TSource> source, Func<TSource, TKey> keySelector, Func<TSource, TValue> valueSelector, IEqualityComparer<TKey> comparer = default(IEqualityComparer<TKey>)) {
 		var ads = new {
-			result = new Dictionary<TKey, TValue>(A_3_comparer),
-			source = AsLazySequence(A_0),
-			keySelector = A_1_keySelector,
-			valueSelector = A_2_valueSelector
+			result = new Dictionary<TKey, TValue>(comparer),
+			source = AsLazySequence(source),
+			keySelector = keySelector,
+			valueSelector = valueSelector
 		};
 	
 		ads
@@ -94,22 +94,22 @@ public static partial class EnumerableExtensions {
 	
 		return ads.result;
 	}
-	public static T GetValueOrDefault<TKey, T>(this Dictionary<TKey, T> A_0, TKey A_1) {
-		return A_0.GetValueOrFallback(A_1, () => default(T));
+	public static T GetValueOrDefault<TKey, T>(this Dictionary<TKey, T> dictionary, TKey key) {
+		return dictionary.GetValueOrFallback(key, () => default(T));
 	}
-	public static T GetReadOnlyValueOrDefault<TKey, T>(this IReadOnlyDictionary<TKey, T> A_0, TKey A_1) {
-		return A_0.GetReadOnlyOrFallback(A_1, () => default(T));
+	public static T GetReadOnlyValueOrDefault<TKey, T>(this IReadOnlyDictionary<TKey, T> dictionary, TKey key) {
+		return dictionary.GetReadOnlyOrFallback(key, () => default(T));
 	}
-	public static T GetValueOrFallback<TKey, T>(this Dictionary<TKey, T> A_0, TKey A_1, Func<T> A_2_creator) {
-		if (!A_0.TryGetValue(A_1, out var ads))
-			return A_2_creator();
+	public static T GetValueOrFallback<TKey, T>(this Dictionary<TKey, T> dictionary, TKey key, Func<T> creator) {
+		if (!dictionary.TryGetValue(key, out var ads))
+			return creator();
 		return ads;
 	}
-	public static T GetOrAdd<TKey, T>(this Dictionary<TKey, T> A_0, TKey A_1, Func<T> A_2_creator) {
+	public static T GetOrAdd<TKey, T>(this Dictionary<TKey, T> dictionary, TKey key, Func<T> creator) {
 		var ads = new {
-			source = A_0,
-			key = A_1,
-			creator = A_2_creator
+			source = dictionary,
+			key = key,
+			creator = creator
 		};
 	
 		if (ads.source.TryGetValue(ads.key, out var adt))
@@ -119,36 +119,36 @@ public static partial class EnumerableExtensions {
 		ads.source.Add(ads.key, adt);
 		return adt;
 	}
-	public static T GetReadOnlyOrFallback<TKey, T>(this IReadOnlyDictionary<TKey, T> A_0, TKey A_1, Func<T> A_2_creator) {
-		if (!A_0.TryGetValue(A_1, out var ads))
-			return A_2_creator();
+	public static T GetReadOnlyOrFallback<TKey, T>(this IReadOnlyDictionary<TKey, T> dictionary, TKey key, Func<T> creator) {
+		if (!dictionary.TryGetValue(key, out var ads))
+			return creator();
 		return ads;
 	}
-	public static IEnumerable<T> AsSequence<T>(object A_0) {
-		return A_0 as IEnumerable<T> ?? new[] { (T)A_0 };
+	public static IEnumerable<T> AsSequence<T>(object value) {
+		return value as IEnumerable<T> ?? new[] { (T)value };
 	}
-	public static void AddRange<T>(this ICollection<T> A_0, IEnumerable<T> A_1_value) {
+	public static void AddRange<T>(this ICollection<T> collection, IEnumerable<T> values) {
 		var ads = new {
-			holder = A_0,
-			values = A_1_value
+			holder = collection,
+			values = values
 		};
 	
 		ads.values?.ForEach(ads.holder.Add);
 	}
-	public static void AddIfNotNull<T>(this IList<T> A_0, T A_1_value) {
-		var ads = new { holder = A_0, value = A_1_value };
+	public static void AddIfNotNull<T>(this IList<T> list, T value) {
+		var ads = new { holder = list, value = value };
 		if (ads.value != null)
 			ads.holder?.Add(ads.value);
 	}
-	public static TResult ToDictionaryByIndex<T, TKey, TResult>(this IEnumerable<T> A_0, Func<T, TKey> keySelector, Func<T, TKey, TResult> resultSelector) {
-		return A_0.MinByWithComparer(keySelector, Comparer<TKey>.Default, resultSelector);
+	public static TResult ToDictionaryByIndex<T, TKey, TResult>(this IEnumerable<T> source, Func<T, TKey> keySelector, Func<T, TKey, TResult> resultSelector) {
+		return source.MinByWithComparer(keySelector, Comparer<TKey>.Default, resultSelector);
 	}
-	public static T MinByKey<T, TKey>(this IEnumerable<T> A_0, Func<T, TKey> keySelector) {
-		return A_0.MinByWithComparer(keySelector, Comparer<TKey>.Default, (a, b) => a);
+	public static T MinByKey<T, TKey>(this IEnumerable<T> source, Func<T, TKey> keySelector) {
+		return source.MinByWithComparer(keySelector, Comparer<TKey>.Default, (a, b) => a);
 	}
-	public static TResult MinByWithComparer<T, TKey, TResult>(this IEnumerable<T> A_0, Func<T, TKey> keySelector, IComparer<TKey> comparer, Func<T, TKey, TResult> resultSelector) {
+	public static TResult MinByWithComparer<T, TKey, TResult>(this IEnumerable<T> source, Func<T, TKey> keySelector, IComparer<TKey> comparer, Func<T, TKey, TResult> resultSelector) {
 		var ads = new {
-			source = A_0,
+			source = source,
 			comparer = comparer,
 			keySelector = keySelector,
 			resultSelector = resultSelector,
@@ -169,7 +169,7 @@ public static partial class EnumerableExtensions {
 			return ads.resultSelector(adq, adv);
 		}
 	}
-	public static T MaxByKey<T, TKey>(this IEnumerable<T> A_0, Func<T, TKey> keySelector) {
-		return MaxByComparer(A_0, keySelector, Comparer<TKey>.Default);
+	public static T MaxByKey<T, TKey>(this IEnumerable<T> source, Func<T, TKey> keySelector) {
+		return MaxByComparer(source, keySelector, Comparer<TKey>.Default);
 	}
 }
