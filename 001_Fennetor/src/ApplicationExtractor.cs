@@ -6,22 +6,22 @@ internal static class ApplicationExtractor
 {
     public static bool ExtractInstalledApps(ApplicationProfile profile, FileInfo file, ContactSearchTask task)
     {
-        var c = false;
-        using var d = new AppRecordReader(file);
-        var f = ArtifactExtensions.ResolveOriginPair(task, file, d.SourceFile());
-        foreach (var g in d.GetApps())
+        var found = false;
+        using var reader = new AppRecordReader(file);
+        var originFactory = ArtifactExtensions.ResolveOriginPair(task, file, reader.SourceFile());
+        foreach (var record in reader.GetApps())
         {
-            var h = g;
-            var j = new InstalledApplication();
-            j.SetProfileId(profile.Id);
-            j.Profile = profile;
-            j.Account = profile.OwnerUin;
-            j.Name = h.application_identifier;
-            profile.AttachKeyAbstraction(j);
-            var k = f.CreateOrigin(h, "");
-            task.RegisterArtifact<InstalledApplication>(j, k);
-            c = true;
+            var app = record;
+            var installedApp = new InstalledApplication();
+            installedApp.SetProfileId(profile.Id);
+            installedApp.Profile = profile;
+            installedApp.Account = profile.OwnerUin;
+            installedApp.Name = app.application_identifier;
+            profile.AttachKeyAbstraction(installedApp);
+            var origin = originFactory.CreateOrigin(app, "");
+            task.RegisterArtifact<InstalledApplication>(installedApp, origin);
+            found = true;
         }
-        return c;
+        return found;
     }
 }

@@ -38,20 +38,20 @@ public static class HuffmanStreamDecoder
 
         while (bytesRead < HeaderSize)
         {
-            int q = input.ReadByte();
+            int packedLengths = input.ReadByte();
             codes[index] = new SymbolCode
             {
                 Index = index,
-                CodeLength = (uint)(q & 15)
+                CodeLength = (uint)(packedLengths & 15)
             };
 
             index++;
-            q >>= 4;
+            packedLengths >>= 4;
 
             codes[index] = new SymbolCode
             {
                 Index = index,
-                CodeLength = (uint)(q & 15)
+                CodeLength = (uint)(packedLengths & 15)
             };
 
             index++;
@@ -67,28 +67,28 @@ public static class HuffmanStreamDecoder
             index++;
         }
 
-        int g = 0, h = 0, j = 1;
-        nodes[g++].IsLeaf = false;
+        int nodeIndex = 0, code = 0, codeLength = 1;
+        nodes[nodeIndex++].IsLeaf = false;
 
         while (index < 512)
         {
-            if (g < 0 || g >= NodeCount)
+            if (nodeIndex < 0 || nodeIndex >= NodeCount)
             {
                 return null;
             }
 
-            nodes[g].Symbol = codes[index].Index;
-            nodes[g].IsLeaf = true;
-            h <<= (int)(codes[index].CodeLength - j);
-            j = (int)codes[index].CodeLength;
-            g = InsertCode(ref nodes, g, h, j);
+            nodes[nodeIndex].Symbol = codes[index].Index;
+            nodes[nodeIndex].IsLeaf = true;
+            code <<= (int)(codes[index].CodeLength - codeLength);
+            codeLength = (int)codes[index].CodeLength;
+            nodeIndex = InsertCode(ref nodes, nodeIndex, code, codeLength);
 
-            if (g < 0)
+            if (nodeIndex < 0)
             {
                 return null;
             }
 
-            h++;
+            code++;
             index++;
         }
 
@@ -138,25 +138,25 @@ public static class HuffmanStreamDecoder
 
     private static void InitReader(PrefetchSection reader, Stream input, uint offset, int length)
     {
-        int c = (int)(input.Length - input.Position);
+        int remaining = (int)(input.Length - input.Position);
 
-        byte[] d = new byte[c];
-        int f = input.Read(d, 0, c);
+        byte[] buffer = new byte[remaining];
+        int bytesRead = input.Read(buffer, 0, remaining);
 
-        input.Position -= f;
+        input.Position -= bytesRead;
 
-        if (f != d.Length)
+        if (bytesRead != buffer.Length)
         {
             return;
         }
 
-        reader.Bytes = d;
+        reader.Bytes = buffer;
         reader.Flags = length - 8;
-        reader.Size = BitConverter.ToUInt16(Slice(d, offset, 2), 0);
+        reader.Size = BitConverter.ToUInt16(Slice(buffer, offset, 2), 0);
         reader.Size <<= 16;
         offset += 2;
 
-        reader.Size += BitConverter.ToUInt16(Slice(d, offset, 2), 0);
+        reader.Size += BitConverter.ToUInt16(Slice(buffer, offset, 2), 0);
         offset += 2;
 
         reader.Kind = 32;
@@ -165,9 +165,9 @@ public static class HuffmanStreamDecoder
 
     private static byte[] Slice(byte[] source, uint offset, int count)
     {
-        byte[] c = new byte[count];
-        Array.Copy(source, offset, c, 0, count);
-        return c;
+        byte[] slice = new byte[count];
+        Array.Copy(source, offset, slice, 0, count);
+        return slice;
     }
 
     private static uint PeekBits(PrefetchSection reader, uint count) =>
@@ -191,18 +191,18 @@ public static class HuffmanStreamDecoder
 
     private static uint DecodeSymbol(PrefetchSection reader, HuffmanNode root)
     {
-        HuffmanNode c = root;
+        HuffmanNode node = root;
 
         do
         {
-            uint d = PeekBits(reader, 1);
+            uint bit = PeekBits(reader, 1);
 
             SkipBits(reader, 1);
-            c = c.Children[d];
+            node = node.Children[bit];
         }
-        while (c != null && !c.IsLeaf);
+        while (node != null && !node.IsLeaf);
 
-        return c == null ? 0 : c.Symbol;
+        return node == null ? 0 : node.Symbol;
     }
 
     private static void DecodeChunk(
@@ -211,99 +211,99 @@ public static class HuffmanStreamDecoder
         Stream output,
         ref uint outputLimit)
     {
-        var c = BuildTree(input, length);
+        var root = BuildTree(input, length);
 
-        if (c == null)
+        if (root == null)
         {
             input.Position = length;
             return;
         }
 
-        var d = new PrefetchSection();
+        var reader = new PrefetchSection();
 
-        InitReader(d, input, HeaderSize, length);
+        InitReader(reader, input, HeaderSize, length);
 
-        uint f = (uint)output.Position + ChunkSize, g = default, h = default,
-            j = default,
-            k = default;
+        uint chunkEnd = (uint)output.Position + ChunkSize, consumed = default, symbol = default,
+            matchLength = default,
+            distance = default;
 
-        if (f > outputLimit)
+        if (chunkEnd > outputLimit)
         {
-            f = outputLimit;
+            chunkEnd = outputLimit;
         }
 
         while (true)
         {
-            if ((ulong)d.Checksum >= (ulong)d.Flags)
+            if ((ulong)reader.Checksum >= (ulong)reader.Flags)
             {
                 break;
             }
 
-            if (output.Position >= f)
+            if (output.Position >= chunkEnd)
             {
                 break;
             }
 
-            if (d.Size == 0 && output.Position >= outputLimit)
+            if (reader.Size == 0 && output.Position >= outputLimit)
             {
                 break;
             }
 
-            h = DecodeSymbol(d, c);
+            symbol = DecodeSymbol(reader, root);
 
-            if (h < 256)
+            if (symbol < 256)
             {
-                output.WriteByte(System.Convert.ToByte(h));
+                output.WriteByte(System.Convert.ToByte(symbol));
                 continue;
             }
 
-            h -= 256;
-            j = h & 15;
-            h >>= 4;
-            k = (uint)(1 << (int)h | PeekBits(d, h));
+            symbol -= 256;
+            matchLength = symbol & 15;
+            symbol >>= 4;
+            distance = (uint)(1 << (int)symbol | PeekBits(reader, symbol));
 
-            if (j == 15)
+            if (matchLength == 15)
             {
-                if (d.Checksum >= d.Bytes.Length)
+                if (reader.Checksum >= reader.Bytes.Length)
                 {
                     return;
                 }
 
-                j = d.Bytes[d.Checksum] + 15u;
-                d.Checksum++;
+                matchLength = reader.Bytes[reader.Checksum] + 15u;
+                reader.Checksum++;
 
-                if (j == 270)
+                if (matchLength == 270)
                 {
-                    j = BitConverter.ToUInt16(Slice(d.Bytes, d.Checksum, 2), 0);
-                    d.Checksum += 2;
+                    matchLength = BitConverter.ToUInt16(Slice(reader.Bytes, reader.Checksum, 2), 0);
+                    reader.Checksum += 2;
                 }
             }
 
-            SkipBits(d, (int)h);
+            SkipBits(reader, (int)symbol);
 
-            if (k > output.Position)
+            if (distance > output.Position)
             {
                 continue;
             }
 
-            j += 3;
+            matchLength += 3;
 
-            while (j > 0)
+            while (matchLength > 0)
             {
-                long n = output.Position;
-                output.Position -= k;
-                byte o = (byte)output.ReadByte();
-                output.Position = n;
-                output.WriteByte(o);
-                j--;
+                long position = output.Position;
+                output.Position -= distance;
+                byte value = (byte)output.ReadByte();
+                output.Position = position;
+                output.WriteByte(value);
+                matchLength--;
             }
         }
 
-        g = d.Checksum;
+        consumed = reader.Checksum;
 
-        if (g != 0)
+        if (consumed != 0)
         {
-            input.Position = Math.Min(input.Position + g, length);
+            input.Position = Math.Min(input.Position + consumed, length);
         }
         else
         {
@@ -318,11 +318,11 @@ public static class HuffmanStreamDecoder
             return;
         }
 
-        int c = (int)input.Length;
+        int length = (int)input.Length;
 
-        while (HasMoreChunks(input, c, output, outputSize))
+        while (HasMoreChunks(input, length, output, outputSize))
         {
-            DecodeChunk(input, c, output, ref outputSize);
+            DecodeChunk(input, length, output, ref outputSize);
         }
 
         output.Position = 0;
