@@ -42,32 +42,32 @@ public static class AndroidFileLocator
 
 	public static IList<SimInfoReader.tblSiminfo> ReadSimInfos(DirectoryInfo folder, IVolume context, ITaskLogger options)
 	{
-		List<SimInfoReader.tblSiminfo> list = new List<SimInfoReader.tblSiminfo>();
+		List<SimInfoReader.tblSiminfo> simInfos = new List<SimInfoReader.tblSiminfo>();
 		ExceptionHelper.SafeLoggedHandler(options, delegate()
 		{
 			FileInfo folderFile = folder != null ? folder.GetFiles(TelephonyDbName).FirstOrDefault<FileInfo>() : null;
 			FileInfo fileInfo = folderFile ?? FindDatabaseFile(context, "db", "telephony.db");
 			using (fileInfo)
 			{
-				bool flag = fileInfo == null;
-				if (flag)
+				bool missing = fileInfo == null;
+				if (missing)
 				{
 					return;
 				}
 				using (SimInfoReader reader = new SimInfoReader(fileInfo))
 				{
-					list.AddRange(reader.GetSimInfos());
+					simInfos.AddRange(reader.GetSimInfos());
 				}
 			}
 		}, null, null);
-		return list;
+		return simInfos;
 	}
 
 	public static FileInfo FindDatabaseFile(IVolume context, string folderName, string fileName)
 	{
 		IEnumerable<DirectoryInfo> roots;
-		bool flag = context.DeviceType() == DeviceType.Android;
-		if (flag)
+		bool isAndroid = context.DeviceType() == DeviceType.Android;
+		if (isAndroid)
 		{
 			roots = new DirectoryInfo[]
 			{
@@ -82,8 +82,8 @@ public static class AndroidFileLocator
 		{
 			using (root)
 			{
-				bool flag2 = root == null;
-				if (flag2)
+				bool missing = root == null;
+				if (missing)
 				{
 					continue;
 				}
@@ -96,19 +96,19 @@ public static class AndroidFileLocator
 					using (appDirectory)
 					{
 						FileInfo fileInfo = FindInAppDirectory(appDirectory, folderName, fileName);
-						bool flag3 = fileInfo != null;
-						if (flag3)
+						bool found = fileInfo != null;
+						if (found)
 						{
 							return fileInfo;
 						}
-						bool flag4 = NameMatcher.AreEqual(appDirectory.Name, "com.whatsapp");
-						if (flag4)
+						bool isWhatsApp = NameMatcher.AreEqual(appDirectory.Name, "com.whatsapp");
+						if (isWhatsApp)
 						{
 							using (DirectoryInfo spDirectory = appDirectory.GetDirectories("sp").FirstOrDefault<DirectoryInfo>())
 							{
 								FileInfo spFile = FindInAppDirectory(spDirectory, folderName, fileName);
-								bool flag5 = spFile != null;
-								if (flag5)
+								bool foundInSp = spFile != null;
+								if (foundInSp)
 								{
 									return spFile;
 								}
@@ -123,15 +123,15 @@ public static class AndroidFileLocator
 
 	private static FileInfo FindInAppDirectory(DirectoryInfo appDirectory, string folderName, string fileName)
 	{
-		bool flag = appDirectory == null;
-		if (flag)
+		bool noAppDirectory = appDirectory == null;
+		if (noAppDirectory)
 		{
 			return null;
 		}
 		using (DirectoryInfo directoryInfo = appDirectory.GetDirectories(folderName).FirstOrDefault<DirectoryInfo>())
 		{
-			bool flag2 = directoryInfo == null;
-			if (flag2)
+			bool noFolder = directoryInfo == null;
+			if (noFolder)
 			{
 				return null;
 			}
@@ -144,8 +144,8 @@ public static class AndroidFileLocator
 				using (databaseDirectory)
 				{
 					FileInfo fileInfo = databaseDirectory.GetFiles(fileName).FirstOrDefault<FileInfo>();
-					bool flag3 = fileInfo != null;
-					if (flag3)
+					bool found = fileInfo != null;
+					if (found)
 					{
 						return fileInfo;
 					}
@@ -191,8 +191,8 @@ public static class AndroidFileLocator
 			bool result;
 			using (FileStream fileStream = file.OpenRead())
 			{
-				bool flag = fileStream == null;
-				if (flag)
+				bool missing = fileStream == null;
+				if (missing)
 				{
 					value = default(T);
 					result = false;
@@ -229,8 +229,8 @@ public static class AndroidFileLocator
 	{
 		using (DirectoryInfo root = directory.Parent)
 		{
-			bool flag = root == null;
-			if (flag)
+			bool missing = root == null;
+			if (missing)
 			{
 				return OriginTagged<T>.Create();
 			}
@@ -246,14 +246,14 @@ public static class AndroidFileLocator
 			{
 				using (FileInfo fileInfo = directory.GetFiles(fileName).FirstOrDefault<FileInfo>())
 				{
-					bool flag = fileInfo == null;
-					if (flag)
+					bool missing = fileInfo == null;
+					if (missing)
 					{
 						continue;
 					}
 					T value;
-					bool flag2 = tryRead(fileInfo, out value);
-					if (flag2)
+					bool read = tryRead(fileInfo, out value);
+					if (read)
 					{
 						return new OriginTagged<T>(value, DbFile.CreateArtifactOrigin(profile, fileInfo, -1L, -1L));
 					}

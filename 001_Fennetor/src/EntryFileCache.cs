@@ -234,27 +234,27 @@ internal sealed class EntryFileCache : TableBase
 					return;
 				}
 				using FileStream fileStream = new FileStream(tempFilePath, FileMode.OpenOrCreate, FileAccess.Write);
-				long num = -2L;
+				long lastIndex = -2L;
 				foreach (Tuple<long, PageRecord> item in pendingEntries)
 				{
-					if (item.Item1 != num + 1)
+					if (item.Item1 != lastIndex + 1)
 					{
-						long num2 = item.Item1 * RecordSize;
-						if (fileStream.Seek(num2, SeekOrigin.Begin) != num2)
+						long position = item.Item1 * RecordSize;
+						if (fileStream.Seek(position, SeekOrigin.Begin) != position)
 						{
-							((IBasicLogger)options).LogMessage("Invalid seek position in {0}: {1} for file «{2}»", tempFilePath, num2, sourceFileName);
+							((IBasicLogger)options).LogMessage("Invalid seek position in {0}: {1} for file «{2}»", tempFilePath, position, sourceFileName);
 							continue;
 						}
 					}
-					num = item.Item1;
-					byte[] array = EndianConverter.GetInt64BytesBigEndian(item.Item2.Offset);
-					byte[] array2 = EndianConverter.GetInt32BytesBigEndian(item.Item2.PageNumber);
-					byte value = Convert.ToByte(item.Item2.IsDirty);
-					byte value2 = Convert.ToByte(item.Item2.IsPinned);
-					fileStream.Write(array, 0, array.Length);
-					fileStream.Write(array2, 0, array2.Length);
-					fileStream.WriteByte(value);
-					fileStream.WriteByte(value2);
+					lastIndex = item.Item1;
+					byte[] offsetBytes = EndianConverter.GetInt64BytesBigEndian(item.Item2.Offset);
+					byte[] pageNumberBytes = EndianConverter.GetInt32BytesBigEndian(item.Item2.PageNumber);
+					byte dirtyFlag = Convert.ToByte(item.Item2.IsDirty);
+					byte pinnedFlag = Convert.ToByte(item.Item2.IsPinned);
+					fileStream.Write(offsetBytes, 0, offsetBytes.Length);
+					fileStream.Write(pageNumberBytes, 0, pageNumberBytes.Length);
+					fileStream.WriteByte(dirtyFlag);
+					fileStream.WriteByte(pinnedFlag);
 					fileStream.WriteByte(byte.MaxValue);
 				}
 				lock (overflowLock)
@@ -270,8 +270,8 @@ internal sealed class EntryFileCache : TableBase
 		}
 		catch (UnauthorizedAccessException ex)
 		{
-			string value3 = string.Format("{0}\nfile: {1}\n{2}", ex.Message, sourceFileName, ex.StackTrace);
-			((IBasicLogger)options).LogError(value3);
+			string message = string.Format("{0}\nfile: {1}\n{2}", ex.Message, sourceFileName, ex.StackTrace);
+			((IBasicLogger)options).LogError(message);
 			tempFilePath = CreateTempFileName();
 			FlushEntries(attempt + 1);
 		}

@@ -100,14 +100,14 @@ internal sealed class PageReader {
 
     public SQLiteErrorCode ReadAllPages(Stream stream, SqliteHeader header, out IEnumerable<PageBase> pages) {
         SQLiteErrorCode success = SQLiteErrorCode.Success;
-        List<PageBase> list = new List<PageBase>();
-        for (long num = 2L; num < header.Timestamp; num++) {
-            success = ReadOverflowChain(stream, header, num, PageReadMode.Full, out PageBase page);
+        List<PageBase> readPages = new List<PageBase>();
+        for (long pageNumber = 2L; pageNumber < header.Timestamp; pageNumber++) {
+            success = ReadOverflowChain(stream, header, pageNumber, PageReadMode.Full, out PageBase page);
             if (success == SQLiteErrorCode.Success && page != null) {
-                list.Add(page);
+                readPages.Add(page);
             }
         }
-        pages = list;
+        pages = readPages;
         return success;
     }
 
@@ -117,42 +117,42 @@ internal sealed class PageReader {
         if (trunk == null) {
             return new List<long>();
         }
-        List<long> list = new List<long>(trunk.GetLeaves());
-        HashSet<long> hashSet = new HashSet<long>
+        List<long> pageNumbers = new List<long>(trunk.GetLeaves());
+        HashSet<long> visited = new HashSet<long>
         {
             pageNumber
         };
         for (pageNumber = trunk.GetNextTrunk(); pageNumber != 0L; pageNumber = trunk.GetNextTrunk()) {
-            if (!SqliteFileParser.IsPositive(pageNumber) || !hashSet.Add(pageNumber)) {
+            if (!SqliteFileParser.IsPositive(pageNumber) || !visited.Add(pageNumber)) {
                 break;
             }
             trunk = ReadFreelistTrunkPage(stream, header, pageNumber);
             if (trunk == null) {
                 break;
             }
-            list.AddRange(trunk.GetLeaves());
+            pageNumbers.AddRange(trunk.GetLeaves());
         }
-        return list;
+        return pageNumbers;
     }
 
     public IReadOnlyList<FrameRecordBase> ReadJournalFrames(Stream stream, JournalType journalType, JournalRecord header) {
         ProgressHelper.Report(progress, ProfileHelper.TransformText("", 0), 0);
-        List<FrameRecordBase> list = new List<FrameRecordBase>();
-        long num = header.Timestamp;
-        for (long num2 = 1L; num2 <= num; num2++) {
-            double num3 = (double)num2 / (double)num;
-            ProgressHelper.Report(progress, ProfileHelper.TransformText("", 0), (int)Math.Floor(100.0 * num3));
-            long num4 = SqliteFileParser.GetPageOffset(num2, header);
-            if (stream.Seek(num4, SeekOrigin.Begin) != num4) {
+        List<FrameRecordBase> frames = new List<FrameRecordBase>();
+        long frameCount = header.Timestamp;
+        for (long frameNumber = 1L; frameNumber <= frameCount; frameNumber++) {
+            double fraction = (double)frameNumber / (double)frameCount;
+            ProgressHelper.Report(progress, ProfileHelper.TransformText("", 0), (int)Math.Floor(100.0 * fraction));
+            long offset = SqliteFileParser.GetPageOffset(frameNumber, header);
+            if (stream.Seek(offset, SeekOrigin.Begin) != offset) {
                 continue;
             }
-            if (ReadFrame(stream, header, num2, journalType, out FrameRecordBase frame) == SQLiteErrorCode.Success) {
-                list.Add(frame);
+            if (ReadFrame(stream, header, frameNumber, journalType, out FrameRecordBase frame) == SQLiteErrorCode.Success) {
+                frames.Add(frame);
             } else {
-                ((IBasicLogger)options).Trace(ProfileHelper.TransformText("", 0), num4);
+                ((IBasicLogger)options).Trace(ProfileHelper.TransformText("", 0), offset);
             }
         }
-        return list;
+        return frames;
     }
 
     private Int64ArrayValue ReadFreelistTrunkPage(Stream stream, JournalRecord header, long pageNumber) {
@@ -163,8 +163,8 @@ internal sealed class PageReader {
             ((IBasicLogger)options).Trace("Page {PageAddress} exceeds stream length {StreamLength}", pageNumber, offset, stream.Length);
             return null;
         }
-        int num = stream.ReadByte();
-        return ReadTrunkPage(stream, header, num, pageNumber, PageReadMode.Full, out PageBase page) != SQLiteErrorCode.Corrupted ? page as Int64ArrayValue : null;
+        int firstByte = stream.ReadByte();
+        return ReadTrunkPage(stream, header, firstByte, pageNumber, PageReadMode.Full, out PageBase page) != SQLiteErrorCode.Corrupted ? page as Int64ArrayValue : null;
     }
 
     public SQLiteErrorCode CollectTreePages(Stream stream, JournalRecord header, PageTreeNode root, out List<PageBase> pages) {
@@ -230,21 +230,21 @@ internal sealed class PageReader {
     }
 
     public IReadOnlyCollection<long> CollectPageNumbers(PageTreeNode page) {
-        List<long> list = new List<long>();
+        List<long> pageNumbers = new List<long>();
         if (page.GetChildren() == null) {
-            return list;
+            return pageNumbers;
         }
-        RecordCursor[] array = page.GetChildren();
-        for (int i = 0; i < array.Length; i++) {
-            RecordCursor cursor = array[i];
+        RecordCursor[] children = page.GetChildren();
+        for (int i = 0; i < children.Length; i++) {
+            RecordCursor cursor = children[i];
             if (cursor != null) {
-                list.Add((long)cursor.PageIndex);
+                pageNumbers.Add((long)cursor.PageIndex);
             }
         }
         if (page.GetRightMostPointer() != -1L) {
-            list.Add(page.GetRightMostPointer());
+            pageNumbers.Add(page.GetRightMostPointer());
         }
-        return list;
+        return pageNumbers;
     }
 
     /// <summary>
@@ -446,19 +446,19 @@ internal sealed class PageReader {
     /// <param name="count"> Amount of the pointers. </param>
     /// <returns> Sorted array of offsets of the cells within the page. </returns>
     private static int[] ReadCellPointers(Stream stream, int count) {
-        int[] array = new int[count];
+        int[] offsets = new int[count];
         while (count > 0) {
-            array[--count] = SqliteFileParser.ReadUnsignedInt(stream, 2);
+            offsets[--count] = SqliteFileParser.ReadUnsignedInt(stream, 2);
         }
-        Array.Sort(array);
-        return array;
+        Array.Sort(offsets);
+        return offsets;
     }
 
     private static void ReadChildPointers(Stream stream, JournalRecord header, long frameNumber, PageTreeNode page) {
-        RecordCursor[] array = new RecordCursor[page.GetCellOffsets().Length];
-        long b = SqliteFileParser.GetPageStartOffset(frameNumber, header);
+        RecordCursor[] children = new RecordCursor[page.GetCellOffsets().Length];
+        long pageStart = SqliteFileParser.GetPageStartOffset(frameNumber, header);
         for (int i = 0; i < page.GetCellOffsets().Length; i++) {
-            long address = page.GetCellOffsets()[i] + b;
+            long address = page.GetCellOffsets()[i] + pageStart;
             if (stream.Seek(address, SeekOrigin.Begin) != address) {
                 continue;
             }
@@ -468,9 +468,9 @@ internal sealed class PageReader {
             if (SqliteFileParser.ValidatePageNumber(header, (long)cursor.PageIndex) != SQLiteErrorCode.Success) {
                 continue;
             }
-            array[i] = cursor;
+            children[i] = cursor;
         }
-        page.SetChildren(array);
+        page.SetChildren(children);
     }
 
     private void ReadUnallocatedSpace(Stream stream, int length, PageBase page, JournalRecord header) {
@@ -573,7 +573,7 @@ internal sealed class PageReader {
     }
 
     private bool ExceedsCellLimit(int cellCount, JournalRecord header) {
-        int num = header.Sequence / 2 / 2;
-        return cellCount > num;
+        int maxCells = header.Sequence / 2 / 2;
+        return cellCount > maxCells;
     }
 }

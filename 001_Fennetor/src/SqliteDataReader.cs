@@ -348,9 +348,9 @@ public sealed class SqliteDataReader : DbDataReader
 		{
 			return false;
 		}
-		long num = this.rowId;
-		this.rowId = num + 1L;
-		return this.MoveToRow(num);
+		long current = this.rowId;
+		this.rowId = current + 1L;
+		return this.MoveToRow(current);
 	}
 
 	public override int FieldCount
@@ -800,12 +800,12 @@ public sealed class SqliteDataReader : DbDataReader
 
 	public override float GetFloat(int ordinal)
 	{
-		object obj = this.ConvertValue(ordinal, DbType.Single);
-		if (obj is double)
+		object value = this.ConvertValue(ordinal, DbType.Single);
+		if (value is double)
 		{
-			return Convert.ToSingle(obj);
+			return Convert.ToSingle(value);
 		}
-		return Cast<float>(obj);
+		return Cast<float>(value);
 	}
 
 	public override string GetName(int ordinal)

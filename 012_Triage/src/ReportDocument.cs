@@ -68,14 +68,14 @@ internal class ReportDocument : IDocument
 	{
 		// The contents page is emitted only when at least one entry exists; an empty list produces
 		// no such page.
-		bool flag = this.Items.Any<NavigationEntry>();
-		if (flag)
+		bool hasEntries = this.Items.Any<NavigationEntry>();
+		if (hasEntries)
 		{
 			container.Page(delegate(PageDescriptor page)
 			{
 				this.ConfigurePage(page);
-				bool flag2 = this.Contents.Session != null;
-				if (flag2)
+				bool hasSession = this.Contents.Session != null;
+				if (hasSession)
 				{
 					page.Header().Element(delegate(IContainer header)
 					{
@@ -90,8 +90,8 @@ internal class ReportDocument : IDocument
 			container.Page(delegate(PageDescriptor page)
 			{
 				this.ConfigurePage(page);
-				bool flag3 = section.Footer != null;
-				if (flag3)
+				bool hasFooter = section.Footer != null;
+				if (hasFooter)
 				{
 					// The section's Footer content fills the page's top band, padded by its own
 					// margins. The section's Header content fills the bottom band.
@@ -104,8 +104,8 @@ internal class ReportDocument : IDocument
 				{
 					this.ComposeContent(content, section);
 				});
-				bool flag4 = section.Header != null;
-				if (flag4)
+				bool hasHeader = section.Header != null;
+				if (hasHeader)
 				{
 					page.Footer().Element(delegate(IContainer footer)
 					{
@@ -145,11 +145,11 @@ internal class ReportDocument : IDocument
 	private void ComposeContent(IContainer container, DocumentPage section)
 	{
 		ChildCollection items = section.Items;
-		bool flag = items == null;
-		if (!flag)
+		bool noItems = items == null;
+		if (!noItems)
 		{
-			bool flag2 = !items.Any<object>();
-			if (!flag2)
+			bool isEmpty = !items.Any<object>();
+			if (!isEmpty)
 			{
 				container.Column(delegate(ColumnDescriptor column)
 				{
@@ -161,11 +161,11 @@ internal class ReportDocument : IDocument
 
 	private void ComposeContent(IContainer container, ChildCollection children)
 	{
-		bool flag = children == null;
-		if (!flag)
+		bool noChildren = children == null;
+		if (!noChildren)
 		{
-			bool flag2 = !children.Any<object>();
-			if (!flag2)
+			bool isEmpty = !children.Any<object>();
+			if (!isEmpty)
 			{
 				container.Column(delegate(ColumnDescriptor column)
 				{
@@ -177,8 +177,8 @@ internal class ReportDocument : IDocument
 
 	private void ComposeContent(IContainer container, SampleRecord table)
 	{
-		bool flag = table == null;
-		if (!flag)
+		bool noTable = table == null;
+		if (!noTable)
 		{
 			// Outer padding comes from End and the border from Anchor; cells use Start and
 			// Alternate separately.
@@ -191,8 +191,8 @@ internal class ReportDocument : IDocument
 					{
 						// A width of 0 means a relative column sharing leftover space equally. Any
 						// other value is a fixed width in points.
-						bool flag2 = x == 0f;
-						if (flag2)
+						bool isRelative = x == 0f;
+						if (isRelative)
 						{
 							columns.RelativeColumn(1f);
 						}
@@ -230,19 +230,19 @@ internal class ReportDocument : IDocument
 
 	private void ComposeCell(IContainer container, TableCell tableCell, Bounds tableMargin, BorderSpec tableBorder)
 	{
-		IContainer container2 = FluentExtensions.ApplyBorder(container.Background(FluentExtensions.ToHexString(tableCell.BackgroundColor)), tableBorder);
+		IContainer bordered = FluentExtensions.ApplyBorder(container.Background(FluentExtensions.ToHexString(tableCell.BackgroundColor)), tableBorder);
 		Bounds margin = tableCell.Margin;
 		// A cell's own Margin overrides the table-wide margin only when it is non-null.
-		IContainer container3 = FluentExtensions.ApplyAlignment(FluentExtensions.ApplyPadding(container2, margin ?? tableMargin), tableCell);
+		IContainer padded = FluentExtensions.ApplyAlignment(FluentExtensions.ApplyPadding(bordered, margin ?? tableMargin), tableCell);
 		// Plain Text takes precedence; Paragraphs are rendered only when Text is null.
-		bool flag = tableCell.Text != null;
-		if (flag)
+		bool hasText = tableCell.Text != null;
+		if (hasText)
 		{
-			FluentExtensions.AddText(container3, tableCell.Text, tableCell.Style);
+			FluentExtensions.AddText(padded, tableCell.Text, tableCell.Style);
 		}
 		else
 		{
-			container3.Column(delegate(ColumnDescriptor column)
+			padded.Column(delegate(ColumnDescriptor column)
 			{
 				this.ComposeElements(column.Item, tableCell.Paragraphs);
 			});
@@ -300,13 +300,13 @@ internal class ReportDocument : IDocument
 
 	private void ComposeImage(Func<IContainer> image, SheetCell chartImage)
 	{
-		bool flag = chartImage.GetData() == null;
-		if (flag)
+		bool noData = chartImage.GetData() == null;
+		if (noData)
 		{
 			// Without image data, the label is passed to the image call as its source. A null or
 			// empty label yields no image.
-			bool flag2 = string.IsNullOrEmpty(chartImage.GetLabel());
-			if (!flag2)
+			bool noLabel = string.IsNullOrEmpty(chartImage.GetLabel());
+			if (!noLabel)
 			{
 				FluentExtensions.ApplyLayoutDefaults(image(), chartImage).Image(chartImage.GetLabel(), ImageScaling.FitArea);
 			}
@@ -322,8 +322,8 @@ internal class ReportDocument : IDocument
 
 	private void ComposeDecoration(DecorationDescriptor decoration)
 	{
-		bool flag = !string.IsNullOrEmpty(this.Contents.Label);
-		if (flag)
+		bool hasLabel = !string.IsNullOrEmpty(this.Contents.Label);
+		if (hasLabel)
 		{
 			FluentExtensions.ApplySpanStyle(decoration.Before().PaddingBottom(5f).Text(this.Contents.Label), this.Contents.Created);
 		}
