@@ -76,14 +76,14 @@ public sealed class FileChunkReader : IItemSource, IItemObserver, System.IDispos
     /// makes.
     /// </summary>
     public int TotalCount() {
-        int num = 0;
+        int count = 0;
         if (extents != null) {
-            num += extents.Count;
+            count += extents.Count;
         }
         if (segments != null) {
-            num += segments.Count;
+            count += segments.Count;
         }
-        return num;
+        return count;
     }
     /// <summary>
     /// This is the start offset of the region read most recently; it does not move past the bytes
@@ -105,7 +105,7 @@ public sealed class FileChunkReader : IItemSource, IItemObserver, System.IDispos
         using (Fennetor.IO.FileStream fileStream = file.OpenRead()) {
             // Shared by both loops, so segment indices continue after the extents, running from
             // zero to TotalCount() minus one.
-            int num = 0;
+            int index = 0;
             if (extents != null) {
                 using (IEnumerator<Extent> enumerator = extents.GetEnumerator()) {
                     while (enumerator.MoveNext()) {
@@ -118,8 +118,8 @@ public sealed class FileChunkReader : IItemSource, IItemObserver, System.IDispos
                         fileStream.Seek(Position(), System.IO.SeekOrigin.Begin);
                         fileStream.Read(ajtVar.Data, 0, current.Length);
                         ExceptionHelper.SafeLoggedHandler((Fennetor.Core.Logging.IBasicLogger)logger, new Action(ajtVar.Send), null, null, false);
-                        ReportProgress(num, 0.0);
-                        num++;
+                        ReportProgress(index, 0.0);
+                        index++;
                     }
                 }
             }
@@ -134,8 +134,8 @@ public sealed class FileChunkReader : IItemSource, IItemObserver, System.IDispos
                         fileStream.Seek(Position(), System.IO.SeekOrigin.Begin);
                         fileStream.Read(ajuVar.Data, 0, current2.Length);
                         ExceptionHelper.SafeLoggedHandler((Fennetor.Core.Logging.IBasicLogger)logger, new Action(ajuVar.Send), null, null, false);
-                        ReportProgress(num, 0.0);
-                        num++;
+                        ReportProgress(index, 0.0);
+                        index++;
                     }
                 }
             }

@@ -64,31 +64,31 @@ public class FolderSearch : CommentedProfileBase
 
 	private static string GetAppWayWithQueryDB(string iosPath)
 	{
-		int num = -1;
-		string text = string.Empty;
+		int rootIndex = -1;
+		string rootFolder = string.Empty;
 
 		foreach (string path in RegistryFile.ProfileRootFolders)
 		{
-			text = path;
-			num = NameMatcher.IndexOf(iosPath, path, 0);
-			if (num != -1)
+			rootFolder = path;
+			rootIndex = NameMatcher.IndexOf(iosPath, path, 0);
+			if (rootIndex != -1)
 			{
 				break;
 			}
 		}
 
-		if (num == -1)
+		if (rootIndex == -1)
 		{
 			return string.Empty;
 		}
 
-		int num2 = iosPath.IndexOfAny(new[] { '\\', '/' }, num + text.Length + 1);
-		if (num2 == -1)
+		int separatorIndex = iosPath.IndexOfAny(new[] { '\\', '/' }, rootIndex + rootFolder.Length + 1);
+		if (separatorIndex == -1)
 		{
 			return string.Empty;
 		}
 
-		return iosPath.Substring(0, num2);
+		return iosPath.Substring(0, separatorIndex);
 	}
 
 	protected sealed override Task<bool> CanProcessAsync(IProfile profile)
@@ -164,16 +164,16 @@ public class FolderSearch : CommentedProfileBase
 			return string.Empty;
 		}
 
-		string text2 = Path.Combine(mobilePath, "private/var");
-		if (Directory.Exists(text2))
+		string varPath = Path.Combine(mobilePath, "private/var");
+		if (Directory.Exists(varPath))
 		{
-			return text2;
+			return varPath;
 		}
 
-		string text3 = Path.Combine(mobilePath, "private/var/mobile");
-		if (Directory.Exists(text3))
+		string mobileVarPath = Path.Combine(mobilePath, "private/var/mobile");
+		if (Directory.Exists(mobileVarPath))
 		{
-			return text3;
+			return mobileVarPath;
 		}
 
 		return string.Empty;

@@ -69,11 +69,11 @@ internal sealed class GroupedReportSection : HtmlReportExporter
 		GetWriter().WriteLine("<tr>");
 		GetWriter().WriteLine("<td class='standardText'>" + FileNameSanitizer.ExportFilterString(pair.First) + "</td>");
 		System.IO.StreamWriter streamWriter = GetWriter();
-		string obj = "<td class='standardText'>";
-		string text2 = exporter.CombineWithLastSegment(pair.Second);
+		string cellStart = "<td class='standardText'>";
+		string combined = exporter.CombineWithLastSegment(pair.Second);
 		// A null combined value reaches BuildLink unescaped, as null.
-		string obj2 = ((text2 != null) ? FileNameSanitizer.ExportFilterString(text2) : null);
-		streamWriter.WriteLine(obj + HtmlReportExporter.BuildLink(obj2, ">>>") + "</td>");
+		string escaped = ((combined != null) ? FileNameSanitizer.ExportFilterString(combined) : null);
+		streamWriter.WriteLine(cellStart + HtmlReportExporter.BuildLink(escaped, ">>>") + "</td>");
 		GetWriter().WriteLine("</tr>");
 	}
 }

@@ -98,14 +98,14 @@ public class TriageExporter : IExportSource, DevicePropertyContext, IExportOpera
 		// Full date and time down to milliseconds, so exports to the same folder get distinct
 		// names and FileMode.Create does not overwrite an earlier archive.
 		string arg = now.ToString("yyyy-MM-dd_HH-mm-ss-fff");
-		string text = Environment.MachineName + "_" + arg;
+		string displayName = Environment.MachineName + "_" + arg;
 		string baseName = "T_" + arg;
-		string text2 = baseName + ".tar";
+		string archiveName = baseName + ".tar";
 		exportDir = Directory.EnsureExistence(exportDir);
-		string text3 = Path.Combine(exportDir, text2);
+		string archivePath = Path.Combine(exportDir, archiveName);
 		Backup backup = new Backup();
 		backup.Type = BackupType.ACQUISITION;
-		backup.Path = text3;
+		backup.Path = archivePath;
 		context.backup = backup;
 		TaskStatus taskStatus = default(TaskStatus);
 		try
@@ -113,9 +113,9 @@ public class TriageExporter : IExportSource, DevicePropertyContext, IExportOpera
 			TaskStatusAccumulator taskStatusAccumulator = new TaskStatusAccumulator();
 			using (FreeSpaceCheckTimer freeSpaceCheckTimer = new FreeSpaceCheckTimer(exportDir))
 			{
-				using (OutputStreamWrapper readStream = new OutputStreamWrapper(File.Open(text3, FileMode.Create, FileAccess.Write, FileShare.ReadWrite)))
+				using (OutputStreamWrapper readStream = new OutputStreamWrapper(File.Open(archivePath, FileMode.Create, FileAccess.Write, FileShare.ReadWrite)))
 				{
-					logger.LogMessage("'" + text3 + " was created");
+					logger.LogMessage("'" + archivePath + " was created");
 					using (StreamHashCalculator streamHashCalculator = new StreamHashCalculator(readStream, hashAlgorithmType))
 					{
 						TriageFileCollector collector = new TriageFileCollector();
@@ -141,7 +141,7 @@ public class TriageExporter : IExportSource, DevicePropertyContext, IExportOpera
 						logger.LogMessage("Creating triage report");
 						// Runs after the metadata is saved and uses the file list filled in during
 						// archiving.
-						IExportDataProvider exportDataProvider = (new WelrafenFileExportProvider(exportDir, baseName, context.backup.Files, text, triageStartDate, triageEndDate, this, options, taskStatusAccumulator, logger));
+						IExportDataProvider exportDataProvider = (new WelrafenFileExportProvider(exportDir, baseName, context.backup.Files, displayName, triageStartDate, triageEndDate, this, options, taskStatusAccumulator, logger));
 						exportDataProvider.RunWizardAndStartExport();
 						logger.LogMessage("Triage report created");
 					}
