@@ -4,8 +4,7 @@ using String = System.String;
 
 /// <summary>
 /// Plain holder for one cached record. Every getter returns its field as stored and every setter
-/// overwrites it, with no checks, copies or defaults. Setter names do not follow the field they
-/// write, so match by body, not by name.
+/// overwrites it, with no checks, copies or defaults.
 /// </summary>
 public class CacheEntry2 : IRecordMetadata
 {
@@ -43,7 +42,7 @@ public class CacheEntry2 : IRecordMetadata
     /// <summary>
     /// Writes kind, read back through Kind().
     /// </summary>
-    public void Parent(Availability2 value)
+    public void SetKind(Availability2 value)
     {
         kind = value;
     }
@@ -54,9 +53,9 @@ public class CacheEntry2 : IRecordMetadata
     }
 
     /// <summary>
-    /// Writes size, read back through Size(). The version field is set only by Priority.
+    /// Writes size, read back through Size(). The version field is set only by SetVersion.
     /// </summary>
-    public void Version(int value)
+    public void SetSize(int value)
     {
         size = value;
     }
@@ -67,9 +66,9 @@ public class CacheEntry2 : IRecordMetadata
     }
 
     /// <summary>
-    /// Writes name. The one-argument Title overload writes title instead.
+    /// Writes name.
     /// </summary>
-    public void Title(string value)
+    public void SetName(string value)
     {
         name = value;
     }
@@ -80,9 +79,9 @@ public class CacheEntry2 : IRecordMetadata
     }
 
     /// <summary>
-    /// Writes path. The one-argument Path overload writes title.
+    /// Writes path.
     /// </summary>
-    public void Author(string value)
+    public void SetPath(string value)
     {
         path = value;
     }
@@ -93,9 +92,9 @@ public class CacheEntry2 : IRecordMetadata
     }
 
     /// <summary>
-    /// Writes hash. The one-argument Hash overload writes category.
+    /// Writes hash.
     /// </summary>
-    public void Description(string value)
+    public void SetHash(string value)
     {
         hash = value;
     }
@@ -105,7 +104,7 @@ public class CacheEntry2 : IRecordMetadata
         return owner;
     }
 
-    public void Tag(string value)
+    public void SetOwner(string value)
     {
         owner = value;
     }
@@ -118,7 +117,7 @@ public class CacheEntry2 : IRecordMetadata
     /// <summary>
     /// Stores the caller's collection reference, so Tags() returns that same instance.
     /// </summary>
-    public void Labels(IReadOnlyCollection<string> value)
+    public void SetTags(IReadOnlyCollection<string> value)
     {
         tags = value;
     }
@@ -128,7 +127,7 @@ public class CacheEntry2 : IRecordMetadata
         return title;
     }
 
-    public void Path(string value)
+    public void SetTitle(string value)
     {
         title = value;
     }
@@ -138,7 +137,7 @@ public class CacheEntry2 : IRecordMetadata
         return description;
     }
 
-    public void Key(string value)
+    public void SetDescription(string value)
     {
         description = value;
     }
@@ -148,7 +147,7 @@ public class CacheEntry2 : IRecordMetadata
         return createdUtc;
     }
 
-    public void Created(DateTime value)
+    public void SetCreatedUtc(DateTime value)
     {
         createdUtc = value;
     }
@@ -159,9 +158,9 @@ public class CacheEntry2 : IRecordMetadata
     }
 
     /// <summary>
-    /// Writes modifiedUtc. Modified writes accessedUtc, and LastAccessed writes lastWriteUtc.
+    /// Writes modifiedUtc.
     /// </summary>
-    public void Expires(DateTime value)
+    public void SetModifiedUtc(DateTime value)
     {
         modifiedUtc = value;
     }
@@ -171,7 +170,7 @@ public class CacheEntry2 : IRecordMetadata
         return accessedUtc;
     }
 
-    public void Modified(DateTime value)
+    public void SetAccessedUtc(DateTime value)
     {
         accessedUtc = value;
     }
@@ -181,7 +180,7 @@ public class CacheEntry2 : IRecordMetadata
         return lastWriteUtc;
     }
 
-    public void LastAccessed(DateTime value)
+    public void SetLastWriteUtc(DateTime value)
     {
         lastWriteUtc = value;
     }
@@ -194,7 +193,7 @@ public class CacheEntry2 : IRecordMetadata
     /// <summary>
     /// Sets isDeleted, read back through IsDeleted().
     /// </summary>
-    public void IsLocked(bool value)
+    public void SetIsDeleted(bool value)
     {
         isDeleted = value;
     }
@@ -205,9 +204,9 @@ public class CacheEntry2 : IRecordMetadata
     }
 
     /// <summary>
-    /// The long overload writes length. The int Size() getter reads size, a separate field.
+    /// Writes length. The int Size() getter reads size, a separate field.
     /// </summary>
-    public void Size(long value)
+    public void SetLength(long value)
     {
         length = value;
     }
@@ -217,7 +216,7 @@ public class CacheEntry2 : IRecordMetadata
         return index;
     }
 
-    public void Count(int value)
+    public void SetIndex(int value)
     {
         index = value;
     }
@@ -228,9 +227,9 @@ public class CacheEntry2 : IRecordMetadata
     }
 
     /// <summary>
-    /// Writes author. The one-argument Author overload writes path.
+    /// Writes author.
     /// </summary>
-    public void Name(string value)
+    public void SetAuthor(string value)
     {
         author = value;
     }
@@ -240,7 +239,7 @@ public class CacheEntry2 : IRecordMetadata
         return source;
     }
 
-    public void Location(string value)
+    public void SetSource(string value)
     {
         source = value;
     }
@@ -250,7 +249,7 @@ public class CacheEntry2 : IRecordMetadata
         return category;
     }
 
-    public void Hash(string value)
+    public void SetCategory(string value)
     {
         category = value;
     }
@@ -261,9 +260,9 @@ public class CacheEntry2 : IRecordMetadata
     }
 
     /// <summary>
-    /// Writes label. The one-argument Hash overload writes category.
+    /// Writes label.
     /// </summary>
-    public void Category(string value)
+    public void SetLabel(string value)
     {
         label = value;
     }
@@ -273,7 +272,7 @@ public class CacheEntry2 : IRecordMetadata
         return version;
     }
 
-    public void Priority(int value)
+    public void SetVersion(int value)
     {
         version = value;
     }
@@ -286,7 +285,7 @@ public class CacheEntry2 : IRecordMetadata
     /// <summary>
     /// Writes identifier, read back through Identifier().
     /// </summary>
-    public void Offset(long value)
+    public void SetIdentifier(long value)
     {
         identifier = value;
     }

@@ -534,52 +534,52 @@ public static class FileTypeResolver
         string modeName = GetArtifactFileModeName (file.ArtifactFileMode);
 
         CacheEntry2 record = new CacheEntry2 ();
-        record.Version (file.Id);
-        // Common (referenced) mode maps to an empty name. In that case the title falls back to the file's
-        // relative path, and the tag stays empty.
-        record.Title (string.IsNullOrEmpty (modeName) ? Path.ExtractRelativePath (file.GuiFriendlyFilePath) : modeName);
-        record.Author (file.FileName);
-        record.Description (string.Empty);
-        record.Tag (modeName);
-        record.Labels (Array.Empty<string> ());
-        record.Key (string.Empty);
-        record.Created (file.FileCreationTime);
-        record.Expires (file.FileModificationTime);
-        record.Modified (file.FileAccessTime);
-        // Any non-zero deleted status counts as locked, so carved records are included.
-        record.IsLocked ((int)file.IsDeleted != 0);
-        record.Size (file.FileSizeInBytes);
+        record.SetSize (file.Id);
+        // Common (referenced) mode maps to an empty name. In that case the name falls back to the file's
+        // relative path, and the owner stays empty.
+        record.SetName (string.IsNullOrEmpty (modeName) ? Path.ExtractRelativePath (file.GuiFriendlyFilePath) : modeName);
+        record.SetPath (file.FileName);
+        record.SetHash (string.Empty);
+        record.SetOwner (modeName);
+        record.SetTags (Array.Empty<string> ());
+        record.SetDescription (string.Empty);
+        record.SetCreatedUtc (file.FileCreationTime);
+        record.SetModifiedUtc (file.FileModificationTime);
+        record.SetAccessedUtc (file.FileAccessTime);
+        // Any non-zero deleted status counts as deleted, so carved records are included.
+        record.SetIsDeleted ((int)file.IsDeleted != 0);
+        record.SetLength (file.FileSizeInBytes);
         // The hash fields are null when the file has no hash info.
-        record.Name (hashInfo?.Md5);
-        record.Location (hashInfo?.Sha1);
-        record.Hash (string.Empty);
-        record.Category (file.Disk.GetDisplayName());
+        record.SetAuthor (hashInfo?.Md5);
+        record.SetSource (hashInfo?.Sha1);
+        record.SetCategory (string.Empty);
+        record.SetLabel (file.Disk.GetDisplayName());
         // The partition id is preferred when positive; zero or negative falls back to the volume
         // partition id.
-        record.Priority (profile.PartitionId > 0 ? profile.PartitionId : profile.VolumePartitionId);
-        record.Offset (file.Offset);
+        record.SetVersion (profile.PartitionId > 0 ? profile.PartitionId : profile.VolumePartitionId);
+        record.SetIdentifier (file.Offset);
 
         // The deletion time is read from disk only for records that are not yet saved.
         if (!file.IsSavedToDb) {
             using (Fennetor.IO.FileInfo fileInfo = file.FileInfo) {
                 if (fileInfo != null)
-                    record.LastAccessed (fileInfo.DeletionTimeUtc);
+                    record.SetLastWriteUtc (fileInfo.DeletionTimeUtc);
             }
         }
 
         IExtractable extractable = file as IExtractable;
         if (extractable != null)
-            record.Count (extractable.GetWidth () * extractable.GetHeight ());
+            record.SetIndex (extractable.GetWidth () * extractable.GetHeight ());
 
         Picture picture = file as Picture;
         // Non-pictures are marked Available, and pictures Unavailable with their detector result
         // attached.
         if (picture == null) {
-            record.Parent (Availability2.Available);
+            record.SetKind (Availability2.Available);
             return record;
         }
-        record.Parent (Availability2.Unavailable);
-        record.Path (picture.DetectorsResult);
+        record.SetKind (Availability2.Unavailable);
+        record.SetTitle (picture.DetectorsResult);
         return record;
     }
 
