@@ -38,7 +38,7 @@ public class DocumentRecord : IFileAttributes
 	/// <summary>
 	/// Writes the attempt count, which is returned by Attempts().
 	/// </summary>
-	public void set_Priority(int value)
+	public void set_Attempts(int value)
 	{
 		attempts = value;
 	}
@@ -61,7 +61,7 @@ public class DocumentRecord : IFileAttributes
 	/// <summary>
 	/// Writes the hash, which is returned by Hash().
 	/// </summary>
-	public void set_Title(string value)
+	public void set_Hash(string value)
 	{
 		hash = value;
 	}
@@ -74,7 +74,7 @@ public class DocumentRecord : IFileAttributes
 	/// <summary>
 	/// Writes the source, which is returned by Source().
 	/// </summary>
-	public void set_Description(string value)
+	public void set_Source(string value)
 	{
 		source = value;
 	}
@@ -84,7 +84,7 @@ public class DocumentRecord : IFileAttributes
 		return destination;
 	}
 
-	public void SetLabel(string value)
+	public void SetDestination(string value)
 	{
 		destination = value;
 	}
@@ -95,9 +95,9 @@ public class DocumentRecord : IFileAttributes
 	}
 
 	/// <summary>
-	/// Writes the owner; set_Note writes the category instead.
+	/// Writes the owner.
 	/// </summary>
-	public void set_Summary(string value)
+	public void set_Owner(string value)
 	{
 		owner = value;
 	}
@@ -107,7 +107,7 @@ public class DocumentRecord : IFileAttributes
 		return category;
 	}
 
-	public void set_Note(string value)
+	public void set_Category(string value)
 	{
 		category = value;
 	}
@@ -127,7 +127,7 @@ public class DocumentRecord : IFileAttributes
 		return modifiedAt;
 	}
 
-	public void set_UpdatedAt(System.DateTime value)
+	public void set_ModifiedAt(System.DateTime value)
 	{
 		modifiedAt = value;
 	}
@@ -138,9 +138,9 @@ public class DocumentRecord : IFileAttributes
 	}
 
 	/// <summary>
-	/// Writes the access time returned by AccessedAt(), not a separate expiry.
+	/// Writes the access time returned by AccessedAt().
 	/// </summary>
-	public void set_ExpiresAt(System.DateTime value)
+	public void set_AccessedAt(System.DateTime value)
 	{
 		accessedAt = value;
 	}
@@ -151,9 +151,9 @@ public class DocumentRecord : IFileAttributes
 	}
 
 	/// <summary>
-	/// Writes the comment; set_Code writes the notes.
+	/// Writes the comment.
 	/// </summary>
-	public void set_Label(string value)
+	public void set_Comment(string value)
 	{
 		comment = value;
 	}
@@ -163,7 +163,7 @@ public class DocumentRecord : IFileAttributes
 		return notes;
 	}
 
-	public void set_Code(string value)
+	public void set_Notes(string value)
 	{
 		notes = value;
 	}

@@ -43,7 +43,7 @@ public interface IFileAttributes
 	/// <summary>
 	/// Only settable field here; all other attributes are read-only.
 	/// </summary>
-	void SetLabel(string value);
+	void SetDestination(string value);
 
 	string Owner { get; }
 

@@ -358,17 +358,17 @@ public sealed class Picture : DbFile, IPicture, IDbFile, IProfileItemKeyAbstract
 		{
 			DocumentRecord record = new DocumentRecord();
 			record.set_Size(FileSizeInBytes);
-			record.set_Summary(HashInfo?.Md5);
-			record.set_Note(HashInfo?.Sha1);
+			record.set_Owner(HashInfo?.Md5);
+			record.set_Category(HashInfo?.Sha1);
 			record.set_CreatedAt(FileCreationTime);
-			record.set_UpdatedAt(FileModificationTime);
-			record.set_ExpiresAt(FileAccessTime);
-			record.set_Label(CameraName);
-			record.set_Code(CameraManufacturer);
-			record.set_Title(FileName);
-			record.set_Description(GuiFriendlyFilePath);
-			// The label set here replaces the CameraName value assigned as Label above.
-			record.SetLabel(ArtifactPath.Label);
+			record.set_ModifiedAt(FileModificationTime);
+			record.set_AccessedAt(FileAccessTime);
+			record.set_Comment(CameraName);
+			record.set_Notes(CameraManufacturer);
+			record.set_Hash(FileName);
+			record.set_Source(GuiFriendlyFilePath);
+			// The artifact path's label is stored as the destination.
+			record.SetDestination(ArtifactPath.Label);
 			return record;
 		}
 	}
