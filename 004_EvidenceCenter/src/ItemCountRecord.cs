@@ -58,7 +58,7 @@ public sealed class ItemCountRecord : AggregateCountRecord<ItemCountRecord>
         return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
     }
 
-    public static int SetDiskId(int artifactId)
+    public static int GetRecursiveItemCount(int artifactId)
     {
         return ExecuteCount(ItemsCountRecursive,
             GetParameterBinder().Equal(RegistryArtifactId, artifactId, null), TableNameText, null);

@@ -59,7 +59,7 @@ public sealed class MailCountRecord : AggregateCountRecord<MailCountRecord>
         return ExecuteCount(MailCountColumn,AggregateCountRecord<MailCountRecord>.GetParameterBinder().Equal(EntityBase<MailCountRecord>.IdColumnName,id,null),AlvTabNames.f,null);
     }
 
-    public static int SetDiskId(int mailFolderId)
+    public static int GetFolderMailCount(int mailFolderId)
     {
         return ExecuteCount(MailCountColumn,AggregateCountRecord<MailCountRecord>.GetParameterBinder().Equal(MailFolderIdColumn,mailFolderId,null),AlvTabNames.f,null);
     }

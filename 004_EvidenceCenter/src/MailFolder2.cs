@@ -48,12 +48,12 @@ public class MailFolder2 : ProfileRecord2<MailFolder2>, IMailFolder, IMailClient
 		displayName = value;
 	}
 
-	public int GetPosition()
+	public int GetParentFolderId()
 	{
 		return parentFolderId;
 	}
 
-	public void SetDiskId(int value)
+	public void SetParentFolderId(int value)
 	{
 		parentFolderId = value;
 	}
@@ -82,9 +82,9 @@ public class MailFolder2 : ProfileRecord2<MailFolder2>, IMailFolder, IMailClient
 
 	public IMailFolder Parent()
 	{
-		// The parent is looked up by the stored parent folder id and cached, so a later SetDiskId
+		// The parent is looked up by the stored parent folder id and cached, so a later SetParentFolderId
 		// does not refresh it.
-		return cachedParent ?? (cachedParent = FolderRepository().FindById<MailFolder2>(GetPosition(), null));
+		return cachedParent ?? (cachedParent = FolderRepository().FindById<MailFolder2>(GetParentFolderId(), null));
 	}
 
 	private string ChildrenCondition()
@@ -108,7 +108,7 @@ public class MailFolder2 : ProfileRecord2<MailFolder2>, IMailFolder, IMailClient
 
 	public int MessageCount()
 	{
-		return MailCountRecord.SetDiskId(Id);
+		return MailCountRecord.GetFolderMailCount(Id);
 	}
 
 	public MailClientType MailClientType => ((IMailClientProvider)MailProfile()).MailClientType;
@@ -128,7 +128,7 @@ public class MailFolder2 : ProfileRecord2<MailFolder2>, IMailFolder, IMailClient
 
 	protected override IEnumerable<object> GetSpecificValuesToStore(DbEngine dbEngine)
 	{
-		return base.GetSpecificValuesToStore(dbEngine).Concat<object>((IEnumerable<object>)new object[2] { Address(), GetPosition() });
+		return base.GetSpecificValuesToStore(dbEngine).Concat<object>((IEnumerable<object>)new object[2] { Address(), GetParentFolderId() });
 	}
 
 	[Obsolete("Used only by ORM")]
@@ -162,7 +162,7 @@ public class MailFolder2 : ProfileRecord2<MailFolder2>, IMailFolder, IMailClient
 		// The additional argument must be the owning MailProfile, or the cast throws.
 		mailProfile = (MailProfile)additionalArg;
 		SetDisplayName(DataReaderExtensions2.GetString(reader, "DisplayName"));
-		SetDiskId(DataReaderExtensions2.GetInt(reader, "ParentFolderId"));
+		SetParentFolderId(DataReaderExtensions2.GetInt(reader, "ParentFolderId"));
 		return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
 	}
 
