@@ -9,9 +9,9 @@ public sealed class IniFile : Dictionary<string, Dictionary<string, string>>
 
     public IniFile(FileInfo peFile)
     {
-        _versionKeyValuePair = new Regex("aaa.{6}?([^\\0]{2,32}+)\\0\\0aaaaa", OptionStandard);
+        _versionKeyValuePair = new Regex("(?m)^\\[([^\\]\\r\\n]+)\\]", OptionStandard);
         _versionValues =
-            new Regex("[^\\0]{2,32}+(?:\\0[^\\0]{2,256}+)*+(?=aaa.{6}?[^\\0]{2,32}+\\0\\0aaaaa)", OptionsForValues);
+            new Regex("^([^=\\r\\n]+)=([^\\r\\n]*)", OptionsForValues);
         using (var buffer = peFile.OpenRead())
         {
             if (buffer == null) return;

@@ -249,6 +249,30 @@ public class Part001MediaTests
         }
     }
 
+    // The Thunderbird mail search reads profiles.ini as sections of keys and values.
+    [Fact]
+    public void ProfilesIniReadsAsSectionsOfKeysAndValues()
+    {
+        string root = InitializeModels();
+        try
+        {
+            string path = System.IO.Path.Combine(root, "profiles.ini");
+            System.IO.File.WriteAllText(path, "[General]\r\nStartWithLastProfile=1\r\n\r\n[Profile0]\r\nName=default\r\nIsRelative=1\r\nPath=Profiles/x1.default\r\n");
+
+            using (Fennetor.IO.FileInfo file = Fennetor.IO.Model.FileInfoModel.Create(path))
+            {
+                var ini = new IniFile(file);
+                Assert.Equal("1", ini["General"]["StartWithLastProfile"]);
+                Assert.Equal("default", ini["Profile0"]["Name"]);
+                Assert.Equal("Profiles/x1.default", ini["Profile0"]["Path"]);
+            }
+        }
+        finally
+        {
+            Release(root);
+        }
+    }
+
     // The Pidgin chat-log search: a folder two levels below ".purple/logs" that holds log files is a
     // messenger profile; the same folder elsewhere is not.
     [Fact]
