@@ -51,7 +51,7 @@ public static class RemoteConfigBuilder {
 
     private const string RemoteSslTemplate =
         @"akka.remote.dot-netty.tcp.ssl {{
-                    suppress-validation = true
+                    suppress-validation = false
                     certificate {{
                         path = ""{0}""
                         password = ""{1}""

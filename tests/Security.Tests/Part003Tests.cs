@@ -137,6 +137,17 @@ namespace Security.Tests.Part003
             }
         }
 
+        // An end on the SSL transport checks its peer's certificate: validation is not suppressed.
+        [Fact]
+        public void SslTransportValidatesThePeerCertificate()
+        {
+            var options = new RemoteClientOption { System = "akkaSslP003", Protocol = RemoteClientOption.SslProtocolMarker, Host = RemoteConfigBuilder.LoopbackAddress, SslFilePath = "peer.pfx", Password = "pw" };
+            var config = RemoteConfigBuilder.CreateConfig(options, new BasicLogger(Path.Combine(_folder, "ssl.txt"), false));
+
+            Assert.True(config.GetBoolean("akka.remote.dot-netty.tcp.enable-ssl"));
+            Assert.False(config.GetBoolean("akka.remote.dot-netty.tcp.ssl.suppress-validation"));
+        }
+
         [Fact]
         public void BrokenChannelRefusesToSend()
         {
