@@ -96,9 +96,10 @@ public class User : IDbRecord, IRecordInitializer<User>, IIdentifiedName
         {
             return string.Empty;
         }
-        var unicodeEncoded = Encoding.Unicode.GetBytes(p);
-        var hash = SHA1.Create().ComputeHash(unicodeEncoded);
-        return Convert.ToBase64String(hash);
+        using (var pbkdf2 = new Rfc2898DeriveBytes(p, 16, 100000, HashAlgorithmName.SHA256))
+        {
+            return Convert.ToBase64String(pbkdf2.Salt.Concat(pbkdf2.GetBytes(32)).ToArray());
+        }
     }
 
     #endregion

@@ -231,4 +231,13 @@ public class Part004DbTests : IDisposable {
             Assert.Null(db.ModelHelper.FindById<DecryptionParametersRecord>(0));
         }
     }
+
+    // A user's password is stored salted: two users with the same password store different hashes.
+    [Fact]
+    public void UsersWithTheSamePasswordStoreDifferentHashes() {
+        var first = new User("analyst", "Analyst", "secret");
+        var second = new User("examiner", "Examiner", "secret");
+
+        Assert.NotEqual(first.PasswordHash, second.PasswordHash);
+    }
 }
