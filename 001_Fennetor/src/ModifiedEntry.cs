@@ -35,9 +35,9 @@ internal sealed class ModifiedEntry : RecordEntry
         : base(value, offset)
     {
         int pos = offset;
-        if (!ByteArrayHelper.IsOutOfRange(value, pos, 2))
+        if (!ByteArrayHelper.IsOutOfRange(value, pos, 4))
         {
-            Size = EndianConverter.ReadUInt16LittleEndian(value, pos);
+            Size = EndianConverter.ReadUInt32LittleEndian(value, pos);
             pos += 4;
         }
         else

@@ -95,6 +95,19 @@ public class Part001RecordTests
         Assert.Equal(7, extension.Code);
     }
 
+    // A modified entry's size is its whole 4-byte field, also above 65535; the time and name follow it.
+    [Fact]
+    public void ModifiedEntryReadsItsWholeFourByteSize()
+    {
+        byte[] data = new[] { U32(70000), U32(Fat(2021, 6, 1, 8, 0, 0)), U16(0x20), Ascii("big.bin") }.SelectMany(part => part).ToArray();
+
+        var entry = new ModifiedEntry(data, 0);
+
+        Assert.Equal(70000L, entry.Size);
+        Assert.Equal(new DateTime(2021, 6, 1, 8, 0, 0, DateTimeKind.Utc), entry.ModificationTime);
+        Assert.Equal("big.bin", entry.FullName);
+    }
+
     // Items of class 0 are told apart by their signature; one no reader knows is left out of the
     // list while the items after it are still read.
     [Fact]
