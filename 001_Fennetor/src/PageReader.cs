@@ -218,7 +218,7 @@ internal sealed class PageReader {
         if (pageNumber <= entriesPerPage) {
             return false;
         }
-        return (pageNumber - 2L) / entriesPerPage == 0L;
+        return (pageNumber - 2L) % (entriesPerPage + 1) == 0L;
     }
 
     private static bool IsFreelistTrunkPage(long pageNumber, JournalRecord header) {

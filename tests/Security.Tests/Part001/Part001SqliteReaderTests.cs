@@ -85,6 +85,33 @@ public class Part001SqliteReaderTests
         }
     }
 
+    // In an auto-vacuum database the pointer-map pages are page 2 and every 205th page after it
+    // (1024 / 5 entries each); only those are skipped, so the rows of page 205 are read too.
+    [Fact]
+    public void AutoVacuumTableIsReadWholeBesideItsPointerMapPages()
+    {
+        string root = InitializeModels();
+        try
+        {
+            string path = MakeDatabase(root, "vacuum.db", false, "PRAGMA auto_vacuum=FULL", "CREATE TABLE note (body TEXT)",
+                "WITH RECURSIVE n(x) AS (SELECT 1 UNION ALL SELECT x + 1 FROM n WHERE x < 1000) INSERT INTO note SELECT printf('%0200d', x) FROM n");
+            using (var stream = Fennetor.IO.Model.FileInfoModel.Create(path).OpenRead())
+            {
+                var decoder = Open(stream, null, JournalType.None);
+                Assert.True(stream.Length > 208 * 1024);
+                using var table = TableOf(decoder, SchemaRecords(decoder, stream).Single(), ("body", typeof(string)));
+
+                decoder.ReadTableStructure(table, null);
+
+                Assert.Equal(1000L, table.RowCount);
+            }
+        }
+        finally
+        {
+            Release(root);
+        }
+    }
+
     // A value longer than the page's local payload continues on overflow pages and is read whole.
     [Fact]
     public void LongValueIsReadAcrossItsOverflowPages()
