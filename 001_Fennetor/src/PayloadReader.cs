@@ -323,7 +323,7 @@ internal sealed class PayloadReader
             return 0L;
         }
 
-        bool isLastPage = (payloadLength - alreadyRead) / pageSize == 0;
+        bool isLastPage = payloadLength - alreadyRead <= pageSize - 4;
         overflowPage = ReadForwardOffsets(stream, journal, overflowPage, frames, isLastPage);
 
         if (overflowPage < 0L)
