@@ -185,6 +185,10 @@ internal sealed class DocumentParser
         }
         SkipWhitespaceAndComments();
         var builder = new StringBuilder();
+        if (IsSign(symbol))
+        {
+            builder.Append(symbol);
+        }
         while (char.IsDigit(_chars[_position]))
         {
             builder.Append(_chars[_position++]);
