@@ -46,7 +46,7 @@ public static class AndroidFileLocator
 		ExceptionHelper.SafeLoggedHandler(options, delegate()
 		{
 			FileInfo folderFile = folder != null ? folder.GetFiles(TelephonyDbName).FirstOrDefault<FileInfo>() : null;
-			FileInfo fileInfo = folderFile ?? FindDatabaseFile(context, "db", "telephony.db");
+			FileInfo fileInfo = folderFile ?? FindDatabaseFile(context, TelephonyProviderPackage, "telephony.db");
 			using (fileInfo)
 			{
 				bool missing = fileInfo == null;
