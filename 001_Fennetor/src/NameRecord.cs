@@ -123,6 +123,7 @@ internal sealed class NameRecord : RecordEntry
             position += 16;
             if (FormatId.Equals(blockFormat))
             {
+                position = (int)(blockStart + blockSize);
                 continue;
             }
             uint blockEnd = blockStart + blockSize - 4;
