@@ -43,7 +43,7 @@ internal sealed class DigsbyProfileFinder : MessengerSearcherBase
                 {
                     return;
                 }
-                if (!NameMatcher.MatchesAny(new List<string> { "*_*", "*-*-*.html", "*_*", "*-*-*.html", "*_*", "*-*-*.html", "*-*-*.html" }, parent.Name))
+                if (!NameMatcher.MatchesAny(new List<string> { DigsbyName, IcqName, AimName, MsnName, YahooName, GtalkName, FacebookChatName }, parent.Name))
                 {
                     return;
                 }

@@ -198,4 +198,46 @@ public class Part001RegistryTests
             System.IO.Directory.Delete(root, true);
         }
     }
+
+    // Digsby's logs: an account folder under a folder named for a chat service (icq), holding a
+    // buddy folder with numbered logs, is a Digsby profile; the same under a folder not named for a
+    // service is not.
+    [Fact]
+    public void DigsbyLogsAreFoundUnderAChatServiceFolder()
+    {
+        string root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "p001g-" + System.Guid.NewGuid().ToString("N"));
+        System.IO.Directory.CreateDirectory(root);
+        var info = new Fennetor.IO.Interfaces.ConfigurationInfo { AppDataRootDir = root, PostgresFolderName = "postgres", PostgresBinFolderName = "bin", SqliteModelFolderName = "sqlite", PostgresModelFolderName = "model" };
+        Fennetor.IO.Configuration.InitializeAppDataRootFolder(new Fennetor.IO.Interfaces.Configuration(new Fennetor.IO.Model.Common.CommonEwfImageModel(),
+            new Fennetor.IO.Model.Common.CommonIoEngineModel(info, false), new Fennetor.IO.Model.Common.CommonFileInfoModel(),
+            new Fennetor.IO.Model.Common.CommonFileStreamModel(), new PosixDirectoryInfoModel(),
+            new Fennetor.IO.Model.Common.CommonFileSystemCacheModel(), new Fennetor.IO.Model.Common.CommonDiskModel(), null));
+        try
+        {
+            System.Func<string, bool> found = service =>
+            {
+                string folder = System.IO.Path.Combine(root, System.Guid.NewGuid().ToString("N"));
+                string buddy = System.IO.Path.Combine(folder, service, "me", "bob_icq");
+                System.IO.Directory.CreateDirectory(buddy);
+                System.IO.File.WriteAllText(System.IO.Path.Combine(buddy, "2010_0101.html"), "<html/>");
+                var entries = new System.Collections.Generic.List<ProfileEntry>();
+                var scanner = new PageScanner(true, new IProfileSearchStrategy[0], new IProfileSearchStrategy[] { new DigsbyProfileFinder() }, true,
+                    new System.Collections.Generic.List<string>(), new System.Collections.Generic.List<IProfile>(),
+                    new DiskSource(new CaseRecord(), null, Fennetor.IO.Handles.DeviceType.SingleFolder, folder, null), null, new ConsoleLogger(), false,
+                    new CancelController(new System.Threading.CancellationTokenSource()), new TaskStatusAccumulator(),
+                    (items, context, partition, folders, profiles) => entries.AddRange(items), visited => { });
+                int counter = 0;
+                scanner.ScanPath(folder, ref counter);
+                return entries.Any(entry => entry.Profile is ImProfile profile && profile.MessengerType == EvidenceCenter.Base.Analyzers.Messenger.MessengerType.Digsby);
+            };
+
+            Assert.True(found("icq"));
+            Assert.False(found("a_b"));
+        }
+        finally
+        {
+            Fennetor.IO.Configuration.UninitializeAppLayer();
+            System.IO.Directory.Delete(root, true);
+        }
+    }
 }
