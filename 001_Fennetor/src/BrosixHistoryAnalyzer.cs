@@ -26,6 +26,6 @@ internal sealed class BrosixHistoryAnalyzer : MessengerSearcherBase
 
 	private bool IsHistoryDirectory(DirectoryInfo directory)
 	{
-		return NameMatcher.EndsWith(directory.Name, FolderMarker) && Enumerable.Any<string>(directory.GetFileNames(HistorySearchPattern, SearchOption.AllDirectories));
+		return NameMatcher.EndsWith(directory.FullName, FolderMarker) && Enumerable.Any<string>(directory.GetFileNames(HistorySearchPattern, SearchOption.AllDirectories));
 	}
 }
