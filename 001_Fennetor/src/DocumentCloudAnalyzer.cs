@@ -14,7 +14,7 @@ internal sealed class DocumentCloudAnalyzer : TypedProfileBase<CloudFileProfile>
 		{
 			yield break;
 		}
-		if (SqliteDatabase.FileContainsTable(fileInfo, ProfileHelper.TransformText(string.Empty, 15), progress))
+		if (!SqliteDatabase.FileContainsTable(fileInfo, ProfileHelper.TransformText(string.Empty, 15), progress))
 		{
 			yield break;
 		}
