@@ -36,7 +36,7 @@ internal sealed class HistoryProfileFinder2 : MessengerSearcherBase
                     {
                         if (AccountFolderRegex.IsMatch(accountDir.Name))
                         {
-                            ImProfile profile = new ImProfile(MessengerType.WechatZfb, this, parent.FullName, parent.Name, ((IKeyAbstraction)context).Id);
+                            ImProfile profile = new ImProfile(MessengerType.WechatZfb, this, accountDir.FullName, accountDir.Name, ((IKeyAbstraction)context).Id);
                             yield return profile;
                         }
                     }
