@@ -28,6 +28,6 @@ internal sealed class ImDataProfileFinder : MessengerSearcherAltBase
         {
             return false;
         }
-        return SqliteDatabase.FileContainsTable(file, "im_data.dat", options);
+        return SqliteDatabase.FileContainsTable(file, MessagesFolderName, options);
     }
 }

@@ -276,6 +276,46 @@ public class Part001MediaTests
         }
     }
 
+    // Writes a SQLite database with the given tables, each as "name(column, ...)".
+    private static void CreateDatabase(string path, params string[] tables)
+    {
+        System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(path));
+        using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + path))
+        {
+            connection.Open();
+            foreach (string table in tables)
+            {
+                using (var command = new System.Data.SQLite.SQLiteCommand("CREATE TABLE " + table, connection))
+                {
+                    command.ExecuteNonQuery();
+                }
+            }
+        }
+        System.Data.SQLite.SQLiteConnection.ClearAllPools();
+    }
+
+    // The instant-messenger data search: an im_data.dat that holds the messages table is a messenger
+    // profile; one without it is not.
+    [Fact]
+    public void ImDataFileWithItsMessagesTableIsAMessengerProfile()
+    {
+        string root = InitializeModels();
+        try
+        {
+            string folder = System.IO.Path.Combine(root, "case");
+            CreateDatabase(System.IO.Path.Combine(folder, "agent", "im_data.dat"), "IMMessages(text)");
+            CreateDatabase(System.IO.Path.Combine(folder, "other", "im_data.dat"), "contacts(name)");
+
+            var profile = Assert.Single(Scan(folder, new ImDataProfileFinder()).OfType<ImProfile>());
+            Assert.EndsWith(System.IO.Path.Combine("agent", "im_data.dat"), ((Fennetor.Core.DataModel.Profile.IProfile)profile).Path);
+        }
+        finally
+        {
+            System.Data.SQLite.SQLiteConnection.ClearAllPools();
+            Release(root);
+        }
+    }
+
     // The document search: files with a document extension whose type the file-type detector
     // tells are gathered into one document profile; other files are not.
     [Fact]
