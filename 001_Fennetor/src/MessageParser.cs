@@ -77,7 +77,7 @@ public static class MessageParser
 		}
 	}
 
-	private const string RecordPattern = "\\<incoming\\>(?<incoming>.+)\\</incoming\\>\\r\\n\\t\\<peer_id\\>(?<peer_id>.+)\\</peer_id\\>\\r\\n\\t\\<display_name\\>(?<display_name>.+)\\</display_name\\>\\r\\n\\t\\<time\\>(?<time>\\w+)\\</time\\>\\r\\n\\t\\<message\\>(?<message>.+)\\</message\\>";
+	private const string RecordPattern = "\\<incoming\\>(?<incoming>.+?)\\</incoming\\>\\r\\n\\t\\<peer_id\\>(?<peer_id>.+?)\\</peer_id\\>\\r\\n\\t\\<display_name\\>(?<display_name>.+?)\\</display_name\\>\\r\\n\\t\\<time\\>(?<time>\\w+)\\</time\\>\\r\\n\\t\\<message\\>(?<message>.+?)\\</message\\>";
 
 	private const string TimeGroup = "${time}";
 
@@ -99,7 +99,7 @@ public static class MessageParser
 	public static IEnumerable<ChatMessage> Parse(byte[] bytes)
 	{
 		string input = System.Text.Encoding.UTF8.GetString(bytes);
-		Regex regex = new Regex("<incoming>(?<incoming>.+)</incoming>\\r\\n\\t<peer_id>(?<peer_id>.+)</peer_id>\\r\\n\\t<display_name>(?<display_name>.+)</display_name>\\r\\n\\t<time>(?<time>\\w+)</time>\\r\\n\\t<message>(?<message>.+)</message>", RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.Singleline | RegexOptions.CultureInvariant);
+		Regex regex = new Regex("<incoming>(?<incoming>.+?)</incoming>\\r\\n\\t<peer_id>(?<peer_id>.+?)</peer_id>\\r\\n\\t<display_name>(?<display_name>.+?)</display_name>\\r\\n\\t<time>(?<time>\\w+)</time>\\r\\n\\t<message>(?<message>.+?)</message>", RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.Singleline | RegexOptions.CultureInvariant);
 		foreach (Match item in regex.Matches(input))
 		{
 			int time = 0;

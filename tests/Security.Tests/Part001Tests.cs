@@ -184,6 +184,20 @@ public class Part001Tests
         Assert.False(MessageParser.Parse(System.Text.Encoding.UTF8.GetBytes(record.Replace(">yes<", ">no<"))).Single().Incoming);
     }
 
+    // A chat log of several records gives one message for each, in order.
+    [Fact]
+    public void ChatLogRecordsAreReadOneByOne()
+    {
+        string log = "<incoming>yes</incoming>\r\n\t<peer_id>42</peer_id>\r\n\t<display_name>Ann</display_name>\r\n\t<time>1600000000</time>\r\n\t<message>see you</message>\r\n"
+            + "<incoming>no</incoming>\r\n\t<peer_id>43</peer_id>\r\n\t<display_name>Bob</display_name>\r\n\t<time>1600000060</time>\r\n\t<message>bye</message>\r\n";
+
+        var messages = MessageParser.Parse(System.Text.Encoding.UTF8.GetBytes(log)).ToList();
+
+        Assert.Equal(new[] { "see you", "bye" }, messages.Select(message => message.Message));
+        Assert.Equal(new[] { "42", "43" }, messages.Select(message => message.PeerId));
+        Assert.Equal(new[] { true, false }, messages.Select(message => message.Incoming));
+    }
+
     // The program's licence manager over a licence file the test writes, with the listed modules on.
     internal static EvidenceCenter.Base.IFeaturesManager ProgramLicence(params string[] modules)
     {
