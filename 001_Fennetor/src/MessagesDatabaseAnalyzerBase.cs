@@ -83,7 +83,7 @@ internal abstract class MessagesDatabaseAnalyzerBase : TypedProfileBase<Evidence
         using (var parentFolderPath = directory != null ? directory.Parent : null)
         {
             return parentFolderPath != null
-                && parentFolderPath.GetDirectories("*.db").Any(d => NameMatcher.AreEqual(d.Name, ThreadsFolderName));
+                && parentFolderPath.GetDirectories("*").Any(d => NameMatcher.AreEqual(d.Name, ThreadsFolderName));
         }
     }
 }

@@ -316,6 +316,31 @@ public class Part001MediaTests
         }
     }
 
+    // Numbered messages databases: one whose app folder holds a threads folder is the dating
+    // messenger's, one without it is the Threads app's.
+    [Fact]
+    public void MessagesDatabaseBesideAThreadsFolderIsTheDatingMessengers()
+    {
+        string root = InitializeModels();
+        try
+        {
+            string folder = System.IO.Path.Combine(root, "case");
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(folder, "dating", "threads"));
+            CreateDatabase(System.IO.Path.Combine(folder, "dating", "databases", "123456789.db"), "messages(text)", "threads(id)");
+            CreateDatabase(System.IO.Path.Combine(folder, "threads-app", "databases", "987654321.db"), "messages(text)", "threads(id)");
+
+            var found = Scan(folder, new FileMatchAnalyzer(), new MessagesDatabaseAnalyzer()).OfType<ApplicationProfile>().ToList();
+
+            Assert.EndsWith("123456789.db", Assert.Single(found, profile => profile.ApplicationType == ApplicationType.DatingMessenger).Path);
+            Assert.EndsWith("987654321.db", Assert.Single(found, profile => profile.ApplicationType == ApplicationType.Threads).Path);
+        }
+        finally
+        {
+            System.Data.SQLite.SQLiteConnection.ClearAllPools();
+            Release(root);
+        }
+    }
+
     // The document search: files with a document extension whose type the file-type detector
     // tells are gathered into one document profile; other files are not.
     [Fact]
