@@ -8,7 +8,7 @@ internal sealed class NumericDatabaseSource : ProfileSearcherBase<ApplicationPro
 {
     static NumericDatabaseSource()
     {
-        RequiredColumns = new string[] { ".db", "*.db", "message", "time" };
+        RequiredColumns = new string[] { TimeColumn, ContentColumn, SenderIdColumn, SessionIdColumn };
     }
 
     protected override IEnumerable<ApplicationProfile> EnumerateProfiles2(IVolume context, DirectoryInfo directory, IList<string> paths, int depth, IList<IProfile> profiles, ITaskLogger options)
@@ -53,7 +53,7 @@ internal sealed class NumericDatabaseSource : ProfileSearcherBase<ApplicationPro
 
         internal bool MatchesNumericName(FileInfo file)
         {
-            return Path.GetFileNameWithoutExtension(file.Name).All(char.IsDigit) ? SqliteDatabase.FileContainsTableMatching(file, NumericDatabaseSource.DatabaseExtension, NumericDatabaseSource.RequiredColumns, this.Options) : false;
+            return Path.GetFileNameWithoutExtension(file.Name).All(char.IsDigit) ? SqliteDatabase.FileContainsTableMatching(file, NumericDatabaseSource.MessageColumn, NumericDatabaseSource.RequiredColumns, this.Options) : false;
         }
 
         public ITaskLogger Options;

@@ -341,6 +341,31 @@ public class Part001MediaTests
         }
     }
 
+    // The numbered messenger database search: a folder holding a numerically named database with the
+    // message table is a messenger database profile; one whose message table lacks those columns is not.
+    [Fact]
+    public void FolderWithANumberedMessageDatabaseIsAMessengerDatabase()
+    {
+        string root = InitializeModels();
+        try
+        {
+            string folder = System.IO.Path.Combine(root, "case");
+            CreateDatabase(System.IO.Path.Combine(folder, "chat", "10001.db"), "message(time, content, sender_id, session_id)");
+            CreateDatabase(System.IO.Path.Combine(folder, "other", "10002.db"), "message(text)");
+
+            var found = Scan(folder, new IProfileSearchStrategy[0], new IProfileSearchStrategy[] { new NumericDatabaseSource() });
+
+            var profile = Assert.Single(found.OfType<ApplicationProfile>());
+            Assert.Equal(ApplicationType.MessengerDatabase, profile.ApplicationType);
+            Assert.Equal(System.IO.Path.Combine(folder, "chat"), profile.Path.TrimEnd('/', '\\'));
+        }
+        finally
+        {
+            System.Data.SQLite.SQLiteConnection.ClearAllPools();
+            Release(root);
+        }
+    }
+
     // The document search: files with a document extension whose type the file-type detector
     // tells are gathered into one document profile; other files are not.
     [Fact]
