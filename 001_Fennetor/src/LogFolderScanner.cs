@@ -49,7 +49,10 @@ internal sealed class LogFolderScanner : MessengerSearcherBase
 				{
 					using ( subFolder )
 					{
-						return NameMatcher.MatchesAny( ROOT_FOLDER_NAMES, subFolder.Name );
+						if ( NameMatcher.MatchesAny( ROOT_FOLDER_NAMES, subFolder.Name ) )
+						{
+							return true;
+						}
 					}
 				}
 			}
