@@ -300,6 +300,96 @@ public class Part001MediaTests
         }
     }
 
+    // Writes a SQLite database with the given tables, each as "name(column, ...)".
+    private static void CreateDatabase(string path, params string[] tables)
+    {
+        System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(path));
+        using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + path))
+        {
+            connection.Open();
+            foreach (string table in tables)
+            {
+                using (var command = new System.Data.SQLite.SQLiteCommand("CREATE TABLE " + table, connection))
+                {
+                    command.ExecuteNonQuery();
+                }
+            }
+        }
+        System.Data.SQLite.SQLiteConnection.ClearAllPools();
+    }
+
+    // The instant-messenger data search: an im_data.dat that holds the messages table is a messenger
+    // profile; one without it is not.
+    [Fact]
+    public void ImDataFileWithItsMessagesTableIsAMessengerProfile()
+    {
+        string root = InitializeModels();
+        try
+        {
+            string folder = System.IO.Path.Combine(root, "case");
+            CreateDatabase(System.IO.Path.Combine(folder, "agent", "im_data.dat"), "IMMessages(text)");
+            CreateDatabase(System.IO.Path.Combine(folder, "other", "im_data.dat"), "contacts(name)");
+
+            var profile = Assert.Single(Scan(folder, new ImDataProfileFinder()).OfType<ImProfile>());
+            Assert.EndsWith(System.IO.Path.Combine("agent", "im_data.dat"), ((Fennetor.Core.DataModel.Profile.IProfile)profile).Path);
+        }
+        finally
+        {
+            System.Data.SQLite.SQLiteConnection.ClearAllPools();
+            Release(root);
+        }
+    }
+
+    // Numbered messages databases: one whose app folder holds a threads folder is the dating
+    // messenger's, one without it is the Threads app's.
+    [Fact]
+    public void MessagesDatabaseBesideAThreadsFolderIsTheDatingMessengers()
+    {
+        string root = InitializeModels();
+        try
+        {
+            string folder = System.IO.Path.Combine(root, "case");
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(folder, "dating", "threads"));
+            CreateDatabase(System.IO.Path.Combine(folder, "dating", "databases", "123456789.db"), "messages(text)", "threads(id)");
+            CreateDatabase(System.IO.Path.Combine(folder, "threads-app", "databases", "987654321.db"), "messages(text)", "threads(id)");
+
+            var found = Scan(folder, new FileMatchAnalyzer(), new MessagesDatabaseAnalyzer()).OfType<ApplicationProfile>().ToList();
+
+            Assert.EndsWith("123456789.db", Assert.Single(found, profile => profile.ApplicationType == ApplicationType.DatingMessenger).Path);
+            Assert.EndsWith("987654321.db", Assert.Single(found, profile => profile.ApplicationType == ApplicationType.Threads).Path);
+        }
+        finally
+        {
+            System.Data.SQLite.SQLiteConnection.ClearAllPools();
+            Release(root);
+        }
+    }
+
+    // The numbered messenger database search: a folder holding a numerically named database with the
+    // message table is a messenger database profile; one whose message table lacks those columns is not.
+    [Fact]
+    public void FolderWithANumberedMessageDatabaseIsAMessengerDatabase()
+    {
+        string root = InitializeModels();
+        try
+        {
+            string folder = System.IO.Path.Combine(root, "case");
+            CreateDatabase(System.IO.Path.Combine(folder, "chat", "10001.db"), "message(time, content, sender_id, session_id)");
+            CreateDatabase(System.IO.Path.Combine(folder, "other", "10002.db"), "message(text)");
+
+            var found = Scan(folder, new IProfileSearchStrategy[0], new IProfileSearchStrategy[] { new NumericDatabaseSource() });
+
+            var profile = Assert.Single(found.OfType<ApplicationProfile>());
+            Assert.Equal(ApplicationType.MessengerDatabase, profile.ApplicationType);
+            Assert.Equal(System.IO.Path.Combine(folder, "chat"), profile.Path.TrimEnd('/', '\\'));
+        }
+        finally
+        {
+            System.Data.SQLite.SQLiteConnection.ClearAllPools();
+            Release(root);
+        }
+    }
+
     // The document search: files with a document extension whose type the file-type detector
     // tells are gathered into one document profile; other files are not.
     [Fact]
