@@ -35,7 +35,7 @@ internal sealed class SkypeAnalyzer : MessengerSearcherAltBase
 
         return SqliteDatabase.FileContainsAllTables(
             file, 
-            DirectoryNames, 
+            new[] { MessagesTableName, ContactsTableName, PendingEditMessagesTableName, ConversationsTableName }, 
             options);
     }
 

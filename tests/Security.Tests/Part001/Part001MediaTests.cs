@@ -340,6 +340,29 @@ public class Part001MediaTests
         }
     }
 
+    // The Skype database check: a database with the messages, contacts, pending edits and
+    // conversations tables is Skype's; one with the messages table alone is not.
+    [Fact]
+    public void SkypeDatabaseIsKnownByItsTables()
+    {
+        string root = InitializeModels();
+        try
+        {
+            string full = System.IO.Path.Combine(root, "full", "skype.db");
+            string partial = System.IO.Path.Combine(root, "partial", "skype.db");
+            CreateDatabase(full, "messages(text)", "contacts(name)", "pending_edit_messages(text)", "conversations(id)");
+            CreateDatabase(partial, "messages(text)");
+
+            Assert.True(SkypeAnalyzer.TryAnalyzeFile(Fennetor.IO.Model.FileInfoModel.Create(full), new ConsoleLogger()));
+            Assert.False(SkypeAnalyzer.TryAnalyzeFile(Fennetor.IO.Model.FileInfoModel.Create(partial), new ConsoleLogger()));
+        }
+        finally
+        {
+            System.Data.SQLite.SQLiteConnection.ClearAllPools();
+            Release(root);
+        }
+    }
+
     // Numbered messages databases: one whose app folder holds a threads folder is the dating
     // messenger's, one without it is the Threads app's.
     [Fact]
