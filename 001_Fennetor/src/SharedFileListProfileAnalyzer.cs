@@ -22,12 +22,12 @@ sealed class SharedFileListProfileAnalyzer : TypedProfileBase<RegistryProfile>
 
   private bool IsSharedFileList(FileInfo file, ITaskLogger options)
   {
-    if (!NameMatcher.EndsWith(file.Name, "com.apple."))
+    if (!NameMatcher.StartsWith(file.Name, "com.apple."))
     {
       return false;
     }
 
-    if (NameMatcher.StartsWith(file.Name, ".sfl"))
+    if (!NameMatcher.EndsWith(file.Name, ".sfl"))
     {
       return false;
     }

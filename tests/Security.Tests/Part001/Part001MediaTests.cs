@@ -413,6 +413,31 @@ public class Part001MediaTests
         }
     }
 
+    // The shared file list search: a com.apple.*.sfl property list that holds the MaxAmount setting
+    // is a recent-documents profile; the same list under another extension is not.
+    [Fact]
+    public void SharedFileListIsARecentDocumentsProfile()
+    {
+        string root = InitializeModels();
+        try
+        {
+            string folder = System.IO.Path.Combine(root, "case");
+            System.IO.Directory.CreateDirectory(folder);
+            string list = "<?xml version=\"1.0\"?><plist version=\"1.0\"><dict><key>com.apple.LSSharedFileList.MaxAmount</key>"
+                + "<array><string>com.apple.LSSharedFileList.MaxAmount</string></array></dict></plist>";
+            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "com.apple.LSSharedFileList.RecentDocuments.sfl"), list);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "com.apple.LSSharedFileList.RecentDocuments.plist"), list);
+
+            var profile = Assert.Single(Scan(folder, new SharedFileListProfileAnalyzer()).OfType<EvidenceCenter.DataModel.Registry.RegistryProfile>());
+            Assert.Equal(ProfileKind3.RecentDocuments, profile.RegistryType);
+            Assert.EndsWith(".sfl", profile.Path);
+        }
+        finally
+        {
+            Release(root);
+        }
+    }
+
     // The document search: files with a document extension whose type the file-type detector
     // tells are gathered into one document profile; other files are not.
     [Fact]
