@@ -86,7 +86,7 @@ public static class ReflectionCache
     public static Dictionary<MemberInfo, System.Collections.Generic.List<Attribute>> GetPropertyAttributeMapFor(Type type, Type attributeType) {
         Guard.ThrowIfFalse<ArgumentNullException>(type != null);
         Guard.ThrowIfFalse<ArgumentNullException>(attributeType != null);
-        return DictionaryExtensions.GetOrAdd(DictionaryExtensions.GetOrAdd(fieldAttributeCache, type, () => new Dictionary<Type, Dictionary<MemberInfo, List<Attribute>>>()), attributeType, () => ((from member in GetFieldAttributeMap(type)
+        return DictionaryExtensions.GetOrAdd(DictionaryExtensions.GetOrAdd(propertyAttributeCache, type, () => new Dictionary<Type, Dictionary<MemberInfo, List<Attribute>>>()), attributeType, () => ((from member in GetPropertyAttributeMap(type)
                                                                                                                          select new Pair<MemberInfo, List
                                                                                                                          <Attribute>>(member, member.GetCustomAttributes(attributeType, true).OfType<Attribute>().ToList())).Where(entry => entry.Second.Any()).ToDictionary(entry => entry.First, entry => entry.Second)));
     }
@@ -102,7 +102,7 @@ public static class ReflectionCache
     public static Dictionary<MemberInfo, System.Collections.Generic.List<Attribute>> GetFieldAttributeMapFor(Type type, Type attributeType) {
         Guard.ThrowIfFalse<ArgumentNullException>(type != null);
         Guard.ThrowIfFalse<ArgumentNullException>(attributeType != null);
-        return DictionaryExtensions.GetOrAdd(DictionaryExtensions.GetOrAdd(propertyAttributeCache, type, () => new Dictionary<Type, Dictionary<MemberInfo, List<Attribute>>>()), attributeType, () => ((from member in GetPropertyAttributeMap(type)
+        return DictionaryExtensions.GetOrAdd(DictionaryExtensions.GetOrAdd(fieldAttributeCache, type, () => new Dictionary<Type, Dictionary<MemberInfo, List<Attribute>>>()), attributeType, () => ((from member in GetFieldAttributeMap(type)
                                                                                                                          select new Pair<MemberInfo, List
                                                                                                                          <Attribute>>(member, member.GetCustomAttributes(attributeType, true).OfType<Attribute>().ToList())).Where(entry => entry.Second.Any()).ToDictionary(entry => entry.First, entry => entry.Second)));
     }

@@ -427,6 +427,17 @@ public class Part001Tests
         }
     }
 
+    // Column bindings: a row class's mapped properties are found as properties, its mapped fields as fields.
+    [Fact]
+    public void ColumnAttributesAreFoundOnPropertiesAndOnFieldsApart()
+    {
+        var properties = ReflectionCache.GetPropertyAttributeMapOf<DatabaseReader.Database, BackingFieldColumnAttribute>();
+
+        Assert.Equal(new[] { "id", "name" }, properties.Keys.Select(member => member.Name).OrderBy(name => name).ToArray());
+        Assert.All(properties.Keys, member => Assert.IsAssignableFrom<System.Reflection.PropertyInfo>(member));
+        Assert.Empty(ReflectionCache.GetFieldAttributeMapOf<DatabaseReader.Database, BackingFieldColumnAttribute>());
+    }
+
     // An encrypted database (1024-byte pages, each AES-encrypted with its own IV) reads back as the plain pages,
     // also when a read crosses into a page not yet decrypted; at the end a read gives 0.
     [Fact]
