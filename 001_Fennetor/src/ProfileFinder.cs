@@ -96,7 +96,7 @@ internal abstract class ProfileFinder<T0> : ProfileSearcherBase<T0> where T0 : I
                     }
                 }
             }
-            yield break;
 	    }
+        yield break;
     }
 }
