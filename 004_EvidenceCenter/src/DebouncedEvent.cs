@@ -72,6 +72,7 @@ public class DebouncedEvent<T0>
 
     private void WaitAndRaise()
     {
+        DateTime raised = DateTime.MinValue;
         try
         {
             TimeSpan elapsed = DateTime.Now - this.lastNotified;
@@ -80,6 +81,7 @@ public class DebouncedEvent<T0>
                 Thread.Sleep(PollInterval);
                 elapsed = DateTime.Now - this.lastNotified;
             }
+            raised = this.lastNotified;
             EventHandler<T0> handler = this.handler;
             if (handler != null)
             {
@@ -88,7 +90,15 @@ public class DebouncedEvent<T0>
         }
         finally
         {
-            this.raising = false;
+            // A notification made while the handler ran found raising still set: raise it now.
+            lock (this.sync)
+            {
+                this.raising = false;
+                if (this.lastNotified != raised)
+                {
+                    this.RequestRaise();
+                }
+            }
         }
     }
 }

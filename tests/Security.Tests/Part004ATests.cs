@@ -166,4 +166,32 @@ public class Part004ATests {
         Assert.Equal(42, seen.Payload);
         Assert.False(TaskManager.Instance.HasActiveTasks);
     }
+
+    // Debounced events: a notification that arrives while the handler is still running is raised
+    // once that run ends, with its own arguments.
+    [Fact]
+    public void ADebouncedEventRaisesANotificationMadeWhileItsHandlerRuns() {
+        ITaskScheduler saved = AppServices.Catalog;
+        AppServices.Catalog = CaseTaskManager.Instance;
+        try {
+            var seen = new System.Collections.Concurrent.BlockingCollection<int>();
+            using (var entered = new ManualResetEventSlim())
+            using (var release = new ManualResetEventSlim()) {
+                var debounced = new DebouncedEvent<int>(10);
+                debounced.AddHandler((sender, value) => { seen.Add(value); entered.Set(); release.Wait(); });
+
+                debounced.Notify(this, 1);
+                Assert.True(entered.Wait(5000));
+                debounced.Notify(this, 2);
+                release.Set();
+
+                Assert.True(seen.TryTake(out int first, 5000));
+                Assert.True(seen.TryTake(out int second, 5000));
+                Assert.Equal(new[] { 1, 2 }, new[] { first, second });
+            }
+        } finally {
+            AppServices.Catalog = saved;
+        }
+    }
+
 }
