@@ -151,11 +151,14 @@ public static partial class EnumerableExtensions {
 	}
 
 	public static IEnumerable<T> IntersectSets<T>(this IEnumerable<IEnumerable<T>> sources, IEqualityComparer<T> comparer = null) {
+		// An iterator, so each enumeration starts with its own empty set.
 		HashSet<T> seen = new HashSet<T>(comparer);
-		return from sequence in sources
-		       from item in sequence
-		       where seen.Add(item)
-		       select item;
+		foreach (T distinct in from sequence in sources
+		                       from item in sequence
+		                       where seen.Add(item)
+		                       select item) {
+			yield return distinct;
+		}
 	}
 
 	public static Tuple<int, T> FindWithIndex<T>(this IEnumerable<T> source, Predicate<T> predicate,

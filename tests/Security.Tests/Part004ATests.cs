@@ -194,4 +194,11 @@ public class Part004ATests {
         }
     }
 
+    // List helpers: the distinct items of several sequences read the same on every enumeration.
+    [Fact]
+    public void IntersectSetsGivesTheSameItemsEachTimeItIsRead() {
+        var items = new[] { new[] { 1, 2 }, new[] { 2, 3 } }.IntersectSets();
+        Assert.Equal(new[] { 1, 2, 3 }, items.ToArray());
+        Assert.Equal(new[] { 1, 2, 3 }, items.ToArray());
+    }
 }
