@@ -80,8 +80,8 @@ namespace EvidenceCenter.Base.DataModel.Options
         public FileEntryInfo(IFileNode node)
         {
             Path = node.FullPath2();
-            Addr = node.AllocatedSize();
-            ParentAddr = node.LogicalSize();
+            Addr = node.NativeAddress();
+            ParentAddr = node.NativeParentAddress();
             IsFolder = ((IPathEntry)node).IsDirectory();
         }
 
