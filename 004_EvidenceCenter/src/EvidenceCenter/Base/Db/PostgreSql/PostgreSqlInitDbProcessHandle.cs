@@ -29,7 +29,8 @@ public sealed class PostgreSqlInitDbProcessHandle : PostgreSqlProcessHandle
                 return;
             }
 
-            if (!data.Contains("error"))
+            // initdb's last step, "syncing data to disk ... ok", ends a successful initialization.
+            if (!data.Contains("syncing data to disk"))
             {
                 return;
             }
