@@ -93,10 +93,12 @@ internal sealed class DbSession
                     // The group record is saved in the same transaction as the caller's work, so
                     // both share one commit.
                     GroupRecord.Save(databaseInstance, group, transaction);
-                }
-                finally
-                {
                     transaction.Commit();
+                }
+                catch
+                {
+                    transaction.Rollback();
+                    throw;
                 }
             }
         }, group);

@@ -67,6 +67,19 @@ public class Part004DbTests : IDisposable {
         }
     }
 
+    // A write transaction whose work fails keeps none of it.
+    [Fact]
+    public void AFailedWriteTransactionKeepsNoneOfItsWrites() {
+        using (var db = CrossCaseDatabaseInstance.Open2(source, true)) {
+            CreateTables();
+            Assert.Throws<AggregateException>(() => db.RunWithTransaction(tx => {
+                db.ExecuteScalar2("INSERT INTO fennetor_unique_key (TName, MaxId) VALUES ('First', 1)", tx);
+                throw new InvalidOperationException("the rest of the work failed");
+            }));
+            Assert.Equal(0L, Convert.ToInt64(db.ExecuteScalar2("SELECT COUNT(*) FROM fennetor_unique_key")));
+        }
+    }
+
     [Fact]
     public void OpeningAMissingCaseWithoutCreateGivesNothing() {
         Assert.Null(CrossCaseDatabaseInstance.Open2(source, false));
