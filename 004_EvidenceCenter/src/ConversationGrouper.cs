@@ -33,9 +33,9 @@ public sealed class ConversationGrouper : StoreBase
         int num = ((IOrderedItem)profileGroup.First<IConversation>()).GetDiskId();
         int key = profileGroup.Key;
         // Only items whose CountGeolocationData() is positive contribute to the geolocation counts.
-        geolocationCounts = GeolocationCounter.GroupGeolocationCounts(from x in profileGroup
+        geolocationCounts = geolocationCounts.Concat(GeolocationCounter.GroupGeolocationCounts(from x in profileGroup
                                                                       where ((GeoFenceRecord)x).CountGeolocationData() > 0
-                                                                      select ((GeoFenceRecord)x).BestGeolocationData());
+                                                                      select ((GeoFenceRecord)x).BestGeolocationData())).ToList();
         // Counts are nested: each conversation is counted once for its thread and once for its
         // contact within that thread.
         foreach (IGrouping<int, IConversation> groupingByThread in profileGroup.GroupBy((IConversation x) => ((CallRecord)x).ConversationThreadId))

@@ -155,6 +155,29 @@ public class Part004DbCaseTests : IDisposable {
         }
     }
 
+    // Located conversations of two profiles saved through the writer: each profile's points are counted.
+    [Fact]
+    public void LocatedConversationsOfTwoProfilesAreCountedForEachProfile() {
+        using (OpenSqliteCase()) {
+            var items = new[] { "ann", "bob" }.Select(name => {
+                var profile = new EvidenceCenter.DataModel.Interfaces.ApplicationProfile(EvidenceCenter.DataModel.Interfaces.ApplicationType.AndroidQiwi, 1, name);
+                profile.Save();
+                return new EvidenceCenter.DataModel.Conversation(profile, EvidenceCenter.Base.Analyzers.Messenger.MessengerType.Unknown,
+                    new EvidenceCenter.DataModel.Contact("friend", profile), "hi", new DateTime(2021, 5, 6), true, true) {
+                    GeolocationData = EvidenceCenter.DataModel.Geolocation.GeolocationData.CreateFromCoordinates(55.75, 37.62, KeyAbstractionType.Conversation, profile)
+                };
+            }).ToArray();
+
+            using (var writer = new EvidenceWriter())
+                writer.SaveConversations(items);
+
+            var located = AppServices.GetNetworkFilter().ReadAll("SELECT ProfileId FROM MS_OVERVIEW_BY_PROFILE WHERE OverviewType = " + (int)EvidenceCenter.Base.OverviewType.GeoData + " ORDER BY ProfileId",
+                reader => { var ids = new System.Collections.Generic.List<int>(); while (reader.Read()) ids.Add(Convert.ToInt32(reader[0])); return ids; });
+            Assert.Equal(items.Select(item => item.Profile.Id), located);
+            AppServices.Services = null;
+        }
+    }
+
     // A case written by an older program: the pending upgrade scripts that ship with the program
     // bring it to the application's version; a case newer than the program is not touched.
     [Fact]
