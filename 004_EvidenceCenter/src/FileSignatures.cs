@@ -77,7 +77,7 @@ public static class FileSignatures {
 	static FileSignatures() {
 		PngMagic = new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A };
 		Png = new ByteSignature(PngMagic);
-		PngHeader = new OffsetSignature(new KeyValuePair<int, byte[]>(0, PngMagic), new KeyValuePair<int, byte[]>(4, new byte[] { 0, 0, 0, 0xD, 0x49, 0x48, 0x44, 0x52, 0, 0, 0x04, 0xDF, 0, 0, 0x05, 00 }));
+		PngHeader = new OffsetSignature(new KeyValuePair<int, byte[]>(0, PngMagic), new KeyValuePair<int, byte[]>(0, new byte[] { 0, 0, 0, 0xD, 0x49, 0x48, 0x44, 0x52, 0, 0, 0x04, 0xDF, 0, 0, 0x05, 00 }));
 		ApplePng = new OffsetSignature(new KeyValuePair<int, byte[]>(0, PngMagic), new KeyValuePair<int, byte[]>(4, new byte[] { 0x43, 0x67, 0x42, 0x49 }));
 		Jpeg = new ByteSignature(new byte[] { 0xFF, 0xD8, 0xFF });
 		GifLead = new ByteSignature(new byte[] { 0x47 });

@@ -17,6 +17,16 @@ public class Part004HubCTests {
         Assert.All(TaskRegistry.l9, format => Assert.Equal(MediaFileType.Image, format.MediaFileType));
     }
 
+    // A picture's header, read from its stream: the signature, then the IHDR chunk with its size.
+    [Fact]
+    public void PngHeaderMatchesAPictureOfItsSize() {
+        byte[] png = { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 0, 0, 0, 0x0D, 0x49, 0x48, 0x44, 0x52,
+                       0, 0, 0x04, 0xDF, 0, 0, 0x05, 0, 8, 6, 0, 0, 0, 0x1F, 0x2E, 0x3D, 0x4C };
+        Assert.True(FileSignatures.PngHeader.MatchesStream(new System.IO.MemoryStream(png)));
+        png[19] = 0xE0;
+        Assert.False(FileSignatures.PngHeader.MatchesStream(new System.IO.MemoryStream(png)));
+    }
+
     // Drawing formats no decoder reads are shown empty; decodable pictures are not.
     [Fact]
     public void OnlyUndecodedDrawingFormatsMatch() {
