@@ -43,7 +43,7 @@ public static class CoordinateConverter
         {
             degreesOk = NumericHelpers.TryParseDouble(array[0], out degrees);
             minutesOk = NumericHelpers.TryParseDouble(array[1], out minutes);
-            secondsOk = NumericHelpers.TryParseDouble(array[2], out seconds);
+            secondsOk = array.Length < 3 || NumericHelpers.TryParseDouble(array[2], out seconds);
         }
         if (degreesOk && minutesOk && secondsOk)
         {

@@ -236,6 +236,13 @@ public class Part004SearchTests {
         Assert.Equal(string.Empty, CoordinateConverter.FormatValue(null));
     }
 
+    // Utilities: an angle in degrees and minutes, with or without seconds.
+    [Fact]
+    public void CoordinateConverterParsesDegreesAndMinutesWithOrWithoutSeconds() {
+        Assert.Equal(55.75, CoordinateConverter.ParseDegrees("55°45").Value, 6);
+        Assert.Equal(33 + 45 / 60.0 + 30 / 3600.0, CoordinateConverter.ParseDegrees("33°45'30").Value, 6);
+    }
+
     // Utilities: a zone's local times go to UTC and back; the default time is left as it is.
     [Fact]
     public void TimeZoneConverterMovesUnspecifiedTimesThroughTheZone() {
