@@ -154,13 +154,13 @@ public sealed class ActivityBuilder<T> where T : IContactConnection
             int toId;
             if (call.IsSent == IsSentType.Outgoing)
             {
-                fromId = notPersistentContact.Id;
-                toId = contact.Id;
+                fromId = contact.Id;
+                toId = notPersistentContact.Id;
             }
             else
             {
-                fromId = contact.Id;
-                toId = notPersistentContact.Id;
+                fromId = notPersistentContact.Id;
+                toId = contact.Id;
             }
             LoadContactToContactRelation(call, fromId, toId, dateTime, ReportLevel.Code0, tZOffset, fcoffset);
             return;

@@ -1,7 +1,11 @@
 using System;
 using System.IO;
 using System.Linq;
+using EvidenceCenter.Base;
 using EvidenceCenter.Database;
+using EvidenceCenter.DataModel;
+using EvidenceCenter.DataModel.ApplicationData;
+using EvidenceCenter.DataModel.Interfaces;
 using EvidenceCenter.DataModel.PaymentSystem;
 using EvidenceCenter.DataModel.SystemFiles.Mac;
 using Fennetor.Core.Logging;
@@ -152,6 +156,27 @@ public class Part004DbCaseTests : IDisposable {
             var overview = AppServices.GetNetworkFilter().ModelHelper.EnumerateAll<OverviewRecord>().ToList();
             Assert.Equal(1, Assert.Single(overview).GetCount());
             AppServices.Services = null;
+        }
+    }
+
+    // A call the profile's owner made links the owner, as its sender, to the contact called.
+    [Fact]
+    public void AnOutgoingCallLinksTheOwnerToTheContactCalled() {
+        using (OpenSqliteCase()) {
+            var session = AppServices.GetPrimaryFilter();
+            // The disk's owner contact, as a data source stores it; the profile's owner is cloned from it.
+            session.RunWithTransaction(tr => session.ModelHelper.InsertEnumerableInTransaction(tr, new[] { new Contact("disk owner", 1, null) }));
+            var profile = new ApplicationProfile(ApplicationType.AndroidCall, 1, "user", "calls", 1, "me");
+            profile.Save();
+            var bob = new Contact("bob", profile);
+            session.RunWithTransaction(tr => session.ModelHelper.InsertEnumerableInTransaction(tr, new[] { bob }));
+            var call = new CallEntry(profile, bob, 60, new DateTime(2021, 5, 6), IsSentType.Outgoing);
+
+            var builder = new ActivityBuilder<CallEntry>(new IContact[] { bob, profile.ProfileOwner });
+            builder.ProcessAll(new[] { call });
+            var pair = Assert.Single(builder.ConnectionList);
+            Assert.Equal(profile.ContactId, pair.GetContactCount());
+            Assert.Equal(bob.Id, pair.GetConnectedCount());
         }
     }
 
