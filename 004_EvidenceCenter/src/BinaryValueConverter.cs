@@ -510,7 +510,7 @@ public static class BinaryValueConverter
                 hasZero = true;
             }
 
-            sb.Append(BitConverter.ToString(new [] {binaryValue[i], binaryValue[i + 1]}));
+            sb.Append(binaryValue[i].ToString("X2")).Append(binaryValue[i + 1].ToString("X2"));
             sb.Append(colon);
         }
 

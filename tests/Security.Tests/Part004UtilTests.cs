@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using EvidenceCenter.Base.TypeConverting;
 using Fennetor.Core.Logging;
 using Fennetor.IO.Plist;
 using Xunit;
@@ -98,5 +99,13 @@ public class Part004UtilTests
         Assert.True(NumericHelpers.TryParseHexInt64("ff", out long without));
         Assert.Equal(255L, without);
         Assert.False(NumericHelpers.TryParseHexInt64(null, out _));
+    }
+
+    // A 16-byte value read as an IPv6 address: colon-separated groups of four hex digits.
+    [Fact]
+    public void BinaryValueConverterWritesAnIPv6AddressInColonGroups()
+    {
+        byte[] address = { 0x20, 0x01, 0x0D, 0xB8, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 1 };
+        Assert.Equal("2001:0DB8::0001", BinaryValueConverter.ConvertToString(address, SupportedConverterTypes.IPv6, Endianness.BigEndian));
     }
 }
