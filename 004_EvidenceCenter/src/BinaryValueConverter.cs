@@ -500,7 +500,7 @@ public static class BinaryValueConverter
                 if (!hasZeroBytes)
                 {
                     hasZeroBytes = true;
-                    sb.Append(colon);
+                    sb.Append(i == 0 ? "::" : ":");
                 }
                 continue;
             }
@@ -514,7 +514,7 @@ public static class BinaryValueConverter
             sb.Append(colon);
         }
 
-        if (hasZero)
+        if (!hasZeroBytes)
             sb.Remove(sb.Length - 1, 1);
 
         return sb.ToString();

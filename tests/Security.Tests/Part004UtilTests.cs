@@ -108,4 +108,15 @@ public class Part004UtilTests
         byte[] address = { 0x20, 0x01, 0x0D, 0xB8, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 1 };
         Assert.Equal("2001:0DB8::0001", BinaryValueConverter.ConvertToString(address, SupportedConverterTypes.IPv6, Endianness.BigEndian));
     }
+
+    // Leading and trailing groups: a zero run at the start still gives "::", an address without
+    // a zero group ends with its last group.
+    [Fact]
+    public void BinaryValueConverterEndsAnIPv6AddressAtItsLastGroup()
+    {
+        byte[] loopback = { 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 1 };
+        byte[] full = { 0x20, 0x01, 0x0D, 0xB8, 0x85, 0xA3, 0, 1, 0, 2, 0x8A, 0x2E, 0x03, 0x70, 0x73, 0x34 };
+        Assert.Equal("::0001", BinaryValueConverter.ConvertToString(loopback, SupportedConverterTypes.IPv6, Endianness.BigEndian));
+        Assert.Equal("2001:0DB8:85A3:0001:0002:8A2E:0370:7334", BinaryValueConverter.ConvertToString(full, SupportedConverterTypes.IPv6, Endianness.BigEndian));
+    }
 }
