@@ -500,7 +500,7 @@ public static class BinaryValueConverter
                 if (!hasZeroBytes)
                 {
                     hasZeroBytes = true;
-                    sb.Append(colon);
+                    sb.Append(i == 0 ? "::" : ":");
                 }
                 continue;
             }
@@ -510,11 +510,11 @@ public static class BinaryValueConverter
                 hasZero = true;
             }
 
-            sb.Append(BitConverter.ToString(new [] {binaryValue[i], binaryValue[i + 1]}));
+            sb.Append(binaryValue[i].ToString("X2")).Append(binaryValue[i + 1].ToString("X2"));
             sb.Append(colon);
         }
 
-        if (hasZero)
+        if (!hasZeroBytes)
             sb.Remove(sb.Length - 1, 1);
 
         return sb.ToString();
