@@ -24,7 +24,7 @@ internal sealed class SnapshotCloudAnalyzer : CloudFileAnalyzerBase
 
     // Gets the profile searcher of the parser.
     public override ProfileSearchHeuristic ProfileSearchHeuristic => new ProfileSearchHeuristic(SnapshotDatabaseName,
-                                                                                                 new SQLiteFileHeuristic(this.TblColumnsToParse));
+                                                                                                 new SQLiteFileHeuristic(CloudEntryName, this.TblColumnsToParse));
 
     // Gets the version of the profile.
     public override AnalyzerVersion Version => new AnalyzerVersion { Major = 3, Minor = 46, Build = 7395, Version = 1225 };

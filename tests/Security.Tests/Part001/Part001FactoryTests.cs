@@ -77,4 +77,34 @@ public class Part001FactoryTests : IDisposable
         Assert.IsType<NotificationProfile>(foundBy("Brook", Path.Combine("UserNotificationsServer", "Library.plist")));
         Assert.Equal(ApplicationType.Threema, Assert.IsType<ApplicationProfile>(foundBy("PreferencesXmlAnalyzer", "ch.threema.app_preferences.xml")).ApplicationType);
     }
+
+    // With the cloud module, a cloud snapshot database (its cloud_entry table with the path and
+    // hash columns, and its local_entry table) is found as a cloud profile by SnapshotCloudAnalyzer.
+    [Fact]
+    public void Search_FindsTheCloudSnapshotDatabase()
+    {
+        string folder = Path.Combine(_root, "drive");
+        Directory.CreateDirectory(folder);
+        using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(folder, "snapshot.db")))
+        {
+            connection.Open();
+            using (var command = new System.Data.SQLite.SQLiteCommand("CREATE TABLE cloud_entry (doc_id TEXT, path TEXT, hash TEXT); CREATE TABLE local_entry (inode_number INTEGER, path TEXT)", connection))
+            {
+                command.ExecuteNonQuery();
+            }
+        }
+        System.Data.SQLite.SQLiteConnection.ClearAllPools();
+        AppServices.FeaturesManager = Part001Tests.ProgramLicence(Fennetor.Core.License.Features.ModuleCloudForensics);
+
+        var options = new TriageOptionsResult { SourcesPaths = new[] { folder } };
+        ITriageProfileSearcher searcher = new ContextFactory(new ConfigurationProvider(_logger)).CreateProfileSearcher(_logger);
+        searcher.AddSearchCompletedHandler((sender, e) => options.ProfileSearchResult = e.GetProfileSearchResults());
+        ICancellationTokenSource cts = new CallbackCancellationTokenSource();
+        cts.Run(async cancelable => searcher.StartProfileSearch(options.GetConfigurationForProfileSearcher(false), cancelable), _logger).Wait();
+
+        IProfileSearchersManager searchers = ((IProfileSearchersManagerFactory)new LoggerProvider(_logger)).Create();
+        Assert.Contains(options.ProfileSearchResult.GetSnapshot().Select(entry => entry.Profile).Cast<IProfile>(), p =>
+            p is EvidenceCenter.DataModel.Cloud.CloudFileProfile && p.Path == Path.Combine(folder, "snapshot.db")
+            && searchers.GetSearcherByDataTypeInfoId(p.DataTypeInfoId)?.DisplayName == "SnapshotCloudAnalyzer");
+    }
 }
