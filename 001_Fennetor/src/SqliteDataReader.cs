@@ -357,6 +357,10 @@ public sealed class SqliteDataReader : DbDataReader
 	{
 		get
 		{
+			if (this.currentRow == null)
+			{
+				return 0;
+			}
 			return this.currentRow.Value.Count + this.currentTable.AutoColumnIds.Count;
 		}
 	}

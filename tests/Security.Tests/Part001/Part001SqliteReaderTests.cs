@@ -204,6 +204,26 @@ public class Part001SqliteReaderTests
         }
     }
 
+    // Before its first row is read the reader has no fields and no rows to show, and says so.
+    [Fact]
+    public void ReaderWithNoRowReadYetCountsNoFields()
+    {
+        string root = InitializeModels();
+        try
+        {
+            string path = MakeDatabase(root, "keep.db", false, "CREATE TABLE t (a TEXT)", "INSERT INTO t VALUES ('x')");
+            using (var reader = new SqliteDataReader(Fennetor.IO.Model.FileInfoModel.Create(path), PriorityLevel.Normal, new ConsoleLogger()))
+            {
+                Assert.Equal(0, reader.FieldCount);
+                Assert.False(reader.HasRows);
+            }
+        }
+        finally
+        {
+            Release(root);
+        }
+    }
+
     private static SQLiteDatabaseReader Open(Fennetor.IO.Stream database, Fennetor.IO.Stream journal, JournalType journalType)
     {
         return SQLiteDatabaseReader.Create(database, journal, PriorityLevel.Normal, journalType, new ConsoleLogger(), null, "test", null, null);
