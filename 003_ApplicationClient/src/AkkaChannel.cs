@@ -78,7 +78,7 @@ internal sealed class AkkaChannel : Channel
             // хардкодим адрес
             var listenerActor = this._actorSystem.ActorOf(
                 Props.Create(() => new IpcChannelActor(this, listener, basicLogger)), 
-                "ACClientListenerName");
+                "ACServerListenerName");
 
             this.ListenerActor = listenerActor;
             _logger.Trace(nameof(AkkaChannel));

@@ -17,7 +17,9 @@ namespace Security.Tests.Part003
     /// <summary>
     /// The Akka channel between the client and its worker, both ends on 127.0.0.1 in this process.
     /// The worker end is built as the worker program builds it: its own remote actor system with an
-    /// IpcChannelActor whose listener hands the messages to a ProcessHost.
+    /// IpcChannelActor whose listener hands the messages to a ProcessHost; as AkkaChannel's client
+    /// mode, it names its actor after the client listener and finds the client's listening end
+    /// under the server listener name.
     /// </summary>
     public class AkkaChannelTests : IDisposable
     {
@@ -87,9 +89,9 @@ namespace Security.Tests.Part003
                 try
                 {
                     var worker = new WorkerListener { Host = new EvidenceCenter.ApplicationClient.ProcessHost("worker", null, workerLogger) };
-                    var workerActor = workerSystem.ActorOf(Props.Create(() => new IpcChannelActor(null, worker, workerLogger)), AkkaChannel.ServerListenerName);
+                    var workerActor = workerSystem.ActorOf(Props.Create(() => new IpcChannelActor(null, worker, workerLogger)), AkkaChannel.ClientListenerName);
                     var clientActor = TaskHelper.GetResult(workerSystem
-                        .ActorSelection($"akka.tcp://akkaClientP003@127.0.0.1:{port}/user/{AkkaChannel.ClientListenerName}")
+                        .ActorSelection($"akka.tcp://akkaClientP003@127.0.0.1:{port}/user/{AkkaChannel.ServerListenerName}")
                         .ResolveOne(Wait));
 
                     // The worker's handshake makes the client end connected and sets its peer.
@@ -133,6 +135,29 @@ namespace Security.Tests.Part003
                 finally
                 {
                     workerSystem.Terminate().Wait(Wait);
+                }
+            }
+        }
+
+        // A client end reaches the server end's listener at the server's address under the
+        // server listener name, as AkkaChannel's client mode asks for it.
+        [Fact]
+        public void ClientFindsTheServerListenerByItsName()
+        {
+            int port = FreePort();
+            var logger = new BasicLogger(Path.Combine(_folder, "names.txt"), false);
+            using (Channel channel = AkkaChannel.CreateListener("P003N", port, new MessageListener(logger), logger))
+            {
+                var options = new RemoteClientOption { System = "akkaClientP003N", Protocol = "tcp", Host = RemoteConfigBuilder.LoopbackAddress, Port = 0 };
+                var clientSystem = ActorSystem.Create(options.ToActorSystemName(), RemoteConfigBuilder.CreateConfig(options, logger));
+                try
+                {
+                    var server = new Address("akka.tcp", "akkaClientP003N", RemoteConfigBuilder.LoopbackAddress, port);
+                    Assert.NotNull(TaskHelper.GetResult(clientSystem.ActorSelection($"{server}/user/{AkkaChannel.ServerListenerName}").ResolveOne(Wait)));
+                }
+                finally
+                {
+                    clientSystem.Terminate().Wait(Wait);
                 }
             }
         }
