@@ -162,6 +162,31 @@ namespace Security.Tests.Part003
             }
         }
 
+        // The client's connection request keeps the server's address and actor name through
+        // the serializer Akka picks for it.
+        [Fact]
+        public void ConnectionRequestKeepsItsAddressAndNameThroughTheSerializer()
+        {
+            var logger = new BasicLogger(Path.Combine(_folder, "json.txt"), false);
+            var options = new RemoteClientOption { System = "akkaClientP003S", Protocol = "tcp", Host = RemoteConfigBuilder.LoopbackAddress, Port = 0 };
+            var system = ActorSystem.Create(options.ToActorSystemName(), RemoteConfigBuilder.CreateConfig(options, logger));
+            try
+            {
+                var server = new Address("akka.tcp", "akkaClientP003S", RemoteConfigBuilder.LoopbackAddress, FreePort());
+                var request = new EvidenceCenter.ApplicationClient.Akka.InitActorConnection(server, AkkaChannel.ServerListenerName);
+                var serializer = system.Serialization.FindSerializerFor(request);
+
+                var copy = (EvidenceCenter.ApplicationClient.Akka.InitActorConnection)serializer.FromBinary(serializer.ToBinary(request), request.GetType());
+
+                Assert.Equal(server, copy.ServerAddress);
+                Assert.Equal(AkkaChannel.ServerListenerName, copy.ActorName);
+            }
+            finally
+            {
+                system.Terminate().Wait(Wait);
+            }
+        }
+
         // An end on the SSL transport checks its peer's certificate: validation is not suppressed.
         [Fact]
         public void SslTransportValidatesThePeerCertificate()

@@ -5,11 +5,12 @@ namespace EvidenceCenter.ApplicationClient.Akka
     [JsonObject(MemberSerialization.OptIn)]
     internal class InitActorConnection
     {
+        [JsonProperty(nameof(ServerAddress))]
         private readonly global::Akka.Actor.Address serverAddress;
 
+        [JsonProperty(nameof(ActorName))]
         private readonly string actorName;
 
-        [JsonProperty]
         public global::Akka.Actor.Address ServerAddress => serverAddress;
 
         public string ActorName => actorName;
