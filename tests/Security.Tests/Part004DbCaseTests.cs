@@ -91,6 +91,25 @@ public class Part004DbCaseTests : IDisposable {
         return manager;
     }
 
+    sealed class NoProgress : IProgressSink { public void FireProgress(string operation, int percents) { } }
+
+    // Top sites found but not yet saved when a browser profile's history is deleted are not written back by a later save.
+    [Fact]
+    public void TopSitesOfADeletedBrowserHistoryAreNotSavedBackLater() {
+        using (OpenSqliteCase()) {
+            var profile = new EvidenceCenter.DataModel.Browser.BrowserProfile(BrowserType.Firefox, 1, "default", false);
+            profile.Save();
+            new EvidenceCenter.DataModel.Browser.TopSite(profile, false, "https://example.com/", "Example");
+
+            // The lists are cleared before the deletion's transaction; here that transaction stops at the
+            // aggregate count records, whose hidden column names decode to nothing.
+            try { profile.DeleteAllData(null); } catch (AggregateException) { }
+            profile.SaveHistory(new NoProgress());
+
+            Assert.Empty(profile.TopSites);
+        }
+    }
+
     [Fact]
     public void ADiskImageLargerThanTwoGigabytesReadsBackItsSize() {
         using (OpenSqliteCase()) {
