@@ -110,6 +110,23 @@ public class Part004DbCaseTests : IDisposable {
         }
     }
 
+    // Deleting a password profile's data removes the passwords it saved.
+    [Fact]
+    public void DeletingAPasswordProfilesDataRemovesItsPasswords() {
+        using (OpenSqliteCase()) {
+            var profile = new EvidenceCenter.DataModel.Profiles.GeneralPasswordProfile("/evidence/keychain.db");
+            profile.Save();
+            profile.AddPassword(new EvidenceCenter.DataModel.Profiles.GeneralPassword { Profile = profile, Account = "ann", PasswordString = "secret" });
+            profile.SaveHistory(null);
+            var session = AppServices.GetPrimaryFilter();
+            Assert.Equal(1, session.ModelHelper.Count<EvidenceCenter.DataModel.Profiles.GeneralPassword>());
+
+            profile.DeleteAllData(null);
+
+            Assert.Equal(0, session.ModelHelper.Count<EvidenceCenter.DataModel.Profiles.GeneralPassword>());
+        }
+    }
+
     [Fact]
     public void ADiskImageLargerThanTwoGigabytesReadsBackItsSize() {
         using (OpenSqliteCase()) {
