@@ -62,6 +62,20 @@ public class Part004Tests {
         Assert.Equal(string.Empty, note.Title);
     }
 
+    // Application data: a download is stored with its address in Link and its file path in Target.
+    [Fact]
+    public void ADownloadedFileIsStoredWithItsAddressAsLinkAndItsPathAsTarget() {
+        var time = new DateTime(2021, 5, 6, 7, 8, 9, DateTimeKind.Utc);
+        var file = new EvidenceCenter.DataModel.ApplicationData.DownloadedFile(new Profile(), "/home/ann/Downloads/a.zip", "a.zip", "https://example.com/a.zip", time, time, 10);
+
+        var stored = file.GetFieldsToStore(EvidenceCenter.Database.DbEngine.Sqlite)
+            .Zip(file.GetValuesToStore(EvidenceCenter.Database.DbEngine.Sqlite), Tuple.Create)
+            .ToDictionary(pair => pair.Item1, pair => pair.Item2);
+
+        Assert.Equal("https://example.com/a.zip", stored["Link"]);
+        Assert.Equal("/home/ann/Downloads/a.zip", stored["Target"]);
+    }
+
     // Utilities: the exif tag table that metadata readers look tags up in by their numeric id.
     [Fact]
     public void ExifTagTableMapsTagIdsToNamedTypedEntries() {

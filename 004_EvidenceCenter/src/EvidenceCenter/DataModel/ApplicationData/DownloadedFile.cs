@@ -16,7 +16,7 @@ namespace EvidenceCenter.DataModel.ApplicationData
         }
 
         public DownloadedFile( IProfile profile, string path, string name, string url, DateTime startTime, DateTime endTime, int filesize, string referrerUri = null )
-            : base( profile, path, name, url, startTime, endTime, filesize, referrerUri )
+            : base( profile, url, name, path, startTime, endTime, filesize, referrerUri )
         {
         }
 
