@@ -127,6 +127,21 @@ public class Part004DbCaseTests : IDisposable {
         }
     }
 
+    // A stored file entry reads its file-system times back as UTC times.
+    [Fact]
+    public void AStoredFileEntryReadsItsTimesBackAsUtc() {
+        using (OpenSqliteCase()) {
+            var created = new DateTime(2021, 5, 6, 7, 8, 9, DateTimeKind.Utc);
+            var result = new EvidenceCenter.DataModel.YaraScan.YaraScanResult(1, 2, 3, "rule", "cond", "rules.yar") { FullPath = "/a.exe", CreationTimeUtc = created };
+            var session = AppServices.GetPrimaryFilter();
+            session.RunWithTransaction(tr => session.ModelHelper.InsertEnumerableInTransaction(tr, new[] { result }));
+
+            var loaded = session.ModelHelper.FindById<EvidenceCenter.DataModel.YaraScan.YaraScanResult>(result.Id);
+            Assert.Equal(created, loaded.CreationTimeUtc);
+            Assert.Equal(DateTimeKind.Utc, loaded.CreationTimeUtc.Kind);
+        }
+    }
+
     [Fact]
     public void ADiskImageLargerThanTwoGigabytesReadsBackItsSize() {
         using (OpenSqliteCase()) {

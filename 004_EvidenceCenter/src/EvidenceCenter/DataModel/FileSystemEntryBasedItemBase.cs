@@ -108,18 +108,17 @@ namespace EvidenceCenter.DataModel
 
         /// <summary>
         /// This class's columns are read first and the base fields last, and the base result is
-        /// returned. Times are read with GetDateTime, whereas the scan result reads its match time
-        /// with GetDateTimeUtc.
+        /// returned. Times are read with GetDateTimeUtc, as the scan result reads its match time.
         /// </summary>
         protected override T InitializeSpecificByReader(DbEngine dbEngine, IDataReader reader, object additionalArg)
         {
             Size = DataReaderExtensions2.GetLong(reader, "Size");
             PartitionId = DataReaderExtensions2.GetInt(reader, "PartitionId");
             FullPath = DataReaderExtensions2.GetString(reader, "Path");
-            CreationTimeUtc = DataReaderExtensions2.GetDateTime(reader, "CreationTimeUtc");
-            DeletionTimeUtc = DataReaderExtensions2.GetDateTime(reader, "DeletionTimeUtc");
-            LastAccessTimeUtc = DataReaderExtensions2.GetDateTime(reader, "LastAccessTimeUtc");
-            ModificationTimeUtc = DataReaderExtensions2.GetDateTime(reader, "ModificationTimeUtc");
+            CreationTimeUtc = DataReaderExtensions2.GetDateTimeUtc(reader, "CreationTimeUtc");
+            DeletionTimeUtc = DataReaderExtensions2.GetDateTimeUtc(reader, "DeletionTimeUtc");
+            LastAccessTimeUtc = DataReaderExtensions2.GetDateTimeUtc(reader, "LastAccessTimeUtc");
+            ModificationTimeUtc = DataReaderExtensions2.GetDateTimeUtc(reader, "ModificationTimeUtc");
 
             return base.InitializeSpecificByReader(dbEngine, reader, additionalArg);
         }

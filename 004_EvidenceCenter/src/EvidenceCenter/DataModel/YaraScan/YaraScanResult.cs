@@ -101,7 +101,7 @@ namespace EvidenceCenter.DataModel.YaraScan
             RuleMatchedCondition = DataReaderExtensions2.GetString(reader, RuleMatchedConditionColumn);
             RuleName = DataReaderExtensions2.GetString(reader, YaraRuleNameColumn);
             RuleFilePath = DataReaderExtensions2.GetString(reader, RuleFilePathColumn);
-            // Unlike the base class's file-system times, this value is read with the UTC-specific
+            // Like the base class's file-system times, this value is read with the UTC-specific
             // reader.
             MatchingTimeUtc = DataReaderExtensions2.GetDateTimeUtc(reader, MatchingTimeUtcColumn);
 
