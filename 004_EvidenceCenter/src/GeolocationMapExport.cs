@@ -27,7 +27,7 @@ public static class GeolocationMapExport
     private static string NextTrackColor() => ColorTranslator.ToHtml(TrackColors[colorIndex++ % TrackColors.Length]);
     private static void ResetTrackColors() => colorIndex = 0;
 
-    private static string TemplateFolder => Fennetor.IO.Path.Combine(AppPaths.GetExecutableFolder(), $"temp{0}.html");
+    private static string TemplateFolder => Fennetor.IO.Path.Combine(AppPaths.GetExecutableFolder(), GeolocationsFolder);
 
     public static string BuildMapPage() => ProcessKeyAbstractions(Enumerable.Empty<IKeyAbstraction>(), out _);
 

@@ -110,4 +110,24 @@ public class Part004HubATests : IDisposable {
             Assert.Equal(10L, found);
         }
     }
+
+    // The map page is built from the OpenStreetMaps template and its scripts and flags in the
+    // program's geolocations folder, into a page in the temp folder.
+    [Fact]
+    public void TheMapPageIsBuiltFromTheTemplateInTheGeolocationsFolder() {
+        string templates = Path.Combine(AppPaths.GetExecutableFolder(), GeolocationMapExport.GeolocationsFolder);
+        Directory.CreateDirectory(templates);
+        try {
+            File.WriteAllText(Path.Combine(templates, "OpenStreetMaps.html"), "<html>var tracks = [__pointsData__];</html>");
+            foreach (var name in new[] { "ol.js", "ol-ext.min.js", "flag_A.png", "flag_B.png" })
+                File.WriteAllText(Path.Combine(templates, name), name);
+
+            string page = GeolocationMapExport.BuildMapPage();
+
+            Assert.Equal("<html>var tracks = [];</html>", File.ReadAllText(page));
+            Assert.True(File.Exists(Path.Combine(Fennetor.IO.Path.GetTempPath(), "ol.js")));
+        } finally {
+            Directory.Delete(templates, true);
+        }
+    }
 }
