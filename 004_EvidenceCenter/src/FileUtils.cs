@@ -257,7 +257,7 @@ public static class FileUtils
                 return false;
             }
         }
-        return !firstContainsSecond || dirPath1.Length <= dirPath2.Length;
+        return firstContainsSecond ? dirPath1.Length <= dirPath2.Length : trimmedPath1.Length == trimmedPath2.Length;
     }
 
     public static bool IsSameDirectory(string dirPath, DirectoryInfo comparedDir)

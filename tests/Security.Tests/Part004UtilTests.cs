@@ -119,4 +119,14 @@ public class Part004UtilTests
         Assert.Equal("::0001", BinaryValueConverter.ConvertToString(loopback, SupportedConverterTypes.IPv6, Endianness.BigEndian));
         Assert.Equal("2001:0DB8:85A3:0001:0002:8A2E:0370:7334", BinaryValueConverter.ConvertToString(full, SupportedConverterTypes.IPv6, Endianness.BigEndian));
     }
+
+    // Two folders are the same only when their whole paths match, a trailing separator aside;
+    // a folder whose name starts with the other's is another folder.
+    [Fact]
+    public void ArePathsEqualTellsAFolderFromOneWhoseNameItStarts()
+    {
+        Assert.True(FileUtils.ArePathsEqual("/cases/a/", "/cases/a"));
+        Assert.False(FileUtils.ArePathsEqual("/cases/a", "/cases/ab"));
+        Assert.False(FileUtils.ArePathsEqual("/cases/ab", "/cases/a/"));
+    }
 }
