@@ -151,7 +151,7 @@ public class FileTime : ITimestamped
 
 	public override int GetHashCode()
 	{
-		return base.GetHashCode();
+		return seconds.GetHashCode() ^ nanoseconds.GetHashCode();
 	}
 
 	static FileTime()

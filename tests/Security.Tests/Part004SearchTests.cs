@@ -20,7 +20,7 @@ public class Part004SearchTests {
     }
 
     // Utilities: a FILETIME in its two 32-bit halves or as hex text gives the same UTC instant,
-    // to the millisecond; times before 1970 fall back to the unix epoch.
+    // to the millisecond, and is one key in a set; times before 1970 fall back to the unix epoch.
     [Fact]
     public void FileTimeHalvesAndHexTextGiveTheSameUtcInstant() {
         long ticks = new DateTime(2021, 3, 4, 5, 6, 7, 890, DateTimeKind.Utc).ToFileTimeUtc();
@@ -28,6 +28,7 @@ public class Part004SearchTests {
         Assert.Equal(new DateTime(2021, 3, 4, 5, 6, 7, 890, DateTimeKind.Utc), fromHalves.GetTimestamp());
         Assert.Equal(890L, fromHalves.Milliseconds());
         Assert.Equal(fromHalves, FileTime.ParseHex(ticks.ToString("X")));
+        Assert.Single(new HashSet<FileTime> { fromHalves, FileTime.ParseHex(ticks.ToString("X")) });
 
         long old = new DateTime(1960, 1, 1, 0, 0, 0, DateTimeKind.Utc).ToFileTimeUtc();
         Assert.Equal(new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc), new FileTime(old & 0xFFFFFFFFL, old >> 32).GetTimestamp());
