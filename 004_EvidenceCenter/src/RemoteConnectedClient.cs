@@ -154,11 +154,11 @@ public class RemoteConnectedClient : IAgentClientInfo, IConnectedClientInfo, IKe
     public IList<object> GetValuesToStore(DbEngine dbEngine)
     {
         // Values follow the same order as GetFieldsToStore, one per column, so reordering either
-        // list alone writes values into the wrong columns. Guid is stored as its string form,
-        // while the other values pass through as their CLR types.
+        // list alone writes values into the wrong columns. All values, Guid too, pass through as
+        // their CLR types.
         return new object[]
         {
-            Path, MachineName, Domain, Guid.ToString(), ClientIp, ClientPort, OsPlatform, TempFolder,
+            Path, MachineName, Domain, Guid, ClientIp, ClientPort, OsPlatform, TempFolder,
             LastSeenUtc(), Status(), ClientId(), MachineName2(), OperatingSystem(), UserName(), Edition(),
             AgentVersion, IsOnline(), ConnectedAtUtc(), HardwareId, IsTraceEnabled
         };

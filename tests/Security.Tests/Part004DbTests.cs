@@ -195,6 +195,39 @@ public class Part004DbTests : IDisposable {
         }
     }
 
+    // A remote client saved on a PostgreSQL server, whose model keeps the Guid in a uuid column, reads back its Guid.
+    [Fact]
+    public void ARemoteClientSavedOnAPostgreSqlServerReadsBackItsGuid() {
+        var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        listener.Start();
+        var port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port.ToString();
+        listener.Stop();
+        var options = new ServerOptions(Path.Combine(folder, "pgdata"), Path.Combine(folder, "pg.log"), port, folder, source.Logger);
+        if (Environment.UserName == "root")
+            using (var chown = System.Diagnostics.Process.Start("chown", "postgres " + folder)) chown.WaitForExit();
+
+        PgCtl(PostgresServer.InitDbCommand(options));
+        PgCtl(PostgresServer.StartCommand(options));
+        try {
+            EvidenceCenter.Database.PostgreSql.PostgreSqlDatabaseInstance.EnsureDatabasesExist(options, source.Logger);
+            using (var db = new EvidenceCenter.Database.PostgreSql.PostgreSqlMainDatabaseInstance(options)) {
+                db.ExecuteScalar2("CREATE TABLE TimeStamp (Id INTEGER PRIMARY KEY, DbGroup INTEGER, Timestamp BIGINT)");
+                db.ExecuteScalar2("CREATE TABLE fennetor_unique_key (TName TEXT PRIMARY KEY, MaxId INTEGER)");
+                db.ExecuteScalar2("CREATE TABLE RemoteConnectedClient (Id integer PRIMARY KEY, Path text, MachineName text, Domain text, Guid uuid, ClientIp text, " +
+                    "ClientPort text, OsPlatform bigint, TempFolder text, LastAcquisitionTime timestamp, LastAcquisitionStatus bigint, Description text, InventoryNumber text, " +
+                    "Location text, GroupLabel text, Color text, AgentVersion text, IsOnline boolean, LastConnectedTime timestamp, HardwareId text, IsTraceEnabled boolean)");
+#pragma warning disable 618
+                var client = new RemoteConnectedClient();
+#pragma warning restore 618
+                client.SetGuid(Guid.NewGuid());
+                Assert.Equal(1, db.ModelHelper.InsertEnumerable(new IDbRecord[] { client }));
+                Assert.Equal(client.Guid, db.ModelHelper.FindById<RemoteConnectedClient>(client.Id).Guid);
+            }
+        } finally {
+            PgCtl(PostgresServer.StopCommand(options) + " -m fast");
+        }
+    }
+
     sealed class ReadOnlyFolder : IReadOnlySource {
         public ReadOnlyFolder(string folder, IBasicLogger logger) { Name = folder; Description = folder; Logger = logger; }
         public string Name { get; }
