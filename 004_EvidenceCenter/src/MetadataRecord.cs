@@ -130,7 +130,7 @@ public sealed class MetadataRecord : AggregateCountRecord<MetadataRecord> {
     }
 
     public static void AddMetadataEntry(IDbTransaction dbTransaction, int artifactTypeId, int modeId, int caseId, int metadataFilterCount) {
-        MetadataRecord record = new MetadataRecord(modeId, caseId, ProfileHolder.DecodeString("", 11), TextUtil.ToInvariantString(artifactTypeId));
+        MetadataRecord record = new MetadataRecord(modeId, caseId, ProfileHolder.DecodeString("", 11), TextUtil.ToInvariantString(artifactTypeId)) { ArtifactTypeId = artifactTypeId, ModeId = modeId };
         record.SetCount(metadataFilterCount);
         AggregateCountRecord<MetadataRecord>.SaveRecord(dbTransaction, record);
     }
