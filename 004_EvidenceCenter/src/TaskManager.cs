@@ -31,6 +31,8 @@ public class TaskManager : BaseCircularDependey<TaskManager>
 			newTask.AddCompletedHandler((sender, e) => action(e.GetStatus()));
 		if (userInterruptable)
 			newTask.RegisterJob();
+		else
+			Launch(newTask, false);
 		return newTask;
 	}
 

@@ -167,6 +167,15 @@ public class Part004ATests {
         Assert.False(TaskManager.Instance.HasActiveTasks);
     }
 
+    // A job the user cannot interrupt runs all the same.
+    [Fact]
+    public void ABackgroundJobThatCannotBeInterruptedRunsToo() {
+        BackgroundJob job = TaskManager.Instance.StartTask(new ExportSettings(context => 6 * 7), "answer", null, userInterruptable: false);
+
+        Assert.True(job.GetDoneHandle().WaitOne(10000));
+        Assert.Equal(42, job.WaitForStatus().Payload);
+    }
+
     // Debounced events: a notification that arrives while the handler is still running is raised
     // once that run ends, with its own arguments.
     [Fact]
