@@ -86,7 +86,7 @@ public class UserGroupRecord : IDbRecord, IRecordInitializer<UserGroupRecord>, I
       return this;
    }
    
-   public UserGroupRecord() { tableName = ""; sliceCriterion = ""; }
+   public UserGroupRecord() { tableName = GroupTableName; sliceCriterion = ""; }
    
    static UserGroupRecord()
    {

@@ -245,6 +245,16 @@ public class Part004DbTests : IDisposable {
         }
     }
 
+    // A user group is looked up in the user groups table.
+    [Fact]
+    public void AUserGroupIsFoundInItsTable() {
+        using (var db = CrossCaseDatabaseInstance.Open2(source, true)) {
+            Sql("CREATE TABLE UserGroups (Id INTEGER PRIMARY KEY, Name TEXT); INSERT INTO UserGroups VALUES (1, 'examiners')");
+
+            Assert.True(db.ModelHelper.ExistsById<UserGroupRecord>(1));
+        }
+    }
+
     // A user's password is stored salted: two users with the same password store different hashes.
     [Fact]
     public void UsersWithTheSamePasswordStoreDifferentHashes() {
