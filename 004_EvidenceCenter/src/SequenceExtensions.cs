@@ -110,7 +110,7 @@ public static class SequenceExtensions
                     var current = e.Current;
                     var currentResult = valueSelector(current);
 
-                    if (comparer.Compare(currentResult, result) <= 0) continue;
+                    if (comparer.Compare(currentResult, result) >= 0) continue;
                     value = current;
                     result = currentResult;
                 }

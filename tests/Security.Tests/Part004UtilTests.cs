@@ -101,6 +101,13 @@ public class Part004UtilTests
         Assert.False(NumericHelpers.TryParseHexInt64(null, out _));
     }
 
+    // The smallest of several values is picked, the first one on a tie.
+    [Fact]
+    public void MinByWithComparerPicksTheSmallestValue()
+    {
+        Assert.Equal("b", new[] { "ccc", "b", "aa", "d" }.MinByWithComparer(text => text.Length));
+    }
+
     // A 16-byte value read as an IPv6 address: colon-separated groups of four hex digits.
     [Fact]
     public void BinaryValueConverterWritesAnIPv6AddressInColonGroups()
