@@ -100,7 +100,7 @@ public static class StringHelpers
 
     public static string StripPattern(string text)
     {
-        string pattern = @" *";
+        string pattern = @" +";
         return Regex.Replace(text, pattern, @" ");
     }
 

@@ -108,6 +108,13 @@ public class Part004UtilTests
         Assert.Equal("b", new[] { "ccc", "b", "aa", "d" }.MinByWithComparer(text => text.Length));
     }
 
+    // Runs of spaces become one space; other text stays as it is.
+    [Fact]
+    public void StripPatternCollapsesRunsOfSpaces()
+    {
+        Assert.Equal("an apple", StringHelpers.StripPattern("an   apple"));
+    }
+
     // A 16-byte value read as an IPv6 address: colon-separated groups of four hex digits.
     [Fact]
     public void BinaryValueConverterWritesAnIPv6AddressInColonGroups()
