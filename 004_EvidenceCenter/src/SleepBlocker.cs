@@ -5,8 +5,9 @@ using Fennetor.Core.Logging;
 
 public class SleepBlocker : IDisposable
 {
-    // Subgroup of power settings that holds the queried values
-    private Guid GUID_SIDE_BUTTON_SETTINGS = new Guid("4F971E89-EEBD-4455-A8DE-9E59040E7347");
+    // Subgroups of power settings that hold the display and the sleep timeouts
+    private Guid GUID_VIDEO_SUBGROUP = new Guid("7516B95F-F776-4464-8C53-06167F40CC99");
+    private Guid GUID_SLEEP_SUBGROUP = new Guid("238C9FA8-0AAD-41ED-83F4-97BE242C8F20");
 
     // The time duration, after which the monitor is turned off
     private Guid GUID_MONITOR_TIMEOUT = new Guid("3C0BC021-C8A8-4E07-A973-6B14CBCB2B7E");
@@ -104,8 +105,8 @@ public class SleepBlocker : IDisposable
     // Reads the shorter of the display and sleep timeouts
     private int GetMinPowerTimeout()
     {
-        int timeoutByPower = GetAcValue(GUID_MONITOR_TIMEOUT);
-        int timeoutByHibernate = GetAcValue(GUID_STANDBY_TIMEOUT);
+        int timeoutByPower = GetAcValue(GUID_VIDEO_SUBGROUP, GUID_MONITOR_TIMEOUT);
+        int timeoutByHibernate = GetAcValue(GUID_SLEEP_SUBGROUP, GUID_STANDBY_TIMEOUT);
         if (timeoutByPower < 0 || timeoutByHibernate < 0)
         {
             return USER_WARNING_DELAY;
@@ -120,7 +121,7 @@ public class SleepBlocker : IDisposable
     }
 
     // Reads an AC power setting of the active power scheme
-    private int GetAcValue(Guid valueGuid)
+    private int GetAcValue(Guid subgroupGuid, Guid valueGuid)
     {
         IntPtr configuredValue = IntPtr.Zero;
         PowerGetActiveScheme(IntPtr.Zero, ref configuredValue);
@@ -131,7 +132,7 @@ public class SleepBlocker : IDisposable
 
         PowerReadACValue(IntPtr.Zero,
             ref activeConfiguration,
-            ref GUID_SIDE_BUTTON_SETTINGS,
+            ref subgroupGuid,
             ref valueGuid,
             ref countValues,
             ref value,
