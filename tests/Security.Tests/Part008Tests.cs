@@ -175,6 +175,34 @@ public class Part008Tests {
         }
     }
 
+    [Fact]
+    public void TarStaysReadableAfterACancelledFile() {
+        var folder = InitializeModels();
+        try {
+            var first = System.IO.Path.Combine(folder, "first.txt");
+            var second = System.IO.Path.Combine(folder, "second.txt");
+            System.IO.File.WriteAllText(first, "never copied");
+            System.IO.File.WriteAllText(second, "copied");
+            var tarPath = System.IO.Path.Combine(folder, "export.tar");
+            using (var output = System.IO.File.Create(tarPath))
+            using (var tar = new TarCreator(output, new Fennetor.Core.Logging.BasicLogger(System.IO.Path.Combine(folder, "tar.log"), false))) {
+                Assert.False(tar.TryAddFile(new System.IO.FileInfo(first), new System.Threading.CancellationToken(true), "first.txt"));
+                Assert.True(tar.TryAddFile(new System.IO.FileInfo(second), System.Threading.CancellationToken.None, "second.txt"));
+            }
+
+            using (var input = System.IO.File.OpenRead(tarPath))
+            using (var reader = new ICSharpCode.SharpZipLib.Tar.TarInputStream(input, Encoding.UTF8)) {
+                Assert.Equal("first.txt", reader.GetNextEntry().Name);
+                Assert.Equal("second.txt", reader.GetNextEntry().Name);
+                var content = new System.IO.MemoryStream();
+                reader.CopyEntryContents(content);
+                Assert.Equal("copied", Encoding.ASCII.GetString(content.ToArray()));
+            }
+        } finally {
+            Release(folder);
+        }
+    }
+
     sealed class CacheFolder : IReadOnlySource {
         public CacheFolder(string folder, Fennetor.Core.Logging.IBasicLogger logger) { Name = folder; Description = folder; Logger = logger; }
         public string Name { get; }

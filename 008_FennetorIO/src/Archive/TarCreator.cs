@@ -199,12 +199,14 @@ namespace Fennetor.IO.Archive
             {
                 var buffer = new byte[bufferSize];
                 int actualSize;
-                // Cancellation is checked only after a chunk has been read, so the entry is closed
-                // in the finally block with fewer bytes than its header declares.
+                long written = 0;
+                // Cancellation is checked only after a chunk has been read, so that chunk is not
+                // written and the rest of the entry is filled with zeros up to its header's size.
                 while ((actualSize = source.Read(buffer, buffer.Length)) > 0)
                 {
                     if (cancellationToken.IsCancellationRequested)
                     {
+                        PadEntry(length - written, bufferSize);
                         return false;
                     }
 
@@ -214,6 +216,7 @@ namespace Fennetor.IO.Archive
                             actualSize,
                             cancellationToken)
                         .ConfigureAwait(false);
+                    written += actualSize;
                 }
 
                 return true;
@@ -224,6 +227,17 @@ namespace Fennetor.IO.Archive
                 // always starts after a closed entry.
                 m_TarOutputStream.CloseEntry();
                 m_TarOutputStream.Flush();
+            }
+        }
+
+        // Writes zeros for the bytes an entry still lacks, so that CloseEntry finds the size its
+        // header declares and the next entry starts where a reader looks for it.
+        void PadEntry(long missing, int bufferSize)
+        {
+            var zeros = new byte[bufferSize];
+            for (; missing > 0; missing -= bufferSize)
+            {
+                m_TarOutputStream.Write(zeros, 0, (int)Math.Min(missing, bufferSize));
             }
         }
 
@@ -383,7 +397,9 @@ namespace Fennetor.IO.Archive
                         catch (Exception exception)
                         {
                             // A copy failure after PutNextEntry is logged and reported as false,
-                            // but the partly written entry stays in the archive.
+                            // but the partly written entry stays in the archive, its missing bytes
+                            // filled with zeros up to the size in its header.
+                            PadEntry(tarEntry.Size - inputStream.Position, bufferSize);
                             m_Logger.LogError(
                                 "'{0}' copy failed because of stream problem {1}",
                                 tarEntryName,
