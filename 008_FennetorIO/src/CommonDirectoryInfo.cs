@@ -95,11 +95,12 @@ namespace Fennetor.IO
 		}
 
 		/// <summary>
-		/// Yields each match's full path with its position in its own folder's listing. In
-		/// recursive mode a folder's contents follow the folder itself, and the subfolder's find
+		/// Yields each match's full path with its position in its own folder's listing and that
+		/// folder's address (for a subfolder, its position plus 1, as GetDirectoriesImpl gives it).
+		/// In recursive mode a folder's contents follow the folder itself, and the subfolder's find
 		/// handle opens while the parent's stays open, so each level of depth holds one handle.
 		/// </summary>
-		private static IEnumerable<Tuple<string, uint>> EnumerateEntries(string path, string pattern, SearchOption searchOption, bool directories)
+		private static IEnumerable<Tuple<string, uint, ulong>> EnumerateEntries(string path, string pattern, SearchOption searchOption, bool directories, ulong address)
 		{
 			WIN32_FIND_DATA findData = new WIN32_FIND_DATA();
 			// In recursive mode the native search lists everything. Subfolders whose names don't
@@ -148,13 +149,13 @@ namespace Fennetor.IO
 						}
 						if (directories && matches)
 						{
-							yield return new Tuple<string, uint>(fullName, index);
+							yield return new Tuple<string, uint, ulong>(fullName, index, address);
 						}
 						// The subfolder is descended into even when its own name failed the match,
 						// because files or folders inside it may still match.
 						if (searchOption == SearchOption.AllDirectories)
 						{
-							foreach (Tuple<string, uint> entry in EnumerateEntries(fullName, pattern, searchOption, directories))
+							foreach (Tuple<string, uint, ulong> entry in EnumerateEntries(fullName, pattern, searchOption, directories, index + 1u))
 							{
 								yield return entry;
 							}
@@ -162,7 +163,7 @@ namespace Fennetor.IO
 					}
 					else if (!directories && matches)
 					{
-						yield return new Tuple<string, uint>(fullName, index);
+						yield return new Tuple<string, uint, ulong>(fullName, index, address);
 					}
 					index++;
 				}
@@ -170,9 +171,9 @@ namespace Fennetor.IO
 			}
 		}
 
-		private IEnumerable<Tuple<string, uint>> EnumerateDirectoryEntries(string pattern, SearchOption searchOption)
+		private IEnumerable<Tuple<string, uint, ulong>> EnumerateDirectoryEntries(string pattern, SearchOption searchOption)
 		{
-			foreach (Tuple<string, uint> entry in EnumerateEntries(FullName, pattern, searchOption, true))
+			foreach (Tuple<string, uint, ulong> entry in EnumerateEntries(FullName, pattern, searchOption, true, NativeAddress))
 			{
 				// Every entry is built by joining a name onto FullName, so a path no longer than
 				// FullName shows an empty name.
@@ -191,13 +192,13 @@ namespace Fennetor.IO
 
 		public override IEnumerable<DirectoryInfo> GetDirectoriesImpl(string pattern, SearchOption searchOption)
 		{
-			foreach (Tuple<string, uint> entry in EnumerateDirectoryEntries(pattern, searchOption))
+			foreach (Tuple<string, uint, ulong> entry in EnumerateDirectoryEntries(pattern, searchOption))
 			{
 				string path = entry.Item1;
 				// The index is zero-based, so adding 1 gives the first entry 1 and leaves 0, the
-				// constructor's default, for an unknown address. This folder's address becomes the
-				// child's parent address.
-				DirectoryInfo directory = DirectoryInfoModel.Create(path, entry.Item2 + 1u, NativeAddress);
+				// constructor's default, for an unknown address. The address of the folder that
+				// lists the child becomes the child's parent address.
+				DirectoryInfo directory = DirectoryInfoModel.Create(path, entry.Item2 + 1u, entry.Item3);
 				if (directory != null)
 				{
 					yield return directory;
@@ -211,9 +212,9 @@ namespace Fennetor.IO
 			}
 		}
 
-		private IEnumerable<Tuple<string, uint>> EnumerateFileEntries(string pattern, SearchOption searchOption)
+		private IEnumerable<Tuple<string, uint, ulong>> EnumerateFileEntries(string pattern, SearchOption searchOption)
 		{
-			foreach (Tuple<string, uint> entry in EnumerateEntries(FullName, pattern, searchOption, false))
+			foreach (Tuple<string, uint, ulong> entry in EnumerateEntries(FullName, pattern, searchOption, false, NativeAddress))
 			{
 				if (entry.Item1.Length <= FullName.Length)
 				{
@@ -230,11 +231,12 @@ namespace Fennetor.IO
 
 		public override IEnumerable<FileInfo> GetFilesImpl(string pattern, SearchOption searchOption)
 		{
-			foreach (Tuple<string, uint> entry in EnumerateFileEntries(pattern, searchOption))
+			foreach (Tuple<string, uint, ulong> entry in EnumerateFileEntries(pattern, searchOption))
 			{
 				string path = entry.Item1;
-				// Same numbering as for folders: the index plus 1, with this folder as parent.
-				FileInfo fileInfo = FileInfoModel.Create(path, (ulong)(entry.Item2 + 1u), NativeAddress);
+				// Same numbering as for folders: the index plus 1, with the folder that lists the
+				// file as parent.
+				FileInfo fileInfo = FileInfoModel.Create(path, (ulong)(entry.Item2 + 1u), entry.Item3);
 				if (fileInfo != null)
 				{
 					yield return fileInfo;
