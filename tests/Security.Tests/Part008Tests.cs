@@ -248,6 +248,39 @@ public class Part008Tests {
     }
 
     [Fact]
+    public void CachedFileWithoutDuplicateInfoLoadsWithNoDuplicateFlag() {
+        var folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "p008fs-" + System.Guid.NewGuid().ToString("N"));
+        System.IO.Directory.CreateDirectory(folder);
+        var logger = new Fennetor.Core.Logging.BasicLogger(System.IO.Path.Combine(folder, "fs.log"), false);
+        try {
+            var source = System.IO.Path.Combine(folder, "note.txt");
+            System.IO.File.WriteAllText(source, "cached");
+            using (var db = new EvidenceCenter.Database.Sqlite.FsDatabaseInstance("fsCache.db", new CacheFolder(folder, logger))) {
+                // The entry table of the cache's schema script, its times left untyped: the driver
+                // here reads a DATETIME column as text.
+                using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + System.IO.Path.Combine(folder, "fsCache.db"))) {
+                    connection.Open();
+                    using (var command = connection.CreateCommand()) {
+                        command.CommandText = "CREATE TABLE FileSystemEntry (Id INTEGER PRIMARY KEY, SubDirsCount INTEGER, SubFilesCount INTEGER, Name TEXT, FullName TEXT, NativeAddr, NativeParentAddr, DataOffset, Size, CreationTime, LastWriteTime, LastAccessTime, LastMetaStatusChange, MftCreationTime, MftLastWriteTime, MftLastAccessTime, MftLastMetaStatusChange, DeletionTime, BackupTime, IsDeleted BOOLEAN, AllocationType INTEGER, IsFolder, Md5 TEXT, Sha1 TEXT, Sha256 TEXT, NumberOfAlternateDataStreams INTEGER, Type, Pid INTEGER, Ppid INTEGER, Handles INTEGER, Threads INTEGER, IsProcessNameSuspicious BOOLEAN, MalwareName TEXT, VirusTotalPermanentLink TEXT, IsDuplicate BOOLEAN, HashDescriptorIds);" +
+                                              "CREATE TABLE TimeStamp (Id INTEGER PRIMARY KEY, DbGroup INTEGER, Timestamp INTEGER);" +
+                                              "CREATE TABLE fennetor_unique_key (TName TEXT PRIMARY KEY, MaxId INTEGER)";
+                        command.ExecuteNonQuery();
+                    }
+                }
+
+                db.RunWithTransaction(tx => FileSystemCacheHelper.InsertItems(tx, db, new[] { new FileInfoDto(new CommonFileInfo(source, 3, 2)) }));
+
+                var loaded = System.Linq.Enumerable.Single(db.ModelHelper.EnumerateAll<FileInfoDto>());
+                Assert.Equal("note.txt", loaded.Name);
+                // Not checked for duplicates is neither duplicate nor unique.
+                Assert.Null(loaded.IsDuplicate);
+            }
+        } finally {
+            System.IO.Directory.Delete(folder, true);
+        }
+    }
+
+    [Fact]
     public void PathHelpersWorkOnFileNamesAndWildcards() {
         Assert.Equal(".db", Path.GetExtension("image:/12/vol_0/History.db"));
         Assert.Equal("db", Path.GetExtension("History.db", false));

@@ -219,7 +219,7 @@ namespace Fennetor.IO.Cache
 			NativeAddress	= (ulong)reader.GetLong("NativeAddr");
 			NativeParentAddress	= (ulong)reader.GetLong("NativeParentAddr");
 			allocationType	= (FileAllocationType)reader.GetInt("AllocationType");
-			IsDuplicate	= reader.GetBool("IsDuplicate");
+			IsDuplicate	= reader.GetNullableBool("IsDuplicate");
 			_subDirsCount	= reader.GetLong("SubDirsCount");
 			_subFilesCount	= reader.GetLong("SubFilesCount");
 			isReparsePoint	= reader.GetBool("IsReparsePoint");

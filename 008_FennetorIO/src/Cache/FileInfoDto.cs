@@ -253,7 +253,7 @@ namespace Fennetor.IO.Cache
             NativeAddress = (ulong)reader.GetInt64("NativeAddr");
             NativeParentAddress = (ulong)reader.GetInt64("NativeParentAddr");
             _fileType = (FileAllocationType)reader.GetInt32("AllocationType");
-            _isDuplicate = reader.GetBool("IsDuplicate");
+            _isDuplicate = reader.GetNullableBool("IsDuplicate");
             BackupTimeUtc = reader.GetDateTimeFromTicks("BackupTime");
             DeletionTimeUtc = reader.GetDateTimeFromTicks("DeletionTime");
             CreationTimeUtc = reader.GetDateTimeFromTicks("CreationTime");
