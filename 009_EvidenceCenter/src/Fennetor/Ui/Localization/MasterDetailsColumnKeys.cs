@@ -200,10 +200,7 @@ namespace Fennetor.Ui.Localization
         public const string WALMHash = @"Properties_Terms_WALMHash";
         public const string WANTHAsh = @"Properties_Terms_WANTHAsh";
         public const string WALastLogonTimeUtc = @"Properties_Terms_WALastLogonTimeUtc";
-        /// <summary>
-        /// Both this member and WALastLogonTimeUtc above hold the same key.
-        /// </summary>
-        public const string WALastLogonTimeLocal = @"Properties_Terms_WALastLogonTimeUtc";
+        public const string WALastLogonTimeLocal = @"Properties_Terms_WALastLogonTimeLocal";
         public const string WALastTimePasswordUtc = @"Properties_Terms_WALastTimePasswordUtc";
         public const string WALastTimePasswordLocal = @"Properties_Terms_WALastTimePasswordLocal";
         public const string WALastFailedLogonUtc = @"Properties_Terms_WALastFailedLogonUtc";
