@@ -175,6 +175,34 @@ public class Part008Tests {
         }
     }
 
+    [Fact]
+    public void TarStaysReadableAfterACancelledFile() {
+        var folder = InitializeModels();
+        try {
+            var first = System.IO.Path.Combine(folder, "first.txt");
+            var second = System.IO.Path.Combine(folder, "second.txt");
+            System.IO.File.WriteAllText(first, "never copied");
+            System.IO.File.WriteAllText(second, "copied");
+            var tarPath = System.IO.Path.Combine(folder, "export.tar");
+            using (var output = System.IO.File.Create(tarPath))
+            using (var tar = new TarCreator(output, new Fennetor.Core.Logging.BasicLogger(System.IO.Path.Combine(folder, "tar.log"), false))) {
+                Assert.False(tar.TryAddFile(new System.IO.FileInfo(first), new System.Threading.CancellationToken(true), "first.txt"));
+                Assert.True(tar.TryAddFile(new System.IO.FileInfo(second), System.Threading.CancellationToken.None, "second.txt"));
+            }
+
+            using (var input = System.IO.File.OpenRead(tarPath))
+            using (var reader = new ICSharpCode.SharpZipLib.Tar.TarInputStream(input, Encoding.UTF8)) {
+                Assert.Equal("first.txt", reader.GetNextEntry().Name);
+                Assert.Equal("second.txt", reader.GetNextEntry().Name);
+                var content = new System.IO.MemoryStream();
+                reader.CopyEntryContents(content);
+                Assert.Equal("copied", Encoding.ASCII.GetString(content.ToArray()));
+            }
+        } finally {
+            Release(folder);
+        }
+    }
+
     sealed class CacheFolder : IReadOnlySource {
         public CacheFolder(string folder, Fennetor.Core.Logging.IBasicLogger logger) { Name = folder; Description = folder; Logger = logger; }
         public string Name { get; }
@@ -213,6 +241,39 @@ public class Part008Tests {
                 links.Sort(System.StringComparer.Ordinal);
                 Assert.Equal(new[] { "10>10:0", "10>20:1", "20>20:0", "5>10:1", "5>20:2", "5>5:0" }, links);
                 Assert.Equal(3, seen.Count);
+            }
+        } finally {
+            System.IO.Directory.Delete(folder, true);
+        }
+    }
+
+    [Fact]
+    public void CachedFileWithoutDuplicateInfoLoadsWithNoDuplicateFlag() {
+        var folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "p008fs-" + System.Guid.NewGuid().ToString("N"));
+        System.IO.Directory.CreateDirectory(folder);
+        var logger = new Fennetor.Core.Logging.BasicLogger(System.IO.Path.Combine(folder, "fs.log"), false);
+        try {
+            var source = System.IO.Path.Combine(folder, "note.txt");
+            System.IO.File.WriteAllText(source, "cached");
+            using (var db = new EvidenceCenter.Database.Sqlite.FsDatabaseInstance("fsCache.db", new CacheFolder(folder, logger))) {
+                // The entry table of the cache's schema script, its times left untyped: the driver
+                // here reads a DATETIME column as text.
+                using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + System.IO.Path.Combine(folder, "fsCache.db"))) {
+                    connection.Open();
+                    using (var command = connection.CreateCommand()) {
+                        command.CommandText = "CREATE TABLE FileSystemEntry (Id INTEGER PRIMARY KEY, SubDirsCount INTEGER, SubFilesCount INTEGER, Name TEXT, FullName TEXT, NativeAddr, NativeParentAddr, DataOffset, Size, CreationTime, LastWriteTime, LastAccessTime, LastMetaStatusChange, MftCreationTime, MftLastWriteTime, MftLastAccessTime, MftLastMetaStatusChange, DeletionTime, BackupTime, IsDeleted BOOLEAN, AllocationType INTEGER, IsFolder, Md5 TEXT, Sha1 TEXT, Sha256 TEXT, NumberOfAlternateDataStreams INTEGER, Type, Pid INTEGER, Ppid INTEGER, Handles INTEGER, Threads INTEGER, IsProcessNameSuspicious BOOLEAN, MalwareName TEXT, VirusTotalPermanentLink TEXT, IsDuplicate BOOLEAN, HashDescriptorIds);" +
+                                              "CREATE TABLE TimeStamp (Id INTEGER PRIMARY KEY, DbGroup INTEGER, Timestamp INTEGER);" +
+                                              "CREATE TABLE fennetor_unique_key (TName TEXT PRIMARY KEY, MaxId INTEGER)";
+                        command.ExecuteNonQuery();
+                    }
+                }
+
+                db.RunWithTransaction(tx => FileSystemCacheHelper.InsertItems(tx, db, new[] { new FileInfoDto(new CommonFileInfo(source, 3, 2)) }));
+
+                var loaded = System.Linq.Enumerable.Single(db.ModelHelper.EnumerateAll<FileInfoDto>());
+                Assert.Equal("note.txt", loaded.Name);
+                // Not checked for duplicates is neither duplicate nor unique.
+                Assert.Null(loaded.IsDuplicate);
             }
         } finally {
             System.IO.Directory.Delete(folder, true);
