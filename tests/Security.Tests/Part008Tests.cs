@@ -256,14 +256,11 @@ public class Part008Tests {
             var source = System.IO.Path.Combine(folder, "note.txt");
             System.IO.File.WriteAllText(source, "cached");
             using (var db = new EvidenceCenter.Database.Sqlite.FsDatabaseInstance("fsCache.db", new CacheFolder(folder, logger))) {
-                // The entry table of the cache's schema script, its times left untyped: the driver
-                // here reads a DATETIME column as text.
+                // The tables of the cache's schema script that ships beside the program.
                 using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + System.IO.Path.Combine(folder, "fsCache.db"))) {
                     connection.Open();
                     using (var command = connection.CreateCommand()) {
-                        command.CommandText = "CREATE TABLE FileSystemEntry (Id INTEGER PRIMARY KEY, SubDirsCount INTEGER, SubFilesCount INTEGER, Name TEXT, FullName TEXT, NativeAddr, NativeParentAddr, DataOffset, Size, CreationTime, LastWriteTime, LastAccessTime, LastMetaStatusChange, MftCreationTime, MftLastWriteTime, MftLastAccessTime, MftLastMetaStatusChange, DeletionTime, BackupTime, IsDeleted BOOLEAN, AllocationType INTEGER, IsFolder, Md5 TEXT, Sha1 TEXT, Sha256 TEXT, NumberOfAlternateDataStreams INTEGER, Type, Pid INTEGER, Ppid INTEGER, Handles INTEGER, Threads INTEGER, IsProcessNameSuspicious BOOLEAN, MalwareName TEXT, VirusTotalPermanentLink TEXT, IsDuplicate BOOLEAN, HashDescriptorIds);" +
-                                              "CREATE TABLE TimeStamp (Id INTEGER PRIMARY KEY, DbGroup INTEGER, Timestamp INTEGER);" +
-                                              "CREATE TABLE fennetor_unique_key (TName TEXT PRIMARY KEY, MaxId INTEGER)";
+                        command.CommandText = System.IO.File.ReadAllText(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "sqlite", "fs", "createFsCacheModel.sql"));
                         command.ExecuteNonQuery();
                     }
                 }
