@@ -182,9 +182,7 @@ public sealed class ActivityBuilder<T> where T : IContactConnection
         {
             IContact contact3 = GetContact(profileWithOwner);
             IContact notPersistentContact4 = sms.NotPersistentContact;
-            // Only the profile contact is checked here; the SMS contact is dereferenced without a
-            // null check.
-            if (contact3 == null)
+            if (contact3 == null || notPersistentContact4 == null)
             {
                 return;
             }

@@ -254,6 +254,27 @@ public class Part004DbCaseTests : IDisposable {
         }
     }
 
+    // An SMS whose other party was not resolved adds no link; the SMS after it is still counted.
+    [Fact]
+    public void AnSmsWithoutItsOtherPartyIsSkippedAndTheNextOneIsLinked() {
+        using (OpenSqliteCase()) {
+            var session = AppServices.GetPrimaryFilter();
+            session.RunWithTransaction(tr => session.ModelHelper.InsertEnumerableInTransaction(tr, new[] { new Contact("disk owner", 1, null) }));
+            var profile = new ApplicationProfile(ApplicationType.AndroidCall, 1, "user", "sms", 1, "me");
+            profile.Save();
+            var bob = new Contact("bob", profile);
+            session.RunWithTransaction(tr => session.ModelHelper.InsertEnumerableInTransaction(tr, new[] { bob }));
+            var unresolved = new SmsEntry(profile, bob, "who?", new DateTime(2021, 5, 6), IsSentType.Incoming) { NotPersistentContact = null };
+            var received = new SmsEntry(profile, bob, "hi", new DateTime(2021, 5, 7), IsSentType.Incoming);
+
+            var builder = new ActivityBuilder<SmsEntry>(new IContact[] { bob, profile.ProfileOwner });
+            builder.ProcessAll(new[] { unresolved, received });
+            var pair = Assert.Single(builder.ConnectionList);
+            Assert.Equal(bob.Id, pair.GetContactCount());
+            Assert.Equal(profile.ContactId, pair.GetConnectedCount());
+        }
+    }
+
     // A case written by an older program: the pending upgrade scripts that ship with the program
     // bring it to the application's version; a case newer than the program is not touched.
     [Fact]
