@@ -34,7 +34,7 @@ public sealed class ChildProcessClient : IDisposable
 	private static string logPath(string exePath)
 	{
 		var logFolderPath = EvidenceCenterCommonPaths.ApplicationLogFolder;
-		return Fennetor.IO.Path.Combine(logFolderPath, String.Format(@"{0}_{1}_{2}_{3}_{4}.txt", exePath.Substring(0, 8), DateTime.Now.Day, DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second));
+		return Fennetor.IO.Path.Combine(logFolderPath, String.Format(@"{0}_{1}_{2}_{3}_{4}.txt", exePath.Substring(0, Math.Min(8, exePath.Length)), DateTime.Now.Day, DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second));
 	}
 
 	public bool IsConnected

@@ -214,6 +214,24 @@ namespace Security.Tests.Part003
     }
 
     /// <summary>
+    /// The client that starts a worker process: one made for a short application name has no
+    /// worker until it starts one.
+    /// </summary>
+    public class ChildProcessClientTests
+    {
+        [Fact]
+        public void ClientForAShortApplicationNameHasNoWorkerYet()
+        {
+            using (var client = new ChildProcessClient("worker"))
+            {
+                Assert.False(client.IsConnected);
+                Assert.False(client.CheckProcessState(out bool exited));
+                Assert.True(exited);
+            }
+        }
+    }
+
+    /// <summary>
     /// The actor logger the Akka logging goes through: errors and messages always reach the file,
     /// trace only while it is switched on.
     /// </summary>
