@@ -93,10 +93,9 @@ public class HtmlItemReport : HtmlPropertiesSection
 		fileResult = results[2] as FileCopyItem.FileCopyResult;
 		if (fileResult != null)
 			picture = fileResult.Picture;
-		// A missing picture leaves the previous thumbnail path in place, so the picture formatters
-		// may reuse it rather than fall back to the file path.
-		if (picture != null)
-			thumbnailPath = Context.SavePicture(picture);
+		// A row without a picture has no thumbnail, so the picture formatters fall back to the
+		// file path.
+		thumbnailPath = picture != null ? Context.SavePicture(picture) : null;
 		fileItem = fileResult?.Item;
 	}
 
