@@ -206,7 +206,7 @@ namespace Triage.Ui.ViewModel.Pages {
             }
             catch(Exception ex) {
                 // Every failure while saving or deleting is logged and swallowed, so OnNext still
-                // goes on and passes the options to the next step.
+                // goes on; a hash set whose save failed has no Id and is not passed on.
                 EvidenceCenterGui.Instance.Logger.LogError("Unexpected problem during Hashset DB saving", ex);
             }
         }
@@ -222,9 +222,9 @@ namespace Triage.Ui.ViewModel.Pages {
                 GetTransferredResult.IsHashMatchesSelected = false;
                 if (IsHashesChecked) {
                     // The selection comes from _allDbs and its IsEnabled flags, not from the
-                    // Checked state of the rows in HashesDB.
+                    // Checked state of the rows in HashesDB; only stored sets (Id above zero) count.
                     var selectedHashes = _allDbs
-                        .Where(hash => hash.IsEnabled)
+                        .Where(hash => hash.IsEnabled && hash.Id > 0)
                         .ToList();
                     GetTransferredResult.SelectedHashSetIds = selectedHashes.Select(hash => hash.Id).ToList();
                     GetTransferredResult.SelectedHashSetLabels = selectedHashes.Select(hash => hash.Label).ToList();
