@@ -161,6 +161,7 @@ internal abstract class ProfileAnalyzerBase2<T0, T1, T2> : ProfileWrapper2<T0>, 
 					{
 						analyzer.UnsubscribeProgress(new ProgressCallback(this.FireProgress));
 						analyzer.RemoveUpdated(new UpdateHandler(this.FireUpdate));
+						analyzer.Logger?.Dispose();
 					}
 				}
 			}, StatusAccumulator.FailureOccurred, null);
