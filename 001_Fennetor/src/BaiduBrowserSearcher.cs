@@ -14,7 +14,7 @@ internal sealed class BaiduBrowserSearcher : BrowserProfileFinder2
         if (!NameMatcher.Matches(DbFileName, file.Name))
             return false;
 
-        if (dir.FullName.Contains(DbFileName))
+        if (dir.FullName.Contains(BaiduFilter))
             return true;
 
         return SqliteDatabase.FileContainsAllTables(file, new[] { DbFileName, HistoryTable, BookmarkTable }, options);

@@ -199,6 +199,50 @@ public class Part001RegistryTests
         }
     }
 
+    // Baidu's browser: a dbbrowser.db with history and bookmark tables inside the browser's package folder is Baidu's.
+    [Fact]
+    public void BaiduBrowserIsFoundInItsPackageFolder()
+    {
+        string root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "p001b-" + System.Guid.NewGuid().ToString("N"));
+        string folder = System.IO.Path.Combine(root, "com.baidu.browser.inter", "databases");
+        System.IO.Directory.CreateDirectory(folder);
+        var info = new Fennetor.IO.Interfaces.ConfigurationInfo { AppDataRootDir = root, PostgresFolderName = "postgres", PostgresBinFolderName = "bin", SqliteModelFolderName = "sqlite", PostgresModelFolderName = "model" };
+        Fennetor.IO.Configuration.InitializeAppDataRootFolder(new Fennetor.IO.Interfaces.Configuration(new Fennetor.IO.Model.Common.CommonEwfImageModel(),
+            new Fennetor.IO.Model.Common.CommonIoEngineModel(info, false), new Fennetor.IO.Model.Common.CommonFileInfoModel(),
+            new Fennetor.IO.Model.Common.CommonFileStreamModel(), new PosixDirectoryInfoModel(),
+            new Fennetor.IO.Model.Common.CommonFileSystemCacheModel(), new Fennetor.IO.Model.Common.CommonDiskModel(), null));
+        try
+        {
+            using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + System.IO.Path.Combine(folder, "dbbrowser.db")))
+            {
+                connection.Open();
+                foreach (string table in new[] { "history", "bookmark" })
+                {
+                    using (var command = new System.Data.SQLite.SQLiteCommand("CREATE TABLE " + table + " (url TEXT)", connection))
+                    {
+                        command.ExecuteNonQuery();
+                    }
+                }
+            }
+            var entries = new System.Collections.Generic.List<ProfileEntry>();
+            var scanner = new PageScanner(true, new IProfileSearchStrategy[] { new BaiduBrowserSearcher() }, new IProfileSearchStrategy[0], true,
+                new System.Collections.Generic.List<string>(), new System.Collections.Generic.List<IProfile>(),
+                new DiskSource(new CaseRecord(), null, Fennetor.IO.Handles.DeviceType.SingleFolder, folder, null), null, new ConsoleLogger(), false,
+                new CancelController(new System.Threading.CancellationTokenSource()), new TaskStatusAccumulator(),
+                (items, context, partition, folders, profiles) => entries.AddRange(items), visited => { });
+            int counter = 0;
+            scanner.ScanPath(folder, ref counter);
+
+            Assert.Contains(entries, entry => entry.Profile is EvidenceCenter.DataModel.Browser.BrowserProfile profile && profile.BrowserType == BrowserType.Baidu);
+        }
+        finally
+        {
+            Fennetor.IO.Configuration.UninitializeAppLayer();
+            System.Data.SQLite.SQLiteConnection.ClearAllPools();
+            System.IO.Directory.Delete(root, true);
+        }
+    }
+
     // Digsby's logs: an account folder under a folder named for a chat service (icq), holding a
     // buddy folder with numbered logs, is a Digsby profile; the same under a folder not named for a
     // service is not.
