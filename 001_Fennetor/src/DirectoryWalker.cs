@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Fennetor.IO;
 
 public class DirectoryWalker
@@ -45,14 +46,14 @@ public class DirectoryWalker
   public void VisitDirectory(Fennetor.IO.DirectoryInfo directory, Action<Fennetor.IO.DirectoryInfo> foundDirectory,
     Action<int> progressDelegate, int depthLevel, ref int overallTotalWork)
   {
-    IReadOnlyList<Fennetor.IO.DirectoryInfo> children = null;
+    var children = new List<IReadOnlyList<Fennetor.IO.DirectoryInfo>>();
     try
     {
       VisitDirectory(directory, foundDirectory, 
         d =>
         {
           var list = new List<Fennetor.IO.DirectoryInfo>();
-          children = list;
+          children.Add(list);
           list.AddRange(d.GetDirectories());
           return list;
         }, progressDelegate, depthLevel, ref overallTotalWork);
@@ -61,7 +62,7 @@ public class DirectoryWalker
     {
       if (null != children)
       {
-        foreach (var child in children)
+        foreach (var child in children.SelectMany(list => list))
         {
           using (child)
           {
