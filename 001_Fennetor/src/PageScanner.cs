@@ -207,22 +207,30 @@ public class PageScanner : DirectoryWalker
         {
             foreach (FileInfo file in directory.GetFiles(Sk.a(38563, 15)))
             {
-                if (file.IsDuplicate == true)
-                    continue;
-                foreach (IProfileSearchStrategy source in this.fileSources)
+                try
                 {
-                    cancelProcessor.ProcessCancel();
-                    try
+                    if (file.IsDuplicate == true)
+                        continue;
+                    foreach (IProfileSearchStrategy source in this.fileSources)
                     {
-                        List<ProfileEntry> list = source.EnumerateFileProfiles(this.context, directory, file, this.filters, depth, this.profiles, this.logger).ToList<ProfileEntry>();
-                        dependencyIsUnstable |= IsStopped(((ITaskHolder) source).Status);
-                        this.Sink.Invoke(list, this.context, this.partition, this.filters, this.profiles);
+                        cancelProcessor.ProcessCancel();
+                        try
+                        {
+                            List<ProfileEntry> list = source.EnumerateFileProfiles(this.context, directory, file, this.filters, depth, this.profiles, this.logger).ToList<ProfileEntry>();
+                            dependencyIsUnstable |= IsStopped(((ITaskHolder) source).Status);
+                            this.Sink.Invoke(list, this.context, this.partition, this.filters, this.profiles);
+                        }
+                        catch (Exception ex)
+                        {
+                            dependencyIsUnstable = true;
+                            this.HandleError(fullName, ex);
+                        }
                     }
-                    catch (Exception ex)
-                    {
-                        dependencyIsUnstable = true;
-                        this.HandleError(fullName, ex);
-                    }
+                }
+                finally
+                {
+                    if (file != null)
+                        ((IDisposable) file).Dispose();
                 }
             }
         }
