@@ -37,6 +37,10 @@ internal sealed class MessagesStoreProfiles : MessengerSearcherAltBase
 		{
 			yield break;
 		}
+		if (!NameMatcher.StartsWith(directory.Name, ProfileHelper.TransformText("㙎牐攒੔乖䵘唚䑜ي贞", 11)))
+		{
+			yield break;
+		}
 		string text2 = directory.Name.Substring(ProfileHelper.TransformText("㙎牐攒੔乖䵘唚䑜ي贞", 11).Length);
 		if (DoubleParser.IsNumber(text2))
 		{
