@@ -52,8 +52,8 @@ internal sealed class DigsbyProfileFinder : MessengerSearcherBase
             {
                 using (child)
                 {
-                    IEnumerable<string> fileNames = child.GetFileNames("*_*");
-                    if (fileNames.Any(name => Path.GetFileNameWithoutExtension(name).Replace("_", string.Empty).All(char.IsDigit)))
+                    IEnumerable<string> fileNames = child.GetFileNames(HtmlLogMask);
+                    if (fileNames.Any(name => Path.GetFileNameWithoutExtension(name).Replace("-", string.Empty).All(char.IsDigit)))
                     {
                         found = true;
                         return;

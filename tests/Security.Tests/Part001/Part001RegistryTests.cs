@@ -200,8 +200,8 @@ public class Part001RegistryTests
     }
 
     // Digsby's logs: an account folder under a folder named for a chat service (icq), holding a
-    // buddy folder with numbered logs, is a Digsby profile; the same under a folder not named for a
-    // service is not.
+    // buddy folder with date-named logs (2010-01-01.html), is a Digsby profile; the same under a
+    // folder not named for a service is not.
     [Fact]
     public void DigsbyLogsAreFoundUnderAChatServiceFolder()
     {
@@ -219,7 +219,7 @@ public class Part001RegistryTests
                 string folder = System.IO.Path.Combine(root, System.Guid.NewGuid().ToString("N"));
                 string buddy = System.IO.Path.Combine(folder, service, "me", "bob_icq");
                 System.IO.Directory.CreateDirectory(buddy);
-                System.IO.File.WriteAllText(System.IO.Path.Combine(buddy, "2010_0101.html"), "<html/>");
+                System.IO.File.WriteAllText(System.IO.Path.Combine(buddy, "2010-01-01.html"), "<html/>");
                 var entries = new System.Collections.Generic.List<ProfileEntry>();
                 var scanner = new PageScanner(true, new IProfileSearchStrategy[0], new IProfileSearchStrategy[] { new DigsbyProfileFinder() }, true,
                     new System.Collections.Generic.List<string>(), new System.Collections.Generic.List<IProfile>(),
