@@ -28,7 +28,7 @@ internal sealed class CallRecordReader : IDisposable
         int originated;
         int read;
         int callType;
-        float date;
+        double date;
         float duration;
         object address;
         string name;
@@ -70,7 +70,7 @@ internal sealed class CallRecordReader : IDisposable
         }
 
         [BackingFieldColumn("ZDATE")]
-        public float ZDATE
+        public double ZDATE
         {
             get => date;
             set => date = value;
