@@ -837,7 +837,7 @@ internal sealed class DocumentParser
         var builder = new StringBuilder();
         while (depth > 0)
         {
-            symbol = ReadChar();
+            symbol = _chars[_position++];
             builder.Append(symbol);
             if (symbol.Equals('('))
             {
