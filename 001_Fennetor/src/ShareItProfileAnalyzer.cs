@@ -14,7 +14,7 @@ internal sealed class ShareItProfileAnalyzer : ProfileSearcherBase<P2PArtifactPr
         if (!NameMatcher.EqualsIgnoreCase(sourceDir.Name, accountFileString))
             yield break;
 
-        if (sourceDir.GetFileNames(buddyFileString).Any())
+        if (!sourceDir.GetFileNames(buddyFileString).Any())
             yield break;
 
         foreach (DirectoryInfo accountDir in sourceDir.GetDirectories("*"))

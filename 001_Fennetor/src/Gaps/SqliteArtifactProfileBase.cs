@@ -5,8 +5,7 @@ namespace EvidenceCenter.Analyzers.P2P
 {
 	/// <summary>
 	/// A P2P client's SQLite database: the file named by <see cref="GetFileName"/> holding a table of
-	/// that name, as <see cref="SqliteProfileBase"/> finds its own. Its profile is a P2P user's data
-	/// (SHAREit's folder finder leaves a SHAREit folder with its Buddy.db database to another finder).
+	/// that name, as <see cref="SqliteProfileBase"/> finds its own. Its profile is a P2P user's data.
 	/// </summary>
 	internal abstract class SqliteArtifactProfileBase : FileSystemProfileSource<P2PArtifactProfile>
 	{

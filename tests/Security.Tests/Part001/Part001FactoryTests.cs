@@ -78,6 +78,28 @@ public class Part001FactoryTests : IDisposable
         Assert.Equal(ApplicationType.Threema, Assert.IsType<ApplicationProfile>(foundBy("PreferencesXmlAnalyzer", "ch.threema.app_preferences.xml")).ApplicationType);
     }
 
+    // SHAREit's folder finder: a SHAREit folder holding its Buddy.db gives one account per subfolder;
+    // a folder of that name without the database gives none.
+    [Fact]
+    public void ShareItFolderWithItsBuddyDatabaseGivesItsAccounts()
+    {
+        string folder = Path.Combine(_root, "SHAREit");
+        Directory.CreateDirectory(Path.Combine(folder, "ann"));
+        string other = Path.Combine(_root, "other", "SHAREit");
+        Directory.CreateDirectory(Path.Combine(other, "bob"));
+        File.WriteAllBytes(Path.Combine(folder, "Buddy.db"), new byte[] { 1 });
+        var finder = new ShareItProfileAnalyzer();
+        var profiles = new List<IProfile>();
+
+        List<ProfileEntry> found = finder.EnumerateProfiles(null, Fennetor.IO.Model.DirectoryInfoModel.Create(folder), new List<string>(), 0, profiles, _logger).ToList();
+
+        var account = Assert.IsType<P2PArtifactProfile>(Assert.Single(profiles));
+        Assert.Single(found);
+        Assert.Equal(Path.Combine(folder, "ann"), account.Path);
+        Assert.Equal("ann", account.DisplayName);
+        Assert.Empty(finder.EnumerateProfiles(null, Fennetor.IO.Model.DirectoryInfoModel.Create(other), new List<string>(), 0, profiles, _logger));
+    }
+
     // With the cloud module, a cloud snapshot database (its cloud_entry table with the path and
     // hash columns, and its local_entry table) is found as a cloud profile by SnapshotCloudAnalyzer.
     [Fact]
