@@ -42,7 +42,7 @@ internal sealed class WebCacheProfileFinder : IndexDatProfileFinder
         using (DirectoryInfo foundDir = ProfileAnalyzerBase.EnumeratePathDirectories(dir, folderNames).FirstOrDefault())
         using (FileInfo foundFile = foundDir?.GetFiles(ProfileHelper.TransformText("", 13)).FirstOrDefault())
         {
-            return foundFile == null;
+            return foundFile != null;
         }
     }
 
