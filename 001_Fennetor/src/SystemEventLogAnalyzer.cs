@@ -67,7 +67,7 @@ internal sealed class SystemEventLogAnalyzer : ExtensionMatchedProfile<SystemEve
     private static bool IsEventLogTextBasedFormat(FileStream fs, string fileName) {
       try {
         if (fs != null && fs.CanRead && fs.Seek(0, System.IO.SeekOrigin.Begin) == 0) {
-          if (!SupportedFileNames.Contains(fileName)) {
+          if (!SupportedFileNames.Contains(Path.GetExtension(fileName))) {
             return false;
           }
 

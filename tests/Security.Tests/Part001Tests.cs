@@ -427,6 +427,24 @@ public class Part001Tests
         }
     }
 
+    // Text event logs: a file named with one of the numbered extensions whose first line carries a date as its third word is one.
+    [Fact]
+    public void NumberedTextEventLogIsMatched()
+    {
+        string root = InitializeModels();
+        try
+        {
+            string logPath = System.IO.Path.Combine(root, "events.001");
+            System.IO.File.WriteAllText(logPath, "Event 7036 2020-05-01 service started\r\n");
+
+            Assert.True(SystemEventLogAnalyzer.IsMatchingFile(Fennetor.IO.Model.FileInfoModel.Create(logPath)));
+        }
+        finally
+        {
+            Release(root);
+        }
+    }
+
     // Column bindings: a row class's mapped properties are found as properties, its mapped fields as fields.
     [Fact]
     public void ColumnAttributesAreFoundOnPropertiesAndOnFieldsApart()
