@@ -79,7 +79,7 @@ public static class PlistSignatureDetector
 
     private static bool ContainsPlistMarker(Stream stream, byte[] header)
     {
-        if (ByteArrayHelper.MemCmp(PlistSignatureDetector.XmlSignature, header, (long)PlistSignatureDetector.GetBinaryPlistSignature().Length) == 0)
+        if (ByteArrayHelper.MemCmp(PlistSignatureDetector.XmlSignature, header, (long)PlistSignatureDetector.XmlSignature.Length) != 0)
         {
             return false;
         }

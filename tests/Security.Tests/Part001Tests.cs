@@ -427,6 +427,27 @@ public class Part001Tests
         }
     }
 
+    // Plist check: an XML file that names plist after its declaration is a plist; a text file that only mentions plists is not.
+    [Fact]
+    public void XmlPlistIsTakenAndPlainTextIsNot()
+    {
+        string root = InitializeModels();
+        try
+        {
+            string plistPath = System.IO.Path.Combine(root, "account.plist");
+            System.IO.File.WriteAllText(plistPath, "<?xml version=\"1.0\" encoding=\"UTF-8\"?>\n<!DOCTYPE plist PUBLIC \"-//Apple//DTD PLIST 1.0//EN\" \"http://www.apple.com/DTDs/PropertyList-1.0.dtd\">\n<plist version=\"1.0\"><dict/></plist>\n");
+            string textPath = System.IO.Path.Combine(root, "notes.txt");
+            System.IO.File.WriteAllText(textPath, "Notes: the account settings are kept in a plist file.\n");
+
+            Assert.True(PlistSignatureDetector.IsPlistFile(Fennetor.IO.Model.FileInfoModel.Create(plistPath)));
+            Assert.False(PlistSignatureDetector.IsPlistFile(Fennetor.IO.Model.FileInfoModel.Create(textPath)));
+        }
+        finally
+        {
+            Release(root);
+        }
+    }
+
     // Text event logs: a file named with one of the numbered extensions whose first line carries a date as its third word is one.
     [Fact]
     public void NumberedTextEventLogIsMatched()
