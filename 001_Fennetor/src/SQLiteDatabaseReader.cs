@@ -508,7 +508,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 				}
 				if (matchingTables == null)
 				{
-					return;
+					break;
 				}
 				foreach (EntryFileCache table in matchingTables)
 				{

@@ -112,6 +112,50 @@ public class Part001SqliteReaderTests
         }
     }
 
+    // Deleted rows stay on the freelist's leaf pages and are counted as freelist rows of the table
+    // whose column count they have; a page whose first cell is damaged is passed over, the pages
+    // after it are still read.
+    [Fact]
+    public void FreelistRowsAreReadPastAPageWithADamagedFirstCell()
+    {
+        string root = InitializeModels();
+        try
+        {
+            string path = MakeDatabase(root, "deleted.db", false, "PRAGMA secure_delete=OFF", "CREATE TABLE note (body TEXT)",
+                "WITH RECURSIVE n(x) AS (SELECT 1 UNION ALL SELECT x + 1 FROM n WHERE x < 300) INSERT INTO note SELECT 'note number ' || x FROM n",
+                "DELETE FROM note");
+            byte[] file = System.IO.File.ReadAllBytes(path);
+            int Number(long at, int size) => (int)EndianConverter.ReadBigEndianBytes(file, at, (byte)size);
+            long trunk = (Number(32, 4) - 1) * 1024L;
+            int leafCount = Number(trunk + 4, 4);
+            var leaves = Enumerable.Range(0, leafCount).Select(index => (Number(trunk + 8 + 4 * index, 4) - 1) * 1024L).ToList();
+            Assert.True(leafCount > 2 && leaves.All(page => file[page] == 13));
+            // The reader takes the trunk's last leaf first: the payload length of its first cell is made 0.
+            long damaged = leaves.Last();
+            file[damaged + Number(damaged + 5, 2)] = 0;
+            System.IO.File.WriteAllBytes(path, file);
+            int expected = leaves.Take(leafCount - 1).Sum(page => Number(page + 3, 2));
+            using (var stream = Fennetor.IO.Model.FileInfoModel.Create(path).OpenRead())
+            {
+                var decoder = Open(stream, null, JournalType.None);
+                Assert.True(decoder.LoadTables(null));
+                using var table = TableOf(decoder, SchemaRecords(decoder, stream).Single(), ("body", typeof(string)));
+                // The table as ParseTables would have added it to the reader's tables.
+                var tables = (Dictionary<string, EntryFileCache>)typeof(SQLiteDatabaseReader)
+                    .GetField("tables", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(decoder);
+                tables[table.TableName] = table;
+
+                decoder.LoadTableRows(null);
+
+                Assert.Equal(expected, table.FreelistRowCount);
+            }
+        }
+        finally
+        {
+            Release(root);
+        }
+    }
+
     // A value longer than the page's local payload continues on overflow pages and is read whole.
     [Fact]
     public void LongValueIsReadAcrossItsOverflowPages()
