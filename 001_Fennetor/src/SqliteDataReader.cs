@@ -300,7 +300,7 @@ public sealed class SqliteDataReader : DbDataReader
 	private string MessageWithInfo(string file, TableBase table, Exception e)
 	{
 		int num = 18;
-		return ProfileHelper.Format("\u4e39\u0d4b\u7804\ub346\u6bd5\ue3b7\u703a", num) + e.Message + ProfileHelper.Format("\u4e39\u0d4b\u7804\ub346\u6bd5\ue3b7\u703a", num) + file + ProfileHelper.Format("\u4e39\u0d4b\u7804\ub346\u6bd5\ue3b7\u703a", num) + table.TableName + ProfileHelper.Format("\u4e39\u0d4b\u7804\ub346\u6bd5\ue3b7\u703a", num) + e.StackTrace;
+		return ProfileHelper.Format("\u4e39\u0d4b\u7804\ub346\u6bd5\ue3b7\u703a", num) + e.Message + ProfileHelper.Format("\u4e39\u0d4b\u7804\ub346\u6bd5\ue3b7\u703a", num) + file + ProfileHelper.Format("\u4e39\u0d4b\u7804\ub346\u6bd5\ue3b7\u703a", num) + table?.TableName + ProfileHelper.Format("\u4e39\u0d4b\u7804\ub346\u6bd5\ue3b7\u703a", num) + e.StackTrace;
 	}
 
 	public bool HasRecords()

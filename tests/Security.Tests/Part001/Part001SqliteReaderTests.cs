@@ -268,6 +268,28 @@ public class Part001SqliteReaderTests
         }
     }
 
+    // Selecting a table the database does not have logs the error and leaves no table to read.
+    [Fact]
+    public void SelectingAMissingTableLeavesNothingToRead()
+    {
+        string root = InitializeModels();
+        try
+        {
+            string path = MakeDatabase(root, "keep.db", false, "CREATE TABLE t (a TEXT)", "INSERT INTO t VALUES ('x')");
+            using (var reader = new SqliteDataReader(Fennetor.IO.Model.FileInfoModel.Create(path), PriorityLevel.Normal, new ConsoleLogger()))
+            {
+                reader.SelectTable("missing");
+
+                Assert.Null(reader.CurrentTable());
+                Assert.False(reader.Read());
+            }
+        }
+        finally
+        {
+            Release(root);
+        }
+    }
+
     private static SQLiteDatabaseReader Open(Fennetor.IO.Stream database, Fennetor.IO.Stream journal, JournalType journalType)
     {
         return SQLiteDatabaseReader.Create(database, journal, PriorityLevel.Normal, journalType, new ConsoleLogger(), null, "test", null, null);
