@@ -278,7 +278,7 @@ internal sealed class PageReader {
         }
         SqliteFileParser.ReadUnsignedInt(stream, 1);
         page2.SetCellOffsets(ReadCellPointers(stream, cellCount));
-        int unallocatedSpaceStart = 8 + cellCount * 2;
+        int unallocatedSpaceStart = (pageNumber == 1L ? 108 : 8) + cellCount * 2;
         int unallocatedSpaceSize = contentStart - unallocatedSpaceStart;
         if (unallocatedSpaceSize > 0) {
             ReadUnallocatedSpace(stream, unallocatedSpaceSize, page2, header);

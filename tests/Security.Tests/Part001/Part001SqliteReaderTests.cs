@@ -54,6 +54,31 @@ public class Part001SqliteReaderTests
         }
     }
 
+    // Page 1 starts with the 100-byte database header: its unallocated space is only the gap
+    // between its cell pointers and its cells, all zeros in a new database, so there is none.
+    [Fact]
+    public void FirstPageHasNoUnallocatedSpaceBesideItsCells()
+    {
+        string root = InitializeModels();
+        try
+        {
+            string path = MakeDatabase(root, "keep.db", false, "CREATE TABLE t (a TEXT)");
+            using (var stream = Fennetor.IO.Model.FileInfoModel.Create(path).OpenRead())
+            {
+                var decoder = Open(stream, null, JournalType.None);
+
+                decoder.PageReader.ReadOverflowChain(stream, decoder.Header, 1L, PageReader.PageReadMode.Full, out var page);
+
+                Assert.Single(((CellPage)page).GetCellOffsets());
+                Assert.Null(page.UnallocatedSpace);
+            }
+        }
+        finally
+        {
+            Release(root);
+        }
+    }
+
     // A table too big for one page is walked from its interior (root) page down to every leaf.
     [Fact]
     public void TableOverSeveralPagesIsReadThroughItsInteriorPage()
