@@ -304,7 +304,7 @@ public static class SqliteFileParser
                 quotient = offset / pageSize;
                 break;
             case HeaderType.RollbackJournalHeader:
-                quotient = (offset - headerSize) / (pageSize + 4);
+                quotient = (offset - headerSize) / (pageSize + 8);
                 break;
             default:
                 return -1L;
