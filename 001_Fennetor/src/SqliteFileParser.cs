@@ -169,7 +169,7 @@ public static class SqliteFileParser
         header.Sequence = ReadUnsignedInt(stream, 4);
         header.Kind = ReadUnsignedInt(stream, 4);
         ((JournalRecord)header).Sequence = ReadUnsignedInt(stream, 4);
-        ((JournalRecord)header).Kind = 28;
+        ((JournalRecord)header).Kind = header.Kind;
         return header;
     }
 

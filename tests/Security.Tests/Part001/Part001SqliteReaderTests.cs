@@ -246,6 +246,50 @@ public class Part001SqliteReaderTests
         }
     }
 
+    // A hot rollback journal (left by a transaction that was under way; with synchronous off its
+    // header is whole from the start): the header is padded to the sector size it records, and the
+    // page records after it hold the pages' old content, whose rows are found as journal rows
+    // beside the rows the database holds now.
+    [Fact]
+    public void RowsInAHotRollbackJournalAreReadAfterItsPaddedHeader()
+    {
+        string root = InitializeModels();
+        try
+        {
+            string live = MakeDatabase(root, "live.db", false, "CREATE TABLE message (text TEXT)", "INSERT INTO message VALUES ('before')");
+            string path = System.IO.Path.Combine(root, "chat.db");
+            using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + live))
+            {
+                connection.Open();
+                Execute(connection, "PRAGMA synchronous=OFF");
+                Execute(connection, "BEGIN");
+                Execute(connection, "UPDATE message SET text = 'after'");
+                System.IO.File.Copy(live + "-journal", path + "-journal");
+                Execute(connection, "COMMIT");
+                System.IO.File.Copy(live, path);
+            }
+            System.Data.SQLite.SQLiteConnection.ClearAllPools();
+            using (var stream = Fennetor.IO.Model.FileInfoModel.Create(path).OpenRead())
+            using (var journal = Fennetor.IO.Model.FileInfoModel.Create(path + "-journal").OpenRead())
+            {
+                Assert.Equal(JournalType.RollbackJournal, SqliteConnectionHelper.GetFileJournalType(Fennetor.IO.Model.FileInfoModel.Create(path + "-journal")));
+                var decoder = Open(stream, journal, JournalType.RollbackJournal);
+                var frames = decoder.ReadJournalPages();
+                using var table = TableOf(decoder, SchemaRecords(decoder, stream).Single(), ("text", typeof(string)));
+
+                decoder.ReadTableStructure(table, frames);
+
+                Assert.Equal(1L, table.JournalRowCount);
+                var texts = Enumerable.Range(0, (int)table.RowCount).Select(index => Text(decoder, ReadRow(decoder, table, index, stream, journal).Value[0])).ToList();
+                Assert.Equal(new object[] { "after", "before" }, texts);
+            }
+        }
+        finally
+        {
+            Release(root);
+        }
+    }
+
     // Opening: a database file opens; a file that is no database is refused.
     [Fact]
     public void OnlyDatabaseFilesOpen()
