@@ -199,7 +199,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 		{
 			LogError(error);
 			tablesRead = true;
-			return true;
+			return false;
 		}
 		List<EntryFileCache> foundTables = new List<EntryFileCache>();
 		ProgressHelper.Report(progress, "", 0);

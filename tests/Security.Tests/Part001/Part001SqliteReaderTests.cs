@@ -290,6 +290,28 @@ public class Part001SqliteReaderTests
         }
     }
 
+    // A database cut short inside its first page has no schema to read: it opens with no tables.
+    [Fact]
+    public void DatabaseCutShortInItsFirstPageOpensWithNoTables()
+    {
+        string root = InitializeModels();
+        try
+        {
+            string path = MakeDatabase(root, "cut.db", false, "CREATE TABLE t (a TEXT)", "INSERT INTO t VALUES ('x')");
+            System.IO.File.WriteAllBytes(path, System.IO.File.ReadAllBytes(path).Take(512).ToArray());
+
+            using (var reader = new SqliteDataReader(Fennetor.IO.Model.FileInfoModel.Create(path), PriorityLevel.Normal, new ConsoleLogger()))
+            {
+                Assert.Empty(reader.Tables);
+                Assert.False(reader.HasTable("t"));
+            }
+        }
+        finally
+        {
+            Release(root);
+        }
+    }
+
     // Opening: a database file opens; a file that is no database is refused.
     [Fact]
     public void OnlyDatabaseFilesOpen()
