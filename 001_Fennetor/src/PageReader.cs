@@ -101,7 +101,7 @@ internal sealed class PageReader {
     public SQLiteErrorCode ReadAllPages(Stream stream, SqliteHeader header, out IEnumerable<PageBase> pages) {
         SQLiteErrorCode success = SQLiteErrorCode.Success;
         List<PageBase> readPages = new List<PageBase>();
-        for (long pageNumber = 2L; pageNumber < header.Timestamp; pageNumber++) {
+        for (long pageNumber = 2L; pageNumber <= header.Timestamp; pageNumber++) {
             success = ReadOverflowChain(stream, header, pageNumber, PageReadMode.Full, out PageBase page);
             if (success == SQLiteErrorCode.Success && page != null) {
                 readPages.Add(page);
