@@ -199,7 +199,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 		{
 			LogError(error);
 			tablesRead = true;
-			return true;
+			return false;
 		}
 		List<EntryFileCache> foundTables = new List<EntryFileCache>();
 		ProgressHelper.Report(progress, "", 0);
@@ -508,7 +508,7 @@ internal sealed class SQLiteDatabaseReader : IDisposable
 				}
 				if (matchingTables == null)
 				{
-					return;
+					break;
 				}
 				foreach (EntryFileCache table in matchingTables)
 				{

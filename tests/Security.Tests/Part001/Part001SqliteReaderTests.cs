@@ -54,6 +54,31 @@ public class Part001SqliteReaderTests
         }
     }
 
+    // Page 1 starts with the 100-byte database header: its unallocated space is only the gap
+    // between its cell pointers and its cells, all zeros in a new database, so there is none.
+    [Fact]
+    public void FirstPageHasNoUnallocatedSpaceBesideItsCells()
+    {
+        string root = InitializeModels();
+        try
+        {
+            string path = MakeDatabase(root, "keep.db", false, "CREATE TABLE t (a TEXT)");
+            using (var stream = Fennetor.IO.Model.FileInfoModel.Create(path).OpenRead())
+            {
+                var decoder = Open(stream, null, JournalType.None);
+
+                decoder.PageReader.ReadOverflowChain(stream, decoder.Header, 1L, PageReader.PageReadMode.Full, out var page);
+
+                Assert.Single(((CellPage)page).GetCellOffsets());
+                Assert.Null(page.UnallocatedSpace);
+            }
+        }
+        finally
+        {
+            Release(root);
+        }
+    }
+
     // A table too big for one page is walked from its interior (root) page down to every leaf.
     [Fact]
     public void TableOverSeveralPagesIsReadThroughItsInteriorPage()
@@ -104,6 +129,50 @@ public class Part001SqliteReaderTests
                 decoder.ReadTableStructure(table, null);
 
                 Assert.Equal(1000L, table.RowCount);
+            }
+        }
+        finally
+        {
+            Release(root);
+        }
+    }
+
+    // Deleted rows stay on the freelist's leaf pages and are counted as freelist rows of the table
+    // whose column count they have; a page whose first cell is damaged is passed over, the pages
+    // after it are still read.
+    [Fact]
+    public void FreelistRowsAreReadPastAPageWithADamagedFirstCell()
+    {
+        string root = InitializeModels();
+        try
+        {
+            string path = MakeDatabase(root, "deleted.db", false, "PRAGMA secure_delete=OFF", "CREATE TABLE note (body TEXT)",
+                "WITH RECURSIVE n(x) AS (SELECT 1 UNION ALL SELECT x + 1 FROM n WHERE x < 300) INSERT INTO note SELECT 'note number ' || x FROM n",
+                "DELETE FROM note");
+            byte[] file = System.IO.File.ReadAllBytes(path);
+            int Number(long at, int size) => (int)EndianConverter.ReadBigEndianBytes(file, at, (byte)size);
+            long trunk = (Number(32, 4) - 1) * 1024L;
+            int leafCount = Number(trunk + 4, 4);
+            var leaves = Enumerable.Range(0, leafCount).Select(index => (Number(trunk + 8 + 4 * index, 4) - 1) * 1024L).ToList();
+            Assert.True(leafCount > 2 && leaves.All(page => file[page] == 13));
+            // The reader takes the trunk's last leaf first: the payload length of its first cell is made 0.
+            long damaged = leaves.Last();
+            file[damaged + Number(damaged + 5, 2)] = 0;
+            System.IO.File.WriteAllBytes(path, file);
+            int expected = leaves.Take(leafCount - 1).Sum(page => Number(page + 3, 2));
+            using (var stream = Fennetor.IO.Model.FileInfoModel.Create(path).OpenRead())
+            {
+                var decoder = Open(stream, null, JournalType.None);
+                Assert.True(decoder.LoadTables(null));
+                using var table = TableOf(decoder, SchemaRecords(decoder, stream).Single(), ("body", typeof(string)));
+                // The table as ParseTables would have added it to the reader's tables.
+                var tables = (Dictionary<string, EntryFileCache>)typeof(SQLiteDatabaseReader)
+                    .GetField("tables", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(decoder);
+                tables[table.TableName] = table;
+
+                decoder.LoadTableRows(null);
+
+                Assert.Equal(expected, table.FreelistRowCount);
             }
         }
         finally
@@ -177,6 +246,72 @@ public class Part001SqliteReaderTests
         }
     }
 
+    // A hot rollback journal (left by a transaction that was under way; with synchronous off its
+    // header is whole from the start): the header is padded to the sector size it records, and the
+    // page records after it hold the pages' old content, whose rows are found as journal rows
+    // beside the rows the database holds now.
+    [Fact]
+    public void RowsInAHotRollbackJournalAreReadAfterItsPaddedHeader()
+    {
+        string root = InitializeModels();
+        try
+        {
+            string live = MakeDatabase(root, "live.db", false, "CREATE TABLE message (text TEXT)", "INSERT INTO message VALUES ('before')");
+            string path = System.IO.Path.Combine(root, "chat.db");
+            using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + live))
+            {
+                connection.Open();
+                Execute(connection, "PRAGMA synchronous=OFF");
+                Execute(connection, "BEGIN");
+                Execute(connection, "UPDATE message SET text = 'after'");
+                System.IO.File.Copy(live + "-journal", path + "-journal");
+                Execute(connection, "COMMIT");
+                System.IO.File.Copy(live, path);
+            }
+            System.Data.SQLite.SQLiteConnection.ClearAllPools();
+            using (var stream = Fennetor.IO.Model.FileInfoModel.Create(path).OpenRead())
+            using (var journal = Fennetor.IO.Model.FileInfoModel.Create(path + "-journal").OpenRead())
+            {
+                Assert.Equal(JournalType.RollbackJournal, SqliteConnectionHelper.GetFileJournalType(Fennetor.IO.Model.FileInfoModel.Create(path + "-journal")));
+                var decoder = Open(stream, journal, JournalType.RollbackJournal);
+                var frames = decoder.ReadJournalPages();
+                using var table = TableOf(decoder, SchemaRecords(decoder, stream).Single(), ("text", typeof(string)));
+
+                decoder.ReadTableStructure(table, frames);
+
+                Assert.Equal(1L, table.JournalRowCount);
+                var texts = Enumerable.Range(0, (int)table.RowCount).Select(index => Text(decoder, ReadRow(decoder, table, index, stream, journal).Value[0])).ToList();
+                Assert.Equal(new object[] { "after", "before" }, texts);
+            }
+        }
+        finally
+        {
+            Release(root);
+        }
+    }
+
+    // A database cut short inside its first page has no schema to read: it opens with no tables.
+    [Fact]
+    public void DatabaseCutShortInItsFirstPageOpensWithNoTables()
+    {
+        string root = InitializeModels();
+        try
+        {
+            string path = MakeDatabase(root, "cut.db", false, "CREATE TABLE t (a TEXT)", "INSERT INTO t VALUES ('x')");
+            System.IO.File.WriteAllBytes(path, System.IO.File.ReadAllBytes(path).Take(512).ToArray());
+
+            using (var reader = new SqliteDataReader(Fennetor.IO.Model.FileInfoModel.Create(path), PriorityLevel.Normal, new ConsoleLogger()))
+            {
+                Assert.Empty(reader.Tables);
+                Assert.False(reader.HasTable("t"));
+            }
+        }
+        finally
+        {
+            Release(root);
+        }
+    }
+
     // Opening: a database file opens; a file that is no database is refused.
     [Fact]
     public void OnlyDatabaseFilesOpen()
@@ -216,6 +351,28 @@ public class Part001SqliteReaderTests
             {
                 Assert.Equal(0, reader.FieldCount);
                 Assert.False(reader.HasRows);
+            }
+        }
+        finally
+        {
+            Release(root);
+        }
+    }
+
+    // Selecting a table the database does not have logs the error and leaves no table to read.
+    [Fact]
+    public void SelectingAMissingTableLeavesNothingToRead()
+    {
+        string root = InitializeModels();
+        try
+        {
+            string path = MakeDatabase(root, "keep.db", false, "CREATE TABLE t (a TEXT)", "INSERT INTO t VALUES ('x')");
+            using (var reader = new SqliteDataReader(Fennetor.IO.Model.FileInfoModel.Create(path), PriorityLevel.Normal, new ConsoleLogger()))
+            {
+                reader.SelectTable("missing");
+
+                Assert.Null(reader.CurrentTable());
+                Assert.False(reader.Read());
             }
         }
         finally
